@@ -1,0 +1,5 @@
+using lornerex.Classes;
+
+namespace lornerex.Welmerio.AetrIII.Core
+{
+}

@@ -1,0 +1,28 @@
+using lornerex.Welmerio.AetrIII.Core;
+
+
+namespace lornerex.Welmerio.AetrIII.Normy
+{
+    /// <summary>
+    /// Manual message with fixed severity and type, so every instance reports the same serious user
+    /// error.
+    /// </summary>
+    [AetrManualMessage]
+    public class n_3821_msg_NepouzityZaznamovyList : n_3821_message
+    {
+        public override string ID { get => a.cz.닒늫(); }
+
+        public n_3821_msg_NepouzityZaznamovyList() { }
+
+        public override string Text => n_3821_LNG.n_3821_msg_NepouzityZaznamovyList;
+        public override AetrMessage.AetrMessageZavaznost Zavaznost { get => AetrMessage.AetrMessageZavaznost.Zavazne; }
+        public override AetrMessage.AetrMessageType Type => AetrMessage.AetrMessageType.UserError;
+        /// <summary>
+        /// Uses the same article and paragraph as the 24-hour record sheet message; only the ID and
+        /// text tell them apart.
+        /// </summary>
+        public override string Clanek => a.cz.닒닙();
+
+        public override string Odstavec => a.cz.늩늞();
+    }
+}

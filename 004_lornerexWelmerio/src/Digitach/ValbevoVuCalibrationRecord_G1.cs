@@ -1,0 +1,3 @@
+namespace lornerex.Welmerio.Digitach
+{
+}

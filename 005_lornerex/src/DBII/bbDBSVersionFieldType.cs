@@ -1,0 +1,27 @@
+using lornerex.DBII;
+using Brivelor.Utils.Storage;
+using Brivelor.Utils.Storage.Exceptions;
+
+namespace lornerex.DBII
+{
+    /// <summary>
+    /// UNKNOWN is 0, so an unset field type reads as UNKNOWN.
+    /// </summary>
+    public enum bbDBSVersionFieldType
+    {
+        UNKNOWN,
+        INT16,
+        INT32,
+        INT64,
+        FLOAT,
+        DOUBLE,
+        DATETIME,
+        CHAR_ASCII,
+        CHAR,
+        STRING_ASCII,
+        STRING,
+        TEXT_ASCII,
+        TEXT,
+        BLOB
+    }
+}

@@ -1,0 +1,6 @@
+using System.Windows.Forms;
+using Brivelor.Utils.Tools;
+
+namespace lornerex.Libs.Ctrls
+{
+}

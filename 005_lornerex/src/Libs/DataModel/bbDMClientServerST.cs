@@ -1,0 +1,12 @@
+using Brivelor.Utils.Generators;
+using Brivelor.Utils.Types;
+using System.Reflection;
+
+namespace lornerex.Libs.DataModel
+{
+    /// <summary>
+    /// It is parameterless, so the target must already know which property it returns.
+    /// </summary>
+    public delegate PropertyInfo DMGetPropertyInfo();
+
+}

@@ -1,0 +1,5 @@
+using Brivelor.Utils.Types;
+
+namespace lornerex.Libs.FastII
+{
+}

@@ -1,0 +1,6 @@
+using Brivelor.Utils.Storage;
+using System.Windows.Forms;
+
+namespace TreeListUI
+{
+}

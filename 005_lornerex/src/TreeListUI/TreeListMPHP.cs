@@ -1,0 +1,5 @@
+using Brivelor.Utils.Storage;
+
+namespace TreeListUI
+{
+}

@@ -1,0 +1,5 @@
+using lornerex.Libs;
+using System.Windows.Forms;
+
+namespace med {
+}

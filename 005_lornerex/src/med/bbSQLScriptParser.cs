@@ -1,0 +1,6 @@
+using Brivelor.Utils.Collections;
+using med;
+
+namespace med
+{
+}

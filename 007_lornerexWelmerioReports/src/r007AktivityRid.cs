@@ -1,0 +1,566 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using lornerex.Welmerio.AetrIII.Core;
+using lornerex.App;
+using lornerex.DBII;
+using lornerex.Libs.License;
+using lornerex.Libs.Report;
+using lornerex.Welmerio.Bussiness;
+using lornerex.Welmerio.Data;
+using lornerex.Welmerio.Design;
+using lornerex.Welmerio.Digitach;
+using lornerex.Welmerio.Forms;
+using lornerex.Welmerio.Objects;
+using ReportResources;
+using ReportTexts;
+namespace lornerex.Welmerio.Reports {
+    /// <summary>
+    /// Activity report for one driver over the range casOd to casDo. The content is built in
+    /// DoUpdateReport and rebuilt after each option click in the report.
+    /// </summary>
+    public class r007AktivityRid : milaBexReport {
+        bbDBAppInfo appInfo;
+        long idRidic;
+        bbRIDIC ridic;
+        bbDATABLOCK[] datablocks;
+        bbDataIVRidic dataRidic = new bbDataIVRidic();
+        bool utcTime;
+        bool showMessages;
+        bool showWarnings;
+        TG_WAIT waitForm = new TG_WAIT();                 //okno pro storno
+        bbDataIVRidic dataRidicExtra = new bbDataIVRidic();
+        AetrResults aetrResults = new AetrResults();
+        List<OdoItem> odoItems = new List<OdoItem>();
+        string currentVehicle = string.Empty;
+        DateTime casDo = DateTime.Now;                 //konec rozsahu v utc
+        DateTime casOd = DateTime.Now;                 //zacatek rozsahu v utc
+        List<AetrMessage> messages = new List<AetrMessage>();
+        List<AetrMessage> warnings = new List<AetrMessage>();
+        public r007AktivityRid() { }
+        public r007AktivityRid(bbLng lng)        { AddLayout(); }
+        void AddLayout() {
+            Template = bbReportItemDocument.LoadFromResource(ReportTemplates.ActivityReport());
+            Template.Localize(GetType());
+        }
+        public override string ReportID { get { return Texts.ReportId(); } }
+        public override string ReportName { get { return REPLNG.r007; } }
+        public override string ReportDescription { get { return REPLNG.LOC_vykazy_ridice; } }
+        public override milaBexReportGroupInfo ReportGroup { get { return new grpErr(); } }
+        public override string[] WorkGroups { get { return new[] { Texts.WorkGroup1(), Texts.WorkGroup2(), Texts.WorkGroup3() }; } }
+        public override Image ReportIcon { get { return ReportImages.ReportIcon(); } }
+        public override milaBexReportParams.ReportParamType[] RequiredParams {
+            get {
+                return new milaBexReportParams.ReportParamType[] {
+                    milaBexReportParams.ReportParamType.AppInfo,
+                    milaBexReportParams.ReportParamType.Interval,
+                    milaBexReportParams.ReportParamType.Ridic,
+                    milaBexReportParams.ReportParamType.DataRidic
+                };
+            }
+        }
+
+
+        /// <summary>
+        /// Loads the driver, the driver's data and the database datablocks for the range inside one
+        /// commander scope, then lays out and builds the report.
+        /// </summary>
+        public override void MakeReport(milaBexReportParams reportparams) {
+            appInfo = reportparams.Info;
+            casOd = reportparams.CAS_OD;
+            casDo = reportparams.CAS_DO;
+            idRidic = reportparams.ID_RIDICI;
+            using (bbDBCommander c = appInfo.Database.CreateCommander()) {
+                ridic = bbRIDIC.LoadByID(c, reportparams.ID_RIDICI);
+                dataRidic.Load(c, casOd, casDo, reportparams.ID_RIDICI, 0);
+                datablocks = bbDATABLOCK.LoadRidic(c, casOd, casDo, idRidic, 0, new[] { Texts.BlockType1(), Texts.BlockType2() });
+            }
+            // The template is reloaded before building so each run starts from a fresh layout.
+            AddLayout();
+            UpdateReport();
+        }
+
+        /// <summary>
+        /// The wait window is hidden even when building throws, so it never stays open after a
+        /// failed run.
+        /// </summary>
+        public void UpdateReport() {
+            try {
+                DoUpdateReport();
+            }
+            finally {
+                waitForm.Hide();
+            }
+        }
+
+        /// <summary>
+        /// Rebuilds the whole report from the data MakeReport loaded. It does not reload anything,
+        /// so it needs MakeReport to have run first. Pages, card events and the current vehicle are
+        /// reset, so a rebuild after an option change does not duplicate rows.
+        /// </summary>
+        public void DoUpdateReport() {
+            waitForm.StornoEnable();
+            Pages.ClearDocument();
+            odoItems.Clear();
+            currentVehicle = string.Empty;
+            //报表布局
+            AddBlock(Texts.BlockHeader());
+            rXXX.HeadService(this, appInfo, LicenseInfo.MULTILICENSE);
+            SetValue(Texts.FieldPrint(), Texts.PropText(), appInfo.Uzivatel.STR_UZIVATEL);
+
+            // The option is read from REPParams under ReportID plus a suffix. Any value other than
+            // the on-value, including none, counts as off.
+            if (REPParams.GetParam(ReportID + Texts.ParamUtc()) == Texts.ValueOn()) {
+                utcTime = true;
+                SetValue(Texts.FieldTimeZone(), Texts.PropText(), REPLNG.strUTCtime);
+            }
+            else {
+                utcTime = false;
+                SetValue(Texts.FieldTimeZone(), Texts.PropText(), REPLNG.strLOCALtime);
+            }
+            // The interval header is written only after utcTime is known, since it depends on it.
+            Fmt.SetReportInterval(this, casOd, casDo, utcTime);
+            SetValue(Texts.FieldDriver(), Texts.PropText(), ridic.STR_RIDIC);
+            SetValue(Texts.FieldCard(), Texts.PropText(), ridic.CISLOKARTY);
+            AddBlock(Texts.BlockParams());
+            if (REPParams.GetParam(ReportID + Texts.Messages()) == Texts.ValueOn()) {
+                showMessages = true;
+                SetValue(Texts.FieldMessages(), Texts.PropText(), Texts.ValueOn());
+            }
+            else {
+                showMessages = false;
+                SetValue(Texts.FieldMessages(), Texts.PropText(), string.Empty);
+            }
+            if (REPParams.GetParam(ReportID + Texts.Warnings()) == Texts.ValueOn()) {
+                showWarnings = true;
+                SetValue(Texts.FieldWarnings(), Texts.PropText(), Texts.ValueOn());
+            }
+            else {
+                showWarnings = false;
+                SetValue(Texts.FieldWarnings(), Texts.PropText(), string.Empty);
+            }
+            AddBlock(Texts.BlockTableHeader());
+            rXXX.FootService(this, appInfo);
+            OdoItem lastBlock = new OdoItem();
+            List<NormInterval> intervals = new List<NormInterval>();
+            NormInterval startNorm = new NormInterval(DateTime.MinValue, casOd, string.Empty);
+            string lastNorm = string.Empty;
+            DateTime dayStart = casOd;
+            //1、查询工作block，odo。
+            foreach (bbDATABLOCK item in datablocks) {
+                odoItems.Add(new OdoItem(item.TACHSTART, item.STR_VOZIDLO, item.CAS_OD, Texts.SourceDatabase(), Texts.TypeInsert()));
+                odoItems.Add(new OdoItem(item.TACHKONEC, item.STR_VOZIDLO, item.CAS_DO, Texts.SourceDatabase(), Texts.TypeEject()));
+            }
+            
+            //2、查询Odo（Aetr）
+            //导入表现列表
+            List<bbDigitachImportII> imports = new List<bbDigitachImportII>();
+            //block列表
+            List<bbDataIVDatablockII> blocks = new List<bbDataIVDatablockII>();
+            foreach (bbDataIVImport item in dataRidic.VycteniKaret.Items) {
+                imports.Add(item.GetImport());
+            }
+            //分解数据块
+            foreach (bbDigitachImportII item in imports) {
+                foreach (bbDataIVDatablockII item2 in dataRidic.DatablocksII.Sloucene) {
+                    // Only card-inserted blocks that overlap the range are taken, using strict
+                    // comparisons. A block ending exactly at casOd or starting exactly at casDo is
+                    // left out. FindItem keeps the same block from being added again on each pass
+                    // of the outer loop.
+                    if (item2.CAS_OD < casDo && item2.CAS_DO > casOd && item2.KartaVlozena == true && rXXX.FindItem(item2, blocks) == null) {
+                        blocks.Add(item2);
+                    }
+                }
+            }
+            // Sorting is needed before the pairing below, which compares each block with the one
+            // before it.
+            blocks.Sort();
+            lastBlock = new OdoItem();
+            // Consecutive card blocks are merged into card events. If a block starts in the same
+            // vehicle, at the same odometer and at the same moment the previous one ended, the
+            // previous removal is dropped and one crew insertion is added instead. Otherwise the
+            // pending removal is written, followed by a new insertion. Example: block A ends at
+            // 10:00 at 1500 km in one vehicle. Block B starts at 10:00 at 1500 km in that vehicle,
+            // giving a single crew insertion at 10:00. If B started at 10:05, a removal at 10:00
+            // and an insertion at 10:05 are added.
+            foreach (bbDataIVDatablockII item in blocks) {
+                if (lastBlock.Type != null) {
+                    if (lastBlock.Car == item.STR_Vozidlo && lastBlock.Odo == item.TACHSTART && lastBlock.Time == item.CAS_OD)
+                        //相同块插入			
+                        odoItems.Add(new OdoItem(lastBlock.Odo, lastBlock.Car, item.CAS_OD, Texts.SourceCard(), Texts.TypeInsertCrew()));
+                    else 
+                    {
+                        //不同块插入
+                        odoItems.Add(new OdoItem(lastBlock.Odo, lastBlock.Car, lastBlock.Time, Texts.SourceCard(), lastBlock.Type));
+                        odoItems.Add(new OdoItem(item.TACHSTART, item.STR_Vozidlo, item.CAS_OD, Texts.SourceCard(), Texts.TypeInsert()));
+                    }
+                }
+                else {
+                    odoItems.Add(new OdoItem(item.TACHSTART, item.STR_Vozidlo, item.CAS_OD, Texts.SourceCard(), Texts.TypeInsert()));
+                }
+
+                // The removal of the current block is held back, not written, so the next block
+                // can still absorb it.
+                lastBlock.Car = item.STR_Vozidlo;
+                lastBlock.Odo = item.TACHEND;
+                lastBlock.Source = Texts.SourceCard();
+                lastBlock.Time = item.CAS_DO;
+                lastBlock.Type = Texts.TypeEject();
+            }
+            // The held removal of the last block is written here because no later block follows.
+            // With no blocks, nothing is added.
+            if (lastBlock.Type != null) {
+                odoItems.Add(new OdoItem(lastBlock.Odo, lastBlock.Car, lastBlock.Time, Texts.SourceCard(), lastBlock.Type));
+            }
+            // Events from both sources are sorted together once, before the lookups by time below.
+            odoItems.Sort();
+            //3、查询活动
+            intervals = rXXX.GetNormInterval(casOd, casDo, dataRidic, Texts.NormGroup());
+            startNorm = new NormInterval(DateTime.MinValue, casOd, string.Empty);
+            // The latest rule-group change strictly before casOd is found, so the report opens
+            // with the group already in force. Starting from MinValue lets any earlier change win.
+            // A change exactly at casOd is left to the intervals.
+            foreach (AetrNormySkupina item in dataRidic.Aetr.NormyRidice.Groups) {
+                if (item.Group.Name == Texts.NormGroup()) {
+                    foreach (AetrNormySkupinaZmena item2 in item.NormyMerged.Items) {
+                        if (item2.Cas < casOd && item2.Cas > startNorm.CAS_OD) {
+                            startNorm.CAS_OD = item2.Cas;
+                            startNorm.NormKod = item2.Norma.Name;
+                            startNorm.GROUP = item2.Norma.Description;
+                        }
+                    }
+                }
+            }
+            lastNorm = string.Empty;
+            dayStart = casOd;
+            if (startNorm != null) {
+                AddBlock(Texts.Norm());
+                // The date shown is when that group took effect, not the start of the range.
+                SetValue(Texts.FieldDay(), Texts.PropText(), Fmt.DayName(startNorm.CAS_OD.ToLocalTime().DayOfWeek));
+                SetValue(Texts.FieldDate(), Texts.PropText(), startNorm.CAS_OD.ToLocalTime().ToString(Texts.FormatDate()));
+                SetValue(Texts.Norm(), Texts.PropText(), startNorm.GROUP);
+                lastNorm = startNorm.GROUP;
+            }
+            AddBlock(Texts.BlockDay());
+            SetValue(Texts.FieldDay(), Texts.PropText(), Fmt.DayName(casOd.ToLocalTime().DayOfWeek));
+            SetValue(Texts.FieldDate(), Texts.PropText(), casOd.ToLocalTime().ToString(Texts.FormatDate()));
+            // Rows before the first card event in the range take their vehicle from the block
+            // covering casOd.
+            if (currentVehicle == string.Empty) 
+                currentVehicle = rXXX.GetRZ(blocks, casOd);
+            foreach (NormInterval item in intervals) {
+                // An interval whose norm has no result prints nothing at all.
+                AetrResult rs = rXXX.GetActResult(item.NormKod, Texts.NormGroup(), dataRidic);
+                if (rs != null) {
+                    // A rule-group header is added only when the group differs from the one
+                    // printed last.
+                    if (lastNorm != item.NormKod) {
+                        AddBlock(Texts.Norm());
+                        SetValue(Texts.FieldDay(), Texts.PropText(), Fmt.DayName(item.CAS_OD.ToLocalTime().DayOfWeek));
+                        SetValue(Texts.FieldDate(), Texts.PropText(), item.CAS_OD.ToLocalTime().ToString(Texts.FormatDate()));
+                        SetValue(Texts.Norm(), Texts.PropText(), rs.Norma.Description);
+                        lastNorm = item.NormKod;
+                    }
+                    // resultItems are the evaluated activities of the interval; items are the card
+                    // activities, used for the card columns.
+                    List<AetrItem> resultItems = rXXX.GetItem(item.CAS_OD, item.CAS_DO, rs.Items);
+                    List<AetrItem> items = rXXX.GetItem(item.CAS_OD, item.CAS_DO, dataRidic.Aetr.ItemsFull);
+                    bool flag = false;
+                    DateTime time = DateTime.MinValue;
+                    DateTime timeEnd = DateTime.MinValue;
+                    bool flag3 = false;
+                    //打印一个Item
+                    foreach (AetrItem item2 in resultItems) {
+                        // Only activities reaching outside the interval are passed through
+                        // GetHighDate or GetLowDate with the interval edge. Activities inside it
+                        // keep their own times.
+                        if (item2.Time < item.CAS_OD) {
+                            time = rXXX.GetHighDate(item2.Time, item.CAS_OD);
+                        }
+                        else {
+                            time = item2.Time;
+                        }
+                        if (item2.TimeEnd > item.CAS_DO) {
+                            timeEnd = rXXX.GetLowDate(item.CAS_DO, item2.TimeEnd);
+                        }
+                        else {
+                            timeEnd = item2.TimeEnd;
+                        }
+
+                        // One activity is printed as several rows, cut wherever the card activity,
+                        // a document or a card event changes. Each pass prints one row and then
+                        // moves time to that row's end.
+                        while (time < timeEnd) {
+                            List<bbDOKLAD> list = rXXX.FindDoklads(time, dataRidic.Doklady.Items);
+                            AetrItem item3 = rXXX.FindItem(time, items);
+                            // With no card activity at this time, the computed activity stands in
+                            // for it. The flag makes the card columns show NoValue.
+                            if (item3 == null) {
+                                item3 = item2;
+                                flag = true;
+                            }
+                            else {
+                                flag = false;
+                            }
+                            // A row ends at the earlier of the activity end and the end of the
+                            // card activity found at this time.
+                            DateTime time2 = rXXX.GetLowDate(timeEnd, item3.TimeEnd);
+                            if (time2 <= time)
+                                continue;
+                            if (list.Count > 0) {
+                                foreach (bbDOKLAD item4 in list) {
+                                    // The printing order within a row matters: documents already
+                                    // open, then removals, then the day header, then insertions,
+                                    // then documents starting now, then the activity row. A card
+                                    // removed and reinserted around midnight therefore shows the
+                                    // removal under the old day and the insertion under the new
+                                    // one.
+                                    if (item4.CAS_OD < time) {
+                                        AddBlock(Texts.BlockDocumentOpen());
+                                        SetValue(Texts.FieldDocumentFrom(), Texts.PropText(), item4.CAS_OD.ToLocalTime().ToString(Texts.FormatDate()));
+                                        SetValue(Texts.FieldType(), Texts.PropText(), item4.TYP_STR);
+                                        SetValue(Texts.FieldDocumentTo(), Texts.PropText(), item4.CAS_DO.ToLocalTime().ToString(Texts.FormatDate()));
+                                    }
+                                }
+                            }
+                            List<OdoItem> list2 = rXXX.FindItemsByTime(odoItems, time);
+                            if (list2.Count > 0) {
+                                foreach (OdoItem item5 in list2) {
+                                    if (item5.Type == Texts.TypeEject()) {
+                                        AddBlock(Texts.BlockCard());
+                                        SetValue(Texts.FieldCardTime(), Texts.PropText(), item5.Time.ToLocalTime().ToString(Texts.FormatDate()));
+                                        SetValue(Texts.FieldVehicle(), Texts.PropText(), item5.Car);
+                                        SetValue(Texts.FieldOdometer(), Texts.PropText(), item5.Odo + Texts.KmSuffix());
+                                        // After a removal, the vehicle column stays blank and
+                                        // flag3 marks the card activity as unknown until the next
+                                        // insertion.
+                                        currentVehicle = string.Empty;
+                                        flag3 = true;
+                                        if (odoItems[0].Source == Texts.SourceDatabase()) {
+                                            SetValue(Texts.FieldType(), Texts.PropText(), REPLNG.vyjmutikolecka);
+                                        }
+                                        else {
+                                            SetValue(Texts.FieldType(), Texts.PropText(), REPLNG.vyjmutikarty);
+                                        }
+                                    }
+                                }
+                            }
+                            // A day header is added only when the local day of year changes from
+                            // the last header.
+                            if (time.ToLocalTime().DayOfYear != dayStart.ToLocalTime().DayOfYear) {
+                                AddBlock(Texts.BlockDay());
+                                SetValue(Texts.FieldDay(), Texts.PropText(), Fmt.DayName(time.ToLocalTime().DayOfWeek));
+                                SetValue(Texts.FieldDate(), Texts.PropText(), time.ToLocalTime().ToString(Texts.FormatDate()));
+                                dayStart = time;
+                            }
+                            if (list2.Count > 0) {
+                                foreach (OdoItem item6 in list2) {
+                                    if (item6.Type == Texts.TypeInsert()) {
+                                        AddBlock(Texts.BlockCard());
+                                        SetValue(Texts.FieldCardTime(), Texts.PropText(), item6.Time.ToLocalTime().ToString(Texts.FormatDate()));
+                                        SetValue(Texts.FieldOdometer(), Texts.PropText(), item6.Odo + Texts.KmSuffix());
+                                        SetValue(Texts.FieldVehicle(), Texts.PropText(), item6.Car);
+                                        currentVehicle = item6.Car;
+                                        flag3 = false;
+                                        if (odoItems[0].Source == Texts.SourceDatabase()) {
+                                            SetValue(Texts.FieldType(), Texts.PropText(), REPLNG.vlozenikolecka);
+                                        }
+                                        else {
+                                            SetValue(Texts.FieldType(), Texts.PropText(), REPLNG.vlozenikarty);
+                                        }
+                                    }
+                                }
+                            }
+                            if (list.Count > 0) {
+                                foreach (bbDOKLAD item7 in list) {
+                                    if (item7.CAS_OD == time) {
+                                        if (item7.CAS_OD == item7.CAS_DO) {
+                                            AddBlock(Texts.BlockDocumentPoint());
+                                        }
+                                        else {
+                                            AddBlock(Texts.BlockDocumentInterval());
+                                        }
+                                        SetValue(Texts.FieldDocumentFrom(), Texts.PropText(), item7.CAS_OD.ToLocalTime().ToString(Texts.FormatDate()));
+                                        SetValue(Texts.FieldType(), Texts.PropText(), item7.TYP_STR);
+                                        SetValue(Texts.FieldDocumentTo(), Texts.PropText(), item7.CAS_DO.ToLocalTime().ToString(Texts.FormatDate()));
+                                    }
+                                }
+                            }
+                            // The row is also cut at the start or end of the nearest document
+                            // inside it. Example: row 08:00–12:00, document 09:30–10:15, so cas is
+                            // 09:30, endCandidate is 10:15, and the row ends at 09:30. The
+                            // document start then falls on the next row's start.
+                            bbDOKLAD nearDoklad = rXXX.GetNearDoklad(time, time2, dataRidic.Doklady.Items);
+                            if (nearDoklad != null) {
+                                DateTime cas = time2;
+                                DateTime endCandidate = time2;
+                                if (nearDoklad.CAS_OD > time && nearDoklad.CAS_OD < time2) {
+                                    cas = nearDoklad.CAS_OD;
+                                }
+                                if (nearDoklad.CAS_DO > time && nearDoklad.CAS_DO < time2) {
+                                    endCandidate = nearDoklad.CAS_DO;
+                                }
+                                time2 = rXXX.GetLowDate(cas, endCandidate);
+                            }
+                            //最近的odo 时间作为源
+                            OdoItem nextOdo = rXXX.FindNextItem(odoItems, time);
+                            if (nextOdo != null) {
+                                time2 = rXXX.GetLowDate(time2, nextOdo.Time);
+                            }
+
+                            // Every time field is first set to the empty value, so a middle row of
+                            // a split activity shows no times.
+                            AddBlock(Texts.BlockActivity());
+                            SetValue(Texts.FieldActivityVehicle(), Texts.PropText(), currentVehicle);
+                            SetValue(Texts.FieldStart(), Texts.PropText(), Texts.EmptyValue());
+                            SetValue(Texts.FieldEnd(), Texts.PropText(), Texts.EmptyValue());
+                            SetValue(Texts.FieldLength(), Texts.PropText(), Texts.EmptyValue());
+                            SetValue(Texts.FieldCardStart(), Texts.PropText(), Texts.EmptyValue());
+                            SetValue(Texts.FieldCardEnd(), Texts.PropText(), Texts.EmptyValue());
+                            SetValue(Texts.FieldCardLength(), Texts.PropText(), Texts.EmptyValue());
+                            SetValue(Texts.FieldActivity(), Texts.PropText(), Fmt.TypCinnosti(item2.Typ));
+                            SetValue(Texts.FieldActivityIcon(), Texts.PropImage(), item2.Typ);
+                            SetValue(Texts.FieldCrewIcon(), Texts.PropImage(), Fmt.GetIconcrew(item2.Osadka));
+                            SetValue(Texts.FieldResult(), Texts.PropText(), Fmt.TypCinnosti(item2.Typ));
+                            SetValue(Texts.FieldResult(), Texts.PropBackColor(), Colors.ActivityToColor(item2.Typ));
+                            // For type 2 activity, the result is shown as TOD in blue when the row
+                            // start lies inside rs.TODS. Only the row start is checked.
+                            if (item2.Typ == Texts.ActivityType2() && rs.TODS.InsideIntervals(time)) {
+                                SetValue(Texts.FieldResult(), Texts.PropBackColor(), Color.CornflowerBlue);
+                                SetValue(Texts.FieldResult(), Texts.PropText(), REPLNG.TOD);
+                            }
+                            if (!flag) {
+                                SetValue(Texts.FieldCardActivityIcon(), Texts.PropImage(), item3.Typ);
+                                SetValue(Texts.FieldCardCrewIcon(), Texts.PropImage(), Fmt.GetIconcrew(item3.Osadka));
+                                SetValue(Texts.FieldCardActivity(), Texts.PropText(), Fmt.TypCinnosti(item3.Typ));
+                                if (item3.Manual) {
+                                    SetValue(Texts.FieldCardCrewIcon(), Texts.PropImage(), Texts.IconManual());
+                                }
+                                // The warning icon and UNK override the card activity text set
+                                // just above, both for unknown card data and for time after a card
+                                // removal.
+                                if (item3.Unknown || flag3) {
+                                    SetValue(Texts.FieldCardActivityIcon(), Texts.PropImage(), Texts.IconWarning());
+                                    SetValue(Texts.FieldCardActivity(), Texts.PropText(), REPLNG.UNK);
+                                }
+                            }
+                            // Start is printed only on the row where the activity begins, and end
+                            // and length only on the row where it ends. A split activity therefore
+                            // shows its start on its first row and its end on its last.
+                            if (time == item2.Time) {
+                                SetValue(Texts.FieldStart(), Texts.PropText(), item2.Time.ToLocalTime().ToString(Texts.FormatTime()));
+                            }
+                            if (time == item3.Time && !flag) {
+                                SetValue(Texts.FieldCardStart(), Texts.PropText(), item3.Time.ToLocalTime().ToString(Texts.FormatTime()));
+                            }
+                            // Messages are fetched only on the activity's last row, so they are
+                            // printed once, under it. They cover the whole activity, not just this
+                            // row.
+                            if (time2 == item2.TimeEnd) {
+                                SetValue(Texts.FieldEnd(), Texts.PropText(), item2.TimeEnd.ToLocalTime().ToString(Texts.FormatTime()));
+                                SetValue(Texts.FieldLength(), Texts.PropText(), item2.TimeLength.ToString());
+                                if (showMessages) {
+                                    messages = r9XX.GetMessages(rs.Messages.GetMessages(item2.Time, item2.TimeEnd), AetrMessage.AetrMessageType.warning);
+                                }
+                                if (showWarnings) {
+                                    warnings = r9XX.GetMessages(rs.Messages.GetMessages(item2.Time, item2.TimeEnd), AetrMessage.AetrMessageType.work);
+                                }
+                            }
+                            if (time2 == item3.TimeEnd && !flag) {
+                                SetValue(Texts.FieldCardEnd(), Texts.PropText(), item3.TimeEnd.ToLocalTime().ToString(Texts.FormatTime()));
+                                SetValue(Texts.FieldCardLength(), Texts.PropText(), item3.TimeLength.ToString());
+                            }
+                            if (flag) {
+                                SetValue(Texts.FieldCardStart(), Texts.PropText(), Texts.NoValue());
+                                SetValue(Texts.FieldCardEnd(), Texts.PropText(), Texts.NoValue());
+                                SetValue(Texts.FieldCardLength(), Texts.PropText(), Texts.NoValue());
+                            }
+                            // Both lists are cleared after printing so the next row does not
+                            // repeat them. Warnings are printed before messages.
+                            if (warnings.Count > 0) {
+                                foreach (AetrMessage item8 in warnings) {
+                                    AddBlock(Texts.Warnings());
+                                    SetValue(Texts.FieldMessageText(), Texts.PropText(), item8.Text + Texts.MsgLaw() + item8.Zakon + Texts.MsgFrom() + item8.CAS_OD.ToLocalTime().ToShortDateString() + Texts.MsgAt() + item8.CAS_OD.ToLocalTime().ToShortTimeString() + Texts.MsgTo() + item8.CAS_DO.ToLocalTime().ToShortDateString() + Texts.MsgAt() + item8.CAS_DO.ToLocalTime().ToShortTimeString() + Texts.MsgEnd());
+                                }
+                                warnings.Clear();
+                            }
+                            if (messages.Count > 0) {
+                                foreach (AetrMessage item9 in messages) {
+                                    AddBlock(Texts.Messages());
+                                    SetValue(Texts.FieldMessageText(), Texts.PropText(), item9.Text + Texts.MsgLaw() + item9.Zakon + Texts.MsgFrom() + item9.CAS_OD.ToLocalTime().ToShortDateString() + Texts.MsgAt() + item9.CAS_OD.ToLocalTime().ToShortTimeString() + Texts.MsgTo() + item9.CAS_DO.ToLocalTime().ToShortDateString() + Texts.MsgAt() + item9.CAS_DO.ToLocalTime().ToShortTimeString() + Texts.MsgEnd());
+                                }
+                                messages.Clear();
+                            }
+                            time = time2;
+                        }
+                    }
+                }
+            }
+        }
+        //显示ACT图片    
+        public override Image GetImage(string name) {
+            if (name == Texts.IconKey01())
+                return ReportImages.Image01();
+            if (name == Texts.IconKey02())
+                return ReportImages.Image02();
+            if (name == Texts.IconKey03())
+                return ReportImages.Image03();
+            if (name == Texts.ActivityType1())
+                return ReportImages.Activity();
+            if (name == Texts.ActivityType2())
+                return ReportImages.Activity();
+            if (name == Texts.ActivityType3())
+                return ReportImages.Activity();
+            if (name == Texts.IconWarning())
+                return ReportImages.Warning();
+            if (name == Texts.IconManual())
+                return ReportImages.Manual();
+            if (name == Texts.IconKey09())
+                return ReportImages.Image09();
+            if (name == Texts.IconKey10())
+                return ReportImages.Image10();
+            if (name == Texts.IconKey11())
+                return ReportImages.Image11();
+            if (name == Texts.IconKey12())
+                return ReportImages.Image12();
+            if (name == Texts.IconKey13())
+                return ReportImages.Image13();
+            if (name == Texts.IconKey14())
+                return ReportImages.Image14();
+            if (name == Texts.IconKey15())
+                return ReportImages.Image15();
+            if (name == Texts.IconKey16())
+                return ReportImages.Image16();
+            if (name == Texts.IconKey17())
+                return ReportImages.Image17();
+            if (name == Texts.IconKey18())
+                return ReportImages.Image18();
+            if (name == Texts.IconKey19())
+                return ReportImages.Image13();
+            return null;
+        }
+
+        /// <summary>
+        /// Clicking the driver, time zone, messages or warnings field opens that field's dialog.
+        /// The report is rebuilt after any click, even when no field matched.
+        /// </summary>
+        public override void ActiveItemClicked(bbReportItem item, object userParams) {
+            if (item.Name == Texts.ItemDriver()) {
+                ReportDialogs.XRidic(appInfo, item.Name);
+            }
+
+            if (item.Name == Texts.FieldTimeZone()) {
+                r9XX.XComboUTC(appInfo, ReportID);
+            }
+            if (item.Name == Texts.FieldMessages()) {
+                ReportDialogs.XComboMessage(appInfo, item.Name);
+            }
+            if (item.Name == Texts.FieldWarnings()) {
+                ReportDialogs.XComboMessage(appInfo, item.Name);
+            }
+
+            UpdateReport();
+        }
+}
+
+}

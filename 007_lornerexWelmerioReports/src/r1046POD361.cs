@@ -1,0 +1,332 @@
+using System;
+
+using lornerex.App;
+using lornerex.DBII;
+using lornerex.Libs;
+using lornerex.Libs.Xml;
+using lornerex.Libs.Report;
+using lornerex.Welmerio.Bussiness;
+using lornerex.Welmerio.Objects;
+
+namespace lornerex.Welmerio.Reports
+{
+/// <summary>
+/// Consent form for the examination, filled from the check's driver record, the checking user and
+/// the check time. Every click that is not a help request redraws the whole document.
+/// </summary>
+public class r1046POD361: milaBexReport
+{
+
+	private	milaBexReportParams br_params;
+	private	bbDBAppInfo db_info;
+	private	bbKONTROLA item_kontrola;
+	private	bbKONTROLARIDICI item_kontrola_ridici;
+	private	bbKONTROLAVOZIDLA item_kontrola_vozidla;
+	private	bbVOZIDLO item_vozidlo = new bbVOZIDLO();
+	private	bbKONTROLAUZIVATEL item_uzivatel;
+	private	bbRIDIC item_ridic;
+	private	long id_vozidla;
+	private	bool reload_ridic1;
+	private	bool reload_user1;
+	private	bool item_help;
+
+	public r1046POD361()
+        {
+	}
+
+	public r1046POD361( lornerex.App.bbLng lng )
+        {
+	    // Loads the template so an instance built with a language already holds one. MakeReport
+	    // loads it again before drawing.
+	    LoadTemplate();
+	}
+
+	private void LoadTemplate()
+	{
+	    Template = bbReportItemDocument.LoadFromResource( lornerex.Welmerio.Reports.Templates.r1046POD361.ResourceReport361() );
+	    Template.Localize( this.GetType() );
+	}
+
+	public override string ReportID { get { return ("r1046POD361; lornerex.Welmerio.Reports"); } }
+	public override string ReportName { get { return ("Souhlas s vyšetřením (POD-361)"); } }
+	public override string ReportDescription { get { return ("Souhlas s vyšetřením z cévky (POD361) ve formátu dokumentu pro uživatelské úpravy"); } }
+	public override milaBexReportGroupInfo ReportGroup { get { return ( new grpPCR() ); } }
+
+	public override string[] WorkGroups
+	{
+	    get {
+		    return ( new string[] {
+			"DIAGNOSTIC",
+			} );
+	    }
+	}
+
+	public override System.Drawing.Image ReportIcon { get { return ( lornerex.Welmerio.Icons.milaBexImages.GetImage("dokument") );} }
+
+	protected override bool LanguageEnabledCode( string language )
+        {
+            // The report is offered only for Czech.
+            return (language == "CS");
+	}
+
+	public override milaBexReportParams.ReportParamType[] RequiredParams
+        {
+	        get
+		{
+		    return ( new milaBexReportParams.ReportParamType[] { 
+			milaBexReportParams.ReportParamType.AppInfo,
+			milaBexReportParams.ReportParamType.Kontrola,
+			milaBexReportParams.ReportParamType.KontrolaRidici,
+		    } );
+		}
+	}
+
+	public override void MakeReport(milaBexReportParams reportParam)
+        {
+	    br_params = reportParam;
+	    db_info = reportParam.Info;
+	    item_kontrola = reportParam.Kontrola;
+	    item_kontrola_ridici = reportParam.KontrolaRidici;
+	    
+	    using(bbDBCommander commander=db_info.Database.CreateCommander())
+	    {
+		// The driver is read only while item_ridic is null, so a reused instance keeps it until a
+		// click on a driver field sets reload_ridic1.
+		if(item_ridic == null)
+		    item_ridic = bbRIDIC.LoadByID( commander, item_kontrola_ridici.ID_RIDICI );
+
+		// When no vehicle is found, item_kontrola_vozidla stays null and item_vozidlo keeps its
+		// empty default.
+		item_kontrola_vozidla = r9XX.LoadCar( commander, item_kontrola_ridici, ref id_vozidla );
+		if(item_kontrola_vozidla != null)
+		    item_vozidlo = bbVOZIDLO.LoadByID( commander, item_kontrola_vozidla.ID_VOZIDLA );
+
+		item_uzivatel = r9XX.LoadUser( commander, item_kontrola );
+	    }
+
+	    //-Prvne pred zborazenim - pokud reporty jsou prazdne
+	    if(item_kontrola_ridici.Params.GetString(ReportID + r1xelements.firstInit) == String.Empty)
+	    {
+		// The flag key is ReportID plus firstInit, which gives this report its own marker in the
+		// shared Params. Once it is set to ON, the defaults for textEL17 and textEL19 are not
+		// written again on later openings.
+		r9XX.FirstInitText( db_info, item_kontrola, item_uzivatel, 
+		    new string[]{r1xelements.textEL17, r1xelements.textEL19},
+		    ref reload_user1 );
+
+		//- Tato inicializace probehne pri otevreni
+		item_kontrola_ridici.Params.SetString(ReportID + r1xelements.firstInit, r9XX.ON );
+	    }
+
+	    //Na zaver
+	    LoadTemplate();
+
+	    // The template is reloaded only after all data is loaded. UpdateReport then clears the
+	    // pages and draws block EL14 from scratch.
+	    UpdateReport();
+	}
+
+	/// <summary>
+	/// User and driver are refreshed before LoadRidic and LoadCommon read them. Each reload flag is
+	/// cleared, so the database is read once per request.
+	/// </summary>
+	public void UpdateReport()
+	{
+	    Pages.ClearDocument();
+
+	    AddBlock(r1xelements.blockEL14);
+	    
+	    //uzivatel
+	    if(reload_user1)
+		r9XX.UpdateUser( db_info, ref item_uzivatel, ref reload_user1 );
+
+	    if(reload_ridic1)
+	    {
+		using(bbDBCommander commander=db_info.Database.CreateCommander())
+		{
+		    item_ridic = bbRIDIC.LoadByID( commander, item_kontrola_ridici.ID_RIDICI );
+		}
+		reload_ridic1 = false;
+	    }
+
+	    LoadRidic();
+	    LoadCommon();
+	}
+
+	private void LoadRidic()
+	{
+	    if(item_kontrola_ridici != null)
+	    {
+		SetValue( r1xelements.value24, r1xelements.valueTextD, item_kontrola_ridici.JMENO );
+		SetValue( r1xelements.value17, r1xelements.valueTextD, item_kontrola_ridici.PRIJMENI );
+
+		r9XX.SetValueTable( this, r1xelements.valueAdresa, item_kontrola_ridici.MESTO,
+			    item_kontrola_ridici.PSC,
+			    item_kontrola_ridici.ULICE
+		    );
+
+		r9XX.SetValueTable( this, r1xelements.valueDatNaroz, 
+			    item_kontrola_ridici.DATNAROZ );
+	    }
+	    else
+	    {
+	        SetValue( r1xelements.value24, r1xelements.valueTextD, String.Empty );
+		SetValue( r1xelements.value17, r1xelements.valueTextD, String.Empty );
+		SetValue( r1xelements.valueAdresa, r1xelements.valueTextD, String.Empty );
+		SetValue( r1xelements.valueDatNaroz, r1xelements.valueTextD, String.Empty );
+	    }
+
+	    // A null item_ridic, or any failure while reading the birth number, deactivates that field
+	    // instead of aborting the redraw.
+	    try
+	    {
+		r9XX.SetValueTable( this, r1xelements.valueRodneCislo, item_ridic.RODNECISLO );
+	    }
+	    catch
+	    {
+		r9XX.SetValueDeActive( this, r1xelements.valueRodneCislo );
+	    }
+	}
+
+
+	private void LoadCommon()
+	{
+	    r9XX.SetValue( this, item_uzivatel, r1xelements.textEL19);
+	    r9XX.SetValue( this, item_kontrola_ridici, new string[]{ r1xelements.checkBoxEL20, r1xelements.checkBoxEL22, r1xelements.checkBox27 } );
+
+	    if(item_kontrola_vozidla != null)
+	    {
+		SetValue( r1xelements.checkBox27, r1xelements.checkValue, On );
+		r9XX.SetValue( this, item_kontrola_ridici, r1xelements.checkBox27 );
+	    }
+	    else
+	    {
+		SetValue( r1xelements.checkBox27, r1xelements.checkValue, On );
+	        item_kontrola_ridici.Params.SetString( r1xelements.checkBox27, String.Empty );
+	    }
+
+	    // CISLO_RP is copied into textEL32 only while textEL32 is empty and EL20 or EL22 is set. A
+	    // stored or edited value is never overwritten, and it stays after both boxes are cleared.
+	    if(item_kontrola_ridici.Params.GetString( r1xelements.checkBoxEL20 ) != String.Empty ||
+		    item_kontrola_ridici.Params.GetString( r1xelements.checkBoxEL22 ) != String.Empty)
+	    {
+		if(item_kontrola_ridici.Params.GetString( r1xelements.textEL32 ) == String.Empty)
+		{
+		    item_kontrola_ridici.Params.SetString( r1xelements.textEL32, item_kontrola_ridici.CISLO_RP );
+		}
+	    }
+
+	    rXXX.SetValue( this, item_kontrola_ridici, r1xelements.textEL32 );
+
+	    //- Datum - vzdy
+	    if(item_kontrola_ridici.Params.GetDateTime( r1xelements.textEL42 ) == DateTime.MinValue)
+	    {
+	        SetValue( r1xelements.textEL42, r1xelements.valueTextD, 
+		    item_kontrola.CAS.ToString( r1xelements.DATETIME ) );
+		SetValue( r1xelements.checkBoxEL74, r1xelements.checkValue, Off  );
+	    }
+	    else
+	    {
+		SetValue( r1xelements.textEL42, r1xelements.valueTextD, 
+		    item_kontrola_ridici.Params.GetDateTime( r1xelements.textEL42 ).ToString( r1xelements.DATETIME ) );
+		SetValue( r1xelements.checkBoxEL74, r1xelements.checkValue, On );
+	    }
+
+	    //uzivatel
+	    r9XX.UserSet( this, item_uzivatel );
+	}
+
+
+	public override void ActiveItemClicked(bbReportItem item, object userParams)
+        {
+
+	    // Driver data is edited outside the form. The host gets reEditRidic, and reload_ridic1
+	    // makes the redraw at the end of this method reread the driver.
+	    if( item.Name==r1xelements.value17 || item.Name==r1xelements.value24 ||
+		item.Name==r1xelements.valueAdresa || item.Name==r1xelements.valueDatNaroz ||
+		item.Name==r1xelements.valueRodneCislo )
+	    {
+		DoReportEvent(r9XX.reEditRidic, null);
+		reload_ridic1=true;
+	    }
+
+
+	    //- Uzivatel sis
+	    if(item.Name == r1xelements.textEL19)
+	    {
+		rXXX.XTextDB( db_info, item_uzivatel, r1xelements.textEL19, ref reload_user1 );
+	    }
+
+	    if(item.Name == r1xelements.checkBoxEL20)
+	    {
+		// The two boxes are passed in swapped order, so each click handles the clicked box
+		// together with the other one.
+		r9XX.XCheckOtherClear( item_kontrola_ridici, r1xelements.checkBoxEL20, r1xelements.checkBoxEL22 );
+	    }
+
+	    if(item.Name == r1xelements.checkBoxEL22)
+	    {
+		r9XX.XCheckOtherClear( item_kontrola_ridici, r1xelements.checkBoxEL22, r1xelements.checkBoxEL20 );
+	    }
+
+	    if(item.Name == r1xelements.checkBox27)
+	    {
+		rXXX.XCheck( item_kontrola_ridici, item.Name );
+	    }
+
+	    if(item.Name == r1xelements.textEL32)
+	    {
+		rXXX.XText( item_kontrola_ridici, item.Name );
+	    }
+
+
+	    if(item.Name == r1xelements.textEL40)
+	    {
+		// A click on textEL40 stamps the current time into the textEL42 date, which LoadCommon
+		// then shows with EL74 on.
+		item_kontrola_ridici.Params.SetDateTime( r1xelements.textEL42, DateTime.Now );
+	    }
+
+	    if(item.Name == r1xelements.textEL42)
+	    {
+		rXXX.XDate( item_kontrola_ridici, r1xelements.textEL42, r1xelements.DATE );
+	    }
+
+	    if(item.Name == r1xelements.checkBoxEL74)
+	    {
+		rXXX.XDateClear( item_kontrola_ridici, r1xelements.textEL42 );
+	    }
+
+
+	    if(item.Name == r1xelements.buttonEL13)
+	    {
+		rXXX.XTextDB( db_info, item_uzivatel, r1xelements.textEL17, ref reload_user1 );
+	    }
+
+	    if(item.Name == r1xelements.buttonEL14)
+	    {
+		r9XX.ItemDeleteDB( db_info, item_uzivatel, r1xelements.textEL17, ref reload_user1 );
+	    }
+
+	    //- Ziskani napovedy
+	    if(item.Name == r1xelements.labelEL52)
+	    {
+		rXXX.XHelp( r1xelements._365X, ref item_help);
+	    }
+	    if(item.Name == r1xelements.labelItem12)
+	    {
+		rXXX.XHelp( r1xelements.r1047A, ref item_help);
+	    }
+
+
+	    // XHelp can set item_help, and a help click then skips the redraw. The flag is reset so
+	    // the next click redraws again.
+	    if(! item_help)
+		UpdateReport();
+
+	    item_help = false;
+	}
+
+}
+
+}
