@@ -5,7 +5,6 @@ using System.Drawing;
 
 using lornerex.Welmerio;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.Core.Objects;
 using lornerex.Welmerio.Data;
 using lornerex.Libs.Report;
 using lornerex.DBII;

@@ -1,4 +1,3 @@
-using lornerex.GlobalConstants;
 
 namespace lornerex.Welmerio.Reports
 {

@@ -2,12 +2,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using lornerex.App;
-using lornerex.Data;
-using lornerex.Net;
-using lornerex.Data.Drive;
-using lornerex.Data.Mail;
-using lornerex.Data.Charts;
-using lornerex.Data.Types;
 using lornerex.Libs.Report;
 
 namespace lornerex.Welmerio.Reports

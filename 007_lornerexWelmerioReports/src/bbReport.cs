@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using lornerex.Welmerio.Core;
 using lornerex.Libs.DataModel;
-using lornerex.Welmerio.Core.Contracts;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.AetrIII.Libs;
 using lornerex.Welmerio.AetrIII.Core;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using lornerex.App;
 using lornerex.Libs;
 using lornerex.Libs.Report;
-using lornerex.Libs.Template;
 using lornerex.Welmerio.Core;
 
 namespace lornerex.Welmerio.Reports

@@ -4,19 +4,11 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using lornerex.Welmerio.Libs;
 using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.IO;
-using lornerex.Filters;
-using lornerex.File.Directories;
-using lornerex.Diagnostics;
-using lornerex.Handling;
 using lornerex.Calc;
-using lornerex.Data.Defs;
-using lornerex.Text;
 using lornerex.Libs.Report;
-using lornerex.Libs.ExpEvent;
 
 
 namespace lornerex.Welmerio.Reports

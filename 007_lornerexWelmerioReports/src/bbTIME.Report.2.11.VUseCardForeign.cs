@@ -3,19 +3,16 @@ using System.Data;
 using System.Drawing;
 using System.Collections.Generic;
 using System.Text;
-using lornerex.Lng;
 using lornerex.Libs;
 using lornerex.Libs.Report;
 using lornerex.App;
 using lornerex.DBII;
-using lornerex.Bil;
 using lornerex.Welmerio;
 using lornerex.Welmerio.Forms;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.Utils;
 
 namespace lornerex.Welmerio.Reports
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using lornerex.App;
 using lornerex.Libs;
 using lornerex.Libs.Report;
-using lornerex.Libs.Template;
 
 namespace lornerex.Welmerio.Reports
 {

@@ -10,7 +10,6 @@ using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Data;
-using lornerex.Welmerio.Resources;
 
 namespace lornerex.Welmerio.Reports
 {

@@ -6,7 +6,6 @@ using lornerex.Libs.Report;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using lornerex.Libs.Template;
 using System.Drawing;
 using System.Drawing.Printing;
 

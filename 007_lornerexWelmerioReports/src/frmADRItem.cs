@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using lornerex.App;
 using lornerex.Libs;
 using lornerex.Libs.Report;
-using lornerex.Libs.Template;
 using lornerex.Welmerio.Reports;
 
 namespace lornerex.Welmerio.Reports

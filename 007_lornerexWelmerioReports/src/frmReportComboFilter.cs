@@ -6,8 +6,6 @@ using System.Linq;
 
 using RLib = lornerex.Libs.DataModel;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.Dbf;
-using lornerex.Welmerio.Lib;
 using lornerex.Welmerio;
 
 namespace lornerex.Welmerio.Reports

@@ -1,6 +1,5 @@
 namespace lornerex.Welmerio.Reports {
     using lornerex.Libs.DataModel;
-    using lornerex.Welmerio.AetrIII.Filters;
     using lornerex.Welmerio.Bussiness;
     using lornerex.Welmerio.Forms;
     using lornerex.Welmerio.Objects;

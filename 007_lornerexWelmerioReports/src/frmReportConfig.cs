@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using lornerex.App;
 using lornerex.Libs.DataModel;
-using lornerex.Welmerio.AetrIII.Filters;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Forms;
 

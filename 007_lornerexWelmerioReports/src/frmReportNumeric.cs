@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using lornerex.App;
-using REP;
 
 namespace lornerex.Welmerio.Reports;
 

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using lornerex.App;
 
-using REP;
 
 namespace lornerex.Welmerio.Reports;
 

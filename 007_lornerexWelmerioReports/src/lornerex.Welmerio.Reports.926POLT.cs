@@ -2,11 +2,9 @@ using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.Bussiness;
 using System.Drawing;
 using System.Windows.Forms;
-using lornerex.Welmerio.Reports.Resx;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.Resx;
 
 namespace lornerex.Welmerio.Reports
 {

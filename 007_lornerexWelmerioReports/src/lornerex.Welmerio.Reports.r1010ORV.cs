@@ -13,8 +13,6 @@ using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Objects;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.Reports;
-using lornerex.Welmerio.XML;
-using lornerex.Libs.Kontrola;
 
 namespace lornerex.Welmerio.Reports
 {

@@ -4,10 +4,8 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
-using lornerex.Libs.File;
 using lornerex.Libs.Report;
 using lornerex.Libs.Utils;
-using lornerex.DB;
 using lornerex.DBII;
 using lornerex.App;
 
@@ -15,7 +13,6 @@ using lornerex.Welmerio.Core;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.Data;
-using VU;
 using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Forms;
 using lornerex.Libs.License;

@@ -1,7 +1,5 @@
-using lornerex.extensions;
 using System.Windows.Forms;
 using a;
-using lornerex.devextensions;
 using System.Runtime.CompilerServices;
 
 namespace lornerex.Welmerio.Reports

@@ -1,6 +1,5 @@
 using lornerex.App;
 using lornerex.Calc;
-using lornerex.Drawing;
 using lornerex.Libs;
 using lornerex.Libs.License;
 using lornerex.Libs.Report;
@@ -10,7 +9,6 @@ using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Core;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Objects;
-using PrintCore.SK;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Libs.Report;
-using lornerex.Welmerio.AetrIII.Intervals;
-using lornerex.Welmerio.AetrIII.Norms;
 using lornerex.Welmerio.Objects;
 using lornerex.App;
 using lornerex.Welmerio.AetrIII.Core;

@@ -14,7 +14,6 @@ using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.AetrIII.Libs;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
-using lornerex.Welmerio.Libs.Time;
 
 namespace lornerex.Welmerio.Reports
 {

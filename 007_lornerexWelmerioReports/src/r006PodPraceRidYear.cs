@@ -1,12 +1,9 @@
 using System;
 using lornerex.Libs.License;
 using lornerex.Libs.Report;
-using lornerex.Libs.ReportControls;
-using lornerex.Welmerio.Exports;
 using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
-using lornerex.Welmerio.Controls;
 
 namespace lornerex.Welmerio.Reports
 {

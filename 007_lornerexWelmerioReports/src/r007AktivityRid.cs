@@ -12,8 +12,6 @@ using lornerex.Welmerio.Design;
 using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Forms;
 using lornerex.Welmerio.Objects;
-using ReportResources;
-using ReportTexts;
 namespace lornerex.Welmerio.Reports {
     /// <summary>
     /// Activity report for one driver over the range casOd to casDo. The content is built in

@@ -11,7 +11,6 @@
 	using lornerex.Welmerio.Digitach;
 	using lornerex.DBII;
 	using lornerex.Welmerio.Objects;
-	using lornerex.Welmerio.Resources;
 
 	using lornerex.Libs.Report;
 

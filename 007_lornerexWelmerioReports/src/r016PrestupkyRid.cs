@@ -7,7 +7,6 @@ using lornerex.App;
 using lornerex.DBII;
 using lornerex.Libs.Report;
 using lornerex.Libs.License;
-using lornerex.Libs.Visual;
 using lornerex.Libs.Utils;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Forms;
@@ -15,7 +14,6 @@ using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.AetrIII.Normy;
 using lornerex.Welmerio.Data;
-using lornerex.Welmerio.Dcf;
 
 namespace lornerex.Welmerio.Reports
 {

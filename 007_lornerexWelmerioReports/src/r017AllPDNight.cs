@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Altair;
 using lornerex.App;
-using lornerex.Libs.Handler;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.AetrIII.Libs;
@@ -12,7 +10,6 @@ using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Forms;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.Settings;
 
 namespace lornerex.Welmerio.Reports;
 

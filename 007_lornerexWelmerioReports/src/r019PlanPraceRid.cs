@@ -1,12 +1,10 @@
 using System.Drawing;
 using System.Windows.Forms;
-using Altair;
 using lornerex.App;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.Settings;
 
 namespace lornerex.Welmerio.Reports;
 

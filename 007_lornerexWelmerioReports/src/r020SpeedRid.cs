@@ -8,17 +8,11 @@ using lornerex.Libs.Utils;
 using lornerex.Libs.Report;
 using lornerex.Libs.License;
 using lornerex.DBII;
-using lornerex.DBII.Commands;
 using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.AetrIII.Libs;
 using lornerex.Welmerio.AetrIII.Core;
-using lornerex.Welmerio.Calculator;
-using lornerex.Welmerio.Calculator.Nepritomnost;
-using lornerex.Welmerio.Features;
-using lornerex.Welmerio.Features.FPD;
-using lornerex.Welmerio.Aetr;
 using lornerex.Welmerio.Data;
 
 namespace lornerex.Welmerio.Reports

@@ -4,29 +4,19 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using lornerex.App;
-using lornerex.DB;
-using lornerex.Data;
-using lornerex.Unix;
 using lornerex.Libs;
 using lornerex.Libs.Utils;
-using lornerex.Libs.Exceptions;
 using lornerex.Libs.License;
 using lornerex.DBII;
-using lornerex.DBII.Commands;
 using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.AetrIII.Libs;
 using lornerex.Welmerio.Data;
-using lornerex.Welmerio.Features;
-using lornerex.Welmerio.Features.FPD;
-using lornerex.Welmerio.Calculator;
-using lornerex.Welmerio.Calculator.Nepritomnost;
 using lornerex.Welmerio.Reports;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.Forms;
-using lornerex.Welmerio.Aetr;
 
 namespace lornerex.Welmerio.Reports
 {

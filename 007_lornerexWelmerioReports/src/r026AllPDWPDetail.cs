@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using lornerex.App.Data;
 using lornerex.DBII;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;
@@ -13,7 +12,6 @@ using lornerex.Libs.Utils;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.AetrIII;
 using lornerex.Welmerio.Forms;
-using lornerex.DBII.Objects;
 using lornerex.Welmerio.AetrIII.Libs;
 
 namespace lornerex.Welmerio.Reports

@@ -6,7 +6,6 @@ using lornerex.Welmerio.Objects;
 using lornerex.DBII;
 using System.Drawing;
 using lornerex.Welmerio.Forms;
-using lornerex.Welmerio.Configuration;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Libs.Utils;
 using lornerex.Calc;

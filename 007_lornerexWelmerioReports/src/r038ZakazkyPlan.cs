@@ -4,7 +4,6 @@ using lornerex.Libs.DataModel;
 using lornerex.Libs.Report;
 using lornerex.Libs.Utils;
 using lornerex.Welmerio.Bussiness;
-using lornerex.Welmerio.CoreII.Properies;
 using lornerex.Welmerio.Objects;
 using System;
 using System.Drawing;

@@ -8,14 +8,12 @@ using lornerex.App;
 using lornerex.Libs;
 using lornerex.Libs.Report;
 using lornerex.DBII;
-using lornerex.DBII.Data;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.AetrIII;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.AetrIII.Libs;
-using lornerex.Welmerio.AetrIII.Filters;
 
 namespace lornerex.Welmerio.Reports
 {

@@ -12,10 +12,7 @@ using lornerex.Welmerio.Objects;
 using System.Linq;
 using lornerex.Libs.License;
 using System.Xml;
-using lornerex.Data;
-using lornerex.Win;
 using lornerex.App;
-using lornerex.Welmerio.Configuration.ConfigurationServices;
 using lornerex.DBII;
 using static lornerex.Welmerio.Reports.rXXX;
 

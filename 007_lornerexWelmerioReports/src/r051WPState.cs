@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Text;
-using lornerex.Abstract.TXT;
-using lornerex.App.Settings;
 using lornerex.DBII;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.AetrIII.Core;

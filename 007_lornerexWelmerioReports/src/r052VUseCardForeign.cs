@@ -6,7 +6,6 @@ using lornerex.Libs.Report;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Digitach;
-using lornerex.Welmerio.Digitach.Controll;
 using lornerex.Welmerio.Forms;
 using lornerex.Welmerio.Objects;
 

@@ -6,17 +6,14 @@ using System.Windows.Forms;
 
 using lornerex.App;
 using lornerex.DBII;
-using lornerex.DBVue;
 using lornerex.Libs.Report;
 
 using lornerex.Welmerio.AetrIII.Core;
-using lornerex.Welmerio.AetrIII.Enums;
 using lornerex.Welmerio.AetrIII.Libs;
 using lornerex.Welmerio.AetrIII.Normy;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Digitach.CardII;
-using lornerex.Welmerio.Digitach.Validator;
 using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.Data;
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using lornerex.App;
 using lornerex.DBII;
-using lornerex.DBVue;
 
 using lornerex.Libs.Report;
 
@@ -14,7 +13,6 @@ using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;
 
 using lornerex.Welmerio.AetrIII.Core;
-using lornerex.Welmerio.AetrIII.Enums;
 using lornerex.Welmerio.AetrIII.Libs;
 using lornerex.Welmerio.AetrIII.Normy;
 using lornerex.Welmerio.Data;

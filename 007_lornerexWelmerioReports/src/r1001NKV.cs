@@ -2,16 +2,12 @@ using System;
 using System.Text;
 using System.Drawing;
 using lornerex.App;
-using lornerex.Libs.App;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Objects;
 
 using lornerex.DBII;
-using lornerex.DBII.SQL;
-using lornerex.DBII.Objects;
-using lornerex.DBII.Linq;
 
 namespace lornerex.Welmerio.Reports
 {

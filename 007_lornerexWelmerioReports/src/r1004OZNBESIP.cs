@@ -4,7 +4,6 @@ using System.Drawing;
 using SC = System.ComponentModel;
 using System.Windows.Forms;
 
-using lornerex.Data.Localizer;
 using lornerex.DBII;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;

@@ -3,7 +3,6 @@ using lornerex.DBII;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.Reports.grpExpired_template;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -4,7 +4,6 @@ using lornerex.Libs.Report;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.Reports.Properties;
-using lornerex.Welmerio.Reports.R1006_OZNTSK;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

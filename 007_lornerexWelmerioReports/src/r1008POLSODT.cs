@@ -5,16 +5,13 @@ namespace lornerex.Welmerio.Reports
     using System;
     using System.Windows.Forms;
     using lornerex.Welmerio.Data;
-    using lornerex.Welmerio.Enums;
     using lornerex.Welmerio.Bussiness;
     using lornerex.Welmerio.Objects;
     using lornerex.App;
     using lornerex.Welmerio;
     using lornerex.Welmerio.AetrIII.Core;
-    using lornerex.Welmerio.Reports.Documents;
     using System.Drawing;
     using lornerex.DBII;
-    using Documents;
     using Forms;
     using Properties;
 

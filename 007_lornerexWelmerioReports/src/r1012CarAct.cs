@@ -1,7 +1,6 @@
 using System.Linq;
 using lornerex.App;
 using lornerex.Libs.Report;
-using lornerex.Objects;
 using lornerex.Welmerio;
 using lornerex.Welmerio.AetrIII.Libs;
 using lornerex.Welmerio.Bussiness;

@@ -1,11 +1,9 @@
 using lornerex.App;
 using lornerex.DBII;
-using lornerex.EpcCX.Bussiness;
 using lornerex.Libs.Report;
 using lornerex.Welmerio;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Core;
-using lornerex.Welmerio.Interfaces;
 using lornerex.Welmerio.Objects;
 using System;
 

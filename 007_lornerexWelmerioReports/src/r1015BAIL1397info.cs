@@ -3,7 +3,6 @@ using lornerex.DBII;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Core;
-using lornerex.Welmerio.Interfaces;
 using lornerex.Welmerio.Objects;
 using System;
 

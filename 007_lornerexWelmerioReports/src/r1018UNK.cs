@@ -7,13 +7,11 @@ using lornerex.Libs;
 using lornerex.Libs.Report;
 using lornerex.App;
 using lornerex.DBII;
-using lornerex.Welmerio.Schema;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.AetrIII.Libs;
-using lornerex.Welmerio.App;
 using lornerex.Welmerio.Forms;
 
 namespace lornerex.Welmerio.Reports

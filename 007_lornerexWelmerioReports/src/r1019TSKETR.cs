@@ -1,13 +1,10 @@
 using lornerex.App;
-using lornerex.Data;
 using lornerex.DBII;
 using lornerex.Extensions;
-using lornerex.Libs.File;
 using lornerex.Libs.Report;
 using lornerex.Welmerio;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
-using lornerex.Welmerio.Exceptions;
 using lornerex.Welmerio.Forms;
 using lornerex.Welmerio.Objects;
 using System;

@@ -8,11 +8,7 @@ using System.Drawing;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Libs;
-using lornerex.Welmerio.Data.Ext;
 using System.Windows.Forms;
-using lornerex.Welmerio.AetrIII.Read;
-using lornerex.Welmerio.Data.Lang;
-using lornerex.Welmerio.Extensions.Ext1;
 
 namespace lornerex.Welmerio.Reports
 {

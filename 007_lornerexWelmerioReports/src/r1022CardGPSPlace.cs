@@ -6,7 +6,6 @@ using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Objects;
 using lornerex.Libs.Report;
-using lornerex.Welmerio.ModulReports.Properties;
 
 namespace lornerex.Welmerio.Reports
 {

@@ -5,7 +5,6 @@ using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Objects;
 using lornerex.Libs.Report;
-using lornerex.Welmerio.ModulReports.Properties;
 
 namespace lornerex.Welmerio.Reports
 {

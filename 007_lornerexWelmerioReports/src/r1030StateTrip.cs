@@ -1,6 +1,5 @@
 using lornerex.App;
 using lornerex.DBII;
-using lornerex.Libs.Csv;
 using lornerex.Welmerio.AetrIII;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.Bussiness;
@@ -8,7 +7,6 @@ using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Digitach.CardII;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.Properties;
 using lornerex.Libs.Report;
 using System;
 using System.Collections.Generic;

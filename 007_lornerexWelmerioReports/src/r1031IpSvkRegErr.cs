@@ -5,7 +5,6 @@ using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.Properties;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;

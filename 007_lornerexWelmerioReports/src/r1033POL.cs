@@ -5,18 +5,13 @@ using System.Drawing;
 
 using Fmt = lornerex.Welmerio.Formatter.bbFormatter;
 
-using lornerex.Data;
 using lornerex.DBII;
 using lornerex.App;
 using lornerex.Libs.Report;
-using lornerex.Welmerio.Actions;
-using lornerex.Libs.Forms;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.AetrIII.Core;
-using lornerex.Welmerio.AetrIII.Objects;
-using lornerex.Welmerio.Formatter;
 
 using static lornerex.Welmerio.Reports.milaBexReportParams;
 

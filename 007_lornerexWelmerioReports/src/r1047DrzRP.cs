@@ -3,7 +3,6 @@ using System;
 using lornerex.App;
 using lornerex.DBII;
 using lornerex.Libs;
-using lornerex.Libs.Xml;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;

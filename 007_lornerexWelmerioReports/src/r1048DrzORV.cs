@@ -6,7 +6,6 @@ using System.IO.Compression;
 using System.Windows.Forms;
 
 using lornerex.App;
-using lornerex.Sys;
 using lornerex.DBII;
 using lornerex.Libs.Report;
 using lornerex.Welmerio;

@@ -10,8 +10,6 @@ using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Digitach.CardII;
-using lornerex.Welmerio.NX;
-using lornerex.Graphics;
 using System.Drawing;
 using static lornerex.Welmerio.Data.bbDataIV;
 using a;

@@ -1,13 +1,11 @@
 using lornerex.App;
 using lornerex.DBII;
-using lornerex.Graphics;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Digitach.CardII;
-using lornerex.Welmerio.NX;
 using lornerex.Welmerio.Objects;
 using System;
 using System.Collections.Generic;

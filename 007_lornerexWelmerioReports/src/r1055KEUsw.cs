@@ -9,7 +9,6 @@ using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Forms;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.AetrIII.Normy;
-using lornerex.Welmerio.Reports.SAWO;
 using lornerex.Extensions;
 using lornerex.Libs.Report;
 using lornerex.App;

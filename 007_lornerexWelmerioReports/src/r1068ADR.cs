@@ -5,11 +5,8 @@ using lornerex.Welmerio.Objects;
 using System.Collections.Generic;
 using System;
 using System.Drawing;
-using lornerex.Welmerio.Langs;
 using lornerex.DBII;
 using System.Windows.Forms;
-using lornerex.Welmerio.Gui;
-using lornerex.Welmerio.Tisk;
 using System.Text;
 
 namespace lornerex.Welmerio.Reports

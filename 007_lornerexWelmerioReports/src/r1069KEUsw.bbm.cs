@@ -17,7 +17,6 @@ using lornerex.Welmerio.Forms;
 using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.AetrIII.Normy;
-using lornerex.Welmerio.Reports.SAWO;
 
 namespace lornerex.Welmerio.Reports
 {

@@ -1,11 +1,8 @@
 using lornerex.App;
-using lornerex.Bussiness.Language;
 using lornerex.DBII;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Core;
-using lornerex.Welmerio.Core.Localizable;
-using lornerex.Welmerio.Core.WelmerioReport;
 using lornerex.Welmerio.Objects;
 using System.Drawing;
 using System.Linq;

@@ -1,6 +1,4 @@
 using lornerex.App;
-using lornerex.Welmerio.Core.Localizable;
-using lornerex.Welmerio.Core.WelmerioReport;
 
 namespace lornerex.Welmerio.Reports
 

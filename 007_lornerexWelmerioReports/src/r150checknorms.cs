@@ -8,7 +8,6 @@ using System.Drawing;
 using lornerex.App;
 using lornerex.Welmerio.Bussiness;
 using REPLNG = lornerex.Welmerio.Reports.Reportsii.Languages.REPLNG;
-using lornerex.Welmerio.Models;
 using lornerex.Welmerio.Forms;
 
 namespace lornerex.Welmerio.Reports;

@@ -5,26 +5,15 @@ using System.Linq;
 
 using System.Windows.Forms;
 
-using lornerex.Drawing;
-using lornerex.Libs.Xml;
-using lornerex.Libs.XPath;
 
 using lornerex.App;
-using lornerex.Data;
-using lornerex.Data.Grid;
-using lornerex.Messaging;
 
 using lornerex.DBII;
-using lornerex.Libs.Lic;
 
 using lornerex.Libs.Report;
-using lornerex.Data.Show2;
 
 using lornerex.Libs;
-using lornerex.Projects;
 
-using lornerex.Libs.Firms;
-using lornerex.Libs.XmlSetting;
 
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.AetrIII.Normy;
@@ -33,7 +22,6 @@ using lornerex.Welmerio.AetrIII.Libs;
 
 using lornerex.Welmerio.Forms;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.Normy.Properties;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Bussiness;
 
@@ -41,7 +29,6 @@ using lornerex.Libs.Report;
 
 using REPORTPARAMS = lornerex.Welmerio.Reports.r034Params;
 using lornerex.Libs.Utils;
-using lornerex.Welmerio.Normy;
 
 namespace lornerex.Welmerio.Reports
 {

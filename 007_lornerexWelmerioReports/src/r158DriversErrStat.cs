@@ -7,29 +7,18 @@ namespace lornerex.Welmerio.Reports
 	using System.Windows.Forms;
 
 	using lornerex.App;
-	using lornerex.Data;
-	using lornerex.Data.Grid;
-	using lornerex.Messaging;
 
 	using lornerex.DBII;
-	using lornerex.Libs.Lic;
 
 	using lornerex.Libs.Report;
-	using lornerex.Data.Show2;
 
-	using lornerex.Drawing;
 	using lornerex.Libs;
 	using lornerex.Libs.Utils;
-	using lornerex.Projects;
 
-	using lornerex.Libs.Firms;
-	using lornerex.Libs.XmlSetting;
 
 	using lornerex.Welmerio.Forms;
-	using lornerex.Welmerio.Normy;
 	using lornerex.Welmerio.Data;
 	using lornerex.Welmerio.Objects;
-	using lornerex.Welmerio.Normy.Properties;
 
 	using lornerex.Libs.Report;
 	using lornerex.Welmerio.AetrIII.Normy;

@@ -1,15 +1,8 @@
 using lornerex.App;
-using lornerex.Libs.Extensions;
 using lornerex.Libs.License;
 using lornerex.Libs.Report;
 using lornerex.Libs.Utils;
-using lornerex.Libs.XComp;
 using lornerex.DBII;
-using lornerex.DBII.Libs;
-using lornerex.DBII.Loading;
-using lornerex.DBII.Loading.Columns;
-using lornerex.DBII.Loading.Restrictions;
-using IvyData;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -21,9 +14,7 @@ using lornerex.Welmerio.Core;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Forms;
-using lornerex.Welmerio.Libs;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.IvyData;
 using lornerex.Welmerio.AetrIII.Libs;
 using bm = a.bm;
 

@@ -1,15 +1,7 @@
 using lornerex.App;
-using lornerex.Dtp;
-using lornerex.Libs.Extensions;
 using lornerex.Libs.Report;
 using lornerex.Libs.Utils;
-using lornerex.Libs.XComp;
 using lornerex.DBII;
-using lornerex.DBII.Libs;
-using lornerex.DBII.Loading;
-using lornerex.DBII.Loading.Columns;
-using lornerex.DBII.Loading.Restrictions;
-using IvyData;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -20,9 +12,7 @@ using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Core;
 using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Forms;
-using lornerex.Welmerio.Libs;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.IvyData;
 using bm = a.bm;
 
 namespace lornerex.Welmerio.Reports;

@@ -5,11 +5,8 @@ using System.Windows.Forms;
 
 using lornerex.DBII;
 using lornerex.Libs.Report;
-using lornerex.Libs.Res;
-using lornerex.Libs.Report.Modules;
 
 using lornerex.App;
-using lornerex.De;
 using lornerex.Libs.License;
 using lornerex.Welmerio;
 using lornerex.Welmerio.Objects;
@@ -19,8 +16,6 @@ using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Digitach;
 
 using lornerex.Welmerio.Digitach.CardII;
-using lornerex.Welmerio.Digitach.Tacho;
-using lornerex.Welmerio.Mapy;
 
 namespace lornerex.Welmerio.Reports
 {

@@ -7,16 +7,11 @@ using lornerex.App;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.Data;
-using lornerex.Libs.Database;
 using lornerex.Welmerio.Core;
 using lornerex.Welmerio.Forms;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.Digitach;
 using lornerex.DBII;
-using lornerex.Welmerio.Packets.Payload;
-using lornerex.Welmerio.Packets.Transport;
-using lornerex.Welmerio.Bussiness.Filter;
-using lornerex.Welmerio.Core.Digital;
 
 using lornerex.Libs.License;
 

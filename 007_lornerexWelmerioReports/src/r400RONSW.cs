@@ -6,7 +6,6 @@ using lornerex.Welmerio.AetrIII.Libs;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.AetrIII.Calc;
 using lornerex.Welmerio.Forms;
 
 namespace lornerex.Welmerio.Reports

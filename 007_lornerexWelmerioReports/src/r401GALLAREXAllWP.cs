@@ -15,7 +15,6 @@ using System.Windows.Forms;
 using Fmt = lornerex.Libs.Utils.bbFormat;
 using lornerex.Welmerio.Data;
 using lornerex.Libs.License;
-using lornerex.Welmerio.Data.Reports;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Forms;
 

@@ -12,7 +12,6 @@ using lornerex.Libs.Utils;
 using lornerex.DBII;
 using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.Data;
-using lornerex.Welmerio.Libs;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Forms;
 using lornerex.Welmerio.AetrIII.Core;

@@ -1,6 +1,5 @@
 using lornerex.DBII;
 using lornerex.App;
-using lornerex.Data;
 using lornerex.Libs;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
@@ -13,8 +12,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using lornerex.Welmerio.AetrIII.Core;
-using lornerex.Libs.Tools;
-using lornerex.Libs.Data;
 
 
 namespace lornerex.Welmerio.Reports

@@ -1,7 +1,6 @@
 using lornerex.Libs.Report;
 using lornerex.Libs.License;
 using lornerex.App;
-using lornerex.DateTimeII;
 using lornerex.DBII;
 using lornerex.Libs.Utils;
 using lornerex.Welmerio;

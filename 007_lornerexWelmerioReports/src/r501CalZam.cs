@@ -1,6 +1,5 @@
 using lornerex.Libs.Report;
 using lornerex.App;
-using lornerex.DateTimeII;
 using lornerex.DBII;
 using lornerex.Welmerio;
 using lornerex.Welmerio.Bussiness;

@@ -1,9 +1,7 @@
 namespace lornerex.Welmerio.Reports;
 
 using lornerex.App;
-using lornerex.Compilers;
 using lornerex.DBII;
-using lornerex.DBII.Commands;
 using lornerex.Libs.Report;
 using lornerex.Libs.Utils;
 using lornerex.Welmerio.Bussiness;

@@ -1,7 +1,6 @@
 namespace lornerex.Welmerio.Reports;
 
 using lornerex.App;
-using lornerex.Compilers;
 using lornerex.DBII;
 using lornerex.Libs.Report;
 using lornerex.Libs.Utils;

@@ -3,12 +3,10 @@ using System.Windows.Forms;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.AetrIII.Core;
-using lornerex.Welmerio.Comm;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.Data;
 using lornerex.DBII;
 using lornerex.Libs.Utils;
-using WKULib;
 
 namespace lornerex.Welmerio.Reports
 {

@@ -8,7 +8,6 @@ using lornerex.Libs.Utils;
 using System.Text;
 using System.Linq;
 using lornerex.Welmerio.Data;
-using WKULib;
 
 namespace lornerex.Welmerio.Reports
 {

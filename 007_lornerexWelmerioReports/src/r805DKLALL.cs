@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using Libs = lornerex.Libs;
 using lornerex.Libs.Report;
 using lornerex.DBII;
-using lornerex.DBII.Var;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.App;
 using lornerex.Welmerio.Forms;
@@ -14,7 +13,6 @@ using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Reports;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.Core.bbBasicComponents;
 
 namespace lornerex.Welmerio.Reports
 {

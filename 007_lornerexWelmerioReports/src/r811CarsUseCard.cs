@@ -11,7 +11,6 @@ using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Forms;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.Properties;
 
 namespace lornerex.Welmerio.Reports
 {

@@ -1,6 +1,5 @@
 using lornerex.App;
 using lornerex.DBII;
-using lornerex.Iface;
 using lornerex.Libs.Report;
 using lornerex.Libs.Utils;
 using lornerex.Welmerio.Core;
@@ -12,7 +11,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
-using ReportResources;
 namespace lornerex.Welmerio.Reports
 {
     /// <summary>

@@ -1,7 +1,6 @@
 using lornerex.App;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.AetrIII.Core;
-using lornerex.Welmerio.AetrIII.Managers;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Objects;

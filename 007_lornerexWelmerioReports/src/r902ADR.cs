@@ -4,7 +4,6 @@ using lornerex.Libs;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.Reports.REPLNGLib;
 using lornerex.Welmerio.Reports.Properties;
 using System.Text;
 

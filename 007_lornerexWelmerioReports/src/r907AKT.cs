@@ -5,12 +5,10 @@ using System.Windows.Forms;
 
 using lornerex.App;
 using lornerex.DBII;
-using lornerex.Drawing.Imaging;
 using lornerex.Libs.Report;
 using lornerex.Welmerio;
 using lornerex.Welmerio.AetrIII;
 using lornerex.Welmerio.AetrIII.Core;
-using lornerex.Welmerio.AetrIII.GuiObjects;
 using lornerex.Welmerio.AetrIII.Libs;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
@@ -18,7 +16,6 @@ using lornerex.Welmerio.Design;
 using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Forms;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.Report;
 
 namespace lornerex.Welmerio.Reports
 {

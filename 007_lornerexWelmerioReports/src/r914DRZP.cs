@@ -8,8 +8,6 @@ using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.Reports;
-using lornerex.Welmerio.Reports.USER_Ctls;
-using lornerex.Welmerio.Reports.Helppers;
 
 using REPLNG = lornerex.Welmerio.Reports.milaBexReportLanguage;
 

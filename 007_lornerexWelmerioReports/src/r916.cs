@@ -1,7 +1,6 @@
 using lornerex.DBII;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.AetrIII.Core;
-using lornerex.Welmerio.AetrIII.Elements;
 using lornerex.Welmerio.AetrIII.Libs;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;

@@ -3,15 +3,12 @@ using System.Collections;
 using System.Drawing;
 
 using lornerex.App;
-using lornerex.App.Language;
 using lornerex.DBII;
-using lornerex.Libs.Language;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.Reports.reports;
 
 namespace lornerex.Welmerio.Reports
 {

@@ -8,7 +8,6 @@ using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Core;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.Atrs;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.DBII;
 using lornerex.Libs.Utils;

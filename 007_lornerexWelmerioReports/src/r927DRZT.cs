@@ -1,5 +1,4 @@
 using lornerex.Welmerio.Reports;
-using lornerex.Reports.Resources;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.Data;
@@ -8,7 +7,6 @@ using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.AetrIII;
 using lornerex.Libs.Report;
 using System.Drawing;
-using lornerex.Reports;
 using lornerex.App;
 using lornerex.DBII;
 

@@ -1,6 +1,4 @@
 using lornerex.Libs.Report;
-using lornerex.Reports;
-using lornerex.Reports.Resources;
 using lornerex.Welmerio.AetrIII;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.Bussiness;

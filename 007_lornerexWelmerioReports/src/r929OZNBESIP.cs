@@ -4,7 +4,6 @@ using lornerex.Welmerio.Core;
 using lornerex.Welmerio.Objects;
 using lornerex.Libs.Report;
 using lornerex.App;
-using lornerex.Welmerio.Resources;
 
 namespace lornerex.Welmerio.Reports;
 

@@ -1,10 +1,6 @@
 using lornerex.App;
-using lornerex.Data.Dependency;
 using lornerex.DBII;
-using lornerex.DBII.Legacy;
-using lornerex.Drawing;
 using lornerex.Libs;
-using lornerex.Libs.Normalize;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.AetrIII.Libs;

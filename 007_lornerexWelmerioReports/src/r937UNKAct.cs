@@ -2,17 +2,14 @@ using lornerex.Welmerio.Objects;
 using System;
 using System.Collections.Generic;
 using System.Text;
-using lornerex.DB;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Digitach;
 using System.Data;
 using lornerex.Libs.Report;
 using lornerex.Welmerio;
-using lornerex.Libs.Printing;
 using lornerex.Welmerio.Forms;
 using lornerex.DBII;
-using lornerex.Welmerio.Global;
 using R = lornerex.Welmerio.Global.Resources;
 
 namespace lornerex.Welmerio.Reports

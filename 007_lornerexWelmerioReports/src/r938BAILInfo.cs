@@ -1,6 +1,5 @@
 using lornerex.Libs.Report;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.Global;
 using R = lornerex.Welmerio.Global.Resources;
 using System;
 using System.Text;

@@ -12,7 +12,6 @@ using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.AetrIII;
-using lornerex.Welmerio.AetrIII.Objects;
 using lornerex.Welmerio.AetrIII.Core;
 
 namespace lornerex.Welmerio.Reports

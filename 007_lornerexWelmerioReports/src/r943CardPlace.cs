@@ -1,7 +1,6 @@
 using lornerex.App;
 using lornerex.DBII;
 using lornerex.Libs.Report;
-using lornerex.Welmerio.AetrII.Core;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;

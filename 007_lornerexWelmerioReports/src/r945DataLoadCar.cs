@@ -7,12 +7,10 @@ using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Forms;
-using lornerex.Welmerio.Control;
 using lornerex.Welmerio.Objects;
 using lornerex.Libs.Graphics;
 using lornerex.Libs.Report;
 using lornerex.Libs.Text;
-using lornerex.Welmerio.AetrIII.Types;
 using lornerex.Welmerio.AetrIII.Core;
 
 namespace lornerex.Welmerio.Reports

@@ -4,7 +4,6 @@ using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.Objects.Extensions;
 using System.Windows.Forms;
 namespace lornerex.Welmerio.Reports
 {

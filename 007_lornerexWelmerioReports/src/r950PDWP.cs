@@ -6,7 +6,6 @@ using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.AetrIII.Libs;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
-using lornerex.Welmerio.Enums;
 using lornerex.Welmerio.Forms;
 using lornerex.Welmerio.Objects;
 

@@ -7,7 +7,6 @@ using lornerex.Libs.Report;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Objects;
-using lornerex.XXX.Format;
 using lornerex.DBII;
 using lornerex.Welmerio.Forms;
 

@@ -8,7 +8,6 @@ using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Objects;
-using lornerex.XXX.Format;
 
 namespace lornerex.Welmerio.Reports
 {

@@ -3,12 +3,7 @@ using System.Data;
 
 using lornerex;
 using lornerex.App;
-using lornerex.Data;
 using lornerex.DBII;
-using lornerex.Sets;
-using lornerex.Files;
-using lornerex.BaseTypes;
-using lornerex.ADO;
 using lornerex.Libs;
 using lornerex.IO;
 using lornerex.Libs.Report;

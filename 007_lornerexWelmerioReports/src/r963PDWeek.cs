@@ -5,7 +5,6 @@ using System.Drawing;
 using lornerex;
 using lornerex.Libs;
 using lornerex.App;
-using lornerex.Data.Objects;
 using lornerex.Welmerio;
 using lornerex.Welmerio.Forms;
 using lornerex.Welmerio.AetrIII.Libs;
@@ -14,12 +13,8 @@ using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Bussiness;
-using lornerex.Welmerio.VDO.Libs;
-using lornerex.Welmerio.Reports.Resources.Lang;
-using lornerex.Drawing;
 using lornerex.DBII;
 using lornerex.Libs.Report;
-using lornerex.BaseII.Lng;
 
 namespace lornerex.Welmerio.Reports
 {

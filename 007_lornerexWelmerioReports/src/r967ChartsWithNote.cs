@@ -1,11 +1,8 @@
 using System.Drawing;
 using lornerex.App;
-using lornerex.Data;
 using lornerex.DBII;
-using lornerex.Libs.Format;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.Bussiness;
-using lornerex.Welmerio.Bussiness.Adresar;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Objects;
 namespace lornerex.Welmerio.Reports;

@@ -3,7 +3,6 @@ using lornerex.Welmerio.Objects;
 using lornerex.App;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.Bussiness;
-using Reports;
 using System.Drawing;
 using System.Text;
 

@@ -3,16 +3,13 @@ using System.Drawing;
 using System.Text;
 
 using lornerex.App;
-using lornerex.Data;
 using lornerex.DBII;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.Reports;
-using lornerex.Xml.KnownTypes;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.Core;
-using lornerex.Welmerio.AetrIII.KnownTypes;
 using lornerex.Welmerio.AetrIII.Core;
 
 using REPLNG = lornerex.Welmerio.Reports.Reports._lng.r972POL_lng;

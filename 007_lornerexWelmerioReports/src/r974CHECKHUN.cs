@@ -8,8 +8,6 @@ using lornerex.Welmerio.Bussiness;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.AetrIII.Core;
-using lornerex.Libs.Forms;
-using lornerex.Libs.GPS;
 
 
 namespace lornerex.Welmerio.Reports

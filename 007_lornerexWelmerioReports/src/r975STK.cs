@@ -1,6 +1,5 @@
 using lornerex.Welmerio.Forms;
 using lornerex.DBII;
-using lornerex.Libs.Document;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;

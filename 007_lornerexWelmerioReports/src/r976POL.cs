@@ -1,12 +1,9 @@
 using System;
 using lornerex.Libs.Report;
-using lornerex.Welmerio.Reports.Utils;
-using lornerex.Welmerio.Reports.Mimo;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.Reports.NormActivity;
 
 namespace lornerex.Welmerio.Reports
 {

@@ -1,15 +1,9 @@
-using lornerex.App.Data;
-using lornerex.App.Data.Items;
 using lornerex.DBII;
-using lornerex.Libs.Data.Items;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.Reports.Objects;
-using lornerex.Texts;
-using lornerex.Db;
 
 using System;
 using System.Collections.Generic;

@@ -4,11 +4,8 @@ using lornerex.DBII;
 using lornerex.Welmerio.Core;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.Core.Execution;
-using lornerex.Welmerio.Norms.Core;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.Bussiness;
-using lornerex.Welmerio.Core.Objects;
 using lornerex.Libs.Report;
 
 namespace lornerex.Welmerio.Reports

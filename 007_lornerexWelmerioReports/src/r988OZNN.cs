@@ -7,8 +7,6 @@ using lornerex.App;
 using lornerex.DBII;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.Data;
-using lornerex.Welmerio.AetrIII.BL.Fyz;
-using lornerex.Convertors;
 using lornerex.Libs.Report;
 
 namespace lornerex.Welmerio.Reports

@@ -2,14 +2,12 @@ using lornerex.Libs.Report;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.Reports.Operations.KontrolaPokoutaRidicEU;
 using System;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using Resources;
 using static lornerex.Welmerio.Reports.Operations.KontrolaPokoutaRidicEU.r9XX;
 
 namespace lornerex.Welmerio.Reports

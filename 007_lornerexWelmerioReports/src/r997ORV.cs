@@ -4,12 +4,10 @@ using System.Text;
 using lornerex.Libs.Report;
 using System.Windows.Forms;
 using System.Drawing;
-using Resources;
 using lornerex.App;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Objects;
-using Strings;
 
 namespace lornerex.Welmerio.Reports
 {

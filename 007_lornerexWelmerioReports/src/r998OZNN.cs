@@ -2,21 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using lornerex.Libs.Report;
-using lornerex.Welmerio.WinApp;
-using lornerex.DB.App;
-using lornerex.DB;
 
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;
 using lornerex.DBII;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.AetrIII.Core;
-using lornerex.Welmerio.Json;
 using System.Windows.Forms;
 using lornerex.App;
 using System.Drawing;
-using ReportText;
-using ReportSupport;
 
 
 namespace lornerex.Welmerio.Reports

@@ -3,21 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using lornerex.Libs.Report;
-using lornerex.Welmerio.WinApp;
-using lornerex.DB.App;
-using lornerex.DB;
 
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;
 using lornerex.DBII;
 using lornerex.Welmerio.Data;
-using lornerex.Welmerio.Json;
 using System.Drawing;
-using lornerex.Welmerio.Main;
 using System.Windows.Forms;
 using lornerex.App;
-using ReportText;
-using ReportSupport;
 
 namespace lornerex.Welmerio.Reports
 {

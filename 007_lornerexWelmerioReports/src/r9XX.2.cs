@@ -4,9 +4,6 @@ using lornerex.Libs;
 using lornerex.DBII;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.Objects.Reports;
-using lornerex.Welmerio.Objects.Report;
-using lornerex.Welmerio.Objects.Constants;
 
 namespace lornerex.Welmerio.Reports
 {

@@ -4,7 +4,6 @@ using System.Text;
 using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
-using lornerex.Globalization;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.Bussiness;

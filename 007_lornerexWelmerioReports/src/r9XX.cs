@@ -6,8 +6,6 @@ using lornerex.Welmerio.AetrIII.Core;
 using System.Text;
 using lornerex.Welmerio.AetrIII.Normy;
 using System.Drawing;
-using lornerex.Welmerio.Reports.Data;
-using lornerex.LanguageWin;
 using lornerex.Welmerio.Objects;
 using lornerex.App;
 using lornerex.Core;

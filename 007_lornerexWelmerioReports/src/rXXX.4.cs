@@ -5,7 +5,6 @@ using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Forms;
 using lornerex.Welmerio.Objects;
 using lornerex.Libs.Report;
-using lornerex.Lngs;
 using System;
 using System.Collections.Generic;
 

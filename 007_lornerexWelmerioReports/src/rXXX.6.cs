@@ -1,17 +1,10 @@
 using System;
 using System.Collections.Generic;
 using lornerex.Libs.Report;
-using lornerex.Welmerio.Enums;
-using lornerex.Welmerio.Flags;
-using lornerex.Welmerio.Models;
-using lornerex.Welmerio.Sider;
-using lornerex.Welmerio.Iot;
 using lornerex.Welmerio.Objects;
 
 using System.Windows.Forms;
-using lornerex.Welmerio.Ids;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;
-using lornerex.Welmerio.Texts;
 
 
 

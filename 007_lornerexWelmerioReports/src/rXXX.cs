@@ -6,7 +6,6 @@ using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Forms;
 using lornerex.Welmerio.Objects;
-using globalIntegraceSystems;
 using System.Text;
 using static lornerex.Welmerio.Forms.TG_MESSAGE;
 

@@ -1,7 +1,6 @@
 using lornerex;
 using lornerex.DBII;
 using lornerex.Libs;
-using lornerex.Libs.Extensions.System.Linq;
 using lornerex.Libs.Report;
 using lornerex.Libs.Utils;
 using lornerex.Welmerio;

@@ -1,13 +1,10 @@
 using System.Collections.Generic;
-using lornerex.Libs.Fonts;
 using lornerex.Libs.Report;
-using lornerex.Libs.Report.Items;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.AetrIII.Libs;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.Prog.Driver;
 
 namespace lornerex.Welmerio.Reports;
 

@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using lornerex.Libs.Maths;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.AetrIII.Libs;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Digitach;
-using lornerex.Welmerio.Kontrola;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.Prog.Driver;
 
 namespace lornerex.Welmerio.Reports;
 

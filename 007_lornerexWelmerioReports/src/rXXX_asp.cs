@@ -1,23 +1,10 @@
 namespace lornerex.Welmerio.Reports;
 
 using lornerex.Libs.Report;
-using lornerex.Sys;
-using lornerex.STimes;
 using lornerex.Welmerio.AetrIII;
 using lornerex.Welmerio.AetrIII.Core;
-using lornerex.Welmerio.AetrIII.Core.CountedTime;
-using lornerex.Welmerio.AetrIII.Core.Geo;
-using lornerex.Welmerio.AetrIII.Core.VD;
-using lornerex.Welmerio.AetrIII.Geo;
 using lornerex.Welmerio.AetrIII.Normy;
-using lornerex.Welmerio.App;
-using lornerex.Welmerio.App.Reports;
 using lornerex.Welmerio.Bussiness;
-using lornerex.Welmerio.Connections;
-using lornerex.Welmerio.Expresions;
-using lornerex.Welmerio.KDriver;
-using lornerex.Welmerio.KDriver.SaveParts;
-using lornerex.Welmerio.Manager;
 using lornerex.Welmerio.Objects;
 using System;
 using System.Collections.Generic;

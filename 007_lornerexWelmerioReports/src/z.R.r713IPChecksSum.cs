@@ -2,8 +2,6 @@ namespace lornerex.Welmerio.Reports;
 
 using lornerex.App;
 using lornerex.DBII;
-using lornerex.Kontroll;
-using lornerex.Libs.App;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.AetrIII.Normy;
