@@ -7,7 +7,7 @@ namespace lornerex.Welmerio.Reports;
 /// holds no fields and GetCaption reads no shared state, so every call depends only on its two
 /// arguments and always builds a new STKErr.
 /// </summary>
-public class STK
+public partial class STK
 {
     /// <summary>
     /// The argument order is form id first, then section code. STKErr takes them the other way

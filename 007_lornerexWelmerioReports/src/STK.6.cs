@@ -4,7 +4,7 @@ using static lornerex.Welmerio.Reports.a;
 
 namespace lornerex.Welmerio.Reports
 {
-    public class STK
+    public partial class STK
     {
         public static bool GetTSKDone(string repid, bbKONTROLAVOZIDLA selectcar)
         {

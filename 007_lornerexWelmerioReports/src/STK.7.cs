@@ -13,7 +13,7 @@ namespace lornerex.Welmerio.Reports
 	/// <summary>
 	/// Static helpers for category codes and semicolon-separated checklists.
 	/// </summary>
-	public class STK
+	public partial class STK
 	{
 		/// <summary>
 		/// Any group outside the listed letters throws rather than returning a blank title.

@@ -10,7 +10,7 @@ using lornerex.Welmerio.Core;
 
 namespace lornerex.Welmerio.Reports
 {
-    class bbReports : bbReport
+    partial class bbReports : bbReport
     {
         private static string _beginFont = bbLng.KICK;
         private static string _endFont = bbLng.KICKL;

@@ -12,7 +12,7 @@ namespace lornerex.Welmerio.Reports
     /// Static helpers that fill report fields. MqD is the key for a field's text and NqB the key
     /// for its flag.
     /// </summary>
-    public class r9XX : lornerex.Libs.Report.bbReport
+    public partial class r9XX : bbReport
     {
 
         /// <summary>

@@ -10,7 +10,7 @@ namespace lornerex.Welmerio.Reports
 	/// property named by a.bm.췥() of one report field, and some also set the flag named by
 	/// a.bm.췊().
 	/// </summary>
-	public class rXXX : lornerex.Libs.Report.bbReport
+	public partial class rXXX : bbReport
 	{
 		/// <summary>
 		/// Keys are reportid plus a fixed suffix, so each report keeps its own choice in the same

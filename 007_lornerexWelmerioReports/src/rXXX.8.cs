@@ -17,7 +17,7 @@ namespace lornerex.Welmerio.Reports
     /// <summary>
     /// Common class for all report
     /// </summary>
-    public partial class rXXX : Libs.Report.bbReport
+    public partial class rXXX : bbReport
     {
         private static bool initialized = false;
         private static AetrMessages cachedMessages = new AetrMessages();
