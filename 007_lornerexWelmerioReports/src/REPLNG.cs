@@ -10,7 +10,7 @@ namespace lornerex.Welmerio.Reports
   /// entry. The fields are not readonly, so assigning one replaces that label for every reader of
   /// REPLNG.
   /// </summary>
-  public static class REPLNG
+  public static partial class REPLNG
   {
     /// <summary>
     /// The second argument is the same a.bm.췧춚() call for every entry in the class; only the first

@@ -372,6 +372,7 @@ namespace a
         public static string 춌춽() => nameof(춌춽);
         public static string 춍() => nameof(춍);
         public static string 춎춋() => nameof(춎춋);
+        public static string 춎춌() => nameof(춎춌);
         public static string 춎춏() => nameof(춎춏);
         public static string 춎축() => nameof(춎축);
         public static string 춎춚() => nameof(춎춚);
@@ -394,9 +395,17 @@ namespace a
         public static string 춎췾() => nameof(춎췾);
         public static string 춎츂() => nameof(춎츂);
         public static string 춐() => nameof(춐);
+        public static string 춐춌() => nameof(춐춌);
         public static string 춐축() => nameof(춐축);
+        public static string 춐춺() => nameof(춐춺);
+        public static string 춐춻() => nameof(춐춻);
         public static string 춐췄() => nameof(춐췄);
+        public static string 춐췊() => nameof(춐췊);
+        public static string 춐췎() => nameof(춐췎);
         public static string 춐췘() => nameof(춐췘);
+        public static string 춐췥() => nameof(춐췥);
+        public static string 춐췰() => nameof(춐췰);
+        public static string 춐츅() => nameof(춐츅);
         public static string 춒춇() => nameof(춒춇);
         public static string 춒춛() => nameof(춒춛);
         public static string 춒춮() => nameof(춒춮);
@@ -414,6 +423,7 @@ namespace a
         public static string 축췔() => nameof(축췔);
         public static string 춘춉() => nameof(춘춉);
         public static string 춘춌() => nameof(춘춌);
+        public static string 춘춪() => nameof(춘춪);
         public static string 춘춫() => nameof(춘춫);
         public static string 춘춳() => nameof(춘춳);
         public static string 춘춴() => nameof(춘춴);
@@ -588,22 +598,28 @@ namespace a
         public static string 춟췎() => nameof(춟췎);
         public static string 춟췔() => nameof(춟췔);
         public static string 춟췰() => nameof(춟췰);
+        public static string 춠춋() => nameof(춠춋);
         public static string 춠춐() => nameof(춠춐);
         public static string 춠춒() => nameof(춠춒);
         public static string 춠춓() => nameof(춠춓);
         public static string 춠춘() => nameof(춠춘);
         public static string 춠춝() => nameof(춠춝);
+        public static string 춠춞() => nameof(춠춞);
         public static string 춠춢() => nameof(춠춢);
         public static string 춠춣() => nameof(춠춣);
         public static string 춠춧() => nameof(춠춧);
+        public static string 춠충() => nameof(춠충);
         public static string 춠춱() => nameof(춠춱);
         public static string 춠춵() => nameof(춠춵);
         public static string 춠춹() => nameof(춠춹);
+        public static string 춠춿() => nameof(춠춿);
+        public static string 춠췀() => nameof(춠췀);
         public static string 춠췂() => nameof(춠췂);
         public static string 춠췅() => nameof(춠췅);
         public static string 춠췈() => nameof(춠췈);
         public static string 춠췉() => nameof(춠췉);
         public static string 춠췋() => nameof(춠췋);
+        public static string 춠췐() => nameof(춠췐);
         public static string 춠췓() => nameof(춠췓);
         public static string 춠췕() => nameof(춠췕);
         public static string 춠췙() => nameof(춠췙);
@@ -950,6 +966,7 @@ namespace a
         public static string 춫춷() => nameof(춫춷);
         public static string 춫춹() => nameof(춫춹);
         public static string 춫춻() => nameof(춫춻);
+        public static string 춫췅() => nameof(춫췅);
         public static string 춫췋() => nameof(춫췋);
         public static string 춫췌() => nameof(춫췌);
         public static string 춫췎() => nameof(춫췎);
@@ -2525,6 +2542,7 @@ namespace a
         public static string 췖췑() => nameof(췖췑);
         public static string 췖췓() => nameof(췖췓);
         public static string 췖췜() => nameof(췖췜);
+        public static string 췖췟() => nameof(췖췟);
         public static string 췖췡() => nameof(췖췡);
         public static string 췖췣() => nameof(췖췣);
         public static string 췖췧() => nameof(췖췧);
@@ -3033,6 +3051,7 @@ namespace a
         public static string 췰춋() => nameof(췰춋);
         public static string 췰춌() => nameof(췰춌);
         public static string 췰춍() => nameof(췰춍);
+        public static string 췰춎() => nameof(췰춎);
         public static string 췰춏() => nameof(췰춏);
         public static string 췰춐() => nameof(췰춐);
         public static string 췰춑() => nameof(췰춑);
@@ -3043,6 +3062,7 @@ namespace a
         public static string 췰춗() => nameof(췰춗);
         public static string 췰춘() => nameof(췰춘);
         public static string 췰춙() => nameof(췰춙);
+        public static string 췰춚() => nameof(췰춚);
         public static string 췰춛() => nameof(췰춛);
         public static string 췰춝() => nameof(췰춝);
         public static string 췰춞() => nameof(췰춞);
@@ -3115,6 +3135,7 @@ namespace a
         public static string 췰췵() => nameof(췰췵);
         public static string 췰췶() => nameof(췰췶);
         public static string 췰췷() => nameof(췰췷);
+        public static string 췰췹() => nameof(췰췹);
         public static string 췰췺() => nameof(췰췺);
         public static string 췰췻() => nameof(췰췻);
         public static string 췰췼() => nameof(췰췼);
@@ -3639,8 +3660,8 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class ARR64
     {
-        public static string CarCalibration() => nameof(CarCalibration);
-        public static string WPState() => nameof(WPState);
+        public static byte[] CarCalibration() => null;
+        public static byte[] WPState() => null;
     }
     internal static partial class ActTexts
     {
@@ -3670,7 +3691,118 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class BLLCommon
     {
-        public static string bm => nameof(bm);
+    }
+    internal static partial class BLLCommon
+    {
+        internal static partial class bm
+        {
+            public static string CASDO => nameof(CASDO);
+            public static string CASOD => nameof(CASOD);
+            public static string Caption => nameof(Caption);
+            public static string DateTimeZakazka => nameof(DateTimeZakazka);
+            public static string DateTo => nameof(DateTo);
+            public static string Document => nameof(Document);
+            public static string ErrorDetection => nameof(ErrorDetection);
+            public static string ForeColor => nameof(ForeColor);
+            public static string Image => nameof(Image);
+            public static string KartaIdentifikace => nameof(KartaIdentifikace);
+            public static string KartaNormaPasmo => nameof(KartaNormaPasmo);
+            public static string KartaNormaZdroj => nameof(KartaNormaZdroj);
+            public static string KartaNormyHeader => nameof(KartaNormyHeader);
+            public static string KartaNormyRow => nameof(KartaNormyRow);
+            public static string Local => nameof(Local);
+            public static string OdoBlock => nameof(OdoBlock);
+            public static string OdoDifference => nameof(OdoDifference);
+            public static string OdoErrorRow => nameof(OdoErrorRow);
+            public static string OdoFROM => nameof(OdoFROM);
+            public static string OdoFrom => nameof(OdoFrom);
+            public static string OdoTO => nameof(OdoTO);
+            public static string OdoTo => nameof(OdoTo);
+            public static string OsobaFirma => nameof(OsobaFirma);
+            public static string OsobaIdentifikace => nameof(OsobaIdentifikace);
+            public static string OsobaNastupu => nameof(OsobaNastupu);
+            public static string OsobaOrganizace => nameof(OsobaOrganizace);
+            public static string OsobaPoznamka => nameof(OsobaPoznamka);
+            public static string OsobaTelefon => nameof(OsobaTelefon);
+            public static string PlatiDo => nameof(PlatiDo);
+            public static string RECTYPE => nameof(RECTYPE);
+            public static string RectTimeEnd => nameof(RectTimeEnd);
+            public static string RectTimeStart => nameof(RectTimeStart);
+            public static string ReportBuildDate => nameof(ReportBuildDate);
+            public static string ReportData => nameof(ReportData);
+            public static string ReportFooter => nameof(ReportFooter);
+            public static string ReportFooterWelmerio => nameof(ReportFooterWelmerio);
+            public static string RowDetailFirma => nameof(RowDetailFirma);
+            public static string RowDetailRidic => nameof(RowDetailRidic);
+            public static string RowItemAdresaMesto => nameof(RowItemAdresaMesto);
+            public static string RowItemAdresaPsc => nameof(RowItemAdresaPsc);
+            public static string RowItemAdresaStat => nameof(RowItemAdresaStat);
+            public static string RowItemAdresaUlice => nameof(RowItemAdresaUlice);
+            public static string RowItemDriver => nameof(RowItemDriver);
+            public static string RowItemKartaCislo => nameof(RowItemKartaCislo);
+            public static string RowItemKartaObnova => nameof(RowItemKartaObnova);
+            public static string RowItemNarozeni => nameof(RowItemNarozeni);
+            public static string RowItemOP => nameof(RowItemOP);
+            public static string RowItemPasu => nameof(RowItemPasu);
+            public static string RowItemRP => nameof(RowItemRP);
+            public static string SPZ => nameof(SPZ);
+            public static string TimeType => nameof(TimeType);
+            public static string Value => nameof(Value);
+            public static string imgLine => nameof(imgLine);
+            public static string imgRectItem => nameof(imgRectItem);
+            public static string mrImage003 => nameof(mrImage003);
+            public static string r184CarsOdo => nameof(r184CarsOdo);
+            public static string reportPerKM => nameof(reportPerKM);
+            public static string reportPriceFmt => nameof(reportPriceFmt);
+            public static string reportPriceSep => nameof(reportPriceSep);
+            public static string reportUnitKmHm => nameof(reportUnitKmHm);
+            public static string rmImage1 => nameof(rmImage1);
+            public static string strAdministratorGroup => nameof(strAdministratorGroup);
+            public static string strAdresaDateTo => nameof(strAdresaDateTo);
+            public static string strCISLOZAK => nameof(strCISLOZAK);
+            public static string strCasDo => nameof(strCasDo);
+            public static string strCasOD => nameof(strCasOD);
+            public static string strCisloZakazky => nameof(strCisloZakazky);
+            public static string strDateTimeOD => nameof(strDateTimeOD);
+            public static string strDetailTimeDo => nameof(strDetailTimeDo);
+            public static string strDetailTimeOd => nameof(strDetailTimeOd);
+            public static string strFirmName => nameof(strFirmName);
+            public static string strKM => nameof(strKM);
+            public static string strKartaCislo => nameof(strKartaCislo);
+            public static string strKartaNacteni => nameof(strKartaNacteni);
+            public static string strKartaNormaKod => nameof(strKartaNormaKod);
+            public static string strKartaObnova => nameof(strKartaObnova);
+            public static string strKartaType => nameof(strKartaType);
+            public static string strLettersGroup => nameof(strLettersGroup);
+            public static string strNovaZakStatus => nameof(strNovaZakStatus);
+            public static string strOSOBBIRTHDAY => nameof(strOSOBBIRTHDAY);
+            public static string strOSOBIDENT => nameof(strOSOBIDENT);
+            public static string strOSOBMESTO => nameof(strOSOBMESTO);
+            public static string strOSOBNASTUP => nameof(strOSOBNASTUP);
+            public static string strOSOBNICISLO => nameof(strOSOBNICISLO);
+            public static string strOSOBOP => nameof(strOSOBOP);
+            public static string strOSOBPASU => nameof(strOSOBPASU);
+            public static string strOSOBPP => nameof(strOSOBPP);
+            public static string strOSOBPSC => nameof(strOSOBPSC);
+            public static string strOSOBROZLISENI => nameof(strOSOBROZLISENI);
+            public static string strOSOBRP => nameof(strOSOBRP);
+            public static string strOSOBSTAT => nameof(strOSOBSTAT);
+            public static string strOSOBULICE => nameof(strOSOBULICE);
+            public static string strOppDateTo => nameof(strOppDateTo);
+            public static string strOsobaPozice => nameof(strOsobaPozice);
+            public static string strOsobaSkupina => nameof(strOsobaSkupina);
+            public static string strOsobaStredisko => nameof(strOsobaStredisko);
+            public static string strPasuDateTo => nameof(strPasuDateTo);
+            public static string strPpDateTo => nameof(strPpDateTo);
+            public static string strPrice => nameof(strPrice);
+            public static string strReportRidic => nameof(strReportRidic);
+            public static string strRidicID => nameof(strRidicID);
+            public static string strRpDateTo => nameof(strRpDateTo);
+            public static string strTimeIntervalDO => nameof(strTimeIntervalDO);
+            public static string strTimeIntervalOD => nameof(strTimeIntervalOD);
+            public static string strUserName => nameof(strUserName);
+            public static string strVehName => nameof(strVehName);
+        }
     }
     internal static partial class BLOCKS
     {
@@ -4219,6 +4351,7 @@ namespace lornerex.Welmerio.Reports
     internal static partial class CodeListSource
     {
         public static string GetFilePath() => nameof(GetFilePath);
+        public static string UseEmbedded() => nameof(UseEmbedded);
     }
     internal static partial class Command
     {
@@ -4429,6 +4562,8 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class Configuration
     {
+        public static string CLC_Blok_v_unk() => nameof(CLC_Blok_v_unk);
+        public static string bAddAETRisOAC() => nameof(bAddAETRisOAC);
         public static string bNORM_MinNeznamyInterval() => nameof(bNORM_MinNeznamyInterval);
     }
     internal static partial class ConstID
@@ -4630,6 +4765,7 @@ namespace lornerex.Welmerio.Reports
     internal static partial class CultureReset
     {
         public static string Reset() => nameof(Reset);
+        public static string Validation() => nameof(Validation);
     }
     internal static partial class DOHLPOL
     {
@@ -4640,8 +4776,20 @@ namespace lornerex.Welmerio.Reports
     {
         public static string ColorText => nameof(ColorText);
         public static string Format => nameof(Format);
-        public static string ePauza => nameof(ePauza);
-        public static string eProvoz => nameof(eProvoz);
+    }
+    internal static partial class DataType
+    {
+        internal static partial class ePauza
+        {
+            public static string Key() => nameof(Key);
+        }
+    }
+    internal static partial class DataType
+    {
+        internal static partial class eProvoz
+        {
+            public static string Key() => nameof(Key);
+        }
     }
     internal static partial class DokladProperties
     {
@@ -4695,6 +4843,7 @@ namespace lornerex.Welmerio.Reports
     {
         public static string DataDate() => nameof(DataDate);
         public static string ManualResult() => nameof(ManualResult);
+        public static string ShortDescription() => nameof(ShortDescription);
         public static string StationCode() => nameof(StationCode);
     }
     internal static partial class EventCodes
@@ -5278,10 +5427,6 @@ namespace lornerex.Welmerio.Reports
         public static string r158driversErrStatText2 => nameof(r158driversErrStatText2);
         public static string r158driversErrStatTextValue1 => nameof(r158driversErrStatTextValue1);
     }
-    internal static partial class Form_Main
-    {
-        public static string MaIMAGELIST => nameof(MaIMAGELIST);
-    }
     internal static partial class Format
     {
         public static string BackColor => nameof(BackColor);
@@ -5343,6 +5488,8 @@ namespace lornerex.Welmerio.Reports
     {
         public static string MinDbaNeznamaInterval() => nameof(MinDbaNeznamaInterval);
         public static string PoredMessage() => nameof(PoredMessage);
+        public static string TrimIntervals() => nameof(TrimIntervals);
+        public static string WeekdayDeny() => nameof(WeekdayDeny);
     }
     internal static partial class GlobalReportStringSource
     {
@@ -5678,6 +5825,8 @@ namespace lornerex.Welmerio.Reports
         public static string ValueActive() => nameof(ValueActive);
         public static string ValueText() => nameof(ValueText);
         public static string VehicleDate() => nameof(VehicleDate);
+        public static string VehicleText1() => nameof(VehicleText1);
+        public static string VehicleText2() => nameof(VehicleText2);
         public static string VehicleText3() => nameof(VehicleText3);
         public static string VehicleText4() => nameof(VehicleText4);
         public static string VinItem() => nameof(VinItem);
@@ -5707,7 +5856,6 @@ namespace lornerex.Welmerio.Reports
         public static string HourFormat => nameof(HourFormat);
         public static string HourWithSecFormat => nameof(HourWithSecFormat);
         public static string Only_Write => nameof(Only_Write);
-        public static string REPLNG => nameof(REPLNG);
         public static string REP_P06_WorkShort => nameof(REP_P06_WorkShort);
         public static string UnknowCentre => nameof(UnknowCentre);
         public static string cmdCISOBJ => nameof(cmdCISOBJ);
@@ -5793,6 +5941,13 @@ namespace lornerex.Welmerio.Reports
         public static string txtPraceust => nameof(txtPraceust);
         public static string txtSmena => nameof(txtSmena);
         public static string txtStopU => nameof(txtStopU);
+    }
+    internal static partial class LNG
+    {
+        internal static partial class REPLNG
+        {
+            public static string r1035ZakazJizTP13 => nameof(r1035ZakazJizTP13);
+        }
     }
     internal static partial class LNGDig
     {
@@ -5984,10 +6139,6 @@ namespace lornerex.Welmerio.Reports
     {
         public static string gEMBLEM => nameof(gEMBLEM);
     }
-    internal static partial class LanguageDef
-    {
-        public static string CZECH_TRANS => nameof(CZECH_TRANS);
-    }
     internal static partial class Library
     {
         public static System.Drawing.Image Report16 => null;
@@ -5998,7 +6149,7 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class Loc
     {
-        public static string xR() => nameof(xR);
+        public static byte[] xR() => null;
     }
     internal static partial class METHREP
     {
@@ -6200,14 +6351,6 @@ namespace lornerex.Welmerio.Reports
         public static string s_datcreate => nameof(s_datcreate);
         public static string spaFile => nameof(spaFile);
     }
-    internal static partial class MessageClassInfo
-    {
-        public static string n_61_msg_NEZADANA => nameof(n_61_msg_NEZADANA);
-    }
-    internal static partial class My
-    {
-        public static string Resources => nameof(Resources);
-    }
     internal static partial class MyLangs
     {
         public static string Cs => nameof(Cs);
@@ -6215,8 +6358,8 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class NAMES
     {
-        public static string r045AllPDCZ => nameof(r045AllPDCZ);
-        public static string r046AllUseCards => nameof(r046AllUseCards);
+        public static byte[] r045AllPDCZ => null;
+        public static byte[] r046AllUseCards => null;
     }
     internal static partial class NORMKOD
     {
@@ -6228,6 +6371,7 @@ namespace lornerex.Welmerio.Reports
         public static string DictionaryVersion() => nameof(DictionaryVersion);
         public static string InspectionCentre() => nameof(InspectionCentre);
         public static string LimitTestDefectDel() => nameof(LimitTestDefectDel);
+        public static string ShowRelevanceText() => nameof(ShowRelevanceText);
     }
     internal static partial class Names
     {
@@ -6525,15 +6669,10 @@ namespace lornerex.Welmerio.Reports
         public static string Find => nameof(Find);
         public static string Kind => nameof(Kind);
         public static string Manual => nameof(Manual);
+        public static string MemberAsKindRoad() => nameof(MemberAsKindRoad);
+        public static string SplitDataBlock() => nameof(SplitDataBlock);
         public static string UnDefined => nameof(UnDefined);
         public static string VerReportID() => nameof(VerReportID);
-    }
-    internal static partial class OTHER
-    {
-        public static string CZ => nameof(CZ);
-        public static string DEFAULT => nameof(DEFAULT);
-        public static string EN => nameof(EN);
-        public static string TNE => nameof(TNE);
     }
     internal static partial class PARNAM
     {
@@ -6566,10 +6705,6 @@ namespace lornerex.Welmerio.Reports
     {
         public static string i_561_PrekrocenaDobaMeziTOD => nameof(i_561_PrekrocenaDobaMeziTOD);
     }
-    internal static partial class Para
-    {
-        public static string PARAM_DEFAULT => nameof(PARAM_DEFAULT);
-    }
     internal static partial class Pictures
     {
         public static System.Drawing.Image CompanyOff => null;
@@ -6588,7 +6723,7 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class Printing
     {
-        public static string Report_1038_TSK_ETR => nameof(Report_1038_TSK_ETR);
+        public static byte[] Report_1038_TSK_ETR => null;
     }
     internal static partial class PropertyType
     {
@@ -6729,6 +6864,7 @@ namespace lornerex.Welmerio.Reports
         public static string VELIZ9CB => nameof(VELIZ9CB);
         public static string VELIZ9CBNOW => nameof(VELIZ9CBNOW);
         public static string VOZIDLO => nameof(VOZIDLO);
+        public static string VOZIDLODET => nameof(VOZIDLODET);
         public static string VOZIDLOP => nameof(VOZIDLOP);
         public static string ZADRZENCOMBO => nameof(ZADRZENCOMBO);
         public static string rID => nameof(rID);
@@ -6738,10 +6874,6 @@ namespace lornerex.Welmerio.Reports
         public static string INSTE => nameof(INSTE);
         public static string JMENOINST => nameof(JMENOINST);
         public static string PAGE => nameof(PAGE);
-    }
-    internal static partial class R1Lng
-    {
-        public static string Zdroje => nameof(Zdroje);
     }
     internal static partial class RCBNM
     {
@@ -6779,9 +6911,9 @@ namespace lornerex.Welmerio.Reports
         public static string helppager => nameof(helppager);
         public static string helpr963PDWeek => nameof(helpr963PDWeek);
         public static string helpwindows => nameof(helpwindows);
-        public static string r1033POLTemplate => nameof(r1033POLTemplate);
-        public static string r1039_PK_1_1 => nameof(r1039_PK_1_1);
-        public static string r1040_ZJIZTP => nameof(r1040_ZJIZTP);
+        public static byte[] r1033POLTemplate => null;
+        public static byte[] r1039_PK_1_1 => null;
+        public static byte[] r1040_ZJIZTP => null;
         public static string r963PDWeek => nameof(r963PDWeek);
         public static string r964VehicleProblems => nameof(r964VehicleProblems);
         public static System.Drawing.Image r973POLP1() => null;
@@ -6918,8 +7050,8 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class REPC
     {
-        public static string Key_Report_r053_empComp => nameof(Key_Report_r053_empComp);
-        public static string Key_Report_r070_empDriver => nameof(Key_Report_r070_empDriver);
+        public static byte[] Key_Report_r053_empComp => null;
+        public static byte[] Key_Report_r070_empDriver => null;
     }
     internal static partial class REPCONST
     {
@@ -7542,7 +7674,60 @@ namespace lornerex.Welmerio.Reports
         public static string ZAM_OPER_DOTAZ => nameof(ZAM_OPER_DOTAZ);
         public static string ZAM_OPER_PRUS => nameof(ZAM_OPER_PRUS);
         public static string ZAR => nameof(ZAR);
-        public static string r973POLP() => nameof(r973POLP);
+        public static byte[] r973POLP() => null;
+    }
+    public static partial class REPLNG
+    {
+        internal static partial class bm
+        {
+            public static string ImgHeight() => nameof(ImgHeight);
+            public static string LastEdited() => nameof(LastEdited);
+            public static string Nam() => nameof(Nam);
+            public static string ParI_List() => nameof(ParI_List);
+            public static string ParI_ListDelimiter() => nameof(ParI_ListDelimiter);
+            public static string R919() => nameof(R919);
+            public static string SepPopPoz() => nameof(SepPopPoz);
+            public static string Value() => nameof(Value);
+            public static string Visible() => nameof(Visible);
+            public static string _r919loc1() => nameof(_r919loc1);
+            public static string _r919loc2() => nameof(_r919loc2);
+            public static string fail() => nameof(fail);
+            public static string mr919Set() => nameof(mr919Set);
+            public static string mrdFail() => nameof(mrdFail);
+            public static string mrgRev() => nameof(mrgRev);
+            public static string r919Date() => nameof(r919Date);
+            public static string r919FirmName() => nameof(r919FirmName);
+            public static string r919FirmaEdit() => nameof(r919FirmaEdit);
+            public static string r919GUID() => nameof(r919GUID);
+            public static string r919GridFil() => nameof(r919GridFil);
+            public static string r919Image1() => nameof(r919Image1);
+            public static string r919Image2() => nameof(r919Image2);
+            public static string r919ImagesD() => nameof(r919ImagesD);
+            public static string r919Img() => nameof(r919Img);
+            public static string r919Item() => nameof(r919Item);
+            public static string r919Items() => nameof(r919Items);
+            public static string r919LockEdit() => nameof(r919LockEdit);
+            public static string r919LocksFree() => nameof(r919LocksFree);
+            public static string r919Mid1() => nameof(r919Mid1);
+            public static string r919Mid2() => nameof(r919Mid2);
+            public static string r919Mid3() => nameof(r919Mid3);
+            public static string r919Mid4() => nameof(r919Mid4);
+            public static string r919Mid5() => nameof(r919Mid5);
+            public static string r919PopisLeft() => nameof(r919PopisLeft);
+            public static string r919PopisUpLeft() => nameof(r919PopisUpLeft);
+            public static string r919PoznamkaLeft() => nameof(r919PoznamkaLeft);
+            public static string r919PoznamkaUpLeft() => nameof(r919PoznamkaUpLeft);
+            public static string r919PoznamkaUpRight() => nameof(r919PoznamkaUpRight);
+            public static string r919Print() => nameof(r919Print);
+            public static string r919PrintUpLeft() => nameof(r919PrintUpLeft);
+            public static string r919RPC() => nameof(r919RPC);
+            public static string r919RidEdit() => nameof(r919RidEdit);
+            public static string r919RidName() => nameof(r919RidName);
+            public static string r919SPZ() => nameof(r919SPZ);
+            public static string r919SPZ2() => nameof(r919SPZ2);
+            public static string r919SPZload() => nameof(r919SPZload);
+            public static string r919SPZload2() => nameof(r919SPZload2);
+        }
     }
     internal static partial class REPLNM
     {
@@ -7760,7 +7945,7 @@ namespace lornerex.Welmerio.Reports
         public static string CHECK_TER => nameof(CHECK_TER);
         public static string CHK => nameof(CHK);
         public static string GenFormatSystem1 => nameof(GenFormatSystem1);
-        public static string POK => nameof(POK);
+        public static byte[] POK => null;
         public static string RD10 => nameof(RD10);
         public static string RD11 => nameof(RD11);
         public static string RD12 => nameof(RD12);
@@ -7792,7 +7977,7 @@ namespace lornerex.Welmerio.Reports
         public static string RM64 => nameof(RM64);
         public static string RM9 => nameof(RM9);
         public static string SPACER3 => nameof(SPACER3);
-        public static string STA => nameof(STA);
+        public static byte[] STA => null;
         public static string TEXT_ERROR_CASE => nameof(TEXT_ERROR_CASE);
         public static string TEXT_ERROR_TEXT => nameof(TEXT_ERROR_TEXT);
         public static string TEXT_ERROR_USER => nameof(TEXT_ERROR_USER);
@@ -7838,7 +8023,7 @@ namespace lornerex.Welmerio.Reports
         public static string PA_USER => nameof(PA_USER);
         public static string PD_EVENT => nameof(PD_EVENT);
         public static string P_DEN => nameof(P_DEN);
-        public static string ReLibDOC => nameof(ReLibDOC);
+        public static byte[] ReLibDOC => null;
         public static string STR_RIDIC => nameof(STR_RIDIC);
         public static string s_dmy => nameof(s_dmy);
         public static string s_hms => nameof(s_hms);
@@ -7860,6 +8045,8 @@ namespace lornerex.Welmerio.Reports
     internal static partial class REPSERVice
     {
         public static string PostActionMakeReport() => nameof(PostActionMakeReport);
+        public static string PostActionOpenMsgWindow() => nameof(PostActionOpenMsgWindow);
+        public static string r026_GetNUM() => nameof(r026_GetNUM);
     }
     internal static partial class REPSPECIFICS
     {
@@ -8041,7 +8228,7 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class REPTemplates
     {
-        public static string r970POL() => nameof(r970POL);
+        public static byte[] r970POL() => null;
     }
     internal static partial class REPTexts
     {
@@ -8553,7 +8740,7 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class RP01RES
     {
-        public static string TEMPLATE() => nameof(TEMPLATE);
+        public static byte[] TEMPLATE() => null;
     }
     internal static partial class RPARAM
     {
@@ -8622,7 +8809,7 @@ namespace lornerex.Welmerio.Reports
         public static string XcbUTCToLocalTime => nameof(XcbUTCToLocalTime);
         public static string XchatText => nameof(XchatText);
         public static string XrbUtc => nameof(XrbUtc);
-        public static string r942 => nameof(r942);
+        public static byte[] r942 => null;
     }
     internal static partial class RPT01NMS
     {
@@ -8979,11 +9166,7 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class R_1_IozidloCar_IoType
     {
-        public static string get() => nameof(get);
-    }
-    internal static partial class ReExp
-    {
-        public static string bbReEvent_CK => nameof(bbReEvent_CK);
+        public static byte[] get() => null;
     }
     internal static partial class RepDB
     {
@@ -8996,6 +9179,7 @@ namespace lornerex.Welmerio.Reports
         public static string BG_COLOR => nameof(BG_COLOR);
         public static string CAT_RIDIC => nameof(CAT_RIDIC);
         public static string CAT_VOZIDLO => nameof(CAT_VOZIDLO);
+        public static string ConstZero => nameof(ConstZero);
         public static string GroupExtra => nameof(GroupExtra);
         public static string GroupSharpRep => nameof(GroupSharpRep);
         public static string IW_CARD => nameof(IW_CARD);
@@ -9700,21 +9884,21 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class ReportResource
     {
-        public static string r404AllWPEvid => nameof(r404AllWPEvid);
-        public static string r501CalZam => nameof(r501CalZam);
+        public static byte[] r404AllWPEvid => null;
+        public static byte[] r501CalZam => null;
     }
     internal static partial class ReportResources
     {
         public static string Document1 => nameof(Document1);
         public static string Document2 => nameof(Document2);
         public static string Document3 => nameof(Document3);
-        public static string GetTemplate() => nameof(GetTemplate);
-        public static string R910KEUP() => nameof(R910KEUP);
-        public static string R998OZNN() => nameof(R998OZNN);
-        public static string R999ORVNEOD() => nameof(R999ORVNEOD);
-        public static string Template => nameof(Template);
-        public static string Template1010ORV() => nameof(Template1010ORV);
-        public static string r048MinDiet() => nameof(r048MinDiet);
+        public static byte[] GetTemplate() => null;
+        public static byte[] R910KEUP() => null;
+        public static byte[] R998OZNN() => null;
+        public static byte[] R999ORVNEOD() => null;
+        public static byte[] Template => null;
+        public static byte[] Template1010ORV() => null;
+        public static byte[] r048MinDiet() => null;
         public static System.Drawing.Image 춆() => null;
     }
     internal static partial class ReportStrings
@@ -10325,13 +10509,13 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class ReportTemplates
     {
-        public static string ActivityReport() => nameof(ActivityReport);
-        public static string Get403() => nameof(Get403);
-        public static string KontrolaEU() => nameof(KontrolaEU);
-        public static string SpeedGraf() => nameof(SpeedGraf);
-        public static string r1019TSKETR() => nameof(r1019TSKETR);
-        public static string r915CEL1 => nameof(r915CEL1);
-        public static string r995KEU() => nameof(r995KEU);
+        public static byte[] ActivityReport() => null;
+        public static byte[] Get403() => null;
+        public static byte[] KontrolaEU() => null;
+        public static byte[] SpeedGraf() => null;
+        public static byte[] r1019TSKETR() => null;
+        public static byte[] r915CEL1 => null;
+        public static byte[] r995KEU() => null;
     }
     internal static partial class ReportTexts
     {
@@ -10463,7 +10647,7 @@ namespace lornerex.Welmerio.Reports
         public static string ItemCarExtra() => nameof(ItemCarExtra);
         public static string ItemCarSpz() => nameof(ItemCarSpz);
         public static string ItemCarState() => nameof(ItemCarState);
-        public static string[] ItemCarTachograph() => null;
+        public static string ItemCarTachograph() => nameof(ItemCarTachograph);
         public static string ItemCarType() => nameof(ItemCarType);
         public static string ItemCarWeight() => nameof(ItemCarWeight);
         public static string ItemCarYear() => nameof(ItemCarYear);
@@ -10531,7 +10715,6 @@ namespace lornerex.Welmerio.Reports
         public static string ItemUserNote2Delete() => nameof(ItemUserNote2Delete);
         public static string ItemUserNoteDelete() => nameof(ItemUserNoteDelete);
         public static string ItemUserNoteEdit() => nameof(ItemUserNoteEdit);
-        public static string Keys => nameof(Keys);
         public static string KmTabName() => nameof(KmTabName);
         public static string Language() => nameof(Language);
         public static string NeznamyRozpor() => nameof(NeznamyRozpor);
@@ -10613,9 +10796,93 @@ namespace lornerex.Welmerio.Reports
         public static string WorkDayTabName() => nameof(WorkDayTabName);
         public static string WorkGroup() => nameof(WorkGroup);
     }
+    internal static partial class ReportTexts
+    {
+        internal static partial class Keys
+        {
+            public static string ActiveProperty() => nameof(ActiveProperty);
+            public static string CardNumberItem() => nameof(CardNumberItem);
+            public static string CheckedMark() => nameof(CheckedMark);
+            public static string CjItem() => nameof(CjItem);
+            public static string DateItem() => nameof(DateItem);
+            public static string DateTimeFormat() => nameof(DateTimeFormat);
+            public static string Description804() => nameof(Description804);
+            public static string Description805() => nameof(Description805);
+            public static string DetailBlock() => nameof(DetailBlock);
+            public static string DetailTextItem() => nameof(DetailTextItem);
+            public static string DetailTypeItem() => nameof(DetailTypeItem);
+            public static string DetailsKey() => nameof(DetailsKey);
+            public static string DocumentBlock() => nameof(DocumentBlock);
+            public static string DocumentFromItem() => nameof(DocumentFromItem);
+            public static string DocumentToItem() => nameof(DocumentToItem);
+            public static string DocumentTypeItem() => nameof(DocumentTypeItem);
+            public static string DriverBlock() => nameof(DriverBlock);
+            public static string DriverNameItem() => nameof(DriverNameItem);
+            public static string DriversBlock() => nameof(DriversBlock);
+            public static string DriversCheckItem() => nameof(DriversCheckItem);
+            public static string DriversItem() => nameof(DriversItem);
+            public static string DrivingCode() => nameof(DrivingCode);
+            public static string DrivingSumItem() => nameof(DrivingSumItem);
+            public static string EditFirmEvent() => nameof(EditFirmEvent);
+            public static string EditPlaceEvent() => nameof(EditPlaceEvent);
+            public static string FirmAddressItem() => nameof(FirmAddressItem);
+            public static string FirmIcoItem() => nameof(FirmIcoItem);
+            public static string FirmLicenceItem() => nameof(FirmLicenceItem);
+            public static string FirmNameItem() => nameof(FirmNameItem);
+            public static string HeaderBlock() => nameof(HeaderBlock);
+            public static string HelpImageName() => nameof(HelpImageName);
+            public static string HelpItem() => nameof(HelpItem);
+            public static string HelpTopic() => nameof(HelpTopic);
+            public static string HighlightStyle() => nameof(HighlightStyle);
+            public static string InfoItem() => nameof(InfoItem);
+            public static string InfoTopic() => nameof(InfoTopic);
+            public static string InspectionDate() => nameof(InspectionDate);
+            public static string InspectionText1() => nameof(InspectionText1);
+            public static string InspectionText2() => nameof(InspectionText2);
+            public static string LanguageCode() => nameof(LanguageCode);
+            public static string LicenceKey() => nameof(LicenceKey);
+            public static string MessageBlock() => nameof(MessageBlock);
+            public static string MessageItem() => nameof(MessageItem);
+            public static string MessagesBlock() => nameof(MessagesBlock);
+            public static string NormItem() => nameof(NormItem);
+            public static string NormKey() => nameof(NormKey);
+            public static string NoteBlock() => nameof(NoteBlock);
+            public static string NoteItem() => nameof(NoteItem);
+            public static string NoteKey() => nameof(NoteKey);
+            public static string Page2Block() => nameof(Page2Block);
+            public static string Page2Text() => nameof(Page2Text);
+            public static string PlaceItem() => nameof(PlaceItem);
+            public static string PrintedKey() => nameof(PrintedKey);
+            public static string RangeSeparator() => nameof(RangeSeparator);
+            public static string ReportDate() => nameof(ReportDate);
+            public static string Separator() => nameof(Separator);
+            public static string ServiceCode() => nameof(ServiceCode);
+            public static string ServiceSumItem() => nameof(ServiceSumItem);
+            public static string SettingsItem() => nameof(SettingsItem);
+            public static string SettingsKey() => nameof(SettingsKey);
+            public static string SortKey() => nameof(SortKey);
+            public static string StyleProperty() => nameof(StyleProperty);
+            public static string TextColorProperty() => nameof(TextColorProperty);
+            public static string TextProperty() => nameof(TextProperty);
+            public static string TimeFormat() => nameof(TimeFormat);
+            public static string TimeItem() => nameof(TimeItem);
+            public static string TitleBlock() => nameof(TitleBlock);
+            public static string UncheckedMark() => nameof(UncheckedMark);
+            public static string UserFunction() => nameof(UserFunction);
+            public static string UserName() => nameof(UserName);
+            public static string UserNameDeleteItem() => nameof(UserNameDeleteItem);
+            public static string UserNameItem() => nameof(UserNameItem);
+            public static string UserPosition() => nameof(UserPosition);
+            public static string UserSignature() => nameof(UserSignature);
+            public static string WorkCode() => nameof(WorkCode);
+            public static string WorkGroup() => nameof(WorkGroup);
+            public static string WorkSumItem() => nameof(WorkSumItem);
+            public static string Yes() => nameof(Yes);
+        }
+    }
     internal static partial class ReportsALLResources
     {
-        public static string r976_POL => nameof(r976_POL);
+        public static byte[] r976_POL => null;
     }
     internal static partial class Res
     {
@@ -10781,11 +11048,11 @@ namespace lornerex.Welmerio.Reports
         public static string WELMERIO_RYBA_HVEZDY => nameof(WELMERIO_RYBA_HVEZDY);
         public static System.Drawing.Image logo128 => null;
         public static System.Drawing.Image logtagraHlavicka => null;
-        public static string paper => nameof(paper);
-        public static string person => nameof(person);
-        public static string r011EvidVoz => nameof(r011EvidVoz);
-        public static string r012AllPDNocSvatek => nameof(r012AllPDNocSvatek);
-        public static string r906() => nameof(r906);
+        public static System.Drawing.Image paper => null;
+        public static System.Drawing.Image person => null;
+        public static byte[] r011EvidVoz => null;
+        public static byte[] r012AllPDNocSvatek => null;
+        public static byte[] r906() => null;
         public static System.Drawing.Image rep_kontroly16 => null;
     }
     internal static partial class Res16
@@ -10803,81 +11070,30 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class ResNames
     {
-        public static string GetReportTemplateName() => nameof(GetReportTemplateName);
+        public static byte[] GetReportTemplateName() => null;
     }
     internal static partial class ResNfo
     {
-        public static string NecoDocument => nameof(NecoDocument);
+        public static byte[] NecoDocument => null;
     }
     internal static partial class ResPaths
     {
-        public static string Templates => nameof(Templates);
     }
-    internal static partial class Resource
+    internal static partial class ResPaths
     {
-        public static System.Drawing.Image BrutIcon => null;
-        public static string C0 => nameof(C0);
-        public static string CHECK1 => nameof(CHECK1);
-        public static string CHECK2 => nameof(CHECK2);
-        public static string CHECK3 => nameof(CHECK3);
-        public static string CHECK4 => nameof(CHECK4);
-        public static string COLOR => nameof(COLOR);
-        public static string DETAIL => nameof(DETAIL);
-        public static System.Drawing.Image DOWNLOAD => null;
-        public static System.Drawing.Image DialogButton => null;
-        public static string EDIT1 => nameof(EDIT1);
-        public static string FIRMA => nameof(FIRMA);
-        public static System.Drawing.Image FormCheckIcon => null;
-        public static string HDRPARLIST => nameof(HDRPARLIST);
-        public static string I966_OZNAM_SPRAV_DELIKTU => nameof(I966_OZNAM_SPRAV_DELIKTU);
-        public static string I967_GRAFY_S_POZNAMKOU => nameof(I967_GRAFY_S_POZNAMKOU);
-        public static string IPRidiciSVK_Report => nameof(IPRidiciSVK_Report);
-        public static System.Drawing.Image Image16chk1 => null;
-        public static string PIC => nameof(PIC);
-        public static string R912ADRP => nameof(R912ADRP);
-        public static string R913DETAIL => nameof(R913DETAIL);
-        public static string R962Weight => nameof(R962Weight);
-        public static string R962WeightH => nameof(R962WeightH);
-        public static string RIDIC => nameof(RIDIC);
-        public static string Report => nameof(Report);
-        public static string SOUHRN => nameof(SOUHRN);
-        public static string STRIDIC => nameof(STRIDIC);
-        public static string TITULEK => nameof(TITULEK);
-        public static string TITULEKLOGO => nameof(TITULEKLOGO);
-        public static string V01 => nameof(V01);
-        public static string V02 => nameof(V02);
-        public static string V03 => nameof(V03);
-        public static string V04 => nameof(V04);
-        public static string V05 => nameof(V05);
-        public static string V06 => nameof(V06);
-        public static string V07 => nameof(V07);
-        public static string V08 => nameof(V08);
-        public static string V09 => nameof(V09);
-        public static string V10 => nameof(V10);
-        public static string V11 => nameof(V11);
-        public static string V12 => nameof(V12);
-        public static string V13 => nameof(V13);
-        public static string V14 => nameof(V14);
-        public static string VALUE => nameof(VALUE);
-        public static System.Drawing.Image bbStkF => null;
-        public static string e917_STK_privodtelezavozidlo => nameof(e917_STK_privodtelezavozidlo);
-        public static string e918_STK_oznameniNN => nameof(e918_STK_oznameniNN);
-        public static System.Drawing.Image green => null;
-        public static System.Drawing.Image png_adresar_24x24 => null;
-        public static System.Drawing.Image png_gear_24x24 => null;
-        public static string r1007BODYS => nameof(r1007BODYS);
-        public static string r997ORV => nameof(r997ORV);
-        public static string reportPrestupkyRid => nameof(reportPrestupkyRid);
-        public static System.Drawing.Image report_ => null;
+        internal static partial class Templates
+        {
+            public static string rCarUse => nameof(rCarUse);
+        }
     }
     internal static partial class ResourceNames
     {
-        public static string DataLoadCarsTemplate() => nameof(DataLoadCarsTemplate);
+        public static byte[] DataLoadCarsTemplate() => null;
     }
     internal static partial class ResourceReport
     {
         public static System.Drawing.Image NEWBLUNK16to24_16c => null;
-        public static string report => nameof(report);
+        public static byte[] report => null;
     }
     internal static partial class Response
     {
@@ -10886,8 +11102,8 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class Resreport
     {
-        public static string r182TLCarsFaultEventXml() => nameof(r182TLCarsFaultEventXml);
-        public static string r183CarsDataLoadCarXml() => nameof(r183CarsDataLoadCarXml);
+        public static byte[] r182TLCarsFaultEventXml() => null;
+        public static byte[] r183CarsDataLoadCarXml() => null;
     }
     internal static partial class Rp
     {
@@ -10903,9 +11119,9 @@ namespace lornerex.Welmerio.Reports
     internal static partial class Rxxxtto
     {
         public static System.Drawing.Image Warn16x16 => null;
-        public static string r029UseCar => nameof(r029UseCar);
-        public static string r030Calibration => nameof(r030Calibration);
-        public static string r031EvidDkey => nameof(r031EvidDkey);
+        public static byte[] r029UseCar => null;
+        public static byte[] r030Calibration => null;
+        public static byte[] r031EvidDkey => null;
         public static System.Drawing.Image zest16 => null;
     }
     internal static partial class STATE_SZZ
@@ -10918,8 +11134,8 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class Settings
     {
-        public static string ReportR810DriversNoData => nameof(ReportR810DriversNoData);
-        public static string ReportR811CarsUseCard => nameof(ReportR811CarsUseCard);
+        public static byte[] ReportR810DriversNoData => null;
+        public static byte[] ReportR811CarsUseCard => null;
     }
     internal static partial class SettingsCategories
     {
@@ -11421,12 +11637,13 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class TGConstantRep
     {
-        public static string Bussiness => nameof(Bussiness);
     }
-    internal static partial class TG_MESSAGE_RESULT
+    internal static partial class TGConstantRep
     {
-        public static string BUTTON2 => nameof(BUTTON2);
-        public static string UI1 => nameof(UI1);
+        internal static partial class Bussiness
+        {
+            public static string TGConst => nameof(TGConst);
+        }
     }
     internal static partial class TREPL
     {
@@ -11533,7 +11750,7 @@ namespace lornerex.Welmerio.Reports
     internal static partial class Tags
     {
         public static string Space => nameof(Space);
-        public static string t000_template => nameof(t000_template);
+        public static byte[] t000_template => null;
         public static string t001_cs => nameof(t001_cs);
         public static string t010_standard => nameof(t010_standard);
         public static string t417 => nameof(t417);
@@ -11614,19 +11831,19 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class TemplateResources
     {
-        public static string PoliceControl() => nameof(PoliceControl);
+        public static byte[] PoliceControl() => null;
     }
     internal static partial class Templates
     {
-        public static string R701() => nameof(R701);
-        public static string R702() => nameof(R702);
-        public static string insertact => nameof(insertact);
+        public static byte[] R701() => null;
+        public static byte[] R702() => null;
+        public static byte[] insertact => null;
         public static string r1046POD361 => nameof(r1046POD361);
         public static string r1047 => nameof(r1047);
-        public static string r1066CardLoad => nameof(r1066CardLoad);
-        public static string r1067CarLoad => nameof(r1067CarLoad);
-        public static string repdata => nameof(repdata);
-        public static string repsnapshot => nameof(repsnapshot);
+        public static byte[] r1066CardLoad => null;
+        public static byte[] r1067CarLoad => null;
+        public static byte[] repdata => null;
+        public static byte[] repsnapshot => null;
     }
     internal static partial class TextResources
     {
@@ -11648,10 +11865,6 @@ namespace lornerex.Welmerio.Reports
     {
         public static string BACKGROUND_AETR => nameof(BACKGROUND_AETR);
     }
-    internal static partial class TidValueInfo
-    {
-        public static string Manual() => nameof(Manual);
-    }
     internal static partial class TimeSleep
     {
         public static string s061 => nameof(s061);
@@ -11659,6 +11872,7 @@ namespace lornerex.Welmerio.Reports
     internal static partial class TskSettings
     {
         public static string HighlightStatus() => nameof(HighlightStatus);
+        public static string ShowRelevanceInfo() => nameof(ShowRelevanceInfo);
     }
     internal static partial class TskXml
     {
@@ -11911,28 +12125,15 @@ namespace lornerex.Welmerio.Reports
         public static string pe() => nameof(pe);
         public static string pf() => nameof(pf);
     }
-    internal static partial class ValbevoActivityChangeInfoCinnost
+    internal static partial class ValuesName
     {
-        public static string Driving => nameof(Driving);
-        public static string Pohotovost => nameof(Pohotovost);
-    }
-    internal static partial class ValbevoActivityChangeInfoSlot
-    {
-        public static string Driver => nameof(Driver);
-        public static string Slot1 => nameof(Slot1);
-    }
-    internal static partial class ValbevoSpecificConditionType
-    {
-        public static string EntryOrExit => nameof(EntryOrExit);
-        public static string FERRY_TRAIN => nameof(FERRY_TRAIN);
-        public static string FERRY_TRAIN_END => nameof(FERRY_TRAIN_END);
-        public static string OUT_OF_SCOPE => nameof(OUT_OF_SCOPE);
-        public static string TUNNEL => nameof(TUNNEL);
-        public static string TimeOldManual => nameof(TimeOldManual);
     }
     internal static partial class ValuesName
     {
-        public static string Yes => nameof(Yes);
+        internal static partial class Yes
+        {
+            public static string SYS() => nameof(SYS);
+        }
     }
     internal static partial class VehID
     {
@@ -11951,7 +12152,6 @@ namespace lornerex.Welmerio.Reports
     internal static partial class Ver
     {
         public static string ID => nameof(ID);
-        public static string NAME_OF => nameof(NAME_OF);
         public static string REPID1028 => nameof(REPID1028);
         public static string REPID1029 => nameof(REPID1029);
         public static string RNAMY028 => nameof(RNAMY028);
@@ -12001,6 +12201,47 @@ namespace lornerex.Welmerio.Reports
         public static string uziv => nameof(uziv);
         public static string vozidla => nameof(vozidla);
     }
+    internal static partial class Ver
+    {
+        internal static partial class NAME_OF
+        {
+            public static string bttn => nameof(bttn);
+            public static string hhrdp => nameof(hhrdp);
+            public static string mist => nameof(mist);
+            public static string r11t1 => nameof(r11t1);
+            public static string rim => nameof(rim);
+            public static string rin => nameof(rin);
+            public static string rof => nameof(rof);
+            public static string ror1 => nameof(ror1);
+            public static string ror2 => nameof(ror2);
+            public static string ror3 => nameof(ror3);
+            public static string rr3 => nameof(rr3);
+            public static string rrk => nameof(rrk);
+            public static string rrl => nameof(rrl);
+            public static string rrl1 => nameof(rrl1);
+            public static string rrl10 => nameof(rrl10);
+            public static string rrl12 => nameof(rrl12);
+            public static string rrl13 => nameof(rrl13);
+            public static string rrl14 => nameof(rrl14);
+            public static string rrl15 => nameof(rrl15);
+            public static string rrl16 => nameof(rrl16);
+            public static string rrl17 => nameof(rrl17);
+            public static string rrl18 => nameof(rrl18);
+            public static string rrl19 => nameof(rrl19);
+            public static string rrl2 => nameof(rrl2);
+            public static string rrl20 => nameof(rrl20);
+            public static string rrl21 => nameof(rrl21);
+            public static string rrl22 => nameof(rrl22);
+            public static string rrl23 => nameof(rrl23);
+            public static string rrl3 => nameof(rrl3);
+            public static string rrl4 => nameof(rrl4);
+            public static string rrl5 => nameof(rrl5);
+            public static string rrl6 => nameof(rrl6);
+            public static string rrl7 => nameof(rrl7);
+            public static string rrl8 => nameof(rrl8);
+            public static string rrl9 => nameof(rrl9);
+        }
+    }
     internal static partial class WGRPNAMES
     {
         public static string ShankaDoprava => nameof(ShankaDoprava);
@@ -12025,6 +12266,7 @@ namespace lornerex.Welmerio.Reports
         public static string GetCardGroupName() => nameof(GetCardGroupName);
         public static string GetCardNumber() => nameof(GetCardNumber);
         public static string IsDriverCardView() => nameof(IsDriverCardView);
+        public static string MaximalUnknowTime() => nameof(MaximalUnknowTime);
     }
     internal static partial class Zdroj
     {
@@ -12156,7 +12398,7 @@ namespace lornerex.Welmerio.Reports
         public static string psrkilcizi => nameof(psrkilcizi);
         public static string psrkilsp => nameof(psrkilsp);
         public static string psroljr => nameof(psroljr);
-        public static string r972pol => nameof(r972pol);
+        public static byte[] r972pol => null;
         public static string setup => nameof(setup);
         public static string shelf1 => nameof(shelf1);
         public static string shelf2 => nameof(shelf2);
@@ -12225,7 +12467,13 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class _1004OZNBESIP
     {
-        public static string Properties => nameof(Properties);
+    }
+    internal static partial class _1004OZNBESIP
+    {
+        internal static partial class Properties
+        {
+            public static string Resources => nameof(Resources);
+        }
     }
     internal static partial class _BLOCKS
     {
@@ -12271,7 +12519,7 @@ namespace lornerex.Welmerio.Reports
     internal static partial class _REPORT
     {
         public static string rEXAMPLE => nameof(rEXAMPLE);
-        public static string rFileName => nameof(rFileName);
+        public static byte[] rFileName => null;
     }
     internal static partial class _TW
     {
@@ -12466,6 +12714,7 @@ namespace lornerex.Welmerio.Reports
     {
         public static string CenterCode() => nameof(CenterCode);
         public static string LicenceText() => nameof(LicenceText);
+        public static string ShowDefectLevel() => nameof(ShowDefectLevel);
         public static string TSKAuto() => nameof(TSKAuto);
     }
     internal static partial class bbC4iTexts
@@ -12478,7 +12727,7 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class bbCONST
     {
-        public static string R981LOAD => nameof(R981LOAD);
+        public static byte[] R981LOAD => null;
     }
     internal static partial class bbCislo
     {
@@ -12486,37 +12735,35 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class bbConst
     {
-        public static string AA => nameof(AA);
-        public static string Group => nameof(Group);
+    }
+    internal static partial class bbConst
+    {
+        internal static partial class AA
+        {
+            public static string ReportArchiv => nameof(ReportArchiv);
+        }
+    }
+    internal static partial class bbConst
+    {
+        internal static partial class Group
+        {
+            public static string Ridic => nameof(Ridic);
+        }
     }
     internal static partial class bbConstants
     {
         public static string DefaultLNGID => nameof(DefaultLNGID);
     }
-    internal static partial class bbDataIVDatablockIIZdroj
+    internal static partial class bbDefinitions
     {
-        public static string JinyDalekoCestny => nameof(JinyDalekoCestny);
-        public static string SecondaryCarding => nameof(SecondaryCarding);
-        public static string Session => nameof(Session);
     }
     internal static partial class bbDefinitions
     {
-        public static string DKEY_TYPY => nameof(DKEY_TYPY);
-    }
-    internal static partial class bbDigitachDokladTyp
-    {
-        public static string Aktivita => nameof(Aktivita);
-        public static string _WrongData => nameof(_WrongData);
-    }
-    internal static partial class bbDokladDataTyp
-    {
-        public static string At => nameof(At);
-        public static string Ne => nameof(Ne);
-        public static string Vt => nameof(Vt);
-    }
-    internal static partial class bbEnums
-    {
-        public static string CarTachoAnalyse => nameof(CarTachoAnalyse);
+        internal static partial class DKEY_TYPY
+        {
+            public static string prCARD => nameof(prCARD);
+            public static string prVOZIDLO => nameof(prVOZIDLO);
+        }
     }
     internal static partial class bbEvents
     {
@@ -12812,7 +13059,14 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class bbReportsDefinition
     {
-        public static string Group_DefaultGroups => nameof(Group_DefaultGroups);
+    }
+    internal static partial class bbReportsDefinition
+    {
+        internal static partial class Group_DefaultGroups
+        {
+            public static string cons_Group_Driver => nameof(cons_Group_Driver);
+            public static string cons_Group_Grid => nameof(cons_Group_Grid);
+        }
     }
     internal static partial class bbReportsimg
     {
@@ -12830,12 +13084,19 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class bbResReport
     {
-        public static string CarPlace() => nameof(CarPlace);
-        public static string DVehiclesUsed() => nameof(DVehiclesUsed);
+        public static byte[] CarPlace() => null;
+        public static byte[] DVehiclesUsed() => null;
     }
     internal static partial class bbResource
     {
-        public static string Resources => nameof(Resources);
+    }
+    internal static partial class bbResource
+    {
+        internal static partial class Resources
+        {
+            public static string icon_report_713IPChecksSum() => nameof(icon_report_713IPChecksSum);
+            public static string sr_r713IPChecksSum_xml() => nameof(sr_r713IPChecksSum_xml);
+        }
     }
     internal static partial class bbResources
     {
@@ -12999,18 +13260,240 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class bbTGConst
     {
-        public static string BBLEP => nameof(BBLEP);
-        public static string BasicReports => nameof(BasicReports);
-        public static string FIR => nameof(FIR);
-        public static string ISItems => nameof(ISItems);
-        public static string ISReports => nameof(ISReports);
-        public static string ISWorkGroups => nameof(ISWorkGroups);
-        public static string Items => nameof(Items);
-        public static string MStyleConditionProps => nameof(MStyleConditionProps);
-        public static string MSymbol => nameof(MSymbol);
-        public static string MText => nameof(MText);
-        public static string ReportEvents => nameof(ReportEvents);
-        public static string Streams => nameof(Streams);
+    }
+    internal static partial class bbTGConst
+    {
+        internal static partial class BBLEP
+        {
+            public static string LNG_cs => nameof(LNG_cs);
+        }
+    }
+    internal static partial class bbTGConst
+    {
+        internal static partial class BasicReports
+        {
+            public static string IS_MAIN_RINDEX => nameof(IS_MAIN_RINDEX);
+        }
+    }
+    internal static partial class bbTGConst
+    {
+        internal static partial class FIR
+        {
+            public static string NO => nameof(NO);
+            public static string YES => nameof(YES);
+        }
+    }
+    internal static partial class bbTGConst
+    {
+        internal static partial class ISItems
+        {
+            public static string IS_920_HKU_MI_POCHYBNE_DLE_PV1BC1 => nameof(IS_920_HKU_MI_POCHYBNE_DLE_PV1BC1);
+            public static string IS_920_HKU_MI_POCHYBNE_DLE_PV1BC7 => nameof(IS_920_HKU_MI_POCHYBNE_DLE_PV1BC7);
+            public static string IS_920_HKU_MI_POCHYBNE_DLE_PV9BC1 => nameof(IS_920_HKU_MI_POCHYBNE_DLE_PV9BC1);
+            public static string IS_920_HKU_MI_POCHYBNE_DLE_PV9BC2 => nameof(IS_920_HKU_MI_POCHYBNE_DLE_PV9BC2);
+            public static string IS_920_HKU_MI_POCHYBNE_DLE_PV9BC3 => nameof(IS_920_HKU_MI_POCHYBNE_DLE_PV9BC3);
+            public static string IS_920_HKU_MI_POCHYBNE_DLE_PV9BC4 => nameof(IS_920_HKU_MI_POCHYBNE_DLE_PV9BC4);
+            public static string IS_920_HKU_MI_POCHYBNE_DLE_PV9BC5 => nameof(IS_920_HKU_MI_POCHYBNE_DLE_PV9BC5);
+            public static string IS_920_HKU_MI_POCHYBNE_ULOZENI => nameof(IS_920_HKU_MI_POCHYBNE_ULOZENI);
+            public static string IS_920_HKU_MI_POZISTA_VUBEC_ANI => nameof(IS_920_HKU_MI_POZISTA_VUBEC_ANI);
+            public static string IS_920_HKU_MI_PRESEKRTUJE => nameof(IS_920_HKU_MI_PRESEKRTUJE);
+            public static string IS_920_HKU_MI_SCHLUK_ULOZENI_NENI_V_SOULADU_DO_A => nameof(IS_920_HKU_MI_SCHLUK_ULOZENI_NENI_V_SOULADU_DO_A);
+            public static string IS_920_HKU_MI_ULOZENI_NENI => nameof(IS_920_HKU_MI_ULOZENI_NENI);
+            public static string IS_920_HKU_MI_ULOZENI_PRO_PREVOZ_BLIZSI_INFO_HR => nameof(IS_920_HKU_MI_ULOZENI_PRO_PREVOZ_BLIZSI_INFO_HR);
+            public static string IS_920_HKU_MSTAMP_CIM => nameof(IS_920_HKU_MSTAMP_CIM);
+            public static string IS_920_HKU_MSTAMP_DELETE => nameof(IS_920_HKU_MSTAMP_DELETE);
+            public static string IS_920_HKU_MSTAMP_EDIT => nameof(IS_920_HKU_MSTAMP_EDIT);
+            public static string IS_920_HKU_MSTAMP_STREDISKO => nameof(IS_920_HKU_MSTAMP_STREDISKO);
+            public static string IS_920_HKU_MSTAMP_TEXT => nameof(IS_920_HKU_MSTAMP_TEXT);
+            public static string IS_920_HKU_MSTAMP_TRADER => nameof(IS_920_HKU_MSTAMP_TRADER);
+            public static string IS_920_HKU_MSTAMP_UZIVATEL => nameof(IS_920_HKU_MSTAMP_UZIVATEL);
+        }
+    }
+    internal static partial class bbTGConst
+    {
+        internal static partial class ISReports
+        {
+            public static string IS_920_HKU => nameof(IS_920_HKU);
+        }
+    }
+    internal static partial class bbTGConst
+    {
+        internal static partial class ISWorkGroups
+        {
+            public static string IS_IV_CONTROL_REVIEWS => nameof(IS_IV_CONTROL_REVIEWS);
+        }
+    }
+    internal static partial class bbTGConst
+    {
+        internal static partial class Items
+        {
+            public static string IS_920_HKU_MCHK_01 => nameof(IS_920_HKU_MCHK_01);
+            public static string IS_920_HKU_MCHK_02 => nameof(IS_920_HKU_MCHK_02);
+            public static string IS_920_HKU_MCHK_03 => nameof(IS_920_HKU_MCHK_03);
+            public static string IS_920_HKU_MCHK_04 => nameof(IS_920_HKU_MCHK_04);
+            public static string IS_920_HKU_MCHK_05 => nameof(IS_920_HKU_MCHK_05);
+            public static string IS_920_HKU_MCHK_06 => nameof(IS_920_HKU_MCHK_06);
+            public static string IS_920_HKU_MCHK_07 => nameof(IS_920_HKU_MCHK_07);
+            public static string IS_920_HKU_MCHK_08 => nameof(IS_920_HKU_MCHK_08);
+            public static string IS_920_HKU_MCHK_09 => nameof(IS_920_HKU_MCHK_09);
+            public static string IS_920_HKU_MCHK_10 => nameof(IS_920_HKU_MCHK_10);
+            public static string IS_920_HKU_MCHK_11 => nameof(IS_920_HKU_MCHK_11);
+            public static string IS_920_HKU_MCHK_12 => nameof(IS_920_HKU_MCHK_12);
+            public static string IS_920_HKU_MCHK_13 => nameof(IS_920_HKU_MCHK_13);
+            public static string IS_920_HKU_MCHK_14 => nameof(IS_920_HKU_MCHK_14);
+            public static string IS_920_HKU_MCHK_15 => nameof(IS_920_HKU_MCHK_15);
+            public static string IS_920_HKU_MCHK_16 => nameof(IS_920_HKU_MCHK_16);
+            public static string IS_920_HKU_MCHK_17 => nameof(IS_920_HKU_MCHK_17);
+            public static string IS_920_HKU_MCHK_18 => nameof(IS_920_HKU_MCHK_18);
+            public static string IS_920_HKU_MCHK_19 => nameof(IS_920_HKU_MCHK_19);
+            public static string IS_920_HKU_MCHK_20 => nameof(IS_920_HKU_MCHK_20);
+            public static string IS_920_HKU_MCHK_21 => nameof(IS_920_HKU_MCHK_21);
+            public static string IS_920_HKU_MCHK_22 => nameof(IS_920_HKU_MCHK_22);
+            public static string IS_920_HKU_MCHK_23 => nameof(IS_920_HKU_MCHK_23);
+            public static string IS_920_HKU_MCHK_24 => nameof(IS_920_HKU_MCHK_24);
+            public static string IS_920_HKU_MCHK_25 => nameof(IS_920_HKU_MCHK_25);
+            public static string IS_920_HKU_MCHK_26 => nameof(IS_920_HKU_MCHK_26);
+            public static string IS_920_HKU_MCHK_27 => nameof(IS_920_HKU_MCHK_27);
+            public static string IS_920_HKU_MCHK_28 => nameof(IS_920_HKU_MCHK_28);
+            public static string IS_920_HKU_MCHK_29 => nameof(IS_920_HKU_MCHK_29);
+            public static string IS_920_HKU_MCHK_30 => nameof(IS_920_HKU_MCHK_30);
+            public static string IS_920_HKU_MCHK_31 => nameof(IS_920_HKU_MCHK_31);
+            public static string IS_920_HKU_MCHK_32 => nameof(IS_920_HKU_MCHK_32);
+            public static string IS_920_HKU_MCHK_33 => nameof(IS_920_HKU_MCHK_33);
+            public static string IS_920_HKU_MCHK_34 => nameof(IS_920_HKU_MCHK_34);
+            public static string IS_920_HKU_MCHK_35 => nameof(IS_920_HKU_MCHK_35);
+            public static string IS_920_HKU_MCHK_36 => nameof(IS_920_HKU_MCHK_36);
+            public static string IS_920_HKU_MCHK_37 => nameof(IS_920_HKU_MCHK_37);
+            public static string IS_920_HKU_MCHK_38 => nameof(IS_920_HKU_MCHK_38);
+            public static string IS_920_HKU_MCHK_39 => nameof(IS_920_HKU_MCHK_39);
+            public static string IS_920_HKU_MCHK_40 => nameof(IS_920_HKU_MCHK_40);
+            public static string IS_920_HKU_MCHK_41 => nameof(IS_920_HKU_MCHK_41);
+            public static string IS_920_HKU_MCHK_42 => nameof(IS_920_HKU_MCHK_42);
+            public static string IS_920_HKU_MCHK_43 => nameof(IS_920_HKU_MCHK_43);
+            public static string IS_920_HKU_MCHK_44 => nameof(IS_920_HKU_MCHK_44);
+            public static string IS_920_HKU_MCHK_45 => nameof(IS_920_HKU_MCHK_45);
+            public static string IS_920_HKU_MCHK_46 => nameof(IS_920_HKU_MCHK_46);
+            public static string IS_920_HKU_MCHK_47 => nameof(IS_920_HKU_MCHK_47);
+            public static string IS_920_HKU_MCHK_48 => nameof(IS_920_HKU_MCHK_48);
+            public static string IS_920_HKU_MCHK_49 => nameof(IS_920_HKU_MCHK_49);
+            public static string IS_920_HKU_MCHK_50 => nameof(IS_920_HKU_MCHK_50);
+            public static string IS_920_HKU_MCHK_51 => nameof(IS_920_HKU_MCHK_51);
+            public static string IS_920_HKU_MCHK_52 => nameof(IS_920_HKU_MCHK_52);
+            public static string IS_920_HKU_MCHK_53 => nameof(IS_920_HKU_MCHK_53);
+            public static string IS_920_HKU_MCHK_54 => nameof(IS_920_HKU_MCHK_54);
+            public static string IS_920_HKU_MCHK_55 => nameof(IS_920_HKU_MCHK_55);
+            public static string IS_920_HKU_MCHK_56 => nameof(IS_920_HKU_MCHK_56);
+            public static string IS_920_HKU_MCHK_57 => nameof(IS_920_HKU_MCHK_57);
+            public static string IS_920_HKU_MCHK_58 => nameof(IS_920_HKU_MCHK_58);
+            public static string IS_920_HKU_MCHK_59 => nameof(IS_920_HKU_MCHK_59);
+            public static string IS_920_HKU_MCHK_60 => nameof(IS_920_HKU_MCHK_60);
+            public static string IS_920_HKU_MCHK_61 => nameof(IS_920_HKU_MCHK_61);
+            public static string IS_920_HKU_MCHK_62 => nameof(IS_920_HKU_MCHK_62);
+            public static string IS_920_HKU_MCHK_PAIR_1 => nameof(IS_920_HKU_MCHK_PAIR_1);
+            public static string IS_920_HKU_MCHK_PAIR_2 => nameof(IS_920_HKU_MCHK_PAIR_2);
+            public static string IS_920_HKU_MDATE => nameof(IS_920_HKU_MDATE);
+            public static string IS_920_HKU_MDATE_1 => nameof(IS_920_HKU_MDATE_1);
+            public static string IS_920_HKU_MDATE_2 => nameof(IS_920_HKU_MDATE_2);
+            public static string IS_920_HKU_MDATE_NONE => nameof(IS_920_HKU_MDATE_NONE);
+            public static string IS_920_HKU_MDATE_TITLE => nameof(IS_920_HKU_MDATE_TITLE);
+            public static string IS_920_HKU_MFIR_MEZINARODNI => nameof(IS_920_HKU_MFIR_MEZINARODNI);
+            public static string IS_920_HKU_MFIR_OSOBY => nameof(IS_920_HKU_MFIR_OSOBY);
+            public static string IS_920_HKU_MFIR_TYP_1 => nameof(IS_920_HKU_MFIR_TYP_1);
+            public static string IS_920_HKU_MFIR_TYP_2 => nameof(IS_920_HKU_MFIR_TYP_2);
+            public static string IS_920_HKU_MFIR_TYP_3 => nameof(IS_920_HKU_MFIR_TYP_3);
+            public static string IS_920_HKU_MFIR_VNITROSTATNI => nameof(IS_920_HKU_MFIR_VNITROSTATNI);
+            public static string IS_920_HKU_MFIR_ZBOZI => nameof(IS_920_HKU_MFIR_ZBOZI);
+            public static string IS_920_HKU_MHELP_1 => nameof(IS_920_HKU_MHELP_1);
+            public static string IS_920_HKU_MHELP_2 => nameof(IS_920_HKU_MHELP_2);
+            public static string IS_920_HKU_MHELP_3 => nameof(IS_920_HKU_MHELP_3);
+            public static string IS_920_HKU_MHELP_4 => nameof(IS_920_HKU_MHELP_4);
+            public static string IS_920_HKU_MHELP_5 => nameof(IS_920_HKU_MHELP_5);
+            public static string IS_920_HKU_MHELP_6 => nameof(IS_920_HKU_MHELP_6);
+            public static string IS_920_HKU_MHELP_7 => nameof(IS_920_HKU_MHELP_7);
+            public static string IS_920_HKU_MHELP_8 => nameof(IS_920_HKU_MHELP_8);
+            public static string IS_920_HKU_MKONTROLA_1 => nameof(IS_920_HKU_MKONTROLA_1);
+            public static string IS_920_HKU_MKONTROLA_2 => nameof(IS_920_HKU_MKONTROLA_2);
+            public static string IS_920_HKU_MKONTROLA_3 => nameof(IS_920_HKU_MKONTROLA_3);
+            public static string IS_920_HKU_MKONTROLA_4 => nameof(IS_920_HKU_MKONTROLA_4);
+            public static string IS_920_HKU_MNUM_VOZIDLO => nameof(IS_920_HKU_MNUM_VOZIDLO);
+            public static string IS_920_HKU_MPIC_UZIVATEL => nameof(IS_920_HKU_MPIC_UZIVATEL);
+            public static string IS_920_HKU_MPRIVES_1 => nameof(IS_920_HKU_MPRIVES_1);
+            public static string IS_920_HKU_MPRIVES_2 => nameof(IS_920_HKU_MPRIVES_2);
+            public static string IS_920_HKU_MPRIVES_3 => nameof(IS_920_HKU_MPRIVES_3);
+            public static string IS_920_HKU_MPRIVES_4 => nameof(IS_920_HKU_MPRIVES_4);
+            public static string IS_920_HKU_MPZ2 => nameof(IS_920_HKU_MPZ2);
+            public static string IS_920_HKU_MPZ_NALEZ => nameof(IS_920_HKU_MPZ_NALEZ);
+            public static string IS_920_HKU_MRIDIC_1 => nameof(IS_920_HKU_MRIDIC_1);
+            public static string IS_920_HKU_MRIDIC_10 => nameof(IS_920_HKU_MRIDIC_10);
+            public static string IS_920_HKU_MRIDIC_2 => nameof(IS_920_HKU_MRIDIC_2);
+            public static string IS_920_HKU_MRIDIC_3 => nameof(IS_920_HKU_MRIDIC_3);
+            public static string IS_920_HKU_MRIDIC_4 => nameof(IS_920_HKU_MRIDIC_4);
+            public static string IS_920_HKU_MRIDIC_5 => nameof(IS_920_HKU_MRIDIC_5);
+            public static string IS_920_HKU_MRIDIC_6 => nameof(IS_920_HKU_MRIDIC_6);
+            public static string IS_920_HKU_MRIDIC_7 => nameof(IS_920_HKU_MRIDIC_7);
+            public static string IS_920_HKU_MRIDIC_8 => nameof(IS_920_HKU_MRIDIC_8);
+            public static string IS_920_HKU_MRIDIC_9 => nameof(IS_920_HKU_MRIDIC_9);
+            public static string IS_920_HKU_MS1_NAZOR_V3_OBA => nameof(IS_920_HKU_MS1_NAZOR_V3_OBA);
+            public static string IS_920_HKU_MTEXT_1 => nameof(IS_920_HKU_MTEXT_1);
+            public static string IS_920_HKU_MTEXT_2 => nameof(IS_920_HKU_MTEXT_2);
+            public static string IS_920_HKU_MTEXT_3 => nameof(IS_920_HKU_MTEXT_3);
+            public static string IS_920_HKU_MTEXT_4 => nameof(IS_920_HKU_MTEXT_4);
+            public static string IS_920_HKU_MTEXT_5 => nameof(IS_920_HKU_MTEXT_5);
+            public static string IS_920_HKU_MUSER_1 => nameof(IS_920_HKU_MUSER_1);
+            public static string IS_920_HKU_MUSER_2 => nameof(IS_920_HKU_MUSER_2);
+            public static string IS_920_HKU_MUSER_3 => nameof(IS_920_HKU_MUSER_3);
+            public static string IS_920_HKU_MUSER_4 => nameof(IS_920_HKU_MUSER_4);
+            public static string IS_920_HKU_MUSER_5 => nameof(IS_920_HKU_MUSER_5);
+            public static string IS_920_HKU_MUSER_6 => nameof(IS_920_HKU_MUSER_6);
+            public static string IS_920_HKU_MVOZIDLO_1 => nameof(IS_920_HKU_MVOZIDLO_1);
+            public static string IS_920_HKU_MVOZIDLO_2 => nameof(IS_920_HKU_MVOZIDLO_2);
+            public static string IS_920_HKU_MVOZIDLO_3 => nameof(IS_920_HKU_MVOZIDLO_3);
+            public static string IS_920_HKU_MVOZIDLO_4 => nameof(IS_920_HKU_MVOZIDLO_4);
+            public static string IS_920_HKU_MVOZIDLO_5 => nameof(IS_920_HKU_MVOZIDLO_5);
+            public static string IS_920_HKU_MVOZIDLO_6 => nameof(IS_920_HKU_MVOZIDLO_6);
+        }
+    }
+    internal static partial class bbTGConst
+    {
+        internal static partial class MStyleConditionProps
+        {
+            public static string CONDITION_FILL => nameof(CONDITION_FILL);
+        }
+    }
+    internal static partial class bbTGConst
+    {
+        internal static partial class MSymbol
+        {
+            public static string VALUE => nameof(VALUE);
+        }
+    }
+    internal static partial class bbTGConst
+    {
+        internal static partial class MText
+        {
+            public static string VALUE => nameof(VALUE);
+        }
+    }
+    internal static partial class bbTGConst
+    {
+        internal static partial class ReportEvents
+        {
+            public static string EVENT_KONTROLA => nameof(EVENT_KONTROLA);
+            public static string EVENT_PRIVES => nameof(EVENT_PRIVES);
+            public static string EVENT_RIDIC => nameof(EVENT_RIDIC);
+            public static string EVENT_USER => nameof(EVENT_USER);
+            public static string EVENT_VOZIDLO => nameof(EVENT_VOZIDLO);
+        }
+    }
+    internal static partial class bbTGConst
+    {
+        internal static partial class Streams
+        {
+            public static string BLOK1 => nameof(BLOK1);
+            public static string ONE => nameof(ONE);
+            public static string STREAM1 => nameof(STREAM1);
+            public static string STREAM2 => nameof(STREAM2);
+        }
     }
     internal static partial class bbUNK
     {
@@ -13039,9 +13522,108 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class bc
     {
-        public static string bbCodeCS => nameof(bbCodeCS);
-        public static string bbResourceCS => nameof(bbResourceCS);
-        public static string bbResourceMS => nameof(bbResourceMS);
+    }
+    internal static partial class bc
+    {
+        internal static partial class bbCodeCS
+        {
+            public static string ADRAddon() => nameof(ADRAddon);
+            public static string ADRChoosed() => nameof(ADRChoosed);
+            public static string ADRFull() => nameof(ADRFull);
+            public static string ADRJoin() => nameof(ADRJoin);
+            public static string ADRLock1() => nameof(ADRLock1);
+            public static string ADRLock2() => nameof(ADRLock2);
+            public static string ADRLock3() => nameof(ADRLock3);
+            public static string ADRMasterBlock() => nameof(ADRMasterBlock);
+            public static string ADRPrefix() => nameof(ADRPrefix);
+            public static string ADRPrefix2() => nameof(ADRPrefix2);
+            public static string ADRPrefix3() => nameof(ADRPrefix3);
+            public static string ADRReport1() => nameof(ADRReport1);
+            public static string ADRReport2() => nameof(ADRReport2);
+            public static string ADRSign() => nameof(ADRSign);
+            public static string ADRSuffix() => nameof(ADRSuffix);
+            public static string ADRSuffix1() => nameof(ADRSuffix1);
+            public static string ADRSuffix2() => nameof(ADRSuffix2);
+            public static string ADRSuffix3() => nameof(ADRSuffix3);
+            public static string ADRUnit1() => nameof(ADRUnit1);
+            public static string ADRUnit2() => nameof(ADRUnit2);
+            public static string ADRUnit3() => nameof(ADRUnit3);
+            public static string CASboth() => nameof(CASboth);
+            public static string CASboth2() => nameof(CASboth2);
+            public static string CASboth3() => nameof(CASboth3);
+            public static string CASfrom() => nameof(CASfrom);
+            public static string CASfrom2() => nameof(CASfrom2);
+            public static string CHKD() => nameof(CHKD);
+            public static string CHRAD() => nameof(CHRAD);
+            public static string CHRAN() => nameof(CHRAN);
+            public static string CHRAU() => nameof(CHRAU);
+            public static string CJ() => nameof(CJ);
+            public static string CONDCHK() => nameof(CONDCHK);
+            public static string CulCS() => nameof(CulCS);
+            public static string Default() => nameof(Default);
+            public static string EDIT1() => nameof(EDIT1);
+            public static string EDIT2() => nameof(EDIT2);
+            public static string ERRB() => nameof(ERRB);
+            public static string ERRN() => nameof(ERRN);
+            public static string GRUPA37() => nameof(GRUPA37);
+            public static string HELP1() => nameof(HELP1);
+            public static string HandlerEdit1() => nameof(HandlerEdit1);
+            public static string HandlerEdit2() => nameof(HandlerEdit2);
+            public static string HandlerKola() => nameof(HandlerKola);
+            public static string HandlerKontrola() => nameof(HandlerKontrola);
+            public static string HandlerKontrolor() => nameof(HandlerKontrolor);
+            public static string HandlerPrivez() => nameof(HandlerPrivez);
+            public static string HandlerRidic() => nameof(HandlerRidic);
+            public static string JUDGECLE() => nameof(JUDGECLE);
+            public static string JUDGEINFO() => nameof(JUDGEINFO);
+            public static string JUDGEKU() => nameof(JUDGEKU);
+            public static string JUDGEKUS() => nameof(JUDGEKUS);
+            public static string JUDGENKU() => nameof(JUDGENKU);
+            public static string KELSbb() => nameof(KELSbb);
+            public static string KONTROLA() => nameof(KONTROLA);
+            public static string LKD() => nameof(LKD);
+            public static string PLACE1() => nameof(PLACE1);
+            public static string PLACE2() => nameof(PLACE2);
+            public static string Report1Cond() => nameof(Report1Cond);
+            public static string Report1Cond1() => nameof(Report1Cond1);
+            public static string Report1Cond2() => nameof(Report1Cond2);
+            public static string Report1Edit1() => nameof(Report1Edit1);
+            public static string Report1Edit2() => nameof(Report1Edit2);
+            public static string Report1Edit3() => nameof(Report1Edit3);
+            public static string Report1Edit4() => nameof(Report1Edit4);
+            public static string Report1Edit5() => nameof(Report1Edit5);
+            public static string Report1Edit6() => nameof(Report1Edit6);
+            public static string Report1Input1() => nameof(Report1Input1);
+            public static string Report1Input7() => nameof(Report1Input7);
+            public static string Report1Input8() => nameof(Report1Input8);
+            public static string Report1Input9() => nameof(Report1Input9);
+            public static string SHOWME() => nameof(SHOWME);
+            public static string STAMP() => nameof(STAMP);
+            public static string STAMPC() => nameof(STAMPC);
+            public static string STAMPK() => nameof(STAMPK);
+            public static string Strana1() => nameof(Strana1);
+            public static string Strana2() => nameof(Strana2);
+            public static string Strana3() => nameof(Strana3);
+            public static string StranaK() => nameof(StranaK);
+            public static string bbValue() => nameof(bbValue);
+            public static string r1037ADR() => nameof(r1037ADR);
+        }
+    }
+    internal static partial class bc
+    {
+        internal static partial class bbResourceCS
+        {
+            public static string RWHEntityM() => nameof(RWHEntityM);
+        }
+    }
+    internal static partial class bc
+    {
+        internal static partial class bbResourceMS
+        {
+            public static string AKN() => nameof(AKN);
+            public static string ANK() => nameof(ANK);
+            public static string NKA() => nameof(NKA);
+        }
     }
     internal static partial class bm
     {
@@ -13178,14 +13760,12 @@ namespace lornerex.Welmerio.Reports
         public static string CHOICE_NEPOUZIT_STRING3 => nameof(CHOICE_NEPOUZIT_STRING3);
         public static string CHOICE_NEPOUZIT_STRING4 => nameof(CHOICE_NEPOUZIT_STRING4);
         public static string CISTACARTY => nameof(CISTACARTY);
-        public static string CJEV => nameof(CJEV);
         public static string CLENSTATU => nameof(CLENSTATU);
         public static string CONTROLSPZ => nameof(CONTROLSPZ);
         public static string CONTROLSPZUS => nameof(CONTROLSPZUS);
         public static string COPRUKAZ => nameof(COPRUKAZ);
         public static string CORIDIC => nameof(CORIDIC);
         public static string CORIDIC_D => nameof(CORIDIC_D);
-        public static string COUNTKMNONCARD => nameof(COUNTKMNONCARD);
         public static string CZ => nameof(CZ);
         public static string CasovyInterval => nameof(CasovyInterval);
         public static string Check => nameof(Check);
@@ -13196,7 +13776,6 @@ namespace lornerex.Welmerio.Reports
         public static string DAY => nameof(DAY);
         public static string DE => nameof(DE);
         public static string DEFINED_DATUMCAS => nameof(DEFINED_DATUMCAS);
-        public static string DELIRPU => nameof(DELIRPU);
         public static string DJO() => nameof(DJO);
         public static string DJW() => nameof(DJW);
         public static string DJf() => nameof(DJf);
@@ -13218,7 +13797,6 @@ namespace lornerex.Welmerio.Reports
         public static string DNU_ZBOZI_OUT() => nameof(DNU_ZBOZI_OUT);
         public static string DNU_ZBOZI_SUM() => nameof(DNU_ZBOZI_SUM);
         public static string DOBAKONTROLY => nameof(DOBAKONTROLY);
-        public static string DONE => nameof(DONE);
         public static string DRIVER => nameof(DRIVER);
         public static string DURATION => nameof(DURATION);
         public static string DataType => nameof(DataType);
@@ -13226,7 +13804,6 @@ namespace lornerex.Welmerio.Reports
         public static string DateTimeFormat => nameof(DateTimeFormat);
         public static string Dialog_5() => nameof(Dialog_5);
         public static string EN => nameof(EN);
-        public static string EQUALITY => nameof(EQUALITY);
         public static string ERR1_OSOB_BIG() => nameof(ERR1_OSOB_BIG);
         public static string ERR1_OSOB_IN() => nameof(ERR1_OSOB_IN);
         public static string ERR1_OSOB_OUT() => nameof(ERR1_OSOB_OUT);
@@ -13340,7 +13917,6 @@ namespace lornerex.Welmerio.Reports
         public static string FIR_ZBOZI => nameof(FIR_ZBOZI);
         public static string FOOT_TEXT_1() => nameof(FOOT_TEXT_1);
         public static string FOOT_TEXT_2() => nameof(FOOT_TEXT_2);
-        public static string FORM => nameof(FORM);
         public static string FR => nameof(FR);
         public static string FRM_D => nameof(FRM_D);
         public static string File2V2 => nameof(File2V2);
@@ -13349,8 +13925,6 @@ namespace lornerex.Welmerio.Reports
         public static string FileG2V2 => nameof(FileG2V2);
         public static string Format2 => nameof(Format2);
         public static string GEN => nameof(GEN);
-        public static string HEAD => nameof(HEAD);
-        public static string HEADL => nameof(HEADL);
         public static string HELPID => nameof(HELPID);
         public static string HELPLOCK => nameof(HELPLOCK);
         public static string HELPPG4 => nameof(HELPPG4);
@@ -13417,12 +13991,8 @@ namespace lornerex.Welmerio.Reports
         public static string INC_CHECK_55 => nameof(INC_CHECK_55);
         public static string INC_CHECK_56 => nameof(INC_CHECK_56);
         public static string INC_CHECK_57 => nameof(INC_CHECK_57);
-        public static string INFO => nameof(INFO);
-        public static string IRPUFR => nameof(IRPUFR);
-        public static string ITEMC => nameof(ITEMC);
         public static string ITEMDELETE1 => nameof(ITEMDELETE1);
         public static string ITEMDELETE2 => nameof(ITEMDELETE2);
-        public static string ITEMH => nameof(ITEMH);
         public static string ITEM_AETR() => nameof(ITEM_AETR);
         public static string ITEM_CAS_DO() => nameof(ITEM_CAS_DO);
         public static string ITEM_CAS_OD() => nameof(ITEM_CAS_OD);
@@ -13444,8 +14014,6 @@ namespace lornerex.Welmerio.Reports
         public static string KAMU => nameof(KAMU);
         public static string KAMV => nameof(KAMV);
         public static string KM => nameof(KM);
-        public static string KMMAXNONCARD => nameof(KMMAXNONCARD);
-        public static string KMNONCARD => nameof(KMNONCARD);
         public static string KONTROLA => nameof(KONTROLA);
         public static string KONTROLAOSOBY => nameof(KONTROLAOSOBY);
         public static string KONTROLAZBOZI => nameof(KONTROLAZBOZI);
@@ -13486,17 +14054,11 @@ namespace lornerex.Welmerio.Reports
         public static string LIST2 => nameof(LIST2);
         public static string LIST3 => nameof(LIST3);
         public static string LIST4 => nameof(LIST4);
-        public static string LOCUSER => nameof(LOCUSER);
-        public static string LOCUSER2 => nameof(LOCUSER2);
-        public static string LOGO => nameof(LOGO);
         public static string Language => nameof(Language);
         public static string MAIN => nameof(MAIN);
         public static string MAK() => nameof(MAK);
         public static string MILABEX => nameof(MILABEX);
         public static string MIMORADNEBEZP => nameof(MIMORADNEBEZP);
-        public static string MIN => nameof(MIN);
-        public static string MIN2 => nameof(MIN2);
-        public static string MIN3 => nameof(MIN3);
         public static string MNH => nameof(MNH);
         public static string MNH_P => nameof(MNH_P);
         public static string MSG_CAR_KIND => nameof(MSG_CAR_KIND);
@@ -13581,7 +14143,6 @@ namespace lornerex.Welmerio.Reports
         public static string NO => nameof(NO);
         public static string NONEEDDIET => nameof(NONEEDDIET);
         public static string NONEEDWPDIET => nameof(NONEEDWPDIET);
-        public static string NONMIN => nameof(NONMIN);
         public static string NORMAL_DATE => nameof(NORMAL_DATE);
         public static string NORMAL_TIME => nameof(NORMAL_TIME);
         public static string Nq0() => nameof(Nq0);
@@ -13667,8 +14228,6 @@ namespace lornerex.Welmerio.Reports
         public static string OBRACENO_TXT => nameof(OBRACENO_TXT);
         public static string OBRANAROZVOZE => nameof(OBRANAROZVOZE);
         public static string ONESPACE => nameof(ONESPACE);
-        public static string OPENIRPU => nameof(OPENIRPU);
-        public static string OPENRQRKTR => nameof(OPENRQRKTR);
         public static string OPERATOR => nameof(OPERATOR);
         public static string ORDER => nameof(ORDER);
         public static string OZ => nameof(OZ);
@@ -13763,7 +14322,7 @@ namespace lornerex.Welmerio.Reports
         public static string REPORT_HELP_ZHS => nameof(REPORT_HELP_ZHS);
         public static string REPORT_HELP_ZHS_2 => nameof(REPORT_HELP_ZHS_2);
         public static string REPORT_HELP_ZHS_PAGE => nameof(REPORT_HELP_ZHS_PAGE);
-        public static System.Drawing.Image REPORT_ICON => null;
+        public static string REPORT_ICON => nameof(REPORT_ICON);
         public static string REPORT_ID => nameof(REPORT_ID);
         public static string REPORT_MAIN_CHECK_1 => nameof(REPORT_MAIN_CHECK_1);
         public static string REPORT_MAIN_CHECK_2 => nameof(REPORT_MAIN_CHECK_2);
@@ -13853,7 +14412,6 @@ namespace lornerex.Welmerio.Reports
         public static string ROK => nameof(ROK);
         public static string ROK_COLOR => nameof(ROK_COLOR);
         public static string ROK_NEGATIVE => nameof(ROK_NEGATIVE);
-        public static string RQRKTXT => nameof(RQRKTXT);
         public static string RRIDIC => nameof(RRIDIC);
         public static string Report => nameof(Report);
         public static string Report_Refresh => nameof(Report_Refresh);
@@ -13863,7 +14421,6 @@ namespace lornerex.Welmerio.Reports
         public static string S20 => nameof(S20);
         public static string S40 => nameof(S40);
         public static string SEM_TXT => nameof(SEM_TXT);
-        public static string SEP => nameof(SEP);
         public static string SEPRVNICH => nameof(SEPRVNICH);
         public static string SETTER_1 => nameof(SETTER_1);
         public static string SETTING_R1__SM => nameof(SETTING_R1__SM);
@@ -13915,7 +14472,6 @@ namespace lornerex.Welmerio.Reports
         public static string SLE_ZBOZI() => nameof(SLE_ZBOZI);
         public static string SMNEUVEDENO => nameof(SMNEUVEDENO);
         public static string SPACE => nameof(SPACE);
-        public static string SPZ => nameof(SPZ);
         public static string SPZ_ => nameof(SPZ_);
         public static string SPZ_P => nameof(SPZ_P);
         public static string STA => nameof(STA);
@@ -13923,7 +14479,6 @@ namespace lornerex.Welmerio.Reports
         public static string STATE => nameof(STATE);
         public static string STATE_CZ => nameof(STATE_CZ);
         public static string STATRIDIC => nameof(STATRIDIC);
-        public static string STAV => nameof(STAV);
         public static string STKKOD => nameof(STKKOD);
         public static string STKREL => nameof(STKREL);
         public static string STKREL2 => nameof(STKREL2);
@@ -13932,11 +14487,9 @@ namespace lornerex.Welmerio.Reports
         public static string SpController_Refresh => nameof(SpController_Refresh);
         public static string SpController_Save => nameof(SpController_Save);
         public static string TACHO => nameof(TACHO);
-        public static string[] TACHOGRAF => null;
+        public static string TACHOGRAF => nameof(TACHOGRAF);
         public static string TACHOGRAF_DIGITAL => nameof(TACHOGRAF_DIGITAL);
-        public static string TEXTS => nameof(TEXTS);
         public static string TLACJ => nameof(TLACJ);
-        public static string TO => nameof(TO);
         public static string TOHIGH() => nameof(TOHIGH);
         public static string TRAILER_1 => nameof(TRAILER_1);
         public static string TRAILER_2 => nameof(TRAILER_2);
@@ -13950,13 +14503,9 @@ namespace lornerex.Welmerio.Reports
         public static string Tachograf_Smart => nameof(Tachograf_Smart);
         public static string Tachograf_Smart2 => nameof(Tachograf_Smart2);
         public static string TimeFormat => nameof(TimeFormat);
-        public static string UDAJ => nameof(UDAJ);
         public static string UNK => nameof(UNK);
         public static string US => nameof(US);
-        public static string USE => nameof(USE);
         public static string USER => nameof(USER);
-        public static string USERSET => nameof(USERSET);
-        public static string USERSET1 => nameof(USERSET1);
         public static string USER_ADMIN => nameof(USER_ADMIN);
         public static string USER_CBX_1 => nameof(USER_CBX_1);
         public static string USER_FINANCE => nameof(USER_FINANCE);
@@ -13969,7 +14518,6 @@ namespace lornerex.Welmerio.Reports
         public static string UTC => nameof(UTC);
         public static string Unikal => nameof(Unikal);
         public static string User => nameof(User);
-        public static string VALN3 => nameof(VALN3);
         public static string VALUE => nameof(VALUE);
         public static string VALUE_A => nameof(VALUE_A);
         public static string VALUE_BACKGROUND => nameof(VALUE_BACKGROUND);
@@ -14141,41 +14689,6 @@ namespace lornerex.Welmerio.Reports
         public static string nevyhovuje() => nameof(nevyhovuje);
         public static string np() => nameof(np);
         public static string oZfN() => nameof(oZfN);
-        public static string ob0a => nameof(ob0a);
-        public static string ob0b => nameof(ob0b);
-        public static string ob0c => nameof(ob0c);
-        public static string ob101 => nameof(ob101);
-        public static string ob102 => nameof(ob102);
-        public static string ob103 => nameof(ob103);
-        public static string ob104 => nameof(ob104);
-        public static string ob105 => nameof(ob105);
-        public static string ob1a => nameof(ob1a);
-        public static string ob1b => nameof(ob1b);
-        public static string ob1c => nameof(ob1c);
-        public static string ob1d => nameof(ob1d);
-        public static string ob2a => nameof(ob2a);
-        public static string ob2b => nameof(ob2b);
-        public static string ob2c => nameof(ob2c);
-        public static string ob2d => nameof(ob2d);
-        public static string ob3a => nameof(ob3a);
-        public static string ob3b => nameof(ob3b);
-        public static string ob3c => nameof(ob3c);
-        public static string ob3d => nameof(ob3d);
-        public static string ob4a => nameof(ob4a);
-        public static string ob4b => nameof(ob4b);
-        public static string ob4c => nameof(ob4c);
-        public static string ob4d => nameof(ob4d);
-        public static string ob5a => nameof(ob5a);
-        public static string ob5b => nameof(ob5b);
-        public static string ob5c => nameof(ob5c);
-        public static string ob6a => nameof(ob6a);
-        public static string ob6b => nameof(ob6b);
-        public static string ob7a => nameof(ob7a);
-        public static string ob8a => nameof(ob8a);
-        public static string ob8b => nameof(ob8b);
-        public static string ob9a => nameof(ob9a);
-        public static string ob9b => nameof(ob9b);
-        public static string obAa => nameof(obAa);
         public static string odhady() => nameof(odhady);
         public static string office() => nameof(office);
         public static string oro() => nameof(oro);
@@ -14205,10 +14718,6 @@ namespace lornerex.Welmerio.Reports
         public static string r1069KEUsw => nameof(r1069KEUsw);
         public static string r327UDPKD => nameof(r327UDPKD);
         public static string r809ReportID => nameof(r809ReportID);
-        public static string r812CarsDriveNoCard => nameof(r812CarsDriveNoCard);
-        public static string r812note => nameof(r812note);
-        public static string r813CarsFaults => nameof(r813CarsFaults);
-        public static string r900 => nameof(r900);
         public static string r914DRZP => nameof(r914DRZP);
         public static string r953DrzASPIS() => nameof(r953DrzASPIS);
         public static string regions() => nameof(regions);
@@ -14280,7 +14789,6 @@ namespace lornerex.Welmerio.Reports
         public static string tagadd => nameof(tagadd);
         public static string tage1 => nameof(tage1);
         public static string tagead1 => nameof(tagead1);
-        public static string timex => nameof(timex);
         public static string vh() => nameof(vh);
         public static string vin() => nameof(vin);
         public static string vmimo() => nameof(vmimo);
@@ -14509,7 +15017,6 @@ namespace lornerex.Welmerio.Reports
         public static string 춌츄() => nameof(춌츄);
         public static string 춌츅() => nameof(춌츅);
         public static string 춍() => nameof(춍);
-        public static string 춎춌() => nameof(춎춌);
         public static string 춎췁() => nameof(춎췁);
         public static string 춎췌() => nameof(춎췌);
         public static string 춎췛() => nameof(춎췛);
@@ -14518,16 +15025,7 @@ namespace lornerex.Welmerio.Reports
         public static string 춎츀() => nameof(춎츀);
         public static string 춎츃() => nameof(춎츃);
         public static string 춐() => nameof(춐);
-        public static string 춐춌() => nameof(춐춌);
-        public static string 춐춺() => nameof(춐춺);
-        public static string 춐춻() => nameof(춐춻);
-        public static string 춐췊() => nameof(춐췊);
-        public static string 춐췎() => nameof(춐췎);
-        public static string 춐췥() => nameof(춐췥);
-        public static string 춐췰() => nameof(춐췰);
-        public static string 춐츅() => nameof(춐츅);
         public static string 축() => nameof(축);
-        public static string 춘춪() => nameof(춘춪);
         public static string 춚춑() => nameof(춚춑);
         public static string 춚췈() => nameof(춚췈);
         public static string 출춯() => nameof(출춯);
@@ -14555,14 +15053,12 @@ namespace lornerex.Welmerio.Reports
         public static string 춟췫() => nameof(춟췫);
         public static string 춠춆() => nameof(춠춆);
         public static string 춠춇() => nameof(춠춇);
-        public static string 춠춋() => nameof(춠춋);
         public static string 춠춎() => nameof(춠춎);
         public static string 춠축() => nameof(춠축);
         public static string 춠춖() => nameof(춠춖);
         public static string 춠춚() => nameof(춠춚);
         public static string 춠춛() => nameof(춠춛);
         public static string 춠출() => nameof(춠출);
-        public static string 춠춞() => nameof(춠춞);
         public static string 춠춟() => nameof(춠춟);
         public static string 춠춡() => nameof(춠춡);
         public static string 춠춣() => nameof(춠춣);
@@ -14570,7 +15066,6 @@ namespace lornerex.Welmerio.Reports
         public static string 춠춥() => nameof(춠춥);
         public static string 춠춧() => nameof(춠춧);
         public static string 춠춨() => nameof(춠춨);
-        public static string 춠충() => nameof(춠충);
         public static string 춠춮() => nameof(춠춮);
         public static string 춠춱() => nameof(춠춱);
         public static string 춠춳() => nameof(춠춳);
@@ -14581,8 +15076,6 @@ namespace lornerex.Welmerio.Reports
         public static string 춠춼() => nameof(춠춼);
         public static string 춠춽() => nameof(춠춽);
         public static string 춠춾() => nameof(춠춾);
-        public static string 춠춿() => nameof(춠춿);
-        public static string 춠췀() => nameof(춠췀);
         public static string 춠췁() => nameof(춠췁);
         public static string 춠췄() => nameof(춠췄);
         public static string 춠췆() => nameof(춠췆);
@@ -14591,7 +15084,6 @@ namespace lornerex.Welmerio.Reports
         public static string 춠췌() => nameof(춠췌);
         public static string 춠췎() => nameof(춠췎);
         public static string 춠췏() => nameof(춠췏);
-        public static string 춠췐() => nameof(춠췐);
         public static string 춠췑() => nameof(춠췑);
         public static string 춠췓() => nameof(춠췓);
         public static string 춠췔() => nameof(춠췔);
@@ -14652,7 +15144,6 @@ namespace lornerex.Welmerio.Reports
         public static string 춫춬() => nameof(춫춬);
         public static string 춫춭() => nameof(춫춭);
         public static string 춫춰() => nameof(춫춰);
-        public static string 춫춲() => nameof(춫춲);
         public static string 춫춸() => nameof(춫춸);
         public static string 춫춹() => nameof(춫춹);
         public static string 춫췃() => nameof(춫췃);
@@ -14689,7 +15180,6 @@ namespace lornerex.Welmerio.Reports
         public static string 춯춦() => nameof(춯춦);
         public static string 춯충() => nameof(춯충);
         public static string 춯춯() => nameof(춯춯);
-        public static string 춯춱() => nameof(춯춱);
         public static string 춯춲() => nameof(춯춲);
         public static string 춯춿() => nameof(춯춿);
         public static string 춯췀() => nameof(춯췀);
@@ -14719,9 +15209,6 @@ namespace lornerex.Welmerio.Reports
         public static string 춵() => nameof(춵);
         public static string 춶췉() => nameof(춶췉);
         public static string 춺() => nameof(춺);
-        public static string 춺춉() => nameof(춺춉);
-        public static string 춺춏() => nameof(춺춏);
-        public static string 춺춙() => nameof(춺춙);
         public static string 춺춟() => nameof(춺춟);
         public static string 춺춣() => nameof(춺춣);
         public static string 춺춭() => nameof(춺춭);
@@ -14781,7 +15268,6 @@ namespace lornerex.Welmerio.Reports
         public static string 춽췻() => nameof(춽췻);
         public static string 춿췐() => nameof(춿췐);
         public static string 췂춌() => nameof(췂춌);
-        public static string 췂춖() => nameof(췂춖);
         public static string 췂춧() => nameof(췂춧);
         public static string 췂춫() => nameof(췂춫);
         public static string 췂췍() => nameof(췂췍);
@@ -14789,13 +15275,10 @@ namespace lornerex.Welmerio.Reports
         public static string 췂췜() => nameof(췂췜);
         public static string 췂췥() => nameof(췂췥);
         public static string 췂췧() => nameof(췂췧);
-        public static string 췂췮() => nameof(췂췮);
         public static string 췂췳() => nameof(췂췳);
-        public static string 췂췹() => nameof(췂췹);
         public static string 췂췾() => nameof(췂췾);
         public static string 췂츅() => nameof(췂츅);
-        public static string 췅() => nameof(췅);
-        public static string[] 췆춉() => null;
+        public static string 췆춉() => nameof(췆춉);
         public static string 췆춓() => nameof(췆춓);
         public static string 췆추() => nameof(췆추);
         public static string 췆춗() => nameof(췆춗);
@@ -14841,7 +15324,6 @@ namespace lornerex.Welmerio.Reports
         public static string 췌춙() => nameof(췌춙);
         public static string 췌췚() => nameof(췌췚);
         public static string 췌췯() => nameof(췌췯);
-        public static string 췍() => nameof(췍);
         public static string 췎() => nameof(췎);
         public static string 췎춊() => nameof(췎춊);
         public static string 췎춛() => nameof(췎춛);
@@ -14900,17 +15382,14 @@ namespace lornerex.Welmerio.Reports
         public static string 췕췼() => nameof(췕췼);
         public static string 췕췽() => nameof(췕췽);
         public static string 췖() => nameof(췖);
-        public static string 췖춋() => nameof(췖춋);
         public static string 췖춥() => nameof(췖춥);
         public static string 췖춦() => nameof(췖춦);
         public static string 췖충() => nameof(췖충);
         public static string 췖춲() => nameof(췖춲);
-        public static string 췖춷() => nameof(췖춷);
         public static string 췖춺() => nameof(췖춺);
         public static string 췖췈() => nameof(췖췈);
         public static string 췖췊() => nameof(췖췊);
         public static string 췖췑() => nameof(췖췑);
-        public static string 췖췟() => nameof(췖췟);
         public static string 췖췡() => nameof(췖췡);
         public static string 췖췣() => nameof(췖췣);
         public static string 췖췬() => nameof(췖췬);
@@ -14951,7 +15430,6 @@ namespace lornerex.Welmerio.Reports
         public static string 췗츅() => nameof(췗츅);
         public static string 췘췉() => nameof(췘췉);
         public static string 췜() => nameof(췜);
-        public static string 췝춊() => nameof(췝춊);
         public static string 췞춏() => nameof(췞춏);
         public static string 췞춱() => nameof(췞춱);
         public static string 췞췖() => nameof(췞췖);
@@ -15031,14 +15509,11 @@ namespace lornerex.Welmerio.Reports
         public static string 췥츅() => nameof(췥츅);
         public static string 췧춎() => nameof(췧춎);
         public static string 췧춚() => nameof(췧춚);
-        public static string 췧춵() => nameof(췧춵);
         public static string 췧춾() => nameof(췧춾);
         public static string 췧췅() => nameof(췧췅);
         public static string 췯췽() => nameof(췯췽);
         public static string 췰() => nameof(췰);
-        public static string 췰춎() => nameof(췰춎);
         public static string 췰축() => nameof(췰축);
-        public static string 췰춚() => nameof(췰춚);
         public static string 췰춬() => nameof(췰춬);
         public static string 췰춯() => nameof(췰춯);
         public static string 췰춱() => nameof(췰춱);
@@ -15047,8 +15522,6 @@ namespace lornerex.Welmerio.Reports
         public static string 췰췕() => nameof(췰췕);
         public static string 췰췳() => nameof(췰췳);
         public static string 췰췵() => nameof(췰췵);
-        public static string 췰췹() => nameof(췰췹);
-        public static string 췰췿() => nameof(췰췿);
         public static string 췱() => nameof(췱);
         public static string 췱춻() => nameof(췱춻);
         public static string 췱췆() => nameof(췱췆);
@@ -15078,7 +15551,6 @@ namespace lornerex.Welmerio.Reports
         public static string 췸춷() => nameof(췸춷);
         public static string 췸췶() => nameof(췸췶);
         public static string 췸츄() => nameof(췸츄);
-        public static string 췺() => nameof(췺);
         public static string 췻춇() => nameof(췻춇);
         public static string 췻춈() => nameof(췻춈);
         public static string 췻춊() => nameof(췻춊);
@@ -15309,6 +15781,13 @@ namespace lornerex.Welmerio.Reports
         public static string 츅츄() => nameof(츅츄);
         public static string 츅츅() => nameof(츅츅);
     }
+    internal static partial class bm
+    {
+        internal static partial class timex
+        {
+            public static string errs => nameof(errs);
+        }
+    }
     internal static partial class bmLNG
     {
         public static string csCZ => nameof(csCZ);
@@ -15465,7 +15944,7 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class bpj
     {
-        public static string bpk() => nameof(bpk);
+        public static byte[] bpk() => null;
         public static string bpl() => nameof(bpl);
         public static string bpm() => nameof(bpm);
         public static string bpn() => nameof(bpn);
@@ -15747,11 +16226,17 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class breslo_res
     {
-        public static string breport1005OZNBESIPV() => nameof(breport1005OZNBESIPV);
+        public static byte[] breport1005OZNBESIPV() => null;
     }
     internal static partial class bw
     {
-        public static string TimeMS => nameof(TimeMS);
+    }
+    internal static partial class bw
+    {
+        internal static partial class TimeMS
+        {
+            public static string LocalNowTimems() => nameof(LocalNowTimems);
+        }
     }
     internal static partial class constXXX
     {
@@ -15808,12 +16293,24 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class csXX
     {
-        public static string R1070ADRREPORT => nameof(R1070ADRREPORT);
+        public static byte[] R1070ADRREPORT => null;
     }
     internal static partial class ctl
     {
-        public static string GlobalCtl => nameof(GlobalCtl);
-        public static string IODCtl => nameof(IODCtl);
+    }
+    internal static partial class ctl
+    {
+        internal static partial class GlobalCtl
+        {
+            public static string AboutToWelmerio() => nameof(AboutToWelmerio);
+        }
+    }
+    internal static partial class ctl
+    {
+        internal static partial class IODCtl
+        {
+            public static string Tise => nameof(Tise);
+        }
     }
     internal static partial class ctlName
     {
@@ -15821,13 +16318,19 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class e01UNKm
     {
-        public static string USK00021 => nameof(USK00021);
-        public static string USK00024157 => nameof(USK00024157);
+        public static byte[] USK00021 => null;
+        public static byte[] USK00024157 => null;
         public static System.Drawing.Image WelmerioLogo40 => null;
     }
     internal static partial class env
     {
-        public static string REPLNG => nameof(REPLNG);
+    }
+    internal static partial class env
+    {
+        internal static partial class REPLNG
+        {
+            public static string opRedrawPreview => nameof(opRedrawPreview);
+        }
     }
     internal static partial class fWelmerioReportREPLNG
     {
@@ -16170,8 +16673,6 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class f_PD_CZ
     {
-        public static string SET_BP_MAX => nameof(SET_BP_MAX);
-        public static string SET_PSP_MAX => nameof(SET_PSP_MAX);
         public static string S_BP => nameof(S_BP);
         public static string S_DNR => nameof(S_DNR);
         public static string S_DOV => nameof(S_DOV);
@@ -16181,10 +16682,40 @@ namespace lornerex.Welmerio.Reports
         public static string S_SPP => nameof(S_SPP);
         public static string gSTR_D => nameof(gSTR_D);
     }
+    internal static partial class f_PD_CZ
+    {
+        internal static partial class SET_BP_MAX
+        {
+            public static string SetValue() => nameof(SetValue);
+            public static string Value => nameof(Value);
+        }
+    }
+    internal static partial class f_PD_CZ
+    {
+        internal static partial class SET_PSP_MAX
+        {
+            public static string SetValue() => nameof(SetValue);
+            public static string Value => nameof(Value);
+        }
+    }
     internal static partial class gData
     {
-        public static string DPokus => nameof(DPokus);
-        public static string Parser => nameof(Parser);
+    }
+    internal static partial class gData
+    {
+        internal static partial class DPokus
+        {
+            public static string DriversMethod() => nameof(DriversMethod);
+            public static string OrganizationMethod() => nameof(OrganizationMethod);
+            public static string ShowShorcut() => nameof(ShowShorcut);
+        }
+    }
+    internal static partial class gData
+    {
+        internal static partial class Parser
+        {
+            public static string ParseDataToList() => nameof(ParseDataToList);
+        }
     }
     internal static partial class gen
     {
@@ -16198,17 +16729,103 @@ namespace lornerex.Welmerio.Reports
     internal static partial class imageholder
     {
         public static System.Drawing.Image Externi_UCEL => null;
+        public static string NORMA_EXTENDED => nameof(NORMA_EXTENDED);
         public static string NORMA_VER => nameof(NORMA_VER);
         public static System.Drawing.Image r933DKL => null;
     }
     internal static partial class logicge
     {
-        public static string ReportStrings => nameof(ReportStrings);
+    }
+    internal static partial class logicge
+    {
+        internal static partial class ReportStrings
+        {
+            public static string DescriptionBODYS => nameof(DescriptionBODYS);
+            public static string blkRE458STYL => nameof(blkRE458STYL);
+            public static string r958BODYS => nameof(r958BODYS);
+            public static string strsBODYS => nameof(strsBODYS);
+            public static string strsBRSmazatText => nameof(strsBRSmazatText);
+            public static string strsBRUser => nameof(strsBRUser);
+            public static string strsBarvaCervenou => nameof(strsBarvaCervenou);
+            public static string strsBarvaZlutou => nameof(strsBarvaZlutou);
+            public static string strsBodRIDIC_VoziloFromRE485BOD => nameof(strsBodRIDIC_VoziloFromRE485BOD);
+            public static string strsCB_HELP => nameof(strsCB_HELP);
+            public static string strsCMBrltimereport => nameof(strsCMBrltimereport);
+            public static string strsCS => nameof(strsCS);
+            public static string strsChecked => nameof(strsChecked);
+            public static string strsDE => nameof(strsDE);
+            public static string strsDT => nameof(strsDT);
+            public static string strsDrobnostORidice => nameof(strsDrobnostORidice);
+            public static string strsENG => nameof(strsENG);
+            public static string strsEventHelp => nameof(strsEventHelp);
+            public static string strsFmtDate => nameof(strsFmtDate);
+            public static string strsGroupByResult => nameof(strsGroupByResult);
+            public static string strsHelp => nameof(strsHelp);
+            public static string strsIT => nameof(strsIT);
+            public static string strsLength => nameof(strsLength);
+            public static string strsLng => nameof(strsLng);
+            public static string strsMultiline => nameof(strsMultiline);
+            public static string strsORidici => nameof(strsORidici);
+            public static string strsOne => nameof(strsOne);
+            public static string strsPL => nameof(strsPL);
+            public static string strsPodlimitkou => nameof(strsPodlimitkou);
+            public static string strsRE458BODY => nameof(strsRE458BODY);
+            public static string strsRE459BRSaveAs => nameof(strsRE459BRSaveAs);
+            public static string strsRE459BRZ => nameof(strsRE459BRZ);
+            public static string strsRE459RESLOG => nameof(strsRE459RESLOG);
+            public static string strsRE459SKUP => nameof(strsRE459SKUP);
+            public static string strsRE459VYNOR => nameof(strsRE459VYNOR);
+            public static string strsRE459VysledekKlici => nameof(strsRE459VysledekKlici);
+            public static string strsRE459ojbarva => nameof(strsRE459ojbarva);
+            public static string strsRE459ojcla => nameof(strsRE459ojcla);
+            public static string strsRE459ojinterpretace => nameof(strsRE459ojinterpretace);
+            public static string strsRE459ojpopis => nameof(strsRE459ojpopis);
+            public static string strsRE459ojzkon => nameof(strsRE459ojzkon);
+            public static string strsRE459poprocatext => nameof(strsRE459poprocatext);
+            public static string strsRE459voskp => nameof(strsRE459voskp);
+            public static string strsRSBack => nameof(strsRSBack);
+            public static string strsRSHelp => nameof(strsRSHelp);
+            public static string strsRSPZRidic => nameof(strsRSPZRidic);
+            public static string strsRSPZVaz => nameof(strsRSPZVaz);
+            public static string strsRU => nameof(strsRU);
+            public static string strsRidic => nameof(strsRidic);
+            public static string strsSetColor => nameof(strsSetColor);
+            public static string strsShowAll => nameof(strsShowAll);
+            public static string strsTRAL_VoziloFromRE485BOD => nameof(strsTRAL_VoziloFromRE485BOD);
+            public static string strsUTC => nameof(strsUTC);
+            public static string strsUser => nameof(strsUser);
+            public static string strsVaz => nameof(strsVaz);
+            public static string strsVsechnySoucet => nameof(strsVsechnySoucet);
+            public static string strsVykaz => nameof(strsVykaz);
+            public static string strsVynechatRE => nameof(strsVynechatRE);
+            public static string strsrRE458BACK => nameof(strsrRE458BACK);
+            public static string strsrRE458CANCEL => nameof(strsrRE458CANCEL);
+            public static string strsrRE458CAR => nameof(strsrRE458CAR);
+            public static string strsrRE458CLOSE => nameof(strsrRE458CLOSE);
+            public static string strsrRE458TRAILER => nameof(strsrRE458TRAILER);
+            public static string strsrRE458UNLOCK => nameof(strsrRE458UNLOCK);
+            public static string strstreeRidicDD => nameof(strstreeRidicDD);
+            public static string strstreeRidicEF => nameof(strstreeRidicEF);
+            public static string treeBODYS => nameof(treeBODYS);
+        }
     }
     internal static partial class milaBex
     {
-        public static string Bussiness => nameof(Bussiness);
-        public static string Welmerio => nameof(Welmerio);
+    }
+    internal static partial class milaBex
+    {
+        internal static partial class Bussiness
+        {
+            public static string milaBexIcons => nameof(milaBexIcons);
+        }
+    }
+    internal static partial class milaBex
+    {
+        internal static partial class Welmerio
+        {
+            public static string WelmerioAdapter => nameof(WelmerioAdapter);
+            public static string WelmerioParams => nameof(WelmerioParams);
+        }
     }
     internal static partial class milaBexGroups
     {
@@ -16258,12 +16875,13 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class milaBexReportsResources
     {
-        public static string TBL934SpinavaDoba => nameof(TBL934SpinavaDoba);
-        public static string TBL935UpravaZaznamu => nameof(TBL935UpravaZaznamu);
+        public static byte[] TBL934SpinavaDoba => null;
+        public static byte[] TBL935UpravaZaznamu => null;
     }
     internal static partial class milaBexSettings
     {
         public static string DrivingWithoutDocTimeInterval => nameof(DrivingWithoutDocTimeInterval);
+        public static string ShowOtherDoc => nameof(ShowOtherDoc);
         public static string SilentInsert => nameof(SilentInsert);
     }
     internal static partial class myText
@@ -16348,11 +16966,11 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class p74_report_149_header
     {
-        public static string ResourceManager => nameof(ResourceManager);
+        public static byte[] ResourceManager => null;
     }
     internal static partial class p74_report_150_header
     {
-        public static string ResourceManager => nameof(ResourceManager);
+        public static byte[] ResourceManager => null;
     }
     internal static partial class p75_report_149_image
     {
@@ -16366,11 +16984,23 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class persconst
     {
-        public static string My => nameof(My);
+    }
+    internal static partial class persconst
+    {
+        internal static partial class My
+        {
+            public static string rpexact() => nameof(rpexact);
+        }
     }
     internal static partial class phi
     {
-        public static string NoUse => nameof(NoUse);
+    }
+    internal static partial class phi
+    {
+        internal static partial class NoUse
+        {
+            public static string r930_PD => nameof(r930_PD);
+        }
     }
     internal static partial class pic
     {
@@ -16479,7 +17109,7 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class r001_res_kontrola_euh
     {
-        public static string GetKontrolaEUH() => nameof(GetKontrolaEUH);
+        public static byte[] GetKontrolaEUH() => null;
     }
     internal static partial class r020SpeedRidParametr
     {
@@ -16742,7 +17372,7 @@ namespace lornerex.Welmerio.Reports
     internal static partial class r401GALLAREXAll_Tags
     {
         public static string bi339852() => nameof(bi339852);
-        public static string bi523067() => nameof(bi523067);
+        public static byte[] bi523067() => null;
         public static string bi622398() => nameof(bi622398);
         public static string bi663368() => nameof(bi663368);
         public static string bi814126() => nameof(bi814126);
@@ -16947,7 +17577,7 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class r931PDW_REPO
     {
-        public static string r931PDW_REPT() => nameof(r931PDW_REPT);
+        public static byte[] r931PDW_REPT() => null;
     }
     internal static partial class r934UNKACT
     {
@@ -17574,8 +18204,8 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class rNamesTag
     {
-        public static string r032 => nameof(r032);
-        public static string r033 => nameof(r033);
+        public static byte[] r032 => null;
+        public static byte[] r033 => null;
     }
     internal static partial class rReportParams
     {
@@ -17586,7 +18216,7 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class rTemplates
     {
-        public static string PD9_02 => nameof(PD9_02);
+        public static byte[] PD9_02 => null;
     }
     internal static partial class rXXXForm
     {
@@ -17680,7 +18310,7 @@ namespace lornerex.Welmerio.Reports
     {
         public static string OPTIONS0() => nameof(OPTIONS0);
         public static string OPTIONS1() => nameof(OPTIONS1);
-        public static string Xml700() => nameof(Xml700);
+        public static byte[] Xml700() => null;
     }
     internal static partial class r_ICONY
     {
@@ -17999,19 +18629,21 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class ver
     {
-        public static string sw => nameof(sw);
     }
-    internal static partial class welmerio
+    internal static partial class ver
     {
-        public static string reports => nameof(reports);
+        internal static partial class sw
+        {
+            public static string REPIMG => nameof(REPIMG);
+        }
     }
     internal static partial class word_r933DKL
     {
-        public static string DATA => nameof(DATA);
+        public static byte[] DATA => null;
     }
     internal static partial class word_r934UNK
     {
-        public static string DATA => nameof(DATA);
+        public static byte[] DATA => null;
     }
     internal static partial class xBasePerDay
     {
@@ -18023,15 +18655,15 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class zCMReports
     {
-        public static string r003PDWP => nameof(r003PDWP);
+        public static byte[] r003PDWP => null;
     }
     internal static partial class 춌
     {
-        public static string coview => nameof(coview);
+        public static System.Drawing.Image coview => null;
         public static System.Drawing.Image 춆() => null;
-        public static string 춎() => nameof(춎);
+        public static System.Drawing.Image 춎() => null;
         public static string 축() => nameof(축);
-        public static string 춡() => nameof(춡);
+        public static System.Drawing.Image 춡() => null;
         public static string 춣() => nameof(춣);
         public static string 춤() => nameof(춤);
         public static string 춳() => nameof(춳);
@@ -18039,16 +18671,16 @@ namespace lornerex.Welmerio.Reports
         public static string 춶() => nameof(춶);
         public static string 춻() => nameof(춻);
         public static string 춽() => nameof(춽);
-        public static string 췄() => nameof(췄);
+        public static System.Drawing.Image 췄() => null;
         public static string 췆() => nameof(췆);
         public static string 췇() => nameof(췇);
         public static string 췊() => nameof(췊);
         public static string 췌() => nameof(췌);
         public static string 췎() => nameof(췎);
-        public static string 췏() => nameof(췏);
+        public static System.Drawing.Image 췏() => null;
         public static string 췔() => nameof(췔);
         public static string 췡() => nameof(췡);
-        public static string 췥() => nameof(췥);
+        public static System.Drawing.Image 췥() => null;
         public static string 췭() => nameof(췭);
         public static string 췰() => nameof(췰);
         public static string 췱() => nameof(췱);
@@ -18076,51 +18708,51 @@ namespace 춧
     }
     internal static partial class 췇
     {
-        public static string 춊() => nameof(춊);
-        public static string 춋() => nameof(춋);
-        public static string 춙() => nameof(춙);
-        public static string 춥() => nameof(춥);
-        public static string 춭() => nameof(춭);
-        public static string 춴() => nameof(춴);
-        public static string 춼() => nameof(춼);
-        public static string 췉() => nameof(췉);
+        public static byte[] 춊() => null;
+        public static byte[] 춋() => null;
+        public static byte[] 춙() => null;
+        public static byte[] 춥() => null;
+        public static byte[] 춭() => null;
+        public static byte[] 춴() => null;
+        public static byte[] 춼() => null;
+        public static byte[] 췉() => null;
         public static string 췓() => nameof(췓);
-        public static string 췓춎() => nameof(췓춎);
-        public static string 췓춖() => nameof(췓춖);
-        public static string 췓춡() => nameof(췓춡);
-        public static string 췓췁() => nameof(췓췁);
-        public static string 췓췡() => nameof(췓췡);
-        public static string 췓췯() => nameof(췓췯);
-        public static string 췓췹() => nameof(췓췹);
-        public static string 췛() => nameof(췛);
+        public static byte[] 췓춎() => null;
+        public static byte[] 췓춖() => null;
+        public static byte[] 췓춡() => null;
+        public static byte[] 췓췁() => null;
+        public static byte[] 췓췡() => null;
+        public static byte[] 췓췯() => null;
+        public static byte[] 췓췹() => null;
+        public static byte[] 췛() => null;
         public static string 췜() => nameof(췜);
-        public static string 췣() => nameof(췣);
-        public static string 췧춇() => nameof(췧춇);
-        public static string 췧춐() => nameof(췧춐);
-        public static string 췧춘() => nameof(췧춘);
-        public static string 췧춞() => nameof(췧춞);
+        public static byte[] 췣() => null;
+        public static byte[] 췧춇() => null;
+        public static byte[] 췧춐() => null;
+        public static byte[] 췧춘() => null;
+        public static byte[] 췧춞() => null;
         public static string 췧춢() => nameof(췧춢);
-        public static string 췧춣() => nameof(췧춣);
-        public static string 췧춤() => nameof(췧춤);
-        public static string 췧춧() => nameof(췧춧);
-        public static string 췧충() => nameof(췧충);
-        public static string 췧춮() => nameof(췧춮);
-        public static string 췧춰() => nameof(췧춰);
-        public static string 췧춴() => nameof(췧춴);
-        public static string 췧춵() => nameof(췧춵);
-        public static string 췧춺() => nameof(췧춺);
-        public static string 췧췆() => nameof(췧췆);
-        public static string 췧췊() => nameof(췧췊);
-        public static string 췧췚() => nameof(췧췚);
-        public static string 췧췠() => nameof(췧췠);
-        public static string 췧췥() => nameof(췧췥);
-        public static string 췧췦 => nameof(췧췦);
-        public static string 췧췧() => nameof(췧췧);
-        public static string 췧췷() => nameof(췧췷);
-        public static string 췧츀() => nameof(췧츀);
-        public static string 췩() => nameof(췩);
+        public static byte[] 췧춣() => null;
+        public static byte[] 췧춤() => null;
+        public static byte[] 췧춧() => null;
+        public static byte[] 췧충() => null;
+        public static byte[] 췧춮() => null;
+        public static byte[] 췧춰() => null;
+        public static byte[] 췧춴() => null;
+        public static byte[] 췧춵() => null;
+        public static byte[] 췧춺() => null;
+        public static byte[] 췧췆() => null;
+        public static byte[] 췧췊() => null;
+        public static byte[] 췧췚() => null;
+        public static byte[] 췧췠() => null;
+        public static byte[] 췧췥() => null;
+        public static byte[] 췧췦 => null;
+        public static byte[] 췧췧() => null;
+        public static byte[] 췧췷() => null;
+        public static byte[] 췧츀() => null;
+        public static byte[] 췩() => null;
         public static string 췪() => nameof(췪);
-        public static string 췸() => nameof(췸);
+        public static byte[] 췸() => null;
         public static string 췾() => nameof(췾);
     }
     internal static partial class 췎
