@@ -4008,6 +4008,196 @@ namespace lornerex.Welmerio.Reports
     {
         public static string STR_RIDIC => nameof(STR_RIDIC);
     }
+    internal static partial class C
+    {
+        public static string ACTIVITY => nameof(ACTIVITY);
+        public static string ADR_MASS => nameof(ADR_MASS);
+        public static string ANOTE => nameof(ANOTE);
+        public static string BLOCK1 => nameof(BLOCK1);
+        public static string BLOCK2 => nameof(BLOCK2);
+        public static string BLOCK_CONTROLED_LIC => nameof(BLOCK_CONTROLED_LIC);
+        public static string BLOCK_CONTROLED_NAME => nameof(BLOCK_CONTROLED_NAME);
+        public static string BLOCK_FIND_INFRINGEMENT => nameof(BLOCK_FIND_INFRINGEMENT);
+        public static string BLOCK_FIND_VIOLATION => nameof(BLOCK_FIND_VIOLATION);
+        public static string BTNDELLIC => nameof(BTNDELLIC);
+        public static string BTNDELNAMEUSER => nameof(BTNDELNAMEUSER);
+        public static string BTNLIC => nameof(BTNLIC);
+        public static string BTNNAMEUSER => nameof(BTNNAMEUSER);
+        public static string BTNTIME => nameof(BTNTIME);
+        public static string CAR_ADR_MASS => nameof(CAR_ADR_MASS);
+        public static string CAR_BRAND_TYPE => nameof(CAR_BRAND_TYPE);
+        public static string CAR_INFORMATION_FAT => nameof(CAR_INFORMATION_FAT);
+        public static string CAR_INFORMATION_INTERNAL => nameof(CAR_INFORMATION_INTERNAL);
+        public static string CAR_LICENSE => nameof(CAR_LICENSE);
+        public static string CAR_MANUFACTURE_YEAR => nameof(CAR_MANUFACTURE_YEAR);
+        public static string CAR_NORM => nameof(CAR_NORM);
+        public static string CAR_PROVINCE => nameof(CAR_PROVINCE);
+        public static string CAR_TACHOGRAPH => nameof(CAR_TACHOGRAPH);
+        public static string CD_ADRESS => nameof(CD_ADRESS);
+        public static string CD_DOB => nameof(CD_DOB);
+        public static string CD_KON_STAT => nameof(CD_KON_STAT);
+        public static string CD_LIC => nameof(CD_LIC);
+        public static string CD_NAME => nameof(CD_NAME);
+        public static string CHECKBOX1 => nameof(CHECKBOX1);
+        public static string CHECKBOX10 => nameof(CHECKBOX10);
+        public static string CHECKBOX2 => nameof(CHECKBOX2);
+        public static string CHECKBOX3 => nameof(CHECKBOX3);
+        public static string CHECKBOX4 => nameof(CHECKBOX4);
+        public static string CHECKBOX5 => nameof(CHECKBOX5);
+        public static string CHECKBOX6 => nameof(CHECKBOX6);
+        public static string CHECKBOX7 => nameof(CHECKBOX7);
+        public static string CHECKBOX8 => nameof(CHECKBOX8);
+        public static string CHECKBOX9 => nameof(CHECKBOX9);
+        public static string CHECKBOXAA1 => nameof(CHECKBOXAA1);
+        public static string CHECKBOXADR => nameof(CHECKBOXADR);
+        public static string CHECKBOXCC2R => nameof(CHECKBOXCC2R);
+        public static string CHECKBOXCE => nameof(CHECKBOXCE);
+        public static string CHECKBOXD => nameof(CHECKBOXD);
+        public static string CHECKBOXD1 => nameof(CHECKBOXD1);
+        public static string CHECKBOXD1S1 => nameof(CHECKBOXD1S1);
+        public static string CHECKBOXD1S12 => nameof(CHECKBOXD1S12);
+        public static string CHECKBOXD1S13 => nameof(CHECKBOXD1S13);
+        public static string CHECKBOXD1S2 => nameof(CHECKBOXD1S2);
+        public static string CHECKBOXD1S2P1 => nameof(CHECKBOXD1S2P1);
+        public static string CHECKBOXD1S2P2 => nameof(CHECKBOXD1S2P2);
+        public static string CHECKBOXD1S3 => nameof(CHECKBOXD1S3);
+        public static string CHECKBOXD1S3P1 => nameof(CHECKBOXD1S3P1);
+        public static string CHECKBOXD1S3P2 => nameof(CHECKBOXD1S3P2);
+        public static string CHECKBOXD1S4 => nameof(CHECKBOXD1S4);
+        public static string CHECKBOXD1S4P1 => nameof(CHECKBOXD1S4P1);
+        public static string CHECKBOXD1S5 => nameof(CHECKBOXD1S5);
+        public static string CHECKBOXD1S7 => nameof(CHECKBOXD1S7);
+        public static string CHECKBOXD1S8 => nameof(CHECKBOXD1S8);
+        public static string CHECKBOXD1S8B => nameof(CHECKBOXD1S8B);
+        public static string CHECKBOXD1S8C => nameof(CHECKBOXD1S8C);
+        public static string CHECKBOXD1S8D => nameof(CHECKBOXD1S8D);
+        public static string CHECKBOXD1S8D6 => nameof(CHECKBOXD1S8D6);
+        public static string CHECKBOXD1S8H => nameof(CHECKBOXD1S8H);
+        public static string CHECKBOXD2 => nameof(CHECKBOXD2);
+        public static string CHECKBOXD2S1 => nameof(CHECKBOXD2S1);
+        public static string CHECKBOXD2S2 => nameof(CHECKBOXD2S2);
+        public static string CHECKBOXD2S3 => nameof(CHECKBOXD2S3);
+        public static string CHECKBOXD2S3P1 => nameof(CHECKBOXD2S3P1);
+        public static string CHECKBOXD2S3P2 => nameof(CHECKBOXD2S3P2);
+        public static string CHECKBOXD2S3P3 => nameof(CHECKBOXD2S3P3);
+        public static string CHECKBOXD2S4 => nameof(CHECKBOXD2S4);
+        public static string CHECKBOXD2S5 => nameof(CHECKBOXD2S5);
+        public static string CHECKBOXD2S6 => nameof(CHECKBOXD2S6);
+        public static string CHECKBOXD2S7 => nameof(CHECKBOXD2S7);
+        public static string CHECKBOXDD => nameof(CHECKBOXDD);
+        public static string CHECKBOXDDP => nameof(CHECKBOXDDP);
+        public static string CHECKBOXDDR => nameof(CHECKBOXDDR);
+        public static string CHECKBOXDRGEN => nameof(CHECKBOXDRGEN);
+        public static string CHECKBOXDRGEN1 => nameof(CHECKBOXDRGEN1);
+        public static string CHECKBOXE => nameof(CHECKBOXE);
+        public static string CHECKBOXEBE1 => nameof(CHECKBOXEBE1);
+        public static string CHECKBOXEELIC => nameof(CHECKBOXEELIC);
+        public static string CHECKBOXES1 => nameof(CHECKBOXES1);
+        public static string CHECKBOXF => nameof(CHECKBOXF);
+        public static string CHECKBOXF1S6 => nameof(CHECKBOXF1S6);
+        public static string CHECKBOXG1 => nameof(CHECKBOXG1);
+        public static string CHECKBOXGEN => nameof(CHECKBOXGEN);
+        public static string CHECKBOXGEN2 => nameof(CHECKBOXGEN2);
+        public static string CHECKBOXGEN3 => nameof(CHECKBOXGEN3);
+        public static string CHECKBOXGEN4 => nameof(CHECKBOXGEN4);
+        public static string CHECKBOXICC => nameof(CHECKBOXICC);
+        public static string CHECKBOXK => nameof(CHECKBOXK);
+        public static string CHECKBOXK1 => nameof(CHECKBOXK1);
+        public static string CHECKBOXKBPOVAMEZ => nameof(CHECKBOXKBPOVAMEZ);
+        public static string CHECKBOXKBPOVAVNIT => nameof(CHECKBOXKBPOVAVNIT);
+        public static string CHECKBOXKPAOC => nameof(CHECKBOXKPAOC);
+        public static string CHECKBOXO => nameof(CHECKBOXO);
+        public static string CHECKBOXO1 => nameof(CHECKBOXO1);
+        public static string CHECKBOXPA => nameof(CHECKBOXPA);
+        public static string CHECKBOXPK => nameof(CHECKBOXPK);
+        public static string CHECKPOINT_AUT => nameof(CHECKPOINT_AUT);
+        public static string CHECKPOINT_CZE => nameof(CHECKPOINT_CZE);
+        public static string CHECKPOINT_HUN => nameof(CHECKPOINT_HUN);
+        public static string CHECKPOINT_SVK => nameof(CHECKPOINT_SVK);
+        public static string CHECK_CARMANUFACTUREDATE => nameof(CHECK_CARMANUFACTUREDATE);
+        public static string CHECK_DEVDATE => nameof(CHECK_DEVDATE);
+        public static string CHECK_TIME => nameof(CHECK_TIME);
+        public static string COMMA => nameof(COMMA);
+        public static string COMMENT => nameof(COMMENT);
+        public static string CONTENT => nameof(CONTENT);
+        public static string DEV_ACTIVITY => nameof(DEV_ACTIVITY);
+        public static string DEV_DATE => nameof(DEV_DATE);
+        public static string DEV_GOODS => nameof(DEV_GOODS);
+        public static string DEV_PERSON => nameof(DEV_PERSON);
+        public static string DEV_TEXT1 => nameof(DEV_TEXT1);
+        public static string DEV_TEXT2 => nameof(DEV_TEXT2);
+        public static string DEV_TEXT3 => nameof(DEV_TEXT3);
+        public static string DOP_APPLICATION => nameof(DOP_APPLICATION);
+        public static string DOP_COMBINED_TRAFFIC => nameof(DOP_COMBINED_TRAFFIC);
+        public static string DOP_STAT => nameof(DOP_STAT);
+        public static string DOP_TRAFFIC => nameof(DOP_TRAFFIC);
+        public static string DRIVER_CYKL_REST_EXT_COMM => nameof(DRIVER_CYKL_REST_EXT_COMM);
+        public static string DRI_ADRESS => nameof(DRI_ADRESS);
+        public static string DRI_DOB => nameof(DRI_DOB);
+        public static string DRI_KON_STAT => nameof(DRI_KON_STAT);
+        public static string DRI_LIC => nameof(DRI_LIC);
+        public static string DRI_NAME => nameof(DRI_NAME);
+        public static string ENABLED => nameof(ENABLED);
+        public static string FLAG_KM1 => nameof(FLAG_KM1);
+        public static string FRM_ADRESS => nameof(FRM_ADRESS);
+        public static string FRM_ICO => nameof(FRM_ICO);
+        public static string FRM_KON_STAT => nameof(FRM_KON_STAT);
+        public static string FRM_NAME => nameof(FRM_NAME);
+        public static string FROM => nameof(FROM);
+        public static string Fmt1 => nameof(Fmt1);
+        public static string Fmt2 => nameof(Fmt2);
+        public static string Fmt5 => nameof(Fmt5);
+        public static string Fmt6 => nameof(Fmt6);
+        public static string GOODS_KIND_TRANSPORTATION => nameof(GOODS_KIND_TRANSPORTATION);
+        public static string GOODS_MASS => nameof(GOODS_MASS);
+        public static string HELPER_XB => nameof(HELPER_XB);
+        public static string HELPER_XD => nameof(HELPER_XD);
+        public static string HELPER_XF => nameof(HELPER_XF);
+        public static string HELPER_XF_ITEM => nameof(HELPER_XF_ITEM);
+        public static string HELPER_XK => nameof(HELPER_XK);
+        public static string HELPER_XOA => nameof(HELPER_XOA);
+        public static string HELPER_XOA_ITEM => nameof(HELPER_XOA_ITEM);
+        public static string HELPER_XP => nameof(HELPER_XP);
+        public static string HELPER_XSD => nameof(HELPER_XSD);
+        public static string HELPER_XSD_ITEM => nameof(HELPER_XSD_ITEM);
+        public static string HELPER_XTM => nameof(HELPER_XTM);
+        public static string HELPER_XTM_ITEM => nameof(HELPER_XTM_ITEM);
+        public static string INFO => nameof(INFO);
+        public static string ISSUING_STAT => nameof(ISSUING_STAT);
+        public static string LICENCE_CAA => nameof(LICENCE_CAA);
+        public static string LICENCE_NUMBER => nameof(LICENCE_NUMBER);
+        public static string LICENCE_PROVINCE => nameof(LICENCE_PROVINCE);
+        public static string LOCATION => nameof(LOCATION);
+        public static string MANUFACTURE_DATE => nameof(MANUFACTURE_DATE);
+        public static string MOMENTARY_LOCATION => nameof(MOMENTARY_LOCATION);
+        public static string NOT_ALLOWED => nameof(NOT_ALLOWED);
+        public static string PAGE1 => nameof(PAGE1);
+        public static string PAGE2 => nameof(PAGE2);
+        public static string PAGE3 => nameof(PAGE3);
+        public static string PAGE3_INFORMATION_SUPLEMENT => nameof(PAGE3_INFORMATION_SUPLEMENT);
+        public static string PG1_ITEM => nameof(PG1_ITEM);
+        public static string PG2_ITEM => nameof(PG2_ITEM);
+        public static string PROMPT_RESTRICTED_ACCESS => nameof(PROMPT_RESTRICTED_ACCESS);
+        public static string PROMPT_kmNEP1 => nameof(PROMPT_kmNEP1);
+        public static string STR_YES => nameof(STR_YES);
+        public static string SVT_NO => nameof(SVT_NO);
+        public static string SVT_YES => nameof(SVT_YES);
+        public static string TIME_FROM => nameof(TIME_FROM);
+        public static string TIME_LOCATION => nameof(TIME_LOCATION);
+        public static string TO => nameof(TO);
+        public static string TRAILERLICENSE => nameof(TRAILERLICENSE);
+        public static string TRAILERMASS => nameof(TRAILERMASS);
+        public static string TRAILERPROVINCE => nameof(TRAILERPROVINCE);
+        public static string USER_NAME => nameof(USER_NAME);
+        public static string USER_PROFESION => nameof(USER_PROFESION);
+        public static string USER_SPECIFI => nameof(USER_SPECIFI);
+        public static string WG_KM => nameof(WG_KM);
+        public static string WHITESPACE => nameof(WHITESPACE);
+        public static string cCZE => nameof(cCZE);
+        public static string r1008POLSODT_ID => nameof(r1008POLSODT_ID);
+        public static string r1008POLSODT_REPORTDESCRIPTION => nameof(r1008POLSODT_REPORTDESCRIPTION);
+        public static string r1008POLSODT_REPORTNAME => nameof(r1008POLSODT_REPORTNAME);
+    }
     internal static partial class C3Help
     {
         public static string F1025ID => nameof(F1025ID);
@@ -4767,6 +4957,15 @@ namespace lornerex.Welmerio.Reports
         public static string Reset() => nameof(Reset);
         public static string Validation() => nameof(Validation);
     }
+    internal static partial class D
+    {
+        public static string BRACKET_CLOSE => nameof(BRACKET_CLOSE);
+        public static string DOT => nameof(DOT);
+        public static string MINUS => nameof(MINUS);
+        public static string PAGE_PARAGRAPH => nameof(PAGE_PARAGRAPH);
+        public static string TXT => nameof(TXT);
+        public static string 췧춢() => nameof(췧춢);
+    }
     internal static partial class DOHLPOL
     {
         public static string PRACE_NAD_PRACOVNI_DOBU => nameof(PRACE_NAD_PRACOVNI_DOBU);
@@ -4795,6 +4994,28 @@ namespace lornerex.Welmerio.Reports
     {
         public static string Doklad_Pohotovost_Minuty => nameof(Doklad_Pohotovost_Minuty);
         public static string Doklad_Pohotovost_Noc_Minuty => nameof(Doklad_Pohotovost_Noc_Minuty);
+    }
+    internal static partial class E
+    {
+        public static string DopBlank => nameof(DopBlank);
+        public static string DopLetter => nameof(DopLetter);
+        public static string description966_OZNAM_SPRAV_DELIKTU => nameof(description966_OZNAM_SPRAV_DELIKTU);
+        public static string description967_GRAFY_S_POZNAMKOU => nameof(description967_GRAFY_S_POZNAMKOU);
+        public static string id966_OZNAM_SPRAV_DELIKTU => nameof(id966_OZNAM_SPRAV_DELIKTU);
+        public static string id967_GRAFY_S_POZNAMKOU => nameof(id967_GRAFY_S_POZNAMKOU);
+        public static string state => nameof(state);
+        public static string strDatablobsSignCrime => nameof(strDatablobsSignCrime);
+        public static string strDatablobsSignDriver => nameof(strDatablobsSignDriver);
+        public static string strDatablobsSignStatory => nameof(strDatablobsSignStatory);
+        public static string strDatablobsSignStrazmistr => nameof(strDatablobsSignStrazmistr);
+        public static string strSitovyposun => nameof(strSitovyposun);
+        public static string strblNameSignBlank => nameof(strblNameSignBlank);
+        public static string strblNameSignCrime => nameof(strblNameSignCrime);
+        public static string strblNameSignDriver => nameof(strblNameSignDriver);
+        public static string strblNameSignStatory => nameof(strblNameSignStatory);
+        public static string strblNameSignStrazmistr => nameof(strblNameSignStrazmistr);
+        public static string strblSelectBlankOC => nameof(strblSelectBlankOC);
+        public static string unusedfone1 => nameof(unusedfone1);
     }
     internal static partial class EDTLNG
     {
@@ -4866,6 +5087,73 @@ namespace lornerex.Welmerio.Reports
     internal static partial class FLAGS
     {
         public static string STRING_1 => nameof(STRING_1);
+    }
+    internal static partial class FMT
+    {
+        public static string Art => nameof(Art);
+        public static string CPext => nameof(CPext);
+        public static string CPvet => nameof(CPvet);
+        public static string CorectNameFile() => nameof(CorectNameFile);
+        public static string DATE => nameof(DATE);
+        public static string Duration => nameof(Duration);
+        public static string File1 => nameof(File1);
+        public static string File2 => nameof(File2);
+        public static string File3 => nameof(File3);
+        public static string File4 => nameof(File4);
+        public static string Font => nameof(Font);
+        public static string GetStringParts() => nameof(GetStringParts);
+        public static string Help1 => nameof(Help1);
+        public static string Help2 => nameof(Help2);
+        public static string Help4 => nameof(Help4);
+        public static string HistoryLogo => nameof(HistoryLogo);
+        public static string NO_AT => nameof(NO_AT);
+        public static string Norma1 => nameof(Norma1);
+        public static string Norma2 => nameof(Norma2);
+        public static string Pext => nameof(Pext);
+        public static string Pre => nameof(Pre);
+        public static string Property_15 => nameof(Property_15);
+        public static string Pvet => nameof(Pvet);
+        public static string R045AllPDCZ => nameof(R045AllPDCZ);
+        public static string R046AllUseCards => nameof(R046AllUseCards);
+        public static string Rast => nameof(Rast);
+        public static string SPZ => nameof(SPZ);
+        public static string SplitString() => nameof(SplitString);
+        public static string TIME => nameof(TIME);
+        public static string Value => nameof(Value);
+        public static string WKGROUP_ADMINCASPRAC => nameof(WKGROUP_ADMINCASPRAC);
+        public static string WKGROUP_ADMIN_DATA => nameof(WKGROUP_ADMIN_DATA);
+        public static string d => nameof(d);
+        public static string d1 => nameof(d1);
+        public static string d1_1 => nameof(d1_1);
+        public static string d1_2 => nameof(d1_2);
+        public static string d1_3 => nameof(d1_3);
+        public static string d1_4 => nameof(d1_4);
+        public static string d2 => nameof(d2);
+        public static string d3 => nameof(d3);
+        public static string s => nameof(s);
+        public static string s1 => nameof(s1);
+        public static string s10 => nameof(s10);
+        public static string s11 => nameof(s11);
+        public static string s12 => nameof(s12);
+        public static string s13 => nameof(s13);
+        public static string s14 => nameof(s14);
+        public static string s2 => nameof(s2);
+        public static string s3 => nameof(s3);
+        public static string s3_1 => nameof(s3_1);
+        public static string s4 => nameof(s4);
+        public static string s5 => nameof(s5);
+        public static string s6 => nameof(s6);
+        public static string s6_1 => nameof(s6_1);
+        public static string s6_11 => nameof(s6_11);
+        public static string s7 => nameof(s7);
+        public static string s8 => nameof(s8);
+        public static string s8_1 => nameof(s8_1);
+        public static string s8_2 => nameof(s8_2);
+        public static string s8_3 => nameof(s8_3);
+        public static string s8_4 => nameof(s8_4);
+        public static string s8_5 => nameof(s8_5);
+        public static string s9 => nameof(s9);
+        public static string undo => nameof(undo);
     }
     internal static partial class FieldName
     {
@@ -5552,6 +5840,88 @@ namespace lornerex.Welmerio.Reports
         public static System.Drawing.Image _011_reporty__9_ => null;
         public static System.Drawing.Image ico_unk() => null;
         public static System.Drawing.Image logo_ovtarry() => null;
+    }
+    internal static partial class Ident
+    {
+    }
+    internal static partial class Ident
+    {
+        internal static partial class app
+        {
+            public static string ADRESJE => nameof(ADRESJE);
+            public static string ADRESNEN => nameof(ADRESNEN);
+            public static string ANO => nameof(ANO);
+            public static string BOOL => nameof(BOOL);
+            public static string COMBOANONE => nameof(COMBOANONE);
+            public static string COMBODOKOLIK => nameof(COMBODOKOLIK);
+            public static string COMBOPOZNAMKA => nameof(COMBOPOZNAMKA);
+            public static string DATUMPOP => nameof(DATUMPOP);
+            public static string FOLDSPLIT => nameof(FOLDSPLIT);
+            public static string FOLDSPLIT15 => nameof(FOLDSPLIT15);
+            public static string NE => nameof(NE);
+            public static string PRIHLSDAIT => nameof(PRIHLSDAIT);
+            public static string SOURCE => nameof(SOURCE);
+            public static string SUDRAVNICK => nameof(SUDRAVNICK);
+            public static string XADRESJE => nameof(XADRESJE);
+            public static string XADRESNEN => nameof(XADRESNEN);
+            public static string XCASTREPARACEPRTSK => nameof(XCASTREPARACEPRTSK);
+            public static string XCASTREPARACETSK => nameof(XCASTREPARACETSK);
+            public static string XCHECKDOKOLIKODSTRANEN => nameof(XCHECKDOKOLIKODSTRANEN);
+            public static string XCHECKOSVEDCENI2 => nameof(XCHECKOSVEDCENI2);
+            public static string XDATNAROZ => nameof(XDATNAROZ);
+            public static string XDATUM => nameof(XDATUM);
+            public static string XDATUMKONTROLY => nameof(XDATUMKONTROLY);
+            public static string XDATUMN => nameof(XDATUMN);
+            public static string XDATUMZ => nameof(XDATUMZ);
+            public static string XDOKOLIKODSTRANEN => nameof(XDOKOLIKODSTRANEN);
+            public static string XDOPLNOVATOK => nameof(XDOPLNOVATOK);
+            public static string XJINEPSO => nameof(XJINEPSO);
+            public static string XJMENO => nameof(XJMENO);
+            public static string XMISTO => nameof(XMISTO);
+            public static string XNAZEVSTANICE => nameof(XNAZEVSTANICE);
+            public static string XNEUSKUTECN => nameof(XNEUSKUTECN);
+            public static string XNEUVEDENO => nameof(XNEUVEDENO);
+            public static string XOKRESNISO => nameof(XOKRESNISO);
+            public static string XOSVEDCENY => nameof(XOSVEDCENY);
+            public static string XPOSTOJIATSTVIZAST => nameof(XPOSTOJIATSTVIZAST);
+            public static string XPOTVRPBYLSIJSEM => nameof(XPOTVRPBYLSIJSEM);
+            public static string XPOZNAMKA => nameof(XPOZNAMKA);
+            public static string XPOZNAMKANE => nameof(XPOZNAMKANE);
+            public static string XPRIVESJAKY => nameof(XPRIVESJAKY);
+            public static string XPRIVESSPZ => nameof(XPRIVESSPZ);
+            public static string XRIDIT => nameof(XRIDIT);
+            public static string XRIDITADRESA => nameof(XRIDITADRESA);
+            public static string XRIDITART => nameof(XRIDITART);
+            public static string XRIDITDALSI => nameof(XRIDITDALSI);
+            public static string XRIDITJMENO => nameof(XRIDITJMENO);
+            public static string XRIDITKATEGORIE => nameof(XRIDITKATEGORIE);
+            public static string XRIDITKODOMEZ => nameof(XRIDITKODOMEZ);
+            public static string XRIDITMISTO => nameof(XRIDITMISTO);
+            public static string XRIDITOP => nameof(XRIDITOP);
+            public static string XRIDITPRIJMENI => nameof(XRIDITPRIJMENI);
+            public static string XRIDITRODNE => nameof(XRIDITRODNE);
+            public static string XRIDITRP => nameof(XRIDITRP);
+            public static string XRIDITSTAT => nameof(XRIDITSTAT);
+            public static string XRIDITTEL => nameof(XRIDITTEL);
+            public static string XRIDITVYHIDIC => nameof(XRIDITVYHIDIC);
+            public static string XRIDITVYRPOL => nameof(XRIDITVYRPOL);
+            public static string XRIDITZAST => nameof(XRIDITZAST);
+            public static string XSID => nameof(XSID);
+            public static string XTECHSILNICECLISTE => nameof(XTECHSILNICECLISTE);
+            public static string XTECHSILNICECLOPERA => nameof(XTECHSILNICECLOPERA);
+            public static string XTECHSILNICECLSLOZ => nameof(XTECHSILNICECLSLOZ);
+            public static string XTECHSILNICEPRISTE => nameof(XTECHSILNICEPRISTE);
+            public static string XTECHSILNICEPROPERA => nameof(XTECHSILNICEPROPERA);
+            public static string XTECHSILNICEPRSLOZ => nameof(XTECHSILNICEPRSLOZ);
+            public static string XUCELDOPISU => nameof(XUCELDOPISU);
+            public static string XUCRDOPIS => nameof(XUCRDOPIS);
+            public static string XVOZIDOJAKE => nameof(XVOZIDOJAKE);
+            public static string XVOZIDOPRISLUSE => nameof(XVOZIDOPRISLUSE);
+            public static string XVOZIDOSPZ => nameof(XVOZIDOSPZ);
+            public static string XVSECH => nameof(XVSECH);
+            public static string XZAPSAL => nameof(XZAPSAL);
+            public static string ZACATLET => nameof(ZACATLET);
+        }
     }
     internal static partial class Identifier
     {
@@ -7875,6 +8245,70 @@ namespace lornerex.Welmerio.Reports
         public static string r1041PK13Desc => nameof(r1041PK13Desc);
         public static string r1042ZakazJizTP111 => nameof(r1042ZakazJizTP111);
     }
+    internal static partial class REPPARAMS
+    {
+        public static string AI => nameof(AI);
+        public static string ALLWOR => nameof(ALLWOR);
+        public static string ANO => nameof(ANO);
+        public static string BEPRESTAVKA => nameof(BEPRESTAVKA);
+        public static string BEZRIDICE => nameof(BEZRIDICE);
+        public static string CARDNUMB => nameof(CARDNUMB);
+        public static string CASDATE => nameof(CASDATE);
+        public static string CELKEM => nameof(CELKEM);
+        public static string CELKEMAD => nameof(CELKEMAD);
+        public static string CELKEMNE => nameof(CELKEMNE);
+        public static string CELKEMPD => nameof(CELKEMPD);
+        public static string DATEINDETAIL => nameof(DATEINDETAIL);
+        public static string DAYINDETAIL => nameof(DAYINDETAIL);
+        public static string DEFINPUT => nameof(DEFINPUT);
+        public static string DENOT => nameof(DENOT);
+        public static string DETAIL => nameof(DETAIL);
+        public static string DMSC => nameof(DMSC);
+        public static string DRIVER => nameof(DRIVER);
+        public static string FONTCAP => nameof(FONTCAP);
+        public static string HELP1 => nameof(HELP1);
+        public static string HELP2 => nameof(HELP2);
+        public static string ICON => nameof(ICON);
+        public static string INFO => nameof(INFO);
+        public static string KLD => nameof(KLD);
+        public static string KOJEN44 => nameof(KOJEN44);
+        public static string KT => nameof(KT);
+        public static string KT44 => nameof(KT44);
+        public static string KT64 => nameof(KT64);
+        public static string OD => nameof(OD);
+        public static string PDS => nameof(PDS);
+        public static string PRACE => nameof(PRACE);
+        public static string PRACIIC => nameof(PRACIIC);
+        public static string R004 => nameof(R004);
+        public static string RIDICI => nameof(RIDICI);
+        public static string RIDICIDO => nameof(RIDICIDO);
+        public static string SC => nameof(SC);
+        public static string SHOWDETAIL => nameof(SHOWDETAIL);
+        public static string SLP => nameof(SLP);
+        public static string STRADA => nameof(STRADA);
+        public static string STRADA01 => nameof(STRADA01);
+        public static string STRADAKOJ => nameof(STRADAKOJ);
+        public static string T1 => nameof(T1);
+        public static string T2 => nameof(T2);
+        public static string T3 => nameof(T3);
+        public static string TEP => nameof(TEP);
+        public static string TGP => nameof(TGP);
+        public static string TKP => nameof(TKP);
+        public static string TODDELKA => nameof(TODDELKA);
+        public static string TODDO => nameof(TODDO);
+        public static string TODOD => nameof(TODOD);
+        public static string TOT => nameof(TOT);
+        public static string TOTALSUM => nameof(TOTALSUM);
+        public static string VCOLOR => nameof(VCOLOR);
+        public static string VFONT => nameof(VFONT);
+        public static string WA => nameof(WA);
+        public static string WEEK => nameof(WEEK);
+        public static string WEEKDAT => nameof(WEEKDAT);
+        public static string ZOP => nameof(ZOP);
+        public static string mankRem8 => nameof(mankRem8);
+        public static string uADM => nameof(uADM);
+        public static string uPRDOD => nameof(uPRDOD);
+    }
     internal static partial class REPPARNAMES
     {
         public static string BlockPole => nameof(BlockPole);
@@ -8628,6 +9062,123 @@ namespace lornerex.Welmerio.Reports
         public static string Spravce => nameof(Spravce);
         public static string mdDPD => nameof(mdDPD);
     }
+    internal static partial class RP
+    {
+        public static string ACT_CHECKED => nameof(ACT_CHECKED);
+        public static string ACT_DATE_END_NOW => nameof(ACT_DATE_END_NOW);
+        public static string ACT_DATE_START_NOW => nameof(ACT_DATE_START_NOW);
+        public static string ACT_DEL_DB => nameof(ACT_DEL_DB);
+        public static string ACT_HELP_O_OPERATORU => nameof(ACT_HELP_O_OPERATORU);
+        public static string ACT_HELP_O_VOZIKDLE => nameof(ACT_HELP_O_VOZIKDLE);
+        public static string ACT_INIT => nameof(ACT_INIT);
+        public static string ACT_INIT_OK => nameof(ACT_INIT_OK);
+        public static string ACT_NOT_CROSSCHECKED => nameof(ACT_NOT_CROSSCHECKED);
+        public static string ACT_PARTIALY => nameof(ACT_PARTIALY);
+        public static string ACT_SAVE_DB => nameof(ACT_SAVE_DB);
+        public static string ACT_ZJ_CJ_CHECKED => nameof(ACT_ZJ_CJ_CHECKED);
+        public static string ACT_ZJ_CJ_NOTCHECKED => nameof(ACT_ZJ_CJ_NOTCHECKED);
+        public static string ACT_ZJ_CJ_PARTIALY => nameof(ACT_ZJ_CJ_PARTIALY);
+        public static string ADR_FIRMA => nameof(ADR_FIRMA);
+        public static string ADR_FIRMA_ULICE => nameof(ADR_FIRMA_ULICE);
+        public static string ADR_HOUSENUM => nameof(ADR_HOUSENUM);
+        public static string ADR_LOK => nameof(ADR_LOK);
+        public static string ADR_LOKCLEAR => nameof(ADR_LOKCLEAR);
+        public static string ADR_MESTO => nameof(ADR_MESTO);
+        public static string ADR_MISTO => nameof(ADR_MISTO);
+        public static string ADR_ULICE => nameof(ADR_ULICE);
+        public static string B1_COMPLEX => nameof(B1_COMPLEX);
+        public static string B1_PERIODIC => nameof(B1_PERIODIC);
+        public static string B2_COMPLEX => nameof(B2_COMPLEX);
+        public static string B2_KONTROLOVANA => nameof(B2_KONTROLOVANA);
+        public static string B2_PERIODIC => nameof(B2_PERIODIC);
+        public static string B3_OZNAMENI => nameof(B3_OZNAMENI);
+        public static string B3_SPACE => nameof(B3_SPACE);
+        public static string B4_PODPISY => nameof(B4_PODPISY);
+        public static string BOOL_VALUE => nameof(BOOL_VALUE);
+        public static string DATE_END => nameof(DATE_END);
+        public static string DATE_END_USE => nameof(DATE_END_USE);
+        public static string DATE_START => nameof(DATE_START);
+        public static string DATE_START_USE => nameof(DATE_START_USE);
+        public static string DATE_START_USED => nameof(DATE_START_USED);
+        public static string DATE_TIME => nameof(DATE_TIME);
+        public static string EV_KONTROLA => nameof(EV_KONTROLA);
+        public static string EV_MISTO_VYKONA => nameof(EV_MISTO_VYKONA);
+        public static string EV_OPERATOR => nameof(EV_OPERATOR);
+        public static string EV_PRIVES => nameof(EV_PRIVES);
+        public static string EV_PRUMETR => nameof(EV_PRUMETR);
+        public static string EV_VOZIDLO => nameof(EV_VOZIDLO);
+        public static string F1_DATE => nameof(F1_DATE);
+        public static string F1_DATETIME => nameof(F1_DATETIME);
+        public static string F1_TIME => nameof(F1_TIME);
+        public static string I1_OPERATOR => nameof(I1_OPERATOR);
+        public static string KEY_INS_DB => nameof(KEY_INS_DB);
+        public static string KEY_INS_DB_OLD => nameof(KEY_INS_DB_OLD);
+        public static string KEY_INS_DB_OLDB => nameof(KEY_INS_DB_OLDB);
+        public static string KEY_INS_DB_OLD_TXT => nameof(KEY_INS_DB_OLD_TXT);
+        public static string KEY_INS_DB_USER => nameof(KEY_INS_DB_USER);
+        public static string L1 => nameof(L1);
+        public static string L1_KM => nameof(L1_KM);
+        public static string L1_ODOMETER_MEASURED => nameof(L1_ODOMETER_MEASURED);
+        public static string MISTO => nameof(MISTO);
+        public static string MISTO_KONTROLY => nameof(MISTO_KONTROLY);
+        public static string SEGLST_YESNO => nameof(SEGLST_YESNO);
+        public static string TPL_VALUE => nameof(TPL_VALUE);
+        public static string TX_CHECKED => nameof(TX_CHECKED);
+        public static string TX_CROSSCHECKED => nameof(TX_CROSSCHECKED);
+        public static string TX_NOT_CHECKED => nameof(TX_NOT_CHECKED);
+        public static string TX_NOT_CROSSCHECKED => nameof(TX_NOT_CROSSCHECKED);
+        public static string TX_N_CROSSCHECKED => nameof(TX_N_CROSSCHECKED);
+        public static string TX_PARTIALY => nameof(TX_PARTIALY);
+        public static string T_HELP3_CAPTION => nameof(T_HELP3_CAPTION);
+        public static string T_HELP3_CHECKED => nameof(T_HELP3_CHECKED);
+        public static string T_HELP3_CHECKED_TX => nameof(T_HELP3_CHECKED_TX);
+        public static string T_HELP3_NOT_CROSSCHECKED => nameof(T_HELP3_NOT_CROSSCHECKED);
+        public static string T_HELP3_NOT_CROSSCHECKED_TX => nameof(T_HELP3_NOT_CROSSCHECKED_TX);
+        public static string T_HELP3_PARTIALY => nameof(T_HELP3_PARTIALY);
+        public static string T_HELP3_PARTIALY_TX => nameof(T_HELP3_PARTIALY_TX);
+        public static string T_HELP4_ITEM => nameof(T_HELP4_ITEM);
+        public static string T_HELP4_O_FIRME => nameof(T_HELP4_O_FIRME);
+        public static string T_HELP4_O_VOZIDLE => nameof(T_HELP4_O_VOZIDLE);
+        public static string ULICE => nameof(ULICE);
+        public static string ZJ_ADDRESS => nameof(ZJ_ADDRESS);
+        public static string ZJ_ADRESA => nameof(ZJ_ADRESA);
+        public static string ZJ_AUTO => nameof(ZJ_AUTO);
+        public static string ZJ_BRZDY => nameof(ZJ_BRZDY);
+        public static string ZJ_CISLO_ZAP => nameof(ZJ_CISLO_ZAP);
+        public static string ZJ_CJ => nameof(ZJ_CJ);
+        public static string ZJ_DATEUSE_END => nameof(ZJ_DATEUSE_END);
+        public static string ZJ_DATEUSE_START => nameof(ZJ_DATEUSE_START);
+        public static string ZJ_DATEUSE_START_USE => nameof(ZJ_DATEUSE_START_USE);
+        public static string ZJ_DATEUSE_USED => nameof(ZJ_DATEUSE_USED);
+        public static string ZJ_DATE_END => nameof(ZJ_DATE_END);
+        public static string ZJ_DATE_START => nameof(ZJ_DATE_START);
+        public static string ZJ_DATE_USED => nameof(ZJ_DATE_USED);
+        public static string ZJ_DATE_USEEND => nameof(ZJ_DATE_USEEND);
+        public static string ZJ_DATE_USE_ENDUSE => nameof(ZJ_DATE_USE_ENDUSE);
+        public static string ZJ_DATNAROZ => nameof(ZJ_DATNAROZ);
+        public static string ZJ_DOKLAD => nameof(ZJ_DOKLAD);
+        public static string ZJ_IDK => nameof(ZJ_IDK);
+        public static string ZJ_JE_VOZIDLO => nameof(ZJ_JE_VOZIDLO);
+        public static string ZJ_JMENO => nameof(ZJ_JMENO);
+        public static string ZJ_POPIS => nameof(ZJ_POPIS);
+        public static string ZJ_PRIJMENI => nameof(ZJ_PRIJMENI);
+        public static string ZJ_RIDIC => nameof(ZJ_RIDIC);
+        public static string ZJ_RIDIC_DATNAROZ => nameof(ZJ_RIDIC_DATNAROZ);
+        public static string ZJ_RIDIC_JMENO => nameof(ZJ_RIDIC_JMENO);
+        public static string ZJ_SPZPRIV => nameof(ZJ_SPZPRIV);
+        public static string ZJ_SPZTAH => nameof(ZJ_SPZTAH);
+        public static string ZJ_TACHOMETR => nameof(ZJ_TACHOMETR);
+        public static string ZJ_TIME_END => nameof(ZJ_TIME_END);
+        public static string ZJ_TIME_START => nameof(ZJ_TIME_START);
+        public static string ZJ_TYP_ROZVAZKU => nameof(ZJ_TYP_ROZVAZKU);
+        public static string ZJ_VOZIDLO => nameof(ZJ_VOZIDLO);
+        public static string d1040ZakazJizd => nameof(d1040ZakazJizd);
+        public static string i1039D1 => nameof(i1039D1);
+        public static string i1039ID => nameof(i1039ID);
+        public static string i1039NM => nameof(i1039NM);
+        public static string i1040ID => nameof(i1040ID);
+        public static string rpZNACKA => nameof(rpZNACKA);
+    }
     internal static partial class RP01HTML
     {
         public static string C_SS() => nameof(C_SS);
@@ -9168,6 +9719,184 @@ namespace lornerex.Welmerio.Reports
     {
         public static byte[] get() => null;
     }
+    internal static partial class Rep
+    {
+        public static string R821 => nameof(R821);
+        public static string R911 => nameof(R911);
+        public static string R942 => nameof(R942);
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportAetrUCAS
+        {
+            public static string AetrUCAS => nameof(AetrUCAS);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportAktivity
+        {
+            public static string AktivitaPoNormach => nameof(AktivitaPoNormach);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportDopravaRad
+        {
+            public static string DopravaRad => nameof(DopravaRad);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportDopravaRadDEN
+        {
+            public static string DopravaRadDen => nameof(DopravaRadDen);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportDopravaRadHOD
+        {
+            public static string DopravaRadHod => nameof(DopravaRadHod);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportDopravaRadIMIN
+        {
+            public static string DopravaRadIMin => nameof(DopravaRadIMin);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportDopravaRadMIN
+        {
+            public static string DopravaRadMin => nameof(DopravaRadMin);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportDopravaRadMINUT
+        {
+            public static string DopravaRadMinut => nameof(DopravaRadMinut);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportKontExcel
+        {
+            public static string SGTUNPrerusePrace => nameof(SGTUNPrerusePrace);
+            public static string SGTUNVypocetMzdy => nameof(SGTUNVypocetMzdy);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportManual
+        {
+            public static string ManualovPrace3 => nameof(ManualovPrace3);
+            public static string ManualovaPrace => nameof(ManualovaPrace);
+            public static string ManualovaPraceUCAS => nameof(ManualovaPraceUCAS);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportMessages
+        {
+            public static string ListMessages => nameof(ListMessages);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportOpMnozstvi
+        {
+            public static string OpnormyManualnimnoz => nameof(OpnormyManualnimnoz);
+            public static string OpnormyManualnimnoz3 => nameof(OpnormyManualnimnoz3);
+            public static string OpnormyManualnimnozE => nameof(OpnormyManualnimnozE);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportPraceDen
+        {
+            public static string PraceDny => nameof(PraceDny);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportPraceHod
+        {
+            public static string PraceHodiny => nameof(PraceHodiny);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportPraceOpIMIN
+        {
+            public static string PraceOpIMin => nameof(PraceOpIMin);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportPraceOpMIN
+        {
+            public static string PraceOpMin => nameof(PraceOpMin);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportPraceOpMINUT
+        {
+            public static string PraceOpMinut => nameof(PraceOpMinut);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportProhlize
+        {
+            public static string ListWarnings => nameof(ListWarnings);
+            public static string ListWarnings61 => nameof(ListWarnings61);
+            public static string ProglizeniSouhrn => nameof(ProglizeniSouhrn);
+            public static string ProglizeniSouhrnE => nameof(ProglizeniSouhrnE);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportPruzkum
+        {
+            public static string OpDobaPoSkonciPratelPrace => nameof(OpDobaPoSkonciPratelPrace);
+            public static string OpDobaPoSkonciPratelPrerus => nameof(OpDobaPoSkonciPratelPrerus);
+            public static string OpDobaPratelPoSmeny => nameof(OpDobaPratelPoSmeny);
+            public static string PruzkumDopravaRadKontrola => nameof(PruzkumDopravaRadKontrola);
+            public static string PruzkumDopravaRadKontrolaPouzeTrasa => nameof(PruzkumDopravaRadKontrolaPouzeTrasa);
+            public static string PruzkumVadyRadKontrola => nameof(PruzkumVadyRadKontrola);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportShrnuti
+        {
+            public static string NormyZbozi => nameof(NormyZbozi);
+            public static string SeznamOperaci => nameof(SeznamOperaci);
+            public static string ShrnutiOpSeznam => nameof(ShrnutiOpSeznam);
+            public static string ShrnutiOpSumaryD => nameof(ShrnutiOpSumaryD);
+            public static string ShrnutiOpSumaryP => nameof(ShrnutiOpSumaryP);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportVyluceneCasy
+        {
+            public static string VyluceneCasy => nameof(VyluceneCasy);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportVypocetRady
+        {
+            public static string VypocetRadv2 => nameof(VypocetRadv2);
+            public static string VypocetRady => nameof(VypocetRady);
+        }
+    }
     internal static partial class RepDB
     {
         public static string BeDoneVal => nameof(BeDoneVal);
@@ -9393,6 +10122,317 @@ namespace lornerex.Welmerio.Reports
         public static string REPKEY_REPFILE_FIRMNAME => nameof(REPKEY_REPFILE_FIRMNAME);
         public static string TSK_USER_TEXT_SEP_1 => nameof(TSK_USER_TEXT_SEP_1);
         public static string TSK_USER_TEXT_SEP_2 => nameof(TSK_USER_TEXT_SEP_2);
+    }
+    internal static partial class Report
+    {
+        public static string ADR => nameof(ADR);
+        public static string ADRAU => nameof(ADRAU);
+        public static string CHECKDATA => nameof(CHECKDATA);
+        public static string CHECK_BAD => nameof(CHECK_BAD);
+        public static string CHECK_OK => nameof(CHECK_OK);
+        public static string CONTROL_AREA => nameof(CONTROL_AREA);
+        public static string CONTROL_DATE => nameof(CONTROL_DATE);
+        public static string CONTROL_TIME => nameof(CONTROL_TIME);
+        public static string CUSTOM => nameof(CUSTOM);
+        public static string DEFECT => nameof(DEFECT);
+        public static string DEFECT_AMOUNT => nameof(DEFECT_AMOUNT);
+        public static string DRIVER => nameof(DRIVER);
+        public static string DRIVER_LAST_NAME => nameof(DRIVER_LAST_NAME);
+        public static string DRIVER_NAME => nameof(DRIVER_NAME);
+        public static string ETR_CONTROL => nameof(ETR_CONTROL);
+        public static string ETR_LOAD => nameof(ETR_LOAD);
+        public static string ETR_REFRESH => nameof(ETR_REFRESH);
+        public static string ETR_SETTINGS => nameof(ETR_SETTINGS);
+        public static string ETR_STATUS => nameof(ETR_STATUS);
+        public static string FK_STREDISKO_CODE => nameof(FK_STREDISKO_CODE);
+        public static string FULL_NAME => nameof(FULL_NAME);
+        public static string HELP_ADR => nameof(HELP_ADR);
+        public static string HELP_CHECK => nameof(HELP_CHECK);
+        public static string HELP_LOCK => nameof(HELP_LOCK);
+        public static string HELP_SEND => nameof(HELP_SEND);
+        public static string ITEM_LIST => nameof(ITEM_LIST);
+        public static string ITEM_NO => nameof(ITEM_NO);
+        public static string KG_OTHER => nameof(KG_OTHER);
+        public static string KM_DOUBLE_DRIVING => nameof(KM_DOUBLE_DRIVING);
+        public static string MAJOUR => nameof(MAJOUR);
+        public static string NOTE => nameof(NOTE);
+        public static string NOTE_DELETE => nameof(NOTE_DELETE);
+        public static string OWNER => nameof(OWNER);
+        public static string POINT_NO_0 => nameof(POINT_NO_0);
+        public static string POINT_NO_1 => nameof(POINT_NO_1);
+        public static string POINT_NO_10 => nameof(POINT_NO_10);
+        public static string POINT_NO_2 => nameof(POINT_NO_2);
+        public static string POINT_NO_3 => nameof(POINT_NO_3);
+        public static string POINT_NO_4 => nameof(POINT_NO_4);
+        public static string POINT_NO_5 => nameof(POINT_NO_5);
+        public static string POINT_NO_6 => nameof(POINT_NO_6);
+        public static string POINT_NO_7 => nameof(POINT_NO_7);
+        public static string POINT_NO_8 => nameof(POINT_NO_8);
+        public static string POINT_NO_9 => nameof(POINT_NO_9);
+        public static string POINT_OK_0 => nameof(POINT_OK_0);
+        public static string POINT_OK_1 => nameof(POINT_OK_1);
+        public static string POINT_OK_10 => nameof(POINT_OK_10);
+        public static string POINT_OK_2 => nameof(POINT_OK_2);
+        public static string POINT_OK_3 => nameof(POINT_OK_3);
+        public static string POINT_OK_4 => nameof(POINT_OK_4);
+        public static string POINT_OK_5 => nameof(POINT_OK_5);
+        public static string POINT_OK_6 => nameof(POINT_OK_6);
+        public static string POINT_OK_7 => nameof(POINT_OK_7);
+        public static string POINT_OK_8 => nameof(POINT_OK_8);
+        public static string POINT_OK_9 => nameof(POINT_OK_9);
+        public static string PRINT => nameof(PRINT);
+        public static string REXX_BAND() => nameof(REXX_BAND);
+        public static string REXX_BCOLOR() => nameof(REXX_BCOLOR);
+        public static string REXX_BLOCK_FIRST() => nameof(REXX_BLOCK_FIRST);
+        public static string REXX_BLOCK_NEXT() => nameof(REXX_BLOCK_NEXT);
+        public static string REXX_DESC() => nameof(REXX_DESC);
+        public static string REXX_FALSE() => nameof(REXX_FALSE);
+        public static string REXX_FILENAME() => nameof(REXX_FILENAME);
+        public static string REXX_FIR_OSOBY() => nameof(REXX_FIR_OSOBY);
+        public static string REXX_FIR_TRUE() => nameof(REXX_FIR_TRUE);
+        public static string REXX_ID_ADDRESS() => nameof(REXX_ID_ADDRESS);
+        public static string REXX_ID_AUTOBUSOVA() => nameof(REXX_ID_AUTOBUSOVA);
+        public static string REXX_ID_BAND_TYPE() => nameof(REXX_ID_BAND_TYPE);
+        public static string REXX_ID_BONRID() => nameof(REXX_ID_BONRID);
+        public static string REXX_ID_CAR() => nameof(REXX_ID_CAR);
+        public static string REXX_ID_CISLOPASU() => nameof(REXX_ID_CISLOPASU);
+        public static string REXX_ID_CISLO_BT() => nameof(REXX_ID_CISLO_BT);
+        public static string REXX_ID_CISLO_OP() => nameof(REXX_ID_CISLO_OP);
+        public static string REXX_ID_CISLO_ZP() => nameof(REXX_ID_CISLO_ZP);
+        public static string REXX_ID_CISLO_ZP2() => nameof(REXX_ID_CISLO_ZP2);
+        public static string REXX_ID_CORECT() => nameof(REXX_ID_CORECT);
+        public static string REXX_ID_COUNTRY() => nameof(REXX_ID_COUNTRY);
+        public static string REXX_ID_COUNTRY2() => nameof(REXX_ID_COUNTRY2);
+        public static string REXX_ID_COUNTRY3() => nameof(REXX_ID_COUNTRY3);
+        public static string REXX_ID_DATUM_DO() => nameof(REXX_ID_DATUM_DO);
+        public static string REXX_ID_DATUM_OD() => nameof(REXX_ID_DATUM_OD);
+        public static string REXX_ID_DATUM_POZBYTE() => nameof(REXX_ID_DATUM_POZBYTE);
+        public static string REXX_ID_DATUM_ZAVI() => nameof(REXX_ID_DATUM_ZAVI);
+        public static string REXX_ID_DATUM_ZAVZ() => nameof(REXX_ID_DATUM_ZAVZ);
+        public static string REXX_ID_DISP_RIDIC() => nameof(REXX_ID_DISP_RIDIC);
+        public static string REXX_ID_EVENT_COUNTRY() => nameof(REXX_ID_EVENT_COUNTRY);
+        public static string REXX_ID_EVENT_NORMA() => nameof(REXX_ID_EVENT_NORMA);
+        public static string REXX_ID_EVENT_STATS() => nameof(REXX_ID_EVENT_STATS);
+        public static string REXX_ID_FIR_DATUM() => nameof(REXX_ID_FIR_DATUM);
+        public static string REXX_ID_FIR_MEZINARODNI() => nameof(REXX_ID_FIR_MEZINARODNI);
+        public static string REXX_ID_FIR_OSOBY() => nameof(REXX_ID_FIR_OSOBY);
+        public static string REXX_ID_FIR_VNITROSTATNI() => nameof(REXX_ID_FIR_VNITROSTATNI);
+        public static string REXX_ID_FIR_ZBOZI() => nameof(REXX_ID_FIR_ZBOZI);
+        public static string REXX_ID_FOOTER() => nameof(REXX_ID_FOOTER);
+        public static string REXX_ID_FORM_FLAG() => nameof(REXX_ID_FORM_FLAG);
+        public static string REXX_ID_FOTO() => nameof(REXX_ID_FOTO);
+        public static string REXX_ID_FOTO_DEL() => nameof(REXX_ID_FOTO_DEL);
+        public static string REXX_ID_HELP_COMPUTER_RANDOM() => nameof(REXX_ID_HELP_COMPUTER_RANDOM);
+        public static string REXX_ID_ID() => nameof(REXX_ID_ID);
+        public static string REXX_ID_ID_ZMOCNENEC() => nameof(REXX_ID_ID_ZMOCNENEC);
+        public static string REXX_ID_KONTROLA_DATUM() => nameof(REXX_ID_KONTROLA_DATUM);
+        public static string REXX_ID_KONTROLA_DO() => nameof(REXX_ID_KONTROLA_DO);
+        public static string REXX_ID_KONTROLA_MISTO() => nameof(REXX_ID_KONTROLA_MISTO);
+        public static string REXX_ID_KONTROLA_OD() => nameof(REXX_ID_KONTROLA_OD);
+        public static string REXX_ID_KON_KONTROLY() => nameof(REXX_ID_KON_KONTROLY);
+        public static string REXX_ID_LOCALIZACE() => nameof(REXX_ID_LOCALIZACE);
+        public static string REXX_ID_LOCALIZACE_DEF() => nameof(REXX_ID_LOCALIZACE_DEF);
+        public static string REXX_ID_MISTO_KONTROLY() => nameof(REXX_ID_MISTO_KONTROLY);
+        public static string REXX_ID_MISTO_PROVEDENI() => nameof(REXX_ID_MISTO_PROVEDENI);
+        public static string REXX_ID_NAKLADNI() => nameof(REXX_ID_NAKLADNI);
+        public static string REXX_ID_NASIPTO_BOZI() => nameof(REXX_ID_NASIPTO_BOZI);
+        public static string REXX_ID_NORMA() => nameof(REXX_ID_NORMA);
+        public static string REXX_ID_NORMY() => nameof(REXX_ID_NORMY);
+        public static string REXX_ID_NUMCAR() => nameof(REXX_ID_NUMCAR);
+        public static string REXX_ID_NUMTRAILER() => nameof(REXX_ID_NUMTRAILER);
+        public static string REXX_ID_NUM_FIR() => nameof(REXX_ID_NUM_FIR);
+        public static string REXX_ID_OKRES() => nameof(REXX_ID_OKRES);
+        public static string REXX_ID_OPAKOVANI() => nameof(REXX_ID_OPAKOVANI);
+        public static string REXX_ID_OTESKO() => nameof(REXX_ID_OTESKO);
+        public static string REXX_ID_POK_INFO() => nameof(REXX_ID_POK_INFO);
+        public static string REXX_ID_POK_INOZEMEC() => nameof(REXX_ID_POK_INOZEMEC);
+        public static string REXX_ID_POK_KC() => nameof(REXX_ID_POK_KC);
+        public static string REXX_ID_POK_VIS() => nameof(REXX_ID_POK_VIS);
+        public static string REXX_ID_POK_VYKON() => nameof(REXX_ID_POK_VYKON);
+        public static string REXX_ID_POSADKA_DEL() => nameof(REXX_ID_POSADKA_DEL);
+        public static string REXX_ID_POSIGNUM() => nameof(REXX_ID_POSIGNUM);
+        public static string REXX_ID_POZNAMKA() => nameof(REXX_ID_POZNAMKA);
+        public static string REXX_ID_PROVEST() => nameof(REXX_ID_PROVEST);
+        public static string REXX_ID_PROVESTI() => nameof(REXX_ID_PROVESTI);
+        public static string REXX_ID_SET_POSADKA() => nameof(REXX_ID_SET_POSADKA);
+        public static string REXX_ID_TEL() => nameof(REXX_ID_TEL);
+        public static string REXX_ID_USEKF5() => nameof(REXX_ID_USEKF5);
+        public static string REXX_ID_UZAVRENO() => nameof(REXX_ID_UZAVRENO);
+        public static string REXX_ID_UZIVATEL() => nameof(REXX_ID_UZIVATEL);
+        public static string REXX_ID_VEHICLE() => nameof(REXX_ID_VEHICLE);
+        public static string REXX_ID_VUZOVA() => nameof(REXX_ID_VUZOVA);
+        public static string REXX_ID_ZALOZENO() => nameof(REXX_ID_ZALOZENO);
+        public static string REXX_LNG_CISLO_OP() => nameof(REXX_LNG_CISLO_OP);
+        public static string REXX_LNG_CISLO_ZP() => nameof(REXX_LNG_CISLO_ZP);
+        public static string REXX_LNG_DATUM_ZAVZ() => nameof(REXX_LNG_DATUM_ZAVZ);
+        public static string REXX_LNG_FIR_DATUM() => nameof(REXX_LNG_FIR_DATUM);
+        public static string REXX_LOG_COUNTRY() => nameof(REXX_LOG_COUNTRY);
+        public static string REXX_LOG_FIRST_PAGE() => nameof(REXX_LOG_FIRST_PAGE);
+        public static string REXX_LOG_KONTROLA() => nameof(REXX_LOG_KONTROLA);
+        public static string REXX_LOG_OTHERS() => nameof(REXX_LOG_OTHERS);
+        public static string REXX_LOG_RECORDS() => nameof(REXX_LOG_RECORDS);
+        public static string REXX_LOG_STATS() => nameof(REXX_LOG_STATS);
+        public static string REXX_MOZNOST_ODPUSTIT() => nameof(REXX_MOZNOST_ODPUSTIT);
+        public static string REXX_PRAVA_STRANA() => nameof(REXX_PRAVA_STRANA);
+        public static string REXX_PRIPAD() => nameof(REXX_PRIPAD);
+        public static string REXX_TEXT() => nameof(REXX_TEXT);
+        public static string REXX_TEXTBOX() => nameof(REXX_TEXTBOX);
+        public static string REXX_TEXTSEP() => nameof(REXX_TEXTSEP);
+        public static string REXX_TRUE() => nameof(REXX_TRUE);
+        public static string REXX_URL_HELP05() => nameof(REXX_URL_HELP05);
+        public static string REXX_URL_HELP06() => nameof(REXX_URL_HELP06);
+        public static string REXX_URL_HELP07() => nameof(REXX_URL_HELP07);
+        public static string REXX_URL_HELP08() => nameof(REXX_URL_HELP08);
+        public static string REXX_URL_HELP11() => nameof(REXX_URL_HELP11);
+        public static string REXX_VISIBLE() => nameof(REXX_VISIBLE);
+        public static string REXX_WORKGROUP() => nameof(REXX_WORKGROUP);
+        public static string REXX_XADDT_BARVA() => nameof(REXX_XADDT_BARVA);
+        public static string REXX_XADDT_HELP() => nameof(REXX_XADDT_HELP);
+        public static string REXX_XADDT_HELP2() => nameof(REXX_XADDT_HELP2);
+        public static string REXX_XADDT_MODEL() => nameof(REXX_XADDT_MODEL);
+        public static string REXX_XADDT_POJIST() => nameof(REXX_XADDT_POJIST);
+        public static string REXX_XADDT_TECHNICAK() => nameof(REXX_XADDT_TECHNICAK);
+        public static string REXX_XADDV_A() => nameof(REXX_XADDV_A);
+        public static string REXX_XADDV_ARM() => nameof(REXX_XADDV_ARM);
+        public static string REXX_XADDV_B() => nameof(REXX_XADDV_B);
+        public static string REXX_XADDV_BARVA() => nameof(REXX_XADDV_BARVA);
+        public static string REXX_XADDV_C() => nameof(REXX_XADDV_C);
+        public static string REXX_XADDV_CELOROCNI() => nameof(REXX_XADDV_CELOROCNI);
+        public static string REXX_XADDV_D() => nameof(REXX_XADDV_D);
+        public static string REXX_XADDV_D151() => nameof(REXX_XADDV_D151);
+        public static string REXX_XADDV_E() => nameof(REXX_XADDV_E);
+        public static string REXX_XADDV_F() => nameof(REXX_XADDV_F);
+        public static string REXX_XADDV_HELP() => nameof(REXX_XADDV_HELP);
+        public static string REXX_XADDV_K() => nameof(REXX_XADDV_K);
+        public static string REXX_XADDV_LETNI() => nameof(REXX_XADDV_LETNI);
+        public static string REXX_XADDV_M() => nameof(REXX_XADDV_M);
+        public static string REXX_XADDV_MODEL() => nameof(REXX_XADDV_MODEL);
+        public static string REXX_XADDV_O() => nameof(REXX_XADDV_O);
+        public static string REXX_XADDV_P() => nameof(REXX_XADDV_P);
+        public static string REXX_XADDV_POJIST() => nameof(REXX_XADDV_POJIST);
+        public static string REXX_XADDV_POMEROUZITI() => nameof(REXX_XADDV_POMEROUZITI);
+        public static string REXX_XADDV_R() => nameof(REXX_XADDV_R);
+        public static string REXX_XADDV_S() => nameof(REXX_XADDV_S);
+        public static string REXX_XADDV_SKLADYVOZU() => nameof(REXX_XADDV_SKLADYVOZU);
+        public static string REXX_XADDV_T() => nameof(REXX_XADDV_T);
+        public static string REXX_XADDV_TECHNICAK() => nameof(REXX_XADDV_TECHNICAK);
+        public static string REXX_XADDV_V() => nameof(REXX_XADDV_V);
+        public static string REXX_XADDV_X() => nameof(REXX_XADDV_X);
+        public static string REXX_XADDV_Z() => nameof(REXX_XADDV_Z);
+        public static string REXX_XADDV_ZIMNI() => nameof(REXX_XADDV_ZIMNI);
+        public static string REXX_XCOUNT_AUTOBUSOVA() => nameof(REXX_XCOUNT_AUTOBUSOVA);
+        public static string REXX_XCOUNT_AVS() => nameof(REXX_XCOUNT_AVS);
+        public static string REXX_XCOUNT_CEMO() => nameof(REXX_XCOUNT_CEMO);
+        public static string REXX_XCOUNT_CTYRI() => nameof(REXX_XCOUNT_CTYRI);
+        public static string REXX_XCOUNT_DES() => nameof(REXX_XCOUNT_DES);
+        public static string REXX_XCOUNT_DVE() => nameof(REXX_XCOUNT_DVE);
+        public static string REXX_XCOUNT_JEDNO() => nameof(REXX_XCOUNT_JEDNO);
+        public static string REXX_XCOUNT_KATEGE() => nameof(REXX_XCOUNT_KATEGE);
+        public static string REXX_XCOUNT_MEZINARODNI() => nameof(REXX_XCOUNT_MEZINARODNI);
+        public static string REXX_XCOUNT_NAKLADNI() => nameof(REXX_XCOUNT_NAKLADNI);
+        public static string REXX_XCOUNT_NAKODOVANI() => nameof(REXX_XCOUNT_NAKODOVANI);
+        public static string REXX_XCOUNT_NEM() => nameof(REXX_XCOUNT_NEM);
+        public static string REXX_XCOUNT_OSM() => nameof(REXX_XCOUNT_OSM);
+        public static string REXX_XCOUNT_OSTATNI() => nameof(REXX_XCOUNT_OSTATNI);
+        public static string REXX_XCOUNT_PET() => nameof(REXX_XCOUNT_PET);
+        public static string REXX_XCOUNT_SANYTARNI() => nameof(REXX_XCOUNT_SANYTARNI);
+        public static string REXX_XCOUNT_SEDM() => nameof(REXX_XCOUNT_SEDM);
+        public static string REXX_XCOUNT_SEST() => nameof(REXX_XCOUNT_SEST);
+        public static string REXX_XCOUNT_TRI() => nameof(REXX_XCOUNT_TRI);
+        public static string REXX_XCOUNT_TURIST() => nameof(REXX_XCOUNT_TURIST);
+        public static string REXX_XCOUNT_VAHA2() => nameof(REXX_XCOUNT_VAHA2);
+        public static string REXX_XCOUNT_VAHA3() => nameof(REXX_XCOUNT_VAHA3);
+        public static string REXX_XCOUNT_VAHAC() => nameof(REXX_XCOUNT_VAHAC);
+        public static string REXX_XCOUNT_VHDM() => nameof(REXX_XCOUNT_VHDM);
+        public static string REXX_XCOUNT_VNITROSTATNI() => nameof(REXX_XCOUNT_VNITROSTATNI);
+        public static string REXX_XCOUNT_VUZOVA() => nameof(REXX_XCOUNT_VUZOVA);
+        public static string REXX_XERR_AUTOBUSOVA() => nameof(REXX_XERR_AUTOBUSOVA);
+        public static string REXX_XERR_AVS() => nameof(REXX_XERR_AVS);
+        public static string REXX_XERR_CEMO() => nameof(REXX_XERR_CEMO);
+        public static string REXX_XERR_HELP() => nameof(REXX_XERR_HELP);
+        public static string REXX_XERR_KATEGE() => nameof(REXX_XERR_KATEGE);
+        public static string REXX_XERR_MEZINARODNI() => nameof(REXX_XERR_MEZINARODNI);
+        public static string REXX_XERR_NAKLADNI() => nameof(REXX_XERR_NAKLADNI);
+        public static string REXX_XERR_NAKODOVANI() => nameof(REXX_XERR_NAKODOVANI);
+        public static string REXX_XERR_OSTATNI() => nameof(REXX_XERR_OSTATNI);
+        public static string REXX_XERR_PRIVESY() => nameof(REXX_XERR_PRIVESY);
+        public static string REXX_XERR_RIDICI() => nameof(REXX_XERR_RIDICI);
+        public static string REXX_XERR_SANYTARNI() => nameof(REXX_XERR_SANYTARNI);
+        public static string REXX_XERR_TURIST() => nameof(REXX_XERR_TURIST);
+        public static string REXX_XERR_VAHA2() => nameof(REXX_XERR_VAHA2);
+        public static string REXX_XERR_VHDM() => nameof(REXX_XERR_VHDM);
+        public static string REXX_XERR_VNITROSTATNI() => nameof(REXX_XERR_VNITROSTATNI);
+        public static string REXX_XERR_VOZIDLA() => nameof(REXX_XERR_VOZIDLA);
+        public static string REXX_XERR_VUZOVA() => nameof(REXX_XERR_VUZOVA);
+        public static string REXX_XRAZITKO() => nameof(REXX_XRAZITKO);
+        public static string REXX_ZALOZENO() => nameof(REXX_ZALOZENO);
+        public static string SEAL => nameof(SEAL);
+        public static string SEND => nameof(SEND);
+        public static string SHEETSTAVENI => nameof(SHEETSTAVENI);
+        public static string TREE_LOCK => nameof(TREE_LOCK);
+        public static string TSK => nameof(TSK);
+        public static string XDATE() => nameof(XDATE);
+        public static string XTIME() => nameof(XTIME);
+    }
+    internal static partial class Report
+    {
+        internal static partial class ButtonName
+        {
+            public static string Selected() => nameof(Selected);
+        }
+    }
+    internal static partial class Report
+    {
+        internal static partial class GroupName
+        {
+            public static string Selected() => nameof(Selected);
+            public static string Unselected() => nameof(Unselected);
+        }
+    }
+    internal static partial class Report
+    {
+        internal static partial class NS
+        {
+            public static string Cancel() => nameof(Cancel);
+            public static string Car() => nameof(Car);
+            public static string CarCET() => nameof(CarCET);
+            public static string Cars() => nameof(Cars);
+            public static string Celkem() => nameof(Celkem);
+            public static string DrCET() => nameof(DrCET);
+            public static string DrivCET() => nameof(DrivCET);
+            public static string Err() => nameof(Err);
+            public static string KontrolaRidici() => nameof(KontrolaRidici);
+            public static string Mass() => nameof(Mass);
+            public static string Navigate7() => nameof(Navigate7);
+            public static string Navigate8() => nameof(Navigate8);
+            public static string Nothing() => nameof(Nothing);
+            public static string OrgUnitsCalendar() => nameof(OrgUnitsCalendar);
+            public static string STK() => nameof(STK);
+            public static string Summary() => nameof(Summary);
+            public static string TIMESPAN() => nameof(TIMESPAN);
+            public static string TimeSpan() => nameof(TimeSpan);
+        }
+    }
+    internal static partial class Report
+    {
+        internal static partial class Sheet
+        {
+            public static string CATEGORY => nameof(CATEGORY);
+            public static string CHECkREGISTER => nameof(CHECkREGISTER);
+            public static string STAT => nameof(STAT);
+            public static string TYP => nameof(TYP);
+            public static string ZMENAFORMATU => nameof(ZMENAFORMATU);
+            public static string ZNACKA => nameof(ZNACKA);
+        }
+    }
+    internal static partial class Report
+    {
+        internal static partial class Table
+        {
+            public static string PR => nameof(PR);
+            public static string TRANSPORT_LICENSE => nameof(TRANSPORT_LICENSE);
+            public static string VIN => nameof(VIN);
+        }
     }
     internal static partial class ReportDef
     {
@@ -10517,6 +11557,59 @@ namespace lornerex.Welmerio.Reports
         public static byte[] r915CEL1 => null;
         public static byte[] r995KEU() => null;
     }
+    internal static partial class ReportText
+    {
+        public static string BlockFoot() => nameof(BlockFoot);
+        public static string BlockHead() => nameof(BlockHead);
+        public static string BlockRow() => nameof(BlockRow);
+        public static string FieldCard() => nameof(FieldCard);
+        public static string FieldDevice() => nameof(FieldDevice);
+        public static string FieldDriver() => nameof(FieldDriver);
+        public static string FieldFrom() => nameof(FieldFrom);
+        public static string FieldNadcas() => nameof(FieldNadcas);
+        public static string FieldNed() => nameof(FieldNed);
+        public static string FieldOpl() => nameof(FieldOpl);
+        public static string FieldPrestavka() => nameof(FieldPrestavka);
+        public static string FieldSob() => nameof(FieldSob);
+        public static string FieldSumTp() => nameof(FieldSumTp);
+        public static string FieldTo() => nameof(FieldTo);
+        public static string FieldUser() => nameof(FieldUser);
+        public static string FieldWePrestavka() => nameof(FieldWePrestavka);
+        public static string Help1() => nameof(Help1);
+        public static string Help2() => nameof(Help2);
+        public static string ImageStamp() => nameof(ImageStamp);
+        public static string ItemHelp1() => nameof(ItemHelp1);
+        public static string ItemHelp2() => nameof(ItemHelp2);
+        public static string ItemNote() => nameof(ItemNote);
+        public static string ItemSettings() => nameof(ItemSettings);
+        public static string KeyCategory() => nameof(KeyCategory);
+        public static string KeyNadcas() => nameof(KeyNadcas);
+        public static string KeyOpl() => nameof(KeyOpl);
+        public static string KeyPrestavka() => nameof(KeyPrestavka);
+        public static string NormNight() => nameof(NormNight);
+        public static string NormNoneNight() => nameof(NormNoneNight);
+        public static string NormNoneWork() => nameof(NormNoneWork);
+        public static string NormWork() => nameof(NormWork);
+        public static string PrefixBreak() => nameof(PrefixBreak);
+        public static string PrefixNight() => nameof(PrefixNight);
+        public static string PrefixShift() => nameof(PrefixShift);
+        public static string Prepare() => nameof(Prepare);
+        public static string PropBackColor() => nameof(PropBackColor);
+        public static string PropStyle() => nameof(PropStyle);
+        public static string PropText() => nameof(PropText);
+        public static string ReportId() => nameof(ReportId);
+        public static string Setting1() => nameof(Setting1);
+        public static string Setting2() => nameof(Setting2);
+        public static string Setting3() => nameof(Setting3);
+        public static string Setting4() => nameof(Setting4);
+        public static string SplitToList() => nameof(SplitToList);
+        public static string StyleBold() => nameof(StyleBold);
+        public static string SuffixFrom() => nameof(SuffixFrom);
+        public static string SuffixTo() => nameof(SuffixTo);
+        public static string TimeFormat() => nameof(TimeFormat);
+        public static string WorkGroup() => nameof(WorkGroup);
+        public static string XLen() => nameof(XLen);
+    }
     internal static partial class ReportTexts
     {
         public static string AccelTabName() => nameof(AccelTabName);
@@ -11095,6 +12188,210 @@ namespace lornerex.Welmerio.Reports
         public static System.Drawing.Image NEWBLUNK16to24_16c => null;
         public static byte[] report => null;
     }
+    internal static partial class Resources
+    {
+        public static string AD => nameof(AD);
+        public static string CK => nameof(CK);
+        public static string GetImage() => nameof(GetImage);
+        public static string ICO032 => nameof(ICO032);
+        public static string IconGraphDownScaleChoice => nameof(IconGraphDownScaleChoice);
+        public static string ItemTemplateFB => nameof(ItemTemplateFB);
+        public static string KmOdm1 => nameof(KmOdm1);
+        public static string MAIN_EX => nameof(MAIN_EX);
+        public static string MiniOK => nameof(MiniOK);
+        public static string Office_Log_Mini => nameof(Office_Log_Mini);
+        public static string Peripherie_O2_PCS_PC10152519 => nameof(Peripherie_O2_PCS_PC10152519);
+        public static string RPT1006OZNTSK => nameof(RPT1006OZNTSK);
+        public static string Rep049_StateBorder => nameof(Rep049_StateBorder);
+        public static string Rep050_DUseCarForeign => nameof(Rep050_DUseCarForeign);
+        public static string Report902ADR_defx() => nameof(Report902ADR_defx);
+        public static string SPKONTROLAIP_772 => nameof(SPKONTROLAIP_772);
+        public static string User => nameof(User);
+        public static string XNOIMG => nameof(XNOIMG);
+        public static string XXNOIMG => nameof(XXNOIMG);
+        public static string Zadost => nameof(Zadost);
+        public static string _00214_16x16 => nameof(_00214_16x16);
+        public static string _00538_64x64 => nameof(_00538_64x64);
+        public static string _02_XXK_01p_png() => nameof(_02_XXK_01p_png);
+        public static string abd7fd9c0a7e9a87e4813038ebb88efc() => nameof(abd7fd9c0a7e9a87e4813038ebb88efc);
+        public static string bbe_BT_32 => nameof(bbe_BT_32);
+        public static string bbmlogos => nameof(bbmlogos);
+        public static string bd81d0b3300a168415b90ea567f1583a() => nameof(bd81d0b3300a168415b90ea567f1583a);
+        public static string big_trips => nameof(big_trips);
+        public static string bitmap_logo_welmerio => nameof(bitmap_logo_welmerio);
+        public static string c6d67786b0bb23740ac848adf4cf7362() => nameof(c6d67786b0bb23740ac848adf4cf7362);
+        public static string control => nameof(control);
+        public static string day => nameof(day);
+        public static string digitach => nameof(digitach);
+        public static string e9729d3f18ee28ace6da83358f2bb34b() => nameof(e9729d3f18ee28ace6da83358f2bb34b);
+        public static string f4a1b02503cfe426fe2888eda6c08f66() => nameof(f4a1b02503cfe426fe2888eda6c08f66);
+        public static string f518cc0a858e9413474c54ec39a2dd9e() => nameof(f518cc0a858e9413474c54ec39a2dd9e);
+        public static string f661ba69605eab42d0d2d50c800d95b5() => nameof(f661ba69605eab42d0d2d50c800d95b5);
+        public static string fact_zak => nameof(fact_zak);
+        public static string iXXX => nameof(iXXX);
+        public static string imgReport_043_cizinec_jizda => nameof(imgReport_043_cizinec_jizda);
+        public static string imgReport_049_statni_hranice => nameof(imgReport_049_statni_hranice);
+        public static string infoicon => nameof(infoicon);
+        public static string lekinfo => nameof(lekinfo);
+        public static string lekprohlidka_page => nameof(lekprohlidka_page);
+        public static string logo => nameof(logo);
+        public static string logo_report => nameof(logo_report);
+        public static string no => nameof(no);
+        public static string ok => nameof(ok);
+        public static string q => nameof(q);
+        public static string r => nameof(r);
+        public static string r006 => nameof(r006);
+        public static string r026AllPDWPDetail => nameof(r026AllPDWPDetail);
+        public static string r028DriverUseCar => nameof(r028DriverUseCar);
+        public static string r028_m => nameof(r028_m);
+        public static string r028_o => nameof(r028_o);
+        public static string r1008POLSODT => nameof(r1008POLSODT);
+        public static string r1014BAILInfo => nameof(r1014BAILInfo);
+        public static string r1015BAIL1397info => nameof(r1015BAIL1397info);
+        public static string r1026OZNBESIP => nameof(r1026OZNBESIP);
+        public static string r1027ZabrJizTP => nameof(r1027ZabrJizTP);
+        public static string r1051StateBorder => nameof(r1051StateBorder);
+        public static string r108StateBorder => nameof(r108StateBorder);
+        public static string r2XXXatpozej => nameof(r2XXXatpozej);
+        public static string r770IPSVK => nameof(r770IPSVK);
+        public static string r771_IPSVKREPEU => nameof(r771_IPSVKREPEU);
+        public static string r911DrzNE() => nameof(r911DrzNE);
+        public static string r919_POR_rpt => nameof(r919_POR_rpt);
+        public static string r919imageD_rpt => nameof(r919imageD_rpt);
+        public static string r922keuhp => nameof(r922keuhp);
+        public static string r941DataLoad => nameof(r941DataLoad);
+        public static string r961POLCB_Get_CZ() => nameof(r961POLCB_Get_CZ);
+        public static string r986BAILT => nameof(r986BAILT);
+        public static string r988OZNN => nameof(r988OZNN);
+        public static string r9XX() => nameof(r9XX);
+        public static string report4 => nameof(report4);
+        public static string report58 => nameof(report58);
+        public static string reportE => nameof(reportE);
+        public static string reportEU_LOGO => nameof(reportEU_LOGO);
+        public static string reportE_LOGO => nameof(reportE_LOGO);
+        public static string report_empty => nameof(report_empty);
+        public static string reports => nameof(reports);
+        public static string t008_r005_ozn_25 => nameof(t008_r005_ozn_25);
+        public static string xcheck() => nameof(xcheck);
+        public static string yes => nameof(yes);
+        public static string zakazky => nameof(zakazky);
+    }
+    internal static partial class Resources
+    {
+        internal static partial class Calc
+        {
+            public static string Combine() => nameof(Combine);
+            public static string DayInterval() => nameof(DayInterval);
+            public static string FementovackaText() => nameof(FementovackaText);
+            public static string Hours() => nameof(Hours);
+            public static string NoNormText() => nameof(NoNormText);
+            public static string SumC() => nameof(SumC);
+            public static string SumN() => nameof(SumN);
+            public static string SumV() => nameof(SumV);
+        }
+    }
+    internal static partial class Resources
+    {
+        internal static partial class Dates
+        {
+            public static string NormIntervalAt() => nameof(NormIntervalAt);
+        }
+    }
+    internal static partial class Resources
+    {
+        internal static partial class IN1
+        {
+            public static string report_police_png => nameof(report_police_png);
+        }
+    }
+    internal static partial class Resources
+    {
+        internal static partial class IRevis
+        {
+            public static string Logo21 => nameof(Logo21);
+        }
+    }
+    internal static partial class Resources
+    {
+        internal static partial class Report
+        {
+            public static string X901POL_xml => nameof(X901POL_xml);
+        }
+    }
+    internal static partial class Resources
+    {
+        internal static partial class Reports
+        {
+            public static string CarUse => nameof(CarUse);
+        }
+    }
+    internal static partial class Resources
+    {
+        internal static partial class Resource
+        {
+            public static string r900 => nameof(r900);
+        }
+    }
+    internal static partial class Resources
+    {
+        internal static partial class SPRITES
+        {
+            public static string right_arrow_png => nameof(right_arrow_png);
+        }
+    }
+    internal static partial class Resources
+    {
+        internal static partial class Templates
+        {
+            public static string r005DriverRide1() => nameof(r005DriverRide1);
+        }
+    }
+    internal static partial class Resources
+    {
+        internal static partial class _135
+        {
+            public static string GetImage() => nameof(GetImage);
+        }
+    }
+    internal static partial class Resources
+    {
+        internal static partial class bb
+        {
+            public static string Signature() => nameof(Signature);
+            public static string factory() => nameof(factory);
+        }
+    }
+    internal static partial class Resources
+    {
+        internal static partial class bbResBmp
+        {
+            public static string _bbRS1() => nameof(_bbRS1);
+        }
+    }
+    internal static partial class Resources
+    {
+        internal static partial class pic
+        {
+            public static string JJ => nameof(JJ);
+            public static string LogoBB => nameof(LogoBB);
+        }
+    }
+    internal static partial class Resources
+    {
+        internal static partial class puma
+        {
+            public static string r922keuhp64 => nameof(r922keuhp64);
+        }
+    }
+    internal static partial class Resources
+    {
+        internal static partial class res
+        {
+            public static string r963PDWeekEngine => nameof(r963PDWeekEngine);
+            public static string r963PDWeekabsents => nameof(r963PDWeekabsents);
+            public static string r964CarSpecificConditionEngine => nameof(r964CarSpecificConditionEngine);
+        }
+    }
     internal static partial class Response
     {
         public static System.Drawing.Image PDF_ICON_BLACK => null;
@@ -11127,6 +12424,60 @@ namespace lornerex.Welmerio.Reports
     internal static partial class STATE_SZZ
     {
         public static string AVAILABLE => nameof(AVAILABLE);
+    }
+    internal static partial class STR
+    {
+        public static string CAR_UNKNOWN => nameof(CAR_UNKNOWN);
+        public static string IDReport1030StateTrip => nameof(IDReport1030StateTrip);
+        public static string IDReport1031IPSVKRegerr => nameof(IDReport1031IPSVKRegerr);
+        public static string IDstatUnknow => nameof(IDstatUnknow);
+        public static string ItemDISABLED => nameof(ItemDISABLED);
+        public static string ItemFOOTER => nameof(ItemFOOTER);
+        public static string ItemHEADER => nameof(ItemHEADER);
+        public static string ItemRECORD => nameof(ItemRECORD);
+        public static string ItemRIDIC => nameof(ItemRIDIC);
+        public static string ItemTEXT => nameof(ItemTEXT);
+        public static string ItemTEXTCLR => nameof(ItemTEXTCLR);
+        public static string LanguageEnglish => nameof(LanguageEnglish);
+        public static string Merge() => nameof(Merge);
+        public static string PDSTATUS_NORMAL => nameof(PDSTATUS_NORMAL);
+        public static string RepStr_TableAdress => nameof(RepStr_TableAdress);
+        public static string RepStr_TableCiselOP => nameof(RepStr_TableCiselOP);
+        public static string RepStr_TableDatNar => nameof(RepStr_TableDatNar);
+        public static string RepStr_TableState => nameof(RepStr_TableState);
+        public static string ReportCAR => nameof(ReportCAR);
+        public static string ReportCISLOKARTY => nameof(ReportCISLOKARTY);
+        public static string ReportConstaCK => nameof(ReportConstaCK);
+        public static string ReportDATETIMEDO => nameof(ReportDATETIMEDO);
+        public static string ReportDATETIMEOD => nameof(ReportDATETIMEOD);
+        public static string ReportDURATION => nameof(ReportDURATION);
+        public static string ReportFINE => nameof(ReportFINE);
+        public static string ReportNAME => nameof(ReportNAME);
+        public static string ReportPLACE => nameof(ReportPLACE);
+        public static string ReportSTATE => nameof(ReportSTATE);
+        public static string ReportSTR_CISELREGNONC => nameof(ReportSTR_CISELREGNONC);
+        public static string ReportSTR_CISELSUBJ => nameof(ReportSTR_CISELSUBJ);
+        public static string ReportSTR_DATUM => nameof(ReportSTR_DATUM);
+        public static string ReportSTR_DriverNotPrinted => nameof(ReportSTR_DriverNotPrinted);
+        public static string ReportSTR_IDENTITY_CARD => nameof(ReportSTR_IDENTITY_CARD);
+        public static string ReportSTR_IDENTITY_NAME => nameof(ReportSTR_IDENTITY_NAME);
+        public static string ReportSTR_IDENTITY_PHONE => nameof(ReportSTR_IDENTITY_PHONE);
+        public static string ReportSTR_LAWPOINT => nameof(ReportSTR_LAWPOINT);
+        public static string ReportSTR_LAWSEL => nameof(ReportSTR_LAWSEL);
+        public static string ReportSTR_MessNotPrinted => nameof(ReportSTR_MessNotPrinted);
+        public static string ReportSTR_PLACE => nameof(ReportSTR_PLACE);
+        public static string ReportSTR_RiderIsVisibleManager => nameof(ReportSTR_RiderIsVisibleManager);
+        public static string ReportSTR_TXT1 => nameof(ReportSTR_TXT1);
+        public static string ReportSTR_TXT4 => nameof(ReportSTR_TXT4);
+        public static string ReportSTR_TXTINIT => nameof(ReportSTR_TXTINIT);
+        public static string ReportSTR_TickPause => nameof(ReportSTR_TickPause);
+        public static string ReportSTR_TickPauseChecked => nameof(ReportSTR_TickPauseChecked);
+        public static string ReportSTR_TickPauseUnChecked => nameof(ReportSTR_TickPauseUnChecked);
+        public static string Split() => nameof(Split);
+        public static string TIMEFORMAT_NOSEC => nameof(TIMEFORMAT_NOSEC);
+        public static string TRENNER => nameof(TRENNER);
+        public static string VALUETRUE => nameof(VALUETRUE);
+        public static string WorkGroupWELMERIO => nameof(WorkGroupWELMERIO);
     }
     internal static partial class STRS
     {
@@ -11860,6 +13211,264 @@ namespace lornerex.Welmerio.Reports
         public static string PermitGroupResPrace => nameof(PermitGroupResPrace);
         public static string Separator => nameof(Separator);
         public static string UserErrSuffix => nameof(UserErrSuffix);
+    }
+    internal static partial class Texts
+    {
+        public static string ActivityType1() => nameof(ActivityType1);
+        public static string ActivityType2() => nameof(ActivityType2);
+        public static string ActivityType3() => nameof(ActivityType3);
+        public static string Ano => nameof(Ano);
+        public static string BlockActivity() => nameof(BlockActivity);
+        public static string BlockCard() => nameof(BlockCard);
+        public static string BlockDay() => nameof(BlockDay);
+        public static string BlockDocumentInterval() => nameof(BlockDocumentInterval);
+        public static string BlockDocumentOpen() => nameof(BlockDocumentOpen);
+        public static string BlockDocumentPoint() => nameof(BlockDocumentPoint);
+        public static string BlockHeader() => nameof(BlockHeader);
+        public static string BlockParams() => nameof(BlockParams);
+        public static string BlockTableHeader() => nameof(BlockTableHeader);
+        public static string BlockType1() => nameof(BlockType1);
+        public static string BlockType2() => nameof(BlockType2);
+        public static string EmptyValue() => nameof(EmptyValue);
+        public static string FieldActivity() => nameof(FieldActivity);
+        public static string FieldActivityIcon() => nameof(FieldActivityIcon);
+        public static string FieldActivityVehicle() => nameof(FieldActivityVehicle);
+        public static string FieldCard() => nameof(FieldCard);
+        public static string FieldCardActivity() => nameof(FieldCardActivity);
+        public static string FieldCardActivityIcon() => nameof(FieldCardActivityIcon);
+        public static string FieldCardCrewIcon() => nameof(FieldCardCrewIcon);
+        public static string FieldCardEnd() => nameof(FieldCardEnd);
+        public static string FieldCardLength() => nameof(FieldCardLength);
+        public static string FieldCardStart() => nameof(FieldCardStart);
+        public static string FieldCardTime() => nameof(FieldCardTime);
+        public static string FieldCrewIcon() => nameof(FieldCrewIcon);
+        public static string FieldDate() => nameof(FieldDate);
+        public static string FieldDay() => nameof(FieldDay);
+        public static string FieldDocumentFrom() => nameof(FieldDocumentFrom);
+        public static string FieldDocumentTo() => nameof(FieldDocumentTo);
+        public static string FieldDriver() => nameof(FieldDriver);
+        public static string FieldEnd() => nameof(FieldEnd);
+        public static string FieldLength() => nameof(FieldLength);
+        public static string FieldMessageText() => nameof(FieldMessageText);
+        public static string FieldMessages() => nameof(FieldMessages);
+        public static string FieldOdometer() => nameof(FieldOdometer);
+        public static string FieldPrint() => nameof(FieldPrint);
+        public static string FieldResult() => nameof(FieldResult);
+        public static string FieldStart() => nameof(FieldStart);
+        public static string FieldTimeZone() => nameof(FieldTimeZone);
+        public static string FieldType() => nameof(FieldType);
+        public static string FieldVehicle() => nameof(FieldVehicle);
+        public static string FieldWarnings() => nameof(FieldWarnings);
+        public static string FormatDate() => nameof(FormatDate);
+        public static string FormatTime() => nameof(FormatTime);
+        public static string IconKey01() => nameof(IconKey01);
+        public static string IconKey02() => nameof(IconKey02);
+        public static string IconKey03() => nameof(IconKey03);
+        public static string IconKey09() => nameof(IconKey09);
+        public static string IconKey10() => nameof(IconKey10);
+        public static string IconKey11() => nameof(IconKey11);
+        public static string IconKey12() => nameof(IconKey12);
+        public static string IconKey13() => nameof(IconKey13);
+        public static string IconKey14() => nameof(IconKey14);
+        public static string IconKey15() => nameof(IconKey15);
+        public static string IconKey16() => nameof(IconKey16);
+        public static string IconKey17() => nameof(IconKey17);
+        public static string IconKey18() => nameof(IconKey18);
+        public static string IconKey19() => nameof(IconKey19);
+        public static string IconManual() => nameof(IconManual);
+        public static string IconWarning() => nameof(IconWarning);
+        public static string ItemDriver() => nameof(ItemDriver);
+        public static string KmSuffix() => nameof(KmSuffix);
+        public static string Messages() => nameof(Messages);
+        public static string MsgAt() => nameof(MsgAt);
+        public static string MsgEnd() => nameof(MsgEnd);
+        public static string MsgFrom() => nameof(MsgFrom);
+        public static string MsgLaw() => nameof(MsgLaw);
+        public static string MsgTo() => nameof(MsgTo);
+        public static string NoValue() => nameof(NoValue);
+        public static string Norm() => nameof(Norm);
+        public static string NormGroup() => nameof(NormGroup);
+        public static string ParamUtc() => nameof(ParamUtc);
+        public static string PropBackColor() => nameof(PropBackColor);
+        public static string PropImage() => nameof(PropImage);
+        public static string PropText() => nameof(PropText);
+        public static string ReportId() => nameof(ReportId);
+        public static string SourceCard() => nameof(SourceCard);
+        public static string SourceDatabase() => nameof(SourceDatabase);
+        public static string TypeEject() => nameof(TypeEject);
+        public static string TypeInsert() => nameof(TypeInsert);
+        public static string TypeInsertCrew() => nameof(TypeInsertCrew);
+        public static string ValueOn() => nameof(ValueOn);
+        public static string Warnings() => nameof(Warnings);
+        public static string WorkGroup1() => nameof(WorkGroup1);
+        public static string WorkGroup2() => nameof(WorkGroup2);
+        public static string WorkGroup3() => nameof(WorkGroup3);
+        public static string bgRun => nameof(bgRun);
+        public static string bs_r403 => nameof(bs_r403);
+        public static string digitach => nameof(digitach);
+        public static string evCloseTag => nameof(evCloseTag);
+        public static string grBlok => nameof(grBlok);
+        public static string grItem => nameof(grItem);
+        public static string grSeries => nameof(grSeries);
+        public static string gr_name => nameof(gr_name);
+        public static string idCasa => nameof(idCasa);
+        public static string idCasb => nameof(idCasb);
+        public static string idDoba => nameof(idDoba);
+        public static string idHeader_I => nameof(idHeader_I);
+        public static string idHeader_II => nameof(idHeader_II);
+        public static string idReg => nameof(idReg);
+        public static string idTyp => nameof(idTyp);
+        public static string itFrmText => nameof(itFrmText);
+        public static string itHeadCJ => nameof(itHeadCJ);
+        public static string itLog01 => nameof(itLog01);
+        public static string itLogCard => nameof(itLogCard);
+        public static string itLogDayDO => nameof(itLogDayDO);
+        public static string itLogDayDT => nameof(itLogDayDT);
+        public static string itLogF11c => nameof(itLogF11c);
+        public static string itLogF12c => nameof(itLogF12c);
+        public static string itLogF22 => nameof(itLogF22);
+        public static string itLogF23 => nameof(itLogF23);
+        public static string itLogF24 => nameof(itLogF24);
+        public static string itLogGov => nameof(itLogGov);
+        public static string itLogMOP => nameof(itLogMOP);
+        public static string itLogVY => nameof(itLogVY);
+        public static string itLogZC => nameof(itLogZC);
+        public static string itLogrch => nameof(itLogrch);
+        public static string itLogror => nameof(itLogror);
+        public static string itRidic => nameof(itRidic);
+        public static string itTimeZone => nameof(itTimeZone);
+        public static string it_Cas => nameof(it_Cas);
+        public static string it_Reg => nameof(it_Reg);
+        public static string it_Stat => nameof(it_Stat);
+        public static string it_Typ => nameof(it_Typ);
+        public static string itdebug => nameof(itdebug);
+        public static string itnazev => nameof(itnazev);
+        public static string itstep => nameof(itstep);
+        public static string lbFault => nameof(lbFault);
+        public static string pImgTachograf => nameof(pImgTachograf);
+        public static string pRun => nameof(pRun);
+        public static string r942 => nameof(r942);
+        public static string r943 => nameof(r943);
+        public static string r944 => nameof(r944);
+        public static string rRidic => nameof(rRidic);
+        public static string rUTC => nameof(rUTC);
+        public static string s2points => nameof(s2points);
+        public static string s_weBT => nameof(s_weBT);
+        public static string s_weVU => nameof(s_weVU);
+        public static string sahead => nameof(sahead);
+        public static string sdHeader_I => nameof(sdHeader_I);
+        public static string sdHeader_II => nameof(sdHeader_II);
+        public static string sdebug => nameof(sdebug);
+        public static string sdyes => nameof(sdyes);
+        public static string sfoot => nameof(sfoot);
+        public static string slzF => nameof(slzF);
+        public static string slzT => nameof(slzT);
+        public static string spBe => nameof(spBe);
+        public static string spEn => nameof(spEn);
+        public static string sthead => nameof(sthead);
+        public static string strKontrola => nameof(strKontrola);
+        public static string strZadatel => nameof(strZadatel);
+        public static string strZadatelCancel => nameof(strZadatelCancel);
+        public static string strZadatelEdit => nameof(strZadatelEdit);
+        public static string txlFormText => nameof(txlFormText);
+        public static string unrow => nameof(unrow);
+    }
+    internal static partial class Texts
+    {
+        internal static partial class Keys
+        {
+            public static string Activity1() => nameof(Activity1);
+            public static string Activity2() => nameof(Activity2);
+            public static string Activity3() => nameof(Activity3);
+            public static string ActivityFilter() => nameof(ActivityFilter);
+            public static string AvgSpeed() => nameof(AvgSpeed);
+            public static string AvgSpeedOver() => nameof(AvgSpeedOver);
+            public static string BlockDay() => nameof(BlockDay);
+            public static string BlockEvent() => nameof(BlockEvent);
+            public static string BlockEventsHeader() => nameof(BlockEventsHeader);
+            public static string BlockHeader() => nameof(BlockHeader);
+            public static string BlockNorm() => nameof(BlockNorm);
+            public static string BlockOverspeed() => nameof(BlockOverspeed);
+            public static string BlockOverspeedFooter() => nameof(BlockOverspeedFooter);
+            public static string BlockOverspeedHeader() => nameof(BlockOverspeedHeader);
+            public static string BlockOverspeedReason() => nameof(BlockOverspeedReason);
+            public static string BlockSummary() => nameof(BlockSummary);
+            public static string CardNumber() => nameof(CardNumber);
+            public static string Cause() => nameof(Cause);
+            public static string CodriverEnd() => nameof(CodriverEnd);
+            public static string CodriverStart() => nameof(CodriverStart);
+            public static string Color() => nameof(Color);
+            public static string Creator() => nameof(Creator);
+            public static string Date() => nameof(Date);
+            public static string DateTimeFormat() => nameof(DateTimeFormat);
+            public static string DayActivity1() => nameof(DayActivity1);
+            public static string DayActivity2() => nameof(DayActivity2);
+            public static string DayActivity3() => nameof(DayActivity3);
+            public static string DayDocument1() => nameof(DayDocument1);
+            public static string DayDocument2() => nameof(DayDocument2);
+            public static string DayExtra() => nameof(DayExtra);
+            public static string DayName() => nameof(DayName);
+            public static string DayShift() => nameof(DayShift);
+            public static string DayTotal() => nameof(DayTotal);
+            public static string DefaultShiftNorm() => nameof(DefaultShiftNorm);
+            public static string DefaultWorkNorm() => nameof(DefaultWorkNorm);
+            public static string Description() => nameof(Description);
+            public static string Distance() => nameof(Distance);
+            public static string DocumentType1() => nameof(DocumentType1);
+            public static string DocumentType2() => nameof(DocumentType2);
+            public static string DriverEnd() => nameof(DriverEnd);
+            public static string DriverName() => nameof(DriverName);
+            public static string DriverStart() => nameof(DriverStart);
+            public static string Duration() => nameof(Duration);
+            public static string EventEnd() => nameof(EventEnd);
+            public static string EventStart() => nameof(EventStart);
+            public static string FirmName() => nameof(FirmName);
+            public static string HelpItem1() => nameof(HelpItem1);
+            public static string HelpItem2() => nameof(HelpItem2);
+            public static string HelpTopic1() => nameof(HelpTopic1);
+            public static string HelpTopic2() => nameof(HelpTopic2);
+            public static string HighlightStyle() => nameof(HighlightStyle);
+            public static string ImageName() => nameof(ImageName);
+            public static string Interval() => nameof(Interval);
+            public static string MaxSpeed() => nameof(MaxSpeed);
+            public static string NightShiftEnd() => nameof(NightShiftEnd);
+            public static string NightShiftStart() => nameof(NightShiftStart);
+            public static string NoShiftNorm() => nameof(NoShiftNorm);
+            public static string NoWorkNorm() => nameof(NoWorkNorm);
+            public static string NormKindShift() => nameof(NormKindShift);
+            public static string NormKindWork() => nameof(NormKindWork);
+            public static string NormSetting1() => nameof(NormSetting1);
+            public static string NormSetting2() => nameof(NormSetting2);
+            public static string NormSetting3() => nameof(NormSetting3);
+            public static string NormSetting4() => nameof(NormSetting4);
+            public static string NormSettings() => nameof(NormSettings);
+            public static string NumberFormat() => nameof(NumberFormat);
+            public static string OverspeedType() => nameof(OverspeedType);
+            public static string ReportId() => nameof(ReportId);
+            public static string ShiftActivity() => nameof(ShiftActivity);
+            public static string ShiftNorm() => nameof(ShiftNorm);
+            public static string ShowEmptyDays() => nameof(ShowEmptyDays);
+            public static string ShowEvents() => nameof(ShowEvents);
+            public static string ShowOverspeed() => nameof(ShowOverspeed);
+            public static string Space() => nameof(Space);
+            public static string Style() => nameof(Style);
+            public static string SumActivity1() => nameof(SumActivity1);
+            public static string SumActivity2() => nameof(SumActivity2);
+            public static string SumActivity3() => nameof(SumActivity3);
+            public static string SumDocument1() => nameof(SumDocument1);
+            public static string SumDocument2() => nameof(SumDocument2);
+            public static string SumExtra() => nameof(SumExtra);
+            public static string SumHoliday() => nameof(SumHoliday);
+            public static string SumShift() => nameof(SumShift);
+            public static string SumTotal() => nameof(SumTotal);
+            public static string SumWeekend() => nameof(SumWeekend);
+            public static string SummaryLabel() => nameof(SummaryLabel);
+            public static string Text() => nameof(Text);
+            public static string TimeFormat() => nameof(TimeFormat);
+            public static string TimeSeparator() => nameof(TimeSeparator);
+            public static string Vehicle() => nameof(Vehicle);
+            public static string WorkNorm() => nameof(WorkNorm);
+        }
     }
     internal static partial class Theme
     {
@@ -16238,6 +17847,198 @@ namespace lornerex.Welmerio.Reports
             public static string LocalNowTimems() => nameof(LocalNowTimems);
         }
     }
+    internal static partial class c
+    {
+        public static string ACDATA => nameof(ACDATA);
+        public static string ACDATARID => nameof(ACDATARID);
+        public static string CLOSESECT => nameof(CLOSESECT);
+        public static string CZ_LANGUAGE => nameof(CZ_LANGUAGE);
+        public static string DOPRAVOST => nameof(DOPRAVOST);
+        public static string DOPRAVPROSTNAZEV => nameof(DOPRAVPROSTNAZEV);
+        public static string DOPRAVPROSTNAZEV1 => nameof(DOPRAVPROSTNAZEV1);
+        public static string DopVnitroMezi => nameof(DopVnitroMezi);
+        public static string INICIALIZATION => nameof(INICIALIZATION);
+        public static string INITTEXT => nameof(INITTEXT);
+        public static string PARFIRMA1 => nameof(PARFIRMA1);
+        public static string PARFIRMA2 => nameof(PARFIRMA2);
+        public static string PARFIRMA3 => nameof(PARFIRMA3);
+        public static string PARFIRMA4 => nameof(PARFIRMA4);
+        public static string PARFIRMA5 => nameof(PARFIRMA5);
+        public static string PARFIRMA6 => nameof(PARFIRMA6);
+        public static string PARFIRMA7 => nameof(PARFIRMA7);
+        public static string PARFIRMA8 => nameof(PARFIRMA8);
+        public static string PARNO => nameof(PARNO);
+        public static string PARNORM1 => nameof(PARNORM1);
+        public static string PARNORM10 => nameof(PARNORM10);
+        public static string PARNORM10A => nameof(PARNORM10A);
+        public static string PARNORM11 => nameof(PARNORM11);
+        public static string PARNORM11A => nameof(PARNORM11A);
+        public static string PARNORM12 => nameof(PARNORM12);
+        public static string PARNORM13 => nameof(PARNORM13);
+        public static string PARNORM14 => nameof(PARNORM14);
+        public static string PARNORM15 => nameof(PARNORM15);
+        public static string PARNORM16 => nameof(PARNORM16);
+        public static string PARNORM17 => nameof(PARNORM17);
+        public static string PARNORM18 => nameof(PARNORM18);
+        public static string PARNORM19 => nameof(PARNORM19);
+        public static string PARNORM2 => nameof(PARNORM2);
+        public static string PARNORM20 => nameof(PARNORM20);
+        public static string PARNORM21 => nameof(PARNORM21);
+        public static string PARNORM22 => nameof(PARNORM22);
+        public static string PARNORM23 => nameof(PARNORM23);
+        public static string PARNORM24 => nameof(PARNORM24);
+        public static string PARNORM25 => nameof(PARNORM25);
+        public static string PARNORM26 => nameof(PARNORM26);
+        public static string PARNORM27 => nameof(PARNORM27);
+        public static string PARNORM28 => nameof(PARNORM28);
+        public static string PARNORM29 => nameof(PARNORM29);
+        public static string PARNORM3 => nameof(PARNORM3);
+        public static string PARNORM30 => nameof(PARNORM30);
+        public static string PARNORM31 => nameof(PARNORM31);
+        public static string PARNORM32 => nameof(PARNORM32);
+        public static string PARNORM33 => nameof(PARNORM33);
+        public static string PARNORM34 => nameof(PARNORM34);
+        public static string PARNORM35 => nameof(PARNORM35);
+        public static string PARNORM36 => nameof(PARNORM36);
+        public static string PARNORM37 => nameof(PARNORM37);
+        public static string PARNORM38 => nameof(PARNORM38);
+        public static string PARNORM39 => nameof(PARNORM39);
+        public static string PARNORM4 => nameof(PARNORM4);
+        public static string PARNORM40 => nameof(PARNORM40);
+        public static string PARNORM41 => nameof(PARNORM41);
+        public static string PARNORM42 => nameof(PARNORM42);
+        public static string PARNORM43 => nameof(PARNORM43);
+        public static string PARNORM44 => nameof(PARNORM44);
+        public static string PARNORM45 => nameof(PARNORM45);
+        public static string PARNORM46 => nameof(PARNORM46);
+        public static string PARNORM5 => nameof(PARNORM5);
+        public static string PARNORM6 => nameof(PARNORM6);
+        public static string PARNORM7 => nameof(PARNORM7);
+        public static string PARNORM8 => nameof(PARNORM8);
+        public static string PARNORM9 => nameof(PARNORM9);
+        public static string PARNORMA => nameof(PARNORMA);
+        public static string PARNORMA1 => nameof(PARNORMA1);
+        public static string PARNORMCAS => nameof(PARNORMCAS);
+        public static string PARNORMD => nameof(PARNORMD);
+        public static string PARNORMD1 => nameof(PARNORMD1);
+        public static string PARNORMD2 => nameof(PARNORMD2);
+        public static string PARNORMD3 => nameof(PARNORMD3);
+        public static string PARNORMD4 => nameof(PARNORMD4);
+        public static string PARNORMD5 => nameof(PARNORMD5);
+        public static string PARNORMD6 => nameof(PARNORMD6);
+        public static string PARNORMH1 => nameof(PARNORMH1);
+        public static string PARNORMH2 => nameof(PARNORMH2);
+        public static string PARNORMH3 => nameof(PARNORMH3);
+        public static string PARNORMH4 => nameof(PARNORMH4);
+        public static string PARNORMH5 => nameof(PARNORMH5);
+        public static string PARNORMM => nameof(PARNORMM);
+        public static string PARNORMM3 => nameof(PARNORMM3);
+        public static string PARNORMR => nameof(PARNORMR);
+        public static string PARNORMS13 => nameof(PARNORMS13);
+        public static string PARNORMS14 => nameof(PARNORMS14);
+        public static string PARNORMS15 => nameof(PARNORMS15);
+        public static string PARNORMS16 => nameof(PARNORMS16);
+        public static string PARNORMS17 => nameof(PARNORMS17);
+        public static string PARNORMS18 => nameof(PARNORMS18);
+        public static string PARNORMS19 => nameof(PARNORMS19);
+        public static string PARNORMS20 => nameof(PARNORMS20);
+        public static string PARNORMS21 => nameof(PARNORMS21);
+        public static string PARNORMS22 => nameof(PARNORMS22);
+        public static string PARNORMS23 => nameof(PARNORMS23);
+        public static string PARNORMS24 => nameof(PARNORMS24);
+        public static string PARNORMSP => nameof(PARNORMSP);
+        public static string PARNORMTIME => nameof(PARNORMTIME);
+        public static string PAROS2 => nameof(PAROS2);
+        public static string PAROS3 => nameof(PAROS3);
+        public static string PAROS4 => nameof(PAROS4);
+        public static string PAROS5 => nameof(PAROS5);
+        public static string PAROSOBY => nameof(PAROSOBY);
+        public static string PARPODKON => nameof(PARPODKON);
+        public static string PARREDICTRASA => nameof(PARREDICTRASA);
+        public static string PARREDNAZEV => nameof(PARREDNAZEV);
+        public static string PARRIDICNAZEV => nameof(PARRIDICNAZEV);
+        public static string PARROOM => nameof(PARROOM);
+        public static string PARROZCESTA => nameof(PARROZCESTA);
+        public static string PARSTEIN => nameof(PARSTEIN);
+        public static string PARUZIVATEL => nameof(PARUZIVATEL);
+        public static string PARVEDKON => nameof(PARVEDKON);
+        public static string PARVEDKONNAZEV => nameof(PARVEDKONNAZEV);
+        public static string PARVO0 => nameof(PARVO0);
+        public static string PARVO0S => nameof(PARVO0S);
+        public static string PARVO1 => nameof(PARVO1);
+        public static string PARVO10 => nameof(PARVO10);
+        public static string PARVO11 => nameof(PARVO11);
+        public static string PARVO12 => nameof(PARVO12);
+        public static string PARVO13 => nameof(PARVO13);
+        public static string PARVO14 => nameof(PARVO14);
+        public static string PARVO15 => nameof(PARVO15);
+        public static string PARVO16 => nameof(PARVO16);
+        public static string PARVO17 => nameof(PARVO17);
+        public static string PARVO18 => nameof(PARVO18);
+        public static string PARVO19 => nameof(PARVO19);
+        public static string PARVO1S => nameof(PARVO1S);
+        public static string PARVO2 => nameof(PARVO2);
+        public static string PARVO20 => nameof(PARVO20);
+        public static string PARVO20F => nameof(PARVO20F);
+        public static string PARVO21 => nameof(PARVO21);
+        public static string PARVO21DATE => nameof(PARVO21DATE);
+        public static string PARVO21TEXT => nameof(PARVO21TEXT);
+        public static string PARVO22 => nameof(PARVO22);
+        public static string PARVO2S => nameof(PARVO2S);
+        public static string PARVO3 => nameof(PARVO3);
+        public static string PARVO3I => nameof(PARVO3I);
+        public static string PARVO4 => nameof(PARVO4);
+        public static string PARVO4I => nameof(PARVO4I);
+        public static string PARVO4N => nameof(PARVO4N);
+        public static string PARVO4S => nameof(PARVO4S);
+        public static string PARVO5 => nameof(PARVO5);
+        public static string PARVO5NOW => nameof(PARVO5NOW);
+        public static string PARVO5S => nameof(PARVO5S);
+        public static string PARVO6 => nameof(PARVO6);
+        public static string PARVO6S => nameof(PARVO6S);
+        public static string PARVO7 => nameof(PARVO7);
+        public static string PARVO7I => nameof(PARVO7I);
+        public static string PARVO7P => nameof(PARVO7P);
+        public static string PARVO8 => nameof(PARVO8);
+        public static string PARVO8I => nameof(PARVO8I);
+        public static string PARVO9 => nameof(PARVO9);
+        public static string PARVODATUM => nameof(PARVODATUM);
+        public static string PARVOPR => nameof(PARVOPR);
+        public static string PARZBOZI => nameof(PARZBOZI);
+        public static string PRIVES => nameof(PRIVES);
+        public static string REPORT_1_0_2_0 => nameof(REPORT_1_0_2_0);
+        public static string REPORT_1_0_2_1 => nameof(REPORT_1_0_2_1);
+        public static string REPPA_110 => nameof(REPPA_110);
+        public static string REPPA_38 => nameof(REPPA_38);
+        public static string SBERNA => nameof(SBERNA);
+        public static string SPOLUJEZDEC => nameof(SPOLUJEZDEC);
+        public static string ST => nameof(ST);
+        public static string STB => nameof(STB);
+        public static string STC => nameof(STC);
+        public static string STRUCTDATOS => nameof(STRUCTDATOS);
+        public static string StrPrefix => nameof(StrPrefix);
+        public static string StrPrefix0 => nameof(StrPrefix0);
+        public static string StrPrefix1 => nameof(StrPrefix1);
+        public static string StrPrefix2 => nameof(StrPrefix2);
+        public static string StrPrefix3 => nameof(StrPrefix3);
+        public static string StravopisneZprava => nameof(StravopisneZprava);
+        public static string VOZV21 => nameof(VOZV21);
+        public static string VOZV22 => nameof(VOZV22);
+        public static string VOZV22P => nameof(VOZV22P);
+        public static string VOZV23 => nameof(VOZV23);
+        public static string VOZVO1 => nameof(VOZVO1);
+        public static string VOZVO11 => nameof(VOZVO11);
+        public static string VOZVO2 => nameof(VOZVO2);
+        public static string VOZVO3 => nameof(VOZVO3);
+        public static string VOZVO8 => nameof(VOZVO8);
+        public static string ValueName => nameof(ValueName);
+        public static string Vissible => nameof(Vissible);
+        public static string WORKGROUP_12 => nameof(WORKGROUP_12);
+        public static string ZADOST => nameof(ZADOST);
+        public static string d1094BOS => nameof(d1094BOS);
+        public static string rmCAS2 => nameof(rmCAS2);
+        public static string strreppage2chk => nameof(strreppage2chk);
+    }
     internal static partial class constXXX
     {
         public static string BAIL_DATE => nameof(BAIL_DATE);
@@ -16733,6 +18534,176 @@ namespace lornerex.Welmerio.Reports
         public static string NORMA_VER => nameof(NORMA_VER);
         public static System.Drawing.Image r933DKL => null;
     }
+    internal static partial class loc
+    {
+        public static string r003_1_Work_Export() => nameof(r003_1_Work_Export);
+        public static string r020_1_chk_false() => nameof(r020_1_chk_false);
+        public static string r021_1_chk_true() => nameof(r021_1_chk_true);
+        public static string r024_1_off() => nameof(r024_1_off);
+        public static string r047_65_MESdesc() => nameof(r047_65_MESdesc);
+        public static string r051_table_chk_color() => nameof(r051_table_chk_color);
+        public static string r054_1_title() => nameof(r054_1_title);
+        public static string r054_table() => nameof(r054_table);
+        public static string r056_event_tool_performance() => nameof(r056_event_tool_performance);
+        public static string r057_event_tool_trunk() => nameof(r057_event_tool_trunk);
+        public static string r058_event_tool_cage() => nameof(r058_event_tool_cage);
+        public static string r060_event_tool_car() => nameof(r060_event_tool_car);
+        public static string r061_event_tool_lic() => nameof(r061_event_tool_lic);
+        public static string r067_CZ() => nameof(r067_CZ);
+        public static string r068_EUH_Rport() => nameof(r068_EUH_Rport);
+        public static string r071_1_block() => nameof(r071_1_block);
+        public static string r071_2_block_err() => nameof(r071_2_block_err);
+        public static string r072_end_ofline() => nameof(r072_end_ofline);
+        public static string r122_2_Podpis_panel_help() => nameof(r122_2_Podpis_panel_help);
+        public static string r122_2_Podpis_poznamka_help() => nameof(r122_2_Podpis_poznamka_help);
+        public static string r122_3_Podpis_help() => nameof(r122_3_Podpis_help);
+        public static string r124_2_Omluv_help() => nameof(r124_2_Omluv_help);
+        public static string r126_2_Pachatel_help() => nameof(r126_2_Pachatel_help);
+        public static string r126_2_Pachatel_img() => nameof(r126_2_Pachatel_img);
+        public static string r127_2_Svedek_help() => nameof(r127_2_Svedek_help);
+        public static string r127_2_Svedek_img() => nameof(r127_2_Svedek_img);
+        public static string r132_2_datum_rozc_img() => nameof(r132_2_datum_rozc_img);
+        public static string r195_btn_O_sobe_help() => nameof(r195_btn_O_sobe_help);
+        public static string r900_CZ_err01() => nameof(r900_CZ_err01);
+        public static string r900_CZ_err02() => nameof(r900_CZ_err02);
+        public static string r900_CZ_err03() => nameof(r900_CZ_err03);
+        public static string r900_CZ_err04() => nameof(r900_CZ_err04);
+        public static string r900_CZ_err05() => nameof(r900_CZ_err05);
+        public static string r900_CZ_err06() => nameof(r900_CZ_err06);
+        public static string r900_CZ_err07() => nameof(r900_CZ_err07);
+        public static string r900_CZ_err08() => nameof(r900_CZ_err08);
+        public static string r900_CZ_err09() => nameof(r900_CZ_err09);
+        public static string r900_CZ_err10() => nameof(r900_CZ_err10);
+        public static string r900_CZ_err11() => nameof(r900_CZ_err11);
+        public static string r900_CZ_err12() => nameof(r900_CZ_err12);
+        public static string r900_CZ_err13() => nameof(r900_CZ_err13);
+        public static string r901_CZ_chk01() => nameof(r901_CZ_chk01);
+        public static string r901_CZ_chk02() => nameof(r901_CZ_chk02);
+        public static string r901_CZ_chk03() => nameof(r901_CZ_chk03);
+        public static string r901_CZ_chk04() => nameof(r901_CZ_chk04);
+        public static string r901_CZ_chk05() => nameof(r901_CZ_chk05);
+        public static string r901_CZ_chk06() => nameof(r901_CZ_chk06);
+        public static string r901_CZ_chk07() => nameof(r901_CZ_chk07);
+        public static string r901_CZ_chk08() => nameof(r901_CZ_chk08);
+        public static string r901_CZ_chk09() => nameof(r901_CZ_chk09);
+        public static string r901_CZ_chk10() => nameof(r901_CZ_chk10);
+        public static string r901_CZ_chk11() => nameof(r901_CZ_chk11);
+        public static string r901_CZ_chk12() => nameof(r901_CZ_chk12);
+        public static string r901_CZ_chk13() => nameof(r901_CZ_chk13);
+        public static string r901_CZ_chk14() => nameof(r901_CZ_chk14);
+        public static string r901_CZ_chk15() => nameof(r901_CZ_chk15);
+        public static string r901_CZ_chk16() => nameof(r901_CZ_chk16);
+        public static string r901_CZ_chk17() => nameof(r901_CZ_chk17);
+        public static string r901_CZ_chk18() => nameof(r901_CZ_chk18);
+        public static string r901_CZ_chk19() => nameof(r901_CZ_chk19);
+        public static string r901_CZ_chk20() => nameof(r901_CZ_chk20);
+        public static string r901_CZ_chk21() => nameof(r901_CZ_chk21);
+        public static string r901_CZ_chk22() => nameof(r901_CZ_chk22);
+        public static string r901_CZ_chk23() => nameof(r901_CZ_chk23);
+        public static string r901_CZ_chk24() => nameof(r901_CZ_chk24);
+        public static string r901_CZ_chk25() => nameof(r901_CZ_chk25);
+        public static string r901_CZ_chk26() => nameof(r901_CZ_chk26);
+        public static string r901_CZ_chk27() => nameof(r901_CZ_chk27);
+        public static string r901_CZ_chk28() => nameof(r901_CZ_chk28);
+        public static string r901_CZ_chk29() => nameof(r901_CZ_chk29);
+        public static string r901_CZ_chk30() => nameof(r901_CZ_chk30);
+        public static string r901_CZ_chk31() => nameof(r901_CZ_chk31);
+        public static string r901_CZ_chk32() => nameof(r901_CZ_chk32);
+        public static string r901_CZ_chk33() => nameof(r901_CZ_chk33);
+        public static string r901_CZ_chk34() => nameof(r901_CZ_chk34);
+        public static string r901_CZ_chk35() => nameof(r901_CZ_chk35);
+        public static string r901_CZ_chk36() => nameof(r901_CZ_chk36);
+        public static string r901_CZ_chk37() => nameof(r901_CZ_chk37);
+        public static string r901_CZ_chk38() => nameof(r901_CZ_chk38);
+        public static string r901_CZ_chk39() => nameof(r901_CZ_chk39);
+        public static string r901_CZ_chk40() => nameof(r901_CZ_chk40);
+        public static string r901_CZ_chk41() => nameof(r901_CZ_chk41);
+        public static string r901_CZ_chk42() => nameof(r901_CZ_chk42);
+        public static string r901_CZ_chk43() => nameof(r901_CZ_chk43);
+        public static string r901_CZ_chk44() => nameof(r901_CZ_chk44);
+        public static string r901_CZ_chk45() => nameof(r901_CZ_chk45);
+        public static string r901_CZ_chk46() => nameof(r901_CZ_chk46);
+        public static string r901_CZ_chk47() => nameof(r901_CZ_chk47);
+        public static string r901_CZ_chk48() => nameof(r901_CZ_chk48);
+        public static string r901_CZ_chk49() => nameof(r901_CZ_chk49);
+        public static string r901_CZ_chk50() => nameof(r901_CZ_chk50);
+        public static string r901_CZ_chk51() => nameof(r901_CZ_chk51);
+        public static string r901_CZ_chk52() => nameof(r901_CZ_chk52);
+        public static string r901_CZ_chk53() => nameof(r901_CZ_chk53);
+        public static string r901_CZ_chk54() => nameof(r901_CZ_chk54);
+        public static string r901_CZ_chk55() => nameof(r901_CZ_chk55);
+        public static string r917_CZ_FirstInit() => nameof(r917_CZ_FirstInit);
+        public static string r917_CZ_KRIDPoznamka_help() => nameof(r917_CZ_KRIDPoznamka_help);
+        public static string r918_CZ_Kontrola() => nameof(r918_CZ_Kontrola);
+        public static string r919_CZ_kontorla_datum1() => nameof(r919_CZ_kontorla_datum1);
+        public static string r919_CZ_kontorla_datum1_img() => nameof(r919_CZ_kontorla_datum1_img);
+        public static string r919_CZ_kontorla_datum1_text() => nameof(r919_CZ_kontorla_datum1_text);
+        public static string r920_CZ_kontorla_cas1() => nameof(r920_CZ_kontorla_cas1);
+        public static string r920_CZ_kontorla_cas1_img() => nameof(r920_CZ_kontorla_cas1_img);
+        public static string r921_CZ_kontorla_vozidla1() => nameof(r921_CZ_kontorla_vozidla1);
+        public static string r922_CZ_kontorla_vozidla2() => nameof(r922_CZ_kontorla_vozidla2);
+        public static string r923_CZ_kontorla_prava1() => nameof(r923_CZ_kontorla_prava1);
+        public static string r937_CZ_licencealias() => nameof(r937_CZ_licencealias);
+        public static string r938_CZ_alias_licenceCislo() => nameof(r938_CZ_alias_licenceCislo);
+        public static string r939_CZ_alias_licencepojistovna() => nameof(r939_CZ_alias_licencepojistovna);
+        public static string r940_CZ_alias_licencedoba() => nameof(r940_CZ_alias_licencedoba);
+        public static string r941_CZ_alias_licencepoboc() => nameof(r941_CZ_alias_licencepoboc);
+        public static string r942_CZ_alias_licenceplatnost() => nameof(r942_CZ_alias_licenceplatnost);
+        public static string r943_CZ_VOZIDLOalian() => nameof(r943_CZ_VOZIDLOalian);
+        public static string r944_CZ_alias_vozidloSpz() => nameof(r944_CZ_alias_vozidloSpz);
+        public static string r945_CZ_alias_vozidloSTK() => nameof(r945_CZ_alias_vozidloSTK);
+        public static string r946_CZ_alias_vozidloDruh() => nameof(r946_CZ_alias_vozidloDruh);
+        public static string r947_CZ_alias_vozidloVyrobce() => nameof(r947_CZ_alias_vozidloVyrobce);
+        public static string r948_CZ_alias_vozidloTovar() => nameof(r948_CZ_alias_vozidloTovar);
+        public static string r949_CZ_alias_vozidloTacho() => nameof(r949_CZ_alias_vozidloTacho);
+        public static string r950_CZ_alias_vozidloEvid() => nameof(r950_CZ_alias_vozidloEvid);
+        public static string r951_CZ_alias_vozidloVIN() => nameof(r951_CZ_alias_vozidloVIN);
+        public static string r952_CZ_alias__vozidloDrzi() => nameof(r952_CZ_alias__vozidloDrzi);
+        public static string r953_CZ_alias_vozidloPravo() => nameof(r953_CZ_alias_vozidloPravo);
+        public static string r954_CZ_alias_VozidloPravoSPZ() => nameof(r954_CZ_alias_VozidloPravoSPZ);
+        public static string r955_CZ_alias_VozidloPravoSTK() => nameof(r955_CZ_alias_VozidloPravoSTK);
+        public static string r956_CZ_alias_VozidloPravo5() => nameof(r956_CZ_alias_VozidloPravo5);
+        public static string r956_CZ_alias_VozidloPravo6() => nameof(r956_CZ_alias_VozidloPravo6);
+        public static string r956_CZ_alias_VozidloPravouSTK() => nameof(r956_CZ_alias_VozidloPravouSTK);
+        public static string r957_CZ_alias_VozidloNavesy() => nameof(r957_CZ_alias_VozidloNavesy);
+        public static string r958_CZ_alias_VozidloNavesySPZ() => nameof(r958_CZ_alias_VozidloNavesySPZ);
+        public static string r959_CZ_alias_VozidloNavesySTK() => nameof(r959_CZ_alias_VozidloNavesySTK);
+        public static string r960_CZ_alias_VozidloNavesyuSTK() => nameof(r960_CZ_alias_VozidloNavesyuSTK);
+        public static string r961_CZ_alias_vozidloNaklad() => nameof(r961_CZ_alias_vozidloNaklad);
+        public static string r962_CZ_alias_VozidloNakladKod() => nameof(r962_CZ_alias_VozidloNakladKod);
+        public static string r963_CZ_alias_VozidloNakladNazev() => nameof(r963_CZ_alias_VozidloNakladNazev);
+        public static string r964_CZ_alias_VozidloNakladKategorie() => nameof(r964_CZ_alias_VozidloNakladKategorie);
+        public static string r968_CZ_rezim3_img() => nameof(r968_CZ_rezim3_img);
+        public static string r969_CZ_zadny_rezim() => nameof(r969_CZ_zadny_rezim);
+        public static string r972_CZ_KRIDUnikatniCislo() => nameof(r972_CZ_KRIDUnikatniCislo);
+        public static string r973_CZ_KRIDKod() => nameof(r973_CZ_KRIDKod);
+        public static string r974_CZ_KRIDMesto() => nameof(r974_CZ_KRIDMesto);
+        public static string r975_CZ_KRIDNazev() => nameof(r975_CZ_KRIDNazev);
+        public static string r975_CZ_KRIDPozn() => nameof(r975_CZ_KRIDPozn);
+        public static string r977_CZ_KRIDPoznamka() => nameof(r977_CZ_KRIDPoznamka);
+        public static string r980_CZ_PodpisDatum() => nameof(r980_CZ_PodpisDatum);
+        public static string r980_CZ_PodpisDatum_text() => nameof(r980_CZ_PodpisDatum_text);
+        public static string r981_CZ_PodpisCas() => nameof(r981_CZ_PodpisCas);
+        public static string r981_CZ_PodpisCas_value() => nameof(r981_CZ_PodpisCas_value);
+        public static string r982_CZ_PodpisPuvodne() => nameof(r982_CZ_PodpisPuvodne);
+        public static string r983_CZ_PodpisNevysvetluje() => nameof(r983_CZ_PodpisNevysvetluje);
+        public static string r984_CZ_PodpisOdmitl() => nameof(r984_CZ_PodpisOdmitl);
+        public static string r985_CZ_PodpisJine() => nameof(r985_CZ_PodpisJine);
+        public static string r985_CZ_PodpisLikvidator() => nameof(r985_CZ_PodpisLikvidator);
+        public static string r986_CZ_PodpisProdleva() => nameof(r986_CZ_PodpisProdleva);
+        public static string r987_CZ_PodpisReset() => nameof(r987_CZ_PodpisReset);
+        public static string r988_CZ_PodpisReplikator() => nameof(r988_CZ_PodpisReplikator);
+        public static string r988_CZ_PodpisSam() => nameof(r988_CZ_PodpisSam);
+        public static string r989_CZ_PodpisDalsi() => nameof(r989_CZ_PodpisDalsi);
+        public static string r990_CZ_KontrolaBarva() => nameof(r990_CZ_KontrolaBarva);
+        public static string r991_CZ_KontrolaMezinar() => nameof(r991_CZ_KontrolaMezinar);
+        public static string r992_CZ_KontrolaZbozi() => nameof(r992_CZ_KontrolaZbozi);
+        public static string r993_CZ_KontrolaOsoby() => nameof(r993_CZ_KontrolaOsoby);
+        public static string r994_CZ_KontrolaVozidla() => nameof(r994_CZ_KontrolaVozidla);
+        public static string r996_CZ_KontrolaRidiciKarta() => nameof(r996_CZ_KontrolaRidiciKarta);
+        public static string r997_CZ_KontrolaOprav() => nameof(r997_CZ_KontrolaOprav);
+        public static string r998_CZ_KontrolaKamera() => nameof(r998_CZ_KontrolaKamera);
+    }
     internal static partial class logicge
     {
     }
@@ -16883,6 +18854,77 @@ namespace lornerex.Welmerio.Reports
         public static string DrivingWithoutDocTimeInterval => nameof(DrivingWithoutDocTimeInterval);
         public static string ShowOtherDoc => nameof(ShowOtherDoc);
         public static string SilentInsert => nameof(SilentInsert);
+    }
+    internal static partial class my
+    {
+        public static string Description => nameof(Description);
+        public static string GroupID => nameof(GroupID);
+        public static string Language => nameof(Language);
+        public static string Name => nameof(Name);
+        public static string lARe => nameof(lARe);
+        public static string lAdD => nameof(lAdD);
+        public static string lAdr => nameof(lAdr);
+        public static string lAvH => nameof(lAvH);
+        public static string lB01 => nameof(lB01);
+        public static string lBRs => nameof(lBRs);
+        public static string lBav => nameof(lBav);
+        public static string lCB2 => nameof(lCB2);
+        public static string lCB3 => nameof(lCB3);
+        public static string lCBP => nameof(lCBP);
+        public static string lCJk => nameof(lCJk);
+        public static string lCb1 => nameof(lCb1);
+        public static string lCes => nameof(lCes);
+        public static string lDA2 => nameof(lDA2);
+        public static string lDA3 => nameof(lDA3);
+        public static string lDAT => nameof(lDAT);
+        public static string lDSt => nameof(lDSt);
+        public static string lDTF => nameof(lDTF);
+        public static string lDa1 => nameof(lDa1);
+        public static string lDat => nameof(lDat);
+        public static string lDep => nameof(lDep);
+        public static string lH01 => nameof(lH01);
+        public static string lItD => nameof(lItD);
+        public static string lKon => nameof(lKon);
+        public static string lLog => nameof(lLog);
+        public static string lLok => nameof(lLok);
+        public static string lMis => nameof(lMis);
+        public static string lNaK => nameof(lNaK);
+        public static string lNow => nameof(lNow);
+        public static string lNum => nameof(lNum);
+        public static string lOAV => nameof(lOAV);
+        public static string lODS => nameof(lODS);
+        public static string lOKT => nameof(lOKT);
+        public static string lOPK => nameof(lOPK);
+        public static string lORK => nameof(lORK);
+        public static string lOka => nameof(lOka);
+        public static string lPOs => nameof(lPOs);
+        public static string lPet => nameof(lPet);
+        public static string lPlY => nameof(lPlY);
+        public static string lPoP => nameof(lPoP);
+        public static string lPoj => nameof(lPoj);
+        public static string lPrO => nameof(lPrO);
+        public static string lSPZ => nameof(lSPZ);
+        public static string lTA3 => nameof(lTA3);
+        public static string lTMD => nameof(lTMD);
+        public static string lTUD => nameof(lTUD);
+        public static string lTab => nameof(lTab);
+        public static string lTem => nameof(lTem);
+        public static string lTer => nameof(lTer);
+        public static string lTi1 => nameof(lTi1);
+        public static string lTit => nameof(lTit);
+        public static string lTru => nameof(lTru);
+        public static string lUmi => nameof(lUmi);
+        public static string lVal => nameof(lVal);
+        public static string lWee => nameof(lWee);
+        public static string lWis => nameof(lWis);
+        public static string lZah => nameof(lZah);
+        public static string lZtr => nameof(lZtr);
+        public static string lsOs => nameof(lsOs);
+        public static string lsSr => nameof(lsSr);
+        public static string lsSt => nameof(lsSt);
+        public static string lsVo => nameof(lsVo);
+        public static string lsZr => nameof(lsZr);
+        public static string lsZt => nameof(lsZt);
     }
     internal static partial class myText
     {
@@ -17106,6 +19148,89 @@ namespace lornerex.Welmerio.Reports
     internal static partial class r0000EUPOLICY
     {
         public static string TITLE_ALL => nameof(TITLE_ALL);
+    }
+    internal static partial class r001
+    {
+        public static string BFCOL => nameof(BFCOL);
+        public static string HELP_R001 => nameof(HELP_R001);
+        public static string HELP_R002 => nameof(HELP_R002);
+        public static string HR001 => nameof(HR001);
+        public static string HR002 => nameof(HR002);
+        public static string ID => nameof(ID);
+        public static string ID_DISP_SED => nameof(ID_DISP_SED);
+        public static string ID_REVIZOR => nameof(ID_REVIZOR);
+        public static string ID_VEDOUCI => nameof(ID_VEDOUCI);
+        public static string R001 => nameof(R001);
+        public static string R001I => nameof(R001I);
+        public static string R002 => nameof(R002);
+        public static string R005 => nameof(R005);
+        public static string R005X => nameof(R005X);
+        public static string R006 => nameof(R006);
+        public static string R007 => nameof(R007);
+        public static string R008 => nameof(R008);
+        public static string R008X => nameof(R008X);
+        public static string R009 => nameof(R009);
+        public static string R010 => nameof(R010);
+        public static string R011 => nameof(R011);
+        public static string R012 => nameof(R012);
+        public static string R013 => nameof(R013);
+        public static string R014 => nameof(R014);
+        public static string R015 => nameof(R015);
+        public static string R016 => nameof(R016);
+        public static string R018 => nameof(R018);
+        public static string R019 => nameof(R019);
+        public static string R020 => nameof(R020);
+        public static string R021 => nameof(R021);
+        public static string R022 => nameof(R022);
+        public static string R023 => nameof(R023);
+        public static string R024 => nameof(R024);
+        public static string R025 => nameof(R025);
+        public static string R026 => nameof(R026);
+        public static string R027 => nameof(R027);
+        public static string R028 => nameof(R028);
+        public static string R029 => nameof(R029);
+        public static string R031 => nameof(R031);
+        public static string R032 => nameof(R032);
+        public static string R033 => nameof(R033);
+        public static string R034 => nameof(R034);
+        public static string R035 => nameof(R035);
+        public static string R036 => nameof(R036);
+        public static string R037 => nameof(R037);
+        public static string R040 => nameof(R040);
+        public static string R041 => nameof(R041);
+        public static string R042 => nameof(R042);
+        public static string R043 => nameof(R043);
+        public static string RXXX => nameof(RXXX);
+        public static string VETA => nameof(VETA);
+        public static string VXX => nameof(VXX);
+        public static string X020 => nameof(X020);
+        public static string X021 => nameof(X021);
+        public static string X022 => nameof(X022);
+        public static string X023 => nameof(X023);
+        public static string X024 => nameof(X024);
+        public static string X025 => nameof(X025);
+        public static string X026 => nameof(X026);
+        public static string X028 => nameof(X028);
+        public static string XE => nameof(XE);
+        public static string XF => nameof(XF);
+        public static string XG => nameof(XG);
+        public static string XH => nameof(XH);
+        public static string XI => nameof(XI);
+        public static string XK0 => nameof(XK0);
+        public static string XK1 => nameof(XK1);
+        public static string XK2 => nameof(XK2);
+        public static string XL => nameof(XL);
+        public static string Z001 => nameof(Z001);
+    }
+    internal static partial class r001
+    {
+        internal static partial class X3
+        {
+            public static string F001 => nameof(F001);
+            public static string F001a => nameof(F001a);
+            public static string F003 => nameof(F003);
+            public static string F042 => nameof(F042);
+        }
     }
     internal static partial class r001_res_kontrola_euh
     {
@@ -18375,6 +20500,87 @@ namespace lornerex.Welmerio.Reports
     {
         public static string r03_Check() => nameof(r03_Check);
         public static string r03_ToTime() => nameof(r03_ToTime);
+    }
+    internal static partial class st
+    {
+        public static string AUTOMAT => nameof(AUTOMAT);
+        public static string DOKLAD => nameof(DOKLAD);
+        public static string DRIVER => nameof(DRIVER);
+        public static string HLASIC => nameof(HLASIC);
+        public static string HLBLAST => nameof(HLBLAST);
+        public static string MANUAL => nameof(MANUAL);
+        public static string NameSeparator => nameof(NameSeparator);
+        public static string NoKART => nameof(NoKART);
+        public static string StrNamePrefix => nameof(StrNamePrefix);
+        public static string Tacho3B => nameof(Tacho3B);
+        public static string Tacho3D => nameof(Tacho3D);
+        public static string Tacho3E => nameof(Tacho3E);
+        public static string Tacho3H => nameof(Tacho3H);
+        public static string Tacho3L => nameof(Tacho3L);
+        public static string Tacho3M => nameof(Tacho3M);
+        public static string Tacho3N => nameof(Tacho3N);
+        public static string Tacho3O => nameof(Tacho3O);
+        public static string Tacho3T => nameof(Tacho3T);
+        public static string TachoA1 => nameof(TachoA1);
+        public static string TachoC1 => nameof(TachoC1);
+        public static string TachoD1 => nameof(TachoD1);
+        public static string TachoE1 => nameof(TachoE1);
+        public static string TachoG1 => nameof(TachoG1);
+        public static string TachoH1 => nameof(TachoH1);
+        public static string TachoJ1 => nameof(TachoJ1);
+        public static string TachoK1 => nameof(TachoK1);
+        public static string TachoK2 => nameof(TachoK2);
+        public static string TachoK3 => nameof(TachoK3);
+        public static string TachoK4 => nameof(TachoK4);
+        public static string TachoL1 => nameof(TachoL1);
+        public static string TachoL2 => nameof(TachoL2);
+        public static string TachoL3 => nameof(TachoL3);
+        public static string TachoL4 => nameof(TachoL4);
+        public static string TachoM1 => nameof(TachoM1);
+        public static string TachoO1 => nameof(TachoO1);
+        public static string TachoR1 => nameof(TachoR1);
+        public static string TachoR2 => nameof(TachoR2);
+        public static string TachoR3 => nameof(TachoR3);
+        public static string TachoR4 => nameof(TachoR4);
+        public static string TachoT1 => nameof(TachoT1);
+        public static string TachoV1 => nameof(TachoV1);
+        public static string TachoX0 => nameof(TachoX0);
+        public static string TachoX1 => nameof(TachoX1);
+        public static string TachoX10 => nameof(TachoX10);
+        public static string TachoX11 => nameof(TachoX11);
+        public static string TachoX2 => nameof(TachoX2);
+        public static string TachoX3 => nameof(TachoX3);
+        public static string TachoX4 => nameof(TachoX4);
+        public static string TachoX5 => nameof(TachoX5);
+        public static string TachoX6 => nameof(TachoX6);
+        public static string TachoX7 => nameof(TachoX7);
+        public static string TachoX8 => nameof(TachoX8);
+        public static string TachoX9 => nameof(TachoX9);
+        public static string TachoY1 => nameof(TachoY1);
+        public static string TachoY2 => nameof(TachoY2);
+        public static string TachoZ1 => nameof(TachoZ1);
+        public static string TachoZ2 => nameof(TachoZ2);
+        public static string TachoZ3 => nameof(TachoZ3);
+        public static string TachoZ4 => nameof(TachoZ4);
+        public static string UNK => nameof(UNK);
+        public static string VEHICLE => nameof(VEHICLE);
+        public static string WorkPeriodC1 => nameof(WorkPeriodC1);
+        public static string WorkPeriodC2 => nameof(WorkPeriodC2);
+        public static string WorkPeriodG2 => nameof(WorkPeriodG2);
+        public static string WorkPeriodM1 => nameof(WorkPeriodM1);
+        public static string WorkPeriodM2 => nameof(WorkPeriodM2);
+        public static string WorkPeriodText1 => nameof(WorkPeriodText1);
+        public static string WorkPeriodText2 => nameof(WorkPeriodText2);
+        public static string WorkPeriodText3 => nameof(WorkPeriodText3);
+        public static string WorkPeriodText4 => nameof(WorkPeriodText4);
+        public static string WorkPeriodText5 => nameof(WorkPeriodText5);
+        public static string WorkPeriodText6 => nameof(WorkPeriodText6);
+        public static string WorkPeriodText7 => nameof(WorkPeriodText7);
+        public static string WorkPeriodText8 => nameof(WorkPeriodText8);
+        public static string WorkPeriodTextOther => nameof(WorkPeriodTextOther);
+        public static string WorkPeriodV1 => nameof(WorkPeriodV1);
+        public static string WorkPeriodV2 => nameof(WorkPeriodV2);
+        public static string cardNumber => nameof(cardNumber);
     }
     internal static partial class tagRepStat_x354
     {
