@@ -1,8 +1,4 @@
-using lornerex.Console;
-using lornerex.Crypto;
-using lornerex.Data;
 using lornerex.Reflection;
-using lornerex.Xml;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Design;

@@ -1,5 +1,3 @@
-using lornerex.Libs.Task;
-using lornerex.Libs.File;
 
 namespace lornerex.App {
     /// <summary>

@@ -6,11 +6,8 @@ using System.Threading;
 using System.Threading.Tasks;
 using lornerex.App;
 using lornerex.App.Server.Update.API;
-using lornerex.App.Server.Update.API.Controller;
 using lornerex.App.Web;
-using lornerex.async;
 using lornerex.IO;
-using lornerex.Url;
 
 namespace lornerex.App
 {

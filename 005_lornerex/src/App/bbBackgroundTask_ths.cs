@@ -1,5 +1,3 @@
-using lornerex.Console;
-using lornerex.CoreObjects;
 using System;
 using System.Threading.Tasks;
 

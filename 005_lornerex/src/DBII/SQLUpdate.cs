@@ -1,4 +1,3 @@
-using lornerex.CORE;
 using System;
 using System.Collections.Generic;
 using System.Linq;

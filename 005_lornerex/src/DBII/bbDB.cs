@@ -1,5 +1,4 @@
 using lornerex.App;
-using lornerex.DBII.Firebird;
 using lornerex.DBII.MS;
 using d;
 using System.Runtime.CompilerServices;

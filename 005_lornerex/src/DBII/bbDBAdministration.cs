@@ -1,6 +1,4 @@
 using lornerex.App;
-using lornerex.BB;
-using lornerex.BB.Globalization;
 using lornerex.Extensions;
 using lornerex.IO;
 using lornerex.UI;
@@ -9,7 +7,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection.Metadata;
 using System.Runtime.ExceptionServices;
 using System.Threading.Tasks;
 

@@ -1,4 +1,3 @@
-using static lornerex.Precompiled.d.päidé;
 
 namespace lornerex.DBII;
 

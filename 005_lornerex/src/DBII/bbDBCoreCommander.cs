@@ -1,7 +1,6 @@
 using System.Data;
 using System.Text;
 
-using static lornerex.Precompiled.d.dp;
 
 namespace lornerex.DBII;
 

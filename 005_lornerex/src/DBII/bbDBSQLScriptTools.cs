@@ -1,4 +1,3 @@
-using Brivelor.Utils.Storage.Exceptions;
 using System.Text;
 
 namespace lornerex.DBII

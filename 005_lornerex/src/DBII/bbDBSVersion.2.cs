@@ -1,8 +1,5 @@
-using Brivelor.Utils.Storage.Attributes;
 using System;
 using System.Data;
-using Brivelor.Utils.Storage;
-using Brivelor.Utils.Storage.Exceptions;
 using System.Runtime.CompilerServices;
 
 namespace lornerex.DBII

@@ -1,4 +1,3 @@
-using Brivelor.Utils.Storage.Attributes;
 
 
 namespace lornerex.DBII

@@ -1,5 +1,4 @@
 using System;
-using lornerex.Crypto;
 using System.Dynamic;
 
 namespace lornerex.DBII

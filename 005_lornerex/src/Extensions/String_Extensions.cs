@@ -1,6 +1,3 @@
-using lornerex.BB;
-using lornerex.BB.Globalization;
-using lornerex.Console;
 using System;
 using System.Data.Common;
 using System.Globalization;

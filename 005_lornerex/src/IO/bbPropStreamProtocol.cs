@@ -1,4 +1,3 @@
-using Brivelor.Utils.Storage;
 using System;
 using System.Collections.Generic;
 

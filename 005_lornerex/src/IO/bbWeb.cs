@@ -1,5 +1,4 @@
 using lornerex.App;
-using lornerex.IO.d;
 using System.Net;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;

@@ -1,4 +1,3 @@
-using Brivelor.Utils.Storage;
 
 namespace TreeListUI
 {

@@ -1,5 +1,3 @@
-using Brivelor.Utils.Storage;
-using Brivelor.Utils.Types;
 
 namespace TreeListUI
 {

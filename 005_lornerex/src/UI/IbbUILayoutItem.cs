@@ -1,4 +1,3 @@
-using Brivelor.Utils.Generators;
 using System.Windows;
 
 

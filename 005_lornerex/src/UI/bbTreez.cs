@@ -1,12 +1,10 @@
 using lornerex;
-using lornerex.data;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Reflection;
-using System.Reflection.Metadata;
 
 namespace lornerex.UI
 {

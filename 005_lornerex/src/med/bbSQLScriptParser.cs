@@ -1,4 +1,3 @@
-using Brivelor.Utils.Collections;
 using med;
 
 namespace med

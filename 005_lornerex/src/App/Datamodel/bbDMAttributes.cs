@@ -1,6 +1,3 @@
-using lornerex.App.Binding;
-using lornerex.App.Controls;
-using lornerex.App.Localization;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,4 +1,3 @@
-using lornerex.App.Controls;
 using System;
 using System.Collections.Generic;
 

@@ -1,4 +1,3 @@
-using lornerex.App.Helpers;
 using System;
 using System.IO;
 using System.Reflection;

@@ -1,4 +1,3 @@
-using lornerex.App.Localization;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Brivelor.Utils.Tools;
 
 namespace lornerex.Libs.Ctrls
 {

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 
 namespace lornerex.Libs.Ctrls
 {
+    using Graphics = System.Drawing.Graphics;
   public class TreeList : UserControl
   {
     public TreeListHeader Header = new TreeListHeader();

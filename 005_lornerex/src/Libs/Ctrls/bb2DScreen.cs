@@ -6,6 +6,7 @@ using System.Drawing.Drawing2D;
 
 namespace lornerex.Libs.Ctrls
 {
+	using Graphics = System.Drawing.Graphics;
 	/// <summary>
 	/// Draws through OnRenderView with millimetre page units and the view matrix mTransform. The
 	/// wheel zooms and a right-button drag pans.

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 namespace lornerex.Libs.Ctrls
 {
+    using Graphics = System.Drawing.Graphics;
 public class bbTimeGraph : UserControl
 {
     public static App.bbL strTyden = new App.bbL("Týden ", "Week ");

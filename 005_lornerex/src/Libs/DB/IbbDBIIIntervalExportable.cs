@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Brivelor.Utils.Storage;
-using Brivelor.Utils;
 using lornerex.DBII;
 
 namespace lornerex.Libs.DB

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using System.Security.AccessControl;
-using SG;
 using lornerex.DBII;
 using lornerex.App;
 

@@ -1,5 +1,3 @@
-using Brivelor.Utils.Generators;
-using Brivelor.Utils.Types;
 using System.Reflection;
 
 namespace lornerex.Libs.DataModel

@@ -1,11 +1,5 @@
-using Brivelor.Utils.Storage;
-using Brivelor.Utils.Types;
-using Brivelor.Forms.Utils;
 using System.Windows.Forms;
-using lornerex.Libs.TypeExtension;
 
-using Brivelor.Forms.Ctrls;
-using Brivelor.Utils.Reflection;
 using lornerex.Libs.Ctrls;
 namespace lornerex.Libs.DataModel
 {

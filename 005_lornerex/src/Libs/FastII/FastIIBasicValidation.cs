@@ -1,4 +1,3 @@
-using Brivelor.Utils.Types;
 
 namespace lornerex.Libs.FastII
 {

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 
 namespace lornerex.Libs.FastII
 {
+    using Graphics = System.Drawing.Graphics;
     /// <summary>
     /// Бутон за операциите на клиента.
     /// Възможно е и използването на бутона за проверка.

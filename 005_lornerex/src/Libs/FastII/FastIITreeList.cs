@@ -7,6 +7,7 @@ using System.Collections;
 
 namespace lornerex.Libs.FastII
 {
+    using Graphics = System.Drawing.Graphics;
     [ToolboxBitmap("lornerex.Libs.FastII.FastIITreeList.bmp")]
     public partial class FastIITreeList : UserControl
     {

@@ -1,4 +1,3 @@
-using Brivelor.Utils.Types;
 using System.Windows.Forms;
 
 namespace lornerex.Libs.FastII

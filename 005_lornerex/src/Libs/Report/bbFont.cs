@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using lornerex.IO;
-using lornerex.Libs.Consts;
 using System.ComponentModel;
 
 namespace lornerex.Libs.Report

@@ -1,5 +1,4 @@
 using lornerex.IO;
-using lornerex.Libs.Report.d;
 using lornerex.Libs.Utils;
 using System;
 using System.Collections;
@@ -13,6 +12,7 @@ using System.Windows.Forms;
 
 namespace lornerex.Libs.Report
 {
+    using Graphics = System.Drawing.Graphics;
     #region Item
 
     [Serializable()]

@@ -13,6 +13,7 @@ using System.Collections.Generic;
 
 namespace lornerex.Libs.Report
 {
+	using Graphics = System.Drawing.Graphics;
 	public class bbReportActivePreview : System.Windows.Forms.UserControl
 	{
 		private bbReport report;

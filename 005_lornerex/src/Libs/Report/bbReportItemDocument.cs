@@ -6,6 +6,7 @@ using System.Drawing.Printing;
 using System.IO;
 
 namespace lornerex.Libs.Report;
+using Graphics = System.Drawing.Graphics;
 
 /// <summary>
 /// ReportItem který reprezentuje Document.

@@ -9,6 +9,7 @@ using lornerex.Libs.Ctrls;
 
 namespace lornerex.Libs.Report
 {
+    using Graphics = System.Drawing.Graphics;
     public partial class frmbbReportPreview : Form
     {
         // Private fields

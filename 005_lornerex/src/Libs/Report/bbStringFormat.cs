@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using lornerex.Libs.Consts;
 using lornerex.Libs.Utils;
 using lornerex.IO;
 using System.Drawing;

@@ -8,6 +8,7 @@ using lornerex.Libs.Ctrls;
 
 namespace lornerex.Libs.Report
 {
+    using Graphics = System.Drawing.Graphics;
     public class frmbbReport : Form
     {
         #region Private

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using lornerex.IO;
 using System.IO;
-using lornerex.Libs.Consts;
 
 namespace lornerex.Libs.Utils
 {

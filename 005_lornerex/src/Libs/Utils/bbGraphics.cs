@@ -11,6 +11,7 @@ using PdfSharp.Drawing;
 
 namespace lornerex.Libs.Utils
 {
+	using Graphics = System.Drawing.Graphics;
 	/// <summary>
 	/// Each text helper comes in a GDI+ Graphics and a PdfSharp XGraphics overload, and both follow
 	/// the same wrapping and layout rules.

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Text;
-using lornerex.Libs.Consts;
 
 namespace lornerex.Libs.Utils
 {

@@ -1,5 +1,4 @@
 using System;
-using lornerex.Functions;
 namespace lornerex.Welmerio.Download
 {
     class DownloadProgress

@@ -1,5 +1,3 @@
-using lornerex.App.Controls;
-using lornerex.App.Localization;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;

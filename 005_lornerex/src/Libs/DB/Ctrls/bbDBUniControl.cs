@@ -8,6 +8,7 @@ using System.Reflection;
 
 namespace lornerex.Libs.DB.Ctrls
 {
+    using Graphics = System.Drawing.Graphics;
     /// <summary>
     /// Base for the data-bound inputs. It paints a caption strip above a 3-pixel frame, a value
     /// area, icon buttons at the right and an optional units label. UpdateSize forces Height on

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using lornerex.App.Security;
 
 namespace lornerex.App.Server.Licensing_02.API
 {

@@ -1,7 +1,3 @@
-using Brivelor.Utils.Storage;
-using Brivelor.Utils.Release;
-using Brivelor.Utils.Generators;
-using Brivelor.Utils.Services;
 
 namespace lornerex.App.Server.Update.API { 
     /// <summary>
