@@ -1,3 +1,4 @@
+using d;
 using lornerex.Reflection;
 using System;
 using System.Collections.Generic;

@@ -14,11 +14,11 @@ namespace lornerex.App
 
     public enum bbAppSettingsValueContext
     {
-        //CONFIG - value is specific for user of application
+        //APPLICATION - value is specific for user of application
         //DATA - value is specific for opened data
         //IMPORTANT: dont change the order!
 
-        CONFIG,
+        APPLICATION,
         DATA,
     }
 
@@ -52,7 +52,7 @@ namespace lornerex.App
     }
 
     /// <summary>
-    /// One setting, kept per instance ID, where null counts as an instance of its own. CONFIG
+    /// One setting, kept per instance ID, where null counts as an instance of its own. APPLICATION
     /// values go through AppIO and DATA values through DataIO, each with an admin copy and a user
     /// copy.
     /// </summary>
@@ -117,7 +117,7 @@ namespace lornerex.App
         {
             lock (this.lockObj)
             {
-                if (this.Context == bbAppSettingsValueContext.CONFIG)
+                if (this.Context == bbAppSettingsValueContext.APPLICATION)
                 {
                     if (access == bbAppSettingsValueAccess.ADMIN) settings.AppIO.SaveSettingsDataAdmin(this, Serialize(instanceID), instanceID);
                     if (access == bbAppSettingsValueAccess.USER) settings.AppIO.SaveSettingsDataUser(this, Serialize(instanceID), instanceID);
@@ -141,7 +141,7 @@ namespace lornerex.App
                 val.state = bbAppSettingsValueState.NONE;
 
                 byte[]? data;
-                if (this.Context == bbAppSettingsValueContext.CONFIG)
+                if (this.Context == bbAppSettingsValueContext.APPLICATION)
                 {
                     data = settings.AppIO.LoadSettingsDataAdmin(this, instanceID);
                     if (data != null)
@@ -220,7 +220,7 @@ namespace lornerex.App
             {
                 bool error = false;
 
-                if (this.Context == bbAppSettingsValueContext.CONFIG)
+                if (this.Context == bbAppSettingsValueContext.APPLICATION)
                 {
                     try
                     {

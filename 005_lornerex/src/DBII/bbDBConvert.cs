@@ -1,4 +1,4 @@
-
+using static d.päidé;
 namespace lornerex.DBII;
 
 public static class bbDBConvert {

@@ -1,3 +1,4 @@
+using d;
 using System;
 using System.Collections.Generic;
 

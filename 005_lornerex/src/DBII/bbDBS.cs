@@ -17,6 +17,24 @@ public static class bbDBS
     public static Dictionary<Type, bbDBSTable> Tables = new Dictionary<Type, bbDBSTable>();
     // .................................................
 
+    /// <summary>
+    /// Database object name in the stored form (trimmed, upper case); an empty name throws with the
+    /// given text.
+    /// </summary>
+    public static string up(string name, string emptyNameError)
+    {
+        name = bbDBSQL.Name(name);
+        if (name.Length == 0)
+            throw new Exception(emptyNameError);
+        return name;
+    }
+
+    public static string Name(string value, string fieldName)
+    {
+        return up(value, fieldName);
+    }
+    // .................................................
+
     public static bbDBSDatabase FindDatabase(bbDBSVersionInfo version, bool exceptionIfNotFound)
     {
         bool databaseID;

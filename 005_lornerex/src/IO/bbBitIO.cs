@@ -1,3 +1,4 @@
+using d;
 using lornerex.App;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;

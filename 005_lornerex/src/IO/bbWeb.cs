@@ -1,3 +1,4 @@
+using d;
 using lornerex.App;
 using System.Net;
 using System.Net.Security;

@@ -231,9 +231,7 @@ namespace lornerex.Libs.DataModel
 
 
 
-    public delegate System.Reflection.PropertyInfo DMGetPropertyInfo();
-
-    public delegate void DMValueChanged(DMProperty prop);
+    // DMGetPropertyInfo and DMValueChanged are declared in bbDMClientServerST.cs and bbDataStoreEditor.cs.
 
     /// <summary>
     /// Base for designer-editable overrides of one metadata item. When Used is false, the *VALUE

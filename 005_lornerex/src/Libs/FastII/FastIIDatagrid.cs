@@ -13,7 +13,7 @@ namespace lornerex.Libs.FastII
     /// event handlers. Call Initialize once after setup; until then RefreshData and UpdateStates do
     /// nothing outside the designer.
     /// </summary>
-    [Designer(typeof(UserFastIIDatagridDesigner))]
+    [Designer(typeof(FastControlDesigner))]
     public class FastIIDatagrid : UserControl, IFastIIDataObject
     {
         #region FastIIDatagridDesignerAssistent

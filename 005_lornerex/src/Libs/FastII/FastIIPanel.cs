@@ -9,7 +9,7 @@ using System.Windows.Forms.Layout;
 namespace lornerex.Libs.FastII;
 
 [ToolboxBitmap("bb.Libs.FastII.FastIIPanel.bmp")]
-[Designer(typeof(FastIIControlDesigner))]
+[Designer(typeof(FastControlDesigner))]
 public class FastIIPanel: Panel, IFastIIDataObject
 {
     /// <summary>

@@ -1,3 +1,4 @@
+using d;
 using lornerex.IO;
 using lornerex.Libs.Utils;
 using System;

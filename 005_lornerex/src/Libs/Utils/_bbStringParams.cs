@@ -1,3 +1,4 @@
+using d;
 using System.Collections.Generic;
 using lornerex.IO;
 using System.IO;

@@ -18,7 +18,7 @@ namespace lornerex.Libs.FastII.Layman
         /// that block's own count, as an integer. For example, a=10 and 3 auto lines gives 3. The
         /// block then divides its share again among those lines.
         /// </summary>
-        internal override void 퀦(int a)
+        internal override void UpdateHeight(int a)
         {
             int AutoSizeCount = 0;
             foreach (bbLmVerLayoutBlock block in Blocks)
@@ -36,14 +36,14 @@ namespace lornerex.Libs.FastII.Layman
                         continue;
                     }
                     int valC = a / xx;
-                    block.퀦(valC);
+                    block.UpdateHeight(valC);
                 }
             }
-            base.퀦(a);
+            base.UpdateHeight(a);
         }
-        internal override void 큃()
+        internal override void CalculateDesignedSize()
         {
-            base.큃();
+            base.CalculateDesignedSize();
             Blocks.Clear();
             // The first block exists before the loop, so items ahead of any BlockStart land in it.
             // A BlockStart item closes the current block and goes into the new one. If the first
@@ -51,7 +51,7 @@ namespace lornerex.Libs.FastII.Layman
             bbLmVerLayoutBlock lastblck = new bbLmVerLayoutBlock(this.DesignedWidth);
             foreach (bbLmItem item in Items)
             {
-                item.큃();
+                item.CalculateDesignedSize();
                 if (item.BlockStart)
                 {
                     Blocks.Add(lastblck);
@@ -60,12 +60,12 @@ namespace lornerex.Libs.FastII.Layman
                 lastblck.AddItem(item);
             }
             Blocks.Add(lastblck);
-            // Each block must run 큃() before its Height is read. Each Y is the sum of the heights
+            // Each block must run CalculateDesignedSize() before its Height is read. Each Y is the sum of the heights
             // above it, for example heights 20 and 35 give Y values 0, 20 and 55.
             int my = 0;
             foreach (bbLmVerLayoutBlock block in Blocks)
             {
-                block.큃();
+                block.CalculateDesignedSize();
                 block.Position.Y = my;
                 my += block.Position.Height;
             }
@@ -156,7 +156,7 @@ namespace lornerex.Libs.FastII.Layman
         /// growth of the auto lines above it, because its own growth is added after it has been
         /// shifted.
         /// </summary>
-        internal override void 퀦(int a)
+        internal override void UpdateHeight(int a)
         {
             int x = this.AutoHeightLinesCount();
             if (x <= 0)
@@ -178,14 +178,14 @@ namespace lornerex.Libs.FastII.Layman
                     addY += rv;
                 }
             }
-            base.퀦(a);
+            base.UpdateHeight(a);
         }
         /// <summary>
         /// Start items pack rightwards from 0 and End items pack leftwards from DesignedWidth. For
         /// example, with width 200, Start items of 30 and End items of 50, lines begin at 30 with
         /// width 120 and wrap at 150. If the two sides overlap, the width is clamped to 0.
         /// </summary>
-        internal override void 큃()
+        internal override void CalculateDesignedSize()
         {
             int startX = 0;
             int iWidth = DesignedWidth;
@@ -256,20 +256,20 @@ namespace lornerex.Libs.FastII.Layman
         /// <summary>
         /// The base runs first so that AbsolutePosition is set before the items are offset by it.
         /// </summary>
-        internal override void 큃(int a, int b)
+        internal override void CalculateAbsoluteSize(int a, int b)
         {
-            base.큃(a, b);
+            base.CalculateAbsoluteSize(a, b);
             foreach (bbLmItem item in this.StartItems)
             {
-                item.큃(this.AbsolutePosition.X, this.AbsolutePosition.Y);
+                item.CalculateAbsoluteSize(this.AbsolutePosition.X, this.AbsolutePosition.Y);
             }
             foreach (bbLmItem item in this.EndItems)
             {
-                item.큃(this.AbsolutePosition.X, this.AbsolutePosition.Y);
+                item.CalculateAbsoluteSize(this.AbsolutePosition.X, this.AbsolutePosition.Y);
             }
             foreach (bbLmItem item in this.Items)
             {
-                item.큃(this.AbsolutePosition.X, this.AbsolutePosition.Y);
+                item.CalculateAbsoluteSize(this.AbsolutePosition.X, this.AbsolutePosition.Y);
             }
         }
     }

@@ -28,12 +28,6 @@ namespace lornerex.App.Server.Update.API
 
     }
 
-    /// <summary>
-    /// The converter writes the channel as its member name, for example "Preview", rather than a
-    /// number. Reordering the members therefore does not change the text sent.
-    /// </summary>
-    [JsonConverter(typeof(JsonStringEnumConverter))]
-    public enum bbUpdateChannel { User, Preview, Development }
 
     /// <summary>
     /// ReleaseDate has no initializer, so it stays DateTime.MinValue when the server leaves it out.

@@ -1,0 +1,9 @@
+// Hidden-string holder: only the members the code calls, each returning its own name (see JOBS.md, Hidden strings).
+namespace lornerex.App
+{
+    public static class LocWEB
+    {
+        public static string PROCESSING_TRANS => nameof(PROCESSING_TRANS);
+        public static string SERVER_URL => nameof(SERVER_URL);
+    }
+}

@@ -1,0 +1,8 @@
+// Hidden-string holder: only the members the code calls, each returning its own name (see JOBS.md, Hidden strings).
+namespace lornerex.App.Server.Japi
+{
+    public static class bbApi
+    {
+        public static string acOk => nameof(acOk);
+    }
+}

@@ -1,0 +1,9 @@
+// Hidden-string holder: only the members the code calls, each returning its own name (see JOBS.md, Hidden strings).
+namespace lornerex.Libs.Report
+{
+    public static class bbRes
+    {
+        public static string tCantAddPageToBlock => nameof(tCantAddPageToBlock);
+        public static string tDocument => nameof(tDocument);
+    }
+}
