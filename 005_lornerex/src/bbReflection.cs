@@ -17,7 +17,7 @@ namespace lornerex
       /// <summary>
       /// Gets list of types from specified assembly that can be loaded (and do not return null)
       /// </summary>
-      public static IEnumerable<Type> GetLoadableTypes(Assembly assembly)
+      public static IEnumerable<Type> GetLoadableTypes(this Assembly assembly)
       {
         // When some types fail to load, GetTypes throws instead of returning the rest.
         try

@@ -63,7 +63,7 @@ public class LocRow
 	{
 		get
 		{
-			if (LEVEL == bbLngKey.enLevel.ALWAYS)
+			if (LEVEL == bbLngKey.enLevel.EVER)
 			{
 				return global::큃.퀾.ahr();
 			}
@@ -75,7 +75,7 @@ public class LocRow
 			{
 				return global::큃.퀾.쿵();
 			}
-			// Levels other than ALWAYS, NEVER and USUALLY share the fallback image also used by
+			// Levels other than EVER, NEVER and USUALLY share the fallback image also used by
 			// TARGET_STATE_IMG.
 			return global::큃.퀾.퀛();
 		}

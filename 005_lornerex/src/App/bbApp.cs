@@ -354,8 +354,8 @@ namespace lornerex.App
 
             context = appContext;
 
-            Settings.큃();
-            lng.큃();
+            Settings.Connected();
+            lng.InitializeAndLoad();
 
             State = enState.initialized;
         }
@@ -383,8 +383,8 @@ namespace lornerex.App
 
             context = appContext;
 
-            Settings.큃();
-            lng.큃();
+            Settings.Connected();
+            lng.InitializeAndLoad();
 
             State = enState.initialized;
         }

@@ -1,3 +1,5 @@
+using lornerex.Reflection;
+using lornerex.Core.Crypto;
 using d;
 using lornerex.Reflection;
 using System;

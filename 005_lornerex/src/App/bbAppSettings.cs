@@ -74,6 +74,14 @@ namespace lornerex.App
             this.context = context;
         }
         public bbAppSettingsValueContext Context { get { return this.context; } }
+        // Names used by bbAppSettings (bbAppSettings.2.cs) for the fields above.
+        internal Type DeclaringType { get { return this.ownerType; } set { this.ownerType = value; } }
+        internal string? FieldName { get { return this.fieldName; } set { this.fieldName = value; } }
+        internal bbAppSettings Kernel { get { return this.settings; } set { this.settings = value; } }
+        /// <summary>
+        /// The settings file changed: values are read again on their next use.
+        /// </summary>
+        internal void LoadSettingsData() { ResetLoaded(); }
         /// <summary>
         /// Storage key: the owner type's full name and the field name joined by a separator. A
         /// fixed value is returned until both are assigned.

@@ -121,7 +121,7 @@ namespace lornerex.App
         public async Task<bbAppUpdaterState> CheckUpdate()
         {
             var info = await GetServerInfo();
-            return info.UpdateAvailable == true ? bbAppUpdaterState.Available : bbAppUpdaterState.NotAvailable;
+            return info.UpdateAvailable == true ? bbAppUpdaterState.NEW_VERSION : bbAppUpdaterState.UP_TO_DATE;
         }
 
 
@@ -164,7 +164,7 @@ namespace lornerex.App
                 string actualHash;
                 using (var sha256 = System.Security.Cryptography.SHA256.Create())
                 using (var fs = File.OpenRead(DownloadFilePath))
-                    actualHash = Convert.ToHexString(sha256.ComputeHash(fs));
+                    actualHash = BitConverter.ToString(sha256.ComputeHash(fs)).Replace("-", "");
 
                 if (!string.Equals(actualHash, info.FileHash, StringComparison.OrdinalIgnoreCase))
                 {

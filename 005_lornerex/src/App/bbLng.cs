@@ -85,6 +85,8 @@ namespace lornerex.App
 
         internal Type? Type { get { return _Type; } set { _Type = value; } }
         internal string? Key { get { return _Key; } set { _Key = value; } }
+        internal void Initialize(Type type) { _Type = type; }
+        internal void Initialize(string key) { _Key = key; }
 
         public bbL(string defaultText, string description = "")
         {

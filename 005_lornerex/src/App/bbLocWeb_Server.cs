@@ -60,7 +60,7 @@ namespace lornerex.App
                 zy = false;
             }
             Translate_Request _reqTest = new Translate_Request();
-            _reqTest.SOURCE_LOC_CODE = bbAppLng.LOC_CODE_DEFAULT;
+            _reqTest.SOURCE_LOC_CODE = bbApp.Lng.LOC_CODE_DEFAULT;
             _reqTest.SOURCE_TEXT = LocSRV.TEXT3;
             await bbApp.Lng.SERVER.Translate(_reqTest);
             lock (zx)
@@ -323,7 +323,7 @@ namespace lornerex.App
                 }
 
                 SPLIT_KEY(_t.APP_KEY, out string sg, out string sn);
-                bbApp.Lng.LOAD_KEYS(sg, sn, _t.APP_VERSION, _t.DEFAULT_TEXT, _t.LOC_CODE, _t.TEXT);
+                bbApp.Lng._setKeyTranslation(sg, sn, _t.APP_VERSION, _t.DEFAULT_TEXT, _t.LOC_CODE, _t.TEXT);
                 p.WriteProgress(LocMsg.M3, 0, _resp.TRANSLATIONS.Count, ++pos, ConsoleColor.DarkYellow);
                 // Keeps LastKeyChange at the newest CAS seen, so the next run asks only for later
                 // changes.

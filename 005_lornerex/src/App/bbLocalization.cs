@@ -116,6 +116,21 @@ namespace lornerex.App
     }
 
     /// <summary>
+    /// Registers the property chain the lambda reads, e.g. a =&gt; a.Caption.Caption registers
+    /// "Caption.Caption" for T, with the same first-wins rule as above.
+    /// </summary>
+    public void RegisterProperty<T>(Expression<Func<T, object>> property, bool explicitOnly = false)
+    {
+      PropertyInfo[] chain = GetPropertyChain(property);
+      RegisterProperty(typeof(T), string.Join(".", chain.Select(a => a.Name)), explicitOnly);
+      foreach (var item in Properties)
+      {
+        if (item.ParentType == typeof(T) && item.PropertyChain == null && item.PropertyName == string.Join(".", chain.Select(a => a.Name)))
+          item.PropertyChain = chain;
+      }
+    }
+
+    /// <summary>
     /// Turns a =&gt; a.Caption.Caption into [Caption, Caption], root first.
     /// </summary>
     private PropertyInfo[] GetPropertyChain( LambdaExpression expr)

@@ -159,7 +159,7 @@ public class bbTranFile
             if (key.DefaultText != null && key.DefaultText != "")
             {
                 bbLngKeyTranslationInfo ti = key.GetValue(target_loc_code);
-                if (ti.Source == bbLngKeyTranslationSource.error)
+                if (ti.Source == bbLngKeyTranslationSource.disabled)
                     continue;
                 if (mode == enTranLoadMode.missing && ti.Source != bbLngKeyTranslationSource.missing)
                     continue;

@@ -87,7 +87,7 @@ namespace lornerex.DBII
 
             foreach (var item in table.ReferencedBy)  // fields which point to this table
             {
-                if (item.CascadeDeleteMode == bbDBCascadeDeleteMode.DeleteReferences)
+                if (item.CascadeDeleteMode == bbDBCascadeDeleteMode.RemoveRecord)
                 {
                     var cond = new bbDBSelectParams(false, true);
                     cond.Condition.AndEquals(item.Name, item.ReferencedField.GetValue(obj));

@@ -113,7 +113,7 @@ namespace lornerex.DBII
             foreach (bbDBSFieldReference ffr in table.FieldReferences)
             {
                 selectcmd.Fields.AddField(selectcmd.Table.TableOrAlias, ffr.Name, dp.Vyvolávač);
-                if (prms.AutoJoins && ffr.JoinType != bbDBJoinType.None)
+                if (prms.AutoJoins && ffr.JoinType != bbDBSQLJoinType.None)
                 {
                     selectcmd.Joins.AddJoin(ffr.JoinType, ffr.ReferencedTable.TableName, ffr.ReferencedTableAlias, ffr.ReferencedField.Name, selectcmd.Table.TableOrAlias, ffr.Name);
                 }
@@ -292,7 +292,7 @@ namespace lornerex.DBII
             bbDBSTable table = bbDBS.FindTable(typeof(T));
             // The returned field is not used here; the column is selected and read back under
             // fieldName as passed.
-            table.FindFieldByName(fieldName);
+            table.FindFieldByName(fieldName, true);
 
             bbDBSelectParams prms = new bbDBSelectParams();
             prms.Condition.AndEqualsRef(table.FieldPrimaryKey.Name, ID);

@@ -175,7 +175,7 @@ public static class bbDBS
     }
     // .................................................
 
-    public static bbDBSTable FindTable(object obj, bool exceptionIfNotFound)
+    public static bbDBSTable FindTable(object obj, bool exceptionIfNotFound = false)
     {
         return FindTable(obj.GetType(), exceptionIfNotFound);
     }

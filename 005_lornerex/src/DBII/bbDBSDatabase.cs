@@ -68,7 +68,7 @@ public class bbDBSDatabase : IComparable<bbDBSDatabase>
     private void Mapper(Type type)
     {
         // Only types carrying the attribute directly get their own table.
-        bbDBTableAttribute bbDBTableAttribute = bbDBTableAttribute.FromType(type, throwExceptionWhenNotFound: false, inheritance: false);
+        bbDBTableAttribute bbDBTableAttribute = bbDBTableAttribute.FromType(type, false, false);
         if (bbDBTableAttribute == null)
         {
             return;
@@ -81,7 +81,7 @@ public class bbDBSDatabase : IComparable<bbDBSDatabase>
 
     private void MapInheritedType(Type type)
     {
-        bbDBTableAttribute bbDBTableAttribute = bbDBTableAttribute.FromType(type, throwExceptionWhenNotFound: false, inheritance: true);
+        bbDBTableAttribute bbDBTableAttribute = bbDBTableAttribute.FromType(type, false, true);
         if (bbDBTableAttribute == null)
         {
             return;

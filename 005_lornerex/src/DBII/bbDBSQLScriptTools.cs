@@ -51,6 +51,7 @@ namespace lornerex.DBII
     {
         Firebird,
         Oracle,
-        MSSQL
+        MSSQL,
+        SQLITE
     }
 }

@@ -815,10 +815,10 @@ namespace lornerex.DBII
         {
             get
             {
-                foreach (bbDBSVersionField field in this.m_fields)
+                foreach (bbDBSVersionField @field in this.m_fields)
                 {
-                    if (field.PrimaryKey)
-                        return field;
+                    if (@field.PrimaryKey)
+                        return @field;
                 }
 
                 return null;
@@ -831,12 +831,12 @@ namespace lornerex.DBII
         {
             get
             {
-                bbDBSVersionField? field = this.PrimaryKeyFieldOrNull;
+                bbDBSVersionField? @field = this.PrimaryKeyFieldOrNull;
 
-                if (field == null)
+                if (@field == null)
                     throw new Exception(pps.pi + this.m_name);
 
-                return field;
+                return @field;
             }
         }
 

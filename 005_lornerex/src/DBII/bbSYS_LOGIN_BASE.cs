@@ -1,3 +1,4 @@
+using lornerex.Core.Crypto;
 using System;
 using System.Dynamic;
 

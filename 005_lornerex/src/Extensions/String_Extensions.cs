@@ -1,3 +1,4 @@
+using lornerex.Core;
 using System;
 using System.Data.Common;
 using System.Globalization;

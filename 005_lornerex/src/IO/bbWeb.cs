@@ -73,7 +73,7 @@ public static class bbWeb
         long remainingBytes = totalLength;
         long downloadedBytes = 0;
         int lastProgressReported = 0;
-        long lastUpdateTime = Environment.TickCount64;
+        long lastUpdateTime = (System.Diagnostics.Stopwatch.GetTimestamp() / (System.Diagnostics.Stopwatch.Frequency / 1000));
 
         while (remainingBytes > 0)
         {
@@ -95,7 +95,7 @@ public static class bbWeb
             // The last block is always reported. Otherwise a report is made only when the percent
             // changed and at least DELAY_TO_UPDATE_PROGRESS_MS passed since the previous one,
             // which caps updates at about ten per second.
-            long currentUpdateTime = Environment.TickCount64;
+            long currentUpdateTime = (System.Diagnostics.Stopwatch.GetTimestamp() / (System.Diagnostics.Stopwatch.Frequency / 1000));
 
             //if last record or pct change or delay
             if (remainingBytes <= 0 || (currentProgressPct != lastProgressReported && (currentUpdateTime - lastUpdateTime >= DELAY_TO_UPDATE_PROGRESS_MS)))

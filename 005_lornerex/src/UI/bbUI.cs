@@ -107,6 +107,21 @@ namespace lornerex.UI
 
 
         /// <summary>
+        /// Shows a new instance of the dialog registered (RegDefaultDialog) for the result type
+        /// TResult and returns its result.
+        /// </summary>
+        public async Task<TResult> ShowDefaultDialog<TResult>(bbUIWindowParams prms = null) where TResult : bbUIDialogResultII
+        {
+            var ddlg = _GetDefDialog(typeof(TResult));
+            if (ddlg == null)
+                throw new Exception("ShowDefaultDialog: no dialog is registered for " + typeof(TResult).ToString());
+            var dlg = (IbbUIDialogII)Activator.CreateInstance(ddlg.DialogType);
+            if (prms != null)
+                prms.IsDialog = true;
+            return (TResult)await ShowDialog(dlg, prms);
+        }
+
+        /// <summary>
         /// Searches from the end, so the most recently registered matching pair wins. Returns null
         /// when none matches.
         /// </summary>

@@ -7,6 +7,7 @@ using lornerex.Libs.Utils;
 
 namespace lornerex.Libs.Ctrls
 {
+	using Graphics = System.Drawing.Graphics;
 	/// <summary>
 	/// Panel with a caption bar on top. Clicking the caption toggles Closed, which hides the
 	/// children and shrinks the panel to the caption.

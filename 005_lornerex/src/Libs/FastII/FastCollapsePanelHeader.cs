@@ -7,6 +7,7 @@ using System.ComponentModel;
 
 namespace lornerex.Libs.FastII
 {
+	using Graphics = System.Drawing.Graphics;
 	/// <summary>
 	/// Clickable title bar. It draws an image, the text and, when asked, a warning image on the
 	/// right, and each click flips Closed.

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 namespace lornerex.Libs.FastII;
+using Graphics = System.Drawing.Graphics;
 
 [ToolboxItem(false)]
 public class FastIITabsPanelButton: Control

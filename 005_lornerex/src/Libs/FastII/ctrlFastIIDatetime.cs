@@ -6,6 +6,7 @@ using lornerex.Libs.DataModel;
 
 namespace lornerex.Libs.FastII
 {
+    using Graphics = System.Drawing.Graphics;
     /// <summary>
     /// Date field edited as text in a TextBox. Dates at or before the null date show as
     /// d.dp.Strings(65) text. With Localize on, the text shows local time while Value and

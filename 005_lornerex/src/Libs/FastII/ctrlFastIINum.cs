@@ -6,6 +6,7 @@ using lornerex.Libs.DataModel;
 
 namespace lornerex.Libs.FastII
 {
+    using Graphics = System.Drawing.Graphics;
     /// <summary>
     /// Numeric field that remembers the type of the last value written, so reads return that type;
     /// for example, an int written gives an int back. Before any write the type is double.

@@ -8,6 +8,7 @@ using System.ComponentModel;
 
 namespace lornerex.Libs.FastII
 {
+    using Graphics = System.Drawing.Graphics;
     /// <summary>
     /// Keeps the selected key apart from the caption shown in the text box; GetControlValue returns
     /// the key and passes the caption out.

@@ -6,6 +6,7 @@ using System.Drawing;
 
 namespace lornerex.Libs.FastII
 {
+    using Graphics = System.Drawing.Graphics;
     [ToolboxBitmap("lornerex.Libs.FastII.ctrlFastIIText.bmp")]
     public class ctrlFastIIText : ctrlFastIIControl
     {

@@ -4,6 +4,7 @@ using System.Drawing;
 
 namespace lornerex.Libs.DB.Ctrls
 {
+    using Graphics = System.Drawing.Graphics;
     /// <summary>
     /// Holder for one icon. The owning control sets Focused to mark hover.
     /// </summary>

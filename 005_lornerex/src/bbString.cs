@@ -1,0 +1,38 @@
+using System.Text;
+
+namespace lornerex
+{
+    /// <summary>
+    /// String clean-ups used by bbDBStringFormatAttribute and bbDMValue.
+    /// </summary>
+    public static class bbString
+    {
+        /// <summary>
+        /// Removes white space anywhere in the text: " AB 12 C " gives "AB12C".
+        /// </summary>
+        public static string TrimAnywhere(string text)
+        {
+            if (text == null)
+                return null;
+            StringBuilder b = new StringBuilder(text.Length);
+            foreach (char c in text)
+                if (!char.IsWhiteSpace(c))
+                    b.Append(c);
+            return b.ToString();
+        }
+
+        /// <summary>
+        /// Trims the start; the first letter becomes upper case and the rest lower case:
+        /// "  nOVÁK" gives "Novák".
+        /// </summary>
+        public static string FirstUpperOnlyTrimStart(string text)
+        {
+            if (text == null)
+                return null;
+            text = text.TrimStart();
+            if (text.Length == 0)
+                return text;
+            return char.ToUpper(text[0]) + text.Substring(1).ToLower();
+        }
+    }
+}
