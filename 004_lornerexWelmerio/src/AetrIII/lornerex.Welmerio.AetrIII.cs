@@ -12,7 +12,7 @@ using System.Diagnostics.CodeAnalysis;
 /// against every registered norm. ItemsFull keeps the sorted activities before corrections; Items
 /// holds them after corrections.
 /// </summary>
-public class Aetr
+public partial class Aetr
 {
     private lornerex.Welmerio.AetrIII.Core.AetrResults results;
     private lornerex.Welmerio.AetrIII.Core.AetrFilters filters;
@@ -126,7 +126,7 @@ public class Aetr
         {
             foreach (lornerex.Welmerio.AetrIII.Core.AetrMessage message in Messages)
             {
-                if ((message.Type == lornerex.Welmerio.AetrIII.Core.AetrMessage.AetrMessageType.error)
+                if ((message.Type == lornerex.Welmerio.AetrIII.Core.AetrMessage.AetrMessageType.Error)
                     && (message.Zavaznost == zavaznost))
                 {
                     c4++;
@@ -143,7 +143,7 @@ public class Aetr
         {
             foreach (lornerex.Welmerio.AetrIII.Core.AetrMessage message in Messages)
             {
-                if (message.Type == lornerex.Welmerio.AetrIII.Core.AetrMessage.AetrMessageType.error)
+                if (message.Type == lornerex.Welmerio.AetrIII.Core.AetrMessage.AetrMessageType.Error)
                 {
                     c4++;
                 }

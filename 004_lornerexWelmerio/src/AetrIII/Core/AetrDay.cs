@@ -356,12 +356,12 @@ namespace lornerex.Welmerio.AetrIII.Core
         public bool IsFirstDay => (FResult.Days.Count > 0) && (FResult.Days[0] == this);
 
         // casy v dobe
-        public double Sum(string[] groups)
+        public double Sum(params string[] groups)
 		{
 			return FResult.Items.Sum(AetrStart, AetrEnd, groups, AetrAnalyzer.TYP_JIZ);
 		}
 
-		public double Sum24(string[] groups)
+		public double Sum24(params string[] groups)
 		{
 			// The window is 24 hours from the day start, cut short at the next day's start. For
 			// example, a start of 06:00 with the next day at 04:00 sums 22 hours.
@@ -372,7 +372,7 @@ namespace lornerex.Welmerio.AetrIII.Core
 
 			return FResult.Items.Sum(AetrStart, dayEnd, groups, AetrAnalyzer.TYP_JIZ);
 		}
-		public double Sum25(string[] groups)
+		public double Sum25(params string[] groups)
 		{
 			DateTime dayEnd = AetrStart.AddHours(25);
 			if (NextDay != null)
@@ -380,7 +380,7 @@ namespace lornerex.Welmerio.AetrIII.Core
 					dayEnd = NextDay.AetrStart;
 			return FResult.Items.Sum(AetrStart, dayEnd, groups, AetrAnalyzer.TYP_JIZ);
 		}
-		public double Sum30(string[] groups)
+		public double Sum30(params string[] groups)
 		{
 			DateTime dayEnd = AetrStart.AddHours(30);
 			if (NextDay != null)

@@ -9,7 +9,7 @@ namespace lornerex.Welmerio.AetrIII.Core
     /// Typed view over the timeline in which every entry is an AetrItem. Prepare, Orez and the Add
     /// overloads expect the items to stay in time order.
     /// </summary>
-    public class AetrItems : AetrTimeLine
+    public partial class AetrItems : AetrTimeLine
     {
         /// <summary>
         /// Each copy is cloned against the new list, not this one, so edits on the clone leave this

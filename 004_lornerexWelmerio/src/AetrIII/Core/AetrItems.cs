@@ -76,7 +76,7 @@ namespace lornerex.Welmerio.AetrIII.Core
     /// One activity record. Its position in the parent list drives Next, Prev, FirstItem and
     /// LastItem.
     /// </summary>
-    public class AetrItem : AetrTimeLineItem
+    public partial class AetrItem : AetrTimeLineItem
     {
         private DateTime FOrderTime = DateTime.MinValue;
 

@@ -10,7 +10,7 @@ namespace lornerex.Welmerio.AetrIII.Core
     /// <summary>
     /// Base class for rule messages. CompareTo sorts them by CAS_DO, latest first.
     /// </summary>
-    public abstract class AetrMessage : IComparable
+    public abstract partial class AetrMessage : IComparable
     {
         public enum AetrMessageType
         {

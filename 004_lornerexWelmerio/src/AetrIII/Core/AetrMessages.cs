@@ -109,7 +109,7 @@ namespace lornerex.Welmerio.AetrIII.Core
         }
 
 
-        public AetrMessages GetMessages(Type[] messageTypes)
+        public AetrMessages GetMessages(params Type[] messageTypes)
         {
             AetrMessages result = new AetrMessages();
             foreach (AetrMessage m in this)

@@ -8,7 +8,7 @@ namespace lornerex.Welmerio.AetrIII.Core
     /// Rule-set timelines for one driver, one AetrNormySkupina per rule group. Every query below
     /// goes through the group's NormyMerged.
     /// </summary>
-    public class AetrNormyRidice
+    public partial class AetrNormyRidice
     {
         public List<AetrNormySkupina> Groups = new List<AetrNormySkupina>();
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using lornerex.Welmerio.AetrIII.Libs;
 
 namespace lornerex.Welmerio.AetrIII.Core
 {

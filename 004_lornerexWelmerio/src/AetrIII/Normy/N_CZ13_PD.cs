@@ -10,7 +10,7 @@ namespace lornerex.Welmerio.AetrIII.Normy
     /// Labour-law working-time norm. It rebuilds shifts from the recorded activity, then checks
     /// daily, weekly and 14-day rests, safety breaks, shift and week length, and night shifts.
     /// </summary>
-    public class n_CZ13_PD : AetrNorma
+    public partial class n_CZ13_PD : AetrNorma
     {
         public override string Name { get => a.cz.늂닓(); }
         public override string LocCode { get => a.cz.늌닂(); }

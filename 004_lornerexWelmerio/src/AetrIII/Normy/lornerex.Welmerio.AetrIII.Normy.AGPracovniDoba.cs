@@ -1,5 +1,4 @@
 namespace lornerex.Welmerio.AetrIII.Normy;
-using lornerex.Rtf;
 using System.Windows;
 
 

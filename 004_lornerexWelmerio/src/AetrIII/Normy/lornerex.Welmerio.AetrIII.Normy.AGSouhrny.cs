@@ -1,6 +1,5 @@
 namespace lornerex.Welmerio.AetrIII.Normy;
 using System.Windows;
-using lornerex.Rtf;
 
 
 /// <summary>

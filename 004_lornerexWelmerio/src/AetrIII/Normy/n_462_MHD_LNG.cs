@@ -8,7 +8,7 @@ namespace lornerex.Welmerio.AetrIII.Normy
 	/// Every entry pairs its own text with the same Mhd462_Sekce section. The initialisers run
 	/// once, before the class is first used, so each NormyStrings call is made a single time.
 	/// </summary>
-	public static class n_462_MHD_LNG
+	public static partial class n_462_MHD_LNG
 	{
 		/// <summary>
 		/// The name of the rule set itself, in the same section as the messages below.

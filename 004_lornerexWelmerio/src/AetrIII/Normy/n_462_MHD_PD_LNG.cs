@@ -6,7 +6,7 @@ namespace lornerex.Welmerio.AetrIII.Normy
     /// Localisation keys for this norm. Each key string repeats its field name, so rename both
     /// together.
     /// </summary>
-    public static class n_462_MHD_PD_LNG
+    public static partial class n_462_MHD_PD_LNG
     {
 
         public static bbL norma = new bbL("norma", "v1.01");

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using lornerex.Welmerio.AetrIII.Normy.Common;
-using lornerex.Welmerio.AetrIII.Normy.Common.Extensions;
 using lornerex.Welmerio.AetrIII.Libs;
 using lornerex.Welmerio.AetrIII.Core;
 

@@ -4,7 +4,7 @@ namespace lornerex.Welmerio.AetrIII.Normy {
     /// qualified because, inside this class, an unqualified n_561_LNG would resolve to this class
     /// and not to the lornerex.Welmerio.AetrIII one.
     /// </summary>
-    public static class n_561_LNG {
+    public static partial class n_561_LNG {
 
         #region články
 

@@ -213,7 +213,7 @@ namespace lornerex.Welmerio.AetrIII.Normy
             result.Messages.Clear();
 
             // These messages from the other norms become weekly-rest breaches.
-            AetrMessageCollection list = aetr.Messages.GetMessages(new Type[]{
+            AetrMessages list = aetr.Messages.GetMessages(new Type[]{
                                                    typeof(n_561_msg_PrekrocenaDobaMeziTOD),
                                                    typeof(n_561_msg_PrekrocenaDobaMeziTODnepravidelna),
                                                    typeof(n_561_msg_DvaZkraceneTOD),

@@ -1,5 +1,6 @@
 using System;
 using lornerex.Welmerio.AetrIII.Core;
+using lornerex.Welmerio.AetrIII.Libs;
 
 namespace lornerex.Welmerio.AetrIII.Normy
 {

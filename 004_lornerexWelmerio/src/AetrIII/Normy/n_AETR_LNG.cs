@@ -1,7 +1,7 @@
 namespace lornerex.Welmerio.AetrIII.Normy;
 
 //! Jazykova verze vysledku porovnani karty s normou
-public static class n_AETR_LNG
+public static partial class n_AETR_LNG
 {
     //! globální vystup pro textovou podobu normy AETR
     public static lornerex.App.bbL norma = new lornerex.App.bbL("Doba rizeni od nejvice 2x z 7 po sobě jdoucích kalendarníh dní je 90 hodin.", n_AETR_BaseCL.norma);
