@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.Forms;
-using lornerex.Welmerio.Controllers;
 using System.Windows.Forms;
 
 namespace lornerex.Welmerio.Bussiness

@@ -1,9 +1,7 @@
 using System;
 using System.IO;
-using lornerex.Extension;
 using lornerex.Welmerio.Forms;
 using lornerex.App;
-using lornerex.Welmerio.Controllers;
 using System.Windows.Forms;
 using System.Globalization;
 using System.Web;

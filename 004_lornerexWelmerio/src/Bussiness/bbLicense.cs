@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using lornerex.Welmerio.Controllers;
 using lornerex.Libs.License;
 using lornerex.App;
 using lornerex.Welmerio.Objects;

@@ -1,5 +1,4 @@
 using System;
-using lornerex.Extension;
 using System.Windows.Forms;
 using static System.Environment;
 using System.IO;
@@ -7,7 +6,6 @@ using lornerex.App;
 using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.Forms;
 using lornerex.DBII;
-using lornerex.Welmerio.Controllers;
 
 namespace lornerex.Welmerio.Bussiness
 {

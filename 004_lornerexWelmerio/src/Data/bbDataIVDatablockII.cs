@@ -4,7 +4,6 @@ using lornerex.IO;
 using lornerex.Welmerio.AetrIII;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.Digitach;
-using lornerex.Welmerio.LabUtils;
 using lornerex.Welmerio.Objects;
 using System;
 using System.Collections.Generic;

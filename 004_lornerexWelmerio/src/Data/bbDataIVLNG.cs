@@ -1,5 +1,4 @@
 using lornerex.App;
-using lornerex.Welmerio.App;
 
 namespace lornerex.Welmerio.Data
 {

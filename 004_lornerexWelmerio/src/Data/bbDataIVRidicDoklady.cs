@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using lornerex.Welmerio.AetrIII;
-using lornerex.Tlg.Synchro;
 using lornerex.Welmerio.Objects;
 using lornerex.DBII;
 using lornerex.Core;

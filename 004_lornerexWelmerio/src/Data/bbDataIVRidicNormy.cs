@@ -5,7 +5,6 @@ using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Core.PCSCCards;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.Objects.Cached;
 
 namespace lornerex.Welmerio.Data;
 

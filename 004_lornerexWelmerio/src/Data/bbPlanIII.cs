@@ -4,11 +4,7 @@ using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.AetrIII.Libs;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Digitach;
-using lornerex.Welmerio.Exchange;
-using lornerex.Welmerio.Exchange.Server.Objects;
-using lornerex.Welmerio.GPS;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.PDA;
 using System;
 
 namespace lornerex.Welmerio.Data

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 
-using lornerex.Welmerio.App;
-using lornerex.Cz;
 namespace lornerex.Welmerio.Digitach
 {
   /// <summary>

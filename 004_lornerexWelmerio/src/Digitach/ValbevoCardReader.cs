@@ -1,4 +1,3 @@
-using lornerex.Welmerio.GenericDataTypes;
 using lornerex.Welmerio.Services;
 
 namespace lornerex.Welmerio.Digitach;

@@ -6,7 +6,6 @@ using lornerex.App;
 using lornerex.Classes;
 using lornerex.Extensions;
 using lornerex.UI;
-using dtDigitach;
 using static lornerex.Welmerio.Digitach.dtDigitachUtils;
 using static lornerex.Welmerio.Digitach.dtVuFiles;
 

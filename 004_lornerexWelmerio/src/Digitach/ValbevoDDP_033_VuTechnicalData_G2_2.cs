@@ -1,5 +1,4 @@
 using lornerex.UI;
-using dtDigitach;
 
 namespace lornerex.Welmerio.Digitach {
 	/// <summary>

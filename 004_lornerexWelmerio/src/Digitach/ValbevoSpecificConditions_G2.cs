@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 
-using lornerex.Cz;
 using lornerex.App;
 using lornerex.UI;
 namespace lornerex.Welmerio.Digitach

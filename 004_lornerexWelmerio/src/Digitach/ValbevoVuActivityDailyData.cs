@@ -1,7 +1,5 @@
 using System.IO;
 
-using lornerex.Welmerio.App;
-using lornerex.Cz;
 using lornerex.UI;
 namespace lornerex.Welmerio.Digitach
 {

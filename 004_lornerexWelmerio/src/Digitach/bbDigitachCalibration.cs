@@ -2,7 +2,6 @@ using lornerex;
 using lornerex.App;
 using lornerex.Calc;
 using lornerex.Classes;
-using lornerex.Formats;
 using System.Collections.Generic;
 
 namespace lornerex.Welmerio.Digitach

@@ -2,7 +2,6 @@ using lornerex.App;
 using lornerex.Classes;
 using lornerex.DBII;
 using lornerex.Welmerio.Bussiness;
-using lornerex.Welmerio.Classes;
 using lornerex.Welmerio.Digitach.CardII;
 using lornerex.Welmerio.Objects;
 using System;

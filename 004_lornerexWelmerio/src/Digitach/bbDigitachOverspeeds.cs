@@ -1,7 +1,4 @@
 using lornerex.Welmerio.Digitach.CardII;
-using lornerex.Welmerio.Digitach.CardII.cardIIRecords;
-using lornerex.Welmerio.Digitach.VuDataII;
-using lornerex.Welmerio.Digitach.VuDataII.vuDataIIRecords;
 using System.Collections.Generic;
 
 namespace lornerex.Welmerio.Digitach

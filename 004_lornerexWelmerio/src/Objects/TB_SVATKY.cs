@@ -1,15 +1,6 @@
 using lornerex.App;
-using lornerex.Community;
 using lornerex.DBII;
-using lornerex.DBII.API;
-using lornerex.DBII.API.VCL;
-using lornerex.DBII.API.VCL.SansUIDesigner;
-using lornerex.DBII.VCL.Community;
-using lornerex.DevExpress.Community;
-using lornerex.Libs.Community;
 using lornerex.Libs.DataModel;
-using lornerex.VCL;
-using lornerex.VCL.SansUIDesigner;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

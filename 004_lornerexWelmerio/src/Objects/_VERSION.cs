@@ -1,6 +1,4 @@
-using bb.DataWeb.DB;
 using lornerex.DBII;
-using lornerex.Libs.Crypto;
 using System.Threading.Tasks;
 
 namespace lornerex.Welmerio.Objects

@@ -1,8 +1,6 @@
 using lornerex.App;
 using lornerex.DBII;
 using lornerex.Welmerio.AetrIII.Core;
-using lornerex.Welmerio.Helpers;
-using APP;
 
 namespace lornerex.Welmerio.Objects
 {

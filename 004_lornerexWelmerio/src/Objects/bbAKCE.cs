@@ -1,5 +1,4 @@
 using lornerex.DBII;
-using lornerex.Welmerio.Helpers;
 
 namespace lornerex.Welmerio.Objects
 {

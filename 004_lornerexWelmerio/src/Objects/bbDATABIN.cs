@@ -3,7 +3,6 @@ using System.Linq;
 using lornerex.DBII;
 using lornerex.Libs;
 using lornerex.Libs.Utils;
-using lornerex.Strings;
 
 namespace lornerex.Welmerio.Objects
 {

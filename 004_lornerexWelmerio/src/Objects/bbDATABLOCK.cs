@@ -3,8 +3,6 @@ using lornerex.DBII;
 using lornerex.Libs.DataModel;
 using lornerex.Welmerio.Bussiness;
 using System.Drawing;
-using lornerex.Welmerio.Objects.Common;
-using lornerex.Welmerio.Properties;
 using System.ComponentModel;
 
 namespace lornerex.Welmerio.Objects;

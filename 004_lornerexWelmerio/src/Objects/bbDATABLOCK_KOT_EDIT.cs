@@ -5,7 +5,6 @@ namespace lornerex.Welmerio.Objects {
     using lornerex.IO;
     using lornerex.Libs.Text;
     using lornerex.Libs.Utils;
-    using lornerex.Libs.Xml2;
     
     
     public class bbDATABLOCK_KOT_EDIT {

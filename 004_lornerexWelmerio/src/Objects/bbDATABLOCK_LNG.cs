@@ -1,5 +1,4 @@
 using lornerex.App;
-using lornerex.Strings;
 using lornerex.Libs;
 using lornerex.Libs.DataModel;
 

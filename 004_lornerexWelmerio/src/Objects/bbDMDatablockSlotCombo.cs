@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using lornerex.App;
 using lornerex.Libs;
 using lornerex.Libs.DataModel;
-using lornerex.Strings;
 
 namespace lornerex.Welmerio.Objects
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using lornerex.App;
 using lornerex.Libs;
-using lornerex.Strings;
 using lornerex.Libs.DataModel;
 
 namespace lornerex.Welmerio.Objects

@@ -1,10 +1,7 @@
 using lornerex.DBII;
-using lornerex.DBII.Macro;
 using lornerex.Welmerio.AetrIII;
 using lornerex.Welmerio.Bussiness;
-using lornerex.Libs.Data;
 using lornerex.Libs.DataModel;
-using lornerex.DBII.Access;
 using System;
 using System.Linq;
 

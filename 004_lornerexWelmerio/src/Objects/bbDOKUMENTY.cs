@@ -1,5 +1,4 @@
 using lornerex.DBII;
-using lornerex.DBII.Macro;
 using lornerex.Libs.DataModel;
 using lornerex.Welmerio.Bussiness;
 using System;

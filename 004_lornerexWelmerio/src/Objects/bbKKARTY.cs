@@ -1,6 +1,5 @@
 using lornerex.App;
 using lornerex.DBII;
-using lornerex.Handheld.Objects;
 using lornerex.Libs.DataModel;
 using System.ComponentModel;
 

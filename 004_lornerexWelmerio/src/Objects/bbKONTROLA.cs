@@ -5,7 +5,6 @@ using lornerex.App;
 using lornerex.DBII;
 using lornerex.Libs.DataModel;
 using lornerex.Libs.Utils;
-using lornerex.TextsCZENG;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Forms;
 using lornerex.Welmerio.Digitach;

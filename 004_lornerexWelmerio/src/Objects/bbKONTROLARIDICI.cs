@@ -1,9 +1,6 @@
 using lornerex.DBII;
 using lornerex.Libs.DataModel;
 using lornerex.Welmerio.Bussiness;
-using lornerex.Welmerio.Enums;
-using lornerex.Welmerio.Utils;
-using lornerex.Welmerio.Views;
 using System;
 using System.CodeDom.Compiler;
 using System.ComponentModel;

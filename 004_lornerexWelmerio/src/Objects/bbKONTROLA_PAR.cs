@@ -1,6 +1,5 @@
 using lornerex.DBII;
 using lornerex.Libs.DataModel;
-using lornerex.Storage;
 using System.ComponentModel;
 
 namespace lornerex.Welmerio.Objects;

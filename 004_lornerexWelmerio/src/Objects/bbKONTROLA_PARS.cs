@@ -1,6 +1,5 @@
 using lornerex.DBII;
 using lornerex.Libs.DataModel;
-using lornerex.Storage;
 using System.Drawing;
 
 namespace lornerex.Welmerio.Objects;

@@ -1,8 +1,6 @@
 using lornerex.App;
 using lornerex.DBII;
-using lornerex.DBII.DDL;
 using lornerex.Libs.DataModel;
-using lornerex.Storage;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Forms;
 using System.Windows.Forms;

@@ -4,8 +4,6 @@ using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.Core;
 using lornerex.App;
 using lornerex.DBII;
-using lornerex.Welmerio.Common;
-using lornerex.Welmerio.Util;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Libs.DataModel;
 using lornerex.Libs.Utils;

@@ -1,5 +1,4 @@
 using System;
-using lornerex.Welmerio.Controls;
 using lornerex.DBII;
 namespace lornerex.Welmerio.Objects
 {

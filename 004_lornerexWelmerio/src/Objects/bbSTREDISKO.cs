@@ -1,11 +1,5 @@
 using lornerex.App;
-using lornerex.Community;
 using lornerex.DBII;
-using lornerex.DBII.API;
-using lornerex.DBII.API.VCL;
-using lornerex.DBII.API.VCL.SansUIDesigner;
-using lornerex.DBII.VCL.Community;
-using lornerex.DevExpress.Community;
 using lornerex.Libs.DataModel;
 using System;
 using System.ComponentModel;

@@ -1,9 +1,5 @@
 using lornerex.App;
 using lornerex.DBII;
-using lornerex.DBII.API;
-using lornerex.DBII.API.VCL.SansUIDesigner;
-using lornerex.DBII.VCL.Community;
-using lornerex.DevExpress.Community;
 using lornerex.Libs.DataModel;
 using lornerex.Welmerio.Bussiness;
 using System.ComponentModel;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Security;
 using System.Security.Cryptography;
-using bb.Crypt;
 using System.IO;
 using System.Net.NetworkInformation;
 using System.Diagnostics;

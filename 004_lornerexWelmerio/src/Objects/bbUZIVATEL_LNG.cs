@@ -1,7 +1,5 @@
 using lornerex.App;
 using lornerex.DBII;
-using lornerex.DBII.API;
-using lornerex.DBII.VCL.Community;
 
 namespace lornerex.Welmerio.Objects
 {

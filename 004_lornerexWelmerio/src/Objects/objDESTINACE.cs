@@ -2,11 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Collections.Generic;
 using lornerex.DBII;
-using lornerex.Libs.CS;
-using lornerex.Welmerio.Datamodel;
-using lornerex.Welmerio.Project;
 using lornerex.Libs.DataModel;
-using lornerex.Welmerio.Datamodel.LanguageS;
 
 namespace lornerex.Welmerio.Objects
 {

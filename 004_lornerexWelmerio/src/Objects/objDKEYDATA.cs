@@ -5,11 +5,7 @@ using lornerex.DBII;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Libs.Utils;
 using lornerex.Libs.DataModel;
-using lornerex.Welmerio.Datamodel.LanguageS;
 using lornerex.Calc;
-using lornerex.Welmerio.Project.Require;
-using lornerex.Welmerio.Project;
-using lornerex.Welmerio.Datamodel;
 using lornerex.Welmerio.Digitach;
 
 namespace lornerex.Welmerio.Objects

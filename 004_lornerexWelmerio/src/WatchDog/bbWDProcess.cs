@@ -4,10 +4,7 @@ using lornerex.DBII;
 using lornerex.App;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;
-using lornerex.Logtime;
 using System.Threading;
-using lornerex.Messaging;
-using lornerex.Networking;
 
 namespace lornerex.Welmerio.WatchDog
 {

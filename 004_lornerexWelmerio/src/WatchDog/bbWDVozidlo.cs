@@ -3,7 +3,6 @@ using lornerex.DBII;
 using lornerex.Welmerio.Objects;
 using lornerex.App;
 using System.Windows.Forms;
-using lornerex.Logtime;
 
 namespace lornerex.Welmerio.WatchDog
 {

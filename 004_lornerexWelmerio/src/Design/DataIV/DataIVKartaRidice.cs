@@ -4,11 +4,9 @@ using System.Windows.Forms;
 using lornerex.App;
 using lornerex.Libs.FastII;
 using lornerex.Libs.Utils;
-using lornerex.Welmerio.BUS;
 using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Digitach.CardII;
 using lornerex.Welmerio.Objects;
-using lornerex.UI.Welmerio;
 
 
 namespace lornerex.Welmerio.Design.DataIV;

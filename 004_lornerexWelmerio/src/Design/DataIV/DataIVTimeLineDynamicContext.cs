@@ -2,7 +2,6 @@ using lornerex.Welmerio.AetrIII;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.AetrIII.Libs;
 using lornerex.Welmerio.Data;
-using lornerex.Welmerio.Designer.Controls;
 using lornerex.Welmerio.Digitach;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using lornerex.Welmerio.Core.Norms;
 using lornerex.Welmerio.Data;
 using System;
 using System.Drawing;

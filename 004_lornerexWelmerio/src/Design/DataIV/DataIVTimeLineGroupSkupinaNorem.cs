@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using lornerex.Welmerio.Core.Norms;
 using lornerex.Welmerio.AetrIII.Core;
 
 namespace lornerex.Welmerio.Design.DataIV

@@ -6,10 +6,8 @@ using System.Text;
 using System.Windows.Forms;
 
 using lornerex.App;
-using lornerex.Libs.Binary;
 using lornerex.Libs.FastII;
 using lornerex.Welmerio.Digitach;
-using lornerex.Welmerio.Interface;
 using lornerex.UI;
 
 namespace lornerex.Welmerio.Design.DataIV;

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using lornerex.App;
-using lornerex.Welmerio.App;
 using lornerex.Welmerio.Design.DataIV;
 using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Objects;

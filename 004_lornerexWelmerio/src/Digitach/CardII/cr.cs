@@ -193,12 +193,12 @@ namespace lornerex.Welmerio.Digitach.CardII
         
         protected dtCardII_ControlCard_G1(dtCardIIFiles files) : base(files)
         {
-            files.AddFile(EF_Application_Identification, 0x0501, dtenCardIIGeneration.G1, true, 0, false, false);
-            files.AddFile(EF_Card_Certificate, 0xC100, dtenCardIIGeneration.G1, true, 0, false, false);
-            files.AddFile(EF_CA_Certificate, 0xC108, dtenCardIIGeneration.G1, true, 0, false, false);
+            files.LoadFileObject(EF_Application_Identification, 0x0501, dtenCardIIGeneration.G1, true, 0, false, false);
+            files.LoadFileObject(EF_Card_Certificate, 0xC100, dtenCardIIGeneration.G1, true, 0, false, false);
+            files.LoadFileObject(EF_CA_Certificate, 0xC108, dtenCardIIGeneration.G1, true, 0, false, false);
             // The record count is the value held by the application identification at the moment
             // this call runs, so this line must stay after that file's registration.
-            files.AddFile(EF_Controller_Activity_Data, 0x050C, dtenCardIIGeneration.G1, true, (int)EF_Application_Identification.ControlCardApplicationIdentification.NoOfControlActivityRecords, false, false);
+            files.LoadFileObject(EF_Controller_Activity_Data, 0x050C, dtenCardIIGeneration.G1, true, (int)EF_Application_Identification.ControlCardApplicationIdentification.NoOfControlActivityRecords, false, false);
         }
 
         public override string GetFullCardNumber()
@@ -592,13 +592,13 @@ namespace lornerex.Welmerio.Digitach.CardII
         protected dtCardII(dtCardIIFiles files)
         {
             bie = files;
-            bic = files.GuessType();
-            bid = files.GuessFormat();
+            bic = files.dtGetCardType();
+            bid = files.dtGetCardGeneration();
 
             // Every card type registers ICC and IC here, ahead of the files added by derived
             // constructors.
-            files.AddFile(EF_ICC, 0x0002, dtenCardIIGeneration.G1, false, 0, true, false);
-            files.AddFile(EF_IC, 0x0005, dtenCardIIGeneration.G1, false, 0, true, false);
+            files.LoadFileObject(EF_ICC, 0x0002, dtenCardIIGeneration.G1, false, 0, true, false);
+            files.LoadFileObject(EF_IC, 0x0005, dtenCardIIGeneration.G1, false, 0, true, false);
         }
         internal static bool KnownFormat(Stream stream)
         {
@@ -611,10 +611,10 @@ namespace lornerex.Welmerio.Digitach.CardII
         public static dtCardII LoadFromStream(Stream stream)
         {
             dtCardIIFiles files = new dtCardIIFiles();
-            files.LoadFromStream(stream);
+            files.dtReadFromStream(stream);
 
-            dtenCardIIType b1 = files.GuessType();
-            dtenCardIIGeneration b2 = files.GuessFormat();
+            dtenCardIIType b1 = files.dtGetCardType();
+            dtenCardIIGeneration b2 = files.dtGetCardGeneration();
 
             if (b1 == dtenCardIIType.dtcitDriverCard)
                 return new dtCardII_DriverCard(files);

@@ -62,7 +62,7 @@ namespace lornerex.Welmerio.Digitach.CardII
 		public void LoadFromStream(Stream stream)
 		{
 			dtDigitachUtils.dtReadWord(stream, out fileID);
-			if (!dtCardIIFiles.늍(fileID))
+			if (!dtCardIIFiles.IsKnownFileId(fileID))
 			{
 				throw new Exception((string)dtCardII.locNarizeniStruktury + a.cz.닌늣() + (string)locChybneID + fileID.ToString(a.cz.늴닖()));
 			}

@@ -5,9 +5,7 @@ using System.Security.Cryptography;
 using lornerex.App;
 using lornerex.Calc;
 using lornerex.Extensions;
-using lornerex.Rtti;
 using lornerex.UI;
-using lornerex.Data;
 using lornerex.Welmerio.Bussiness;
 
 namespace lornerex.Welmerio.Digitach.CardII

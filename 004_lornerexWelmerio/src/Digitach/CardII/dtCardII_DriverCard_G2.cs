@@ -94,65 +94,65 @@ public class dtCardII_DriverCard_G2
     /// </summary>
     internal dtCardII_DriverCard_G2(dtCardIIFiles files)
     {
-        files.AddFile(EF_Application_Identification, 0x0501,
+        files.LoadFileObject(EF_Application_Identification, 0x0501,
                       dtenCardIIGeneration.Gen2, true, 0, false, false);
-        files.AddFile(EF_CardMA_Certificate, 0xC100,
+        files.LoadFileObject(EF_CardMA_Certificate, 0xC100,
                       dtenCardIIGeneration.Gen2, false, 0, false, true);
-        files.AddFile(EF_CardSign_Certificate, 0xC101,
+        files.LoadFileObject(EF_CardSign_Certificate, 0xC101,
                       dtenCardIIGeneration.Gen2, true, 0, false, true);
-        files.AddFile(EF_CA_Certificate, 0xC108,
+        files.LoadFileObject(EF_CA_Certificate, 0xC108,
                       dtenCardIIGeneration.Gen2, true, 0, false, true);
-        files.AddFile(EF_Link_Certificate, 0xC109,
+        files.LoadFileObject(EF_Link_Certificate, 0xC109,
                       dtenCardIIGeneration.Gen2, false, 0, false, true);
-        files.AddFile(EF_Identification, 0x0520,
+        files.LoadFileObject(EF_Identification, 0x0520,
                       dtenCardIIGeneration.Gen2, true, 0, false, false);
-        files.AddFile(EF_Card_Download, 0x050E,
+        files.LoadFileObject(EF_Card_Download, 0x050E,
                       dtenCardIIGeneration.Gen2, false, 0, false, false);
-        files.AddFile(EF_Driving_Licence_Info, 0x0521,
+        files.LoadFileObject(EF_Driving_Licence_Info, 0x0521,
                       dtenCardIIGeneration.Gen2, false, 0, false, false);
         // Events and faults get per-type counts, and activity gets a structure length instead of a
         // record count.
-        files.AddFile(EF_Events_Data, 0x0502,
+        files.LoadFileObject(EF_Events_Data, 0x0502,
                       dtenCardIIGeneration.Gen2, true, EF_Application_Identification.DriverCardApplicationIdentification.NoOfEventsPerType, false, false);
-        files.AddFile(EF_Faults_Data, 0x0503,
+        files.LoadFileObject(EF_Faults_Data, 0x0503,
                       dtenCardIIGeneration.Gen2, true, EF_Application_Identification.DriverCardApplicationIdentification.NoOfFaultsPerType, false, false);
 
-        files.AddFile(EF_Driver_Activity_Data, 0x0504,
+        files.LoadFileObject(EF_Driver_Activity_Data, 0x0504,
                       dtenCardIIGeneration.Gen2, true, EF_Application_Identification.DriverCardApplicationIdentification.ActivityStructureLength, false, false);
-        files.AddFile(EF_Vehicles_Used, 0x0505,
+        files.LoadFileObject(EF_Vehicles_Used, 0x0505,
                       dtenCardIIGeneration.Gen2, true, EF_Application_Identification.DriverCardApplicationIdentification.NoOfCardVehicleRecords, false, false);
-        files.AddFile(EF_Places, 0x0506,
+        files.LoadFileObject(EF_Places, 0x0506,
                       dtenCardIIGeneration.Gen2, true, EF_Application_Identification.DriverCardApplicationIdentification.NoOfCardPlaceRecords, false, false);
 
-        files.AddFile(EF_Current_Usage, 0x0507,
+        files.LoadFileObject(EF_Current_Usage, 0x0507,
                       dtenCardIIGeneration.Gen2, true, 0, false, false);
-        files.AddFile(EF_Control_Activity_Data, 0x0508,
+        files.LoadFileObject(EF_Control_Activity_Data, 0x0508,
                       dtenCardIIGeneration.Gen2, true, 0, false, false);
 
-        files.AddFile(EF_Specific_Conditions, 0x0522,
+        files.LoadFileObject(EF_Specific_Conditions, 0x0522,
                       dtenCardIIGeneration.Gen2, true, EF_Application_Identification.DriverCardApplicationIdentification.NoOfSpecificConditionRecords, false, false);
-        files.AddFile(EF_VehicleUnits_Used, 0x0523,
+        files.LoadFileObject(EF_VehicleUnits_Used, 0x0523,
                       dtenCardIIGeneration.Gen2, true, EF_Application_Identification.DriverCardApplicationIdentification.NoOfCardVehicleUnitRecords, false, false);
-        files.AddFile(EF_GNSS_Places, 0x0524,
+        files.LoadFileObject(EF_GNSS_Places, 0x0524,
                       dtenCardIIGeneration.Gen2, true, EF_Application_Identification.DriverCardApplicationIdentification.NoOfGNSSADRecords, false, false);
 
         // The five later files are registered only when AddFile returns true for the V2
         // application identification; otherwise they are never added.
-        if (files.AddFile(EF_Application_Identification_V2, 0x0525,
+        if (files.LoadFileObject(EF_Application_Identification_V2, 0x0525,
                           dtenCardIIGeneration.Gen2, false, 0, false, false))
         {
             // Place and GNSS authentication reuse the first application identification's counts.
             // The last three files take their counts from the V2 file, which are read after it has
             // been added.
-            files.AddFile(EF_Places_Authentication, 0x0526,
+            files.LoadFileObject(EF_Places_Authentication, 0x0526,
                           dtenCardIIGeneration.Gen2, false, EF_Application_Identification.DriverCardApplicationIdentification.NoOfCardPlaceRecords, false, false);
-            files.AddFile(EF_GNSS_Places_Authentication, 0x0527,
+            files.LoadFileObject(EF_GNSS_Places_Authentication, 0x0527,
                           dtenCardIIGeneration.Gen2, false, EF_Application_Identification.DriverCardApplicationIdentification.NoOfGNSSADRecords, false, false);
-            files.AddFile(EF_Border_Crossings, 0x0528,
+            files.LoadFileObject(EF_Border_Crossings, 0x0528,
                           dtenCardIIGeneration.Gen2, false, EF_Application_Identification_V2.DriverCardApplicationIdentificationV2.NoOfBorderCrossingsRecords, false, false);
-            files.AddFile(EF_Load_Unload_Operations, 0x0529,
+            files.LoadFileObject(EF_Load_Unload_Operations, 0x0529,
                           dtenCardIIGeneration.Gen2, false, EF_Application_Identification_V2.DriverCardApplicationIdentificationV2.NoOfLoadUnloadRecords, false, false);
-            files.AddFile(EF_Load_Type_Entries, 0x0530,
+            files.LoadFileObject(EF_Load_Type_Entries, 0x0530,
                           dtenCardIIGeneration.Gen2, false, EF_Application_Identification_V2.DriverCardApplicationIdentificationV2.NoOfLoadTypeEntryRecords, false, false);
         }
     }

@@ -1,6 +1,5 @@
 using lornerex.App;
 using lornerex.DBII;
-using lornerex.LIB.AUX;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;
 

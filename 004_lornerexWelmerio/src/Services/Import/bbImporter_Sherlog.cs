@@ -1,5 +1,4 @@
 using lornerex.App;
-using lornerex.App.Clients.Ssh;
 using lornerex.DBII;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using lornerex.App;
-using lornerex.Objects;
 using lornerex.Welmerio.Objects;
 using EVIEW = lornerex.Results.bbRESULTexpr<lornerex.DBII.bbDBEXPR, lornerex.bbCARD2expr>;
 using Renci.SshNet;
@@ -13,8 +12,6 @@ using System.Text.Json;
 using System.Security.Authentication;
 using System.Windows.Forms;
 using System.Text;
-using lornerex.Objects.Tacho;
-using lornerex.Serial;
 using System.Windows;
 
 namespace lornerex.WelmerioIII.Core.Services.DBRIII

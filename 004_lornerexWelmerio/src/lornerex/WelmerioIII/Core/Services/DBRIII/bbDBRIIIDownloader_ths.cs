@@ -1,6 +1,5 @@
 using System.Data.SqlTypes;
 using lornerex.DBII;
-using lornerex.Welmerio.Archive;
 using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Objects;
 using lornerex.App.Web;

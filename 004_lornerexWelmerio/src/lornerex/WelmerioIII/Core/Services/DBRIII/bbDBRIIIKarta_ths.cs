@@ -1,27 +1,18 @@
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.DTO;
 using lornerex.DBII;
-using lornerex.Welmerio.Archive;
 using lornerex.Welmerio.Digitach;
 using lornerex.App.Web;
 using lornerex.App;
 using System.Security.Cryptography;
 using System.ComponentModel;
 using Renci.SshNet; 
-using lornerex.App.App_2DCodes;
 
-using lornerex.App.Data;
 
-using lornerex.App.Features;
 
 using lornerex.App;
 
-using lornerex.GoogleDrive;
 
-using lornerex.App.Forms;
-using lornerex.App.Web.Json;
 
-using lornerex.App.WIN.FORMS;
 
 
 namespace lornerex.WelmerioIII.Core.Services.DBRIII

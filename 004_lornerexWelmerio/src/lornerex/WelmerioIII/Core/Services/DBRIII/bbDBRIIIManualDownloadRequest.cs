@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using lornerex.App;
-using lornerex.Objects;
 using lornerex.Welmerio.Objects;
 using EVIEW = lornerex.Results.bbRESULTexpr<lornerex.DBII.bbDBEXPR, lornerex.bbCARD2expr>;
 using Renci.SshNet;
@@ -12,8 +11,6 @@ using System.Net.Http;
 using System.Text.Json;
 using System.Security.Authentication;
 using System.Windows.Forms;
-using lornerex.Objects.Tacho;
-using lornerex.Serial;
 using System.Windows;
 
 namespace lornerex.WelmerioIII.Core.Services.DBRIII

@@ -1,0 +1,238 @@
+using System;
+using System.Collections.Generic;
+using lornerex.Welmerio.Digitach.CardII;
+
+namespace lornerex.Welmerio.Digitach
+{
+    /// <summary>Where an activity block comes from.</summary>
+    public enum bbDigitachAktivityDatablockZdroj
+    {
+        Nezname,
+        Karta,
+        Vozidlo,
+        Kotoucek
+    }
+
+    /// <summary>Slot of an activity block: the driver's or the co-driver's (crew).</summary>
+    public enum bbDigitachAktivityDatablockSlot
+    {
+        Ridic,
+        Osadka
+    }
+
+    /// <summary>Result of pairing an activity block with its card and vehicle records.</summary>
+    public enum bbDigitachActivityDatablockState
+    {
+        Ok,
+        EmptyTracho,
+        ErrorTachoState,
+        ErrorCardRecordNotFound,
+        ErrorVehicleRecordNotFound
+    }
+
+    /// <summary>Kind of document taken from the specific conditions of the data.</summary>
+    public enum bbDigitachDokladTyp
+    {
+        _WrongData,
+        Aktivita,
+        RezimVyjet,
+        Trajekt
+    }
+
+    /// <summary>Which record gave a vehicle position.</summary>
+    public enum bbDigitachPolohaVozidlaSource
+    {
+        CardBegin,
+        CardEnd,
+        ManualBegin,
+        ManualEnd,
+        VUBegin,
+        VUEnd,
+        GNSSBegin,
+        GNSSEnd,
+        Driving,
+        Border,
+        Load,
+        Unload,
+        UnloadLoad
+    }
+
+    /// <summary>What an import was read from: the type and the data of the card or vehicle-unit file.</summary>
+    public class bbDigitachImportIIZdroj
+    {
+        public enum TypZdroje
+        {
+            Neurceno,
+            Karta,
+            Vozidlo,
+            KontrolniKarta,
+            KARTAv1,
+            KARTA = Karta,
+            VOZIDLO = Vozidlo
+        }
+
+        public TypZdroje Typ = TypZdroje.Neurceno;
+        public dtCardII DataKarty;
+        public ValbevoDDPData DataVozidla;
+        public string FileNameInfo = string.Empty;
+
+        /// <summary>Identifies the data: the card number of a card, the vehicle identification of a vehicle unit.</summary>
+        public string GetDSID()
+        {
+            if (Typ == TypZdroje.Vozidlo && DataVozidla != null)
+                return DataVozidla.GetVIN();
+            if (DataKarty != null)
+                return DataKarty.GetFullCardNumber();
+            return string.Empty;
+        }
+    }
+
+    /// <summary>One event from a card or a vehicle unit.</summary>
+    public class bbDigitachEvent
+    {
+        public bbDigitachRidic Ridic;
+        public ValbevoEventFaultType Typ;
+        public ValbevoEventFaultRecordPurpose Pricina;
+        public DateTime CasVzniku = DateTime.MinValue;
+        public DateTime CasKonce = DateTime.MinValue;
+    }
+
+    /// <summary>One fault from a card or a vehicle unit.</summary>
+    public class bbDigitachFault
+    {
+        public bbDigitachRidic Ridic;
+        public ValbevoEventFaultType Typ;
+        public ValbevoEventFaultRecordPurpose Pricina;
+        public DateTime CasVzniku = DateTime.MinValue;
+        public DateTime CasKonce = DateTime.MinValue;
+    }
+
+    public class bbDigitachEvents
+    {
+        public List<bbDigitachEvent> Items = new List<bbDigitachEvent>();
+
+        private void Add(bbDigitachRidic ridic, ValbevoEventFaultType typ, ValbevoEventFaultRecordPurpose pricina, DateTime od, DateTime @do)
+        {
+            Items.Add(new bbDigitachEvent { Ridic = ridic, Typ = typ, Pricina = pricina, CasVzniku = od, CasKonce = @do });
+        }
+
+        public void Load(bbDigitachImportII import, ValbevoDDPData data)
+        {
+            if (data.VuEventsAndFaults != null)
+                foreach (ValbevoVuEventRecord e in data.VuEventsAndFaults.VuEventData.VuEventRecords)
+                    Add(import.Ridici.LoadRidic(e.CardNumberDriverSlotBegin, false), e.EventType, e.EventRecordPurpose, e.EventBeginTime.Value, e.EventEndTime.Value);
+            if (data.VuEventsAndFaults_G2 != null)
+                foreach (ValbevoVuEventRecord_G2 e in data.VuEventsAndFaults_G2.VuEventRecordArray.Records)
+                    Add(import.Ridici.LoadRidic(e.CardNumberAndGenDriverSlotBegin.FullCardNumber, false), e.EventType, e.EventRecordPurpose, e.EventBeginTime.Value, e.EventEndTime.Value);
+            if (data.VuEventsAndFaults_G2_2 != null)
+                foreach (ValbevoVuEventRecord_G2 e in data.VuEventsAndFaults_G2_2.VuEventRecordArray.Records)
+                    Add(import.Ridici.LoadRidic(e.CardNumberAndGenDriverSlotBegin.FullCardNumber, false), e.EventType, e.EventRecordPurpose, e.EventBeginTime.Value, e.EventEndTime.Value);
+        }
+
+        /// <summary>The card holds no purpose: it stays empty.</summary>
+        public void Load(bbDigitachImportII import, dtCardII_DriverCard card)
+        {
+            if (card.G1 != null)
+                foreach (ValbevoCardEventRecord e in card.G1.EF_Events_Data.CardEventData)
+                    Add(import.Ridic, e.EventType, null, e.EventBeginTime.Value, e.EventEndTime.Value);
+            if (card.G2 != null)
+                foreach (ValbevoCardEventRecord e in card.G2.EF_Events_Data.CardEventData)
+                    Add(import.Ridic, e.EventType, null, e.EventBeginTime.Value, e.EventEndTime.Value);
+        }
+    }
+
+    public class bbDigitachFaults
+    {
+        public List<bbDigitachFault> Items = new List<bbDigitachFault>();
+
+        private void Add(bbDigitachRidic ridic, ValbevoEventFaultType typ, ValbevoEventFaultRecordPurpose pricina, DateTime od, DateTime @do)
+        {
+            Items.Add(new bbDigitachFault { Ridic = ridic, Typ = typ, Pricina = pricina, CasVzniku = od, CasKonce = @do });
+        }
+
+        public void Load(bbDigitachImportII import, ValbevoDDPData data)
+        {
+            if (data.VuEventsAndFaults != null)
+                foreach (ValbevoVuFaultRecord f in data.VuEventsAndFaults.VuFaultData.VuFaultRecords)
+                    Add(import.Ridici.LoadRidic(f.CardNumberDriverSlotBegin, false), f.FaultType, f.FaultRecordPurpose, f.FaultBeginTime.Value, f.FaultEndTime.Value);
+            if (data.VuEventsAndFaults_G2 != null)
+                foreach (ValbevoVuFaultRecord_G2 f in data.VuEventsAndFaults_G2.VuFaultRecordArray.Records)
+                    Add(import.Ridici.LoadRidic(f.CardNumberAndGenDriverSlotBegin.FullCardNumber, false), f.FaultType, f.FaultRecordPurpose, f.FaultBeginTime.Value, f.FaultEndTime.Value);
+            if (data.VuEventsAndFaults_G2_2 != null)
+                foreach (ValbevoVuFaultRecord_G2 f in data.VuEventsAndFaults_G2_2.VuFaultRecordArray.Records)
+                    Add(import.Ridici.LoadRidic(f.CardNumberAndGenDriverSlotBegin.FullCardNumber, false), f.FaultType, f.FaultRecordPurpose, f.FaultBeginTime.Value, f.FaultEndTime.Value);
+        }
+
+        public void Load(bbDigitachImportII import, dtCardII_DriverCard card)
+        {
+            if (card.G1 != null)
+                foreach (ValbevoCardFaultRecord f in card.G1.EF_Faults_Data.CardFaultData)
+                    Add(import.Ridic, f.FaultType, null, f.FaultBeginTime.Value, f.FaultEndTime.Value);
+            if (card.G2 != null)
+                foreach (ValbevoCardFaultRecord f in card.G2.EF_Faults_Data.CardFaultData)
+                    Add(import.Ridic, f.FaultType, null, f.FaultBeginTime.Value, f.FaultEndTime.Value);
+        }
+    }
+
+    /// <summary>
+    /// Documents made from the specific conditions: an out-of-scope begin..end gives RezimVyjet, a
+    /// ferry/train crossing begin..end gives Trajekt. A begin without its end runs to the end of
+    /// the data (CAS_DO stays at its default).
+    /// </summary>
+    public class bbDigitachDoklady
+    {
+        public List<bbDigitachDoklad> Items = new List<bbDigitachDoklad>();
+
+        private void Load(bbDigitachRidic ridic, IEnumerable<ValbevoSpecificConditionRecord> records)
+        {
+            var sorted = new List<ValbevoSpecificConditionRecord>(records);
+            sorted.Sort((a, b) => a.EntryTime.Value.CompareTo(b.EntryTime.Value));
+            bbDigitachDoklad rezim = null, trajekt = null;
+            foreach (var r in sorted)
+            {
+                DateTime cas = r.EntryTime.Value;
+                switch (r.SpecificConditionType)
+                {
+                    case ValbevoSpecificConditionType.dtstNevyzadujeSeBegin:
+                        if (rezim == null)
+                        {
+                            rezim = new bbDigitachDoklad { CAS_OD = cas, Ridic = ridic, Typ = bbDigitachDokladTyp.RezimVyjet };
+                            Items.Add(rezim);
+                        }
+                        break;
+                    case ValbevoSpecificConditionType.dtstNevyzadujeSeEnd:
+                        if (rezim != null) { rezim.CAS_DO = cas; rezim = null; }
+                        break;
+                    case ValbevoSpecificConditionType.dtstLodVlak:
+                        if (trajekt == null)
+                        {
+                            trajekt = new bbDigitachDoklad { CAS_OD = cas, Ridic = ridic, Typ = bbDigitachDokladTyp.Trajekt };
+                            Items.Add(trajekt);
+                        }
+                        break;
+                    case ValbevoSpecificConditionType.dtstLodVlakEnd:
+                        if (trajekt != null) { trajekt.CAS_DO = cas; trajekt = null; }
+                        break;
+                }
+            }
+        }
+
+        public void Load(bbDigitachImportII import, ValbevoDDPData data)
+        {
+            foreach (var a in data.VuActivities)
+                Load(null, a.VuSpecificConditionData.SpecificConditionRecords);
+            foreach (var a in data.VuActivities_G2)
+                Load(null, a.VuSpecificConditionRecordArray.Records);
+            foreach (var a in data.VuActivities_G2_2)
+                Load(null, a.VuSpecificConditionRecordArray.Records);
+        }
+
+        public void Load(bbDigitachImportII import, dtCardII_DriverCard card)
+        {
+            if (card.G1 != null)
+                Load(import.Ridic, card.G1.EF_Specific_Conditions.CardSpecificConditionData.SpecificConditionRecords);
+            if (card.G2 != null)
+                Load(import.Ridic, card.G2.EF_Specific_Conditions.SpecificConditions.SpecificConditionRecords);
+        }
+    }
+}
