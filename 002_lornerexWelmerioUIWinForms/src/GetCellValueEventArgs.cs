@@ -132,6 +132,9 @@ public class RenderNodeEventArgs : EventArgs
         set => _offset = value;
     }
 
+    /// <summary>Sets where the first Write* call of a node begins.</summary>
+    internal void SetRenderStartX(int x) => _offset = x;
+
     /// 텍스트를 반복적으로 그리고 넓이를 축적하여 블록 정렬의 무한 확장을 방지하고 이동합니다. / Accumulates width step-by-step while drawing text to prevent indefinite block-level alignment expansion.
     public void WriteString(string text,
         Drawing.Color? color = null,
@@ -405,7 +408,7 @@ public class UiTreeNode
     }
 
     /// <summary>확장형 자식 텍스트 노드를 추가합니다.</summary>
-    public UiTreeNode AddNode(string identity, string caption, object? data)
+    public UiTreeNode AddNode(string identity, string caption, object? data = null)
     {
         var node = new UiTreeNode(identity, caption, data, parent: this, level: Level + 1);
         Children.Add(node);

@@ -16,6 +16,10 @@ namespace lornerex.Welmerio.UI.WinForms
   /// </summary>
   public static class Ui
   {
+    /// <summary>Prefixes of UiDataSourceRow ids: data rows and group rows never share an id.</summary>
+    public const string _RT = "T:";
+    public const string _RG = "G:";
+
     /// <summary>
     /// Accepts 3, 6 or 8 hex digits, with or without leading '#'. Null, blank, other lengths and
     /// non-hex digits all give opaque black instead of throwing.

@@ -94,7 +94,7 @@ namespace lornerex.Welmerio.UI.WinForms.Licensing
         private ColumnHeader colNote;
         private UiFlowPanel pnlButtons;
         private Button btnClose;
-        private Timer timerRefresh;
+        private System.Windows.Forms.Timer timerRefresh;
 
         public DlgLicenseDetails(bbLng lng)
         {
@@ -376,7 +376,7 @@ namespace lornerex.Welmerio.UI.WinForms.Licensing
             this.colNote = new ColumnHeader();
             this.pnlButtons = new UiFlowPanel();
             this.btnClose = new Button();
-            this.timerRefresh = new Timer( this.components );
+            this.timerRefresh = new System.Windows.Forms.Timer( this.components );
             this.pnlMain.SuspendLayout();
             this.pnlStatus.SuspendLayout();
             this.pnlLicense.SuspendLayout();
