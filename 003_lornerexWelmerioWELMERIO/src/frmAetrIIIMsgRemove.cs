@@ -1,7 +1,6 @@
 using lornerex.App;
 using lornerex.Libs.DataModel;
 using lornerex.Libs.FastII;
-using lornerex.Standard;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Core;

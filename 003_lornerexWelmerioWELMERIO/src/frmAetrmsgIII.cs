@@ -1,9 +1,7 @@
 using lornerex.App;
-using lornerex.DataII;
 using lornerex.DBII;
 using lornerex.Libs.DB.Ctrls;
 using lornerex.Libs.FastII;
-using lornerex.Reports;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;
 using System;

@@ -1,6 +1,5 @@
 using lornerex.App;
 using lornerex.Calc;
-using lornerex.DB;
 using lornerex.DBII;
 using lornerex.Libs.Graphics;
 using lornerex.Libs.Report;

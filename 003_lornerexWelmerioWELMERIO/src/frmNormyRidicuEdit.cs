@@ -6,8 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using lornerex.Libs.FastII;
 using lornerex.App;
-using lornerex.Threads;
-using lornerex.Toolkit;
 using lornerex.DBII;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;

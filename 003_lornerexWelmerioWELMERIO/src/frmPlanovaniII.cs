@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Objects;
-using lornerex.Libs.FastII.Collections;
 using lornerex.Libs.FastII;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.Reports;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using lornerex.DBII;
 using lornerex.App;
 using lornerex.Welmerio;
-using lornerex.Welmerio.Export;
 using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Libs.FastII;

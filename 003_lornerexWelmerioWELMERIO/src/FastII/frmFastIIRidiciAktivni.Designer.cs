@@ -1,5 +1,4 @@
 using lornerex.App;
-using lornerex.DataModel;
 using lornerex.Libs.FastII;
 using System;
 using System.Drawing;

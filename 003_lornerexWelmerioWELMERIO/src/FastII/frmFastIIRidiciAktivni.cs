@@ -1,5 +1,4 @@
 using lornerex.App;
-using lornerex.DataModel;
 using lornerex.DBII;
 using lornerex.Libs.FastII;
 using lornerex.Welmerio.Bussiness;

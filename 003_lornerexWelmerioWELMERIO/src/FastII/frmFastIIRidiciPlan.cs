@@ -5,7 +5,6 @@ using lornerex.DBII;
 using lornerex.Libs.FastII;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.Report.DataDef;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using lornerex.Libs.FastII;
 using lornerex.App;
 using lornerex.IO;
-using lornerex.Sql;
-using lornerex.Resources;
 using lornerex.DBII;
 
 using lornerex.Welmerio.Objects;

@@ -4,7 +4,6 @@ using lornerex.DBII;
 using lornerex.Libs.DataModel;
 using lornerex.Libs.FastII;
 using lornerex.Welmerio.Bussiness;
-using lornerex.Welmerio.Core.Properties;
 using lornerex.Welmerio.Objects;
 
 namespace lornerex.Welmerio.WELMERIO.FastII

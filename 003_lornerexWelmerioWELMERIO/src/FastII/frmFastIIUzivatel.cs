@@ -1,17 +1,14 @@
 using lornerex.App;
 using System;
 using lornerex.DBII;
-using lornerex.DBII.DBAF;
 using System.Drawing;
 using lornerex.Libs.FastII;
 using lornerex.Welmerio.Forms;
 using lornerex.Welmerio.Reports;
 using System.Windows.Forms;
 using lornerex.Libs.Report;
-using lornerex.Libs.Datastore;
 using lornerex.Welmerio.Objects;
 using lornerex.Libs.DataModel;
-using lornerex.Welmerio.WELMERIO.FAST;
 using lornerex.Welmerio.Bussiness;
 
 namespace lornerex.Welmerio.WELMERIO.FastII
