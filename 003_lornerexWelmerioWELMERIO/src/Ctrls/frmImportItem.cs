@@ -174,7 +174,7 @@ namespace lornerex.Welmerio.WELMERIO.Ctrls
                 object type = cctType.Value;
                 // Any combo value that is not a bbImportType, such as an empty selection, is
                 // treated as Folder, so callers always get a valid type.
-                return (type is bbImportType value) ? value : bbImportType.Folder;
+                return (type is bbImportType value) ? value : bbImportType.FileSystem;
             }
         }
 
@@ -257,8 +257,8 @@ namespace lornerex.Welmerio.WELMERIO.Ctrls
         private void UpdateControls()
         {
             bbImportType type = SelectedType;
-            bool sftp = type == bbImportType.Sftp;
-            bool service = type == bbImportType.Service;
+            bool sftp = type == bbImportType.SFTP;
+            bool service = type == bbImportType.Sherlog;
             cctPath.Enabled = !service;
             cctRecursive.Enabled = !service;
             // The same field holds the SFTP host or the service URL, so only its caption changes
@@ -314,7 +314,7 @@ namespace lornerex.Welmerio.WELMERIO.Ctrls
             // The URL is filled in only when the server field is blank, so switching types never
             // overwrites what the operator entered. Switching back to SFTP keeps the URL in the
             // field.
-            if (SelectedType == bbImportType.Service && string.IsNullOrWhiteSpace(cctServer.Value))
+            if (SelectedType == bbImportType.Sherlog && string.IsNullOrWhiteSpace(cctServer.Value))
             {
                 cctServer.Value = "https://import.example/service";
             }
