@@ -76,7 +76,7 @@ namespace WELMERIO.NET
             this.panStatus = new Panel();
             this.noloc_labInfo = new Label();
             this.noloc_labUpdateVersion = new LinkLabel();
-            this.openFileTimer = new Timer(this.components);
+            this.openFileTimer = new System.Windows.Forms.Timer(this.components);
             this.panMenuBorder.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.uiAdvertise)).BeginInit();
             this.panWorkBorder.SuspendLayout();
@@ -1159,7 +1159,7 @@ namespace WELMERIO.NET
         private Panel panStatus;
         private Label noloc_labInfo;
         private LinkLabel noloc_labUpdateVersion;
-        private Timer openFileTimer;
+        private System.Windows.Forms.Timer openFileTimer;
         private UiImageButton tabImport;
         private UiImageButton butTachoChart;
         private UiImageButton butDepartments;
