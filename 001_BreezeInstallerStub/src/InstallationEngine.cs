@@ -634,7 +634,7 @@ namespace BreezeInstaller.Stub
         private void CopyUninstaller()
         {
             // The running setup executable is the source of both the stub and the configuration.
-            string currentExe = Process.GetCurrentProcess().MainModule.FileName;
+            string currentExe = PayloadReader.GetCurrentExePath();
             if (string.IsNullOrEmpty(currentExe)) return;
 
             string dest = Path.Combine(_config.TargetFolder, "uninstall.exe");

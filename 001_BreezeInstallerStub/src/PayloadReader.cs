@@ -31,6 +31,13 @@ namespace BreezeInstaller.Stub
 
         internal static string GetCurrentExePath()
         {
+            // Under Mono the main module is the runtime itself (mono-sgen); this program is the
+            // entry assembly.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                return Assembly.GetEntryAssembly()?.Location ?? Assembly.GetExecutingAssembly().Location;
+            }
+
             try
             {
                 // MainModule can throw, for example when access is denied. The assembly location
