@@ -284,7 +284,7 @@ namespace lornerex.Welmerio.UI.WinForms.Tests
 			btnLoad.TabIndex = 1;
 			btnLoad.Text = "Load Data";
 			btnLoad.UseVisualStyleBackColor = true;
-			btnLoad.Click += btnReset_Click;
+			btnLoad.Click += btnLoad_Click;
 			// uiTableView
 			uiTableView.BackColor = System.Drawing.Color.White;
 			uiTableView.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
@@ -320,7 +320,7 @@ namespace lornerex.Welmerio.UI.WinForms.Tests
 			btnReset.TabIndex = 3;
 			btnReset.Text = "Reset Data";
 			btnReset.UseVisualStyleBackColor = true;
-			btnReset.Click += btnLoad_Click;
+			btnReset.Click += btnReset_Click;
 			// cmbSet
 			cmbSet.FormattingEnabled = true;
 			cmbSet.Location = new System.Drawing.Point(93, 12);

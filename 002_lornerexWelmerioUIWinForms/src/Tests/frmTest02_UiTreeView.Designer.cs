@@ -63,6 +63,7 @@ namespace lornerex.Welmerio.UI.WinForms.Tests
             cmbPattern.Name = "cmbPattern";
             cmbPattern.Size = new Size(362, 23);
             cmbPattern.TabIndex = 2;
+            cmbPattern.SelectedIndexChanged += cmbPattern_SelectedIndexChanged;
             // 
             // btnCollapseAll
             // 
