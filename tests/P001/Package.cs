@@ -18,7 +18,7 @@ namespace WELMERIO.Tests.P001
     {
         static readonly byte[] Magic = { 0x8a, 0x4f, 0x2e, 0x7b, 0x1d, 0x3c, 0x5f, 0x4e, 0x9a, 0x6b, 0x8c, 0x7d, 0x0e, 0x1f, 0x2a, 0x3b };
 
-        public static string StubExe => typeof(BreezeInstaller.Stub.PayloadReader).Assembly.Location;
+        public static string StubExe => new System.Uri(typeof(PayloadReader).Assembly.CodeBase).LocalPath; // not the runner's shadow copy
 
         public static void Write(string outExe, InstallerConfig config, IDictionary<string, byte[]> files, byte[] splash = null)
         {
