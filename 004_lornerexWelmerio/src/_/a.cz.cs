@@ -2,7 +2,7 @@
 // (nameof); no text is decoded or put in place of the hidden ones.
 namespace a
 {
-    internal static class cz
+    public static class cz
     {
         public static string CAN_NOT_POP_ANY_STATE() => nameof(CAN_NOT_POP_ANY_STATE);
         public static string CAN_NOT_POP_NEW_STATE() => nameof(CAN_NOT_POP_NEW_STATE);

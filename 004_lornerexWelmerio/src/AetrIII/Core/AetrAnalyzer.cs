@@ -2,13 +2,15 @@ namespace lornerex.Welmerio.AetrIII.Core
 {
     /// <summary>
     /// Activity, crew and weekly-rest codes of the records and corrections (TYP_p*/TOD_p* are the
-    /// keys of their captions). Each code is its own name.
+    /// keys of their captions). Rest is the code the daily-rest search (AetrDayDODs) counts; TYP_JIZ,
+    /// which AetrDay.NastavDOD gives the items of a daily rest and the day sums count, is that same
+    /// rest code. Work is a code that search takes for work; every other code is its own name.
     /// </summary>
     public static class AetrAnalyzer
     {
-        public static readonly string TYP_JIZ = nameof(TYP_JIZ);
-        public static readonly string TYP_PRA = nameof(TYP_PRA);
-        public static readonly string TYP_PAU = nameof(TYP_PAU);
+        public static readonly string TYP_JIZ = a.cz.TYP_VPO();
+        public static readonly string TYP_PRA = a.cz.TYP_JRA();
+        public static readonly string TYP_PAU = a.cz.TYP_VPO();
         public static readonly string TYP_SLU = nameof(TYP_SLU);
         public static readonly string TYP_X = nameof(TYP_X);
         public static readonly string OSADKA_ANO = nameof(OSADKA_ANO);

@@ -3,12 +3,12 @@ using lornerex.Welmerio.AetrIII.Core;
 namespace lornerex.Welmerio.AetrIII.Normy
 {
     // Item type codes the norms write into and read from their result items. Each code is its own
-    // name; the activities of the records are the AetrAnalyzer codes.
+    // name; the activities of the records are the AetrItem / AetrAnalyzer codes.
 
     /// <summary>Activities as the 561/2017 norm names them.</summary>
     public static class n_561_2017_TYP
     {
-        public static readonly string n_561_2017_ZAVAZEK = AetrAnalyzer.TYP_JIZ;
+        public static readonly string n_561_2017_ZAVAZEK = AetrItem.JIZ;
         public static readonly string n_561_2017_ODPOCINEK = AetrAnalyzer.TYP_PAU;
         public static readonly string n_561_2017_NAKLADKA = AetrAnalyzer.TYP_PRA;
         public static readonly string n_561_2017_CEKANI = AetrAnalyzer.TYP_SLU;

@@ -14,7 +14,7 @@ namespace lornerex.Welmerio.AetrIII.Normy
         public static string Padacka => nameof(Padacka);
         public static string PadackaMeziD => nameof(PadackaMeziD);
         public static string PracPo => nameof(PracPo);
-        public static string ridici => AetrAnalyzer.TYP_JIZ;
+        public static string ridici => AetrItem.JIZ;
         public static string Odpoci => AetrAnalyzer.TYP_PAU;
         public static string Prestavka => nameof(Prestavka);
         public static string Pripravna => AetrAnalyzer.TYP_SLU;
@@ -49,7 +49,7 @@ namespace lornerex.Welmerio.AetrIII.Normy
         public static string n_561_END_TOD_ON_PRAVIDELNA => nameof(n_561_END_TOD_ON_PRAVIDELNA);
         public static string n_561_CHYBA_ZACATEK_KONEC_PRACE_NENALEZEN => nameof(n_561_CHYBA_ZACATEK_KONEC_PRACE_NENALEZEN);
         public static string n_561_NELZE_NASTAVIT_PRIRAZENI_TOD => nameof(n_561_NELZE_NASTAVIT_PRIRAZENI_TOD);
-        public static string typ_NocniVykonPrace => AetrAnalyzer.TYP_JIZ;
+        public static string typ_NocniVykonPrace => AetrItem.JIZ;
         public static string typ_DobaOdpo4inku => AetrAnalyzer.TYP_PAU;
         public static string typ_RoncPrace => AetrAnalyzer.TYP_PRA;
         public static string typ_Sluzba => AetrAnalyzer.TYP_SLU;
