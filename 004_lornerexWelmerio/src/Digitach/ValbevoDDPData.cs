@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection.Metadata;
 using lornerex.App;
 using lornerex.Classes;
 using lornerex.Extensions;
@@ -14,19 +13,19 @@ namespace lornerex.Welmerio.Digitach {
 	/// A whole VU download, with one slot per block kind and generation. LoadFromStream fills the
 	/// slots and CheckSignatures checks them.
 	/// </summary>
-	public class ValbevoDDPData {
+	public partial class ValbevoDDPData {
 		//overování podpisu - viz https://digital-tachograph.gov.uk/Publications/files/Introduction_to_the_digital_Tachograph_system.pdf
 		[bbTreezMember]
 		public ValbevoDDP_028_VuDownloadInterfaceVersion_G2_2 VuDownloadInterfaceVersion;
 		/// <summary>
 		/// nameof only yields the text "SignatureValue". The tree reads the member of that name on
-		/// this block, not on ValbevoVuITSConsentRecord.
+		/// this block (dtVuFile.SignatureValue).
 		/// </summary>
-		[bbTreezMember(ShowValue = true, ValueProperty = nameof(ValbevoVuITSConsentRecord.SignatureValue), ValueSeparator = " : ")]
+		[bbTreezMember(ShowValue = true, ValueProperty = nameof(dtVuFile.SignatureValue), ValueSeparator = " : ")]
 		public ValbevoDDP_029_VuOverview VuOverview;
-		[bbTreezMember(ShowValue = true, ValueProperty = nameof(ValbevoVuITSConsentRecord.SignatureValue), ValueSeparator = " : ")]
+		[bbTreezMember(ShowValue = true, ValueProperty = nameof(dtVuFile.SignatureValue), ValueSeparator = " : ")]
 		public ValbevoDDP_029_VuOverview_G2 VuOverview_G2;
-		[bbTreezMember(ShowValue = true, ValueProperty = nameof(ValbevoVuITSConsentRecord.SignatureValue), ValueSeparator = " : ")]
+		[bbTreezMember(ShowValue = true, ValueProperty = nameof(dtVuFile.SignatureValue), ValueSeparator = " : ")]
 		public ValbevoDDP_029_VuOverview_G2_2 VuOverview_G2_2;
 		[bbTreezMember]
 		public List<ValbevoDDP_030_VuActivities> VuActivities = new List<ValbevoDDP_030_VuActivities>();
@@ -34,21 +33,21 @@ namespace lornerex.Welmerio.Digitach {
 		public List<ValbevoDDP_030_VuActivities_G2> VuActivities_G2 = new List<ValbevoDDP_030_VuActivities_G2>();
 		[bbTreezMember]
 		public List<ValbevoDDP_030_VuActivities_G2_2> VuActivities_G2_2 = new List<ValbevoDDP_030_VuActivities_G2_2>();
-		[bbTreezMember(ShowValue = true, ValueProperty = nameof(ValbevoVuITSConsentRecord.SignatureValue), ValueSeparator = " : ")]
+		[bbTreezMember(ShowValue = true, ValueProperty = nameof(dtVuFile.SignatureValue), ValueSeparator = " : ")]
 		public ValbevoDDP_031_VuEventsAndFaults VuEventsAndFaults;
-		[bbTreezMember(ShowValue = true, ValueProperty = nameof(ValbevoVuITSConsentRecord.SignatureValue), ValueSeparator = " : ")]
+		[bbTreezMember(ShowValue = true, ValueProperty = nameof(dtVuFile.SignatureValue), ValueSeparator = " : ")]
 		public ValbevoDDP_031_VuEventsAndFaults_G2 VuEventsAndFaults_G2;
-		[bbTreezMember(ShowValue = true, ValueProperty = nameof(ValbevoVuITSConsentRecord.SignatureValue), ValueSeparator = " : ")]
+		[bbTreezMember(ShowValue = true, ValueProperty = nameof(dtVuFile.SignatureValue), ValueSeparator = " : ")]
 		public ValbevoDDP_031_VuEventsAndFaults_G2_2 VuEventsAndFaults_G2_2;
-		[bbTreezMember(ShowValue = true, ValueProperty = nameof(ValbevoVuITSConsentRecord.SignatureValue), ValueSeparator = " : ")]
+		[bbTreezMember(ShowValue = true, ValueProperty = nameof(dtVuFile.SignatureValue), ValueSeparator = " : ")]
 		public ValbevoDDP_032_VuDetailedSpeed VuDetailedSpeed;
-		[bbTreezMember(ShowValue = true, ValueProperty = nameof(ValbevoVuITSConsentRecord.SignatureValue), ValueSeparator = " : ")]
+		[bbTreezMember(ShowValue = true, ValueProperty = nameof(dtVuFile.SignatureValue), ValueSeparator = " : ")]
 		public ValbevoDDP_032_VuDetailedSpeed_G2 VuDetailedSpeed_G2;
-		[bbTreezMember(ShowValue = true, ValueProperty = nameof(ValbevoVuITSConsentRecord.SignatureValue), ValueSeparator = " : ")]
+		[bbTreezMember(ShowValue = true, ValueProperty = nameof(dtVuFile.SignatureValue), ValueSeparator = " : ")]
 		public ValbevoDDP_033_VuTechnicalData VuTechnicalData;
-		[bbTreezMember(ShowValue = true, ValueProperty = nameof(ValbevoVuITSConsentRecord.SignatureValue), ValueSeparator = " : ")]
+		[bbTreezMember(ShowValue = true, ValueProperty = nameof(dtVuFile.SignatureValue), ValueSeparator = " : ")]
 		public ValbevoDDP_033_VuTechnicalData_G2 VuTechnicalData_G2;
-		[bbTreezMember(ShowValue = true, ValueProperty = nameof(ValbevoVuITSConsentRecord.SignatureValue), ValueSeparator = " : ")]
+		[bbTreezMember(ShowValue = true, ValueProperty = nameof(dtVuFile.SignatureValue), ValueSeparator = " : ")]
 		public ValbevoDDP_033_VuTechnicalData_G2_2 VuTechnicalData_G2_2;
 		private byte[] bfi;
 
@@ -438,7 +437,7 @@ namespace lornerex.Welmerio.Digitach {
 				default:
 					// An unknown tag aborts the whole load. The message carries the tag in hex and
 					// the stream position.
-					throw new Exception((string)locChybnyFormatDat + bbL.nesedi + " (]D0[ " + nextTRTP.ToString("X4") + " na " + stream.Position.ToString() + " )");
+					throw new Exception((string)locChybnyFormatDat + locNesedi + " (]D0[ " + nextTRTP.ToString("X4") + " na " + stream.Position.ToString() + " )");
 				}
 				nextTRTP = _nextTRTP(stream, definitionName);
 			}
@@ -611,17 +610,17 @@ namespace lornerex.Welmerio.Digitach {
 					ValbevoVuCertificate_G2 vuCertificate = VuOverview_G2.VuCertificateRecordArray.First;
 					ValbevoMemberStateCertificate_G2 memberStateCertificate = VuOverview_G2.MemberStateCertificateRecordArray.First;
 					if (vuCertificate == null) {
-						throw new Exception(bbL.nepritomen);
+						throw new Exception(locNepritomen);
 					}
 					if (memberStateCertificate == null) {
-						throw new Exception(bbL.chybiVydavajiciZeme);
+						throw new Exception(locChybiVydavajiciZeme);
 					}
 					vuCertificate.Parse();
 					memberStateCertificate.Parse();
 					// The VU certificate must name the member state certificate as its authority
 					// before its signature is checked with that key.
 					if (vuCertificate.CAR.HexDumpValue != memberStateCertificate.CHR.HexDumpValue) {
-						throw new Exception(bbL.nesedi);
+						throw new Exception(locNesedi);
 					}
 					byte[] signedData = vuCertificate.SignedCertificateData();
 					byte[] S = vuCertificate.S;
@@ -632,7 +631,7 @@ namespace lornerex.Welmerio.Digitach {
 					// The member state certificate must in turn name the embedded root as its
 					// authority.
 					if (memberStateCertificate.CAR.HexDumpValue != EccRootCertificate.CHR.HexDumpValue) {
-						throw new Exception(bbL.neocekavany);
+						throw new Exception(locNeocekavany);
 					}
 					signedData = memberStateCertificate.SignedCertificateData();
 					S = memberStateCertificate.S;
@@ -666,15 +665,15 @@ namespace lornerex.Welmerio.Digitach {
 					ValbevoVuCertificate_G2 vuCertificate = VuOverview_G2_2.VuCertificateRecordArray.First;
 					ValbevoMemberStateCertificate_G2 memberStateCertificate = VuOverview_G2_2.MemberStateCertificateRecordArray.First;
 					if (vuCertificate == null) {
-						throw new Exception(bbL.nepritomen);
+						throw new Exception(locNepritomen);
 					}
 					if (memberStateCertificate == null) {
-						throw new Exception(bbL.chybiVydavajiciZeme);
+						throw new Exception(locChybiVydavajiciZeme);
 					}
 					vuCertificate.Parse();
 					memberStateCertificate.Parse();
 					if (vuCertificate.CAR.HexDumpValue != memberStateCertificate.CHR.HexDumpValue) {
-						throw new Exception(bbL.nesedi);
+						throw new Exception(locNesedi);
 					}
 					byte[] signedData = vuCertificate.SignedCertificateData();
 					byte[] S = vuCertificate.S;
@@ -683,7 +682,7 @@ namespace lornerex.Welmerio.Digitach {
 					EccRootCertificate.LoadFromBytes(dtDigitachResource.dtEccRootCertificate);
 					EccRootCertificate.Parse();
 					if (memberStateCertificate.CAR.HexDumpValue != EccRootCertificate.CHR.HexDumpValue) {
-						throw new Exception(bbL.neocekavany);
+						throw new Exception(locNeocekavany);
 					}
 					signedData = memberStateCertificate.SignedCertificateData();
 					S = memberStateCertificate.S;
@@ -720,7 +719,7 @@ namespace lornerex.Welmerio.Digitach {
 			}
 			// Also reached after a caught exception, so chain failures produce the warning too.
 			if (!SignatureInfo.IsOK) {
-				Messages.Add(new ValbevoDDP_Message(bbMessage.enType.warning, (string)locChybaOvereniPodpisu + bbL.nesedi + ": " + SignatureInfo?.ToString()));
+				Messages.Add(new ValbevoDDP_Message(bbMessage.enType.warning, (string)locChybaOvereniPodpisu + locNesedi + ": " + SignatureInfo?.ToString()));
 			}
 		}
 

@@ -20,14 +20,14 @@ namespace lornerex.Welmerio.Digitach {
 			if (!fileType.In(118)
 				|| (fileTypeInterface != 17 && fileTypeInterface != 255) // FileType is "DTCO" instead of A5 => opraveno na FF
 			) {
-				throw new Exception(bbL.nesedi + " (]D1[)");
+				throw new Exception(ValbevoDDPData.locNesedi + " (]D1[)");
 			}
 			byte additionalInformationLength;
 			dtReadByte(stream, out additionalInformationLength);
 			// The request must end exactly at the end of the stream. A byte short or a byte left
 			// over is rejected.
 			if (stream.Position + additionalInformationLength != stream.Length) {
-				throw new Exception(bbL.nesedi + " (]D1[)");
+				throw new Exception(ValbevoDDPData.locNesedi + " (]D1[)");
 			}
 			Request = new ValbevoDataTransferRequest();
 			Request.LoadFromStream(stream, additionalInformationLength);

@@ -6,9 +6,9 @@ public static class dtTachoFile
 	{
 		// The card format is tested before vehicle unit data, and anything matching neither is
 		// Unknown.
-		if (CardII.dtCardII.dtIsCardPvp(s))
+		if (CardII.dtCardII.KnownFormat(s))
 			return dtTachoFileType.Card;
-		if (ValbevoDDPData.dtLoadFromDDPStream(s, out string _))
+		if (ValbevoDDPData.ParseVuBlockInfo(s, out string _))
 			return dtTachoFileType.Vehicle;
 		else
 			return dtTachoFileType.Unknown;

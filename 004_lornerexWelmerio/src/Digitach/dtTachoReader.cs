@@ -5,7 +5,7 @@ namespace lornerex.Welmerio.Digitach;
 /// <summary>
 /// Localized message texts, each identified by its key.
 /// </summary>
-public static class dtTachoReaderLNG
+public static partial class dtTachoReaderLNG
 {
 	public static lornerex.App.bbL
 strPozadavekNaDataAktivit = new lornerex.App.bbL("MsgDataRequestActivities", ""),

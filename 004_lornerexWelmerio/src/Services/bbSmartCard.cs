@@ -170,7 +170,7 @@ namespace lornerex.Welmerio.Services
         {
             byte[] bytes = new byte[256];
             int len = CardReader.GetAttrib(attr, bytes, bytes.Length);
-            byte[] buf = bytes[..len];
+            byte[] buf = bytes.Take(len).ToArray();
 
             if (attr == SCardAttribute.AtrString && buf.Length > 2)
                 buf = GetATRstring(buf);
@@ -232,7 +232,7 @@ namespace lornerex.Welmerio.Services
 
             // 4. Return truncated buffer
             if (i > 0 && i <= b.Length)
-                return b[..i];
+                return b.Take(i).ToArray();
 
             return b;
         }

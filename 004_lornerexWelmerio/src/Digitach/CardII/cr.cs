@@ -49,7 +49,7 @@ namespace lornerex.Welmerio.Digitach.CardII
         public override string GenerateFileName()
         {
             if (G2 != null) return G2.GenerateFileName();
-            return G1.GenerateFileName();
+            return G1.dtGetTemplogPrefix();
         }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace lornerex.Welmerio.Digitach.CardII
         {
             DateTime dtg1 = DateTime.MinValue;
 
-            if (G1 != null) dtg1 = G1.GetTimeEnd();
+            if (G1 != null) dtg1 = G1.GetCardDownloadDate();
 
             DateTime dtg2 = DateTime.MinValue;
             if (G2 != null) dtg2 = G2.GetTimeEnd();
@@ -78,7 +78,7 @@ namespace lornerex.Welmerio.Digitach.CardII
         {
             DateTime dtg1 = DateTime.MaxValue;
 
-            if (G1 != null) dtg1 = G1.GetTimeStart();
+            if (G1 != null) dtg1 = G1.GetFirstCardActivityDay();
 
             DateTime dtg2 = DateTime.MaxValue;
             if (G2 != null) dtg2 = G2.GetTimeStart();
@@ -94,7 +94,7 @@ namespace lornerex.Welmerio.Digitach.CardII
         /// </summary>
         protected override ValbevoSignatureInfo CheckCertificatesChain()
         {
-            if (G2 != null) return G2.CheckCertificatesChain();
+            if (G2 != null) return G2.VerifyCertificateChain();
             return ValbevoSignatureInfo.NotTested;
         }
 
@@ -107,7 +107,7 @@ namespace lornerex.Welmerio.Digitach.CardII
             if (file.Generation == dtenCardIIGeneration.G1)
             {
                 if (G1 == null) throw new Exception(dtCardII.ver001);
-                return G1.CheckSignature(Files, file);
+                return G1.VerifyFileSignature(Files, file);
             }
             if (file.Generation == dtenCardIIGeneration.G2)
             {
