@@ -2,6 +2,8 @@ using lornerex.Welmerio.Core;
 using Microsoft.Web.WebView2.Core;
 using Microsoft.Web.WebView2.WinForms;
 using System.Text.Json;
+using System.Drawing;
+using System.Windows.Forms;
 
 
 namespace lornerex.Welmerio.Forms;

@@ -5,6 +5,8 @@ using lornerex.Welmerio.Bussiness;
 using lornerex.Libs.License;
 using lornerex.App;
 using System.Text.RegularExpressions;
+using System.Drawing;
+using System.Windows.Forms;
 
 namespace lornerex.Welmerio.Forms
 {
