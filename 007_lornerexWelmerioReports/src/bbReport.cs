@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using lornerex.Welmerio.Core;
 using lornerex.Libs.DataModel;
-using lornerex.Welmerio.Core.Contracts;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.AetrIII.Libs;
 using lornerex.Welmerio.AetrIII.Core;
@@ -17,7 +16,7 @@ namespace lornerex.Welmerio.Reports
 	/// group reads it through REPParams and sets the flag, and later calls return the cached fields
 	/// until clearSettings runs.
 	/// </summary>
-	internal class bbReport : Libs.Report.bbReport
+	public class bbReport : Libs.Report.bbReport
 	{
 		#region Method
 

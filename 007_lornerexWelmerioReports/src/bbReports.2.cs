@@ -6,12 +6,11 @@ using System.Windows.Forms;
 using lornerex.App;
 using lornerex.Libs;
 using lornerex.Libs.Report;
-using lornerex.Libs.Template;
 using lornerex.Welmerio.Core;
 
 namespace lornerex.Welmerio.Reports
 {
-    class bbReports : bbReport
+    partial class bbReports : bbReport
     {
         private static string _beginFont = bbLng.KICK;
         private static string _endFont = bbLng.KICKL;
