@@ -26,7 +26,7 @@ namespace lornerex.Welmerio.Objects
     /// </summary>
     [bbDBTable("FIRMY")]
     [bbDBExportFullMarked()]
-    public class bbFIRMA : bbTABLE_BASE, IbbDBIIImportable
+    public partial class bbFIRMA : bbTABLE_BASE, IbbDBIIImportable
     {
         private long _idFirmy;
         /// <summary>

@@ -9,7 +9,7 @@ namespace lornerex.Welmerio.Objects
 {
     [bbDBExportFullMarked]
     [bbDBTable("PRAVA")]
-    public class bbPRAVA:bbTABLE_BASE,IbbDBIIImportable
+    public partial class bbPRAVA:bbTABLE_BASE,IbbDBIIImportable
     {
         #region Public Properties
         [bbDMCaptionAttribute("Název")]

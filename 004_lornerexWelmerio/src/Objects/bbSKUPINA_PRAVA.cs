@@ -34,7 +34,7 @@ namespace lornerex.Welmerio.Objects
         }
         private long _ID_SKUPINA;
 
-        [bbDBFieldReference(bbSKUPINA._TABLE, "", bbSKUPINA._ID_SKUPINA, "FK_SPRAVA_SKUPINA")]
+        [bbDBFieldReference(_bbSKUPINA._TABLE, "", _bbSKUPINA._ID_SKUPINA, "FK_SPRAVA_SKUPINA")]
         public long ID_SKUPINA
         {
             get { return _ID_SKUPINA; }

@@ -54,7 +54,7 @@ namespace lornerex.Welmerio.Objects
         }
         private long _ID_SKUPINA;
 
-        [bbDBFieldReference(bbSKUPINA._TABLE, "", bbSKUPINA._ID_SKUPINA, "FK_SRIDICI_SKUPINA", bbDBSQLJoinType.LEFT)]
+        [bbDBFieldReference(_bbSKUPINA._TABLE, "", _bbSKUPINA._ID_SKUPINA, "FK_SRIDICI_SKUPINA", bbDBSQLJoinType.LEFT)]
         [Category("Main")]
         public long ID_SKUPINA
         {
@@ -74,7 +74,7 @@ namespace lornerex.Welmerio.Objects
 		/// </summary>
 		private string _SKUPINA_NAZEV = global::lornerex.Welmerio.Resources.cz.SKUPINA;
 
-		[bbDBJoinedField(bbSKUPINA._TABLE, bbSKUPINA._NAZEV)]
+		[bbDBJoinedField(_bbSKUPINA._TABLE, _bbSKUPINA._NAZEV)]
 		[bbDMCaption("Název skupiny")]
 		[bbDMMeasureValue("Tohle je dlouhy nazev skupiny")]
 		[Category("Main")]

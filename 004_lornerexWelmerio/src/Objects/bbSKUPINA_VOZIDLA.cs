@@ -52,9 +52,9 @@ namespace lornerex.Welmerio.Objects
         }
         private long _ID_SKUPINA;
 
-        [bbDBFieldReference(bbSKUPINA._TABLE, 
+        [bbDBFieldReference(_bbSKUPINA._TABLE, 
             "", 
-            bbSKUPINA._ID_SKUPINA, 
+            _bbSKUPINA._ID_SKUPINA, 
             "FK_SVOZIDLA_SKUPINA",
             bbDBSQLJoinType.LEFT)]
         [Category("Main")]
@@ -76,8 +76,8 @@ namespace lornerex.Welmerio.Objects
 		/// </summary>
 		private string _SKUPINA_NAZEV = global::lornerex.Welmerio.Resources.cz.SKUPINA;
 
-		[bbDBJoinedField(bbSKUPINA._TABLE, 
-			bbSKUPINA._NAZEV)]
+		[bbDBJoinedField(_bbSKUPINA._TABLE, 
+			_bbSKUPINA._NAZEV)]
 		[bbDMCaption("Název skupiny")]
 		[bbDMMeasureValue("Tohle je dlouhy nazev skupiny")]
 		[Category("Main")]

@@ -9,7 +9,7 @@ namespace lornerex.Welmerio.Objects
     /// One entry of the built-in country list: country code, EU flag ("+" or "-") and tachograph
     /// country code. The static list below is the only data the lookups search.
     /// </summary>
-    public class bbSTAT
+    public partial class bbSTAT
     {
         private string kod = string.Empty;
         private string zkratka = string.Empty;

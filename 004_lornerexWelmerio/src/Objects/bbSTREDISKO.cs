@@ -12,7 +12,7 @@ namespace lornerex.Welmerio.Objects
     /// </summary>
     [bbDBExportFullMarked]
     [bbDBTable("STREDISKA")]
-    public class bbSTREDISKO : bbTABLE_BASE, IbbDBIIImportable
+    public partial class bbSTREDISKO : bbTABLE_BASE, IbbDBIIImportable
     {
         #region Constants
         public static bbL strStrediskoJizExistuje = new bbL(

@@ -11,7 +11,7 @@ using lornerex.Libs.DataModel;
 /// </summary>
 [bbDBTable("SKUPINA")]
 [bbDBExportFullMarked()]
-public class bbSKUPINA : bbTABLE_BASE, IbbDBIIImportable
+public partial class bbSKUPINA : bbTABLE_BASE, IbbDBIIImportable
 {
     public static bbVersionText v00 = new(string.Empty, string.Empty);
     public static bbVersionText v01 = new(string.Empty, string.Empty);

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using lornerex.DBII;
+using bbDBII = lornerex.DBII;
 using System.Windows.Forms;
 
 namespace lornerex.Welmerio.Objects

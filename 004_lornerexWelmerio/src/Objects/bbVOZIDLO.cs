@@ -15,7 +15,7 @@ namespace lornerex.Welmerio.Objects
     /// </summary>
     [bbDBTable("VOZIDLA")]
     [bbDBExportFullMarked]
-    public class bbVOZIDLO : bbTABLE_BASE, IbbDBIIImportable
+    public partial class bbVOZIDLO : bbTABLE_BASE, IbbDBIIImportable
     {
         public static bbVersionText v00 = new bbVersionText(a.cz.뉺늃(), a.cz.뉺늨());
         public static bbVersionText v01 = new bbVersionText(a.cz.뉸닒(), a.cz.뉺닢());
