@@ -19,7 +19,7 @@ internal class AsistentOkno : Form
 
     public AsistentOkno(float b)
     {
-        Text = bbAsistent.atz;
+        Text = bbAsistent.textTitulek;
         FormBorderStyle = FormBorderStyle.SizableToolWindow;
         ShowInTaskbar = false;
         StartPosition = FormStartPosition.Manual;
@@ -50,12 +50,12 @@ internal class AsistentOkno : Form
         // does nothing until CoreWebView2 exists.
         started = true;
 
-        string url = bbAsistent.늍(b);
+        string url = bbAsistent.Dodej(b);
         try
         {
-            Directory.CreateDirectory(bbAsistent.뉸);
+            Directory.CreateDirectory(bbAsistent.slozkaDat);
             var environment = await CoreWebView2Environment.CreateAsync(null,
-                System.IO.Path.Combine(bbAsistent.뉸, a.cz.늣늒()));
+                System.IO.Path.Combine(bbAsistent.slozkaDat, a.cz.늣늒()));
             await webView.EnsureCoreWebView2Async(environment);
 
             webView.CoreWebView2.Settings.AreDevToolsEnabled = false;
@@ -66,7 +66,7 @@ internal class AsistentOkno : Form
             {
                 // Handled with no replacement window means WebView2 opens no popup of its own.
                 e.Handled = true;
-                bbAsistent.늰(e.Uri);
+                bbAsistent.Prohlizec(e.Uri);
             };
 
             // addresses outside the assistant's site leave the window.
@@ -76,7 +76,7 @@ internal class AsistentOkno : Form
                 if (!NaUvnitrAsistenta(e.Uri))
                 {
                     e.Cancel = true;
-                    bbAsistent.늰(e.Uri);
+                    bbAsistent.Prohlizec(e.Uri);
                 }
             };
 
@@ -89,7 +89,7 @@ internal class AsistentOkno : Form
             started = false;
             // With started reset, a later Open tries to start the WebView again.
             Hide();
-            bbAsistent.늰(url);
+            bbAsistent.Prohlizec(url);
         }
     }
 
@@ -103,7 +103,7 @@ internal class AsistentOkno : Form
             {
                 string script =
                     a.cz.늣닎() +
-                    JsonSerializer.Serialize(bbAsistent.닌(b)) +
+                    JsonSerializer.Serialize(bbAsistent.Odstranuj(b)) +
                     a.cz.늣늏();
                 await webView.CoreWebView2.ExecuteScriptAsync(script);
             }

@@ -23,7 +23,7 @@ namespace lornerex.Welmerio.Forms
 
         private static System.Threading.Thread? vlakno = null;
         private static System.Windows.Forms.ApplicationContext? kontext = null;
-        private static bbAsistentOkno? okno = null;
+        private static global::늍.닊? okno = null;
 
 
 
@@ -158,8 +158,8 @@ namespace lornerex.Welmerio.Forms
                 try
                 {
                     kontext = new System.Windows.Forms.ApplicationContext();
-                    okno = new bbAsistentOkno();
-                    okno.Spust();
+                    okno = new global::늍.닊();
+                    okno.늰();
                     System.Windows.Forms.Application.Run(kontext);
                 }
                 catch (Exception ex) { }
@@ -202,7 +202,7 @@ namespace lornerex.Welmerio.Forms
                 {
                     c.BeginInvoke(new Action(() =>
                     {
-                        c.Ukonci();
+                        c.닌();
                         kontext?.ExitThread();
                     }));
                 }

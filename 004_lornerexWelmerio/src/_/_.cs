@@ -22,7 +22,7 @@ namespace 늍
         private const int HoverTimeoutInterval = 1500;
         private const int HiddenAfterHoverMilliseconds = 5000;
         private static readonly Color LauncherBackColor = Color.White;
-        private 닋 popup;
+        private AsistentOkno popup;
         private System.Windows.Forms.Timer trackTimer = new();
         private System.Windows.Forms.Timer bounceTimer = new();
         private System.Windows.Forms.Timer hoverTimer = new();
@@ -84,7 +84,7 @@ namespace 늍
             FormBorderStyle = FormBorderStyle.None;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.Manual;
-            Text = bbAsistent.atz;
+            Text = bbAsistent.textTitulek;
             Cursor = Cursors.Hand;
             BackColor = LauncherBackColor;
             DoubleBuffered = true;
@@ -115,9 +115,9 @@ namespace 늍
             // This must come before BuildImages, which sizes everything by dpiScale. At 144 DPI
             // the scale is 1.5.
             dpiScale = DeviceDpi / 96f;
-            // The version is recorded here, and Track rebuilds the images whenever bbAsistent.aue
+            // The version is recorded here, and Track rebuilds the images whenever bbAsistent.zmenaPoradit
             // no longer matches it.
-            imageVersion = bbAsistent.aue;
+            imageVersion = bbAsistent.zmenaPoradit;
             BuildImages();
             trackTimer.Interval = 150;
             trackTimer.Tick += OnTrackTimerTick;
@@ -138,7 +138,7 @@ namespace 늍
             hoverTimer.Stop();
             if (popup != null)
             {
-                popup.늰();
+                popup.CloseForGood();
                 popup = null;
             }
             Close();
@@ -149,9 +149,9 @@ namespace 늍
         {
             try
             {
-                if (imageVersion != bbAsistent.aue)
+                if (imageVersion != bbAsistent.zmenaPoradit)
                 {
-                    imageVersion = bbAsistent.aue;
+                    imageVersion = bbAsistent.zmenaPoradit;
                     BuildImages();
                     if (Visible)
                     {
@@ -203,7 +203,7 @@ namespace 늍
                 targetBounds = GetVisibleBounds(targetWindow);
                 Point location;
                 if (popup != null
-                    && popup.늍())
+                    && popup.IsStarted)
                 {
                     string title = GetTargetTitle();
                     // The title is pushed to the popup only when it changes, not on every 150 ms
@@ -211,7 +211,7 @@ namespace 늍
                     if (title != lastTitle)
                     {
                         lastTitle = title;
-                        popup.늰(title);
+                        popup.PushRoute(title);
                     }
                 }
 
@@ -282,8 +282,8 @@ namespace 늍
                 return false;
             }
 
-            // Windows accepted by bbAsistent.늍 skip the class and size checks.
-            if (bbAsistent.늍(window))
+            // Windows accepted by bbAsistent.IsAllowed skip the class and size checks.
+            if (bbAsistent.IsAllowed(window))
             {
                 return true;
             }
@@ -481,7 +481,7 @@ namespace 늍
             {
                 TextRenderer.DrawText(
                     graphics,
-                    bbAsistent.aty,
+                    bbAsistent.textPoradit,
                     font,
                     nameBounds,
                     Color.FromArgb(40, 40, 40),
@@ -621,7 +621,7 @@ namespace 늍
             nameBounds = Rectangle.Empty;
             Font font = CreateNameFont();
             Size textSize = TextRenderer.MeasureText(
-                bbAsistent.aty,
+                bbAsistent.textPoradit,
                 font);
             int pillWidth = withName
                 ? textSize.Width + (int)(28f * dpiScale)
@@ -666,7 +666,7 @@ namespace 늍
                 }
 
                 int iconLeft = pillWidth + gap + margin;
-                Image icon = bbAsistent.늍();
+                Image icon = bbAsistent.Obrazek();
                 if (icon != null)
                 {
                     // The icon keeps its aspect ratio. A 256×128 image in 70 px gets ratio 0.273
@@ -974,7 +974,7 @@ namespace 늍
         {
             try
             {
-                // When no popup exists yet and bbAsistent.늩() returns false, bbAsistent.늰 is
+                // When no popup exists yet and bbAsistent.IsWebView2Runtime() returns false, bbAsistent.Prohlizec is
                 // called instead and no popup is created. Once created, the popup is reused.
                 if (popup != null
                     && popup.Visible)
@@ -984,16 +984,16 @@ namespace 늍
                 }
 
                 if (popup == null
-                    && !bbAsistent.늩())
+                    && !bbAsistent.IsWebView2Runtime())
                 {
-                    bbAsistent.늰(
-                        bbAsistent.늍(a.cz.늍()));
+                    bbAsistent.Prohlizec(
+                        bbAsistent.Dodej(a.cz.늍()));
                     return;
                 }
 
                 if (popup == null)
                 {
-                    popup = new 닋(dpiScale);
+                    popup = new AsistentOkno(dpiScale);
                 }
 
                 Rectangle iconBounds =
@@ -1026,12 +1026,12 @@ namespace 늍
                 // Recording the title here keeps Track from resending the same title on its next
                 // tick.
                 lastTitle = GetTargetTitle();
-                popup.늍(lastTitle);
+                popup.Open(lastTitle);
             }
             catch (Exception)
             {
-                bbAsistent.늰(
-                    bbAsistent.늍(a.cz.늍()));
+                bbAsistent.Prohlizec(
+                    bbAsistent.Dodej(a.cz.늍()));
             }
         }
 
@@ -1071,8 +1071,8 @@ namespace 늍
         private static string GetOffsetFilePath()
         {
             return Path.Combine(
-                bbAsistent.뉸,
-                a.cz.닝늎() + bbAsistent.atv
+                bbAsistent.slozkaDat,
+                a.cz.닝늎() + bbAsistent.typAplikace
                     + a.cz.닝늒());
         }
 
@@ -1107,7 +1107,7 @@ namespace 늍
             {
                 // This does nothing if the directory already exists. A failed write is ignored.
                 Directory.CreateDirectory(
-                    bbAsistent.뉸);
+                    bbAsistent.slozkaDat);
                 File.WriteAllText(
                     GetOffsetFilePath(),
                     userOffset.X.ToString() + a.cz.닝닎() + userOffset.Y.ToString());

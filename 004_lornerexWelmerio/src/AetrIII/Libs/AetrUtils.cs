@@ -38,6 +38,11 @@ namespace lornerex.Welmerio.AetrIII.Libs
             return (minutes < 0 && s > 0 ? "-" : "") + (s / 3600).ToString() + ":" + (s / 60 % 60).ToString("00") + ":" + (s % 60).ToString("00");
         }
 
+        public static string MinToHHMMSSStr(TimeSpan span)
+        {
+            return MinToHHMMSSStr(span.TotalMinutes);
+        }
+
         public static string MinToStr(double minutes)
         {
             return MinToHHMMStr(minutes);
