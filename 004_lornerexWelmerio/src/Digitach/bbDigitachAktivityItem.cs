@@ -6,7 +6,7 @@ namespace lornerex.Welmerio.Digitach
     /// Sorts by time and then by WriteOrder, so entries with the same time keep their recorded
     /// order.
     /// </summary>
-    public class bbDigitachAktivityItem : IComparable<bbDigitachAktivityItem>
+    public partial class bbDigitachAktivityItem : IComparable<bbDigitachAktivityItem>
     {
         private string FTyp = dtTachoReaderLNG.strTypPrace;
         private DateTime FCas = DateTime.MinValue;

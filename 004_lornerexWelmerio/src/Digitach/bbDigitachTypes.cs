@@ -236,3 +236,14 @@ namespace lornerex.Welmerio.Digitach
         }
     }
 }
+
+namespace lornerex.Welmerio.Digitach
+{
+    // Activity codes that are no card activity: an unknown (unrecorded) activity and a withdrawn
+    // card. Each is its own name.
+    public partial class bbDigitachAktivityItem
+    {
+        public static readonly string strTypActivityNaN = nameof(strTypActivityNaN);
+        public static readonly string VyjmutaKarta = nameof(VyjmutaKarta);
+    }
+}
