@@ -1,5 +1,4 @@
 using lornerex.Welmerio.Digitach;
-using lornerex.Welmerio.Reports;
 using System;
 using lornerex.Welmerio.Objects;
 using lornerex.App;

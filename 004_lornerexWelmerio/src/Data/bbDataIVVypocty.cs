@@ -3,7 +3,6 @@ using lornerex.Welmerio.AetrIII.Libs;
 using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Objects;
 using static lornerex.Welmerio.Data.bbDataIVLNG;
-using lornerex.Welmerio.Reports;
 using System;
 using System.Collections.Generic;
 
