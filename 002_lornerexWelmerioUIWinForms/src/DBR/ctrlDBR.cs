@@ -172,12 +172,12 @@ namespace lornerex.Welmerio.UI.WinForms.DBR
         #region Business logic
 
         /// <summary>
-        /// Only normal messages whose text equals one of these five fixed strings rebuild the tree;
+        /// Only plain messages (enType.message) whose text equals one of these five fixed strings rebuild the tree;
         /// every other message is ignored.
         /// </summary>
         private void OnLogMessage(bbAppLogMessage e)
         {
-            if (e.MessageType == bbAppLogMessage.enType.normal)
+            if (e.MessageType == bbAppLogMessage.enType.message)
             {
                 if (e.Message == L.胻禆 ||
                     e.Message == L.胻禉 ||
