@@ -28,10 +28,10 @@ namespace lornerex.Welmerio.UI.WinForms
         {
             // Change texst action
             WithActionPrimary(
-                img: null,
-                toolTipText: lornerex.Welmerio.UI.WinForms.Txt.UiControlCombo.SelectChoiceToolTip,
+                icon: null,
+                tooltipText: lornerex.Welmerio.UI.WinForms.Txt.UiControlCombo.SelectChoiceToolTip,
                 onClick: OnBrowseClick,
-                text: lornerex.Welmerio.UI.WinForms.Txt.UiControlCombo.SelectButtonText);
+                caption: lornerex.Welmerio.UI.WinForms.Txt.UiControlCombo.SelectButtonText);
         }
 
         protected override Control CreateEditControl()
