@@ -56,8 +56,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             }
             this.fiiDatagrid.Tree.Columns = columns.ToArray();
 
-            this.fiiDatagrid.StartMode = FastIIDatagrid.FormStartMode.Normal;
-            this.fiiDatagrid.State = FastIIDatagrid.FormWinState.Normal;
+            this.fiiDatagrid.StartMode = FastIIDatagrid.FormStartMode.Look;
+            this.fiiDatagrid.State = FastIIDatagrid.FormWinState.Look;
             this.fiiDatagrid.Initialize();
             // Filter editing starts only after Initialize, once the column array set above is in
             // place.

@@ -51,7 +51,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             // fiiDatagrid
             // 
             this.fiiDatagrid.BackColor = System.Drawing.SystemColors.Window;
-            this.fiiDatagrid.DataMode = lornerex.Libs.FastII.FastIIDatagrid.FormDataMode.NotBound;
+            this.fiiDatagrid.DataMode = lornerex.Libs.FastII.FastIIDatagrid.FormDataMode.LoadFull;
             this.fiiDatagrid.Dock = System.Windows.Forms.DockStyle.Fill;
             this.fiiDatagrid.DynamicSearch = true;
             // 
@@ -93,8 +93,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.fiiDatagrid.ReadOnly = true;
             this.fiiDatagrid.ReadOnlyEnableDetails = false;
             this.fiiDatagrid.Size = new System.Drawing.Size(741, 657);
-            this.fiiDatagrid.StartMode = lornerex.Libs.FastII.FastIIDatagrid.FormStartMode.Normal;
-            this.fiiDatagrid.State = lornerex.Libs.FastII.FastIIDatagrid.FormWinState.Normal;
+            this.fiiDatagrid.StartMode = lornerex.Libs.FastII.FastIIDatagrid.FormStartMode.Look;
+            this.fiiDatagrid.State = lornerex.Libs.FastII.FastIIDatagrid.FormWinState.Look;
             this.fiiDatagrid.TabIndex = 0;
             // 
             // fiiDatagrid.Tools

@@ -31,8 +31,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.info = info;
             this.InitializeComponent();
             lornerex.App.bbLocalizationWinForms.Localize(bbApp.Lng, this);
-            fiiDatagrid.StartMode = FastIIDatagrid.FormStartMode.Normal;
-            fiiDatagrid.State = FastIIDatagrid.FormWinState.Normal;
+            fiiDatagrid.StartMode = FastIIDatagrid.FormStartMode.Look;
+            fiiDatagrid.State = FastIIDatagrid.FormWinState.Look;
             fiiDatagrid.Initialize();
         }
         

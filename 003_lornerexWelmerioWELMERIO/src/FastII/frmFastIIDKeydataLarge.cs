@@ -87,8 +87,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             dtFrom.Value = DateTime.Now.AddYears(-5);
             dtTo.Value = DateTime.Now.AddDays(1);
             Load();
-            grid.StartMode = FastIIDatagrid.FormStartMode.AUTO;
-            grid.State = FastIIDatagrid.FormWinState.AUTO;
+            grid.StartMode = FastIIDatagrid.FormStartMode.Look;
+            grid.State = FastIIDatagrid.FormWinState.Look;
             grid.Initialize();
         }
 
@@ -242,7 +242,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             // grid
             // 
             this.grid.BackColor = SystemColors.Window;
-            this.grid.DataMode = FastIIDatagrid.FormDataMode.OBJECTS;
+            this.grid.DataMode = FastIIDatagrid.FormDataMode.LoadFull;
             this.grid.Dock = DockStyle.Fill;
             this.grid.DynamicSearch = true;
             // 
@@ -294,8 +294,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.grid.PrimarySortPropertyName = a.h.믹();
             this.grid.ReadOnlyEnableDetails = false;
             this.grid.Size = new Size(1039, 657);
-            this.grid.StartMode = FastIIDatagrid.FormStartMode.AUTO;
-            this.grid.State = FastIIDatagrid.FormWinState.AUTO;
+            this.grid.StartMode = FastIIDatagrid.FormStartMode.Look;
+            this.grid.State = FastIIDatagrid.FormWinState.Look;
             this.grid.TabIndex = 0;
             // 
             // grid.Tools

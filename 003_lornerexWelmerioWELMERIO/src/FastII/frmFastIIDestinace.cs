@@ -83,7 +83,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.info = info;
             InitializeComponent();
             bbLocalizationWinForms.Localize(bbApp.Lng, this, null);
-            grid.State = FastIIDatagrid.FormWinState.Normal;
+            grid.State = FastIIDatagrid.FormWinState.Look;
             grid.Initialize();
         }
 
@@ -181,7 +181,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             ((Control)previewCollapsePanel).SuspendLayout();
             SuspendLayout();
             ((Control)grid).BackColor = SystemColors.Window;
-            grid.DataMode = FastIIDatagrid.FormDataMode.Read;
+            grid.DataMode = FastIIDatagrid.FormDataMode.LoadFull;
             ((Control)grid).Dock = DockStyle.Fill;
             grid.DynamicSearch = true;
             ((ScrollableControl)grid.EditPanel).AutoScroll = true;
@@ -218,8 +218,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             grid.PreviewPanel.UpdateParentWindowClientHeight = false;
             grid.PrimaryFilterPropertyName = StringTable.PropertyName1();
             ((Control)grid).Size = new Size(1142, 903);
-            grid.StartMode = FastIIDatagrid.FormStartMode.Normal;
-            grid.State = FastIIDatagrid.FormWinState.Normal;
+            grid.StartMode = FastIIDatagrid.FormStartMode.Look;
+            grid.State = FastIIDatagrid.FormWinState.Look;
             ((Control)grid).TabIndex = 0;
             ((Control)grid.Tools).Location = new Point(24, 25);
             ((Control)grid.Tools).Name = StringTable.ToolsName();

@@ -59,7 +59,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             // FastIIDatagrid1
             // 
             this.FastIIDatagrid1.BackColor = System.Drawing.SystemColors.Window;
-            this.FastIIDatagrid1.DataMode = lornerex.Libs.FastII.FastIIDatagrid.FormDataMode.Database;
+            this.FastIIDatagrid1.DataMode = lornerex.Libs.FastII.FastIIDatagrid.FormDataMode.LoadFull;
             this.FastIIDatagrid1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.FastIIDatagrid1.DynamicSearch = true;
             // 
@@ -108,8 +108,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.FastIIDatagrid1.PreviewPanel.UpdateParentWindowClientHeight = false;
             this.FastIIDatagrid1.PrimaryFilterPropertyName = "STR_RIDIC";
             this.FastIIDatagrid1.Size = new System.Drawing.Size(1460, 903);
-            this.FastIIDatagrid1.StartMode = lornerex.Libs.FastII.FastIIDatagrid.FormStartMode.FilterPanel;
-            this.FastIIDatagrid1.State = lornerex.Libs.FastII.FastIIDatagrid.FormWinState.filter;
+            this.FastIIDatagrid1.StartMode = lornerex.Libs.FastII.FastIIDatagrid.FormStartMode.Look;
+            this.FastIIDatagrid1.State = lornerex.Libs.FastII.FastIIDatagrid.FormWinState.Look;
             this.FastIIDatagrid1.TabIndex = 0;
             // 
             // FastIIDatagrid1.Tools

@@ -84,7 +84,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             //
             //  formulář startuje vždy v panelu filtru
             //      pokud není aktivní, tak tlačítka v panelu filtru nie je možní používat
-            FastIIDatagrid1.State = FastIIDatagrid.FormWinState.filter;
+            FastIIDatagrid1.State = FastIIDatagrid.FormWinState.Look;
             //
             //  nastavení možnosti změny řidiče
             ctrl_ID_WEBGROUP.ReadOnly = disableDriverChange;
@@ -147,8 +147,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             //  formulář se startuje do panelu editace
             //      tlačítka v panelu editace jsou zapnuta a fungují
             //      stále ale existuje panel filtru a zobrazuje kriteria z posledního filtru
-            FastIIDatagrid1.StartMode = FastIIDatagrid.FormStartMode.EditPanel;
-            FastIIDatagrid1.State = FastIIDatagrid.FormWinState.view;
+            FastIIDatagrid1.StartMode = FastIIDatagrid.FormStartMode.UpdateRecord;
+            FastIIDatagrid1.State = FastIIDatagrid.FormWinState.Update;
             //
             //  nastavení možnosti změny řidiče
             ctrl_ID_WEBGROUP.ReadOnly = disableDriverChange;
@@ -186,8 +186,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
 
             //
             //  inicializace nového dokladu
-            FastIIDatagrid1.StartMode = FastIIDatagrid.FormStartMode.CreateNew;
-            FastIIDatagrid1.State = FastIIDatagrid.FormWinState.create;
+            FastIIDatagrid1.StartMode = FastIIDatagrid.FormStartMode.InsertRecord;
+            FastIIDatagrid1.State = FastIIDatagrid.FormWinState.Insert;
             object newDoc;
             // The new document copies the period and driver from the filter controls, so those
             // must be filled above before this call. ctrl_ID_RIDICI.ReadOnly is only set further

@@ -131,8 +131,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.grid.PreviewPanel.UpdateParentWindowClientHeight = false;
             this.grid.PrimaryFilterPropertyName = "";
             this.grid.Size = new System.Drawing.Size(1280, 1011);
-            this.grid.StartMode = lornerex.Libs.FastII.FastIIDatagrid.FormStartMode.PREVIEW;
-            this.grid.State = lornerex.Libs.FastII.FastIIDatagrid.FormWinState.NORMAL;
+            this.grid.StartMode = lornerex.Libs.FastII.FastIIDatagrid.FormStartMode.Look;
+            this.grid.State = lornerex.Libs.FastII.FastIIDatagrid.FormWinState.Look;
             this.grid.TabIndex = 0;
             this.grid.Tools.Location = new System.Drawing.Point(24, 25);
             this.grid.Tools.Name = "";

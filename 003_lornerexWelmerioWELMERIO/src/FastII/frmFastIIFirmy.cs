@@ -38,8 +38,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             InitializeComponent();
             lornerex.App.bbLocalizationWinForms.Localize(lornerex.App.bbApp.Lng, this, null);
 
-            grid.StartMode = FastIIDatagrid.FormStartMode.PREVIEW;
-            grid.State = FastIIDatagrid.FormWinState.NORMAL;
+            grid.StartMode = FastIIDatagrid.FormStartMode.Look;
+            grid.State = FastIIDatagrid.FormWinState.Look;
             // Rights are read once here, so a change in editing rights takes effect only when the
             // form is opened again.
             grid.ReadOnly = !bbPRAVA.PravoEditaceFirem(info);

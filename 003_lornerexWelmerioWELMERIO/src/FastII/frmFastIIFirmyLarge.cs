@@ -36,21 +36,21 @@ namespace lornerex.Welmerio.WELMERIO.FastII
                     this.ctrlFirma.SelectedObject = lornerex.Welmerio.Objects.bbFIRMA.LoadByID(commander, ID_FIRMY);
                 }
 
-                this.ctrlFirma.StartMode = FastIIDatagrid.FormStartMode.PreviewNew;
-                this.ctrlFirma.State = FastIIDatagrid.FormWinState.preview;
+                this.ctrlFirma.StartMode = FastIIDatagrid.FormStartMode.UpdateRecord;
+                this.ctrlFirma.State = FastIIDatagrid.FormWinState.Update;
             }
             else
             {
                 if (SelectOrNewMode)
                 {
-                    this.ctrlFirma.StartMode = FastIIDatagrid.FormStartMode.NewOrSelect;
+                    this.ctrlFirma.StartMode = FastIIDatagrid.FormStartMode.SelectOrInsert;
                 }
                 else
                 {
-                    this.ctrlFirma.StartMode = FastIIDatagrid.FormStartMode.AllEdit;
+                    this.ctrlFirma.StartMode = FastIIDatagrid.FormStartMode.Look;
                 }
 
-                this.ctrlFirma.State = FastIIDatagrid.FormWinState.normal;
+                this.ctrlFirma.State = FastIIDatagrid.FormWinState.Look;
             }
 
             // Initialize() must come last so the grid starts with the StartMode and State set
@@ -236,7 +236,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             // ctrlFirma
             // 
             ((System.Windows.Forms.Control)this.ctrlFirma).BackColor = global::System.Drawing.SystemColors.Window;
-            this.ctrlFirma.DataMode = FastIIDatagrid.FormDataMode.fixedlist;
+            this.ctrlFirma.DataMode = FastIIDatagrid.FormDataMode.LoadFull;
             ((System.Windows.Forms.Control)this.ctrlFirma).Dock = global::System.Windows.Forms.DockStyle.Fill;
             this.ctrlFirma.DynamicSearch = true;
             // 
@@ -287,8 +287,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.ctrlFirma.PreviewPanel.UpdateParentWindowClientHeight = false;
             this.ctrlFirma.PrimaryFilterPropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_NAZEV;
             ((System.Windows.Forms.Control)this.ctrlFirma).Size = new global::System.Drawing.Size(1484, 1011);
-            this.ctrlFirma.StartMode = FastIIDatagrid.FormStartMode.AllEdit;
-            this.ctrlFirma.State = FastIIDatagrid.FormWinState.normal;
+            this.ctrlFirma.StartMode = FastIIDatagrid.FormStartMode.Look;
+            this.ctrlFirma.State = FastIIDatagrid.FormWinState.Look;
             ((System.Windows.Forms.Control)this.ctrlFirma).TabIndex = 0;
             // 
             // ctrlFirma.Tools

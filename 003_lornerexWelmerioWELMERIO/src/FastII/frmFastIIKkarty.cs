@@ -73,7 +73,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             bbLocalizationWinForms.Localize(bbApp.Lng, this);
 
             // Open browse mode
-            datagrid.State = Libs.FastII.FastIIDatagrid.FormWinState.Browse;
+            datagrid.State = Libs.FastII.FastIIDatagrid.FormWinState.Look;
             // Loads the group's cards through ___LoadData, which needs info set above.
             datagrid.Initialize();
 
@@ -95,10 +95,10 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             bbLocalizationWinForms.Localize(bbApp.Lng, this);
 
             // Open browse mode - add new
-            datagrid.StartMode = Libs.FastII.FastIIDatagrid.FormStartMode.AddNew;
+            datagrid.StartMode = Libs.FastII.FastIIDatagrid.FormStartMode.InsertRecord;
             // Opens straight into New state so that the prepared card can be completed and saved
             // through ___InsertNewObject.
-            datagrid.State = Libs.FastII.FastIIDatagrid.FormWinState.New;
+            datagrid.State = Libs.FastII.FastIIDatagrid.FormWinState.Insert;
 
             // The new card is built only after ___Init has created the datagrid, and after info
             // and CHIPID are assigned above, because ___CreateNewObject reads both of them.
@@ -226,7 +226,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
         {
             // Reading from the card reader is offered only while browsing, never while a card is
             // being edited or added.
-            butCardmanOffline.Visible = (datagrid.State == Libs.FastII.FastIIDatagrid.FormWinState.Browse);
+            butCardmanOffline.Visible = (datagrid.State == Libs.FastII.FastIIDatagrid.FormWinState.Look);
             // Hidden again on every state change, so a card can only be added through the
             // constructor that takes a chip id.
             datagrid.butNew.Visible = (false);
@@ -306,7 +306,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             // datagrid
             // 
             datagrid.BackColor = System.Drawing.SystemColors.Window;
-            datagrid.DataMode = lornerex.Libs.FastII.FastIIDatagrid.FormDataMode.Items;
+            datagrid.DataMode = lornerex.Libs.FastII.FastIIDatagrid.FormDataMode.LoadFull;
             datagrid.Dock = System.Windows.Forms.DockStyle.Fill;
             datagrid.DynamicSearch = true;
             // 
@@ -354,8 +354,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             // edit field.
             datagrid.PrimaryFilterPropertyName = "COMMENT";
             datagrid.Size = new System.Drawing.Size(1206, 903);
-            datagrid.StartMode = lornerex.Libs.FastII.FastIIDatagrid.FormStartMode.None;
-            datagrid.State = lornerex.Libs.FastII.FastIIDatagrid.FormWinState.Browse;
+            datagrid.StartMode = lornerex.Libs.FastII.FastIIDatagrid.FormStartMode.Look;
+            datagrid.State = lornerex.Libs.FastII.FastIIDatagrid.FormWinState.Look;
             datagrid.TabIndex = 0;
             // The separator and the card reader button are appended to the grid's own toolbar
             // rather than to a separate strip.

@@ -72,8 +72,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             dtFrom.Value = DateTime.Now.AddYears(-1);
             dtTo.Value = DateTime.Now.AddDays(1);
 
-            grid.StartMode = FastIIDatagrid.FormStartMode.SEARCH;
-            grid.State = FastIIDatagrid.FormWinState.NORMAL;
+            grid.StartMode = FastIIDatagrid.FormStartMode.Look;
+            grid.State = FastIIDatagrid.FormWinState.Look;
             grid.Initialize();
             // Must stay after the default range is set, so a remembered range overrides it and the
             // defaults remain when remembering is off.
@@ -240,7 +240,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
            
             grid.BackColor = SystemColors.Window;
             // With every row loaded at once, MaxRowCout caps the list at 1000 rows.
-            grid.DataMode = FastIIDatagrid.FormDataMode.ALLLOADED;
+            grid.DataMode = FastIIDatagrid.FormDataMode.LoadFull;
             grid.Dock = DockStyle.Fill;
             grid.DynamicSearch = true;
             grid.EditPanel.AutoScroll = true;
@@ -288,8 +288,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             grid.PrimarySortPropertyName = a.h.뮾();
             grid.ReadOnlyEnableDetails = false;
             grid.Size = new Size(1558, 1011);
-            grid.StartMode = FastIIDatagrid.FormStartMode.SEARCH;
-            grid.State = FastIIDatagrid.FormWinState.NORMAL;
+            grid.StartMode = FastIIDatagrid.FormStartMode.Look;
+            grid.State = FastIIDatagrid.FormWinState.Look;
             grid.TabIndex = 0;
            
             grid.Tools.Items.AddRange(new ToolStripItem[] { separator, btnOpen });

@@ -35,8 +35,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             bbLocalizationWinForms.Localize(bbApp.Lng, this);
             // Start mode and docked state are set before Initialize, which comes last, after the
             // group is stored for the load handler.
-            this.fastIIDatagrid1.StartMode = FastIIDatagrid.FormStartMode.losDisplay;
-            this.fastIIDatagrid1.State = FastIIDatagrid.FormWinState.wsDocked;
+            this.fastIIDatagrid1.StartMode = FastIIDatagrid.FormStartMode.Look;
+            this.fastIIDatagrid1.State = FastIIDatagrid.FormWinState.Look;
             this.fastIIDatagrid1.Initialize();
         }
 

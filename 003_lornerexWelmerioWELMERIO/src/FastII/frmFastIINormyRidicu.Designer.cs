@@ -37,7 +37,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             // fastIIDatagrid1
             // 
             this.fastIIDatagrid1.BackColor = System.Drawing.SystemColors.Window;
-            this.fastIIDatagrid1.DataMode = lornerex.Libs.FastII.FastIIDatagrid.FormDataMode.dmStandard;
+            this.fastIIDatagrid1.DataMode = lornerex.Libs.FastII.FastIIDatagrid.FormDataMode.LoadFull;
             this.fastIIDatagrid1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.fastIIDatagrid1.DynamicSearch = true;
             // 
@@ -85,8 +85,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.fastIIDatagrid1.ReadOnly = true;
             this.fastIIDatagrid1.ReadOnlyEnableDetails = false;
             this.fastIIDatagrid1.Size = new System.Drawing.Size(1350, 975);
-            this.fastIIDatagrid1.StartMode = lornerex.Libs.FastII.FastIIDatagrid.FormStartMode.losDisplay;
-            this.fastIIDatagrid1.State = lornerex.Libs.FastII.FastIIDatagrid.FormWinState.wsDocked;
+            this.fastIIDatagrid1.StartMode = lornerex.Libs.FastII.FastIIDatagrid.FormStartMode.Look;
+            this.fastIIDatagrid1.State = lornerex.Libs.FastII.FastIIDatagrid.FormWinState.Look;
             this.fastIIDatagrid1.TabIndex = 0;
             // 
             // 

@@ -52,8 +52,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             ctrlFastIIDatetime1.Value = CAS_OD;
             ctrlFastIIDatetime2.Value = CAS_DO;
 
-            this.fastIIDatagrid1.StartMode = FastIIDatagrid.FormStartMode.losDisplay;
-            this.fastIIDatagrid1.State = FastIIDatagrid.FormWinState.wsDocked;
+            this.fastIIDatagrid1.StartMode = FastIIDatagrid.FormStartMode.Look;
+            this.fastIIDatagrid1.State = FastIIDatagrid.FormWinState.Look;
             this.fastIIDatagrid1.Initialize();
         }
 

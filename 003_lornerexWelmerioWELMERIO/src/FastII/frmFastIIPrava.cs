@@ -39,8 +39,8 @@ public class frmFastIIPrava : Form
         this.info = info;
         InitializeComponent();
         bbLocalizationWinForms.Localize(bbApp.Lng, this);
-        fastIIForm.StartMode = FastIIDatagrid.FormStartMode.SearchList;
-        fastIIForm.State = FastIIDatagrid.FormWinState.ChildWindow;
+        fastIIForm.StartMode = FastIIDatagrid.FormStartMode.Look;
+        fastIIForm.State = FastIIDatagrid.FormWinState.Look;
         fastIIForm.Initialize();
     }
 
@@ -72,7 +72,7 @@ public class frmFastIIPrava : Form
         fastIIForm.SuspendLayout();
         base.SuspendLayout();
         fastIIForm.BackColor = SystemColors.Window;
-        fastIIForm.DataMode = FastIIDatagrid.FormDataMode.BusinessObject;
+        fastIIForm.DataMode = FastIIDatagrid.FormDataMode.LoadFull;
         fastIIForm.Dock = DockStyle.Fill;
         fastIIForm.DynamicSearch = true;
         fastIIForm.EditPanel.AutoScroll = true;
@@ -108,8 +108,8 @@ public class frmFastIIPrava : Form
         fastIIForm.ReadOnly = true;
         fastIIForm.ReadOnlyEnableDetails = false;
         fastIIForm.Size = new Size(392, 516);
-        fastIIForm.StartMode = FastIIDatagrid.FormStartMode.SearchList;
-        fastIIForm.State = FastIIDatagrid.FormWinState.ChildWindow;
+        fastIIForm.StartMode = FastIIDatagrid.FormStartMode.Look;
+        fastIIForm.State = FastIIDatagrid.FormWinState.Look;
         fastIIForm.TabIndex = 0;
         fastIIForm.Tools.Location = new Point(12, 12);
         fastIIForm.Tools.Name = "toolsPanel";

@@ -63,10 +63,10 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             bbLocalizationWinForms.Localize(bbApp.Lng, this);
 
             if (plusIdent)
-                FII_RIDICI.StartMode = FastIIDatagrid.FormStartMode.SelectOrNew;
+                FII_RIDICI.StartMode = FastIIDatagrid.FormStartMode.SelectOrInsert;
             else
-                FII_RIDICI.StartMode = FastIIDatagrid.FormStartMode.ModifyOrNew;
-            FII_RIDICI.State = FastIIDatagrid.FormWinState.FastTable;
+                FII_RIDICI.StartMode = FastIIDatagrid.FormStartMode.Look;
+            FII_RIDICI.State = FastIIDatagrid.FormWinState.Look;
             FII_RIDICI.ReadOnly = !bbPRAVA.PravoEditaceRidicu(info);
             FII_RIDICI.Initialize();
         }
@@ -84,8 +84,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             {
                 FII_RIDICI.SelectedObject = bbRIDIC.LoadByID(cmd, ID_RIDICI);
             }
-            FII_RIDICI.StartMode = FastIIDatagrid.FormStartMode.LoadByID;
-            FII_RIDICI.State = FastIIDatagrid.FormWinState.Preview;
+            FII_RIDICI.StartMode = FastIIDatagrid.FormStartMode.UpdateRecord;
+            FII_RIDICI.State = FastIIDatagrid.FormWinState.Update;
             FII_RIDICI.ReadOnly = !bbPRAVA.PravoEditaceRidicu(info);
             FII_RIDICI.Initialize();
         }

@@ -60,7 +60,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
       // fastIIDatagridRidici
       // 
       fastIIDatagridRidici.BackColor = SystemColors.Window;
-      fastIIDatagridRidici.DataMode = FastIIDatagrid.FormDataMode.fdmOnLoadData;
+      fastIIDatagridRidici.DataMode = FastIIDatagrid.FormDataMode.LoadFull;
       fastIIDatagridRidici.Dock = DockStyle.Fill;
       fastIIDatagridRidici.DynamicSearch = true;
       fastIIDatagridRidici.EditPanel.AutoScroll = true;
@@ -108,8 +108,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
       fastIIDatagridRidici.PrimarySortPropertyName = "FULL_NAME";
       fastIIDatagridRidici.ReadOnly = true;
       fastIIDatagridRidici.Size = new Size(1134, 1011);
-      fastIIDatagridRidici.StartMode = FastIIDatagrid.FormStartMode.fsmFirstMovement;
-      fastIIDatagridRidici.State = FastIIDatagrid.FormWinState.fsWindow;
+      fastIIDatagridRidici.StartMode = FastIIDatagrid.FormStartMode.Look;
+      fastIIDatagridRidici.State = FastIIDatagrid.FormWinState.Look;
       fastIIDatagridRidici.TabIndex = 0;
       // 
       // fastIIDatagridRidici.Tools

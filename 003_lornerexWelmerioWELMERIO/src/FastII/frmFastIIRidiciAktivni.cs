@@ -45,8 +45,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
       ctrlCasOd.Value = CAS_OD;
       ctrlCasDo.Value = CAS_DO;
       this.NOT_ID_RIDICI_PLAN = NOT_ID_RIDICI_PLAN;
-      fastIIDatagridRidici.StartMode = FastIIDatagrid.FormStartMode.fsmFirstMovement;
-      fastIIDatagridRidici.State = FastIIDatagrid.FormWinState.fsWindow;
+      fastIIDatagridRidici.StartMode = FastIIDatagrid.FormStartMode.Look;
+      fastIIDatagridRidici.State = FastIIDatagrid.FormWinState.Look;
       fastIIDatagridRidici.Initialize();
     }
 

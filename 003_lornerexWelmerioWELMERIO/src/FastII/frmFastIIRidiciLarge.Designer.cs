@@ -71,7 +71,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             // FastIIDatagrid
             // 
             this.FastIIDatagrid.BackColor = System.Drawing.SystemColors.Window;
-            this.FastIIDatagrid.DataMode = lornerex.Libs.FastII.FastIIDatagrid.FormDataMode.Objects;
+            this.FastIIDatagrid.DataMode = lornerex.Libs.FastII.FastIIDatagrid.FormDataMode.LoadFull;
             this.FastIIDatagrid.Dock = System.Windows.Forms.DockStyle.Fill;
             this.FastIIDatagrid.DynamicSearch = true;
             // 
@@ -122,8 +122,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.FastIIDatagrid.PrimaryFilterPropertyName = "Property02";
             this.FastIIDatagrid.PrimarySortPropertyName = "Property02";
             this.FastIIDatagrid.Size = new System.Drawing.Size(1262, 1011);
-            this.FastIIDatagrid.StartMode = lornerex.Libs.FastII.FastIIDatagrid.FormStartMode.LoadFiltered;
-            this.FastIIDatagrid.State = lornerex.Libs.FastII.FastIIDatagrid.FormWinState.Disable;
+            this.FastIIDatagrid.StartMode = lornerex.Libs.FastII.FastIIDatagrid.FormStartMode.Look;
+            this.FastIIDatagrid.State = lornerex.Libs.FastII.FastIIDatagrid.FormWinState.Look;
             this.FastIIDatagrid.TabIndex = 0;
             // 
             // FastIIDatagrid.Tools

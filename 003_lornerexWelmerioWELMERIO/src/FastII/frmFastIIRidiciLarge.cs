@@ -52,20 +52,20 @@ namespace lornerex.Welmerio.WELMERIO.FastII
                 {
                     FastIIDatagrid.SelectedObject = bbRIDIC.LoadByID(cmd, ID_RIDICI);
                 }
-                FastIIDatagrid.StartMode = FastIIDatagrid.FormStartMode.LoadByID;
-                FastIIDatagrid.State = FastIIDatagrid.FormWinState.Preview;
+                FastIIDatagrid.StartMode = FastIIDatagrid.FormStartMode.UpdateRecord;
+                FastIIDatagrid.State = FastIIDatagrid.FormWinState.Update;
             }
             else
             {
                 if (SelectOrNewMode)
                 {
-                    FastIIDatagrid.StartMode = FastIIDatagrid.FormStartMode.SelectOrNew;
+                    FastIIDatagrid.StartMode = FastIIDatagrid.FormStartMode.SelectOrInsert;
                 }
                 else
                 {
-                    FastIIDatagrid.StartMode = FastIIDatagrid.FormStartMode.LoadFiltered;
+                    FastIIDatagrid.StartMode = FastIIDatagrid.FormStartMode.Look;
                 }
-                FastIIDatagrid.State = FastIIDatagrid.FormWinState.Disable;
+                FastIIDatagrid.State = FastIIDatagrid.FormWinState.Look;
             }
             // StartMode and State replace the designer defaults (LoadFiltered, Disable) before
             // Initialize runs.

@@ -61,7 +61,7 @@ public class frmFastIIRidiciPlan : Form
 		// 10 Feb to 11 May, so today's date stays inside the range.
 		iDatetimeFilterFrom.SetControlValue(DateTime.Now.AddMonths(-3), null, null);
 		iDatetimeFilterTo.SetControlValue(DateTime.Now.AddDays(1), null, null);
-		iDatagrid.State = FastIIDatagrid.FormWinState.Initializing;
+		iDatagrid.State = FastIIDatagrid.FormWinState.Look;
 		iDatagrid.Initialize();
 	}
 
@@ -80,8 +80,8 @@ public class frmFastIIRidiciPlan : Form
 			iDatagrid.SelectedObject = bbRIDICI_PLAN.LoadByID(con, ID_ZAKAZKY);
 		}
 
-		iDatagrid.StartMode = FastIIDatagrid.FormStartMode.Edit;
-		iDatagrid.State = FastIIDatagrid.FormWinState.EditingObject;
+		iDatagrid.StartMode = FastIIDatagrid.FormStartMode.UpdateRecord;
+		iDatagrid.State = FastIIDatagrid.FormWinState.Update;
 		iDatagrid.Initialize();
 	}
 
@@ -91,8 +91,8 @@ public class frmFastIIRidiciPlan : Form
 		InitializeComponent();
 		iDatetimeFilterFrom.SetControlValue(DateTime.Now.AddMonths(-3), null, null);
 		iDatetimeFilterTo.SetControlValue(DateTime.Now.AddDays(1), null, null);
-		iDatagrid.StartMode = FastIIDatagrid.FormStartMode.Insert;
-		iDatagrid.State = FastIIDatagrid.FormWinState.InsertingObject;
+		iDatagrid.StartMode = FastIIDatagrid.FormStartMode.InsertRecord;
+		iDatagrid.State = FastIIDatagrid.FormWinState.Insert;
 		object newObject;
 		// The new entry is selected first, so UpdateValues pre-fills it from the order. Initialize
 		// comes last.
@@ -230,7 +230,7 @@ public class frmFastIIRidiciPlan : Form
 		// iDatagrid
 		//
 		this.iDatagrid.BackColor = SystemColors.Window;
-		this.iDatagrid.DataMode = FastIIDatagrid.FormDataMode.Object;
+		this.iDatagrid.DataMode = FastIIDatagrid.FormDataMode.LoadFull;
 		this.iDatagrid.Dock = DockStyle.Fill;
 		this.iDatagrid.DynamicSearch = true;
 		//
@@ -279,8 +279,8 @@ public class frmFastIIRidiciPlan : Form
 		this.iDatagrid.PreviewPanel.UpdateParentWindowClientHeight = false;
 		this.iDatagrid.PrimaryFilterPropertyName = "STR_RIDIC1";
 		this.iDatagrid.Size = new Size(753, 452);
-		this.iDatagrid.StartMode = FastIIDatagrid.FormStartMode.Normal;
-		this.iDatagrid.State = FastIIDatagrid.FormWinState.Initializing;
+		this.iDatagrid.StartMode = FastIIDatagrid.FormStartMode.Look;
+		this.iDatagrid.State = FastIIDatagrid.FormWinState.Look;
 		this.iDatagrid.TabIndex = 0;
 		//
 		// iDatagrid.Tools

@@ -36,8 +36,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
 
             bbLocalizationWinForms.Localize(bbApp.Lng, this);
 
-            gridSkupiny.StartMode = FastIIDatagrid.FormStartMode.MENU;
-            gridSkupiny.State = FastIIDatagrid.FormWinState.AutoCreated;
+            gridSkupiny.StartMode = FastIIDatagrid.FormStartMode.Look;
+            gridSkupiny.State = FastIIDatagrid.FormWinState.Look;
             // Edit rights come from bbPRAVA.PravoNaAdministraci. Without them the grid is
             // read-only, and the add/remove buttons for drivers, vehicles and rights are disabled
             // below.
@@ -160,7 +160,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             gridSkupiny.BackColor = System.Drawing.SystemColors.Window;
             // The grid's rows and edits go through the handlers wired at the end of this block:
             // load, create, insert, update, delete, controls updated and actions.
-            gridSkupiny.DataMode = FastIIDatagrid.FormDataMode.Manual;
+            gridSkupiny.DataMode = FastIIDatagrid.FormDataMode.LoadFull;
             gridSkupiny.Dock = DockStyle.Left;
             gridSkupiny.DynamicSearch = true;
             // 
@@ -207,8 +207,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             // Matches the PropertyName used by colSkupinaNazev and txtNazev.
             gridSkupiny.PrimaryFilterPropertyName = "NAZEV_SKUPINA";
             gridSkupiny.Size = new System.Drawing.Size(433, 534);
-            gridSkupiny.StartMode = FastIIDatagrid.FormStartMode.MENU;
-            gridSkupiny.State = FastIIDatagrid.FormWinState.AutoCreated;
+            gridSkupiny.StartMode = FastIIDatagrid.FormStartMode.Look;
+            gridSkupiny.State = FastIIDatagrid.FormWinState.Look;
             gridSkupiny.TabIndex = 0;
             // 
             // gridSkupiny.Tools

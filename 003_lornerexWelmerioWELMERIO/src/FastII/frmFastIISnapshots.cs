@@ -78,8 +78,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             bbLocalizationWinForms.Localize(bbApp.Lng, this, null);
 
             fastIIDatagrid.ReadOnly = true;
-            fastIIDatagrid.StartMode = FastIIDatagrid.FormStartMode.Standard;
-            fastIIDatagrid.State = FastIIDatagrid.FormWinState.Full;
+            fastIIDatagrid.StartMode = FastIIDatagrid.FormStartMode.Look;
+            fastIIDatagrid.State = FastIIDatagrid.FormWinState.Look;
             fastIIDatagrid.Initialize();   
 
         }
@@ -98,8 +98,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             InitializeComponent();
 
             // inicializace
-            fastIIDatagrid.StartMode = FastIIDatagrid.FormStartMode.ReadOnlyEdit;
-            fastIIDatagrid.State = FastIIDatagrid.FormWinState.Edit;
+            fastIIDatagrid.StartMode = FastIIDatagrid.FormStartMode.InsertRecord;
+            fastIIDatagrid.State = FastIIDatagrid.FormWinState.Insert;
             fastIIDatagrid.Initialize();
 
             // Vybraný snímek bude nový
@@ -240,7 +240,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             // fastIIDatagrid
             // 
             this.fastIIDatagrid.BackColor = SystemColors.Window;
-            this.fastIIDatagrid.DataMode = FastIIDatagrid.FormDataMode.Standard;
+            this.fastIIDatagrid.DataMode = FastIIDatagrid.FormDataMode.LoadFull;
             this.fastIIDatagrid.Dock = DockStyle.Fill;
             this.fastIIDatagrid.DynamicSearch = true;
             // 
@@ -286,8 +286,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.fastIIDatagrid.PrimaryFilterPropertyName = "POPIS";
             this.fastIIDatagrid.ReadOnlyEnableDetails = false;
             this.fastIIDatagrid.Size = new Size(1533, 1015);
-            this.fastIIDatagrid.StartMode = FastIIDatagrid.FormStartMode.Standard;
-            this.fastIIDatagrid.State = FastIIDatagrid.FormWinState.Edit;
+            this.fastIIDatagrid.StartMode = FastIIDatagrid.FormStartMode.Look;
+            this.fastIIDatagrid.State = FastIIDatagrid.FormWinState.Update;
             this.fastIIDatagrid.TabIndex = 0;
             // 
             // fastIIDatagrid.Tools

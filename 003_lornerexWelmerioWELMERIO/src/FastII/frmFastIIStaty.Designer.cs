@@ -37,7 +37,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             // FastIIDatagrid1
             // 
             this.FastIIDatagrid1.BackColor = SystemColors.Window;
-            this.FastIIDatagrid1.DataMode = FastIIDatagrid.FormDataMode.Default;
+            this.FastIIDatagrid1.DataMode = FastIIDatagrid.FormDataMode.LoadFull;
             this.FastIIDatagrid1.Dock = DockStyle.Fill;
             this.FastIIDatagrid1.DynamicSearch = true;
             // 
@@ -83,8 +83,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.FastIIDatagrid1.ReadOnly = true;
             this.FastIIDatagrid1.ReadOnlyEnableDetails = false;
             this.FastIIDatagrid1.Size = new Size(555, 657);
-            this.FastIIDatagrid1.StartMode = FastIIDatagrid.FormStartMode.Default;
-            this.FastIIDatagrid1.State = FastIIDatagrid.FormWinState.Default;
+            this.FastIIDatagrid1.StartMode = FastIIDatagrid.FormStartMode.Look;
+            this.FastIIDatagrid1.State = FastIIDatagrid.FormWinState.Look;
             this.FastIIDatagrid1.TabIndex = 0;
             // 
             // 

@@ -37,8 +37,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             InitializeComponent();
             bbLocalizationWinForms.Localize(bbApp.Lng, this, null);
 
-            this.FastIIDatagrid1.StartMode = FastIIDatagrid.FormStartMode.Default;
-            this.FastIIDatagrid1.State = FastIIDatagrid.FormWinState.Default;
+            this.FastIIDatagrid1.StartMode = FastIIDatagrid.FormStartMode.Look;
+            this.FastIIDatagrid1.State = FastIIDatagrid.FormWinState.Look;
 
             FastIIDatagrid1.Initialize();
         }

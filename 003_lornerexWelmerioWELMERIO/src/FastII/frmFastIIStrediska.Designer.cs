@@ -69,7 +69,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
       // fastIIDatagrid1
       // 
       fastIIDatagrid1.BackColor = SystemColors.Window;
-      fastIIDatagrid1.DataMode = lornerex.Libs.FastII.FastIIDatagrid.FormDataMode.BUSINESS_OBJECTS;
+      fastIIDatagrid1.DataMode = lornerex.Libs.FastII.FastIIDatagrid.FormDataMode.LoadFull;
       fastIIDatagrid1.Dock = DockStyle.Fill;
       fastIIDatagrid1.DynamicSearch = true;
       // 
@@ -116,8 +116,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
       fastIIDatagrid1.PrimaryFilterPropertyName = "VYROBA_STREDISKO";
       fastIIDatagrid1.PrimarySortPropertyName = "VYROBA_STREDISKO";
       fastIIDatagrid1.Size = new Size(1142, 903);
-      fastIIDatagrid1.StartMode = lornerex.Libs.FastII.FastIIDatagrid.FormStartMode.SELECT_AND_EDIT;
-      fastIIDatagrid1.State = lornerex.Libs.FastII.FastIIDatagrid.FormWinState.BROWSE;
+      fastIIDatagrid1.StartMode = lornerex.Libs.FastII.FastIIDatagrid.FormStartMode.Look;
+      fastIIDatagrid1.State = lornerex.Libs.FastII.FastIIDatagrid.FormWinState.Look;
       fastIIDatagrid1.TabIndex = 0;
       // 
       // fastIIDatagrid1.Tools

@@ -36,7 +36,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
       InitializeComponent();
       bbLocalizationWinForms.Localize(bbApp.Lng, this, null);
 
-      fastIIDatagrid1.State = FastIIDatagrid.FormWinState.BROWSE;
+      fastIIDatagrid1.State = FastIIDatagrid.FormWinState.Look;
       // Users without the centre-editing right get a read-only grid. Both this and the state are
       // set before Initialize.
       fastIIDatagrid1.ReadOnly = !bbPRAVA.PravoEditaceStredisek(info);

@@ -67,7 +67,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             // ffSvatky
             // 
             this.ffSvatky.BackColor = System.Drawing.SystemColors.Window;
-            this.ffSvatky.DataMode = lornerex.Libs.FastII.FastIIDatagrid.FormDataMode.None;
+            this.ffSvatky.DataMode = lornerex.Libs.FastII.FastIIDatagrid.FormDataMode.LoadFull;
             this.ffSvatky.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ffSvatky.DynamicSearch = true;
             // 
@@ -109,8 +109,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.ffSvatky.PrimaryFilterPropertyName = "NAZEV";
             this.ffSvatky.ReadOnlyEnableDetails = false;
             this.ffSvatky.Size = new System.Drawing.Size(555, 576);
-            this.ffSvatky.StartMode = lornerex.Libs.FastII.FastIIDatagrid.FormStartMode.OpenData;
-            this.ffSvatky.State = lornerex.Libs.FastII.FastIIDatagrid.FormWinState.None;
+            this.ffSvatky.StartMode = lornerex.Libs.FastII.FastIIDatagrid.FormStartMode.Look;
+            this.ffSvatky.State = lornerex.Libs.FastII.FastIIDatagrid.FormWinState.Look;
             this.ffSvatky.TabIndex = 0;
             // 
             // ffSvatky.Tools

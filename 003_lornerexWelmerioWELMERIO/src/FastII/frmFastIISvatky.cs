@@ -66,8 +66,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
 
             // Replaces the designer's OpenData start mode. Both properties are set before
             // Initialize so that Initialize sees them.
-            ffSvatky.StartMode = FastIIDatagrid.FormStartMode.None;
-            ffSvatky.State = FastIIDatagrid.FormWinState.None;
+            ffSvatky.StartMode = FastIIDatagrid.FormStartMode.Look;
+            ffSvatky.State = FastIIDatagrid.FormWinState.Look;
             ffSvatky.Initialize();
         }
 

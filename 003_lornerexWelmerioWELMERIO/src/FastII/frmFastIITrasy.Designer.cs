@@ -60,7 +60,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
       // fastIIDatagrid1
       // 
       ((System.Windows.Forms.Control)this.fastIIDatagrid1).BackColor = System.Drawing.SystemColors.Window;
-      this.fastIIDatagrid1.DataMode = lornerex.Libs.FastII.FastIIDatagrid.FormDataMode.Application;
+      this.fastIIDatagrid1.DataMode = lornerex.Libs.FastII.FastIIDatagrid.FormDataMode.LoadFull;
       ((System.Windows.Forms.Control)this.fastIIDatagrid1).Dock = System.Windows.Forms.DockStyle.Fill;
       this.fastIIDatagrid1.DynamicSearch = true;
       // 
@@ -106,8 +106,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
       this.fastIIDatagrid1.PreviewPanel.UpdateParentWindowClientHeight = false;
       this.fastIIDatagrid1.PrimaryFilterPropertyName = "NAME";
       ((System.Windows.Forms.Control)this.fastIIDatagrid1).Size = new System.Drawing.Size(1436, 903);
-      this.fastIIDatagrid1.StartMode = lornerex.Libs.FastII.FastIIDatagrid.FormStartMode.Full;
-      this.fastIIDatagrid1.State = lornerex.Libs.FastII.FastIIDatagrid.FormWinState.Full;
+      this.fastIIDatagrid1.StartMode = lornerex.Libs.FastII.FastIIDatagrid.FormStartMode.Look;
+      this.fastIIDatagrid1.State = lornerex.Libs.FastII.FastIIDatagrid.FormWinState.Look;
       ((System.Windows.Forms.Control)this.fastIIDatagrid1).TabIndex = 0;
       // 
       // fastIIDatagrid1.Tools

@@ -28,7 +28,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
       this.info = info;
       this.InitializeComponent();
       lornerex.App.bbLocalizationWinForms.Localize(lornerex.App.bbApp.Lng, this);
-      this.fastIIDatagrid1.State = FastIIDatagrid.FormWinState.Full;
+      this.fastIIDatagrid1.State = FastIIDatagrid.FormWinState.Look;
       this.fastIIDatagrid1.Initialize();
     }
     #region Servisni routines

@@ -38,8 +38,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
       this.info = info;
       InitializeComponent();
       bbLocalizationWinForms.Localize(bbApp.Lng, this);
-      fiTree.StartMode = FastIIDatagrid.FormStartMode.StartEditForm;
-      fiTree.State = FastIIDatagrid.FormWinState.List;
+      fiTree.StartMode = FastIIDatagrid.FormStartMode.Look;
+      fiTree.State = FastIIDatagrid.FormWinState.Look;
       fiTree.Initialize();
       // Without the administration right the whole grid is read-only.
       fiTree.ReadOnly = !bbPRAVA.PravoNaAdministraci(info);
@@ -51,8 +51,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
       {
         // Picker mode: always read-only, no details, and the rights button (ftsEditNew, wired to
         // tbPrava_Click) is hidden.
-        frm.fiTree.StartMode = FastIIDatagrid.FormStartMode.StartEditForm;
-        frm.fiTree.State = FastIIDatagrid.FormWinState.List;
+        frm.fiTree.StartMode = FastIIDatagrid.FormStartMode.Look;
+        frm.fiTree.State = FastIIDatagrid.FormWinState.Look;
         frm.fiTree.ReadOnly = true;
         frm.fiTree.ReadOnlyEnableDetails = false;
         frm.ftsEditNew.Visible = false;
@@ -132,9 +132,9 @@ namespace lornerex.Welmerio.WELMERIO.FastII
     {
       // The rights button and its separator show only in the list state for administrators. Quick
       // navigation shows only while editing.
-      ftsDeleteSeparator.Visible = (state == FastIIDatagrid.FormWinState.List && bbPRAVA.PravoNaAdministraci(info));
-      ftsEditNew.Visible = (state == FastIIDatagrid.FormWinState.List && bbPRAVA.PravoNaAdministraci(info));
-      ctrlQuickNavigation.Visible = (state == FastIIDatagrid.FormWinState.Edit);
+      ftsDeleteSeparator.Visible = (state == FastIIDatagrid.FormWinState.Look && bbPRAVA.PravoNaAdministraci(info));
+      ftsEditNew.Visible = (state == FastIIDatagrid.FormWinState.Look && bbPRAVA.PravoNaAdministraci(info));
+      ctrlQuickNavigation.Visible = (state == FastIIDatagrid.FormWinState.Update);
 
       this.VyberTlacitkoProZmenuHesla();
     }
@@ -308,7 +308,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
       // ftgTree
       // 
       this.fiTree.BackColor = System.Drawing.SystemColors.Window;
-      this.fiTree.DataMode = FastIIDatagrid.FormDataMode.Simple;
+      this.fiTree.DataMode = FastIIDatagrid.FormDataMode.LoadFull;
       this.fiTree.Dock = System.Windows.Forms.DockStyle.Fill;
       this.fiTree.DynamicSearch = true;
       // 
@@ -355,8 +355,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
       this.fiTree.PrimaryFilterPropertyName = "JMENO";
       this.fiTree.PrimarySortPropertyName = "JMENO";
       this.fiTree.Size = new System.Drawing.Size(924, 657);
-      this.fiTree.StartMode = FastIIDatagrid.FormStartMode.Simple;
-      this.fiTree.State = FastIIDatagrid.FormWinState.Edit;
+      this.fiTree.StartMode = FastIIDatagrid.FormStartMode.Look;
+      this.fiTree.State = FastIIDatagrid.FormWinState.Update;
       this.fiTree.TabIndex = 0;
       this.fiTree.Tools.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.ftsDeleteSeparator,

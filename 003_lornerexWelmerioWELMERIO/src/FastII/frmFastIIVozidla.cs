@@ -111,11 +111,11 @@ public class frmFastIIVozidla : Form
         bbLocalizationWinForms.Localize(bbApp.Lng, this);
 
         if (SelectOrNewMode)
-            FII_VOZIDLA.StartMode = FastIIDatagrid.FormStartMode.SelectOrNew;
+            FII_VOZIDLA.StartMode = FastIIDatagrid.FormStartMode.SelectOrInsert;
         else
-            FII_VOZIDLA.StartMode = FastIIDatagrid.FormStartMode.ModifyOrNew;
+            FII_VOZIDLA.StartMode = FastIIDatagrid.FormStartMode.Look;
 
-        FII_VOZIDLA.State = FastIIDatagrid.FormWinState.FastTable;
+        FII_VOZIDLA.State = FastIIDatagrid.FormWinState.Look;
         // ReadOnly and the start mode are set before Initialize, which prepares the grid.
         FII_VOZIDLA.ReadOnly = !bbPRAVA.PravoEditaceVozidel(info);
         FII_VOZIDLA.Initialize();
@@ -291,9 +291,9 @@ public class frmFastIIVozidla : Form
     {
         // The admin tools are visible only in the fast table state. The service period panel is
         // hidden in the tree state.
-        ADMIN.Visible = i == FastIIDatagrid.FormWinState.FastTable;
-        FILTER.Visible = i == FastIIDatagrid.FormWinState.FastTable;
-        FII_PREVIEW_CERPACI_DOBA.Visible = i != FastIIDatagrid.FormWinState.FastTree;
+        ADMIN.Visible = i == FastIIDatagrid.FormWinState.Look;
+        FILTER.Visible = i == FastIIDatagrid.FormWinState.Look;
+        FII_PREVIEW_CERPACI_DOBA.Visible = i != FastIIDatagrid.FormWinState.Insert;
     }
 
     private void MENU_ODSTRANIT_Click(object i, EventArgs s)
@@ -624,7 +624,7 @@ public class frmFastIIVozidla : Form
         // FII_VOZIDLA
         //
         FII_VOZIDLA.BackColor = SystemColors.Window;
-        FII_VOZIDLA.DataMode = FastIIDatagrid.FormDataMode.Standard;
+        FII_VOZIDLA.DataMode = FastIIDatagrid.FormDataMode.LoadFull;
         FII_VOZIDLA.Dock = DockStyle.Fill;
         FII_VOZIDLA.DynamicSearch = true;
         FII_VOZIDLA.EditPanel.AutoScroll = true;
@@ -667,8 +667,8 @@ public class frmFastIIVozidla : Form
         FII_VOZIDLA.PrimaryFilterPropertyName = a.h.밒();
         FII_VOZIDLA.PrimarySortPropertyName = a.h.밒();
         FII_VOZIDLA.Size = new Size(892, 587);
-        FII_VOZIDLA.StartMode = FastIIDatagrid.FormStartMode.Modify;
-        FII_VOZIDLA.State = FastIIDatagrid.FormWinState.FastTable;
+        FII_VOZIDLA.StartMode = FastIIDatagrid.FormStartMode.Look;
+        FII_VOZIDLA.State = FastIIDatagrid.FormWinState.Look;
         FII_VOZIDLA.TabIndex = 0;
         FII_VOZIDLA.Tools.Items.AddRange(new ToolStripItem[] { ADMIN, FILTER });
         FII_VOZIDLA.Tools.Location = new Point(16, 16);

@@ -36,21 +36,21 @@ namespace lornerex.Welmerio.WELMERIO.FastII
                     gridFastII.SelectedObject = bbVOZIDLO.LoadByID(cmd, ID_VOZIDLA);
                 }
 
-                gridFastII.StartMode = FastIIDatagrid.FormStartMode.Edit;
-                gridFastII.State = FastIIDatagrid.FormWinState.Maximized;
+                gridFastII.StartMode = FastIIDatagrid.FormStartMode.UpdateRecord;
+                gridFastII.State = FastIIDatagrid.FormWinState.Update;
             }
             else
             {
                 if (SelectOrNewMode)
                 {
-                    gridFastII.StartMode = FastIIDatagrid.FormStartMode.New;
+                    gridFastII.StartMode = FastIIDatagrid.FormStartMode.SelectOrInsert;
                 }
                 else
                 {
-                    gridFastII.StartMode = FastIIDatagrid.FormStartMode.View;
+                    gridFastII.StartMode = FastIIDatagrid.FormStartMode.Look;
                 }
 
-                gridFastII.State = FastIIDatagrid.FormWinState.Normal;
+                gridFastII.State = FastIIDatagrid.FormWinState.Look;
             }
 
             // Called last, after the start mode, window state and any preloaded record are set.

@@ -80,7 +80,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             // FRM_FastII
             // 
             this.gridFastII.BackColor = System.Drawing.SystemColors.Window;
-            this.gridFastII.DataMode = lornerex.Libs.FastII.FastIIDatagrid.FormDataMode.ViewEditPreview;
+            this.gridFastII.DataMode = lornerex.Libs.FastII.FastIIDatagrid.FormDataMode.LoadFull;
             this.gridFastII.Dock = System.Windows.Forms.DockStyle.Fill;
             this.gridFastII.DynamicSearch = true;
             // 
@@ -132,8 +132,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.gridFastII.PrimaryFilterPropertyName = "Caption";
             this.gridFastII.PrimarySortPropertyName = "Caption";
             this.gridFastII.Size = new System.Drawing.Size(1323, 903);
-            this.gridFastII.StartMode = lornerex.Libs.FastII.FastIIDatagrid.FormStartMode.View;
-            this.gridFastII.State = lornerex.Libs.FastII.FastIIDatagrid.FormWinState.Normal;
+            this.gridFastII.StartMode = lornerex.Libs.FastII.FastIIDatagrid.FormStartMode.Look;
+            this.gridFastII.State = lornerex.Libs.FastII.FastIIDatagrid.FormWinState.Look;
             this.gridFastII.TabIndex = 0;
             // 
             // FRM_FastII.Tools

@@ -40,7 +40,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
 			//
 			InitializeComponent();
 			bbLocalizationWinForms.Localize(bbApp.Lng, this, null);
-			fdgTypes.State = FastIIDatagrid.FormWinState.DataEditAndPreview;
+			fdgTypes.State = FastIIDatagrid.FormWinState.Look;
 			fdgTypes.Initialize();
 		}
 		#endregion
@@ -284,7 +284,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
 			this.fdgTypes.ReadOnlyEnableDetails = false;
 			this.fdgTypes.Size = new Size(834, 982);
 			this.fdgTypes.StartMode = default(FastIIDatagrid.FormStartMode);
-			this.fdgTypes.State = FastIIDatagrid.FormWinState.DataEditAndPreview;
+			this.fdgTypes.State = FastIIDatagrid.FormWinState.Look;
 			this.fdgTypes.TabIndex = 0;
 			// 
 			// fdgTypes.Tools

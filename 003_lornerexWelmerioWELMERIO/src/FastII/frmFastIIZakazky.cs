@@ -40,7 +40,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             // to the 11th at 14:00.
             ctrlFastIIDatetimeCasOd.SetControlValue(DateTime.Now.AddMonths(-3));
             ctrlFastIIDatetimeCasDo.SetControlValue(DateTime.Now.AddDays(1));
-            fastIIDatagrid1.State = FastIIDatagrid.FormWinState.Filter;
+            fastIIDatagrid1.State = FastIIDatagrid.FormWinState.Look;
             fastIIDatagrid1.ReadOnly = !bbPRAVA.PravoEditaceRidicu(info);
             fastIIDatagrid1.Initialize();
         }
@@ -55,8 +55,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             {
                 fastIIDatagrid1.SelectedObject = bbZAKAZKY.LoadByID(c, ID_ZAKAZKY);
             }
-            fastIIDatagrid1.StartMode = FastIIDatagrid.FormStartMode.EditForm;
-            fastIIDatagrid1.State = FastIIDatagrid.FormWinState.Edit;
+            fastIIDatagrid1.StartMode = FastIIDatagrid.FormStartMode.UpdateRecord;
+            fastIIDatagrid1.State = FastIIDatagrid.FormWinState.Update;
             fastIIDatagrid1.ReadOnly = !bbPRAVA.PravoEditaceRidicu(info);
             fastIIDatagrid1.Initialize();
 
@@ -68,7 +68,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             InitializeComponent();
             ctrlFastIIDatetimeCasOd.SetControlValue(DateTime.Now.AddMonths(-3));
             ctrlFastIIDatetimeCasDo.SetControlValue(DateTime.Now.AddDays(1));
-            fastIIDatagrid1.StartMode = FastIIDatagrid.FormStartMode.InsertForm;
+            fastIIDatagrid1.StartMode = FastIIDatagrid.FormStartMode.InsertRecord;
             fastIIDatagrid1.State = FastIIDatagrid.FormWinState.Insert;
             object o;
             // The new order comes from the same factory the grid uses, so it gets the user's web

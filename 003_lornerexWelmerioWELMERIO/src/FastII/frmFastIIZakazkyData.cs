@@ -67,7 +67,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             bbLocalizationWinForms.Localize(bbApp.Lng, this);
 
             // The state must be set before Initialize, which starts the grid in that state.
-            UserGrid.State = FastIIDatagrid.FormWinState.SelectData;
+            UserGrid.State = FastIIDatagrid.FormWinState.Look;
             UserGrid.Initialize();
         }
 
@@ -84,9 +84,9 @@ namespace lornerex.Welmerio.WELMERIO.FastII
                 UserGrid.SelectedObject = bbZAKAZKY_DATA.LoadByID(cmd, ID_ZAKAZKY_DATA);
             }
 
-            UserGrid.StartMode = FastIIDatagrid.FormStartMode.EditData;
+            UserGrid.StartMode = FastIIDatagrid.FormStartMode.UpdateRecord;
 
-            UserGrid.State = FastIIDatagrid.FormWinState.NewData;
+            UserGrid.State = FastIIDatagrid.FormWinState.Update;
             UserGrid.Initialize();
         }
 
@@ -98,8 +98,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             // record. defaultValues must not be null.
             ID_ZAKAZKY = defaultValues.ID_ZAKAZKY;
             this.InitializeComponent();
-            UserGrid.StartMode = FastIIDatagrid.FormStartMode.AddData;
-            UserGrid.State = FastIIDatagrid.FormWinState.EditData;
+            UserGrid.StartMode = FastIIDatagrid.FormStartMode.InsertRecord;
+            UserGrid.State = FastIIDatagrid.FormWinState.Insert;
 
             UserGrid_OnCreateNewObject(out object newObject);
             UserGrid.SelectedObject = newObject;
@@ -196,7 +196,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.UserGridHeader.SuspendLayout();
             this.SuspendLayout();
             this.UserGrid.BackColor = SystemColors.Window;
-            this.UserGrid.DataMode = lornerex.Libs.FastII.FastIIDatagrid.FormDataMode.Full;
+            this.UserGrid.DataMode = lornerex.Libs.FastII.FastIIDatagrid.FormDataMode.LoadFull;
             this.UserGrid.Dock = DockStyle.Fill;
             this.UserGrid.DynamicSearch = true;
             this.UserGrid.EditPanel.AutoScroll = true;
@@ -232,8 +232,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.UserGrid.PreviewPanel.UpdateParentWindowClientHeight = false;
             this.UserGrid.PrimaryFilterPropertyName = "CAPTION";
             this.UserGrid.Size = new Size(1346, 526);
-            this.UserGrid.StartMode = lornerex.Libs.FastII.FastIIDatagrid.FormStartMode.List;
-            this.UserGrid.State = lornerex.Libs.FastII.FastIIDatagrid.FormWinState.EditData;
+            this.UserGrid.StartMode = lornerex.Libs.FastII.FastIIDatagrid.FormStartMode.Look;
+            this.UserGrid.State = lornerex.Libs.FastII.FastIIDatagrid.FormWinState.Look;
             this.UserGrid.TabIndex = 0;
             this.UserGrid.Tools.Location = new Point(24, 25);
             this.UserGrid.Tools.Name = "Tools";
