@@ -88,7 +88,7 @@ public class frmMessage : Form
 					// and 3.5 gives 4.
 					bbWDParam.SetInt("PRIPOMENOUT", Convert.ToInt32(frmMessage.eConfPripomenout.Value));
 					bbWD_MESSAGE.CONFIG = bbWDParam.SaveToString();
-					bbDBCommander.Insert(bbWD_MESSAGE, bbDBUpdateMode.Server);
+					bbDBCommander.Insert(bbWD_MESSAGE, bbDBUpdateMode.MarkDatChange);
 					return true;
 				}
 			}
@@ -113,7 +113,7 @@ public class frmMessage : Form
 					bbWDParam.SetDate("DATUM_UVODNI", frmMessage.eDatumKonce.Value);
 					bbWDParam.SetInt("PRIPOMENOUT", Convert.ToInt32(frmMessage.eConfPripomenout.Value));
 					msg.CONFIG = bbWDParam.SaveToString();
-					bbDBCommander.Update(msg, true, bbDBUpdateMode.Server);
+					bbDBCommander.Update(msg, true, bbDBUpdateMode.MarkDatChange);
 					return true;
 				}
 			}

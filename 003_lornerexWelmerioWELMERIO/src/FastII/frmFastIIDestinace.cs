@@ -128,7 +128,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
         {
             using (bbDBCommander s = info.Database.CreateCommander())
             {
-                s.Update(i, true, bbDBUpdateMode.Default);
+                s.Update(i, true, bbDBUpdateMode.MarkDatChange);
             }
         }
 

@@ -246,7 +246,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
         {
             using (bbDBCommander cmd = info.Database.CreateCommander())
             {
-                cmd.Insert(obj, bbDBUpdateMode.synchStart_synchFinish);
+                cmd.Insert(obj, bbDBUpdateMode.MarkDatChange);
             }
         }
 
@@ -284,7 +284,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
         {
             using (bbDBCommander cmd = info.Database.CreateCommander())
             {
-                cmd.Update(obj, true, bbDBUpdateMode.synchStart_synchFinish);
+                cmd.Update(obj, true, bbDBUpdateMode.MarkDatChange);
             }
         }
 

@@ -141,9 +141,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
         {
             using (var cmd = info.Database.CreateCommander())
             {
-                // UpdateStructure is passed so that the database call may adjust the table
-                // structure to fit the object before inserting.
-                cmd.Insert(obj, bbDBUpdateMode.UpdateStructure);
+                cmd.Insert(obj, bbDBUpdateMode.MarkDatChange);
             }
         }
         /// <summary>
@@ -182,9 +180,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
         {
             using (var cmd = info.Database.CreateCommander())
             {
-                // The second argument is passed as true, together with UpdateStructure, the same
-                // mode used for insert.
-                cmd.Update(obj, true, bbDBUpdateMode.UpdateStructure);
+                // The second argument is passed as true, with the same mode used for insert.
+                cmd.Update(obj, true, bbDBUpdateMode.MarkDatChange);
             }
         }
         /// <summary>

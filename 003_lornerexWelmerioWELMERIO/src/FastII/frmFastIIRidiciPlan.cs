@@ -124,7 +124,7 @@ public class frmFastIIRidiciPlan : Form
 
 		using (var con = info.Database.CreateCommander())
 		{
-			con.Insert(data, bbDBUpdateMode.FullObject);
+			con.Insert(data, bbDBUpdateMode.MarkDatChange);
 		}
 	}
 
@@ -150,7 +150,7 @@ public class frmFastIIRidiciPlan : Form
 
 		using (var con = info.Database.CreateCommander())
 		{
-			con.Update(data, true, bbDBUpdateMode.FullObject);
+			con.Update(data, true, bbDBUpdateMode.MarkDatChange);
 		}
 	}
 

@@ -56,7 +56,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
     {
       using (var com = info.Database.CreateCommander())
       {
-        com.Insert(obj, lornerex.DBII.bbDBUpdateMode.BOTH_UPDATE);
+        com.Insert(obj, lornerex.DBII.bbDBUpdateMode.MarkDatChange);
       }
     }
 
@@ -81,7 +81,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
     {
       using (var com = info.Database.CreateCommander())
       {
-        com.Update(obj, true, lornerex.DBII.bbDBUpdateMode.BOTH_UPDATE);
+        com.Update(obj, true, lornerex.DBII.bbDBUpdateMode.MarkDatChange);
       }
     }
 

@@ -120,7 +120,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
                 // counts as a match is decided inside AllreadyExists, not here.
                 if (svatek.AllreadyExists(commander) == null)
                 {
-                    commander.Insert(svatek, bbDBUpdateMode.ccPublicUpdate);
+                    commander.Insert(svatek, bbDBUpdateMode.MarkDatChange);
                 }
             }
         }

@@ -47,7 +47,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
     {
       using (bbDBCommander cmd = this.info.Database.CreateCommander())
       {
-        cmd.Insert(_i, lornerex.DBII.bbDBUpdateMode.Full);
+        cmd.Insert(_i, lornerex.DBII.bbDBUpdateMode.MarkDatChange);
       }
     }
     
@@ -72,7 +72,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
     {
       using (bbDBCommander cmd = this.info.Database.CreateCommander())
       {
-        cmd.Update(_i, true, lornerex.DBII.bbDBUpdateMode.Full);
+        cmd.Update(_i, true, lornerex.DBII.bbDBUpdateMode.MarkDatChange);
       }
     }
 

@@ -98,7 +98,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
     {
       using (bbDBCommander cmd = info.Database.CreateCommander())
       {
-        (value as bbUZIVATEL).Insert(cmd, bbDBUpdateMode.AddIdentityValue, true);
+        (value as bbUZIVATEL).Insert(cmd, bbDBUpdateMode.MarkDatChange, true);
       }
     }
 
@@ -106,7 +106,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
     {
       using (bbDBCommander cmd = info.Database.CreateCommander())
       {
-        (value as bbUZIVATEL).Update(cmd, bbDBUpdateMode.AddIdentityValue, false);
+        (value as bbUZIVATEL).Update(cmd, bbDBUpdateMode.MarkDatChange, false);
         // When the edited record is the signed-in user, info.Uzivatel is swapped for the edited
         // object. Without this, the login checks and the web group used for loading and new users
         // would keep the old values until the next sign-in.

@@ -79,7 +79,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
 		{
 			using (bbDBCommander e = info.Database.CreateCommander())
 			{
-				e.Insert(data, bbDBUpdateMode.None);
+				e.Insert(data, bbDBUpdateMode.MarkDatChange);
 			}
 		}
 
@@ -105,7 +105,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
 		{
 			using (bbDBCommander e = info.Database.CreateCommander())
 			{
-				e.Update(updateObject, true, bbDBUpdateMode.None);
+				e.Update(updateObject, true, bbDBUpdateMode.MarkDatChange);
 			}
 		}
 
