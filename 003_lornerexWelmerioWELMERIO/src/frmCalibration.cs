@@ -80,7 +80,7 @@ namespace lornerex.Welmerio.WELMERIO
 				tlList.FromObjects(Objects.bbCALIBRATION.Load(Com, Setting.Uzivatel.ID_WEBGROUP, 0,
 					reRidic.DBValue, reCar.DBValue, dtmOd.Value, dtmTo.Value));
 				// Newest first. UTC_DATUM is the property shown in colDate.
-				tlList.Header.SortBy("UTC_DATUM", Libs.Ctrls.SortByCommand.Descending);
+				tlList.Header.SortBy("UTC_DATUM", Libs.Ctrls.SortByCommand.Descend);
 				tlList.PrepareRows();
 			}
 		}

@@ -205,7 +205,7 @@ public class frmDatablocks : Form
         // the user picked.
         if (UpdateLayout)
         {
-            treeDBTrans.Header.SortBy(a.h.뮾(), SortByCommand.Natural);
+            treeDBTrans.Header.SortBy(a.h.뮾(), SortByCommand.Ascend);
         }
         treeDBTrans.PrepareRows();
     }

@@ -555,19 +555,19 @@ namespace lornerex.Welmerio.WELMERIO
             foreach (ImageReading.bbImageReading.Activity s in ird.Activities)
             {
                 // Any activity type the reader returns that none of the checks below match keeps
-                // the same type that Speed1 gets.
+                // the same type that Pohotovost gets.
                 string type = a.h.바뮱();
 
-                if (s.Type == ImageReading.bbImageReading.ActivityType.Stop)
+                if (s.Type == ImageReading.bbImageReading.ActivityType.Prestavka)
                     type = a.h.바믠();
 
-                if (s.Type == ImageReading.bbImageReading.ActivityType.Work)
+                if (s.Type == ImageReading.bbImageReading.ActivityType.Prace)
                     type = a.h.바믑();
 
-                if (s.Type == ImageReading.bbImageReading.ActivityType.Move)
+                if (s.Type == ImageReading.bbImageReading.ActivityType.Rizeni)
                     type = a.h.바믥();
 
-                if (s.Type == ImageReading.bbImageReading.ActivityType.Speed1)
+                if (s.Type == ImageReading.bbImageReading.ActivityType.Pohotovost)
                     type = a.h.바뮱();
 
                 bbDATABLOCK_KOT_EDIT_ACTIVITY ac = new bbDATABLOCK_KOT_EDIT_ACTIVITY();

@@ -102,7 +102,7 @@ public class frmLog : Form
 			tLog.FromObjects(l);
 			// The sort is reapplied after every load, so new rows always show by DT_DATE
 			// descending.
-			tLog.Header.SortBy(bLOG.DT_DATE, SortByCommand.NoToggleDesc);
+			tLog.Header.SortBy(bLOG.DT_DATE, SortByCommand.Descend);
 			tLog.PrepareRows();
 		}
 	}

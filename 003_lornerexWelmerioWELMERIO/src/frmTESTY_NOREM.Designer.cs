@@ -380,7 +380,7 @@ namespace lornerex.Welmerio.WELMERIO
                 lornerex.Welmerio.Data.bbDataIVRidicTestSmena d = new lornerex.Welmerio.Data.bbDataIVRidicTestSmena();
                 d.Cas = dataIVNormy.Timeline.SelectionStart.ToUniversalTime();
                 d.Stat = st;
-                d.Typ = lornerex.Welmerio.Data.bbDataIVRidicTestSmena.TypSmeny._11;
+                d.Typ = lornerex.Welmerio.Data.bbDataIVRidicTestSmena.TypSmeny.begin;
 
                 data.Smeny.Items.Add(d);
                 data.Smeny.Items.Sort();
@@ -401,7 +401,7 @@ namespace lornerex.Welmerio.WELMERIO
                 lornerex.Welmerio.Data.bbDataIVRidicTestSmena d = new lornerex.Welmerio.Data.bbDataIVRidicTestSmena();
                 d.Cas = dataIVNormy.Timeline.SelectionStart.ToUniversalTime();
                 d.Stat = st;
-                d.Typ = lornerex.Welmerio.Data.bbDataIVRidicTestSmena.TypSmeny._22;
+                d.Typ = lornerex.Welmerio.Data.bbDataIVRidicTestSmena.TypSmeny.end;
 
                 data.Smeny.Items.Add(d);
             }

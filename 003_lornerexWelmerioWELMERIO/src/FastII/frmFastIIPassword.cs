@@ -245,7 +245,7 @@ public class frmFastIIPassword : Form
         btnCancel.IsCancelButton = true;
         btnCancel.Location = new Point(2, 314);
         btnCancel.Name = "button1";
-        btnCancel.PositionMode = bbLmItemPositionMode.HalfWidth;
+        btnCancel.PositionMode = bbLmItemPositionMode.Normal;
         btnCancel.Size = new Size(192, 56);
         btnCancel.TabIndex = 5;
         btnCancel.ValidationState = true;
@@ -257,7 +257,7 @@ public class frmFastIIPassword : Form
         btnConfirm.IsCancelButton = false;
         btnConfirm.Location = new Point(198, 314);
         btnConfirm.Name = "button0";
-        btnConfirm.PositionMode = bbLmItemPositionMode.HalfWidth;
+        btnConfirm.PositionMode = bbLmItemPositionMode.Normal;
         btnConfirm.Size = new Size(192, 56);
         btnConfirm.TabIndex = 4;
         btnConfirm.Text = "Potvrdit";
