@@ -5,6 +5,8 @@ using lornerex.Welmerio.Bussiness;
 using lornerex.Libs.License;
 using lornerex.App;
 using System.Text.RegularExpressions;
+using System.Drawing;
+using System.Windows.Forms;
 
 namespace lornerex.Welmerio.Forms
 {
@@ -21,7 +23,7 @@ namespace lornerex.Welmerio.Forms
 
         private static System.Threading.Thread? vlakno = null;
         private static System.Windows.Forms.ApplicationContext? kontext = null;
-        private static bbAsistentOkno? okno = null;
+        private static global::늍.닊? okno = null;
 
 
 
@@ -156,8 +158,8 @@ namespace lornerex.Welmerio.Forms
                 try
                 {
                     kontext = new System.Windows.Forms.ApplicationContext();
-                    okno = new bbAsistentOkno();
-                    okno.Spust();
+                    okno = new global::늍.닊();
+                    okno.늰();
                     System.Windows.Forms.Application.Run(kontext);
                 }
                 catch (Exception ex) { }
@@ -200,7 +202,7 @@ namespace lornerex.Welmerio.Forms
                 {
                     c.BeginInvoke(new Action(() =>
                     {
-                        c.Ukonci();
+                        c.닌();
                         kontext?.ExitThread();
                     }));
                 }

@@ -1,11 +1,5 @@
 using lornerex.App;
-using lornerex.Community;
 using lornerex.DBII;
-using lornerex.DBII.API;
-using lornerex.DBII.API.VCL;
-using lornerex.DBII.API.VCL.SansUIDesigner;
-using lornerex.DBII.VCL.Community;
-using lornerex.DevExpress.Community;
 using lornerex.Libs.DataModel;
 using System;
 using System.ComponentModel;
@@ -18,7 +12,7 @@ namespace lornerex.Welmerio.Objects
     /// </summary>
     [bbDBExportFullMarked]
     [bbDBTable("STREDISKA")]
-    public class bbSTREDISKO : bbTABLE_BASE, IbbDBIIImportable
+    public partial class bbSTREDISKO : bbTABLE_BASE, IbbDBIIImportable
     {
         #region Constants
         public static bbL strStrediskoJizExistuje = new bbL(

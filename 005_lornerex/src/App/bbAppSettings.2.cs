@@ -1,8 +1,7 @@
-using lornerex.Console;
-using lornerex.Crypto;
-using lornerex.Data;
 using lornerex.Reflection;
-using lornerex.Xml;
+using lornerex.Core.Crypto;
+using d;
+using lornerex.Reflection;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Design;

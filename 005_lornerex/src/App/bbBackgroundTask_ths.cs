@@ -1,5 +1,4 @@
-using lornerex.Console;
-using lornerex.CoreObjects;
+using d;
 using System;
 using System.Threading.Tasks;
 

@@ -1,6 +1,4 @@
 using lornerex.App;
-using lornerex.BB;
-using lornerex.BB.Globalization;
 using lornerex.Extensions;
 using lornerex.IO;
 using lornerex.UI;
@@ -9,7 +7,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection.Metadata;
 using System.Runtime.ExceptionServices;
 using System.Threading.Tasks;
 
@@ -90,7 +87,7 @@ namespace lornerex.DBII
 
             foreach (var item in table.ReferencedBy)  // fields which point to this table
             {
-                if (item.CascadeDeleteMode == bbDBCascadeDeleteMode.DeleteReferences)
+                if (item.CascadeDeleteMode == bbDBCascadeDeleteMode.RemoveRecord)
                 {
                     var cond = new bbDBSelectParams(false, true);
                     cond.Condition.AndEquals(item.Name, item.ReferencedField.GetValue(obj));

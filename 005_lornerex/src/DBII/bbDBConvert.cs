@@ -1,5 +1,4 @@
-using static lornerex.Precompiled.d.päidé;
-
+using static d.päidé;
 namespace lornerex.DBII;
 
 public static class bbDBConvert {

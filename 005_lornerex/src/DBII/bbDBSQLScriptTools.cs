@@ -1,4 +1,3 @@
-using Brivelor.Utils.Storage.Exceptions;
 using System.Text;
 
 namespace lornerex.DBII
@@ -52,6 +51,7 @@ namespace lornerex.DBII
     {
         Firebird,
         Oracle,
-        MSSQL
+        MSSQL,
+        SQLITE
     }
 }

@@ -1,5 +1,5 @@
+using lornerex.Core.Crypto;
 using System;
-using lornerex.Crypto;
 using System.Dynamic;
 
 namespace lornerex.DBII

@@ -1,6 +1,4 @@
-using lornerex.BB;
-using lornerex.BB.Globalization;
-using lornerex.Console;
+using lornerex.Core;
 using System;
 using System.Data.Common;
 using System.Globalization;

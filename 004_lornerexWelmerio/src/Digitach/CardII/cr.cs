@@ -49,7 +49,7 @@ namespace lornerex.Welmerio.Digitach.CardII
         public override string GenerateFileName()
         {
             if (G2 != null) return G2.GenerateFileName();
-            return G1.GenerateFileName();
+            return G1.dtGetTemplogPrefix();
         }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace lornerex.Welmerio.Digitach.CardII
         {
             DateTime dtg1 = DateTime.MinValue;
 
-            if (G1 != null) dtg1 = G1.GetTimeEnd();
+            if (G1 != null) dtg1 = G1.GetCardDownloadDate();
 
             DateTime dtg2 = DateTime.MinValue;
             if (G2 != null) dtg2 = G2.GetTimeEnd();
@@ -78,7 +78,7 @@ namespace lornerex.Welmerio.Digitach.CardII
         {
             DateTime dtg1 = DateTime.MaxValue;
 
-            if (G1 != null) dtg1 = G1.GetTimeStart();
+            if (G1 != null) dtg1 = G1.GetFirstCardActivityDay();
 
             DateTime dtg2 = DateTime.MaxValue;
             if (G2 != null) dtg2 = G2.GetTimeStart();
@@ -94,7 +94,7 @@ namespace lornerex.Welmerio.Digitach.CardII
         /// </summary>
         protected override ValbevoSignatureInfo CheckCertificatesChain()
         {
-            if (G2 != null) return G2.CheckCertificatesChain();
+            if (G2 != null) return G2.VerifyCertificateChain();
             return ValbevoSignatureInfo.NotTested;
         }
 
@@ -107,7 +107,7 @@ namespace lornerex.Welmerio.Digitach.CardII
             if (file.Generation == dtenCardIIGeneration.G1)
             {
                 if (G1 == null) throw new Exception(dtCardII.ver001);
-                return G1.CheckSignature(Files, file);
+                return G1.VerifyFileSignature(Files, file);
             }
             if (file.Generation == dtenCardIIGeneration.G2)
             {
@@ -193,12 +193,12 @@ namespace lornerex.Welmerio.Digitach.CardII
         
         protected dtCardII_ControlCard_G1(dtCardIIFiles files) : base(files)
         {
-            files.AddFile(EF_Application_Identification, 0x0501, dtenCardIIGeneration.G1, true, 0, false, false);
-            files.AddFile(EF_Card_Certificate, 0xC100, dtenCardIIGeneration.G1, true, 0, false, false);
-            files.AddFile(EF_CA_Certificate, 0xC108, dtenCardIIGeneration.G1, true, 0, false, false);
+            files.LoadFileObject(EF_Application_Identification, 0x0501, dtenCardIIGeneration.G1, true, 0, false, false);
+            files.LoadFileObject(EF_Card_Certificate, 0xC100, dtenCardIIGeneration.G1, true, 0, false, false);
+            files.LoadFileObject(EF_CA_Certificate, 0xC108, dtenCardIIGeneration.G1, true, 0, false, false);
             // The record count is the value held by the application identification at the moment
             // this call runs, so this line must stay after that file's registration.
-            files.AddFile(EF_Controller_Activity_Data, 0x050C, dtenCardIIGeneration.G1, true, (int)EF_Application_Identification.ControlCardApplicationIdentification.NoOfControlActivityRecords, false, false);
+            files.LoadFileObject(EF_Controller_Activity_Data, 0x050C, dtenCardIIGeneration.G1, true, (int)EF_Application_Identification.ControlCardApplicationIdentification.NoOfControlActivityRecords, false, false);
         }
 
         public override string GetFullCardNumber()
@@ -592,13 +592,13 @@ namespace lornerex.Welmerio.Digitach.CardII
         protected dtCardII(dtCardIIFiles files)
         {
             bie = files;
-            bic = files.GuessType();
-            bid = files.GuessFormat();
+            bic = files.dtGetCardType();
+            bid = files.dtGetCardGeneration();
 
             // Every card type registers ICC and IC here, ahead of the files added by derived
             // constructors.
-            files.AddFile(EF_ICC, 0x0002, dtenCardIIGeneration.G1, false, 0, true, false);
-            files.AddFile(EF_IC, 0x0005, dtenCardIIGeneration.G1, false, 0, true, false);
+            files.LoadFileObject(EF_ICC, 0x0002, dtenCardIIGeneration.G1, false, 0, true, false);
+            files.LoadFileObject(EF_IC, 0x0005, dtenCardIIGeneration.G1, false, 0, true, false);
         }
         internal static bool KnownFormat(Stream stream)
         {
@@ -611,10 +611,10 @@ namespace lornerex.Welmerio.Digitach.CardII
         public static dtCardII LoadFromStream(Stream stream)
         {
             dtCardIIFiles files = new dtCardIIFiles();
-            files.LoadFromStream(stream);
+            files.dtReadFromStream(stream);
 
-            dtenCardIIType b1 = files.GuessType();
-            dtenCardIIGeneration b2 = files.GuessFormat();
+            dtenCardIIType b1 = files.dtGetCardType();
+            dtenCardIIGeneration b2 = files.dtGetCardGeneration();
 
             if (b1 == dtenCardIIType.dtcitDriverCard)
                 return new dtCardII_DriverCard(files);

@@ -1,8 +1,8 @@
+using d;
 using System;
 using System.Drawing;
 using System.IO;
 using lornerex.IO;
-using lornerex.Libs.Consts;
 using System.ComponentModel;
 
 namespace lornerex.Libs.Report

@@ -1,6 +1,6 @@
+using d;
 using System.Collections.Generic;
 using System.Text;
-using lornerex.Libs.Consts;
 
 namespace lornerex.Libs.Utils
 {

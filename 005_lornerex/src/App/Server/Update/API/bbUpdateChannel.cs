@@ -1,12 +1,10 @@
-using Brivelor.Utils.Storage;
-using Brivelor.Utils.Release;
-using Brivelor.Utils.Generators;
-using Brivelor.Utils.Services;
 
 namespace lornerex.App.Server.Update.API { 
     /// <summary>
     /// Tester is 0 here while TESTER is 3 in bbAppUpdaterMode, so convert by name, not number.
+    /// The converter writes the channel as its member name, rather than a number.
     /// </summary>
+    [System.Text.Json.Serialization.JsonConverter(typeof(System.Text.Json.Serialization.JsonStringEnumConverter))]
     public enum bbUpdateChannel
     {
         Tester,

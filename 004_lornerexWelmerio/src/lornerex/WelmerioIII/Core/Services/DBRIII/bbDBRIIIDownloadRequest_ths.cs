@@ -1,20 +1,14 @@
 using System.Collections.Generic;
 using System.Linq;
 using lornerex.App;
-using lornerex.Objects;
 using lornerex.Welmerio.Objects;
-using EVIEW = lornerex.Results.bbRESULTexpr<lornerex.DBII.bbDBEXPR, lornerex.bbCARD2expr>;
 using Renci.SshNet;
-using MapaEntry = System.Collections.Generic.KeyValuePair<string, System.Collections.Generic.List<lornerex.Welmerio.Objects.bbDBRIII_DT0100>>;
-using MapaData0100List = lornerex.bbList<lornerex.Welmerio.Objects.bbDBRIII_DT0100>;
 using lornerex.DBII;
 using System.Net.Http;
 using System.Text.Json;
 using System.Security.Authentication;
 using System.Windows.Forms;
 using System.Text;
-using lornerex.Objects.Tacho;
-using lornerex.Serial;
 using System.Windows;
 
 namespace lornerex.WelmerioIII.Core.Services.DBRIII
