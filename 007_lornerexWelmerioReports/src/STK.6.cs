@@ -1,6 +1,6 @@
 using lornerex.Welmerio.Objects;
 
-using static lornerex.Welmerio.Reports.a;
+using a;
 
 namespace lornerex.Welmerio.Reports
 {

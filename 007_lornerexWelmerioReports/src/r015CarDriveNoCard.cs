@@ -9,7 +9,7 @@ using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Objects;
 using System;
 using System.Text;
-using Tlmcg = lornerex.Welmerio.Reports.a;
+using Tlmcg = a.bm;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;

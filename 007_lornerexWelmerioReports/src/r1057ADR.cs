@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using Strings = lornerex.Welmerio.Reports.a.bm;
+using Strings = a.bm;
 using ReportResources = 춧.춌;
 using AdrTools = 춧.췧;
 using ReportTools = 춧.췇;

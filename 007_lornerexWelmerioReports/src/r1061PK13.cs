@@ -6,7 +6,6 @@ using lornerex.Welmerio.Reports;
 using lornerex.App;
 using System;
 using System.Text;
-using a = lornerex.Welmerio.Reports.a;
 
 
 namespace lornerex.Welmerio.Reports

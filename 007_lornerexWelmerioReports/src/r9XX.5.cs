@@ -347,14 +347,6 @@ namespace lornerex.Welmerio.Reports
             }
         }
 
-        public static void SetValue(bbReport rep, bbKONTROLARIDICI selectdriver, string[] items)
-        {
-            foreach (string it in items)
-            {
-                rep.SetValue(it, bm.MqD(), selectdriver.Params.GetString(it));
-            }
-        }
-
         /// <summary>
         /// Joins the entries with the NqZ separator and skips entries equal to string.Empty, so no
         /// separator is doubled. For example, {"A", "", "B"} gives A NqZ B, and all empty entries

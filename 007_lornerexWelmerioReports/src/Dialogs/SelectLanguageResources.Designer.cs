@@ -47,35 +47,35 @@ namespace lornerex.Welmerio.Reports.Dialogs {
         }
         
         internal static string Text1() {
-            return ResourceManager.GetString(lornerex.Welmerio.a.bm.췓췂(), resourceCulture);
+            return ResourceManager.GetString(global::a.bm.췓췂(), resourceCulture);
         }
         
         internal static string Text2() {
-            return ResourceManager.GetString(lornerex.Welmerio.a.bm.췓췝(), resourceCulture);
+            return ResourceManager.GetString(global::a.bm.췓췝(), resourceCulture);
         }
         
         internal static string Text3() {
-            return ResourceManager.GetString(lornerex.Welmerio.a.bm.췓췘(), resourceCulture);
+            return ResourceManager.GetString(global::a.bm.췓췘(), resourceCulture);
         }
         
         internal static string Text4() {
-            return ResourceManager.GetString(lornerex.Welmerio.a.bm.췓춲(), resourceCulture);
+            return ResourceManager.GetString(global::a.bm.췓춲(), resourceCulture);
         }
         
         internal static string Text5() {
-            return ResourceManager.GetString(lornerex.Welmerio.a.bm.췓춯(), resourceCulture);
+            return ResourceManager.GetString(global::a.bm.췓춯(), resourceCulture);
         }
         
         internal static string Text6() {
-            return ResourceManager.GetString(lornerex.Welmerio.a.bm.췓췉(), resourceCulture);
+            return ResourceManager.GetString(global::a.bm.췓췉(), resourceCulture);
         }
         
         internal static string Text7() {
-            return ResourceManager.GetString(lornerex.Welmerio.a.bm.췓췻(), resourceCulture);
+            return ResourceManager.GetString(global::a.bm.췓췻(), resourceCulture);
         }
         
         internal static string Text8() {
-            return ResourceManager.GetString(lornerex.Welmerio.a.bm.췓춠(), resourceCulture);
+            return ResourceManager.GetString(global::a.bm.췓춠(), resourceCulture);
         }
     }
 }
