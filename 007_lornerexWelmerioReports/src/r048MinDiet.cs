@@ -22,7 +22,7 @@ namespace lornerex.Welmerio.Reports
     /// <summary>
     /// Vypočítává a zobrazuje denní diety
     /// </summary>
-    public class r048MinDiet : milaBexReport
+    public partial class r048MinDiet : milaBexReport
     {
         public r048MinDiet()
         {

@@ -15,7 +15,7 @@ namespace lornerex.Welmerio.Reports
 	/// Fills the ADR roadside inspection form. The loaded records, the goods list and its totals
 	/// live in fields between clicks, so each click only rebuilds the pages from this state.
 	/// </summary>
-	public class r1068ADR : milaBexReport
+	public partial class r1068ADR : milaBexReport
 	{
         bbKONTROLA kontrola;
 		bbDBAppInfo appInfo;

@@ -25,7 +25,7 @@ namespace lornerex.Welmerio.Reports
   /// selectdriver.Params. The report itself keeps only cached lookups and the flags that force a
   /// reload on the next UpdateReport.
   /// </summary>
-  public class r1069KEUsw : milaBexReport
+  public partial class r1069KEUsw : milaBexReport
   {
 
     #region Constructors and Destructors  

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace lornerex.Welmerio.Reports
 {
-    public class r703STRED : lornerex.Libs.Report.bbReport
+    public partial class r703STRED : lornerex.Libs.Report.bbReport
     {
         bbDBAppInfo appInfo;
         long id_stredisko = 0;

@@ -10,7 +10,7 @@ using lornerex.Welmerio.Objects;
 using lornerex.DBII;
 
 // r910KEUP
-public class r910KEUP : milaBexReport
+public partial class r910KEUP : milaBexReport
 {
     private bbKONTROLA kontrola;
     private bbDBAppInfo info;

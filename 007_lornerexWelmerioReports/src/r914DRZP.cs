@@ -17,7 +17,7 @@ namespace lornerex.Welmerio.Reports
     /// Document-retention form bound to one inspection and one driver check. AppInfo, Kontrola and
     /// KontrolaRidici must be supplied.
     /// </summary>
-    public class r914DRZP : milaBexReport
+    public partial class r914DRZP : milaBexReport
     {
         #region consts
 

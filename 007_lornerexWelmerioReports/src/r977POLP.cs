@@ -14,7 +14,7 @@ namespace lornerex.Welmerio.Reports
   /// <summary>
   /// (Formuláø: P3/G) Protokol o kontrole na místì - øidièi.
   /// </summary>
-  public class r977POLP : milaBexReport
+  public partial class r977POLP : milaBexReport
   {
     private bbDBAppInfo appInfo;
     private bbKONTROLA control;

@@ -26,7 +26,7 @@ namespace lornerex.Welmerio.Reports
     /// Report that lays out the EU inspection protocol over two blocks and keeps its editing state
     /// in fields between MakeReport and the rebuilds that follow each click.
     /// </summary>
-    public class r996KEUNew : milaBexReport
+    public partial class r996KEUNew : milaBexReport
     {
         bbDataIVRidic dataRidic = new bbDataIVRidic();
         bbDataIVVozidlo dataVozidlo = new bbDataIVVozidlo();
