@@ -16,7 +16,6 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Drawing;
 
-using REPLNG = lornerex.Lang.Tags.Reports.r1019TSKETR;
 
 namespace lornerex.Welmerio.Reports
 {

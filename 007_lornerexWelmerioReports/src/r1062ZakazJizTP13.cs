@@ -6,7 +6,6 @@ using lornerex.Welmerio.Reports;
 using lornerex.App;
 using System;
 using System.Text;
-using REPLNG = lornerex.Welmerio.Reports.LNG.REPLNG;
 
 namespace lornerex.Welmerio.Reports
 {

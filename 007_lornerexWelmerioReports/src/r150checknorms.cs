@@ -7,7 +7,6 @@ using System;
 using System.Drawing;
 using lornerex.App;
 using lornerex.Welmerio.Bussiness;
-using REPLNG = lornerex.Welmerio.Reports.Reportsii.Languages.REPLNG;
 using lornerex.Welmerio.Forms;
 
 namespace lornerex.Welmerio.Reports;

@@ -3,7 +3,6 @@ using 춧;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using REPLNG = lornerex.Welmerio.Reports.Reportsii.Languages.REPLNG;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.Objects;

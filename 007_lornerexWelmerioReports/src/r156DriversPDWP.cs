@@ -1,4 +1,3 @@
-using REPLNG = lornerex.Welmerio.Reports.Language.REPLNGc;
 
 namespace lornerex.Welmerio.Reports {
 	/// <summary>

@@ -27,7 +27,6 @@ using lornerex.Welmerio.Bussiness;
 
 using lornerex.Libs.Report;
 
-using REPORTPARAMS = lornerex.Welmerio.Reports.r034Params;
 using lornerex.Libs.Utils;
 
 namespace lornerex.Welmerio.Reports

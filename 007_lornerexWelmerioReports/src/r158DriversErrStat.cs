@@ -26,7 +26,6 @@ namespace lornerex.Welmerio.Reports
 	using lornerex.Welmerio.AetrIII.Core;
 	using lornerex.Welmerio.Bussiness;
 
-	using REPORTPARAMS = r034Params;
 
 	/// <summary>
 	/// Counts, per driver, the working-time breaches of the selected message types in the period,

@@ -6,7 +6,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Text;
-using REPLNG = lornerex.Welmerio.Reports.REPLNG;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.Reports.Common;
 using System.Windows.Forms;

@@ -9,7 +9,6 @@ using lornerex.Welmerio.Objects;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.Reports;
 
-using REPLNG = lornerex.Welmerio.Reports.milaBexReportLanguage;
 
 namespace lornerex.Welmerio.Reports
 {

@@ -7,7 +7,6 @@ using lornerex.Welmerio.Objects;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.Reports;
 
-using REPLNG = lornerex.Welmerio.Reports.milaBexReportLanguage;
 
 namespace lornerex.Welmerio.Reports
 {

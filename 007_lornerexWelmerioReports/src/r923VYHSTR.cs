@@ -13,7 +13,6 @@ using lornerex.DBII;
 using lornerex.Libs.Utils;
 
 using AP = lornerex.App;
-using REPLNG = lornerex.Welmerio.Reports.REPRES;
 
 namespace lornerex.Welmerio.Reports
 {

@@ -3,7 +3,6 @@ namespace lornerex.Welmerio.Reports;
 using System;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;
-using REPLNG = Reports.Langs.LNG929;
 
 /// <summary>
 /// 969OZNBESIPV - OZNAMENI O SPACHANI PRESTUPKU

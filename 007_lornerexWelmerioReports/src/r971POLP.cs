@@ -7,7 +7,6 @@ using lornerex.Welmerio.Reports;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.AetrIII.Core;
-using REPLNG = lornerex.App.bbLng;
 using System.Drawing;
 using a;
 

@@ -12,7 +12,6 @@ using lornerex.Libs.Report;
 using lornerex.Welmerio.Core;
 using lornerex.Welmerio.AetrIII.Core;
 
-using REPLNG = lornerex.Welmerio.Reports.Reports._lng.r972POL_lng;
 
 
 namespace lornerex.Welmerio.Reports
