@@ -11,7 +11,7 @@ using System.Windows.Forms;
 
 namespace lornerex.Welmerio.Reports
 {
-    public class Fmt : bbReport
+    public partial class Fmt : bbReport
     {
         /// <summary>
         /// Seconds and milliseconds are dropped, not rounded: 10:15:59 becomes 10:15:00. The new

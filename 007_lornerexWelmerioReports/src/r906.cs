@@ -18,7 +18,7 @@ namespace lornerex.Welmerio.Reports
     /// <summary>
     /// Description of Report.
     /// </summary>
-    public class r906 : bbReport
+    public partial class r906 : bbReport
     {
         /// <summary>
         /// UpdateKon.

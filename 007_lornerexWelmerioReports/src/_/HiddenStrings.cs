@@ -97,7 +97,7 @@ namespace a
         public static string CQUESTIONS() => nameof(CQUESTIONS);
         public static string CR() => nameof(CR);
         public static string CSPZ() => nameof(CSPZ);
-        public static string CSPZ_TACHOGRAPH() => nameof(CSPZ_TACHOGRAPH);
+        public static string[] CSPZ_TACHOGRAPH() => null;
         public static string CTCONSTRUCTIONY() => nameof(CTCONSTRUCTIONY);
         public static string CTCONSTRUCTIONY_VISIBLE() => nameof(CTCONSTRUCTIONY_VISIBLE);
         public static string CTICCONN() => nameof(CTICCONN);
@@ -2122,7 +2122,7 @@ namespace a
         public static string 췉췾() => nameof(췉췾);
         public static string 췉췿() => nameof(췉췿);
         public static string 췉츀() => nameof(췉츀);
-        public static string 췉츁() => nameof(췉츁);
+        public static string[] 췉츁() => null;
         public static string 췉츂() => nameof(췉츂);
         public static string 췉츃() => nameof(췉츃);
         public static string 췉츄() => nameof(췉츄);
@@ -2533,7 +2533,7 @@ namespace a
         public static string 췕춆() => nameof(췕춆);
         public static string 췕춉() => nameof(췕춉);
         public static string 췕춍() => nameof(췕춍);
-        public static string 췕춓() => nameof(췕춓);
+        public static string[] 췕춓() => null;
         public static string 췕추() => nameof(췕추);
         public static string 췕축() => nameof(췕축);
         public static string 췕춖() => nameof(췕춖);
@@ -3253,7 +3253,7 @@ namespace a
         public static string 췱췪() => nameof(췱췪);
         public static string 췱췭() => nameof(췱췭);
         public static string 췱췯() => nameof(췱췯);
-        public static string 췱췳() => nameof(췱췳);
+        public static char 췱췳() => default;
         public static string 췱췶() => nameof(췱췶);
         public static string 췱췸() => nameof(췱췸);
         public static string 췱췹() => nameof(췱췹);
@@ -4156,7 +4156,7 @@ namespace lornerex.Welmerio.Reports
         public static string CAR_INFORMATION_INTERNAL => nameof(CAR_INFORMATION_INTERNAL);
         public static string CAR_LICENSE => nameof(CAR_LICENSE);
         public static string CAR_MANUFACTURE_YEAR => nameof(CAR_MANUFACTURE_YEAR);
-        public static string CAR_NORM => nameof(CAR_NORM);
+        public static string[] CAR_NORM => null;
         public static string CAR_PROVINCE => nameof(CAR_PROVINCE);
         public static string CAR_TACHOGRAPH => nameof(CAR_TACHOGRAPH);
         public static string CD_ADRESS => nameof(CD_ADRESS);
@@ -4667,7 +4667,7 @@ namespace lornerex.Welmerio.Reports
     internal static partial class CodeListSource
     {
         public static string GetFilePath() => nameof(GetFilePath);
-        public static string UseEmbedded() => nameof(UseEmbedded);
+        public static bool UseEmbedded() => default;
     }
     internal static partial class Command
     {
@@ -4878,8 +4878,8 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class Configuration
     {
-        public static string CLC_Blok_v_unk() => nameof(CLC_Blok_v_unk);
-        public static string bAddAETRisOAC() => nameof(bAddAETRisOAC);
+        public static bool CLC_Blok_v_unk() => default;
+        public static bool bAddAETRisOAC() => default;
         public static string bNORM_MinNeznamyInterval() => nameof(bNORM_MinNeznamyInterval);
     }
     internal static partial class ConstID
@@ -5081,7 +5081,7 @@ namespace lornerex.Welmerio.Reports
     internal static partial class CultureReset
     {
         public static string Reset() => nameof(Reset);
-        public static string Validation() => nameof(Validation);
+        public static bool Validation() => default;
     }
     internal static partial class D
     {
@@ -5190,7 +5190,7 @@ namespace lornerex.Welmerio.Reports
     {
         public static string DataDate() => nameof(DataDate);
         public static string ManualResult() => nameof(ManualResult);
-        public static string ShortDescription() => nameof(ShortDescription);
+        public static bool ShortDescription() => default;
         public static string StationCode() => nameof(StationCode);
     }
     internal static partial class EventCodes
@@ -5902,8 +5902,8 @@ namespace lornerex.Welmerio.Reports
     {
         public static string MinDbaNeznamaInterval() => nameof(MinDbaNeznamaInterval);
         public static string PoredMessage() => nameof(PoredMessage);
-        public static string TrimIntervals() => nameof(TrimIntervals);
-        public static string WeekdayDeny() => nameof(WeekdayDeny);
+        public static bool TrimIntervals() => default;
+        public static bool WeekdayDeny() => default;
     }
     internal static partial class GlobalReportStringSource
     {
@@ -6321,8 +6321,8 @@ namespace lornerex.Welmerio.Reports
         public static string ValueActive() => nameof(ValueActive);
         public static string ValueText() => nameof(ValueText);
         public static string VehicleDate() => nameof(VehicleDate);
-        public static string VehicleText1() => nameof(VehicleText1);
-        public static string VehicleText2() => nameof(VehicleText2);
+        public static char VehicleText1() => default;
+        public static char VehicleText2() => default;
         public static string VehicleText3() => nameof(VehicleText3);
         public static string VehicleText4() => nameof(VehicleText4);
         public static string VinItem() => nameof(VinItem);
@@ -6867,7 +6867,7 @@ namespace lornerex.Welmerio.Reports
         public static string DictionaryVersion() => nameof(DictionaryVersion);
         public static string InspectionCentre() => nameof(InspectionCentre);
         public static string LimitTestDefectDel() => nameof(LimitTestDefectDel);
-        public static string ShowRelevanceText() => nameof(ShowRelevanceText);
+        public static bool ShowRelevanceText() => default;
     }
     internal static partial class Names
     {
@@ -7165,8 +7165,8 @@ namespace lornerex.Welmerio.Reports
         public static string Find => nameof(Find);
         public static string Kind => nameof(Kind);
         public static string Manual => nameof(Manual);
-        public static string MemberAsKindRoad() => nameof(MemberAsKindRoad);
-        public static string SplitDataBlock() => nameof(SplitDataBlock);
+        public static bool MemberAsKindRoad() => default;
+        public static bool SplitDataBlock() => default;
         public static string UnDefined => nameof(UnDefined);
         public static string VerReportID() => nameof(VerReportID);
     }
@@ -7360,7 +7360,7 @@ namespace lornerex.Welmerio.Reports
         public static string VELIZ9CB => nameof(VELIZ9CB);
         public static string VELIZ9CBNOW => nameof(VELIZ9CBNOW);
         public static string VOZIDLO => nameof(VOZIDLO);
-        public static string VOZIDLODET => nameof(VOZIDLODET);
+        public static char VOZIDLODET => default;
         public static string VOZIDLOP => nameof(VOZIDLOP);
         public static string ZADRZENCOMBO => nameof(ZADRZENCOMBO);
         public static string rID => nameof(rID);
@@ -8605,8 +8605,8 @@ namespace lornerex.Welmerio.Reports
     internal static partial class REPSERVice
     {
         public static string PostActionMakeReport() => nameof(PostActionMakeReport);
-        public static string PostActionOpenMsgWindow() => nameof(PostActionOpenMsgWindow);
-        public static string r026_GetNUM() => nameof(r026_GetNUM);
+        public static bool PostActionOpenMsgWindow() => default;
+        public static long r026_GetNUM() => default;
     }
     internal static partial class REPSPECIFICS
     {
@@ -10034,7 +10034,7 @@ namespace lornerex.Welmerio.Reports
         public static string BG_COLOR => nameof(BG_COLOR);
         public static string CAT_RIDIC => nameof(CAT_RIDIC);
         public static string CAT_VOZIDLO => nameof(CAT_VOZIDLO);
-        public static string ConstZero => nameof(ConstZero);
+        public static int ConstZero => default;
         public static string GroupExtra => nameof(GroupExtra);
         public static string GroupSharpRep => nameof(GroupSharpRep);
         public static string IW_CARD => nameof(IW_CARD);
@@ -11867,7 +11867,7 @@ namespace lornerex.Welmerio.Reports
         public static string ItemCarExtra() => nameof(ItemCarExtra);
         public static string ItemCarSpz() => nameof(ItemCarSpz);
         public static string ItemCarState() => nameof(ItemCarState);
-        public static string ItemCarTachograph() => nameof(ItemCarTachograph);
+        public static string[] ItemCarTachograph() => null;
         public static string ItemCarType() => nameof(ItemCarType);
         public static string ItemCarWeight() => nameof(ItemCarWeight);
         public static string ItemCarYear() => nameof(ItemCarYear);
@@ -12265,7 +12265,7 @@ namespace lornerex.Welmerio.Reports
         public static string TXT_grid => nameof(TXT_grid);
         public static string VALUE => nameof(VALUE);
         public static string VISIBEL => nameof(VISIBEL);
-        public static string WELMERIO_RYBA_HVEZDY => nameof(WELMERIO_RYBA_HVEZDY);
+        public static System.Drawing.Image WELMERIO_RYBA_HVEZDY => null;
         public static System.Drawing.Image logo128 => null;
         public static System.Drawing.Image logtagraHlavicka => null;
         public static System.Drawing.Image paper => null;
@@ -12317,90 +12317,90 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class Resources
     {
-        public static string AD => nameof(AD);
-        public static string CK => nameof(CK);
+        public static System.Drawing.Image AD => null;
+        public static System.Drawing.Image CK => null;
         public static string GetImage() => nameof(GetImage);
-        public static string ICO032 => nameof(ICO032);
-        public static string IconGraphDownScaleChoice => nameof(IconGraphDownScaleChoice);
-        public static string ItemTemplateFB => nameof(ItemTemplateFB);
+        public static System.Drawing.Image ICO032 => null;
+        public static System.Drawing.Image IconGraphDownScaleChoice => null;
+        public static System.Drawing.Image ItemTemplateFB => null;
         public static string KmOdm1 => nameof(KmOdm1);
         public static string MAIN_EX => nameof(MAIN_EX);
-        public static string MiniOK => nameof(MiniOK);
-        public static string Office_Log_Mini => nameof(Office_Log_Mini);
-        public static string Peripherie_O2_PCS_PC10152519 => nameof(Peripherie_O2_PCS_PC10152519);
+        public static System.Drawing.Image MiniOK => null;
+        public static System.Drawing.Image Office_Log_Mini => null;
+        public static System.Drawing.Image Peripherie_O2_PCS_PC10152519 => null;
         public static string RPT1006OZNTSK => nameof(RPT1006OZNTSK);
         public static string Rep049_StateBorder => nameof(Rep049_StateBorder);
         public static string Rep050_DUseCarForeign => nameof(Rep050_DUseCarForeign);
         public static string Report902ADR_defx() => nameof(Report902ADR_defx);
         public static string SPKONTROLAIP_772 => nameof(SPKONTROLAIP_772);
-        public static string User => nameof(User);
-        public static string XNOIMG => nameof(XNOIMG);
-        public static string XXNOIMG => nameof(XXNOIMG);
-        public static string Zadost => nameof(Zadost);
-        public static string _00214_16x16 => nameof(_00214_16x16);
-        public static string _00538_64x64 => nameof(_00538_64x64);
-        public static string _02_XXK_01p_png() => nameof(_02_XXK_01p_png);
-        public static string abd7fd9c0a7e9a87e4813038ebb88efc() => nameof(abd7fd9c0a7e9a87e4813038ebb88efc);
-        public static string bbe_BT_32 => nameof(bbe_BT_32);
+        public static System.Drawing.Image User => null;
+        public static System.Drawing.Image XNOIMG => null;
+        public static System.Drawing.Image XXNOIMG => null;
+        public static System.Drawing.Image Zadost => null;
+        public static System.Drawing.Image _00214_16x16 => null;
+        public static System.Drawing.Image _00538_64x64 => null;
+        public static System.Drawing.Image _02_XXK_01p_png() => null;
+        public static System.Drawing.Image abd7fd9c0a7e9a87e4813038ebb88efc() => null;
+        public static System.Drawing.Image bbe_BT_32 => null;
         public static string bbmlogos => nameof(bbmlogos);
-        public static string bd81d0b3300a168415b90ea567f1583a() => nameof(bd81d0b3300a168415b90ea567f1583a);
-        public static string big_trips => nameof(big_trips);
-        public static string bitmap_logo_welmerio => nameof(bitmap_logo_welmerio);
+        public static System.Drawing.Image bd81d0b3300a168415b90ea567f1583a() => null;
+        public static System.Drawing.Image big_trips => null;
+        public static System.Drawing.Image bitmap_logo_welmerio => null;
         public static string c6d67786b0bb23740ac848adf4cf7362() => nameof(c6d67786b0bb23740ac848adf4cf7362);
-        public static string control => nameof(control);
-        public static string day => nameof(day);
-        public static string digitach => nameof(digitach);
-        public static string e9729d3f18ee28ace6da83358f2bb34b() => nameof(e9729d3f18ee28ace6da83358f2bb34b);
-        public static string f4a1b02503cfe426fe2888eda6c08f66() => nameof(f4a1b02503cfe426fe2888eda6c08f66);
-        public static string f518cc0a858e9413474c54ec39a2dd9e() => nameof(f518cc0a858e9413474c54ec39a2dd9e);
-        public static string f661ba69605eab42d0d2d50c800d95b5() => nameof(f661ba69605eab42d0d2d50c800d95b5);
+        public static System.Drawing.Image control => null;
+        public static System.Drawing.Image day => null;
+        public static System.Drawing.Image digitach => null;
+        public static System.Drawing.Image e9729d3f18ee28ace6da83358f2bb34b() => null;
+        public static System.Drawing.Image f4a1b02503cfe426fe2888eda6c08f66() => null;
+        public static System.Drawing.Image f518cc0a858e9413474c54ec39a2dd9e() => null;
+        public static System.Drawing.Image f661ba69605eab42d0d2d50c800d95b5() => null;
         public static string fact_zak => nameof(fact_zak);
-        public static string iXXX => nameof(iXXX);
-        public static string imgReport_043_cizinec_jizda => nameof(imgReport_043_cizinec_jizda);
-        public static string imgReport_049_statni_hranice => nameof(imgReport_049_statni_hranice);
-        public static string infoicon => nameof(infoicon);
-        public static string lekinfo => nameof(lekinfo);
+        public static System.Drawing.Image iXXX => null;
+        public static System.Drawing.Image imgReport_043_cizinec_jizda => null;
+        public static System.Drawing.Image imgReport_049_statni_hranice => null;
+        public static System.Drawing.Image infoicon => null;
+        public static System.Drawing.Image lekinfo => null;
         public static string lekprohlidka_page => nameof(lekprohlidka_page);
-        public static string logo => nameof(logo);
-        public static string logo_report => nameof(logo_report);
-        public static string no => nameof(no);
-        public static string ok => nameof(ok);
-        public static string q => nameof(q);
-        public static string r => nameof(r);
+        public static System.Drawing.Image logo => null;
+        public static System.Drawing.Image logo_report => null;
+        public static System.Drawing.Image no => null;
+        public static System.Drawing.Image ok => null;
+        public static System.Drawing.Image q => null;
+        public static System.Drawing.Image r => null;
         public static string r006 => nameof(r006);
         public static string r026AllPDWPDetail => nameof(r026AllPDWPDetail);
         public static string r028DriverUseCar => nameof(r028DriverUseCar);
-        public static string r028_m => nameof(r028_m);
-        public static string r028_o => nameof(r028_o);
+        public static System.Drawing.Image r028_m => null;
+        public static System.Drawing.Image r028_o => null;
         public static string r1008POLSODT => nameof(r1008POLSODT);
         public static string r1014BAILInfo => nameof(r1014BAILInfo);
         public static string r1015BAIL1397info => nameof(r1015BAIL1397info);
         public static string r1026OZNBESIP => nameof(r1026OZNBESIP);
         public static string r1027ZabrJizTP => nameof(r1027ZabrJizTP);
-        public static string r1051StateBorder => nameof(r1051StateBorder);
-        public static string r108StateBorder => nameof(r108StateBorder);
-        public static string r2XXXatpozej => nameof(r2XXXatpozej);
+        public static System.Drawing.Image r1051StateBorder => null;
+        public static System.Drawing.Image r108StateBorder => null;
+        public static System.Drawing.Image r2XXXatpozej => null;
         public static string r770IPSVK => nameof(r770IPSVK);
         public static string r771_IPSVKREPEU => nameof(r771_IPSVKREPEU);
-        public static string r911DrzNE() => nameof(r911DrzNE);
+        public static System.Drawing.Image r911DrzNE() => null;
         public static string r919_POR_rpt => nameof(r919_POR_rpt);
         public static string r919imageD_rpt => nameof(r919imageD_rpt);
         public static string r922keuhp => nameof(r922keuhp);
-        public static string r941DataLoad => nameof(r941DataLoad);
+        public static System.Drawing.Image r941DataLoad => null;
         public static string r961POLCB_Get_CZ() => nameof(r961POLCB_Get_CZ);
         public static string r986BAILT => nameof(r986BAILT);
         public static string r988OZNN => nameof(r988OZNN);
-        public static string r9XX() => nameof(r9XX);
-        public static string report4 => nameof(report4);
-        public static string report58 => nameof(report58);
-        public static string reportE => nameof(reportE);
-        public static string reportEU_LOGO => nameof(reportEU_LOGO);
-        public static string reportE_LOGO => nameof(reportE_LOGO);
-        public static string report_empty => nameof(report_empty);
-        public static string reports => nameof(reports);
-        public static string t008_r005_ozn_25 => nameof(t008_r005_ozn_25);
-        public static string xcheck() => nameof(xcheck);
-        public static string yes => nameof(yes);
+        public static System.Drawing.Image r9XX() => null;
+        public static System.Drawing.Image report4 => null;
+        public static System.Drawing.Image report58 => null;
+        public static System.Drawing.Image reportE => null;
+        public static System.Drawing.Image reportEU_LOGO => null;
+        public static System.Drawing.Image reportE_LOGO => null;
+        public static System.Drawing.Image report_empty => null;
+        public static System.Drawing.Image reports => null;
+        public static System.Drawing.Image t008_r005_ozn_25 => null;
+        public static System.Drawing.Image xcheck() => null;
+        public static System.Drawing.Image yes => null;
         public static string zakazky => nameof(zakazky);
     }
     internal static partial class Resources
@@ -12428,14 +12428,14 @@ namespace lornerex.Welmerio.Reports
     {
         internal static partial class IN1
         {
-            public static string report_police_png => nameof(report_police_png);
+            public static System.Drawing.Image report_police_png => null;
         }
     }
     internal static partial class Resources
     {
         internal static partial class IRevis
         {
-            public static string Logo21 => nameof(Logo21);
+            public static System.Drawing.Image Logo21 => null;
         }
     }
     internal static partial class Resources
@@ -12449,21 +12449,21 @@ namespace lornerex.Welmerio.Reports
     {
         internal static partial class Reports
         {
-            public static string CarUse => nameof(CarUse);
+            public static System.Drawing.Image CarUse => null;
         }
     }
     internal static partial class Resources
     {
         internal static partial class Resource
         {
-            public static string r900 => nameof(r900);
+            public static System.Drawing.Image r900 => null;
         }
     }
     internal static partial class Resources
     {
         internal static partial class SPRITES
         {
-            public static string right_arrow_png => nameof(right_arrow_png);
+            public static System.Drawing.Image right_arrow_png => null;
         }
     }
     internal static partial class Resources
@@ -12477,37 +12477,37 @@ namespace lornerex.Welmerio.Reports
     {
         internal static partial class _135
         {
-            public static string GetImage() => nameof(GetImage);
+            public static System.Drawing.Image GetImage() => null;
         }
     }
     internal static partial class Resources
     {
         internal static partial class bb
         {
-            public static string Signature() => nameof(Signature);
-            public static string factory() => nameof(factory);
+            public static System.Drawing.Image Signature() => null;
+            public static System.Drawing.Image factory() => null;
         }
     }
     internal static partial class Resources
     {
         internal static partial class bbResBmp
         {
-            public static string _bbRS1() => nameof(_bbRS1);
+            public static System.Drawing.Image _bbRS1() => null;
         }
     }
     internal static partial class Resources
     {
         internal static partial class pic
         {
-            public static string JJ => nameof(JJ);
-            public static string LogoBB => nameof(LogoBB);
+            public static System.Drawing.Image JJ => null;
+            public static System.Drawing.Image LogoBB => null;
         }
     }
     internal static partial class Resources
     {
         internal static partial class puma
         {
-            public static string r922keuhp64 => nameof(r922keuhp64);
+            public static System.Drawing.Image r922keuhp64 => null;
         }
     }
     internal static partial class Resources
@@ -13608,7 +13608,7 @@ namespace lornerex.Welmerio.Reports
     internal static partial class TskSettings
     {
         public static string HighlightStatus() => nameof(HighlightStatus);
-        public static string ShowRelevanceInfo() => nameof(ShowRelevanceInfo);
+        public static bool ShowRelevanceInfo() => default;
     }
     internal static partial class TskXml
     {
@@ -14002,7 +14002,7 @@ namespace lornerex.Welmerio.Reports
         public static string GetCardGroupName() => nameof(GetCardGroupName);
         public static string GetCardNumber() => nameof(GetCardNumber);
         public static string IsDriverCardView() => nameof(IsDriverCardView);
-        public static string MaximalUnknowTime() => nameof(MaximalUnknowTime);
+        public static long MaximalUnknowTime() => default;
     }
     internal static partial class Zdroj
     {
@@ -14450,7 +14450,7 @@ namespace lornerex.Welmerio.Reports
     {
         public static string CenterCode() => nameof(CenterCode);
         public static string LicenceText() => nameof(LicenceText);
-        public static string ShowDefectLevel() => nameof(ShowDefectLevel);
+        public static bool ShowDefectLevel() => default;
         public static string TSKAuto() => nameof(TSKAuto);
     }
     internal static partial class bbC4iTexts
@@ -14830,7 +14830,7 @@ namespace lornerex.Welmerio.Reports
     {
         internal static partial class Resources
         {
-            public static string icon_report_713IPChecksSum() => nameof(icon_report_713IPChecksSum);
+            public static System.Drawing.Image icon_report_713IPChecksSum() => null;
             public static string sr_r713IPChecksSum_xml() => nameof(sr_r713IPChecksSum_xml);
         }
     }
@@ -16058,7 +16058,7 @@ namespace lornerex.Welmerio.Reports
         public static string REPORT_HELP_ZHS => nameof(REPORT_HELP_ZHS);
         public static string REPORT_HELP_ZHS_2 => nameof(REPORT_HELP_ZHS_2);
         public static string REPORT_HELP_ZHS_PAGE => nameof(REPORT_HELP_ZHS_PAGE);
-        public static string REPORT_ICON => nameof(REPORT_ICON);
+        public static System.Drawing.Image REPORT_ICON => null;
         public static string REPORT_ID => nameof(REPORT_ID);
         public static string REPORT_MAIN_CHECK_1 => nameof(REPORT_MAIN_CHECK_1);
         public static string REPORT_MAIN_CHECK_2 => nameof(REPORT_MAIN_CHECK_2);
@@ -16223,7 +16223,7 @@ namespace lornerex.Welmerio.Reports
         public static string SpController_Refresh => nameof(SpController_Refresh);
         public static string SpController_Save => nameof(SpController_Save);
         public static string TACHO => nameof(TACHO);
-        public static string TACHOGRAF => nameof(TACHOGRAF);
+        public static string[] TACHOGRAF => null;
         public static string TACHOGRAF_DIGITAL => nameof(TACHOGRAF_DIGITAL);
         public static string TLACJ => nameof(TLACJ);
         public static string TOHIGH() => nameof(TOHIGH);
@@ -17014,7 +17014,7 @@ namespace lornerex.Welmerio.Reports
         public static string 췂췳() => nameof(췂췳);
         public static string 췂췾() => nameof(췂췾);
         public static string 췂츅() => nameof(췂츅);
-        public static string 췆춉() => nameof(췆춉);
+        public static string[] 췆춉() => null;
         public static string 췆춓() => nameof(췆춓);
         public static string 췆추() => nameof(췆추);
         public static string 췆춗() => nameof(췆춗);
@@ -17261,7 +17261,7 @@ namespace lornerex.Welmerio.Reports
         public static string 췱() => nameof(췱);
         public static string 췱춻() => nameof(췱춻);
         public static string 췱췆() => nameof(췱췆);
-        public static string 췱췳() => nameof(췱췳);
+        public static char 췱췳() => default;
         public static string 췳() => nameof(췳);
         public static string 췳춈() => nameof(췳춈);
         public static string 췳춋() => nameof(췳춋);
@@ -18078,7 +18078,7 @@ namespace lornerex.Welmerio.Reports
         public static string PAROS2 => nameof(PAROS2);
         public static string PAROS3 => nameof(PAROS3);
         public static string PAROS4 => nameof(PAROS4);
-        public static string PAROS5 => nameof(PAROS5);
+        public static string[] PAROS5 => null;
         public static string PAROSOBY => nameof(PAROSOBY);
         public static string PARPODKON => nameof(PARPODKON);
         public static string PARREDICTRASA => nameof(PARREDICTRASA);
@@ -18657,7 +18657,7 @@ namespace lornerex.Welmerio.Reports
     internal static partial class imageholder
     {
         public static System.Drawing.Image Externi_UCEL => null;
-        public static string NORMA_EXTENDED => nameof(NORMA_EXTENDED);
+        public static bool NORMA_EXTENDED => default;
         public static string NORMA_VER => nameof(NORMA_VER);
         public static System.Drawing.Image r933DKL => null;
     }
@@ -18979,7 +18979,7 @@ namespace lornerex.Welmerio.Reports
     internal static partial class milaBexSettings
     {
         public static string DrivingWithoutDocTimeInterval => nameof(DrivingWithoutDocTimeInterval);
-        public static string ShowOtherDoc => nameof(ShowOtherDoc);
+        public static bool ShowOtherDoc => default;
         public static string SilentInsert => nameof(SilentInsert);
     }
     internal static partial class my
@@ -19001,7 +19001,7 @@ namespace lornerex.Welmerio.Reports
         public static string lCJk => nameof(lCJk);
         public static string lCb1 => nameof(lCb1);
         public static string lCes => nameof(lCes);
-        public static string lDA2 => nameof(lDA2);
+        public static string[] lDA2 => null;
         public static string lDA3 => nameof(lDA3);
         public static string lDAT => nameof(lDAT);
         public static string lDSt => nameof(lDSt);
@@ -19158,7 +19158,7 @@ namespace lornerex.Welmerio.Reports
     {
         internal static partial class My
         {
-            public static string rpexact() => nameof(rpexact);
+            public static bool rpexact() => default;
         }
     }
     internal static partial class phi
@@ -19174,7 +19174,7 @@ namespace lornerex.Welmerio.Reports
     internal static partial class pic
     {
         public static System.Drawing.Image r929_PRA => null;
-        public static string rTG_LOGO => nameof(rTG_LOGO);
+        public static System.Drawing.Image rTG_LOGO => null;
     }
     internal static partial class public_const
     {
@@ -22110,7 +22110,7 @@ namespace 춧
     }
     internal static partial class 춳
     {
-        public static string 췜() => nameof(췜);
+        public static System.Drawing.Image 췜() => null;
     }
     internal static partial class 춺
     {
@@ -22191,19 +22191,19 @@ namespace 춧
     }
     internal static partial class 췾
     {
-        public static string 춖() => nameof(춖);
-        public static string 춚() => nameof(춚);
+        public static bool 춖() => default;
+        public static long 춚() => default;
         public static string 춧() => nameof(춧);
-        public static string 춻() => nameof(춻);
+        public static bool 춻() => default;
         public static string 춼() => nameof(춼);
-        public static string 췊() => nameof(췊);
+        public static bool 췊() => default;
         public static string 췍() => nameof(췍);
-        public static string 췎() => nameof(췎);
-        public static string 췑() => nameof(췑);
+        public static bool 췎() => default;
+        public static bool 췑() => default;
         public static string 췓() => nameof(췓);
-        public static string 췖() => nameof(췖);
+        public static bool 췖() => default;
         public static string 췧() => nameof(췧);
-        public static string 췰() => nameof(췰);
+        public static bool 췰() => default;
         public static string 췱() => nameof(췱);
         public static string 췳() => nameof(췳);
     }
