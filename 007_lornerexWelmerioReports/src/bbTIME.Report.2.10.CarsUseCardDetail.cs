@@ -20,7 +20,7 @@ namespace lornerex.Welmerio.Reports
 	/// Lists each interval in which one driver card was inserted into and withdrawn from the
 	/// inspected vehicles, one row per distinct interval, in sorted order.
 	/// </summary>
-	public class r816CarsUseCardDetail : milaBexReport
+	public partial class r816CarsUseCardDetail : milaBexReport
 	{
 		private milaBexReportParams m_Params = null;
 		private bbKONTROLA m_Kontrola = null;

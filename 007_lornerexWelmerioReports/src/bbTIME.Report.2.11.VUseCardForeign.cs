@@ -20,7 +20,7 @@ namespace lornerex.Welmerio.Reports
 	/// Lists card insertions in the inspected vehicles whose card number belongs to no driver of
 	/// the inspection, with the driver's name and the times.
 	/// </summary>
-	public class r817VUseCardForeign : milaBexReport
+	public partial class r817VUseCardForeign : milaBexReport
 	{
 
 		private bbKONTROLA m_Kontrola = null;

@@ -1,4 +1,6 @@
 namespace lornerex.Welmerio.Reports;
+using System.Drawing;
+using System.Windows.Forms;
 
 using lornerex.App;
 using lornerex.DBII;

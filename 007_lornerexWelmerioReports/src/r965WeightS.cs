@@ -19,7 +19,7 @@
       /// records. MakeReport loads them once, and UpdateReport redraws after every click handled in
       /// ActiveItemClicked.
       /// </summary>
-      public class r965WeightS : milaBexReport
+      public partial class r965WeightS : milaBexReport
       {
           private bbDBAppInfo appInfo;
           private bbKONTROLA kontrola;

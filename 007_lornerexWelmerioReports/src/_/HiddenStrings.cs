@@ -20162,6 +20162,71 @@ namespace lornerex.Welmerio.Reports
             public static string UserField() => nameof(UserField);
         }
     }
+    partial class r816CarsUseCardDetail
+    {
+        internal static partial class Application
+        {
+        }
+    }
+    partial class r816CarsUseCardDetail
+    {
+        internal static partial class Application
+        {
+            internal static partial class k
+            {
+                public static string a() => nameof(a);
+                public static string r816() => nameof(r816);
+                public static string без() => nameof(без);
+                public static string данныеАвтотранспорта() => nameof(данныеАвтотранспорта);
+                public static string делиСя() => nameof(делиСя);
+                public static string день() => nameof(день);
+                public static string зачетныйНомер() => nameof(зачетныйНомер);
+                public static string имяВодителя() => nameof(имяВодителя);
+                public static string название() => nameof(название);
+                public static string номерКарты() => nameof(номерКарты);
+                public static string нормаМатериала() => nameof(нормаМатериала);
+                public static string первыйЗапуск() => nameof(первыйЗапуск);
+                public static string при() => nameof(при);
+                public static string приготовлен() => nameof(приготовлен);
+                public static string разделПаспорт() => nameof(разделПаспорт);
+                public static string разделСтроки() => nameof(разделСтроки);
+                public static string собирания() => nameof(собирания);
+            }
+        }
+    }
+    partial class r817VUseCardForeign
+    {
+        internal static partial class Application
+        {
+        }
+    }
+    partial class r817VUseCardForeign
+    {
+        internal static partial class Application
+        {
+            internal static partial class k
+            {
+                public static string o() => nameof(o);
+                public static string r817() => nameof(r817);
+                public static string без() => nameof(без);
+                public static string данныеАвтотранспорта() => nameof(данныеАвтотранспорта);
+                public static string делиСя() => nameof(делиСя);
+                public static string день() => nameof(день);
+                public static string зачетныйНомер() => nameof(зачетныйНомер);
+                public static string имяВодителя() => nameof(имяВодителя);
+                public static string логотип() => nameof(логотип);
+                public static string название() => nameof(название);
+                public static string номерКарты() => nameof(номерКарты);
+                public static string нормаМатериала() => nameof(нормаМатериала);
+                public static string первыйЗапуск() => nameof(первыйЗапуск);
+                public static string при() => nameof(при);
+                public static string приготовлен() => nameof(приготовлен);
+                public static string разделПаспорт() => nameof(разделПаспорт);
+                public static string разделСтроки() => nameof(разделСтроки);
+                public static string собирания() => nameof(собирания);
+            }
+        }
+    }
     internal static partial class r900KU
     {
         public static string ReportData => nameof(ReportData);
@@ -20584,6 +20649,88 @@ namespace lornerex.Welmerio.Reports
         public static string r961POLCB_Get_VozZat() => nameof(r961POLCB_Get_VozZat);
         public static string r961POLCB_Get_WorkGroups() => nameof(r961POLCB_Get_WorkGroups);
         public static string r961POLCB_Get_rDesc() => nameof(r961POLCB_Get_rDesc);
+    }
+    partial class r965WeightS
+    {
+        internal static partial class Application
+        {
+            public static string BlockBody() => nameof(BlockBody);
+            public static string BlockHeader() => nameof(BlockHeader);
+            public static string DateFormat() => nameof(DateFormat);
+            public static string DatePickerFormat() => nameof(DatePickerFormat);
+            public static string EventCar() => nameof(EventCar);
+            public static string EventCompany() => nameof(EventCompany);
+            public static string EventDriver() => nameof(EventDriver);
+            public static string EventPlace() => nameof(EventPlace);
+            public static string EventReferenceNo() => nameof(EventReferenceNo);
+            public static string EventTrailer() => nameof(EventTrailer);
+            public static string FirstInitKey() => nameof(FirstInitKey);
+            public static string FirstInitValue() => nameof(FirstInitValue);
+            public static string HelpLockId() => nameof(HelpLockId);
+            public static string HelpTopic1() => nameof(HelpTopic1);
+            public static string HelpTopic2() => nameof(HelpTopic2);
+            public static string HelpTopic3() => nameof(HelpTopic3);
+            public static string HelpTopic4() => nameof(HelpTopic4);
+            public static string ItemCarKm() => nameof(ItemCarKm);
+            public static string ItemCarPlate() => nameof(ItemCarPlate);
+            public static string ItemCarState() => nameof(ItemCarState);
+            public static string ItemCarType() => nameof(ItemCarType);
+            public static string ItemCompanyAddress() => nameof(ItemCompanyAddress);
+            public static string ItemCompanyIco() => nameof(ItemCompanyIco);
+            public static string ItemCompanyName() => nameof(ItemCompanyName);
+            public static string ItemDriverAddress() => nameof(ItemDriverAddress);
+            public static string ItemDriverBirthDate() => nameof(ItemDriverBirthDate);
+            public static string ItemDriverName() => nameof(ItemDriverName);
+            public static string ItemDriverState() => nameof(ItemDriverState);
+            public static string ItemDriverText1() => nameof(ItemDriverText1);
+            public static string ItemDriverText10() => nameof(ItemDriverText10);
+            public static string ItemDriverText11() => nameof(ItemDriverText11);
+            public static string ItemDriverText12() => nameof(ItemDriverText12);
+            public static string ItemDriverText2() => nameof(ItemDriverText2);
+            public static string ItemDriverText3() => nameof(ItemDriverText3);
+            public static string ItemDriverText4() => nameof(ItemDriverText4);
+            public static string ItemDriverText5() => nameof(ItemDriverText5);
+            public static string ItemDriverText6() => nameof(ItemDriverText6);
+            public static string ItemDriverText7() => nameof(ItemDriverText7);
+            public static string ItemDriverText8() => nameof(ItemDriverText8);
+            public static string ItemDriverText9() => nameof(ItemDriverText9);
+            public static string ItemHelp1() => nameof(ItemHelp1);
+            public static string ItemHelp2() => nameof(ItemHelp2);
+            public static string ItemHelp3() => nameof(ItemHelp3);
+            public static string ItemHelp4() => nameof(ItemHelp4);
+            public static string ItemInspectionDate() => nameof(ItemInspectionDate);
+            public static string ItemInspectionDateClear() => nameof(ItemInspectionDateClear);
+            public static string ItemInspectionNow() => nameof(ItemInspectionNow);
+            public static string ItemInspectionPlace() => nameof(ItemInspectionPlace);
+            public static string ItemInspectionTime() => nameof(ItemInspectionTime);
+            public static string ItemReferenceNo() => nameof(ItemReferenceNo);
+            public static string ItemSignatureDate() => nameof(ItemSignatureDate);
+            public static string ItemSignatureDateClear() => nameof(ItemSignatureDateClear);
+            public static string ItemSignatureNow() => nameof(ItemSignatureNow);
+            public static string ItemSignatureTime() => nameof(ItemSignatureTime);
+            public static string ItemTrailerCombo() => nameof(ItemTrailerCombo);
+            public static string ItemTrailerComboText() => nameof(ItemTrailerComboText);
+            public static string ItemTrailerPlate() => nameof(ItemTrailerPlate);
+            public static string ItemTrailerType() => nameof(ItemTrailerType);
+            public static string ItemUserDate() => nameof(ItemUserDate);
+            public static string ItemUserNote() => nameof(ItemUserNote);
+            public static string ItemUserText1() => nameof(ItemUserText1);
+            public static string ItemUserText2() => nameof(ItemUserText2);
+            public static string ItemUserText3() => nameof(ItemUserText3);
+            public static string ItemUserTextDelete() => nameof(ItemUserTextDelete);
+            public static string ItemUserTextEdit() => nameof(ItemUserTextEdit);
+            public static string LanguageCode() => nameof(LanguageCode);
+            public static string PropText() => nameof(PropText);
+            public static string PropVisible() => nameof(PropVisible);
+            public static string ReportDescription() => nameof(ReportDescription);
+            public static string ReportId() => nameof(ReportId);
+            public static string ReportName() => nameof(ReportName);
+            public static string SignatureDateTimeKey() => nameof(SignatureDateTimeKey);
+            public static string TimeFormat() => nameof(TimeFormat);
+            public static string UserHeaderText() => nameof(UserHeaderText);
+            public static string UserTextKey() => nameof(UserTextKey);
+            public static string WorkGroup() => nameof(WorkGroup);
+        }
     }
     internal static partial class r976_POL
     {
