@@ -1,3 +1,4 @@
+using lornerex.IO;
 #region ---------- Usings ----------
 using System;
 using System.ComponentModel;

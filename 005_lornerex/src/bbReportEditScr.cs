@@ -1,8 +1,8 @@
 using dp=d.dp;using System;using System.Collections;using System.Drawing;using System.ComponentModel;using System.Windows.Forms;namespace lornerex.Libs.Report{public class bbReportEditScr:UserControl{public enum ReportClickMode{Edit,CloneItem,AddPage,AddText,AddImage};public bbReportItem TouchedItem;public void SaveToFile(String filename){ReportTemplate.SaveToFile(filename,true);}
 public void LoadFromFile(String filename){ReportTemplate=bbReportItemDocument.LoadFromFile(filename);}
 public bbReportItemDocument ReportTemplate=new bbReportItemDocument();public PropertyGrid Props;public ArrayList Selection=new ArrayList();public PointF LastMousePoint=new PointF(0,0);public bbReportTouchMode TouchMode;public Point LastMousePointPix;public ReportClickMode ClickMode;public bbReportEditScr(){InitializeComponent();DoubleBuffered=true;MouseWheel+=EditScr_MouseWheel;ReportTemplate.Left=2;ReportTemplate.Top=2;ReportTemplate.Width=210;ReportTemplate.Height=290;}
-PointF PixelToUnit(int a,int b){using(var gr=Graphics.FromHwnd(Handle)){return ReportTemplate.CalcPixelToUnit(gr,a,b);}}
-PointF UnitToPixel(float a,float b){using(var gr=Graphics.FromHwnd(Handle)){return ReportTemplate.CalcUnitToPixel(gr,a,b);}}
+PointF PixelToUnit(int a,int b){using(var gr=System.Drawing.Graphics.FromHwnd(Handle)){return ReportTemplate.CalcPixelToUnit(gr,a,b);}}
+PointF UnitToPixel(float a,float b){using(var gr=System.Drawing.Graphics.FromHwnd(Handle)){return ReportTemplate.CalcUnitToPixel(gr,a,b);}}
 /// <summary>
 /// Crosshair through the last snapped mouse point, spanning the visible area in units. A pen width
 /// of 0 draws one pixel wide at any scale.

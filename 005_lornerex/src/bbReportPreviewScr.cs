@@ -19,9 +19,9 @@ void NotifyPageNumber(){int page_number=ActivePageNumber;LastActivePageNumber=pa
 /// <summary>
 /// With no pages, both conversions return (0,0). Report must not be null here.
 /// </summary>
-PointF PixelToUnit(int a,int b){using(var gr=Graphics.FromHwnd(Handle)){if(Report.Pages.FirstPage==null){return new PointF();}
+PointF PixelToUnit(int a,int b){using(var gr=System.Drawing.Graphics.FromHwnd(Handle)){if(Report.Pages.FirstPage==null){return new PointF();}
 return Report.Pages.FirstPage.CalcPixelToUnit(gr,a,b);}}
-PointF UnitToPixel(float a,float b){using(var gr=Graphics.FromHwnd(Handle)){if(Report.Pages.FirstPage==null){return new PointF();}
+PointF UnitToPixel(float a,float b){using(var gr=System.Drawing.Graphics.FromHwnd(Handle)){if(Report.Pages.FirstPage==null){return new PointF();}
 return Report.Pages.FirstPage.CalcUnitToPixel(gr,a,b);}}
 void PreviewScr_MouseMove(object sender,MouseEventArgs e){if(Report==null){return;}
 var p=PixelToUnit(e.X,e.Y);var dx=p.X-LastMousePoint.X;var dy=p.Y-LastMousePoint.Y;if(e.Button==MouseButtons.Right){Cursor=Cursors.NoMove2D;}

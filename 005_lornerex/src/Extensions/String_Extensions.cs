@@ -1,4 +1,3 @@
-using lornerex.Core;
 using System;
 using System.Data.Common;
 using System.Globalization;
@@ -246,13 +245,13 @@ namespace lornerex.Extensions
         public static String HashMD5Hex(this String value)
         {
             if (value == null) return null;
-            return Crypto.bbMD5.HashToHexString(value);
+            return Core.Crypto.bbMD5.HashToHexString(value);
         }
 
         public static String HashSHA1Hex(this String value)
         {
             if (value == null) return null;
-            return Crypto.bbSHA1.HashToHexString(value);
+            return Core.Crypto.bbSHA1.HashToHexString(value);
         }
     }
 }

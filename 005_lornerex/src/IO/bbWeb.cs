@@ -10,6 +10,10 @@ public static class bbWeb
     #region V01 balitbac serve
 
     const int DELAY_TO_UPDATE_PROGRESS_MS = 100;
+    /// <summary>
+    /// Separator between a host and a relative path (bbWebClient.CompleteUri).
+    /// </summary>
+    public const string PROTO_SHORT = "/";
     public static bbVersionText V00 = new(dp.퀦쿹(), dp.퀦큝());
     public static bbVersionText V01 = new(dp.퀦퀰(), dp.퀦쿾());
     public static bbVersionText V02 = new(dp.퀦퀡(), dp.퀦쿰());

@@ -13,7 +13,7 @@ namespace lornerex.UI
         /// All four markers share one flags value. Each property below sets or clears only its own
         /// bit, so LineStart and PageEnd can both be true.
         /// </summary>
-        bbUILayoutFlowItemFlags flags = bbUILayoutFlowItemFlags.none;
+        bbUILayoutFlowItemFlags flags = bbUILayoutFlowItemFlags.current;
 
         /// <summary>
         /// Copy this instance of flow settings from.

@@ -1,3 +1,4 @@
+using lornerex.IO;
 using System;
 using System.Threading.Tasks;
 using System.Net.Http;

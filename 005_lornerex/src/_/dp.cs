@@ -184,9 +184,11 @@ namespace d
         public static string 퀚() => nameof(퀚);
         public static string 퀛() => nameof(퀛);
         public static string 퀛쿵() => nameof(퀛쿵);
+        public static string 퀛퀛() => nameof(퀛퀛);
         public static string 퀛퀦() => nameof(퀛퀦);
         public static string 퀛퀪() => nameof(퀛퀪);
         public static string 퀛퀯() => nameof(퀛퀯);
+        public static string 퀛퀳() => nameof(퀛퀳);
         public static string 퀛퀶() => nameof(퀛퀶);
         public static string 퀛퀾() => nameof(퀛퀾);
         public static string 퀛큃() => nameof(퀛큃);

@@ -174,7 +174,7 @@ namespace lornerex.Libs.FastII
         {
             foreach (FastIITabsPanelButton button in this.panel3.Controls)
             {
-                button.Redraw();
+                button.FBoundsChanged();
                 button.Invalidate();
             }
         }

@@ -104,13 +104,13 @@ namespace lornerex.Libs.FastII
             ir.Width = ir.Height;
             if (node.Opened)
             {
-                Image ii = global::lornerex.Welmerio.Core.Properties.Resources.down;
+                Image ii = FastIIGroupImages.down;
                 if (c.ImageOpenedGroup != null) ii = c.ImageOpenedGroup;
                 PaintImage(g, ii, ir);
             }
             else
             {
-                Image ii = global::lornerex.Welmerio.Core.Properties.Resources.right;
+                Image ii = FastIIGroupImages.right;
                 if (c.ImageClosedGroup != null) ii = c.ImageClosedGroup;
                 PaintImage(g, ii, ir);
             }
@@ -415,8 +415,8 @@ namespace lornerex.Libs.FastII
                 // The delta is taken from the previous event, and resizeStartX is moved along, so
                 // the width changes step by step. k_ never goes below 8.
                 int dg = e.X - resizeStartX;
-                resizingColumn.k_ += dg;
-                if (resizingColumn.k_ < 8) resizingColumn.k_ = 8;
+                resizingColumn.ColumnWidth += dg;
+                if (resizingColumn.ColumnWidth < 8) resizingColumn.ColumnWidth = 8;
                 resizeStartX = e.X;
                 this.Invalidate();
             }

@@ -60,7 +60,7 @@ namespace lornerex.Libs.FastII
         {
             foreach (var subnode in node.Nodes)
             {
-                if (subnode.Count > 0)
+                if (subnode.FilteredCount > 0)
                 {
                     rows.Add(subnode);
                     if (subnode.Opened)
@@ -70,7 +70,7 @@ namespace lornerex.Libs.FastII
 
             foreach (var row in node.Rows)
             {
-                if (row.Visible)
+                if (row.PassedFilter)
                 {
                     FastTreeGridNode rowNode = new FastTreeGridNode();
                     rowNode.Group = false;

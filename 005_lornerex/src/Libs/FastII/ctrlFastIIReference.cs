@@ -99,10 +99,10 @@ namespace lornerex.Libs.FastII
             }
 
             // Exact match, so an ID that already carries the type and property suffix is not
-            // extended twice; the result is dp.퀗큀() + TypeName + dp.퀪퀯() + PropertyName.
+            // extended twice; the result is dp.퀗큀() + FullTypeName + dp.퀪퀯() + PropertyName.
             if (ID_ACTION == dp.퀗큀())
             {//검색
-                ID_ACTION = dp.퀗큀() + this.Reference.ReferenceVALUE.TypeName + dp.퀪퀯() + this.Reference.ReferenceVALUE.PropertyName;
+                ID_ACTION = dp.퀗큀() + this.Reference.ReferenceVALUE.FullTypeName + dp.퀪퀯() + this.Reference.ReferenceVALUE.PropertyName;
             }
 
             base.ActionClick(ID_ACTION, sender, Params);

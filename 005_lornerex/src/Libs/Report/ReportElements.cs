@@ -522,7 +522,7 @@ namespace lornerex.Libs.Report
 
             // Изменим координаты объектов внутри бока в случае его вытягивания по элементам,
             // собержащимся в нем.
-            foreach (var item in mItems)
+            foreach (bbReportItem item in mItems)
             {
                 // Items starting at or below AtY move down, items spanning AtY grow taller, and
                 // items entirely above it stay as they are. Example: with AtY 30 and AddY 5, an

@@ -200,8 +200,8 @@ namespace lornerex.Libs.Report
         {
             // Each cell is written as this first string, then the value, then the second string,
             // with nothing else between cells; each row then ends with CR LF.
-            string delimiter = lornerex.Welmerio.d.dp.퀦큓();
-            string ls = lornerex.Welmerio.d.dp.퀛쿵();
+            string delimiter = d.dp.퀦큓();
+            string ls = d.dp.퀛쿵();
             bbReportExportTable tbl = Export();
             StringBuilder s = new StringBuilder();
             foreach (bbReportExportTableRow row in tbl)
@@ -232,7 +232,7 @@ namespace lornerex.Libs.Report
         /// </summary>
         public virtual void ActiveItemClicked(bbReportItem item, object userParams)
         {
-            MessageBox.Show(lornerex.Welmerio.d.dp.퀛퀳(), lornerex.Welmerio.d.dp.퀛퀛());
+            MessageBox.Show(d.dp.퀛퀳(), d.dp.퀛퀛());
         }
 
     }

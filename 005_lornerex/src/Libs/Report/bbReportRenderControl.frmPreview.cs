@@ -502,7 +502,7 @@ namespace lornerex.Libs.Report
         {
             if (this.report != null)
             {
-                PointF point = this.screen.ScreenToWorld((float)e.X, (float)e.Y);
+                PointF point = this.screen.ScreenToWorld(e.X, e.Y);
                 bool flag = false;
                 bbReportTouchMode none = bbReportTouchMode.NONE;
                 // All pages are checked, and the hand cursor shows if any active item is under the

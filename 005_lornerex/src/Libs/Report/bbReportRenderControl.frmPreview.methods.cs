@@ -282,7 +282,7 @@ namespace lornerex.Libs.Report
             // and the view is repainted.
             if (e.Button != System.Windows.Forms.MouseButtons.Middle)
             {
-                PointF point = this.screen.ScreenToWorld((float)e.X, (float)e.Y);
+                PointF point = this.screen.ScreenToWorld(e.X, e.Y);
                 bbReportTouchMode none = bbReportTouchMode.NONE;
                 foreach (bbReportItemDocument document in this.report.Pages)
                 {

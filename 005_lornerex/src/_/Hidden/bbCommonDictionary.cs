@@ -1,0 +1,9 @@
+// Hidden-string holder: only the members the code calls, each returning its own name (see JOBS.md, Hidden strings).
+namespace lornerex.Langs
+{
+    public static class bbCommonDictionary
+    {
+        public static string bbEngRus => nameof(bbEngRus);
+        public static string bbActive => nameof(bbActive);
+    }
+}
