@@ -58,7 +58,7 @@ namespace lornerex.App
         /// Browser builds report false, and methods that call ThrowIfBrowser throw
         /// PlatformNotSupportedException there.
         /// </summary>
-        public virtual bool           IsSupported => !OperatingSystem.IsBrowser();
+        public virtual bool           IsSupported => !bbCryptoCompat.IsBrowser();
 
         #endregion
 
@@ -83,7 +83,7 @@ namespace lornerex.App
 
         protected static void ThrowIfBrowser()
         {
-            if (OperatingSystem.IsBrowser())
+            if (bbCryptoCompat.IsBrowser())
                 throw new PlatformNotSupportedException(d.dp.퀾퀃());
         }
 
@@ -98,10 +98,10 @@ namespace lornerex.App
         {
             ThrowIfBrowser();
 
-            byte[] salt = RandomNumberGenerator.GetBytes(SaltSize);
-            byte[] iv = RandomNumberGenerator.GetBytes(IvSize);
+            byte[] salt = bbCryptoCompat.GetBytes(SaltSize);
+            byte[] iv = bbCryptoCompat.GetBytes(IvSize);
 
-            byte[] key = Rfc2898DeriveBytes.Pbkdf2(
+            byte[] key = bbCryptoCompat.Pbkdf2(
                 Encoding.UTF8.GetBytes(password),
                 salt,
                 DefaultIterations,
@@ -166,7 +166,7 @@ namespace lornerex.App
             byte[] cipher = new byte[cipherLength];
             Buffer.BlockCopy(data, SaltSize + IvSize, cipher, 0, cipherLength);
 
-            byte[] key = Rfc2898DeriveBytes.Pbkdf2(
+            byte[] key = bbCryptoCompat.Pbkdf2(
                 Encoding.UTF8.GetBytes(password),
                 salt,
                 DefaultIterations,
@@ -183,7 +183,7 @@ namespace lornerex.App
                 byte[] calcHmac = ComputeHmac(cipher, key);
 
                 // Takes the same time wherever the bytes differ.
-                if (!CryptographicOperations.FixedTimeEquals(storedHmac, calcHmac))
+                if (!bbCryptoCompat.FixedTimeEquals(storedHmac, calcHmac))
                     throw new CryptographicException(d.dp.퀾큗());
             }
 
@@ -227,8 +227,8 @@ namespace lornerex.App
         /// </summary>
         public virtual string Sha1ToHex(byte[] data)
         {
-            var hashBytes = SHA1.HashData(data);
-            return Convert.ToHexString(hashBytes);
+            var hashBytes = bbCryptoCompat.Sha1(data);
+            return bbCryptoCompat.ToHex(hashBytes);
         }
 
         /// <summary>
@@ -240,27 +240,27 @@ namespace lornerex.App
             if (string.IsNullOrEmpty(text))
                 return "ERROR";
             
-            var hashBytes = System.Security.Cryptography.SHA1.HashData(System.Text.Encoding.Unicode.GetBytes(text));
+            var hashBytes = bbCryptoCompat.Sha1(System.Text.Encoding.Unicode.GetBytes(text));
             return System.Convert.ToBase64String(hashBytes);
         }
 
         public virtual Task<byte[]> Sha256Async(byte[] data)
         {
             ThrowIfBrowser();
-            byte[] hash = SHA256.HashData(data);
+            byte[] hash = bbCryptoCompat.Sha256(data);
             return Task.FromResult(hash);
         }
 
         public virtual Task<byte[]> HmacSha256Async(byte[] data, byte[] key)
         {
             ThrowIfBrowser();
-            byte[] hmac = HMACSHA256.HashData(key, data);
+            byte[] hmac = bbCryptoCompat.HmacSha256(key, data);
             return Task.FromResult(hmac);
         }
 
         private static byte[] ComputeHmac(byte[] data, byte[] key)
         {
-            return HMACSHA256.HashData(key, data);
+            return bbCryptoCompat.HmacSha256(key, data);
         }
 
         #endregion
@@ -353,7 +353,7 @@ namespace lornerex.App
         {
             ThrowIfBrowser();
             using var rsa = RSA.Create();
-            rsa.ImportSubjectPublicKeyInfo(Convert.FromBase64String(publicKeyBase64), out _);
+            bbCryptoCompat.ImportSubjectPublicKeyInfo(rsa, Convert.FromBase64String(publicKeyBase64));
             var result = rsa.VerifyData(data, signature, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
             return Task.FromResult(result);
         }
@@ -365,7 +365,7 @@ namespace lornerex.App
         {
             ThrowIfBrowser();
             using var rsa = RSA.Create();
-            rsa.ImportPkcs8PrivateKey(Convert.FromBase64String(privateKeyBase64), out _);
+            bbCryptoCompat.ImportPkcs8PrivateKey(rsa, Convert.FromBase64String(privateKeyBase64));
             byte[] sig = rsa.SignData(data, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
             return Task.FromResult(sig);
         }
@@ -480,7 +480,7 @@ namespace lornerex.App
                 values.Add(value);
             }
 
-            return string.Join('.', values);
+            return string.Join(".", values);
         }
 
 
@@ -493,9 +493,9 @@ namespace lornerex.App
         {
             ThrowIfBrowser();
             
-            byte[] salt = RandomNumberGenerator.GetBytes(SaltSize);
+            byte[] salt = bbCryptoCompat.GetBytes(SaltSize);
 
-            byte[] key = Rfc2898DeriveBytes.Pbkdf2(
+            byte[] key = bbCryptoCompat.Pbkdf2(
                 Encoding.UTF8.GetBytes(password),
                 salt,
                 DefaultIterations,
@@ -525,7 +525,7 @@ namespace lornerex.App
             byte[] salt = new byte[SaltSize];
             Buffer.BlockCopy(combined, 0, salt, 0, SaltSize);
 
-            byte[] key = Rfc2898DeriveBytes.Pbkdf2(
+            byte[] key = bbCryptoCompat.Pbkdf2(
                 Encoding.UTF8.GetBytes(password),
                 salt,
                 DefaultIterations,
@@ -536,7 +536,7 @@ namespace lornerex.App
             Buffer.BlockCopy(combined, SaltSize, stored, 0, KeySize);
 
             // Compares in constant time, so the duration does not reveal where the keys differ.
-            return CryptographicOperations.FixedTimeEquals(key, stored);
+            return bbCryptoCompat.FixedTimeEquals(key, stored);
         }
         #endregion
 

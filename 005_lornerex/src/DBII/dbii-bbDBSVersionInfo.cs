@@ -11,6 +11,11 @@ namespace lornerex.DBII;
 /// </summary>
 public abstract class bbDBSVersionInfo : IComparable<bbDBSVersionInfo>
 {
+    /// <summary>
+    /// Key of a table structure block in an export stream (bbDBIIExport / bbDBIIImport).
+    /// </summary>
+    public const string LOAD_FILE_VERSION_KEY = "S!";
+
     public abstract string DatabaseID { get; }
     // .................................................
 

@@ -482,14 +482,14 @@ namespace lornerex.Libs.DB
 			}
 
 			state.Table = mTable + bbLangDP.DP("dp.圧縮[8e2c]");
-			state.SubStateMax = export.Objects.Values.Count;
+			state.SubStateMax = export.ExportedList.Values.Count;
 			state.SubState = 0;
 			Log(state, true);
 
 			bbDBIIImport import = new bbDBIIImport(database);
 
 			{
-				import.LoadFromExportList(cmd, cmdTarget, export.Objects);
+				import.LoadFromExportList(cmd, cmdTarget, export.ExportedList);
 			}
 		}
 
