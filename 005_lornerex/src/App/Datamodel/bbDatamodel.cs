@@ -77,6 +77,14 @@ namespace lornerex.App.Datamodel
             return null;
         }
 
+        /// <summary>
+        /// Description of the registered data type with the given short name; null when unknown.
+        /// </summary>
+        internal Info.bbDMClassDescription FindClassDescription(string name)
+        {
+            return DMTypeForFullName(name)?.Description;
+        }
+
         #endregion internal
 
         #region private methods

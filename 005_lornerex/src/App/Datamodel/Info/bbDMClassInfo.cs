@@ -139,6 +139,24 @@ namespace lornerex.App.Datamodel.Info
 		}
 
 		/// <summary>
+		/// Takes the values of the data-model attributes on the property; values without an
+		/// attribute stay unchanged.
+		/// </summary>
+		public bbDMPropertyAttributes(PropertyInfo pr)
+		{
+			if (pr == null) return;
+			foreach (object a in pr.GetCustomAttributes(true))
+			{
+				if (a is bbDMCaptionAttribute c) caption.value(c.Text);
+				else if (a is bbDMEnableNullAttribute n) allowNull.value(n.EnableNull);
+				else if (a is bbDMDateTimeRangeAttribute r) { minDate.value(r.MinValue); maxDate.value(r.MaxValue); nullDate.value(r.NullValue); }
+				else if (a is bbDMReferenceAttribute rf) { referenceActionID.value(rf.ReferenceActionID); referenceDescriptionAddress.value(rf.ReferenceDescriptionAddress); }
+				else if (a is bbDMComboValuesAttribute cv) comboValuesAtt.value(cv);
+				else if (a is bbDMReferenceDescriptionAttribute rd) referenceDescriptionAtt.value(rd);
+			}
+		}
+
+		/// <summary>
 		/// Overlay merge: only fields changed on other are copied, and each copy marks this side
 		/// changed. For example, if other set only the caption, maxLength here stays 0 and
 		/// unchanged.
@@ -410,6 +428,28 @@ namespace lornerex.App.Datamodel
 		Type connectedWithType; // datamodel, do kterého je připojeno
 		bbDMConnectionAddress address;
 		internal Info.bbDMPropertyAttributes Attributes() { return attributes; }
+
+		/// <summary>
+		/// The connected property's attribute values as an XNode; only the values its attributes
+		/// set are set in the node.
+		/// </summary>
+		internal XML.XNode UserContext()
+		{
+			var n = new XML.XNode();
+			if (attributes.pCaption().changed()) n.Caption.Set(attributes.pCaption().value());
+			if (attributes.pAllowNull().changed()) n.EnableNull.Set(attributes.pAllowNull().value());
+			if (attributes.pMinDate().changed()) n.DateTimeMinValue.Set(attributes.pMinDate().value());
+			if (attributes.pMaxDate().changed()) n.DateTimeMaxValue.Set(attributes.pMaxDate().value());
+			if (attributes.pNullDate().changed()) n.DateTimeNullValue.Set(attributes.pNullDate().value());
+			if (attributes.pMaxLength().changed()) n.StringMaxStringLength.Set(attributes.pMaxLength().value());
+			if (attributes.pCaseMode().changed()) n.StringCaseMode.Set(attributes.pCaseMode().value());
+			if (attributes.pTrimMode().changed()) n.StringTrimMode.Set(attributes.pTrimMode().value());
+			if (attributes.pReferenceActionID().changed()) n.ReferenceActionID.Set(attributes.pReferenceActionID().value());
+			if (attributes.pReferenceDescriptionAddress().changed()) n.ReferenceDescriptionAddress.Set(attributes.pReferenceDescriptionAddress().value());
+			if (attributes.pReferenceDescriptionAtt().changed()) n.ReferenceDescriptionAttribute.Set(attributes.pReferenceDescriptionAtt().value());
+			if (attributes.pComboValuesAtt().changed()) n.ComboValuesAttribute.Set(attributes.pComboValuesAtt().value());
+			return n;
+		}
 
 		Info.bbDMPropertyAttributes attributes = new Info.bbDMPropertyAttributes();
 
