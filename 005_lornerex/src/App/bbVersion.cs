@@ -44,7 +44,7 @@ namespace lornerex.App
         long _Version;
         public long Version { get { return _Version; } set { _Version = value; } }
 
-        public bbVersionRelease(string dateYYYY_MM_DD, long version, string text) : base(dateYYYY_MM_DD, text)
+        public bbVersionRelease(string dateYYYY_MM_DD, long version, string text = "") : base(dateYYYY_MM_DD, text)
         {
             _Version = version;
         }
