@@ -28,7 +28,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
       this.info = info;
       this.InitializeComponent();
       lornerex.App.bbLocalizationWinForms.Localize(lornerex.App.bbApp.Lng, this);
-      this.fastIIDatagrid1.State = FastIIDatagrid.FormWinState.Full;
+      this.fastIIDatagrid1.State = FastIIDatagrid.FormWinState.Look;
       this.fastIIDatagrid1.Initialize();
     }
     #region Servisni routines
@@ -47,7 +47,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
     {
       using (bbDBCommander cmd = this.info.Database.CreateCommander())
       {
-        cmd.Insert(_i, lornerex.DBII.bbDBUpdateMode.Full);
+        cmd.Insert(_i, lornerex.DBII.bbDBUpdateMode.MarkDatChange);
       }
     }
     
@@ -72,7 +72,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
     {
       using (bbDBCommander cmd = this.info.Database.CreateCommander())
       {
-        cmd.Update(_i, true, lornerex.DBII.bbDBUpdateMode.Full);
+        cmd.Update(_i, true, lornerex.DBII.bbDBUpdateMode.MarkDatChange);
       }
     }
 
