@@ -46,7 +46,7 @@ namespace lornerex.Welmerio.Objects
         }
 
         private long ff_ID_FIRMY;
-        [bbDBFieldReference("FIRMY", "", "ID_FIRMY", "FK_SVATEK_FIRMY", bbDBSQLJoinType.LEFT, true, bbDBCascadeDeleteMode.NONE)]
+        [bbDBFieldReference("FIRMY", "", "ID_FIRMY", "FK_SVATEK_FIRMY", bbDBSQLJoinType.LeftJoin, true, bbDBCascadeDeleteMode.SetNull)]
         public long ID_FIRMY
         {
             get { return ff_ID_FIRMY; }
@@ -54,7 +54,7 @@ namespace lornerex.Welmerio.Objects
         }
 
         private long ff_ID_WEBGROUP;
-        [bbDBFieldReference("WEBGROUP", "", "ID_WEBGROUP", "FK_SVATEK_WEBGROUP", bbDBSQLJoinType.LEFT, false, bbDBCascadeDeleteMode.NONE)]
+        [bbDBFieldReference("WEBGROUP", "", "ID_WEBGROUP", "FK_SVATEK_WEBGROUP", bbDBSQLJoinType.LeftJoin, false, bbDBCascadeDeleteMode.SetNull)]
         public long ID_WEBGROUP
         {
             get { return ff_ID_WEBGROUP; }

@@ -131,7 +131,7 @@ namespace lornerex.Welmerio.Objects
         [Category("ID")]
         public long ID_RIDICI { get => idRidici; set => idRidici = value; }
 
-        [bbDBFieldReference( "KONTROLA", "", "ID_KONTROLA", "FK_AETRFIX_KONTROLA", bbDBSQLJoinType.LeftOuter, true )]
+        [bbDBFieldReference( "KONTROLA", "", "ID_KONTROLA", "FK_AETRFIX_KONTROLA", bbDBSQLJoinType.LeftJoin, true )]
         public long ID_KONTROLA { get => idKontrola; set => idKontrola = value; }
 
         [bbDBFieldReference( "UZIVATEL", "", "ID_UZIVATEL", "FK_AETRFIX_UZIVATEL" )]
@@ -164,7 +164,7 @@ namespace lornerex.Welmerio.Objects
         [bbDMLocalizeDateTime(true)]
         public DateTime CAS_OPRAVY { get => casOpravy; set => casOpravy = value; }
 
-        [bbDBFieldValue( 3, bbDBStringType.Unicode, false )]
+        [bbDBFieldValue( 3, bbDBStringType.STRING, false )]
         [bbDMCaption("Změna aktivity")]
         [bbDMMeasureValue("Pohotovost jedna")]
         [bbDMAetrFixTypCombo]
@@ -172,7 +172,7 @@ namespace lornerex.Welmerio.Objects
         [Category("Main")]
         public string TYP { get => typ; set => typ = value; }
 
-        [bbDBFieldValue( 1, bbDBStringType.ANSINull, true )]
+        [bbDBFieldValue( 1, bbDBStringType.STRING_ASCII, true )]
         [bbDMCaption("Změna osádky")]
         [bbDMMeasureValue("Pohotovost jedna")]
         [bbDMAetrFixOsadkaCombo]
@@ -180,7 +180,7 @@ namespace lornerex.Welmerio.Objects
         [Category("Main")]
         public string OSADKA { get => osadka; set => osadka = value; }
 
-        [bbDBFieldValue(1, bbDBStringType.ANSINull, true)]
+        [bbDBFieldValue(1, bbDBStringType.STRING_ASCII, true)]
         [bbDMCaption("Doporučení týdenního odpočinku")]
         [bbDMMeasureValue("Týdenní odpočinek pomocný")]
         [bbDMAetrFixTODCombo]

@@ -54,13 +54,13 @@ namespace lornerex.Welmerio.Objects
         [bbDBFieldReference( "UZIVATEL", "", "ID_UZIVATEL", "FK_AETRMSG_UZIVATEL" )]
         public long ID_UZIVATEL { get => idUzivatel; set => idUzivatel = value; }
 
-        [bbDBFieldReference( "KONTROLA", "", "ID_KONTROLA", "FK_AETRMSG_KONTROLA", bbDBSQLJoinType.LeftOuter, true )]
+        [bbDBFieldReference( "KONTROLA", "", "ID_KONTROLA", "FK_AETRMSG_KONTROLA", bbDBSQLJoinType.LeftJoin, true )]
         public long ID_KONTROLA { get => idKontrola; set => idKontrola = value; }
 
         [bbDBFieldValue(true)]
         public DateTime DAT_ZMENY { get => datZmeny; set => datZmeny = value; }
         
-        [bbDBFieldValue(64, bbDBStringType.ANSI, true)]
+        [bbDBFieldValue(64, bbDBStringType.STRING_ASCII, true)]
         public string KOD { get => kod; set => kod = value; }
         
         [bbDBFieldValue(true)]
@@ -69,10 +69,10 @@ namespace lornerex.Welmerio.Objects
         [bbDBFieldValue(true)]
         public DateTime CAS_DO { get => casDo; set => casDo = value; }
         
-        [bbDBFieldValue(1, bbDBStringType.ANSINull, true)]
+        [bbDBFieldValue(1, bbDBStringType.STRING_ASCII, true)]
         public string WEEK { get => week; set => week = value; }
 
-        [bbDBFieldValue(255, bbDBStringType.ANSI, true)]
+        [bbDBFieldValue(255, bbDBStringType.STRING_ASCII, true)]
         public string TEXT { get => text; set => text = value; }
         
         [bbDBJoinedField( "RIDICI", "JMENO"  )]

@@ -30,11 +30,11 @@ namespace lornerex.Welmerio.Objects
 
         [bbDBFieldIdentity]
         public long ID_AETR_NOPRINT { get; set; }
-        [bbDBFieldReference("RIDICI", "", "ID_RIDICI", "FK_ARTENOPRINT_RIDICI", bbDBSQLJoinType.INNER, false, bbDBCascadeDeleteMode.CASCADE_SET_NULL)]
+        [bbDBFieldReference("RIDICI", "", "ID_RIDICI", "FK_ARTENOPRINT_RIDICI", bbDBSQLJoinType.InnerJoin, false, bbDBCascadeDeleteMode.SetNull)]
         public long ID_RIDICI { get; set; }
-        [bbDBFieldReference("KONTROLA", "", "ID_KONTROLA", "FK_AETRNOPRINT_KONTROLA", bbDBSQLJoinType.INNER, true, bbDBCascadeDeleteMode.CASCADE_SET_NULL)]
+        [bbDBFieldReference("KONTROLA", "", "ID_KONTROLA", "FK_AETRNOPRINT_KONTROLA", bbDBSQLJoinType.InnerJoin, true, bbDBCascadeDeleteMode.SetNull)]
         public long ID_KONTROLA { get; set; }
-        [bbDBFieldValue(200, bbDBStringType.ANSI, false)]
+        [bbDBFieldValue(200, bbDBStringType.STRING_ASCII, false)]
         public string KOD { get; set; } = string.Empty;
         [bbDBFieldValue(true)]
         public DateTime CAS_OD { get; set; } = DateTime.MinValue;

@@ -23,13 +23,13 @@ namespace lornerex.Welmerio.Objects
 
         [bbDBFieldIdentity]
         public long ID_AKCE { get; set; }
-        [bbDBFieldReference("UZIVATEL", "", "ID_UZIVATEL", "FK_AKCE_UZIVATEL", bbDBSQLJoinType.INNER)]
+        [bbDBFieldReference("UZIVATEL", "", "ID_UZIVATEL", "FK_AKCE_UZIVATEL", bbDBSQLJoinType.InnerJoin)]
         public long ID_UZIVATEL { get; set; }
         [bbDBFieldValue(true)]
         public DateTime CAS { get; set; } = DateTime.MinValue;
-        [bbDBFieldValue(512, bbDBStringType.ANSI, false)]
+        [bbDBFieldValue(512, bbDBStringType.STRING_ASCII, false)]
         public string NAZEV { get; set; } = string.Empty;
-        [bbDBFieldValue(512, bbDBStringType.ANSI, true)]
+        [bbDBFieldValue(512, bbDBStringType.STRING_ASCII, true)]
         public string POZNAMKA { get; set; } = string.Empty;
         [bbDBJoinedField("UZIVATEL", "JMENO")]
         public string UZIVATEL_JMENO { get; set; } = string.Empty;

@@ -19,9 +19,9 @@ namespace lornerex.Welmerio.Objects
 
         [bbDBFieldIdentity]
         public long ID_APPSETTINGS { get; set; }
-        [bbDBFieldReference("UZIVATEL", "", "ID_UZIVATEL", "FK_APPSETTINGS_UZIVATEL", bbDBSQLJoinType.INNER, true)]
+        [bbDBFieldReference("UZIVATEL", "", "ID_UZIVATEL", "FK_APPSETTINGS_UZIVATEL", bbDBSQLJoinType.InnerJoin, true)]
         public long ID_UZIVATEL { get; set; }
-        [bbDBFieldValue(512, bbDBStringType.ANSI, false)]
+        [bbDBFieldValue(512, bbDBStringType.STRING_ASCII, false)]
         public string SKEY { get; set; } = string.Empty;
         [bbDBFieldValue(true)]
         public byte[] SVALUE { get; set; }

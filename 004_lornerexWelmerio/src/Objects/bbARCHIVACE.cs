@@ -8,21 +8,21 @@ namespace lornerex.Welmerio.Objects
     {
         [bbDBFieldIdentity]
         public long ID_ARCHIVACE { get; set; }
-        [bbDBFieldReference("RIDICI", "", "ID_RIDICI", "FK_ARCHIVACE_RIDICI", bbDBSQLJoinType.INNER, true)]
+        [bbDBFieldReference("RIDICI", "", "ID_RIDICI", "FK_ARCHIVACE_RIDICI", bbDBSQLJoinType.InnerJoin, true)]
         public long ID_RIDICI { get; set; }
-        [bbDBFieldReference("WEBGROUP", "", "ID_WEBGROUP", "FK_ARCHIVACE_WEBGROUP", bbDBSQLJoinType.INNER)]
+        [bbDBFieldReference("WEBGROUP", "", "ID_WEBGROUP", "FK_ARCHIVACE_WEBGROUP", bbDBSQLJoinType.InnerJoin)]
         public long ID_WEBGROUP { get; set; }
 
         [bbDBFieldValue(false)]
         public int ASEG { get; set; }
 
-        [bbDBFieldValue(10, bbDBStringType.ANSI, false)]
+        [bbDBFieldValue(10, bbDBStringType.STRING_ASCII, false)]
         public string TYP { get; set; } = string.Empty;
 
         /// <summary>
         /// The status is a single character.
         /// </summary>
-        [bbDBFieldValue(1, bbDBStringType.UNICODE, false)]
+        [bbDBFieldValue(1, bbDBStringType.STRING, false)]
         public string STAV { get; set; } = string.Empty;
 
         public static bbARCHIVACE[] Load(bbDBCommander cmd, long ID_WEBGROUP, string typ)

@@ -33,7 +33,7 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// Identita webové skupiny nadřazeného předka
         /// </summary>
-        [bbDBFieldReference("WEBGROUP", "", "ID_WEBGROUP", "FK_CALIBRATION_WEBGROUP", bbDBSQLJoinType.INNER,false,bbDBCascadeDeleteMode.None)]
+        [bbDBFieldReference("WEBGROUP", "", "ID_WEBGROUP", "FK_CALIBRATION_WEBGROUP", bbDBSQLJoinType.InnerJoin,false,bbDBCascadeDeleteMode.SetNull)]
         public long ID_WEBGROUP
         {
             get { return _ID_WEBGROUP; }
@@ -49,7 +49,7 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// Identita řidiče.
         /// </summary>
-        [bbDBFieldReference("RIDICI", "", "ID_RIDICI", "FK_CALIBRATION_RIDICI", bbDBSQLJoinType.INNER, true,bbDBCascadeDeleteMode.None)]
+        [bbDBFieldReference("RIDICI", "", "ID_RIDICI", "FK_CALIBRATION_RIDICI", bbDBSQLJoinType.InnerJoin, true,bbDBCascadeDeleteMode.SetNull)]
         public long ID_RIDICI
         {
             get { return _ID_RIDICI; }
@@ -65,7 +65,7 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// Identita vozidla.
         /// </summary>
-        [bbDBFieldReference("VOZIDLA", "", "ID_VOZIDLA", "FK_CALIBRATION_VOZIDLA", bbDBSQLJoinType.INNER,true,bbDBCascadeDeleteMode.None)]
+        [bbDBFieldReference("VOZIDLA", "", "ID_VOZIDLA", "FK_CALIBRATION_VOZIDLA", bbDBSQLJoinType.InnerJoin,true,bbDBCascadeDeleteMode.SetNull)]
         public long ID_VOZIDLA
         {
             get { return _ID_VOZIDLA; }
@@ -77,7 +77,7 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// Identita DKeyDataRecord.
         /// </summary>
-        [bbDBFieldReference("DKEYDATA", "", "ID_DKEYDATA", "FK_CALIBRATION_DKEYDATA", bbDBSQLJoinType.INNER, false, bbDBCascadeDeleteMode.None)]
+        [bbDBFieldReference("DKEYDATA", "", "ID_DKEYDATA", "FK_CALIBRATION_DKEYDATA", bbDBSQLJoinType.InnerJoin, false, bbDBCascadeDeleteMode.SetNull)]
         public long ID_DKEYDATA
         {
             get { return _ID_DKEYDATA; }
@@ -94,7 +94,7 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// Identita kontroly.
         /// </summary>
-        [bbDBFieldReference("KONTROLA", "", "ID_KONTROLA", "FK_CALIBRATION_KONTROLA", bbDBSQLJoinType.INNER, true, bbDBCascadeDeleteMode.None)]
+        [bbDBFieldReference("KONTROLA", "", "ID_KONTROLA", "FK_CALIBRATION_KONTROLA", bbDBSQLJoinType.InnerJoin, true, bbDBCascadeDeleteMode.SetNull)]
         public long ID_KONTROLA
         {
             get { return _ID_KONTROLA; }
@@ -109,7 +109,7 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// Typ (dump, download, kalibrace, ...)
         /// </summary>
-        [bbDBFieldValue(1, bbDBStringType.FixedLength, false)]
+        [bbDBFieldValue(1, bbDBStringType.CHAR, false)]
         public string TYP
         {
             get { return _TYP; }
@@ -139,7 +139,7 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// Jméno dílny
         /// </summary>
-        [bbDBFieldValue(35, bbDBStringType.NotSpecified,true)]
+        [bbDBFieldValue(35, bbDBStringType.STRING,true)]
         public string WORKSHOP_NAME
         {
             get { return _WORKSHOP_NAME; }
@@ -154,7 +154,7 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// Adresa dílny
         /// </summary>
-        [bbDBFieldValue(35, bbDBStringType.NotSpecified, true)]
+        [bbDBFieldValue(35, bbDBStringType.STRING, true)]
         public string WORKSHOP_ADDRESS
         {
             get { return _WORKSHOP_ADDRESS; }
@@ -169,7 +169,7 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// Číslo karty dílny
         /// </summary>
-        [bbDBFieldValue(20, bbDBStringType.NotSpecified, true)]
+        [bbDBFieldValue(20, bbDBStringType.STRING, true)]
         public string WORKSHOP_CARD_NUMBER
         {
             get { return _WORKSHOP_CARD_NUMBER; }
@@ -214,7 +214,7 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// Identifikační číslo vozidla, VIN
         /// </summary>
-        [bbDBFieldValue(20, bbDBStringType.NotSpecified, true)]
+        [bbDBFieldValue(20, bbDBStringType.STRING, true)]
         public string VEHICLE_IDENTIFICATION_NUMBER
         {
             get { return _VEHICLE_IDENTIFICATION_NUMBER; }
@@ -241,7 +241,7 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// Registrační číslo vozidla
         /// </summary>
-        [bbDBFieldValue(20, bbDBStringType.NotSpecified, true)]
+        [bbDBFieldValue(20, bbDBStringType.STRING, true)]
         public string VEHICLE_REGISTRATION_NUMBER
         {
             get { return _VEHICLE_REGISTRATION_NUMBER; }
@@ -286,7 +286,7 @@ namespace lornerex.Welmerio.Objects
 
         string _TYRE_SIZE=Cz.DefaultText;
 
-        [bbDBFieldValue(20, bbDBStringType.NotSpecified, true)]
+        [bbDBFieldValue(20, bbDBStringType.STRING, true)]
         public string TYRE_SIZE
         {
             get { return _TYRE_SIZE; }
@@ -374,7 +374,7 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// Jednoznačný identifikační znak tachografu
         /// </summary>
-        [bbDBFieldValue(20, bbDBStringType.NotSpecified, true)]
+        [bbDBFieldValue(20, bbDBStringType.STRING, true)]
         public string VU_PART_NUMBER
         {
             get { return _VU_PART_NUMBER; }

@@ -128,38 +128,38 @@ public class bbDATABLOCK : DBII.bbTABLE_BASE, DBII.IbbDBIIImportable, DBII.IbbDB
     [Category("ID")]
     public long ID_DATABLOCK { get => id_datablock; set => id_datablock = value; }
 
-    [bbDBFieldReference("UZIVATEL", "", "ID_UZIVATEL", "FK_DATABLOCK_UZIVATEL", DBII.bbDBSQLJoinType.INNER, false)]
+    [bbDBFieldReference("UZIVATEL", "", "ID_UZIVATEL", "FK_DATABLOCK_UZIVATEL", DBII.bbDBSQLJoinType.InnerJoin, false)]
     [bbDMEnableNull(false)]
     [Category("ID")]
     public long ID_UZIVATEL { get; set; } = 0;
 
-    [bbDBFieldReference("AKCE", "", "ID_AKCE", "FK_DATABLOCK_AKCE", DBII.bbDBSQLJoinType.INNER, true)]
+    [bbDBFieldReference("AKCE", "", "ID_AKCE", "FK_DATABLOCK_AKCE", DBII.bbDBSQLJoinType.InnerJoin, true)]
     [Category("ID")]
     public long ID_AKCE { get; set; } = 0;
 
-    [bbDBFieldReference("RIDICI", "", "ID_RIDICI", "FK_DATABLOCK_RIDICI", DBII.bbDBSQLJoinType.INNER, false)]
+    [bbDBFieldReference("RIDICI", "", "ID_RIDICI", "FK_DATABLOCK_RIDICI", DBII.bbDBSQLJoinType.InnerJoin, false)]
     [bbDMEnableNull(false)]
     [Category("ID")]
     public long ID_RIDICI { get; set; } = 0;
 
-    [bbDBFieldReference("VOZIDLA", "", "ID_VOZIDLA", "FK_DATABLOCK_VOZIDLA", DBII.bbDBSQLJoinType.INNER, true, DBII.bbDBCascadeDeleteMode.CASCADE_DELETE)]
+    [bbDBFieldReference("VOZIDLA", "", "ID_VOZIDLA", "FK_DATABLOCK_VOZIDLA", DBII.bbDBSQLJoinType.InnerJoin, true, DBII.bbDBCascadeDeleteMode.RemoveRecord)]
     [Category("ID")]
     public long ID_VOZIDLA { get => id_vozidla; set => id_vozidla = value; }
 
-    [bbDBFieldReference("KONTROLA", "", "ID_KONTROLA", "FK_DATABLOCK_KONTROLA", DBII.bbDBSQLJoinType.INNER, true)]
+    [bbDBFieldReference("KONTROLA", "", "ID_KONTROLA", "FK_DATABLOCK_KONTROLA", DBII.bbDBSQLJoinType.InnerJoin, true)]
     [Category("ID")]
     public long ID_KONTROLA { get; set; } = 0;
 
-    [bbDBFieldReference("DKEYDATA", "", "ID_DKEYDATA", "FK_DATABLOCK_DKEYDATA", DBII.bbDBSQLJoinType.INNER, true)]
+    [bbDBFieldReference("DKEYDATA", "", "ID_DKEYDATA", "FK_DATABLOCK_DKEYDATA", DBII.bbDBSQLJoinType.InnerJoin, true)]
     [Category("ID")]
     public long ID_DKEYDATA { get; set; } = 0;
 
-    [bbDBFieldReference("WEBGROUP", "", "ID_WEBGROUP", "FK_DATABLOCK_WEBGROUP", DBII.bbDBSQLJoinType.INNER, false)]
+    [bbDBFieldReference("WEBGROUP", "", "ID_WEBGROUP", "FK_DATABLOCK_WEBGROUP", DBII.bbDBSQLJoinType.InnerJoin, false)]
     [bbDMEnableNull(false)]
     [Category("ID")]
     public long ID_WEBGROUP { get; set; } = 0;
 
-    [bbDBFieldValue(1, DBII.bbDBStringType.DB_VARCHAR, false)]
+    [bbDBFieldValue(1, DBII.bbDBStringType.STRING_ASCII, false)]
     [bbDMDatablockTypCombo()]
     [bbDMEnableNull(false)]
     [Category("Main")]
@@ -203,12 +203,12 @@ public class bbDATABLOCK : DBII.bbTABLE_BASE, DBII.IbbDBIIImportable, DBII.IbbDB
     [Category("Main")]
     public int PREKROCENI { get => prekroceni; set => prekroceni = value; }
 
-    [bbDBFieldValue(1, DBII.bbDBStringType.DB_VARCHAR, false)]
+    [bbDBFieldValue(1, DBII.bbDBStringType.STRING_ASCII, false)]
     [bbDMEnableNull(false)]
     [Category("Main")]
     public string OSADKA { get => osadka; set => osadka = value; }
 
-    [bbDBFieldValue(255, DBII.bbDBStringType.DB_NCLOB, true)]
+    [bbDBFieldValue(255, DBII.bbDBStringType.TEXT, true)]
     [bbDMCaption("Poznámka")]
     [bbDMValueSizeAttibute(1024)]
     [bbDMMeasureValue("nejaka akorat dlouha uplne bezpredmetna poznamcicka u vozidla")]
@@ -222,15 +222,15 @@ public class bbDATABLOCK : DBII.bbTABLE_BASE, DBII.IbbDBIIImportable, DBII.IbbDB
     [Category("Main")]
     public float KM_GRAF { get => km_graf; set => km_graf = value; }
 
-    [bbDBFieldValue(1, DBII.bbDBStringType.DB_VARCHAR, true)]
+    [bbDBFieldValue(1, DBII.bbDBStringType.STRING_ASCII, true)]
     [Category("Main")]
     public string KONTROLA { get => kontrola; set => kontrola = value; }
 
-    [bbDBFieldValue(1, DBII.bbDBStringType.DB_VARCHAR, true)]
+    [bbDBFieldValue(1, DBII.bbDBStringType.STRING_ASCII, true)]
     [bbDMDatablockSlotCombo()]
     public string SLOT { get => slot; set => slot = value; }
 
-    [bbDBFieldValue(1, DBII.bbDBStringType.DB_VARCHAR, true)]
+    [bbDBFieldValue(1, DBII.bbDBStringType.STRING_ASCII, true)]
     [bbDMValueSizeAttibute(1)]
     [Category("Main")]
     public string NEUZAVRENO { get => neuzavreno; set => neuzavreno = value; }
@@ -593,7 +593,7 @@ public class bbDATABLOCK : DBII.bbTABLE_BASE, DBII.IbbDBIIImportable, DBII.IbbDB
         // user group. The equality on the joined group column drops drivers outside it.
         if (!bbPRAVA.PravoNaVsechnyRidice(info))
         {
-            param.Joins.AddJoin(DBII.bbDBSQLJoinType.LEFT, bbSKUPINY_UZIVATELU.TABLE_NAME, bbRIDICI.ID_RIDICI, nameof(ID_RIDICI), bbRIDICI.TABLE_NAME, nameof(ID_RIDICI));
+            param.Joins.AddJoin(DBII.bbDBSQLJoinType.LeftJoin, bbSKUPINY_UZIVATELU.TABLE_NAME, bbRIDICI.ID_RIDICI, nameof(ID_RIDICI), bbRIDICI.TABLE_NAME, nameof(ID_RIDICI));
             param.Condition.AndEquals(bbSKUPINY_UZIVATELU.TABLE_NAME, bbSKUPINY_UZIVATELU.ID_SKUPINA, info.Skupina.ID_SKUPINA);
         }
 
@@ -628,7 +628,7 @@ public class bbDATABLOCK : DBII.bbTABLE_BASE, DBII.IbbDBIIImportable, DBII.IbbDB
 
         if (!bbPRAVA.PravoNaVsechnyRidice(info))
         {
-            param.Joins.AddJoin(DBII.bbDBSQLJoinType.LEFT, bbSKUPINY_UZIVATELU.TABLE_NAME, bbRIDICI.ID_RIDICI, nameof(ID_RIDICI), bbRIDICI.TABLE_NAME, nameof(ID_RIDICI));
+            param.Joins.AddJoin(DBII.bbDBSQLJoinType.LeftJoin, bbSKUPINY_UZIVATELU.TABLE_NAME, bbRIDICI.ID_RIDICI, nameof(ID_RIDICI), bbRIDICI.TABLE_NAME, nameof(ID_RIDICI));
             param.Condition.AndEquals(bbSKUPINY_UZIVATELU.TABLE_NAME, bbSKUPINY_UZIVATELU.ID_SKUPINA, info.Skupina.ID_SKUPINA);
         }
 

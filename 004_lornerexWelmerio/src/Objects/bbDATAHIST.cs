@@ -51,7 +51,7 @@ namespace lornerex.Welmerio.Objects {
         /// <summary>
         /// Reference na nahrávaný díl
         /// </summary>
-        [lornerex.DBII.bbDBFieldReference("DATABLOCK", "", "ID_DATABLOCK", "FK_DATAHIST_DATABLOCK", bbDBSQLJoinType.RefZdroj, false, bbDBCascadeDeleteMode.NoAction)]
+        [lornerex.DBII.bbDBFieldReference("DATABLOCK", "", "ID_DATABLOCK", "FK_DATAHIST_DATABLOCK", bbDBSQLJoinType.LeftJoin, false, bbDBCascadeDeleteMode.SetNull)]
         public long ID_DATABLOCK {
             get {
                 return idDatablock;
@@ -64,7 +64,7 @@ namespace lornerex.Welmerio.Objects {
         /// <summary>
         /// Kdo naposled uložil
         /// </summary>
-        [lornerex.DBII.bbDBFieldReference("UZIVATEL", "", "ID_UZIVATEL", "FK_DATAHIST_UZIVATEL", bbDBSQLJoinType.RefZdroj, false, bbDBCascadeDeleteMode.NoAction)]
+        [lornerex.DBII.bbDBFieldReference("UZIVATEL", "", "ID_UZIVATEL", "FK_DATAHIST_UZIVATEL", bbDBSQLJoinType.LeftJoin, false, bbDBCascadeDeleteMode.SetNull)]
         public long ID_UZIVATEL {
             get {
                 return idUzivatel;
@@ -90,7 +90,7 @@ namespace lornerex.Welmerio.Objects {
         /// <summary>
         /// Typ Datablocku
         /// </summary>
-        [lornerex.DBII.bbDBFieldValue(3, bbDBStringType.NChar, false)]
+        [lornerex.DBII.bbDBFieldValue(3, bbDBStringType.CHAR, false)]
         public string TYP {
             get {
                 return this.typ;

@@ -178,7 +178,7 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// Jedinečný identifikátor TachoEventBlock
         /// </summary>
-        [bbDBFieldReference("DATABLOCK", "", "ID_DATABLOCK", "FK_DATA_DATABLOCK",lornerex.DBII.bbDBSQLJoinType.INNER,false,lornerex.DBII.bbDBCascadeDeleteMode.None)]
+        [bbDBFieldReference("DATABLOCK", "", "ID_DATABLOCK", "FK_DATA_DATABLOCK",lornerex.DBII.bbDBSQLJoinType.InnerJoin,false,lornerex.DBII.bbDBCascadeDeleteMode.SetNull)]
         public long ID_DATABLOCK
         {
             get { return _ID_DATABLOCK; }
@@ -209,7 +209,7 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// Jedinečný kód druhu činnosti uvenený v sérii ST 
         /// </summary>
-        [bbDBFieldValue(3, bbDBStringType.VariableLength, false)]
+        [bbDBFieldValue(3, bbDBStringType.STRING, false)]
         [bbDMCaption("Typ")]
         [bbDMMeasureValue("M")]
         public string TYP
@@ -253,7 +253,7 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// Příznak osádky. Podrobněji viz 7.7- OSADKA
         /// </summary>
-        [bbDBFieldValue(1, bbDBStringType.FixedLength, false)]
+        [bbDBFieldValue(1, bbDBStringType.CHAR, false)]
         [bbDMCaption("Osádka")]
         [bbDMMeasureValue("M")]
         public string OSADKA

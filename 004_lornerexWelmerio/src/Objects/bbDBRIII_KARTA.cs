@@ -10,7 +10,7 @@ namespace lornerex.Welmerio.Objects
     /// </summary>
     [bbDBTable("DBRIII_KARTA")]
     [bbDBExportFullMarked]
-    [bbDBIndex("UQ_DBRIII_KARTA_FIRMA_CISLO", bbDBIndexType.UNIQUE, "ID_DBRIII_FIRMA", "CISLOKARTY")]
+    [bbDBIndex("UQ_DBRIII_KARTA_FIRMA_CISLO", bbDBIndexType.uniqueIndex, "ID_DBRIII_FIRMA", "CISLOKARTY")]
     public class bbDBRIII_KARTA : bbTABLE_BASE
     {
         #region DB fields
@@ -19,16 +19,16 @@ namespace lornerex.Welmerio.Objects
         public Int64 ID_DBRIII_KARTA { get { return m_ID_DBRIII_KARTA; } set { m_ID_DBRIII_KARTA = value; } }
 
         private Int64 m_ID_DBRIII_FIRMA = 0;
-        [bbDBFieldReference("DBRIII_FIRMA", "", "ID_DBRIII_FIRMA", "FK_DBRIII_KARTA_FIRMA", bbDBSQLJoinType.INNER_JOIN)]
+        [bbDBFieldReference("DBRIII_FIRMA", "", "ID_DBRIII_FIRMA", "FK_DBRIII_KARTA_FIRMA", bbDBSQLJoinType.InnerJoin)]
         public Int64 ID_DBRIII_FIRMA { get { return m_ID_DBRIII_FIRMA; } set { m_ID_DBRIII_FIRMA = value; } }
 
         private string m_CISLOKARTY = "";
-        [bbDBFieldValue(32, true)]
+        [bbDBFieldValue(32, enableNull: true)]
         [bbDMCaption("Číslo karty")]
         public string CISLOKARTY { get { return m_CISLOKARTY; } set { m_CISLOKARTY = value; } }
 
         private string m_RIDIC = "";
-        [bbDBFieldValue(128, true)]
+        [bbDBFieldValue(128, enableNull: true)]
         [bbDMCaption("Řidič")]
         public string RIDIC { get { return m_RIDIC; } set { m_RIDIC = value; } }
 

@@ -18,11 +18,11 @@ namespace lornerex.Welmerio.Objects
         public Int64 ID_DBRIII_KARTA_DATA { get { return m_ID_DBRIII_KARTA_DATA; } set { m_ID_DBRIII_KARTA_DATA = value; } }
 
         private Int64 m_ID_DBRIII_FIRMA = 0;
-        [bbDBFieldReference("DBRIII_FIRMA", "", "ID_DBRIII_FIRMA", "FK_DBRIII_KARTA_DATA_FIRMA", bbDBSQLJoinType.INNER_JOIN)]
+        [bbDBFieldReference("DBRIII_FIRMA", "", "ID_DBRIII_FIRMA", "FK_DBRIII_KARTA_DATA_FIRMA", bbDBSQLJoinType.InnerJoin)]
         public Int64 ID_DBRIII_FIRMA { get { return m_ID_DBRIII_FIRMA; } set { m_ID_DBRIII_FIRMA = value; } }
 
         private Int64 m_ID_DBRIII_KARTA = 0;
-        [bbDBFieldReference("DBRIII_KARTA", "", "ID_DBRIII_KARTA", "FK_DBRIII_KARTA_DATA_KARTA", bbDBSQLJoinType.INNER_JOIN)]
+        [bbDBFieldReference("DBRIII_KARTA", "", "ID_DBRIII_KARTA", "FK_DBRIII_KARTA_DATA_KARTA", bbDBSQLJoinType.InnerJoin)]
         public Int64 ID_DBRIII_KARTA { get { return m_ID_DBRIII_KARTA; } set { m_ID_DBRIII_KARTA = value; } }
 
         /// <summary>
@@ -38,7 +38,7 @@ namespace lornerex.Welmerio.Objects
         public byte[] DATA { get { return m_DATA; } set { m_DATA = value; } }
 
         private string m_FILENAME = null;
-        [bbDBFieldValue(128, true)]
+        [bbDBFieldValue(128, enableNull: true)]
         public string FILENAME { get { return m_FILENAME; } set { m_FILENAME = value; } }
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace lornerex.Welmerio.Objects
     /// company both left at 0 collide on save.
     /// </summary>
     [bbDBTable("DBRIII_VOZIDLO")]
-    [bbDBIndex("UQ_DBRII_VOZIDLO_FIRMA_ID", bbDBIndexType.UNIQUE, "ID_DBRIII_FIRMA", "DBR_INDEX")]
+    [bbDBIndex("UQ_DBRII_VOZIDLO_FIRMA_ID", bbDBIndexType.uniqueIndex, "ID_DBRIII_FIRMA", "DBR_INDEX")]
     [bbDBExportFullMarked]
     public class bbDBRIII_VOZIDLO : bbTABLE_BASE
     {
@@ -18,7 +18,7 @@ namespace lornerex.Welmerio.Objects
         public Int64 ID_DBRIII_VOZIDLO { get { return m_ID_DBRIII_VOZIDLO; } set { m_ID_DBRIII_VOZIDLO = value; } }
 
         private Int64 m_ID_DBRIII_FIRMA = 0;
-        [bbDBFieldReference("DBRIII_FIRMA", "", "ID_DBRIII_FIRMA", "FK_DBRIII_VOZIDLO_FIRMA", bbDBSQLJoinType.INNER_JOIN)]
+        [bbDBFieldReference("DBRIII_FIRMA", "", "ID_DBRIII_FIRMA", "FK_DBRIII_VOZIDLO_FIRMA", bbDBSQLJoinType.InnerJoin)]
         public Int64 ID_DBRIII_FIRMA { get { return m_ID_DBRIII_FIRMA; } set { m_ID_DBRIII_FIRMA = value; } }
 
         /// <summary>
@@ -31,7 +31,7 @@ namespace lornerex.Welmerio.Objects
         public int DBR_INDEX { get { return m_DBR_INDEX; } set { m_DBR_INDEX = value; } }
 
         private string m_DBR_RZ = "";
-        [bbDBFieldValue(16, true)]
+        [bbDBFieldValue(16, enableNull: true)]
         [bbDMCaption("RZ")]
         public string DBR_RZ { get { return m_DBR_RZ; } set { m_DBR_RZ = value; } }
 
@@ -39,7 +39,7 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// VIN is capped at 20 characters, while RZ is capped at 16.
         /// </summary>
-        [bbDBFieldValue(20, true)]
+        [bbDBFieldValue(20, enableNull: true)]
         [bbDMCaption("VIN")]
         public string DBR_VIN { get { return m_DBR_VIN; } set { m_DBR_VIN = value; } }
 

@@ -18,14 +18,14 @@ namespace lornerex.Welmerio.Objects
         public Int64 ID_DBRIII_VOZIDLO_DATA { get { return m_ID_DBRIII_VOZIDLO_DATA; } set { m_ID_DBRIII_VOZIDLO_DATA = value; } }
 
         private Int64 m_ID_DBRIII_FIRMA = 0;
-        [bbDBFieldReference("DBRIII_FIRMA", "", "ID_DBRIII_FIRMA", "FK_DBRIII_VOZIDLO_DATA_FIRMA", bbDBSQLJoinType.INNER_JOIN)]
+        [bbDBFieldReference("DBRIII_FIRMA", "", "ID_DBRIII_FIRMA", "FK_DBRIII_VOZIDLO_DATA_FIRMA", bbDBSQLJoinType.InnerJoin)]
         public Int64 ID_DBRIII_FIRMA { get { return m_ID_DBRIII_FIRMA; } set { m_ID_DBRIII_FIRMA = value; } }
 
         /// <summary>
         /// Vehicle ID & Period describe unique data for a vehicle, both automaticaly read from the vehicle
         /// </summary>
         private Int64 m_ID_DBRIII_VOZIDLO = 0;
-        [bbDBFieldReference("DBRIII_VOZIDLO", "", "ID_DBRIII_VOZIDLO", "FK_DBRIII_VOZIDLO_DATA_VOZIDLO", bbDBSQLJoinType.INNER_JOIN)]
+        [bbDBFieldReference("DBRIII_VOZIDLO", "", "ID_DBRIII_VOZIDLO", "FK_DBRIII_VOZIDLO_DATA_VOZIDLO", bbDBSQLJoinType.InnerJoin)]
         public Int64 ID_DBRIII_VOZIDLO { get { return m_ID_DBRIII_VOZIDLO; } set { m_ID_DBRIII_VOZIDLO = value; } }
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace lornerex.Welmerio.Objects
         public byte[] DATA { get { return m_DATA; } set { m_DATA = value; } }
 
         private string m_FILENAME = null;
-        [bbDBFieldValue(128, true)]
+        [bbDBFieldValue(128, enableNull: true)]
         public string FILENAME { get { return m_FILENAME; } set { m_FILENAME = value; } }
 
         private string m_STR_FIRMA = null;

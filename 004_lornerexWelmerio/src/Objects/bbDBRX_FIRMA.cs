@@ -10,7 +10,7 @@ namespace lornerex.Welmerio.Objects
     /// </summary>
     [bbDBTable("DBRX_FIRMA")]
     [bbDBExportFullMarked]
-    [bbDBIndex("UQ_DBRX_FIRMA_CARD_SN", bbDBIndexType.UNIQUE, "CARD_SN")]
+    [bbDBIndex("UQ_DBRX_FIRMA_CARD_SN", bbDBIndexType.uniqueIndex, "CARD_SN")]
     public class bbDBRX_FIRMA : bbTABLE_BASE
     {
         private Int64 m_ID_DBRX_FIRMA = 0;
@@ -21,13 +21,13 @@ namespace lornerex.Welmerio.Objects
         /// NAME defaults to null here, not to a placeholder as in DBRIII_FIRMA.
         /// </summary>
         private string m_NAME = null;
-        [bbDBFieldValue(64, true)]
+        [bbDBFieldValue(64, enableNull: true)]
         [bbDMCaption("Firma")]
         [bbDMMeasureText("Tohle je hodne dlouhy nazev firmy")]
         public string NAME { get { return m_NAME; } set { m_NAME = value; } }
 
         private string m_CARD_SN = "";
-        [bbDBFieldValue(32, true)]
+        [bbDBFieldValue(32, enableNull: true)]
         [bbDMCaption("Sériové číslo karty")]
         [bbDMMeasureText("01234567890123456789")]
         public string CARD_SN { get { return m_CARD_SN; } set { m_CARD_SN = value; } }

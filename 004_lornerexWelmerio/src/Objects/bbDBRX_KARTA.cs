@@ -9,7 +9,7 @@ namespace lornerex.Welmerio.Objects
     /// </summary>
     [bbDBTable("DBRX_KARTA")]
     [bbDBExportFullMarked]
-    [bbDBIndex("UQ_DBRX_KARTA_FIRMA_CISLO", bbDBIndexType.Normal_Unique, "ID_DBRX_FIRMA", "CISLOKARTY")]
+    [bbDBIndex("UQ_DBRX_KARTA_FIRMA_CISLO", bbDBIndexType.uniqueIndex, "ID_DBRX_FIRMA", "CISLOKARTY")]
     
     public class bbDBRX_KARTA:bbTABLE_BASE
     {
@@ -25,14 +25,14 @@ namespace lornerex.Welmerio.Objects
             set { _ID_DBRX_KARTA = value; }
         }
 
-        [bbDBFieldReference("DBRX_FIRMA", "", "ID_DBRX_FIRMA", "FK_DBRX_KARTA_FIRMA", bbDBSQLJoinType.InnerJoin, false, bbDBCascadeDeleteMode.AddToObjectDelSchedulerWithDBValidation)]
+        [bbDBFieldReference("DBRX_FIRMA", "", "ID_DBRX_FIRMA", "FK_DBRX_KARTA_FIRMA", bbDBSQLJoinType.InnerJoin, false, bbDBCascadeDeleteMode.RemoveRecord)]
         public long ID_DBRX_FIRMA
         {
             get { return _ID_DBRX_FIRMA; }
             set { _ID_DBRX_FIRMA = value; }
         }
 
-        [bbDBFieldValue(32, bbDBStringType.Normal, true)]
+        [bbDBFieldValue(32, bbDBStringType.STRING, true)]
         [lornerex.App.Datamodel.bbDMCaption("Číslo karty")]
         public string CISLOKARTY
         {
@@ -40,7 +40,7 @@ namespace lornerex.Welmerio.Objects
             set { _CISLOKARTY = value; }
         }
 
-        [bbDBFieldValue(128, bbDBStringType.Normal, true)]
+        [bbDBFieldValue(128, bbDBStringType.STRING, true)]
         [lornerex.App.Datamodel.bbDMCaption("Řidič")]
         public string RIDIC
         {

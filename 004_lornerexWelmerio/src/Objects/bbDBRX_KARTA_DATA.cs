@@ -27,7 +27,7 @@ namespace lornerex.Welmerio.Objects
             set { _ID_DBRX_KARTA_DATA = value; }
         }
 
-        [bbDBFieldReference("DBRX_FIRMA", "", "ID_DBRX_FIRMA", "FK_DBRX_KARTA_DATA_FIRMA", bbDBSQLJoinType.InnerJoin, false, bbDBCascadeDeleteMode.AddToObjectDelSchedulerWithDBValidation)]
+        [bbDBFieldReference("DBRX_FIRMA", "", "ID_DBRX_FIRMA", "FK_DBRX_KARTA_DATA_FIRMA", bbDBSQLJoinType.InnerJoin, false, bbDBCascadeDeleteMode.RemoveRecord)]
         public long ID_DBRX_FIRMA
         {
             get { return _ID_DBRX_FIRMA; }
@@ -38,7 +38,7 @@ namespace lornerex.Welmerio.Objects
         /// Company and card are stored as separate references. This class does not check that the
         /// card belongs to the same company.
         /// </summary>
-        [bbDBFieldReference("DBRX_KARTA", "", "ID_DBRX_KARTA", "FK_DBRX_KARTA_DATA_KARTA", bbDBSQLJoinType.InnerJoin, false, bbDBCascadeDeleteMode.AddToObjectDelSchedulerWithDBValidation)]
+        [bbDBFieldReference("DBRX_KARTA", "", "ID_DBRX_KARTA", "FK_DBRX_KARTA_DATA_KARTA", bbDBSQLJoinType.InnerJoin, false, bbDBCascadeDeleteMode.RemoveRecord)]
         public long ID_DBRX_KARTA
         {
             get { return _ID_DBRX_KARTA; }
@@ -59,7 +59,7 @@ namespace lornerex.Welmerio.Objects
             set { _DATA = value; }
         }
 
-        [bbDBFieldValue(128, bbDBStringType.Normal, true)]
+        [bbDBFieldValue(128, bbDBStringType.STRING, true)]
         public string FILENAME
         {
             get { return _FILENAME; }

@@ -4,7 +4,7 @@ using lornerex.DBII;
 namespace lornerex.Welmerio.Objects
 {
     [bbDBTable("DBRX_VOZIDLO")]
-    [bbDBIndex("UQ_DBRX_VOZIDLO_FIRMA_ID", bbDBIndexType.Normal_Unique, "ID_DBRX_FIRMA", "DBR_ID")]
+    [bbDBIndex("UQ_DBRX_VOZIDLO_FIRMA_ID", bbDBIndexType.uniqueIndex, "ID_DBRX_FIRMA", "DBR_ID")]
     [bbDBExportFullMarked]
     
     public class bbDBRX_VOZIDLO:bbTABLE_BASE
@@ -39,7 +39,7 @@ namespace lornerex.Welmerio.Objects
             set { _ID_DBRX_VOZIDLO = value; }
         }
 
-        [bbDBFieldReference("DBRX_FIRMA", "", "ID_DBRX_FIRMA", "FK_DBRX_VOZIDLO_FIRMA", bbDBSQLJoinType.InnerJoin, false, bbDBCascadeDeleteMode.AddToObjectDelSchedulerWithDBValidation)]
+        [bbDBFieldReference("DBRX_FIRMA", "", "ID_DBRX_FIRMA", "FK_DBRX_VOZIDLO_FIRMA", bbDBSQLJoinType.InnerJoin, false, bbDBCascadeDeleteMode.RemoveRecord)]
         public long ID_DBRX_FIRMA
         {
             get { return _ID_DBRX_FIRMA; }
@@ -50,7 +50,7 @@ namespace lornerex.Welmerio.Objects
         /// At most 12 characters. Together with the company it forms the unique key, so renaming it
         /// can collide with another vehicle of the same company.
         /// </summary>
-        [bbDBFieldValue(12, bbDBStringType.Normal, true)]
+        [bbDBFieldValue(12, bbDBStringType.STRING, true)]
         [lornerex.App.Datamodel.bbDMCaption("ID")]
         [lornerex.App.Datamodel.bbDMMeasureText("0123456789")]
         public string DBR_ID
@@ -59,7 +59,7 @@ namespace lornerex.Welmerio.Objects
             set { _DBR_ID = value; }
         }
 
-        [bbDBFieldValue(12, bbDBStringType.Normal, true)]
+        [bbDBFieldValue(12, bbDBStringType.STRING, true)]
         [lornerex.App.Datamodel.bbDMCaption("PIN")]
         [lornerex.App.Datamodel.bbDMMeasureText("0123456789")]
         public string DBR_PIN
@@ -68,7 +68,7 @@ namespace lornerex.Welmerio.Objects
             set { _DBR_PIN = value; }
         }
 
-        [bbDBFieldValue(1, bbDBStringType.FixedASCII, true)]
+        [bbDBFieldValue(1, bbDBStringType.CHAR_ASCII, true)]
         [lornerex.App.Datamodel.bbDMCaption("IMS(0/1)")]
         [lornerex.App.Datamodel.bbDMMeasureText("01")]
         public string DBR_IMS
@@ -80,7 +80,7 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// Server, user and password each allow at most 64 characters.
         /// </summary>
-        [bbDBFieldValue(64, bbDBStringType.Normal, true)]
+        [bbDBFieldValue(64, bbDBStringType.STRING, true)]
         [lornerex.App.Datamodel.bbDMCaption("FTP Server")]
         public string DBR_FTP_SERVER
         {
@@ -88,7 +88,7 @@ namespace lornerex.Welmerio.Objects
             set { _DBR_FTP_SERVER = value; }
         }
 
-        [bbDBFieldValue(64, bbDBStringType.Normal, true)]
+        [bbDBFieldValue(64, bbDBStringType.STRING, true)]
         [lornerex.App.Datamodel.bbDMCaption("FTP User")]
         public string DBR_FTP_USER
         {
@@ -96,7 +96,7 @@ namespace lornerex.Welmerio.Objects
             set { _DBR_FTP_USER = value; }
         }
 
-        [bbDBFieldValue(64, bbDBStringType.Normal, true)]
+        [bbDBFieldValue(64, bbDBStringType.STRING, true)]
         [lornerex.App.Datamodel.bbDMCaption("FTP Password")]
         public string DBR_FTP_PASS
         {
@@ -104,7 +104,7 @@ namespace lornerex.Welmerio.Objects
             set { _DBR_FTP_PASS = value; }
         }
 
-        [bbDBFieldValue(16, bbDBStringType.Normal, true)]
+        [bbDBFieldValue(16, bbDBStringType.STRING, true)]
         [lornerex.App.Datamodel.bbDMCaption("RZ")]
         public string DBR_RZ
         {
@@ -112,7 +112,7 @@ namespace lornerex.Welmerio.Objects
             set { _DBR_RZ = value; }
         }
 
-        [bbDBFieldValue(20, bbDBStringType.Normal, true)]
+        [bbDBFieldValue(20, bbDBStringType.STRING, true)]
         [lornerex.App.Datamodel.bbDMCaption("VIN")]
         public string DBR_VIN
         {
@@ -120,7 +120,7 @@ namespace lornerex.Welmerio.Objects
             set { _DBR_VIN = value; }
         }
 
-        [bbDBFieldValue(8, bbDBStringType.Normal, true)]
+        [bbDBFieldValue(8, bbDBStringType.STRING, true)]
         public string DBR_CFGID
         {
             get { return _DBR_CFGID; }

@@ -26,7 +26,7 @@ namespace lornerex.Welmerio.Objects
             set { _ID_DBRX_VOZIDLO_DATA = value; }
         }
 
-        [bbDBFieldReference("DBRX_FIRMA", "", "ID_DBRX_FIRMA", "FK_DBRX_VOZIDLO_DATA_FIRMA", bbDBSQLJoinType.InnerJoin, false, bbDBCascadeDeleteMode.AddToObjectDelSchedulerWithDBValidation)]
+        [bbDBFieldReference("DBRX_FIRMA", "", "ID_DBRX_FIRMA", "FK_DBRX_VOZIDLO_DATA_FIRMA", bbDBSQLJoinType.InnerJoin, false, bbDBCascadeDeleteMode.RemoveRecord)]
         public long ID_DBRX_FIRMA
         {
             get { return _ID_DBRX_FIRMA; }
@@ -37,7 +37,7 @@ namespace lornerex.Welmerio.Objects
         /// The vehicle reference is independent of ID_DBRX_FIRMA. Nothing here checks that they
         /// agree.
         /// </summary>
-        [bbDBFieldReference("DBRX_VOZIDLO", "", "ID_DBRX_VOZIDLO", "FK_DBRX_VOZIDLO_DATA_VOZIDLO", bbDBSQLJoinType.InnerJoin, false, bbDBCascadeDeleteMode.AddToObjectDelSchedulerWithDBValidation)]
+        [bbDBFieldReference("DBRX_VOZIDLO", "", "ID_DBRX_VOZIDLO", "FK_DBRX_VOZIDLO_DATA_VOZIDLO", bbDBSQLJoinType.InnerJoin, false, bbDBCascadeDeleteMode.RemoveRecord)]
         public long ID_DBRX_VOZIDLO
         {
             get { return _ID_DBRX_VOZIDLO; }
@@ -58,7 +58,7 @@ namespace lornerex.Welmerio.Objects
             set { _DATA = value; }
         }
 
-        [bbDBFieldValue(128, bbDBStringType.Normal, true)]
+        [bbDBFieldValue(128, bbDBStringType.STRING, true)]
         public string FILENAME
         {
             get { return _FILENAME; }

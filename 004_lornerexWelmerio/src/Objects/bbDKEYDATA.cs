@@ -96,7 +96,7 @@ namespace lornerex.Welmerio.Objects
 		/// <summary>
 		/// ID for vehicle
 		/// </summary>
-		[bbDBFieldReference("VOZIDLA", "", "ID_VOZIDLA", "FK_DKEYDATA_VOZIDLA", bbDBSQLJoinType.Left, true, bbDBCascadeDeleteMode.None)]
+		[bbDBFieldReference("VOZIDLA", "", "ID_VOZIDLA", "FK_DKEYDATA_VOZIDLA", bbDBSQLJoinType.LeftJoin, true, bbDBCascadeDeleteMode.SetNull)]
 		[bbDMCaption("Vozidlo")]
 		[bbDMMeasureValue("0123456789012345")]
 		[bbDMReference(typeof(bbVOZIDLO), "ID_VOZIDLA")]
@@ -111,7 +111,7 @@ namespace lornerex.Welmerio.Objects
 		/// <summary>
 		/// ID for user
 		/// </summary>
-		[bbDBFieldReference("UZIVATEL", "", "ID_UZIVATEL", "FK_DKEYDATA_UZIVATEL", bbDBSQLJoinType.Left, true, bbDBCascadeDeleteMode.None)]
+		[bbDBFieldReference("UZIVATEL", "", "ID_UZIVATEL", "FK_DKEYDATA_UZIVATEL", bbDBSQLJoinType.LeftJoin, true, bbDBCascadeDeleteMode.SetNull)]
 		[Category("ID")]
 		public long ID_UZIVATEL
 		{
@@ -123,7 +123,7 @@ namespace lornerex.Welmerio.Objects
 		/// <summary>
 		/// ID for <see cref="bbKONTROLA"/>
 		/// </summary>
-		[bbDBFieldReference("KONTROLA", "", "ID_KONTROLA", "FK_DKEYDATA_KONTROLA", bbDBSQLJoinType.Left, true, bbDBCascadeDeleteMode.None)]
+		[bbDBFieldReference("KONTROLA", "", "ID_KONTROLA", "FK_DKEYDATA_KONTROLA", bbDBSQLJoinType.LeftJoin, true, bbDBCascadeDeleteMode.SetNull)]
 		[Category("ID")]
 		public long ID_KONTROLA
 		{
@@ -135,7 +135,7 @@ namespace lornerex.Welmerio.Objects
 		/// <summary>
 		/// ID for <see cref="bbKKARTY"/>
 		/// </summary>
-		[bbDBFieldReference("KKARTY", "", "ID_KKARTY", "FK_DKEYDATA_KKARTY", bbDBSQLJoinType.Left, true, bbDBCascadeDeleteMode.None)]
+		[bbDBFieldReference("KKARTY", "", "ID_KKARTY", "FK_DKEYDATA_KKARTY", bbDBSQLJoinType.LeftJoin, true, bbDBCascadeDeleteMode.SetNull)]
 		[Category("ID")]
 		public long ID_KKARTY
 		{
@@ -147,7 +147,7 @@ namespace lornerex.Welmerio.Objects
 		/// <summary>
 		/// ID for <see cref="bbRIDIC"/>
 		/// </summary>
-		[bbDBFieldReference("RIDICI", "", "ID_RIDICI", "FK_DKEYDATA_RIDICI", bbDBSQLJoinType.Left, true, bbDBCascadeDeleteMode.None)]
+		[bbDBFieldReference("RIDICI", "", "ID_RIDICI", "FK_DKEYDATA_RIDICI", bbDBSQLJoinType.LeftJoin, true, bbDBCascadeDeleteMode.SetNull)]
 		[bbDMCaption("Řidič")]
 		[bbDMMeasureValue("Josef Visarionovic Stalin ml.")]
 		[bbDMReference(typeof(bbRIDIC), "ID_RIDICI")]
@@ -165,7 +165,7 @@ namespace lornerex.Welmerio.Objects
 		[bbDMCaption("Firma")]
 		[bbDMReference(typeof(bbFIRMA), "ID_FIRMY")]
 		[bbDMMeasureValue("Tohle je velmi dlouhy nazev firmy")]
-		[bbDBFieldReference("FIRMY", "", "ID_FIRMY", "FK_DKEYDATA_FIRMY", bbDBSQLJoinType.Left, true, bbDBCascadeDeleteMode.Delete)]
+		[bbDBFieldReference("FIRMY", "", "ID_FIRMY", "FK_DKEYDATA_FIRMY", bbDBSQLJoinType.LeftJoin, true, bbDBCascadeDeleteMode.RemoveRecord)]
 		[Category("ID")]
 		public long ID_FIRMY
 		{
@@ -177,7 +177,7 @@ namespace lornerex.Welmerio.Objects
 		/// <summary>
 		/// ID for <see cref="bbWEBGROUP"/>
 		/// </summary>
-		[bbDBFieldReference("WEBGROUP", "", "ID_WEBGROUP", "FK_DKEYDATA_WEBGROUP", bbDBSQLJoinType.Left, false, bbDBCascadeDeleteMode.None)]
+		[bbDBFieldReference("WEBGROUP", "", "ID_WEBGROUP", "FK_DKEYDATA_WEBGROUP", bbDBSQLJoinType.LeftJoin, false, bbDBCascadeDeleteMode.SetNull)]
 		[Category("ID")]
 		[bbDMEnableNull(false)]
 		public long ID_WEBGROUP
@@ -206,7 +206,7 @@ namespace lornerex.Welmerio.Objects
 		/// <summary>
 		/// Data file name
 		/// </summary>
-		[bbDBFieldValue(128, bbDBStringType.WideVariableLength, true)]
+		[bbDBFieldValue(128, bbDBStringType.STRING, true)]
 		[bbDMCaption("Datový soubor")]
 		[bbDMMeasureValue("C_20110505_1823_a_Dvorsky_0000000000I3E0.DDD")]
 		[bbDMValueSizeAttibute(128)]
@@ -317,7 +317,7 @@ namespace lornerex.Welmerio.Objects
 		/// <summary>
 		/// Datafile type, see <see cref="TYP_STR_STAT"/>
 		/// </summary>
-		[bbDBFieldValue(1, bbDBStringType.FixedLength, false)]
+		[bbDBFieldValue(1, bbDBStringType.CHAR, false)]
 		[bbDMDKeyDataTypCombo]
 		[Category("Main")]
 		public string TYP
@@ -330,7 +330,7 @@ namespace lornerex.Welmerio.Objects
 		/// <summary>
 		/// Indicates if the data  (<see cref="bbDKEYDATA.FILEDATA"/>) is compressed
 		/// </summary>
-		[bbDBFieldValue(1, bbDBStringType.FixedLength, true)]
+		[bbDBFieldValue(1, bbDBStringType.CHAR, true)]
 		[Category("Main")]
 		public string PACKED
 		{
@@ -384,7 +384,7 @@ namespace lornerex.Welmerio.Objects
 		/// <summary>
 		/// State of check: not checked, check in progress or checked
 		/// </summary>
-		[bbDBFieldValue(1, bbDBStringType.FixedLength, true)]
+		[bbDBFieldValue(1, bbDBStringType.CHAR, true)]
 		[Category("Main")]
 		[bbDMCaption("Stav kontroly")]
 		[bbDMMeasureValue("Nekontrolovano")]
@@ -398,7 +398,7 @@ namespace lornerex.Welmerio.Objects
 		/// <summary>
 		/// Hash of binnary data
 		/// </summary>
-		[bbDBFieldValue(32, bbDBStringType.WideVariableLength, true)]
+		[bbDBFieldValue(32, bbDBStringType.STRING, true)]
 		[Category("Main")]
 		public string HASH
 		{
@@ -410,7 +410,7 @@ namespace lornerex.Welmerio.Objects
 		/// <summary>
 		/// Identifikátor datového souboru
 		/// </summary>
-		[bbDBFieldValue(20, bbDBStringType.Ansi, true)]
+		[bbDBFieldValue(20, bbDBStringType.STRING_ASCII, true)]
 		[Category("Main")]
 		public string DSID
 		{

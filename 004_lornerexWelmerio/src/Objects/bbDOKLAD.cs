@@ -47,7 +47,7 @@ namespace lornerex.Welmerio.Objects
 
 
 
-        [bbDBFieldReference("RIDICI", "", "ID_RIDICI", "FK_DOKLAD_RIDICI", bbDBSQLJoinType.Left, false, bbDBCascadeDeleteMode.None)]
+        [bbDBFieldReference("RIDICI", "", "ID_RIDICI", "FK_DOKLAD_RIDICI", bbDBSQLJoinType.LeftJoin, false, bbDBCascadeDeleteMode.SetNull)]
         [bbDMCaption("Řidič")]
         [bbDMMeasureValue("Josef Visarionovic Stalin ml.")]
         [bbDMReference(typeof(bbRIDIC), "ID_RIDICI")]
@@ -57,11 +57,11 @@ namespace lornerex.Welmerio.Objects
 
 
 
-        [bbDBFieldReference("KONTROLA", "", "ID_KONTROLA", "FK_DOKLAD_KONTROLA", bbDBSQLJoinType.Left, true, bbDBCascadeDeleteMode.None)]
+        [bbDBFieldReference("KONTROLA", "", "ID_KONTROLA", "FK_DOKLAD_KONTROLA", bbDBSQLJoinType.LeftJoin, true, bbDBCascadeDeleteMode.SetNull)]
         [System.ComponentModel.Category("ID")]
         public long ID_KONTROLA { get; set; }
 
-        [bbDBFieldReference("UZIVATEL", "", "ID_UZIVATEL", "FK_DOKLAD_UZIVATEL", bbDBSQLJoinType.Left, true, bbDBCascadeDeleteMode.None)]
+        [bbDBFieldReference("UZIVATEL", "", "ID_UZIVATEL", "FK_DOKLAD_UZIVATEL", bbDBSQLJoinType.LeftJoin, true, bbDBCascadeDeleteMode.SetNull)]
         [bbDMCaption("Uživatel")]
         [bbDMMeasureValue("Josef Visarionovic Stalin ml.")]
         [bbDMReference(typeof(bbUZIVATEL), "ID_UZIVATEL")]
@@ -69,13 +69,13 @@ namespace lornerex.Welmerio.Objects
         [System.ComponentModel.Category("ID")]
         public long ID_UZIVATEL { get; set; }
 
-        [bbDBFieldReference("WEBGROUP", "", "ID_WEBGROUP", "FK_DOKLAD_WEBGROUP", bbDBSQLJoinType.Left, false, bbDBCascadeDeleteMode.None)]
+        [bbDBFieldReference("WEBGROUP", "", "ID_WEBGROUP", "FK_DOKLAD_WEBGROUP", bbDBSQLJoinType.LeftJoin, false, bbDBCascadeDeleteMode.SetNull)]
         [System.ComponentModel.Category("ID")]
         public long ID_WEBGROUP { get; set; }
         /// <summary>
         /// Typ dokladu
         /// </summary>
-        [bbDBFieldValue(3, bbDBStringType.ANSI, false)]
+        [bbDBFieldValue(3, bbDBStringType.STRING_ASCII, false)]
         [bbDMCaption("Typ dokladu")]
         [bbDMMeasureValue("Jiná práce (nepodléhající normám EU)")]
         [bbDMDokladTypCombo]
@@ -87,7 +87,7 @@ namespace lornerex.Welmerio.Objects
             set { _TYP = value; }
         }
 
-        [bbDBFieldValue(32, bbDBStringType.Unicode, true)]
+        [bbDBFieldValue(32, bbDBStringType.STRING, true)]
         [bbDMCaption("Norma změněna na")]
         [bbDMMeasureValue("CZE 478/2000(čl. 13) XXX nepravidelna doprava")]
         [bbDMReference(typeof(bbNORMA), "Name")]
@@ -154,7 +154,7 @@ namespace lornerex.Welmerio.Objects
             set { _DAT_PODPISU = value; }
         }
 
-        [bbDBFieldValue(100, bbDBStringType.Unicode, true)]
+        [bbDBFieldValue(100, bbDBStringType.STRING, true)]
         [bbDMCaption("Místo vytvoření")]
         [bbDMMeasureValue("Tohle jsou pardubice, hlavni trida 123")]
         [bbDMValueSizeAttibute(100)]
@@ -165,7 +165,7 @@ namespace lornerex.Welmerio.Objects
             set { _MISTO_VYTVORENI = value; }
         }
 
-        [bbDBFieldValue(100, bbDBStringType.Unicode, true)]
+        [bbDBFieldValue(100, bbDBStringType.STRING, true)]
         [bbDMCaption("Místo podpisu")]
         [bbDMMeasureValue("Tohle jsou pardubice, hlavni trida 123")]
         [bbDMValueSizeAttibute(100)]
@@ -176,7 +176,7 @@ namespace lornerex.Welmerio.Objects
             set { _MISTO_PODPISU = value; }
         }
 
-        [bbDBFieldValue(256, bbDBStringType.Unicode, true)]
+        [bbDBFieldValue(256, bbDBStringType.STRING, true)]
         [bbDMCaption("Poznámka")]
         [bbDMMeasureValue("nejaka akorat dlouha uplne bezpredmetna poznamcicka u dokladu")]
         [bbDMValueSizeAttibute(256)]
@@ -413,7 +413,7 @@ namespace lornerex.Welmerio.Objects
             if (!bbPRAVA.PravoNaVsechnyRidice(info))
             {
                 // rozsiruje condition opet o RIDICI
-                sp.Joins.AddJoin(bbDBSQLJoinType.Inner, bbTAB.RIDICI, bbCS.c_null, bbFLD.ID_RIDICI, bbTAB.DOKLAD, bbFLD.ID_RIDICI);
+                sp.Joins.AddJoin(bbDBSQLJoinType.InnerJoin, bbTAB.RIDICI, bbCS.c_null, bbFLD.ID_RIDICI, bbTAB.DOKLAD, bbFLD.ID_RIDICI);
                 sp.Condition.AndEquals(bbTAB.RIDICI, bbFLD.ID_SKUPINA, info.Skupina.ID_SKUPINA);
 
             }

@@ -44,7 +44,7 @@ namespace lornerex.Welmerio.Objects
             set { _DOKUMENT = value; }
         }
 
-        [bbDBFieldValue(64, bbDBStringType.Unicode, true)]
+        [bbDBFieldValue(64, bbDBStringType.STRING, true)]
         [bbDMCaption("Jméno souboru")]
         [bbDMMeasureValue("JmenoSouboruNaDisku.pdf")]
         [bbDMValueSizeAttibute(64)]
@@ -55,7 +55,7 @@ namespace lornerex.Welmerio.Objects
             set { _FILENAME = value; }
         }
 
-        [bbDBFieldValue(64, bbDBStringType.Unicode, true)]
+        [bbDBFieldValue(64, bbDBStringType.STRING, true)]
         [bbDMCaption("Název dokumentu")]
         [bbDMMeasureValue("technicky prukaz vozidla")]
         [bbDMValueSizeAttibute(64)]
@@ -66,7 +66,7 @@ namespace lornerex.Welmerio.Objects
             set { _NAZEV = value; }
         }
 
-        [bbDBFieldValue(1024, bbDBStringType.Unicode, true)]
+        [bbDBFieldValue(1024, bbDBStringType.STRING, true)]
         [bbDMCaption("Poznámka")]
         [bbDMMeasureValue("poznamka k dokumentu, tezko rici, jak bude dlouha")]
         [bbDMValueSizeAttibute(1024)]
@@ -77,15 +77,15 @@ namespace lornerex.Welmerio.Objects
             set { _POZNAMKA = value; }
         }
 
-        [bbDBFieldReference("KONTROLA", "", "ID_KONTROLA", "FK_DOKUMENTY_KONTROLA", bbDBSQLJoinType.Left, true, bbDBCascadeDeleteMode.None)]
+        [bbDBFieldReference("KONTROLA", "", "ID_KONTROLA", "FK_DOKUMENTY_KONTROLA", bbDBSQLJoinType.LeftJoin, true, bbDBCascadeDeleteMode.SetNull)]
         [System.ComponentModel.Category("ID")]
         public long ID_KONTROLA { get; set; }
 
-        [bbDBFieldReference("KONTROLARIDICI", "", "ID_KONTROLARIDICI", "FK_DOKUMENTY_KONTROLARIDICI", bbDBSQLJoinType.Left, true, bbDBCascadeDeleteMode.None)]
+        [bbDBFieldReference("KONTROLARIDICI", "", "ID_KONTROLARIDICI", "FK_DOKUMENTY_KONTROLARIDICI", bbDBSQLJoinType.LeftJoin, true, bbDBCascadeDeleteMode.SetNull)]
         [System.ComponentModel.Category("ID")]
         public long ID_KONTROLARIDICI { get; set; }
 
-        [bbDBFieldReference("KONTROLAVOZIDLA", "", "ID_KONTROLAVOZIDLA", "FK_DOKUMENTY_KONTROLAVOZIDLA", bbDBSQLJoinType.Left, true, bbDBCascadeDeleteMode.None)]
+        [bbDBFieldReference("KONTROLAVOZIDLA", "", "ID_KONTROLAVOZIDLA", "FK_DOKUMENTY_KONTROLAVOZIDLA", bbDBSQLJoinType.LeftJoin, true, bbDBCascadeDeleteMode.SetNull)]
         [System.ComponentModel.Category("ID")]
         public long ID_KONTROLAVOZIDLA { get; set; }
 
@@ -94,7 +94,7 @@ namespace lornerex.Welmerio.Objects
         /// is what import duplicate detection compares.
         /// </summary>
         [System.ComponentModel.Category("Main")]
-        [bbDBFieldValue(40, bbDBStringType.Unicode, true)]
+        [bbDBFieldValue(40, bbDBStringType.STRING, true)]
         [bbDBFieldNoUpdate()]
         [bbDMValueSizeAttibute(40)]
         public string GUID

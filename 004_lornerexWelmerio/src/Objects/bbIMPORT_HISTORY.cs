@@ -12,7 +12,7 @@ namespace lornerex.Welmerio.Objects
     /// Obsahuje SHA-256 hash názvu souboru a příznak, zda import selhal.
     /// </summary>
     [bbDBTable(cz.IMPORT_HISTORY)]
-    [bbDBIndex(cz.UQ_IMPORT_HISTORY_FILE_HASH, bbDBIndexType.Unique, cz.FILE_HASH)]
+    [bbDBIndex(cz.UQ_IMPORT_HISTORY_FILE_HASH, bbDBIndexType.uniqueIndex, cz.FILE_HASH)]
     public class bbIMPORT_HISTORY : bbTABLE_BASE, IbbDBIIImportable
     {
         private long _ID;
@@ -29,7 +29,7 @@ namespace lornerex.Welmerio.Objects
         /// SHA-256 hash názvu souboru (64 hex znaků, lowercase)
         /// Slouží jako unikátní identifikátor importovaného souboru.
         /// </summary>
-        [bbDBFieldValue(64, bbDBStringType.Asciz)]
+        [bbDBFieldValue(64, bbDBStringType.STRING_ASCII)]
         public string FILE_HASH
         {
             get { return this._FILE_HASH; }

@@ -9,7 +9,7 @@ namespace lornerex.Welmerio.Objects
     /// end of the last whole import and the date of the last descriptor file.
     /// </summary>
     [bbDBTable(cz.IMPORT_INFO)]
-    [bbDBIndex(cz.UQ_IMPORT_INFO_GUID, bbDBIndexType.Unique, cz.IMPORT_GUID)]
+    [bbDBIndex(cz.UQ_IMPORT_INFO_GUID, bbDBIndexType.uniqueIndex, cz.IMPORT_GUID)]
     public class bbIMPORT_INFO : bbTABLE_BASE, IbbDBIIImportable
     {
         private long _ID;
@@ -25,7 +25,7 @@ namespace lornerex.Welmerio.Objects
         /// Unikátní identifikátor importního zdroje
         /// Musí zůstat nezměněn i když se uživatel přesune nebo změní název zdroje
         /// </summary>
-        [bbDBFieldValue(36, bbDBStringType.AscizTrimmed)]
+        [bbDBFieldValue(36, bbDBStringType.STRING_ASCII)]
         public string IMPORT_GUID
         {
             get;

@@ -38,19 +38,19 @@ namespace lornerex.Welmerio.Objects
                 get { return this._ID_KEYEVENTS; }
                 set { this._ID_KEYEVENTS = value; }
             }
-            [bbDBFieldReference(cz.VOZIDLA, cz.empty, cz.ID_VOZIDLA, cz.FK_KEYEVENT_VOZIDLA, bbDBSQLJoinType.Inner, true, bbDBCascadeDeleteMode.ParentDeletesChilds)]
+            [bbDBFieldReference(cz.VOZIDLA, cz.empty, cz.ID_VOZIDLA, cz.FK_KEYEVENT_VOZIDLA, bbDBSQLJoinType.InnerJoin, true, bbDBCascadeDeleteMode.RemoveRecord)]
             public long ID_VOZIDLA
             {
                 get;
                 set;
             }
-            [bbDBFieldReference(cz.DKEYDATA, cz.empty, cz.ID_DKEYDATA, cz.FK_KEYEVENT_DKEYDATA, bbDBSQLJoinType.Inner, true)]
+            [bbDBFieldReference(cz.DKEYDATA, cz.empty, cz.ID_DKEYDATA, cz.FK_KEYEVENT_DKEYDATA, bbDBSQLJoinType.InnerJoin, true)]
             public long ID_DKEYDATA
             {
                 get;
                 set;
             }
-            [bbDBFieldReference(cz.UZIVATEL, cz.empty, cz.ID_UZIVATEL, cz.FK_KEYEVENT_UZIVATEL, bbDBSQLJoinType.Inner, true)]
+            [bbDBFieldReference(cz.UZIVATEL, cz.empty, cz.ID_UZIVATEL, cz.FK_KEYEVENT_UZIVATEL, bbDBSQLJoinType.InnerJoin, true)]
             public long ID_UZIVATEL
             {
                 get;
@@ -66,25 +66,25 @@ namespace lornerex.Welmerio.Objects
             [bbDBFieldValue(true)]
             public DateTime CAS_DO { get; set; } = DateTime.MinValue;
 
-            [bbDBFieldReference(cz.RIDICI, cz.RIDICI_BEGIN, cz.ID_RIDICI, cz.FK_KEYEVENTS_RIDICI_BEG, bbDBSQLJoinType.Inner, true)]
+            [bbDBFieldReference(cz.RIDICI, cz.RIDICI_BEGIN, cz.ID_RIDICI, cz.FK_KEYEVENTS_RIDICI_BEG, bbDBSQLJoinType.InnerJoin, true)]
             public long ID_RIDIC_BEGIN
             {
                 get;
                 set;
             }
-            [bbDBFieldReference(cz.RIDICI, cz.RIDICI_END, cz.ID_RIDICI, cz.FK_KEYEVENTS_RIDICI_END, bbDBSQLJoinType.Inner, true)]
+            [bbDBFieldReference(cz.RIDICI, cz.RIDICI_END, cz.ID_RIDICI, cz.FK_KEYEVENTS_RIDICI_END, bbDBSQLJoinType.InnerJoin, true)]
             public long ID_RIDIC_END
             {
                 get;
                 set;
             }
-            [bbDBFieldReference(cz.RIDICI, cz.SPOLU_BEGIN, cz.ID_RIDICI, cz.FK_KEYEVENTS_RIDICI_SBEG, bbDBSQLJoinType.Inner, true)]
+            [bbDBFieldReference(cz.RIDICI, cz.SPOLU_BEGIN, cz.ID_RIDICI, cz.FK_KEYEVENTS_RIDICI_SBEG, bbDBSQLJoinType.InnerJoin, true)]
             public long ID_SPOLU_BEGIN
             {
                 get;
                 set;
             }
-            [bbDBFieldReference(cz.RIDICI, cz.SPOLU_END, cz.ID_RIDICI, cz.FK_KEYEVENTS_RIDICI_SEND, bbDBSQLJoinType.Inner, true)]
+            [bbDBFieldReference(cz.RIDICI, cz.SPOLU_END, cz.ID_RIDICI, cz.FK_KEYEVENTS_RIDICI_SEND, bbDBSQLJoinType.InnerJoin, true)]
             public long ID_SPOLU_END
             {
                 get;
@@ -94,14 +94,14 @@ namespace lornerex.Welmerio.Objects
             [bbDBFieldValue(true)]
             public int STEJNYCH { get; set; }
 
-            [bbDBFieldReference(cz.KONTROLA, cz.empty, cz.ID_KONTROLA, cz.FK_KEYEVENTS_KONTROLA, bbDBSQLJoinType.Inner, true)]
+            [bbDBFieldReference(cz.KONTROLA, cz.empty, cz.ID_KONTROLA, cz.FK_KEYEVENTS_KONTROLA, bbDBSQLJoinType.InnerJoin, true)]
             public long ID_KONTROLA
             {
                 get;
                 set;
             }
 
-            [bbDBFieldReference(cz.WEBGROUP, cz.empty, cz.ID_WEBGROUP, cz.FK_KEYEVENTS_WEBGROUP, bbDBSQLJoinType.Inner, true)]
+            [bbDBFieldReference(cz.WEBGROUP, cz.empty, cz.ID_WEBGROUP, cz.FK_KEYEVENTS_WEBGROUP, bbDBSQLJoinType.InnerJoin, true)]
             public long ID_WEBGROUP
             {
                 get;

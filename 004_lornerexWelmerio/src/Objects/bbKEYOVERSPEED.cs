@@ -39,38 +39,38 @@ namespace lornerex.Welmerio.Objects
                 set { this._ID_KEYOVERSPEEDS = value; }
             }
 
-            [bbDBFieldReference(cz.VOZIDLA, cz.empty, cz.ID_VOZIDLA, cz.FK_KEYOS_VOZIDLA, bbDBSQLJoinType.Inner, false)]
+            [bbDBFieldReference(cz.VOZIDLA, cz.empty, cz.ID_VOZIDLA, cz.FK_KEYOS_VOZIDLA, bbDBSQLJoinType.InnerJoin, false)]
             public long ID_VOZIDLA
             {
                 get;
                 set;
             }
-            [bbDBFieldReference(cz.DKEYDATA, cz.empty, cz.ID_DKEYDATA, cz.FK_KEYOS_DKEYDATA, bbDBSQLJoinType.Inner, true)]
+            [bbDBFieldReference(cz.DKEYDATA, cz.empty, cz.ID_DKEYDATA, cz.FK_KEYOS_DKEYDATA, bbDBSQLJoinType.InnerJoin, true)]
             public long ID_DKEYDATA
             {
                 get;
                 set;
             }
-            [bbDBFieldReference(cz.UZIVATEL, cz.empty, cz.ID_UZIVATEL, cz.FK_KEYOS_UZIVATEL, bbDBSQLJoinType.Inner, true)]
+            [bbDBFieldReference(cz.UZIVATEL, cz.empty, cz.ID_UZIVATEL, cz.FK_KEYOS_UZIVATEL, bbDBSQLJoinType.InnerJoin, true)]
             public long ID_UZIVATEL
             {
                 get;
                 set;
             }
-            [bbDBFieldReference(cz.RIDICI, cz.empty, cz.ID_RIDICI, cz.FK_KEYOS_RIDICI, bbDBSQLJoinType.Inner, true)]
+            [bbDBFieldReference(cz.RIDICI, cz.empty, cz.ID_RIDICI, cz.FK_KEYOS_RIDICI, bbDBSQLJoinType.InnerJoin, true)]
             public long ID_RIDICI
             {
                 get;
                 set;
             }
-            [bbDBFieldReference(cz.KONTROLA, cz.empty, cz.ID_KONTROLA, cz.FK_KEYOS_KONTROLA, bbDBSQLJoinType.Inner, true)]
+            [bbDBFieldReference(cz.KONTROLA, cz.empty, cz.ID_KONTROLA, cz.FK_KEYOS_KONTROLA, bbDBSQLJoinType.InnerJoin, true)]
             public long ID_KONTROLA
             {
                 get;
                 set;
             }
 
-            [bbDBFieldReference(cz.WEBGROUP, cz.empty, cz.ID_WEBGROUP, cz.FK_KEYOS_WEBGROUP, bbDBSQLJoinType.Inner, true)]
+            [bbDBFieldReference(cz.WEBGROUP, cz.empty, cz.ID_WEBGROUP, cz.FK_KEYOS_WEBGROUP, bbDBSQLJoinType.InnerJoin, true)]
             public long ID_WEBGROUP
             {
                 get;
@@ -84,7 +84,7 @@ namespace lornerex.Welmerio.Objects
             /// <summary>
             /// ZDROJ holds one character, and RemoveBySource compares against it exactly.
             /// </summary>
-            [bbDBFieldValue(1, bbDBStringType.AscizTrimmed, true)]
+            [bbDBFieldValue(1, bbDBStringType.STRING_ASCII, true)]
             public string ZDROJ { get; set; } = string.Empty;
 
             [bbDBFieldValue(true)]

@@ -85,7 +85,7 @@ namespace lornerex.Welmerio.Objects
     /// <summary>
     /// ID_AKCE - odkaz na tabulku AKCE
     /// </summary>
-    [bbDBFieldReference( "AKCE" , "" , "ID_AKCE" , "FK_KONTROLA_AKCE" , bbDBSQLJoinType.Inner , true , bbDBCascadeDeleteMode.None )]
+    [bbDBFieldReference( "AKCE" , "" , "ID_AKCE" , "FK_KONTROLA_AKCE" , bbDBSQLJoinType.InnerJoin , true , bbDBCascadeDeleteMode.SetNull )]
     public long ID_AKCE { get { return _ID_AKCE; } set { _ID_AKCE = value; } }
     private long _ID_AKCE = 0;
 
@@ -93,14 +93,14 @@ namespace lornerex.Welmerio.Objects
     /// ID_UZIVATEL - uzivatel, ktery kontrolu provedl
     /// </summary>
     [DC( "ID" ), bbDMCaption( "Kontrolu provedl" ), bbDMReference( typeof( bbUZIVATEL ), "ID_UZIVATEL" ), bbDMMeasureValue("Josef Visarionovic Stalin ml.")]
-    [bbDBFieldReference( "UZIVATEL" , "UZIVATEL_UZIVATEL" , "ID_UZIVATEL" , "FK_KONTROLA_UZIVATEL" , bbDBSQLJoinType.Inner , true , bbDBCascadeDeleteMode.None )]
+    [bbDBFieldReference( "UZIVATEL" , "UZIVATEL_UZIVATEL" , "ID_UZIVATEL" , "FK_KONTROLA_UZIVATEL" , bbDBSQLJoinType.InnerJoin , true , bbDBCascadeDeleteMode.SetNull )]
     public long ID_UZIVATEL { get { return _ID_UZIVATEL; } set { _ID_UZIVATEL = value; } }
     private long _ID_UZIVATEL = 0;
 
     /// <summary>
     /// ID_SPOLUPRACOVNIK - odkaz na tabulku UZIVATEL
     /// </summary>
-    [bbDBFieldReference( "UZIVATEL" , "UZIVATEL_SPOLUPRACOVNIK" , "ID_UZIVATEL" , "FK_KONTROLA_UZIVATEL_S" , bbDBSQLJoinType.Inner , true , bbDBCascadeDeleteMode.None )]
+    [bbDBFieldReference( "UZIVATEL" , "UZIVATEL_SPOLUPRACOVNIK" , "ID_UZIVATEL" , "FK_KONTROLA_UZIVATEL_S" , bbDBSQLJoinType.InnerJoin , true , bbDBCascadeDeleteMode.SetNull )]
     public long ID_SPOLUPRACOVNIK { get { return _ID_SPOLUPRACOVNIK; } set { _ID_SPOLUPRACOVNIK = value; } }
     private long _ID_SPOLUPRACOVNIK = 0;
 
@@ -108,7 +108,7 @@ namespace lornerex.Welmerio.Objects
     /// ID_RIDICI - odkaz na tabulku RIDICI
     /// </summary>
     [bbDMCaption( "Řidič" ), bbDMReference( typeof( bbRIDIC ), "ID_RIDICI_ACT" ), bbDMMeasureValue("Josef Visarionovic Stalin ml."), bbDMEnableNull( false )]
-    [bbDBFieldReference( "RIDICI" , "" , "ID_RIDICI" , "FK_KONTROLA_RIDICI" , bbDBSQLJoinType.Inner , true , bbDBCascadeDeleteMode.None )]
+    [bbDBFieldReference( "RIDICI" , "" , "ID_RIDICI" , "FK_KONTROLA_RIDICI" , bbDBSQLJoinType.InnerJoin , true , bbDBCascadeDeleteMode.SetNull )]
     public long ID_RIDICI { get { return _ID_RIDICI; } set { _ID_RIDICI = value; } }
     private long _ID_RIDICI = 0;
 
@@ -116,7 +116,7 @@ namespace lornerex.Welmerio.Objects
     /// ID_VOZIDLA - odkaz na tabulku VOZIDLA
     /// </summary>
     [DC( "ID" ), bbDMCaption( "Vozidlo" ), bbDMReference( typeof( bbVOZIDLO ), "ID_VOZIDLA" ), bbDMMeasureValue("SPZ11223344"), bbDMEnableNull( false )]
-    [bbDBFieldReference( "VOZIDLA" , "VOZIDLA_VOZIDLA" , "ID_VOZIDLA" , "FK_KONTROLA_VOZIDLA" , bbDBSQLJoinType.Inner , true , bbDBCascadeDeleteMode.None )]
+    [bbDBFieldReference( "VOZIDLA" , "VOZIDLA_VOZIDLA" , "ID_VOZIDLA" , "FK_KONTROLA_VOZIDLA" , bbDBSQLJoinType.InnerJoin , true , bbDBCascadeDeleteMode.SetNull )]
     public long ID_VOZIDLA { get { return _ID_VOZIDLA; } set { _ID_VOZIDLA = value; } }
     private long _ID_VOZIDLA = 0;
 
@@ -124,7 +124,7 @@ namespace lornerex.Welmerio.Objects
     /// ID_FIRMY - odkaz na tabulku FIRMY
     /// </summary>
     [DC( "ID" ), bbDMCaption( "Firma" ), bbDMReference( typeof( bbFIRMA ), "ID_FIRMY" ), bbDMEnableNull( false ), bbDMMeasureValue("Hubertova prvni dopravni s.r.o.")]
-    [bbDBFieldReference( "FIRMY" , "" , "ID_FIRMY" , "FK_KONTROLA_FIRMY" , bbDBSQLJoinType.Inner , true , bbDBCascadeDeleteMode.None )]
+    [bbDBFieldReference( "FIRMY" , "" , "ID_FIRMY" , "FK_KONTROLA_FIRMY" , bbDBSQLJoinType.InnerJoin , true , bbDBCascadeDeleteMode.SetNull )]
     public long ID_FIRMY { get { return _ID_FIRMY; } set { _ID_FIRMY = value; } }
     private long _ID_FIRMY = 0;
 
@@ -167,7 +167,7 @@ namespace lornerex.Welmerio.Objects
     /// ID_PRIVES - odkaz na tabulku VOZIDLA
     /// </summary>
     [DC( "ID" ), bbDMCaption( "Přívěs" ), bbDMReference( typeof( bbVOZIDLO ), "ID_VOZIDLA" ), bbDMMeasureValue("Přívěs")]
-    [bbDBFieldReference( "VOZIDLA" , "VOZIDLA_PRIVES" , "ID_VOZIDLA" , "FK_KONTROLA_VOZIDLA_P" , bbDBSQLJoinType.Inner , true , bbDBCascadeDeleteMode.None )]
+    [bbDBFieldReference( "VOZIDLA" , "VOZIDLA_PRIVES" , "ID_VOZIDLA" , "FK_KONTROLA_VOZIDLA_P" , bbDBSQLJoinType.InnerJoin , true , bbDBCascadeDeleteMode.SetNull )]
     public long ID_PRIVES { get { return _ID_PRIVES; } set { _ID_PRIVES = value; } }
     private long _ID_PRIVES = 0;
 
@@ -199,7 +199,7 @@ namespace lornerex.Welmerio.Objects
     /// Stát kontroly
     /// </summary>
     [DC( "Main" ), bbDMCaption( "Stát" ), bbDMReference( typeof( bbSTAT ), "KOD" ), bbDMMeasureValue("Afganska demokraticka republika")]
-    [bbDBFieldValue( 3 , bbDBStringType.Ansi3 , true )]
+    [bbDBFieldValue( 3 , bbDBStringType.CHAR_ASCII , true )]
     public string STAT { get { return _STAT; } set { _STAT = value;  } }
     private string _STAT = String.Empty;
 
@@ -207,7 +207,7 @@ namespace lornerex.Welmerio.Objects
     /// Typ kontroly
     /// </summary>
     [DC( "Main" ), bbDMCaption( "Typ kontroly" ), bbDMKontrolaTypCombo(), bbDMMeasureValue("Silnicni kontrola")]
-    [bbDBFieldValue( 1 , bbDBStringType.AnsiFixed , true )]
+    [bbDBFieldValue( 1 , bbDBStringType.CHAR_ASCII , true )]
     public string TYP { get { return _TYP; } set { _TYP = value;  } }
     private string _TYP = String.Empty;
 
@@ -215,7 +215,7 @@ namespace lornerex.Welmerio.Objects
     /// Stav kontroly
     /// </summary>
     [DC( "Main" ), bbDMCaption( "Stav" ), bbDMKontrolaStavCombo(), bbDMMeasureValue("Stav")]
-    [bbDBFieldValue( 1 , bbDBStringType.AnsiFixed , true )]
+    [bbDBFieldValue( 1 , bbDBStringType.CHAR_ASCII , true )]
     public string STAV { get { return _STAV; } set { _STAV = value;  } }
     private string _STAV = String.Empty;
 
@@ -223,7 +223,7 @@ namespace lornerex.Welmerio.Objects
     /// Poznamka. Text Black. Rozsirene info o kontrole.
     /// </summary>
     [DC( "Main" ),bbDMCaption( "Poznámka" ), bbDMValueSizeAttibute( 255 ), bbDMMeasureValue("Tohle je dlouha poznamka k ridici a to neni samo sebou jen tak.")]
-    [bbDBFieldValue( 255 , bbDBStringType.Ascii , true )]
+    [bbDBFieldValue( 255 , bbDBStringType.STRING_ASCII , true )]
     public string POZNAMKA { get { return _POZNAMKA; } set { _POZNAMKA = value;  } }
     private string _POZNAMKA = String.Empty;
 
@@ -231,7 +231,7 @@ namespace lornerex.Welmerio.Objects
     /// Cislo jednaci
     /// </summary>
     [DC( "Main" ), bbDMCaption( "Číslo jednací" ), bbDMValueSizeAttibute( 64 ), bbDMMeasureValue("KRPU-12345-15/CJ-2010/1234")]
-    [bbDBFieldValue( 64 , bbDBStringType.Ascii , true )]
+    [bbDBFieldValue( 64 , bbDBStringType.STRING_ASCII , true )]
     public string CJ { get { return _CJ; } set { _CJ = value;  } }
     private string _CJ = String.Empty;
 
@@ -248,7 +248,7 @@ namespace lornerex.Welmerio.Objects
     /// ID_WEBGROUP - odkaz na tabulku WEBGROUP.
     /// </summary>
     [DC( "ID" )]
-    [bbDBFieldReference( "WEBGROUP" , "" , "ID_WEBGROUP" , "FK_KONTROLA_WEBGROUP" , bbDBSQLJoinType.Inner , false , bbDBCascadeDeleteMode.None )]
+    [bbDBFieldReference( "WEBGROUP" , "" , "ID_WEBGROUP" , "FK_KONTROLA_WEBGROUP" , bbDBSQLJoinType.InnerJoin , false , bbDBCascadeDeleteMode.SetNull )]
     public long ID_WEBGROUP { get { return _ID_WEBGROUP; } set { _ID_WEBGROUP = value;  } }
     private long _ID_WEBGROUP = 0;
 
@@ -291,7 +291,7 @@ namespace lornerex.Welmerio.Objects
     /// Přeprava osob
     /// </summary>
     [DC( "DB" ), bbDMCaption( "Přeprava osob" )]
-    [bbDBFieldValue( 1 , bbDBStringType.Ansi , true )]
+    [bbDBFieldValue( 1 , bbDBStringType.STRING_ASCII , true )]
     public string FIR_OSOBY { get { return _FIR_OSOBY; } set { _FIR_OSOBY = value;  } }
     private string _FIR_OSOBY = String.Empty;
 
@@ -299,7 +299,7 @@ namespace lornerex.Welmerio.Objects
     /// Přeprava zboží
     /// </summary>
     [DC( "DB" ), bbDMCaption( "Přeprava zboží" )]
-    [bbDBFieldValue( 1 , bbDBStringType.Ansi , true )]
+    [bbDBFieldValue( 1 , bbDBStringType.STRING_ASCII , true )]
     public string FIR_ZBOZI { get { return _FIR_ZBOZI; } set { _FIR_ZBOZI = value;  } }
     private string _FIR_ZBOZI = String.Empty;
 
@@ -307,7 +307,7 @@ namespace lornerex.Welmerio.Objects
     /// Pro vlastní potřebu
     /// </summary>
     [DC( "DB" ), bbDMCaption( "Pro vlastní potřebu" )]
-    [bbDBFieldValue( 1 , bbDBStringType.Ansi , true )]
+    [bbDBFieldValue( 1 , bbDBStringType.STRING_ASCII , true )]
     public string FIR_VLASTNI { get { return _FIR_VLASTNI; } set { _FIR_VLASTNI = value;  } }
     private string _FIR_VLASTNI = String.Empty;
 
@@ -315,7 +315,7 @@ namespace lornerex.Welmerio.Objects
     /// Pro cizí potřebu
     /// </summary>
     [DC( "DB" ), bbDMCaption( "Pro cizí potřebu" )]
-    [bbDBFieldValue( 1 , bbDBStringType.Ansi , true )]
+    [bbDBFieldValue( 1 , bbDBStringType.STRING_ASCII , true )]
     public string FIR_CIZI { get { return _FIR_CIZI; } set { _FIR_CIZI = value;  } }
     private string _FIR_CIZI = String.Empty;
 
@@ -323,7 +323,7 @@ namespace lornerex.Welmerio.Objects
     /// Vnitrostátní 
     /// </summary>
     [DC( "DB" ), bbDMCaption( "Vnitrostátní" )]
-    [bbDBFieldValue( 1 , bbDBStringType.Ansi , true )]
+    [bbDBFieldValue( 1 , bbDBStringType.STRING_ASCII , true )]
     public string FIR_VNITROSTATNI { get { return _FIR_VNITROSTATNI; } set { _FIR_VNITROSTATNI = value;  } }
     private string _FIR_VNITROSTATNI = String.Empty;
 
@@ -331,7 +331,7 @@ namespace lornerex.Welmerio.Objects
     /// Mezinárodní
     /// </summary>
     [DC( "Main" ), bbDMCaption( "Mezinárodní" )]
-    [bbDBFieldValue( 1 , bbDBStringType.Ansi , true )]
+    [bbDBFieldValue( 1 , bbDBStringType.STRING_ASCII , true )]
     public string FIR_MEZINARODNI { get { return _FIR_MEZINARODNI; } set { _FIR_MEZINARODNI = value;  } }
     private string _FIR_MEZINARODNI = String.Empty;
 
@@ -342,7 +342,7 @@ namespace lornerex.Welmerio.Objects
     /// T - treti zeme
     /// </summary>
     [DC( "Main" ), bbDMCaption( "Země kontroly" ), bbKontrolaFirZemeCombo(), bbDMMeasureValue("Afganska demokraticka republika")]
-    [bbDBFieldValue( 1 , bbDBStringType.Ansi , true )]
+    [bbDBFieldValue( 1 , bbDBStringType.STRING_ASCII , true )]
     public string FIR_ZEME { get { return _FIR_ZEME; } set { _FIR_ZEME = value;  } }
     /// <summary>
     /// New inspections default to cz.D, which FIR_ZEME_STR_STAT shows as the country of the
@@ -437,7 +437,7 @@ namespace lornerex.Welmerio.Objects
     /// Typ silnice
     /// </summary>
     [DC( "Main" ), bbDMCaption( "Typ silnice" ), bbDMMeasureValue("Dálnice/rychlostní silnice"), bbKontrolaTypSilniceCombo()]
-    [bbDBFieldValue( 1 , bbDBStringType.Ansi , true )]
+    [bbDBFieldValue( 1 , bbDBStringType.STRING_ASCII , true )]
     public string TYP_SILNICE { get { return _TYP_SILNICE; } set { _TYP_SILNICE = value;  } }
     private string _TYP_SILNICE = cz.EMPTY;
 
@@ -445,7 +445,7 @@ namespace lornerex.Welmerio.Objects
     /// Misto_kontroly
     /// </summary>
     [DC( "Main" ), bbDMCaption( "Místo kontroly" ), bbDMValueSizeAttibute(128), bbDMMeasureValue("Nová Ves u Nového Města nad Metují")]
-    [bbDBFieldValue( 128 , bbDBStringType.Ascii , true )]
+    [bbDBFieldValue( 128 , bbDBStringType.STRING_ASCII , true )]
     public string MISTO_KONTROLY { get { return _MISTO_KONTROLY; } set { _MISTO_KONTROLY = value;  } }
     private string _MISTO_KONTROLY = cz.EMPTY;
 
@@ -453,7 +453,7 @@ namespace lornerex.Welmerio.Objects
     /// Čistý štít: 
     /// </summary>
     [DC( "Main" ), bbDMCaption( "Čistý štít" )]
-    [bbDBFieldValue( 1 , bbDBStringType.Ansi , true )]
+    [bbDBFieldValue( 1 , bbDBStringType.STRING_ASCII , true )]
     public string CISTY_STIT { get { return _CISTY_STIT; } set { _CISTY_STIT = value;  } }
     private string _CISTY_STIT = cz.NE;
 
@@ -461,7 +461,7 @@ namespace lornerex.Welmerio.Objects
     /// Měna: 
     /// </summary>
     [DC( "Main" ), bbDMCaption( "Měna" ), bbDMMeasureValue("USD"), bbDMValueSizeAttibute(3), bbDM_MENA_COMBO()]
-    [bbDBFieldValue( 3 , bbDBStringType.Ansi3 , true )]
+    [bbDBFieldValue( 3 , bbDBStringType.CHAR_ASCII , true )]
     public string MENA { get { return _MENA; } set { _MENA = value;  } }
     private string _MENA = cz.KC;
     
@@ -469,7 +469,7 @@ namespace lornerex.Welmerio.Objects
     /// Název firmy:
     /// </summary>
     [DC( "Firma" ), bbDMCaption( "Název Firmy" ), bbDMValueSizeAttibute( 128 ), bbDMMeasureValue("Transport firma s.r.o."), bbDMEnableNull( false )]
-    [bbDBFieldValue( 128 , bbDBStringType.Ascii , true )]
+    [bbDBFieldValue( 128 , bbDBStringType.STRING_ASCII , true )]
     public string FRM_NAZEV { get { return _FRM_NAZEV; } set { _FRM_NAZEV = value;  } }
     private string _FRM_NAZEV = String.Empty;
 
@@ -477,7 +477,7 @@ namespace lornerex.Welmerio.Objects
     /// Ič:
     /// </summary>
     [DC( "Firma" ), bbDMCaption( "IČ" ), bbDMValueSizeAttibute( 40 ), bbDMMeasureValue("{514F5C24-994F-4677-8EF9-C95327AC77D9}"), bbDMEnableNull( false )]
-    [bbDBFieldValue( 40 , bbDBStringType.Ascii , true )]
+    [bbDBFieldValue( 40 , bbDBStringType.STRING_ASCII , true )]
     public string FRM_ICO { get { return _FRM_ICO; } set { _FRM_ICO = value;  } }
     private string _FRM_ICO = String.Empty;
 
@@ -485,7 +485,7 @@ namespace lornerex.Welmerio.Objects
     /// Eurolicence firmy:
     /// </summary>
     [DC( "Main" ), bbDMCaption( "Eurolicence" ), bbDMValueSizeAttibute( 32 ), bbDMMeasureValue("01234567890123456789")]
-    [bbDBFieldValue( 32 , bbDBStringType.Ascii , true )]
+    [bbDBFieldValue( 32 , bbDBStringType.STRING_ASCII , true )]
     public string FRM_EUROLICENCE { get { return _FRM_EUROLICENCE; } set { _FRM_EUROLICENCE = value;  } }
     private string _FRM_EUROLICENCE = String.Empty;
 
@@ -493,7 +493,7 @@ namespace lornerex.Welmerio.Objects
     /// Dic firmy:
     /// </summary>
     [DC( "Firma" ), bbDMCaption( "DIČ" ), bbDMValueSizeAttibute( 20 ), bbDMMeasureValue("123 456 789 - 123")]
-    [bbDBFieldValue( 20 , bbDBStringType.Ascii , true )]
+    [bbDBFieldValue( 20 , bbDBStringType.STRING_ASCII , true )]
     public string FRM_DIC { get { return _FRM_DIC; } set { _FRM_DIC = value;  } }
     private string _FRM_DIC = String.Empty;
 
@@ -501,7 +501,7 @@ namespace lornerex.Welmerio.Objects
     /// Ulice a cislo popisne firmy:
     /// </summary>
     [DC( "Firma" ), bbDMCaption( "Ulice" ), bbDMValueSizeAttibute( 50 ), bbDMMeasureValue("Kostomlaty pod milesovkou")]
-    [bbDBFieldValue( 50 , bbDBStringType.Ascii , true )]
+    [bbDBFieldValue( 50 , bbDBStringType.STRING_ASCII , true )]
     public string FRM_ULICE { get { return _FRM_ULICE; } set { _FRM_ULICE = value;  } }
     private string _FRM_ULICE = String.Empty;
 
@@ -509,7 +509,7 @@ namespace lornerex.Welmerio.Objects
     /// Mesto firmy:
     /// </summary>
     [DC( "Firma" ), bbDMCaption( "Město" ), bbDMValueSizeAttibute( 50 ), bbDMMeasureValue("Kostomlaty pod milesovkou")]
-    [bbDBFieldValue( 50 , bbDBStringType.Ascii , true )]
+    [bbDBFieldValue( 50 , bbDBStringType.STRING_ASCII , true )]
     public string FRM_MESTO { get { return _FRM_MESTO; } set { _FRM_MESTO = value;  } }
     private string _FRM_MESTO = String.Empty;
 
@@ -517,7 +517,7 @@ namespace lornerex.Welmerio.Objects
     /// Psc:
     /// </summary>
     [DC( "Firma" ), bbDMCaption( "PSČ" ), bbDMValueSizeAttibute( 6 ), bbDMMeasureValue("99999")]
-    [bbDBFieldValue( 6 , bbDBStringType.Ascii , true )]
+    [bbDBFieldValue( 6 , bbDBStringType.STRING_ASCII , true )]
     public string FRM_PSC { get { return _FRM_PSC; } set { _FRM_PSC = value;  } }
     private string _FRM_PSC = String.Empty;
 
@@ -533,7 +533,7 @@ namespace lornerex.Welmerio.Objects
     /// STAT:
     /// </summary>
     [DC( "Firma" ), bbDMCaption( "Stát" ), bbDMValueSizeAttibute( 3 ), bbDMReference( typeof( bbSTAT ), "KOD" ), bbDMMeasureValue("Nemecka spolkova republika")]
-    [bbDBFieldValue( 3 , bbDBStringType.AnsiFixed , true )]
+    [bbDBFieldValue( 3 , bbDBStringType.CHAR_ASCII , true )]
     public string FRM_STAT { get { return _FRM_STAT; } set { _FRM_STAT = value;  } }
     private string _FRM_STAT = String.Empty;
 
@@ -541,7 +541,7 @@ namespace lornerex.Welmerio.Objects
     /// Kontakt
     /// </summary>
     [DC( "Firma" ), bbDMCaption( "Kontakt" ), bbDMValueSizeAttibute( 100 ), bbDMMeasureValue("ing.Josef Visarionovic Stalin ml. na hlavní vrátnici, tel. 123 456 789")]
-    [bbDBFieldValue( 100 , bbDBStringType.Ascii , true )]
+    [bbDBFieldValue( 100 , bbDBStringType.STRING_ASCII , true )]
     public string FRM_KONTAKT { get { return _FRM_KONTAKT; } set { _FRM_KONTAKT = value;  } }
     private string _FRM_KONTAKT = String.Empty;
 
@@ -549,11 +549,11 @@ namespace lornerex.Welmerio.Objects
     /// Info o kontrole
     /// </summary>
     [DC( "Main" ), bbDMCaption("Informace o kontrole" ), bbDMMeasureValue("ing.Josef Visarionovic Stalin ml. tel. 123 456 789"), bbDMValueSizeAttibute( 256 )]
-    [bbDBFieldValue( 256 , bbDBStringType.Ascii , true )]
+    [bbDBFieldValue( 256 , bbDBStringType.STRING_ASCII , true )]
     public string INFO { get { return _INFO; } set { _INFO = value;  } }
     private string _INFO = String.Empty;
     [DC( "Main" )]
-    [bbDBFieldValue( 1 , bbDBStringType.AnsiFixed , true )]
+    [bbDBFieldValue( 1 , bbDBStringType.CHAR_ASCII , true )]
     public string PACKED { get { return _PACKED; } set { _PACKED = value;  } }
     private string _PACKED = cz.NE;
 

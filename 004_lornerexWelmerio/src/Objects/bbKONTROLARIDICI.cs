@@ -41,7 +41,7 @@ namespace lornerex.Welmerio.Objects
 
 		// Identifikace řidiče
 		private Int64 _ID_RIDICI = new Int64();
-		[bbDBFieldReferenceAttribute("RIDICI", "", "ID_RIDICI", "FK_KRIDICI_RIDICI", DBII.bbDBSQLJoinType.LeftOuter, false, bbDBCascadeDeleteMode.None)]
+		[bbDBFieldReferenceAttribute("RIDICI", "", "ID_RIDICI", "FK_KRIDICI_RIDICI", DBII.bbDBSQLJoinType.LeftJoin, false, bbDBCascadeDeleteMode.SetNull)]
 		public Int64 ID_RIDICI
 		{
 			get { return _ID_RIDICI; }
@@ -50,7 +50,7 @@ namespace lornerex.Welmerio.Objects
 
 		// ID kontroly
 		private Int64 _ID_KONTROLA = new Int64();
-		[bbDBFieldReferenceAttribute("KONTROLA", "", "ID_KONTROLA", "FK_KRIDICI_KONTROLA", DBII.bbDBSQLJoinType.LeftOuter, false, bbDBCascadeDeleteMode.None)]
+		[bbDBFieldReferenceAttribute("KONTROLA", "", "ID_KONTROLA", "FK_KRIDICI_KONTROLA", DBII.bbDBSQLJoinType.LeftJoin, false, bbDBCascadeDeleteMode.SetNull)]
 		public Int64 ID_KONTROLA
 		{
 			get { return _ID_KONTROLA; }
@@ -59,7 +59,7 @@ namespace lornerex.Welmerio.Objects
 
 		// OID spolujezdce
 		private Int64 _ID_KSPOLUJEZDEC = new Int64();
-		[bbDBFieldReferenceAttribute("KONTROLARIDICI", "KSPOLUJEZDEC", "ID_KONTROLARIDICI", "FK_KRIDICI_S_KRIDICI", DBII.bbDBSQLJoinType.LeftOuter, true, bbDBCascadeDeleteMode.SetNull)]
+		[bbDBFieldReferenceAttribute("KONTROLARIDICI", "KSPOLUJEZDEC", "ID_KONTROLARIDICI", "FK_KRIDICI_S_KRIDICI", DBII.bbDBSQLJoinType.LeftJoin, true, bbDBCascadeDeleteMode.SetNull)]
 		public Int64 ID_KSPOLUJEZDEC
 		{
 			get { return _ID_KSPOLUJEZDEC; }
@@ -68,7 +68,7 @@ namespace lornerex.Welmerio.Objects
 
 		// OID
 		private Int64 _ID_KVOZIDLO = new Int64();
-		[bbDBFieldReferenceAttribute("KONTROLAVOZIDLA", "KVOZIDLO", "ID_KONTROLAVOZIDLA", "FK_KRIDICI_KVOZIDLA", DBII.bbDBSQLJoinType.LeftOuter, true, bbDBCascadeDeleteMode.SetNull)]
+		[bbDBFieldReferenceAttribute("KONTROLAVOZIDLA", "KVOZIDLO", "ID_KONTROLAVOZIDLA", "FK_KRIDICI_KVOZIDLA", DBII.bbDBSQLJoinType.LeftJoin, true, bbDBCascadeDeleteMode.SetNull)]
 		public Int64 ID_KVOZIDLO
 		{
 			get { return _ID_KVOZIDLO; }
@@ -77,7 +77,7 @@ namespace lornerex.Welmerio.Objects
 
 		// OID
 		private Int64 _ID_KPRIVES = new Int64();		
-		[bbDBFieldReferenceAttribute("KONTROLAVOZIDLA", "KPRIVES", "ID_KONTROLAVOZIDLA", "FK_KRIDICI_KVOZIDLA_P", DBII.bbDBSQLJoinType.LeftOuter, true, bbDBCascadeDeleteMode.SetNull)]
+		[bbDBFieldReferenceAttribute("KONTROLAVOZIDLA", "KPRIVES", "ID_KONTROLAVOZIDLA", "FK_KRIDICI_KVOZIDLA_P", DBII.bbDBSQLJoinType.LeftJoin, true, bbDBCascadeDeleteMode.SetNull)]
 		public Int64 ID_KPRIVES
 		{
 			get { return _ID_KPRIVES; }
@@ -160,7 +160,7 @@ namespace lornerex.Welmerio.Objects
 
 		// Zda se má pro tuto kontrolu ohraniči data jen na tento interval
 		private string _TRIM_CONTROL_DATA = bbTRIM_CONTROL_DATAS.PRESNE;
-		[bbDBFieldValue(1, DBII.bbDBStringType.Ansi, true)]
+		[bbDBFieldValue(1, DBII.bbDBStringType.STRING_ASCII, true)]
 		[Category("Main")]
 		public string TRIM_CONTROL_DATA
 		{
@@ -214,7 +214,7 @@ namespace lornerex.Welmerio.Objects
 
 		// Číslo karty
 		private string _CISLOKARTY = "";
-		[bbDBFieldValue(32, DBII.bbDBStringType.Unicode, true)]
+		[bbDBFieldValue(32, DBII.bbDBStringType.STRING, true)]
 		[bbDMCaption("Číslo karty(celé)")]
 		[bbDMMeasureValue("1234567890123456")]
 		[bbDMValueSizeAttibute(32)]
@@ -227,7 +227,7 @@ namespace lornerex.Welmerio.Objects
 
 		// Příjmení fyzické osoby - dokument
 		private string _PRIJMENI = "";
-		[bbDBFieldValue(35, DBII.bbDBStringType.Unicode, true)]
+		[bbDBFieldValue(35, DBII.bbDBStringType.STRING, true)]
 		[bbDMCaption("Příjmení")]
 		[bbDMMeasureValue("Hodnedlouheprijmeni")]
 		[bbDMValueSizeAttibute(35)]
@@ -241,7 +241,7 @@ namespace lornerex.Welmerio.Objects
 
 		// Jméno fyzické osoby - dokument
 		private string _JMENO = "";
-		[bbDBFieldValue(35, DBII.bbDBStringType.Unicode, true)]
+		[bbDBFieldValue(35, DBII.bbDBStringType.STRING, true)]
 		[bbDMCaption("Jméno")]
 		[bbDMMeasureValue("Dlouhejmeno")]
 		[bbDMValueSizeAttibute(35)]
@@ -254,7 +254,7 @@ namespace lornerex.Welmerio.Objects
 
 		// Přípis před jménem titul
 		private string _PRIPIS = "";
-		[bbDBFieldValue(10, DBII.bbDBStringType.Unicode, true)]
+		[bbDBFieldValue(10, DBII.bbDBStringType.STRING, true)]
 		[bbDMCaption("Přípis(ml.,st.)")]
 		[bbDMMeasureValue("senior")]
 		[bbDMValueSizeAttibute(10)]
@@ -283,7 +283,7 @@ namespace lornerex.Welmerio.Objects
 
 		// PSČ ulice - dokument
 		private string _PSC = "";
-		[bbDBFieldValue(6, DBII.bbDBStringType.Unicode, true)]
+		[bbDBFieldValue(6, DBII.bbDBStringType.STRING, true)]
 		[bbDMCaption("PSČ")]
 		[bbDMMeasureValue("530 09")]
 		[bbDMValueSizeAttibute(6)]
@@ -296,7 +296,7 @@ namespace lornerex.Welmerio.Objects
 
 		// Město ulice - dokument
 		private string _MESTO = "";
-		[bbDBFieldValue(50, DBII.bbDBStringType.Unicode, true)]
+		[bbDBFieldValue(50, DBII.bbDBStringType.STRING, true)]
 		[bbDMCaption("Město")]
 		[bbDMMeasureValue("Kostomlaty pod Milesovkou")]
 		[bbDMValueSizeAttibute(50)]
@@ -309,7 +309,7 @@ namespace lornerex.Welmerio.Objects
 
 		// Ulice fyzické osoby - dokument
 		private string _ULICE = "";
-		[bbDBFieldValue(50, DBII.bbDBStringType.Unicode, true)]
+		[bbDBFieldValue(50, DBII.bbDBStringType.STRING, true)]
 		[bbDMCaption("Ulice")]
 		[bbDMMeasureValue("Pod parou a pesinou 239")]
 		[bbDMValueSizeAttibute(50)]
@@ -322,7 +322,7 @@ namespace lornerex.Welmerio.Objects
 
 		// Stát fyzické osoby - dokument
 		private string _STAT = "";
-		[bbDBFieldValue(3, DBII.bbDBStringType.Ansi, true)]
+		[bbDBFieldValue(3, DBII.bbDBStringType.STRING_ASCII, true)]
 		[bbDMCaption("Stát")]
 		[bbDMMeasureValue("Afganska demokraticka republika")]
 		[bbDMReference(typeof(bbSTAT), "KOD")]
@@ -335,7 +335,7 @@ namespace lornerex.Welmerio.Objects
 
 		// Číslo pasu
 		private string _CISLOPASU = "";
-		[bbDBFieldValue(48, DBII.bbDBStringType.Unicode, true)]
+		[bbDBFieldValue(48, DBII.bbDBStringType.STRING, true)]
 		[bbDMCaption("Číslo pasu")]
 		[bbDMMeasureValue("1234567890123456789")]
 		[bbDMValueSizeAttibute(48)]
@@ -348,7 +348,7 @@ namespace lornerex.Welmerio.Objects
 
 		// Číslo OP
 		private string _CISLO_OP = "";
-		[bbDBFieldValue(20, DBII.bbDBStringType.Unicode, true)]
+		[bbDBFieldValue(20, DBII.bbDBStringType.STRING, true)]
 		[bbDMCaption("Číslo občanského průkazu")]
 		[bbDMMeasureValue("123456789012")]
 		[bbDMValueSizeAttibute(20)]
@@ -361,7 +361,7 @@ namespace lornerex.Welmerio.Objects
 
 		// Číslo PP
 		private string _CISLO_PP = "";
-		[bbDBFieldValue(40, DBII.bbDBStringType.Unicode, true)]
+		[bbDBFieldValue(40, DBII.bbDBStringType.STRING, true)]
 		[bbDMCaption("Číslo profesního průkazu")]
 		[bbDMMeasureValue("123456789012")]
 		[bbDMValueSizeAttibute(40)]
@@ -374,7 +374,7 @@ namespace lornerex.Welmerio.Objects
 
 		// Číslo ŘP
 		private string _CISLO_RP = "";
-		[bbDBFieldValue(20, DBII.bbDBStringType.Unicode, true)]
+		[bbDBFieldValue(20, DBII.bbDBStringType.STRING, true)]
 		[bbDMCaption("Číslo řidičského průkazu")]
 		[bbDMMeasureValue("123456789012")]
 		[bbDMValueSizeAttibute(20)]
@@ -387,7 +387,7 @@ namespace lornerex.Welmerio.Objects
 
 		// Kontaktní telefon
 		private string _TELEFON = "";
-		[bbDBFieldValue(30, DBII.bbDBStringType.Unicode, true)]
+		[bbDBFieldValue(30, DBII.bbDBStringType.STRING, true)]
 		[bbDMCaption("Telefon")]
 		[bbDMMeasureValue("+420 123 456 789")]
 		[bbDMValueSizeAttibute(30)]
@@ -446,7 +446,7 @@ namespace lornerex.Welmerio.Objects
 			}
 		}
 
-		public override Image IMG16x16
+		public Image IMG16x16
 		{
 			get
 			{
@@ -602,7 +602,7 @@ namespace lornerex.Welmerio.Objects
 
 			//join kontrola
 			bbDBSQLJoin j = new bbDBSQLJoin();
-			j.JoinType = DBII.bbDBSQLJoinType.Inner;
+			j.JoinType = DBII.bbDBSQLJoinType.InnerJoin;
 			j.TableName = bbKONTROLA_TAB.TABLE_NAME;
 			j.Predicate.AndEqualsRef(bbKONTROLARIDICI_TAB.TABLE_NAME, bbKONTROLARIDICI_TAB.ID_KONTROLA(), bbKONTROLA_TAB.TABLE_NAME, bbKONTROLA_TAB.ID_KONTROLA());
 			j.Predicate.AndEquals(bbKONTROLA_TAB.TABLE_NAME, bbKONTROLA_TAB.TYP(), TYP_KONTROLY);

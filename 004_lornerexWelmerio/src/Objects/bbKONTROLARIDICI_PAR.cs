@@ -47,7 +47,7 @@ namespace lornerex.Welmerio.Objects
             }
         }
 
-        [bbDBFieldReference("KONTROLARIDICI", "", "ID_KONTROLARIDICI", "FK_KRP_KR", bbDBSQLJoinType.LeftOuter, false, bbDBCascadeDeleteMode.None)]
+        [bbDBFieldReference("KONTROLARIDICI", "", "ID_KONTROLARIDICI", "FK_KRP_KR", bbDBSQLJoinType.LeftJoin, false, bbDBCascadeDeleteMode.SetNull)]
         [bbDMEnableNull(false)]
         [Category("ID")]
         public long ID_KONTROLARIDICI
@@ -62,7 +62,7 @@ namespace lornerex.Welmerio.Objects
             }
         }
 
-        [bbDBFieldValue(1024, bbDBStringType.ANSI, true)]
+        [bbDBFieldValue(1024, bbDBStringType.STRING_ASCII, true)]
         [bbDMValueSizeAttibute(1024)]
         [Category("Main")]
         public string KOD
@@ -91,7 +91,7 @@ namespace lornerex.Welmerio.Objects
             }
         }
 
-        [bbDBFieldValue(1024, bbDBStringType.ANSI, true)]
+        [bbDBFieldValue(1024, bbDBStringType.STRING_ASCII, true)]
         [bbDMValueSizeAttibute(1024)]
         [Category("Main")]
         public string HOD_ZNAKY

@@ -30,11 +30,11 @@ namespace lornerex.Welmerio.Objects
         [Category("ID")]
         public long ID_KONTROLAUZIVATEL { get; set; }
 
-        [bbDBFieldReference("KONTROLA", "", "ID_KONTROLA", "FK_KUZIVATEL_KONTROLA", bbDBSQLJoinType.LEFT, false, bbDBCascadeDeleteMode.None)]
+        [bbDBFieldReference("KONTROLA", "", "ID_KONTROLA", "FK_KUZIVATEL_KONTROLA", bbDBSQLJoinType.LeftJoin, false, bbDBCascadeDeleteMode.SetNull)]
         [Category("ID")]
         public long ID_KONTROLA { get; set; }
 
-        [bbDBFieldReference("UZIVATEL", "UZIVATEL_KU", "ID_UZIVATEL", "FK_KUZIVATEL_UZIVATEL", bbDBSQLJoinType.LEFT, false, bbDBCascadeDeleteMode.None)]
+        [bbDBFieldReference("UZIVATEL", "UZIVATEL_KU", "ID_UZIVATEL", "FK_KUZIVATEL_UZIVATEL", bbDBSQLJoinType.LeftJoin, false, bbDBCascadeDeleteMode.SetNull)]
         [bbDMCaption("Uživatel"), bbDMReference(typeof(bbUZIVATEL), "ID_UZIVATEL")]
         [Category("ID")]
         public long ID_UZIVATEL { get; set; }

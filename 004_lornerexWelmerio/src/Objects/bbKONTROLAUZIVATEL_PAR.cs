@@ -47,7 +47,7 @@ namespace lornerex.Welmerio.Objects
             }
         }
 
-        [bbDBFieldReference("KONTROLAUZIVATEL", "", "ID_KONTROLAUZIVATEL", "FK_KUP_KU", bbDBSQLJoinType.LeftOuter, false, bbDBCascadeDeleteMode.None)]
+        [bbDBFieldReference("KONTROLAUZIVATEL", "", "ID_KONTROLAUZIVATEL", "FK_KUP_KU", bbDBSQLJoinType.LeftJoin, false, bbDBCascadeDeleteMode.SetNull)]
         [bbDMEnableNull(false)]
         [Category("ID")]
         public long ID_KONTROLAUZIVATEL
@@ -62,7 +62,7 @@ namespace lornerex.Welmerio.Objects
             }
         }
 
-        [bbDBFieldValue(1024, bbDBStringType.ANSI, true)]
+        [bbDBFieldValue(1024, bbDBStringType.STRING_ASCII, true)]
         [bbDMValueSizeAttibute(1024)]
         [Category("Main")]
         public string KOD
@@ -91,7 +91,7 @@ namespace lornerex.Welmerio.Objects
             }
         }
 
-        [bbDBFieldValue(1024, bbDBStringType.ANSI, true)]
+        [bbDBFieldValue(1024, bbDBStringType.STRING_ASCII, true)]
         [bbDMValueSizeAttibute(1024)]
         [Category("Main")]
         public string HOD_ZNAKY

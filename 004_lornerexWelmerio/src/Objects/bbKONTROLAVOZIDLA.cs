@@ -130,7 +130,7 @@ namespace lornerex.Welmerio.Objects
         }
 
         private long _ID_VOZIDLA;
-        [bbDBFieldReference("VOZIDLA", "", "ID_VOZIDLA", "FK_KVOZIDLA_VOZIDLA", bbDBSQLJoinType.LEFT)]
+        [bbDBFieldReference("VOZIDLA", "", "ID_VOZIDLA", "FK_KVOZIDLA_VOZIDLA", bbDBSQLJoinType.LeftJoin)]
         public long ID_VOZIDLA
         {
             get { return _ID_VOZIDLA; }
@@ -138,7 +138,7 @@ namespace lornerex.Welmerio.Objects
         }
 
         private long _ID_KONTROLA;
-        [bbDBFieldReference("KONTROLA", "", "ID_KONTROLA", "FK_KVOZIDLA_KONTROLA", bbDBSQLJoinType.LEFT)]
+        [bbDBFieldReference("KONTROLA", "", "ID_KONTROLA", "FK_KVOZIDLA_KONTROLA", bbDBSQLJoinType.LeftJoin)]
         public long ID_KONTROLA
         {
             get { return _ID_KONTROLA; }
@@ -146,7 +146,7 @@ namespace lornerex.Welmerio.Objects
         }
 
         private long _ID_KRIDIC;
-        [bbDBFieldReference("KONTROLARIDICI", "KRIDIC", "ID_KONTROLARIDICI", "FK_KVOZIDLA_KRIDIC", bbDBSQLJoinType.LEFT, true, bbDBCascadeDeleteMode.SetNullOrForbid)]
+        [bbDBFieldReference("KONTROLARIDICI", "KRIDIC", "ID_KONTROLARIDICI", "FK_KVOZIDLA_KRIDIC", bbDBSQLJoinType.LeftJoin, true, bbDBCascadeDeleteMode.SetNull)]
         public long ID_KRIDIC //! informace o řidiči na začátku evidované kontroly
         {
             get { return _ID_KRIDIC; }
@@ -158,7 +158,7 @@ namespace lornerex.Welmerio.Objects
         /// under the alias KPRIVES.
         /// </summary>
         private long _ID_KPRIVES;
-        [bbDBFieldReference("KONTROLAVOZIDLA", "KPRIVES", "ID_KONTROLAVOZIDLA", "FK_KVOZIDLA_KPRIVES", bbDBSQLJoinType.LEFT, true, bbDBCascadeDeleteMode.SetNullOrForbid)]
+        [bbDBFieldReference("KONTROLAVOZIDLA", "KPRIVES", "ID_KONTROLAVOZIDLA", "FK_KVOZIDLA_KPRIVES", bbDBSQLJoinType.LeftJoin, true, bbDBCascadeDeleteMode.SetNull)]
         public long ID_KPRIVES //! informace o kamionovém přívěsu
         {
             get { return _ID_KPRIVES; }
@@ -211,7 +211,7 @@ namespace lornerex.Welmerio.Objects
         }
 
         private string _SPZ = "";
-        [bbDBFieldValue(20, bbDBStringType.ANSI, true)]
+        [bbDBFieldValue(20, bbDBStringType.STRING_ASCII, true)]
         [lornerex.Libs.DataModel.bbDMCaption("RZ")]
         [lornerex.Libs.DataModel.bbDMValueSizeAttibute(20)]
         [lornerex.Libs.DataModel.bbDMMeasureValue("0123456789012345")]
@@ -224,7 +224,7 @@ namespace lornerex.Welmerio.Objects
         }
 
         private string _ZNACKA = "";
-        [bbDBFieldValue(128, bbDBStringType.ANSI, true)]
+        [bbDBFieldValue(128, bbDBStringType.STRING_ASCII, true)]
         [lornerex.Libs.DataModel.bbDMCaption("Značka")]
         [lornerex.Libs.DataModel.bbDMValueSizeAttibute(128)]
         [lornerex.Libs.DataModel.bbDMMeasureValue("Mercedes-Benz daimler a pod")]
@@ -236,7 +236,7 @@ namespace lornerex.Welmerio.Objects
         }
 
         private string _TYP = "";
-        [bbDBFieldValue(32, bbDBStringType.ANSI, true)]
+        [bbDBFieldValue(32, bbDBStringType.STRING_ASCII, true)]
         [lornerex.Libs.DataModel.bbDMCaption("Typ")]
         [lornerex.Libs.DataModel.bbDMValueSizeAttibute(32)]
         [lornerex.Libs.DataModel.bbDMMeasureValue("typ vozidla 3456")]
@@ -248,7 +248,7 @@ namespace lornerex.Welmerio.Objects
         }
 
         private string _TACHOGRAF = "";
-        [bbDBFieldValue(1, bbDBStringType.UNICODE, true)]
+        [bbDBFieldValue(1, bbDBStringType.STRING, true)]
         [lornerex.Libs.DataModel.bbDMCaption("Typ tachografu")]
         [lornerex.Libs.DataModel.bbDMMeasureValue("Analogovy tachograf")]
         [bbDMVozidloTachografCombo()]
@@ -260,7 +260,7 @@ namespace lornerex.Welmerio.Objects
         }
 
         private string _STATEVID = "";
-        [bbDBFieldValue(3, bbDBStringType.UNICODE, true)]
+        [bbDBFieldValue(3, bbDBStringType.STRING, true)]
         [lornerex.Libs.DataModel.bbDMCaption("Stát evidence vozidla")]
         [lornerex.Libs.DataModel.bbDMMeasureValue("Nemecka spolkova republika")]
         [lornerex.Libs.DataModel.bbDMReference(typeof(bbSTAT), "KOD")]
@@ -295,7 +295,7 @@ namespace lornerex.Welmerio.Objects
         }
 
         private string _ADR_CISLO = "";
-        [bbDBFieldValue(64, bbDBStringType.ANSI, true)]
+        [bbDBFieldValue(64, bbDBStringType.STRING_ASCII, true)]
         [lornerex.Libs.DataModel.bbDMCaption("ADR číslo")]
         [lornerex.Libs.DataModel.bbDMValueSizeAttibute(20)]
         [lornerex.Libs.DataModel.bbDMMeasureValue("123456789")]
@@ -322,7 +322,7 @@ namespace lornerex.Welmerio.Objects
         }
 
         private string _DRUH = "";
-        [bbDBFieldValue(2, bbDBStringType.UNICODE, true)]
+        [bbDBFieldValue(2, bbDBStringType.STRING, true)]
         [lornerex.Libs.DataModel.bbDMCaption("Druh")]
         [lornerex.Libs.DataModel.bbDMMeasureValue("M1 - doprava do 8 osob kromě řidiče, víceúčelová vozidla")]
         [bbDMVozidloDruhCombo()]
@@ -413,7 +413,7 @@ namespace lornerex.Welmerio.Objects
             bbDBSQLJoin join = new bbDBSQLJoin();
             // An inner join drops vehicle checks whose inspection row is missing, so such checks
             // never serve as defaults.
-            join.JoinType = bbDBSQLJoinType.INNER;
+            join.JoinType = bbDBSQLJoinType.InnerJoin;
             join.TableName = _tableKONTROLA;
             join.Predicate.AndEqualsRef(_tableKONTROLAVOZIDLA, _colKONTROLAVOZIDLA.ID_KONTROLA, _tableKONTROLA, _colKONTROLA.ID_KONTROLA);
             join.Predicate.AndEquals(_tableKONTROLA, _colKONTROLA.TYP, TYP_KONTROLY);

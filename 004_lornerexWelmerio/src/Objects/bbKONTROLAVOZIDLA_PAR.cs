@@ -47,7 +47,7 @@ namespace lornerex.Welmerio.Objects
             }
         }
 
-        [bbDBFieldReference("KONTROLAVOZIDLA", "", "ID_KONTROLAVOZIDLA", "FK_KVP_KV", bbDBSQLJoinType.LeftOuter, false, bbDBCascadeDeleteMode.None)]
+        [bbDBFieldReference("KONTROLAVOZIDLA", "", "ID_KONTROLAVOZIDLA", "FK_KVP_KV", bbDBSQLJoinType.LeftJoin, false, bbDBCascadeDeleteMode.SetNull)]
         [bbDMEnableNull(false)]
         [Category("ID")]
         public long ID_KONTROLAVOZIDLA
@@ -62,7 +62,7 @@ namespace lornerex.Welmerio.Objects
             }
         }
 
-        [bbDBFieldValue(1024, bbDBStringType.ANSI, true)]
+        [bbDBFieldValue(1024, bbDBStringType.STRING_ASCII, true)]
         [bbDMValueSizeAttibute(1024)]
         [Category("Main")]
         public string KOD
@@ -91,7 +91,7 @@ namespace lornerex.Welmerio.Objects
             }
         }
 
-        [bbDBFieldValue(1024, bbDBStringType.ANSI, true)]
+        [bbDBFieldValue(1024, bbDBStringType.STRING_ASCII, true)]
         [bbDMValueSizeAttibute(1024)]
         [Category("Main")]
         public string HOD_ZNAKY

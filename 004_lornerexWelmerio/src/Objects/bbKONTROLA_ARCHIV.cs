@@ -61,7 +61,7 @@ namespace lornerex.Welmerio.Objects
             }
         }
 
-        [bbDBFieldReference("KONTROLA", "", "ID_KONTROLA", "FK_KARCHIV_KONTROLA", bbDBSQLJoinType.LeftOuter, false, bbDBCascadeDeleteMode.None)]
+        [bbDBFieldReference("KONTROLA", "", "ID_KONTROLA", "FK_KARCHIV_KONTROLA", bbDBSQLJoinType.LeftJoin, false, bbDBCascadeDeleteMode.SetNull)]
         public long ID_KONTROLA
         {
             get
@@ -77,7 +77,7 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// Declared with cascade delete, as is ID_KONTROLAVOZIDLA, unlike ID_KONTROLA.
         /// </summary>
-        [bbDBFieldReference("KONTROLARIDICI", "", "ID_KONTROLARIDICI", "FK_KARCHIV_KRIDICI", bbDBSQLJoinType.LeftOuter, true, bbDBCascadeDeleteMode.Cascade)]
+        [bbDBFieldReference("KONTROLARIDICI", "", "ID_KONTROLARIDICI", "FK_KARCHIV_KRIDICI", bbDBSQLJoinType.LeftJoin, true, bbDBCascadeDeleteMode.RemoveRecord)]
         public long ID_KONTROLARIDICI
         {
             get
@@ -90,7 +90,7 @@ namespace lornerex.Welmerio.Objects
             }
         }
 
-        [bbDBFieldReference("KONTROLAVOZIDLA", "", "ID_KONTROLAVOZIDLA", "FK_KARCHIV_KVOZIDLA", bbDBSQLJoinType.LeftOuter, true, bbDBCascadeDeleteMode.Cascade)]
+        [bbDBFieldReference("KONTROLAVOZIDLA", "", "ID_KONTROLAVOZIDLA", "FK_KARCHIV_KVOZIDLA", bbDBSQLJoinType.LeftJoin, true, bbDBCascadeDeleteMode.RemoveRecord)]
         public long ID_KONTROLAVOZIDLA
         {
             get
@@ -108,7 +108,7 @@ namespace lornerex.Welmerio.Objects
         /// upper-cased arguments of Find and Write, and with TYPE_IMG, consistent. Null or EMPTY
         /// reads and writes as PDF_EXTENSION.
         /// </summary>
-        [bbDBFieldValue(16, bbDBStringType.ANSI, true)]
+        [bbDBFieldValue(16, bbDBStringType.STRING_ASCII, true)]
         public string EXPORT_TYPE_EXT
         {
             get
@@ -133,7 +133,7 @@ namespace lornerex.Welmerio.Objects
             }
         }
 
-        [bbDBFieldValue(64, bbDBStringType.ANSI, false)]
+        [bbDBFieldValue(64, bbDBStringType.STRING_ASCII, false)]
         [bbDMCaptionAttribute("Identifikator reportu")]
         public string REP_ID
         {
@@ -147,7 +147,7 @@ namespace lornerex.Welmerio.Objects
             }
         }
 
-        [bbDBFieldValue(64, bbDBStringType.ANSI, false)]
+        [bbDBFieldValue(64, bbDBStringType.STRING_ASCII, false)]
         [bbDMCaptionAttribute("identifikator objectu")]
         public string KONTEXT_ID
         {
@@ -181,7 +181,7 @@ namespace lornerex.Welmerio.Objects
             }
         }
 
-        [bbDBFieldValue(200, bbDBStringType.ANSI, true)]
+        [bbDBFieldValue(200, bbDBStringType.STRING_ASCII, true)]
         [bbDMCaption("Tisk")]
         [bbDMMeasureValue("Tohle je velice dlouhy nazev reportu vcetne jmena")]
         [bbDMValueSizeAttibute(200)]
@@ -198,7 +198,7 @@ namespace lornerex.Welmerio.Objects
             }
         }
 
-        [bbDBFieldValue(200, bbDBStringType.ANSI, true)]
+        [bbDBFieldValue(200, bbDBStringType.STRING_ASCII, true)]
         [bbDMCaption("Popis")]
         [bbDMMeasureValue("Hodnedlouheprijmeni")]
         [bbDMValueSizeAttibute(200)]

@@ -45,7 +45,7 @@ public class bbKONTROLA_PAR : bbTABLE_BASE, IbbDBIIImportable
     }
 
     string kod = string.Empty;
-    [bbDBFieldValue(64, bbDBStringType.Ansi, true)]
+    [bbDBFieldValue(64, bbDBStringType.STRING_ASCII, true)]
     [bbDMValueSizeAttibute(64)]
     [Category("Main")]
     public string KOD
@@ -64,7 +64,7 @@ public class bbKONTROLA_PAR : bbTABLE_BASE, IbbDBIIImportable
     }
 
     string hod_znaky = string.Empty;
-    [bbDBFieldValue(0, bbDBStringType.Unicode, true)]
+    [bbDBFieldValue(0, bbDBStringType.STRING, true)]
     [bbDMValueSizeAttibute(1024)]
     [Category("Main")]
     public string HOD_ZNAKY

@@ -28,7 +28,7 @@ public class bbKURZY : bbTABLE_BASE, IbbDBIIImportable
     }
 
     string kod_prevodu = string.Empty;
-    [bbDBFieldValue(20, bbDBStringType.Ansi, true)]
+    [bbDBFieldValue(20, bbDBStringType.STRING_ASCII, true)]
     [bbDMCaption("Kód převodu")]
     [bbDMMeasureValue("CZK-USD")]
     [bbDMValueSizeAttibute(20)]

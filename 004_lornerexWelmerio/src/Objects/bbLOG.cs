@@ -227,7 +227,7 @@ public class bbLOG : bbTABLE_BASE, IbbDBIIImportable
     }
 
     string kod = string.Empty;
-    [bbDBFieldValue(6, bbDBStringType.Ascii, true)]
+    [bbDBFieldValue(6, bbDBStringType.STRING_ASCII, true)]
     public string KOD
     {
         get { return kod; }
@@ -235,7 +235,7 @@ public class bbLOG : bbTABLE_BASE, IbbDBIIImportable
     }
 
     string poznamka = string.Empty;
-    [bbDBFieldValue(32, bbDBStringType.Ansi, true)]
+    [bbDBFieldValue(32, bbDBStringType.STRING_ASCII, true)]
     public string POZNAMKA
     {
         get { return poznamka; }

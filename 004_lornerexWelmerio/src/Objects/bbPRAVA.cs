@@ -76,7 +76,7 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// The code is limited to 20 characters and starts as an empty string, not null.
         /// </summary>
-        [bbDBFieldValue(20, bbDBStringType.VARCHAR,true)]
+        [bbDBFieldValue(20, bbDBStringType.STRING_ASCII,true)]
         public string KOD {
             get { return _kod; } 
             set { _kod = value; } 

@@ -60,14 +60,14 @@ namespace lornerex.Welmerio.Objects
         [System.ComponentModel.Category("ID")]
         public long ID_RIDICI { get; set; }
 
-        [bbDBFieldReference(everydbTables.T_FIRMY_NAME, "", cRidici.ID_FIRMY, everydbReferenceNames.T_RIDICI_FIRMY, bbDBSQLJoinType.RightOuterJoin, true, bbDBCascadeDeleteMode.Cascade)]
+        [bbDBFieldReference(everydbTables.T_FIRMY_NAME, "", cRidici.ID_FIRMY, everydbReferenceNames.T_RIDICI_FIRMY, bbDBSQLJoinType.RightJoin, true, bbDBCascadeDeleteMode.RemoveRecord)]
         [bbDMCaption("Firma")]
         [bbDMReference(typeof(bbFIRMA), "ID_FIRMY")]
         [bbDMMeasureValue("Tohle je velmi dlouhy nazev firmy")]
         [System.ComponentModel.Category("ID")]
         public long ID_FIRMY { get; set; }
 
-        [bbDBFieldReference(everydbTables.T_VOZIDLA_NAME, "", cRidici.ID_VOZIDLA, everydbReferenceNames.T_RIDICI_VOZIDLA, bbDBSQLJoinType.RightOuterJoin, true, bbDBCascadeDeleteMode.Cascade)]
+        [bbDBFieldReference(everydbTables.T_VOZIDLA_NAME, "", cRidici.ID_VOZIDLA, everydbReferenceNames.T_RIDICI_VOZIDLA, bbDBSQLJoinType.RightJoin, true, bbDBCascadeDeleteMode.RemoveRecord)]
         [bbDMCaption("Vozidlo")]
         [bbDMReference(typeof(bbVOZIDLO), bbVOZIDLO.T_VOZIDLO.ID_VOZIDLA)]
         [bbDMMeasureValue("SPZ11223344")]
@@ -78,11 +78,11 @@ namespace lornerex.Welmerio.Objects
         /// This web group scopes every lookup here except LoadByID, LoadBySYS_CHANGED and
         /// LoadKontrola.
         /// </summary>
-        [bbDBFieldReference(everydbTables.T_WEBGROUP_NAME, "", cRidici.ID_WEBGROUP, "FK_RIDICI_WEBGROUP", bbDBSQLJoinType.RightOuterJoin, false, bbDBCascadeDeleteMode.None)]
+        [bbDBFieldReference(everydbTables.T_WEBGROUP_NAME, "", cRidici.ID_WEBGROUP, "FK_RIDICI_WEBGROUP", bbDBSQLJoinType.RightJoin, false, bbDBCascadeDeleteMode.SetNull)]
         [System.ComponentModel.Category("ID")]
         public long ID_WEBGROUP { get; set; }
 
-        [bbDBFieldValue(35, bbDBStringType.T_200, true)]
+        [bbDBFieldValue(35, bbDBStringType.STRING, true)]
         [bbDMCaption("Příjmení")]
         [bbDMMeasureValue("Hodnedlouheprijmeni")]
         [bbDMValueSizeAttibute(35)]
@@ -91,7 +91,7 @@ namespace lornerex.Welmerio.Objects
         public string PRIJMENI { get { return _PRIJMENI; } set { _PRIJMENI = value; } }
         private string _PRIJMENI = "";
 
-        [bbDBFieldValue(35, bbDBStringType.T_200, true)]
+        [bbDBFieldValue(35, bbDBStringType.STRING, true)]
         [bbDMCaption("Jméno")]
         [bbDMMeasureValue("Dlouhejmeno")]
         [bbDMValueSizeAttibute(35)]
@@ -99,7 +99,7 @@ namespace lornerex.Welmerio.Objects
         public string JMENO { get { return _JMENO; } set { _JMENO = value; } }
         private string _JMENO = "";
 
-        [bbDBFieldValue(10, bbDBStringType.T_200, true)]
+        [bbDBFieldValue(10, bbDBStringType.STRING, true)]
         [bbDMCaption("Přípis(ml.,st.)")]
         [bbDMMeasureValue("senior")]
         [bbDMValueSizeAttibute(10)]
@@ -107,7 +107,7 @@ namespace lornerex.Welmerio.Objects
         public string PRIPIS { get { return _PRIPIS; } set { _PRIPIS = value; } }
         private string _PRIPIS = "";
 
-        [bbDBFieldValue(30, bbDBStringType.T_200, true)]
+        [bbDBFieldValue(30, bbDBStringType.STRING, true)]
         [bbDMCaption("Telefon")]
         [bbDMMeasureValue("+420 123 456 789")]
         [bbDMValueSizeAttibute(30)]
@@ -115,7 +115,7 @@ namespace lornerex.Welmerio.Objects
         public string TELEFON { get { return _TELEFON; } set { _TELEFON = value; } }
         private string _TELEFON = "";
 
-        [bbDBFieldValue(1024, bbDBStringType.T_200, true)]
+        [bbDBFieldValue(1024, bbDBStringType.STRING, true)]
         [bbDMCaption("Poznámka")]
         [bbDMMeasureValue("Tohle je dlouha poznamka k ridici a to neni samo sebou jen tak.")]
         [bbDMValueSizeAttibute(1024)]
@@ -127,7 +127,7 @@ namespace lornerex.Welmerio.Objects
         /// IDENT is the key of the duplicate check and of LoadByIDENT. STR_RIDIC also falls back to
         /// it when the name is empty.
         /// </summary>
-        [bbDBFieldValue(40, bbDBStringType.T_200, true)]
+        [bbDBFieldValue(40, bbDBStringType.STRING, true)]
         [bbDMCaption("Ident(karta)")]
         [bbDMMeasureValue("{514F5C24-994F-4677-8EF9-C95327AC77D9}")]
         [bbDMValueSizeAttibute(40)]
@@ -136,7 +136,7 @@ namespace lornerex.Welmerio.Objects
         public string IDENT { get { return _IDENT; } set { _IDENT = value; } }
         private string _IDENT = "";
 
-        [bbDBFieldValue(10, bbDBStringType.T_200, true)]
+        [bbDBFieldValue(10, bbDBStringType.STRING, true)]
         [bbDMCaption("Výchozí norma")]
         [bbDMMeasureValue("CZE 478/2000(čl. 13) XXX")]
         [bbDMEnableNull(false)]
@@ -147,22 +147,22 @@ namespace lornerex.Welmerio.Objects
         /// </summary>
         private string _NORMA = cRidici.NORMA_561;
 
-        [bbDBFieldValue(10, bbDBStringType.T_200, true)]
+        [bbDBFieldValue(10, bbDBStringType.STRING, true)]
         [bbDMCaption("Výchozí norma pro OUT režim")]
         [bbDMMeasureValue("CZE 478/2000(čl. 13) XXX")]
         [System.ComponentModel.Category("Main")]
         public string NORMA_OUT { get { return _NORMA_OUT; } set { _NORMA_OUT = value; } }
         private string _NORMA_OUT = "";
 
-        [bbDBFieldValue(20, bbDBStringType.T_200, true)]
+        [bbDBFieldValue(20, bbDBStringType.STRING, true)]
         public string SKUPINA { get { return _SKUPINA; } set { _SKUPINA = value; } }
         private string _SKUPINA = "";
 
-        [bbDBFieldValue(10, bbDBStringType.T_200, true)]
+        [bbDBFieldValue(10, bbDBStringType.STRING, true)]
         public string STAV { get { return _STAV; } set { _STAV = value; } }
         private string _STAV = "";
 
-        [bbDBFieldValue(6, bbDBStringType.T_200, true)]
+        [bbDBFieldValue(6, bbDBStringType.STRING, true)]
         [bbDMCaption("PSČ")]
         [bbDMMeasureValue("530 09")]
         [bbDMValueSizeAttibute(6)]
@@ -170,7 +170,7 @@ namespace lornerex.Welmerio.Objects
         public string PSC { get { return _PSC; } set { _PSC = value; } }
         private string _PSC = "";
 
-        [bbDBFieldValue(50, bbDBStringType.T_200, true)]
+        [bbDBFieldValue(50, bbDBStringType.STRING, true)]
         [bbDMCaption("Město")]
         [bbDMValueSizeAttibute(50)]
         [bbDMMeasureValue("Hrochuv tynec nad cidlinou pod bezdezem")]
@@ -178,7 +178,7 @@ namespace lornerex.Welmerio.Objects
         public string MESTO { get { return _MESTO; } set { _MESTO = value; } }
         private string _MESTO = "";
 
-        [bbDBFieldValue(50, bbDBStringType.T_200, true)]
+        [bbDBFieldValue(50, bbDBStringType.STRING, true)]
         [bbDMCaption("Ulice")]
         [bbDMMeasureValue("Pod parou a pesinou 239 nad vltavou")]
         [bbDMValueSizeAttibute(50)]
@@ -186,7 +186,7 @@ namespace lornerex.Welmerio.Objects
         public string ULICE { get { return _ULICE; } set { _ULICE = value; } }
         private string _ULICE = "";
 
-        [bbDBFieldValue(3, bbDBStringType.T_50, true)]
+        [bbDBFieldValue(3, bbDBStringType.CHAR, true)]
         [bbDMCaption("Stát")]
         [bbDMMeasureValue("Afganska demokraticka republika")]
         [bbDMReference(typeof(bbSTAT), "KOD")]
@@ -208,7 +208,7 @@ namespace lornerex.Welmerio.Objects
         /// </summary>
         private DateTime _DATNAROZ = DateTime.MinValue;
 
-        [bbDBFieldValue(3, bbDBStringType.T_50, true)]
+        [bbDBFieldValue(3, bbDBStringType.CHAR, true)]
         [bbDMCaption("Státní příslušnost")]
         [bbDMMeasureValue("Afganska demokraticka republika")]
         [bbDMReference(typeof(bbSTAT), "KOD")]
@@ -216,7 +216,7 @@ namespace lornerex.Welmerio.Objects
         public string STATPRISL { get { return _STATPRISL; } set { _STATPRISL = value; } }
         private string _STATPRISL = "";
 
-        [bbDBFieldValue(20, bbDBStringType.T_200, true)]
+        [bbDBFieldValue(20, bbDBStringType.STRING, true)]
         [bbDMCaption("Osobní číslo")]
         [bbDMMeasureValue("123456789012")]
         [bbDMValueSizeAttibute(20)]
@@ -224,12 +224,12 @@ namespace lornerex.Welmerio.Objects
         public string OSOBNICISLO { get { return _OSOBNICISLO; } set { _OSOBNICISLO = value; } }
         private string _OSOBNICISLO = "";
 
-        [bbDBFieldReference(everydbTables.T_UZIVATEL_NAME, "", cRidici.ID_UZIVATEL, everydbReferenceNames.T_RIDICI_UZIVATEL, bbDBSQLJoinType.RightOuterJoin, true, bbDBCascadeDeleteMode.None)]
+        [bbDBFieldReference(everydbTables.T_UZIVATEL_NAME, "", cRidici.ID_UZIVATEL, everydbReferenceNames.T_RIDICI_UZIVATEL, bbDBSQLJoinType.RightJoin, true, bbDBCascadeDeleteMode.SetNull)]
         [System.ComponentModel.Category("ID")]
         public long ID_UZIVATEL { get { return _ID_UZIVATEL; } set { _ID_UZIVATEL = value; } }
         private long _ID_UZIVATEL = 0;
 
-        [bbDBFieldValue(48, bbDBStringType.T_200, true)]
+        [bbDBFieldValue(48, bbDBStringType.STRING, true)]
         [bbDMCaption("Číslo pasu")]
         [bbDMMeasureValue("1234567890123456789")]
         [bbDMValueSizeAttibute(48)]
@@ -237,7 +237,7 @@ namespace lornerex.Welmerio.Objects
         public string CISLOPASU { get { return _CISLOPASU; } set { _CISLOPASU = value; } }
         private string _CISLOPASU = "";
 
-        [bbDBFieldValue(20, bbDBStringType.T_200, true)]
+        [bbDBFieldValue(20, bbDBStringType.STRING, true)]
         [bbDMCaption("Číslo karty(celé)")]
         [bbDMMeasureValue("1234567890123456")]
         [bbDMValueSizeAttibute(20)]
@@ -245,7 +245,7 @@ namespace lornerex.Welmerio.Objects
         public string CISLOKARTY { get { return _CISLOKARTY; } set { _CISLOKARTY = value; } }
         private string _CISLOKARTY = "";
 
-        [bbDBFieldValue(1, bbDBStringType.T_50, true)]
+        [bbDBFieldValue(1, bbDBStringType.CHAR, true)]
         [bbDMCaption("Typ karty")]
         [bbDMMeasureValue("Karta kontrolni")]
         [System.ComponentModel.Category("Driver_card")]
@@ -284,7 +284,7 @@ namespace lornerex.Welmerio.Objects
         public DateTime DAT_OBNOVY { get { return _DAT_OBNOVY; } set { _DAT_OBNOVY = value; } }
         private DateTime _DAT_OBNOVY = DateTime.MinValue;
 
-        [bbDBFieldValue(1, bbDBStringType.T_50, true)]
+        [bbDBFieldValue(1, bbDBStringType.CHAR, true)]
         public string VISIBLE { get { return _VISIBLE; } set { _VISIBLE = value; } }
         /// <summary>
         /// New drivers start visible.
@@ -302,7 +302,7 @@ namespace lornerex.Welmerio.Objects
         public DateTime DAT_NASTUPU { get { return _DAT_NASTUPU; } set { _DAT_NASTUPU = value; } }
         private DateTime _DAT_NASTUPU = DateTime.MinValue;
 
-        [bbDBFieldValue(20, bbDBStringType.T_200, true)]
+        [bbDBFieldValue(20, bbDBStringType.STRING, true)]
         [bbDMCaption("Číslo občanského průkazu")]
         [bbDMMeasureValue("123456789012")]
         [bbDMValueSizeAttibute(20)]
@@ -310,7 +310,7 @@ namespace lornerex.Welmerio.Objects
         public string CISLO_OP { get { return _CISLO_OP; } set { _CISLO_OP = value; } }
         private string _CISLO_OP = "";
 
-        [bbDBFieldValue(40, bbDBStringType.T_200, true)]
+        [bbDBFieldValue(40, bbDBStringType.STRING, true)]
         [bbDMCaption("Číslo profesního průkazu")]
         [bbDMMeasureValue("123456789012")]
         [bbDMValueSizeAttibute(40)]
@@ -318,7 +318,7 @@ namespace lornerex.Welmerio.Objects
         public string CISLO_PP { get { return _CISLO_PP; } set { _CISLO_PP = value; } }
         private string _CISLO_PP = "";
 
-        [bbDBFieldValue(20, bbDBStringType.T_200, true)]
+        [bbDBFieldValue(20, bbDBStringType.STRING, true)]
         [bbDMCaption("Číslo řidičského průkazu")]
         [bbDMMeasureValue("123456789012")]
         [bbDMValueSizeAttibute(20)]
@@ -361,7 +361,7 @@ namespace lornerex.Welmerio.Objects
         public DateTime PLAT_PP_DO { get { return _PLAT_PP_DO; } set { _PLAT_PP_DO = value; } }
         private DateTime _PLAT_PP_DO = DateTime.MinValue;
 
-        [bbDBFieldValue(3, bbDBStringType.T_50, true)]
+        [bbDBFieldValue(3, bbDBStringType.CHAR, true)]
         [bbDMReference(typeof(bbSTAT), "KOD")]
         [bbDMCaption("Stát, který vydal kartu řidiče")]
         [bbDMMeasureValue("Slovenská republika")]
@@ -369,7 +369,7 @@ namespace lornerex.Welmerio.Objects
         public string ID_STAT_VYDAL_KARTU { get { return _ID_STAT_VYDAL_KARTU; } set { _ID_STAT_VYDAL_KARTU = value; } }
         private string _ID_STAT_VYDAL_KARTU = "";
 
-        [bbDBFieldValue(50, bbDBStringType.T_200, true)]
+        [bbDBFieldValue(50, bbDBStringType.STRING, true)]
         [bbDMCaption("Organizace, která vydala kartu")]
         [bbDMMeasureValue("Ministerstvo dopravy Ceske republiky")]
         [bbDMValueSizeAttibute(50)]
@@ -395,14 +395,14 @@ namespace lornerex.Welmerio.Objects
         public DateTime PLAT_KARTY_OD { get { return _PLAT_KARTY_OD; } set { _PLAT_KARTY_OD = value; } }
         private DateTime _PLAT_KARTY_OD = DateTime.MinValue;
 
-        [bbDBFieldValue(5, bbDBStringType.T_200, true)]
+        [bbDBFieldValue(5, bbDBStringType.STRING, true)]
         [bbDMCaption("Preferovaný jazyk")]
         [bbDMValueSizeAttibute(5)]
         [System.ComponentModel.Category("Main")]
         public string PREFER_JAZYK { get { return _PREFER_JAZYK; } set { _PREFER_JAZYK = value; } }
         private string _PREFER_JAZYK = "";
 
-        [bbDBFieldValue(3, bbDBStringType.T_50, true)]
+        [bbDBFieldValue(3, bbDBStringType.CHAR, true)]
         [bbDMReference(typeof(bbSTAT), "KOD")]
         [bbDMCaption("Stát, který vydal řidičský průkaz")]
         [bbDMMeasureValue("Slovenská republika")]
@@ -410,7 +410,7 @@ namespace lornerex.Welmerio.Objects
         public string ID_STAT_VYDAL_RP { get { return _ID_STAT_VYDAL_RP; } set { _ID_STAT_VYDAL_RP = value; } }
         private string _ID_STAT_VYDAL_RP = "";
 
-        [bbDBFieldValue(50, bbDBStringType.T_200, true)]
+        [bbDBFieldValue(50, bbDBStringType.STRING, true)]
         [bbDMCaption("Organizace, která vydala řidičský průkaz")]
         [bbDMMeasureValue("Magistrát hlavního města Praha")]
         [bbDMValueSizeAttibute(50)]
@@ -453,7 +453,7 @@ namespace lornerex.Welmerio.Objects
         public DateTime DATUM_LEKAR_PROHL_NOC { get { return _DATUM_LEKAR_PROHL_NOC; } set { _DATUM_LEKAR_PROHL_NOC = value; } }
         private DateTime _DATUM_LEKAR_PROHL_NOC = DateTime.MinValue;
 
-        [bbDBFieldValue(20, bbDBStringType.T_200, true)]
+        [bbDBFieldValue(20, bbDBStringType.STRING, true)]
         [bbDMCaption("Rodné číslo")]
         [bbDMMeasureValue("00.00.00/0000")]
         [bbDMValueSizeAttibute(20)]

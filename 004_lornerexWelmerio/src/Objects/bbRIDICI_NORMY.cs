@@ -70,7 +70,7 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// Deleting the driver also deletes these rows (cascade).
         /// </summary>
-        [bbDBFieldReference("RIDICI", "", "ID_RIDICI", "FK_RNORMY_RIDICI", DBII.bbDBSQLJoinType.LeftJoin, false, DBII.bbDBCascadeDeleteMode.Cascade)]
+        [bbDBFieldReference("RIDICI", "", "ID_RIDICI", "FK_RNORMY_RIDICI", DBII.bbDBSQLJoinType.LeftJoin, false, DBII.bbDBCascadeDeleteMode.RemoveRecord)]
         [bbDMCaption("Řidič")]
         [bbDMMeasureValue("Josef Visarionovic Stalin ml.")]
         [bbDMReference(typeof(bbRIDIC), "ID_RIDICI")]
@@ -79,13 +79,13 @@ namespace lornerex.Welmerio.Objects
         public long ID_RIDICI { get { return idRidici; } set { idRidici = value; } }
 
         private long idKontrola;
-        [bbDBFieldReference("KONTROLA", "", "ID_KONTROLA", "FK_RNORMY_KONTROLA", DBII.bbDBSQLJoinType.LeftJoin, true, DBII.bbDBCascadeDeleteMode.Cascade)]
+        [bbDBFieldReference("KONTROLA", "", "ID_KONTROLA", "FK_RNORMY_KONTROLA", DBII.bbDBSQLJoinType.LeftJoin, true, DBII.bbDBCascadeDeleteMode.RemoveRecord)]
         [Category("ID")]
         public long ID_KONTROLA { get { return idKontrola; } set { idKontrola = value; } }
 
 
 
-        [bbDBFieldValue(32, bbDBStringType.eAnsi, true)]
+        [bbDBFieldValue(32, bbDBStringType.STRING_ASCII, true)]
         [bbDMCaption("Změna normy")]
         [bbDMMeasureValue("CZE 478/2000(čl. 13) XXX nepravidelna doprava")]
         [bbDMReference(typeof(bbNORMA), "Name")]
@@ -107,7 +107,7 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// Single-character source code. ZDROJ_STR_STAT lists the known values.
         /// </summary>
-        [bbDBFieldValue(1, bbDBStringType.eUnicode, true)]
+        [bbDBFieldValue(1, bbDBStringType.STRING, true)]
         [bbDMCaption("Zdroj dat k vyhodnocení")]
         [bbDMMeasureValue("Jiná práce (nepodléhající normám EU)")]
         [bbDMRidiciNormyZdrojCombo]
@@ -125,7 +125,7 @@ namespace lornerex.Welmerio.Objects
             }
         }
 
-        [bbDBFieldValue(32, bbDBStringType.eAnsi, true)]
+        [bbDBFieldValue(32, bbDBStringType.STRING_ASCII, true)]
         [bbDMCaption("Časové pásmo")]
         [bbDMMeasureValue("UTC +12 : Stredoevropsky podivny cas mnoho prapodivnych mest")]
         [bbDMTimeZoneCombo()]

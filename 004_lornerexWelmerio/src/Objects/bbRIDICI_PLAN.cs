@@ -30,7 +30,7 @@ namespace lornerex.Welmerio.Objects
         public long ID_RIDICI_PLAN { get { return idRidiciPlan; } set { idRidiciPlan = value; } }
 
         private long idRidici;
-        [bbDBFieldReference("RIDICI", "", "ID_RIDICI", "FK_RPLAN_RIDICI", DBII.bbDBSQLJoinType.LeftJoin, false, DBII.bbDBCascadeDeleteMode.Cascade)]
+        [bbDBFieldReference("RIDICI", "", "ID_RIDICI", "FK_RPLAN_RIDICI", DBII.bbDBSQLJoinType.LeftJoin, false, DBII.bbDBCascadeDeleteMode.RemoveRecord)]
         [bbDMReference(typeof(bbRIDIC), "ID_RIDICI_ACT")]
         [bbDMCaption("Řidič")]
         [bbDMMeasureValue("Josef Visarionovic Stalin ml.")]
@@ -42,7 +42,7 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// Deleting the vehicle, or the web group below, also deletes its plans (cascade).
         /// </summary>
-        [bbDBFieldReference("VOZIDLA", "", "ID_VOZIDLA", "FK_RPLAN_VOZIDLA", DBII.bbDBSQLJoinType.LeftJoin, false, DBII.bbDBCascadeDeleteMode.Cascade)]
+        [bbDBFieldReference("VOZIDLA", "", "ID_VOZIDLA", "FK_RPLAN_VOZIDLA", DBII.bbDBSQLJoinType.LeftJoin, false, DBII.bbDBCascadeDeleteMode.RemoveRecord)]
         [bbDMReference(typeof(bbVOZIDLO), "ID_VOZIDLA")]
         [bbDMCaption("Vozidlo")]
         [bbDMMeasureValue("SPZ11223344")]
@@ -71,7 +71,7 @@ namespace lornerex.Welmerio.Objects
         public DateTime CAS_DO { get; set; } = DateTime.MinValue;
 
         private long idWebgroup;
-        [bbDBFieldReference("WEBGROUP", "", "ID_WEBGROUP", "FK_RPLAN_WEBGROUP", DBII.bbDBSQLJoinType.LeftJoin, false, DBII.bbDBCascadeDeleteMode.Cascade)]
+        [bbDBFieldReference("WEBGROUP", "", "ID_WEBGROUP", "FK_RPLAN_WEBGROUP", DBII.bbDBSQLJoinType.LeftJoin, false, DBII.bbDBCascadeDeleteMode.RemoveRecord)]
         public long ID_WEBGROUP { get { return idWebgroup; } set { idWebgroup = value; } }
 
         [bbDBJoinedField("RIDICI", "JMENO")]

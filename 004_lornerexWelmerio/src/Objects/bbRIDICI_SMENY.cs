@@ -89,7 +89,7 @@ namespace lornerex.Welmerio.Objects
             set { _ID_RIDICI_SMENY = value; }
         }
 
-        [bbDBFieldReference("RIDICI", "", "ID_RIDICI", "FK_RSMENY_RIDICI", bbDBSQLJoinType.Inner_Join, false, bbDBCascadeDeleteMode.None)]
+        [bbDBFieldReference("RIDICI", "", "ID_RIDICI", "FK_RSMENY_RIDICI", bbDBSQLJoinType.InnerJoin, false, bbDBCascadeDeleteMode.SetNull)]
         [bbDMCaption("Řidič")]
         [bbDMEnableNull(false)]
         [Category("ID")]
@@ -99,7 +99,7 @@ namespace lornerex.Welmerio.Objects
             set { _ID_RIDICI = value; }
         }
 
-        [bbDBFieldReference("KONTROLA", "", "ID_KONTROLA", "FK_RSMENY_KONTROLA", bbDBSQLJoinType.Inner_Join, true, bbDBCascadeDeleteMode.None)]
+        [bbDBFieldReference("KONTROLA", "", "ID_KONTROLA", "FK_RSMENY_KONTROLA", bbDBSQLJoinType.InnerJoin, true, bbDBCascadeDeleteMode.SetNull)]
         [bbDMCaption("Kontrola")]
         [Category("ID")]
         public Int64 ID_KONTROLA
@@ -131,7 +131,7 @@ namespace lornerex.Welmerio.Objects
         /// b - zacatek manualni smeny : BEGIN Manually
         /// e - konec manualni smeny : END Manually     
         /// </summary>
-        [bbDBFieldValue(3, bbDBStringType.AnsiString, true)]
+        [bbDBFieldValue(3, bbDBStringType.STRING_ASCII, true)]
         [bbDMCaption("Typ")]
         [bbDMMeasureValue("TYP")]
         [bbDMValueSizeAttibute(3)]
@@ -149,7 +149,7 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// Stat outletu v datu vypusteni (zadava opersonal)
         /// </summary>
-        [bbDBFieldValue(3, bbDBStringType.AnsiString, true)]
+        [bbDBFieldValue(3, bbDBStringType.STRING_ASCII, true)]
         [bbDMCaption("Stát")]
         [bbDMMeasureValue("Afganska demokraticka republika")]
         [bbDMValueSizeAttibute(3)]
@@ -164,7 +164,7 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// Region v datu vypusteni (zadava operator)
         /// </summary>
-        [bbDBFieldValue(3, bbDBStringType.AnsiString, true)]
+        [bbDBFieldValue(3, bbDBStringType.STRING_ASCII, true)]
         [bbDMCaption("Region")]
         [bbDMMeasureValue("REG")]
         [bbDMValueSizeAttibute(3)]

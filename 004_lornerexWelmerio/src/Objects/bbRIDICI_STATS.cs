@@ -10,7 +10,7 @@ using lornerex.Welmerio.Data;
 /// while DAT_UPDATE_REQUEST is later than DAT_CHANGED.
 /// </summary>
 [bbDBTable("RIDICI_STATS")]
-[bbDBIndex("UQ_RIDICI_STATS_RIDICI", bbDBIndexType.Unique, "ID_RIDICI")]
+[bbDBIndex("UQ_RIDICI_STATS_RIDICI", bbDBIndexType.uniqueIndex, "ID_RIDICI")]
 public class bbRIDICI_STATS : bbTABLE_BASE, IbbDBIIImportable
 {
     private long _ID_RIDICI_STATS;
@@ -36,7 +36,7 @@ public class bbRIDICI_STATS : bbTABLE_BASE, IbbDBIIImportable
         set { _ID_RIDICI_STATS = value; }
     }
 
-    [bbDBFieldReference("RIDICI", "", "ID_RIDICI", "FK_RSTATS_RIDICI", bbDBSQLJoinType.Inner_Join, false, bbDBCascadeDeleteMode.None)]
+    [bbDBFieldReference("RIDICI", "", "ID_RIDICI", "FK_RSTATS_RIDICI", bbDBSQLJoinType.InnerJoin, false, bbDBCascadeDeleteMode.SetNull)]
     public Int64 ID_RIDICI
     {
         get { return _ID_RIDICI; }

@@ -62,7 +62,7 @@ namespace lornerex.Welmerio.Objects
             // True when at least one permission with code KOD is linked to the group. The INNER
             // join drops link rows whose permission row is missing, so those never count.
             bbDBSelectParams prm = new bbDBSelectParams(false, false);
-            prm.Joins.AddJoin(bbDBSQLJoinType.INNER,
+            prm.Joins.AddJoin(bbDBSQLJoinType.InnerJoin,
                 _bbSKUPINA_PRAVA._TABLE,
                 "",
                 _bbSKUPINA_PRAVA._ID_PRAVA,
@@ -124,7 +124,7 @@ namespace lornerex.Welmerio.Objects
             long ID_SKUPINA)
         {
             bbDBSelectParams prm = new bbDBSelectParams(false, true);
-            prm.Joins.AddJoin(bbDBSQLJoinType.INNER,
+            prm.Joins.AddJoin(bbDBSQLJoinType.InnerJoin,
                 _bbSKUPINA_PRAVA._TABLE,
                 "",
                 _bbSKUPINA_PRAVA._ID_PRAVA,

@@ -44,7 +44,7 @@ namespace lornerex.Welmerio.Objects
                             "", 
                             BizTransWrapper.bbRIDICI._ID_RIDICI,
                             "FK_SRIDICI_RIDICI",
-                            bbDBSQLJoinType.LEFT)]
+                            bbDBSQLJoinType.LeftJoin)]
         [bbDMCaption("Řidič")]
         [Category("ID")]
         public long ID_RIDICI
@@ -54,7 +54,7 @@ namespace lornerex.Welmerio.Objects
         }
         private long _ID_SKUPINA;
 
-        [bbDBFieldReference(_bbSKUPINA._TABLE, "", _bbSKUPINA._ID_SKUPINA, "FK_SRIDICI_SKUPINA", bbDBSQLJoinType.LEFT)]
+        [bbDBFieldReference(_bbSKUPINA._TABLE, "", _bbSKUPINA._ID_SKUPINA, "FK_SRIDICI_SKUPINA", bbDBSQLJoinType.LeftJoin)]
         [Category("Main")]
         public long ID_SKUPINA
         {
@@ -200,7 +200,7 @@ namespace lornerex.Welmerio.Objects
 			bbDBSelectParams prm = new bbDBSelectParams(false, true);
 			// Adds the company through the driver's ID_DOP_FIRMY so STR_FIRMA can be filled. The
 			// LEFT join keeps drivers that have no company.
-			prm.Joins.AddJoin(bbDBSQLJoinType.LEFT,
+			prm.Joins.AddJoin(bbDBSQLJoinType.LeftJoin,
 					BizTransWrapper.bbFIRMY._TABLE,
 					"",
 					bbRIDICI._ID_DOP_FIRMY,

@@ -43,7 +43,7 @@ namespace lornerex.Welmerio.Objects
             "", 
             BizTransWrapper.bbVOZIDLA._ID_VOZIDLA, 
             "FK_SVOZIDLA_VOZIDLA",
-            bbDBSQLJoinType.LEFT)]
+            bbDBSQLJoinType.LeftJoin)]
         [Category("ID")]
         public long ID_VOZIDLA
         {
@@ -56,7 +56,7 @@ namespace lornerex.Welmerio.Objects
             "", 
             _bbSKUPINA._ID_SKUPINA, 
             "FK_SVOZIDLA_SKUPINA",
-            bbDBSQLJoinType.LEFT)]
+            bbDBSQLJoinType.LeftJoin)]
         [Category("Main")]
         public long ID_SKUPINA
         {

@@ -78,7 +78,7 @@ namespace lornerex.Welmerio.Objects
             set { ID_SNAPSHOTS_VALUE = value; }
         }
 
-        [bbDBFieldReference("UZIVATEL", "", "ID_UZIVATEL", "FK_SNAPSHOTS_UZIVATEL", bbDBSQLJoinType.Inner, false, bbDBCascadeDeleteMode.NoAction)]
+        [bbDBFieldReference("UZIVATEL", "", "ID_UZIVATEL", "FK_SNAPSHOTS_UZIVATEL", bbDBSQLJoinType.InnerJoin, false, bbDBCascadeDeleteMode.SetNull)]
         [bbDMCaption("Uživatel")]
         [bbDMMeasureValue("Josef Visarionovic Stalin ml.")]
         [bbDMReference(typeof(bbUZIVATEL), "ID_UZIVATEL")]
@@ -90,7 +90,7 @@ namespace lornerex.Welmerio.Objects
             set { ID_UZIVATEL_VALUE = value; }
         }
 
-        [bbDBFieldReference("KONTROLA", "", "ID_KONTROLA", "FK_SNAPSHOTS_KONTROLA", bbDBSQLJoinType.Inner, true, bbDBCascadeDeleteMode.NoAction)]
+        [bbDBFieldReference("KONTROLA", "", "ID_KONTROLA", "FK_SNAPSHOTS_KONTROLA", bbDBSQLJoinType.InnerJoin, true, bbDBCascadeDeleteMode.SetNull)]
         [Category("ID")]
         public Int64 ID_KONTROLA
         {
@@ -98,7 +98,7 @@ namespace lornerex.Welmerio.Objects
             set { ID_KONTROLA_VALUE = value; }
         }
 
-        [bbDBFieldReference("RIDICI", "", "ID_RIDICI", "FK_SNAPSHOTS_RIDICI", bbDBSQLJoinType.Inner, true, bbDBCascadeDeleteMode.NoAction)]
+        [bbDBFieldReference("RIDICI", "", "ID_RIDICI", "FK_SNAPSHOTS_RIDICI", bbDBSQLJoinType.InnerJoin, true, bbDBCascadeDeleteMode.SetNull)]
 
         [Category("ID")]
         public Int64 ID_RIDICI
@@ -107,7 +107,7 @@ namespace lornerex.Welmerio.Objects
             set { ID_RIDICI_VALUE = value; }
         }
 
-        [bbDBFieldReference("VOZIDLA", "", "ID_VOZIDLA", "FK_SNAPSHOTS_VOZIDLA", bbDBSQLJoinType.Inner, true, bbDBCascadeDeleteMode.NoAction)]
+        [bbDBFieldReference("VOZIDLA", "", "ID_VOZIDLA", "FK_SNAPSHOTS_VOZIDLA", bbDBSQLJoinType.InnerJoin, true, bbDBCascadeDeleteMode.SetNull)]
         [Category("ID")]
         public Int64 ID_VOZIDLA
         {
@@ -129,7 +129,7 @@ namespace lornerex.Welmerio.Objects
             set { CAS_VALUE = value; }
         }
 
-        [bbDBFieldValue(64, bbDBStringType.ANSI, true)]
+        [bbDBFieldValue(64, bbDBStringType.STRING_ASCII, true)]
         [bbDMValueSizeAttibute(64)]
         [Category("Main")]
         public string GUID
@@ -138,7 +138,7 @@ namespace lornerex.Welmerio.Objects
             set { GUID_VALUE = value; }
         }
 
-        [bbDBFieldValue(100, bbDBStringType.ANSI, true)]
+        [bbDBFieldValue(100, bbDBStringType.STRING_ASCII, true)]
         [bbDMCaption("Popis")]
         [bbDMMeasureValue("Tohle jsou pardubice, hlavni trida 123")]
         [bbDMValueSizeAttibute(100)]
@@ -149,7 +149,7 @@ namespace lornerex.Welmerio.Objects
             set { POPIS_VALUE = value; }
         }
 
-        [bbDBFieldValue(256, bbDBStringType.ANSI, true)]
+        [bbDBFieldValue(256, bbDBStringType.STRING_ASCII, true)]
         [bbDMCaption("Poznámka")]
         [bbDMMeasureValue("Tohle jsou pardubice, hlavni trida 123")]
         [bbDMValueSizeAttibute(256)]

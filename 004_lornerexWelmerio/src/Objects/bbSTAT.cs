@@ -29,13 +29,13 @@ namespace lornerex.Welmerio.Objects
             this.kod_tacho = kod_tacho;
         }
 
-        [bbDBFieldValue(3, bbDBStringType.String, true)]
+        [bbDBFieldValue(3, bbDBStringType.STRING, true)]
         [bbDMCaption("Kód")]
         [bbDMMeasureValue("MMM")]
         [bbDMValueSizeAttibute(3)]
         [bbDMEnableNull(false)]
         public string KOD { get => kod; set => kod = value; }
-        [bbDBFieldValue(30, bbDBStringType.Unicode, true)]
+        [bbDBFieldValue(30, bbDBStringType.STRING, true)]
         [bbDMCaption("Zkrácený název")]
         [bbDMMeasureValue("Pardubická slavná republika")]
         [bbDMValueSizeAttibute(30)]
@@ -58,7 +58,7 @@ namespace lornerex.Welmerio.Objects
             set { zkratka = value; }
         }
 
-        [bbDBFieldValue(1, bbDBStringType.String, true)]
+        [bbDBFieldValue(1, bbDBStringType.STRING, true)]
         [bbDMCaption("EU")]
         [bbDMMeasureValue("M")]
         [bbDMValueSizeAttibute(1)]

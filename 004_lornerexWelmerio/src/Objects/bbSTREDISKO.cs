@@ -44,7 +44,7 @@ namespace lornerex.Welmerio.Objects
         }
 
         private long ff_ID_WEBGROUP;
-        [bbDBFieldReference("WEBGROUP", "", "ID_WEBGROUP", "FK_STREDISKA_WEBGROUP ", bbDBSQLJoinType.LEFT, false, bbDBCascadeDeleteMode.NONE)]
+        [bbDBFieldReference("WEBGROUP", "", "ID_WEBGROUP", "FK_STREDISKA_WEBGROUP ", bbDBSQLJoinType.LeftJoin, false, bbDBCascadeDeleteMode.SetNull)]
         [Category("ID")]
         public long ID_WEBGROUP
         {
@@ -114,7 +114,7 @@ namespace lornerex.Welmerio.Objects
         }
 
         private string ff_STAT = string.Empty;
-        [bbDBFieldValue(3, bbDBStringType.IGNORE)]
+        [bbDBFieldValue(3, bbDBStringType.STRING)]
         [bbDMCaption("Stát")]
         [bbDMMeasureValue("Afganska demokraticka republika")]
         [bbDMReference(typeof(bbSTAT), "KOD")]

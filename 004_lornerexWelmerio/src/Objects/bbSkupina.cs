@@ -50,7 +50,7 @@ public partial class bbSKUPINA : bbTABLE_BASE, IbbDBIIImportable
     }
 
     [bbDMCaption("Jméno skupiny")]
-    [bbDBFieldValue(20, bbDBStringType.UnicodeString, true)]
+    [bbDBFieldValue(20, bbDBStringType.STRING, true)]
     public string NAZEV
     {
         get { return _NAZEV; }
@@ -58,7 +58,7 @@ public partial class bbSKUPINA : bbTABLE_BASE, IbbDBIIImportable
     }
 
     [bbDMCaption("Poznámka")]
-    [bbDBFieldValue(255, bbDBStringType.UnicodeString, true)]
+    [bbDBFieldValue(255, bbDBStringType.STRING, true)]
     public string POZNAMKA
     {
         get { return _POZNAMKA; }

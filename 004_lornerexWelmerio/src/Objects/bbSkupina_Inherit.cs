@@ -35,7 +35,7 @@ namespace lornerex.Welmerio.Objects
             set { _ID_SKUPINA_INHERIT = value; }
         }
 
-        [bbDBFieldReference("SKUPINA", "SKUPINA_IN", "ID_SKUPINA", "FK_SKUPINAIN_IN", bbDBSQLJoinType.Inner_Join, false, bbDBCascadeDeleteMode.None)]
+        [bbDBFieldReference("SKUPINA", "SKUPINA_IN", "ID_SKUPINA", "FK_SKUPINAIN_IN", bbDBSQLJoinType.InnerJoin, false, bbDBCascadeDeleteMode.SetNull)]
         [bbDMCaption("Skupina")]
         [Category("ID")]
         public Int64 ID_SKUPINA_IN
@@ -44,7 +44,7 @@ namespace lornerex.Welmerio.Objects
             set { _ID_SKUPINA_IN = value; }
         }
 
-        [bbDBFieldReference("SKUPINA", "", "ID_SKUPINA", "FK_SKUPINAIN_SKUPINA", bbDBSQLJoinType.Inner_Join, false, bbDBCascadeDeleteMode.None)]
+        [bbDBFieldReference("SKUPINA", "", "ID_SKUPINA", "FK_SKUPINAIN_SKUPINA", bbDBSQLJoinType.InnerJoin, false, bbDBCascadeDeleteMode.SetNull)]
         [Category("Main")]
         public Int64 ID_SKUPINA
         {
@@ -99,7 +99,7 @@ namespace lornerex.Welmerio.Objects
         public new static bbSKUPINA[] Load(bbDBCommander cmd, long ID_SKUPINA)
         {
             var p = new bbDBSelectParams(false, true);
-            p.Joins.AddJoin(bbDBSQLJoinType.Inner_Join, bbSKUPINA_LNG._TABNAME_, String.Empty,
+            p.Joins.AddJoin(bbDBSQLJoinType.InnerJoin, bbSKUPINA_LNG._TABNAME_, String.Empty,
                 bbSKUPINA_INHERIT_LNG.ID_SKUPINA_IN, bbSKUPINA_INHERIT_LNG._TABNAME_, bbSKUPINA_INHERIT_LNG.ID_SKUPINA);
             p.Condition.AndEquals(bbSKUPINA_LNG._TABNAME_, bbSKUPINA_INHERIT_LNG.ID_SKUPINA, ID_SKUPINA);
             var ret = cmd.Select<bbSKUPINA>(p);

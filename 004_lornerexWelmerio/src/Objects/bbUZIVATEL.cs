@@ -28,7 +28,7 @@ namespace lornerex.Welmerio.Objects
         [Category("ID")]
         public long ID_UZIVATEL { get; set; }
         #region Reference
-        [bbDBFieldReference(bbSKUPINA.TableName, bbSKUPINA.Fields.ID_SKUPINA, FK_NAME = "FK_UZIVATEL_SKUPINA")]
+        [bbDBFieldReference(bbSKUPINA.TableName, "", bbSKUPINA.Fields.ID_SKUPINA, "FK_UZIVATEL_SKUPINA")]
         [bbDMCaption("Skupina")]
         [bbDMMeasureValue("Tohle je velmi dlouhy nazev skupiny")]
         [bbDMReference(typeof(bbSKUPINA), bbSKUPINA.Fields.ID_SKUPINA)]
@@ -36,17 +36,17 @@ namespace lornerex.Welmerio.Objects
         [Category("ID")]
         public long ID_SKUPINA { get; set; }
 
-        [bbDBFieldReference("WEBGROUP", bbDBT.WEBGROUP.Fields.ID_WEBGROUP, FK_NAME = "FK_UZIVATEL_WEBGROUP")]
+        [bbDBFieldReference("WEBGROUP", "", bbDBT.WEBGROUP.Fields.ID_WEBGROUP, "FK_UZIVATEL_WEBGROUP")]
         [Category("ID")]
         public long ID_WEBGROUP { get; set; }
         [bbDMCaption("Firma")]
-        [bbDBFieldReference(bbFIRMA.TableName, bbFIRMA.Fields.ID_FIRMY, IS_SOFT = true, FK_NAME = "FK_UZIVATEL_FIRMY", DELETE_MODE = bbDBCascadeDeleteMode.OnDeleteSetEmptyReference)]
+        [bbDBFieldReference(bbFIRMA.TableName, "", bbFIRMA.Fields.ID_FIRMY, "FK_UZIVATEL_FIRMY", enableNull: true, cascadeDeleteMode: bbDBCascadeDeleteMode.SetNull)]
         [bbDMMeasureValue("Tohle je velmi dlouhy nazev firmy")]
         [bbDMReference(typeof(bbFIRMA), bbFIRMA.Fields.ID_FIRMY)]
         [Category("ID")]
         public long ID_FIRMY { get; set; }
         [bbDMCaption("Středisko")]
-        [bbDBFieldReference(bbSTREDISKO.TableName, bbSTREDISKO.Fields.ID_STREDISKA, IS_SOFT = true, FK_NAME = "FK_UZIVATEL_STREDISKA", DELETE_MODE = bbDBCascadeDeleteMode.OnDeleteSetEmptyReference)]
+        [bbDBFieldReference(bbSTREDISKO.TableName, "", bbSTREDISKO.Fields.ID_STREDISKA, "FK_UZIVATEL_STREDISKA", enableNull: true, cascadeDeleteMode: bbDBCascadeDeleteMode.SetNull)]
         [bbDMMeasureValue("Tohle je velmi dlouhy nazev strediska")]
         [bbDMReference(typeof(bbSTREDISKO), bbSTREDISKO.Fields.ID_STREDISKA)]
         [Category("ID")]
@@ -54,7 +54,7 @@ namespace lornerex.Welmerio.Objects
 
         #endregion
         #region Columns
-        [bbDBFieldValue(64, bbDBStringType.VARCHAR, true)]
+        [bbDBFieldValue(64, bbDBStringType.STRING_ASCII, true)]
         [bbDMCaption("Login")]
         [bbDMMeasureValue("karel.dlouhonosovic.novak@firma.example")]
         [bbDMValueSizeAttibute(64)]
@@ -62,7 +62,7 @@ namespace lornerex.Welmerio.Objects
         [Category("Main")]
         public string LOGIN { get; set; } = string.Empty;
 
-        [bbDBFieldValue(64, bbDBStringType.VARCHAR, true)]
+        [bbDBFieldValue(64, bbDBStringType.STRING_ASCII, true)]
         [bbDBFieldNoUpdate]
         [bbDMCaption("Heslo")]
         [bbDMMeasureValue("Tohle je hodne dlouhe heslo")]
@@ -71,41 +71,41 @@ namespace lornerex.Welmerio.Objects
         public string PASS { get; set; } = string.Empty;
 
         
-        [bbDBFieldValue(40, bbDBStringType.VARCHAR, true)]
+        [bbDBFieldValue(40, bbDBStringType.STRING_ASCII, true)]
         [bbDBFieldNoUpdate]
         [bbDMValueSizeAttibute(40)]
         [Category("Main")]
         public string GUID { get; set; } = string.Empty;
 
-        [bbDBFieldValue(20, bbDBStringType.VARCHAR, true)]
+        [bbDBFieldValue(20, bbDBStringType.STRING_ASCII, true)]
         [bbDMCaption("Osobní číslo")]
         [bbDMMeasureValue("112233445566")]
         [bbDMValueSizeAttibute(20)]
         [Category("Main")]
         public string OSOBNICISLO { get; set; } = string.Empty;
 
-        [bbDBFieldValue(20, bbDBStringType.VARCHAR, true)]
+        [bbDBFieldValue(20, bbDBStringType.STRING_ASCII, true)]
         [bbDMCaption("Titul")]
         [bbDMMeasureValue("112233445566")]
         [bbDMValueSizeAttibute(20)]
         [Category("Main")]
         public string TITUL { get; set; } = string.Empty;
 
-        [bbDBFieldValue(35, bbDBStringType.VARCHAR, true)]
+        [bbDBFieldValue(35, bbDBStringType.STRING_ASCII, true)]
         [bbDMCaption("Jméno")]
         [bbDMMeasureValue("Dlouhejmeno")]
         [bbDMValueSizeAttibute(35)]
         [Category("Main")]
         public string JMENO { get; set; } = string.Empty;
 
-        [bbDBFieldValue(35, bbDBStringType.VARCHAR, true)]
+        [bbDBFieldValue(35, bbDBStringType.STRING_ASCII, true)]
         [bbDMCaption("Příjmení")]
         [bbDMMeasureValue("Hodnedlouheprijmeni")]
         [bbDMValueSizeAttibute(35)]
         [Category("Main")]
         public string PRIJMENI { get; set; } = string.Empty;
 
-        [bbDBFieldValue(10, bbDBStringType.VARCHAR, true)]
+        [bbDBFieldValue(10, bbDBStringType.STRING_ASCII, true)]
         [bbDMCaption("Přípis(ml.,st.)")]
         [bbDMMeasureValue("senior")]
         [bbDMValueSizeAttibute(10)]
@@ -113,7 +113,7 @@ namespace lornerex.Welmerio.Objects
         public string PRIPIS { get; set; } = string.Empty;
 
 
-        [bbDBFieldValue(50, bbDBStringType.VARCHAR, true)]
+        [bbDBFieldValue(50, bbDBStringType.STRING_ASCII, true)]
         [bbDMCaption("Poznámka")]
         [bbDMMeasureValue("Tohle je dlouha poznamka k uzivateli a to nejni jen tak.")]
         [bbDMValueSizeAttibute(50)]
@@ -121,14 +121,14 @@ namespace lornerex.Welmerio.Objects
         public string POZNAMKA { get; set; } = string.Empty;
 
 
-        [bbDBFieldValue(16, bbDBStringType.VARCHAR, true)]
+        [bbDBFieldValue(16, bbDBStringType.STRING_ASCII, true)]
         [bbDMCaption("Oslovení")]
         [bbDMMeasureValue("dlouheosloveni")]
         [bbDMValueSizeAttibute(16)]
         [Category("Main")]
         public string OSLOVENI { get; set; } = string.Empty;
 
-        [bbDBFieldValue(100, bbDBStringType.VARCHAR, true)]
+        [bbDBFieldValue(100, bbDBStringType.STRING_ASCII, true)]
         [bbDMCaption("Nadpis")]
         [bbDMMeasureValue("Tohle je dlouhy nadpis a nevim k cemu")]
         [bbDMValueSizeAttibute(100)]
@@ -136,7 +136,7 @@ namespace lornerex.Welmerio.Objects
         public string NADPIS { get; set; } = string.Empty;
 
 
-        [bbDBFieldValue(10, bbDBStringType.VARCHAR, true)]
+        [bbDBFieldValue(10, bbDBStringType.STRING_ASCII, true)]
         [bbDMCaption("PSČ")]
         [bbDMMeasureValue("530 09")]
         [bbDMValueSizeAttibute(10)]
@@ -144,7 +144,7 @@ namespace lornerex.Welmerio.Objects
         public string PSC { get; set; } = string.Empty;
 
 
-        [bbDBFieldValue(50, bbDBStringType.VARCHAR, true)]
+        [bbDBFieldValue(50, bbDBStringType.STRING_ASCII, true)]
         [bbDMCaption("Město")]
         [bbDMMeasureValue("Kostomlaty pod Milesovkou")]
         [bbDMValueSizeAttibute(50)]
@@ -152,7 +152,7 @@ namespace lornerex.Welmerio.Objects
         public string MESTO { get; set; } = string.Empty;
 
 
-        [bbDBFieldValue(50, bbDBStringType.VARCHAR, true)]
+        [bbDBFieldValue(50, bbDBStringType.STRING_ASCII, true)]
         [bbDMCaption("Ulice")]
         [bbDMMeasureValue("Pod parou a pesinou 239")]
         [bbDMValueSizeAttibute(50)]
@@ -168,7 +168,7 @@ namespace lornerex.Welmerio.Objects
         public string STAT { get; set; } = string.Empty;
 
 
-        [bbDBFieldValue(20, bbDBStringType.VARCHAR, true)]
+        [bbDBFieldValue(20, bbDBStringType.STRING_ASCII, true)]
         [bbDMCaption("Telefon")]
         [bbDMMeasureValue("+420 123 456 789")]
         [bbDMValueSizeAttibute(20)]
@@ -178,7 +178,7 @@ namespace lornerex.Welmerio.Objects
         [bbDBFieldValue(true)]
         public DateTime DAT_ZMENY { get; set; } = DateTime.MinValue;
 
-        [bbDBFieldValue(32, bbDBStringType.VARCHAR, true)]
+        [bbDBFieldValue(32, bbDBStringType.STRING_ASCII, true)]
         [bbDMCaption("Inspektorát")]
         [bbDMMeasureValue("Inspektorát Kradec Králové")]
         [bbDMValueSizeAttibute(32)]
@@ -186,7 +186,7 @@ namespace lornerex.Welmerio.Objects
         public string INSPEKTORAT { get; set; } = string.Empty;
 
 
-        [bbDBFieldValue(32, bbDBStringType.VARCHAR, true)]
+        [bbDBFieldValue(32, bbDBStringType.STRING_ASCII, true)]
         [bbDMCaption("Inspektor")]
         [bbDMMeasureValue("Inspektor Vacatko")]
         [bbDMValueSizeAttibute(32)]
@@ -195,7 +195,7 @@ namespace lornerex.Welmerio.Objects
 
 
 
-        [bbDBFieldValue(64, bbDBStringType.VARCHAR, true)]
+        [bbDBFieldValue(64, bbDBStringType.STRING_ASCII, true)]
         [bbDMCaption("Pozice")]
         [bbDMMeasureValue("Inspektor nad kasari")]
         [bbDMValueSizeAttibute(64)]
@@ -204,7 +204,7 @@ namespace lornerex.Welmerio.Objects
 
 
 
-        [bbDBFieldValue(64, bbDBStringType.VARCHAR, true)]
+        [bbDBFieldValue(64, bbDBStringType.STRING_ASCII, true)]
         [bbDMValueSizeAttibute(64)]
         [Category("Autentizace")]
         public string AUTH { get; set; } = string.Empty;

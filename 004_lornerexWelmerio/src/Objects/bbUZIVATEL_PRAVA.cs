@@ -36,7 +36,7 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// Id uzivatele
         /// </summary>
-        [bbDBFieldReference("UZIVATEL", "", "ID_UZIVATEL", "FK_UPRAVA_UZIVATEL", bbDBSQLJoinType.inner_join)]
+        [bbDBFieldReference("UZIVATEL", "", "ID_UZIVATEL", "FK_UPRAVA_UZIVATEL", bbDBSQLJoinType.InnerJoin)]
         public Int64 ID_UZIVATEL
         {
             get => 
@@ -47,7 +47,7 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// Id prava
         /// </summary>
-        [bbDBFieldReference("PRAVA", "", "ID_PRAVA", "FK_UPRAVA_PRAVA", bbDBSQLJoinType.inner_join)]
+        [bbDBFieldReference("PRAVA", "", "ID_PRAVA", "FK_UPRAVA_PRAVA", bbDBSQLJoinType.InnerJoin)]
         public Int64 ID_PRAVA
         {
             get => _idPrava;
@@ -62,7 +62,7 @@ namespace lornerex.Welmerio.Objects
         public static bool MaPravo(bbDBII.bbDBCommander cmd, Int64 ID_UZIVATEL, string? KOD)
         {
             bbDBII.bbDBSelectParams P = new bbDBII.bbDBSelectParams(false, true);
-            P.Joins.AddJoin(bbDBSQLJoinType.inner_join, a.cz.뉺늩(), a.cz.늍(),
+            P.Joins.AddJoin(bbDBSQLJoinType.InnerJoin, a.cz.뉺늩(), a.cz.늍(),
                                 a.cz.늪닃(), a.cz.늪닣(), a.cz.늪닃());
 
             P.Condition.AndEquals(a.cz.뉺늩(), a.cz.닌뉻(), ID_UZIVATEL);
@@ -100,7 +100,7 @@ namespace lornerex.Welmerio.Objects
         public static object[] Load(bbDBII.bbDBCommander cmd, Int64 ID_UZIVATEL)
         {
             bbDBII.bbDBSelectParams P = new bbDBII.bbDBSelectParams(false, true);
-            P.Joins.AddJoin(bbDBSQLJoinType.inner_join, a.cz.뉺늩(), a.cz.늍(),
+            P.Joins.AddJoin(bbDBSQLJoinType.InnerJoin, a.cz.뉺늩(), a.cz.늍(),
                                 a.cz.늪닃(), a.cz.늪닣(), a.cz.늪닃());
              
             P.Condition.AndEquals(a.cz.뉺늩(), a.cz.닌뉻(), ID_UZIVATEL);

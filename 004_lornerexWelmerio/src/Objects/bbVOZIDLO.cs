@@ -38,24 +38,24 @@ namespace lornerex.Welmerio.Objects
         [Category("ID")]
         public long ID_VOZIDLA { get; set; } = 0;
 
-        [bbDBFieldReference("FIRMY", "", "ID_FIRMY", "FK_VOZIDLA_FIRMY", bbDBSQLJoinType.LEFT, true, bbDBCascadeDeleteMode.NOT_CONTROL)]
+        [bbDBFieldReference("FIRMY", "", "ID_FIRMY", "FK_VOZIDLA_FIRMY", bbDBSQLJoinType.LeftJoin, true, bbDBCascadeDeleteMode.SetNull)]
         [Category("ID")]
         [bbDMCaption("Firma")]
         [bbDMReference(typeof(bbFIRMA), "ID_FIRMY")]
         public long ID_FIRMY { get; set; } = 0;
 
-        [bbDBFieldReference("UZIVATEL", "", "ID_UZIVATEL", "FK_VOZIDLA_UZIVATEL", bbDBSQLJoinType.LEFT, true, bbDBCascadeDeleteMode.CASCADE)]
+        [bbDBFieldReference("UZIVATEL", "", "ID_UZIVATEL", "FK_VOZIDLA_UZIVATEL", bbDBSQLJoinType.LeftJoin, true, bbDBCascadeDeleteMode.RemoveRecord)]
         [Category("ID")]
         public long ID_UZIVATEL { get; set; } = 0;
 
-        [bbDBFieldReference("WEBGROUP", "", "ID_WEBGROUP", "FK_VOZIDLA_WEBGROUP", bbDBSQLJoinType.LEFT, false, bbDBCascadeDeleteMode.CASCADE)]
+        [bbDBFieldReference("WEBGROUP", "", "ID_WEBGROUP", "FK_VOZIDLA_WEBGROUP", bbDBSQLJoinType.LeftJoin, false, bbDBCascadeDeleteMode.RemoveRecord)]
         [Category("ID")]
         public long ID_WEBGROUP { get; set; } = 0;
 
         /// <summary>
         /// RZ
         /// </summary>
-        [bbDBFieldValue(20, bbDBStringType.UNICODE, true)]
+        [bbDBFieldValue(20, bbDBStringType.STRING, true)]
         [Category("Main")]
         [bbDMCaption("RZ")]
         [bbDMValueSizeAttibute(20)]
@@ -66,49 +66,49 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// Vozidlo marka
         /// </summary>
-        [bbDBFieldValue(128, bbDBStringType.UNICODE, true)]
+        [bbDBFieldValue(128, bbDBStringType.STRING, true)]
         [Category("Main")]
         [bbDMCaption("Značka")]
         [bbDMValueSizeAttibute(128)]
         [bbDMMeasureValue("Mercedes-Benz daimler a pod")]
         public string ZNACKA { get; set; } = string.Empty;
 
-        [bbDBFieldValue(512, bbDBStringType.UNICODE, true)]
+        [bbDBFieldValue(512, bbDBStringType.STRING, true)]
         [Category("NaZruseni-asi")]
         [bbDMCaption("Náklad")]
         [bbDMValueSizeAttibute(512)]
         [bbDMMeasureValue("nejaky nebezpecny toxicky a jaderny naklad")]
         public string NAKLAD { get; set; } = string.Empty;
 
-        [bbDBFieldValue(1024, bbDBStringType.UNICODE, true)]
+        [bbDBFieldValue(1024, bbDBStringType.STRING, true)]
         [Category("Main")]
         [bbDMCaption("Poznámka")]
         [bbDMValueSizeAttibute(1024)]
         [bbDMMeasureValue("nejaka akorat dlouha uplne bezpredmetna poznamcicka u vozidla")]
         public string POZNAMKA { get; set; } = string.Empty;
 
-        [bbDBFieldValue(32, bbDBStringType.UNICODE, true)]
+        [bbDBFieldValue(32, bbDBStringType.STRING, true)]
         [Category("Main")]
         [bbDMCaption("Typ")]
         [bbDMValueSizeAttibute(32)]
         [bbDMMeasureValue("typ vozidla 3456")]
         public string TYP { get; set; } = string.Empty;
 
-        [bbDBFieldValue(1, bbDBStringType.ASCII_FIXED, true)]
+        [bbDBFieldValue(1, bbDBStringType.CHAR_ASCII, true)]
         [bbDMCaption("Typ tachografu")]
         [bbDMMeasureValue("Analogovy tachograf")]
         [bbDMVozidloTachografCombo]
         [Category("Tachograph")]
         public string TACHOGRAF { get; set; } = string.Empty;
 
-        [bbDBFieldValue(20, bbDBStringType.UNICODE, true)]
+        [bbDBFieldValue(20, bbDBStringType.STRING, true)]
         [Category("Main")]
         [bbDMCaption("VIN")]
         [bbDMValueSizeAttibute(20)]
         [bbDMMeasureValue("LI110.0458989898CGD")]
         public string VYRCISVIN { get; set; } = string.Empty;
 
-        [bbDBFieldValue(3, bbDBStringType.ASCII_FIXED, true)]
+        [bbDBFieldValue(3, bbDBStringType.CHAR_ASCII, true)]
         [Category("Main")]
         [bbDMCaption("Stát evidence vozidla")]
         [bbDMMeasureValue("Nemecka spolkova republika")]
@@ -153,7 +153,7 @@ namespace lornerex.Welmerio.Objects
         public DateTime DAT_KALIBRACE { get; set; } = DateTime.MinValue;
 
 
-        [bbDBFieldValue(64, bbDBStringType.UNICODE, true)]
+        [bbDBFieldValue(64, bbDBStringType.STRING, true)]
         [Category("ADR")]
         [bbDMCaption("ADR číslo")]
         [bbDMValueSizeAttibute(20)]
@@ -203,7 +203,7 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// (M1) (M2) (M3) (N1) (N2) (N3) (O1) (O2) (O3) (O4)
         /// </summary>
-        [bbDBFieldValue(4, bbDBStringType.ASCII, true)]
+        [bbDBFieldValue(4, bbDBStringType.STRING_ASCII, true)]
         [Category("Main")]
         [bbDMCaption("Druh")]
         [bbDMMeasureValue("M1 - doprava do 8 osob kromě řidiče, víceúčelová vozidla")]
@@ -211,7 +211,7 @@ namespace lornerex.Welmerio.Objects
         public string DRUH { get; set; } = string.Empty;
 
 
-        [bbDBFieldValue(1, bbDBStringType.ASCII_FIXED, true)]
+        [bbDBFieldValue(1, bbDBStringType.CHAR_ASCII, true)]
         public string VISIBLE { get; set; } = a.cz.늰늉();
 
         [bbDBFieldValue(true)]
@@ -432,7 +432,7 @@ namespace lornerex.Welmerio.Objects
 
             if ( bbPRAVA.PravoNaVsechnaVozidla(info) == false )
             {
-                pars.Joins.AddJoin(bbDBSQLJoinType.INNER, a.cz.늪늋(), a.cz.늍(), a.cz.닌닏(), a.cz.늰늘(), a.cz.닌닏());
+                pars.Joins.AddJoin(bbDBSQLJoinType.InnerJoin, a.cz.늪늋(), a.cz.늍(), a.cz.닌닏(), a.cz.늰늘(), a.cz.닌닏());
                 pars.Condition.AndEquals(a.cz.늪늋(), a.cz.늩늒(), info.Skupina.ID_SKUPINA);
             }
 

@@ -16,16 +16,16 @@ namespace lornerex.Welmerio.Objects
         [Category("ID")]
         public long ID_VOZ_DATA { get; set; }
 
-		[bbDBFieldReference("DKEYDATA", "", "ID_DKEYDATA", "FK_VOZDATA_DKEYDATA", bbDBSQLJoinType.leftOuterJoin, true, bbDBCascadeDeleteMode.none)]
+		[bbDBFieldReference("DKEYDATA", "", "ID_DKEYDATA", "FK_VOZDATA_DKEYDATA", bbDBSQLJoinType.LeftJoin, true, bbDBCascadeDeleteMode.SetNull)]
 		[Category("ID")]
 		public long ID_DKEYDATA { get; set; }
 
-		[bbDBFieldReference("VOZIDLA", "", "ID_VOZIDLA", "FK_VOZDATA_VOZIDLA", bbDBSQLJoinType.leftOuterJoin, false, bbDBCascadeDeleteMode.none)]
+		[bbDBFieldReference("VOZIDLA", "", "ID_VOZIDLA", "FK_VOZDATA_VOZIDLA", bbDBSQLJoinType.LeftJoin, false, bbDBCascadeDeleteMode.SetNull)]
         [bbDMCaption("Vozidlo")]
         [Category("ID")]
         public long ID_VOZIDLA { get; set; }
 
-		[bbDBFieldReference("RIDICI", "", "ID_RIDICI", "FK_VOZDATA_RIDICI", bbDBSQLJoinType.leftOuterJoin, true, bbDBCascadeDeleteMode.noDelete)]
+		[bbDBFieldReference("RIDICI", "", "ID_RIDICI", "FK_VOZDATA_RIDICI", bbDBSQLJoinType.LeftJoin, true, bbDBCascadeDeleteMode.SetNull)]
         [bbDMCaption("Řidič")]
         [bbDMMeasureValue("Josef Visarionovic Stalin ml.")]
         [Category("ID")]
@@ -41,13 +41,13 @@ namespace lornerex.Welmerio.Objects
         [Category("Main")]		
         public DateTime CAS { get; set; } = DateTime.MinValue;
 
-        [bbDBFieldValue(3, bbDBStringType.paddingSpaces, true)]
+        [bbDBFieldValue(3, bbDBStringType.CHAR, true)]
         [bbDMCaption("Aktivita")]
         [bbDMValueSizeAttibute(3)]
         [Category("Main")]		
         public string AKTIVITA { get; set; } = string.Empty;
 
-        [bbDBFieldValue(1, bbDBStringType.paddingSpaces, true)]
+        [bbDBFieldValue(1, bbDBStringType.CHAR, true)]
         [bbDMCaption("Slot")]
         [bbDMValueSizeAttibute(1)]
         [Category("Main")]		

@@ -22,17 +22,17 @@ namespace lornerex.Welmerio.Objects
         [Category("ID")]
         public long ID_VOZ_KARTY { get; set; }
 
-		[bbDBFieldReference("DKEYDATA", "", "ID_DKEYDATA", "FK_VOZKARTY_DKEYDATA", bbDBSQLJoinType.leftOuterJoin, true, bbDBCascadeDeleteMode.none)]
+		[bbDBFieldReference("DKEYDATA", "", "ID_DKEYDATA", "FK_VOZKARTY_DKEYDATA", bbDBSQLJoinType.LeftJoin, true, bbDBCascadeDeleteMode.SetNull)]
 		[Category("ID")]
 		public long ID_DKEYDATA { get; set; }
 
-		[bbDBFieldReference("VOZIDLA", "", "ID_VOZIDLA", "FK_VOZKARTY_VOZIDLA", bbDBSQLJoinType.leftOuterJoin, false, bbDBCascadeDeleteMode.none)]
+		[bbDBFieldReference("VOZIDLA", "", "ID_VOZIDLA", "FK_VOZKARTY_VOZIDLA", bbDBSQLJoinType.LeftJoin, false, bbDBCascadeDeleteMode.SetNull)]
         [bbDMCaption("Vozidlo")]
         [bbDMMeasureValue("SPZ11223344")]
         [Category("ID")]
         public long ID_VOZIDLA { get; set; }
 
-		[bbDBFieldReference("RIDICI", "", "ID_RIDICI", "FK_VOZKARTY_RIDICI", bbDBSQLJoinType.leftOuterJoin, true, bbDBCascadeDeleteMode.noDelete)]
+		[bbDBFieldReference("RIDICI", "", "ID_RIDICI", "FK_VOZKARTY_RIDICI", bbDBSQLJoinType.LeftJoin, true, bbDBCascadeDeleteMode.SetNull)]
         [bbDMCaption("Řidič")]
         [bbDMMeasureValue("Josef Visarionovic Stalin ml.")]
         [Category("ID")]
@@ -58,7 +58,7 @@ namespace lornerex.Welmerio.Objects
         [Category("Main")]
         public DateTime CAS_DO { get; set; } = DateTime.MinValue;
 
-        [bbDBFieldValue(1, bbDBStringType.paddingSpaces, true)]
+        [bbDBFieldValue(1, bbDBStringType.CHAR, true)]
         [bbDMCaption("Slot")]
         [bbDMValueSizeAttibute(1)]
         [Category("Main")]		

@@ -36,12 +36,12 @@ namespace lornerex.Welmerio.Objects
         [Category("ID")]
         public long ID_VOZ_KM { get; set; }
 
-		[bbDBFieldReference("VOZIDLA", "", "ID_VOZIDLA", "FK_VOZKM_VOZIDLA", bbDBSQLJoinType.leftOuterJoin, false, bbDBCascadeDeleteMode.none)]
+		[bbDBFieldReference("VOZIDLA", "", "ID_VOZIDLA", "FK_VOZKM_VOZIDLA", bbDBSQLJoinType.LeftJoin, false, bbDBCascadeDeleteMode.SetNull)]
         [bbDMCaption("Vozidlo")]
         [Category("ID")]
         public long ID_VOZIDLA { get; set; }
 
-		[bbDBFieldReference("DKEYDATA", "", "ID_DKEYDATA", "FK_VOZKM_DKEYDATA", bbDBSQLJoinType.leftOuterJoin, true, bbDBCascadeDeleteMode.none)]
+		[bbDBFieldReference("DKEYDATA", "", "ID_DKEYDATA", "FK_VOZKM_DKEYDATA", bbDBSQLJoinType.LeftJoin, true, bbDBCascadeDeleteMode.SetNull)]
 		[Category("ID")]
 		public long ID_DKEYDATA { get; set; }
 
@@ -61,7 +61,7 @@ namespace lornerex.Welmerio.Objects
         [Category("Main")]
         public int STAV_KM { get; set; }
 
-        [bbDBFieldValue(1, bbDBStringType.paddingSpaces, true)]
+        [bbDBFieldValue(1, bbDBStringType.CHAR, true)]
         [bbDMCaption("Zdroj dat")]
         [bbDMValueSizeAttibute(1)]
         [Category("Main")]		

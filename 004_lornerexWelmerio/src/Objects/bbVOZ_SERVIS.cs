@@ -16,7 +16,7 @@ namespace lornerex.Welmerio.Objects
         [Category("ID")]
         public long ID_VOZ_SERVIS { get; set; }
 
-        [bbDBFieldReference("VOZIDLA", "", "ID_VOZIDLA", "FK_VOZSERVIS_VOZIDLA", bbDBSQLJoinType.leftOuterJoin, false, bbDBCascadeDeleteMode.none)]
+        [bbDBFieldReference("VOZIDLA", "", "ID_VOZIDLA", "FK_VOZSERVIS_VOZIDLA", bbDBSQLJoinType.LeftJoin, false, bbDBCascadeDeleteMode.SetNull)]
         [bbDMCaption("Vozidlo")]
         [Category("ID")]
         public long ID_VOZIDLA { get; set; }
@@ -35,7 +35,7 @@ namespace lornerex.Welmerio.Objects
         [bbDMCaption("Stav tachometru")]
         public long STAV_TACHO { get; set; } = 0;
 
-        [bbDBFieldValue(1024, bbDBStringType.notUnicode, true)] //Zde s vyšším počtem znaků, protože je toto v textové oblasti.
+        [bbDBFieldValue(1024, bbDBStringType.STRING_ASCII, true)] //Zde s vyšším počtem znaků, protože je toto v textové oblasti.
         [bbDMCaption("Informace")]
         [bbDMValueSizeAttibute(1024)]
         [Category("Main")]

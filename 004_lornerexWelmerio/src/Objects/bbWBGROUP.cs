@@ -29,7 +29,7 @@ namespace lornerex.Welmerio.Objects
 		}
 	
 		
-		[bbDBFieldValue(35, bbDBStringType.Standard, true)]
+		[bbDBFieldValue(35, bbDBStringType.STRING, true)]
 		public string NAME
 		{
 			get { return NAMEVal; }
@@ -41,7 +41,7 @@ namespace lornerex.Welmerio.Objects
 		
 		}
 
-		[bbDBFieldValue(255, bbDBStringType.Standard, true)]
+		[bbDBFieldValue(255, bbDBStringType.STRING, true)]
 		public string POPIS
 		{
 			get { return POPISVal; }

@@ -48,7 +48,7 @@ namespace lornerex.Welmerio.Objects
 		/// Deleting a WD_TYPE does not cascade here, so DeleteByType removes a type's messages
 		/// explicitly.
 		/// </summary>
-		[bbDBFieldReference("WD_TYPE", "", "ID_WD_TYPE", "FK_WDMESSAGES_WDTYPE", lornerex.DBII.bbDBSQLJoinType.Inner, true, bbDBCascadeDeleteMode.Disabled)]
+		[bbDBFieldReference("WD_TYPE", "", "ID_WD_TYPE", "FK_WDMESSAGES_WDTYPE", lornerex.DBII.bbDBSQLJoinType.InnerJoin, true, bbDBCascadeDeleteMode.SetNull)]
 		public long ID_WD_TYPE
 		{
 			get { return ID_WD_TYPEVal; }
@@ -63,7 +63,7 @@ namespace lornerex.Welmerio.Objects
 		}
 		
 		private long ID_UZIVATELVal = 0;
-		[bbDBFieldReference("UZIVATEL", "UZIVATEL_UZIVATEL", "ID_UZIVATEL", "FK_WDMESSAGE_UZIVATEL", lornerex.DBII.bbDBSQLJoinType.Inner, false, bbDBCascadeDeleteMode.Disabled)]
+		[bbDBFieldReference("UZIVATEL", "UZIVATEL_UZIVATEL", "ID_UZIVATEL", "FK_WDMESSAGE_UZIVATEL", lornerex.DBII.bbDBSQLJoinType.InnerJoin, false, bbDBCascadeDeleteMode.SetNull)]
 		public long ID_UZIVATEL
 		{
 			get { return ID_UZIVATELVal; }
@@ -81,7 +81,7 @@ namespace lornerex.Welmerio.Objects
 		/// Must hold one of the keys listed by bbDMWD_TYPE_CLASS_Combo. STR_CLASSNAME turns it into
 		/// the display text.
 		/// </summary>
-		[bbDBFieldValue(50, bbDBStringType.Standard, true)]
+		[bbDBFieldValue(50, bbDBStringType.STRING, true)]
 		[bbDMCaption("Druh kontroly")]
 		[bbDMMeasureValue("Roční kontrola zdravotních prohlídek řidičů.")]
 		[bbDMValueSizeAttibute(50)]
@@ -117,7 +117,7 @@ namespace lornerex.Welmerio.Objects
 		}
 
 		private string CONFIGVal = a.cz.늍();
-		[bbDBFieldValue(2000, bbDBStringType.Standard, true)]
+		[bbDBFieldValue(2000, bbDBStringType.STRING, true)]
 		public string CONFIG
 		{
 			get { return CONFIGVal; }
@@ -132,7 +132,7 @@ namespace lornerex.Welmerio.Objects
 		}
 		
 		private string LAST_STATEVal = a.cz.늍();
-		[bbDBFieldValue(2000, bbDBStringType.Standard, true)]
+		[bbDBFieldValue(2000, bbDBStringType.STRING, true)]
 		public string LAST_STATE
 		{
 			get { return LAST_STATEVal; }
@@ -149,7 +149,7 @@ namespace lornerex.Welmerio.Objects
 		private string IDENTIFIKACEVal = a.cz.늍();
 		[bbDMCaption("Identifikace / Nadpis")]
 		[bbDMMeasureValue("Ridic josef Visarionovic Stalin")]
-		[bbDBFieldValue(255, bbDBStringType.Standard, true)]
+		[bbDBFieldValue(255, bbDBStringType.STRING, true)]
 		public string IDENTIFIKACE
 		{
 			get { return IDENTIFIKACEVal; }
@@ -166,7 +166,7 @@ namespace lornerex.Welmerio.Objects
 		private string TERMINVal = a.cz.늍();
 		[bbDMCaption("Termín")]
 		[bbDMMeasureValue("Do 25.5.2005 nebo 458645 tachometru")]
-		[bbDBFieldValue(255, bbDBStringType.Standard, true)]
+		[bbDBFieldValue(255, bbDBStringType.STRING, true)]
 		public string TERMIN
 		{
 			get { return TERMINVal; }
@@ -182,7 +182,7 @@ namespace lornerex.Welmerio.Objects
 		
 		private string ZPRAVAVal = a.cz.늍();
 		[bbDMCaption("Zpráva")]
-		[bbDBFieldValue(512, bbDBStringType.Standard, true)]
+		[bbDBFieldValue(512, bbDBStringType.STRING, true)]
 		public string ZPRAVA
 		{
 			get { return ZPRAVAVal; }
@@ -198,7 +198,7 @@ namespace lornerex.Welmerio.Objects
 		
 		private string POZNAMKAVal = a.cz.늍();
 		[bbDMCaption("Poznámka")]
-		[bbDBFieldValue(512, bbDBStringType.Standard, true)]
+		[bbDBFieldValue(512, bbDBStringType.STRING, true)]
 		public string POZNAMKA
 		{
 			get { return POZNAMKAVal; }
@@ -216,7 +216,7 @@ namespace lornerex.Welmerio.Objects
 		/// same values that SetZNEPLATNENO and the filtering Load use.
 		/// </summary>
 		private string ZNEPLATNENOVal = a.cz.뉷();
-		[bbDBFieldValue(1, bbDBStringType.Char, true)]
+		[bbDBFieldValue(1, bbDBStringType.CHAR, true)]
 		
 		public string ZNEPLATNENO
 		{
@@ -231,7 +231,7 @@ namespace lornerex.Welmerio.Objects
 		
 		}
 		private string AKTIVNIVal = a.cz.늰늉();
-		[bbDBFieldValue(1, bbDBStringType.Char, true)]
+		[bbDBFieldValue(1, bbDBStringType.CHAR, true)]
 		public string AKTIVNI
 		{
 			get { return AKTIVNIVal; }

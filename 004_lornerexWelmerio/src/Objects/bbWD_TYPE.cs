@@ -50,7 +50,7 @@ namespace lornerex.Welmerio.Objects
 
 
 		private long ID_UZIVATELVal = 0;
-		[bbDBFieldReference("UZIVATEL", "", "ID_UZIVATEL", "FK_WDTYPE_UZIVATEL", lornerex.DBII.bbDBSQLJoinType.Inner, false, bbDBCascadeDeleteMode.Disabled)]
+		[bbDBFieldReference("UZIVATEL", "", "ID_UZIVATEL", "FK_WDTYPE_UZIVATEL", lornerex.DBII.bbDBSQLJoinType.InnerJoin, false, bbDBCascadeDeleteMode.SetNull)]
 		public long ID_UZIVATEL
 		{
 			get { return ID_UZIVATELVal; }
@@ -62,7 +62,7 @@ namespace lornerex.Welmerio.Objects
 		
 		}
 		
-		[bbDBFieldValue(50, bbDBStringType.Standard, true)]
+		[bbDBFieldValue(50, bbDBStringType.STRING, true)]
 		[bbDMCaption("Druh kontroly")]
 		[bbDMMeasureValue("Roční kontrola zdravotních prohlídek řidičů.")]
 		[bbDMValueSizeAttibute(50)]
@@ -86,7 +86,7 @@ namespace lornerex.Welmerio.Objects
 		}
 		
 		private string CONFIGVal = a.cz.늍();
-		[bbDBFieldValue(2000, bbDBStringType.Standard, true)]
+		[bbDBFieldValue(2000, bbDBStringType.STRING, true)]
 		public string CONFIG
 		{
 			get { return CONFIGVal; }
@@ -98,7 +98,7 @@ namespace lornerex.Welmerio.Objects
 		
 		}
 		private string ENABLEDVal = a.cz.늰늉();
-		[bbDBFieldValue(1, bbDBStringType.Char, true)]
+		[bbDBFieldValue(1, bbDBStringType.CHAR, true)]
 		public string ENABLED
 		{
 			get { return ENABLEDVal; }

@@ -72,14 +72,14 @@ namespace lornerex.Welmerio.Objects
         [System.ComponentModel.Category("Main")]
         public DateTime CAS_DO { get; set; } = DateTime.MinValue;
 
-        [bbDBFieldValue(20, bbDBStringType.FIX)]
+        [bbDBFieldValue(20, bbDBStringType.CHAR_ASCII)]
         [bbDMCaption("Číslo zakázky")]
         [bbDMMeasureValue("zakázka ZAK0001/2011")]
         [bbDMValueSizeAttibute(20)]
         [System.ComponentModel.Category("Main")]
         public string CISLOZAK { get; set; } = string.Empty;
 
-        [bbDBFieldValue(50, bbDBStringType.FIX)]
+        [bbDBFieldValue(50, bbDBStringType.CHAR_ASCII)]
         [bbDMCaption("Poznámka/Kontakt")]
         [bbDMMeasureValue("zakázka na převoz zákazníka z Prahy do Řecka (ostrov Kos)")]
         [bbDMValueSizeAttibute(50)]
@@ -99,14 +99,14 @@ namespace lornerex.Welmerio.Objects
         [bbDMFormat("F")]
         public double CENA_KM { get; set; } = 0;
 
-        [bbDBFieldValue(3, bbDBStringType.FIX)]
+        [bbDBFieldValue(3, bbDBStringType.CHAR_ASCII)]
         [bbDMCaption("Měna")]
         [bbDMMeasureValue("Kč")]
         [bbDMValueSizeAttibute(3)]
         [bbDM_MENA_COMBO()]
         public string MENA { get; set; } = bbL.CZK.KOD;
 
-        [bbDBFieldValue(1, bbDBStringType.UNICODE_FIX)]
+        [bbDBFieldValue(1, bbDBStringType.CHAR)]
         [bbDMCaption("Stav zakázky")]
         [bbDMMeasureValue("Ukončená zakázka")]
         [bbDMValueSizeAttibute(1)]

@@ -43,7 +43,7 @@ namespace lornerex.Welmerio.Objects
         [System.ComponentModel.Category("ID")]
         public long ID_ZAKAZKY { get; set; } = 0;
 
-        [bbDBFieldReference("DESTINACE", "", "ID_DESTINACE", "FK_ZDATA_DESTINACE", bbDBSQLJoinType.LEFT, true, bbDBCascadeDeleteMode.NONE)]
+        [bbDBFieldReference("DESTINACE", "", "ID_DESTINACE", "FK_ZDATA_DESTINACE", bbDBSQLJoinType.LeftJoin, true, bbDBCascadeDeleteMode.SetNull)]
         [bbDMEnableNull(false)]
         [bbDMReference(typeof(bbDESTINACE), "ID_DESTINACE")]
         [bbDMCaption("Destinace")]
@@ -56,7 +56,7 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// The column holds one character, so type codes must stay one character long.
         /// </summary>
-        [bbDBFieldValue(1, bbDBStringType.UNICODE_FIX)]
+        [bbDBFieldValue(1, bbDBStringType.CHAR)]
         [bbDMCaption("Typ")]
         [bbDMEnableNull(false)]
         [bbDMValueSizeAttibute(1)]
@@ -65,7 +65,7 @@ namespace lornerex.Welmerio.Objects
         public string TYP { get; set; } = string.Empty;
 
 
-        [bbDBFieldValue(100, bbDBStringType.FIX)]
+        [bbDBFieldValue(100, bbDBStringType.CHAR_ASCII)]
         [bbDMCaption("Kontakt")]
         [bbDMMeasureValue("ing.Josef Visarionovic Stalin ml. na hlavní vrátnici, tel. 123 456 789")]
         [bbDMValueSizeAttibute(100)]

@@ -74,7 +74,7 @@ namespace lornerex.Welmerio.Objects
             set { _ID_DESTINACE = value; }
         }
 
-        [bbDBFieldReference("WEBGROUP", "", "ID_WEBGROUP", "FK_DESTINACE_WEBGROUP", bbDBSQLJoinType.InnerJoin, false, bbDBCascadeDeleteMode.AddToObjectDelSchedulerWithDBValidation)]
+        [bbDBFieldReference("WEBGROUP", "", "ID_WEBGROUP", "FK_DESTINACE_WEBGROUP", bbDBSQLJoinType.InnerJoin, false, bbDBCascadeDeleteMode.RemoveRecord)]
         [Category("ID")]
         public long ID_WEBGROUP
         {
@@ -85,7 +85,7 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// Up to 3 characters, referencing bbSTAT.KOD. STR_STAT resolves it to the state name.
         /// </summary>
-        [bbDBFieldValue(3, bbDBStringType.Unicode, true)]
+        [bbDBFieldValue(3, bbDBStringType.STRING, true)]
         [bbDMCaption("Stát")]
         [bbDMMeasureValue("Afganska demokraticka republika")]
         [bbDMReference(typeof(bbSTAT), "KOD")]
@@ -100,7 +100,7 @@ namespace lornerex.Welmerio.Objects
         /// The only text column here declared with false and with null disabled in the data model.
         /// A destination needs a name.
         /// </summary>
-        [bbDBFieldValue(100, bbDBStringType.Normal, false)]
+        [bbDBFieldValue(100, bbDBStringType.STRING, false)]
         [bbDMCaption("Název")]
         [bbDMMeasureValue("Tohle je dlouhý název destinace")]
         [bbDMValueSizeAttibute(100)]
@@ -112,7 +112,7 @@ namespace lornerex.Welmerio.Objects
             set { _NAZEV = value; }
         }
 
-        [bbDBFieldValue(100, bbDBStringType.Normal, true)]
+        [bbDBFieldValue(100, bbDBStringType.STRING, true)]
         [bbDMCaption("Poznámka")]
         [bbDMMeasureValue("Tohle je dlouhá poznámka k destinaci")]
         [bbDMValueSizeAttibute(100)]
@@ -127,7 +127,7 @@ namespace lornerex.Welmerio.Objects
         /// A single ASCII character holding one of the TYP_SILNICE_* codes. Any other code displays
         /// as an empty string.
         /// </summary>
-        [bbDBFieldValue(1, bbDBStringType.ASCII, true)]
+        [bbDBFieldValue(1, bbDBStringType.STRING_ASCII, true)]
         [bbDMCaption("Typ silnice")]
         [bbDMMeasureValue("Dalnice/rychlostni silnice")]
         [bbDMSilniceTypCombo()]
@@ -138,7 +138,7 @@ namespace lornerex.Welmerio.Objects
             set { _TYP_SILNICE = value; }
         }
 
-        [bbDBFieldValue(64, bbDBStringType.Normal, true)]
+        [bbDBFieldValue(64, bbDBStringType.STRING, true)]
         [bbDMCaption("Město")]
         [bbDMMeasureValue("Kostomlaty pod Milesovkou")]
         [bbDMValueSizeAttibute(64)]
@@ -149,7 +149,7 @@ namespace lornerex.Welmerio.Objects
             set { _ADRESA_MESTO = value; }
         }
 
-        [bbDBFieldValue(64, bbDBStringType.Normal, true)]
+        [bbDBFieldValue(64, bbDBStringType.STRING, true)]
         [bbDMCaption("Ulice")]
         [bbDMMeasureValue("Pod parou a perinou 239")]
         [bbDMValueSizeAttibute(64)]
@@ -163,7 +163,7 @@ namespace lornerex.Welmerio.Objects
         /// <summary>
         /// Six characters fit a postal code written with its space, such as "530 09".
         /// </summary>
-        [bbDBFieldValue(6, bbDBStringType.Normal, true)]
+        [bbDBFieldValue(6, bbDBStringType.STRING, true)]
         [bbDMCaption("PSČ")]
         [bbDMMeasureValue("530 09")]
         [bbDMValueSizeAttibute(6)]

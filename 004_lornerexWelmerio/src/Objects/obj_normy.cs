@@ -135,20 +135,20 @@ namespace lornerex.Welmerio.Objects
     [bbDMEnableNull(false)]
     [bbDMCaption("Řidič")]
     [bbDMMeasureValue("Josef Visarionovic Stalin ml.")]    
-    [bbDBFieldReference("RIDICI", "", "ID_RIDICI", "FK_NORMYR_RIDICI", bbDBSQLJoinType.INNER, false)]
+    [bbDBFieldReference("RIDICI", "", "ID_RIDICI", "FK_NORMYR_RIDICI", bbDBSQLJoinType.InnerJoin, false)]
     [bbDMReference(typeof(bbRIDIC), "ID_RIDICI")]
     [CategoryAttribute("ID")]
 		public long ID_RIDICI { get { return _ID_RIDICI; } set { _ID_RIDICI = value; } }
     
     [bbDMCaption("Kontrola")]    
-    [bbDBFieldReference("KONTROLA", "", "ID_KONTROLA", "FK_NORMYR_KONTROLA", bbDBSQLJoinType.INNER, true)]
+    [bbDBFieldReference("KONTROLA", "", "ID_KONTROLA", "FK_NORMYR_KONTROLA", bbDBSQLJoinType.InnerJoin, true)]
 		[CategoryAttribute("ID")]
 		public long ID_KONTROLA { get { return _ID_KONTROLA; } set { _ID_KONTROLA = value; } }
 
     [bbDMCaption("Zdroj dat")]
     [bbDMMeasureValue("Dlouhy Režim OUT")]    
     [bbDMValueSizeAttibute(32), bbDMEnableNull(false)]        
-    [bbDBFieldValue(32, bbDBStringType.ANSI, true)]
+    [bbDBFieldValue(32, bbDBStringType.STRING_ASCII, true)]
     [bbDMNormyRidicuSkupinaCombo]
     [CategoryAttribute("Main")]
     public string SKUPINA {get { return S; } set { S = value;}}
@@ -156,14 +156,14 @@ namespace lornerex.Welmerio.Objects
     [bbDMCaption("Kód normy")]
     [bbDMMeasureValue("Norma 563 česká")]    
     [bbDMValueSizeAttibute(32), bbDMEnableNull(false)]        
-    [bbDBFieldValue(32, bbDBStringType.ANSI, true)]
+    [bbDBFieldValue(32, bbDBStringType.STRING_ASCII, true)]
     [CategoryAttribute("Main")]
     public string KOD_NORMY {get { return K; } set { K = value;}}
 
     [bbDMCaption("Skupina norem")]
     [bbDMMeasureValue("Skupina norem")]    
     [bbDMValueSizeAttibute(32), bbDMEnableNull(false)]        
-    [bbDBFieldValue(32, bbDBStringType.ANSI, true)]        
+    [bbDBFieldValue(32, bbDBStringType.STRING_ASCII, true)]        
     [CategoryAttribute("Main")]
     public string SKUPINA_NOREM {get { return SG; } set { SG = value;}}
 
@@ -177,7 +177,7 @@ namespace lornerex.Welmerio.Objects
     [bbDMCaption("Časové pásmo")]
     [bbDMMeasureValue("UTC +12 : Stredoevropsky podivny cas mnoho prapodivnych mest")]    
     [bbDMTimeZoneCombo]
-    [bbDBFieldValue(32, bbDBStringType.ANSI, true), bbDMEnableNull(false)]        
+    [bbDBFieldValue(32, bbDBStringType.STRING_ASCII, true), bbDMEnableNull(false)]        
     [CategoryAttribute("Main")]
     public string CASOVE_PASMO {get { return CPZ; } set { CPZ = value;}}
 
