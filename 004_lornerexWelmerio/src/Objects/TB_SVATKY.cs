@@ -171,7 +171,7 @@ namespace lornerex.Welmerio.Objects
 
             if (!(o is bbSVATEK))
             {
-                cmd.Insert(this, bbDBUpdateMode.IGNORE_DIN_FIELDS_UPDATE);
+                cmd.Insert(this, bbDBUpdateMode.Ignore);
             }
         }
 
@@ -205,7 +205,7 @@ namespace lornerex.Welmerio.Objects
             {
                 throw new Exception(strTentoSvatekJizExistuje);
             }
-            cmd.Insert(this, bbDBUpdateMode.IGNORE_DIN_FIELDS_UPDATE);
+            cmd.Insert(this, bbDBUpdateMode.Ignore);
         }
 
         /// <summary>
@@ -222,7 +222,7 @@ namespace lornerex.Welmerio.Objects
             {
                 throw new Exception(strTentoSvatekJizExistuje);
             }
-            cmd.Update(this, true, bbDBUpdateMode.IGNORE_DIN_FIELDS_UPDATE);
+            cmd.Update(this, true, bbDBUpdateMode.Ignore);
         }
 
         /// <summary>

@@ -15,7 +15,7 @@ namespace lornerex.Welmerio.Objects
         {
             bbPRAVA p = new bbPRAVA();
             p.KOD = PR_KOD;
-            cmd.Insert(p, bbDBUpdateMode.PROTECT);
+            cmd.Insert(p, bbDBUpdateMode.Ignore);
         }
 
         public override Task InitializeDatabase(bbDBCommander cmd)
@@ -36,12 +36,12 @@ namespace lornerex.Welmerio.Objects
                     bbWEBGROUP w = new bbWEBGROUP();
                     w.NAME = "ROOT";
                     w.POPIS = "Administrátorský účet";
-                    cmd.Insert(w, bbDBUpdateMode.PROTECT);
+                    cmd.Insert(w, bbDBUpdateMode.Ignore);
 
                     bbSKUPINA s = new bbSKUPINA();
                     s.NAZEV = bbSKUPINA.ProtectedGroup;           // Skupina je pouze pro ROOT uživatele
                     s.POZNAMKA = "Skupina pro ROOT uživatele";
-                    cmd.Insert(s, bbDBUpdateMode.PROTECT);
+                    cmd.Insert(s, bbDBUpdateMode.Ignore);
 
                     bbUZIVATEL u = new bbUZIVATEL();
                     // The group and web group IDs are read after their inserts, so both must be
@@ -52,7 +52,7 @@ namespace lornerex.Welmerio.Objects
                     // The initial password hash is computed from the login name.
                     u.PASS = bbUZIVATEL.Hash(bbUZIVATEL.ProtectedUser);
                     u.PRIJMENI = "root";
-                    cmd.Insert(u, bbDBUpdateMode.PROTECT);
+                    cmd.Insert(u, bbDBUpdateMode.Ignore);
 
                     AddPR(cmd, bbPRAVA.PR_BBTABLE_CRN);
                     AddPR(cmd, bbPRAVA.PR_BBTABLE_FIR);

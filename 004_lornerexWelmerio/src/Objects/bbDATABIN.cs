@@ -92,7 +92,7 @@ namespace lornerex.Welmerio.Objects
 
       bbDATABIN row = cmd.SelectFirst<bbDATABIN>(sql);
       if (row == null)
-        cmd.Insert(databin, bbDBUpdateMode.Standard);
+        cmd.Insert(databin, bbDBUpdateMode.MarkDatChange);
       else
         databin.ID_DATABIN = row.ID_DATABIN;
     }
@@ -120,7 +120,7 @@ namespace lornerex.Welmerio.Objects
         databin.TYP = bbStr.M();
         PrepareRow(cmd, databin);
         databin.BIN = bytes;
-        cmd.Update(databin, bbStr.BIN(), bbDBUpdateMode.Standard);
+        cmd.Update(databin, bbStr.BIN(), bbDBUpdateMode.MarkDatChange);
 
         cmd.Commit();
       }
@@ -222,7 +222,7 @@ namespace lornerex.Welmerio.Objects
       databin.TYP = bbStr.MO();
       PrepareRow(cmd, databin);
       databin.BIN = strm.ToArray();
-      cmd.Update(databin, bbStr.BIN(), bbDBUpdateMode.Standard);
+      cmd.Update(databin, bbStr.BIN(), bbDBUpdateMode.MarkDatChange);
 
       cmd.Commit();
     } //SetEdit

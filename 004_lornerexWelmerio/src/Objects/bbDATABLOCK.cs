@@ -745,7 +745,7 @@ public class bbDATABLOCK : DBII.bbTABLE_BASE, DBII.IbbDBIIImportable, DBII.IbbDB
 
         //ulozeni
         cmd.BeginTran();
-        cmd.Insert(this, DBII.bbDBUpdateMode.MODE_INSERT_KEY_UPDATE);
+        cmd.Insert(this, DBII.bbDBUpdateMode.MarkDatChange);
 
         DBII.bbDBSQLCondition cond = new DBII.bbDBSQLCondition();
         cond.AndEqualsRef(nameof(ID_DATABLOCK), ID_DATABLOCK);
@@ -758,7 +758,7 @@ public class bbDATABLOCK : DBII.bbTABLE_BASE, DBII.IbbDBIIImportable, DBII.IbbDB
             // Each row is stamped with this block's key as read after the insert above. Rows added
             // to Data with another key or none still end up under this block.
             data.ID_DATABLOCK = ID_DATABLOCK;
-            cmd.Insert(data, DBII.bbDBUpdateMode.MODE_INSERT_KEY_UPDATE);
+            cmd.Insert(data, DBII.bbDBUpdateMode.MarkDatChange);
         }
         cmd.Commit();
     }
@@ -776,7 +776,7 @@ public class bbDATABLOCK : DBII.bbTABLE_BASE, DBII.IbbDBIIImportable, DBII.IbbDB
 
         //ulozeni
         cmd.BeginTran();
-        cmd.Update(this, true, DBII.bbDBUpdateMode.MODE_INSERT_KEY_UPDATE);
+        cmd.Update(this, true, DBII.bbDBUpdateMode.MarkDatChange);
 
         DBII.bbDBSQLCondition cond = new DBII.bbDBSQLCondition();
         cond.AndEqualsRef(nameof(ID_DATABLOCK), ID_DATABLOCK);
@@ -785,7 +785,7 @@ public class bbDATABLOCK : DBII.bbTABLE_BASE, DBII.IbbDBIIImportable, DBII.IbbDB
         foreach (bbDATA data in Data)
         {
             data.ID_DATABLOCK = ID_DATABLOCK;
-            cmd.Insert(data, DBII.bbDBUpdateMode.MODE_INSERT_KEY_UPDATE);
+            cmd.Insert(data, DBII.bbDBUpdateMode.MarkDatChange);
         }
         cmd.Commit();
     }

@@ -858,7 +858,7 @@ namespace lornerex.Welmerio.Objects
 			// Writes only the FILEDATA column of the row with this ID. The FILEDATA property of
 			// this instance keeps its old bytes, so CalculateHash and GetImportII() do not see the
 			// new data.
-			cmd.Update<bbDKEYDATA>(this.ID_DKEYDATA, FILEDATA_FLD, data, bbDBUpdateMode.None);
+			cmd.Update<bbDKEYDATA>(this.ID_DKEYDATA, FILEDATA_FLD, data, bbDBUpdateMode.Ignore);
 		}
 
 		/// <summary>
@@ -917,7 +917,7 @@ namespace lornerex.Welmerio.Objects
 			this.ERR_KOEF = d.Aetr.ErrorKoef;
 
 			// Writes the whole record, not only the three rating fields.
-			cmd.Update(this, true, bbDBUpdateMode.None);
+			cmd.Update(this, true, bbDBUpdateMode.Ignore);
 		}
 
 		/// <summary>
@@ -958,7 +958,7 @@ namespace lornerex.Welmerio.Objects
 			// The value is written to the database only when it is real (not null, not TYP_NULL)
 			// and a commander was given. Otherwise it stays on this instance only.
 			if (DSID != null && DSID != TYP_NULL && cmd != null)
-				cmd.Update(this, DSID_FLD, bbDBUpdateMode.None);
+				cmd.Update(this, DSID_FLD, bbDBUpdateMode.Ignore);
 			return DSID;
 		}
 

@@ -200,7 +200,7 @@ namespace lornerex.Welmerio.Objects
             d.NAZEV = Nazev;
             d.POZNAMKA = Description;
             d.DOKUMENT = data;
-            cmd.Insert(d, bbDBUpdateMode.UpdateAll);
+            cmd.Insert(d, bbDBUpdateMode.MarkDatChange);
         }
 
     }

@@ -1073,7 +1073,7 @@ namespace lornerex.Welmerio.Objects
     public void InsertWithParams(bbDBCommander cmd)
     {
       cmd.BeginTran();
-      cmd.Insert(this, bbDBUpdateMode.NoCheck);
+      cmd.Insert(this, bbDBUpdateMode.MarkDatChange);
       ParamsSave(cmd);
       cmd.Commit();
     }
@@ -1163,7 +1163,7 @@ namespace lornerex.Welmerio.Objects
       BuildErrors(cmd);
       BuildZkontrolovaneDny(cmd);
       // 4. update object
-      cmd.Update(this, true, bbDBUpdateMode.NoCheck );
+      cmd.Update(this, true, bbDBUpdateMode.MarkDatChange );
       // 5. update data
       ParamsSave(cmd);
       // 6. commit
@@ -1542,7 +1542,7 @@ namespace lornerex.Welmerio.Objects
       if (STAV != cz.ROZP)
         return;
       STAV = cz.ZAMK;
-      cmd.Update(this, cz.STAV,bbDBUpdateMode.NoCheck );
+      cmd.Update(this, cz.STAV,bbDBUpdateMode.MarkDatChange );
     }
 
     /// <summary>
@@ -1552,7 +1552,7 @@ namespace lornerex.Welmerio.Objects
     public void SetInfoState(bbDBCommander cmd)
     {
       STAV = cz.SYNCH;
-      cmd.Update(this, cz.STAV, bbDBUpdateMode.NoCheck);
+      cmd.Update(this, cz.STAV, bbDBUpdateMode.MarkDatChange);
     }
 
     /// <summary>
@@ -1563,7 +1563,7 @@ namespace lornerex.Welmerio.Objects
       if (STAV != cz.ZAMK)
         return;
       STAV = cz.ROZP;
-      cmd.Update(this, cz.STAV , bbDBUpdateMode.NoCheck);
+      cmd.Update(this, cz.STAV , bbDBUpdateMode.MarkDatChange);
     }
 
     /// <summary>
@@ -1599,7 +1599,7 @@ namespace lornerex.Welmerio.Objects
         throw new Exception("Tabulka '" + cz.UZIVATEL_TABLE + "' nebo '" + cz.UZIVATEL_SPOLUPRACOVNIK_TABLE + "' je null. Komunikace nejede!");
       // 3.b. Update aktualniho zaznamu. Aplikace updatovala ID_UZIVATeL OLD na NEW. Tato struktura v db neexistuje.
       ID_UZIVATEL = ID_NEW_USER;
-      cmd.Update(this, true, bbDBUpdateMode.NoCheck);
+      cmd.Update(this, true, bbDBUpdateMode.MarkDatChange);
       // 4. Prohledat vsechny db tabulky a najit ty, ktere mam pretizit
       foreach (bbDBSTable table in db.Tables)
       {
@@ -1624,7 +1624,7 @@ namespace lornerex.Welmerio.Objects
     public void SetDataFile(bbDBCommander cmd , Byte[] _data)
     {
       // 1. Update sloupce v tabulce KONTROLA
-      cmd.Update<bbKONTROLA>(ID_KONTROLA, cz.DATA, _data, bbDBUpdateMode.NoCheck );
+      cmd.Update<bbKONTROLA>(ID_KONTROLA, cz.DATA, _data, bbDBUpdateMode.MarkDatChange );
     }
 
     /// <summary>

@@ -513,7 +513,7 @@ namespace lornerex.Welmerio.Objects
 		{
 			bbDBSQLCondition c = new bbDBSQLCondition();
 			c.AndEqualsRef(bbKONTROLARIDICI_TAB.ID_KONTROLA(), ID_KONTROLA);
-			cmd.Update<bbKONTROLARIDICI>(c, bbKONTROLARIDICI_TAB.CAS(), cas, DBII.bbDBUpdateMode.Auto);
+			cmd.Update<bbKONTROLARIDICI>(c, bbKONTROLARIDICI_TAB.CAS(), cas, DBII.bbDBUpdateMode.MarkDatChange);
 		}
 
 		public void Insert(bbDBCommander cmd)
@@ -523,12 +523,12 @@ namespace lornerex.Welmerio.Objects
 				return;
 			}
 
-			cmd.Insert(this, DBII.bbDBUpdateMode.Auto);
+			cmd.Insert(this, DBII.bbDBUpdateMode.MarkDatChange);
 		}
 
 		public void UpdateWithParams(bbDBCommander cmd)
 		{
-			cmd.Update(this, true, DBII.bbDBUpdateMode.Auto);
+			cmd.Update(this, true, DBII.bbDBUpdateMode.MarkDatChange);
 			ParamsSave(cmd);
 		}
 
@@ -593,7 +593,7 @@ namespace lornerex.Welmerio.Objects
 			DATNAROZ = ridic.DATNAROZ;
 			TELEFON = ridic.TELEFON;
 
-			cmd.Update(this, true, DBII.bbDBUpdateMode.Auto);
+			cmd.Update(this, true, DBII.bbDBUpdateMode.MarkDatChange);
 		}
 
 		public static bbKONTROLARIDICI PosledniKontrolaRidice(bbDBCommander cmd, Int64 ID_KONTROLA, Int64 NOT_ID_KONTROLARIDICI, Int64 ID_UZIVATEL, string TYP_KONTROLY)
@@ -704,7 +704,7 @@ namespace lornerex.Welmerio.Objects
 			}
 			else
 			{
-				cmd.Update(existuje, true, DBII.bbDBUpdateMode.Auto);
+				cmd.Update(existuje, true, DBII.bbDBUpdateMode.MarkDatChange);
 
 				//update zak. info
 				existuje.UpdateRidicInfo(cmd);

@@ -505,7 +505,7 @@ namespace lornerex.Welmerio.Objects
 
         public void Update(bbDBCommander cmd)
         {
-            cmd.Update(this, true, bbDBUpdateMode.NORMAL);
+            cmd.Update(this, true, bbDBUpdateMode.MarkDatChange);
         }
 
         /// <summary>
@@ -561,12 +561,12 @@ namespace lornerex.Welmerio.Objects
             this.ADR_PLATNOST = voz.ADR_PLATNOST;
             this.DRUH = voz.DRUH;
                         
-            cmd.Update(this, true, bbDBUpdateMode.NORMAL);
+            cmd.Update(this, true, bbDBUpdateMode.MarkDatChange);
         }
 
         public void UpdateWithParams(bbDBCommander cmd)
         {
-            cmd.Update(this, true, bbDBUpdateMode.NORMAL);
+            cmd.Update(this, true, bbDBUpdateMode.MarkDatChange);
             ParamsSave(cmd);
         }
 
@@ -595,7 +595,7 @@ namespace lornerex.Welmerio.Objects
             {   // pokud kontrolu modifikuj a aktualizuj
                 // An existing row keeps its CAS, interval and parameters. Only the vehicle details
                 // are refreshed, and intervalKontroly is ignored on this path.
-                cmd.Update(kvInDB, true, bbDBUpdateMode.NORMAL);
+                cmd.Update(kvInDB, true, bbDBUpdateMode.MarkDatChange);
                 kvInDB.UpdateVozidloInfo(cmd);
                 return kvInDB; 
             }

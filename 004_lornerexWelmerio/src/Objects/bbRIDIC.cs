@@ -597,7 +597,7 @@ namespace lornerex.Welmerio.Objects
             bbRIDIC ridic = AllreadyExists(cmd) as bbRIDIC;
             if (ridic == null)
             {
-                cmd.Insert(this, bbDBUpdateMode.OnlyChanged);
+                cmd.Insert(this, bbDBUpdateMode.MarkDatChange);
             }
             else
             {
@@ -716,7 +716,7 @@ namespace lornerex.Welmerio.Objects
             // in the group raises instead of being stored.
             if (AllreadyExists(cmd) != null) throw new Exception(bbRIDICI_LNG.strRidicJizVDatabaziExistuje);
 
-            cmd.Insert( this, bbDBUpdateMode.OnlyChanged );
+            cmd.Insert( this, bbDBUpdateMode.MarkDatChange );
 
             // ID_RIDICI is read after the insert, which is why group membership is added
             // afterwards. An ID_SKUPINA of 0 skips the membership.
@@ -730,7 +730,7 @@ namespace lornerex.Welmerio.Objects
             // in the group counts as a duplicate.
             if (ji != null && ji.ID_RIDICI != ID_RIDICI) throw new Exception(bbRIDICI_LNG.strRidicJizVDatabaziExistuje);
 
-            cmd.Update(this, true, bbDBUpdateMode.OnlyChanged);
+            cmd.Update(this, true, bbDBUpdateMode.MarkDatChange);
         }
 
         /// <summary>
@@ -747,7 +747,7 @@ namespace lornerex.Welmerio.Objects
         public void SetVisibility(bbDBCommander cmd, string valueY_N)
         {
             VISIBLE = valueY_N;
-            cmd.Update(this, cRidici.VISIBLE, bbDBUpdateMode.OnlyChanged);
+            cmd.Update(this, cRidici.VISIBLE, bbDBUpdateMode.MarkDatChange);
         }
 
         public void InvertVisibility(bbDBCommander cmd)
@@ -783,8 +783,8 @@ namespace lornerex.Welmerio.Objects
             // still point at the old ID.
             cond.AndEqualsRef(cDATABLOCK.ID_RIDICI, ID_RIDICI_OLD);
             // Only rows that still change are written.
-            cmd.Update<bbDATABLOCK>(cond, cDATABLOCK.ID_RIDICI, ID_RIDICI_NEW, bbDBUpdateMode.OnlyChanged);
-            cmd.Update<bbDOKLAD>(cond, cDATABLOCK.ID_RIDICI, ID_RIDICI_NEW, bbDBUpdateMode.OnlyChanged);
+            cmd.Update<bbDATABLOCK>(cond, cDATABLOCK.ID_RIDICI, ID_RIDICI_NEW, bbDBUpdateMode.MarkDatChange);
+            cmd.Update<bbDOKLAD>(cond, cDATABLOCK.ID_RIDICI, ID_RIDICI_NEW, bbDBUpdateMode.MarkDatChange);
             // This delete must stay after the two updates. Rows already repointed to the new ID
             // are no longer tied to the old record, so the cascade does not remove them.
             cmd.DeleteCascade(ridic_old);

@@ -147,7 +147,7 @@ public class bbRIDICI_STATS : bbTABLE_BASE, IbbDBIIImportable
                 // A claim lasts ten minutes. Claimed at 12:00 UTC gives DAT_CLAIM 12:10, and Claim
                 // skips the row until then.
                 res.DAT_CLAIM = DateTime.UtcNow.AddMinutes(10);
-                cmd.Update(res, bbRIDICI_STATS_LNG.DAT_CLAIM, bbDBUpdateMode.Standard);
+                cmd.Update(res, bbRIDICI_STATS_LNG.DAT_CLAIM, bbDBUpdateMode.MarkDatChange);
             }
             // Commits also when no row qualifies, and the result is then null.
             cmd.Commit();

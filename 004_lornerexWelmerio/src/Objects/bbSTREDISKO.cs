@@ -210,7 +210,7 @@ namespace lornerex.Welmerio.Objects
             {
                 throw new Exception(strStrediskoJizExistuje);
             }
-            cmd.Insert(this, bbDBUpdateMode.IGNORE_DIN_FIELDS_UPDATE);
+            cmd.Insert(this, bbDBUpdateMode.Ignore);
         }
 
         public void Update(bbDBCommander cmd)
@@ -224,7 +224,7 @@ namespace lornerex.Welmerio.Objects
             {
                 throw new Exception(strStrediskoJizExistuje);
             }
-            cmd.Update(this, true, bbDBUpdateMode.IGNORE_DIN_FIELDS_UPDATE);
+            cmd.Update(this, true, bbDBUpdateMode.Ignore);
         }
 
         public void Delete(bbDBCommander cmd)

@@ -351,7 +351,7 @@ namespace lornerex.Welmerio.Objects
             USR.PASS = string.Empty;
             USR.ID_SKUPINA = GROUP.ID_SKUPINA;
 
-            USR.Insert(cmd, bbDBUpdateMode.Empty, true);
+            USR.Insert(cmd, bbDBUpdateMode.Ignore, true);
 
             return USR;
         }
@@ -385,7 +385,7 @@ namespace lornerex.Welmerio.Objects
         public void FindOrCreate(bbDBCommander cmd)
         {
             bbUZIVATEL EXIST_ITEM = AllreadyExists(cmd) as bbUZIVATEL;
-            if (EXIST_ITEM == null) cmd.Insert(this, bbDBUpdateMode.Empty);
+            if (EXIST_ITEM == null) cmd.Insert(this, bbDBUpdateMode.Ignore);
             else this.ID_UZIVATEL = EXIST_ITEM.ID_UZIVATEL;
         }
         public static bbUZIVATEL LoadByID(bbDBCommander cmd,long ID_UZIVATEL)
@@ -454,7 +454,7 @@ namespace lornerex.Welmerio.Objects
         public void SetVisibility(bbDBCommander cmd, string valueY_N)
         {
             this.VISIBLE = valueY_N;
-            cmd.Update(this, bbUZIVATEL.Fields.VISIBLE, bbDBUpdateMode.Empty);
+            cmd.Update(this, bbUZIVATEL.Fields.VISIBLE, bbDBUpdateMode.Ignore);
         }
 
         public void InvertVisibility(bbDBCommander cmd)

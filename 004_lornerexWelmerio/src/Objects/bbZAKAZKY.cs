@@ -200,7 +200,7 @@ namespace lornerex.Welmerio.Objects
 
         public void Insert(bbDBCommander cmd)
         {
-            cmd.Insert(this, bbDBUpdateMode.PROTECT);
+            cmd.Insert(this, bbDBUpdateMode.Ignore);
         }
 
         /// <summary>
@@ -262,7 +262,7 @@ namespace lornerex.Welmerio.Objects
             }
 
             // Saves the order even when KM and STAV did not change.
-            cmd.Update(this, true, bbDBUpdateMode.PROTECT);
+            cmd.Update(this, true, bbDBUpdateMode.Ignore);
         }
 
         // For sorting

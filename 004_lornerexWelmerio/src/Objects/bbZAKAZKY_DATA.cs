@@ -177,7 +177,7 @@ namespace lornerex.Welmerio.Objects
 
         public void Insert(bbDBCommander cmd)
         {
-            cmd.Insert(this, bbDBUpdateMode.PROTECT);
+            cmd.Insert(this, bbDBUpdateMode.Ignore);
 
             // Must run after the insert, because CheckState reloads the stops from the database;
             // the parent's KM and STAV then include this stop.
@@ -186,7 +186,7 @@ namespace lornerex.Welmerio.Objects
 
         public void Update(bbDBCommander cmd)
         {
-            cmd.Update(this, true, bbDBUpdateMode.PROTECT);
+            cmd.Update(this, true, bbDBUpdateMode.Ignore);
 
             // The same recalculation runs after an edit, so a changed reading or actual time
             // updates the parent.
