@@ -178,7 +178,7 @@ namespace lornerex.Welmerio.Objects
 			using MemoryStream s = new MemoryStream();
 			SaveToStream(s);
 			// Each group is stored under its own name as one user-scope byte array.
-			SET_KOT_EDIT_SETUP.SetValue(s.ToArray(), group.ToString(), bbAppSettingsValueAccess.UserGroup, null);
+			SET_KOT_EDIT_SETUP.SetValue(s.ToArray(), group.ToString(), bbAppSettingsValueAccess.USER, null);
 		}
 
 		public static bbDATABLOCK_KOT_EDIT_SETUP LoadFromSetup(bbDATABLOCK_KOT_EDIT_SETUP_GROUP group)
@@ -205,6 +205,6 @@ namespace lornerex.Welmerio.Objects
 			return ret;
 		}
 
-		public static bbAppSetting<byte[]> SET_KOT_EDIT_SETUP = new bbAppSetting<byte[]>(bbAppSettingsValueContext.User, null);
+		public static bbAppSetting<byte[]> SET_KOT_EDIT_SETUP = new bbAppSetting<byte[]>(bbAppSettingsValueContext.APPLICATION, null);
 	}
 }

@@ -310,7 +310,7 @@ namespace lornerex.Welmerio.Objects
         #region Authentication
 
         public static string ProtectedUser = "SADMIN";
-        public static bbAppSetting<bool> SET_OSAuth = new bbAppSetting<bool>(bbAppSettingsValueContext.LocalisedProgram, false);
+        public static bbAppSetting<bool> SET_OSAuth = new bbAppSetting<bool>(bbAppSettingsValueContext.APPLICATION, false);
 
         public static byte[] SHA1HashOld(byte[] data)
         {
