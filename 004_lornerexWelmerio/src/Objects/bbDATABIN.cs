@@ -29,14 +29,14 @@ namespace lornerex.Welmerio.Objects
     } //ID_DATABIN
 
     private long idDatablock;
-    [bbDBFieldReference("DATABLOCK", "", "ID_DATABLOCK", "FK_DATABIN_DATABLOCK", bbDBSQLJoinType.Inner, false, bbDBCascadeDeleteMode.None)]
+    [bbDBFieldReference("DATABLOCK", "", "ID_DATABLOCK", "FK_DATABIN_DATABLOCK", bbDBSQLJoinType.InnerJoin, false, bbDBCascadeDeleteMode.SetNull)]
     public long ID_DATABLOCK
     {
       get { return idDatablock; }
       set { idDatablock = value; }
     } //ID_DATABLOCK
 
-    [bbDBFieldValue(bbDBFieldValueLength.Normal, bbDBStringType.Char, true)]
+    [bbDBFieldValue(bbDBFieldValueLength.Normal, bbDBStringType.CHAR, true)]
     public string TYP
     {
       get { return typ; }
@@ -92,7 +92,7 @@ namespace lornerex.Welmerio.Objects
 
       bbDATABIN row = cmd.SelectFirst<bbDATABIN>(sql);
       if (row == null)
-        cmd.Insert(databin, bbDBUpdateMode.Standard);
+        cmd.Insert(databin, bbDBUpdateMode.MarkDatChange);
       else
         databin.ID_DATABIN = row.ID_DATABIN;
     }
@@ -120,7 +120,7 @@ namespace lornerex.Welmerio.Objects
         databin.TYP = bbStr.M();
         PrepareRow(cmd, databin);
         databin.BIN = bytes;
-        cmd.Update(databin, bbStr.BIN(), bbDBUpdateMode.Standard);
+        cmd.Update(databin, bbStr.BIN(), bbDBUpdateMode.MarkDatChange);
 
         cmd.Commit();
       }
@@ -222,7 +222,7 @@ namespace lornerex.Welmerio.Objects
       databin.TYP = bbStr.MO();
       PrepareRow(cmd, databin);
       databin.BIN = strm.ToArray();
-      cmd.Update(databin, bbStr.BIN(), bbDBUpdateMode.Standard);
+      cmd.Update(databin, bbStr.BIN(), bbDBUpdateMode.MarkDatChange);
 
       cmd.Commit();
     } //SetEdit
