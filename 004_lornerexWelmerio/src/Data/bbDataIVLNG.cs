@@ -5,7 +5,7 @@ namespace lornerex.Welmerio.Data
     /// <summary>
     /// In each bbL the first text is Czech and the second is English.
     /// </summary>
-    public static class bbDataIVLNG
+    public static partial class bbDataIVLNG
     {
         /// <summary>
         /// This text is also thrown by bbDataIVVehiclesDataFilter.Add when it is given data that is

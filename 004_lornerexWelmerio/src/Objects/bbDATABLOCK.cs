@@ -9,7 +9,7 @@ namespace lornerex.Welmerio.Objects;
 
 [DBII.bbDBTable("DATABLOCK")]
 [DBII.bbDBUpperExport]
-public class bbDATABLOCK : DBII.bbTABLE_BASE, DBII.IbbDBIIImportable, DBII.IbbDBIIIntervalExportable, IComparable<bbDATABLOCK>
+public partial class bbDATABLOCK : DBII.bbTABLE_BASE, DBII.IbbDBIIImportable, DBII.IbbDBIIIntervalExportable, IComparable<bbDATABLOCK>
 {
     public bbDataList Data;
 

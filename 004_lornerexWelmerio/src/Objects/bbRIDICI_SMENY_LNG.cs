@@ -8,7 +8,7 @@ namespace lornerex.Welmerio.Objects
     /// Labels for how a shift start or end was recorded: from the card, entered manually, or from
     /// the vehicle unit.
     /// </summary>
-    public static class bbRIDICI_SMENY_LNG
+    public static partial class bbRIDICI_SMENY_LNG
     {
         public static bbL BeginCard = new bbL(a.cz.늪뉵(), a.cz.늍());
         public static bbL BeginManually = new bbL(a.cz.늪뉦(), a.cz.늍());

@@ -9,7 +9,7 @@ using System.Drawing.Imaging;
 namespace lornerex.Welmerio.Objects
 {
     [bbDBTable("SNAPSHOTS")]
-    public class bbSNAPSHOTS : bbTABLE_BASE, IbbDBIIImportable, IbbDBIIIntervalExportable
+    public partial class bbSNAPSHOTS : bbTABLE_BASE, IbbDBIIImportable, IbbDBIIIntervalExportable
     {
         private long ID_SNAPSHOTS_VALUE;
         private long ID_UZIVATEL_VALUE;

@@ -6,7 +6,7 @@ namespace lornerex.Welmerio.AetrIII.Core
     /// A shift begin or end record. Every flag below tests Typ by prefix or suffix, so Typ must not
     /// be null.
     /// </summary>
-    public class AetrSmena:ICloneable,IComparable
+    public partial class AetrSmena:ICloneable,IComparable
     {
         public bool Begin { 
             get { return this.Typ.StartsWith(a.cz.능()); }

@@ -1,4 +1,5 @@
 using a;
+using cz = a.cz;
 using lornerex.App;
 using lornerex.Classes;
 using lornerex.Extensions;

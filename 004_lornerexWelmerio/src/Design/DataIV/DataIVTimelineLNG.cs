@@ -7,7 +7,7 @@ namespace lornerex.Welmerio.Design.DataIV
     /// button identifier in DataIVTimeLineGroup.ButtonClicked, so these two fields must stay the
     /// same instances that the buttons were created with.
     /// </summary>
-    public static class DataIVTimelineLNG
+    public static partial class DataIVTimelineLNG
     {
         public static bbL strBezpecnostniPrestavka = new bbL($"Bezpečnostní pøestávka!", $"Saftey break");
         public static bbL strDobaNeznama = new bbL($"Doba s neznámou èinností", $"Time of unknown activity");

@@ -1,10 +1,9 @@
-// Hidden-string holder of the objects, data and design code (table, index and column names, codes and
+// Hidden-string holders of the objects and the data code (table, index and column names, codes and
 // messages): each member is only its own name (nameof); constants, as attributes take them.
-namespace lornerex.Welmerio
+namespace lornerex.Welmerio.Objects
 {
     internal static class cz
     {
-        public const string ADo = nameof(ADo);
         public const string ANO = nameof(ANO);
         public const string CARD = nameof(CARD);
         public const string CAS = nameof(CAS);
@@ -14,37 +13,12 @@ namespace lornerex.Welmerio
         public const string COMMA = nameof(COMMA);
         public const string COMMA_SPACE = nameof(COMMA_SPACE);
         public const string CZKLWEN = nameof(CZKLWEN);
-        public const string Chyba = nameof(Chyba);
-        public const string ChybaBloku = nameof(ChybaBloku);
-        public const string ChybaKotouce = nameof(ChybaKotouce);
-        public const string ChybaNacteniAktivity = nameof(ChybaNacteniAktivity);
-        public const string ChybiJeden = nameof(ChybiJeden);
-        public const string Clean = nameof(Clean);
         public const string D = nameof(D);
         public const string DATA = nameof(DATA);
         public const string DKEYDATA = nameof(DKEYDATA);
-        public const string DOJEZD_CASE = nameof(DOJEZD_CASE);
-        public const string DOJEZD_CASE_NADRAZENE = nameof(DOJEZD_CASE_NADRAZENE);
         public const string DUVOD = nameof(DUVOD);
-        public const string DataIVNormy_locAnalyzaDat = nameof(DataIVNormy_locAnalyzaDat);
-        public const string DataIVNormy_locChybyAUpozorneni = nameof(DataIVNormy_locChybyAUpozorneni);
-        public const string DataIVNormy_locZdrojeDat = nameof(DataIVNormy_locZdrojeDat);
-        public const string DataIVNormy_v000_1 = nameof(DataIVNormy_v000_1);
-        public const string DataIVNormy_v000_2 = nameof(DataIVNormy_v000_2);
-        public const string DataIVNormy_v001_1 = nameof(DataIVNormy_v001_1);
-        public const string DataIVNormy_v001_2 = nameof(DataIVNormy_v001_2);
-        public const string DataIVNormy_v002_1 = nameof(DataIVNormy_v002_1);
-        public const string DataIVNormy_v002_2 = nameof(DataIVNormy_v002_2);
-        public const string DataIVNormy_v003_1 = nameof(DataIVNormy_v003_1);
-        public const string DataIVNormy_v003_2 = nameof(DataIVNormy_v003_2);
-        public const string DataIVNormy_v004_1 = nameof(DataIVNormy_v004_1);
-        public const string DataIVNormy_v004_2 = nameof(DataIVNormy_v004_2);
-        public const string DataIVNormy_v005_1 = nameof(DataIVNormy_v005_1);
-        public const string DataIVNormy_v005_2 = nameof(DataIVNormy_v005_2);
         public const string EMPTY = nameof(EMPTY);
         public const string EXPORTMARK = nameof(EXPORTMARK);
-        public const string Empty = nameof(Empty);
-        public const string EmptyHHMM = nameof(EmptyHHMM);
         public const string FILE_HASH = nameof(FILE_HASH);
         public const string FIREMNI = nameof(FIREMNI);
         public const string FK_KEYEVENTS_KONTROLA = nameof(FK_KEYEVENTS_KONTROLA);
@@ -64,8 +38,6 @@ namespace lornerex.Welmerio
         public const string FK_KEYOS_WEBGROUP = nameof(FK_KEYOS_WEBGROUP);
         public const string Filename_cannot_be_null_or_empty = nameof(Filename_cannot_be_null_or_empty);
         public const string GUID = nameof(GUID);
-        public const string HHMM = nameof(HHMM);
-        public const string HtmlAnchorPrefix = nameof(HtmlAnchorPrefix);
         public const string ID_DKEYDATA = nameof(ID_DKEYDATA);
         public const string ID_FIRMY = nameof(ID_FIRMY);
         public const string ID_KONTROLA = nameof(ID_KONTROLA);
@@ -82,12 +54,10 @@ namespace lornerex.Welmerio
         public const string IMPORT_GUID = nameof(IMPORT_GUID);
         public const string IMPORT_HISTORY = nameof(IMPORT_HISTORY);
         public const string IMPORT_INFO = nameof(IMPORT_INFO);
-        public const string JAZDA_CASE = nameof(JAZDA_CASE);
         public const string JMENO = nameof(JMENO);
         public const string KC = nameof(KC);
         public const string KEYEVENTS = nameof(KEYEVENTS);
         public const string KEYOVERSPEEDS = nameof(KEYOVERSPEEDS);
-        public const string KONEC_SMENY_DO = nameof(KONEC_SMENY_DO);
         public const string KONTROLA = nameof(KONTROLA);
         public const string KONTROLARIDICI_TABLE = nameof(KONTROLARIDICI_TABLE);
         public const string KONTROLA_TABLE = nameof(KONTROLA_TABLE);
@@ -100,36 +70,14 @@ namespace lornerex.Welmerio
         public const string MESSAGE_CAPTION = nameof(MESSAGE_CAPTION);
         public const string MEZERA = nameof(MEZERA);
         public const string MSTNI = nameof(MSTNI);
-        public const string MessageDetailColumn4 = nameof(MessageDetailColumn4);
-        public const string MessageDetailColumn5 = nameof(MessageDetailColumn5);
-        public const string MessageDetailColumn7 = nameof(MessageDetailColumn7);
-        public const string MessageDetailColumn8 = nameof(MessageDetailColumn8);
-        public const string MessageDetailTypeName = nameof(MessageDetailTypeName);
-        public const string Mezera = nameof(Mezera);
         public const string NE = nameof(NE);
-        public const string NePodporovana = nameof(NePodporovana);
-        public const string NeplatnyBlokKotouce = nameof(NeplatnyBlokKotouce);
-        public const string NeznamyZdroj = nameof(NeznamyZdroj);
-        public const string Nic = nameof(Nic);
-        public const string OPERACE_JIZDA_SLU = nameof(OPERACE_JIZDA_SLU);
-        public const string OSADKA = nameof(OSADKA);
         public const string OSTATNI = nameof(OSTATNI);
-        public const string OS_Dig_L2_37 = nameof(OS_Dig_L2_37);
-        public const string OS_Dig_L2_51 = nameof(OS_Dig_L2_51);
-        public const string OS_Dig_L2_52 = nameof(OS_Dig_L2_52);
-        public const string PRACICINNOST_CASE = nameof(PRACICINNOST_CASE);
-        public const string PRESTAVKA_CASE = nameof(PRESTAVKA_CASE);
         public const string PRIJMENI = nameof(PRIJMENI);
         public const string PRIPIS = nameof(PRIPIS);
-        public const string PSR_CASE = nameof(PSR_CASE);
-        public const string PSR_CASE_NADRAZENE = nameof(PSR_CASE_NADRAZENE);
-        public const string PSR_PRERUSENI_CASE = nameof(PSR_PRERUSENI_CASE);
-        public const string PSR_PRESTAVKA_CASE = nameof(PSR_PRESTAVKA_CASE);
         public const string RIDICI = nameof(RIDICI);
         public const string RIDICI_BEGIN = nameof(RIDICI_BEGIN);
         public const string RIDICI_END = nameof(RIDICI_END);
         public const string ROZP = nameof(ROZP);
-        public const string Radek = nameof(Radek);
         public const string SEMICOLON_SPACE = nameof(SEMICOLON_SPACE);
         public const string SILNICE = nameof(SILNICE);
         public const string SILNICNI = nameof(SILNICNI);
@@ -144,7 +92,6 @@ namespace lornerex.Welmerio
         public const string T = nameof(T);
         public const string TRIDNI = nameof(TRIDNI);
         public const string TYP = nameof(TYP);
-        public const string TabDelimiter = nameof(TabDelimiter);
         public const string U = nameof(U);
         public const string UQ_IMPORT_HISTORY_FILE_HASH = nameof(UQ_IMPORT_HISTORY_FILE_HASH);
         public const string UQ_IMPORT_INFO_GUID = nameof(UQ_IMPORT_INFO_GUID);
@@ -156,19 +103,36 @@ namespace lornerex.Welmerio
         public const string UZIVATEL_UZIVATEL_TABLE = nameof(UZIVATEL_UZIVATEL_TABLE);
         public const string VOZIDLA = nameof(VOZIDLA);
         public const string VU = nameof(VU);
-        public const string VozidloNenalezeno = nameof(VozidloNenalezeno);
-        public const string Vu = nameof(Vu);
         public const string WEBGROUP = nameof(WEBGROUP);
         public const string ZAMK = nameof(ZAMK);
-        public const string ZakonIII = nameof(ZakonIII);
-        public const string ZakonSuffix = nameof(ZakonSuffix);
-        public const string bin = nameof(bin);
         public const string dash = nameof(dash);
         public const string empty = nameof(empty);
-        public const string ru = nameof(ru);
-        public const string sAnotator = nameof(sAnotator);
         public const string slash = nameof(slash);
-        public const string tab = nameof(tab);
+    }
+}
+namespace lornerex.Welmerio.Data
+{
+    internal static class cz
+    {
+        public const string ADo = nameof(ADo);
+        public const string CAS = nameof(CAS);
+        public const string Chyba = nameof(Chyba);
+        public const string ChybaBloku = nameof(ChybaBloku);
+        public const string ChybaKotouce = nameof(ChybaKotouce);
+        public const string ChybaNacteniAktivity = nameof(ChybaNacteniAktivity);
+        public const string ChybiJeden = nameof(ChybiJeden);
+        public const string Clean = nameof(Clean);
+        public const string Mezera = nameof(Mezera);
+        public const string NePodporovana = nameof(NePodporovana);
+        public const string NeplatnyBlokKotouce = nameof(NeplatnyBlokKotouce);
+        public const string NeznamyZdroj = nameof(NeznamyZdroj);
+        public const string Nic = nameof(Nic);
+        public const string OSADKA = nameof(OSADKA);
+        public const string Radek = nameof(Radek);
+        public const string TYP = nameof(TYP);
+        public const string TabDelimiter = nameof(TabDelimiter);
+        public const string VozidloNenalezeno = nameof(VozidloNenalezeno);
+        public const string Vu = nameof(Vu);
         public const string v0_8_11 = nameof(v0_8_11);
         public const string v0_9_11 = nameof(v0_9_11);
         public const string v1_19_11 = nameof(v1_19_11);

@@ -1,0 +1,61 @@
+using System.Drawing;
+
+// Images the objects and the design show (their resources are not in the first commit): none is
+// held, each is null.
+namespace lornerex.Welmerio.Objects
+{
+    internal static class bbIMAGES
+    {
+        public static Image LIST_ZOBRAZ() => null;
+        public static Image LIST_SKRYJ() => null;
+    }
+
+    internal static class Nahled24x16
+    {
+        public static Image GetImage_VISIBLE() => null;
+        public static Image GetImage_INVISIBLE() => null;
+    }
+
+    /// <summary>Converts a stored or entered value to bool: true, a non-zero number or "true"/"1".</summary>
+    internal static class Conv
+    {
+        public static bool ToBool(object value)
+        {
+            switch (value)
+            {
+                case null: return false;
+                case bool b: return b;
+                case string s: return s.Trim() == "1" || bool.TryParse(s.Trim(), out bool r) && r;
+                default:
+                    try { return System.Convert.ToDouble(value) != 0; }
+                    catch { return false; }
+            }
+        }
+    }
+}
+
+namespace lornerex.Welmerio.Objects.Crypt
+{
+    /// <summary>Prefix of a password hash of the current kind (its text is hidden): only its own name.</summary>
+    internal static class Crypt
+    {
+        public const string HASH_HEADER = nameof(HASH_HEADER);
+    }
+}
+
+namespace lornerex.Welmerio.Design.DataIV
+{
+    internal static class bbPIC
+    {
+        public static Image bbPIC_16x16_CARD_KARTA => null;
+    }
+}
+
+namespace lornerex.Welmerio.Forms
+{
+    /// <summary>Identifiers of the forms' progress channels.</summary>
+    internal enum STG_FormID : ulong
+    {
+        frm_DBUPDATE = 1
+    }
+}
