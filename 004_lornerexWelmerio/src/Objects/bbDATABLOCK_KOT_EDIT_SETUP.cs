@@ -96,7 +96,7 @@ namespace lornerex.Welmerio.Objects
 
 		public void SaveToStream(System.IO.Stream s)
 		{
-			using lornerex.IO.bbPropStreamFormatter f = new IO.bbPropStreamFormatter(s);
+			using lornerex.IO.bbPropStreamFormatter f = new lornerex.IO.bbPropStreamFormatter(s);
 
 			// The signature comes first and EndOfPackage last. LoadFromStream skips the signature
 			// and stops at the end marker.
@@ -133,7 +133,7 @@ namespace lornerex.Welmerio.Objects
 
 		public void LoadFromStream(System.IO.Stream s)
 		{
-			using lornerex.IO.bbPropStreamFormatter f = new IO.bbPropStreamFormatter(s);
+			using lornerex.IO.bbPropStreamFormatter f = new lornerex.IO.bbPropStreamFormatter(s);
 			while (!f.Eof)
 			{
 				string k = f.ReadKey();

@@ -24,7 +24,7 @@ namespace lornerex.Welmerio.Objects
 		/// </summary>
 		public void SaveToStream(System.IO.Stream s)
 		{
-			using lornerex.IO.bbPropStreamFormatter f = new IO.bbPropStreamFormatter(s);
+			using lornerex.IO.bbPropStreamFormatter f = new lornerex.IO.bbPropStreamFormatter(s);
 
 			f.WriteValue(cryptlab_string.SignatureKeyword, cryptlab_string.KOT_EDIT_ACTIVITY);
 			f.WriteValue(cryptlab_string.TYP, TYP);
@@ -34,7 +34,7 @@ namespace lornerex.Welmerio.Objects
 
 		public void LoadFromStream(System.IO.Stream s)
 		{
-			using lornerex.IO.bbPropStreamFormatter f = new IO.bbPropStreamFormatter(s);
+			using lornerex.IO.bbPropStreamFormatter f = new lornerex.IO.bbPropStreamFormatter(s);
 			while (!f.Eof)
 			{
 				string k = f.ReadKey();

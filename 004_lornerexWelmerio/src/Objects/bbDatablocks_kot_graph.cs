@@ -23,7 +23,7 @@ namespace lornerex.Welmerio.Objects
 		/// </summary>
 		public void SaveToStream(Stream s)
 		{
-			using lornerex.IO.bbPropStreamFormatter f = new IO.bbPropStreamFormatter(s);
+			using lornerex.IO.bbPropStreamFormatter f = new lornerex.IO.bbPropStreamFormatter(s);
 			f.WriteValue(cryptlab_string.SignatureKeyword, cryptlab_string.KOT_GRAPH_POINT);
 			f.WriteValue(cryptlab_string.ANGLE, ANGLE);
 			f.WriteValue(cryptlab_string.VALUE, VALUE);
@@ -33,7 +33,7 @@ namespace lornerex.Welmerio.Objects
 
 		public void LoadFromStream(Stream s)
 		{
-			using lornerex.IO.bbPropStreamFormatter f = new IO.bbPropStreamFormatter(s);
+			using lornerex.IO.bbPropStreamFormatter f = new lornerex.IO.bbPropStreamFormatter(s);
 			while (!f.Eof)
 			{
 				string k = f.ReadKey();

@@ -13,7 +13,7 @@ namespace lornerex.Welmerio.Objects;
 /// </summary>
 [bbDBTable("KKARTY")]
 [bbDBExportFullMarked]
-public class bbKKARTY : bbTABLE_BASE, IbbDBIIImportable
+public partial class bbKKARTY : bbTABLE_BASE, IbbDBIIImportable
 {
     
     /// <summary>

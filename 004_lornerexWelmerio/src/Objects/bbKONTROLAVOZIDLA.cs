@@ -105,7 +105,7 @@ namespace lornerex.Welmerio.Objects
     
     [bbDBTable("KONTROLAVOZIDLA")]
     [bbDBUpperExport()]
-    public class bbKONTROLAVOZIDLA : bbTABLE_BASE, IbbDBIIImportable
+    public partial class bbKONTROLAVOZIDLA : bbTABLE_BASE, IbbDBIIImportable
     {
         public bbKONTROLAVOZIDLA_PARS Params = new bbKONTROLAVOZIDLA_PARS();
 

@@ -1,5 +1,6 @@
 using lornerex.App;
 using lornerex.Libs.DataModel;
+using static lornerex.Welmerio.Objects.bbKONTROLA_LNG;
 
 namespace lornerex.Welmerio.Objects;
 
@@ -8,7 +9,7 @@ namespace lornerex.Welmerio.Objects;
 /// Labels for inspection values. Each field is created once when the type loads, with strNO_LNG as
 /// the second argument.
 /// </summary>
-public static class bbKONTROLA_LNG
+public static partial class bbKONTROLA_LNG
 {
     public static bbL strTypFiremni = new bbL("Firemní kontrola", strNO_LNG);
     public static bbL strTypSilnicni = new bbL("Silniční kontrola", strNO_LNG);

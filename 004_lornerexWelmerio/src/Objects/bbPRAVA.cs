@@ -19,31 +19,31 @@ namespace lornerex.Welmerio.Objects
             {
                 // Maps each known right code to its localized name. An unknown code falls through
                 // to the raw code.
-                if (KOD == lornerex.cz.PravoAdministrace) return bbPRAVA_LNG.strAdministratorskaPrava;
-                if (KOD == lornerex.cz.PravoVsichniRidici)return bbPRAVA_LNG.strPravoNaVsechnyRidice;
-                if (KOD == lornerex.cz.PravoVsechnaVozidla)return bbPRAVA_LNG.strPravoNaVsechnaVozidla;
-                if (KOD == lornerex.cz.PravoZakazUprav)return bbPRAVA_LNG.strZakazUpravyAPorizovaniDat;
-                if (KOD == lornerex.cz.PravoOchranaOsobnichUdaju)return bbPRAVA_LNG.strOchranaOsobnichUdaju;
-                if (KOD == lornerex.cz.PravoZakazEditaceRidicu)return bbPRAVA_LNG.strZakazEditaceRidicu;
-                if (KOD == lornerex.cz.PravoPovoleniEditaceRidicu)return bbPRAVA_LNG.strPovoleniEditaceRidicu;
-                if (KOD == lornerex.cz.PravoZakazEditaceVozidel)return bbPRAVA_LNG.strZakazEditaceVozidel;
-                if (KOD == lornerex.cz.PravoPovoleniEditaceVozidel)return bbPRAVA_LNG.strPovoleniEditaceVozidel;
-                if (KOD == lornerex.cz.PravoZakazEditaceKotoucku)return bbPRAVA_LNG.strZakazEditaceKotoucku;
-                if (KOD == lornerex.cz.PravoPovoleniEditaceKotoucku)return bbPRAVA_LNG.strPovoleniEditaceKotoucku;
-                if (KOD == lornerex.cz.PravoZakazEditaceDigi)return bbPRAVA_LNG.strZakazEditaceDigitalnichDat;
-                if (KOD == lornerex.cz.PravoPovoleniEditaceDigi)return bbPRAVA_LNG.strPovoleniEditaceDigitalnichDat;
-                if(KOD==lornerex.cz.PravoZakazEditaceDokladu)return  bbPRAVA_LNG.strZakazEditaceDokladu;
-                if(KOD==lornerex.cz.PravoPovoleniEditaceDokladu)return  bbPRAVA_LNG.strPovoleniEditaceDokladu;
-                if(KOD==lornerex.cz.PravoZakazEditaceFirem)return bbPRAVA_LNG.strZakazEditaceFirem;
-                if (KOD == lornerex.cz.PravoPovoleniEditaceFirem)return bbPRAVA_LNG.strPovoleniEditaceFirem;
-                if (KOD == lornerex.cz.PravoZakazEditaceSvatku)return bbPRAVA_LNG.strZakazEditaceSvatku;
-                if (KOD == lornerex.cz.PravoPovoleniEditaceSvatku)return bbPRAVA_LNG.strPovoleniEditaceSvatku;
-                if (KOD == lornerex.cz.PravoPorizovatKontroly)return bbPRAVA_LNG.strPravoPorizovatKontroly;
-                if (KOD == lornerex.cz.PravoProhlizeniVsechKontrol)return bbPRAVA_LNG.strProhlizeniVsechKontrol;
-                if (KOD == lornerex.cz.PravoProhlizeniKontrolStrediska)return bbPRAVA_LNG.strProhlizeniKontrolStrediska;
-                if (KOD == lornerex.cz.PravoWebAdministrace)return bbPRAVA_LNG.strWebPravoAdministraceWebu;
-                if (KOD == lornerex.cz.PravoWebUkladatFiremniData)return bbPRAVA_LNG.strWebPravoUkladatFiremniData;
-                if (KOD == lornerex.cz.PravoWebKontrolovatFiremniData)return bbPRAVA_LNG.strWebPravoKontrolovatFiremniData;
+                if (KOD == cz.PravoAdministrace) return bbPRAVA_LNG.strAdministratorskaPrava;
+                if (KOD == cz.PravoVsichniRidici)return bbPRAVA_LNG.strPravoNaVsechnyRidice;
+                if (KOD == cz.PravoVsechnaVozidla)return bbPRAVA_LNG.strPravoNaVsechnaVozidla;
+                if (KOD == cz.PravoZakazUprav)return bbPRAVA_LNG.strZakazUpravyAPorizovaniDat;
+                if (KOD == cz.PravoOchranaOsobnichUdaju)return bbPRAVA_LNG.strOchranaOsobnichUdaju;
+                if (KOD == cz.PravoZakazEditaceRidicu)return bbPRAVA_LNG.strZakazEditaceRidicu;
+                if (KOD == cz.PravoPovoleniEditaceRidicu)return bbPRAVA_LNG.strPovoleniEditaceRidicu;
+                if (KOD == cz.PravoZakazEditaceVozidel)return bbPRAVA_LNG.strZakazEditaceVozidel;
+                if (KOD == cz.PravoPovoleniEditaceVozidel)return bbPRAVA_LNG.strPovoleniEditaceVozidel;
+                if (KOD == cz.PravoZakazEditaceKotoucku)return bbPRAVA_LNG.strZakazEditaceKotoucku;
+                if (KOD == cz.PravoPovoleniEditaceKotoucku)return bbPRAVA_LNG.strPovoleniEditaceKotoucku;
+                if (KOD == cz.PravoZakazEditaceDigi)return bbPRAVA_LNG.strZakazEditaceDigitalnichDat;
+                if (KOD == cz.PravoPovoleniEditaceDigi)return bbPRAVA_LNG.strPovoleniEditaceDigitalnichDat;
+                if(KOD==cz.PravoZakazEditaceDokladu)return  bbPRAVA_LNG.strZakazEditaceDokladu;
+                if(KOD==cz.PravoPovoleniEditaceDokladu)return  bbPRAVA_LNG.strPovoleniEditaceDokladu;
+                if(KOD==cz.PravoZakazEditaceFirem)return bbPRAVA_LNG.strZakazEditaceFirem;
+                if (KOD == cz.PravoPovoleniEditaceFirem)return bbPRAVA_LNG.strPovoleniEditaceFirem;
+                if (KOD == cz.PravoZakazEditaceSvatku)return bbPRAVA_LNG.strZakazEditaceSvatku;
+                if (KOD == cz.PravoPovoleniEditaceSvatku)return bbPRAVA_LNG.strPovoleniEditaceSvatku;
+                if (KOD == cz.PravoPorizovatKontroly)return bbPRAVA_LNG.strPravoPorizovatKontroly;
+                if (KOD == cz.PravoProhlizeniVsechKontrol)return bbPRAVA_LNG.strProhlizeniVsechKontrol;
+                if (KOD == cz.PravoProhlizeniKontrolStrediska)return bbPRAVA_LNG.strProhlizeniKontrolStrediska;
+                if (KOD == cz.PravoWebAdministrace)return bbPRAVA_LNG.strWebPravoAdministraceWebu;
+                if (KOD == cz.PravoWebUkladatFiremniData)return bbPRAVA_LNG.strWebPravoUkladatFiremniData;
+                if (KOD == cz.PravoWebKontrolovatFiremniData)return bbPRAVA_LNG.strWebPravoKontrolovatFiremniData;
                 return KOD;
             }
             // The assigned value is discarded, so the caption always follows KOD.
@@ -60,7 +60,7 @@ namespace lornerex.Welmerio.Objects
          public object AllreadyExists(bbDBCommander cmd)
         {
             var par = new bbDBSelectParams(false, false);
-            par.Condition.AndEquals(lornerex.cz.SloupecKod, KOD); ;
+            par.Condition.AndEquals(cz.SloupecKod, KOD); ;
             return cmd.SelectFirst<bbPRAVA>(par);
         }
 
@@ -90,7 +90,7 @@ namespace lornerex.Welmerio.Objects
         public static bbPRAVA LoadByKod(bbDBCommander cmd,  string kod)
         {
             var par = new bbDBSelectParams(false, true);
-            par.Condition.AndEquals(lornerex.cz.SloupecKod, kod);
+            par.Condition.AndEquals(cz.SloupecKod, kod);
             return cmd.SelectFirst<bbPRAVA>(par);
         }
 
@@ -112,8 +112,8 @@ namespace lornerex.Welmerio.Objects
         /// </summary>
         public static bool PravoNaAdministraci(bbDBAppInfo info)
         {
-            if (info.PravaxUzivatele.Has(lornerex.cz.PravoAdministrace)) return true;
-            if (info.PravaxSkupiny.Has(lornerex.cz.PravoAdministrace)) return true;
+            if (info.PravaxUzivatele.Has(cz.PravoAdministrace)) return true;
+            if (info.PravaxSkupiny.Has(cz.PravoAdministrace)) return true;
             return false;
         }
         /// <summary>
@@ -122,8 +122,8 @@ namespace lornerex.Welmerio.Objects
         /// </summary>
         public static bool PravoOsobniUdaje(bbDBAppInfo info)
         {
-            if (info.PravaxSkupiny.Has(lornerex.cz.PravoOchranaOsobnichUdaju)) return false;
-            if (info.PravaxUzivatele.Has(lornerex.cz.PravoOchranaOsobnichUdaju)) return false;
+            if (info.PravaxSkupiny.Has(cz.PravoOchranaOsobnichUdaju)) return false;
+            if (info.PravaxUzivatele.Has(cz.PravoOchranaOsobnichUdaju)) return false;
             return true;
         }
 
@@ -136,18 +136,18 @@ namespace lornerex.Welmerio.Objects
         /// </summary>
         public static bool PravoEditaceDigi(bbDBAppInfo info)
         {
-            if (info.PravaxUzivatele.Has(lornerex.cz.PravoZakazEditaceDigi))
+            if (info.PravaxUzivatele.Has(cz.PravoZakazEditaceDigi))
                 return false;
-            if (info.PravaxUzivatele.Has(lornerex.cz.PravoPovoleniEditaceDigi))
+            if (info.PravaxUzivatele.Has(cz.PravoPovoleniEditaceDigi))
                 return true;
-            if (info.PravaxUzivatele.Has(lornerex.cz.PravoZakazUprav))
+            if (info.PravaxUzivatele.Has(cz.PravoZakazUprav))
                 return false;
 
-            if(info.PravaxSkupiny.Has(lornerex.cz.PravoZakazEditaceDigi))
+            if(info.PravaxSkupiny.Has(cz.PravoZakazEditaceDigi))
                 return false;
-            if (info.PravaxSkupiny.Has(lornerex.cz.PravoPovoleniEditaceDigi))
+            if (info.PravaxSkupiny.Has(cz.PravoPovoleniEditaceDigi))
                 return true;
-            if (info.PravaxSkupiny.Has(lornerex.cz.PravoZakazUprav))
+            if (info.PravaxSkupiny.Has(cz.PravoZakazUprav))
                 return false;
             return true;
 
@@ -158,18 +158,18 @@ namespace lornerex.Welmerio.Objects
         /// </summary>
         public static bool PravoEditaceKot(bbDBAppInfo info)
         {
-            if (info.PravaxUzivatele.Has(lornerex.cz.PravoZakazEditaceKotoucku))
+            if (info.PravaxUzivatele.Has(cz.PravoZakazEditaceKotoucku))
                 return false;
-            if (info.PravaxUzivatele.Has(lornerex.cz.PravoPovoleniEditaceKotoucku))
+            if (info.PravaxUzivatele.Has(cz.PravoPovoleniEditaceKotoucku))
                 return true;
-            if (info.PravaxUzivatele.Has(lornerex.cz.PravoZakazUprav))
+            if (info.PravaxUzivatele.Has(cz.PravoZakazUprav))
                 return false;
 
-            if (info.PravaxSkupiny.Has(lornerex.cz.PravoZakazEditaceKotoucku))
+            if (info.PravaxSkupiny.Has(cz.PravoZakazEditaceKotoucku))
                 return false;
-            if (info.PravaxSkupiny.Has(lornerex.cz.PravoPovoleniEditaceKotoucku))
+            if (info.PravaxSkupiny.Has(cz.PravoPovoleniEditaceKotoucku))
                 return true;
-            if (info.PravaxSkupiny.Has(lornerex.cz.PravoZakazUprav))
+            if (info.PravaxSkupiny.Has(cz.PravoZakazUprav))
                 return false;
             return true;
 
@@ -180,18 +180,18 @@ namespace lornerex.Welmerio.Objects
         /// </summary>
         public static bool PravoEditaceDokladu(bbDBAppInfo info)
         {
-            if (info.PravaxUzivatele.Has(lornerex.cz.PravoZakazEditaceDokladu))
+            if (info.PravaxUzivatele.Has(cz.PravoZakazEditaceDokladu))
                 return false;
-            if (info.PravaxUzivatele.Has(lornerex.cz.PravoPovoleniEditaceDokladu))
+            if (info.PravaxUzivatele.Has(cz.PravoPovoleniEditaceDokladu))
                 return true;
-            if (info.PravaxUzivatele.Has(lornerex.cz.PravoZakazUprav))
+            if (info.PravaxUzivatele.Has(cz.PravoZakazUprav))
                 return false;
 
-            if (info.PravaxSkupiny.Has(lornerex.cz.PravoZakazEditaceDokladu))
+            if (info.PravaxSkupiny.Has(cz.PravoZakazEditaceDokladu))
                 return false;
-            if (info.PravaxSkupiny.Has(lornerex.cz.PravoPovoleniEditaceDokladu))
+            if (info.PravaxSkupiny.Has(cz.PravoPovoleniEditaceDokladu))
                 return true;
-            if (info.PravaxSkupiny.Has(lornerex.cz.PravoZakazUprav))
+            if (info.PravaxSkupiny.Has(cz.PravoZakazUprav))
                 return false;
             return true;
         }
@@ -200,17 +200,17 @@ namespace lornerex.Welmerio.Objects
         /// </summary>
         public static bool PravoEditaceRidicu(bbDBAppInfo info)
         {
-            if (info.PravaxUzivatele.Has(lornerex.cz.PravoZakazEditaceRidicu))
+            if (info.PravaxUzivatele.Has(cz.PravoZakazEditaceRidicu))
                 return false;
-            if (info.PravaxUzivatele.Has(lornerex.cz.PravoPovoleniEditaceRidicu))
+            if (info.PravaxUzivatele.Has(cz.PravoPovoleniEditaceRidicu))
                 return true;
-            if (info.PravaxUzivatele.Has(lornerex.cz.PravoZakazUprav))
+            if (info.PravaxUzivatele.Has(cz.PravoZakazUprav))
                 return false;
-            if (info.PravaxSkupiny.Has(lornerex.cz.PravoZakazEditaceRidicu))
+            if (info.PravaxSkupiny.Has(cz.PravoZakazEditaceRidicu))
                 return false;
-            if (info.PravaxSkupiny.Has(lornerex.cz.PravoPovoleniEditaceRidicu))
+            if (info.PravaxSkupiny.Has(cz.PravoPovoleniEditaceRidicu))
                 return true;
-            if (info.PravaxSkupiny.Has(lornerex.cz.PravoZakazUprav))
+            if (info.PravaxSkupiny.Has(cz.PravoZakazUprav))
                 return false;
             return true;
         }
@@ -220,17 +220,17 @@ namespace lornerex.Welmerio.Objects
         /// </summary>
         public static bool PravoEditaceVozidel(bbDBAppInfo info)
         {
-            if (info.PravaxUzivatele.Has(lornerex.cz.PravoZakazEditaceVozidel))
+            if (info.PravaxUzivatele.Has(cz.PravoZakazEditaceVozidel))
                 return false;
-            if (info.PravaxUzivatele.Has(lornerex.cz.PravoPovoleniEditaceVozidel))
+            if (info.PravaxUzivatele.Has(cz.PravoPovoleniEditaceVozidel))
                 return true;
-            if (info.PravaxUzivatele.Has(lornerex.cz.PravoZakazUprav))
+            if (info.PravaxUzivatele.Has(cz.PravoZakazUprav))
                 return false;
-            if (info.PravaxSkupiny.Has(lornerex.cz.PravoZakazEditaceVozidel))
+            if (info.PravaxSkupiny.Has(cz.PravoZakazEditaceVozidel))
                 return false;
-            if (info.PravaxSkupiny.Has(lornerex.cz.PravoPovoleniEditaceVozidel))
+            if (info.PravaxSkupiny.Has(cz.PravoPovoleniEditaceVozidel))
                 return true;
-            if (info.PravaxSkupiny.Has(lornerex.cz.PravoZakazUprav))
+            if (info.PravaxSkupiny.Has(cz.PravoZakazUprav))
                 return false;
             return true;
         }
@@ -240,17 +240,17 @@ namespace lornerex.Welmerio.Objects
         /// </summary>
         public static bool PravoEditaceFirem(bbDBAppInfo info)
         {
-            if (info.PravaxUzivatele.Has(lornerex.cz.PravoZakazEditaceFirem))
+            if (info.PravaxUzivatele.Has(cz.PravoZakazEditaceFirem))
                 return false;
-            if (info.PravaxUzivatele.Has(lornerex.cz.PravoPovoleniEditaceFirem))
+            if (info.PravaxUzivatele.Has(cz.PravoPovoleniEditaceFirem))
                 return true;
-            if (info.PravaxUzivatele.Has(lornerex.cz.PravoZakazUprav))
+            if (info.PravaxUzivatele.Has(cz.PravoZakazUprav))
                 return false;
-            if (info.PravaxSkupiny.Has(lornerex.cz.PravoZakazEditaceFirem))
+            if (info.PravaxSkupiny.Has(cz.PravoZakazEditaceFirem))
                 return false;
-            if (info.PravaxSkupiny.Has(lornerex.cz.PravoPovoleniEditaceFirem))
+            if (info.PravaxSkupiny.Has(cz.PravoPovoleniEditaceFirem))
                 return true;
-            if (info.PravaxSkupiny.Has(lornerex.cz.PravoZakazUprav))
+            if (info.PravaxSkupiny.Has(cz.PravoZakazUprav))
                 return false;
             return true;
         }
@@ -260,17 +260,17 @@ namespace lornerex.Welmerio.Objects
         /// </summary>
         public static bool PravoEditaceSvatku(bbDBAppInfo info)
         {
-            if (info.PravaxUzivatele.Has(lornerex.cz.PravoZakazEditaceSvatku))
+            if (info.PravaxUzivatele.Has(cz.PravoZakazEditaceSvatku))
                 return false;
-            if (info.PravaxUzivatele.Has(lornerex.cz.PravoPovoleniEditaceSvatku))
+            if (info.PravaxUzivatele.Has(cz.PravoPovoleniEditaceSvatku))
                 return true;
-            if (info.PravaxUzivatele.Has(lornerex.cz.PravoZakazUprav))
+            if (info.PravaxUzivatele.Has(cz.PravoZakazUprav))
                 return false;
-            if (info.PravaxSkupiny.Has(lornerex.cz.PravoZakazEditaceSvatku))
+            if (info.PravaxSkupiny.Has(cz.PravoZakazEditaceSvatku))
                 return false;
-            if (info.PravaxSkupiny.Has(lornerex.cz.PravoPovoleniEditaceSvatku))
+            if (info.PravaxSkupiny.Has(cz.PravoPovoleniEditaceSvatku))
                 return true;
-            if (info.PravaxSkupiny.Has(lornerex.cz.PravoZakazUprav))
+            if (info.PravaxSkupiny.Has(cz.PravoZakazUprav))
                 return false;
             return true;
         }
@@ -282,11 +282,11 @@ namespace lornerex.Welmerio.Objects
         /// </summary>
         public static bool PravoEditaceZakazek(bbDBAppInfo info)
         {
-            if (info.PravaxUzivatele.Has(lornerex.cz.PravoZakazUprav))
+            if (info.PravaxUzivatele.Has(cz.PravoZakazUprav))
             {
                 return false;
             }
-            if (info.PravaxSkupiny.Has(lornerex.cz.PravoZakazUprav))
+            if (info.PravaxSkupiny.Has(cz.PravoZakazUprav))
             {
                 return false;
             }
@@ -296,11 +296,11 @@ namespace lornerex.Welmerio.Objects
 
         public static bool PravoEditaceStredisek(bbDBAppInfo info)
         {
-            if (info.PravaxUzivatele.Has(lornerex.cz.PravoZakazUprav))
+            if (info.PravaxUzivatele.Has(cz.PravoZakazUprav))
             {
                 return false;
             }
-            if (info.PravaxSkupiny.Has(lornerex.cz.PravoZakazUprav))
+            if (info.PravaxSkupiny.Has(cz.PravoZakazUprav))
             {
                 return false;
             }
@@ -309,11 +309,11 @@ namespace lornerex.Welmerio.Objects
         }
         public static bool PravoEditace(bbDBAppInfo info)
         {
-            if (info.PravaxUzivatele.Has(lornerex.cz.PravoZakazUprav))
+            if (info.PravaxUzivatele.Has(cz.PravoZakazUprav))
             {
                 return false;
             }
-            if (info.PravaxSkupiny.Has(lornerex.cz.PravoZakazUprav))
+            if (info.PravaxSkupiny.Has(cz.PravoZakazUprav))
             {
                 return false;
             }
@@ -338,10 +338,10 @@ namespace lornerex.Welmerio.Objects
             }
             // Administration implies the all-drivers right, and a match on either the group or the
             // user is enough.
-            if (info.PravaxSkupiny.Has(lornerex.cz.PravoAdministrace)) return true;
-            if (info.PravaxSkupiny.Has(lornerex.cz.PravoVsichniRidici)) return true;
-            if (info.PravaxUzivatele.Has(lornerex.cz.PravoAdministrace)) return true;
-            if (info.PravaxUzivatele.Has(lornerex.cz.PravoVsichniRidici)) return true;
+            if (info.PravaxSkupiny.Has(cz.PravoAdministrace)) return true;
+            if (info.PravaxSkupiny.Has(cz.PravoVsichniRidici)) return true;
+            if (info.PravaxUzivatele.Has(cz.PravoAdministrace)) return true;
+            if (info.PravaxUzivatele.Has(cz.PravoVsichniRidici)) return true;
   
             return false;
         } 
@@ -359,10 +359,10 @@ namespace lornerex.Welmerio.Objects
                 return true;
             }
 
-            if (info.PravaxSkupiny.Has(lornerex.cz.PravoAdministrace)) return true;
-            if (info.PravaxSkupiny.Has(lornerex.cz.PravoVsechnaVozidla)) return true;
-            if (info.PravaxUzivatele.Has(lornerex.cz.PravoAdministrace)) return true;
-            if (info.PravaxUzivatele.Has(lornerex.cz.PravoVsechnaVozidla)) return true;
+            if (info.PravaxSkupiny.Has(cz.PravoAdministrace)) return true;
+            if (info.PravaxSkupiny.Has(cz.PravoVsechnaVozidla)) return true;
+            if (info.PravaxUzivatele.Has(cz.PravoAdministrace)) return true;
+            if (info.PravaxUzivatele.Has(cz.PravoVsechnaVozidla)) return true;
             return false;
         }
         /// <summary>
@@ -371,8 +371,8 @@ namespace lornerex.Welmerio.Objects
         /// </summary>
         public static bool PravoWebAdmin(bbDBCommander cmd, long ID_UZIVATEL, long ID_SKUPINA)
         {
-            if (bbUZIVATEL_PRAVA.MaPravo(cmd, ID_UZIVATEL, lornerex.cz.PravoWebAdministrace)) return true;
-            if (bbSKUPINA_PRAVA.MaPravo(cmd, ID_SKUPINA, lornerex.cz.PravoWebAdministrace)) return true;
+            if (bbUZIVATEL_PRAVA.MaPravo(cmd, ID_UZIVATEL, cz.PravoWebAdministrace)) return true;
+            if (bbSKUPINA_PRAVA.MaPravo(cmd, ID_SKUPINA, cz.PravoWebAdministrace)) return true;
     
             return false;
         }
@@ -382,8 +382,8 @@ namespace lornerex.Welmerio.Objects
         /// </summary>
         public static bool PravoWebCompany(bbDBCommander cmd, long ID_UZIVATEL, long ID_SKUPINA)
         {
-            if (bbUZIVATEL_PRAVA.MaPravo(cmd, ID_UZIVATEL, lornerex.cz.PravoWebUkladatFiremniData)) return true;
-            if (bbSKUPINA_PRAVA.MaPravo(cmd, ID_SKUPINA, lornerex.cz.PravoWebUkladatFiremniData)) return true;
+            if (bbUZIVATEL_PRAVA.MaPravo(cmd, ID_UZIVATEL, cz.PravoWebUkladatFiremniData)) return true;
+            if (bbSKUPINA_PRAVA.MaPravo(cmd, ID_SKUPINA, cz.PravoWebUkladatFiremniData)) return true;
 
             return false;
         }
@@ -425,7 +425,7 @@ namespace lornerex.Welmerio.Objects
 
         public bool Has(string kod)
         {
-            if (kod == lornerex.cz.PravoAdministrace)
+            if (kod == cz.PravoAdministrace)
             {
                 // A group named bbSKUPINA.ProtectedGroup counts as administrator even without a
                 // stored admin right. _skupina is read only for the admin code, so a list not
@@ -472,7 +472,7 @@ namespace lornerex.Welmerio.Objects
 
         public bool Has(string kod)
         {
-            if (kod == lornerex.cz.PravoAdministrace)
+            if (kod == cz.PravoAdministrace)
             {
                 // A user whose login is bbUZIVATEL.ProtectedUser counts as administrator even
                 // without a stored admin right. _uzivatel is read only for the admin code, so a

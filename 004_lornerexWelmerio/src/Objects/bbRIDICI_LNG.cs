@@ -6,15 +6,15 @@ namespace lornerex.Welmerio.Objects
 {
     /// <summary>
     /// These static fields are initialized once, on first use of the class, with the value
-    /// lornerex.cz.Jazyk has at that moment.
+    /// cz.Jazyk has at that moment.
     /// </summary>
     public static class bbRIDICI_LNG
     {
-        public static bbL NR561 = new bbL("TISK 561", lornerex.cz.Jazyk);
-        public static bbL TypKartyC = new bbL("T (C)",lornerex.cz.Jazyk);
-        public static bbL TypKartyD = new bbL("T (D)", lornerex.cz.Jazyk);
-        public static bbL TypKartyF = new bbL("T (F)", lornerex.cz.Jazyk);
-        public static bbL TypKartyW = new bbL("T (W)", lornerex.cz.Jazyk);
-        public static bbL strRidicJizVDatabaziExistuje = new bbL("Ridi! ji! v datab谩zi existuje, p貑endou 饞daje z datab谩ze", lornerex.cz.Jazyk);
+        public static bbL NR561 = new bbL("TISK 561", cz.Jazyk);
+        public static bbL TypKartyC = new bbL("T (C)",cz.Jazyk);
+        public static bbL TypKartyD = new bbL("T (D)", cz.Jazyk);
+        public static bbL TypKartyF = new bbL("T (F)", cz.Jazyk);
+        public static bbL TypKartyW = new bbL("T (W)", cz.Jazyk);
+        public static bbL strRidicJizVDatabaziExistuje = new bbL("Ridi! ji! v datab谩zi existuje, p貑endou 饞daje z datab谩ze", cz.Jazyk);
     }
 }

@@ -85,18 +85,18 @@ namespace lornerex.Welmerio.Objects
         public const string CALCULATE_RATING_NEKONTROLOVANO = "bbDKEYDATA_" + nameof(CALCULATE_RATING_NEKONTROLOVANO);
         public const string CALCULATE_RATING_ROZPRACOVANO = "bbDKEYDATA_" + nameof(CALCULATE_RATING_ROZPRACOVANO);
         public const string CALCULATE_RATING_ZKONTROLOVANO = "bbDKEYDATA_" + nameof(CALCULATE_RATING_ZKONTROLOVANO);
-        public const string CAS_DO_FLD = "bbDKEYDATA_" + nameof(CAS_DO_FLD);
-        public const string CAS_OD_FLD = "bbDKEYDATA_" + nameof(CAS_OD_FLD);
+        public const string CAS_DO_FLD = "CAS_DO";
+        public const string CAS_OD_FLD = "CAS_OD";
         public const string DATA_ALIAS = "bbDKEYDATA_" + nameof(DATA_ALIAS);
-        public const string ID_FLD = "bbDKEYDATA_" + nameof(ID_FLD);
-        public const string ID_KONTROLA_FLD = "bbDKEYDATA_" + nameof(ID_KONTROLA_FLD);
-        public const string ID_RIDICI_FLD = "bbDKEYDATA_" + nameof(ID_RIDICI_FLD);
-        public const string ID_VOZIDLA_FLD = "bbDKEYDATA_" + nameof(ID_VOZIDLA_FLD);
+        public const string ID_FLD = "ID_DKEYDATA";
+        public const string ID_KONTROLA_FLD = "ID_KONTROLA";
+        public const string ID_RIDICI_FLD = "ID_RIDICI";
+        public const string ID_VOZIDLA_FLD = "ID_VOZIDLA";
         public const string RIDICI_VOZIDLA_FIELD = "bbDKEYDATA_" + nameof(RIDICI_VOZIDLA_FIELD);
         public const string RIDICI_VOZIDLA_TABLE = "bbDKEYDATA_" + nameof(RIDICI_VOZIDLA_TABLE);
         public const string ST_NEZPRACOVANO = "bbDKEYDATA_" + nameof(ST_NEZPRACOVANO);
         public const string SUBSELECT_ALIAS = "bbDKEYDATA_" + nameof(SUBSELECT_ALIAS);
-        public const string TYP_FLD = "bbDKEYDATA_" + nameof(TYP_FLD);
+        public const string TYP_FLD = "TYP";
         public const string TYP_KARTA = "bbDKEYDATA_" + nameof(TYP_KARTA);
         public const string TYP_KEY = "bbDKEYDATA_" + nameof(TYP_KEY);
         public const string TYP_KK = "bbDKEYDATA_" + nameof(TYP_KK);
@@ -109,6 +109,29 @@ namespace lornerex.Welmerio.Objects
         public const string TYP_VOZIDLO = "bbDKEYDATA_" + nameof(TYP_VOZIDLO);
         public const string VOZIDLA_RIDICI_FIELD = "bbDKEYDATA_" + nameof(VOZIDLA_RIDICI_FIELD);
         public const string VOZIDLA_RIDICI_TABLE = "bbDKEYDATA_" + nameof(VOZIDLA_RIDICI_TABLE);
+        public const string CAS_FLD = "CAS";
+        public const string DOWNLOADDATE_FLD = "DOWNLOADDATE";
+        public const string DSID_FLD = "DSID";
+        public const string EXPORTMARK_FLD = "EXPORTMARK";
+        public const string FILEDATA_FLD = "FILEDATA";
+        public const string HASH_FLD = "HASH";
+        public const string ID_KKARTY_FLD = "ID_KKARTY";
+        public const string ID_WEBGROUP_FLD = "ID_WEBGROUP";
+        public const string TableName = "DKEYDATA";
+        public const string ERROR_REZ = "bbDKEYDATA_" + nameof(ERROR_REZ);
+        public const string ERR_FILE = "bbDKEYDATA_" + nameof(ERR_FILE);
+        public const string ERR_FLDATA = "bbDKEYDATA_" + nameof(ERR_FLDATA);
+        public const string ERR_RECOERR_LOAD = "bbDKEYDATA_" + nameof(ERR_RECOERR_LOAD);
+        public const string ERR_USER = "bbDKEYDATA_" + nameof(ERR_USER);
+        public const string HASH_CANCEL = "bbDKEYDATA_" + nameof(HASH_CANCEL);
+        public const string HASH_NAN = "bbDKEYDATA_" + nameof(HASH_NAN);
+        public const string STAV_KONTROLA_PROBIHA = "bbDKEYDATA_" + nameof(STAV_KONTROLA_PROBIHA);
+        public const string STAV_KONTROLOVANO = "bbDKEYDATA_" + nameof(STAV_KONTROLOVANO);
+        public const string STAV_NKONTROLOVANO = "bbDKEYDATA_" + nameof(STAV_NKONTROLOVANO);
+        public const string STR_INTERVAL_SEPARATOR = "bbDKEYDATA_" + nameof(STR_INTERVAL_SEPARATOR);
+        public const string STR_NONE = "bbDKEYDATA_" + nameof(STR_NONE);
+        public const string STR_SEPARATOR = "bbDKEYDATA_" + nameof(STR_SEPARATOR);
+        public const string TYP_TACHO = "bbDKEYDATA_" + nameof(TYP_TACHO);
     }
     partial class bbPRAVA
     {
@@ -215,5 +238,34 @@ namespace lornerex.Welmerio.Objects
         public const string AKCE_RIDENI = "bbDATABLOCK_" + nameof(AKCE_RIDENI);
         public const string strTyp_Aplikace = "bbDATABLOCK_" + nameof(strTyp_Aplikace);
         public const string strTyp_Kotouc = "bbDATABLOCK_" + nameof(strTyp_Kotouc);
+    }
+    partial class bbKKARTY
+    {
+        private const string strNO_LNG = "bbKKARTY_" + nameof(strNO_LNG);
+        private const string strSPACE = "bbKKARTY_" + nameof(strSPACE);
+        private const string strSPACEx2 = "bbKKARTY_" + nameof(strSPACEx2);
+    }
+
+    partial class bbKONTROLAVOZIDLA
+    {
+        private const string _tableKONTROLA = "KONTROLA";
+        private const string _tableKONTROLAVOZIDLA = "KONTROLAVOZIDLA";
+        private const string _tableVOZIDLO = "VOZIDLA";
+    }
+
+    static partial class bbKONTROLA_LNG
+    {
+        public const string strNO_LNG = "bbKONTROLA_LNG_" + nameof(strNO_LNG);
+        public const string strTYP_KONTROLY_FIRMA = "bbKONTROLA_LNG_" + nameof(strTYP_KONTROLY_FIRMA);
+        public const string strTYP_KONTROLY_SILNIC = "bbKONTROLA_LNG_" + nameof(strTYP_KONTROLY_SILNIC);
+        public const string strSTAV_KONTROLY_ROZPRACOVANA = "bbKONTROLA_LNG_" + nameof(strSTAV_KONTROLY_ROZPRACOVANA);
+        public const string strSTAV_KONTROLY_SYNCHRO = "bbKONTROLA_LNG_" + nameof(strSTAV_KONTROLY_SYNCHRO);
+        public const string strSTAV_KONTROLY_UZAMCENA = "bbKONTROLA_LNG_" + nameof(strSTAV_KONTROLY_UZAMCENA);
+        public const string strKONTROLA_FIR_ZEME_EU = "bbKONTROLA_LNG_" + nameof(strKONTROLA_FIR_ZEME_EU);
+        public const string strKONTROLA_FIR_ZEME_ZEME = "bbKONTROLA_LNG_" + nameof(strKONTROLA_FIR_ZEME_ZEME);
+        public const string strTYP_SILNICE_DALNICE = "bbKONTROLA_LNG_" + nameof(strTYP_SILNICE_DALNICE);
+        public const string strTYP_SILNICE_MISTNI = "bbKONTROLA_LNG_" + nameof(strTYP_SILNICE_MISTNI);
+        public const string strTYP_SILNICE_OSTATNI = "bbKONTROLA_LNG_" + nameof(strTYP_SILNICE_OSTATNI);
+        public const string strTYP_SILNICE_SILNICE = "bbKONTROLA_LNG_" + nameof(strTYP_SILNICE_SILNICE);
     }
 }

@@ -108,6 +108,33 @@ namespace lornerex.Welmerio.Objects
         public const string dash = nameof(dash);
         public const string empty = nameof(empty);
         public const string slash = nameof(slash);
+        public const string Jazyk = nameof(Jazyk);
+        public const string PravoAdministrace = nameof(PravoAdministrace);
+        public const string PravoOchranaOsobnichUdaju = nameof(PravoOchranaOsobnichUdaju);
+        public const string PravoPorizovatKontroly = nameof(PravoPorizovatKontroly);
+        public const string PravoPovoleniEditaceDigi = nameof(PravoPovoleniEditaceDigi);
+        public const string PravoPovoleniEditaceDokladu = nameof(PravoPovoleniEditaceDokladu);
+        public const string PravoPovoleniEditaceFirem = nameof(PravoPovoleniEditaceFirem);
+        public const string PravoPovoleniEditaceKotoucku = nameof(PravoPovoleniEditaceKotoucku);
+        public const string PravoPovoleniEditaceRidicu = nameof(PravoPovoleniEditaceRidicu);
+        public const string PravoPovoleniEditaceSvatku = nameof(PravoPovoleniEditaceSvatku);
+        public const string PravoPovoleniEditaceVozidel = nameof(PravoPovoleniEditaceVozidel);
+        public const string PravoProhlizeniKontrolStrediska = nameof(PravoProhlizeniKontrolStrediska);
+        public const string PravoProhlizeniVsechKontrol = nameof(PravoProhlizeniVsechKontrol);
+        public const string PravoVsechnaVozidla = nameof(PravoVsechnaVozidla);
+        public const string PravoVsichniRidici = nameof(PravoVsichniRidici);
+        public const string PravoWebAdministrace = nameof(PravoWebAdministrace);
+        public const string PravoWebKontrolovatFiremniData = nameof(PravoWebKontrolovatFiremniData);
+        public const string PravoWebUkladatFiremniData = nameof(PravoWebUkladatFiremniData);
+        public const string PravoZakazEditaceDigi = nameof(PravoZakazEditaceDigi);
+        public const string PravoZakazEditaceDokladu = nameof(PravoZakazEditaceDokladu);
+        public const string PravoZakazEditaceFirem = nameof(PravoZakazEditaceFirem);
+        public const string PravoZakazEditaceKotoucku = nameof(PravoZakazEditaceKotoucku);
+        public const string PravoZakazEditaceRidicu = nameof(PravoZakazEditaceRidicu);
+        public const string PravoZakazEditaceSvatku = nameof(PravoZakazEditaceSvatku);
+        public const string PravoZakazEditaceVozidel = nameof(PravoZakazEditaceVozidel);
+        public const string PravoZakazUprav = nameof(PravoZakazUprav);
+        public const string SloupecKod = nameof(SloupecKod);
     }
 }
 namespace lornerex.Welmerio.Data

@@ -1,5 +1,6 @@
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.AetrIII.Libs;
+using lornerex.Extensions;
 using System;
 using System.Collections.Generic;
 

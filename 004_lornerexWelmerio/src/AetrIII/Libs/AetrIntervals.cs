@@ -75,6 +75,15 @@ namespace lornerex.Welmerio.AetrIII.Libs
             return result;
         }
 
+        /// <summary>True when cas lies in one of the intervals (AetrInterval.Inside).</summary>
+        public bool InsideIntervals(DateTime cas)
+        {
+            foreach (var interval in Items)
+                if (interval.Inside(cas))
+                    return true;
+            return false;
+        }
+
         /// <summary>Removes the intervals lying wholly within CAS_OD..CAS_DO.</summary>
         public void RemoveAllInside(DateTime CAS_OD, DateTime CAS_DO)
         {

@@ -63,35 +63,35 @@ namespace lornerex.Welmerio.AetrIII.Libs
             return new DateTime(time.Year, time.Month, time.Day, time.Hour, time.Minute, 0, time.Kind);
         }
 
-        public static DateTime StartOfTheDay(this DateTime time)
+        public static DateTime StartOfTheDay(DateTime time)
         {
             return new DateTime(time.Year, time.Month, time.Day, 0, 0, 0, time.Kind);
         }
 
-        public static DateTime StartOfTheWeek(this DateTime time)
+        public static DateTime StartOfTheWeek(DateTime time)
         {
             int back = ((int)time.DayOfWeek + 6) % 7;
-            return time.StartOfTheDay().AddDays(-back);
+            return StartOfTheDay(time).AddDays(-back);
         }
 
         /// <summary>UTC start of the local day (in timeZone) that holds the UTC time.</summary>
         public static DateTime StartOfTheDayLocal(this DateTime utc, TimeZoneInfo timeZone)
         {
             DateTime local = TimeZoneInfo.ConvertTimeFromUtc(DateTime.SpecifyKind(utc, DateTimeKind.Unspecified), timeZone ?? TimeZoneInfo.Utc);
-            return ToUtc(local.StartOfTheDay(), timeZone);
+            return ToUtc(StartOfTheDay(local), timeZone);
         }
 
         /// <summary>UTC start of the local week (Monday 00:00 in timeZone) that holds the UTC time.</summary>
         public static DateTime StartOfTheWeekLocal(this DateTime utc, TimeZoneInfo timeZone)
         {
             DateTime local = TimeZoneInfo.ConvertTimeFromUtc(DateTime.SpecifyKind(utc, DateTimeKind.Unspecified), timeZone ?? TimeZoneInfo.Utc);
-            return ToUtc(local.StartOfTheWeek(), timeZone);
+            return ToUtc(StartOfTheWeek(local), timeZone);
         }
 
         public static DateTime EndOfTheWeekLocal(this DateTime utc, TimeZoneInfo timeZone)
         {
             DateTime local = TimeZoneInfo.ConvertTimeFromUtc(DateTime.SpecifyKind(utc, DateTimeKind.Unspecified), timeZone ?? TimeZoneInfo.Utc);
-            return ToUtc(local.StartOfTheWeek().AddDays(7), timeZone);
+            return ToUtc(StartOfTheWeek(local).AddDays(7), timeZone);
         }
 
         private static DateTime ToUtc(DateTime local, TimeZoneInfo timeZone)

@@ -17,6 +17,10 @@ namespace lornerex.Welmerio.Design.DataIV
 
         public DataIVTimeLineData Data = new DataIVTimeLineData();
 
+        /// <summary>The time range shown.</summary>
+        public DateTime CAS_OD => TimeStart;
+        public DateTime CAS_DO => TimeEnd;
+
         private DataIVTimelineInfoWindow window;
         private Point windowPosition;
 
