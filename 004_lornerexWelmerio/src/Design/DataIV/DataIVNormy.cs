@@ -477,12 +477,12 @@ namespace lornerex.Welmerio.Design.DataIV
             // converted by negT.
             DateTime start = Data.DynamicContext.negT(Timeline.SelectionStart);
             DateTime stop = Data.DynamicContext.negT(Timeline.SelectionEnd);
-            txtRizeni.Text = Text.DateTimeToHHMMString(item.Sum(start, stop, new[] { cz.JAZDA_CASE, cz.PSR_CASE_NADRAZENE }, cz.Empty));
-            txtPrestavky.Text = Text.DateTimeToHHMMString(item.Sum(start, stop, new[] { cz.PRESTAVKA_CASE, cz.KONEC_SMENY_DO }, cz.Empty));
-            txtDojezdy.Text = Text.DateTimeToHHMMString(item.Sum(start, stop, new[] { cz.DOJEZD_CASE, cz.DOJEZD_CASE_NADRAZENE }, cz.Empty));
-            txtPrace.Text = Text.DateTimeToHHMMString(item.Sum(start, stop, new[] { cz.PRACICINNOST_CASE }, cz.Empty));
-            txtJizSluCas.Text = Text.DateTimeToHHMMString(item.Sum(start, stop, new[] { cz.OPERACE_JIZDA_SLU }, cz.OPERACE_JIZDA_SLU));
-            txtPSR.Text = Text.DateTimeToHHMMString(item.Sum(start, stop, new[] { cz.PSR_CASE }, cz.Empty));
+            txtRizeni.Text = Design.Text.DateTimeToHHMMString(item.Sum(start, stop, new[] { cz.JAZDA_CASE, cz.PSR_CASE_NADRAZENE }, cz.Empty));
+            txtPrestavky.Text = Design.Text.DateTimeToHHMMString(item.Sum(start, stop, new[] { cz.PRESTAVKA_CASE, cz.KONEC_SMENY_DO }, cz.Empty));
+            txtDojezdy.Text = Design.Text.DateTimeToHHMMString(item.Sum(start, stop, new[] { cz.DOJEZD_CASE, cz.DOJEZD_CASE_NADRAZENE }, cz.Empty));
+            txtPrace.Text = Design.Text.DateTimeToHHMMString(item.Sum(start, stop, new[] { cz.PRACICINNOST_CASE }, cz.Empty));
+            txtJizSluCas.Text = Design.Text.DateTimeToHHMMString(item.Sum(start, stop, new[] { cz.OPERACE_JIZDA_SLU }, cz.OPERACE_JIZDA_SLU));
+            txtPSR.Text = Design.Text.DateTimeToHHMMString(item.Sum(start, stop, new[] { cz.PSR_CASE }, cz.Empty));
             double tempPreruseniSouvislehoRizeni = item.Sum(start, stop, new[] { cz.PSR_PRERUSENI_CASE }, cz.Empty);
             if (selectedResult != null)
             {
@@ -490,16 +490,16 @@ namespace lornerex.Welmerio.Design.DataIV
                 // interruption intervals.
                 tempPreruseniSouvislehoRizeni += selectedResult.PreruseniSouvislehoRizeni.Sum(start, stop);
             }
-            txtPreruseni.Text = Text.DateTimeToHHMMString(tempPreruseniSouvislehoRizeni);
+            txtPreruseni.Text = Design.Text.DateTimeToHHMMString(tempPreruseniSouvislehoRizeni);
             double tempDepto = item.Sum(start, stop, new[] { cz.PSR_PRESTAVKA_CASE }, cz.Empty);
-            txtPSRPrestavky.Text = Text.DateTimeToHHMMString(tempDepto);
+            txtPSRPrestavky.Text = Design.Text.DateTimeToHHMMString(tempDepto);
 
             if (Data.DynamicContext.SelectedAetr != null)
             {
                 double tempDobyNezname = Data.DynamicContext.SelectedAetr.DobyNezname.Sum(start, stop);
-                txtDobyNezname.Text = Text.DateTimeToHHMMString(tempDobyNezname);
+                txtDobyNezname.Text = Design.Text.DateTimeToHHMMString(tempDobyNezname);
                 double tempManuals = Data.DynamicContext.SelectedAetr.Manuals.Sum(start, stop);
-                txtManuals.Text = Text.DateTimeToHHMMString(tempManuals);
+                txtManuals.Text = Design.Text.DateTimeToHHMMString(tempManuals);
             }
             else
             {
@@ -514,11 +514,11 @@ namespace lornerex.Welmerio.Design.DataIV
             {
                 tempDepto += selectedResult.BePrestavky.Sum(start, stop);
             }
-            txtDepto.Text = Text.DateTimeToHHMMString(tempDepto);
+            txtDepto.Text = Design.Text.DateTimeToHHMMString(tempDepto);
 
             if (selectedResult != null)
             {
-                txtTODS.Text = Text.DateTimeToHHMMString(selectedResult.TODS.Sum(start, stop));
+                txtTODS.Text = Design.Text.DateTimeToHHMMString(selectedResult.TODS.Sum(start, stop));
             }
             else
             {
@@ -561,9 +561,9 @@ namespace lornerex.Welmerio.Design.DataIV
             if (selectedResult != null)
             {
                 double tmpDojezdy = selectedResult.DojezdyNepotvrzene.Sum(start, stop);
-                txtDojezdy1.Text = Text.DateTimeToHHMMString(tmpDojezdy);
+                txtDojezdy1.Text = Design.Text.DateTimeToHHMMString(tmpDojezdy);
                 tmpDojezdy = selectedResult.DojezdyPotvrzene.Sum(start, stop);
-                txtDojezdy2.Text = Text.DateTimeToHHMMString(tmpDojezdy);
+                txtDojezdy2.Text = Design.Text.DateTimeToHHMMString(tmpDojezdy);
             }
             else
             {
@@ -581,7 +581,7 @@ namespace lornerex.Welmerio.Design.DataIV
                 listStat.Items.Clear();
                 foreach (bbDataIVStaty.StatMinuty m in stat)
                 {
-                    listStat.Items.Add(m.Stat + cz.tab + Text.DateTimeToHHMMString(m.Minuty));
+                    listStat.Items.Add(m.Stat + cz.tab + Design.Text.DateTimeToHHMMString(m.Minuty));
                 }
                 listStat.EndUpdate();
             }
