@@ -9,7 +9,6 @@ using lornerex.Welmerio.Objects;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.Reports;
 
-using REPLNG = lornerex.Welmerio.Reports.milaBexReportLanguage;
 
 namespace lornerex.Welmerio.Reports
 {
@@ -17,7 +16,7 @@ namespace lornerex.Welmerio.Reports
     /// Document-retention form bound to one inspection and one driver check. AppInfo, Kontrola and
     /// KontrolaRidici must be supplied.
     /// </summary>
-    public class r914DRZP : milaBexReport
+    public partial class r914DRZP : milaBexReport
     {
         #region consts
 

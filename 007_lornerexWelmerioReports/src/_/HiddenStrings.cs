@@ -12,6 +12,7 @@ namespace a
         public static string AHH() => nameof(AHH);
         public static string AKV1() => nameof(AKV1);
         public static string APAUZASTART() => nameof(APAUZASTART);
+        public static string ARE() => nameof(ARE);
         public static string ARVACNORMA() => nameof(ARVACNORMA);
         public static string ASLOMITKO() => nameof(ASLOMITKO);
         public static string ATIMETO() => nameof(ATIMETO);
@@ -37,10 +38,12 @@ namespace a
         public static string BTRAILERWEIGHT() => nameof(BTRAILERWEIGHT);
         public static string BVNITROSTATNIMEZINARODNI() => nameof(BVNITROSTATNIMEZINARODNI);
         public static string BVNITROSTATNIMEZINARODNINORMA() => nameof(BVNITROSTATNIMEZINARODNINORMA);
+        public static string CA() => nameof(CA);
         public static string CARESENSTETION() => nameof(CARESENSTETION);
         public static string CARESENSTETIONNAME() => nameof(CARESENSTETIONNAME);
         public static string CBUTTONPTIME() => nameof(CBUTTONPTIME);
         public static string CBUTTONPTIME_VISIBLE() => nameof(CBUTTONPTIME_VISIBLE);
+        public static string CC() => nameof(CC);
         public static string CCH() => nameof(CCH);
         public static string CCHH() => nameof(CCHH);
         public static string CCHH_VISIBLE() => nameof(CCHH_VISIBLE);
@@ -63,11 +66,14 @@ namespace a
         public static string CFRMA() => nameof(CFRMA);
         public static string CGTEXTCOLT() => nameof(CGTEXTCOLT);
         public static string CGTINCOLT() => nameof(CGTINCOLT);
+        public static string CI() => nameof(CI);
         public static string CIRPT() => nameof(CIRPT);
+        public static string CJ() => nameof(CJ);
         public static string CJEV => nameof(CJEV);
         public static string CKPNO() => nameof(CKPNO);
         public static string CLANGUAGECZ() => nameof(CLANGUAGECZ);
         public static string CMEZINARODNIVNITROSTATNIOBJ() => nameof(CMEZINARODNIVNITROSTATNIOBJ);
+        public static string CN() => nameof(CN);
         public static string CNOTE1() => nameof(CNOTE1);
         public static string CNOTE2() => nameof(CNOTE2);
         public static string CNOTE3() => nameof(CNOTE3);
@@ -89,15 +95,20 @@ namespace a
         public static string CPROVOZP() => nameof(CPROVOZP);
         public static string CPROVOZ_VISIBLE() => nameof(CPROVOZ_VISIBLE);
         public static string CQUESTIONS() => nameof(CQUESTIONS);
+        public static string CR() => nameof(CR);
         public static string CSPZ() => nameof(CSPZ);
-        public static string CSPZ_TACHOGRAPH() => nameof(CSPZ_TACHOGRAPH);
+        public static string[] CSPZ_TACHOGRAPH() => null;
         public static string CTCONSTRUCTIONY() => nameof(CTCONSTRUCTIONY);
         public static string CTCONSTRUCTIONY_VISIBLE() => nameof(CTCONSTRUCTIONY_VISIBLE);
         public static string CTICCONN() => nameof(CTICCONN);
         public static string CTICCONN2OBJ() => nameof(CTICCONN2OBJ);
         public static string DATE => nameof(DATE);
         public static string DELIRPU => nameof(DELIRPU);
+        public static string DGJ() => nameof(DGJ);
+        public static string DHD() => nameof(DHD);
+        public static string DHE() => nameof(DHE);
         public static string DONE => nameof(DONE);
+        public static string DPF() => nameof(DPF);
         public static string DRIVEUPDATE() => nameof(DRIVEUPDATE);
         public static string EQUALITY => nameof(EQUALITY);
         public static string FIRMAUPDATE() => nameof(FIRMAUPDATE);
@@ -118,6 +129,10 @@ namespace a
         public static string FX7OBJ() => nameof(FX7OBJ);
         public static string FX8OBJ() => nameof(FX8OBJ);
         public static string FX9OBJ() => nameof(FX9OBJ);
+        public static string GA() => nameof(GA);
+        public static string GQ() => nameof(GQ);
+        public static string GR() => nameof(GR);
+        public static string GRK() => nameof(GRK);
         public static string HEAD => nameof(HEAD);
         public static string HEADL => nameof(HEADL);
         public static string ID1033() => nameof(ID1033);
@@ -137,6 +152,7 @@ namespace a
         public static string K15XX3OBJ() => nameof(K15XX3OBJ);
         public static string K15XX4OBJ() => nameof(K15XX4OBJ);
         public static string KCONTROLTYPE() => nameof(KCONTROLTYPE);
+        public static string KKF() => nameof(KKF);
         public static string KMMAXNONCARD => nameof(KMMAXNONCARD);
         public static string KMNONCARD => nameof(KMNONCARD);
         public static string KONNOUPDATE() => nameof(KONNOUPDATE);
@@ -148,12 +164,15 @@ namespace a
         public static string LOCUSER => nameof(LOCUSER);
         public static string LOCUSER2 => nameof(LOCUSER2);
         public static string LOGO => nameof(LOGO);
+        public static string LTR() => nameof(LTR);
         public static string MIN => nameof(MIN);
         public static string MIN2 => nameof(MIN2);
         public static string MIN3 => nameof(MIN3);
         public static string NAZEVPROTOKOLANTAONI() => nameof(NAZEVPROTOKOLANTAONI);
         public static string NAq() => nameof(NAq);
+        public static string NB() => nameof(NB);
         public static string NCOCARD() => nameof(NCOCARD);
+        public static string NE() => nameof(NE);
         public static string NOLDCARD() => nameof(NOLDCARD);
         public static string NONMIN => nameof(NONMIN);
         public static string NXX10OBJ() => nameof(NXX10OBJ);
@@ -184,6 +203,7 @@ namespace a
         public static string OPENIRPU => nameof(OPENIRPU);
         public static string OPENRQRKTR => nameof(OPENRQRKTR);
         public static string PCHECK() => nameof(PCHECK);
+        public static string PF() => nameof(PF);
         public static string PLABEL() => nameof(PLABEL);
         public static string POLUJEZDEUPDATE() => nameof(POLUJEZDEUPDATE);
         public static string PRIVESUPDATE() => nameof(PRIVESUPDATE);
@@ -192,10 +212,18 @@ namespace a
         public static string PXXXM3() => nameof(PXXXM3);
         public static string PXXXM4() => nameof(PXXXM4);
         public static string PXXXM7() => nameof(PXXXM7);
+        public static string QD() => nameof(QD);
+        public static string QJ() => nameof(QJ);
+        public static string QK() => nameof(QK);
+        public static string QT() => nameof(QT);
+        public static string QV() => nameof(QV);
         public static string RQRKTXT => nameof(RQRKTXT);
         public static string S2XXXOBJ() => nameof(S2XXXOBJ);
         public static string SEP => nameof(SEP);
+        public static string SH() => nameof(SH);
+        public static string SI() => nameof(SI);
         public static string SPZ => nameof(SPZ);
+        public static string SS() => nameof(SS);
         public static string STAV => nameof(STAV);
         public static string SWWW10OBJ() => nameof(SWWW10OBJ);
         public static string SWWW1OBJ() => nameof(SWWW1OBJ);
@@ -220,7 +248,9 @@ namespace a
         public static string SXX8OBJ() => nameof(SXX8OBJ);
         public static string SXX9OBJ() => nameof(SXX9OBJ);
         public static string TEXTS => nameof(TEXTS);
+        public static string TK() => nameof(TK);
         public static string TO => nameof(TO);
+        public static string TP() => nameof(TP);
         public static string TR2XXX33TEXTBOXXX() => nameof(TR2XXX33TEXTBOXXX);
         public static string UDAJ => nameof(UDAJ);
         public static string USE => nameof(USE);
@@ -230,6 +260,9 @@ namespace a
         public static string VALUE => nameof(VALUE);
         public static string VEHICLEUPDATE() => nameof(VEHICLEUPDATE);
         public static string VISIBLE() => nameof(VISIBLE);
+        public static string WW() => nameof(WW);
+        public static string XM() => nameof(XM);
+        public static string YM() => nameof(YM);
         public static string Z8XXX10OBJ() => nameof(Z8XXX10OBJ);
         public static string Z8XXX11OBJ() => nameof(Z8XXX11OBJ);
         public static string Z8XXX12OBJ() => nameof(Z8XXX12OBJ);
@@ -291,6 +324,7 @@ namespace a
         public static string r813CarsFaults => nameof(r813CarsFaults);
         public static string r900 => nameof(r900);
         public static string sig2() => nameof(sig2);
+        public static string 춆() => nameof(춆);
         public static string 춆춧() => nameof(춆춧);
         public static string 춆춫() => nameof(춆춫);
         public static string 춆췍() => nameof(춆췍);
@@ -394,6 +428,9 @@ namespace a
         public static string 춎췻() => nameof(춎췻);
         public static string 춎췾() => nameof(춎췾);
         public static string 춎츂() => nameof(춎츂);
+        public static string 춏춞() => nameof(춏춞);
+        public static string 춏춧() => nameof(춏춧);
+        public static string 춏충() => nameof(춏충);
         public static string 춐() => nameof(춐);
         public static string 춐춌() => nameof(춐춌);
         public static string 춐축() => nameof(춐축);
@@ -421,19 +458,29 @@ namespace a
         public static string 축축() => nameof(축축);
         public static string 축춽() => nameof(축춽);
         public static string 축췔() => nameof(축췔);
+        public static string 춘춆() => nameof(춘춆);
         public static string 춘춉() => nameof(춘춉);
         public static string 춘춌() => nameof(춘춌);
+        public static string 춘축() => nameof(춘축);
+        public static string 춘춡() => nameof(춘춡);
+        public static string 춘춣() => nameof(춘춣);
+        public static string 춘춤() => nameof(춘춤);
         public static string 춘춪() => nameof(춘춪);
         public static string 춘춫() => nameof(춘춫);
         public static string 춘춳() => nameof(춘춳);
         public static string 춘춴() => nameof(춘춴);
+        public static string 춘춶() => nameof(춘춶);
         public static string 춘춺() => nameof(춘춺);
         public static string 춘춻() => nameof(춘춻);
+        public static string 춘춽() => nameof(춘춽);
         public static string 춘췆() => nameof(춘췆);
         public static string 춘췇() => nameof(춘췇);
         public static string 춘췊() => nameof(춘췊);
         public static string 춘췋() => nameof(춘췋);
+        public static string 춘췍() => nameof(춘췍);
         public static string 춘췎() => nameof(춘췎);
+        public static string 춘췏() => nameof(춘췏);
+        public static string 춘췔() => nameof(춘췔);
         public static string 춘췖() => nameof(춘췖);
         public static string 춘췗() => nameof(춘췗);
         public static string 춘췣() => nameof(춘췣);
@@ -441,8 +488,13 @@ namespace a
         public static string 춘췩() => nameof(춘췩);
         public static string 춘췫() => nameof(춘췫);
         public static string 춘췬() => nameof(춘췬);
+        public static string 춘췭() => nameof(춘췭);
         public static string 춘췰() => nameof(춘췰);
+        public static string 춘췱() => nameof(춘췱);
+        public static string 춘췳() => nameof(춘췳);
         public static string 춘췴() => nameof(춘췴);
+        public static string 춘췽() => nameof(춘췽);
+        public static string 춘췾() => nameof(춘췾);
         public static string 춘츅() => nameof(춘츅);
         public static string 춚춆() => nameof(춚춆);
         public static string 춚춉() => nameof(춚춉);
@@ -636,9 +688,11 @@ namespace a
         public static string 춠췺() => nameof(춠췺);
         public static string 춠췼() => nameof(춠췼);
         public static string 춠츃() => nameof(춠츃);
+        public static string 춡() => nameof(춡);
         public static string 춢() => nameof(춢);
         public static string 춢췡() => nameof(춢췡);
         public static string 춢췽() => nameof(춢췽);
+        public static string 춣() => nameof(춣);
         public static string 춣춆() => nameof(춣춆);
         public static string 춣춇() => nameof(춣춇);
         public static string 춣춈() => nameof(춣춈);
@@ -767,6 +821,7 @@ namespace a
         public static string 춣츃() => nameof(춣츃);
         public static string 춣츄() => nameof(춣츄);
         public static string 춣츅() => nameof(춣츅);
+        public static string 춤() => nameof(춤);
         public static string 춤춆() => nameof(춤춆);
         public static string 춤춇() => nameof(춤춇);
         public static string 춤춈() => nameof(춤춈);
@@ -1063,6 +1118,7 @@ namespace a
         public static string 춲췴() => nameof(춲췴);
         public static string 춲췺() => nameof(춲췺);
         public static string 춲츅() => nameof(춲츅);
+        public static string 춳() => nameof(춳);
         public static string 춳춆() => nameof(춳춆);
         public static string 춳춇() => nameof(춳춇);
         public static string 춳춈() => nameof(춳춈);
@@ -1191,6 +1247,7 @@ namespace a
         public static string 춳츃() => nameof(춳츃);
         public static string 춳츄() => nameof(춳츄);
         public static string 춳츅() => nameof(춳츅);
+        public static string 춴() => nameof(춴);
         public static string 춴춆() => nameof(춴춆);
         public static string 춴춇() => nameof(춴춇);
         public static string 춴춈() => nameof(춴춈);
@@ -1337,6 +1394,7 @@ namespace a
         public static string 춵췹() => nameof(춵췹);
         public static string 춵췿() => nameof(춵췿);
         public static string 춵츄() => nameof(춵츄);
+        public static string 춶() => nameof(춶);
         public static string 춶춆() => nameof(춶춆);
         public static string 춶춇() => nameof(춶춇);
         public static string 춶춈() => nameof(춶춈);
@@ -1628,6 +1686,7 @@ namespace a
         public static string 춼췓() => nameof(춼췓);
         public static string 춼췹() => nameof(춼췹);
         public static string 춼츅() => nameof(춼츅);
+        public static string 춽() => nameof(춽);
         public static string 춽춇() => nameof(춽춇);
         public static string 춽춏() => nameof(춽춏);
         public static string 춽춒() => nameof(춽춒);
@@ -1733,6 +1792,7 @@ namespace a
         public static string 췂츄() => nameof(췂츄);
         public static string 췃() => nameof(췃);
         public static string 췅() => nameof(췅);
+        public static string 췆() => nameof(췆);
         public static string 췆춆() => nameof(췆춆);
         public static string 췆춇() => nameof(췆춇);
         public static string 췆춈() => nameof(췆춈);
@@ -1835,6 +1895,7 @@ namespace a
         public static string 췆츂() => nameof(췆츂);
         public static string 췆츄() => nameof(췆츄);
         public static string 췆츅() => nameof(췆츅);
+        public static string 췇() => nameof(췇);
         public static string 췇춆() => nameof(췇춆);
         public static string 췇춈() => nameof(췇춈);
         public static string 췇춉() => nameof(췇춉);
@@ -2061,7 +2122,7 @@ namespace a
         public static string 췉췾() => nameof(췉췾);
         public static string 췉췿() => nameof(췉췿);
         public static string 췉츀() => nameof(췉츀);
-        public static string 췉츁() => nameof(췉츁);
+        public static string[] 췉츁() => null;
         public static string 췉츂() => nameof(췉츂);
         public static string 췉츃() => nameof(췉츃);
         public static string 췉츄() => nameof(췉츄);
@@ -2431,13 +2492,21 @@ namespace a
         public static string 췓() => nameof(췓);
         public static string 췓춓() => nameof(췓춓);
         public static string 췓춝() => nameof(췓춝);
+        public static string 췓춠() => nameof(췓춠);
         public static string 췓춢() => nameof(췓춢);
+        public static string 췓춯() => nameof(췓춯);
         public static string 췓춱() => nameof(췓춱);
+        public static string 췓춲() => nameof(췓춲);
         public static string 췓춵() => nameof(췓춵);
+        public static string 췓췂() => nameof(췓췂);
+        public static string 췓췉() => nameof(췓췉);
         public static string 췓췕() => nameof(췓췕);
+        public static string 췓췘() => nameof(췓췘);
+        public static string 췓췝() => nameof(췓췝);
         public static string 췓췦() => nameof(췓췦);
         public static string 췓췮() => nameof(췓췮);
         public static string 췓췵() => nameof(췓췵);
+        public static string 췓췻() => nameof(췓췻);
         public static string 췓츁() => nameof(췓츁);
         public static string 췔() => nameof(췔);
         public static string 췔춍() => nameof(췔춍);
@@ -2464,7 +2533,7 @@ namespace a
         public static string 췕춆() => nameof(췕춆);
         public static string 췕춉() => nameof(췕춉);
         public static string 췕춍() => nameof(췕춍);
-        public static string 췕춓() => nameof(췕춓);
+        public static string[] 췕춓() => null;
         public static string 췕추() => nameof(췕추);
         public static string 췕축() => nameof(췕축);
         public static string 췕춖() => nameof(췕춖);
@@ -2602,6 +2671,7 @@ namespace a
         public static string 췗췀() => nameof(췗췀);
         public static string 췗췁() => nameof(췗췁);
         public static string 췗췂() => nameof(췗췂);
+        public static string 췗췅() => nameof(췗췅);
         public static string 췗췆() => nameof(췗췆);
         public static string 췗췇() => nameof(췗췇);
         public static string 췗췉() => nameof(췗췉);
@@ -2687,6 +2757,7 @@ namespace a
         public static string 췜췓() => nameof(췜췓);
         public static string 췜췧() => nameof(췜췧);
         public static string 췜췳() => nameof(췜췳);
+        public static string 췜츅() => nameof(췜츅);
         public static string 췝춆() => nameof(췝춆);
         public static string 췝춇() => nameof(췝춇);
         public static string 췝춉() => nameof(췝춉);
@@ -2793,6 +2864,7 @@ namespace a
         public static string 췟츀() => nameof(췟츀);
         public static string 췟츂() => nameof(췟츂);
         public static string 췟츄() => nameof(췟츄);
+        public static string 췡() => nameof(췡);
         public static string 췢춚() => nameof(췢춚);
         public static string 췢춤() => nameof(췢춤);
         public static string 췢춫() => nameof(췢춫);
@@ -2881,6 +2953,7 @@ namespace a
         public static string 췧츃() => nameof(췧츃);
         public static string 췩() => nameof(췩);
         public static string 췫() => nameof(췫);
+        public static string 췭() => nameof(췭);
         public static string 췭춆() => nameof(췭춆);
         public static string 췭춇() => nameof(췭춇);
         public static string 췭춈() => nameof(췭춈);
@@ -3180,7 +3253,7 @@ namespace a
         public static string 췱췪() => nameof(췱췪);
         public static string 췱췭() => nameof(췱췭);
         public static string 췱췯() => nameof(췱췯);
-        public static string 췱췳() => nameof(췱췳);
+        public static char 췱췳() => default;
         public static string 췱췶() => nameof(췱췶);
         public static string 췱췸() => nameof(췱췸);
         public static string 췱췹() => nameof(췱췹);
@@ -3208,6 +3281,8 @@ namespace a
         public static string 췳춷() => nameof(췳춷);
         public static string 췳춺() => nameof(췳춺);
         public static string 췳춽() => nameof(췳춽);
+        public static string 췳춿() => nameof(췳춿);
+        public static string 췳췀() => nameof(췳췀);
         public static string 췳췁() => nameof(췳췁);
         public static string 췳췄() => nameof(췳췄);
         public static string 췳췆() => nameof(췳췆);
@@ -3224,29 +3299,79 @@ namespace a
         public static string 췳췽() => nameof(췳췽);
         public static string 췳츂() => nameof(췳츂);
         public static string 췴() => nameof(췴);
+        public static string 췵춇() => nameof(췵춇);
+        public static string 췵춈() => nameof(췵춈);
         public static string 췵춉() => nameof(췵춉);
+        public static string 췵춊() => nameof(췵춊);
+        public static string 췵춌() => nameof(췵춌);
         public static string 췵춎() => nameof(췵춎);
+        public static string 췵춏() => nameof(췵춏);
+        public static string 췵춑() => nameof(췵춑);
         public static string 췵춒() => nameof(췵춒);
         public static string 췵춓() => nameof(췵춓);
         public static string 췵추() => nameof(췵추);
         public static string 췵춗() => nameof(췵춗);
         public static string 췵춘() => nameof(췵춘);
+        public static string 췵춛() => nameof(췵춛);
+        public static string 췵출() => nameof(췵출);
+        public static string 췵춞() => nameof(췵춞);
+        public static string 췵춠() => nameof(췵춠);
+        public static string 췵충() => nameof(췵충);
         public static string 췵춪() => nameof(췵춪);
+        public static string 췵춫() => nameof(췵춫);
         public static string 췵춬() => nameof(췵춬);
+        public static string 췵춯() => nameof(췵춯);
         public static string 췵춰() => nameof(췵춰);
+        public static string 췵춱() => nameof(췵춱);
+        public static string 췵춲() => nameof(췵춲);
+        public static string 췵춳() => nameof(췵춳);
+        public static string 췵춴() => nameof(췵춴);
         public static string 췵춸() => nameof(췵춸);
         public static string 췵춹() => nameof(췵춹);
+        public static string 췵춺() => nameof(췵춺);
+        public static string 췵춻() => nameof(췵춻);
+        public static string 췵춾() => nameof(췵춾);
+        public static string 췵췂() => nameof(췵췂);
         public static string 췵췃() => nameof(췵췃);
         public static string 췵췅() => nameof(췵췅);
+        public static string 췵췆() => nameof(췵췆);
+        public static string 췵췇() => nameof(췵췇);
+        public static string 췵췉() => nameof(췵췉);
+        public static string 췵췊() => nameof(췵췊);
         public static string 췵췋() => nameof(췵췋);
+        public static string 췵췌() => nameof(췵췌);
+        public static string 췵췍() => nameof(췵췍);
+        public static string 췵췐() => nameof(췵췐);
+        public static string 췵췒() => nameof(췵췒);
+        public static string 췵췓() => nameof(췵췓);
+        public static string 췵췕() => nameof(췵췕);
+        public static string 췵췖() => nameof(췵췖);
+        public static string 췵췗() => nameof(췵췗);
+        public static string 췵췘() => nameof(췵췘);
+        public static string 췵췚() => nameof(췵췚);
+        public static string 췵췜() => nameof(췵췜);
+        public static string 췵췝() => nameof(췵췝);
+        public static string 췵췞() => nameof(췵췞);
         public static string 췵췢() => nameof(췵췢);
         public static string 췵췤() => nameof(췵췤);
+        public static string 췵췥() => nameof(췵췥);
         public static string 췵취() => nameof(췵취);
         public static string 췵췫() => nameof(췵췫);
         public static string 췵췬() => nameof(췵췬);
+        public static string 췵췯() => nameof(췵췯);
+        public static string 췵췰() => nameof(췵췰);
+        public static string 췵췱() => nameof(췵췱);
+        public static string 췵췲() => nameof(췵췲);
+        public static string 췵췳() => nameof(췵췳);
         public static string 췵췴() => nameof(췵췴);
+        public static string 췵췸() => nameof(췵췸);
         public static string 췵췺() => nameof(췵췺);
+        public static string 췵췻() => nameof(췵췻);
         public static string 췵췼() => nameof(췵췼);
+        public static string 췵췾() => nameof(췵췾);
+        public static string 췵츀() => nameof(췵츀);
+        public static string 췵츂() => nameof(췵츂);
+        public static string 췵츅() => nameof(췵츅);
         public static string 췶충() => nameof(췶충);
         public static string 췶춪() => nameof(췶춪);
         public static string 췶춯() => nameof(췶춯);
@@ -3470,6 +3595,7 @@ namespace a
         public static string 췻츄() => nameof(췻츄);
         public static string 췻츅() => nameof(췻츅);
         public static string 췼() => nameof(췼);
+        public static string 췽() => nameof(췽);
         public static string 췾() => nameof(췾);
         public static string 췿춏() => nameof(췿춏);
         public static string 췿춞() => nameof(췿춞);
@@ -4008,6 +4134,196 @@ namespace lornerex.Welmerio.Reports
     {
         public static string STR_RIDIC => nameof(STR_RIDIC);
     }
+    internal static partial class C
+    {
+        public static string ACTIVITY => nameof(ACTIVITY);
+        public static string ADR_MASS => nameof(ADR_MASS);
+        public static string ANOTE => nameof(ANOTE);
+        public static string BLOCK1 => nameof(BLOCK1);
+        public static string BLOCK2 => nameof(BLOCK2);
+        public static string BLOCK_CONTROLED_LIC => nameof(BLOCK_CONTROLED_LIC);
+        public static string BLOCK_CONTROLED_NAME => nameof(BLOCK_CONTROLED_NAME);
+        public static string BLOCK_FIND_INFRINGEMENT => nameof(BLOCK_FIND_INFRINGEMENT);
+        public static string BLOCK_FIND_VIOLATION => nameof(BLOCK_FIND_VIOLATION);
+        public static string BTNDELLIC => nameof(BTNDELLIC);
+        public static string BTNDELNAMEUSER => nameof(BTNDELNAMEUSER);
+        public static string BTNLIC => nameof(BTNLIC);
+        public static string BTNNAMEUSER => nameof(BTNNAMEUSER);
+        public static string BTNTIME => nameof(BTNTIME);
+        public static string CAR_ADR_MASS => nameof(CAR_ADR_MASS);
+        public static string CAR_BRAND_TYPE => nameof(CAR_BRAND_TYPE);
+        public static string CAR_INFORMATION_FAT => nameof(CAR_INFORMATION_FAT);
+        public static string CAR_INFORMATION_INTERNAL => nameof(CAR_INFORMATION_INTERNAL);
+        public static string CAR_LICENSE => nameof(CAR_LICENSE);
+        public static string CAR_MANUFACTURE_YEAR => nameof(CAR_MANUFACTURE_YEAR);
+        public static string[] CAR_NORM => null;
+        public static string CAR_PROVINCE => nameof(CAR_PROVINCE);
+        public static string CAR_TACHOGRAPH => nameof(CAR_TACHOGRAPH);
+        public static string CD_ADRESS => nameof(CD_ADRESS);
+        public static string CD_DOB => nameof(CD_DOB);
+        public static string CD_KON_STAT => nameof(CD_KON_STAT);
+        public static string CD_LIC => nameof(CD_LIC);
+        public static string CD_NAME => nameof(CD_NAME);
+        public static string CHECKBOX1 => nameof(CHECKBOX1);
+        public static string CHECKBOX10 => nameof(CHECKBOX10);
+        public static string CHECKBOX2 => nameof(CHECKBOX2);
+        public static string CHECKBOX3 => nameof(CHECKBOX3);
+        public static string CHECKBOX4 => nameof(CHECKBOX4);
+        public static string CHECKBOX5 => nameof(CHECKBOX5);
+        public static string CHECKBOX6 => nameof(CHECKBOX6);
+        public static string CHECKBOX7 => nameof(CHECKBOX7);
+        public static string CHECKBOX8 => nameof(CHECKBOX8);
+        public static string CHECKBOX9 => nameof(CHECKBOX9);
+        public static string CHECKBOXAA1 => nameof(CHECKBOXAA1);
+        public static string CHECKBOXADR => nameof(CHECKBOXADR);
+        public static string CHECKBOXCC2R => nameof(CHECKBOXCC2R);
+        public static string CHECKBOXCE => nameof(CHECKBOXCE);
+        public static string CHECKBOXD => nameof(CHECKBOXD);
+        public static string CHECKBOXD1 => nameof(CHECKBOXD1);
+        public static string CHECKBOXD1S1 => nameof(CHECKBOXD1S1);
+        public static string CHECKBOXD1S12 => nameof(CHECKBOXD1S12);
+        public static string CHECKBOXD1S13 => nameof(CHECKBOXD1S13);
+        public static string CHECKBOXD1S2 => nameof(CHECKBOXD1S2);
+        public static string CHECKBOXD1S2P1 => nameof(CHECKBOXD1S2P1);
+        public static string CHECKBOXD1S2P2 => nameof(CHECKBOXD1S2P2);
+        public static string CHECKBOXD1S3 => nameof(CHECKBOXD1S3);
+        public static string CHECKBOXD1S3P1 => nameof(CHECKBOXD1S3P1);
+        public static string CHECKBOXD1S3P2 => nameof(CHECKBOXD1S3P2);
+        public static string CHECKBOXD1S4 => nameof(CHECKBOXD1S4);
+        public static string CHECKBOXD1S4P1 => nameof(CHECKBOXD1S4P1);
+        public static string CHECKBOXD1S5 => nameof(CHECKBOXD1S5);
+        public static string CHECKBOXD1S7 => nameof(CHECKBOXD1S7);
+        public static string CHECKBOXD1S8 => nameof(CHECKBOXD1S8);
+        public static string CHECKBOXD1S8B => nameof(CHECKBOXD1S8B);
+        public static string CHECKBOXD1S8C => nameof(CHECKBOXD1S8C);
+        public static string CHECKBOXD1S8D => nameof(CHECKBOXD1S8D);
+        public static string CHECKBOXD1S8D6 => nameof(CHECKBOXD1S8D6);
+        public static string CHECKBOXD1S8H => nameof(CHECKBOXD1S8H);
+        public static string CHECKBOXD2 => nameof(CHECKBOXD2);
+        public static string CHECKBOXD2S1 => nameof(CHECKBOXD2S1);
+        public static string CHECKBOXD2S2 => nameof(CHECKBOXD2S2);
+        public static string CHECKBOXD2S3 => nameof(CHECKBOXD2S3);
+        public static string CHECKBOXD2S3P1 => nameof(CHECKBOXD2S3P1);
+        public static string CHECKBOXD2S3P2 => nameof(CHECKBOXD2S3P2);
+        public static string CHECKBOXD2S3P3 => nameof(CHECKBOXD2S3P3);
+        public static string CHECKBOXD2S4 => nameof(CHECKBOXD2S4);
+        public static string CHECKBOXD2S5 => nameof(CHECKBOXD2S5);
+        public static string CHECKBOXD2S6 => nameof(CHECKBOXD2S6);
+        public static string CHECKBOXD2S7 => nameof(CHECKBOXD2S7);
+        public static string CHECKBOXDD => nameof(CHECKBOXDD);
+        public static string CHECKBOXDDP => nameof(CHECKBOXDDP);
+        public static string CHECKBOXDDR => nameof(CHECKBOXDDR);
+        public static string CHECKBOXDRGEN => nameof(CHECKBOXDRGEN);
+        public static string CHECKBOXDRGEN1 => nameof(CHECKBOXDRGEN1);
+        public static string CHECKBOXE => nameof(CHECKBOXE);
+        public static string CHECKBOXEBE1 => nameof(CHECKBOXEBE1);
+        public static string CHECKBOXEELIC => nameof(CHECKBOXEELIC);
+        public static string CHECKBOXES1 => nameof(CHECKBOXES1);
+        public static string CHECKBOXF => nameof(CHECKBOXF);
+        public static string CHECKBOXF1S6 => nameof(CHECKBOXF1S6);
+        public static string CHECKBOXG1 => nameof(CHECKBOXG1);
+        public static string CHECKBOXGEN => nameof(CHECKBOXGEN);
+        public static string CHECKBOXGEN2 => nameof(CHECKBOXGEN2);
+        public static string CHECKBOXGEN3 => nameof(CHECKBOXGEN3);
+        public static string CHECKBOXGEN4 => nameof(CHECKBOXGEN4);
+        public static string CHECKBOXICC => nameof(CHECKBOXICC);
+        public static string CHECKBOXK => nameof(CHECKBOXK);
+        public static string CHECKBOXK1 => nameof(CHECKBOXK1);
+        public static string CHECKBOXKBPOVAMEZ => nameof(CHECKBOXKBPOVAMEZ);
+        public static string CHECKBOXKBPOVAVNIT => nameof(CHECKBOXKBPOVAVNIT);
+        public static string CHECKBOXKPAOC => nameof(CHECKBOXKPAOC);
+        public static string CHECKBOXO => nameof(CHECKBOXO);
+        public static string CHECKBOXO1 => nameof(CHECKBOXO1);
+        public static string CHECKBOXPA => nameof(CHECKBOXPA);
+        public static string CHECKBOXPK => nameof(CHECKBOXPK);
+        public static string CHECKPOINT_AUT => nameof(CHECKPOINT_AUT);
+        public static string CHECKPOINT_CZE => nameof(CHECKPOINT_CZE);
+        public static string CHECKPOINT_HUN => nameof(CHECKPOINT_HUN);
+        public static string CHECKPOINT_SVK => nameof(CHECKPOINT_SVK);
+        public static string CHECK_CARMANUFACTUREDATE => nameof(CHECK_CARMANUFACTUREDATE);
+        public static string CHECK_DEVDATE => nameof(CHECK_DEVDATE);
+        public static string CHECK_TIME => nameof(CHECK_TIME);
+        public static string COMMA => nameof(COMMA);
+        public static string COMMENT => nameof(COMMENT);
+        public static string CONTENT => nameof(CONTENT);
+        public static string DEV_ACTIVITY => nameof(DEV_ACTIVITY);
+        public static string DEV_DATE => nameof(DEV_DATE);
+        public static string DEV_GOODS => nameof(DEV_GOODS);
+        public static string DEV_PERSON => nameof(DEV_PERSON);
+        public static string DEV_TEXT1 => nameof(DEV_TEXT1);
+        public static string DEV_TEXT2 => nameof(DEV_TEXT2);
+        public static string DEV_TEXT3 => nameof(DEV_TEXT3);
+        public static string DOP_APPLICATION => nameof(DOP_APPLICATION);
+        public static string DOP_COMBINED_TRAFFIC => nameof(DOP_COMBINED_TRAFFIC);
+        public static string DOP_STAT => nameof(DOP_STAT);
+        public static string DOP_TRAFFIC => nameof(DOP_TRAFFIC);
+        public static string DRIVER_CYKL_REST_EXT_COMM => nameof(DRIVER_CYKL_REST_EXT_COMM);
+        public static string DRI_ADRESS => nameof(DRI_ADRESS);
+        public static string DRI_DOB => nameof(DRI_DOB);
+        public static string DRI_KON_STAT => nameof(DRI_KON_STAT);
+        public static string DRI_LIC => nameof(DRI_LIC);
+        public static string DRI_NAME => nameof(DRI_NAME);
+        public static string ENABLED => nameof(ENABLED);
+        public static string FLAG_KM1 => nameof(FLAG_KM1);
+        public static string FRM_ADRESS => nameof(FRM_ADRESS);
+        public static string FRM_ICO => nameof(FRM_ICO);
+        public static string FRM_KON_STAT => nameof(FRM_KON_STAT);
+        public static string FRM_NAME => nameof(FRM_NAME);
+        public static string FROM => nameof(FROM);
+        public static string Fmt1 => nameof(Fmt1);
+        public static string Fmt2 => nameof(Fmt2);
+        public static string Fmt5 => nameof(Fmt5);
+        public static string Fmt6 => nameof(Fmt6);
+        public static string GOODS_KIND_TRANSPORTATION => nameof(GOODS_KIND_TRANSPORTATION);
+        public static string GOODS_MASS => nameof(GOODS_MASS);
+        public static string HELPER_XB => nameof(HELPER_XB);
+        public static string HELPER_XD => nameof(HELPER_XD);
+        public static string HELPER_XF => nameof(HELPER_XF);
+        public static string HELPER_XF_ITEM => nameof(HELPER_XF_ITEM);
+        public static string HELPER_XK => nameof(HELPER_XK);
+        public static string HELPER_XOA => nameof(HELPER_XOA);
+        public static string HELPER_XOA_ITEM => nameof(HELPER_XOA_ITEM);
+        public static string HELPER_XP => nameof(HELPER_XP);
+        public static string HELPER_XSD => nameof(HELPER_XSD);
+        public static string HELPER_XSD_ITEM => nameof(HELPER_XSD_ITEM);
+        public static string HELPER_XTM => nameof(HELPER_XTM);
+        public static string HELPER_XTM_ITEM => nameof(HELPER_XTM_ITEM);
+        public static string INFO => nameof(INFO);
+        public static string ISSUING_STAT => nameof(ISSUING_STAT);
+        public static string LICENCE_CAA => nameof(LICENCE_CAA);
+        public static string LICENCE_NUMBER => nameof(LICENCE_NUMBER);
+        public static string LICENCE_PROVINCE => nameof(LICENCE_PROVINCE);
+        public static string LOCATION => nameof(LOCATION);
+        public static string MANUFACTURE_DATE => nameof(MANUFACTURE_DATE);
+        public static string MOMENTARY_LOCATION => nameof(MOMENTARY_LOCATION);
+        public static string NOT_ALLOWED => nameof(NOT_ALLOWED);
+        public static string PAGE1 => nameof(PAGE1);
+        public static string PAGE2 => nameof(PAGE2);
+        public static string PAGE3 => nameof(PAGE3);
+        public static string PAGE3_INFORMATION_SUPLEMENT => nameof(PAGE3_INFORMATION_SUPLEMENT);
+        public static string PG1_ITEM => nameof(PG1_ITEM);
+        public static string PG2_ITEM => nameof(PG2_ITEM);
+        public static string PROMPT_RESTRICTED_ACCESS => nameof(PROMPT_RESTRICTED_ACCESS);
+        public static string PROMPT_kmNEP1 => nameof(PROMPT_kmNEP1);
+        public static string STR_YES => nameof(STR_YES);
+        public static string SVT_NO => nameof(SVT_NO);
+        public static string SVT_YES => nameof(SVT_YES);
+        public static string TIME_FROM => nameof(TIME_FROM);
+        public static string TIME_LOCATION => nameof(TIME_LOCATION);
+        public static string TO => nameof(TO);
+        public static string TRAILERLICENSE => nameof(TRAILERLICENSE);
+        public static string TRAILERMASS => nameof(TRAILERMASS);
+        public static string TRAILERPROVINCE => nameof(TRAILERPROVINCE);
+        public static string USER_NAME => nameof(USER_NAME);
+        public static string USER_PROFESION => nameof(USER_PROFESION);
+        public static string USER_SPECIFI => nameof(USER_SPECIFI);
+        public static string WG_KM => nameof(WG_KM);
+        public static string WHITESPACE => nameof(WHITESPACE);
+        public static string cCZE => nameof(cCZE);
+        public static string r1008POLSODT_ID => nameof(r1008POLSODT_ID);
+        public static string r1008POLSODT_REPORTDESCRIPTION => nameof(r1008POLSODT_REPORTDESCRIPTION);
+        public static string r1008POLSODT_REPORTNAME => nameof(r1008POLSODT_REPORTNAME);
+    }
     internal static partial class C3Help
     {
         public static string F1025ID => nameof(F1025ID);
@@ -4351,7 +4667,7 @@ namespace lornerex.Welmerio.Reports
     internal static partial class CodeListSource
     {
         public static string GetFilePath() => nameof(GetFilePath);
-        public static string UseEmbedded() => nameof(UseEmbedded);
+        public static bool UseEmbedded() => default;
     }
     internal static partial class Command
     {
@@ -4562,8 +4878,8 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class Configuration
     {
-        public static string CLC_Blok_v_unk() => nameof(CLC_Blok_v_unk);
-        public static string bAddAETRisOAC() => nameof(bAddAETRisOAC);
+        public static bool CLC_Blok_v_unk() => default;
+        public static bool bAddAETRisOAC() => default;
         public static string bNORM_MinNeznamyInterval() => nameof(bNORM_MinNeznamyInterval);
     }
     internal static partial class ConstID
@@ -4765,7 +5081,16 @@ namespace lornerex.Welmerio.Reports
     internal static partial class CultureReset
     {
         public static string Reset() => nameof(Reset);
-        public static string Validation() => nameof(Validation);
+        public static bool Validation() => default;
+    }
+    internal static partial class D
+    {
+        public static string BRACKET_CLOSE => nameof(BRACKET_CLOSE);
+        public static string DOT => nameof(DOT);
+        public static string MINUS => nameof(MINUS);
+        public static string PAGE_PARAGRAPH => nameof(PAGE_PARAGRAPH);
+        public static string TXT => nameof(TXT);
+        public static string 췧춢() => nameof(췧춢);
     }
     internal static partial class DOHLPOL
     {
@@ -4795,6 +5120,28 @@ namespace lornerex.Welmerio.Reports
     {
         public static string Doklad_Pohotovost_Minuty => nameof(Doklad_Pohotovost_Minuty);
         public static string Doklad_Pohotovost_Noc_Minuty => nameof(Doklad_Pohotovost_Noc_Minuty);
+    }
+    internal static partial class E
+    {
+        public static string DopBlank => nameof(DopBlank);
+        public static string DopLetter => nameof(DopLetter);
+        public static string description966_OZNAM_SPRAV_DELIKTU => nameof(description966_OZNAM_SPRAV_DELIKTU);
+        public static string description967_GRAFY_S_POZNAMKOU => nameof(description967_GRAFY_S_POZNAMKOU);
+        public static string id966_OZNAM_SPRAV_DELIKTU => nameof(id966_OZNAM_SPRAV_DELIKTU);
+        public static string id967_GRAFY_S_POZNAMKOU => nameof(id967_GRAFY_S_POZNAMKOU);
+        public static string state => nameof(state);
+        public static string strDatablobsSignCrime => nameof(strDatablobsSignCrime);
+        public static string strDatablobsSignDriver => nameof(strDatablobsSignDriver);
+        public static string strDatablobsSignStatory => nameof(strDatablobsSignStatory);
+        public static string strDatablobsSignStrazmistr => nameof(strDatablobsSignStrazmistr);
+        public static string strSitovyposun => nameof(strSitovyposun);
+        public static string strblNameSignBlank => nameof(strblNameSignBlank);
+        public static string strblNameSignCrime => nameof(strblNameSignCrime);
+        public static string strblNameSignDriver => nameof(strblNameSignDriver);
+        public static string strblNameSignStatory => nameof(strblNameSignStatory);
+        public static string strblNameSignStrazmistr => nameof(strblNameSignStrazmistr);
+        public static string strblSelectBlankOC => nameof(strblSelectBlankOC);
+        public static string unusedfone1 => nameof(unusedfone1);
     }
     internal static partial class EDTLNG
     {
@@ -4843,7 +5190,7 @@ namespace lornerex.Welmerio.Reports
     {
         public static string DataDate() => nameof(DataDate);
         public static string ManualResult() => nameof(ManualResult);
-        public static string ShortDescription() => nameof(ShortDescription);
+        public static bool ShortDescription() => default;
         public static string StationCode() => nameof(StationCode);
     }
     internal static partial class EventCodes
@@ -4866,6 +5213,73 @@ namespace lornerex.Welmerio.Reports
     internal static partial class FLAGS
     {
         public static string STRING_1 => nameof(STRING_1);
+    }
+    internal static partial class FMT
+    {
+        public static string Art => nameof(Art);
+        public static string CPext => nameof(CPext);
+        public static string CPvet => nameof(CPvet);
+        public static string CorectNameFile() => nameof(CorectNameFile);
+        public static string DATE => nameof(DATE);
+        public static string Duration => nameof(Duration);
+        public static string File1 => nameof(File1);
+        public static string File2 => nameof(File2);
+        public static string File3 => nameof(File3);
+        public static string File4 => nameof(File4);
+        public static string Font => nameof(Font);
+        public static string GetStringParts() => nameof(GetStringParts);
+        public static string Help1 => nameof(Help1);
+        public static string Help2 => nameof(Help2);
+        public static string Help4 => nameof(Help4);
+        public static string HistoryLogo => nameof(HistoryLogo);
+        public static string NO_AT => nameof(NO_AT);
+        public static string Norma1 => nameof(Norma1);
+        public static string Norma2 => nameof(Norma2);
+        public static string Pext => nameof(Pext);
+        public static string Pre => nameof(Pre);
+        public static string Property_15 => nameof(Property_15);
+        public static string Pvet => nameof(Pvet);
+        public static string R045AllPDCZ => nameof(R045AllPDCZ);
+        public static string R046AllUseCards => nameof(R046AllUseCards);
+        public static string Rast => nameof(Rast);
+        public static string SPZ => nameof(SPZ);
+        public static string SplitString() => nameof(SplitString);
+        public static string TIME => nameof(TIME);
+        public static string Value => nameof(Value);
+        public static string WKGROUP_ADMINCASPRAC => nameof(WKGROUP_ADMINCASPRAC);
+        public static string WKGROUP_ADMIN_DATA => nameof(WKGROUP_ADMIN_DATA);
+        public static string d => nameof(d);
+        public static string d1 => nameof(d1);
+        public static string d1_1 => nameof(d1_1);
+        public static string d1_2 => nameof(d1_2);
+        public static string d1_3 => nameof(d1_3);
+        public static string d1_4 => nameof(d1_4);
+        public static string d2 => nameof(d2);
+        public static string d3 => nameof(d3);
+        public static string s => nameof(s);
+        public static string s1 => nameof(s1);
+        public static string s10 => nameof(s10);
+        public static string s11 => nameof(s11);
+        public static string s12 => nameof(s12);
+        public static string s13 => nameof(s13);
+        public static string s14 => nameof(s14);
+        public static string s2 => nameof(s2);
+        public static string s3 => nameof(s3);
+        public static string s3_1 => nameof(s3_1);
+        public static string s4 => nameof(s4);
+        public static string s5 => nameof(s5);
+        public static string s6 => nameof(s6);
+        public static string s6_1 => nameof(s6_1);
+        public static string s6_11 => nameof(s6_11);
+        public static string s7 => nameof(s7);
+        public static string s8 => nameof(s8);
+        public static string s8_1 => nameof(s8_1);
+        public static string s8_2 => nameof(s8_2);
+        public static string s8_3 => nameof(s8_3);
+        public static string s8_4 => nameof(s8_4);
+        public static string s8_5 => nameof(s8_5);
+        public static string s9 => nameof(s9);
+        public static string undo => nameof(undo);
     }
     internal static partial class FieldName
     {
@@ -5488,8 +5902,8 @@ namespace lornerex.Welmerio.Reports
     {
         public static string MinDbaNeznamaInterval() => nameof(MinDbaNeznamaInterval);
         public static string PoredMessage() => nameof(PoredMessage);
-        public static string TrimIntervals() => nameof(TrimIntervals);
-        public static string WeekdayDeny() => nameof(WeekdayDeny);
+        public static bool TrimIntervals() => default;
+        public static bool WeekdayDeny() => default;
     }
     internal static partial class GlobalReportStringSource
     {
@@ -5552,6 +5966,88 @@ namespace lornerex.Welmerio.Reports
         public static System.Drawing.Image _011_reporty__9_ => null;
         public static System.Drawing.Image ico_unk() => null;
         public static System.Drawing.Image logo_ovtarry() => null;
+    }
+    internal static partial class Ident
+    {
+    }
+    internal static partial class Ident
+    {
+        internal static partial class app
+        {
+            public static string ADRESJE => nameof(ADRESJE);
+            public static string ADRESNEN => nameof(ADRESNEN);
+            public static string ANO => nameof(ANO);
+            public static string BOOL => nameof(BOOL);
+            public static string COMBOANONE => nameof(COMBOANONE);
+            public static string COMBODOKOLIK => nameof(COMBODOKOLIK);
+            public static string COMBOPOZNAMKA => nameof(COMBOPOZNAMKA);
+            public static string DATUMPOP => nameof(DATUMPOP);
+            public static string FOLDSPLIT => nameof(FOLDSPLIT);
+            public static string FOLDSPLIT15 => nameof(FOLDSPLIT15);
+            public static string NE => nameof(NE);
+            public static string PRIHLSDAIT => nameof(PRIHLSDAIT);
+            public static string SOURCE => nameof(SOURCE);
+            public static string SUDRAVNICK => nameof(SUDRAVNICK);
+            public static string XADRESJE => nameof(XADRESJE);
+            public static string XADRESNEN => nameof(XADRESNEN);
+            public static string XCASTREPARACEPRTSK => nameof(XCASTREPARACEPRTSK);
+            public static string XCASTREPARACETSK => nameof(XCASTREPARACETSK);
+            public static string XCHECKDOKOLIKODSTRANEN => nameof(XCHECKDOKOLIKODSTRANEN);
+            public static string XCHECKOSVEDCENI2 => nameof(XCHECKOSVEDCENI2);
+            public static string XDATNAROZ => nameof(XDATNAROZ);
+            public static string XDATUM => nameof(XDATUM);
+            public static string XDATUMKONTROLY => nameof(XDATUMKONTROLY);
+            public static string XDATUMN => nameof(XDATUMN);
+            public static string XDATUMZ => nameof(XDATUMZ);
+            public static string XDOKOLIKODSTRANEN => nameof(XDOKOLIKODSTRANEN);
+            public static string XDOPLNOVATOK => nameof(XDOPLNOVATOK);
+            public static string XJINEPSO => nameof(XJINEPSO);
+            public static string XJMENO => nameof(XJMENO);
+            public static string XMISTO => nameof(XMISTO);
+            public static string XNAZEVSTANICE => nameof(XNAZEVSTANICE);
+            public static string XNEUSKUTECN => nameof(XNEUSKUTECN);
+            public static string XNEUVEDENO => nameof(XNEUVEDENO);
+            public static string XOKRESNISO => nameof(XOKRESNISO);
+            public static string XOSVEDCENY => nameof(XOSVEDCENY);
+            public static string XPOSTOJIATSTVIZAST => nameof(XPOSTOJIATSTVIZAST);
+            public static string XPOTVRPBYLSIJSEM => nameof(XPOTVRPBYLSIJSEM);
+            public static string XPOZNAMKA => nameof(XPOZNAMKA);
+            public static string XPOZNAMKANE => nameof(XPOZNAMKANE);
+            public static string XPRIVESJAKY => nameof(XPRIVESJAKY);
+            public static string XPRIVESSPZ => nameof(XPRIVESSPZ);
+            public static string XRIDIT => nameof(XRIDIT);
+            public static string XRIDITADRESA => nameof(XRIDITADRESA);
+            public static string XRIDITART => nameof(XRIDITART);
+            public static string XRIDITDALSI => nameof(XRIDITDALSI);
+            public static string XRIDITJMENO => nameof(XRIDITJMENO);
+            public static string XRIDITKATEGORIE => nameof(XRIDITKATEGORIE);
+            public static string XRIDITKODOMEZ => nameof(XRIDITKODOMEZ);
+            public static string XRIDITMISTO => nameof(XRIDITMISTO);
+            public static string XRIDITOP => nameof(XRIDITOP);
+            public static string XRIDITPRIJMENI => nameof(XRIDITPRIJMENI);
+            public static string XRIDITRODNE => nameof(XRIDITRODNE);
+            public static string XRIDITRP => nameof(XRIDITRP);
+            public static string XRIDITSTAT => nameof(XRIDITSTAT);
+            public static string XRIDITTEL => nameof(XRIDITTEL);
+            public static string XRIDITVYHIDIC => nameof(XRIDITVYHIDIC);
+            public static string XRIDITVYRPOL => nameof(XRIDITVYRPOL);
+            public static string XRIDITZAST => nameof(XRIDITZAST);
+            public static string XSID => nameof(XSID);
+            public static string XTECHSILNICECLISTE => nameof(XTECHSILNICECLISTE);
+            public static string XTECHSILNICECLOPERA => nameof(XTECHSILNICECLOPERA);
+            public static string XTECHSILNICECLSLOZ => nameof(XTECHSILNICECLSLOZ);
+            public static string XTECHSILNICEPRISTE => nameof(XTECHSILNICEPRISTE);
+            public static string XTECHSILNICEPROPERA => nameof(XTECHSILNICEPROPERA);
+            public static string XTECHSILNICEPRSLOZ => nameof(XTECHSILNICEPRSLOZ);
+            public static string XUCELDOPISU => nameof(XUCELDOPISU);
+            public static string XUCRDOPIS => nameof(XUCRDOPIS);
+            public static string XVOZIDOJAKE => nameof(XVOZIDOJAKE);
+            public static string XVOZIDOPRISLUSE => nameof(XVOZIDOPRISLUSE);
+            public static string XVOZIDOSPZ => nameof(XVOZIDOSPZ);
+            public static string XVSECH => nameof(XVSECH);
+            public static string XZAPSAL => nameof(XZAPSAL);
+            public static string ZACATLET => nameof(ZACATLET);
+        }
     }
     internal static partial class Identifier
     {
@@ -5825,8 +6321,8 @@ namespace lornerex.Welmerio.Reports
         public static string ValueActive() => nameof(ValueActive);
         public static string ValueText() => nameof(ValueText);
         public static string VehicleDate() => nameof(VehicleDate);
-        public static string VehicleText1() => nameof(VehicleText1);
-        public static string VehicleText2() => nameof(VehicleText2);
+        public static char VehicleText1() => default;
+        public static char VehicleText2() => default;
         public static string VehicleText3() => nameof(VehicleText3);
         public static string VehicleText4() => nameof(VehicleText4);
         public static string VinItem() => nameof(VinItem);
@@ -6371,7 +6867,7 @@ namespace lornerex.Welmerio.Reports
         public static string DictionaryVersion() => nameof(DictionaryVersion);
         public static string InspectionCentre() => nameof(InspectionCentre);
         public static string LimitTestDefectDel() => nameof(LimitTestDefectDel);
-        public static string ShowRelevanceText() => nameof(ShowRelevanceText);
+        public static bool ShowRelevanceText() => default;
     }
     internal static partial class Names
     {
@@ -6669,8 +7165,8 @@ namespace lornerex.Welmerio.Reports
         public static string Find => nameof(Find);
         public static string Kind => nameof(Kind);
         public static string Manual => nameof(Manual);
-        public static string MemberAsKindRoad() => nameof(MemberAsKindRoad);
-        public static string SplitDataBlock() => nameof(SplitDataBlock);
+        public static bool MemberAsKindRoad() => default;
+        public static bool SplitDataBlock() => default;
         public static string UnDefined => nameof(UnDefined);
         public static string VerReportID() => nameof(VerReportID);
     }
@@ -6864,7 +7360,7 @@ namespace lornerex.Welmerio.Reports
         public static string VELIZ9CB => nameof(VELIZ9CB);
         public static string VELIZ9CBNOW => nameof(VELIZ9CBNOW);
         public static string VOZIDLO => nameof(VOZIDLO);
-        public static string VOZIDLODET => nameof(VOZIDLODET);
+        public static char VOZIDLODET => default;
         public static string VOZIDLOP => nameof(VOZIDLOP);
         public static string ZADRZENCOMBO => nameof(ZADRZENCOMBO);
         public static string rID => nameof(rID);
@@ -7875,6 +8371,70 @@ namespace lornerex.Welmerio.Reports
         public static string r1041PK13Desc => nameof(r1041PK13Desc);
         public static string r1042ZakazJizTP111 => nameof(r1042ZakazJizTP111);
     }
+    internal static partial class REPPARAMS
+    {
+        public static string AI => nameof(AI);
+        public static string ALLWOR => nameof(ALLWOR);
+        public static string ANO => nameof(ANO);
+        public static string BEPRESTAVKA => nameof(BEPRESTAVKA);
+        public static string BEZRIDICE => nameof(BEZRIDICE);
+        public static string CARDNUMB => nameof(CARDNUMB);
+        public static string CASDATE => nameof(CASDATE);
+        public static string CELKEM => nameof(CELKEM);
+        public static string CELKEMAD => nameof(CELKEMAD);
+        public static string CELKEMNE => nameof(CELKEMNE);
+        public static string CELKEMPD => nameof(CELKEMPD);
+        public static string DATEINDETAIL => nameof(DATEINDETAIL);
+        public static string DAYINDETAIL => nameof(DAYINDETAIL);
+        public static string DEFINPUT => nameof(DEFINPUT);
+        public static string DENOT => nameof(DENOT);
+        public static string DETAIL => nameof(DETAIL);
+        public static string DMSC => nameof(DMSC);
+        public static string DRIVER => nameof(DRIVER);
+        public static string FONTCAP => nameof(FONTCAP);
+        public static string HELP1 => nameof(HELP1);
+        public static string HELP2 => nameof(HELP2);
+        public static string ICON => nameof(ICON);
+        public static string INFO => nameof(INFO);
+        public static string KLD => nameof(KLD);
+        public static string KOJEN44 => nameof(KOJEN44);
+        public static string KT => nameof(KT);
+        public static string KT44 => nameof(KT44);
+        public static string KT64 => nameof(KT64);
+        public static string OD => nameof(OD);
+        public static string PDS => nameof(PDS);
+        public static string PRACE => nameof(PRACE);
+        public static string PRACIIC => nameof(PRACIIC);
+        public static string R004 => nameof(R004);
+        public static string RIDICI => nameof(RIDICI);
+        public static string RIDICIDO => nameof(RIDICIDO);
+        public static string SC => nameof(SC);
+        public static string SHOWDETAIL => nameof(SHOWDETAIL);
+        public static string SLP => nameof(SLP);
+        public static string STRADA => nameof(STRADA);
+        public static string STRADA01 => nameof(STRADA01);
+        public static string STRADAKOJ => nameof(STRADAKOJ);
+        public static string T1 => nameof(T1);
+        public static string T2 => nameof(T2);
+        public static string T3 => nameof(T3);
+        public static string TEP => nameof(TEP);
+        public static string TGP => nameof(TGP);
+        public static string TKP => nameof(TKP);
+        public static string TODDELKA => nameof(TODDELKA);
+        public static string TODDO => nameof(TODDO);
+        public static string TODOD => nameof(TODOD);
+        public static string TOT => nameof(TOT);
+        public static string TOTALSUM => nameof(TOTALSUM);
+        public static string VCOLOR => nameof(VCOLOR);
+        public static string VFONT => nameof(VFONT);
+        public static string WA => nameof(WA);
+        public static string WEEK => nameof(WEEK);
+        public static string WEEKDAT => nameof(WEEKDAT);
+        public static string ZOP => nameof(ZOP);
+        public static string mankRem8 => nameof(mankRem8);
+        public static string uADM => nameof(uADM);
+        public static string uPRDOD => nameof(uPRDOD);
+    }
     internal static partial class REPPARNAMES
     {
         public static string BlockPole => nameof(BlockPole);
@@ -8045,8 +8605,8 @@ namespace lornerex.Welmerio.Reports
     internal static partial class REPSERVice
     {
         public static string PostActionMakeReport() => nameof(PostActionMakeReport);
-        public static string PostActionOpenMsgWindow() => nameof(PostActionOpenMsgWindow);
-        public static string r026_GetNUM() => nameof(r026_GetNUM);
+        public static bool PostActionOpenMsgWindow() => default;
+        public static long r026_GetNUM() => default;
     }
     internal static partial class REPSPECIFICS
     {
@@ -8628,6 +9188,123 @@ namespace lornerex.Welmerio.Reports
         public static string Spravce => nameof(Spravce);
         public static string mdDPD => nameof(mdDPD);
     }
+    internal static partial class RP
+    {
+        public static string ACT_CHECKED => nameof(ACT_CHECKED);
+        public static string ACT_DATE_END_NOW => nameof(ACT_DATE_END_NOW);
+        public static string ACT_DATE_START_NOW => nameof(ACT_DATE_START_NOW);
+        public static string ACT_DEL_DB => nameof(ACT_DEL_DB);
+        public static string ACT_HELP_O_OPERATORU => nameof(ACT_HELP_O_OPERATORU);
+        public static string ACT_HELP_O_VOZIKDLE => nameof(ACT_HELP_O_VOZIKDLE);
+        public static string ACT_INIT => nameof(ACT_INIT);
+        public static string ACT_INIT_OK => nameof(ACT_INIT_OK);
+        public static string ACT_NOT_CROSSCHECKED => nameof(ACT_NOT_CROSSCHECKED);
+        public static string ACT_PARTIALY => nameof(ACT_PARTIALY);
+        public static string ACT_SAVE_DB => nameof(ACT_SAVE_DB);
+        public static string ACT_ZJ_CJ_CHECKED => nameof(ACT_ZJ_CJ_CHECKED);
+        public static string ACT_ZJ_CJ_NOTCHECKED => nameof(ACT_ZJ_CJ_NOTCHECKED);
+        public static string ACT_ZJ_CJ_PARTIALY => nameof(ACT_ZJ_CJ_PARTIALY);
+        public static string ADR_FIRMA => nameof(ADR_FIRMA);
+        public static string ADR_FIRMA_ULICE => nameof(ADR_FIRMA_ULICE);
+        public static string ADR_HOUSENUM => nameof(ADR_HOUSENUM);
+        public static string ADR_LOK => nameof(ADR_LOK);
+        public static string ADR_LOKCLEAR => nameof(ADR_LOKCLEAR);
+        public static string ADR_MESTO => nameof(ADR_MESTO);
+        public static string ADR_MISTO => nameof(ADR_MISTO);
+        public static string ADR_ULICE => nameof(ADR_ULICE);
+        public static string B1_COMPLEX => nameof(B1_COMPLEX);
+        public static string B1_PERIODIC => nameof(B1_PERIODIC);
+        public static string B2_COMPLEX => nameof(B2_COMPLEX);
+        public static string B2_KONTROLOVANA => nameof(B2_KONTROLOVANA);
+        public static string B2_PERIODIC => nameof(B2_PERIODIC);
+        public static string B3_OZNAMENI => nameof(B3_OZNAMENI);
+        public static string B3_SPACE => nameof(B3_SPACE);
+        public static string B4_PODPISY => nameof(B4_PODPISY);
+        public static string BOOL_VALUE => nameof(BOOL_VALUE);
+        public static string DATE_END => nameof(DATE_END);
+        public static string DATE_END_USE => nameof(DATE_END_USE);
+        public static string DATE_START => nameof(DATE_START);
+        public static string DATE_START_USE => nameof(DATE_START_USE);
+        public static string DATE_START_USED => nameof(DATE_START_USED);
+        public static string DATE_TIME => nameof(DATE_TIME);
+        public static string EV_KONTROLA => nameof(EV_KONTROLA);
+        public static string EV_MISTO_VYKONA => nameof(EV_MISTO_VYKONA);
+        public static string EV_OPERATOR => nameof(EV_OPERATOR);
+        public static string EV_PRIVES => nameof(EV_PRIVES);
+        public static string EV_PRUMETR => nameof(EV_PRUMETR);
+        public static string EV_VOZIDLO => nameof(EV_VOZIDLO);
+        public static string F1_DATE => nameof(F1_DATE);
+        public static string F1_DATETIME => nameof(F1_DATETIME);
+        public static string F1_TIME => nameof(F1_TIME);
+        public static string I1_OPERATOR => nameof(I1_OPERATOR);
+        public static string KEY_INS_DB => nameof(KEY_INS_DB);
+        public static string KEY_INS_DB_OLD => nameof(KEY_INS_DB_OLD);
+        public static string KEY_INS_DB_OLDB => nameof(KEY_INS_DB_OLDB);
+        public static string KEY_INS_DB_OLD_TXT => nameof(KEY_INS_DB_OLD_TXT);
+        public static string KEY_INS_DB_USER => nameof(KEY_INS_DB_USER);
+        public static string L1 => nameof(L1);
+        public static string L1_KM => nameof(L1_KM);
+        public static string L1_ODOMETER_MEASURED => nameof(L1_ODOMETER_MEASURED);
+        public static string MISTO => nameof(MISTO);
+        public static string MISTO_KONTROLY => nameof(MISTO_KONTROLY);
+        public static string SEGLST_YESNO => nameof(SEGLST_YESNO);
+        public static string TPL_VALUE => nameof(TPL_VALUE);
+        public static string TX_CHECKED => nameof(TX_CHECKED);
+        public static string TX_CROSSCHECKED => nameof(TX_CROSSCHECKED);
+        public static string TX_NOT_CHECKED => nameof(TX_NOT_CHECKED);
+        public static string TX_NOT_CROSSCHECKED => nameof(TX_NOT_CROSSCHECKED);
+        public static string TX_N_CROSSCHECKED => nameof(TX_N_CROSSCHECKED);
+        public static string TX_PARTIALY => nameof(TX_PARTIALY);
+        public static string T_HELP3_CAPTION => nameof(T_HELP3_CAPTION);
+        public static string T_HELP3_CHECKED => nameof(T_HELP3_CHECKED);
+        public static string T_HELP3_CHECKED_TX => nameof(T_HELP3_CHECKED_TX);
+        public static string T_HELP3_NOT_CROSSCHECKED => nameof(T_HELP3_NOT_CROSSCHECKED);
+        public static string T_HELP3_NOT_CROSSCHECKED_TX => nameof(T_HELP3_NOT_CROSSCHECKED_TX);
+        public static string T_HELP3_PARTIALY => nameof(T_HELP3_PARTIALY);
+        public static string T_HELP3_PARTIALY_TX => nameof(T_HELP3_PARTIALY_TX);
+        public static string T_HELP4_ITEM => nameof(T_HELP4_ITEM);
+        public static string T_HELP4_O_FIRME => nameof(T_HELP4_O_FIRME);
+        public static string T_HELP4_O_VOZIDLE => nameof(T_HELP4_O_VOZIDLE);
+        public static string ULICE => nameof(ULICE);
+        public static string ZJ_ADDRESS => nameof(ZJ_ADDRESS);
+        public static string ZJ_ADRESA => nameof(ZJ_ADRESA);
+        public static string ZJ_AUTO => nameof(ZJ_AUTO);
+        public static string ZJ_BRZDY => nameof(ZJ_BRZDY);
+        public static string ZJ_CISLO_ZAP => nameof(ZJ_CISLO_ZAP);
+        public static string ZJ_CJ => nameof(ZJ_CJ);
+        public static string ZJ_DATEUSE_END => nameof(ZJ_DATEUSE_END);
+        public static string ZJ_DATEUSE_START => nameof(ZJ_DATEUSE_START);
+        public static string ZJ_DATEUSE_START_USE => nameof(ZJ_DATEUSE_START_USE);
+        public static string ZJ_DATEUSE_USED => nameof(ZJ_DATEUSE_USED);
+        public static string ZJ_DATE_END => nameof(ZJ_DATE_END);
+        public static string ZJ_DATE_START => nameof(ZJ_DATE_START);
+        public static string ZJ_DATE_USED => nameof(ZJ_DATE_USED);
+        public static string ZJ_DATE_USEEND => nameof(ZJ_DATE_USEEND);
+        public static string ZJ_DATE_USE_ENDUSE => nameof(ZJ_DATE_USE_ENDUSE);
+        public static string ZJ_DATNAROZ => nameof(ZJ_DATNAROZ);
+        public static string ZJ_DOKLAD => nameof(ZJ_DOKLAD);
+        public static string ZJ_IDK => nameof(ZJ_IDK);
+        public static string ZJ_JE_VOZIDLO => nameof(ZJ_JE_VOZIDLO);
+        public static string ZJ_JMENO => nameof(ZJ_JMENO);
+        public static string ZJ_POPIS => nameof(ZJ_POPIS);
+        public static string ZJ_PRIJMENI => nameof(ZJ_PRIJMENI);
+        public static string ZJ_RIDIC => nameof(ZJ_RIDIC);
+        public static string ZJ_RIDIC_DATNAROZ => nameof(ZJ_RIDIC_DATNAROZ);
+        public static string ZJ_RIDIC_JMENO => nameof(ZJ_RIDIC_JMENO);
+        public static string ZJ_SPZPRIV => nameof(ZJ_SPZPRIV);
+        public static string ZJ_SPZTAH => nameof(ZJ_SPZTAH);
+        public static string ZJ_TACHOMETR => nameof(ZJ_TACHOMETR);
+        public static string ZJ_TIME_END => nameof(ZJ_TIME_END);
+        public static string ZJ_TIME_START => nameof(ZJ_TIME_START);
+        public static string ZJ_TYP_ROZVAZKU => nameof(ZJ_TYP_ROZVAZKU);
+        public static string ZJ_VOZIDLO => nameof(ZJ_VOZIDLO);
+        public static string d1040ZakazJizd => nameof(d1040ZakazJizd);
+        public static string i1039D1 => nameof(i1039D1);
+        public static string i1039ID => nameof(i1039ID);
+        public static string i1039NM => nameof(i1039NM);
+        public static string i1040ID => nameof(i1040ID);
+        public static string rpZNACKA => nameof(rpZNACKA);
+    }
     internal static partial class RP01HTML
     {
         public static string C_SS() => nameof(C_SS);
@@ -9168,6 +9845,184 @@ namespace lornerex.Welmerio.Reports
     {
         public static byte[] get() => null;
     }
+    internal static partial class Rep
+    {
+        public static string R821 => nameof(R821);
+        public static string R911 => nameof(R911);
+        public static string R942 => nameof(R942);
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportAetrUCAS
+        {
+            public static string AetrUCAS => nameof(AetrUCAS);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportAktivity
+        {
+            public static string AktivitaPoNormach => nameof(AktivitaPoNormach);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportDopravaRad
+        {
+            public static string DopravaRad => nameof(DopravaRad);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportDopravaRadDEN
+        {
+            public static string DopravaRadDen => nameof(DopravaRadDen);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportDopravaRadHOD
+        {
+            public static string DopravaRadHod => nameof(DopravaRadHod);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportDopravaRadIMIN
+        {
+            public static string DopravaRadIMin => nameof(DopravaRadIMin);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportDopravaRadMIN
+        {
+            public static string DopravaRadMin => nameof(DopravaRadMin);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportDopravaRadMINUT
+        {
+            public static string DopravaRadMinut => nameof(DopravaRadMinut);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportKontExcel
+        {
+            public static string SGTUNPrerusePrace => nameof(SGTUNPrerusePrace);
+            public static string SGTUNVypocetMzdy => nameof(SGTUNVypocetMzdy);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportManual
+        {
+            public static string ManualovPrace3 => nameof(ManualovPrace3);
+            public static string ManualovaPrace => nameof(ManualovaPrace);
+            public static string ManualovaPraceUCAS => nameof(ManualovaPraceUCAS);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportMessages
+        {
+            public static string ListMessages => nameof(ListMessages);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportOpMnozstvi
+        {
+            public static string OpnormyManualnimnoz => nameof(OpnormyManualnimnoz);
+            public static string OpnormyManualnimnoz3 => nameof(OpnormyManualnimnoz3);
+            public static string OpnormyManualnimnozE => nameof(OpnormyManualnimnozE);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportPraceDen
+        {
+            public static string PraceDny => nameof(PraceDny);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportPraceHod
+        {
+            public static string PraceHodiny => nameof(PraceHodiny);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportPraceOpIMIN
+        {
+            public static string PraceOpIMin => nameof(PraceOpIMin);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportPraceOpMIN
+        {
+            public static string PraceOpMin => nameof(PraceOpMin);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportPraceOpMINUT
+        {
+            public static string PraceOpMinut => nameof(PraceOpMinut);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportProhlize
+        {
+            public static string ListWarnings => nameof(ListWarnings);
+            public static string ListWarnings61 => nameof(ListWarnings61);
+            public static string ProglizeniSouhrn => nameof(ProglizeniSouhrn);
+            public static string ProglizeniSouhrnE => nameof(ProglizeniSouhrnE);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportPruzkum
+        {
+            public static string OpDobaPoSkonciPratelPrace => nameof(OpDobaPoSkonciPratelPrace);
+            public static string OpDobaPoSkonciPratelPrerus => nameof(OpDobaPoSkonciPratelPrerus);
+            public static string OpDobaPratelPoSmeny => nameof(OpDobaPratelPoSmeny);
+            public static string PruzkumDopravaRadKontrola => nameof(PruzkumDopravaRadKontrola);
+            public static string PruzkumDopravaRadKontrolaPouzeTrasa => nameof(PruzkumDopravaRadKontrolaPouzeTrasa);
+            public static string PruzkumVadyRadKontrola => nameof(PruzkumVadyRadKontrola);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportShrnuti
+        {
+            public static string NormyZbozi => nameof(NormyZbozi);
+            public static string SeznamOperaci => nameof(SeznamOperaci);
+            public static string ShrnutiOpSeznam => nameof(ShrnutiOpSeznam);
+            public static string ShrnutiOpSumaryD => nameof(ShrnutiOpSumaryD);
+            public static string ShrnutiOpSumaryP => nameof(ShrnutiOpSumaryP);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportVyluceneCasy
+        {
+            public static string VyluceneCasy => nameof(VyluceneCasy);
+        }
+    }
+    internal static partial class Rep
+    {
+        internal static partial class ReportVypocetRady
+        {
+            public static string VypocetRadv2 => nameof(VypocetRadv2);
+            public static string VypocetRady => nameof(VypocetRady);
+        }
+    }
     internal static partial class RepDB
     {
         public static string BeDoneVal => nameof(BeDoneVal);
@@ -9179,7 +10034,7 @@ namespace lornerex.Welmerio.Reports
         public static string BG_COLOR => nameof(BG_COLOR);
         public static string CAT_RIDIC => nameof(CAT_RIDIC);
         public static string CAT_VOZIDLO => nameof(CAT_VOZIDLO);
-        public static string ConstZero => nameof(ConstZero);
+        public static int ConstZero => default;
         public static string GroupExtra => nameof(GroupExtra);
         public static string GroupSharpRep => nameof(GroupSharpRep);
         public static string IW_CARD => nameof(IW_CARD);
@@ -9393,6 +10248,318 @@ namespace lornerex.Welmerio.Reports
         public static string REPKEY_REPFILE_FIRMNAME => nameof(REPKEY_REPFILE_FIRMNAME);
         public static string TSK_USER_TEXT_SEP_1 => nameof(TSK_USER_TEXT_SEP_1);
         public static string TSK_USER_TEXT_SEP_2 => nameof(TSK_USER_TEXT_SEP_2);
+    }
+    internal static partial class Report
+    {
+        public static string ADR => nameof(ADR);
+        public static string ADRAU => nameof(ADRAU);
+        public static string CHECKDATA => nameof(CHECKDATA);
+        public static string CHECK_BAD => nameof(CHECK_BAD);
+        public static string CHECK_OK => nameof(CHECK_OK);
+        public static string CONTROL_AREA => nameof(CONTROL_AREA);
+        public static string CONTROL_DATE => nameof(CONTROL_DATE);
+        public static string CONTROL_TIME => nameof(CONTROL_TIME);
+        public static string CUSTOM => nameof(CUSTOM);
+        public static string DEFECT => nameof(DEFECT);
+        public static string DEFECT_AMOUNT => nameof(DEFECT_AMOUNT);
+        public static string DRIVER => nameof(DRIVER);
+        public static string DRIVER_LAST_NAME => nameof(DRIVER_LAST_NAME);
+        public static string DRIVER_NAME => nameof(DRIVER_NAME);
+        public static string Display => nameof(Display);
+        public static string ETR_CONTROL => nameof(ETR_CONTROL);
+        public static string ETR_LOAD => nameof(ETR_LOAD);
+        public static string ETR_REFRESH => nameof(ETR_REFRESH);
+        public static string ETR_SETTINGS => nameof(ETR_SETTINGS);
+        public static string ETR_STATUS => nameof(ETR_STATUS);
+        public static string FK_STREDISKO_CODE => nameof(FK_STREDISKO_CODE);
+        public static string FULL_NAME => nameof(FULL_NAME);
+        public static string HELP_ADR => nameof(HELP_ADR);
+        public static string HELP_CHECK => nameof(HELP_CHECK);
+        public static string HELP_LOCK => nameof(HELP_LOCK);
+        public static string HELP_SEND => nameof(HELP_SEND);
+        public static string ITEM_LIST => nameof(ITEM_LIST);
+        public static string ITEM_NO => nameof(ITEM_NO);
+        public static string KG_OTHER => nameof(KG_OTHER);
+        public static string KM_DOUBLE_DRIVING => nameof(KM_DOUBLE_DRIVING);
+        public static string MAJOUR => nameof(MAJOUR);
+        public static string NOTE => nameof(NOTE);
+        public static string NOTE_DELETE => nameof(NOTE_DELETE);
+        public static string OWNER => nameof(OWNER);
+        public static string POINT_NO_0 => nameof(POINT_NO_0);
+        public static string POINT_NO_1 => nameof(POINT_NO_1);
+        public static string POINT_NO_10 => nameof(POINT_NO_10);
+        public static string POINT_NO_2 => nameof(POINT_NO_2);
+        public static string POINT_NO_3 => nameof(POINT_NO_3);
+        public static string POINT_NO_4 => nameof(POINT_NO_4);
+        public static string POINT_NO_5 => nameof(POINT_NO_5);
+        public static string POINT_NO_6 => nameof(POINT_NO_6);
+        public static string POINT_NO_7 => nameof(POINT_NO_7);
+        public static string POINT_NO_8 => nameof(POINT_NO_8);
+        public static string POINT_NO_9 => nameof(POINT_NO_9);
+        public static string POINT_OK_0 => nameof(POINT_OK_0);
+        public static string POINT_OK_1 => nameof(POINT_OK_1);
+        public static string POINT_OK_10 => nameof(POINT_OK_10);
+        public static string POINT_OK_2 => nameof(POINT_OK_2);
+        public static string POINT_OK_3 => nameof(POINT_OK_3);
+        public static string POINT_OK_4 => nameof(POINT_OK_4);
+        public static string POINT_OK_5 => nameof(POINT_OK_5);
+        public static string POINT_OK_6 => nameof(POINT_OK_6);
+        public static string POINT_OK_7 => nameof(POINT_OK_7);
+        public static string POINT_OK_8 => nameof(POINT_OK_8);
+        public static string POINT_OK_9 => nameof(POINT_OK_9);
+        public static string PRINT => nameof(PRINT);
+        public static string REXX_BAND() => nameof(REXX_BAND);
+        public static string REXX_BCOLOR() => nameof(REXX_BCOLOR);
+        public static string REXX_BLOCK_FIRST() => nameof(REXX_BLOCK_FIRST);
+        public static string REXX_BLOCK_NEXT() => nameof(REXX_BLOCK_NEXT);
+        public static string REXX_DESC() => nameof(REXX_DESC);
+        public static string REXX_FALSE() => nameof(REXX_FALSE);
+        public static string REXX_FILENAME() => nameof(REXX_FILENAME);
+        public static string REXX_FIR_OSOBY() => nameof(REXX_FIR_OSOBY);
+        public static string REXX_FIR_TRUE() => nameof(REXX_FIR_TRUE);
+        public static string REXX_ID_ADDRESS() => nameof(REXX_ID_ADDRESS);
+        public static string REXX_ID_AUTOBUSOVA() => nameof(REXX_ID_AUTOBUSOVA);
+        public static string REXX_ID_BAND_TYPE() => nameof(REXX_ID_BAND_TYPE);
+        public static string REXX_ID_BONRID() => nameof(REXX_ID_BONRID);
+        public static string REXX_ID_CAR() => nameof(REXX_ID_CAR);
+        public static string REXX_ID_CISLOPASU() => nameof(REXX_ID_CISLOPASU);
+        public static string REXX_ID_CISLO_BT() => nameof(REXX_ID_CISLO_BT);
+        public static string REXX_ID_CISLO_OP() => nameof(REXX_ID_CISLO_OP);
+        public static string REXX_ID_CISLO_ZP() => nameof(REXX_ID_CISLO_ZP);
+        public static string REXX_ID_CISLO_ZP2() => nameof(REXX_ID_CISLO_ZP2);
+        public static string REXX_ID_CORECT() => nameof(REXX_ID_CORECT);
+        public static string REXX_ID_COUNTRY() => nameof(REXX_ID_COUNTRY);
+        public static string REXX_ID_COUNTRY2() => nameof(REXX_ID_COUNTRY2);
+        public static string REXX_ID_COUNTRY3() => nameof(REXX_ID_COUNTRY3);
+        public static string REXX_ID_DATUM_DO() => nameof(REXX_ID_DATUM_DO);
+        public static string REXX_ID_DATUM_OD() => nameof(REXX_ID_DATUM_OD);
+        public static string REXX_ID_DATUM_POZBYTE() => nameof(REXX_ID_DATUM_POZBYTE);
+        public static string REXX_ID_DATUM_ZAVI() => nameof(REXX_ID_DATUM_ZAVI);
+        public static string REXX_ID_DATUM_ZAVZ() => nameof(REXX_ID_DATUM_ZAVZ);
+        public static string REXX_ID_DISP_RIDIC() => nameof(REXX_ID_DISP_RIDIC);
+        public static string REXX_ID_EVENT_COUNTRY() => nameof(REXX_ID_EVENT_COUNTRY);
+        public static string REXX_ID_EVENT_NORMA() => nameof(REXX_ID_EVENT_NORMA);
+        public static string REXX_ID_EVENT_STATS() => nameof(REXX_ID_EVENT_STATS);
+        public static string REXX_ID_FIR_DATUM() => nameof(REXX_ID_FIR_DATUM);
+        public static string REXX_ID_FIR_MEZINARODNI() => nameof(REXX_ID_FIR_MEZINARODNI);
+        public static string REXX_ID_FIR_OSOBY() => nameof(REXX_ID_FIR_OSOBY);
+        public static string REXX_ID_FIR_VNITROSTATNI() => nameof(REXX_ID_FIR_VNITROSTATNI);
+        public static string REXX_ID_FIR_ZBOZI() => nameof(REXX_ID_FIR_ZBOZI);
+        public static string REXX_ID_FOOTER() => nameof(REXX_ID_FOOTER);
+        public static string REXX_ID_FORM_FLAG() => nameof(REXX_ID_FORM_FLAG);
+        public static string REXX_ID_FOTO() => nameof(REXX_ID_FOTO);
+        public static string REXX_ID_FOTO_DEL() => nameof(REXX_ID_FOTO_DEL);
+        public static string REXX_ID_HELP_COMPUTER_RANDOM() => nameof(REXX_ID_HELP_COMPUTER_RANDOM);
+        public static string REXX_ID_ID() => nameof(REXX_ID_ID);
+        public static string REXX_ID_ID_ZMOCNENEC() => nameof(REXX_ID_ID_ZMOCNENEC);
+        public static string REXX_ID_KONTROLA_DATUM() => nameof(REXX_ID_KONTROLA_DATUM);
+        public static string REXX_ID_KONTROLA_DO() => nameof(REXX_ID_KONTROLA_DO);
+        public static string REXX_ID_KONTROLA_MISTO() => nameof(REXX_ID_KONTROLA_MISTO);
+        public static string REXX_ID_KONTROLA_OD() => nameof(REXX_ID_KONTROLA_OD);
+        public static string REXX_ID_KON_KONTROLY() => nameof(REXX_ID_KON_KONTROLY);
+        public static string REXX_ID_LOCALIZACE() => nameof(REXX_ID_LOCALIZACE);
+        public static string REXX_ID_LOCALIZACE_DEF() => nameof(REXX_ID_LOCALIZACE_DEF);
+        public static string REXX_ID_MISTO_KONTROLY() => nameof(REXX_ID_MISTO_KONTROLY);
+        public static string REXX_ID_MISTO_PROVEDENI() => nameof(REXX_ID_MISTO_PROVEDENI);
+        public static string REXX_ID_NAKLADNI() => nameof(REXX_ID_NAKLADNI);
+        public static string REXX_ID_NASIPTO_BOZI() => nameof(REXX_ID_NASIPTO_BOZI);
+        public static string REXX_ID_NORMA() => nameof(REXX_ID_NORMA);
+        public static string REXX_ID_NORMY() => nameof(REXX_ID_NORMY);
+        public static string REXX_ID_NUMCAR() => nameof(REXX_ID_NUMCAR);
+        public static string REXX_ID_NUMTRAILER() => nameof(REXX_ID_NUMTRAILER);
+        public static string REXX_ID_NUM_FIR() => nameof(REXX_ID_NUM_FIR);
+        public static string REXX_ID_OKRES() => nameof(REXX_ID_OKRES);
+        public static string REXX_ID_OPAKOVANI() => nameof(REXX_ID_OPAKOVANI);
+        public static string REXX_ID_OTESKO() => nameof(REXX_ID_OTESKO);
+        public static string REXX_ID_POK_INFO() => nameof(REXX_ID_POK_INFO);
+        public static string REXX_ID_POK_INOZEMEC() => nameof(REXX_ID_POK_INOZEMEC);
+        public static string REXX_ID_POK_KC() => nameof(REXX_ID_POK_KC);
+        public static string REXX_ID_POK_VIS() => nameof(REXX_ID_POK_VIS);
+        public static string REXX_ID_POK_VYKON() => nameof(REXX_ID_POK_VYKON);
+        public static string REXX_ID_POSADKA_DEL() => nameof(REXX_ID_POSADKA_DEL);
+        public static string REXX_ID_POSIGNUM() => nameof(REXX_ID_POSIGNUM);
+        public static string REXX_ID_POZNAMKA() => nameof(REXX_ID_POZNAMKA);
+        public static string REXX_ID_PROVEST() => nameof(REXX_ID_PROVEST);
+        public static string REXX_ID_PROVESTI() => nameof(REXX_ID_PROVESTI);
+        public static string REXX_ID_SET_POSADKA() => nameof(REXX_ID_SET_POSADKA);
+        public static string REXX_ID_TEL() => nameof(REXX_ID_TEL);
+        public static string REXX_ID_USEKF5() => nameof(REXX_ID_USEKF5);
+        public static string REXX_ID_UZAVRENO() => nameof(REXX_ID_UZAVRENO);
+        public static string REXX_ID_UZIVATEL() => nameof(REXX_ID_UZIVATEL);
+        public static string REXX_ID_VEHICLE() => nameof(REXX_ID_VEHICLE);
+        public static string REXX_ID_VUZOVA() => nameof(REXX_ID_VUZOVA);
+        public static string REXX_ID_ZALOZENO() => nameof(REXX_ID_ZALOZENO);
+        public static string REXX_LNG_CISLO_OP() => nameof(REXX_LNG_CISLO_OP);
+        public static string REXX_LNG_CISLO_ZP() => nameof(REXX_LNG_CISLO_ZP);
+        public static string REXX_LNG_DATUM_ZAVZ() => nameof(REXX_LNG_DATUM_ZAVZ);
+        public static string REXX_LNG_FIR_DATUM() => nameof(REXX_LNG_FIR_DATUM);
+        public static string REXX_LOG_COUNTRY() => nameof(REXX_LOG_COUNTRY);
+        public static string REXX_LOG_FIRST_PAGE() => nameof(REXX_LOG_FIRST_PAGE);
+        public static string REXX_LOG_KONTROLA() => nameof(REXX_LOG_KONTROLA);
+        public static string REXX_LOG_OTHERS() => nameof(REXX_LOG_OTHERS);
+        public static string REXX_LOG_RECORDS() => nameof(REXX_LOG_RECORDS);
+        public static string REXX_LOG_STATS() => nameof(REXX_LOG_STATS);
+        public static string REXX_MOZNOST_ODPUSTIT() => nameof(REXX_MOZNOST_ODPUSTIT);
+        public static string REXX_PRAVA_STRANA() => nameof(REXX_PRAVA_STRANA);
+        public static string REXX_PRIPAD() => nameof(REXX_PRIPAD);
+        public static string REXX_TEXT() => nameof(REXX_TEXT);
+        public static string REXX_TEXTBOX() => nameof(REXX_TEXTBOX);
+        public static string REXX_TEXTSEP() => nameof(REXX_TEXTSEP);
+        public static string REXX_TRUE() => nameof(REXX_TRUE);
+        public static string REXX_URL_HELP05() => nameof(REXX_URL_HELP05);
+        public static string REXX_URL_HELP06() => nameof(REXX_URL_HELP06);
+        public static string REXX_URL_HELP07() => nameof(REXX_URL_HELP07);
+        public static string REXX_URL_HELP08() => nameof(REXX_URL_HELP08);
+        public static string REXX_URL_HELP11() => nameof(REXX_URL_HELP11);
+        public static string REXX_VISIBLE() => nameof(REXX_VISIBLE);
+        public static string REXX_WORKGROUP() => nameof(REXX_WORKGROUP);
+        public static string REXX_XADDT_BARVA() => nameof(REXX_XADDT_BARVA);
+        public static string REXX_XADDT_HELP() => nameof(REXX_XADDT_HELP);
+        public static string REXX_XADDT_HELP2() => nameof(REXX_XADDT_HELP2);
+        public static string REXX_XADDT_MODEL() => nameof(REXX_XADDT_MODEL);
+        public static string REXX_XADDT_POJIST() => nameof(REXX_XADDT_POJIST);
+        public static string REXX_XADDT_TECHNICAK() => nameof(REXX_XADDT_TECHNICAK);
+        public static string REXX_XADDV_A() => nameof(REXX_XADDV_A);
+        public static string REXX_XADDV_ARM() => nameof(REXX_XADDV_ARM);
+        public static string REXX_XADDV_B() => nameof(REXX_XADDV_B);
+        public static string REXX_XADDV_BARVA() => nameof(REXX_XADDV_BARVA);
+        public static string REXX_XADDV_C() => nameof(REXX_XADDV_C);
+        public static string REXX_XADDV_CELOROCNI() => nameof(REXX_XADDV_CELOROCNI);
+        public static string REXX_XADDV_D() => nameof(REXX_XADDV_D);
+        public static string REXX_XADDV_D151() => nameof(REXX_XADDV_D151);
+        public static string REXX_XADDV_E() => nameof(REXX_XADDV_E);
+        public static string REXX_XADDV_F() => nameof(REXX_XADDV_F);
+        public static string REXX_XADDV_HELP() => nameof(REXX_XADDV_HELP);
+        public static string REXX_XADDV_K() => nameof(REXX_XADDV_K);
+        public static string REXX_XADDV_LETNI() => nameof(REXX_XADDV_LETNI);
+        public static string REXX_XADDV_M() => nameof(REXX_XADDV_M);
+        public static string REXX_XADDV_MODEL() => nameof(REXX_XADDV_MODEL);
+        public static string REXX_XADDV_O() => nameof(REXX_XADDV_O);
+        public static string REXX_XADDV_P() => nameof(REXX_XADDV_P);
+        public static string REXX_XADDV_POJIST() => nameof(REXX_XADDV_POJIST);
+        public static string REXX_XADDV_POMEROUZITI() => nameof(REXX_XADDV_POMEROUZITI);
+        public static string REXX_XADDV_R() => nameof(REXX_XADDV_R);
+        public static string REXX_XADDV_S() => nameof(REXX_XADDV_S);
+        public static string REXX_XADDV_SKLADYVOZU() => nameof(REXX_XADDV_SKLADYVOZU);
+        public static string REXX_XADDV_T() => nameof(REXX_XADDV_T);
+        public static string REXX_XADDV_TECHNICAK() => nameof(REXX_XADDV_TECHNICAK);
+        public static string REXX_XADDV_V() => nameof(REXX_XADDV_V);
+        public static string REXX_XADDV_X() => nameof(REXX_XADDV_X);
+        public static string REXX_XADDV_Z() => nameof(REXX_XADDV_Z);
+        public static string REXX_XADDV_ZIMNI() => nameof(REXX_XADDV_ZIMNI);
+        public static string REXX_XCOUNT_AUTOBUSOVA() => nameof(REXX_XCOUNT_AUTOBUSOVA);
+        public static string REXX_XCOUNT_AVS() => nameof(REXX_XCOUNT_AVS);
+        public static string REXX_XCOUNT_CEMO() => nameof(REXX_XCOUNT_CEMO);
+        public static string REXX_XCOUNT_CTYRI() => nameof(REXX_XCOUNT_CTYRI);
+        public static string REXX_XCOUNT_DES() => nameof(REXX_XCOUNT_DES);
+        public static string REXX_XCOUNT_DVE() => nameof(REXX_XCOUNT_DVE);
+        public static string REXX_XCOUNT_JEDNO() => nameof(REXX_XCOUNT_JEDNO);
+        public static string REXX_XCOUNT_KATEGE() => nameof(REXX_XCOUNT_KATEGE);
+        public static string REXX_XCOUNT_MEZINARODNI() => nameof(REXX_XCOUNT_MEZINARODNI);
+        public static string REXX_XCOUNT_NAKLADNI() => nameof(REXX_XCOUNT_NAKLADNI);
+        public static string REXX_XCOUNT_NAKODOVANI() => nameof(REXX_XCOUNT_NAKODOVANI);
+        public static string REXX_XCOUNT_NEM() => nameof(REXX_XCOUNT_NEM);
+        public static string REXX_XCOUNT_OSM() => nameof(REXX_XCOUNT_OSM);
+        public static string REXX_XCOUNT_OSTATNI() => nameof(REXX_XCOUNT_OSTATNI);
+        public static string REXX_XCOUNT_PET() => nameof(REXX_XCOUNT_PET);
+        public static string REXX_XCOUNT_SANYTARNI() => nameof(REXX_XCOUNT_SANYTARNI);
+        public static string REXX_XCOUNT_SEDM() => nameof(REXX_XCOUNT_SEDM);
+        public static string REXX_XCOUNT_SEST() => nameof(REXX_XCOUNT_SEST);
+        public static string REXX_XCOUNT_TRI() => nameof(REXX_XCOUNT_TRI);
+        public static string REXX_XCOUNT_TURIST() => nameof(REXX_XCOUNT_TURIST);
+        public static string REXX_XCOUNT_VAHA2() => nameof(REXX_XCOUNT_VAHA2);
+        public static string REXX_XCOUNT_VAHA3() => nameof(REXX_XCOUNT_VAHA3);
+        public static string REXX_XCOUNT_VAHAC() => nameof(REXX_XCOUNT_VAHAC);
+        public static string REXX_XCOUNT_VHDM() => nameof(REXX_XCOUNT_VHDM);
+        public static string REXX_XCOUNT_VNITROSTATNI() => nameof(REXX_XCOUNT_VNITROSTATNI);
+        public static string REXX_XCOUNT_VUZOVA() => nameof(REXX_XCOUNT_VUZOVA);
+        public static string REXX_XERR_AUTOBUSOVA() => nameof(REXX_XERR_AUTOBUSOVA);
+        public static string REXX_XERR_AVS() => nameof(REXX_XERR_AVS);
+        public static string REXX_XERR_CEMO() => nameof(REXX_XERR_CEMO);
+        public static string REXX_XERR_HELP() => nameof(REXX_XERR_HELP);
+        public static string REXX_XERR_KATEGE() => nameof(REXX_XERR_KATEGE);
+        public static string REXX_XERR_MEZINARODNI() => nameof(REXX_XERR_MEZINARODNI);
+        public static string REXX_XERR_NAKLADNI() => nameof(REXX_XERR_NAKLADNI);
+        public static string REXX_XERR_NAKODOVANI() => nameof(REXX_XERR_NAKODOVANI);
+        public static string REXX_XERR_OSTATNI() => nameof(REXX_XERR_OSTATNI);
+        public static string REXX_XERR_PRIVESY() => nameof(REXX_XERR_PRIVESY);
+        public static string REXX_XERR_RIDICI() => nameof(REXX_XERR_RIDICI);
+        public static string REXX_XERR_SANYTARNI() => nameof(REXX_XERR_SANYTARNI);
+        public static string REXX_XERR_TURIST() => nameof(REXX_XERR_TURIST);
+        public static string REXX_XERR_VAHA2() => nameof(REXX_XERR_VAHA2);
+        public static string REXX_XERR_VHDM() => nameof(REXX_XERR_VHDM);
+        public static string REXX_XERR_VNITROSTATNI() => nameof(REXX_XERR_VNITROSTATNI);
+        public static string REXX_XERR_VOZIDLA() => nameof(REXX_XERR_VOZIDLA);
+        public static string REXX_XERR_VUZOVA() => nameof(REXX_XERR_VUZOVA);
+        public static string REXX_XRAZITKO() => nameof(REXX_XRAZITKO);
+        public static string REXX_ZALOZENO() => nameof(REXX_ZALOZENO);
+        public static string SEAL => nameof(SEAL);
+        public static string SEND => nameof(SEND);
+        public static string SHEETSTAVENI => nameof(SHEETSTAVENI);
+        public static string TREE_LOCK => nameof(TREE_LOCK);
+        public static string TSK => nameof(TSK);
+        public static string XDATE() => nameof(XDATE);
+        public static string XTIME() => nameof(XTIME);
+    }
+    internal static partial class Report
+    {
+        internal static partial class ButtonName
+        {
+            public static string Selected() => nameof(Selected);
+        }
+    }
+    internal static partial class Report
+    {
+        internal static partial class GroupName
+        {
+            public static string Selected() => nameof(Selected);
+            public static string Unselected() => nameof(Unselected);
+        }
+    }
+    internal static partial class Report
+    {
+        internal static partial class NS
+        {
+            public static string Cancel() => nameof(Cancel);
+            public static string Car() => nameof(Car);
+            public static string CarCET() => nameof(CarCET);
+            public static string Cars() => nameof(Cars);
+            public static string Celkem() => nameof(Celkem);
+            public static string DrCET() => nameof(DrCET);
+            public static string DrivCET() => nameof(DrivCET);
+            public static string Err() => nameof(Err);
+            public static string KontrolaRidici() => nameof(KontrolaRidici);
+            public static string Mass() => nameof(Mass);
+            public static string Navigate7() => nameof(Navigate7);
+            public static string Navigate8() => nameof(Navigate8);
+            public static string Nothing() => nameof(Nothing);
+            public static string OrgUnitsCalendar() => nameof(OrgUnitsCalendar);
+            public static string STK() => nameof(STK);
+            public static string Summary() => nameof(Summary);
+            public static string TIMESPAN() => nameof(TIMESPAN);
+            public static string TimeSpan() => nameof(TimeSpan);
+        }
+    }
+    internal static partial class Report
+    {
+        internal static partial class Sheet
+        {
+            public static string CATEGORY => nameof(CATEGORY);
+            public static string CHECkREGISTER => nameof(CHECkREGISTER);
+            public static string STAT => nameof(STAT);
+            public static string TYP => nameof(TYP);
+            public static string ZMENAFORMATU => nameof(ZMENAFORMATU);
+            public static string ZNACKA => nameof(ZNACKA);
+        }
+    }
+    internal static partial class Report
+    {
+        internal static partial class Table
+        {
+            public static string PR => nameof(PR);
+            public static string TRANSPORT_LICENSE => nameof(TRANSPORT_LICENSE);
+            public static string VIN => nameof(VIN);
+        }
     }
     internal static partial class ReportDef
     {
@@ -10347,7 +11514,7 @@ namespace lornerex.Welmerio.Reports
         public static string SawoOpen() => nameof(SawoOpen);
         public static string SecondEvent() => nameof(SecondEvent);
         public static string SecondEventItem() => nameof(SecondEventItem);
-        public static string Separator => nameof(Separator);
+        public static string Separator() => nameof(Separator);
         public static string Settings1() => nameof(Settings1);
         public static string Settings2() => nameof(Settings2);
         public static string Settings3() => nameof(Settings3);
@@ -10517,6 +11684,59 @@ namespace lornerex.Welmerio.Reports
         public static byte[] r915CEL1 => null;
         public static byte[] r995KEU() => null;
     }
+    internal static partial class ReportText
+    {
+        public static string BlockFoot() => nameof(BlockFoot);
+        public static string BlockHead() => nameof(BlockHead);
+        public static string BlockRow() => nameof(BlockRow);
+        public static string FieldCard() => nameof(FieldCard);
+        public static string FieldDevice() => nameof(FieldDevice);
+        public static string FieldDriver() => nameof(FieldDriver);
+        public static string FieldFrom() => nameof(FieldFrom);
+        public static string FieldNadcas() => nameof(FieldNadcas);
+        public static string FieldNed() => nameof(FieldNed);
+        public static string FieldOpl() => nameof(FieldOpl);
+        public static string FieldPrestavka() => nameof(FieldPrestavka);
+        public static string FieldSob() => nameof(FieldSob);
+        public static string FieldSumTp() => nameof(FieldSumTp);
+        public static string FieldTo() => nameof(FieldTo);
+        public static string FieldUser() => nameof(FieldUser);
+        public static string FieldWePrestavka() => nameof(FieldWePrestavka);
+        public static string Help1() => nameof(Help1);
+        public static string Help2() => nameof(Help2);
+        public static string ImageStamp() => nameof(ImageStamp);
+        public static string ItemHelp1() => nameof(ItemHelp1);
+        public static string ItemHelp2() => nameof(ItemHelp2);
+        public static string ItemNote() => nameof(ItemNote);
+        public static string ItemSettings() => nameof(ItemSettings);
+        public static string KeyCategory() => nameof(KeyCategory);
+        public static string KeyNadcas() => nameof(KeyNadcas);
+        public static string KeyOpl() => nameof(KeyOpl);
+        public static string KeyPrestavka() => nameof(KeyPrestavka);
+        public static string NormNight() => nameof(NormNight);
+        public static string NormNoneNight() => nameof(NormNoneNight);
+        public static string NormNoneWork() => nameof(NormNoneWork);
+        public static string NormWork() => nameof(NormWork);
+        public static string PrefixBreak() => nameof(PrefixBreak);
+        public static string PrefixNight() => nameof(PrefixNight);
+        public static string PrefixShift() => nameof(PrefixShift);
+        public static string Prepare() => nameof(Prepare);
+        public static string PropBackColor() => nameof(PropBackColor);
+        public static string PropStyle() => nameof(PropStyle);
+        public static string PropText() => nameof(PropText);
+        public static string ReportId() => nameof(ReportId);
+        public static string Setting1() => nameof(Setting1);
+        public static string Setting2() => nameof(Setting2);
+        public static string Setting3() => nameof(Setting3);
+        public static string Setting4() => nameof(Setting4);
+        public static string SplitToList() => nameof(SplitToList);
+        public static string StyleBold() => nameof(StyleBold);
+        public static string SuffixFrom() => nameof(SuffixFrom);
+        public static string SuffixTo() => nameof(SuffixTo);
+        public static string TimeFormat() => nameof(TimeFormat);
+        public static string WorkGroup() => nameof(WorkGroup);
+        public static string XLen() => nameof(XLen);
+    }
     internal static partial class ReportTexts
     {
         public static string AccelTabName() => nameof(AccelTabName);
@@ -10647,7 +11867,7 @@ namespace lornerex.Welmerio.Reports
         public static string ItemCarExtra() => nameof(ItemCarExtra);
         public static string ItemCarSpz() => nameof(ItemCarSpz);
         public static string ItemCarState() => nameof(ItemCarState);
-        public static string ItemCarTachograph() => nameof(ItemCarTachograph);
+        public static string[] ItemCarTachograph() => null;
         public static string ItemCarType() => nameof(ItemCarType);
         public static string ItemCarWeight() => nameof(ItemCarWeight);
         public static string ItemCarYear() => nameof(ItemCarYear);
@@ -11045,7 +12265,7 @@ namespace lornerex.Welmerio.Reports
         public static string TXT_grid => nameof(TXT_grid);
         public static string VALUE => nameof(VALUE);
         public static string VISIBEL => nameof(VISIBEL);
-        public static string WELMERIO_RYBA_HVEZDY => nameof(WELMERIO_RYBA_HVEZDY);
+        public static System.Drawing.Image WELMERIO_RYBA_HVEZDY => null;
         public static System.Drawing.Image logo128 => null;
         public static System.Drawing.Image logtagraHlavicka => null;
         public static System.Drawing.Image paper => null;
@@ -11095,6 +12315,210 @@ namespace lornerex.Welmerio.Reports
         public static System.Drawing.Image NEWBLUNK16to24_16c => null;
         public static byte[] report => null;
     }
+    internal static partial class Resources
+    {
+        public static System.Drawing.Image AD => null;
+        public static System.Drawing.Image CK => null;
+        public static string GetImage() => nameof(GetImage);
+        public static System.Drawing.Image ICO032 => null;
+        public static System.Drawing.Image IconGraphDownScaleChoice => null;
+        public static System.Drawing.Image ItemTemplateFB => null;
+        public static string KmOdm1 => nameof(KmOdm1);
+        public static string MAIN_EX => nameof(MAIN_EX);
+        public static System.Drawing.Image MiniOK => null;
+        public static System.Drawing.Image Office_Log_Mini => null;
+        public static System.Drawing.Image Peripherie_O2_PCS_PC10152519 => null;
+        public static string RPT1006OZNTSK => nameof(RPT1006OZNTSK);
+        public static string Rep049_StateBorder => nameof(Rep049_StateBorder);
+        public static string Rep050_DUseCarForeign => nameof(Rep050_DUseCarForeign);
+        public static string Report902ADR_defx() => nameof(Report902ADR_defx);
+        public static string SPKONTROLAIP_772 => nameof(SPKONTROLAIP_772);
+        public static System.Drawing.Image User => null;
+        public static System.Drawing.Image XNOIMG => null;
+        public static System.Drawing.Image XXNOIMG => null;
+        public static System.Drawing.Image Zadost => null;
+        public static System.Drawing.Image _00214_16x16 => null;
+        public static System.Drawing.Image _00538_64x64 => null;
+        public static System.Drawing.Image _02_XXK_01p_png() => null;
+        public static System.Drawing.Image abd7fd9c0a7e9a87e4813038ebb88efc() => null;
+        public static System.Drawing.Image bbe_BT_32 => null;
+        public static string bbmlogos => nameof(bbmlogos);
+        public static System.Drawing.Image bd81d0b3300a168415b90ea567f1583a() => null;
+        public static System.Drawing.Image big_trips => null;
+        public static System.Drawing.Image bitmap_logo_welmerio => null;
+        public static string c6d67786b0bb23740ac848adf4cf7362() => nameof(c6d67786b0bb23740ac848adf4cf7362);
+        public static System.Drawing.Image control => null;
+        public static System.Drawing.Image day => null;
+        public static System.Drawing.Image digitach => null;
+        public static System.Drawing.Image e9729d3f18ee28ace6da83358f2bb34b() => null;
+        public static System.Drawing.Image f4a1b02503cfe426fe2888eda6c08f66() => null;
+        public static System.Drawing.Image f518cc0a858e9413474c54ec39a2dd9e() => null;
+        public static System.Drawing.Image f661ba69605eab42d0d2d50c800d95b5() => null;
+        public static string fact_zak => nameof(fact_zak);
+        public static System.Drawing.Image iXXX => null;
+        public static System.Drawing.Image imgReport_043_cizinec_jizda => null;
+        public static System.Drawing.Image imgReport_049_statni_hranice => null;
+        public static System.Drawing.Image infoicon => null;
+        public static System.Drawing.Image lekinfo => null;
+        public static string lekprohlidka_page => nameof(lekprohlidka_page);
+        public static System.Drawing.Image logo => null;
+        public static System.Drawing.Image logo_report => null;
+        public static System.Drawing.Image no => null;
+        public static System.Drawing.Image ok => null;
+        public static System.Drawing.Image q => null;
+        public static System.Drawing.Image r => null;
+        public static string r006 => nameof(r006);
+        public static string r026AllPDWPDetail => nameof(r026AllPDWPDetail);
+        public static string r028DriverUseCar => nameof(r028DriverUseCar);
+        public static System.Drawing.Image r028_m => null;
+        public static System.Drawing.Image r028_o => null;
+        public static string r1008POLSODT => nameof(r1008POLSODT);
+        public static string r1014BAILInfo => nameof(r1014BAILInfo);
+        public static string r1015BAIL1397info => nameof(r1015BAIL1397info);
+        public static string r1026OZNBESIP => nameof(r1026OZNBESIP);
+        public static string r1027ZabrJizTP => nameof(r1027ZabrJizTP);
+        public static System.Drawing.Image r1051StateBorder => null;
+        public static System.Drawing.Image r108StateBorder => null;
+        public static System.Drawing.Image r2XXXatpozej => null;
+        public static string r770IPSVK => nameof(r770IPSVK);
+        public static string r771_IPSVKREPEU => nameof(r771_IPSVKREPEU);
+        public static System.Drawing.Image r911DrzNE() => null;
+        public static string r919_POR_rpt => nameof(r919_POR_rpt);
+        public static string r919imageD_rpt => nameof(r919imageD_rpt);
+        public static string r922keuhp => nameof(r922keuhp);
+        public static System.Drawing.Image r941DataLoad => null;
+        public static string r961POLCB_Get_CZ() => nameof(r961POLCB_Get_CZ);
+        public static string r986BAILT => nameof(r986BAILT);
+        public static string r988OZNN => nameof(r988OZNN);
+        public static System.Drawing.Image r9XX() => null;
+        public static System.Drawing.Image report4 => null;
+        public static System.Drawing.Image report58 => null;
+        public static System.Drawing.Image reportE => null;
+        public static System.Drawing.Image reportEU_LOGO => null;
+        public static System.Drawing.Image reportE_LOGO => null;
+        public static System.Drawing.Image report_empty => null;
+        public static System.Drawing.Image reports => null;
+        public static System.Drawing.Image t008_r005_ozn_25 => null;
+        public static System.Drawing.Image xcheck() => null;
+        public static System.Drawing.Image yes => null;
+        public static string zakazky => nameof(zakazky);
+    }
+    internal static partial class Resources
+    {
+        internal static partial class Calc
+        {
+            public static string Combine() => nameof(Combine);
+            public static string DayInterval() => nameof(DayInterval);
+            public static string FementovackaText() => nameof(FementovackaText);
+            public static string Hours() => nameof(Hours);
+            public static string NoNormText() => nameof(NoNormText);
+            public static string SumC() => nameof(SumC);
+            public static string SumN() => nameof(SumN);
+            public static string SumV() => nameof(SumV);
+        }
+    }
+    internal static partial class Resources
+    {
+        internal static partial class Dates
+        {
+            public static string NormIntervalAt() => nameof(NormIntervalAt);
+        }
+    }
+    internal static partial class Resources
+    {
+        internal static partial class IN1
+        {
+            public static System.Drawing.Image report_police_png => null;
+        }
+    }
+    internal static partial class Resources
+    {
+        internal static partial class IRevis
+        {
+            public static System.Drawing.Image Logo21 => null;
+        }
+    }
+    internal static partial class Resources
+    {
+        internal static partial class Report
+        {
+            public static string X901POL_xml => nameof(X901POL_xml);
+        }
+    }
+    internal static partial class Resources
+    {
+        internal static partial class Reports
+        {
+            public static System.Drawing.Image CarUse => null;
+        }
+    }
+    internal static partial class Resources
+    {
+        internal static partial class Resource
+        {
+            public static System.Drawing.Image r900 => null;
+        }
+    }
+    internal static partial class Resources
+    {
+        internal static partial class SPRITES
+        {
+            public static System.Drawing.Image right_arrow_png => null;
+        }
+    }
+    internal static partial class Resources
+    {
+        internal static partial class Templates
+        {
+            public static string r005DriverRide1() => nameof(r005DriverRide1);
+        }
+    }
+    internal static partial class Resources
+    {
+        internal static partial class _135
+        {
+            public static System.Drawing.Image GetImage() => null;
+        }
+    }
+    internal static partial class Resources
+    {
+        internal static partial class bb
+        {
+            public static System.Drawing.Image Signature() => null;
+            public static System.Drawing.Image factory() => null;
+        }
+    }
+    internal static partial class Resources
+    {
+        internal static partial class bbResBmp
+        {
+            public static System.Drawing.Image _bbRS1() => null;
+        }
+    }
+    internal static partial class Resources
+    {
+        internal static partial class pic
+        {
+            public static System.Drawing.Image JJ => null;
+            public static System.Drawing.Image LogoBB => null;
+        }
+    }
+    internal static partial class Resources
+    {
+        internal static partial class puma
+        {
+            public static System.Drawing.Image r922keuhp64 => null;
+        }
+    }
+    internal static partial class Resources
+    {
+        internal static partial class res
+        {
+            public static string r963PDWeekEngine => nameof(r963PDWeekEngine);
+            public static string r963PDWeekabsents => nameof(r963PDWeekabsents);
+            public static string r964CarSpecificConditionEngine => nameof(r964CarSpecificConditionEngine);
+        }
+    }
     internal static partial class Response
     {
         public static System.Drawing.Image PDF_ICON_BLACK => null;
@@ -11127,6 +12551,60 @@ namespace lornerex.Welmerio.Reports
     internal static partial class STATE_SZZ
     {
         public static string AVAILABLE => nameof(AVAILABLE);
+    }
+    internal static partial class STR
+    {
+        public static string CAR_UNKNOWN => nameof(CAR_UNKNOWN);
+        public static string IDReport1030StateTrip => nameof(IDReport1030StateTrip);
+        public static string IDReport1031IPSVKRegerr => nameof(IDReport1031IPSVKRegerr);
+        public static string IDstatUnknow => nameof(IDstatUnknow);
+        public static string ItemDISABLED => nameof(ItemDISABLED);
+        public static string ItemFOOTER => nameof(ItemFOOTER);
+        public static string ItemHEADER => nameof(ItemHEADER);
+        public static string ItemRECORD => nameof(ItemRECORD);
+        public static string ItemRIDIC => nameof(ItemRIDIC);
+        public static string ItemTEXT => nameof(ItemTEXT);
+        public static string ItemTEXTCLR => nameof(ItemTEXTCLR);
+        public static string LanguageEnglish => nameof(LanguageEnglish);
+        public static string Merge() => nameof(Merge);
+        public static string PDSTATUS_NORMAL => nameof(PDSTATUS_NORMAL);
+        public static string RepStr_TableAdress => nameof(RepStr_TableAdress);
+        public static string RepStr_TableCiselOP => nameof(RepStr_TableCiselOP);
+        public static string RepStr_TableDatNar => nameof(RepStr_TableDatNar);
+        public static string RepStr_TableState => nameof(RepStr_TableState);
+        public static string ReportCAR => nameof(ReportCAR);
+        public static string ReportCISLOKARTY => nameof(ReportCISLOKARTY);
+        public static string ReportConstaCK => nameof(ReportConstaCK);
+        public static string ReportDATETIMEDO => nameof(ReportDATETIMEDO);
+        public static string ReportDATETIMEOD => nameof(ReportDATETIMEOD);
+        public static string ReportDURATION => nameof(ReportDURATION);
+        public static string ReportFINE => nameof(ReportFINE);
+        public static string ReportNAME => nameof(ReportNAME);
+        public static string ReportPLACE => nameof(ReportPLACE);
+        public static string ReportSTATE => nameof(ReportSTATE);
+        public static string ReportSTR_CISELREGNONC => nameof(ReportSTR_CISELREGNONC);
+        public static string ReportSTR_CISELSUBJ => nameof(ReportSTR_CISELSUBJ);
+        public static string ReportSTR_DATUM => nameof(ReportSTR_DATUM);
+        public static string ReportSTR_DriverNotPrinted => nameof(ReportSTR_DriverNotPrinted);
+        public static string ReportSTR_IDENTITY_CARD => nameof(ReportSTR_IDENTITY_CARD);
+        public static string ReportSTR_IDENTITY_NAME => nameof(ReportSTR_IDENTITY_NAME);
+        public static string ReportSTR_IDENTITY_PHONE => nameof(ReportSTR_IDENTITY_PHONE);
+        public static string ReportSTR_LAWPOINT => nameof(ReportSTR_LAWPOINT);
+        public static string ReportSTR_LAWSEL => nameof(ReportSTR_LAWSEL);
+        public static string ReportSTR_MessNotPrinted => nameof(ReportSTR_MessNotPrinted);
+        public static string ReportSTR_PLACE => nameof(ReportSTR_PLACE);
+        public static string ReportSTR_RiderIsVisibleManager => nameof(ReportSTR_RiderIsVisibleManager);
+        public static string ReportSTR_TXT1 => nameof(ReportSTR_TXT1);
+        public static string ReportSTR_TXT4 => nameof(ReportSTR_TXT4);
+        public static string ReportSTR_TXTINIT => nameof(ReportSTR_TXTINIT);
+        public static string ReportSTR_TickPause => nameof(ReportSTR_TickPause);
+        public static string ReportSTR_TickPauseChecked => nameof(ReportSTR_TickPauseChecked);
+        public static string ReportSTR_TickPauseUnChecked => nameof(ReportSTR_TickPauseUnChecked);
+        public static string Split() => nameof(Split);
+        public static string TIMEFORMAT_NOSEC => nameof(TIMEFORMAT_NOSEC);
+        public static string TRENNER => nameof(TRENNER);
+        public static string VALUETRUE => nameof(VALUETRUE);
+        public static string WorkGroupWELMERIO => nameof(WorkGroupWELMERIO);
     }
     internal static partial class STRS
     {
@@ -11861,6 +13339,264 @@ namespace lornerex.Welmerio.Reports
         public static string Separator => nameof(Separator);
         public static string UserErrSuffix => nameof(UserErrSuffix);
     }
+    internal static partial class Texts
+    {
+        public static string ActivityType1() => nameof(ActivityType1);
+        public static string ActivityType2() => nameof(ActivityType2);
+        public static string ActivityType3() => nameof(ActivityType3);
+        public static string Ano => nameof(Ano);
+        public static string BlockActivity() => nameof(BlockActivity);
+        public static string BlockCard() => nameof(BlockCard);
+        public static string BlockDay() => nameof(BlockDay);
+        public static string BlockDocumentInterval() => nameof(BlockDocumentInterval);
+        public static string BlockDocumentOpen() => nameof(BlockDocumentOpen);
+        public static string BlockDocumentPoint() => nameof(BlockDocumentPoint);
+        public static string BlockHeader() => nameof(BlockHeader);
+        public static string BlockParams() => nameof(BlockParams);
+        public static string BlockTableHeader() => nameof(BlockTableHeader);
+        public static string BlockType1() => nameof(BlockType1);
+        public static string BlockType2() => nameof(BlockType2);
+        public static string EmptyValue() => nameof(EmptyValue);
+        public static string FieldActivity() => nameof(FieldActivity);
+        public static string FieldActivityIcon() => nameof(FieldActivityIcon);
+        public static string FieldActivityVehicle() => nameof(FieldActivityVehicle);
+        public static string FieldCard() => nameof(FieldCard);
+        public static string FieldCardActivity() => nameof(FieldCardActivity);
+        public static string FieldCardActivityIcon() => nameof(FieldCardActivityIcon);
+        public static string FieldCardCrewIcon() => nameof(FieldCardCrewIcon);
+        public static string FieldCardEnd() => nameof(FieldCardEnd);
+        public static string FieldCardLength() => nameof(FieldCardLength);
+        public static string FieldCardStart() => nameof(FieldCardStart);
+        public static string FieldCardTime() => nameof(FieldCardTime);
+        public static string FieldCrewIcon() => nameof(FieldCrewIcon);
+        public static string FieldDate() => nameof(FieldDate);
+        public static string FieldDay() => nameof(FieldDay);
+        public static string FieldDocumentFrom() => nameof(FieldDocumentFrom);
+        public static string FieldDocumentTo() => nameof(FieldDocumentTo);
+        public static string FieldDriver() => nameof(FieldDriver);
+        public static string FieldEnd() => nameof(FieldEnd);
+        public static string FieldLength() => nameof(FieldLength);
+        public static string FieldMessageText() => nameof(FieldMessageText);
+        public static string FieldMessages() => nameof(FieldMessages);
+        public static string FieldOdometer() => nameof(FieldOdometer);
+        public static string FieldPrint() => nameof(FieldPrint);
+        public static string FieldResult() => nameof(FieldResult);
+        public static string FieldStart() => nameof(FieldStart);
+        public static string FieldTimeZone() => nameof(FieldTimeZone);
+        public static string FieldType() => nameof(FieldType);
+        public static string FieldVehicle() => nameof(FieldVehicle);
+        public static string FieldWarnings() => nameof(FieldWarnings);
+        public static string FormatDate() => nameof(FormatDate);
+        public static string FormatTime() => nameof(FormatTime);
+        public static string IconKey01() => nameof(IconKey01);
+        public static string IconKey02() => nameof(IconKey02);
+        public static string IconKey03() => nameof(IconKey03);
+        public static string IconKey09() => nameof(IconKey09);
+        public static string IconKey10() => nameof(IconKey10);
+        public static string IconKey11() => nameof(IconKey11);
+        public static string IconKey12() => nameof(IconKey12);
+        public static string IconKey13() => nameof(IconKey13);
+        public static string IconKey14() => nameof(IconKey14);
+        public static string IconKey15() => nameof(IconKey15);
+        public static string IconKey16() => nameof(IconKey16);
+        public static string IconKey17() => nameof(IconKey17);
+        public static string IconKey18() => nameof(IconKey18);
+        public static string IconKey19() => nameof(IconKey19);
+        public static string IconManual() => nameof(IconManual);
+        public static string IconWarning() => nameof(IconWarning);
+        public static string ItemDriver() => nameof(ItemDriver);
+        public static string KmSuffix() => nameof(KmSuffix);
+        public static string Messages() => nameof(Messages);
+        public static string MsgAt() => nameof(MsgAt);
+        public static string MsgEnd() => nameof(MsgEnd);
+        public static string MsgFrom() => nameof(MsgFrom);
+        public static string MsgLaw() => nameof(MsgLaw);
+        public static string MsgTo() => nameof(MsgTo);
+        public static string NoValue() => nameof(NoValue);
+        public static string Norm() => nameof(Norm);
+        public static string NormGroup() => nameof(NormGroup);
+        public static string ParamUtc() => nameof(ParamUtc);
+        public static string PropBackColor() => nameof(PropBackColor);
+        public static string PropImage() => nameof(PropImage);
+        public static string PropText() => nameof(PropText);
+        public static string ReportId() => nameof(ReportId);
+        public static string SourceCard() => nameof(SourceCard);
+        public static string SourceDatabase() => nameof(SourceDatabase);
+        public static string TypeEject() => nameof(TypeEject);
+        public static string TypeInsert() => nameof(TypeInsert);
+        public static string TypeInsertCrew() => nameof(TypeInsertCrew);
+        public static string ValueOn() => nameof(ValueOn);
+        public static string Warnings() => nameof(Warnings);
+        public static string WorkGroup1() => nameof(WorkGroup1);
+        public static string WorkGroup2() => nameof(WorkGroup2);
+        public static string WorkGroup3() => nameof(WorkGroup3);
+        public static string bgRun => nameof(bgRun);
+        public static string bs_r403 => nameof(bs_r403);
+        public static string digitach => nameof(digitach);
+        public static string evCloseTag => nameof(evCloseTag);
+        public static string grBlok => nameof(grBlok);
+        public static string grItem => nameof(grItem);
+        public static string grSeries => nameof(grSeries);
+        public static string gr_name => nameof(gr_name);
+        public static string idCasa => nameof(idCasa);
+        public static string idCasb => nameof(idCasb);
+        public static string idDoba => nameof(idDoba);
+        public static string idHeader_I => nameof(idHeader_I);
+        public static string idHeader_II => nameof(idHeader_II);
+        public static string idReg => nameof(idReg);
+        public static string idTyp => nameof(idTyp);
+        public static string itFrmText => nameof(itFrmText);
+        public static string itHeadCJ => nameof(itHeadCJ);
+        public static string itLog01 => nameof(itLog01);
+        public static string itLogCard => nameof(itLogCard);
+        public static string itLogDayDO => nameof(itLogDayDO);
+        public static string itLogDayDT => nameof(itLogDayDT);
+        public static string itLogF11c => nameof(itLogF11c);
+        public static string itLogF12c => nameof(itLogF12c);
+        public static string itLogF22 => nameof(itLogF22);
+        public static string itLogF23 => nameof(itLogF23);
+        public static string itLogF24 => nameof(itLogF24);
+        public static string itLogGov => nameof(itLogGov);
+        public static string itLogMOP => nameof(itLogMOP);
+        public static string itLogVY => nameof(itLogVY);
+        public static string itLogZC => nameof(itLogZC);
+        public static string itLogrch => nameof(itLogrch);
+        public static string itLogror => nameof(itLogror);
+        public static string itRidic => nameof(itRidic);
+        public static string itTimeZone => nameof(itTimeZone);
+        public static string it_Cas => nameof(it_Cas);
+        public static string it_Reg => nameof(it_Reg);
+        public static string it_Stat => nameof(it_Stat);
+        public static string it_Typ => nameof(it_Typ);
+        public static string itdebug => nameof(itdebug);
+        public static string itnazev => nameof(itnazev);
+        public static string itstep => nameof(itstep);
+        public static string lbFault => nameof(lbFault);
+        public static string pImgTachograf => nameof(pImgTachograf);
+        public static string pRun => nameof(pRun);
+        public static string r942 => nameof(r942);
+        public static string r943 => nameof(r943);
+        public static string r944 => nameof(r944);
+        public static string rRidic => nameof(rRidic);
+        public static string rUTC => nameof(rUTC);
+        public static string s2points => nameof(s2points);
+        public static string s_weBT => nameof(s_weBT);
+        public static string s_weVU => nameof(s_weVU);
+        public static string sahead => nameof(sahead);
+        public static string sdHeader_I => nameof(sdHeader_I);
+        public static string sdHeader_II => nameof(sdHeader_II);
+        public static string sdebug => nameof(sdebug);
+        public static string sdyes => nameof(sdyes);
+        public static string sfoot => nameof(sfoot);
+        public static string slzF => nameof(slzF);
+        public static string slzT => nameof(slzT);
+        public static string spBe => nameof(spBe);
+        public static string spEn => nameof(spEn);
+        public static string sthead => nameof(sthead);
+        public static string strKontrola => nameof(strKontrola);
+        public static string strZadatel => nameof(strZadatel);
+        public static string strZadatelCancel => nameof(strZadatelCancel);
+        public static string strZadatelEdit => nameof(strZadatelEdit);
+        public static string txlFormText => nameof(txlFormText);
+        public static string unrow => nameof(unrow);
+    }
+    internal static partial class Texts
+    {
+        internal static partial class Keys
+        {
+            public static string Activity1() => nameof(Activity1);
+            public static string Activity2() => nameof(Activity2);
+            public static string Activity3() => nameof(Activity3);
+            public static string ActivityFilter() => nameof(ActivityFilter);
+            public static string AvgSpeed() => nameof(AvgSpeed);
+            public static string AvgSpeedOver() => nameof(AvgSpeedOver);
+            public static string BlockDay() => nameof(BlockDay);
+            public static string BlockEvent() => nameof(BlockEvent);
+            public static string BlockEventsHeader() => nameof(BlockEventsHeader);
+            public static string BlockHeader() => nameof(BlockHeader);
+            public static string BlockNorm() => nameof(BlockNorm);
+            public static string BlockOverspeed() => nameof(BlockOverspeed);
+            public static string BlockOverspeedFooter() => nameof(BlockOverspeedFooter);
+            public static string BlockOverspeedHeader() => nameof(BlockOverspeedHeader);
+            public static string BlockOverspeedReason() => nameof(BlockOverspeedReason);
+            public static string BlockSummary() => nameof(BlockSummary);
+            public static string CardNumber() => nameof(CardNumber);
+            public static string Cause() => nameof(Cause);
+            public static string CodriverEnd() => nameof(CodriverEnd);
+            public static string CodriverStart() => nameof(CodriverStart);
+            public static string Color() => nameof(Color);
+            public static string Creator() => nameof(Creator);
+            public static string Date() => nameof(Date);
+            public static string DateTimeFormat() => nameof(DateTimeFormat);
+            public static string DayActivity1() => nameof(DayActivity1);
+            public static string DayActivity2() => nameof(DayActivity2);
+            public static string DayActivity3() => nameof(DayActivity3);
+            public static string DayDocument1() => nameof(DayDocument1);
+            public static string DayDocument2() => nameof(DayDocument2);
+            public static string DayExtra() => nameof(DayExtra);
+            public static string DayName() => nameof(DayName);
+            public static string DayShift() => nameof(DayShift);
+            public static string DayTotal() => nameof(DayTotal);
+            public static string DefaultShiftNorm() => nameof(DefaultShiftNorm);
+            public static string DefaultWorkNorm() => nameof(DefaultWorkNorm);
+            public static string Description() => nameof(Description);
+            public static string Distance() => nameof(Distance);
+            public static string DocumentType1() => nameof(DocumentType1);
+            public static string DocumentType2() => nameof(DocumentType2);
+            public static string DriverEnd() => nameof(DriverEnd);
+            public static string DriverName() => nameof(DriverName);
+            public static string DriverStart() => nameof(DriverStart);
+            public static string Duration() => nameof(Duration);
+            public static string EventEnd() => nameof(EventEnd);
+            public static string EventStart() => nameof(EventStart);
+            public static string FirmName() => nameof(FirmName);
+            public static string HelpItem1() => nameof(HelpItem1);
+            public static string HelpItem2() => nameof(HelpItem2);
+            public static string HelpTopic1() => nameof(HelpTopic1);
+            public static string HelpTopic2() => nameof(HelpTopic2);
+            public static string HighlightStyle() => nameof(HighlightStyle);
+            public static string ImageName() => nameof(ImageName);
+            public static string Interval() => nameof(Interval);
+            public static string MaxSpeed() => nameof(MaxSpeed);
+            public static string NightShiftEnd() => nameof(NightShiftEnd);
+            public static string NightShiftStart() => nameof(NightShiftStart);
+            public static string NoShiftNorm() => nameof(NoShiftNorm);
+            public static string NoWorkNorm() => nameof(NoWorkNorm);
+            public static string NormKindShift() => nameof(NormKindShift);
+            public static string NormKindWork() => nameof(NormKindWork);
+            public static string NormSetting1() => nameof(NormSetting1);
+            public static string NormSetting2() => nameof(NormSetting2);
+            public static string NormSetting3() => nameof(NormSetting3);
+            public static string NormSetting4() => nameof(NormSetting4);
+            public static string NormSettings() => nameof(NormSettings);
+            public static string NumberFormat() => nameof(NumberFormat);
+            public static string OverspeedType() => nameof(OverspeedType);
+            public static string ReportId() => nameof(ReportId);
+            public static string ShiftActivity() => nameof(ShiftActivity);
+            public static string ShiftNorm() => nameof(ShiftNorm);
+            public static string ShowEmptyDays() => nameof(ShowEmptyDays);
+            public static string ShowEvents() => nameof(ShowEvents);
+            public static string ShowOverspeed() => nameof(ShowOverspeed);
+            public static string Space() => nameof(Space);
+            public static string Style() => nameof(Style);
+            public static string SumActivity1() => nameof(SumActivity1);
+            public static string SumActivity2() => nameof(SumActivity2);
+            public static string SumActivity3() => nameof(SumActivity3);
+            public static string SumDocument1() => nameof(SumDocument1);
+            public static string SumDocument2() => nameof(SumDocument2);
+            public static string SumExtra() => nameof(SumExtra);
+            public static string SumHoliday() => nameof(SumHoliday);
+            public static string SumShift() => nameof(SumShift);
+            public static string SumTotal() => nameof(SumTotal);
+            public static string SumWeekend() => nameof(SumWeekend);
+            public static string SummaryLabel() => nameof(SummaryLabel);
+            public static string Text() => nameof(Text);
+            public static string TimeFormat() => nameof(TimeFormat);
+            public static string TimeSeparator() => nameof(TimeSeparator);
+            public static string Vehicle() => nameof(Vehicle);
+            public static string WorkNorm() => nameof(WorkNorm);
+        }
+    }
     internal static partial class Theme
     {
         public static string BACKGROUND_AETR => nameof(BACKGROUND_AETR);
@@ -11872,7 +13608,7 @@ namespace lornerex.Welmerio.Reports
     internal static partial class TskSettings
     {
         public static string HighlightStatus() => nameof(HighlightStatus);
-        public static string ShowRelevanceInfo() => nameof(ShowRelevanceInfo);
+        public static bool ShowRelevanceInfo() => default;
     }
     internal static partial class TskXml
     {
@@ -12266,7 +14002,7 @@ namespace lornerex.Welmerio.Reports
         public static string GetCardGroupName() => nameof(GetCardGroupName);
         public static string GetCardNumber() => nameof(GetCardNumber);
         public static string IsDriverCardView() => nameof(IsDriverCardView);
-        public static string MaximalUnknowTime() => nameof(MaximalUnknowTime);
+        public static long MaximalUnknowTime() => default;
     }
     internal static partial class Zdroj
     {
@@ -12714,7 +14450,7 @@ namespace lornerex.Welmerio.Reports
     {
         public static string CenterCode() => nameof(CenterCode);
         public static string LicenceText() => nameof(LicenceText);
-        public static string ShowDefectLevel() => nameof(ShowDefectLevel);
+        public static bool ShowDefectLevel() => default;
         public static string TSKAuto() => nameof(TSKAuto);
     }
     internal static partial class bbC4iTexts
@@ -13094,7 +14830,7 @@ namespace lornerex.Welmerio.Reports
     {
         internal static partial class Resources
         {
-            public static string icon_report_713IPChecksSum() => nameof(icon_report_713IPChecksSum);
+            public static System.Drawing.Image icon_report_713IPChecksSum() => null;
             public static string sr_r713IPChecksSum_xml() => nameof(sr_r713IPChecksSum_xml);
         }
     }
@@ -14322,7 +16058,7 @@ namespace lornerex.Welmerio.Reports
         public static string REPORT_HELP_ZHS => nameof(REPORT_HELP_ZHS);
         public static string REPORT_HELP_ZHS_2 => nameof(REPORT_HELP_ZHS_2);
         public static string REPORT_HELP_ZHS_PAGE => nameof(REPORT_HELP_ZHS_PAGE);
-        public static string REPORT_ICON => nameof(REPORT_ICON);
+        public static System.Drawing.Image REPORT_ICON => null;
         public static string REPORT_ID => nameof(REPORT_ID);
         public static string REPORT_MAIN_CHECK_1 => nameof(REPORT_MAIN_CHECK_1);
         public static string REPORT_MAIN_CHECK_2 => nameof(REPORT_MAIN_CHECK_2);
@@ -14487,7 +16223,7 @@ namespace lornerex.Welmerio.Reports
         public static string SpController_Refresh => nameof(SpController_Refresh);
         public static string SpController_Save => nameof(SpController_Save);
         public static string TACHO => nameof(TACHO);
-        public static string TACHOGRAF => nameof(TACHOGRAF);
+        public static string[] TACHOGRAF => null;
         public static string TACHOGRAF_DIGITAL => nameof(TACHOGRAF_DIGITAL);
         public static string TLACJ => nameof(TLACJ);
         public static string TOHIGH() => nameof(TOHIGH);
@@ -14518,7 +16254,7 @@ namespace lornerex.Welmerio.Reports
         public static string UTC => nameof(UTC);
         public static string Unikal => nameof(Unikal);
         public static string User => nameof(User);
-        public static string VALUE => nameof(VALUE);
+        public static string VALUE() => nameof(VALUE);
         public static string VALUE_A => nameof(VALUE_A);
         public static string VALUE_BACKGROUND => nameof(VALUE_BACKGROUND);
         public static string VALUE_FILL => nameof(VALUE_FILL);
@@ -14602,7 +16338,7 @@ namespace lornerex.Welmerio.Reports
         public static string cisloKa() => nameof(cisloKa);
         public static string cislorid() => nameof(cislorid);
         public static string comp() => nameof(comp);
-        public static string cs_CZ => nameof(cs_CZ);
+        public static string cs_CZ() => nameof(cs_CZ);
         public static string csor() => nameof(csor);
         public static string ctlA => nameof(ctlA);
         public static string ctlB => nameof(ctlB);
@@ -15278,7 +17014,7 @@ namespace lornerex.Welmerio.Reports
         public static string 췂췳() => nameof(췂췳);
         public static string 췂췾() => nameof(췂췾);
         public static string 췂츅() => nameof(췂츅);
-        public static string 췆춉() => nameof(췆춉);
+        public static string[] 췆춉() => null;
         public static string 췆춓() => nameof(췆춓);
         public static string 췆추() => nameof(췆추);
         public static string 췆춗() => nameof(췆춗);
@@ -15525,7 +17261,7 @@ namespace lornerex.Welmerio.Reports
         public static string 췱() => nameof(췱);
         public static string 췱춻() => nameof(췱춻);
         public static string 췱췆() => nameof(췱췆);
-        public static string 췱췳() => nameof(췱췳);
+        public static char 췱췳() => default;
         public static string 췳() => nameof(췳);
         public static string 췳춈() => nameof(췳춈);
         public static string 췳춋() => nameof(췳춋);
@@ -16238,6 +17974,198 @@ namespace lornerex.Welmerio.Reports
             public static string LocalNowTimems() => nameof(LocalNowTimems);
         }
     }
+    internal static partial class c
+    {
+        public static string ACDATA => nameof(ACDATA);
+        public static string ACDATARID => nameof(ACDATARID);
+        public static string CLOSESECT => nameof(CLOSESECT);
+        public static string CZ_LANGUAGE => nameof(CZ_LANGUAGE);
+        public static string DOPRAVOST => nameof(DOPRAVOST);
+        public static string DOPRAVPROSTNAZEV => nameof(DOPRAVPROSTNAZEV);
+        public static string DOPRAVPROSTNAZEV1 => nameof(DOPRAVPROSTNAZEV1);
+        public static string DopVnitroMezi => nameof(DopVnitroMezi);
+        public static string INICIALIZATION => nameof(INICIALIZATION);
+        public static string INITTEXT => nameof(INITTEXT);
+        public static string PARFIRMA1 => nameof(PARFIRMA1);
+        public static string PARFIRMA2 => nameof(PARFIRMA2);
+        public static string PARFIRMA3 => nameof(PARFIRMA3);
+        public static string PARFIRMA4 => nameof(PARFIRMA4);
+        public static string PARFIRMA5 => nameof(PARFIRMA5);
+        public static string PARFIRMA6 => nameof(PARFIRMA6);
+        public static string PARFIRMA7 => nameof(PARFIRMA7);
+        public static string PARFIRMA8 => nameof(PARFIRMA8);
+        public static string PARNO => nameof(PARNO);
+        public static string PARNORM1 => nameof(PARNORM1);
+        public static string PARNORM10 => nameof(PARNORM10);
+        public static string PARNORM10A => nameof(PARNORM10A);
+        public static string PARNORM11 => nameof(PARNORM11);
+        public static string PARNORM11A => nameof(PARNORM11A);
+        public static string PARNORM12 => nameof(PARNORM12);
+        public static string PARNORM13 => nameof(PARNORM13);
+        public static string PARNORM14 => nameof(PARNORM14);
+        public static string PARNORM15 => nameof(PARNORM15);
+        public static string PARNORM16 => nameof(PARNORM16);
+        public static string PARNORM17 => nameof(PARNORM17);
+        public static string PARNORM18 => nameof(PARNORM18);
+        public static string PARNORM19 => nameof(PARNORM19);
+        public static string PARNORM2 => nameof(PARNORM2);
+        public static string PARNORM20 => nameof(PARNORM20);
+        public static string PARNORM21 => nameof(PARNORM21);
+        public static string PARNORM22 => nameof(PARNORM22);
+        public static string PARNORM23 => nameof(PARNORM23);
+        public static string PARNORM24 => nameof(PARNORM24);
+        public static string PARNORM25 => nameof(PARNORM25);
+        public static string PARNORM26 => nameof(PARNORM26);
+        public static string PARNORM27 => nameof(PARNORM27);
+        public static string PARNORM28 => nameof(PARNORM28);
+        public static string PARNORM29 => nameof(PARNORM29);
+        public static string PARNORM3 => nameof(PARNORM3);
+        public static string PARNORM30 => nameof(PARNORM30);
+        public static string PARNORM31 => nameof(PARNORM31);
+        public static string PARNORM32 => nameof(PARNORM32);
+        public static string PARNORM33 => nameof(PARNORM33);
+        public static string PARNORM34 => nameof(PARNORM34);
+        public static string PARNORM35 => nameof(PARNORM35);
+        public static string PARNORM36 => nameof(PARNORM36);
+        public static string PARNORM37 => nameof(PARNORM37);
+        public static string PARNORM38 => nameof(PARNORM38);
+        public static string PARNORM39 => nameof(PARNORM39);
+        public static string PARNORM4 => nameof(PARNORM4);
+        public static string PARNORM40 => nameof(PARNORM40);
+        public static string PARNORM41 => nameof(PARNORM41);
+        public static string PARNORM42 => nameof(PARNORM42);
+        public static string PARNORM43 => nameof(PARNORM43);
+        public static string PARNORM44 => nameof(PARNORM44);
+        public static string PARNORM45 => nameof(PARNORM45);
+        public static string PARNORM46 => nameof(PARNORM46);
+        public static string PARNORM5 => nameof(PARNORM5);
+        public static string PARNORM6 => nameof(PARNORM6);
+        public static string PARNORM7 => nameof(PARNORM7);
+        public static string PARNORM8 => nameof(PARNORM8);
+        public static string PARNORM9 => nameof(PARNORM9);
+        public static string PARNORMA => nameof(PARNORMA);
+        public static string PARNORMA1 => nameof(PARNORMA1);
+        public static string PARNORMCAS => nameof(PARNORMCAS);
+        public static string PARNORMD => nameof(PARNORMD);
+        public static string PARNORMD1 => nameof(PARNORMD1);
+        public static string PARNORMD2 => nameof(PARNORMD2);
+        public static string PARNORMD3 => nameof(PARNORMD3);
+        public static string PARNORMD4 => nameof(PARNORMD4);
+        public static string PARNORMD5 => nameof(PARNORMD5);
+        public static string PARNORMD6 => nameof(PARNORMD6);
+        public static string PARNORMH1 => nameof(PARNORMH1);
+        public static string PARNORMH2 => nameof(PARNORMH2);
+        public static string PARNORMH3 => nameof(PARNORMH3);
+        public static string PARNORMH4 => nameof(PARNORMH4);
+        public static string PARNORMH5 => nameof(PARNORMH5);
+        public static string PARNORMM => nameof(PARNORMM);
+        public static string PARNORMM3 => nameof(PARNORMM3);
+        public static string PARNORMR => nameof(PARNORMR);
+        public static string PARNORMS13 => nameof(PARNORMS13);
+        public static string PARNORMS14 => nameof(PARNORMS14);
+        public static string PARNORMS15 => nameof(PARNORMS15);
+        public static string PARNORMS16 => nameof(PARNORMS16);
+        public static string PARNORMS17 => nameof(PARNORMS17);
+        public static string PARNORMS18 => nameof(PARNORMS18);
+        public static string PARNORMS19 => nameof(PARNORMS19);
+        public static string PARNORMS20 => nameof(PARNORMS20);
+        public static string PARNORMS21 => nameof(PARNORMS21);
+        public static string PARNORMS22 => nameof(PARNORMS22);
+        public static string PARNORMS23 => nameof(PARNORMS23);
+        public static string PARNORMS24 => nameof(PARNORMS24);
+        public static string PARNORMSP => nameof(PARNORMSP);
+        public static string PARNORMTIME => nameof(PARNORMTIME);
+        public static string PAROS2 => nameof(PAROS2);
+        public static string PAROS3 => nameof(PAROS3);
+        public static string PAROS4 => nameof(PAROS4);
+        public static string[] PAROS5 => null;
+        public static string PAROSOBY => nameof(PAROSOBY);
+        public static string PARPODKON => nameof(PARPODKON);
+        public static string PARREDICTRASA => nameof(PARREDICTRASA);
+        public static string PARREDNAZEV => nameof(PARREDNAZEV);
+        public static string PARRIDICNAZEV => nameof(PARRIDICNAZEV);
+        public static string PARROOM => nameof(PARROOM);
+        public static string PARROZCESTA => nameof(PARROZCESTA);
+        public static string PARSTEIN => nameof(PARSTEIN);
+        public static string PARUZIVATEL => nameof(PARUZIVATEL);
+        public static string PARVEDKON => nameof(PARVEDKON);
+        public static string PARVEDKONNAZEV => nameof(PARVEDKONNAZEV);
+        public static string PARVO0 => nameof(PARVO0);
+        public static string PARVO0S => nameof(PARVO0S);
+        public static string PARVO1 => nameof(PARVO1);
+        public static string PARVO10 => nameof(PARVO10);
+        public static string PARVO11 => nameof(PARVO11);
+        public static string PARVO12 => nameof(PARVO12);
+        public static string PARVO13 => nameof(PARVO13);
+        public static string PARVO14 => nameof(PARVO14);
+        public static string PARVO15 => nameof(PARVO15);
+        public static string PARVO16 => nameof(PARVO16);
+        public static string PARVO17 => nameof(PARVO17);
+        public static string PARVO18 => nameof(PARVO18);
+        public static string PARVO19 => nameof(PARVO19);
+        public static string PARVO1S => nameof(PARVO1S);
+        public static string PARVO2 => nameof(PARVO2);
+        public static string PARVO20 => nameof(PARVO20);
+        public static string PARVO20F => nameof(PARVO20F);
+        public static string PARVO21 => nameof(PARVO21);
+        public static string PARVO21DATE => nameof(PARVO21DATE);
+        public static string PARVO21TEXT => nameof(PARVO21TEXT);
+        public static string PARVO22 => nameof(PARVO22);
+        public static string PARVO2S => nameof(PARVO2S);
+        public static string PARVO3 => nameof(PARVO3);
+        public static string PARVO3I => nameof(PARVO3I);
+        public static string PARVO4 => nameof(PARVO4);
+        public static string PARVO4I => nameof(PARVO4I);
+        public static string PARVO4N => nameof(PARVO4N);
+        public static string PARVO4S => nameof(PARVO4S);
+        public static string PARVO5 => nameof(PARVO5);
+        public static string PARVO5NOW => nameof(PARVO5NOW);
+        public static string PARVO5S => nameof(PARVO5S);
+        public static string PARVO6 => nameof(PARVO6);
+        public static string PARVO6S => nameof(PARVO6S);
+        public static string PARVO7 => nameof(PARVO7);
+        public static string PARVO7I => nameof(PARVO7I);
+        public static string PARVO7P => nameof(PARVO7P);
+        public static string PARVO8 => nameof(PARVO8);
+        public static string PARVO8I => nameof(PARVO8I);
+        public static string PARVO9 => nameof(PARVO9);
+        public static string PARVODATUM => nameof(PARVODATUM);
+        public static string PARVOPR => nameof(PARVOPR);
+        public static string PARZBOZI => nameof(PARZBOZI);
+        public static string PRIVES => nameof(PRIVES);
+        public static string REPORT_1_0_2_0 => nameof(REPORT_1_0_2_0);
+        public static string REPORT_1_0_2_1 => nameof(REPORT_1_0_2_1);
+        public static string REPPA_110 => nameof(REPPA_110);
+        public static string REPPA_38 => nameof(REPPA_38);
+        public static string SBERNA => nameof(SBERNA);
+        public static string SPOLUJEZDEC => nameof(SPOLUJEZDEC);
+        public static string ST => nameof(ST);
+        public static string STB => nameof(STB);
+        public static string STC => nameof(STC);
+        public static string STRUCTDATOS => nameof(STRUCTDATOS);
+        public static string StrPrefix => nameof(StrPrefix);
+        public static string StrPrefix0 => nameof(StrPrefix0);
+        public static string StrPrefix1 => nameof(StrPrefix1);
+        public static string StrPrefix2 => nameof(StrPrefix2);
+        public static string StrPrefix3 => nameof(StrPrefix3);
+        public static string StravopisneZprava => nameof(StravopisneZprava);
+        public static string VOZV21 => nameof(VOZV21);
+        public static string VOZV22 => nameof(VOZV22);
+        public static string VOZV22P => nameof(VOZV22P);
+        public static string VOZV23 => nameof(VOZV23);
+        public static string VOZVO1 => nameof(VOZVO1);
+        public static string VOZVO11 => nameof(VOZVO11);
+        public static string VOZVO2 => nameof(VOZVO2);
+        public static string VOZVO3 => nameof(VOZVO3);
+        public static string VOZVO8 => nameof(VOZVO8);
+        public static string ValueName => nameof(ValueName);
+        public static string Vissible => nameof(Vissible);
+        public static string WORKGROUP_12 => nameof(WORKGROUP_12);
+        public static string ZADOST => nameof(ZADOST);
+        public static string d1094BOS => nameof(d1094BOS);
+        public static string rmCAS2 => nameof(rmCAS2);
+        public static string strreppage2chk => nameof(strreppage2chk);
+    }
     internal static partial class constXXX
     {
         public static string BAIL_DATE => nameof(BAIL_DATE);
@@ -16729,9 +18657,179 @@ namespace lornerex.Welmerio.Reports
     internal static partial class imageholder
     {
         public static System.Drawing.Image Externi_UCEL => null;
-        public static string NORMA_EXTENDED => nameof(NORMA_EXTENDED);
+        public static bool NORMA_EXTENDED => default;
         public static string NORMA_VER => nameof(NORMA_VER);
         public static System.Drawing.Image r933DKL => null;
+    }
+    internal static partial class loc
+    {
+        public static string r003_1_Work_Export() => nameof(r003_1_Work_Export);
+        public static string r020_1_chk_false() => nameof(r020_1_chk_false);
+        public static string r021_1_chk_true() => nameof(r021_1_chk_true);
+        public static string r024_1_off() => nameof(r024_1_off);
+        public static string r047_65_MESdesc() => nameof(r047_65_MESdesc);
+        public static string r051_table_chk_color() => nameof(r051_table_chk_color);
+        public static string r054_1_title() => nameof(r054_1_title);
+        public static string r054_table() => nameof(r054_table);
+        public static string r056_event_tool_performance() => nameof(r056_event_tool_performance);
+        public static string r057_event_tool_trunk() => nameof(r057_event_tool_trunk);
+        public static string r058_event_tool_cage() => nameof(r058_event_tool_cage);
+        public static string r060_event_tool_car() => nameof(r060_event_tool_car);
+        public static string r061_event_tool_lic() => nameof(r061_event_tool_lic);
+        public static string r067_CZ() => nameof(r067_CZ);
+        public static string r068_EUH_Rport() => nameof(r068_EUH_Rport);
+        public static string r071_1_block() => nameof(r071_1_block);
+        public static string r071_2_block_err() => nameof(r071_2_block_err);
+        public static string r072_end_ofline() => nameof(r072_end_ofline);
+        public static string r122_2_Podpis_panel_help() => nameof(r122_2_Podpis_panel_help);
+        public static string r122_2_Podpis_poznamka_help() => nameof(r122_2_Podpis_poznamka_help);
+        public static string r122_3_Podpis_help() => nameof(r122_3_Podpis_help);
+        public static string r124_2_Omluv_help() => nameof(r124_2_Omluv_help);
+        public static string r126_2_Pachatel_help() => nameof(r126_2_Pachatel_help);
+        public static string r126_2_Pachatel_img() => nameof(r126_2_Pachatel_img);
+        public static string r127_2_Svedek_help() => nameof(r127_2_Svedek_help);
+        public static string r127_2_Svedek_img() => nameof(r127_2_Svedek_img);
+        public static string r132_2_datum_rozc_img() => nameof(r132_2_datum_rozc_img);
+        public static string r195_btn_O_sobe_help() => nameof(r195_btn_O_sobe_help);
+        public static string r900_CZ_err01() => nameof(r900_CZ_err01);
+        public static string r900_CZ_err02() => nameof(r900_CZ_err02);
+        public static string r900_CZ_err03() => nameof(r900_CZ_err03);
+        public static string r900_CZ_err04() => nameof(r900_CZ_err04);
+        public static string r900_CZ_err05() => nameof(r900_CZ_err05);
+        public static string r900_CZ_err06() => nameof(r900_CZ_err06);
+        public static string r900_CZ_err07() => nameof(r900_CZ_err07);
+        public static string r900_CZ_err08() => nameof(r900_CZ_err08);
+        public static string r900_CZ_err09() => nameof(r900_CZ_err09);
+        public static string r900_CZ_err10() => nameof(r900_CZ_err10);
+        public static string r900_CZ_err11() => nameof(r900_CZ_err11);
+        public static string r900_CZ_err12() => nameof(r900_CZ_err12);
+        public static string r900_CZ_err13() => nameof(r900_CZ_err13);
+        public static string r901_CZ_chk01() => nameof(r901_CZ_chk01);
+        public static string r901_CZ_chk02() => nameof(r901_CZ_chk02);
+        public static string r901_CZ_chk03() => nameof(r901_CZ_chk03);
+        public static string r901_CZ_chk04() => nameof(r901_CZ_chk04);
+        public static string r901_CZ_chk05() => nameof(r901_CZ_chk05);
+        public static string r901_CZ_chk06() => nameof(r901_CZ_chk06);
+        public static string r901_CZ_chk07() => nameof(r901_CZ_chk07);
+        public static string r901_CZ_chk08() => nameof(r901_CZ_chk08);
+        public static string r901_CZ_chk09() => nameof(r901_CZ_chk09);
+        public static string r901_CZ_chk10() => nameof(r901_CZ_chk10);
+        public static string r901_CZ_chk11() => nameof(r901_CZ_chk11);
+        public static string r901_CZ_chk12() => nameof(r901_CZ_chk12);
+        public static string r901_CZ_chk13() => nameof(r901_CZ_chk13);
+        public static string r901_CZ_chk14() => nameof(r901_CZ_chk14);
+        public static string r901_CZ_chk15() => nameof(r901_CZ_chk15);
+        public static string r901_CZ_chk16() => nameof(r901_CZ_chk16);
+        public static string r901_CZ_chk17() => nameof(r901_CZ_chk17);
+        public static string r901_CZ_chk18() => nameof(r901_CZ_chk18);
+        public static string r901_CZ_chk19() => nameof(r901_CZ_chk19);
+        public static string r901_CZ_chk20() => nameof(r901_CZ_chk20);
+        public static string r901_CZ_chk21() => nameof(r901_CZ_chk21);
+        public static string r901_CZ_chk22() => nameof(r901_CZ_chk22);
+        public static string r901_CZ_chk23() => nameof(r901_CZ_chk23);
+        public static string r901_CZ_chk24() => nameof(r901_CZ_chk24);
+        public static string r901_CZ_chk25() => nameof(r901_CZ_chk25);
+        public static string r901_CZ_chk26() => nameof(r901_CZ_chk26);
+        public static string r901_CZ_chk27() => nameof(r901_CZ_chk27);
+        public static string r901_CZ_chk28() => nameof(r901_CZ_chk28);
+        public static string r901_CZ_chk29() => nameof(r901_CZ_chk29);
+        public static string r901_CZ_chk30() => nameof(r901_CZ_chk30);
+        public static string r901_CZ_chk31() => nameof(r901_CZ_chk31);
+        public static string r901_CZ_chk32() => nameof(r901_CZ_chk32);
+        public static string r901_CZ_chk33() => nameof(r901_CZ_chk33);
+        public static string r901_CZ_chk34() => nameof(r901_CZ_chk34);
+        public static string r901_CZ_chk35() => nameof(r901_CZ_chk35);
+        public static string r901_CZ_chk36() => nameof(r901_CZ_chk36);
+        public static string r901_CZ_chk37() => nameof(r901_CZ_chk37);
+        public static string r901_CZ_chk38() => nameof(r901_CZ_chk38);
+        public static string r901_CZ_chk39() => nameof(r901_CZ_chk39);
+        public static string r901_CZ_chk40() => nameof(r901_CZ_chk40);
+        public static string r901_CZ_chk41() => nameof(r901_CZ_chk41);
+        public static string r901_CZ_chk42() => nameof(r901_CZ_chk42);
+        public static string r901_CZ_chk43() => nameof(r901_CZ_chk43);
+        public static string r901_CZ_chk44() => nameof(r901_CZ_chk44);
+        public static string r901_CZ_chk45() => nameof(r901_CZ_chk45);
+        public static string r901_CZ_chk46() => nameof(r901_CZ_chk46);
+        public static string r901_CZ_chk47() => nameof(r901_CZ_chk47);
+        public static string r901_CZ_chk48() => nameof(r901_CZ_chk48);
+        public static string r901_CZ_chk49() => nameof(r901_CZ_chk49);
+        public static string r901_CZ_chk50() => nameof(r901_CZ_chk50);
+        public static string r901_CZ_chk51() => nameof(r901_CZ_chk51);
+        public static string r901_CZ_chk52() => nameof(r901_CZ_chk52);
+        public static string r901_CZ_chk53() => nameof(r901_CZ_chk53);
+        public static string r901_CZ_chk54() => nameof(r901_CZ_chk54);
+        public static string r901_CZ_chk55() => nameof(r901_CZ_chk55);
+        public static string r917_CZ_FirstInit() => nameof(r917_CZ_FirstInit);
+        public static string r917_CZ_KRIDPoznamka_help() => nameof(r917_CZ_KRIDPoznamka_help);
+        public static string r918_CZ_Kontrola() => nameof(r918_CZ_Kontrola);
+        public static string r919_CZ_kontorla_datum1() => nameof(r919_CZ_kontorla_datum1);
+        public static string r919_CZ_kontorla_datum1_img() => nameof(r919_CZ_kontorla_datum1_img);
+        public static string r919_CZ_kontorla_datum1_text() => nameof(r919_CZ_kontorla_datum1_text);
+        public static string r920_CZ_kontorla_cas1() => nameof(r920_CZ_kontorla_cas1);
+        public static string r920_CZ_kontorla_cas1_img() => nameof(r920_CZ_kontorla_cas1_img);
+        public static string r921_CZ_kontorla_vozidla1() => nameof(r921_CZ_kontorla_vozidla1);
+        public static string r922_CZ_kontorla_vozidla2() => nameof(r922_CZ_kontorla_vozidla2);
+        public static string r923_CZ_kontorla_prava1() => nameof(r923_CZ_kontorla_prava1);
+        public static string r937_CZ_licencealias() => nameof(r937_CZ_licencealias);
+        public static string r938_CZ_alias_licenceCislo() => nameof(r938_CZ_alias_licenceCislo);
+        public static string r939_CZ_alias_licencepojistovna() => nameof(r939_CZ_alias_licencepojistovna);
+        public static string r940_CZ_alias_licencedoba() => nameof(r940_CZ_alias_licencedoba);
+        public static string r941_CZ_alias_licencepoboc() => nameof(r941_CZ_alias_licencepoboc);
+        public static string r942_CZ_alias_licenceplatnost() => nameof(r942_CZ_alias_licenceplatnost);
+        public static string r943_CZ_VOZIDLOalian() => nameof(r943_CZ_VOZIDLOalian);
+        public static string r944_CZ_alias_vozidloSpz() => nameof(r944_CZ_alias_vozidloSpz);
+        public static string r945_CZ_alias_vozidloSTK() => nameof(r945_CZ_alias_vozidloSTK);
+        public static string r946_CZ_alias_vozidloDruh() => nameof(r946_CZ_alias_vozidloDruh);
+        public static string r947_CZ_alias_vozidloVyrobce() => nameof(r947_CZ_alias_vozidloVyrobce);
+        public static string r948_CZ_alias_vozidloTovar() => nameof(r948_CZ_alias_vozidloTovar);
+        public static string r949_CZ_alias_vozidloTacho() => nameof(r949_CZ_alias_vozidloTacho);
+        public static string r950_CZ_alias_vozidloEvid() => nameof(r950_CZ_alias_vozidloEvid);
+        public static string r951_CZ_alias_vozidloVIN() => nameof(r951_CZ_alias_vozidloVIN);
+        public static string r952_CZ_alias__vozidloDrzi() => nameof(r952_CZ_alias__vozidloDrzi);
+        public static string r953_CZ_alias_vozidloPravo() => nameof(r953_CZ_alias_vozidloPravo);
+        public static string r954_CZ_alias_VozidloPravoSPZ() => nameof(r954_CZ_alias_VozidloPravoSPZ);
+        public static string r955_CZ_alias_VozidloPravoSTK() => nameof(r955_CZ_alias_VozidloPravoSTK);
+        public static string r956_CZ_alias_VozidloPravo5() => nameof(r956_CZ_alias_VozidloPravo5);
+        public static string r956_CZ_alias_VozidloPravo6() => nameof(r956_CZ_alias_VozidloPravo6);
+        public static string r956_CZ_alias_VozidloPravouSTK() => nameof(r956_CZ_alias_VozidloPravouSTK);
+        public static string r957_CZ_alias_VozidloNavesy() => nameof(r957_CZ_alias_VozidloNavesy);
+        public static string r958_CZ_alias_VozidloNavesySPZ() => nameof(r958_CZ_alias_VozidloNavesySPZ);
+        public static string r959_CZ_alias_VozidloNavesySTK() => nameof(r959_CZ_alias_VozidloNavesySTK);
+        public static string r960_CZ_alias_VozidloNavesyuSTK() => nameof(r960_CZ_alias_VozidloNavesyuSTK);
+        public static string r961_CZ_alias_vozidloNaklad() => nameof(r961_CZ_alias_vozidloNaklad);
+        public static string r962_CZ_alias_VozidloNakladKod() => nameof(r962_CZ_alias_VozidloNakladKod);
+        public static string r963_CZ_alias_VozidloNakladNazev() => nameof(r963_CZ_alias_VozidloNakladNazev);
+        public static string r964_CZ_alias_VozidloNakladKategorie() => nameof(r964_CZ_alias_VozidloNakladKategorie);
+        public static string r968_CZ_rezim3_img() => nameof(r968_CZ_rezim3_img);
+        public static string r969_CZ_zadny_rezim() => nameof(r969_CZ_zadny_rezim);
+        public static string r972_CZ_KRIDUnikatniCislo() => nameof(r972_CZ_KRIDUnikatniCislo);
+        public static string r973_CZ_KRIDKod() => nameof(r973_CZ_KRIDKod);
+        public static string r974_CZ_KRIDMesto() => nameof(r974_CZ_KRIDMesto);
+        public static string r975_CZ_KRIDNazev() => nameof(r975_CZ_KRIDNazev);
+        public static string r975_CZ_KRIDPozn() => nameof(r975_CZ_KRIDPozn);
+        public static string r977_CZ_KRIDPoznamka() => nameof(r977_CZ_KRIDPoznamka);
+        public static string r980_CZ_PodpisDatum() => nameof(r980_CZ_PodpisDatum);
+        public static string r980_CZ_PodpisDatum_text() => nameof(r980_CZ_PodpisDatum_text);
+        public static string r981_CZ_PodpisCas() => nameof(r981_CZ_PodpisCas);
+        public static string r981_CZ_PodpisCas_value() => nameof(r981_CZ_PodpisCas_value);
+        public static string r982_CZ_PodpisPuvodne() => nameof(r982_CZ_PodpisPuvodne);
+        public static string r983_CZ_PodpisNevysvetluje() => nameof(r983_CZ_PodpisNevysvetluje);
+        public static string r984_CZ_PodpisOdmitl() => nameof(r984_CZ_PodpisOdmitl);
+        public static string r985_CZ_PodpisJine() => nameof(r985_CZ_PodpisJine);
+        public static string r985_CZ_PodpisLikvidator() => nameof(r985_CZ_PodpisLikvidator);
+        public static string r986_CZ_PodpisProdleva() => nameof(r986_CZ_PodpisProdleva);
+        public static string r987_CZ_PodpisReset() => nameof(r987_CZ_PodpisReset);
+        public static string r988_CZ_PodpisReplikator() => nameof(r988_CZ_PodpisReplikator);
+        public static string r988_CZ_PodpisSam() => nameof(r988_CZ_PodpisSam);
+        public static string r989_CZ_PodpisDalsi() => nameof(r989_CZ_PodpisDalsi);
+        public static string r990_CZ_KontrolaBarva() => nameof(r990_CZ_KontrolaBarva);
+        public static string r991_CZ_KontrolaMezinar() => nameof(r991_CZ_KontrolaMezinar);
+        public static string r992_CZ_KontrolaZbozi() => nameof(r992_CZ_KontrolaZbozi);
+        public static string r993_CZ_KontrolaOsoby() => nameof(r993_CZ_KontrolaOsoby);
+        public static string r994_CZ_KontrolaVozidla() => nameof(r994_CZ_KontrolaVozidla);
+        public static string r996_CZ_KontrolaRidiciKarta() => nameof(r996_CZ_KontrolaRidiciKarta);
+        public static string r997_CZ_KontrolaOprav() => nameof(r997_CZ_KontrolaOprav);
+        public static string r998_CZ_KontrolaKamera() => nameof(r998_CZ_KontrolaKamera);
     }
     internal static partial class logicge
     {
@@ -16881,8 +18979,79 @@ namespace lornerex.Welmerio.Reports
     internal static partial class milaBexSettings
     {
         public static string DrivingWithoutDocTimeInterval => nameof(DrivingWithoutDocTimeInterval);
-        public static string ShowOtherDoc => nameof(ShowOtherDoc);
+        public static bool ShowOtherDoc => default;
         public static string SilentInsert => nameof(SilentInsert);
+    }
+    internal static partial class my
+    {
+        public static string Description => nameof(Description);
+        public static string GroupID => nameof(GroupID);
+        public static string Language => nameof(Language);
+        public static string Name => nameof(Name);
+        public static string lARe => nameof(lARe);
+        public static string lAdD => nameof(lAdD);
+        public static string lAdr => nameof(lAdr);
+        public static string lAvH => nameof(lAvH);
+        public static string lB01 => nameof(lB01);
+        public static string lBRs => nameof(lBRs);
+        public static string lBav => nameof(lBav);
+        public static string lCB2 => nameof(lCB2);
+        public static string lCB3 => nameof(lCB3);
+        public static string lCBP => nameof(lCBP);
+        public static string lCJk => nameof(lCJk);
+        public static string lCb1 => nameof(lCb1);
+        public static string lCes => nameof(lCes);
+        public static string[] lDA2 => null;
+        public static string lDA3 => nameof(lDA3);
+        public static string lDAT => nameof(lDAT);
+        public static string lDSt => nameof(lDSt);
+        public static string lDTF => nameof(lDTF);
+        public static string lDa1 => nameof(lDa1);
+        public static string lDat => nameof(lDat);
+        public static string lDep => nameof(lDep);
+        public static string lH01 => nameof(lH01);
+        public static string lItD => nameof(lItD);
+        public static string lKon => nameof(lKon);
+        public static string lLog => nameof(lLog);
+        public static string lLok => nameof(lLok);
+        public static string lMis => nameof(lMis);
+        public static string lNaK => nameof(lNaK);
+        public static string lNow => nameof(lNow);
+        public static string lNum => nameof(lNum);
+        public static string lOAV => nameof(lOAV);
+        public static string lODS => nameof(lODS);
+        public static string lOKT => nameof(lOKT);
+        public static string lOPK => nameof(lOPK);
+        public static string lORK => nameof(lORK);
+        public static string lOka => nameof(lOka);
+        public static string lPOs => nameof(lPOs);
+        public static string lPet => nameof(lPet);
+        public static string lPlY => nameof(lPlY);
+        public static string lPoP => nameof(lPoP);
+        public static string lPoj => nameof(lPoj);
+        public static string lPrO => nameof(lPrO);
+        public static string lSPZ => nameof(lSPZ);
+        public static string lTA3 => nameof(lTA3);
+        public static string lTMD => nameof(lTMD);
+        public static string lTUD => nameof(lTUD);
+        public static string lTab => nameof(lTab);
+        public static string lTem => nameof(lTem);
+        public static string lTer => nameof(lTer);
+        public static string lTi1 => nameof(lTi1);
+        public static string lTit => nameof(lTit);
+        public static string lTru => nameof(lTru);
+        public static string lUmi => nameof(lUmi);
+        public static string lVal => nameof(lVal);
+        public static string lWee => nameof(lWee);
+        public static string lWis => nameof(lWis);
+        public static string lZah => nameof(lZah);
+        public static string lZtr => nameof(lZtr);
+        public static string lsOs => nameof(lsOs);
+        public static string lsSr => nameof(lsSr);
+        public static string lsSt => nameof(lsSt);
+        public static string lsVo => nameof(lsVo);
+        public static string lsZr => nameof(lsZr);
+        public static string lsZt => nameof(lsZt);
     }
     internal static partial class myText
     {
@@ -16989,7 +19158,7 @@ namespace lornerex.Welmerio.Reports
     {
         internal static partial class My
         {
-            public static string rpexact() => nameof(rpexact);
+            public static bool rpexact() => default;
         }
     }
     internal static partial class phi
@@ -17005,7 +19174,7 @@ namespace lornerex.Welmerio.Reports
     internal static partial class pic
     {
         public static System.Drawing.Image r929_PRA => null;
-        public static string rTG_LOGO => nameof(rTG_LOGO);
+        public static System.Drawing.Image rTG_LOGO => null;
     }
     internal static partial class public_const
     {
@@ -17106,6 +19275,89 @@ namespace lornerex.Welmerio.Reports
     internal static partial class r0000EUPOLICY
     {
         public static string TITLE_ALL => nameof(TITLE_ALL);
+    }
+    internal static partial class r001
+    {
+        public static string BFCOL => nameof(BFCOL);
+        public static string HELP_R001 => nameof(HELP_R001);
+        public static string HELP_R002 => nameof(HELP_R002);
+        public static string HR001 => nameof(HR001);
+        public static string HR002 => nameof(HR002);
+        public static string ID => nameof(ID);
+        public static string ID_DISP_SED => nameof(ID_DISP_SED);
+        public static string ID_REVIZOR => nameof(ID_REVIZOR);
+        public static string ID_VEDOUCI => nameof(ID_VEDOUCI);
+        public static string R001 => nameof(R001);
+        public static string R001I => nameof(R001I);
+        public static string R002 => nameof(R002);
+        public static string R005 => nameof(R005);
+        public static string R005X => nameof(R005X);
+        public static string R006 => nameof(R006);
+        public static string R007 => nameof(R007);
+        public static string R008 => nameof(R008);
+        public static string R008X => nameof(R008X);
+        public static string R009 => nameof(R009);
+        public static string R010 => nameof(R010);
+        public static string R011 => nameof(R011);
+        public static string R012 => nameof(R012);
+        public static string R013 => nameof(R013);
+        public static string R014 => nameof(R014);
+        public static string R015 => nameof(R015);
+        public static string R016 => nameof(R016);
+        public static string R018 => nameof(R018);
+        public static string R019 => nameof(R019);
+        public static string R020 => nameof(R020);
+        public static string R021 => nameof(R021);
+        public static string R022 => nameof(R022);
+        public static string R023 => nameof(R023);
+        public static string R024 => nameof(R024);
+        public static string R025 => nameof(R025);
+        public static string R026 => nameof(R026);
+        public static string R027 => nameof(R027);
+        public static string R028 => nameof(R028);
+        public static string R029 => nameof(R029);
+        public static string R031 => nameof(R031);
+        public static string R032 => nameof(R032);
+        public static string R033 => nameof(R033);
+        public static string R034 => nameof(R034);
+        public static string R035 => nameof(R035);
+        public static string R036 => nameof(R036);
+        public static string R037 => nameof(R037);
+        public static string R040 => nameof(R040);
+        public static string R041 => nameof(R041);
+        public static string R042 => nameof(R042);
+        public static string R043 => nameof(R043);
+        public static string RXXX => nameof(RXXX);
+        public static string VETA => nameof(VETA);
+        public static string VXX => nameof(VXX);
+        public static string X020 => nameof(X020);
+        public static string X021 => nameof(X021);
+        public static string X022 => nameof(X022);
+        public static string X023 => nameof(X023);
+        public static string X024 => nameof(X024);
+        public static string X025 => nameof(X025);
+        public static string X026 => nameof(X026);
+        public static string X028 => nameof(X028);
+        public static string XE => nameof(XE);
+        public static string XF => nameof(XF);
+        public static string XG => nameof(XG);
+        public static string XH => nameof(XH);
+        public static string XI => nameof(XI);
+        public static string XK0 => nameof(XK0);
+        public static string XK1 => nameof(XK1);
+        public static string XK2 => nameof(XK2);
+        public static string XL => nameof(XL);
+        public static string Z001 => nameof(Z001);
+    }
+    partial class r001
+    {
+        internal static partial class X3
+        {
+            public static string F001 => nameof(F001);
+            public static string F001a => nameof(F001a);
+            public static string F003 => nameof(F003);
+            public static string F042 => nameof(F042);
+        }
     }
     internal static partial class r001_res_kontrola_euh
     {
@@ -17271,6 +19523,62 @@ namespace lornerex.Welmerio.Reports
         public static string TXT => nameof(TXT);
         public static string timeUTC => nameof(timeUTC);
     }
+    partial class r048MinDiet
+    {
+        internal static partial class bm
+        {
+            public static string AETRCOUNTRY => nameof(AETRCOUNTRY);
+            public static string CBOSTATE => nameof(CBOSTATE);
+            public static string CHECK => nameof(CHECK);
+            public static string CISTACARTY => nameof(CISTACARTY);
+            public static string CZ => nameof(CZ);
+            public static string DATE => nameof(DATE);
+            public static string DAY => nameof(DAY);
+            public static string DE => nameof(DE);
+            public static string DRIVER => nameof(DRIVER);
+            public static string DURATION => nameof(DURATION);
+            public static string EN => nameof(EN);
+            public static string FR => nameof(FR);
+            public static string File2V2 => nameof(File2V2);
+            public static string FileG1 => nameof(FileG1);
+            public static string FileG2 => nameof(FileG2);
+            public static string FileG2V2 => nameof(FileG2V2);
+            public static string Format2 => nameof(Format2);
+            public static string GEN => nameof(GEN);
+            public static string HelpFile => nameof(HelpFile);
+            public static string NA => nameof(NA);
+            public static string NO => nameof(NO);
+            public static string NONEEDDIET => nameof(NONEEDDIET);
+            public static string NONEEDWPDIET => nameof(NONEEDWPDIET);
+            public static string ONESPACE => nameof(ONESPACE);
+            public static string RAWRATENOTFOUND => nameof(RAWRATENOTFOUND);
+            public static string RO => nameof(RO);
+            public static string SPACE => nameof(SPACE);
+            public static string STA => nameof(STA);
+            public static string STATE => nameof(STATE);
+            public static string SVK => nameof(SVK);
+            public static string TACHO => nameof(TACHO);
+            public static string US => nameof(US);
+            public static string USER => nameof(USER);
+            public static string USER_ADMIN => nameof(USER_ADMIN);
+            public static string USER_FINANCE => nameof(USER_FINANCE);
+            public static string USR => nameof(USR);
+            public static string UTC => nameof(UTC);
+            public static string User => nameof(User);
+            public static string VALUE => nameof(VALUE);
+            public static string r048 => nameof(r048);
+            public static string r048AetrMin => nameof(r048AetrMin);
+            public static string r048Column => nameof(r048Column);
+            public static string r048Header => nameof(r048Header);
+            public static string r048MinDetailBlock => nameof(r048MinDetailBlock);
+            public static string r048Prog => nameof(r048Prog);
+            public static string r048Salary => nameof(r048Salary);
+            public static string r048SetState => nameof(r048SetState);
+            public static string r048State => nameof(r048State);
+            public static string r048StateName => nameof(r048StateName);
+            public static string r048Table => nameof(r048Table);
+        }
+    }
     internal static partial class r082
     {
         public static string Activity => nameof(Activity);
@@ -17327,6 +19635,371 @@ namespace lornerex.Welmerio.Reports
         public static string ItemSeparator => nameof(ItemSeparator);
         public static string Language => nameof(Language);
         public static string UID => nameof(UID);
+    }
+    partial class r1068ADR
+    {
+        internal static partial class ReportImages
+        {
+            public static System.Drawing.Image Icon => null;
+        }
+    }
+    partial class r1069KEUsw
+    {
+        internal static partial class bm
+        {
+            public static string AET_CHECK_ => nameof(AET_CHECK_);
+            public static string AET_CHECK_12 => nameof(AET_CHECK_12);
+            public static string ANO => nameof(ANO);
+            public static string ANO1 => nameof(ANO1);
+            public static string ANO2 => nameof(ANO2);
+            public static string APPEND_POKUTA => nameof(APPEND_POKUTA);
+            public static string ARCHIVE_NAME => nameof(ARCHIVE_NAME);
+            public static string ARCHIVE_PREFIX => nameof(ARCHIVE_PREFIX);
+            public static string AUTOFILL_10A01 => nameof(AUTOFILL_10A01);
+            public static string AUTOFILL_11A01 => nameof(AUTOFILL_11A01);
+            public static string AUTOFILL_11A03 => nameof(AUTOFILL_11A03);
+            public static string AUTOFILL_11A04 => nameof(AUTOFILL_11A04);
+            public static string AUTOFILL_11A05 => nameof(AUTOFILL_11A05);
+            public static string AUTOFILL_9A01 => nameof(AUTOFILL_9A01);
+            public static string AUTOFILL_9A02 => nameof(AUTOFILL_9A02);
+            public static string AUTOFILL_9A03 => nameof(AUTOFILL_9A03);
+            public static string AUTOFILL_9A04 => nameof(AUTOFILL_9A04);
+            public static string AUTOFILL_9A05 => nameof(AUTOFILL_9A05);
+            public static string AUTOFILL_9A06 => nameof(AUTOFILL_9A06);
+            public static string AUTOFILL_9A07 => nameof(AUTOFILL_9A07);
+            public static string AUTOFILL_PRIVES => nameof(AUTOFILL_PRIVES);
+            public static string CAR_1 => nameof(CAR_1);
+            public static string CAR_2 => nameof(CAR_2);
+            public static string CAR_3 => nameof(CAR_3);
+            public static string CAR_4 => nameof(CAR_4);
+            public static string CAR_5 => nameof(CAR_5);
+            public static string CAR_6 => nameof(CAR_6);
+            public static string CBX_165_9A01 => nameof(CBX_165_9A01);
+            public static string CBX_165_9A02 => nameof(CBX_165_9A02);
+            public static string CBX_165_9A03 => nameof(CBX_165_9A03);
+            public static string CBX_165_9A04 => nameof(CBX_165_9A04);
+            public static string CBX_165_9A05 => nameof(CBX_165_9A05);
+            public static string CBX_165_9A06 => nameof(CBX_165_9A06);
+            public static string CBX_165_9A07 => nameof(CBX_165_9A07);
+            public static string CBX_TACHOGRAF => nameof(CBX_TACHOGRAF);
+            public static string DEFINED_DATUMCAS => nameof(DEFINED_DATUMCAS);
+            public static string ERROR_00 => nameof(ERROR_00);
+            public static string ERROR_02 => nameof(ERROR_02);
+            public static string ERROR_05 => nameof(ERROR_05);
+            public static string ERROR_07 => nameof(ERROR_07);
+            public static string ERROR_08 => nameof(ERROR_08);
+            public static string ERROR_09 => nameof(ERROR_09);
+            public static string FAULT => nameof(FAULT);
+            public static string FILE_DATE_FORMAT => nameof(FILE_DATE_FORMAT);
+            public static string FILE_TIME_FORMAT => nameof(FILE_TIME_FORMAT);
+            public static string FIR_MEZINARODNI => nameof(FIR_MEZINARODNI);
+            public static string FIR_OSOBY => nameof(FIR_OSOBY);
+            public static string FIR_VNITROSTATNI => nameof(FIR_VNITROSTATNI);
+            public static string FIR_ZBOZI => nameof(FIR_ZBOZI);
+            public static string INC_CHECK_01 => nameof(INC_CHECK_01);
+            public static string INC_CHECK_02 => nameof(INC_CHECK_02);
+            public static string INC_CHECK_03 => nameof(INC_CHECK_03);
+            public static string INC_CHECK_04 => nameof(INC_CHECK_04);
+            public static string INC_CHECK_05 => nameof(INC_CHECK_05);
+            public static string INC_CHECK_06 => nameof(INC_CHECK_06);
+            public static string INC_CHECK_07 => nameof(INC_CHECK_07);
+            public static string INC_CHECK_08 => nameof(INC_CHECK_08);
+            public static string INC_CHECK_09 => nameof(INC_CHECK_09);
+            public static string INC_CHECK_10 => nameof(INC_CHECK_10);
+            public static string INC_CHECK_11 => nameof(INC_CHECK_11);
+            public static string INC_CHECK_12 => nameof(INC_CHECK_12);
+            public static string INC_CHECK_13 => nameof(INC_CHECK_13);
+            public static string INC_CHECK_14 => nameof(INC_CHECK_14);
+            public static string INC_CHECK_15 => nameof(INC_CHECK_15);
+            public static string INC_CHECK_16 => nameof(INC_CHECK_16);
+            public static string INC_CHECK_17 => nameof(INC_CHECK_17);
+            public static string INC_CHECK_18 => nameof(INC_CHECK_18);
+            public static string INC_CHECK_19 => nameof(INC_CHECK_19);
+            public static string INC_CHECK_20 => nameof(INC_CHECK_20);
+            public static string INC_CHECK_21 => nameof(INC_CHECK_21);
+            public static string INC_CHECK_22 => nameof(INC_CHECK_22);
+            public static string INC_CHECK_23 => nameof(INC_CHECK_23);
+            public static string INC_CHECK_24 => nameof(INC_CHECK_24);
+            public static string INC_CHECK_25 => nameof(INC_CHECK_25);
+            public static string INC_CHECK_26 => nameof(INC_CHECK_26);
+            public static string INC_CHECK_27 => nameof(INC_CHECK_27);
+            public static string INC_CHECK_28 => nameof(INC_CHECK_28);
+            public static string INC_CHECK_29 => nameof(INC_CHECK_29);
+            public static string INC_CHECK_30 => nameof(INC_CHECK_30);
+            public static string INC_CHECK_31 => nameof(INC_CHECK_31);
+            public static string INC_CHECK_32 => nameof(INC_CHECK_32);
+            public static string INC_CHECK_33 => nameof(INC_CHECK_33);
+            public static string INC_CHECK_34 => nameof(INC_CHECK_34);
+            public static string INC_CHECK_35 => nameof(INC_CHECK_35);
+            public static string INC_CHECK_36 => nameof(INC_CHECK_36);
+            public static string INC_CHECK_37 => nameof(INC_CHECK_37);
+            public static string INC_CHECK_38 => nameof(INC_CHECK_38);
+            public static string INC_CHECK_39 => nameof(INC_CHECK_39);
+            public static string INC_CHECK_40 => nameof(INC_CHECK_40);
+            public static string INC_CHECK_41 => nameof(INC_CHECK_41);
+            public static string INC_CHECK_42 => nameof(INC_CHECK_42);
+            public static string INC_CHECK_43 => nameof(INC_CHECK_43);
+            public static string INC_CHECK_44 => nameof(INC_CHECK_44);
+            public static string INC_CHECK_45 => nameof(INC_CHECK_45);
+            public static string INC_CHECK_46 => nameof(INC_CHECK_46);
+            public static string INC_CHECK_47 => nameof(INC_CHECK_47);
+            public static string INC_CHECK_48 => nameof(INC_CHECK_48);
+            public static string INC_CHECK_49 => nameof(INC_CHECK_49);
+            public static string INC_CHECK_50 => nameof(INC_CHECK_50);
+            public static string INC_CHECK_51 => nameof(INC_CHECK_51);
+            public static string INC_CHECK_52 => nameof(INC_CHECK_52);
+            public static string INC_CHECK_53 => nameof(INC_CHECK_53);
+            public static string INC_CHECK_54 => nameof(INC_CHECK_54);
+            public static string INC_CHECK_55 => nameof(INC_CHECK_55);
+            public static string INC_CHECK_56 => nameof(INC_CHECK_56);
+            public static string INC_CHECK_57 => nameof(INC_CHECK_57);
+            public static string KONTROLA_CAS_DO => nameof(KONTROLA_CAS_DO);
+            public static string KONTROLA_CAS_OD => nameof(KONTROLA_CAS_OD);
+            public static string KONTROLA_CJ => nameof(KONTROLA_CJ);
+            public static string KONTROLA_DAT => nameof(KONTROLA_DAT);
+            public static string KONTROLA_DATUM_DO => nameof(KONTROLA_DATUM_DO);
+            public static string KONTROLA_DATUM_OD => nameof(KONTROLA_DATUM_OD);
+            public static string KONTROLA_INTERVAL => nameof(KONTROLA_INTERVAL);
+            public static string KONTROLA_MISTO => nameof(KONTROLA_MISTO);
+            public static string KONTROLA_ROAD_BOOL_A => nameof(KONTROLA_ROAD_BOOL_A);
+            public static string KONTROLA_ROAD_BOOL_KESS => nameof(KONTROLA_ROAD_BOOL_KESS);
+            public static string KONTROLA_ROAD_BOOL_N => nameof(KONTROLA_ROAD_BOOL_N);
+            public static string KONTROLA_TACHOZAZNAM_DO => nameof(KONTROLA_TACHOZAZNAM_DO);
+            public static string KONTROLA_TACHOZAZNAM_OD => nameof(KONTROLA_TACHOZAZNAM_OD);
+            public static string KONTROLA_TIM => nameof(KONTROLA_TIM);
+            public static string LANG_RESET => nameof(LANG_RESET);
+            public static string MAIN => nameof(MAIN);
+            public static string MSG_CAR_KIND => nameof(MSG_CAR_KIND);
+            public static string MSG_CAR_STATE => nameof(MSG_CAR_STATE);
+            public static string MSG_CENTER_CITY => nameof(MSG_CENTER_CITY);
+            public static string MSG_CENTER_CODE => nameof(MSG_CENTER_CODE);
+            public static string MSG_CENTER_STATE => nameof(MSG_CENTER_STATE);
+            public static string MSG_CENTER_STREET => nameof(MSG_CENTER_STREET);
+            public static string MSG_CHECK_NUMBER => nameof(MSG_CHECK_NUMBER);
+            public static string MSG_CHECK_PLACE => nameof(MSG_CHECK_PLACE);
+            public static string MSG_DRIVER_BIRTH => nameof(MSG_DRIVER_BIRTH);
+            public static string MSG_DRIVER_CITY => nameof(MSG_DRIVER_CITY);
+            public static string MSG_DRIVER_STATE => nameof(MSG_DRIVER_STATE);
+            public static string MSG_DRIVER_STREET => nameof(MSG_DRIVER_STREET);
+            public static string MSG_EXPERT_ADDRESS => nameof(MSG_EXPERT_ADDRESS);
+            public static string MSG_EXPERT_CODE => nameof(MSG_EXPERT_CODE);
+            public static string MSG_EXPORT_CAPTION => nameof(MSG_EXPORT_CAPTION);
+            public static string MSG_EXPORT_CAPTION_PLACE => nameof(MSG_EXPORT_CAPTION_PLACE);
+            public static string MSG_FIRM_CITY => nameof(MSG_FIRM_CITY);
+            public static string MSG_FIRM_ICO => nameof(MSG_FIRM_ICO);
+            public static string MSG_FIRM_ICO_LENGTH => nameof(MSG_FIRM_ICO_LENGTH);
+            public static string MSG_FIRM_NAME => nameof(MSG_FIRM_NAME);
+            public static string MSG_FIRM_STATE => nameof(MSG_FIRM_STATE);
+            public static string MSG_FIRM_STREET => nameof(MSG_FIRM_STREET);
+            public static string MSG_FIR_RANGE => nameof(MSG_FIR_RANGE);
+            public static string MSG_FIR_TRANSPORT => nameof(MSG_FIR_TRANSPORT);
+            public static string MSG_NO_CAR => nameof(MSG_NO_CAR);
+            public static string MSG_NO_CENTER => nameof(MSG_NO_CENTER);
+            public static string MSG_OK => nameof(MSG_OK);
+            public static string MSG_PASMO => nameof(MSG_PASMO);
+            public static string MSG_USER_FIRSTNAME => nameof(MSG_USER_FIRSTNAME);
+            public static string MSG_USER_LASTNAME => nameof(MSG_USER_LASTNAME);
+            public static string MSG_USER_PERSONALNO => nameof(MSG_USER_PERSONALNO);
+            public static string NE => nameof(NE);
+            public static string NORMAL_DATE => nameof(NORMAL_DATE);
+            public static string NORMAL_TIME => nameof(NORMAL_TIME);
+            public static string OPERATOR => nameof(OPERATOR);
+            public static string PASMO_DALKOVE_A_MEZINARODNI => nameof(PASMO_DALKOVE_A_MEZINARODNI);
+            public static string PASMO_MEZINARODNI_3500 => nameof(PASMO_MEZINARODNI_3500);
+            public static string PASMO_NEVYBRANO => nameof(PASMO_NEVYBRANO);
+            public static string PASMO_STATNI_POZEMNI_KAMION_AUTOBUS => nameof(PASMO_STATNI_POZEMNI_KAMION_AUTOBUS);
+            public static string PASMO_VNITROSTATNI_DALKOVY => nameof(PASMO_VNITROSTATNI_DALKOVY);
+            public static string PASMO_XML_1 => nameof(PASMO_XML_1);
+            public static string PASMO_XML_2 => nameof(PASMO_XML_2);
+            public static string PASMO_XML_3 => nameof(PASMO_XML_3);
+            public static string PASMO_XML_4 => nameof(PASMO_XML_4);
+            public static string POKUTA => nameof(POKUTA);
+            public static string PRINTABLE => nameof(PRINTABLE);
+            public static string PRIVES => nameof(PRIVES);
+            public static string PROKONTROLA_ => nameof(PROKONTROLA_);
+            public static string PROKONTROLA_NONE => nameof(PROKONTROLA_NONE);
+            public static string PROKONTROLA_OBDOBI => nameof(PROKONTROLA_OBDOBI);
+            public static string PROKONTROLA_ROK => nameof(PROKONTROLA_ROK);
+            public static string PROKONTROLA_RZ => nameof(PROKONTROLA_RZ);
+            public static string PROKONTROLA__1 => nameof(PROKONTROLA__1);
+            public static string PROKONTROLA__2 => nameof(PROKONTROLA__2);
+            public static string R1_Preview => nameof(R1_Preview);
+            public static string REFRESH_1 => nameof(REFRESH_1);
+            public static string REFRESH_2 => nameof(REFRESH_2);
+            public static string REFRESH_3 => nameof(REFRESH_3);
+            public static string REFRESH_4 => nameof(REFRESH_4);
+            public static string REFRESH_5 => nameof(REFRESH_5);
+            public static string REFRESH_6 => nameof(REFRESH_6);
+            public static string REPORT_DESCRIPTION => nameof(REPORT_DESCRIPTION);
+            public static string REPORT_ERROR_KONTROLCASDO => nameof(REPORT_ERROR_KONTROLCASDO);
+            public static string REPORT_ERROR_KONTROLDATUMDO => nameof(REPORT_ERROR_KONTROLDATUMDO);
+            public static string REPORT_ERROR_NESOUHLAS => nameof(REPORT_ERROR_NESOUHLAS);
+            public static string REPORT_ERROR_POCETDNU => nameof(REPORT_ERROR_POCETDNU);
+            public static string REPORT_ERROR_SOUHLAS => nameof(REPORT_ERROR_SOUHLAS);
+            public static string REPORT_HEAD => nameof(REPORT_HEAD);
+            public static string REPORT_HELP_INC => nameof(REPORT_HELP_INC);
+            public static string REPORT_HELP_INC_PAGE => nameof(REPORT_HELP_INC_PAGE);
+            public static string REPORT_HELP_OZN_1 => nameof(REPORT_HELP_OZN_1);
+            public static string REPORT_HELP_OZN_2 => nameof(REPORT_HELP_OZN_2);
+            public static string REPORT_HELP_OZN_3 => nameof(REPORT_HELP_OZN_3);
+            public static string REPORT_HELP_OZN_PAGE => nameof(REPORT_HELP_OZN_PAGE);
+            public static string REPORT_HELP_PRC => nameof(REPORT_HELP_PRC);
+            public static string REPORT_HELP_PRC_PAGE => nameof(REPORT_HELP_PRC_PAGE);
+            public static string REPORT_HELP_TACHO => nameof(REPORT_HELP_TACHO);
+            public static string REPORT_HELP_TACHO_PAGE => nameof(REPORT_HELP_TACHO_PAGE);
+            public static string REPORT_HELP_ZHS => nameof(REPORT_HELP_ZHS);
+            public static string REPORT_HELP_ZHS_2 => nameof(REPORT_HELP_ZHS_2);
+            public static string REPORT_HELP_ZHS_PAGE => nameof(REPORT_HELP_ZHS_PAGE);
+            public static string REPORT_ICON => nameof(REPORT_ICON);
+            public static string REPORT_ID => nameof(REPORT_ID);
+            public static string REPORT_MAIN_CHECK_1 => nameof(REPORT_MAIN_CHECK_1);
+            public static string REPORT_MAIN_CHECK_2 => nameof(REPORT_MAIN_CHECK_2);
+            public static string REPORT_MAIN_CHECK_3 => nameof(REPORT_MAIN_CHECK_3);
+            public static string REPORT_MAIN_NESOUHLAS => nameof(REPORT_MAIN_NESOUHLAS);
+            public static string REPORT_MAIN_SOUHLAS => nameof(REPORT_MAIN_SOUHLAS);
+            public static string REPORT_MAIN_STAMP => nameof(REPORT_MAIN_STAMP);
+            public static string REPORT_MAIN_UOKIK => nameof(REPORT_MAIN_UOKIK);
+            public static string REPORT_MAIN_UOKIK_DATUM => nameof(REPORT_MAIN_UOKIK_DATUM);
+            public static string REPORT_MAIN_UOKIK_HEADER => nameof(REPORT_MAIN_UOKIK_HEADER);
+            public static string REPORT_SETTING_UIN_1 => nameof(REPORT_SETTING_UIN_1);
+            public static string REPORT_SETTING_UIN_2 => nameof(REPORT_SETTING_UIN_2);
+            public static string REPORT_SETTING_UIN_3 => nameof(REPORT_SETTING_UIN_3);
+            public static string REPORT_SETTING_UIN_4 => nameof(REPORT_SETTING_UIN_4);
+            public static string REQUIRE_POKUTA => nameof(REQUIRE_POKUTA);
+            public static string RIDIC_1 => nameof(RIDIC_1);
+            public static string RIDIC_2 => nameof(RIDIC_2);
+            public static string RIDIC_3 => nameof(RIDIC_3);
+            public static string RIDIC_4 => nameof(RIDIC_4);
+            public static string RIDIC_5 => nameof(RIDIC_5);
+            public static string RIDIC_6 => nameof(RIDIC_6);
+            public static string RIDIC_7 => nameof(RIDIC_7);
+            public static string RIDIC_8 => nameof(RIDIC_8);
+            public static string RIDIC_9 => nameof(RIDIC_9);
+            public static string ROK_COLOR => nameof(ROK_COLOR);
+            public static string ROK_NEGATIVE => nameof(ROK_NEGATIVE);
+            public static string Report_Refresh => nameof(Report_Refresh);
+            public static string Report_Settings_Create => nameof(Report_Settings_Create);
+            public static string Report_Settings_Place => nameof(Report_Settings_Place);
+            public static string Report_Settings_Save => nameof(Report_Settings_Save);
+            public static string SETTER_1 => nameof(SETTER_1);
+            public static string SETTING_R1__SM => nameof(SETTING_R1__SM);
+            public static string SPACE => nameof(SPACE);
+            public static string STATE_CZ => nameof(STATE_CZ);
+            public static string SpController_Refresh => nameof(SpController_Refresh);
+            public static string SpController_Save => nameof(SpController_Save);
+            public static string TACHOGRAF_DIGITAL => nameof(TACHOGRAF_DIGITAL);
+            public static string TRAILER_1 => nameof(TRAILER_1);
+            public static string TRAILER_2 => nameof(TRAILER_2);
+            public static string TRAILER_3 => nameof(TRAILER_3);
+            public static string TRAILER_4 => nameof(TRAILER_4);
+            public static string TYPE_PROKONTROLA => nameof(TYPE_PROKONTROLA);
+            public static string TYPE_TEXT => nameof(TYPE_TEXT);
+            public static string Tachograf_Smart => nameof(Tachograf_Smart);
+            public static string Tachograf_Smart2 => nameof(Tachograf_Smart2);
+            public static string USER_CBX_1 => nameof(USER_CBX_1);
+            public static string USER_IH_IMG => nameof(USER_IH_IMG);
+            public static string USER_IH_LOGO => nameof(USER_IH_LOGO);
+            public static string USER_IH_LOGO_ZU => nameof(USER_IH_LOGO_ZU);
+            public static string USER_MENA => nameof(USER_MENA);
+            public static string USER_SETTING_IH_1 => nameof(USER_SETTING_IH_1);
+            public static string VALUE_A => nameof(VALUE_A);
+            public static string VALUE_BACKGROUND => nameof(VALUE_BACKGROUND);
+            public static string VALUE_FILL => nameof(VALUE_FILL);
+            public static string VALUE_N => nameof(VALUE_N);
+            public static string VALUE_TEXT => nameof(VALUE_TEXT);
+            public static string XML_AUTO => nameof(XML_AUTO);
+            public static string XML_BIRTH => nameof(XML_BIRTH);
+            public static string XML_CENTER_CODE => nameof(XML_CENTER_CODE);
+            public static string XML_CODE => nameof(XML_CODE);
+            public static string XML_COND => nameof(XML_COND);
+            public static string XML_COUNTRY => nameof(XML_COUNTRY);
+            public static string XML_DAMTC => nameof(XML_DAMTC);
+            public static string XML_DATA => nameof(XML_DATA);
+            public static string XML_DET => nameof(XML_DET);
+            public static string XML_DOC => nameof(XML_DOC);
+            public static string XML_ERR => nameof(XML_ERR);
+            public static string XML_EXP => nameof(XML_EXP);
+            public static string XML_FIN => nameof(XML_FIN);
+            public static string XML_FIRST_NAME => nameof(XML_FIRST_NAME);
+            public static string XML_INC => nameof(XML_INC);
+            public static string XML_INTERVAL => nameof(XML_INTERVAL);
+            public static string XML_LASTAP => nameof(XML_LASTAP);
+            public static string XML_LAST_NAME => nameof(XML_LAST_NAME);
+            public static string XML_LEG => nameof(XML_LEG);
+            public static string XML_LIC => nameof(XML_LIC);
+            public static string XML_MAIL => nameof(XML_MAIL);
+            public static string XML_MAN => nameof(XML_MAN);
+            public static string XML_NAVI => nameof(XML_NAVI);
+            public static string XML_NULL => nameof(XML_NULL);
+            public static string XML_ODO_FROM => nameof(XML_ODO_FROM);
+            public static string XML_ODO_TO => nameof(XML_ODO_TO);
+            public static string XML_PERSONAL_NUMBER => nameof(XML_PERSONAL_NUMBER);
+            public static string XML_PLACE => nameof(XML_PLACE);
+            public static string XML_REZ => nameof(XML_REZ);
+            public static string XML_ROOT => nameof(XML_ROOT);
+            public static string XML_STA => nameof(XML_STA);
+            public static string XML_TDMTC => nameof(XML_TDMTC);
+            public static string XML_TELE => nameof(XML_TELE);
+            public static string XML_TIM => nameof(XML_TIM);
+            public static string XML_TIME_TO => nameof(XML_TIME_TO);
+            public static string XML_UOK => nameof(XML_UOK);
+            public static string XML_VALUE => nameof(XML_VALUE);
+            public static string XML_VEHICLE => nameof(XML_VEHICLE);
+            public static string XML_ZIP => nameof(XML_ZIP);
+            public static string cs_CZ => nameof(cs_CZ);
+            public static string errornorm165art10a01 => nameof(errornorm165art10a01);
+            public static string errornorm165art11a01 => nameof(errornorm165art11a01);
+            public static string errornorm165art11a03 => nameof(errornorm165art11a03);
+            public static string errornorm165art11a04 => nameof(errornorm165art11a04);
+            public static string errornorm165art11a05 => nameof(errornorm165art11a05);
+            public static string errornorm165art9a01 => nameof(errornorm165art9a01);
+            public static string errornorm165art9a02 => nameof(errornorm165art9a02);
+            public static string errornorm165art9a03 => nameof(errornorm165art9a03);
+            public static string errornorm165art9a04 => nameof(errornorm165art9a04);
+            public static string errornorm165art9a05 => nameof(errornorm165art9a05);
+            public static string errornorm165art9a06 => nameof(errornorm165art9a06);
+            public static string errornorm165art9a07 => nameof(errornorm165art9a07);
+            public static string errornorm2278art2bod1a => nameof(errornorm2278art2bod1a);
+            public static string errornorm2278art2bod1b => nameof(errornorm2278art2bod1b);
+            public static string errornorm2278art2bod1c => nameof(errornorm2278art2bod1c);
+            public static string errornorm2278art2bod1d => nameof(errornorm2278art2bod1d);
+            public static string errornorm2278art2bod1e => nameof(errornorm2278art2bod1e);
+            public static string errornorm2278art2bod1f => nameof(errornorm2278art2bod1f);
+            public static string errornorm2278art2bod1g => nameof(errornorm2278art2bod1g);
+            public static string fi_date => nameof(fi_date);
+            public static string fi_len => nameof(fi_len);
+            public static string inc___ => nameof(inc___);
+            public static string is_dot => nameof(is_dot);
+            public static string is_xml => nameof(is_xml);
+            public static string is_xmlP1 => nameof(is_xmlP1);
+            public static string points_16 => nameof(points_16);
+            public static string r1069KEUsw => nameof(r1069KEUsw);
+            public static string r327UDPKD => nameof(r327UDPKD);
+            public static string s_deviceADV => nameof(s_deviceADV);
+            public static string s_deviceCITY__ => nameof(s_deviceCITY__);
+            public static string s_deviceCODE__ => nameof(s_deviceCODE__);
+            public static string s_deviceCONT__ => nameof(s_deviceCONT__);
+            public static string s_deviceIDNU__ => nameof(s_deviceIDNU__);
+            public static string s_deviceINFO__ => nameof(s_deviceINFO__);
+            public static string s_deviceNAME__ => nameof(s_deviceNAME__);
+            public static string s_devicePERD__ => nameof(s_devicePERD__);
+            public static string s_deviceREPO__ => nameof(s_deviceREPO__);
+            public static string s_deviceSTRE__ => nameof(s_deviceSTRE__);
+            public static string s_deviceUSER__ => nameof(s_deviceUSER__);
+            public static string s_ipNORMA__ => nameof(s_ipNORMA__);
+            public static string s_ipparamNAME1 => nameof(s_ipparamNAME1);
+            public static string s_ipparamNAME12 => nameof(s_ipparamNAME12);
+            public static string s_ipparamNAME13 => nameof(s_ipparamNAME13);
+            public static string s_ipparamNAME14 => nameof(s_ipparamNAME14);
+            public static string s_ipparamNAME15 => nameof(s_ipparamNAME15);
+            public static string s_ipparamNAME2 => nameof(s_ipparamNAME2);
+            public static string s_ipparamNAME3 => nameof(s_ipparamNAME3);
+            public static string s_ipparamNAME4 => nameof(s_ipparamNAME4);
+            public static string s_ipparamNAME5 => nameof(s_ipparamNAME5);
+            public static string s_ipparamNAME6 => nameof(s_ipparamNAME6);
+            public static string s_ipparamNAME7 => nameof(s_ipparamNAME7);
+            public static string s_ipparamNAME8 => nameof(s_ipparamNAME8);
+        }
     }
     internal static partial class r1xelements
     {
@@ -17467,6 +20140,28 @@ namespace lornerex.Welmerio.Reports
         public static string TOTALY_RESULTS() => nameof(TOTALY_RESULTS);
         public static string TYPE_PARAM() => nameof(TYPE_PARAM);
     }
+    partial class r703STRED
+    {
+        internal static partial class ReportStrings
+        {
+            public static string CentreField() => nameof(CentreField);
+            public static string CostField() => nameof(CostField);
+            public static string CountField() => nameof(CountField);
+            public static string FineCountField() => nameof(FineCountField);
+            public static string FineField() => nameof(FineField);
+            public static string HeaderBlock() => nameof(HeaderBlock);
+            public static string LogoImage() => nameof(LogoImage);
+            public static string MessageIcon() => nameof(MessageIcon);
+            public static string OffenceField() => nameof(OffenceField);
+            public static string RowBlock() => nameof(RowBlock);
+            public static string Separator() => nameof(Separator);
+            public static string TextProperty() => nameof(TextProperty);
+            public static string TitleField() => nameof(TitleField);
+            public static string TitleSeparator() => nameof(TitleSeparator);
+            public static string TotalBlock() => nameof(TotalBlock);
+            public static string UserField() => nameof(UserField);
+        }
+    }
     internal static partial class r900KU
     {
         public static string ReportData => nameof(ReportData);
@@ -17480,6 +20175,139 @@ namespace lornerex.Welmerio.Reports
         public static string REPORT_EXTERNAL_ARGUMENTS_CAR => nameof(REPORT_EXTERNAL_ARGUMENTS_CAR);
         public static string REPORT_EXTERNAL_ARGUMENTS_TRAILER => nameof(REPORT_EXTERNAL_ARGUMENTS_TRAILER);
         public static string REPORT_PARAMS_CHANGED => nameof(REPORT_PARAMS_CHANGED);
+    }
+    partial class r910KEUP
+    {
+        internal static partial class ReportKeys
+        {
+            public static string CompanyOption1() => nameof(CompanyOption1);
+            public static string CompanyOption2() => nameof(CompanyOption2);
+            public static string CompanyOption3() => nameof(CompanyOption3);
+            public static string DomesticItem() => nameof(DomesticItem);
+            public static string ErrorCheckItem13() => nameof(ErrorCheckItem13);
+            public static string FlagOff() => nameof(FlagOff);
+            public static string FlagOn() => nameof(FlagOn);
+            public static string GoodsItem() => nameof(GoodsItem);
+            public static string HelpItem1() => nameof(HelpItem1);
+            public static string HelpItem2() => nameof(HelpItem2);
+            public static string HelpItem3() => nameof(HelpItem3);
+            public static string HelpItem4() => nameof(HelpItem4);
+            public static string HelpItem5() => nameof(HelpItem5);
+            public static string HelpItem6() => nameof(HelpItem6);
+            public static string HelpItem7() => nameof(HelpItem7);
+            public static string HelpItem8() => nameof(HelpItem8);
+            public static string HelpTopic1() => nameof(HelpTopic1);
+            public static string HelpTopic2() => nameof(HelpTopic2);
+            public static string HelpTopic3() => nameof(HelpTopic3);
+            public static string HelpTopic4() => nameof(HelpTopic4);
+            public static string HelpTopic5() => nameof(HelpTopic5);
+            public static string InternationalItem() => nameof(InternationalItem);
+            public static string PassengersItem() => nameof(PassengersItem);
+            public static string ProtocolItem01() => nameof(ProtocolItem01);
+            public static string ProtocolItem02() => nameof(ProtocolItem02);
+            public static string ProtocolItem03() => nameof(ProtocolItem03);
+            public static string ProtocolItem04() => nameof(ProtocolItem04);
+            public static string ProtocolItem05() => nameof(ProtocolItem05);
+            public static string ProtocolItem06() => nameof(ProtocolItem06);
+            public static string ProtocolItem07() => nameof(ProtocolItem07);
+            public static string ProtocolItem08() => nameof(ProtocolItem08);
+            public static string ProtocolItem09() => nameof(ProtocolItem09);
+            public static string ProtocolItem10() => nameof(ProtocolItem10);
+            public static string ProtocolItem11() => nameof(ProtocolItem11);
+            public static string ProtocolItem12() => nameof(ProtocolItem12);
+            public static string ProtocolItem13() => nameof(ProtocolItem13);
+            public static string ProtocolItem14() => nameof(ProtocolItem14);
+            public static string ProtocolItem15() => nameof(ProtocolItem15);
+            public static string ProtocolItem16() => nameof(ProtocolItem16);
+            public static string ProtocolItem17() => nameof(ProtocolItem17);
+            public static string ProtocolItem18() => nameof(ProtocolItem18);
+            public static string ProtocolItem19() => nameof(ProtocolItem19);
+            public static string ProtocolItem20() => nameof(ProtocolItem20);
+            public static string ProtocolItem21() => nameof(ProtocolItem21);
+            public static string ProtocolItem22() => nameof(ProtocolItem22);
+            public static string ProtocolItem23() => nameof(ProtocolItem23);
+            public static string ProtocolItem24() => nameof(ProtocolItem24);
+            public static string ProtocolItem25() => nameof(ProtocolItem25);
+            public static string ProtocolItem26() => nameof(ProtocolItem26);
+            public static string ProtocolItem27() => nameof(ProtocolItem27);
+            public static string ProtocolItem28() => nameof(ProtocolItem28);
+            public static string ProtocolItem29() => nameof(ProtocolItem29);
+            public static string ProtocolItem30() => nameof(ProtocolItem30);
+            public static string ProtocolItem31() => nameof(ProtocolItem31);
+            public static string ProtocolItem32() => nameof(ProtocolItem32);
+            public static string ProtocolItem33() => nameof(ProtocolItem33);
+            public static string ProtocolItem34() => nameof(ProtocolItem34);
+            public static string ProtocolItem35() => nameof(ProtocolItem35);
+            public static string ProtocolItem36() => nameof(ProtocolItem36);
+            public static string ProtocolItem37() => nameof(ProtocolItem37);
+            public static string ProtocolItem38() => nameof(ProtocolItem38);
+            public static string ProtocolItem39() => nameof(ProtocolItem39);
+            public static string ProtocolItem40() => nameof(ProtocolItem40);
+            public static string ProtocolItem41() => nameof(ProtocolItem41);
+            public static string ProtocolItem42() => nameof(ProtocolItem42);
+            public static string ProtocolItem43() => nameof(ProtocolItem43);
+            public static string ProtocolItem44() => nameof(ProtocolItem44);
+            public static string ProtocolItem45() => nameof(ProtocolItem45);
+            public static string ProtocolItem46() => nameof(ProtocolItem46);
+            public static string ProtocolItem47() => nameof(ProtocolItem47);
+            public static string ProtocolItem48() => nameof(ProtocolItem48);
+            public static string ProtocolItem49() => nameof(ProtocolItem49);
+            public static string ProtocolItem50() => nameof(ProtocolItem50);
+            public static string ProtocolItem51() => nameof(ProtocolItem51);
+            public static string ProtocolItem52() => nameof(ProtocolItem52);
+            public static string ProtocolItem53() => nameof(ProtocolItem53);
+            public static string ProtocolItem54() => nameof(ProtocolItem54);
+            public static string ProtocolItem55() => nameof(ProtocolItem55);
+            public static string ProtocolItem56() => nameof(ProtocolItem56);
+            public static string ProtocolItem57() => nameof(ProtocolItem57);
+            public static string ProtocolItem58() => nameof(ProtocolItem58);
+            public static string ProtocolItem59() => nameof(ProtocolItem59);
+        }
+    }
+    partial class r914DRZP
+    {
+        internal static partial class bm
+        {
+            public static string CONTROLSPZ => nameof(CONTROLSPZ);
+            public static string CONTROLSPZUS => nameof(CONTROLSPZUS);
+            public static string HELPLOCK => nameof(HELPLOCK);
+            public static string MILABEX => nameof(MILABEX);
+            public static string YEAH => nameof(YEAH);
+            public static string cs_CZ => nameof(cs_CZ);
+            public static string ctlCarEDITOR => nameof(ctlCarEDITOR);
+            public static string ctlCarEDITORTAHAC => nameof(ctlCarEDITORTAHAC);
+            public static string ctlDatumVyhotoveni => nameof(ctlDatumVyhotoveni);
+            public static string ctlHELPFORM900 => nameof(ctlHELPFORM900);
+            public static string ctlInfo => nameof(ctlInfo);
+            public static string ctlJizda => nameof(ctlJizda);
+            public static string ctlJizdaBunka => nameof(ctlJizdaBunka);
+            public static string ctlJizdaCislo => nameof(ctlJizdaCislo);
+            public static string ctlJmenoLF => nameof(ctlJmenoLF);
+            public static string ctlMUZA => nameof(ctlMUZA);
+            public static string ctlMenu => nameof(ctlMenu);
+            public static string ctlNameM => nameof(ctlNameM);
+            public static string ctlOD => nameof(ctlOD);
+            public static string ctlODESL => nameof(ctlODESL);
+            public static string ctlOdeslal => nameof(ctlOdeslal);
+            public static string ctlOdeslalCislo => nameof(ctlOdeslalCislo);
+            public static string ctlOdeslalJmeno => nameof(ctlOdeslalJmeno);
+            public static string ctlPrerusena => nameof(ctlPrerusena);
+            public static string ctlPrerusenaOd => nameof(ctlPrerusenaOd);
+            public static string ctlPrerusenaTahac => nameof(ctlPrerusenaTahac);
+            public static string ctlPrevzal => nameof(ctlPrevzal);
+            public static string ctlPrevzalJmeno => nameof(ctlPrevzalJmeno);
+            public static string ctlRGUM1 => nameof(ctlRGUM1);
+            public static string ctlRGUM2 => nameof(ctlRGUM2);
+            public static string ctlRLETURE1 => nameof(ctlRLETURE1);
+            public static string ctlRLETURE2 => nameof(ctlRLETURE2);
+            public static string ctlReportMISTO => nameof(ctlReportMISTO);
+            public static string ctlTheModul => nameof(ctlTheModul);
+            public static string ctlUserEDITOR => nameof(ctlUserEDITOR);
+            public static string ctlUserEDITOROD => nameof(ctlUserEDITOROD);
+            public static string ctlZad => nameof(ctlZad);
+            public static string monitor => nameof(monitor);
+            public static string r914DRZP => nameof(r914DRZP);
+        }
     }
     internal static partial class r931PDW_REPL
     {
@@ -17936,6 +20764,507 @@ namespace lornerex.Welmerio.Reports
         public static string btnPrint => nameof(btnPrint);
         public static string btnSet => nameof(btnSet);
     }
+    partial class r977POLP
+    {
+        internal static partial class ReportKeys
+        {
+            public static string AetrCheck1() => nameof(AetrCheck1);
+            public static string AetrCheck10() => nameof(AetrCheck10);
+            public static string AetrCheck11() => nameof(AetrCheck11);
+            public static string AetrCheck12() => nameof(AetrCheck12);
+            public static string AetrCheck13() => nameof(AetrCheck13);
+            public static string AetrCheck2() => nameof(AetrCheck2);
+            public static string AetrCheck3() => nameof(AetrCheck3);
+            public static string AetrCheck4() => nameof(AetrCheck4);
+            public static string AetrCheck5() => nameof(AetrCheck5);
+            public static string AetrCheck6() => nameof(AetrCheck6);
+            public static string AetrCheck7() => nameof(AetrCheck7);
+            public static string AetrCheck8() => nameof(AetrCheck8);
+            public static string AetrCheck9() => nameof(AetrCheck9);
+            public static string AetrCheckErr() => nameof(AetrCheckErr);
+            public static string AetrCheckExtra() => nameof(AetrCheckExtra);
+            public static string CarExtra() => nameof(CarExtra);
+            public static string CarExtraKey() => nameof(CarExtraKey);
+            public static string CarSpz() => nameof(CarSpz);
+            public static string CarState() => nameof(CarState);
+            public static string[] CarTachograph() => null;
+            public static string CarType() => nameof(CarType);
+            public static string CarWeight() => nameof(CarWeight);
+            public static string CarYear() => nameof(CarYear);
+            public static string CaseNumber() => nameof(CaseNumber);
+            public static string CheckExtra() => nameof(CheckExtra);
+            public static string CoDriverAddress() => nameof(CoDriverAddress);
+            public static string CoDriverBirth() => nameof(CoDriverBirth);
+            public static string CoDriverLicence() => nameof(CoDriverLicence);
+            public static string CoDriverName() => nameof(CoDriverName);
+            public static string CoDriverState() => nameof(CoDriverState);
+            public static string ControlDate() => nameof(ControlDate);
+            public static string ControlRemark() => nameof(ControlRemark);
+            public static string ControlText1() => nameof(ControlText1);
+            public static string ControlText2() => nameof(ControlText2);
+            public static string ControlTime() => nameof(ControlTime);
+            public static string ControlTimeClear() => nameof(ControlTimeClear);
+            public static string ControlTimeNow() => nameof(ControlTimeNow);
+            public static string DateCaption() => nameof(DateCaption);
+            public static string DateFormat() => nameof(DateFormat);
+            public static string DetailBlock() => nameof(DetailBlock);
+            public static string DriverAddress() => nameof(DriverAddress);
+            public static string DriverBirth() => nameof(DriverBirth);
+            public static string DriverLicence() => nameof(DriverLicence);
+            public static string DriverName() => nameof(DriverName);
+            public static string DriverState() => nameof(DriverState);
+            public static string ErrorSeparator() => nameof(ErrorSeparator);
+            public static string EventCar() => nameof(EventCar);
+            public static string EventCaseNumber() => nameof(EventCaseNumber);
+            public static string EventCoDriver() => nameof(EventCoDriver);
+            public static string EventDriver() => nameof(EventDriver);
+            public static string EventFirm() => nameof(EventFirm);
+            public static string EventPlace() => nameof(EventPlace);
+            public static string EventTrailer() => nameof(EventTrailer);
+            public static string FirmAddress() => nameof(FirmAddress);
+            public static string FirmIco() => nameof(FirmIco);
+            public static string FirmName() => nameof(FirmName);
+            public static string FirmState() => nameof(FirmState);
+            public static string FlagFalse() => nameof(FlagFalse);
+            public static string FlagTrue() => nameof(FlagTrue);
+            public static string FreeText1() => nameof(FreeText1);
+            public static string FreeText2() => nameof(FreeText2);
+            public static string FreeText3() => nameof(FreeText3);
+            public static string FreeText4() => nameof(FreeText4);
+            public static string Goods1() => nameof(Goods1);
+            public static string Goods2() => nameof(Goods2);
+            public static string Goods3() => nameof(Goods3);
+            public static string GoodsField() => nameof(GoodsField);
+            public static string GoodsSwitch() => nameof(GoodsSwitch);
+            public static string HeaderBlock() => nameof(HeaderBlock);
+            public static string HelpLink1() => nameof(HelpLink1);
+            public static string HelpLink2() => nameof(HelpLink2);
+            public static string HelpLink3() => nameof(HelpLink3);
+            public static string HelpLink4() => nameof(HelpLink4);
+            public static string HelpLockId() => nameof(HelpLockId);
+            public static string HelpTopic1() => nameof(HelpTopic1);
+            public static string HelpTopic2() => nameof(HelpTopic2);
+            public static string HelpTopic3() => nameof(HelpTopic3);
+            public static string HelpTopic4() => nameof(HelpTopic4);
+            public static string InitFlagSuffix() => nameof(InitFlagSuffix);
+            public static string InitFlagValue() => nameof(InitFlagValue);
+            public static string Language() => nameof(Language);
+            public static string ListSeparator() => nameof(ListSeparator);
+            public static string PG1_A() => nameof(PG1_A);
+            public static string PG1_AA() => nameof(PG1_AA);
+            public static string PG1_AB() => nameof(PG1_AB);
+            public static string PG1_AC() => nameof(PG1_AC);
+            public static string PG1_AD() => nameof(PG1_AD);
+            public static string PG1_AE() => nameof(PG1_AE);
+            public static string PG1_AF() => nameof(PG1_AF);
+            public static string PG1_AG() => nameof(PG1_AG);
+            public static string PG1_AH() => nameof(PG1_AH);
+            public static string PG1_AI() => nameof(PG1_AI);
+            public static string PG1_AJ() => nameof(PG1_AJ);
+            public static string PG1_AK() => nameof(PG1_AK);
+            public static string PG1_AL() => nameof(PG1_AL);
+            public static string PG1_AM() => nameof(PG1_AM);
+            public static string PG1_AN() => nameof(PG1_AN);
+            public static string PG1_AO() => nameof(PG1_AO);
+            public static string PG1_AP() => nameof(PG1_AP);
+            public static string PG1_AQ() => nameof(PG1_AQ);
+            public static string PG1_AR() => nameof(PG1_AR);
+            public static string PG1_AS() => nameof(PG1_AS);
+            public static string PG1_AT() => nameof(PG1_AT);
+            public static string PG1_B() => nameof(PG1_B);
+            public static string PG1_C() => nameof(PG1_C);
+            public static string PG1_C1() => nameof(PG1_C1);
+            public static string PG1_C2() => nameof(PG1_C2);
+            public static string PG1_D() => nameof(PG1_D);
+            public static string PG1_E() => nameof(PG1_E);
+            public static string PG1_E1() => nameof(PG1_E1);
+            public static string PG1_E2() => nameof(PG1_E2);
+            public static string PG1_F() => nameof(PG1_F);
+            public static string PG1_F1() => nameof(PG1_F1);
+            public static string PG1_G() => nameof(PG1_G);
+            public static string PG1_H() => nameof(PG1_H);
+            public static string PG1_I() => nameof(PG1_I);
+            public static string PG1_J() => nameof(PG1_J);
+            public static string PG1_K() => nameof(PG1_K);
+            public static string PG1_L() => nameof(PG1_L);
+            public static string PG1_M() => nameof(PG1_M);
+            public static string PG1_N() => nameof(PG1_N);
+            public static string PG1_N1() => nameof(PG1_N1);
+            public static string PG1_N2() => nameof(PG1_N2);
+            public static string PG1_O() => nameof(PG1_O);
+            public static string PG1_P() => nameof(PG1_P);
+            public static string PG1_Q() => nameof(PG1_Q);
+            public static string PG1_R() => nameof(PG1_R);
+            public static string PG1_S() => nameof(PG1_S);
+            public static string PG1_T() => nameof(PG1_T);
+            public static string PG1_U() => nameof(PG1_U);
+            public static string PG1_V() => nameof(PG1_V);
+            public static string PG1_W() => nameof(PG1_W);
+            public static string PG1_X() => nameof(PG1_X);
+            public static string PG1_Y() => nameof(PG1_Y);
+            public static string PG1_Y1() => nameof(PG1_Y1);
+            public static string PG1_Z() => nameof(PG1_Z);
+            public static string PG2_Remark() => nameof(PG2_Remark);
+            public static string PG2_Text1() => nameof(PG2_Text1);
+            public static string PG2_Text2() => nameof(PG2_Text2);
+            public static string PassengerCombo() => nameof(PassengerCombo);
+            public static string PassengerOption1() => nameof(PassengerOption1);
+            public static string PassengerOption2() => nameof(PassengerOption2);
+            public static string PassengerOption3() => nameof(PassengerOption3);
+            public static string PassengerOption4() => nameof(PassengerOption4);
+            public static string PassengerSuffix() => nameof(PassengerSuffix);
+            public static string PassengerSwitch() => nameof(PassengerSwitch);
+            public static string PassengerText1() => nameof(PassengerText1);
+            public static string PassengerText2() => nameof(PassengerText2);
+            public static string PassengerText3() => nameof(PassengerText3);
+            public static string Period() => nameof(Period);
+            public static string PeriodFormat() => nameof(PeriodFormat);
+            public static string Place() => nameof(Place);
+            public static string RangeSeparator() => nameof(RangeSeparator);
+            public static string ReportId() => nameof(ReportId);
+            public static string SettingsKey() => nameof(SettingsKey);
+            public static string SettingsLink() => nameof(SettingsLink);
+            public static string Space() => nameof(Space);
+            public static string TextProperty() => nameof(TextProperty);
+            public static string TimeFormat() => nameof(TimeFormat);
+            public static string TrafficBoth() => nameof(TrafficBoth);
+            public static string TrafficExtra() => nameof(TrafficExtra);
+            public static string TrafficExtraOption1() => nameof(TrafficExtraOption1);
+            public static string TrafficExtraOption2() => nameof(TrafficExtraOption2);
+            public static string TrafficKind() => nameof(TrafficKind);
+            public static string TrafficOwnership() => nameof(TrafficOwnership);
+            public static string TrailerSpz() => nameof(TrailerSpz);
+            public static string TrailerState() => nameof(TrailerState);
+            public static string TrailerWeight() => nameof(TrailerWeight);
+            public static string UnknownActivityLink() => nameof(UnknownActivityLink);
+            public static string UserName() => nameof(UserName);
+            public static string UserPersonalNumber() => nameof(UserPersonalNumber);
+            public static string UserRowBlock() => nameof(UserRowBlock);
+            public static string UserTextA() => nameof(UserTextA);
+            public static string UserTextADelete() => nameof(UserTextADelete);
+            public static string UserTextAEdit() => nameof(UserTextAEdit);
+            public static string UserTextB() => nameof(UserTextB);
+            public static string UserTextC() => nameof(UserTextC);
+            public static string UserTextCDelete() => nameof(UserTextCDelete);
+            public static string UsersFooterBlock() => nameof(UsersFooterBlock);
+            public static string UsersHeaderBlock() => nameof(UsersHeaderBlock);
+            public static string VisibleProperty() => nameof(VisibleProperty);
+            public static string WorkGroup() => nameof(WorkGroup);
+        }
+    }
+    partial class r996KEUNew
+    {
+        internal static partial class ReportStrings
+        {
+            public static string AnalogCalibration() => nameof(AnalogCalibration);
+            public static string AnalogExtra() => nameof(AnalogExtra);
+            public static string AnalogInspection() => nameof(AnalogInspection);
+            public static string AnalogManipulation() => nameof(AnalogManipulation);
+            public static string AnalogNone() => nameof(AnalogNone);
+            public static string AnalogNotInstalled() => nameof(AnalogNotInstalled);
+            public static string AnalogOther() => nameof(AnalogOther);
+            public static string AnalogPlaque() => nameof(AnalogPlaque);
+            public static string AnalogRepair() => nameof(AnalogRepair);
+            public static string AnalogSeals() => nameof(AnalogSeals);
+            public static string ArchiveName() => nameof(ArchiveName);
+            public static string ArchivePrefix() => nameof(ArchivePrefix);
+            public static string AutoFill01() => nameof(AutoFill01);
+            public static string AutoFill02() => nameof(AutoFill02);
+            public static string AutoFill03() => nameof(AutoFill03);
+            public static string AutoFill04() => nameof(AutoFill04);
+            public static string AutoFill05() => nameof(AutoFill05);
+            public static string AutoFill06() => nameof(AutoFill06);
+            public static string AutoFill07() => nameof(AutoFill07);
+            public static string AutoFill08() => nameof(AutoFill08);
+            public static string AutoFill09() => nameof(AutoFill09);
+            public static string AutoFill10() => nameof(AutoFill10);
+            public static string AutoFill11() => nameof(AutoFill11);
+            public static string AutoFill12() => nameof(AutoFill12);
+            public static string AutoFill13() => nameof(AutoFill13);
+            public static string BlockPage1() => nameof(BlockPage1);
+            public static string BlockPage2() => nameof(BlockPage2);
+            public static string Car1() => nameof(Car1);
+            public static string Car2() => nameof(Car2);
+            public static string Car3() => nameof(Car3);
+            public static string Car4() => nameof(Car4);
+            public static string Car5() => nameof(Car5);
+            public static string Car6() => nameof(Car6);
+            public static string CarPlate() => nameof(CarPlate);
+            public static string CbxTachograph() => nameof(CbxTachograph);
+            public static string Checked() => nameof(Checked);
+            public static string Company1() => nameof(Company1);
+            public static string Company2() => nameof(Company2);
+            public static string Company3() => nameof(Company3);
+            public static string Company4() => nameof(Company4);
+            public static string Control() => nameof(Control);
+            public static string CultureName() => nameof(CultureName);
+            public static string Currency() => nameof(Currency);
+            public static string DeadlineDate() => nameof(DeadlineDate);
+            public static string DeadlineDate1() => nameof(DeadlineDate1);
+            public static string DeadlineDate2() => nameof(DeadlineDate2);
+            public static string DeadlineDateText() => nameof(DeadlineDateText);
+            public static string DeadlineNotSet() => nameof(DeadlineNotSet);
+            public static string Description() => nameof(Description);
+            public static string DigitalCalibration() => nameof(DigitalCalibration);
+            public static string DigitalInspection() => nameof(DigitalInspection);
+            public static string DigitalManipulation() => nameof(DigitalManipulation);
+            public static string DigitalNone() => nameof(DigitalNone);
+            public static string DigitalNotInstalled() => nameof(DigitalNotInstalled);
+            public static string DigitalOther() => nameof(DigitalOther);
+            public static string DigitalPlaque() => nameof(DigitalPlaque);
+            public static string DigitalRepair() => nameof(DigitalRepair);
+            public static string DigitalSeals() => nameof(DigitalSeals);
+            public static string Domestic() => nameof(Domestic);
+            public static string Driver1() => nameof(Driver1);
+            public static string Driver10() => nameof(Driver10);
+            public static string Driver2() => nameof(Driver2);
+            public static string Driver3() => nameof(Driver3);
+            public static string Driver4() => nameof(Driver4);
+            public static string Driver6() => nameof(Driver6);
+            public static string Driver7() => nameof(Driver7);
+            public static string Driver8() => nameof(Driver8);
+            public static string Driver9() => nameof(Driver9);
+            public static string DriverDocument() => nameof(DriverDocument);
+            public static string Error01() => nameof(Error01);
+            public static string Error02() => nameof(Error02);
+            public static string Error03() => nameof(Error03);
+            public static string Error04() => nameof(Error04);
+            public static string Error05() => nameof(Error05);
+            public static string Error06() => nameof(Error06);
+            public static string Error07() => nameof(Error07);
+            public static string Error08() => nameof(Error08);
+            public static string Error09() => nameof(Error09);
+            public static string Error10() => nameof(Error10);
+            public static string Error11() => nameof(Error11);
+            public static string Error12() => nameof(Error12);
+            public static string ErrorOther() => nameof(ErrorOther);
+            public static string ErrorSeparator() => nameof(ErrorSeparator);
+            public static string EventCar() => nameof(EventCar);
+            public static string EventCompany() => nameof(EventCompany);
+            public static string EventControl() => nameof(EventControl);
+            public static string EventDriver() => nameof(EventDriver);
+            public static string EventSettings() => nameof(EventSettings);
+            public static string EventTrailer() => nameof(EventTrailer);
+            public static string FileExtension() => nameof(FileExtension);
+            public static string FilePrefix() => nameof(FilePrefix);
+            public static string FileSeparator() => nameof(FileSeparator);
+            public static string Fine() => nameof(Fine);
+            public static string FineClear() => nameof(FineClear);
+            public static string FineDefault() => nameof(FineDefault);
+            public static string FineFormat() => nameof(FineFormat);
+            public static string FineImposed() => nameof(FineImposed);
+            public static string FineSeparator() => nameof(FineSeparator);
+            public static string FineWaived() => nameof(FineWaived);
+            public static string FirstInitKey() => nameof(FirstInitKey);
+            public static string FlagSet() => nameof(FlagSet);
+            public static string FlagUnset() => nameof(FlagUnset);
+            public static string FormatDate() => nameof(FormatDate);
+            public static string FormatFileDate() => nameof(FormatFileDate);
+            public static string FormatFileTime() => nameof(FormatFileTime);
+            public static string FormatTime() => nameof(FormatTime);
+            public static string Goods() => nameof(Goods);
+            public static string Help1() => nameof(Help1);
+            public static string Help2() => nameof(Help2);
+            public static string Help3() => nameof(Help3);
+            public static string Help4() => nameof(Help4);
+            public static string Help5() => nameof(Help5);
+            public static string Help6() => nameof(Help6);
+            public static string Help7() => nameof(Help7);
+            public static string Help8() => nameof(Help8);
+            public static string HelpTopic1() => nameof(HelpTopic1);
+            public static string HelpTopic2() => nameof(HelpTopic2);
+            public static string HelpTopic3() => nameof(HelpTopic3);
+            public static string HelpTopic4() => nameof(HelpTopic4);
+            public static string HelpTopic5() => nameof(HelpTopic5);
+            public static string Infringement01() => nameof(Infringement01);
+            public static string Infringement02() => nameof(Infringement02);
+            public static string Infringement03() => nameof(Infringement03);
+            public static string Infringement04() => nameof(Infringement04);
+            public static string Infringement05() => nameof(Infringement05);
+            public static string Infringement06() => nameof(Infringement06);
+            public static string Infringement07() => nameof(Infringement07);
+            public static string Infringement08() => nameof(Infringement08);
+            public static string Infringement09() => nameof(Infringement09);
+            public static string Infringement10() => nameof(Infringement10);
+            public static string Infringement11() => nameof(Infringement11);
+            public static string Infringement12() => nameof(Infringement12);
+            public static string Infringement13() => nameof(Infringement13);
+            public static string Infringement14() => nameof(Infringement14);
+            public static string Infringement15() => nameof(Infringement15);
+            public static string Infringement16() => nameof(Infringement16);
+            public static string Infringement17() => nameof(Infringement17);
+            public static string Infringement18() => nameof(Infringement18);
+            public static string Infringement19() => nameof(Infringement19);
+            public static string Infringement20() => nameof(Infringement20);
+            public static string Infringement21() => nameof(Infringement21);
+            public static string Infringement22() => nameof(Infringement22);
+            public static string Infringement23() => nameof(Infringement23);
+            public static string Infringement24() => nameof(Infringement24);
+            public static string Infringement25() => nameof(Infringement25);
+            public static string Infringement26() => nameof(Infringement26);
+            public static string Infringement27() => nameof(Infringement27);
+            public static string Infringement28() => nameof(Infringement28);
+            public static string Infringement29() => nameof(Infringement29);
+            public static string Infringement30() => nameof(Infringement30);
+            public static string Infringement31() => nameof(Infringement31);
+            public static string Infringement32() => nameof(Infringement32);
+            public static string Infringement33() => nameof(Infringement33);
+            public static string Infringement34() => nameof(Infringement34);
+            public static string Infringement35() => nameof(Infringement35);
+            public static string Infringement36() => nameof(Infringement36);
+            public static string Infringement37() => nameof(Infringement37);
+            public static string Infringement38() => nameof(Infringement38);
+            public static string Infringement39() => nameof(Infringement39);
+            public static string Infringement40() => nameof(Infringement40);
+            public static string Infringement41() => nameof(Infringement41);
+            public static string Infringement42() => nameof(Infringement42);
+            public static string Infringement43() => nameof(Infringement43);
+            public static string Infringement44() => nameof(Infringement44);
+            public static string Infringement45() => nameof(Infringement45);
+            public static string International() => nameof(International);
+            public static string Language1() => nameof(Language1);
+            public static string Language2() => nameof(Language2);
+            public static string Language3() => nameof(Language3);
+            public static string Language4() => nameof(Language4);
+            public static string LanguageKey() => nameof(LanguageKey);
+            public static string LanguageReset() => nameof(LanguageReset);
+            public static string NoPrefix() => nameof(NoPrefix);
+            public static string Note() => nameof(Note);
+            public static string NoteEx() => nameof(NoteEx);
+            public static string NoteMore() => nameof(NoteMore);
+            public static string NoteSeparator() => nameof(NoteSeparator);
+            public static string Operation1() => nameof(Operation1);
+            public static string Operation2() => nameof(Operation2);
+            public static string Operation3() => nameof(Operation3);
+            public static string OptionA() => nameof(OptionA);
+            public static string OptionB() => nameof(OptionB);
+            public static string OptionC() => nameof(OptionC);
+            public static string OptionNone() => nameof(OptionNone);
+            public static string Other1() => nameof(Other1);
+            public static string Other2() => nameof(Other2);
+            public static string Other3() => nameof(Other3);
+            public static string Other4() => nameof(Other4);
+            public static string Other5() => nameof(Other5);
+            public static string Other6() => nameof(Other6);
+            public static string Other7() => nameof(Other7);
+            public static string Passengers() => nameof(Passengers);
+            public static string PdfExtension() => nameof(PdfExtension);
+            public static string PersonAddress() => nameof(PersonAddress);
+            public static string PersonName() => nameof(PersonName);
+            public static string PersonState() => nameof(PersonState);
+            public static string PropBackColor() => nameof(PropBackColor);
+            public static string PropText() => nameof(PropText);
+            public static string PropVisible() => nameof(PropVisible);
+            public static string ReportId() => nameof(ReportId);
+            public static string Result1() => nameof(Result1);
+            public static string Result2() => nameof(Result2);
+            public static string Result3() => nameof(Result3);
+            public static string Result4() => nameof(Result4);
+            public static string Result5() => nameof(Result5);
+            public static string Sanction1() => nameof(Sanction1);
+            public static string Sanction2() => nameof(Sanction2);
+            public static string Sanction3() => nameof(Sanction3);
+            public static string SawoExport() => nameof(SawoExport);
+            public static string SawoOpen() => nameof(SawoOpen);
+            public static string Settings1() => nameof(Settings1);
+            public static string Settings2() => nameof(Settings2);
+            public static string Settings3() => nameof(Settings3);
+            public static string Settings4() => nameof(Settings4);
+            public static string Settings5() => nameof(Settings5);
+            public static string Settings6() => nameof(Settings6);
+            public static string StampImage() => nameof(StampImage);
+            public static string StampImageDelete() => nameof(StampImageDelete);
+            public static string TachoDigital() => nameof(TachoDigital);
+            public static string TachoSmart() => nameof(TachoSmart);
+            public static string Trailer1() => nameof(Trailer1);
+            public static string Trailer2() => nameof(Trailer2);
+            public static string Trailer3() => nameof(Trailer3);
+            public static string Trailer4() => nameof(Trailer4);
+            public static string UserCity() => nameof(UserCity);
+            public static string UserName() => nameof(UserName);
+            public static string UserPhone() => nameof(UserPhone);
+            public static string UserStreet() => nameof(UserStreet);
+            public static string UserText() => nameof(UserText);
+            public static string UserTextDelete() => nameof(UserTextDelete);
+            public static string UserTextEdit() => nameof(UserTextEdit);
+            public static string UserUnit() => nameof(UserUnit);
+            public static string WorkGroup() => nameof(WorkGroup);
+            public static string XmlAddress() => nameof(XmlAddress);
+            public static string XmlAttachment() => nameof(XmlAttachment);
+            public static string XmlAttachments() => nameof(XmlAttachments);
+            public static string XmlAuthority() => nameof(XmlAuthority);
+            public static string XmlBirthDate() => nameof(XmlBirthDate);
+            public static string XmlCardNumber() => nameof(XmlCardNumber);
+            public static string XmlCity() => nameof(XmlCity);
+            public static string XmlCode() => nameof(XmlCode);
+            public static string XmlCompany() => nameof(XmlCompany);
+            public static string XmlCompanyId() => nameof(XmlCompanyId);
+            public static string XmlContact() => nameof(XmlContact);
+            public static string XmlControl() => nameof(XmlControl);
+            public static string XmlControlCountry() => nameof(XmlControlCountry);
+            public static string XmlCountry() => nameof(XmlCountry);
+            public static string XmlCountryCode() => nameof(XmlCountryCode);
+            public static string XmlDate() => nameof(XmlDate);
+            public static string XmlDays() => nameof(XmlDays);
+            public static string XmlDeadline() => nameof(XmlDeadline);
+            public static string XmlDeadlineNotSet() => nameof(XmlDeadlineNotSet);
+            public static string XmlDescription() => nameof(XmlDescription);
+            public static string XmlDomestic() => nameof(XmlDomestic);
+            public static string XmlDriver() => nameof(XmlDriver);
+            public static string XmlEmail() => nameof(XmlEmail);
+            public static string XmlFileData() => nameof(XmlFileData);
+            public static string XmlFileName() => nameof(XmlFileName);
+            public static string XmlFine() => nameof(XmlFine);
+            public static string XmlFineImposed() => nameof(XmlFineImposed);
+            public static string XmlFineWaived() => nameof(XmlFineWaived);
+            public static string XmlFirstName() => nameof(XmlFirstName);
+            public static string XmlFromDate() => nameof(XmlFromDate);
+            public static string XmlFromTime() => nameof(XmlFromTime);
+            public static string XmlHeader() => nameof(XmlHeader);
+            public static string XmlInfringement() => nameof(XmlInfringement);
+            public static string XmlInfringements() => nameof(XmlInfringements);
+            public static string XmlName() => nameof(XmlName);
+            public static string XmlNote() => nameof(XmlNote);
+            public static string XmlOperation() => nameof(XmlOperation);
+            public static string XmlOperation1() => nameof(XmlOperation1);
+            public static string XmlOperation2() => nameof(XmlOperation2);
+            public static string XmlOperation3() => nameof(XmlOperation3);
+            public static string XmlPassengers() => nameof(XmlPassengers);
+            public static string XmlPassport() => nameof(XmlPassport);
+            public static string XmlPeriod() => nameof(XmlPeriod);
+            public static string XmlPerson() => nameof(XmlPerson);
+            public static string XmlPersonalNumber() => nameof(XmlPersonalNumber);
+            public static string XmlPlace() => nameof(XmlPlace);
+            public static string XmlPlate() => nameof(XmlPlate);
+            public static string XmlPostCode() => nameof(XmlPostCode);
+            public static string XmlRecordNumber() => nameof(XmlRecordNumber);
+            public static string XmlResult() => nameof(XmlResult);
+            public static string XmlResult1() => nameof(XmlResult1);
+            public static string XmlResult2() => nameof(XmlResult2);
+            public static string XmlResult3() => nameof(XmlResult3);
+            public static string XmlResult4() => nameof(XmlResult4);
+            public static string XmlResult5() => nameof(XmlResult5);
+            public static string XmlRoadDefault() => nameof(XmlRoadDefault);
+            public static string XmlRoadType() => nameof(XmlRoadType);
+            public static string XmlRoot() => nameof(XmlRoot);
+            public static string XmlSanction1() => nameof(XmlSanction1);
+            public static string XmlSanction2() => nameof(XmlSanction2);
+            public static string XmlSanction3() => nameof(XmlSanction3);
+            public static string XmlSanctions() => nameof(XmlSanctions);
+            public static string XmlSeverity() => nameof(XmlSeverity);
+            public static string XmlStreet() => nameof(XmlStreet);
+            public static string XmlSurname() => nameof(XmlSurname);
+            public static string XmlTachograph() => nameof(XmlTachograph);
+            public static string XmlTime() => nameof(XmlTime);
+            public static string XmlToDate() => nameof(XmlToDate);
+            public static string XmlToTime() => nameof(XmlToTime);
+            public static string XmlTransport() => nameof(XmlTransport);
+            public static string XmlValue1() => nameof(XmlValue1);
+            public static string XmlValue2() => nameof(XmlValue2);
+            public static string XmlVehicle() => nameof(XmlVehicle);
+            public static string XmlVehicleType() => nameof(XmlVehicleType);
+        }
+    }
     internal static partial class r9XXForm
     {
         public static string commanddate => nameof(commanddate);
@@ -18376,6 +21705,87 @@ namespace lornerex.Welmerio.Reports
         public static string r03_Check() => nameof(r03_Check);
         public static string r03_ToTime() => nameof(r03_ToTime);
     }
+    internal static partial class st
+    {
+        public static string AUTOMAT => nameof(AUTOMAT);
+        public static string DOKLAD => nameof(DOKLAD);
+        public static string DRIVER => nameof(DRIVER);
+        public static string HLASIC => nameof(HLASIC);
+        public static string HLBLAST => nameof(HLBLAST);
+        public static string MANUAL => nameof(MANUAL);
+        public static string NameSeparator => nameof(NameSeparator);
+        public static string NoKART => nameof(NoKART);
+        public static string StrNamePrefix => nameof(StrNamePrefix);
+        public static string Tacho3B => nameof(Tacho3B);
+        public static string Tacho3D => nameof(Tacho3D);
+        public static string Tacho3E => nameof(Tacho3E);
+        public static string Tacho3H => nameof(Tacho3H);
+        public static string Tacho3L => nameof(Tacho3L);
+        public static string Tacho3M => nameof(Tacho3M);
+        public static string Tacho3N => nameof(Tacho3N);
+        public static string Tacho3O => nameof(Tacho3O);
+        public static string Tacho3T => nameof(Tacho3T);
+        public static string TachoA1 => nameof(TachoA1);
+        public static string TachoC1 => nameof(TachoC1);
+        public static string TachoD1 => nameof(TachoD1);
+        public static string TachoE1 => nameof(TachoE1);
+        public static string TachoG1 => nameof(TachoG1);
+        public static string TachoH1 => nameof(TachoH1);
+        public static string TachoJ1 => nameof(TachoJ1);
+        public static string TachoK1 => nameof(TachoK1);
+        public static string TachoK2 => nameof(TachoK2);
+        public static string TachoK3 => nameof(TachoK3);
+        public static string TachoK4 => nameof(TachoK4);
+        public static string TachoL1 => nameof(TachoL1);
+        public static string TachoL2 => nameof(TachoL2);
+        public static string TachoL3 => nameof(TachoL3);
+        public static string TachoL4 => nameof(TachoL4);
+        public static string TachoM1 => nameof(TachoM1);
+        public static string TachoO1 => nameof(TachoO1);
+        public static string TachoR1 => nameof(TachoR1);
+        public static string TachoR2 => nameof(TachoR2);
+        public static string TachoR3 => nameof(TachoR3);
+        public static string TachoR4 => nameof(TachoR4);
+        public static string TachoT1 => nameof(TachoT1);
+        public static string TachoV1 => nameof(TachoV1);
+        public static string TachoX0 => nameof(TachoX0);
+        public static string TachoX1 => nameof(TachoX1);
+        public static string TachoX10 => nameof(TachoX10);
+        public static string TachoX11 => nameof(TachoX11);
+        public static string TachoX2 => nameof(TachoX2);
+        public static string TachoX3 => nameof(TachoX3);
+        public static string TachoX4 => nameof(TachoX4);
+        public static string TachoX5 => nameof(TachoX5);
+        public static string TachoX6 => nameof(TachoX6);
+        public static string TachoX7 => nameof(TachoX7);
+        public static string TachoX8 => nameof(TachoX8);
+        public static string TachoX9 => nameof(TachoX9);
+        public static string TachoY1 => nameof(TachoY1);
+        public static string TachoY2 => nameof(TachoY2);
+        public static string TachoZ1 => nameof(TachoZ1);
+        public static string TachoZ2 => nameof(TachoZ2);
+        public static string TachoZ3 => nameof(TachoZ3);
+        public static string TachoZ4 => nameof(TachoZ4);
+        public static string UNK => nameof(UNK);
+        public static string VEHICLE => nameof(VEHICLE);
+        public static string WorkPeriodC1 => nameof(WorkPeriodC1);
+        public static string WorkPeriodC2 => nameof(WorkPeriodC2);
+        public static string WorkPeriodG2 => nameof(WorkPeriodG2);
+        public static string WorkPeriodM1 => nameof(WorkPeriodM1);
+        public static string WorkPeriodM2 => nameof(WorkPeriodM2);
+        public static string WorkPeriodText1 => nameof(WorkPeriodText1);
+        public static string WorkPeriodText2 => nameof(WorkPeriodText2);
+        public static string WorkPeriodText3 => nameof(WorkPeriodText3);
+        public static string WorkPeriodText4 => nameof(WorkPeriodText4);
+        public static string WorkPeriodText5 => nameof(WorkPeriodText5);
+        public static string WorkPeriodText6 => nameof(WorkPeriodText6);
+        public static string WorkPeriodText7 => nameof(WorkPeriodText7);
+        public static string WorkPeriodText8 => nameof(WorkPeriodText8);
+        public static string WorkPeriodTextOther => nameof(WorkPeriodTextOther);
+        public static string WorkPeriodV1 => nameof(WorkPeriodV1);
+        public static string WorkPeriodV2 => nameof(WorkPeriodV2);
+        public static string cardNumber => nameof(cardNumber);
+    }
     internal static partial class tagRepStat_x354
     {
         public static string DOWNLOAD => nameof(DOWNLOAD);
@@ -18700,7 +22110,7 @@ namespace 춧
     }
     internal static partial class 춳
     {
-        public static string 췜() => nameof(췜);
+        public static System.Drawing.Image 췜() => null;
     }
     internal static partial class 춺
     {
@@ -18781,19 +22191,19 @@ namespace 춧
     }
     internal static partial class 췾
     {
-        public static string 춖() => nameof(춖);
-        public static string 춚() => nameof(춚);
+        public static bool 춖() => default;
+        public static long 춚() => default;
         public static string 춧() => nameof(춧);
-        public static string 춻() => nameof(춻);
+        public static bool 춻() => default;
         public static string 춼() => nameof(춼);
-        public static string 췊() => nameof(췊);
+        public static bool 췊() => default;
         public static string 췍() => nameof(췍);
-        public static string 췎() => nameof(췎);
-        public static string 췑() => nameof(췑);
+        public static bool 췎() => default;
+        public static bool 췑() => default;
         public static string 췓() => nameof(췓);
-        public static string 췖() => nameof(췖);
+        public static bool 췖() => default;
         public static string 췧() => nameof(췧);
-        public static string 췰() => nameof(췰);
+        public static bool 췰() => default;
         public static string 췱() => nameof(췱);
         public static string 췳() => nameof(췳);
     }
