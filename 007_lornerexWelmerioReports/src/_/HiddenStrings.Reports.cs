@@ -298,8 +298,8 @@ namespace lornerex.Welmerio.Reports
         public static string ProcentoOdchylkyMesicLabel => nameof(ProcentoOdchylkyMesicLabel);
         public static string ProcentoOdchylkyTydenLabel => nameof(ProcentoOdchylkyTydenLabel);
         public static string Prosel => nameof(Prosel);
-        public static string RS_TPL => nameof(RS_TPL);
-        public static string RS_TPL_ACTIVITY => nameof(RS_TPL_ACTIVITY);
+        public static byte[] RS_TPL => null;
+        public static byte[] RS_TPL_ACTIVITY => null;
         public static string ReportEventHlavickaInfoObchodu => nameof(ReportEventHlavickaInfoObchodu);
         public static string ReportEventKontrolaCS => nameof(ReportEventKontrolaCS);
         public static string ReportEventMistoReport => nameof(ReportEventMistoReport);
@@ -484,6 +484,10 @@ namespace lornerex.Welmerio.Reports
         public static string v928032 => nameof(v928032);
         public static string v928033 => nameof(v928033);
     }
+}
+
+namespace lornerex.Welmerio.Reports.Properties
+{
 }
 
 namespace 춧
