@@ -84,7 +84,7 @@ namespace lornerex.Welmerio.Reports
                                                     // single part means 1 January of that year. Any
                                                     // other count leaves the date at DateTime.MinValue,
                                                     // and GetDietRate never picks such an entry.
-                                                    List<String> FSDates = 췳.춧(FLis.InnerText, a.bm.췩());
+                                                    List<String> FSDates = bbReports.Convert(FLis.InnerText, a.bm.췩());
                                                     if (FSDates.Count == 3)
                                                     {
                                                         // Int32.Parse throws on non-numeric parts, and
@@ -146,7 +146,7 @@ namespace lornerex.Welmerio.Reports
                                                 // as whole hours. Parts 8 and 12 give 8 h to 12 h.
                                                 // With any other count, min and max stay zero and
                                                 // the interval matches no duration.
-                                                List<String> FIntVal = 췳.춧(FItem.InnerText, a.bm.췜());
+                                                List<String> FIntVal = bbReports.Convert(FItem.InnerText, a.bm.췜());
                                                 if (FIntVal.Count == 2)
                                                 {
                                                     FDdi.min = new TimeSpan(Fmt.StringToInt(FIntVal[0]), 0, 0);
@@ -198,7 +198,7 @@ namespace lornerex.Welmerio.Reports
                                         {
                                             if (FItem.Name == a.bm.췺())
                                             {
-                                                List<String> FIntVal = 췳.춧(FItem.InnerText, a.bm.췜());
+                                                List<String> FIntVal = bbReports.Convert(FItem.InnerText, a.bm.췜());
                                                 if (FIntVal.Count == 2)
                                                 {
                                                     FhDdi.min = new TimeSpan(Fmt.StringToInt(FIntVal[0]), 0, 0);
@@ -224,7 +224,7 @@ namespace lornerex.Welmerio.Reports
                                                             {
                                                                 // Same date rules as above: three parts are day,
                                                                 // month, year, and one part is a year.
-                                                                List<String> FSDates = 췳.춧(FLists.InnerText, a.bm.췩());
+                                                                List<String> FSDates = bbReports.Convert(FLists.InnerText, a.bm.췩());
                                                                 if (FSDates.Count == 3)
                                                                 {
                                                                     FDbY.date = new DateTime(Int32.Parse(FSDates[2]), Int32.Parse(FSDates[1]), Int32.Parse(FSDates[0]));
@@ -373,7 +373,7 @@ namespace lornerex.Welmerio.Reports
                                                 if (FLis.Name == a.bm.췣())
                                                 {
                                                     // Same date rules as in ParseStateConfig.
-                                                    List<String> FSDates = 췳.춧(FLis.InnerText, a.bm.췩());
+                                                    List<String> FSDates = bbReports.Convert(FLis.InnerText, a.bm.췩());
                                                     if (FSDates.Count == 3)
                                                     {
                                                         FbyYear.date = new DateTime(Int32.Parse(FSDates[2]), Int32.Parse(FSDates[1]), Int32.Parse(FSDates[0]));

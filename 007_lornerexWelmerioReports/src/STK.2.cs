@@ -7,10 +7,10 @@ namespace lornerex.Welmerio.Reports;
 public partial class STK
 {
     /// <summary>
-    /// Returns the Relevance of the entry GetItem finds for repid and kod.
+    /// Returns the Relevance of the entry GetCaption finds for repid and kod.
     /// </summary>
     public static string GetRelevance(string repid, string kod)
     {
-        return GetItem(repid, kod).Relevance;
+        return GetCaption(repid, kod).Relevance;
     }
 }

@@ -9,7 +9,7 @@ namespace lornerex.Welmerio.Reports
         /// code either stands for itself and yields one item, or expands into count numbered
         /// sub-codes and yields count items. For some codes count or the choice between the two
         /// depends on category. When category plays no part in the branch, it is only passed
-        /// through to GetItem. A code that matches no branch produces an empty list rather than an
+        /// through to GetCaption. A code that matches no branch produces an empty list rather than an
         /// exception.
         /// </summary>
         private static List<STKErr> GetErrorItems(string category, string code)
@@ -84,7 +84,7 @@ namespace lornerex.Welmerio.Reports
             {
                 // For the four listed categories this code becomes a single numbered sub-code
                 // (count = 1). For every other category it stays as the bare code. The two results
-                // are different strings, so GetItem receives different keys depending on category.
+                // are different strings, so GetCaption receives different keys depending on category.
                 if (category == a.bm.춟췔() || category == a.bm.춟췰() || category == a.bm.춟췎() || category == a.bm.춟춻()) count = 1;
                 else codes.Add(code);
             }
@@ -512,10 +512,10 @@ namespace lornerex.Welmerio.Reports
             // + suffix, so numbers are not zero-padded and sub-code length grows past nine. When
             // count is 0, nothing is generated and the method returns an empty list.
             if (codes.Count == 0) { for (int n = 1; n <= count; n++) { codes.Add(code + n.ToString() + a.bm.췩()); } }
-            // GetItem is called once per entry in the order codes was filled. Numbered sub-codes
+            // GetCaption is called once per entry in the order codes was filled. Numbered sub-codes
             // therefore come out in ascending order, and the two-entry branch puts the code first.
-            // The same category passed in here is passed to every GetItem call.
-            foreach (string entry in codes) { items.Add(GetItem(category, entry)); } return items;
+            // The same category passed in here is passed to every GetCaption call.
+            foreach (string entry in codes) { items.Add(GetCaption(category, entry)); } return items;
         }
     }
 }

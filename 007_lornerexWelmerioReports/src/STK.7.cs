@@ -337,7 +337,7 @@ namespace lornerex.Welmerio.Reports
 		/// </summary>
 		public static string FindMark(string znacka)
 		{
-			foreach (XVehicleMark item in 춧.췜.dq)
+			foreach (XVehicleMark item in Extensions.CodeListXml.VehicleMarks)
 			{
 				if (item.name == znacka.ToUpper())
 				{
@@ -349,7 +349,7 @@ namespace lornerex.Welmerio.Reports
 
 		public static string FindMarkOther()
 		{
-			foreach (XVehicleMark item in 춧.췜.dq)
+			foreach (XVehicleMark item in Extensions.CodeListXml.VehicleMarks)
 			{
 				if (item.name == bm.췂춫())
 				{
@@ -361,7 +361,7 @@ namespace lornerex.Welmerio.Reports
 
 		public static string GetMarkCode(string text)
 		{
-			foreach (XVehicleMark item in 춧.췜.dq)
+			foreach (XVehicleMark item in Extensions.CodeListXml.VehicleMarks)
 			{
 				if (text == item.name)
 				{
@@ -379,7 +379,7 @@ namespace lornerex.Welmerio.Reports
 		{
 			List<XVehicleMarkType> list = new List<XVehicleMarkType>();
 			string markCode = GetMarkCode(vehiclemark);
-			foreach (XVehicleMarkType item in 춧.췜.dr)
+			foreach (XVehicleMarkType item in Extensions.CodeListXml.VehicleMarkTypes)
 			{
 				if (item.fk_vehiclemarkID == markCode)
 				{
@@ -406,7 +406,7 @@ namespace lornerex.Welmerio.Reports
 
 		public static string FindMarkTypeOther()
 		{
-			foreach (XVehicleMarkType item in 춧.췜.dr)
+			foreach (XVehicleMarkType item in Extensions.CodeListXml.VehicleMarkTypes)
 			{
 				if (item.type == bm.췂춫())
 				{

@@ -12,7 +12,7 @@ namespace lornerex.Welmerio.Reports
             // would throw.
             if (c.Count == 0)
             {
-                c = GetCaptions1(repid, t.ToolTipText);
+                c = GetCaptions(repid, t.ToolTipText);
             }
             foreach (STKErr hoge in c)
             {

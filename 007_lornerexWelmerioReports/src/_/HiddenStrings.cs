@@ -10637,7 +10637,6 @@ namespace lornerex.Welmerio.Reports
         public static string DRIVER => nameof(DRIVER);
         public static string DRIVER_LAST_NAME => nameof(DRIVER_LAST_NAME);
         public static string DRIVER_NAME => nameof(DRIVER_NAME);
-        public static string Display => nameof(Display);
         public static string ETR_CONTROL => nameof(ETR_CONTROL);
         public static string ETR_LOAD => nameof(ETR_LOAD);
         public static string ETR_REFRESH => nameof(ETR_REFRESH);
@@ -10882,6 +10881,13 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class Report
     {
+        internal static partial class Display
+        {
+            public static string All() => nameof(All);
+        }
+    }
+    internal static partial class Report
+    {
         internal static partial class GroupName
         {
             public static string Selected() => nameof(Selected);
@@ -10907,6 +10913,7 @@ namespace lornerex.Welmerio.Reports
             public static string Nothing() => nameof(Nothing);
             public static string OrgUnitsCalendar() => nameof(OrgUnitsCalendar);
             public static string STK() => nameof(STK);
+            public static string Select() => nameof(Select);
             public static string Summary() => nameof(Summary);
             public static string TIMESPAN() => nameof(TIMESPAN);
             public static string TimeSpan() => nameof(TimeSpan);
