@@ -22,6 +22,16 @@ namespace lornerex
         }
 
         /// <summary>
+        /// The text with every character not allowed in a file name replaced by '_'.
+        /// </summary>
+        public static string GetSafeFilename(string text)
+        {
+            foreach (char c in System.IO.Path.GetInvalidFileNameChars())
+                text = text.Replace(c, '_');
+            return text;
+        }
+
+        /// <summary>
         /// Trims the start; the first letter becomes upper case and the rest lower case:
         /// "  nOVÁK" gives "Novák".
         /// </summary>

@@ -327,11 +327,11 @@ namespace 큃
         private static string HashUserKey(string a)
         {
             string str = string.Concat(d.dp.퀯큍(), a);
-            byte[] array = SHA256.HashData(System.Text.Encoding.UTF8.GetBytes(str));
+            byte[] array = lornerex.App.bbCryptoCompat.Sha256(System.Text.Encoding.UTF8.GetBytes(str));
 
             // Taking 16 of the 32 SHA-256 bytes gives 32 hex characters. They are lowercased
             // because the token's UserKey binding is compared with a case-sensitive !=.
-            return System.Convert.ToHexString(array, 0, 16).ToLowerInvariant();
+            return lornerex.App.bbCryptoCompat.ToHex(array).Substring(0, 32).ToLowerInvariant();
         }
 
         /// <summary>
@@ -377,7 +377,7 @@ namespace 큃
                     string str = Environment.GetEnvironmentVariable(d.dp.퀯퀨()) ?? d.dp.퀣();
                     a.SetIsRemote(str.Length > 0 || !string.IsNullOrEmpty(Environment.GetEnvironmentVariable(d.dp.퀯큐())));
                     // Example: "x y z" gives client name "x". An empty value leaves the default.
-                    a.SetClientName(Enumerable.FirstOrDefault<string>(str.Split(' ', StringSplitOptions.RemoveEmptyEntries)) ?? d.dp.퀣());
+                    a.SetClientName(Enumerable.FirstOrDefault<string>(str.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)) ?? d.dp.퀣());
                 }
             }
             catch { }

@@ -63,7 +63,7 @@ namespace 큃
             try
             {
                 using var rsa = RSA.Create();
-                rsa.ImportSubjectPublicKeyInfo(Convert.FromBase64String(publicKeyBase64), out _);
+                lornerex.App.bbCryptoCompat.ImportSubjectPublicKeyInfo(rsa, Convert.FromBase64String(publicKeyBase64));
 
                 // The hash and padding must match those used when signing, or every token fails.
                 return rsa.VerifyData(data, signature, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
@@ -164,7 +164,7 @@ namespace 큃
             try
             {
                 // This blocks on the async call. Any exception counts as a failed verification.
-                return lornerex.App.bbApp.Crypto.VerifyJsonSignatureAsync<T>(toke, signature, publicKeyBase64).GetAwaiter().GetResult();
+                return lornerex.App.bbApp.Crypto.RsaVerifyAsync<T>(toke, signature, publicKeyBase64).GetAwaiter().GetResult();
             }
             catch
             {

@@ -320,10 +320,10 @@ internal class MachineIdentity
         {
             uint cb = 0;
             // The first query only gets the byte count. A zero count counts as absent.
-            if (RegQueryValueEx(hKey, valueName, nint.Zero, out _, null, ref cb) != 0 || cb == 0) return null;
+            if (RegQueryValueEx(hKey, valueName, IntPtr.Zero, out _, null, ref cb) != 0 || cb == 0) return null;
             byte[] buf = new byte[cb];
             // Only string values are accepted. Other value kinds give null.
-            if (RegQueryValueEx(hKey, valueName, nint.Zero, out uint kind, buf, ref cb) != 0 || kind != RegSz) return null;
+            if (RegQueryValueEx(hKey, valueName, IntPtr.Zero, out uint kind, buf, ref cb) != 0 || kind != RegSz) return null;
             // Stored UTF-16 data usually includes its NUL terminator, which is trimmed.
             return System.Text.Encoding.Unicode.GetString(buf).TrimEnd('\0');
         }
@@ -623,7 +623,7 @@ internal class MachineIdentity
             if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
                 File.SetAttributes(path, FileAttributes.ReadOnly | FileAttributes.Hidden | FileAttributes.NotContentIndexed);
             else if (shared)
-                File.SetUnixFileMode(path, UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.GroupRead | UnixFileMode.OtherRead);
+                Net48.SetUnixFileMode(path, UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.GroupRead | UnixFileMode.OtherRead);
 
             // Reading back checks that the content decrypts with the stamp now on disk and yields
             // the same id. Any mismatch discards the result.
@@ -649,7 +649,7 @@ internal class MachineIdentity
         {
             // Shared folder: anyone may create files, but the sticky bit lets only a file's owner
             // delete or rename it. The mode is set only when the folder is created here.
-            File.SetUnixFileMode(folder,
+            Net48.SetUnixFileMode(folder,
                 UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute |
                 UnixFileMode.GroupRead | UnixFileMode.GroupWrite | UnixFileMode.GroupExecute |
                 UnixFileMode.OtherRead | UnixFileMode.OtherWrite | UnixFileMode.OtherExecute |

@@ -198,7 +198,7 @@ namespace 큃
                         }
                         // ElementAtOrDefault gives null for a missing field, so TryParse fails
                         // instead of indexing past the end.
-                        string[] data = File.ReadAllText(path).Split(';', StringSplitOptions.None);
+                        string[] data = File.ReadAllText(path).Split(new[] { ';' }, StringSplitOptions.None);
                         bool parsed = data.Length >= 3 & int.TryParse(data.ElementAtOrDefault(0), out int processId) & long.TryParse(data.ElementAtOrDefault(1), out long startTicks) & int.TryParse(data.ElementAtOrDefault(2), out int sessionId);
                         // A file not written for more than RunFileMaxAge, or one that does not
                         // parse, is deleted without a release call.
@@ -335,7 +335,7 @@ namespace 큃
                 if (!File.Exists(path)) {
                     return false;
                 }
-                string[] data = File.ReadAllText(path).Split(';', StringSplitOptions.None);
+                string[] data = File.ReadAllText(path).Split(new[] { ';' }, StringSplitOptions.None);
                 File.Delete(path);
                 if (data.Length < 2 || !int.TryParse(data[0], out int code) || !long.TryParse(data[1], out long ticks)) {
                     return false;
@@ -732,7 +732,7 @@ namespace 큃
             using CancellationTokenSource cancellationTokenSource = new CancellationTokenSource(timeout);
             try
             {
-                return await firstCheckCompletion.Task.WaitAsync(cancellationTokenSource.Token);
+                return await Net48.WaitAsync(firstCheckCompletion.Task, cancellationTokenSource.Token);
             }
             catch (OperationCanceledException)
             {
@@ -885,7 +885,7 @@ namespace 큃
             if (string.IsNullOrEmpty(content)) {
                 return;
             }
-            string[] parts = content.Split(d.dp.퀯퀠(), StringSplitOptions.None);
+            string[] parts = content.Split(new[] { d.dp.퀯퀠() }, StringSplitOptions.None);
             // Fewer than two fields throws, and LoadLicenseFile turns that into a Message.
             if (parts.Length < 2) {
                 throw new Exception(d.dp.퀯퀖());
@@ -932,7 +932,7 @@ namespace 큃
                     if (!File.Exists(registeredLicenseFile) || string.IsNullOrEmpty(AppId)) {
                         return string.Empty;
                     }
-                    string[] parts = 퀬.퀦(File.ReadAllText(registeredLicenseFile), AppId).Split(d.dp.퀯퀠(), StringSplitOptions.None);
+                    string[] parts = 퀬.퀦(File.ReadAllText(registeredLicenseFile), AppId).Split(new[] { d.dp.퀯퀠() }, StringSplitOptions.None);
                     return parts.Length >= 2 ? parts[0] : string.Empty;
                 } catch {
                     return string.Empty;
@@ -1156,7 +1156,7 @@ namespace 큃
                     if (!File.Exists(PendingLicenseFilePath)) {
                         return string.Empty;
                     }
-                    string[] parts = 퀬.퀦(File.ReadAllText(PendingLicenseFilePath), AppId).Split(d.dp.퀯퀠(), StringSplitOptions.None);
+                    string[] parts = 퀬.퀦(File.ReadAllText(PendingLicenseFilePath), AppId).Split(new[] { d.dp.퀯퀠() }, StringSplitOptions.None);
                     if (parts.Length >= 2 && long.TryParse(parts[1], out long ticks) && DateTime.UtcNow - new DateTime(ticks, DateTimeKind.Utc) < PendingLicenseValidity) {
                         return parts[0];
                     }
@@ -1586,7 +1586,7 @@ namespace 큃
                 return true;
             }
             if (ex is HttpRequestException httpRequestException) {
-                if (httpRequestException.StatusCode == HttpStatusCode.ProxyAuthenticationRequired || (httpRequestException.HttpRequestError == HttpRequestError.ProxyTunnelError && httpRequestException.Message.Contains(d.dp.쿵큖()))) {
+                if (Net48.StatusCode(httpRequestException) == HttpStatusCode.ProxyAuthenticationRequired || (Net48.IsProxyTunnelError(httpRequestException) && httpRequestException.Message.Contains(d.dp.쿵큖()))) {
                     return true;
                 }
             }
