@@ -98,7 +98,7 @@ namespace lornerex.Libs.License;
         {
             // This changes the process-wide default proxy, so every HttpClient using it sends the
             // current Windows credentials, not just licensing calls.
-            System.Net.Http.HttpClient.DefaultProxy.Credentials = System.Net.CredentialCache.DefaultCredentials;
+            System.Net.WebRequest.DefaultWebProxy.Credentials = System.Net.CredentialCache.DefaultCredentials;
             bbApp.Server.Initialize(apiKey);
 
             // nastaveni preferovane delky tokenu
@@ -182,7 +182,7 @@ namespace lornerex.Libs.License;
             if (info == null)
                 return StringLib.Instance.STR_Empty;
 
-            return new StringVars(info.LicenseParams ?? StringLib.Instance.STR_Empty, '\u0003').Get(name, null) ?? StringLib.Instance.STR_Empty;
+            return new lornerex.App.Licensing.ParameterMap(info.LicenseParams ?? StringLib.Instance.STR_Empty, '\u0003').Get(name, null) ?? StringLib.Instance.STR_Empty;
         }
         
         public static bool IsOnlineActive
