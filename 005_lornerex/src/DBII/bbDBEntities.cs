@@ -6,7 +6,12 @@ namespace lornerex.DBII
     public enum bbDBCascadeDeleteMode
     {
         RemoveRecord,
-        SetNull
+        SetNull,
+        /// <summary>
+        /// Referencing rows are left as they are (bbDBAdministration.DeleteCascade touches only the
+        /// other two modes).
+        /// </summary>
+        None
     }
 
     public enum bbDBIndexType
