@@ -7,7 +7,7 @@ namespace lornerex.Libs.DataModel
     /// <summary>
     /// Popisek vlastnosti datoveho objektu (preklada se pres bbApp.Lng, viz DMCaptionProperty).
     /// </summary>
-    [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field, AllowMultiple = false)]
+    [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field | AttributeTargets.Method | AttributeTargets.Class, AllowMultiple = false)]
     public class bbDMCaptionAttribute : Attribute
     {
         public string Caption { get; }
