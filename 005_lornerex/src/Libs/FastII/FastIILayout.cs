@@ -46,6 +46,9 @@ namespace lornerex.Libs.FastII
             {
                 if (!c.Visible && !DesignMode)
                     continue;
+                // A field sizes itself to its content when its parent uses a FastII layout.
+                if (c is ctrlFastIIControl field)
+                    field.CalculateLayout();
                 bbLmItem item = new bbLmItem(c.Width, c.Height, c);
                 item.Margin.Left = c.Margin.Left;
                 item.Margin.Top = c.Margin.Top;
