@@ -191,7 +191,6 @@ namespace lornerex.Welmerio.Objects
         /// Display name for a country or tachograph code. Null returns null, and "-" returns "-"
         /// without translation.
         /// </summary>
-        [bbDMCaption("Stát")]
         public static string STR_STAT(string? kod)
         {
             try
