@@ -20,7 +20,7 @@ namespace lornerex.Welmerio.Bussiness
             }
             catch (Exception e)
             {
-                TG_MESSAGE.Show(ext.STR_HELP_TITLE, ext.STR_HELP_ERROR + e.Message + "\r\n" + url + "\r\n" + ext.STR_HELP_CHECK_INSTALLATION, lornerex.ext.STR_E_HELP_PATHS, null);
+                TG_MESSAGE.Show(ext.STR_HELP_TITLE, ext.STR_HELP_ERROR + e.Message + "\r\n" + url + "\r\n" + ext.STR_HELP_CHECK_INSTALLATION, ext.STR_E_HELP_PATHS, null);
             }
         }
 

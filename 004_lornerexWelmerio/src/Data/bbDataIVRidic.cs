@@ -200,7 +200,7 @@ namespace lornerex.Welmerio.Data
             {
                 // Each shift goes both to Aetr and to Smeny; types other than start and end are
                 // dropped.
-                if (item.Typ == bbDataIVRidicTestSmena.TypSmeny.start)
+                if (item.Typ == bbDataIVRidicTestSmena.TypSmeny.begin)
                 {
                     Aetr.Smeny.Add(new lornerex.Welmerio.AetrIII.Core.AetrSmena(item.Cas, lornerex.Welmerio.AetrIII.Core.AetrSmena.SmenaTypeStart, item.Stat, bbDataIVLNG.strTest));
                     Smeny.Add(item.Cas, lornerex.Welmerio.AetrIII.Core.AetrSmena.SmenaTypeStart, item.Stat);

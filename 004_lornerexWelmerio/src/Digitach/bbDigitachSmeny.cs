@@ -1,4 +1,5 @@
 using lornerex.App;
+using lornerex.Welmerio.Digitach.CardII;
 using System.Collections.Generic;
 
 namespace lornerex.Welmerio.Digitach

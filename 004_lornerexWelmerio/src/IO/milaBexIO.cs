@@ -167,7 +167,7 @@ namespace lornerex.Welmerio.IO
             string fullName = System.IO.Path.GetFullPath(System.IO.Path.Combine(baseFolder, fileName));
             // The trailing separator keeps "C:\out" from accepting "C:\outside\a.jpg". A name that
             // resolves to the base folder itself fails the test.
-            string prefix = System.IO.Path.EndsInDirectorySeparator(baseFolder) ? baseFolder : baseFolder + System.IO.Path.DirectorySeparatorChar;
+            string prefix = baseFolder.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()) || baseFolder.EndsWith(System.IO.Path.AltDirectorySeparatorChar.ToString()) ? baseFolder : baseFolder + System.IO.Path.DirectorySeparatorChar;
             if (!fullName.StartsWith(prefix, StringComparison.OrdinalIgnoreCase))
                 throw new Exception("Název souboru míří mimo cílový adresář.");
             return fullName;

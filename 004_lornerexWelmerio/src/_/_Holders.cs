@@ -23,6 +23,7 @@ namespace lornerex.Welmerio.Bussiness
     }
     internal static class ext
     {
+        public const string STR_E_HELP_PATHS = "ext_" + nameof(STR_E_HELP_PATHS);
         public const string LIC_PARAM_DIG = "ext_" + nameof(LIC_PARAM_DIG);
         public const string LIC_PARAM_DRI = "ext_" + nameof(LIC_PARAM_DRI);
         public const string LIC_PARAM_LIM = "ext_" + nameof(LIC_PARAM_LIM);

@@ -45,9 +45,10 @@ namespace lornerex.Welmerio.Objects.Crypt
 
 namespace lornerex.Welmerio.Design.DataIV
 {
+    /// <summary>Key of a tree image (its name only).</summary>
     internal static class bbPIC
     {
-        public static Image bbPIC_16x16_CARD_KARTA => null;
+        public const string bbPIC_16x16_CARD_KARTA = nameof(bbPIC_16x16_CARD_KARTA);
     }
 }
 

@@ -1,5 +1,5 @@
 using lornerex.Welmerio.AetrIII.Libs;
-using lornerex.Welmerio.AetrIII.Normy.n_561_2017;
+using static lornerex.Welmerio.AetrIII.Normy.n_561_2017;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

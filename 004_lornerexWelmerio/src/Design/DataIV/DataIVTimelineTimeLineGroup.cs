@@ -1,6 +1,6 @@
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.AetrIII.Libs;
-using lornerex.Welmerio.AetrIII.Normy.n_561_2017;
+using static lornerex.Welmerio.AetrIII.Normy.n_561_2017;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -36,7 +36,7 @@ namespace lornerex.Welmerio.Design.DataIV
         protected int dynamicCaptionLeft = 0;
         protected int dynamicCaptionRight = 0;
 
-        protected DataIVTimeLineButton AddButton(string ID, Image imgChecked, Image imgUnchecked, bool Checked, bool rightAlign)
+        protected DataIVTimeLineButton AddButton(string ID, Image imgChecked, Image imgUnchecked, bool Checked = false, bool rightAlign = false)
         {
             return (Buttons.AddButton(ID, imgChecked, imgUnchecked, Checked, rightAlign, this.ButtonClicked));
         }
