@@ -1,4 +1,7 @@
 using lornerex.Reflection;
+using lornerex.Core.Crypto;
+using d;
+using lornerex.Reflection;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Design;

@@ -14,11 +14,11 @@ namespace lornerex.App
 
     public enum bbAppSettingsValueContext
     {
-        //CONFIG - value is specific for user of application
+        //APPLICATION - value is specific for user of application
         //DATA - value is specific for opened data
         //IMPORTANT: dont change the order!
 
-        CONFIG,
+        APPLICATION,
         DATA,
     }
 
@@ -52,7 +52,7 @@ namespace lornerex.App
     }
 
     /// <summary>
-    /// One setting, kept per instance ID, where null counts as an instance of its own. CONFIG
+    /// One setting, kept per instance ID, where null counts as an instance of its own. APPLICATION
     /// values go through AppIO and DATA values through DataIO, each with an admin copy and a user
     /// copy.
     /// </summary>
@@ -74,6 +74,14 @@ namespace lornerex.App
             this.context = context;
         }
         public bbAppSettingsValueContext Context { get { return this.context; } }
+        // Names used by bbAppSettings (bbAppSettings.2.cs) for the fields above.
+        internal Type DeclaringType { get { return this.ownerType; } set { this.ownerType = value; } }
+        internal string? FieldName { get { return this.fieldName; } set { this.fieldName = value; } }
+        internal bbAppSettings Kernel { get { return this.settings; } set { this.settings = value; } }
+        /// <summary>
+        /// The settings file changed: values are read again on their next use.
+        /// </summary>
+        internal void LoadSettingsData() { ResetLoaded(); }
         /// <summary>
         /// Storage key: the owner type's full name and the field name joined by a separator. A
         /// fixed value is returned until both are assigned.
@@ -117,7 +125,7 @@ namespace lornerex.App
         {
             lock (this.lockObj)
             {
-                if (this.Context == bbAppSettingsValueContext.CONFIG)
+                if (this.Context == bbAppSettingsValueContext.APPLICATION)
                 {
                     if (access == bbAppSettingsValueAccess.ADMIN) settings.AppIO.SaveSettingsDataAdmin(this, Serialize(instanceID), instanceID);
                     if (access == bbAppSettingsValueAccess.USER) settings.AppIO.SaveSettingsDataUser(this, Serialize(instanceID), instanceID);
@@ -141,7 +149,7 @@ namespace lornerex.App
                 val.state = bbAppSettingsValueState.NONE;
 
                 byte[]? data;
-                if (this.Context == bbAppSettingsValueContext.CONFIG)
+                if (this.Context == bbAppSettingsValueContext.APPLICATION)
                 {
                     data = settings.AppIO.LoadSettingsDataAdmin(this, instanceID);
                     if (data != null)
@@ -220,7 +228,7 @@ namespace lornerex.App
             {
                 bool error = false;
 
-                if (this.Context == bbAppSettingsValueContext.CONFIG)
+                if (this.Context == bbAppSettingsValueContext.APPLICATION)
                 {
                     try
                     {

@@ -1,3 +1,4 @@
+using d;
 using lornerex.App;
 using System.Net;
 using System.Net.Security;
@@ -9,6 +10,10 @@ public static class bbWeb
     #region V01 balitbac serve
 
     const int DELAY_TO_UPDATE_PROGRESS_MS = 100;
+    /// <summary>
+    /// Separator between a host and a relative path (bbWebClient.CompleteUri).
+    /// </summary>
+    public const string PROTO_SHORT = "/";
     public static bbVersionText V00 = new(dp.퀦쿹(), dp.퀦큝());
     public static bbVersionText V01 = new(dp.퀦퀰(), dp.퀦쿾());
     public static bbVersionText V02 = new(dp.퀦퀡(), dp.퀦쿰());
@@ -72,7 +77,7 @@ public static class bbWeb
         long remainingBytes = totalLength;
         long downloadedBytes = 0;
         int lastProgressReported = 0;
-        long lastUpdateTime = Environment.TickCount64;
+        long lastUpdateTime = (System.Diagnostics.Stopwatch.GetTimestamp() / (System.Diagnostics.Stopwatch.Frequency / 1000));
 
         while (remainingBytes > 0)
         {
@@ -94,7 +99,7 @@ public static class bbWeb
             // The last block is always reported. Otherwise a report is made only when the percent
             // changed and at least DELAY_TO_UPDATE_PROGRESS_MS passed since the previous one,
             // which caps updates at about ten per second.
-            long currentUpdateTime = Environment.TickCount64;
+            long currentUpdateTime = (System.Diagnostics.Stopwatch.GetTimestamp() / (System.Diagnostics.Stopwatch.Frequency / 1000));
 
             //if last record or pct change or delay
             if (remainingBytes <= 0 || (currentProgressPct != lastProgressReported && (currentUpdateTime - lastUpdateTime >= DELAY_TO_UPDATE_PROGRESS_MS)))
