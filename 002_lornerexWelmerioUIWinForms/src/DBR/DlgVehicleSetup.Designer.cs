@@ -2,7 +2,7 @@ namespace lornerex.Welmerio.UI.WinForms.DBR
 {
 	partial class DlgVehicleSetup
 	{
-		private System.Windows.Forms.IContainer components = null;
+		private System.ComponentModel.IContainer components = null;
 		private UiFlowPanel pnlMain;
 		private UiFlowPanel pnlProtocol;
 		private UiFlowCaption capProtocol;

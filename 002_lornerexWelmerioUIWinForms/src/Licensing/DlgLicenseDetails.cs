@@ -132,9 +132,9 @@ namespace lornerex.Welmerio.UI.WinForms.Licensing
         {
             switch ( LicenseInfo.OnlineLicenseMessageCode )
             {
-                case bbLicenseMessageCode.toomanymachines: return (string)strMsgTooManyMachines;
-                case bbLicenseMessageCode.nofreetokens: return (string)strMsgNoFreeTokens;
-                case bbLicenseMessageCode.licexpired: return (string)strMsgLicenseExpired;
+                case bbLicenseMessageCode.TooManyMachines: return (string)strMsgTooManyMachines;
+                case bbLicenseMessageCode.NoFreeTokens: return (string)strMsgNoFreeTokens;
+                case bbLicenseMessageCode.LicenseExpired: return (string)strMsgLicenseExpired;
                 default: return null;
             }
         }
@@ -184,7 +184,7 @@ namespace lornerex.Welmerio.UI.WinForms.Licensing
             ErrorLicenseInfo err = licensed ? null : LicenseInfo.ErrorInfo;
             // The holder list and the usage count exist only when the licence is refused for lack
             // of machines or tokens and rejection details are available.
-            bool allocationKnown = ( err != null ) && ( code == bbLicenseMessageCode.toomanymachines || code == bbLicenseMessageCode.nofreetokens );
+            bool allocationKnown = ( err != null ) && ( code == bbLicenseMessageCode.TooManyMachines || code == bbLicenseMessageCode.NoFreeTokens );
 
             // Precedence: accepted licence, then legacy-only licence, then the specific rejection
             // reason, then the general state text.
@@ -255,7 +255,7 @@ namespace lornerex.Welmerio.UI.WinForms.Licensing
 
             // The count is in tokens only for a shared licence refused for lack of tokens; every
             // other case counts machines. For example, 3 holders against 5 tokens show "3 of 5".
-            bool sharedList = allocationKnown && err.Shared && code == bbLicenseMessageCode.nofreetokens;
+            bool sharedList = allocationKnown && err.Shared && code == bbLicenseMessageCode.NoFreeTokens;
             string usage = ( allocationKnown ) ? string.Format( (string)strCountOf, err.Used, ( sharedList ) ? err.MaxTokens : err.MaxMachines ) : "-";
 
             StringBuilder key = new StringBuilder();
@@ -266,7 +266,7 @@ namespace lornerex.Welmerio.UI.WinForms.Licensing
                 foreach ( ErrorLicenseUser user in err.Users )
                     key.Append( user.UserName ).Append( '|' ).Append( user.MachineName ).Append( '|' ).Append( user.ClientName ).Append( '|' ).Append( user.UtcLastSeen.Ticks ).Append( '|' ).Append( user.UtcCredit.Ticks ).Append( '|' ).Append( user.IsOfflineFile ).Append( '\n' );
 
-            string rendered = string.Join( '|', new string[]{ status, license, licNumber, company, owner, expire, days, licenseKind, limitsText, tokenText, mode, sharedList.ToString(), usage, key.ToString() } );
+            string rendered = string.Join( "|", new string[]{ status, license, licNumber, company, owner, expire, days, licenseKind, limitsText, tokenText, mode, sharedList.ToString(), usage, key.ToString() } );
             // The render key covers every value shown except the instance ID, so an unchanged
             // state leaves the controls untouched and the list keeps its selection and scroll
             // position on each two-second tick. The instance field is refreshed only when some
