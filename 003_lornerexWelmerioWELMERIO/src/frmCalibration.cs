@@ -14,12 +14,12 @@ namespace lornerex.Welmerio.WELMERIO
 		// Chybové hlášení
 		public static App.bbL strError = new App.bbL("Chyba: ", "");
 		// Uložené nastavení filtru
-		public static App.bbAppSetting<DateTime> SET_CAS_OD = new App.bbAppSetting<DateTime>(App.bbAppSettingsValueContext.User, default(DateTime));
-		public static App.bbAppSetting<DateTime> SET_CAS_DO = new App.bbAppSetting<DateTime>(App.bbAppSettingsValueContext.User, default(DateTime));
-		public static App.bbAppSetting<long> SET_RIDIC_ID = new App.bbAppSetting<long>(App.bbAppSettingsValueContext.User, 0L);
-		public static App.bbAppSetting<string> SET_RIDIC_TEXT = new App.bbAppSetting<string>(App.bbAppSettingsValueContext.User, null);
-		public static App.bbAppSetting<long> SET_VOZIDLO_ID = new App.bbAppSetting<long>(App.bbAppSettingsValueContext.User, 0L);
-		public static App.bbAppSetting<string> SET_VOZIDLO_TEXT = new App.bbAppSetting<string>(App.bbAppSettingsValueContext.User, null);
+		public static App.bbAppSetting<DateTime> SET_CAS_OD = new App.bbAppSetting<DateTime>(App.bbAppSettingsValueContext.APPLICATION, default(DateTime));
+		public static App.bbAppSetting<DateTime> SET_CAS_DO = new App.bbAppSetting<DateTime>(App.bbAppSettingsValueContext.APPLICATION, default(DateTime));
+		public static App.bbAppSetting<long> SET_RIDIC_ID = new App.bbAppSetting<long>(App.bbAppSettingsValueContext.APPLICATION, 0L);
+		public static App.bbAppSetting<string> SET_RIDIC_TEXT = new App.bbAppSetting<string>(App.bbAppSettingsValueContext.APPLICATION, null);
+		public static App.bbAppSetting<long> SET_VOZIDLO_ID = new App.bbAppSetting<long>(App.bbAppSettingsValueContext.APPLICATION, 0L);
+		public static App.bbAppSetting<string> SET_VOZIDLO_TEXT = new App.bbAppSetting<string>(App.bbAppSettingsValueContext.APPLICATION, null);
 
 		// Databáze
 		Bussiness.bbDBAppInfo Setting;

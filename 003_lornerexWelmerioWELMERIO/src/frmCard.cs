@@ -67,10 +67,10 @@ namespace lornerex.Welmerio.WELMERIO
       = new bbL("Vyberte SmartCard čtečku pro čtení karty.", "");
 
 
-    public static bbAppSetting<string> SET_CardReader = new bbAppSetting<string>(bbAppSettingsValueContext.User, null)
+    public static bbAppSetting<string> SET_CardReader = new bbAppSetting<string>(bbAppSettingsValueContext.APPLICATION, null)
       ;
 
-    public static bbAppSetting<bool> SET_AutoSave = new bbAppSetting<bool>(bbAppSettingsValueContext.User, false)
+    public static bbAppSetting<bool> SET_AutoSave = new bbAppSetting<bool>(bbAppSettingsValueContext.APPLICATION, false)
       ;
 
 

@@ -10,10 +10,10 @@ namespace lornerex.Welmerio.WELMERIO
         private lornerex.Welmerio.Bussiness.bbDBAppInfo pInfo = null;
         private bool _Archive = false;
 
-        public static lornerex.App.bbAppSetting<DateTime> SET_CAS_OD = new lornerex.App.bbAppSetting<DateTime>(lornerex.App.bbAppSettingsValueContext.USER);
-        public static lornerex.App.bbAppSetting<DateTime> SET_CAS_DO = new lornerex.App.bbAppSetting<DateTime>(lornerex.App.bbAppSettingsValueContext.USER);
-        public static lornerex.App.bbAppSetting<Int64> SET_RIDIC_ID = new lornerex.App.bbAppSetting<Int64>(lornerex.App.bbAppSettingsValueContext.USER);
-        public static lornerex.App.bbAppSetting<string> SET_RIDIC_TEXT = new lornerex.App.bbAppSetting<string>(lornerex.App.bbAppSettingsValueContext.USER);
+        public static lornerex.App.bbAppSetting<DateTime> SET_CAS_OD = new lornerex.App.bbAppSetting<DateTime>(lornerex.App.bbAppSettingsValueContext.APPLICATION);
+        public static lornerex.App.bbAppSetting<DateTime> SET_CAS_DO = new lornerex.App.bbAppSetting<DateTime>(lornerex.App.bbAppSettingsValueContext.APPLICATION);
+        public static lornerex.App.bbAppSetting<Int64> SET_RIDIC_ID = new lornerex.App.bbAppSetting<Int64>(lornerex.App.bbAppSettingsValueContext.APPLICATION);
+        public static lornerex.App.bbAppSetting<string> SET_RIDIC_TEXT = new lornerex.App.bbAppSetting<string>(lornerex.App.bbAppSettingsValueContext.APPLICATION);
 
         public enum EditState
         {

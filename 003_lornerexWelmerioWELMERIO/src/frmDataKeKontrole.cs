@@ -615,13 +615,13 @@ namespace lornerex.Welmerio.WELMERIO
         /// <summary>
         /// All of these are stored per user.
         /// </summary>
-        public static bbAppSetting<string> SET_PATH = new bbAppSetting<string>(bbAppSettingsValueContext.USER, null);
-        public static bbAppSetting<DateTime> SET_CAS_OD = new bbAppSetting<DateTime>(bbAppSettingsValueContext.USER, new DateTime());
-        public static bbAppSetting<DateTime> SET_CAS_DO = new bbAppSetting<DateTime>(bbAppSettingsValueContext.USER, new DateTime());
-        public static bbAppSetting<bool> SET_CREATE_FOLDER = new bbAppSetting<bool>(bbAppSettingsValueContext.USER, false);
-        public static bbAppSetting<bool> SET_MERGE_DATA = new bbAppSetting<bool>(bbAppSettingsValueContext.USER, false);
-        public static bbAppSetting<byte[]> SET_RIDICI_DATA = new bbAppSetting<byte[]>(bbAppSettingsValueContext.USER, null);
-        public static bbAppSetting<byte[]> SET_VOZIDLA_DATA = new bbAppSetting<byte[]>(bbAppSettingsValueContext.USER, null);
+        public static bbAppSetting<string> SET_PATH = new bbAppSetting<string>(bbAppSettingsValueContext.APPLICATION, null);
+        public static bbAppSetting<DateTime> SET_CAS_OD = new bbAppSetting<DateTime>(bbAppSettingsValueContext.APPLICATION, new DateTime());
+        public static bbAppSetting<DateTime> SET_CAS_DO = new bbAppSetting<DateTime>(bbAppSettingsValueContext.APPLICATION, new DateTime());
+        public static bbAppSetting<bool> SET_CREATE_FOLDER = new bbAppSetting<bool>(bbAppSettingsValueContext.APPLICATION, false);
+        public static bbAppSetting<bool> SET_MERGE_DATA = new bbAppSetting<bool>(bbAppSettingsValueContext.APPLICATION, false);
+        public static bbAppSetting<byte[]> SET_RIDICI_DATA = new bbAppSetting<byte[]>(bbAppSettingsValueContext.APPLICATION, null);
+        public static bbAppSetting<byte[]> SET_VOZIDLA_DATA = new bbAppSetting<byte[]>(bbAppSettingsValueContext.APPLICATION, null);
         private Infos ridiInfos = new Infos();
         private Infos vozidloInfos = new Infos();
 

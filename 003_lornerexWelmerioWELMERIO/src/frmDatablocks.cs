@@ -30,13 +30,13 @@ public class frmDatablocks : Form
 
     public static bbL strUnknowType = new bbL("{LNG=E00E5370-C1FB-44BC-A5F8-47260E9F5FDD}", a.h.믾());
 
-    public static bbAppSetting<DateTime> SET_CAS_OD = new bbAppSetting<DateTime>(bbAppSettingsValueContext.User, default(DateTime));
+    public static bbAppSetting<DateTime> SET_CAS_OD = new bbAppSetting<DateTime>(bbAppSettingsValueContext.APPLICATION, default(DateTime));
 
-    public static bbAppSetting<DateTime> SET_CAS_DO = new bbAppSetting<DateTime>(bbAppSettingsValueContext.User, default(DateTime));
+    public static bbAppSetting<DateTime> SET_CAS_DO = new bbAppSetting<DateTime>(bbAppSettingsValueContext.APPLICATION, default(DateTime));
 
-    public static bbAppSetting<long> SET_RIDIC_ID = new bbAppSetting<long>(bbAppSettingsValueContext.User, 0L);
+    public static bbAppSetting<long> SET_RIDIC_ID = new bbAppSetting<long>(bbAppSettingsValueContext.APPLICATION, 0L);
 
-    public static bbAppSetting<string> SET_RIDIC_TEXT = new bbAppSetting<string>(bbAppSettingsValueContext.User, null);
+    public static bbAppSetting<string> SET_RIDIC_TEXT = new bbAppSetting<string>(bbAppSettingsValueContext.APPLICATION, null);
 
     public enum EditState
     {

@@ -57,11 +57,11 @@ public class frmHromadneNacteni : Form
     public static bbL strOperaceBylaPrerusena = new bbL("tgNastalACHYBA", "fmTGHromadneNacteni");
     public static bbL strProbihaNacitani = new bbL("tgProbihaNacitaniSouboru", "fmTGHromadneNacteni");
     public static bbL strTypSouboru = new bbL("tgNeznamyTypSouboru", "fmTGHromadneNacteni");
-    public static bbAppSetting<string> SET_Path = new bbAppSetting<string>(bbAppSettingsValueContext.machine, null);
-    public static bbAppSetting<bool> SET_Zalohovat = new bbAppSetting<bool>(bbAppSettingsValueContext.machine, false);
-    public static bbAppSetting<bool> SET_Odstranit = new bbAppSetting<bool>(bbAppSettingsValueContext.machine, false);
-    public static bbAppSetting<bool> SET_Prejmenovat = new bbAppSetting<bool>(bbAppSettingsValueContext.machine, false);
-    public static bbAppSetting<bool> SET_Auto = new bbAppSetting<bool>(bbAppSettingsValueContext.machine, false);
+    public static bbAppSetting<string> SET_Path = new bbAppSetting<string>(bbAppSettingsValueContext.APPLICATION, null);
+    public static bbAppSetting<bool> SET_Zalohovat = new bbAppSetting<bool>(bbAppSettingsValueContext.APPLICATION, false);
+    public static bbAppSetting<bool> SET_Odstranit = new bbAppSetting<bool>(bbAppSettingsValueContext.APPLICATION, false);
+    public static bbAppSetting<bool> SET_Prejmenovat = new bbAppSetting<bool>(bbAppSettingsValueContext.APPLICATION, false);
+    public static bbAppSetting<bool> SET_Auto = new bbAppSetting<bool>(bbAppSettingsValueContext.APPLICATION, false);
 
     lornerex.Welmerio.Forms.TG_WAIT wait = new lornerex.Welmerio.Forms.TG_WAIT();
 

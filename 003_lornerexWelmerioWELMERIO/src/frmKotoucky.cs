@@ -45,10 +45,10 @@ namespace lornerex.Welmerio.WELMERIO
 
         //Settings
         //---------------------------------------------------------------
-        public static bbAppSetting<double> SET_MIN_SPEED = new bbAppSetting<double>(bbAppSettingsValueContext.User, 0);
-        public static bbAppSetting<double> SET_MIN_SPEED_RADIUS = new bbAppSetting<double>(bbAppSettingsValueContext.User, 0);
-        public static bbAppSetting<double> SET_MAX_SPEED = new bbAppSetting<double>(bbAppSettingsValueContext.User, 0);
-        public static bbAppSetting<double> SET_MAX_SPEED_RADIUS = new bbAppSetting<double>(bbAppSettingsValueContext.User, 0);
+        public static bbAppSetting<double> SET_MIN_SPEED = new bbAppSetting<double>(bbAppSettingsValueContext.APPLICATION, 0);
+        public static bbAppSetting<double> SET_MIN_SPEED_RADIUS = new bbAppSetting<double>(bbAppSettingsValueContext.APPLICATION, 0);
+        public static bbAppSetting<double> SET_MAX_SPEED = new bbAppSetting<double>(bbAppSettingsValueContext.APPLICATION, 0);
+        public static bbAppSetting<double> SET_MAX_SPEED_RADIUS = new bbAppSetting<double>(bbAppSettingsValueContext.APPLICATION, 0);
 
 
         //

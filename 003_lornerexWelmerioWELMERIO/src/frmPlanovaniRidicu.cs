@@ -29,17 +29,17 @@ namespace lornerex.Welmerio.WELMERIO
         /// Enabled state is stored per filter name for the current user. A filter that has never
         /// been toggled counts as off.
         /// </summary>
-        public static bbAppSetting<bool> SET_FILTER_ENABLED = new bbAppSetting<bool>(bbAppSettingsValueContext.User, false);
+        public static bbAppSetting<bool> SET_FILTER_ENABLED = new bbAppSetting<bool>(bbAppSettingsValueContext.APPLICATION, false);
 
         /// <summary>
         /// These user settings are read back in SetFromUser and written only by SAVE, which only
         /// the accept button calls. Cancel leaves them unchanged.
         /// </summary>
-        public static bbAppSetting<bool> SET_Save = new bbAppSetting<bool>(bbAppSettingsValueContext.User, false);
-        public static bbAppSetting<bool> SET_Interval = new bbAppSetting<bool>(bbAppSettingsValueContext.User, false);
-        public static bbAppSetting<DateTime> SET_CAS_OD = new bbAppSetting<DateTime>(bbAppSettingsValueContext.User, new DateTime());
-        public static bbAppSetting<DateTime> SET_CAS_DO = new bbAppSetting<DateTime>(bbAppSettingsValueContext.User, new DateTime());
-        public static bbAppSetting<string> SET_Ridici = new bbAppSetting<string>(bbAppSettingsValueContext.User, null);
+        public static bbAppSetting<bool> SET_Save = new bbAppSetting<bool>(bbAppSettingsValueContext.APPLICATION, false);
+        public static bbAppSetting<bool> SET_Interval = new bbAppSetting<bool>(bbAppSettingsValueContext.APPLICATION, false);
+        public static bbAppSetting<DateTime> SET_CAS_OD = new bbAppSetting<DateTime>(bbAppSettingsValueContext.APPLICATION, new DateTime());
+        public static bbAppSetting<DateTime> SET_CAS_DO = new bbAppSetting<DateTime>(bbAppSettingsValueContext.APPLICATION, new DateTime());
+        public static bbAppSetting<string> SET_Ridici = new bbAppSetting<string>(bbAppSettingsValueContext.APPLICATION, null);
 
         private const string STR_ROZSAH_OD = "d.M.yyyy";
 

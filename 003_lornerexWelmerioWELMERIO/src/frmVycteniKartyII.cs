@@ -699,7 +699,7 @@ namespace lornerex.Welmerio.WELMERIO
     /// <summary>
     /// Defaults to false when the user has never saved a value.
     /// </summary>
-    public static bbAppSetting<bool> SET_Odstranit = new bbAppSetting<bool>(bbAppSettingsValueContext.USER, false);
+    public static bbAppSetting<bool> SET_Odstranit = new bbAppSetting<bool>(bbAppSettingsValueContext.APPLICATION, false);
 
     private void SET_Odstranit_GUI_ValueChanged()
     {

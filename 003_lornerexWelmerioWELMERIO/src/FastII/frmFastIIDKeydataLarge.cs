@@ -38,9 +38,9 @@ namespace lornerex.Welmerio.WELMERIO.FastII
         /// </summary>
         public bbDKEYDATA DKeydata => grid.SelectedObject is bbDKEYDATA ? (bbDKEYDATA)grid.SelectedObject : null;
 
-        public static bbAppSetting<bool> SET_REMEMBER = new bbAppSetting<bool>(bbAppSettingsValueContext.USER, false);
-        public static bbAppSetting<DateTime> SET_CAS_OD = new bbAppSetting<DateTime>(bbAppSettingsValueContext.USER, default(DateTime));
-        public static bbAppSetting<DateTime> SET_CAS_DO = new bbAppSetting<DateTime>(bbAppSettingsValueContext.USER, default(DateTime));
+        public static bbAppSetting<bool> SET_REMEMBER = new bbAppSetting<bool>(bbAppSettingsValueContext.APPLICATION, false);
+        public static bbAppSetting<DateTime> SET_CAS_OD = new bbAppSetting<DateTime>(bbAppSettingsValueContext.APPLICATION, default(DateTime));
+        public static bbAppSetting<DateTime> SET_CAS_DO = new bbAppSetting<DateTime>(bbAppSettingsValueContext.APPLICATION, default(DateTime));
 
         /// <summary>
         /// The dates are stored only while remembering is on. Turning it off keeps the old stored
