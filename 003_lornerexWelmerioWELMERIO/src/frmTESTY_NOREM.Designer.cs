@@ -113,7 +113,7 @@ namespace lornerex.Welmerio.WELMERIO
 
             dataIVNormy.SuspendGraphRangeChange = true;
             dataIVNormy.RemoveAll();
-            dataIVNormy.DataAdd(d);
+            dataIVNormy.DataAdd(d, true);
             dataIVNormy.Data.Expand(d);
             dataIVNormy.SuspendGraphRangeChange = false;
         }
