@@ -3,6 +3,7 @@ using System.Data;
 using System.Drawing;
 using lornerex.App;
 using lornerex.Libs.Report;
+using reports = lornerex.Welmerio.Reports;
 
 namespace lornerex.Welmerio.Reports
 {

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using lornerex.App;
+using reports = lornerex.Welmerio.Reports;
 namespace lornerex.Welmerio.Reports
 {
     public class frmREPChoice : Form
