@@ -14,7 +14,7 @@ using lornerex.Welmerio.AetrIII.Core;
 namespace lornerex.Welmerio.Reports {
 	
 	/// <summary>Report c. 1052</summary>
-	public class r1052OZNPRSTTSK : milaBexReport {
+	public partial class r1052OZNPRSTTSK : milaBexReport {
 
 		/// <summary>Konstruktor</summary>
 		public r1052OZNPRSTTSK () : base() {

@@ -18,7 +18,7 @@ namespace lornerex.Welmerio.Reports
 	/// <summary>
 	/// Place event for the report, ordered by Time.
 	/// </summary>
-	public class PlaceRecord : IComparable
+	public partial class PlaceRecord : IComparable
 	{
 		private DateTime _time;
 		public DateTime Time

@@ -12,7 +12,7 @@ using lornerex.App;
 
 namespace lornerex.Welmerio.Reports
 {
-    public class r080CarAvgSpeed : bbReport
+    public partial class r080CarAvgSpeed : bbReport
     {
         #region Internal fields
         bbDBAppInfo info;

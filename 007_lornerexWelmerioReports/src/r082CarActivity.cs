@@ -10,7 +10,7 @@ namespace lornerex.Welmerio.Reports
     /**
      * Firma, SPZ, VIN, TACHO
      **/
-    public class r082CarActivity : bbReport
+    public partial class r082CarActivity : bbReport
     {
         #region Internal fields
         bbDBAppInfo info;

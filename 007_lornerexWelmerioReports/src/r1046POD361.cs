@@ -13,7 +13,7 @@ namespace lornerex.Welmerio.Reports
 /// Consent form for the examination, filled from the check's driver record, the checking user and
 /// the check time. Every click that is not a help request redraws the whole document.
 /// </summary>
-public class r1046POD361: milaBexReport
+public partial class r1046POD361: milaBexReport
 {
 
 	private	milaBexReportParams br_params;

@@ -13,7 +13,7 @@ namespace lornerex.Welmerio.Reports
 /// Consent form for a licence holder, filled from the driver record, the licence data, the checking
 /// user and the check time. Every click that is not a help request redraws the whole document.
 /// </summary>
-public class r1047DrzRP: milaBexReport
+public partial class r1047DrzRP: milaBexReport
 {
 
 	private	milaBexReportParams br_params;

@@ -18,7 +18,7 @@ namespace lornerex.Welmerio.Reports
 	/// state between clicks lives in the fields below and in the Params of kontrola,
 	/// kontrolaRidici, kontrolaUzivatel and car.
 	/// </summary>
-	public class r1064SOD:milaBexReport
+	public partial class r1064SOD:milaBexReport
 	{
       #region Data
 

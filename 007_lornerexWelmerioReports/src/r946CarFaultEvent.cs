@@ -16,7 +16,7 @@ namespace lornerex.Welmerio.Reports
     /// Report r946 lists the faults, events and overspeeds from the vehicle data that overlap the
     /// inspected period. Each detailed list is shown only when its toggle is set.
     /// </summary>
-    public  class r946CarFaultEvent
+    public  partial class r946CarFaultEvent
         :
         milaBexReport
     {

@@ -1,10 +1,6 @@
 // Hidden-string holders named by the reports (each member returns its own name; a hidden image or
 // resource returns null). Written from the callers: only the members they call.
 
-namespace a
-{
-}
-
 namespace lornerex.Welmerio.Reports
 {
     partial class Fmt
@@ -26,6 +22,98 @@ namespace lornerex.Welmerio.Reports
         public static string rTXT_NOLIMIT => nameof(rTXT_NOLIMIT);
         public static string rTXT_PARALIMIT => nameof(rTXT_PARALIMIT);
         public static string rTXT_TOTAL => nameof(rTXT_TOTAL);
+    }
+    partial class PlaceRecord
+    {
+        public static string kActDrivAct => nameof(kActDrivAct);
+        public static string kCAS => nameof(kCAS);
+        public static string kRidic => nameof(kRidic);
+    }
+    partial class bbReports
+    {
+        public static string fHeadDriver => nameof(fHeadDriver);
+        public static string fHeadDriverPrevForename => nameof(fHeadDriverPrevForename);
+        public static string fHeadDriverPrevNameSurname => nameof(fHeadDriverPrevNameSurname);
+        public static string fHeadFirm => nameof(fHeadFirm);
+        public static string fHeadInfoDatum => nameof(fHeadInfoDatum);
+        public static string fHeadInfoKonec => nameof(fHeadInfoKonec);
+        public static string fHeadInfoOperatorA => nameof(fHeadInfoOperatorA);
+        public static string fHeadInfoOperatorB => nameof(fHeadInfoOperatorB);
+        public static string fHeadInfoPredchudce => nameof(fHeadInfoPredchudce);
+        public static string fHeadInfoSignDriver => nameof(fHeadInfoSignDriver);
+        public static string fHeadInfoTechCarticsa => nameof(fHeadInfoTechCarticsa);
+        public static string fHeadInfoZnakRid => nameof(fHeadInfoZnakRid);
+        public static string fHeadSelVeh => nameof(fHeadSelVeh);
+        public static string fHeadVeh => nameof(fHeadVeh);
+        public static string fHeadVehTransp => nameof(fHeadVehTransp);
+        public static string kHeadInfo => nameof(kHeadInfo);
+        public static string kHeadVisible => nameof(kHeadVisible);
+        public static string kPrevNameMark => nameof(kPrevNameMark);
+    }
+    partial class r080CarAvgSpeed
+    {
+        public static string DA_ => nameof(DA_);
+        public static string FA_ => nameof(FA_);
+    }
+    partial class r082CarActivity
+    {
+        public static string DA_ => nameof(DA_);
+    }
+    partial class r1046POD361
+    {
+        public static string Off => nameof(Off);
+        public static string On => nameof(On);
+    }
+    partial class r1047DrzRP
+    {
+        public static string Off => nameof(Off);
+        public static string On => nameof(On);
+    }
+    partial class r1052OZNPRSTTSK
+    {
+        public static string SPZPRIVESU => nameof(SPZPRIVESU);
+        public static string SPZVOZIDEL => nameof(SPZVOZIDEL);
+        public static string USERS => nameof(USERS);
+    }
+    partial class r1064SOD
+    {
+        public static string TabHodnota => nameof(TabHodnota);
+        public static string TabLock => nameof(TabLock);
+    }
+    partial class r155DriversUNK
+    {
+        public static string GrKn => nameof(GrKn);
+        public static string GrTim => nameof(GrTim);
+        public static string IMGgrp_Drivers => nameof(IMGgrp_Drivers);
+        public static string IMGgrp_RBList => nameof(IMGgrp_RBList);
+        public static string LastItemName => nameof(LastItemName);
+        public static string OneDriverItemKnown => nameof(OneDriverItemKnown);
+        public static string OneDriverItemName => nameof(OneDriverItemName);
+        public static string OtherParamName => nameof(OtherParamName);
+        public static string PTB => nameof(PTB);
+        public static string PrefixName => nameof(PrefixName);
+        public static string RIDIC_IMG => nameof(RIDIC_IMG);
+        public static string RepID => nameof(RepID);
+        public static string ResfreshSourceName => nameof(ResfreshSourceName);
+        public static string Rname => nameof(Rname);
+        public static string UsePREITEMS => nameof(UsePREITEMS);
+        public static string bmAlias => nameof(bmAlias);
+        public static string bmBlank => nameof(bmBlank);
+        public static string bmCaption => nameof(bmCaption);
+        public static string bmEnabled => nameof(bmEnabled);
+        public static string bmExpex => nameof(bmExpex);
+        public static string bmFrom => nameof(bmFrom);
+        public static string bmIndex => nameof(bmIndex);
+        public static string bmName => nameof(bmName);
+        public static string bmSource => nameof(bmSource);
+        public static string bmString => nameof(bmString);
+        public static string bmValue => nameof(bmValue);
+    }
+    partial class r350CarDataLoad
+    {
+        public static string ShowExtra1Item => nameof(ShowExtra1Item);
+        public static string ShowExtra2Item => nameof(ShowExtra2Item);
+        public static string UpdateReport() => nameof(UpdateReport);
     }
     partial class r352CarFaultEvent
     {
@@ -194,6 +282,281 @@ namespace lornerex.Welmerio.Reports
         public static string gitlab => nameof(gitlab);
         public static string r906_reportdescription() => nameof(r906_reportdescription);
     }
+    partial class r945DataLoadCar
+    {
+        public static string UpdateReport() => nameof(UpdateReport);
+    }
+    partial class r946CarFaultEvent
+    {
+        public static string EVENTLIST_XCHECK => nameof(EVENTLIST_XCHECK);
+        public static string FAULTLIST_XCHECK => nameof(FAULTLIST_XCHECK);
+        public static string OVERSPEEDLIST_XCHECK => nameof(OVERSPEEDLIST_XCHECK);
+        public static string TIME_XCOMBO => nameof(TIME_XCOMBO);
+        public static string TRUE => nameof(TRUE);
+        public static string TXT_AUTOR => nameof(TXT_AUTOR);
+        public static string TXT_OVLADANI => nameof(TXT_OVLADANI);
+        public static string TXT_POZNAMKA => nameof(TXT_POZNAMKA);
+        public static string TXT_POZN_ZE_PROF => nameof(TXT_POZN_ZE_PROF);
+    }
+    partial class r947CarDriveNoCard
+    {
+        public static string Tag_CJkontroly => nameof(Tag_CJkontroly);
+        public static string Tag_Cas => nameof(Tag_Cas);
+        public static string Tag_DATETIMELOC => nameof(Tag_DATETIMELOC);
+        public static string Tag_Driver => nameof(Tag_Driver);
+        public static string Tag_Forma => nameof(Tag_Forma);
+        public static string Tag_Intervaly => nameof(Tag_Intervaly);
+        public static string Tag_IntervalyText => nameof(Tag_IntervalyText);
+        public static string Tag_Km => nameof(Tag_Km);
+        public static string Tag_Kontrola => nameof(Tag_Kontrola);
+        public static string Tag_NaKartu => nameof(Tag_NaKartu);
+        public static string Tag_NoData => nameof(Tag_NoData);
+        public static string Tag_Norma => nameof(Tag_Norma);
+        public static string Tag_NormaDo => nameof(Tag_NormaDo);
+        public static string Tag_NormaOd => nameof(Tag_NormaOd);
+        public static string Tag_Photo => nameof(Tag_Photo);
+        public static string Tag_SPZ => nameof(Tag_SPZ);
+        public static string Tag_Soucet => nameof(Tag_Soucet);
+        public static string Tag_SumMinut => nameof(Tag_SumMinut);
+        public static string Tag_Udalost => nameof(Tag_Udalost);
+        public static string Tag_VlozeniKarty => nameof(Tag_VlozeniKarty);
+        public static string Tag_VyjmutiKarty => nameof(Tag_VyjmutiKarty);
+        public static string Tag_minus => nameof(Tag_minus);
+        public static string Tag_strCisCastiCelku => nameof(Tag_strCisCastiCelku);
+        public static string Tag_strUserFullText => nameof(Tag_strUserFullText);
+        public static string Tag_text => nameof(Tag_text);
+        public static string b_Edit => nameof(b_Edit);
+        public static string c_DB_TYPE1 => nameof(c_DB_TYPE1);
+        public static string c_DB_TYPE2 => nameof(c_DB_TYPE2);
+        public static string c_EDON => nameof(c_EDON);
+        public static string c_UTC => nameof(c_UTC);
+        public static string c_XFULLTEXT => nameof(c_XFULLTEXT);
+        public static string c_XTAHO => nameof(c_XTAHO);
+        public static string c_dell_fulltext => nameof(c_dell_fulltext);
+        public static string c_description => nameof(c_description);
+        public static string c_edit => nameof(c_edit);
+        public static string c_empty_value => nameof(c_empty_value);
+        public static string c_first_init => nameof(c_first_init);
+        public static string c_km => nameof(c_km);
+        public static string c_length_close => nameof(c_length_close);
+        public static string c_length_open => nameof(c_length_open);
+        public static string c_report_id => nameof(c_report_id);
+        public static string c_separator => nameof(c_separator);
+        public static string c_true => nameof(c_true);
+        public static string c_workgrp => nameof(c_workgrp);
+    }
+    partial class r948CarSpeed
+    {
+        public static string Tag_CJkontroly => nameof(Tag_CJkontroly);
+        public static string Tag_DATETIMELOC => nameof(Tag_DATETIMELOC);
+        public static string Tag_Forma => nameof(Tag_Forma);
+        public static string Tag_Kontrola => nameof(Tag_Kontrola);
+        public static string Tag_Photo => nameof(Tag_Photo);
+        public static string Tag_PrintGrphs => nameof(Tag_PrintGrphs);
+        public static string Tag_RRecord => nameof(Tag_RRecord);
+        public static string Tag_RRecordCharter => nameof(Tag_RRecordCharter);
+        public static string Tag_SPZ => nameof(Tag_SPZ);
+        public static string Tag_SetInterval => nameof(Tag_SetInterval);
+        public static string Tag_ZOBRINT1 => nameof(Tag_ZOBRINT1);
+        public static string Tag_ZOBRINT2 => nameof(Tag_ZOBRINT2);
+        public static string Tag_color => nameof(Tag_color);
+        public static string Tag_nulls => nameof(Tag_nulls);
+        public static string Tag_strCisCastiCelku => nameof(Tag_strCisCastiCelku);
+        public static string Tag_strUserFullText => nameof(Tag_strUserFullText);
+        public static string Tag_text => nameof(Tag_text);
+        public static string Tag_value => nameof(Tag_value);
+        public static string b_Edit => nameof(b_Edit);
+        public static string c_DATE => nameof(c_DATE);
+        public static string c_UTC => nameof(c_UTC);
+        public static string c_VDS => nameof(c_VDS);
+        public static string c_VUS => nameof(c_VUS);
+        public static string c_XFULLTEXT => nameof(c_XFULLTEXT);
+        public static string c_XTAHO => nameof(c_XTAHO);
+        public static string c_calendar => nameof(c_calendar);
+        public static string c_data => nameof(c_data);
+        public static string c_datetimesecond => nameof(c_datetimesecond);
+        public static string c_dell_fulltext => nameof(c_dell_fulltext);
+        public static string c_description => nameof(c_description);
+        public static string c_first_init => nameof(c_first_init);
+        public static string c_kontakt => nameof(c_kontakt);
+        public static string c_report_id => nameof(c_report_id);
+        public static string c_true => nameof(c_true);
+        public static string c_workgrp => nameof(c_workgrp);
+    }
+    partial class r997ORV
+    {
+        public static string _BINC => nameof(_BINC);
+        public static string _CHK => nameof(_CHK);
+        public static string _DATK => nameof(_DATK);
+        public static string _DELSTR => nameof(_DELSTR);
+        public static string _LNGCZ => nameof(_LNGCZ);
+        public static string _NIC => nameof(_NIC);
+        public static string _REPORTCODE => nameof(_REPORTCODE);
+        public static string _REPORTCONST => nameof(_REPORTCONST);
+        public static string _REPORTDESCR => nameof(_REPORTDESCR);
+        public static string _REPORTNAME => nameof(_REPORTNAME);
+        public static string _REPORTWORKGROUP => nameof(_REPORTWORKGROUP);
+        public static string _TRUE => nameof(_TRUE);
+        public static string _TXT => nameof(_TXT);
+        public static string _XTXT => nameof(_XTXT);
+        public static string _YMD => nameof(_YMD);
+        public static string _fxt => nameof(_fxt);
+        public static string _r997ORV_s1 => nameof(_r997ORV_s1);
+        public static string _r997ORV_s10 => nameof(_r997ORV_s10);
+        public static string _r997ORV_s100 => nameof(_r997ORV_s100);
+        public static string _r997ORV_s101 => nameof(_r997ORV_s101);
+        public static string _r997ORV_s102 => nameof(_r997ORV_s102);
+        public static string _r997ORV_s103 => nameof(_r997ORV_s103);
+        public static string _r997ORV_s104 => nameof(_r997ORV_s104);
+        public static string _r997ORV_s105 => nameof(_r997ORV_s105);
+        public static string _r997ORV_s106 => nameof(_r997ORV_s106);
+        public static string _r997ORV_s107 => nameof(_r997ORV_s107);
+        public static string _r997ORV_s108 => nameof(_r997ORV_s108);
+        public static string _r997ORV_s109 => nameof(_r997ORV_s109);
+        public static string _r997ORV_s110 => nameof(_r997ORV_s110);
+        public static string _r997ORV_s111 => nameof(_r997ORV_s111);
+        public static string _r997ORV_s112 => nameof(_r997ORV_s112);
+        public static string _r997ORV_s113 => nameof(_r997ORV_s113);
+        public static string _r997ORV_s114 => nameof(_r997ORV_s114);
+        public static string _r997ORV_s115 => nameof(_r997ORV_s115);
+        public static string _r997ORV_s116 => nameof(_r997ORV_s116);
+        public static string _r997ORV_s117 => nameof(_r997ORV_s117);
+        public static string _r997ORV_s118 => nameof(_r997ORV_s118);
+        public static string _r997ORV_s119 => nameof(_r997ORV_s119);
+        public static string _r997ORV_s120 => nameof(_r997ORV_s120);
+        public static string _r997ORV_s121 => nameof(_r997ORV_s121);
+        public static string _r997ORV_s122 => nameof(_r997ORV_s122);
+        public static string _r997ORV_s123 => nameof(_r997ORV_s123);
+        public static string _r997ORV_s124 => nameof(_r997ORV_s124);
+        public static string _r997ORV_s125 => nameof(_r997ORV_s125);
+        public static string _r997ORV_s126 => nameof(_r997ORV_s126);
+        public static string _r997ORV_s127 => nameof(_r997ORV_s127);
+        public static string _r997ORV_s128 => nameof(_r997ORV_s128);
+        public static string _r997ORV_s129 => nameof(_r997ORV_s129);
+        public static string _r997ORV_s13 => nameof(_r997ORV_s13);
+        public static string _r997ORV_s130 => nameof(_r997ORV_s130);
+        public static string _r997ORV_s131 => nameof(_r997ORV_s131);
+        public static string _r997ORV_s132 => nameof(_r997ORV_s132);
+        public static string _r997ORV_s133 => nameof(_r997ORV_s133);
+        public static string _r997ORV_s134 => nameof(_r997ORV_s134);
+        public static string _r997ORV_s135 => nameof(_r997ORV_s135);
+        public static string _r997ORV_s136 => nameof(_r997ORV_s136);
+        public static string _r997ORV_s137 => nameof(_r997ORV_s137);
+        public static string _r997ORV_s138 => nameof(_r997ORV_s138);
+        public static string _r997ORV_s139 => nameof(_r997ORV_s139);
+        public static string _r997ORV_s140 => nameof(_r997ORV_s140);
+        public static string _r997ORV_s141 => nameof(_r997ORV_s141);
+        public static string _r997ORV_s142 => nameof(_r997ORV_s142);
+        public static string _r997ORV_s143 => nameof(_r997ORV_s143);
+        public static string _r997ORV_s144 => nameof(_r997ORV_s144);
+        public static string _r997ORV_s145 => nameof(_r997ORV_s145);
+        public static string _r997ORV_s146 => nameof(_r997ORV_s146);
+        public static string _r997ORV_s147 => nameof(_r997ORV_s147);
+        public static string _r997ORV_s148 => nameof(_r997ORV_s148);
+        public static string _r997ORV_s149 => nameof(_r997ORV_s149);
+        public static string _r997ORV_s150 => nameof(_r997ORV_s150);
+        public static string _r997ORV_s151 => nameof(_r997ORV_s151);
+        public static string _r997ORV_s152 => nameof(_r997ORV_s152);
+        public static string _r997ORV_s153 => nameof(_r997ORV_s153);
+        public static string _r997ORV_s154 => nameof(_r997ORV_s154);
+        public static string _r997ORV_s155 => nameof(_r997ORV_s155);
+        public static string _r997ORV_s156 => nameof(_r997ORV_s156);
+        public static string _r997ORV_s157 => nameof(_r997ORV_s157);
+        public static string _r997ORV_s158 => nameof(_r997ORV_s158);
+        public static string _r997ORV_s159 => nameof(_r997ORV_s159);
+        public static string _r997ORV_s160 => nameof(_r997ORV_s160);
+        public static string _r997ORV_s161 => nameof(_r997ORV_s161);
+        public static string _r997ORV_s162 => nameof(_r997ORV_s162);
+        public static string _r997ORV_s163 => nameof(_r997ORV_s163);
+        public static string _r997ORV_s164 => nameof(_r997ORV_s164);
+        public static string _r997ORV_s165 => nameof(_r997ORV_s165);
+        public static string _r997ORV_s166 => nameof(_r997ORV_s166);
+        public static string _r997ORV_s167 => nameof(_r997ORV_s167);
+        public static string _r997ORV_s168 => nameof(_r997ORV_s168);
+        public static string _r997ORV_s169 => nameof(_r997ORV_s169);
+        public static string _r997ORV_s170 => nameof(_r997ORV_s170);
+        public static string _r997ORV_s171 => nameof(_r997ORV_s171);
+        public static string _r997ORV_s172 => nameof(_r997ORV_s172);
+        public static string _r997ORV_s173 => nameof(_r997ORV_s173);
+        public static string _r997ORV_s174 => nameof(_r997ORV_s174);
+        public static string _r997ORV_s175 => nameof(_r997ORV_s175);
+        public static string _r997ORV_s176 => nameof(_r997ORV_s176);
+        public static string _r997ORV_s177 => nameof(_r997ORV_s177);
+        public static string _r997ORV_s178 => nameof(_r997ORV_s178);
+        public static string _r997ORV_s179 => nameof(_r997ORV_s179);
+        public static string _r997ORV_s180 => nameof(_r997ORV_s180);
+        public static string _r997ORV_s181 => nameof(_r997ORV_s181);
+        public static string _r997ORV_s182 => nameof(_r997ORV_s182);
+        public static string _r997ORV_s183 => nameof(_r997ORV_s183);
+        public static string _r997ORV_s184 => nameof(_r997ORV_s184);
+        public static string _r997ORV_s185 => nameof(_r997ORV_s185);
+        public static string _r997ORV_s186 => nameof(_r997ORV_s186);
+        public static string _r997ORV_s187 => nameof(_r997ORV_s187);
+        public static string _r997ORV_s188 => nameof(_r997ORV_s188);
+        public static string _r997ORV_s189 => nameof(_r997ORV_s189);
+        public static string _r997ORV_s190 => nameof(_r997ORV_s190);
+        public static string _r997ORV_s191 => nameof(_r997ORV_s191);
+        public static string _r997ORV_s192 => nameof(_r997ORV_s192);
+        public static string _r997ORV_s193 => nameof(_r997ORV_s193);
+        public static string _r997ORV_s194 => nameof(_r997ORV_s194);
+        public static string _r997ORV_s195 => nameof(_r997ORV_s195);
+        public static string _r997ORV_s196 => nameof(_r997ORV_s196);
+        public static string _r997ORV_s197 => nameof(_r997ORV_s197);
+        public static string _r997ORV_s198 => nameof(_r997ORV_s198);
+        public static string _r997ORV_s199 => nameof(_r997ORV_s199);
+        public static string _r997ORV_s20 => nameof(_r997ORV_s20);
+        public static string _r997ORV_s200 => nameof(_r997ORV_s200);
+        public static string _r997ORV_s201 => nameof(_r997ORV_s201);
+        public static string _r997ORV_s202 => nameof(_r997ORV_s202);
+        public static string _r997ORV_s203 => nameof(_r997ORV_s203);
+        public static string _r997ORV_s204 => nameof(_r997ORV_s204);
+        public static string _r997ORV_s205 => nameof(_r997ORV_s205);
+        public static string _r997ORV_s206 => nameof(_r997ORV_s206);
+        public static string _r997ORV_s207 => nameof(_r997ORV_s207);
+        public static string _r997ORV_s208 => nameof(_r997ORV_s208);
+        public static string _r997ORV_s23 => nameof(_r997ORV_s23);
+        public static string _r997ORV_s24 => nameof(_r997ORV_s24);
+        public static string _r997ORV_s26 => nameof(_r997ORV_s26);
+        public static string _r997ORV_s28 => nameof(_r997ORV_s28);
+        public static string _r997ORV_s29 => nameof(_r997ORV_s29);
+        public static string _r997ORV_s31 => nameof(_r997ORV_s31);
+        public static string _r997ORV_s40 => nameof(_r997ORV_s40);
+        public static string _r997ORV_s41 => nameof(_r997ORV_s41);
+        public static string _r997ORV_s42 => nameof(_r997ORV_s42);
+        public static string _r997ORV_s43 => nameof(_r997ORV_s43);
+        public static string _r997ORV_s44 => nameof(_r997ORV_s44);
+        public static string _r997ORV_s47 => nameof(_r997ORV_s47);
+        public static string _r997ORV_s48 => nameof(_r997ORV_s48);
+        public static string _r997ORV_s49 => nameof(_r997ORV_s49);
+        public static string _r997ORV_s50 => nameof(_r997ORV_s50);
+        public static string _r997ORV_s54 => nameof(_r997ORV_s54);
+        public static string _r997ORV_s55 => nameof(_r997ORV_s55);
+        public static string _r997ORV_s57 => nameof(_r997ORV_s57);
+        public static string _r997ORV_s59 => nameof(_r997ORV_s59);
+        public static string _r997ORV_s60 => nameof(_r997ORV_s60);
+        public static string _r997ORV_s61 => nameof(_r997ORV_s61);
+        public static string _r997ORV_s63 => nameof(_r997ORV_s63);
+        public static string _r997ORV_s64 => nameof(_r997ORV_s64);
+        public static string _r997ORV_s65 => nameof(_r997ORV_s65);
+        public static string _r997ORV_s66 => nameof(_r997ORV_s66);
+        public static string _r997ORV_s67 => nameof(_r997ORV_s67);
+        public static string _r997ORV_s70 => nameof(_r997ORV_s70);
+        public static string _r997ORV_s72 => nameof(_r997ORV_s72);
+        public static string _r997ORV_s73 => nameof(_r997ORV_s73);
+        public static string _r997ORV_s74 => nameof(_r997ORV_s74);
+        public static string _r997ORV_s75 => nameof(_r997ORV_s75);
+        public static string _r997ORV_s76 => nameof(_r997ORV_s76);
+        public static string _r997ORV_s77 => nameof(_r997ORV_s77);
+        public static string _r997ORV_s8 => nameof(_r997ORV_s8);
+        public static string _r997ORV_s81 => nameof(_r997ORV_s81);
+        public static string _r997ORV_s87 => nameof(_r997ORV_s87);
+        public static string _r997ORV_s9 => nameof(_r997ORV_s9);
+        public static string _r997ORV_s95 => nameof(_r997ORV_s95);
+        public static string _r997ORV_s96 => nameof(_r997ORV_s96);
+        public static string _r997ORV_s97 => nameof(_r997ORV_s97);
+        public static string _r997ORV_s98 => nameof(_r997ORV_s98);
+        public static string _ujistotNum => nameof(_ujistotNum);
+    }
     partial class r9XX
     {
         public static string AdBlue01 => nameof(AdBlue01);
@@ -335,7 +698,64 @@ namespace lornerex.Welmerio.Reports
         public static string Zadal => nameof(Zadal);
         public static string ZakrokKBT => nameof(ZakrokKBT);
         public static string Zero => nameof(Zero);
+        public static string _165_ChybnyPocetListu => nameof(_165_ChybnyPocetListu);
+        public static string _165_ListPouzivanDeleJak24 => nameof(_165_ListPouzivanDeleJak24);
+        public static string _165_NebylPoskytnutVytisk => nameof(_165_NebylPoskytnutVytisk);
+        public static string _165_NebylVlozenSymbolZeme => nameof(_165_NebylVlozenSymbolZeme);
+        public static string _165_NedoplnilZaznamyNaKartu => nameof(_165_NedoplnilZaznamyNaKartu);
+        public static string _165_NeohlasenaZtrataKradez => nameof(_165_NeohlasenaZtrataKradez);
+        public static string _165_NepouzityZaznamovyList => nameof(_165_NepouzityZaznamovyList);
+        public static string _165_NevracenaPoskozenaKarta => nameof(_165_NevracenaPoskozenaKarta);
+        public static string _165_NevyhotoveniVytisku => nameof(_165_NevyhotoveniVytisku);
+        public static string _165_NevymenenaKarta => nameof(_165_NevymenenaKarta);
+        public static string _165_PouzitiFalesneKarty => nameof(_165_PouzitiFalesneKarty);
+        public static string _165_PouzitiNeschvalenehoVzoru => nameof(_165_PouzitiNeschvalenehoVzoru);
+        public static string _165_PouzitiPoskozenychZaznamovychListu => nameof(_165_PouzitiPoskozenychZaznamovychListu);
+        public static string _165_PrilisDlouhoPoskozenyTachograf => nameof(_165_PrilisDlouhoPoskozenyTachograf);
+        public static string _165_VytiskyVeSpatnemStavu => nameof(_165_VytiskyVeSpatnemStavu);
+        public static string _165_ZniceniNeboZatajeniUlozeniNeboZaznamuUdaju => nameof(_165_ZniceniNeboZatajeniUlozeniNeboZaznamuUdaju);
+        public static string _561_ChybiRucneDuvodList => nameof(_561_ChybiRucneDuvodList);
+        public static string _561_ChybiRucneDuvodVytisk => nameof(_561_ChybiRucneDuvodVytisk);
+        public static string _561_DobaNaCesteJakoPrestavka => nameof(_561_DobaNaCesteJakoPrestavka);
+        public static string _561_DobaOdpocinku30Pod9Hodin => nameof(_561_DobaOdpocinku30Pod9Hodin);
+        public static string _561_DobaOdpocinkuPod11HodinMeziDvemaTODViceNez3x => nameof(_561_DobaOdpocinkuPod11HodinMeziDvemaTODViceNez3x);
+        public static string _561_DobaOdpocinkuPod9Hodin => nameof(_561_DobaOdpocinkuPod9Hodin);
+        public static string _561_DobaRizeniDelsiJak10Hodin => nameof(_561_DobaRizeniDelsiJak10Hodin);
+        public static string _561_DobaRizeniVTydnuViceNez56Hodin => nameof(_561_DobaRizeniVTydnuViceNez56Hodin);
+        public static string _561_DobaRizeniVeDvouTydnechViceNez90Hodin => nameof(_561_DobaRizeniVeDvouTydnechViceNez90Hodin);
+        public static string _561_DruhyRidicChybneVlozeni => nameof(_561_DruhyRidicChybneVlozeni);
+        public static string _561_DvaZkraceneTOD => nameof(_561_DvaZkraceneTOD);
+        public static string _561_JizdaOutNeniJinePrace => nameof(_561_JizdaOutNeniJinePrace);
+        public static string _561_NebylySymbolyZemi => nameof(_561_NebylySymbolyZemi);
+        public static string _561_NedodrzeniPrestavkyVRizeni => nameof(_561_NedodrzeniPrestavkyVRizeni);
+        public static string _561_NedodrzeniPrestavkyVRizeniNepravidelna => nameof(_561_NedodrzeniPrestavkyVRizeniNepravidelna);
+        public static string _561_NedostatecnaDobaTOD69 => nameof(_561_NedostatecnaDobaTOD69);
+        public static string _561_NeinstalovanyNeaktivovanyTachograf => nameof(_561_NeinstalovanyNeaktivovanyTachograf);
+        public static string _561_NeopravnenePouzitiKarty => nameof(_561_NeopravnenePouzitiKarty);
+        public static string _561_NeopravneneVyjmutiKarty => nameof(_561_NeopravneneVyjmutiKarty);
+        public static string _561_NepredlozeniZaznamuOPrestupku => nameof(_561_NepredlozeniZaznamuOPrestupku);
+        public static string _561_NeprovedenRucniZapisAnalog => nameof(_561_NeprovedenRucniZapisAnalog);
+        public static string _561_NeprovedenRucniZaznamDigi => nameof(_561_NeprovedenRucniZaznamDigi);
+        public static string _561_NespravneKalibrovanyTachograf => nameof(_561_NespravneKalibrovanyTachograf);
+        public static string _561_NespravneStredovePole => nameof(_561_NespravneStredovePole);
+        public static string _561_NespravnyDruhCinnosti => nameof(_561_NespravnyDruhCinnosti);
+        public static string _561_NespravnyTyptachografu => nameof(_561_NespravnyTyptachografu);
+        public static string _561_OsadkaNespravnyList => nameof(_561_OsadkaNespravnyList);
+        public static string _561_PorusenaOsadkaRizenim => nameof(_561_PorusenaOsadkaRizenim);
+        public static string _561_PoruseniOsadkaRizenim => nameof(_561_PoruseniOsadkaRizenim);
+        public static string _561_PouzitiZnecistenePoskozeneKarty => nameof(_561_PouzitiZnecistenePoskozeneKarty);
+        public static string _561_PrekrocenaDobaMeziTOD => nameof(_561_PrekrocenaDobaMeziTOD);
+        public static string _561_PrekrocenaDobaMeziTODnepravidelna => nameof(_561_PrekrocenaDobaMeziTODnepravidelna);
+        public static string _561_ProdlouzenaDobaRizeniViceNez2xVTydnu => nameof(_561_ProdlouzenaDobaRizeniViceNez2xVTydnu);
+        public static string _561_RidicMaViceKaret => nameof(_561_RidicMaViceKaret);
+        public static string _561_RidicNezajistilFungovaniAPouziti => nameof(_561_RidicNezajistilFungovaniAPouziti);
+        public static string _561_RizeniBezKartyRidice => nameof(_561_RizeniBezKartyRidice);
+        public static string _561_VekRidice => nameof(_561_VekRidice);
+        public static string _609_NespravnyCasTachografu => nameof(_609_NespravnyCasTachografu);
+        public static string _614_NepredlozenaKartaRidiceDigi => nameof(_614_NepredlozenaKartaRidiceDigi);
+        public static string _618_NebylVlozenSymbolZemeDigi => nameof(_618_NebylVlozenSymbolZemeDigi);
         public static string _alarm => nameof(_alarm);
+        public static string article_7_1 => nameof(article_7_1);
         public static string blockHlavicka => nameof(blockHlavicka);
         public static string blockKartujesme => nameof(blockKartujesme);
         public static string blockOdesilame => nameof(blockOdesilame);
@@ -345,6 +765,11 @@ namespace lornerex.Welmerio.Reports
         public static string button => nameof(button);
         public static string button2 => nameof(button2);
         public static string dateF => nameof(dateF);
+        public static string femptystring => nameof(femptystring);
+        public static string fgSheet => nameof(fgSheet);
+        public static string fmphasnodata => nameof(fmphasnodata);
+        public static string foRow => nameof(foRow);
+        public static string fpRow => nameof(fpRow);
         public static string language => nameof(language);
         public static string reEditRidic => nameof(reEditRidic);
         public static string reportDescription => nameof(reportDescription);
@@ -403,7 +828,11 @@ namespace lornerex.Welmerio.Reports
         public static string cc032 => nameof(cc032);
         public static string de027P10_jmeno_uzivatele => nameof(de027P10_jmeno_uzivatele);
         public static string de027P10_letiste => nameof(de027P10_letiste);
+        public static string fca => nameof(fca);
+        public static string fcb => nameof(fcb);
+        public static string fcc => nameof(fcc);
         public static string fmtDateTime => nameof(fmtDateTime);
+        public static string getnotvalidresult() => nameof(getnotvalidresult);
         public static string id_034_help => nameof(id_034_help);
         public static string id_034_item_del => nameof(id_034_item_del);
         public static string id_034_talon => nameof(id_034_talon);
@@ -486,10 +915,3 @@ namespace lornerex.Welmerio.Reports
     }
 }
 
-namespace lornerex.Welmerio.Reports.Properties
-{
-}
-
-namespace 춧
-{
-}

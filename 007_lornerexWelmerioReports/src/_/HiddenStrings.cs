@@ -4149,6 +4149,76 @@ namespace a
     }
 }
 
+// (global namespace)
+    internal static partial class self
+    {
+        public static string BDODSUM => nameof(BDODSUM);
+        public static string BlockAetrX => nameof(BlockAetrX);
+        public static string DAY => nameof(DAY);
+        public static string DOSUM => nameof(DOSUM);
+        public static string D_0038 => nameof(D_0038);
+        public static string D_0048 => nameof(D_0048);
+        public static string FormName => nameof(FormName);
+        public static string ICO2 => nameof(ICO2);
+        public static string ICO3 => nameof(ICO3);
+        public static string IDAutSpeedValue => nameof(IDAutSpeedValue);
+        public static string IDCalPurposeValue => nameof(IDCalPurposeValue);
+        public static string IDColor => nameof(IDColor);
+        public static string IDDEFWP => nameof(IDDEFWP);
+        public static string IDFirmaLogo => nameof(IDFirmaLogo);
+        public static string IDFontStyle => nameof(IDFontStyle);
+        public static string IDKEquipmentValue => nameof(IDKEquipmentValue);
+        public static string IDLTyreCValue => nameof(IDLTyreCValue);
+        public static string IDList2 => nameof(IDList2);
+        public static string IDList2Butt => nameof(IDList2Butt);
+        public static string IDNULLSMALL => nameof(IDNULLSMALL);
+        public static string IDNULLWP => nameof(IDNULLWP);
+        public static string IDNewOdometerValue => nameof(IDNewOdometerValue);
+        public static string IDNewTimeValue => nameof(IDNewTimeValue);
+        public static string IDNextCalDateValue => nameof(IDNextCalDateValue);
+        public static string IDOldOdometerValue => nameof(IDOldOdometerValue);
+        public static string IDOldTimeValue => nameof(IDOldTimeValue);
+        public static string IDPRACE => nameof(IDPRACE);
+        public static string IDPRESTAVKA => nameof(IDPRESTAVKA);
+        public static string IDPage_D => nameof(IDPage_D);
+        public static string IDROZVRH => nameof(IDROZVRH);
+        public static string IDSESNValue => nameof(IDSESNValue);
+        public static string IDSList => nameof(IDSList);
+        public static string IDSListButt => nameof(IDSListButt);
+        public static string IDSMALLWP => nameof(IDSMALLWP);
+        public static string IDSectionFooter => nameof(IDSectionFooter);
+        public static string IDSectionHeader => nameof(IDSectionHeader);
+        public static string IDSectionHeader2 => nameof(IDSectionHeader2);
+        public static string IDServiceName_V => nameof(IDServiceName_V);
+        public static string IDText => nameof(IDText);
+        public static string IDTyreSizeValue => nameof(IDTyreSizeValue);
+        public static string IDVIN_VVClsValue => nameof(IDVIN_VVClsValue);
+        public static string IDVRNValue => nameof(IDVRNValue);
+        public static string IDVRN_NI_CSDVValue => nameof(IDVRN_NI_CSDVValue);
+        public static string IDVUPValue => nameof(IDVUPValue);
+        public static string IDVUSNValue => nameof(IDVUSNValue);
+        public static string IDWVehicleValue => nameof(IDWVehicleValue);
+        public static string IDfirmName => nameof(IDfirmName);
+        public static string IDriverName => nameof(IDriverName);
+        public static string IsOwner => nameof(IsOwner);
+        public static string NSUM => nameof(NSUM);
+        public static string PRIPLSUM => nameof(PRIPLSUM);
+        public static string SMALLSUM => nameof(SMALLSUM);
+        public static string SR_001 => nameof(SR_001);
+        public static string SR_028 => nameof(SR_028);
+        public static string STSUM => nameof(STSUM);
+        public static string ShortDateTimeFormat => nameof(ShortDateTimeFormat);
+        public static string VALSUM => nameof(VALSUM);
+        public static string nowIS => nameof(nowIS);
+        public static string rsid => nameof(rsid);
+    }
+    internal static partial class self
+    {
+        internal static partial class LNG
+        {
+        }
+    }
+
 namespace lornerex.Welmerio.Reports
 {
     internal static partial class APPREPREG
