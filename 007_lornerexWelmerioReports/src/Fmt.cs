@@ -37,7 +37,7 @@ namespace lornerex.Welmerio.Reports
         /// </summary>
         public static string ToShortDateTimeString(DateTime date, bool utc)
         {
-            return DateUtil.DateFinal(date, utc).ToShortDateString() + FmtTexts.Separator() + DateUtil.DateFinal(date, utc).ToShortTimeString();
+            return rXXX.DateFinal(date, utc).ToShortDateString() + FmtTexts.Separator() + rXXX.DateFinal(date, utc).ToShortTimeString();
         }
 
         /// <summary>
@@ -46,7 +46,7 @@ namespace lornerex.Welmerio.Reports
         /// </summary>
         public static string ToShortDateTimeString(DateTime date, string timezoneid)
         {
-            return DateUtil.DateFinal(date, timezoneid).ToShortDateString() + FmtTexts.Separator() + DateUtil.DateFinal(date, timezoneid).ToShortTimeString();
+            return rXXX.DateFinal(date, timezoneid).ToShortDateString() + FmtTexts.Separator() + rXXX.DateFinal(date, timezoneid).ToShortTimeString();
         }
 
         /// <summary>
@@ -76,7 +76,7 @@ namespace lornerex.Welmerio.Reports
 
         public static string ToShortDateLongTimeString(DateTime date, bool utc)
         {
-            return DateUtil.DateFinal(date, utc).ToShortDateString() + FmtTexts.Separator() + DateUtil.DateFinal(date, utc).ToLongTimeString();
+            return rXXX.DateFinal(date, utc).ToShortDateString() + FmtTexts.Separator() + rXXX.DateFinal(date, utc).ToLongTimeString();
         }
 
 
@@ -609,8 +609,8 @@ namespace lornerex.Welmerio.Reports
         /// </summary>
         public static void SetReportInterval(bbReport rep, DateTime casod, DateTime casdo, bool utc)
         {
-            rep.SetValue(FmtTexts.IntervalPath(), FmtTexts.ValueAttribute(), (string)REPLNG.vykazod + FmtTexts.Separator() + DateUtil.DateFinal(casod, utc).ToShortDateString() + FmtTexts.Separator() +
-                DateUtil.DateFinal(casod, utc).ToShortTimeString() + FmtTexts.Separator() + (string)REPLNG.vykazdo + FmtTexts.Separator() + GetCheckTo(DateUtil.DateFinal(casdo, utc)));
+            rep.SetValue(FmtTexts.IntervalPath(), FmtTexts.ValueAttribute(), (string)REPLNG.vykazod + FmtTexts.Separator() + rXXX.DateFinal(casod, utc).ToShortDateString() + FmtTexts.Separator() +
+                rXXX.DateFinal(casod, utc).ToShortTimeString() + FmtTexts.Separator() + (string)REPLNG.vykazdo + FmtTexts.Separator() + GetCheckTo(rXXX.DateFinal(casdo, utc)));
 
         }
 
@@ -650,8 +650,8 @@ namespace lornerex.Welmerio.Reports
         /// </summary>
         public static void SetReportInterval(bbReport rep, DateTime casod, DateTime casdo, string lang, bool utc)
         {
-            rep.SetValue(FmtTexts.IntervalPath(), FmtTexts.ValueAttribute(), (string)REPLNG.vykazod + FmtTexts.Separator() + DateUtil.DateFinal(casod, utc).ToShortDateString() + FmtTexts.Separator() +
-                DateUtil.DateFinal(casod, utc).ToShortTimeString() + FmtTexts.Separator() + (string)REPLNG.vykazdo + FmtTexts.Separator() + GetCheckTo(DateUtil.DateFinal(casdo, utc)));
+            rep.SetValue(FmtTexts.IntervalPath(), FmtTexts.ValueAttribute(), (string)REPLNG.vykazod + FmtTexts.Separator() + rXXX.DateFinal(casod, utc).ToShortDateString() + FmtTexts.Separator() +
+                rXXX.DateFinal(casod, utc).ToShortTimeString() + FmtTexts.Separator() + (string)REPLNG.vykazdo + FmtTexts.Separator() + GetCheckTo(rXXX.DateFinal(casdo, utc)));
         }
 
         /// <summary>
@@ -660,8 +660,8 @@ namespace lornerex.Welmerio.Reports
         /// </summary>
         public static void SetReportInterval(bbReport rep, DateTime casod, DateTime casdo, string lang, string tzid)
         {
-            rep.SetValue(FmtTexts.IntervalPath(), FmtTexts.ValueAttribute(), (string)REPLNG.vykazod + FmtTexts.Separator() + DateUtil.DateFinal(casod, tzid).ToShortDateString() + FmtTexts.Separator() +
-                DateUtil.DateFinal(casod, tzid).ToShortTimeString() + FmtTexts.Separator() + (string)REPLNG.vykazdo + FmtTexts.Separator() + GetCheckTo(DateUtil.DateFinal(casdo, tzid)));
+            rep.SetValue(FmtTexts.IntervalPath(), FmtTexts.ValueAttribute(), (string)REPLNG.vykazod + FmtTexts.Separator() + rXXX.DateFinal(casod, tzid).ToShortDateString() + FmtTexts.Separator() +
+                rXXX.DateFinal(casod, tzid).ToShortTimeString() + FmtTexts.Separator() + (string)REPLNG.vykazdo + FmtTexts.Separator() + GetCheckTo(rXXX.DateFinal(casdo, tzid)));
         }
 
 
@@ -703,7 +703,7 @@ namespace lornerex.Welmerio.Reports
         public static void SetGrafReportInterval(bbReport rep, DateTime casod, DateTime casdo, bool utc)
         {
             rep.SetValue(FmtTexts.GraphIntervalPath(), FmtTexts.ValueAttribute(), (string)REPLNG.vykazod + FmtTexts.Separator() +
-                DateUtil.DateFinal(casod, utc).ToString() + FmtTexts.Separator() + (string)REPLNG.vykazdo + FmtTexts.Separator() + DateUtil.DateFinal(casdo, utc).ToString());
+                rXXX.DateFinal(casod, utc).ToString() + FmtTexts.Separator() + (string)REPLNG.vykazdo + FmtTexts.Separator() + rXXX.DateFinal(casdo, utc).ToString());
         }
         #endregion
 
