@@ -4150,6 +4150,70 @@ namespace a
 }
 
 // (global namespace)
+    internal static partial class REPLNG
+    {
+        public static System.Drawing.Image GreenCarCHM => null;
+        public const string OK = nameof(OK);
+        public static byte[] TemplateReportREPLNG => null;
+        public static byte[] r946 => null;
+        public const string r996warnocarcap = nameof(r996warnocarcap);
+        public const string r996warnocartext = nameof(r996warnocartext);
+        public const string r996warnotachocap = nameof(r996warnotachocap);
+        public const string r996warnotachotext1 = nameof(r996warnotachotext1);
+        public const string r996warnotachotext2 = nameof(r996warnotachotext2);
+        public const string str900kontrolaeu = nameof(str900kontrolaeu);
+    }
+    internal static partial class REPLNG
+    {
+        internal static partial class Images
+        {
+            public static System.Drawing.Image bblogo => null;
+            public static System.Drawing.Image documents => null;
+        }
+    }
+    internal static partial class ReportHelpers
+    {
+        internal static partial class Icons
+        {
+            public static System.Drawing.Image Help() => null;
+            public static System.Drawing.Image Report() => null;
+        }
+    }
+    internal static partial class ReportHelpers
+    {
+        internal static partial class Templates
+        {
+            public static byte[] Report804() => null;
+            public static byte[] Report805() => null;
+        }
+    }
+    internal static partial class ReportSupport
+    {
+        internal static partial class Images
+        {
+            public static System.Drawing.Image CarDigiIcon() => null;
+            public static System.Drawing.Image CardPlaceImage() => null;
+            public static System.Drawing.Image DriverDigiIcon() => null;
+            public static System.Drawing.Image DriverImage() => null;
+        }
+    }
+    internal static partial class ReportSupport
+    {
+        internal static partial class Templates
+        {
+            public static byte[] CarDataLoad() => null;
+            public static byte[] CardLoad() => null;
+            public static byte[] CardPlace() => null;
+        }
+    }
+    internal static partial class UISupport
+    {
+        internal static partial class Buttons
+        {
+            public static System.Drawing.Image Report => null;
+            public static System.Drawing.Image UK => null;
+        }
+    }
     internal static partial class self
     {
         public const string BDODSUM = nameof(BDODSUM);
@@ -19610,7 +19674,7 @@ namespace lornerex.Welmerio.Reports
     internal static partial class milaBexReportConsts
     {
         public const string NameSpac = nameof(NameSpac);
-        public const string TEMPLATES_DIRECTORY = nameof(TEMPLATES_DIRECTORY);
+        public static byte[] TEMPLATES_DIRECTORY => null;
     }
     internal static partial class milaBexReportEvent
     {
