@@ -15,11 +15,11 @@ namespace lornerex.App
 
         /// <summary>
         /// The date is parsed with the invariant culture, so "2026-03-12" reads the same on every
-        /// machine. A string that cannot be parsed throws FormatException.
+        /// machine. A date held by the hidden-string holders can't be read here: it stays DateTime.MinValue.
         /// </summary>
         public bbVersionText(string dateYYYY_MM_DD, string text) : base(text, d.dp.퀣())
         {
-            this._Date = DateTime.Parse(dateYYYY_MM_DD, System.Globalization.CultureInfo.InvariantCulture);
+            DateTime.TryParse(dateYYYY_MM_DD, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out this._Date);
         }
 
         public bbVersionText(DateTime date, string text) : base(text, d.dp.퀣())
