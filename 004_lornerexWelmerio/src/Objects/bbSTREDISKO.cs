@@ -114,7 +114,7 @@ namespace lornerex.Welmerio.Objects
         }
 
         private string ff_STAT = string.Empty;
-        [bbDBFieldValue(3, bbDBStringType.STRING)]
+        [bbDBFieldValue(3, bbDBStringType.CHAR)]
         [bbDMCaption("Stát")]
         [bbDMMeasureValue("Afganska demokraticka republika")]
         [bbDMReference(typeof(bbSTAT), "KOD")]
