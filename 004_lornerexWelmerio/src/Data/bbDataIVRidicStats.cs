@@ -1,3 +1,4 @@
+using lornerex.App;
 using lornerex.Calc;
 using lornerex.DBII;
 using lornerex.Extensions;

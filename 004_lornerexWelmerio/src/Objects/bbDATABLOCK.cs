@@ -800,7 +800,7 @@ public partial class bbDATABLOCK : DBII.bbTABLE_BASE, DBII.IbbDBIIImportable, DB
         get
         {
             double hodiny = 0;
-            foreach (var data in Data)
+            foreach (bbDATA data in Data)
             {
                 data.RYCHLOST = 0;
                 data.KM = 0;
@@ -835,7 +835,7 @@ public partial class bbDATABLOCK : DBII.bbTABLE_BASE, DBII.IbbDBIIImportable, DB
         if (speed > 199) speed = 199;
         if (speed < 0) speed = 0;
 
-        foreach (var data in Data)
+        foreach (bbDATA data in Data)
             if (data.RozpocistKm)
             {
                 data.KM = speed * data.Delka.TotalHours;

@@ -24,6 +24,7 @@ namespace lornerex.Welmerio.Objects
         public static bbL typ_VLN = new bbL(a.cz.늿늣(), a.cz.늍());
         public static bbL typ_DOJ = new bbL(a.cz.늿늂(), a.cz.늍());
         public static bbL typ_ZMN = new bbL(a.cz.늿닒(), a.cz.늍());
+        public static bbL unknown = new bbL(nameof(unknown), a.cz.늍());
     }
 
     /// <summary>

@@ -17,7 +17,7 @@ namespace lornerex.Welmerio.Objects
 	[bbDBUpperExport]
 	public class bbKONTROLARIDICI : bbTABLE_BASE, IbbDBIIImportable
 	{
-		public override object AllreadyExists(bbDBCommander cmd)
+		public object AllreadyExists(bbDBCommander cmd)
 		{
 			bbDBSelectParams p = new bbDBSelectParams(false, false);
 			p.Condition.AndEqualsRef(bbKONTROLARIDICI_TAB.ID_RIDICI(), ID_RIDICI);

@@ -60,3 +60,28 @@ namespace lornerex.Welmerio.Forms
         frm_DBUPDATE = 1
     }
 }
+namespace lornerex.Welmerio.Bussiness
+{
+    /// <summary>Hidden-string holder: each member returns its own name.</summary>
+    internal static class Strings
+    {
+        public const string ADMIN = nameof(ADMIN);
+    }
+}
+namespace 늍
+{
+    /// <summary>Hidden image holder: the images are not available, each returns null.</summary>
+    internal static class 늌
+    {
+        public static System.Drawing.Image 닌() => null;
+        public static System.Drawing.Image 늩() => null;
+    }
+}
+namespace lornerex.Welmerio
+{
+    /// <summary>The null string the objects start their text fields with and compare marks to.</summary>
+    public static class milaBex
+    {
+        public static readonly string NullString = null;
+    }
+}
