@@ -3,6 +3,305 @@
 
 namespace a
 {
+    internal static partial class Const
+    {
+        public static string x10012() => nameof(x10012);
+        public static string x10059() => nameof(x10059);
+        public static string x10267() => nameof(x10267);
+        public static string x10410() => nameof(x10410);
+        public static string x10415() => nameof(x10415);
+        public static string x10625() => nameof(x10625);
+        public static string x10692() => nameof(x10692);
+        public static string x10795() => nameof(x10795);
+        public static string x10841() => nameof(x10841);
+        public static string x11001() => nameof(x11001);
+        public static string x11002() => nameof(x11002);
+        public static string x11003() => nameof(x11003);
+        public static string x11004() => nameof(x11004);
+        public static string x11005() => nameof(x11005);
+        public static string x11006() => nameof(x11006);
+        public static string x11007() => nameof(x11007);
+        public static string x11008() => nameof(x11008);
+        public static string x11009() => nameof(x11009);
+        public static string x11010() => nameof(x11010);
+        public static string x11011() => nameof(x11011);
+        public static string x11012() => nameof(x11012);
+        public static string x11013() => nameof(x11013);
+        public static string x11014() => nameof(x11014);
+        public static string x11015() => nameof(x11015);
+        public static string x11016() => nameof(x11016);
+        public static string x11017() => nameof(x11017);
+        public static string x11018() => nameof(x11018);
+        public static string x11019() => nameof(x11019);
+        public static string x11020() => nameof(x11020);
+        public static string x11021() => nameof(x11021);
+        public static string x11022() => nameof(x11022);
+        public static string x11023() => nameof(x11023);
+        public static string x11024() => nameof(x11024);
+        public static string x11025() => nameof(x11025);
+        public static string x11026() => nameof(x11026);
+        public static string x11027() => nameof(x11027);
+        public static string x11028() => nameof(x11028);
+        public static string x11029() => nameof(x11029);
+        public static string x11030() => nameof(x11030);
+        public static string x11031() => nameof(x11031);
+        public static string x11032() => nameof(x11032);
+        public static string x11033() => nameof(x11033);
+        public static string x11034() => nameof(x11034);
+        public static string x11035() => nameof(x11035);
+        public static string x11036() => nameof(x11036);
+        public static string x11040() => nameof(x11040);
+        public static string x11041() => nameof(x11041);
+        public static string x11042() => nameof(x11042);
+        public static string x11043() => nameof(x11043);
+        public static string x11044() => nameof(x11044);
+        public static string x11045() => nameof(x11045);
+        public static string x11046() => nameof(x11046);
+        public static string x11047() => nameof(x11047);
+        public static string x11048() => nameof(x11048);
+        public static string x11049() => nameof(x11049);
+        public static string x11050() => nameof(x11050);
+        public static string x11051() => nameof(x11051);
+        public static string x11052() => nameof(x11052);
+        public static string x11053() => nameof(x11053);
+        public static string x11054() => nameof(x11054);
+        public static string x11055() => nameof(x11055);
+        public static string x11056() => nameof(x11056);
+        public static string x11057() => nameof(x11057);
+        public static string x11058() => nameof(x11058);
+        public static string x11059() => nameof(x11059);
+        public static string x11060() => nameof(x11060);
+        public static string x11061() => nameof(x11061);
+        public static string x11062() => nameof(x11062);
+        public static string x11063() => nameof(x11063);
+        public static string x11064() => nameof(x11064);
+        public static string x11065() => nameof(x11065);
+        public static string x11066() => nameof(x11066);
+        public static string x11067() => nameof(x11067);
+        public static string x11068() => nameof(x11068);
+        public static string x11069() => nameof(x11069);
+        public static string x11070() => nameof(x11070);
+        public static string x11071() => nameof(x11071);
+        public static string x11072() => nameof(x11072);
+        public static string x11073() => nameof(x11073);
+        public static string x11074() => nameof(x11074);
+        public static string x11075() => nameof(x11075);
+        public static string x11076() => nameof(x11076);
+        public static string x11077() => nameof(x11077);
+        public static string x11078() => nameof(x11078);
+        public static string x11079() => nameof(x11079);
+        public static string x1127() => nameof(x1127);
+        public static string x1139() => nameof(x1139);
+        public static string x1156() => nameof(x1156);
+        public static string x1330() => nameof(x1330);
+        public static string x1334() => nameof(x1334);
+        public static string x1372() => nameof(x1372);
+        public static string x1427() => nameof(x1427);
+        public static string x1615() => nameof(x1615);
+        public static string x1655() => nameof(x1655);
+        public static string x1694() => nameof(x1694);
+        public static string x204() => nameof(x204);
+        public static string x2305() => nameof(x2305);
+        public static string x2322() => nameof(x2322);
+        public static string x2324() => nameof(x2324);
+        public static string x2334() => nameof(x2334);
+        public static string x2339() => nameof(x2339);
+        public static string x2503() => nameof(x2503);
+        public static string x2505() => nameof(x2505);
+        public static string x2512() => nameof(x2512);
+        public static string x2515() => nameof(x2515);
+        public static string x2519() => nameof(x2519);
+        public static string x2533() => nameof(x2533);
+        public static string x2537() => nameof(x2537);
+        public static string x2550() => nameof(x2550);
+        public static string x2556() => nameof(x2556);
+        public static string x2560() => nameof(x2560);
+        public static string x2564() => nameof(x2564);
+        public static string x2565() => nameof(x2565);
+        public static string x2568() => nameof(x2568);
+        public static string x2571() => nameof(x2571);
+        public static string x2572() => nameof(x2572);
+        public static string x2575() => nameof(x2575);
+        public static string x2576() => nameof(x2576);
+        public static string x2579() => nameof(x2579);
+        public static string x2581() => nameof(x2581);
+        public static string x326() => nameof(x326);
+        public static string x329() => nameof(x329);
+        public static string x3307() => nameof(x3307);
+        public static string x3346() => nameof(x3346);
+        public static string x3376() => nameof(x3376);
+        public static string x3410() => nameof(x3410);
+        public static string x3422() => nameof(x3422);
+        public static string x3424() => nameof(x3424);
+        public static string x3439() => nameof(x3439);
+        public static string x3448() => nameof(x3448);
+        public static string x3463() => nameof(x3463);
+        public static string x3475() => nameof(x3475);
+        public static string x3487() => nameof(x3487);
+        public static string x3509() => nameof(x3509);
+        public static string x3531() => nameof(x3531);
+        public static string x3532() => nameof(x3532);
+        public static string x3552() => nameof(x3552);
+        public static string x3553() => nameof(x3553);
+        public static string x3663() => nameof(x3663);
+        public static string x3688() => nameof(x3688);
+        public static string x3724() => nameof(x3724);
+        public static string x3771() => nameof(x3771);
+        public static string x3772() => nameof(x3772);
+        public static string x412() => nameof(x412);
+        public static string x4150() => nameof(x4150);
+        public static string x426() => nameof(x426);
+        public static string x439() => nameof(x439);
+        public static string x4577() => nameof(x4577);
+        public static string x4628() => nameof(x4628);
+        public static string x4672() => nameof(x4672);
+        public static string x4688() => nameof(x4688);
+        public static string x487() => nameof(x487);
+        public static string x488() => nameof(x488);
+        public static string x491() => nameof(x491);
+        public static string x508() => nameof(x508);
+        public static string x5311() => nameof(x5311);
+        public static string x5453() => nameof(x5453);
+        public static string x5466() => nameof(x5466);
+        public static string x6289() => nameof(x6289);
+        public static string x6554() => nameof(x6554);
+        public static string x657() => nameof(x657);
+        public static string x6722() => nameof(x6722);
+        public static string x7022() => nameof(x7022);
+        public static string x7538() => nameof(x7538);
+        public static string x7850() => nameof(x7850);
+        public static string x7852() => nameof(x7852);
+        public static string x7853() => nameof(x7853);
+        public static string x7854() => nameof(x7854);
+        public static string x8707() => nameof(x8707);
+        public static string x8806() => nameof(x8806);
+        public static string x8863() => nameof(x8863);
+        public static string x897() => nameof(x897);
+        public static string x9001() => nameof(x9001);
+        public static string x9319() => nameof(x9319);
+        public static string x9346() => nameof(x9346);
+        public static string x9725() => nameof(x9725);
+        public static string x9780() => nameof(x9780);
+        public static string x9826() => nameof(x9826);
+        public static string x9835() => nameof(x9835);
+        public static string x9837() => nameof(x9837);
+        public static string x9885() => nameof(x9885);
+        public static string x9892() => nameof(x9892);
+        public static string x9898() => nameof(x9898);
+        public static string x990() => nameof(x990);
+        public static string x9922() => nameof(x9922);
+        public static string x9926() => nameof(x9926);
+        public static string x9942() => nameof(x9942);
+    }
+    internal static partial class am
+    {
+        public static string _05d222a960c644beb1dbe6914bb38c45() => nameof(_05d222a960c644beb1dbe6914bb38c45);
+        public static string _067e7b6a20134471b412b4f644737325() => nameof(_067e7b6a20134471b412b4f644737325);
+        public static string _07de92b615837f0ae263b7edf90c1568() => nameof(_07de92b615837f0ae263b7edf90c1568);
+        public static string _08b3161c1400422da5e34e4f57c55912() => nameof(_08b3161c1400422da5e34e4f57c55912);
+        public static string _0b0d4bf37059492482458497cd9687e4() => nameof(_0b0d4bf37059492482458497cd9687e4);
+        public static string _0e7499cc666043059c4d011bad9ad3f2() => nameof(_0e7499cc666043059c4d011bad9ad3f2);
+        public static string _11c95b68907a4be6829c156761ecd370() => nameof(_11c95b68907a4be6829c156761ecd370);
+        public static string _11ee97cb40894b23a9027578974d31fa() => nameof(_11ee97cb40894b23a9027578974d31fa);
+        public static string _14675b4ea5a84f98b0557871f424458a() => nameof(_14675b4ea5a84f98b0557871f424458a);
+        public static string _147efa9390ec4cd987e71f80dc9aaafc() => nameof(_147efa9390ec4cd987e71f80dc9aaafc);
+        public static string _14da74b8c4bc4af9989ae67107edc530() => nameof(_14da74b8c4bc4af9989ae67107edc530);
+        public static string _17a461540902459ba72279e82aafc2b4() => nameof(_17a461540902459ba72279e82aafc2b4);
+        public static string _18ef03c726948a1bf374c8fe0a1d2679() => nameof(_18ef03c726948a1bf374c8fe0a1d2679);
+        public static string _1f7c8b7411514b92ac07c5211d8a9cfc() => nameof(_1f7c8b7411514b92ac07c5211d8a9cfc);
+        public static string _21f3c71e0c7547f48d07fb323bce8de9() => nameof(_21f3c71e0c7547f48d07fb323bce8de9);
+        public static string _21f6c984ec6d4e0d8dbfdf9b424fdd89() => nameof(_21f6c984ec6d4e0d8dbfdf9b424fdd89);
+        public static string _2275da16c2c54dd08521d0f47aac3ba7() => nameof(_2275da16c2c54dd08521d0f47aac3ba7);
+        public static string _29f014d837a59b2c0485d90f1b2e378a() => nameof(_29f014d837a59b2c0485d90f1b2e378a);
+        public static string _2a0caf91d02942d7b75d3a23dbd2f3b6() => nameof(_2a0caf91d02942d7b75d3a23dbd2f3b6);
+        public static string _2f4f02fea17f4668bc23b3c1c1bd4165() => nameof(_2f4f02fea17f4668bc23b3c1c1bd4165);
+        public static string _3328608b54ae44c6930dee6720d39435() => nameof(_3328608b54ae44c6930dee6720d39435);
+        public static string _35f319fbf2e44c678549288cc730101a() => nameof(_35f319fbf2e44c678549288cc730101a);
+        public static string _365cc6415b274370aa5f6bfd35d6efc3() => nameof(_365cc6415b274370aa5f6bfd35d6efc3);
+        public static string _3a0125e948b6ac3d1596ea102c3f489b() => nameof(_3a0125e948b6ac3d1596ea102c3f489b);
+        public static string _3c9bb6bb31b8420faf9d49685d91aa9c() => nameof(_3c9bb6bb31b8420faf9d49685d91aa9c);
+        public static string _3cccf67ad92944b9a9d18d264f553536() => nameof(_3cccf67ad92944b9a9d18d264f553536);
+        public static string _3efefca0940f44b3ac1fa0e76589fd53() => nameof(_3efefca0940f44b3ac1fa0e76589fd53);
+        public static string _42acbdc1370d4c8dba20b8a548933473() => nameof(_42acbdc1370d4c8dba20b8a548933473);
+        public static string _42d57ed6f5b7451ca85a6a429eed9e3e() => nameof(_42d57ed6f5b7451ca85a6a429eed9e3e);
+        public static string _459ea1b2967a4889a36d24aa43f9c104() => nameof(_459ea1b2967a4889a36d24aa43f9c104);
+        public static string _477baf19013944e49efeca0a4f9684f3() => nameof(_477baf19013944e49efeca0a4f9684f3);
+        public static string _4808c94ff9454478a073db3a443d02c9() => nameof(_4808c94ff9454478a073db3a443d02c9);
+        public static string _50925aa2fc7c4afa85072c390987ff95() => nameof(_50925aa2fc7c4afa85072c390987ff95);
+        public static string _53ba77c1800a4266b75eb364410150a5() => nameof(_53ba77c1800a4266b75eb364410150a5);
+        public static string _57d91a6934964e079d42192a0469b216() => nameof(_57d91a6934964e079d42192a0469b216);
+        public static string _5b1330b8fc3f4499b10c367bf5754d50() => nameof(_5b1330b8fc3f4499b10c367bf5754d50);
+        public static string _5b4c392ac12d460baad500b87f8c1d5f() => nameof(_5b4c392ac12d460baad500b87f8c1d5f);
+        public static string _5c915b94f69a4ed788eec9ac8ca8b409() => nameof(_5c915b94f69a4ed788eec9ac8ca8b409);
+        public static string _5f9d2a8a7b83461188f603b54d79b1ce() => nameof(_5f9d2a8a7b83461188f603b54d79b1ce);
+        public static string _6378e5360e094e9cb5ec343c8e35d9aa() => nameof(_6378e5360e094e9cb5ec343c8e35d9aa);
+        public static string _67fee7a1d64e4c4eb7c32bab272a6ee2() => nameof(_67fee7a1d64e4c4eb7c32bab272a6ee2);
+        public static string _693d11af0ddb4fa9b60476d7fa7aafde() => nameof(_693d11af0ddb4fa9b60476d7fa7aafde);
+        public static string _6b128c5a16dd423e849254be6684c9df() => nameof(_6b128c5a16dd423e849254be6684c9df);
+        public static string _6cb3c528e56646b8847fb3e9aff8f827() => nameof(_6cb3c528e56646b8847fb3e9aff8f827);
+        public static string _6da295799bef48f897f72037dcd2e906() => nameof(_6da295799bef48f897f72037dcd2e906);
+        public static string _6e430f6625574811a27658de6230aab3() => nameof(_6e430f6625574811a27658de6230aab3);
+        public static string _6ef5f15ddc504513bea2b35e7ad24083() => nameof(_6ef5f15ddc504513bea2b35e7ad24083);
+        public static string _6ef6e902bc4a4c0f85b47641f87a757a() => nameof(_6ef6e902bc4a4c0f85b47641f87a757a);
+        public static string _6h35355e8e03442582d869a53212a11b4e() => nameof(_6h35355e8e03442582d869a53212a11b4e);
+        public static string _73ccbb46be344b59af096e47da6e912d() => nameof(_73ccbb46be344b59af096e47da6e912d);
+        public static string _789eed42ccfa4bfc89824ad826be54fb() => nameof(_789eed42ccfa4bfc89824ad826be54fb);
+        public static string _7b4e25f573354d2eb6371a8bb61b4986() => nameof(_7b4e25f573354d2eb6371a8bb61b4986);
+        public static string _7c19ad6c6ddc4d9280edd9ddc62dc1f3() => nameof(_7c19ad6c6ddc4d9280edd9ddc62dc1f3);
+        public static string _7d540b845e794d49970fa4a9643b4e20() => nameof(_7d540b845e794d49970fa4a9643b4e20);
+        public static string _83d2cda7910e4098b9640f999c83ebb1() => nameof(_83d2cda7910e4098b9640f999c83ebb1);
+        public static string _84269682bd194f13b54de12f64f49361() => nameof(_84269682bd194f13b54de12f64f49361);
+        public static string _8a133845c6c948e69a7ab919a8f2ef9b() => nameof(_8a133845c6c948e69a7ab919a8f2ef9b);
+        public static string _90044b0fa7474dd5aa280b4f28bc18f4() => nameof(_90044b0fa7474dd5aa280b4f28bc18f4);
+        public static string _9110d4c53567486d8a970fde6252ca6e() => nameof(_9110d4c53567486d8a970fde6252ca6e);
+        public static string _973b34f90d98488a9de30221a6a40ec6() => nameof(_973b34f90d98488a9de30221a6a40ec6);
+        public static string _97480812d6204fb9aeca4b6d5fc61d4f() => nameof(_97480812d6204fb9aeca4b6d5fc61d4f);
+        public static string _97714cb6b75d44c2b26eaa844ee6436e() => nameof(_97714cb6b75d44c2b26eaa844ee6436e);
+        public static string _98a38b70cc2b4e80a422df36fd43a820() => nameof(_98a38b70cc2b4e80a422df36fd43a820);
+        public static string _98e68129e2bf4d58b054cd1a59c3a3d9() => nameof(_98e68129e2bf4d58b054cd1a59c3a3d9);
+        public static string _9e4d4085e28f4200aef273befd3cb1e3() => nameof(_9e4d4085e28f4200aef273befd3cb1e3);
+        public static string _a1c7e3f50b9d4e2a8c6f14d27b30e958() => nameof(_a1c7e3f50b9d4e2a8c6f14d27b30e958);
+        public static string _a4f292dc21f44510ba3e14f8cb340eaa() => nameof(_a4f292dc21f44510ba3e14f8cb340eaa);
+        public static string _a5a45f37e1bd4a84b381a120e5dbfe50() => nameof(_a5a45f37e1bd4a84b381a120e5dbfe50);
+        public static string _b0295e9f6c34455d9d4b8f93316b86ac() => nameof(_b0295e9f6c34455d9d4b8f93316b86ac);
+        public static string _b28f4d61c03e47a59d1e62f8a4b7c013() => nameof(_b28f4d61c03e47a59d1e62f8a4b7c013);
+        public static string _b45e6911dafe43d7b1eae3553a39d920() => nameof(_b45e6911dafe43d7b1eae3553a39d920);
+        public static string _bba4a5ad0bc44c04b8c23dc2a0020c79() => nameof(_bba4a5ad0bc44c04b8c23dc2a0020c79);
+        public static string _bea07ed07250456fbb718ff87a264a9c() => nameof(_bea07ed07250456fbb718ff87a264a9c);
+        public static string _c181ab73cb1b4a3f85585e1f483d35e9() => nameof(_c181ab73cb1b4a3f85585e1f483d35e9);
+        public static string _c39a5e72d14f48b6ae2f73a9b5c8d124() => nameof(_c39a5e72d14f48b6ae2f73a9b5c8d124);
+        public static string _ca6b7b8aabd9446d9e7315cd382d2827() => nameof(_ca6b7b8aabd9446d9e7315cd382d2827);
+        public static string _cb2941a99c79499aa3f45428583128ef() => nameof(_cb2941a99c79499aa3f45428583128ef);
+        public static string _ccb25ed5cd6e412da975661bd960d2d0() => nameof(_ccb25ed5cd6e412da975661bd960d2d0);
+        public static string _d4ab6f83e25049c7bf3084bac6d9e235() => nameof(_d4ab6f83e25049c7bf3084bac6d9e235);
+        public static string _d5481ddc1a084fd287c4d98a19d8998a() => nameof(_d5481ddc1a084fd287c4d98a19d8998a);
+        public static string _d6b8aa267d35414781eab2b990f3c77f() => nameof(_d6b8aa267d35414781eab2b990f3c77f);
+        public static string _d6cb81d0aeff4c68a612dcb72d1010f8() => nameof(_d6cb81d0aeff4c68a612dcb72d1010f8);
+        public static string _d8edf994c4934858b347be6347df2e3d() => nameof(_d8edf994c4934858b347be6347df2e3d);
+        public static string _dafbfd06cae941daaea62b2a8020b97b() => nameof(_dafbfd06cae941daaea62b2a8020b97b);
+        public static string _ddcfae7852234c9d872211f06cae04c9() => nameof(_ddcfae7852234c9d872211f06cae04c9);
+        public static string _de8c39637c8e4fc8ac82939656acf5a2() => nameof(_de8c39637c8e4fc8ac82939656acf5a2);
+        public static string _dea943b275ac45c3b406b4dac04fcfdc() => nameof(_dea943b275ac45c3b406b4dac04fcfdc);
+        public static string _dfec8e98e3914bf8b857330c7c21f090() => nameof(_dfec8e98e3914bf8b857330c7c21f090);
+        public static string _dss987pdsfeodffkllg2vdggpvlgofkpgll8910458948066232024() => nameof(_dss987pdsfeodffkllg2vdggpvlgofkpgll8910458948066232024);
+        public static string _e55c072d6d0b45fd84eff845dda66ce4() => nameof(_e55c072d6d0b45fd84eff845dda66ce4);
+        public static string _e5bc7094f36150d8c04195cbd7eaf346() => nameof(_e5bc7094f36150d8c04195cbd7eaf346);
+        public static string _e6ac64d82e554a978e7e74abb378b496() => nameof(_e6ac64d82e554a978e7e74abb378b496);
+        public static string _e6d3128a748a4e268b9ab002832c6be4() => nameof(_e6d3128a748a4e268b9ab002832c6be4);
+        public static string _e72b39a01be14181a36317761338021b05() => nameof(_e72b39a01be14181a36317761338021b05);
+        public static string _f09e3c2b26fa40c6b081061eff96db25() => nameof(_f09e3c2b26fa40c6b081061eff96db25);
+        public static string _f3e350b0e82343e1b0f73f4aabec89c0() => nameof(_f3e350b0e82343e1b0f73f4aabec89c0);
+        public static string _f5458764cf704cf08f99c4fade47fa04() => nameof(_f5458764cf704cf08f99c4fade47fa04);
+        public static string _f6cd81a5047261e9d152a6dce8fb0457() => nameof(_f6cd81a5047261e9d152a6dce8fb0457);
+        public static string _f8963b2e8de84b74a55aa860f5df3404() => nameof(_f8963b2e8de84b74a55aa860f5df3404);
+        public static string _fb38fec1d8354d968cf2bf69faaa582c() => nameof(_fb38fec1d8354d968cf2bf69faaa582c);
+        public static string _fda9e5feca1544d9b599c035e8e99a44() => nameof(_fda9e5feca1544d9b599c035e8e99a44);
+        public static string _feb6e5234490419094c8d0c2824f2d8f() => nameof(_feb6e5234490419094c8d0c2824f2d8f);
+        public static string _fef9cdbaa08f4e9383cf7aff94f2aaf2() => nameof(_fef9cdbaa08f4e9383cf7aff94f2aaf2);
+        public static string _sd987s9d87ss98fd55b912534549115231() => nameof(_sd987s9d87ss98fd55b912534549115231);
+        public static string _sdf987dsf987ed6f52076678101148329() => nameof(_sdf987dsf987ed6f52076678101148329);
+        public static string _wwa7e7e66d5b740abb8e8e9aaad2c48b55() => nameof(_wwa7e7e66d5b740abb8e8e9aaad2c48b55);
+    }
     internal static partial class bm
     {
         public static string ACHH() => nameof(ACHH);
@@ -3775,6 +4074,79 @@ namespace a
         public static string 츅췡() => nameof(츅췡);
         public static string 츅췹() => nameof(츅췹);
     }
+    internal static partial class q
+    {
+        public static string a() => nameof(a);
+        public static string aa() => nameof(aa);
+        public static string ab() => nameof(ab);
+        public static string ac() => nameof(ac);
+        public static string ad() => nameof(ad);
+        public static string ae() => nameof(ae);
+        public static string af() => nameof(af);
+        public static string ag() => nameof(ag);
+        public static string ah() => nameof(ah);
+        public static string ai() => nameof(ai);
+        public static string aj() => nameof(aj);
+        public static string ak() => nameof(ak);
+        public static string al() => nameof(al);
+        public static string am() => nameof(am);
+        public static string an() => nameof(an);
+        public static string ao() => nameof(ao);
+        public static string ap() => nameof(ap);
+        public static string aq() => nameof(aq);
+        public static string ar() => nameof(ar);
+        public static string @as() => nameof(@as);
+        public static string at() => nameof(at);
+        public static string au() => nameof(au);
+        public static string av() => nameof(av);
+        public static string aw() => nameof(aw);
+        public static string ax() => nameof(ax);
+        public static string ay() => nameof(ay);
+        public static string az() => nameof(az);
+        public static string b() => nameof(b);
+        public static string ba() => nameof(ba);
+        public static string bb() => nameof(bb);
+        public static string bd() => nameof(bd);
+        public static string be() => nameof(be);
+        public static string bf() => nameof(bf);
+        public static string bg() => nameof(bg);
+        public static string bh() => nameof(bh);
+        public static string bi() => nameof(bi);
+        public static string br() => nameof(br);
+        public static string c() => nameof(c);
+        public static string cb() => nameof(cb);
+        public static string cc() => nameof(cc);
+        public static string cd() => nameof(cd);
+        public static string ce() => nameof(ce);
+        public static string d() => nameof(d);
+        public static string dd() => nameof(dd);
+        public static string de() => nameof(de);
+        public static string dg() => nameof(dg);
+        public static string dh() => nameof(dh);
+        public static string dj() => nameof(dj);
+        public static string e() => nameof(e);
+        public static string f() => nameof(f);
+        public static string g() => nameof(g);
+        public static string h() => nameof(h);
+        public static string i() => nameof(i);
+        public static string j() => nameof(j);
+        public static string k() => nameof(k);
+        public static string l() => nameof(l);
+        public static string m() => nameof(m);
+        public static string n() => nameof(n);
+        public static string o() => nameof(o);
+        public static string p() => nameof(p);
+        public static string r() => nameof(r);
+        public static string s() => nameof(s);
+        public static string t() => nameof(t);
+        public static string tt() => nameof(tt);
+        public static string u() => nameof(u);
+        public static string v() => nameof(v);
+        public static string w() => nameof(w);
+        public static string x() => nameof(x);
+        public static string y() => nameof(y);
+        public static string z() => nameof(z);
+    }
 }
 
 namespace lornerex.Welmerio.Reports
@@ -5090,7 +5462,7 @@ namespace lornerex.Welmerio.Reports
         public static string MINUS => nameof(MINUS);
         public static string PAGE_PARAGRAPH => nameof(PAGE_PARAGRAPH);
         public static string TXT => nameof(TXT);
-        public static string 췧춢() => nameof(췧춢);
+        public static byte[] 췧춢() => null;
     }
     internal static partial class DOHLPOL
     {
@@ -12303,7 +12675,7 @@ namespace lornerex.Welmerio.Reports
     {
         internal static partial class Templates
         {
-            public static string rCarUse => nameof(rCarUse);
+            public static byte[] rCarUse => null;
         }
     }
     internal static partial class ResourceNames
@@ -12317,91 +12689,304 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class Resources
     {
+        public static byte[] A1270000045 => null;
         public static System.Drawing.Image AD => null;
+        public static string APPREG_REPORT_LINK_MAP10 => nameof(APPREG_REPORT_LINK_MAP10);
+        public static System.Drawing.Image Background => null;
         public static System.Drawing.Image CK => null;
+        public static string Culture => nameof(Culture);
+        public static System.Drawing.Image D_Logo => null;
+        public static System.Drawing.Image DocumentFootprint => null;
+        public static byte[] FN924BAILTemplate => null;
+        public static byte[] FN925BAILinfoTemplate => null;
+        public static System.Drawing.Image FORMHEADER => null;
+        public static System.Drawing.Image FaceWorkRed => null;
+        public static System.Drawing.Image GenReport => null;
         public static string GetImage() => nameof(GetImage);
         public static System.Drawing.Image ICO032 => null;
+        public static System.Drawing.Image IC_r051WPState => null;
         public static System.Drawing.Image IconGraphDownScaleChoice => null;
+        public static System.Drawing.Image Image_reB => null;
         public static System.Drawing.Image ItemTemplateFB => null;
         public static string KmOdm1 => nameof(KmOdm1);
-        public static string MAIN_EX => nameof(MAIN_EX);
+        public static System.Drawing.Image Logo_rtxVelke() => null;
+        public static byte[] MAIN_EX => null;
         public static System.Drawing.Image MiniOK => null;
+        public static System.Drawing.Image NOK_BMP => null;
         public static System.Drawing.Image Office_Log_Mini => null;
         public static System.Drawing.Image Peripherie_O2_PCS_PC10152519 => null;
-        public static string RPT1006OZNTSK => nameof(RPT1006OZNTSK);
-        public static string Rep049_StateBorder => nameof(Rep049_StateBorder);
-        public static string Rep050_DUseCarForeign => nameof(Rep050_DUseCarForeign);
-        public static string Report902ADR_defx() => nameof(Report902ADR_defx);
-        public static string SPKONTROLAIP_772 => nameof(SPKONTROLAIP_772);
+        public static byte[] R004PDW => null;
+        public static byte[] R502CalCar => null;
+        public static byte[] R503Cal => null;
+        public static byte[] R600CDRError => null;
+        public static byte[] R601KCard => null;
+        public static byte[] RPT1006OZNTSK => null;
+        public static byte[] Rep049_StateBorder => null;
+        public static byte[] Rep050_DUseCarForeign => null;
+        public static byte[] Report902ADR_defx() => null;
+        public static string ReportStandart_Raw => nameof(ReportStandart_Raw);
+        public static byte[] ResourceManager => null;
+        public static byte[] SPKONTROLAIP_772 => null;
+        public static System.Drawing.Image STK24 => null;
+        public static System.Drawing.Image Stat_ico => null;
+        public static byte[] TemplateManager_r980DataLoadCar() => null;
+        public static System.Drawing.Image Tip => null;
         public static System.Drawing.Image User => null;
+        public static System.Drawing.Image VOZIDLA => null;
+        public static byte[] XML_r051WPState => null;
+        public static byte[] XML_r052VUseCardForeign => null;
         public static System.Drawing.Image XNOIMG => null;
         public static System.Drawing.Image XXNOIMG => null;
+        public static System.Drawing.Image Z1036_CR => null;
         public static System.Drawing.Image Zadost => null;
         public static System.Drawing.Image _00214_16x16 => null;
         public static System.Drawing.Image _00538_64x64 => null;
         public static System.Drawing.Image _02_XXK_01p_png() => null;
         public static System.Drawing.Image abd7fd9c0a7e9a87e4813038ebb88efc() => null;
+        public static string backcolor => nameof(backcolor);
+        public static byte[] bbReport => null;
+        public static byte[] bb_Welmerio_Reports_926POLT_v2_4_0_json => null;
         public static System.Drawing.Image bbe_BT_32 => null;
         public static string bbmlogos => nameof(bbmlogos);
         public static System.Drawing.Image bd81d0b3300a168415b90ea567f1583a() => null;
         public static System.Drawing.Image big_trips => null;
         public static System.Drawing.Image bitmap_logo_welmerio => null;
-        public static string c6d67786b0bb23740ac848adf4cf7362() => nameof(c6d67786b0bb23740ac848adf4cf7362);
+        public static string blockjezdy => nameof(blockjezdy);
+        public static string blockprestavky => nameof(blockprestavky);
+        public static string blockvystup => nameof(blockvystup);
+        public static string blockvystupkarta => nameof(blockvystupkarta);
+        public static string blockvystupstrana => nameof(blockvystupstrana);
+        public static System.Drawing.Image button_kontakty_small => null;
+        public static byte[] c6d67786b0bb23740ac848adf4cf7362() => null;
+        public static string check => nameof(check);
+        public static string check1 => nameof(check1);
+        public static string check10 => nameof(check10);
+        public static string check2 => nameof(check2);
+        public static string check3 => nameof(check3);
+        public static string check4 => nameof(check4);
+        public static string check5 => nameof(check5);
+        public static string check7 => nameof(check7);
+        public static string check8 => nameof(check8);
+        public static string check9 => nameof(check9);
         public static System.Drawing.Image control => null;
+        public static string cscode => nameof(cscode);
+        public static byte[] cz_oznameni => null;
+        public static byte[] cz_vozidlo => null;
+        public static byte[] cz_zapis => null;
+        public static string d15 => nameof(d15);
         public static System.Drawing.Image day => null;
+        public static string del1 => nameof(del1);
         public static System.Drawing.Image digitach => null;
+        public static string drzitel => nameof(drzitel);
         public static System.Drawing.Image e9729d3f18ee28ace6da83358f2bb34b() => null;
         public static System.Drawing.Image f4a1b02503cfe426fe2888eda6c08f66() => null;
         public static System.Drawing.Image f518cc0a858e9413474c54ec39a2dd9e() => null;
         public static System.Drawing.Image f661ba69605eab42d0d2d50c800d95b5() => null;
-        public static string fact_zak => nameof(fact_zak);
+        public static byte[] fact_zak => null;
+        public static string firma => nameof(firma);
+        public static System.Drawing.Image flag_32_cze => null;
+        public static System.Drawing.Image folder_export => null;
+        public static string footservice => nameof(footservice);
+        public static System.Drawing.Image foto => null;
+        public static string fotoForma => nameof(fotoForma);
+        public static System.Drawing.Image fri => null;
+        public static string help1 => nameof(help1);
+        public static string help2 => nameof(help2);
+        public static string help3 => nameof(help3);
+        public static string help4 => nameof(help4);
+        public static string hlpidentprb => nameof(hlpidentprb);
+        public static string hodnota => nameof(hodnota);
+        public static System.Drawing.Image iADR => null;
         public static System.Drawing.Image iXXX => null;
+        public static System.Drawing.Image ic_err_002 => null;
+        public static System.Drawing.Image ic_ok_032 => null;
+        public static System.Drawing.Image icn_bail => null;
+        public static System.Drawing.Image icon_29_yellow_check => null;
+        public static string ii => nameof(ii);
         public static System.Drawing.Image imgReport_043_cizinec_jizda => null;
         public static System.Drawing.Image imgReport_049_statni_hranice => null;
         public static System.Drawing.Image infoicon => null;
+        public static System.Drawing.Image ireport => null;
+        public static System.Drawing.Image k347Active => null;
+        public static string kontroladocj => nameof(kontroladocj);
+        public static string kontrolafirma => nameof(kontrolafirma);
+        public static string kriterium => nameof(kriterium);
         public static System.Drawing.Image lekinfo => null;
-        public static string lekprohlidka_page => nameof(lekprohlidka_page);
+        public static byte[] lekprohlidka_page => null;
+        public static string link01 => nameof(link01);
+        public static string link02 => nameof(link02);
+        public static string link03 => nameof(link03);
         public static System.Drawing.Image logo => null;
+        public static System.Drawing.Image logo100x100 => null;
+        public static System.Drawing.Image logo_data1 => null;
+        public static System.Drawing.Image logo_data5 => null;
         public static System.Drawing.Image logo_report => null;
+        public static System.Drawing.Image logotys => null;
+        public static string nazev => nameof(nazev);
         public static System.Drawing.Image no => null;
+        public static string npvmsg => nameof(npvmsg);
+        public static string nvpchb => nameof(nvpchb);
+        public static string nvpchb01 => nameof(nvpchb01);
+        public static string nvpchb02 => nameof(nvpchb02);
+        public static string nvpchb03 => nameof(nvpchb03);
+        public static string nvpchb04 => nameof(nvpchb04);
+        public static string nvpchb05 => nameof(nvpchb05);
+        public static string nvpchb06 => nameof(nvpchb06);
+        public static string nvpchb07 => nameof(nvpchb07);
+        public static string nvpchb08 => nameof(nvpchb08);
+        public static string nvpchb09 => nameof(nvpchb09);
+        public static string nvpck => nameof(nvpck);
+        public static string nvpck01 => nameof(nvpck01);
+        public static string nvpck02 => nameof(nvpck02);
+        public static string nvpck03 => nameof(nvpck03);
+        public static string nvpck04 => nameof(nvpck04);
+        public static string nvpck05 => nameof(nvpck05);
+        public static string nvpck06 => nameof(nvpck06);
+        public static string nvpck07 => nameof(nvpck07);
+        public static string nvpck08 => nameof(nvpck08);
+        public static string nvpck09 => nameof(nvpck09);
+        public static string nvpnospace => nameof(nvpnospace);
         public static System.Drawing.Image ok => null;
+        public static System.Drawing.Image pDoSol => null;
+        public static string param_ins_user => nameof(param_ins_user);
+        public static string param_misto_user => nameof(param_misto_user);
+        public static string param_uziv_user => nameof(param_uziv_user);
+        public static string paramscislokarty => nameof(paramscislokarty);
+        public static string paramsfirstinit => nameof(paramsfirstinit);
+        public static string paramshelp => nameof(paramshelp);
+        public static string paramspnv => nameof(paramspnv);
+        public static string paramsprotokol => nameof(paramsprotokol);
+        public static string paramsstk => nameof(paramsstk);
+        public static string paramsvetsizavada => nameof(paramsvetsizavada);
+        public static string paramsvisibletime => nameof(paramsvisibletime);
+        public static string paramszpusobzavad => nameof(paramszpusobzavad);
+        public static string pepokytyzconst => nameof(pepokytyzconst);
+        public static System.Drawing.Image print_164_16x16_72 => null;
+        public static string printable => nameof(printable);
+        public static string prohlaseni00 => nameof(prohlaseni00);
+        public static string prohlaseni01rb => nameof(prohlaseni01rb);
         public static System.Drawing.Image q => null;
         public static System.Drawing.Image r => null;
-        public static string r006 => nameof(r006);
-        public static string r026AllPDWPDetail => nameof(r026AllPDWPDetail);
-        public static string r028DriverUseCar => nameof(r028DriverUseCar);
+        public static byte[] r006 => null;
+        public static byte[] r026AllPDWPDetail => null;
+        public static byte[] r028DriverUseCar => null;
         public static System.Drawing.Image r028_m => null;
         public static System.Drawing.Image r028_o => null;
-        public static string r1008POLSODT => nameof(r1008POLSODT);
-        public static string r1014BAILInfo => nameof(r1014BAILInfo);
-        public static string r1015BAIL1397info => nameof(r1015BAIL1397info);
-        public static string r1026OZNBESIP => nameof(r1026OZNBESIP);
-        public static string r1027ZabrJizTP => nameof(r1027ZabrJizTP);
+        public static byte[] r047StateDPD => null;
+        public static byte[] r1008POLSODT => null;
+        public static byte[] r100_Doklad => null;
+        public static byte[] r1014BAILInfo => null;
+        public static byte[] r1015BAIL1397info => null;
+        public static byte[] r1020POL_rpt1 => null;
+        public static byte[] r1026OZNBESIP => null;
+        public static byte[] r1027ZabrJizTP => null;
+        public static byte[] r1034SOD => null;
+        public static byte[] r1041PK13 => null;
+        public static byte[] r1042ZakazJizTP111 => null;
+        public static byte[] r1049DrzRZ361 => null;
         public static System.Drawing.Image r1051StateBorder => null;
+        public static byte[] r1064 => null;
         public static System.Drawing.Image r108StateBorder => null;
         public static System.Drawing.Image r2XXXatpozej => null;
-        public static string r770IPSVK => nameof(r770IPSVK);
-        public static string r771_IPSVKREPEU => nameof(r771_IPSVKREPEU);
+        public static byte[] r354 => null;
+        public static byte[] r355 => null;
+        public static byte[] r356 => null;
+        public static byte[] r400 => null;
+        public static byte[] r770IPSVK => null;
+        public static byte[] r771_IPSVKREPEU => null;
+        public static byte[] r806ErrByDriver => null;
+        public static byte[] r808DownloadIntervalDriver => null;
+        public static byte[] r809DownloadIntervalCar => null;
+        public static System.Drawing.Image r903icon => null;
         public static System.Drawing.Image r911DrzNE() => null;
-        public static string r919_POR_rpt => nameof(r919_POR_rpt);
-        public static string r919imageD_rpt => nameof(r919imageD_rpt);
-        public static string r922keuhp => nameof(r922keuhp);
+        public static byte[] r916STK => null;
+        public static byte[] r919_POR_rpt => null;
+        public static byte[] r919imageD_rpt => null;
+        public static byte[] r922keuhp => null;
+        public static byte[] r923VYHSTR => null;
         public static System.Drawing.Image r941DataLoad => null;
-        public static string r961POLCB_Get_CZ() => nameof(r961POLCB_Get_CZ);
-        public static string r986BAILT => nameof(r986BAILT);
-        public static string r988OZNN => nameof(r988OZNN);
+        public static byte[] r947CarDriveNoCard => null;
+        public static byte[] r948CarSpeed => null;
+        public static System.Drawing.Image r949Hiq => null;
+        public static string r953ID => nameof(r953ID);
+        public static byte[] r953STK => null;
+        public static string r953group => nameof(r953group);
+        public static string r953verze => nameof(r953verze);
+        public static string r953vz => nameof(r953vz);
+        public static string r954ID => nameof(r954ID);
+        public static byte[] r954PlaceCardCar => null;
+        public static string r954description => nameof(r954description);
+        public static string r954group => nameof(r954group);
+        public static string r954novyjezdy => nameof(r954novyjezdy);
+        public static string r954vgrouptime5min => nameof(r954vgrouptime5min);
+        public static byte[] r955carUse => null;
+        public static byte[] r956OrderTK => null;
+        public static byte[] r961POLCB_Get_CZ() => null;
+        public static byte[] r979EVVINIA => null;
+        public static System.Drawing.Image r980DataLoadCar() => null;
+        public static byte[] r986BAILT => null;
+        public static byte[] r988OZNN => null;
         public static System.Drawing.Image r9XX() => null;
+        public static System.Drawing.Image r9_16 => null;
+        public static string re02cas => nameof(re02cas);
+        public static string re03stat => nameof(re03stat);
+        public static string re04typ => nameof(re04typ);
         public static System.Drawing.Image report4 => null;
         public static System.Drawing.Image report58 => null;
         public static System.Drawing.Image reportE => null;
         public static System.Drawing.Image reportEU_LOGO => null;
         public static System.Drawing.Image reportE_LOGO => null;
         public static System.Drawing.Image report_empty => null;
+        public static byte[] report_r1022CardGPSPlace => null;
+        public static byte[] report_r1023 => null;
+        public static string reportevent01 => nameof(reportevent01);
+        public static string reportevent02 => nameof(reportevent02);
+        public static string reportevent03 => nameof(reportevent03);
+        public static string reportevent04 => nameof(reportevent04);
+        public static string reportevent05 => nameof(reportevent05);
+        public static System.Drawing.Image reporticoPOL => null;
         public static System.Drawing.Image reports => null;
+        public static byte[] rtfReport1063 => null;
+        public static string strCard => nameof(strCard);
+        public static string strSpace => nameof(strSpace);
+        public static string strvetsizavada => nameof(strvetsizavada);
+        public static string strvzavady => nameof(strvzavady);
+        public static string strweb => nameof(strweb);
+        public static System.Drawing.Image ststrip_avizo => null;
         public static System.Drawing.Image t008_r005_ozn_25 => null;
+        public static System.Drawing.Image t3 => null;
+        public static string vozidlovin => nameof(vozidlovin);
+        public static string vozn10 => nameof(vozn10);
+        public static string vozodo => nameof(vozodo);
+        public static string vozspz => nameof(vozspz);
+        public static System.Drawing.Image vtlogo => null;
+        public static string vystupcas => nameof(vystupcas);
+        public static string vystupdatum => nameof(vystupdatum);
+        public static string vystupdatum1 => nameof(vystupdatum1);
+        public static string vystupdrus => nameof(vystupdrus);
+        public static string vystupexted => nameof(vystupexted);
+        public static string vystupneuvedeno => nameof(vystupneuvedeno);
+        public static string vystupnpdk => nameof(vystupnpdk);
+        public static string vystupnpro => nameof(vystupnpro);
+        public static string vystupnpvhled => nameof(vystupnpvhled);
+        public static string vystupnpvs => nameof(vystupnpvs);
+        public static string vystupntmo => nameof(vystupntmo);
+        public static string vystupoperator => nameof(vystupoperator);
+        public static string vystupperiodkontroly => nameof(vystupperiodkontroly);
+        public static string vystupposlh1 => nameof(vystupposlh1);
+        public static string vystupposlhpov => nameof(vystupposlhpov);
+        public static string vystupposlpoznamka => nameof(vystupposlpoznamka);
+        public static string vystupposlsmaz => nameof(vystupposlsmaz);
+        public static string vystupspz => nameof(vystupspz);
+        public static string vystupvisibletime => nameof(vystupvisibletime);
+        public static string vz02 => nameof(vz02);
+        public static string vz02vnazev => nameof(vz02vnazev);
+        public static System.Drawing.Image x002PD => null;
+        public static System.Drawing.Image xMiniMoneyEmpty => null;
         public static System.Drawing.Image xcheck() => null;
+        public static byte[] xr993POL => null;
         public static System.Drawing.Image yes => null;
-        public static string zakazky => nameof(zakazky);
+        public static byte[] zakazky => null;
     }
     internal static partial class Resources
     {
@@ -12442,7 +13027,7 @@ namespace lornerex.Welmerio.Reports
     {
         internal static partial class Report
         {
-            public static string X901POL_xml => nameof(X901POL_xml);
+            public static byte[] X901POL_xml => null;
         }
     }
     internal static partial class Resources
@@ -12470,7 +13055,7 @@ namespace lornerex.Welmerio.Reports
     {
         internal static partial class Templates
         {
-            public static string r005DriverRide1() => nameof(r005DriverRide1);
+            public static byte[] r005DriverRide1() => null;
         }
     }
     internal static partial class Resources
@@ -12514,9 +13099,9 @@ namespace lornerex.Welmerio.Reports
     {
         internal static partial class res
         {
-            public static string r963PDWeekEngine => nameof(r963PDWeekEngine);
+            public static byte[] r963PDWeekEngine => null;
             public static string r963PDWeekabsents => nameof(r963PDWeekabsents);
-            public static string r964CarSpecificConditionEngine => nameof(r964CarSpecificConditionEngine);
+            public static byte[] r964CarSpecificConditionEngine => null;
         }
     }
     internal static partial class Response
@@ -14831,7 +15416,7 @@ namespace lornerex.Welmerio.Reports
         internal static partial class Resources
         {
             public static System.Drawing.Image icon_report_713IPChecksSum() => null;
-            public static string sr_r713IPChecksSum_xml() => nameof(sr_r713IPChecksSum_xml);
+            public static byte[] sr_r713IPChecksSum_xml() => null;
         }
     }
     internal static partial class bbResources
@@ -15349,7 +15934,7 @@ namespace lornerex.Welmerio.Reports
     {
         internal static partial class bbResourceCS
         {
-            public static string RWHEntityM() => nameof(RWHEntityM);
+            public static byte[] RWHEntityM() => null;
         }
     }
     internal static partial class bc
@@ -16451,7 +17036,7 @@ namespace lornerex.Welmerio.Reports
         public static string r1050StateDPD() => nameof(r1050StateDPD);
         public static string r1050StateDPDdesc() => nameof(r1050StateDPDdesc);
         public static string r1050StateDPDg() => nameof(r1050StateDPDg);
-        public static string r1069KEUsw => nameof(r1069KEUsw);
+        public static byte[] r1069KEUsw => null;
         public static string r327UDPKD => nameof(r327UDPKD);
         public static string r809ReportID => nameof(r809ReportID);
         public static string r914DRZP => nameof(r914DRZP);
@@ -19168,7 +19753,7 @@ namespace lornerex.Welmerio.Reports
     {
         internal static partial class NoUse
         {
-            public static string r930_PD => nameof(r930_PD);
+            public static byte[] r930_PD => null;
         }
     }
     internal static partial class pic
@@ -20162,6 +20747,71 @@ namespace lornerex.Welmerio.Reports
             public static string UserField() => nameof(UserField);
         }
     }
+    partial class r816CarsUseCardDetail
+    {
+        internal static partial class Application
+        {
+        }
+    }
+    partial class r816CarsUseCardDetail
+    {
+        internal static partial class Application
+        {
+            internal static partial class k
+            {
+                public static string a() => nameof(a);
+                public static string r816() => nameof(r816);
+                public static string без() => nameof(без);
+                public static string данныеАвтотранспорта() => nameof(данныеАвтотранспорта);
+                public static string делиСя() => nameof(делиСя);
+                public static string день() => nameof(день);
+                public static string зачетныйНомер() => nameof(зачетныйНомер);
+                public static string имяВодителя() => nameof(имяВодителя);
+                public static string название() => nameof(название);
+                public static string номерКарты() => nameof(номерКарты);
+                public static string нормаМатериала() => nameof(нормаМатериала);
+                public static string первыйЗапуск() => nameof(первыйЗапуск);
+                public static string при() => nameof(при);
+                public static string приготовлен() => nameof(приготовлен);
+                public static string разделПаспорт() => nameof(разделПаспорт);
+                public static string разделСтроки() => nameof(разделСтроки);
+                public static string собирания() => nameof(собирания);
+            }
+        }
+    }
+    partial class r817VUseCardForeign
+    {
+        internal static partial class Application
+        {
+        }
+    }
+    partial class r817VUseCardForeign
+    {
+        internal static partial class Application
+        {
+            internal static partial class k
+            {
+                public static string o() => nameof(o);
+                public static string r817() => nameof(r817);
+                public static string без() => nameof(без);
+                public static string данныеАвтотранспорта() => nameof(данныеАвтотранспорта);
+                public static string делиСя() => nameof(делиСя);
+                public static string день() => nameof(день);
+                public static string зачетныйНомер() => nameof(зачетныйНомер);
+                public static string имяВодителя() => nameof(имяВодителя);
+                public static string логотип() => nameof(логотип);
+                public static string название() => nameof(название);
+                public static string номерКарты() => nameof(номерКарты);
+                public static string нормаМатериала() => nameof(нормаМатериала);
+                public static string первыйЗапуск() => nameof(первыйЗапуск);
+                public static string при() => nameof(при);
+                public static string приготовлен() => nameof(приготовлен);
+                public static string разделПаспорт() => nameof(разделПаспорт);
+                public static string разделСтроки() => nameof(разделСтроки);
+                public static string собирания() => nameof(собирания);
+            }
+        }
+    }
     internal static partial class r900KU
     {
         public static string ReportData => nameof(ReportData);
@@ -20584,6 +21234,88 @@ namespace lornerex.Welmerio.Reports
         public static string r961POLCB_Get_VozZat() => nameof(r961POLCB_Get_VozZat);
         public static string r961POLCB_Get_WorkGroups() => nameof(r961POLCB_Get_WorkGroups);
         public static string r961POLCB_Get_rDesc() => nameof(r961POLCB_Get_rDesc);
+    }
+    partial class r965WeightS
+    {
+        internal static partial class Application
+        {
+            public static string BlockBody() => nameof(BlockBody);
+            public static string BlockHeader() => nameof(BlockHeader);
+            public static string DateFormat() => nameof(DateFormat);
+            public static string DatePickerFormat() => nameof(DatePickerFormat);
+            public static string EventCar() => nameof(EventCar);
+            public static string EventCompany() => nameof(EventCompany);
+            public static string EventDriver() => nameof(EventDriver);
+            public static string EventPlace() => nameof(EventPlace);
+            public static string EventReferenceNo() => nameof(EventReferenceNo);
+            public static string EventTrailer() => nameof(EventTrailer);
+            public static string FirstInitKey() => nameof(FirstInitKey);
+            public static string FirstInitValue() => nameof(FirstInitValue);
+            public static string HelpLockId() => nameof(HelpLockId);
+            public static string HelpTopic1() => nameof(HelpTopic1);
+            public static string HelpTopic2() => nameof(HelpTopic2);
+            public static string HelpTopic3() => nameof(HelpTopic3);
+            public static string HelpTopic4() => nameof(HelpTopic4);
+            public static string ItemCarKm() => nameof(ItemCarKm);
+            public static string ItemCarPlate() => nameof(ItemCarPlate);
+            public static string ItemCarState() => nameof(ItemCarState);
+            public static string ItemCarType() => nameof(ItemCarType);
+            public static string ItemCompanyAddress() => nameof(ItemCompanyAddress);
+            public static string ItemCompanyIco() => nameof(ItemCompanyIco);
+            public static string ItemCompanyName() => nameof(ItemCompanyName);
+            public static string ItemDriverAddress() => nameof(ItemDriverAddress);
+            public static string ItemDriverBirthDate() => nameof(ItemDriverBirthDate);
+            public static string ItemDriverName() => nameof(ItemDriverName);
+            public static string ItemDriverState() => nameof(ItemDriverState);
+            public static string ItemDriverText1() => nameof(ItemDriverText1);
+            public static string ItemDriverText10() => nameof(ItemDriverText10);
+            public static string ItemDriverText11() => nameof(ItemDriverText11);
+            public static string ItemDriverText12() => nameof(ItemDriverText12);
+            public static string ItemDriverText2() => nameof(ItemDriverText2);
+            public static string ItemDriverText3() => nameof(ItemDriverText3);
+            public static string ItemDriverText4() => nameof(ItemDriverText4);
+            public static string ItemDriverText5() => nameof(ItemDriverText5);
+            public static string ItemDriverText6() => nameof(ItemDriverText6);
+            public static string ItemDriverText7() => nameof(ItemDriverText7);
+            public static string ItemDriverText8() => nameof(ItemDriverText8);
+            public static string ItemDriverText9() => nameof(ItemDriverText9);
+            public static string ItemHelp1() => nameof(ItemHelp1);
+            public static string ItemHelp2() => nameof(ItemHelp2);
+            public static string ItemHelp3() => nameof(ItemHelp3);
+            public static string ItemHelp4() => nameof(ItemHelp4);
+            public static string ItemInspectionDate() => nameof(ItemInspectionDate);
+            public static string ItemInspectionDateClear() => nameof(ItemInspectionDateClear);
+            public static string ItemInspectionNow() => nameof(ItemInspectionNow);
+            public static string ItemInspectionPlace() => nameof(ItemInspectionPlace);
+            public static string ItemInspectionTime() => nameof(ItemInspectionTime);
+            public static string ItemReferenceNo() => nameof(ItemReferenceNo);
+            public static string ItemSignatureDate() => nameof(ItemSignatureDate);
+            public static string ItemSignatureDateClear() => nameof(ItemSignatureDateClear);
+            public static string ItemSignatureNow() => nameof(ItemSignatureNow);
+            public static string ItemSignatureTime() => nameof(ItemSignatureTime);
+            public static string ItemTrailerCombo() => nameof(ItemTrailerCombo);
+            public static string ItemTrailerComboText() => nameof(ItemTrailerComboText);
+            public static string ItemTrailerPlate() => nameof(ItemTrailerPlate);
+            public static string ItemTrailerType() => nameof(ItemTrailerType);
+            public static string ItemUserDate() => nameof(ItemUserDate);
+            public static string ItemUserNote() => nameof(ItemUserNote);
+            public static string ItemUserText1() => nameof(ItemUserText1);
+            public static string ItemUserText2() => nameof(ItemUserText2);
+            public static string ItemUserText3() => nameof(ItemUserText3);
+            public static string ItemUserTextDelete() => nameof(ItemUserTextDelete);
+            public static string ItemUserTextEdit() => nameof(ItemUserTextEdit);
+            public static string LanguageCode() => nameof(LanguageCode);
+            public static string PropText() => nameof(PropText);
+            public static string PropVisible() => nameof(PropVisible);
+            public static string ReportDescription() => nameof(ReportDescription);
+            public static string ReportId() => nameof(ReportId);
+            public static string ReportName() => nameof(ReportName);
+            public static string SignatureDateTimeKey() => nameof(SignatureDateTimeKey);
+            public static string TimeFormat() => nameof(TimeFormat);
+            public static string UserHeaderText() => nameof(UserHeaderText);
+            public static string UserTextKey() => nameof(UserTextKey);
+            public static string WorkGroup() => nameof(WorkGroup);
+        }
     }
     internal static partial class r976_POL
     {
@@ -22096,6 +22828,228 @@ namespace lornerex.Welmerio.Reports
         public static string 췱() => nameof(췱);
         public static string 췽() => nameof(췽);
         public static string 츅() => nameof(츅);
+    }
+}
+
+namespace lornerex.Welmerio.Reports.Properties
+{
+    internal static partial class Resources
+    {
+        public static byte[] A1270000045 => null;
+        public static string APPREG_REPORT_LINK_MAP10 => nameof(APPREG_REPORT_LINK_MAP10);
+        public static System.Drawing.Image Background => null;
+        public static string Culture => nameof(Culture);
+        public static System.Drawing.Image D_Logo => null;
+        public static System.Drawing.Image DocumentFootprint => null;
+        public static byte[] FN924BAILTemplate => null;
+        public static byte[] FN925BAILinfoTemplate => null;
+        public static System.Drawing.Image FORMHEADER => null;
+        public static System.Drawing.Image FaceWorkRed => null;
+        public static System.Drawing.Image GenReport => null;
+        public static System.Drawing.Image IC_r051WPState => null;
+        public static System.Drawing.Image Image_reB => null;
+        public static System.Drawing.Image Logo_rtxVelke() => null;
+        public static System.Drawing.Image NOK_BMP => null;
+        public static byte[] R004PDW => null;
+        public static byte[] R502CalCar => null;
+        public static byte[] R503Cal => null;
+        public static byte[] R600CDRError => null;
+        public static byte[] R601KCard => null;
+        public static System.Drawing.Image Report => null;
+        public static string ReportStandart_Raw => nameof(ReportStandart_Raw);
+        public static byte[] ResourceManager => null;
+        public static System.Drawing.Image STK24 => null;
+        public static System.Drawing.Image Stat_ico => null;
+        public static byte[] TemplateManager_r980DataLoadCar() => null;
+        public static System.Drawing.Image Tip => null;
+        public static System.Drawing.Image VOZIDLA => null;
+        public static byte[] XML_r051WPState => null;
+        public static byte[] XML_r052VUseCardForeign => null;
+        public static System.Drawing.Image Z1036_CR => null;
+        public static string backcolor => nameof(backcolor);
+        public static byte[] bbReport => null;
+        public static byte[] bb_Welmerio_Reports_926POLT_v2_4_0_json => null;
+        public static string blockjezdy => nameof(blockjezdy);
+        public static string blockprestavky => nameof(blockprestavky);
+        public static string blockvystup => nameof(blockvystup);
+        public static string blockvystupkarta => nameof(blockvystupkarta);
+        public static string blockvystupstrana => nameof(blockvystupstrana);
+        public static System.Drawing.Image button_kontakty_small => null;
+        public static string check => nameof(check);
+        public static string check1 => nameof(check1);
+        public static string check10 => nameof(check10);
+        public static string check2 => nameof(check2);
+        public static string check3 => nameof(check3);
+        public static string check4 => nameof(check4);
+        public static string check5 => nameof(check5);
+        public static string check7 => nameof(check7);
+        public static string check8 => nameof(check8);
+        public static string check9 => nameof(check9);
+        public static System.Drawing.Image control => null;
+        public static string cscode => nameof(cscode);
+        public static byte[] cz_oznameni => null;
+        public static byte[] cz_vozidlo => null;
+        public static byte[] cz_zapis => null;
+        public static string d15 => nameof(d15);
+        public static string del1 => nameof(del1);
+        public static string drzitel => nameof(drzitel);
+        public static string firma => nameof(firma);
+        public static System.Drawing.Image flag_32_cze => null;
+        public static System.Drawing.Image folder_export => null;
+        public static string footservice => nameof(footservice);
+        public static System.Drawing.Image foto => null;
+        public static string fotoForma => nameof(fotoForma);
+        public static System.Drawing.Image fri => null;
+        public static string help1 => nameof(help1);
+        public static string help2 => nameof(help2);
+        public static string help3 => nameof(help3);
+        public static string help4 => nameof(help4);
+        public static string hlpidentprb => nameof(hlpidentprb);
+        public static string hodnota => nameof(hodnota);
+        public static System.Drawing.Image iADR => null;
+        public static System.Drawing.Image ic_err_002 => null;
+        public static System.Drawing.Image ic_ok_032 => null;
+        public static System.Drawing.Image icn_bail => null;
+        public static System.Drawing.Image icon_29_yellow_check => null;
+        public static string ii => nameof(ii);
+        public static System.Drawing.Image ireport => null;
+        public static System.Drawing.Image k347Active => null;
+        public static string kontroladocj => nameof(kontroladocj);
+        public static string kontrolafirma => nameof(kontrolafirma);
+        public static string kriterium => nameof(kriterium);
+        public static string link01 => nameof(link01);
+        public static string link02 => nameof(link02);
+        public static string link03 => nameof(link03);
+        public static System.Drawing.Image logo100x100 => null;
+        public static System.Drawing.Image logo_data1 => null;
+        public static System.Drawing.Image logo_data5 => null;
+        public static System.Drawing.Image logotys => null;
+        public static string nazev => nameof(nazev);
+        public static string npvmsg => nameof(npvmsg);
+        public static string nvpchb => nameof(nvpchb);
+        public static string nvpchb01 => nameof(nvpchb01);
+        public static string nvpchb02 => nameof(nvpchb02);
+        public static string nvpchb03 => nameof(nvpchb03);
+        public static string nvpchb04 => nameof(nvpchb04);
+        public static string nvpchb05 => nameof(nvpchb05);
+        public static string nvpchb06 => nameof(nvpchb06);
+        public static string nvpchb07 => nameof(nvpchb07);
+        public static string nvpchb08 => nameof(nvpchb08);
+        public static string nvpchb09 => nameof(nvpchb09);
+        public static string nvpck => nameof(nvpck);
+        public static string nvpck01 => nameof(nvpck01);
+        public static string nvpck02 => nameof(nvpck02);
+        public static string nvpck03 => nameof(nvpck03);
+        public static string nvpck04 => nameof(nvpck04);
+        public static string nvpck05 => nameof(nvpck05);
+        public static string nvpck06 => nameof(nvpck06);
+        public static string nvpck07 => nameof(nvpck07);
+        public static string nvpck08 => nameof(nvpck08);
+        public static string nvpck09 => nameof(nvpck09);
+        public static string nvpnospace => nameof(nvpnospace);
+        public static System.Drawing.Image pDoSol => null;
+        public static string param_ins_user => nameof(param_ins_user);
+        public static string param_misto_user => nameof(param_misto_user);
+        public static string param_uziv_user => nameof(param_uziv_user);
+        public static string paramscislokarty => nameof(paramscislokarty);
+        public static string paramsfirstinit => nameof(paramsfirstinit);
+        public static string paramshelp => nameof(paramshelp);
+        public static string paramspnv => nameof(paramspnv);
+        public static string paramsprotokol => nameof(paramsprotokol);
+        public static string paramsstk => nameof(paramsstk);
+        public static string paramsvetsizavada => nameof(paramsvetsizavada);
+        public static string paramsvisibletime => nameof(paramsvisibletime);
+        public static string paramszpusobzavad => nameof(paramszpusobzavad);
+        public static string pepokytyzconst => nameof(pepokytyzconst);
+        public static System.Drawing.Image print_164_16x16_72 => null;
+        public static string printable => nameof(printable);
+        public static string prohlaseni00 => nameof(prohlaseni00);
+        public static string prohlaseni01rb => nameof(prohlaseni01rb);
+        public static byte[] r047StateDPD => null;
+        public static byte[] r100_Doklad => null;
+        public static byte[] r1020POL_rpt1 => null;
+        public static byte[] r1034SOD => null;
+        public static byte[] r1041PK13 => null;
+        public static byte[] r1042ZakazJizTP111 => null;
+        public static byte[] r1049DrzRZ361 => null;
+        public static byte[] r1064 => null;
+        public static byte[] r354 => null;
+        public static byte[] r355 => null;
+        public static byte[] r356 => null;
+        public static byte[] r400 => null;
+        public static byte[] r806ErrByDriver => null;
+        public static byte[] r808DownloadIntervalDriver => null;
+        public static byte[] r809DownloadIntervalCar => null;
+        public static System.Drawing.Image r903icon => null;
+        public static byte[] r916STK => null;
+        public static byte[] r923VYHSTR => null;
+        public static byte[] r947CarDriveNoCard => null;
+        public static byte[] r948CarSpeed => null;
+        public static System.Drawing.Image r949Hiq => null;
+        public static string r953ID => nameof(r953ID);
+        public static byte[] r953STK => null;
+        public static string r953group => nameof(r953group);
+        public static string r953verze => nameof(r953verze);
+        public static string r953vz => nameof(r953vz);
+        public static string r954ID => nameof(r954ID);
+        public static byte[] r954PlaceCardCar => null;
+        public static string r954description => nameof(r954description);
+        public static string r954group => nameof(r954group);
+        public static string r954novyjezdy => nameof(r954novyjezdy);
+        public static string r954vgrouptime5min => nameof(r954vgrouptime5min);
+        public static byte[] r955carUse => null;
+        public static byte[] r956OrderTK => null;
+        public static byte[] r979EVVINIA => null;
+        public static System.Drawing.Image r980DataLoadCar() => null;
+        public static System.Drawing.Image r9_16 => null;
+        public static string re02cas => nameof(re02cas);
+        public static string re03stat => nameof(re03stat);
+        public static string re04typ => nameof(re04typ);
+        public static byte[] report_r1022CardGPSPlace => null;
+        public static byte[] report_r1023 => null;
+        public static string reportevent01 => nameof(reportevent01);
+        public static string reportevent02 => nameof(reportevent02);
+        public static string reportevent03 => nameof(reportevent03);
+        public static string reportevent04 => nameof(reportevent04);
+        public static string reportevent05 => nameof(reportevent05);
+        public static System.Drawing.Image reporticoPOL => null;
+        public static byte[] rtfReport1063 => null;
+        public static string strCard => nameof(strCard);
+        public static string strSpace => nameof(strSpace);
+        public static string strvetsizavada => nameof(strvetsizavada);
+        public static string strvzavady => nameof(strvzavady);
+        public static string strweb => nameof(strweb);
+        public static System.Drawing.Image ststrip_avizo => null;
+        public static System.Drawing.Image t3 => null;
+        public static string vozidlovin => nameof(vozidlovin);
+        public static string vozn10 => nameof(vozn10);
+        public static string vozodo => nameof(vozodo);
+        public static string vozspz => nameof(vozspz);
+        public static System.Drawing.Image vtlogo => null;
+        public static string vystupcas => nameof(vystupcas);
+        public static string vystupdatum => nameof(vystupdatum);
+        public static string vystupdatum1 => nameof(vystupdatum1);
+        public static string vystupdrus => nameof(vystupdrus);
+        public static string vystupexted => nameof(vystupexted);
+        public static string vystupneuvedeno => nameof(vystupneuvedeno);
+        public static string vystupnpdk => nameof(vystupnpdk);
+        public static string vystupnpro => nameof(vystupnpro);
+        public static string vystupnpvhled => nameof(vystupnpvhled);
+        public static string vystupnpvs => nameof(vystupnpvs);
+        public static string vystupntmo => nameof(vystupntmo);
+        public static string vystupoperator => nameof(vystupoperator);
+        public static string vystupperiodkontroly => nameof(vystupperiodkontroly);
+        public static string vystupposlh1 => nameof(vystupposlh1);
+        public static string vystupposlhpov => nameof(vystupposlhpov);
+        public static string vystupposlpoznamka => nameof(vystupposlpoznamka);
+        public static string vystupposlsmaz => nameof(vystupposlsmaz);
+        public static string vystupspz => nameof(vystupspz);
+        public static string vystupvisibletime => nameof(vystupvisibletime);
+        public static string vz02 => nameof(vz02);
+        public static string vz02vnazev => nameof(vz02vnazev);
+        public static System.Drawing.Image x002PD => null;
+        public static System.Drawing.Image xMiniMoneyEmpty => null;
+        public static byte[] xr993POL => null;
     }
 }
 
