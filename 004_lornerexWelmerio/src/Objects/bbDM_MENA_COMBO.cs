@@ -4,7 +4,7 @@ using lornerex.App;
 
 namespace lornerex.Welmerio.Objects
 {
-    public class bbDM_MENA_COMBO : bbDMComboValuesAttribute
+    public partial class bbDM_MENA_COMBO : bbDMComboValuesAttribute
     {
         /// <summary>
         /// Each code must fit the three-character MENA column. CZK is listed first and is also the

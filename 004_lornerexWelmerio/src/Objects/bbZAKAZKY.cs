@@ -14,7 +14,7 @@ namespace lornerex.Welmerio.Objects
     /// to the stops must be followed by that call.
     /// </summary>
     [bbDBTable("ZAKAZKY")]
-    public class bbZAKAZKY : bbTABLE_BASE, IbbDBIIImportable, IComparable<bbZAKAZKY>
+    public partial class bbZAKAZKY : bbTABLE_BASE, IbbDBIIImportable, IComparable<bbZAKAZKY>
     {
         public object AllreadyExists(bbDBCommander cmd)
         {
