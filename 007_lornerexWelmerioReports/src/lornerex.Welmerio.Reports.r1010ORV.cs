@@ -346,7 +346,7 @@ namespace lornerex.Welmerio.Reports
 
             #region body konfrota
 
-            List<milaBexReport.STKErr> errors = new List<milaBexReport.STKErr>();
+            List<STKErr> errors = new List<milaBexReport.STKErr>();
             List<string> pages = new List<string>();
             if (kontrolaVehicle.Params.GetString(bm.춠춴()) == string.Empty)
             {
@@ -523,7 +523,7 @@ namespace lornerex.Welmerio.Reports
 		//******************************************
 		//*******************************************
 		//******************************************
-		private static milaBexReport.STKErr GetError(string c)
+		private static STKErr GetError(string c)
 		{
 			// Each code gets its text and a parent group code. The parent becomes PageParent,
 			// which feeds the page list in UpdateReport. Unknown codes return null.

@@ -11,7 +11,7 @@ namespace lornerex.Welmerio.Reports
     /// <summary>
     /// Встроенный отчет, вывод сообщений о тахографе.
     /// </summary>
-	public class r1007BODYS : lornerex.Welmerio.milaBexReport
+	public class r1007BODYS : milaBexReport
 	{
 		#region дизайн
 

@@ -6,7 +6,7 @@ using lornerex.Welmerio;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Objects;
-using Fmt = lornerex.bbFmt;
+using Fmt = lornerex.Welmerio.Reports.Fmt;
 
 namespace lornerex.Welmerio.Reports;
 

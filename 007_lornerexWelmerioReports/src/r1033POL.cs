@@ -3,7 +3,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
 
-using Fmt = lornerex.Welmerio.Formatter.bbFormatter;
+using Fmt = lornerex.Welmerio.Reports.Fmt;
 
 using lornerex.DBII;
 using lornerex.App;

@@ -1,6 +1,6 @@
 using System.Text;
 using lornerex.DBII;
-using Fmt = lornerex.Libs.Utils.bbFormats;
+using Fmt = lornerex.Welmerio.Reports.Fmt;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using lornerex.DBII;
-using Fmt = lornerex.Libs.Utils.bbFormats;
+using Fmt = lornerex.Welmerio.Reports.Fmt;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;

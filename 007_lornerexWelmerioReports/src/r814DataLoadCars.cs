@@ -17,7 +17,7 @@ namespace lornerex.Welmerio.Reports
     /// Report listing, per inspected vehicle, the stretches of the checked period that are covered
     /// neither by downloaded vehicle-unit days nor by stored data blocks.
     /// </summary>
-    public class r814DataLoadCars : lornerex.Welmerio.Core.milaBexReport
+    public class r814DataLoadCars : milaBexReport
     {
 
         private lornerex.Welmerio.Objects.bbKONTROLA inspection;

@@ -23,7 +23,7 @@ namespace lornerex.Welmerio.Reports
     /// Driver activity report: rows are added as template blocks, and the order of AddBlock calls
     /// is the print order.
     /// </summary>
-    public class r907AKT : lornerex.Welmerio.Report.milaBexReport
+    public class r907AKT : milaBexReport
 	{
 		private bbDBAppInfo appInfo;
 		private TG_WAIT waitForm = new TG_WAIT();

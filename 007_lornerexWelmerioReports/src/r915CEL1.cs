@@ -6,7 +6,6 @@ using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Objects;
-using lornerex.Welmerio.UI;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -10,8 +10,8 @@ using System.Drawing;
 using System.Text;
 using lornerex.App;
 using lornerex.DBII;
-using Fmt = lornerex.Libs.Format.bbFmter;
-using Res = lornerex.Reports.Resources.Properties.RP;
+using Fmt = lornerex.Welmerio.Reports.Fmt;
+using Res = lornerex.Welmerio.Reports.RP;
 
 namespace lornerex.Welmerio.Reports
 {

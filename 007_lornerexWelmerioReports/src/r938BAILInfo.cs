@@ -1,4 +1,5 @@
 using lornerex.Libs.Report;
+using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;
 using R = lornerex.Welmerio.Global.Resources;
 using System;

@@ -8,7 +8,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using static lornerex.Welmerio.Reports.Operations.KontrolaPokoutaRidicEU.r9XX;
+using static lornerex.Welmerio.Reports.r9XX;
 
 namespace lornerex.Welmerio.Reports
 {
