@@ -281,7 +281,7 @@ namespace lornerex.Welmerio.Reports
                             if (interval.NormKod == ReportStrings.MissingCode() || interval.NormKod == ReportStrings.OtherMissingCode())
                             {
 
-                                sb.Append(lornerex.Libs.Utils.Fmt.ToShortDateTimeString(interval.CAS_OD, isUtc) + ReportStrings.RangeSeparator() + lornerex.Libs.Utils.Fmt.ToShortDateTimeString(interval.CAS_DO, isUtc) + ReportStrings.LineEnd());
+                                sb.Append(Fmt.ToShortDateTimeString(interval.CAS_OD, isUtc) + ReportStrings.RangeSeparator() + Fmt.ToShortDateTimeString(interval.CAS_DO, isUtc) + ReportStrings.LineEnd());
                                 
                                 
                             }
