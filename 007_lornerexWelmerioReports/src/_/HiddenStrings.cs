@@ -4160,7 +4160,6 @@ namespace a
         public static string D_0048 => nameof(D_0048);
         public static string FormName => nameof(FormName);
         public static string ICO2 => nameof(ICO2);
-        public static string ICO3 => nameof(ICO3);
         public static string IDAutSpeedValue => nameof(IDAutSpeedValue);
         public static string IDCalPurposeValue => nameof(IDCalPurposeValue);
         public static string IDColor => nameof(IDColor);
