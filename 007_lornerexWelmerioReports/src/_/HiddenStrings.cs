@@ -4224,7 +4224,6 @@ namespace a
         public const string D_0048 = nameof(D_0048);
         public const string FormName = nameof(FormName);
         public const string ICO2 = nameof(ICO2);
-        public const string ICO3 = nameof(ICO3);
         public const string IDAutSpeedValue = nameof(IDAutSpeedValue);
         public const string IDCalPurposeValue = nameof(IDCalPurposeValue);
         public const string IDColor = nameof(IDColor);
