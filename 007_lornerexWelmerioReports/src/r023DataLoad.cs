@@ -18,7 +18,7 @@ namespace lornerex.Welmerio.Reports
 	/// vehicle downloads, unknown periods, manual discs and stored documents. The rule-type cell of
 	/// a row is clickable and opens manual record entry.
 	/// </summary>
-	public class r023DataLoad : milaBexReport
+	public partial class r023DataLoad : milaBexReport
 	{
 		private bbRIDIC Ridic;
 		private bbDBAppInfo AppInfo;

@@ -12,7 +12,7 @@ namespace lornerex.Welmerio.Reports
 	/// Lists card insertion and withdrawal records from the vehicle unit activity data, with
 	/// odometer readings, for a vehicle known in the database.
 	/// </summary>
-	public class r024InsertCardCar : bbReport
+	public partial class r024InsertCardCar : bbReport
 	{
 		private ValbevoDDPData valbevoDDPData;
 		private bbDigitachImportII bbDigitachImport;

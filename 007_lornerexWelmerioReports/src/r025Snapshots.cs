@@ -13,7 +13,7 @@ namespace lornerex.Welmerio.Reports
     /// IZQ holds the snapshots shown, IZQ2 those still available, and KIDS the shown GUIDs, which
     /// are stored in params joined by Strings.Vlozka.
     /// </summary>
-    public class r025Snapshots : milaBexReport
+    public partial class r025Snapshots : milaBexReport
     {
         private bbDBAppInfo AppInfo;
 

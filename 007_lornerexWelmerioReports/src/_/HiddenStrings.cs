@@ -20173,6 +20173,124 @@ namespace lornerex.Welmerio.Reports
         public const string TAGrXCOD_RIDIC = nameof(TAGrXCOD_RIDIC);
         public const string TAGrXTAGTisk = nameof(TAGrXTAGTisk);
     }
+    partial class r023DataLoad
+    {
+        internal static partial class Strings
+        {
+            public const string ADOKLAD = nameof(ADOKLAD);
+            public const string AddNewManualComment = nameof(AddNewManualComment);
+            public const string DateTimeFormat = nameof(DateTimeFormat);
+            public const string Driverscardnumber = nameof(Driverscardnumber);
+            public const string Driversname = nameof(Driversname);
+            public const string Errordelimiter = nameof(Errordelimiter);
+            public const string Headlinebold = nameof(Headlinebold);
+            public const string Headlineout = nameof(Headlineout);
+            public const string HeadlineoutColor = nameof(HeadlineoutColor);
+            public const string Headlineoutbackcolor = nameof(Headlineoutbackcolor);
+            public const string Headlineouttoolstriptext = nameof(Headlineouttoolstriptext);
+            public const string ItemBackground = nameof(ItemBackground);
+            public const string Manualcomment = nameof(Manualcomment);
+            public const string Manualcomments = nameof(Manualcomments);
+            public const string NormCT = nameof(NormCT);
+            public const string NormCardInserted = nameof(NormCardInserted);
+            public const string NormOK = nameof(NormOK);
+            public const string NormRUC = nameof(NormRUC);
+            public const string NormSeparator = nameof(NormSeparator);
+            public const string NormVU = nameof(NormVU);
+            public const string REPmenuShow1line = nameof(REPmenuShow1line);
+            public const string REPmenushowspeedsKEY = nameof(REPmenushowspeedsKEY);
+            public const string Reportacknowledgeinterval = nameof(Reportacknowledgeinterval);
+            public const string Reportdescription = nameof(Reportdescription);
+            public const string Reportfooter = nameof(Reportfooter);
+            public const string Reportheadline = nameof(Reportheadline);
+            public const string Reportnumberofinsertpoints = nameof(Reportnumberofinsertpoints);
+            public const string Reportrowlength = nameof(Reportrowlength);
+            public const string Reportruletype = nameof(Reportruletype);
+            public const string Reportshowoneline = nameof(Reportshowoneline);
+            public const string Reportuser = nameof(Reportuser);
+            public const string Role_Admins = nameof(Role_Admins);
+            public const string Role_Majitele = nameof(Role_Majitele);
+            public const string Role_Ridici = nameof(Role_Ridici);
+            public const string Snapshotfrom = nameof(Snapshotfrom);
+            public const string Snapshotinitial = nameof(Snapshotinitial);
+            public const string Snapshotto = nameof(Snapshotto);
+            public const string TYP_INFORMACE = nameof(TYP_INFORMACE);
+            public const string TYP_VLOZIT = nameof(TYP_VLOZIT);
+            public const string TYP_ZMENIT_STAV = nameof(TYP_ZMENIT_STAV);
+            public const string UTCtrue = nameof(UTCtrue);
+            public const string UTCvarname = nameof(UTCvarname);
+            public const string Vlozka = nameof(Vlozka);
+            public const string companyname = nameof(companyname);
+            public const string r026_OpenChoice = nameof(r026_OpenChoice);
+            public const string r23ID = nameof(r23ID);
+        }
+    }
+    partial class r024InsertCardCar
+    {
+        internal static partial class Strings
+        {
+            public const string DateTimeFormat = nameof(DateTimeFormat);
+            public const string Errordelimiter = nameof(Errordelimiter);
+            public const string Headlinebold = nameof(Headlinebold);
+            public const string Headlineout = nameof(Headlineout);
+            public const string HeadlineoutColor = nameof(HeadlineoutColor);
+            public const string ItemBackground = nameof(ItemBackground);
+            public const string OdometerValueCodriversname = nameof(OdometerValueCodriversname);
+            public const string Odometerdistance = nameof(Odometerdistance);
+            public const string Reportdrivername = nameof(Reportdrivername);
+            public const string Reportdrivingtime = nameof(Reportdrivingtime);
+            public const string Reportheadline = nameof(Reportheadline);
+            public const string Reportinsertiontime = nameof(Reportinsertiontime);
+            public const string Reportodometerfinal = nameof(Reportodometerfinal);
+            public const string Reportodometerinit = nameof(Reportodometerinit);
+            public const string Reportowner = nameof(Reportowner);
+            public const string Reportslot = nameof(Reportslot);
+            public const string Reportwithdrawaltime = nameof(Reportwithdrawaltime);
+            public const string UnitNumberPlate = nameof(UnitNumberPlate);
+            public const string UnitState = nameof(UnitState);
+            public const string UnitVIN = nameof(UnitVIN);
+            public const string clSlotNumberValueCodriver = nameof(clSlotNumberValueCodriver);
+            public const string clSlotNumberValueDrivers = nameof(clSlotNumberValueDrivers);
+            public const string companyname = nameof(companyname);
+            public const string headerimage = nameof(headerimage);
+            public const string headerpart = nameof(headerpart);
+        }
+    }
+    partial class r025Snapshots
+    {
+        internal static partial class Strings
+        {
+            public const string BlockSnapDone = nameof(BlockSnapDone);
+            public const string BlockSnapshot1 = nameof(BlockSnapshot1);
+            public const string BlockSnapshot2 = nameof(BlockSnapshot2);
+            public const string BlockSnapshot3 = nameof(BlockSnapshot3);
+            public const string BlockSnapshot4 = nameof(BlockSnapshot4);
+            public const string BlockSnapshot5 = nameof(BlockSnapshot5);
+            public const string Headlinebold = nameof(Headlinebold);
+            public const string Headlineout = nameof(Headlineout);
+            public const string HeadlineoutFooterinfo = nameof(HeadlineoutFooterinfo);
+            public const string Headlineouttoolstriptext = nameof(Headlineouttoolstriptext);
+            public const string ImagePrefix = nameof(ImagePrefix);
+            public const string ItemBackground = nameof(ItemBackground);
+            public const string NewImageHere = nameof(NewImageHere);
+            public const string ObrazekFormatIcons = nameof(ObrazekFormatIcons);
+            public const string Reportheadline = nameof(Reportheadline);
+            public const string Reportsize = nameof(Reportsize);
+            public const string Reportsnapshotguid = nameof(Reportsnapshotguid);
+            public const string Reportuser = nameof(Reportuser);
+            public const string Role_Admins = nameof(Role_Admins);
+            public const string Role_Majitele = nameof(Role_Majitele);
+            public const string Role_Ridici = nameof(Role_Ridici);
+            public const string SnapShotGUIDS = nameof(SnapShotGUIDS);
+            public const string Snapshotdelimiter = nameof(Snapshotdelimiter);
+            public const string Snapshotdescription = nameof(Snapshotdescription);
+            public const string Snapshotguid = nameof(Snapshotguid);
+            public const string Snapshotremark = nameof(Snapshotremark);
+            public const string Vlozka = nameof(Vlozka);
+            public const string companyname = nameof(companyname);
+            public const string sr998ID = nameof(sr998ID);
+        }
+    }
     internal static partial class r034UNKActBlocks
     {
         public const string DriveWDoc = nameof(DriveWDoc);
