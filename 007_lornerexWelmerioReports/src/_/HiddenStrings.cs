@@ -5732,7 +5732,6 @@ namespace lornerex.Welmerio.Reports
         public const string File3 = nameof(File3);
         public const string File4 = nameof(File4);
         public const string Font = nameof(Font);
-        public static string GetStringParts() => nameof(GetStringParts);
         public const string Help1 = nameof(Help1);
         public const string Help2 = nameof(Help2);
         public const string Help4 = nameof(Help4);
@@ -5748,7 +5747,6 @@ namespace lornerex.Welmerio.Reports
         public const string R046AllUseCards = nameof(R046AllUseCards);
         public const string Rast = nameof(Rast);
         public const string SPZ = nameof(SPZ);
-        public static string SplitString() => nameof(SplitString);
         public const string TIME = nameof(TIME);
         public const string Value = nameof(Value);
         public const string WKGROUP_ADMINCASPRAC = nameof(WKGROUP_ADMINCASPRAC);
@@ -12241,13 +12239,11 @@ namespace lornerex.Welmerio.Reports
         public static string Setting2() => nameof(Setting2);
         public static string Setting3() => nameof(Setting3);
         public static string Setting4() => nameof(Setting4);
-        public static string SplitToList() => nameof(SplitToList);
         public static string StyleBold() => nameof(StyleBold);
         public static string SuffixFrom() => nameof(SuffixFrom);
         public static string SuffixTo() => nameof(SuffixTo);
         public static string TimeFormat() => nameof(TimeFormat);
         public static string WorkGroup() => nameof(WorkGroup);
-        public static string XLen() => nameof(XLen);
     }
     internal static partial class ReportTexts
     {
@@ -12842,7 +12838,6 @@ namespace lornerex.Welmerio.Reports
         public static System.Drawing.Image FORMHEADER => null;
         public static System.Drawing.Image FaceWorkRed => null;
         public static System.Drawing.Image GenReport => null;
-        public static string GetImage() => nameof(GetImage);
         public static System.Drawing.Image ICO032 => null;
         public static System.Drawing.Image IC_r051WPState => null;
         public static System.Drawing.Image IconGraphDownScaleChoice => null;
@@ -13132,21 +13127,16 @@ namespace lornerex.Welmerio.Reports
     {
         internal static partial class Calc
         {
-            public static string Combine() => nameof(Combine);
-            public static string DayInterval() => nameof(DayInterval);
             public static string FementovackaText() => nameof(FementovackaText);
-            public static string Hours() => nameof(Hours);
             public static string NoNormText() => nameof(NoNormText);
             public static string SumC() => nameof(SumC);
             public static string SumN() => nameof(SumN);
-            public static string SumV() => nameof(SumV);
         }
     }
     internal static partial class Resources
     {
         internal static partial class Dates
         {
-            public static string NormIntervalAt() => nameof(NormIntervalAt);
         }
     }
     internal static partial class Resources
@@ -13291,7 +13281,6 @@ namespace lornerex.Welmerio.Reports
         public const string ItemTEXT = nameof(ItemTEXT);
         public const string ItemTEXTCLR = nameof(ItemTEXTCLR);
         public const string LanguageEnglish = nameof(LanguageEnglish);
-        public static string Merge() => nameof(Merge);
         public const string PDSTATUS_NORMAL = nameof(PDSTATUS_NORMAL);
         public const string RepStr_TableAdress = nameof(RepStr_TableAdress);
         public const string RepStr_TableCiselOP = nameof(RepStr_TableCiselOP);
@@ -19367,7 +19356,6 @@ namespace lornerex.Welmerio.Reports
     {
         internal static partial class Parser
         {
-            public static string ParseDataToList() => nameof(ParseDataToList);
         }
     }
     internal static partial class gen
@@ -23318,7 +23306,6 @@ namespace 춧
     }
     internal static partial class 춫
     {
-        public static string 췧() => nameof(췧);
     }
     internal static partial class 춳
     {
@@ -23399,7 +23386,6 @@ namespace 춧
     }
     internal static partial class 췳
     {
-        public static string 춧() => nameof(춧);
     }
     internal static partial class 췾
     {
@@ -23423,6 +23409,5 @@ namespace 춧
     {
         public static string 춧() => nameof(춧);
         public static string 췓() => nameof(췓);
-        public static string 췧() => nameof(췧);
     }
 }

@@ -5,7 +5,8 @@ using lornerex.Welmerio.Data;
 
 namespace lornerex.Welmerio.Reports
 {
-    // AetrCalc, rCalc (r012, r401), DateUtils and Date2 (r002, r012, r403, r931): the names these
+    // AetrCalc, rCalc (r012, r401), DateUtils, Date2 and Resources.Calc/Dates (r002, r005, r012,
+    // r403, r931): the names these
     // reports use for the steps the other reports call in bbReport and reportpomoci; they lead
     // there. Version and CerPO are hidden text.
     internal static class rCalc
@@ -54,5 +55,22 @@ namespace lornerex.Welmerio.Reports
     {
         public static DateTime Min(params DateTime[] dates) => reportpomoci.Min(dates);
         public static NormInterval GetNormInterval(DateTime time, List<NormInterval> intervals) => reportpomoci.FindInterval(time, intervals);
+    }
+
+    internal static partial class Resources
+    {
+        internal static partial class Calc
+        {
+            public static string Hours(double minutes) => global::lornerex.Welmerio.Reports.bbReport.GetSumUnitHodMin(minutes);
+            public static double SumV(AetrResult result, AetrIntervals intervals) => global::lornerex.Welmerio.Reports.bbReport.GetBP(result, intervals);
+            public static void Combine(ref double sum, double work, double standby, double breaks) => global::lornerex.Welmerio.Reports.bbReport.GetDuty(ref sum, work, standby, breaks);
+            public static void Combine(ref double sum, double driving, double work, double standby, double breaks) => global::lornerex.Welmerio.Reports.bbReport.GetDuty(ref sum, driving, work, standby, breaks);
+        }
+
+        internal static partial class Dates
+        {
+            public static DateTime Min(params DateTime[] dates) => global::lornerex.Welmerio.Reports.reportpomoci.Min(dates);
+            public static NormInterval NormIntervalAt(DateTime time, List<NormInterval> intervals) => global::lornerex.Welmerio.Reports.reportpomoci.FindInterval(time, intervals);
+        }
     }
 }
