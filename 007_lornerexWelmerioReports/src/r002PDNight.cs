@@ -18,7 +18,7 @@ namespace lornerex.Welmerio.Reports
  /// Report of a driver's night-shift work time, split into per-day stretches with constant work and
  /// shift norms and closed by period totals.
  /// </summary>
- public class r002PDNight : milaBexReport
+ public partial class r002PDNight : milaBexReport
   {
   #region Loading
 

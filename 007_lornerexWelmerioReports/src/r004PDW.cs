@@ -20,7 +20,7 @@ namespace lornerex.Welmerio.Reports
     /// <summary>
     /// Tisk vykazu ridice.
     /// </summary>
-    public class r004PDW : milaBexReport
+    public partial class r004PDW : milaBexReport
     {
         bbDBAppInfo appInfo = null;
         bbRIDIC driver = null;

@@ -10,7 +10,7 @@ namespace lornerex.Welmerio.Reports {
     /// Lists all registered vehicles; rows can be re-sorted by clicking the plate, make or company
     /// header.
     /// </summary>
-    public class r011EvidVoz : milaBexReport {
+    public partial class r011EvidVoz : milaBexReport {
         private bbDBAppInfo info;
         private object[] Rovozidla ;
         private string Orderby = string.Empty;

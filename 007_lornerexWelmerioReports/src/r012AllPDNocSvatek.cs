@@ -18,7 +18,7 @@ namespace lornerex.Welmerio.Reports {
     /// Per-driver totals of night work, public-holiday work and weekend trips over PD_OD to PD_DO,
     /// for all companies or only ID_FIRMY.
     /// </summary>
-    public class r012AllPDNocSvatek:milaBexReport {
+    public partial class r012AllPDNocSvatek:milaBexReport {
         private bbDBAppInfo info;
         private long ID_FIRMY;
         private bbFIRMA firma;

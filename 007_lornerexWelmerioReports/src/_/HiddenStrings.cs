@@ -20076,6 +20076,166 @@ namespace lornerex.Welmerio.Reports
     {
         public static byte[] GetKontrolaEUH() => null;
     }
+    partial class r002PDNight
+    {
+        internal static partial class App
+        {
+            public const string CF = nameof(CF);
+            public const string DocItems = nameof(DocItems);
+            public const string HYPEN = nameof(HYPEN);
+            public const string Kalendar_SVATKY = nameof(Kalendar_SVATKY);
+            public const string NDAPZD = nameof(NDAPZD);
+            public const string NDAtPZ = nameof(NDAtPZ);
+            public const string NENORMI = nameof(NENORMI);
+            public const string Norm = nameof(Norm);
+            public const string NormNone = nameof(NormNone);
+            public const string OdPrefix = nameof(OdPrefix);
+            public const string Sekce2 = nameof(Sekce2);
+            public const string Sekce3 = nameof(Sekce3);
+            public const string Sekce4 = nameof(Sekce4);
+            public const string ShortFullDate2 = nameof(ShortFullDate2);
+            public const string SuffixSpecial = nameof(SuffixSpecial);
+            public const string Time = nameof(Time);
+            public const string UNTIL = nameof(UNTIL);
+            public const string V = nameof(V);
+            public const string XCardID = nameof(XCardID);
+            public const string XCelkemDnu = nameof(XCelkemDnu);
+            public const string XCisloOsoby = nameof(XCisloOsoby);
+            public const string XDatum = nameof(XDatum);
+            public const string XDenVtydnu = nameof(XDenVtydnu);
+            public const string XEditFormFields = nameof(XEditFormFields);
+            public const string XFC = nameof(XFC);
+            public const string XHeadBoxVersion = nameof(XHeadBoxVersion);
+            public const string XHelp = nameof(XHelp);
+            public const string XInfo = nameof(XInfo);
+            public const string XInfoHelp = nameof(XInfoHelp);
+            public const string XInfoNorm2 = nameof(XInfoNorm2);
+            public const string XInfoNorm3 = nameof(XInfoNorm3);
+            public const string XJmeno = nameof(XJmeno);
+            public const string XLogin = nameof(XLogin);
+            public const string XLogo = nameof(XLogo);
+            public const string XNaSmenu = nameof(XNaSmenu);
+            public const string XNaSmenuHelp = nameof(XNaSmenuHelp);
+            public const string XNaSmenuInfo = nameof(XNaSmenuInfo);
+            public const string XNadzaklad = nameof(XNadzaklad);
+            public const string XNadzaklad80 = nameof(XNadzaklad80);
+            public const string XOptions = nameof(XOptions);
+            public const string XPrijmeni = nameof(XPrijmeni);
+            public const string XRidic = nameof(XRidic);
+            public const string XSumaInfo = nameof(XSumaInfo);
+            public const string XSumaNaSmenu = nameof(XSumaNaSmenu);
+            public const string XSumaNadzaklad = nameof(XSumaNadzaklad);
+            public const string XSumaNadzaklad80 = nameof(XSumaNadzaklad80);
+            public const string XSumaNedele = nameof(XSumaNedele);
+            public const string XSumaSobota = nameof(XSumaSobota);
+            public const string XSumaSvatek = nameof(XSumaSvatek);
+            public const string XSumaVikend = nameof(XSumaVikend);
+            public const string XSumaZaklad = nameof(XSumaZaklad);
+            public const string XSvatek = nameof(XSvatek);
+            public const string XTiskNevsimat = nameof(XTiskNevsimat);
+            public const string XVikend = nameof(XVikend);
+            public const string XZaklad = nameof(XZaklad);
+            public const string ZNDAPZD = nameof(ZNDAPZD);
+            public const string _ = nameof(_);
+            public const string _SM_ = nameof(_SM_);
+            public const string _WA_ = nameof(_WA_);
+            public const string _WA_PD_ = nameof(_WA_PD_);
+            public const string _W_ = nameof(_W_);
+            public const string __ = nameof(__);
+            public const string _r002_ = nameof(_r002_);
+            public const string sat_sun = nameof(sat_sun);
+        }
+    }
+    partial class r004PDW
+    {
+        internal static partial class Global
+        {
+        }
+    }
+    partial class r011EvidVoz
+    {
+        internal static partial class IO
+        {
+            public static string FootPage() => nameof(FootPage);
+            public static string InitPage() => nameof(InitPage);
+            public static string POPIS() => nameof(POPIS);
+            public static string SNAME_PICTURE_WELMERIO() => nameof(SNAME_PICTURE_WELMERIO);
+            public static string SNAME_PIC_XTEXTREP() => nameof(SNAME_PIC_XTEXTREP);
+            public static string STATISTIKAPOCET() => nameof(STATISTIKAPOCET);
+            public static string STATISTIKATISK() => nameof(STATISTIKATISK);
+            public static string VozidloItem() => nameof(VozidloItem);
+            public static string bbTB011HeadFirma() => nameof(bbTB011HeadFirma);
+            public static string bbTB011HeadSPZ() => nameof(bbTB011HeadSPZ);
+            public static string bbTB011HeadZnacka() => nameof(bbTB011HeadZnacka);
+            public static string bbTB011VozFirmaFirma() => nameof(bbTB011VozFirmaFirma);
+            public static string bbTB011VozFirmaPoznamky() => nameof(bbTB011VozFirmaPoznamky);
+            public static string bbTB011VozFirmaRidic() => nameof(bbTB011VozFirmaRidic);
+            public static string bbTB011VozFirmaRidici() => nameof(bbTB011VozFirmaRidici);
+            public static string bbTB011VozFirmaVozici() => nameof(bbTB011VozFirmaVozici);
+            public static string grpLeader() => nameof(grpLeader);
+            public static string grpOperator() => nameof(grpOperator);
+            public static string r011ID() => nameof(r011ID);
+            public static string r011_SPZ() => nameof(r011_SPZ);
+            public static string r011_STR_FIRMA() => nameof(r011_STR_FIRMA);
+            public static string r011_ZNACKA() => nameof(r011_ZNACKA);
+        }
+    }
+    partial class r012AllPDNocSvatek
+    {
+        internal static partial class IO
+        {
+            public static string FIRMA_001_ODD() => nameof(FIRMA_001_ODD);
+            public static string InitPage() => nameof(InitPage);
+            public static string OSOBNICISLO() => nameof(OSOBNICISLO);
+            public static string PERIOD() => nameof(PERIOD);
+            public static string POPIS() => nameof(POPIS);
+            public static string RODINA() => nameof(RODINA);
+            public static string RidicItem() => nameof(RidicItem);
+            public static string SBL_AETRJR() => nameof(SBL_AETRJR);
+            public static string SBL_AETRJinR() => nameof(SBL_AETRJinR);
+            public static string SBL_AETRSUMSVAT() => nameof(SBL_AETRSUMSVAT);
+            public static string SBL_AETRUPR() => nameof(SBL_AETRUPR);
+            public static string SBL_NEDELE_SUM() => nameof(SBL_NEDELE_SUM);
+            public static string SBL_NEDELE_SUM_JN() => nameof(SBL_NEDELE_SUM_JN);
+            public static string SBL_NEDELE_SUM_KR() => nameof(SBL_NEDELE_SUM_KR);
+            public static string SBL_NEDELE_SUM_PP() => nameof(SBL_NEDELE_SUM_PP);
+            public static string SBL_NOC_JR() => nameof(SBL_NOC_JR);
+            public static string SBL_NOC_JinR() => nameof(SBL_NOC_JinR);
+            public static string SBL_NOC_REGNOCE() => nameof(SBL_NOC_REGNOCE);
+            public static string SBL_NOC_SUM() => nameof(SBL_NOC_SUM);
+            public static string SBL_SOBOTA_SUM() => nameof(SBL_SOBOTA_SUM);
+            public static string SBL_SOBOTA_SUM_JN() => nameof(SBL_SOBOTA_SUM_JN);
+            public static string SBL_SOBOTA_SUM_KR() => nameof(SBL_SOBOTA_SUM_KR);
+            public static string SBL_SOBOTA_SUM_PP() => nameof(SBL_SOBOTA_SUM_PP);
+            public static string SNAME_NORMA_W() => nameof(SNAME_NORMA_W);
+            public static string SNAME_NORMA_WS() => nameof(SNAME_NORMA_WS);
+            public static string SNAME_PICTURE_WELMERIO() => nameof(SNAME_PICTURE_WELMERIO);
+            public static string SNAME_PIC_XTEXTREP() => nameof(SNAME_PIC_XTEXTREP);
+            public static string SNAME_TYP_CINNOSTI_AJ() => nameof(SNAME_TYP_CINNOSTI_AJ);
+            public static string SNAME_TYP_CINNOSTI_CB() => nameof(SNAME_TYP_CINNOSTI_CB);
+            public static string SNAME_TYP_CINNOSTI_D() => nameof(SNAME_TYP_CINNOSTI_D);
+            public static string SNAME_TYP_CINNOSTI_ODPOCINEK() => nameof(SNAME_TYP_CINNOSTI_ODPOCINEK);
+            public static string STR_RIDIC() => nameof(STR_RIDIC);
+            public static string TISK_LETTER_KM() => nameof(TISK_LETTER_KM);
+            public static string TISK_LETTER_M() => nameof(TISK_LETTER_M);
+            public static string VersioReport() => nameof(VersioReport);
+            public static string ZAM() => nameof(ZAM);
+            public static string c0() => nameof(c0);
+            public static string c39() => nameof(c39);
+            public static string c59() => nameof(c59);
+            public static string c60() => nameof(c60);
+            public static string c63() => nameof(c63);
+            public static string c76() => nameof(c76);
+            public static string c77() => nameof(c77);
+            public static string grpLeader() => nameof(grpLeader);
+            public static string grpOperator() => nameof(grpOperator);
+            public static string r012Description() => nameof(r012Description);
+            public static string r012ID() => nameof(r012ID);
+            public static string sbPARAM() => nameof(sbPARAM);
+            public static string sbStorno() => nameof(sbStorno);
+            public static string sb_ONLYFIRM_cb() => nameof(sb_ONLYFIRM_cb);
+        }
+    }
     internal static partial class r020SpeedRidParametr
     {
         public const string TAGCasPorusen = nameof(TAGCasPorusen);

@@ -73,4 +73,14 @@ namespace lornerex.Welmerio.Reports
             public static NormInterval NormIntervalAt(DateTime time, List<NormInterval> intervals) => global::lornerex.Welmerio.Reports.reportpomoci.FindInterval(time, intervals);
         }
     }
+
+    partial class r004PDW
+    {
+        internal static partial class Global
+        {
+            public static DateTime SP(DateTime a, DateTime b) => global::lornerex.Welmerio.Reports.reportpomoci.Min(a, b);
+            public static DateTime SP(DateTime[] dates) => global::lornerex.Welmerio.Reports.reportpomoci.Min(dates);
+            public static NormInterval SP(DateTime time, List<NormInterval> intervals) => global::lornerex.Welmerio.Reports.reportpomoci.FindInterval(time, intervals);
+        }
+    }
 }
