@@ -26,7 +26,7 @@ namespace lornerex.Welmerio.Objects
         /// </summary>
         public object AllreadyExists(bbDBCommander cmd)
         {
-            bbDBSelectParams arg = new bbDBSelectParams(add_ignore: false, add_no_lock: false);
+            bbDBSelectParams arg = new bbDBSelectParams(readBlobs: false, autoJoins: false);
             arg.Condition.AndEquals(nameof(KOD), KOD);
             arg.Condition.AndEqualsRef(nameof(ID_KONTROLARIDICI), ID_KONTROLARIDICI);
             return cmd.SelectFirst<bbKONTROLARIDICI_PAR>(arg);
@@ -139,7 +139,7 @@ namespace lornerex.Welmerio.Objects
 
         public static bbKONTROLARIDICI_PAR[] Load(bbDBCommander cmd, long ID_KONTROLARIDICI)
         {
-            bbDBSelectParams bbDBSelectParams = new bbDBSelectParams(add_ignore: true, add_no_lock: true);
+            bbDBSelectParams bbDBSelectParams = new bbDBSelectParams(readBlobs: true, autoJoins: true);
             bbDBSelectParams.Condition.AndEqualsRef(nameof(ID_KONTROLARIDICI), ID_KONTROLARIDICI);
             return cmd.Select<bbKONTROLARIDICI_PAR>(bbDBSelectParams);
         }
@@ -150,7 +150,7 @@ namespace lornerex.Welmerio.Objects
         /// </summary>
         public static bbKONTROLARIDICI_PAR LoadByKod(bbDBCommander cmd, long ID_KONTROLARIDICI, string kod)
         {
-            bbDBSelectParams bbDBSelectParams = new bbDBSelectParams(add_ignore: true, add_no_lock: true);
+            bbDBSelectParams bbDBSelectParams = new bbDBSelectParams(readBlobs: true, autoJoins: true);
             bbDBSelectParams.Condition.AndEqualsRef(nameof(ID_KONTROLARIDICI), ID_KONTROLARIDICI);
             bbDBSelectParams.Condition.AndEquals(nameof(KOD), kod);
             return cmd.SelectFirst<bbKONTROLARIDICI_PAR>(bbDBSelectParams);
@@ -173,9 +173,9 @@ namespace lornerex.Welmerio.Objects
                     bbKONTROLARIDICI_PAR.HOD_DATUM = param.HOD_DATUM;
                     bbKONTROLARIDICI_PAR.HOD_ZNAKY = param.HOD_ZNAKY;
                     bbKONTROLARIDICI_PAR.HOD_BLOB = param.HOD_BLOB;
-                    // updateBlob is passed so HOD_BLOB is written together with the other value
+                    // blobs is passed so HOD_BLOB is written together with the other value
                     // fields.
-                    cmd.Update(bbKONTROLARIDICI_PAR, updateBlob: true);
+                    cmd.Update(bbKONTROLARIDICI_PAR, blobs: true);
                 }
                 else
                 {

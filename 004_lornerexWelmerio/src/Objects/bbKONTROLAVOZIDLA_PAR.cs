@@ -26,7 +26,7 @@ namespace lornerex.Welmerio.Objects
         /// </summary>
         public object AllreadyExists(bbDBCommander cmd)
         {
-            bbDBSelectParams arg = new bbDBSelectParams(add_ignore: false, add_no_lock: false);
+            bbDBSelectParams arg = new bbDBSelectParams(readBlobs: false, autoJoins: false);
             arg.Condition.AndEquals(Objects_FIELDS.KONTROLAVOZIDLA_PAR.KOD, KOD);
             arg.Condition.AndEqualsRef(Objects_FIELDS.KONTROLAVOZIDLA_PAR.ID_KONTROLAVOZIDLA, ID_KONTROLAVOZIDLA);
             return cmd.SelectFirst<bbKONTROLAVOZIDLA_PAR>(arg);
@@ -139,7 +139,7 @@ namespace lornerex.Welmerio.Objects
 
         public static bbKONTROLAVOZIDLA_PAR[] Load(bbDBCommander cmd, long ID_KONTROLAVOZIDLA)
         {
-            bbDBSelectParams bbDBSelectParams = new bbDBSelectParams(add_ignore: true, add_no_lock: true);
+            bbDBSelectParams bbDBSelectParams = new bbDBSelectParams(readBlobs: true, autoJoins: true);
             bbDBSelectParams.Condition.AndEqualsRef(Objects_FIELDS.KONTROLAVOZIDLA_PAR.ID_KONTROLAVOZIDLA, ID_KONTROLAVOZIDLA);
             return cmd.Select<bbKONTROLAVOZIDLA_PAR>(bbDBSelectParams);
         }
@@ -150,7 +150,7 @@ namespace lornerex.Welmerio.Objects
         /// </summary>
         public static bbKONTROLAVOZIDLA_PAR LoadByKod(bbDBCommander cmd, long ID_KONTROLAVOZIDLA, string kod)
         {
-            bbDBSelectParams bbDBSelectParams = new bbDBSelectParams(add_ignore: true, add_no_lock: true);
+            bbDBSelectParams bbDBSelectParams = new bbDBSelectParams(readBlobs: true, autoJoins: true);
             bbDBSelectParams.Condition.AndEqualsRef(Objects_FIELDS.KONTROLAVOZIDLA_PAR.ID_KONTROLAVOZIDLA, ID_KONTROLAVOZIDLA);
             bbDBSelectParams.Condition.AndEquals(Objects_FIELDS.KONTROLAVOZIDLA_PAR.KOD, kod);
             return cmd.SelectFirst<bbKONTROLAVOZIDLA_PAR>(bbDBSelectParams);
@@ -173,9 +173,9 @@ namespace lornerex.Welmerio.Objects
                     bbKONTROLAVOZIDLA_PAR.HOD_DATUM = param.HOD_DATUM;
                     bbKONTROLAVOZIDLA_PAR.HOD_ZNAKY = param.HOD_ZNAKY;
                     bbKONTROLAVOZIDLA_PAR.HOD_BLOB = param.HOD_BLOB;
-                    // updateBlob is passed so HOD_BLOB is written together with the other value
+                    // blobs is passed so HOD_BLOB is written together with the other value
                     // fields.
-                    cmd.Update(bbKONTROLAVOZIDLA_PAR, updateBlob: true);
+                    cmd.Update(bbKONTROLAVOZIDLA_PAR, blobs: true);
                 }
                 else
                 {

@@ -37,7 +37,7 @@ namespace lornerex.Welmerio.Objects
         /// </summary>
         public object AllreadyExists(bbDBCommander cmd)
         {
-            bbDBSelectParams arg = new bbDBSelectParams(add_ignore: false, add_no_lock: false);
+            bbDBSelectParams arg = new bbDBSelectParams(readBlobs: false, autoJoins: false);
             arg.Condition.AndEqualsRef(Objects_FIELDS.KONTROLA_ARCHIV.ID_KONTROLA, ID_KONTROLA);
             arg.Condition.AndEqualsRef(Objects_FIELDS.KONTROLA_ARCHIV.ID_KONTROLARIDICI, ID_KONTROLARIDICI);
             arg.Condition.AndEqualsRef(Objects_FIELDS.KONTROLA_ARCHIV.ID_KONTROLAVOZIDLA, ID_KONTROLAVOZIDLA);
@@ -295,7 +295,7 @@ namespace lornerex.Welmerio.Objects
         /// </summary>
         public static bbKONTROLA_ARCHIV[] Load(bbDBCommander cmd, long ID_KONTROLA, long ID_KONTROLARIDICI, long ID_KONTROLAVOZIDLA)
         {
-            bbDBSelectParams bbDBSelectParams = new bbDBSelectParams(add_ignore: false, add_no_lock: true);
+            bbDBSelectParams bbDBSelectParams = new bbDBSelectParams(readBlobs: false, autoJoins: true);
             if (ID_KONTROLA != 0L)
             {
                 bbDBSelectParams.Condition.AndEqualsRef(Objects_FIELDS.KONTROLA_ARCHIV.ID_KONTROLA, ID_KONTROLA);
@@ -329,7 +329,7 @@ namespace lornerex.Welmerio.Objects
         /// </summary>
         public static bbKONTROLA_ARCHIV? Find(bbDBCommander cmd, long ID_KONTROLA, string EXPORT_TYPE_EXT, string REP_ID, string KONTEXT_ID)
         {
-            bbDBSelectParams bbDBSelectParams = new bbDBSelectParams(add_ignore: false, add_no_lock: true);
+            bbDBSelectParams bbDBSelectParams = new bbDBSelectParams(readBlobs: false, autoJoins: true);
             bbDBSelectParams.Condition.AndEqualsRef(Objects_FIELDS.KONTROLA_ARCHIV.ID_KONTROLA, ID_KONTROLA);
             bbDBSelectParams.Condition.AndEquals(Objects_FIELDS.KONTROLA_ARCHIV.EXPORT_TYPE_EXT, EXPORT_TYPE_EXT.ToUpperInvariant());
             bbDBSelectParams.Condition.AndEquals(Objects_FIELDS.KONTROLA_ARCHIV.REP_ID, REP_ID);
@@ -345,7 +345,7 @@ namespace lornerex.Welmerio.Objects
         /// </summary>
         public static void Write(bbDBCommander cmd, long ID_KONTROLA, long ID_KONTROLARIDICI, long ID_KONTROLAVOZIDLA, string TYPE_EXTENSION, string REP_ID, string REP_NAME, string KONTEXT_ID, string KONTEXT_NAME, byte[] FILE_DATA)
         {
-            bbDBSelectParams bbDBSelectParams = new bbDBSelectParams(add_ignore: false, add_no_lock: true);
+            bbDBSelectParams bbDBSelectParams = new bbDBSelectParams(readBlobs: false, autoJoins: true);
             bbDBSelectParams.Condition.AndEqualsRef(Objects_FIELDS.KONTROLA_ARCHIV.ID_KONTROLA, ID_KONTROLA);
             bbDBSelectParams.Condition.AndEqualsRef(Objects_FIELDS.KONTROLA_ARCHIV.ID_KONTROLARIDICI, ID_KONTROLARIDICI);
             bbDBSelectParams.Condition.AndEqualsRef(Objects_FIELDS.KONTROLA_ARCHIV.ID_KONTROLAVOZIDLA, ID_KONTROLAVOZIDLA);
@@ -384,7 +384,7 @@ namespace lornerex.Welmerio.Objects
             // IDs and key columns keep their stored values; only the time, names and file content
             // change.
             bbKONTROLA_ARCHIV.FILE_DATA = FILE_DATA;
-            cmd.Update(bbKONTROLA_ARCHIV, updateBlob: true);
+            cmd.Update(bbKONTROLA_ARCHIV, blobs: true);
         }
     }
 }

@@ -307,7 +307,7 @@ public class bbLOG : bbTABLE_BASE, IbbDBIIImportable
         return result;
     }
 
-    public static bbVersionText ver001 = new bbVersionText(1, "1.0.9");
+    public static bbVersionText ver001 = new bbVersionText("1", "1.0.9");
     /// <summary>
     /// Opens its own commander per call. Any failure, including a null poznamka, is shown as a
     /// message and not rethrown, so logging never stops the caller's action.

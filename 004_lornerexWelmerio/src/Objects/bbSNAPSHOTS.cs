@@ -42,7 +42,7 @@ namespace lornerex.Welmerio.Objects
             // rows that already carry it.
             if (EXPORTMARK != milaBex.NullString)
             {
-                p.Condition.AndNotEquals(bbTABLE_BASE.ColumnNames.REPLICATEDMARK, EXPORTMARK);
+                p.Condition.AndNotEquals(nameof(bbTABLE_BASE.SYS_EXPORT), EXPORTMARK);
             }
 
             // The interval is open at CAS_OD and closed at CAS_DO. Consecutive ranges such as
@@ -61,7 +61,7 @@ namespace lornerex.Welmerio.Objects
             condition.AndEqualsRef(bbSNAPSHOTS.ColumnNames.ID_KONTROLA, 0);
             if (EXPORTMARK != milaBex.NullString)
             {
-                condition.AndNotEquals(bbTABLE_BASE.ColumnNames.REPLICATEDMARK, EXPORTMARK);
+                condition.AndNotEquals(nameof(bbTABLE_BASE.SYS_EXPORT), EXPORTMARK);
             }
             condition.AndGreater(bbSNAPSHOTS.ColumnNames.CAS, CAS_OD);
             condition.AndLowerEquals(bbSNAPSHOTS.ColumnNames.CAS, CAS_DO);
