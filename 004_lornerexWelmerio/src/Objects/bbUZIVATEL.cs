@@ -418,7 +418,7 @@ namespace lornerex.Welmerio.Objects
 
         public void Insert(bbDBCommander cmd, bbDBUpdateMode updateMode, bool generateGUID)
         {
-            if(LOGIN.ToLower()== bbUZIVATEL.ProtectedUser) throw new Exception($"{bbUZIVATEL_LNG.strChranenyUzivatel}{bbUZIVATEL.ProtectedUser}{bbUZIVATEL_LNG.strNelzeZalozit}");
+            if(LOGIN.ToUpper()== bbUZIVATEL.ProtectedUser) throw new Exception($"{bbUZIVATEL_LNG.strChranenyUzivatel}{bbUZIVATEL.ProtectedUser}{bbUZIVATEL_LNG.strNelzeZalozit}");
 
             if(generateGUID) this.GUID = Guid.NewGuid().ToString();
 
@@ -432,7 +432,7 @@ namespace lornerex.Welmerio.Objects
         public void Update(bbDBCommander cmd, bbDBUpdateMode updateMode, bool updateGUID = false)
         {
             bbUZIVATEL OLD_ITEM = bbUZIVATEL.LoadByID(cmd,this.ID_UZIVATEL);
-            if (OLD_ITEM.LOGIN.ToLower()== bbUZIVATEL.ProtectedUser && OLD_ITEM.LOGIN!=this.LOGIN) throw new Exception($"{bbUZIVATEL_LNG.strChranenyUzivatel}{bbUZIVATEL.ProtectedUser}{bbUZIVATEL_LNG.strNelzeZmenitLogin}");
+            if (OLD_ITEM.LOGIN.ToUpper()== bbUZIVATEL.ProtectedUser && OLD_ITEM.LOGIN!=this.LOGIN) throw new Exception($"{bbUZIVATEL_LNG.strChranenyUzivatel}{bbUZIVATEL.ProtectedUser}{bbUZIVATEL_LNG.strNelzeZmenitLogin}");
 
             bbUZIVATEL EXIST_ITEM = AllreadyExists(cmd) as bbUZIVATEL;
             if (EXIST_ITEM!=null && EXIST_ITEM.ID_UZIVATEL!=this.ID_UZIVATEL) throw new Exception(bbUZIVATEL_LNG.strUzivatelSeStejnymLoginemNeboGUIDJizExistuje);
@@ -446,7 +446,7 @@ namespace lornerex.Welmerio.Objects
 
         public void Delete(bbDBCommander cmd, bool Cascade)
         {
-            if(LOGIN.ToLower() == bbUZIVATEL.ProtectedUser) throw new Exception($"{bbUZIVATEL_LNG.strChranenyUzivatel}{bbUZIVATEL.ProtectedUser}{bbUZIVATEL_LNG.strNelzeZrusit}");
+            if(LOGIN.ToUpper() == bbUZIVATEL.ProtectedUser) throw new Exception($"{bbUZIVATEL_LNG.strChranenyUzivatel}{bbUZIVATEL.ProtectedUser}{bbUZIVATEL_LNG.strNelzeZrusit}");
 
             cmd.DeleteCascade(this);
             
