@@ -54,5 +54,8 @@ namespace lornerex.Welmerio.Objects
 
         public void SetString(string kod, string value) { GetParam(kod).HOD_ZNAKY = value; }
         public string GetString(string kod) { return GetParam(kod).HOD_ZNAKY; }
+        public double GetDouble(string kod) { return GetParam(kod).HOD_CISLO; }
+        public void SetDateTime(string kod, DateTime value) { GetParam(kod).HOD_DATUM = value; }
+        public DateTime GetDateTime(string kod) { return GetParam(kod).HOD_DATUM; }
     }
 }

@@ -564,7 +564,7 @@ public class bbReportItemDocument : bbReportItem
     /// </summary>
     /// <param name="reportType">typ reportu</param>
     /// <param name="code">kód použitého jazyka</param>
-    public void Localize(Type reportType, string code)
+    public void Localize(Type reportType, string code = null)
     {
         this.LocalizeItems(reportType, code);
     }
