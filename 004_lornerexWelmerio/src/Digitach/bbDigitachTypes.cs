@@ -246,4 +246,22 @@ namespace lornerex.Welmerio.Digitach
         public static readonly string strTypActivityNaN = nameof(strTypActivityNaN);
         public static readonly string VyjmutaKarta = nameof(VyjmutaKarta);
     }
+
+    /// <summary>Activity codes of the imported items (bbDigitachAktivityItem.Typ) the statistics test for.</summary>
+    public static class bbDigitachItemType
+    {
+        /// <summary>Driving: the code ValbevoActivityChangeInfo.CinnostrKOD gives for dtacRizeni.</summary>
+        public const string RIZENI = _.Trojka;
+    }
+
+    /// <summary>The file being imported is already stored; carries the type of its source.</summary>
+    public class bbDigitachImportIIAllreadyExistsException : Exception
+    {
+        public bbDigitachImportIIZdroj.TypZdroje Typ { get; }
+
+        public bbDigitachImportIIAllreadyExistsException(string message, bbDigitachImportIIZdroj.TypZdroje typ) : base(message)
+        {
+            Typ = typ;
+        }
+    }
 }

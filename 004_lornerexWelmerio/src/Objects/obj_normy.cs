@@ -473,6 +473,12 @@ namespace lornerex.Welmerio.Objects
 			cmd.Delete<bbNORMY_RIDICU>(u);
     }
 
+    /// <summary>The norms of a driver in a check, of every group.</summary>
+    public static bbNORMY_RIDICU[] Load(bbDBCommander cmd, long ID_RIDICI, long ID_KONTROLA)
+    {
+      return Load(cmd, ID_RIDICI, ID_KONTROLA, language.cz._(), language.cz._());
+    }
+
     public static bbNORMY_RIDICU[] Load(bbDBCommander cmd,
         long ID_RIDICI, 
         long ID_KONTROLA, 

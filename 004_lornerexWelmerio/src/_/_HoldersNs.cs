@@ -97,3 +97,13 @@ namespace lornerex.Welmerio.Bussiness
         public const string USER_Imports = "thsStrings_" + nameof(USER_Imports);
     }
 }
+namespace lornerex.Welmerio.Design.bbCS
+{
+    /// <summary>Hidden-string holder of the data views: each member is its own name.</summary>
+    internal static class bbCS
+    {
+        public const string DEFAULT_FORMAT_DATE = nameof(DEFAULT_FORMAT_DATE);
+        public const string LINE_SEPARATOR_ROLL = nameof(LINE_SEPARATOR_ROLL);
+        public const string TAG_DOWNLOAD = nameof(TAG_DOWNLOAD);
+    }
+}

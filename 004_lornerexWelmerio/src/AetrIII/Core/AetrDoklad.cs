@@ -15,7 +15,8 @@ namespace lornerex.Welmerio.AetrIII.Core
 			TrajektStorno,
 			CinnostNepodlehajiciNormam,
 			NoTOD,
-			ProdlouzenyDojezd
+			ProdlouzenyDojezd,
+			PO
 		};
 
 		public DateTime CAS_OD

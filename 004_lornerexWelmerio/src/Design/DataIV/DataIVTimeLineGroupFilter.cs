@@ -46,7 +46,7 @@ namespace lornerex.Welmerio.Design.DataIV
                 var item = Data.Items.PrevItem(timeUniversal, true);
                 if (item != null)
                 {
-                    string strTyp = lornerex.Welmerio.Design.DataView.Text.ActivityToString(item.Typ);
+                    string strTyp = lornerex.Welmerio.Design.Text.ActivityToString(item.Typ);
                     if (item.Typ == DataIVActivityTypes.tsRidic_RSP || item.Typ == DataIVActivityTypes.tsRidic2_MSP)
                     {
                         strTyp += " " + Math.Round(item.Km).ToString() + "km, " + Math.Round(item.Rychlost).ToString() + "km/h";

@@ -34,7 +34,7 @@ public abstract class bbImporter
       return false;
 
     var lower = extension.ToLower();
-    if (lower.StartsWith('.')) lower = lower.Substring(1);
+    if (lower.StartsWith(".")) lower = lower.Substring(1);
     if (lower == "cbr") return true;
     if (lower == "fre") return true;
     return false;

@@ -69,7 +69,7 @@ namespace lornerex.Welmerio.Services.Import
 
 		protected override async Task<byte[]> ReadFileData(bbImportFileInfo info)
 		{
-			return await File.ReadAllBytesAsync(info.FullPath);
+			return await Task.Run(() => File.ReadAllBytes(info.FullPath)); // net48 has no File.ReadAllBytesAsync
 		}
 	}
 
