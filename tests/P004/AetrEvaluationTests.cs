@@ -1,0 +1,66 @@
+using System;
+using System.Linq;
+using lornerex.Welmerio.AetrIII;
+using lornerex.Welmerio.AetrIII.Core;
+using lornerex.Welmerio.AetrIII.Normy;
+using Xunit;
+
+namespace WELMERIO.Tests.P004
+{
+    /// <summary>
+    /// The EU 561/2006 (n_561_2017) evaluation of a driver's activities through Aetr: days, daily
+    /// rests and driving breaks are found and the violations reported.
+    /// </summary>
+    public class AetrEvaluationTests
+    {
+        static readonly string J = n_561_2017_TYP.n_561_2017_ZAVAZEK;   // driving
+        static readonly string O = n_561_2017_TYP.n_561_2017_ODPOCINEK; // rest
+        static readonly DateTime Den = new DateTime(2024, 3, 4, 0, 0, 0, DateTimeKind.Utc);
+
+        // Each activity runs from its start (hours, minutes after Den) until the next one starts.
+        static string[] Evaluate(params (double h, int m, string typ)[] activities)
+        {
+            var aetr = new Aetr();
+            var norma = AetrManager.Normy.OfType<n_561_2017>().First();
+            aetr.NormyRidice.LoadBegin();
+            aetr.NormyRidice.LoadItem(0, new DateTime(2020, 1, 1), a.cz.뉸뉾(), norma.Name, "UTC");
+            aetr.NormyRidice.LoadEnd();
+            aetr.LoadBegin();
+            foreach (var act in activities)
+                aetr.LoadItem(act.typ, Den.AddHours(act.h).AddMinutes(act.m), Den, false, false, false, 0);
+            aetr.LoadEnd(true);
+            return aetr.Messages.Cast<AetrMessage>().Select(m => m.GetType().Name).ToArray();
+        }
+
+        [Fact]
+        public void FiveHoursOfDrivingWithoutBreak_BreakViolationFound()
+        {
+            var messages = Evaluate((-48, 0, O), (6, 0, J), (11, 0, O), (72, 0, O));
+            Assert.Equal(new[] { nameof(n_561_2017_msg_NedodrzeniPrestavkyVRizeni) }, messages);
+        }
+
+        [Fact]
+        public void DrivingSplitByA45MinuteBreak_CleanDayPasses()
+        {
+            var messages = Evaluate((-48, 0, O), (6, 0, J), (10, 0, O), (10, 45, J), (14, 45, O), (72, 0, O));
+            Assert.Empty(messages);
+        }
+
+        [Fact]
+        public void SevenHourRestBetweenShifts_DailyRestViolationFound()
+        {
+            var messages = Evaluate((-48, 0, O), (6, 0, J), (10, 0, O), (10, 45, J), (14, 45, O),
+                                    (21, 45, J), (25, 45, O), (26, 30, J), (30, 0, O), (96, 0, O));
+            Assert.Contains(nameof(n_561_2017_msg_DobaOdpocinkuPod11Hodin), messages);
+            Assert.DoesNotContain(nameof(n_561_2017_msg_NedodrzeniPrestavkyVRizeni), messages);
+        }
+
+        [Fact]
+        public void ElevenHoursOfDrivingInADay_DailyDrivingViolationFound()
+        {
+            var messages = Evaluate((-48, 0, O), (6, 0, J), (10, 0, O), (10, 45, J), (14, 45, O), (15, 30, J), (18, 30, O), (96, 0, O));
+            Assert.Contains(nameof(n_561_2017_msg_PrekroceniDenniDobyRizeni10Hodin), messages);
+            Assert.DoesNotContain(nameof(n_561_2017_msg_NedodrzeniPrestavkyVRizeni), messages);
+        }
+    }
+}
