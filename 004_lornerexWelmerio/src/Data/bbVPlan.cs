@@ -1,6 +1,7 @@
 using lornerex.DBII;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;
+using lornerex.Welmerio.Digitach;
 using System;
 using System.Collections.Generic;
 
