@@ -169,7 +169,7 @@ namespace lornerex.Welmerio.Digitach
         public void VerifyData(byte[] data, byte[] signature)
         {
             Parse();
-            Oid oid = new Oid(lornerex.Crypto.bbASN1.DecodeOid(DP));
+            Oid oid = new Oid(lornerex.Core.Crypto.bbASN1.DecodeOid(DP));
             ECCurve curve = ECCurve.CreateFromOid(oid);
             ECParameters parameters = new ECParameters()
             { 
