@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using lornerex.App;
+using lornerex.DBII;
 using lornerex.Libs.Report;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.Bussiness;

@@ -92,3 +92,65 @@ namespace Welmerio.Reports
         public static byte[] Report => null;
     }
 }
+
+namespace lornerex.Welmerio.Reports
+{
+    internal static partial class Resource
+    {
+        public static byte[] e917_STK_privodtelezavozidlo => null;
+        public static byte[] e918_STK_oznameniNN => null;
+        public static byte[] r1007BODYS => null;
+        public static byte[] IPRidiciSVK_Report => null;
+        public static byte[] R912ADRP => null;
+        public static byte[] R913DETAIL => null;
+        public static byte[] R962Weight => null;
+        public static byte[] R962WeightH => null;
+        public static byte[] I966_OZNAM_SPRAV_DELIKTU => null;
+        public static byte[] I967_GRAFY_S_POZNAMKOU => null;
+        public static byte[] r997ORV => null;
+        public static System.Drawing.Image bbStkF => null;
+        public static System.Drawing.Image green => null;
+        public static System.Drawing.Image DOWNLOAD => null;
+        public static System.Drawing.Image Image16chk1 => null;
+        public static System.Drawing.Image FormCheckIcon => null;
+        public static System.Drawing.Image DialogButton => null;
+        public static System.Drawing.Image BrutIcon => null;
+
+        internal static partial class Report
+        {
+            internal static partial class Kontrola
+            {
+                public static System.Drawing.Image KontrolaRidicuSVK => null;
+            }
+        }
+    }
+}
+
+namespace lornerex.Welmerio.Reports
+{
+    internal static partial class Images
+    {
+        public static System.Drawing.Image Logo() => null;
+        public static System.Drawing.Image MenuUser() => null;
+    }
+
+    internal static partial class IMG
+    {
+        public static System.Drawing.Image R1050() => null;
+        public static System.Drawing.Image Rb2() => null;
+        public static System.Drawing.Image ReportIcon => null;
+    }
+}
+
+namespace a
+{
+    internal static partial class j
+    {
+        public static byte[] a() => null;
+    }
+
+    internal static partial class r
+    {
+        public static System.Drawing.Image a() => null;
+    }
+}
