@@ -74,7 +74,7 @@ namespace lornerex.Welmerio.Reports
 
         public override milaBexReportGroupInfo ReportGroup
         {
-            get { return new milaBexReport.grpExpired(); }
+            get { return new grpExpired(); }
         }
 
 		public override string[] WorkGroups
@@ -346,7 +346,7 @@ namespace lornerex.Welmerio.Reports
 
             #region body konfrota
 
-            List<STKErr> errors = new List<milaBexReport.STKErr>();
+            List<STKErr> errors = new List<STKErr>();
             List<string> pages = new List<string>();
             if (kontrolaVehicle.Params.GetString(bm.춠춴()) == string.Empty)
             {

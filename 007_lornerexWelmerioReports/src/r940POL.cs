@@ -461,7 +461,7 @@ namespace lornerex.Welmerio.Reports
             this.SetValue(CONST.at, CONST.TEXT, _kont.MISTO_KONTROLY);
             // The period is shown from CAS_OD to CAS_DO, both in local time. The end value is
             // formatted by Fmt.GetCheckTo.
-            this.SetValue(CONST.av, CONST.TEXT, this._ridic.CAS_OD.ToLocalTime().ToString(CONST.xr) + CONST.xs + lornerex.Welmerio.Fmt.GetCheckTo(this._ridic.CAS_DO.ToLocalTime()));
+            this.SetValue(CONST.av, CONST.TEXT, this._ridic.CAS_OD.ToLocalTime().ToString(CONST.xr) + CONST.xs + Fmt.GetCheckTo(this._ridic.CAS_DO.ToLocalTime()));
         }
 
         #region Car

@@ -154,3 +154,43 @@ namespace a
         public static System.Drawing.Image a() => null;
     }
 }
+
+namespace lornerex.Welmerio.Reports
+{
+    internal static partial class Porductivity
+    {
+        public static byte[] r950PDWP => null;
+    }
+
+    internal static partial class Report_960
+    {
+        internal static partial class POLP
+        {
+            public static byte[] Template => null;
+        }
+    }
+}
+
+namespace lornerex.Welmerio.Reports.Properties
+{
+    internal static partial class RP
+    {
+        public static byte[] s001 => null;
+    }
+}
+
+namespace lornerex.Welmerio.Icons
+{
+    internal static partial class milaBexImages
+    {
+        public static System.Drawing.Image GetImage(string name) => null;
+    }
+}
+
+namespace Welmerio.Reports
+{
+    internal static partial class Report1031
+    {
+        public static byte[] Report => null;
+    }
+}
