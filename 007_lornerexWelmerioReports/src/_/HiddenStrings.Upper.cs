@@ -194,3 +194,22 @@ namespace Welmerio.Reports
         public static byte[] Report => null;
     }
 }
+
+namespace lornerex.Welmerio.Reports
+{
+    internal static partial class Props
+    {
+        public static byte[] TemplateResource() => null;
+        public static System.Drawing.Image ReportIcon() => null;
+    }
+
+    internal static partial class ReExp
+    {
+        internal static partial class bbReEvent_CK
+        {
+            public static string GetReportImage => nameof(GetReportImage);
+            public static string SetReportDriver => nameof(SetReportDriver);
+            public static string SetReportPlace => nameof(SetReportPlace);
+        }
+    }
+}
