@@ -686,7 +686,7 @@ namespace lornerex.Welmerio.Reports
                 r9XX.XCombo(kontrola, item.Name, new string[] { REPLNG.DopVnitrostatni, REPLNG.DopMezinarodni });
                 // Any result other than DopVnitrostatni, including an empty one, marks the
                 // transport as international.
-                if (kontrola.Params.GetString(c.PARVO1) == lornerex.Welmerio.Data.Lang.REPLNG.DopVnitrostatni)
+                if (kontrola.Params.GetString(c.PARVO1) == REPLNG.DopVnitrostatni)
                 {
                     kontrola.FIR_VNITROSTATNI_BOOL = true;
                     kontrola.FIR_MEZINARODNI_BOOL = false;
