@@ -17,7 +17,7 @@ namespace lornerex.Welmerio.Reports
     /// Report listing, per inspected vehicle, the stretches of the checked period that are covered
     /// neither by downloaded vehicle-unit days nor by stored data blocks.
     /// </summary>
-    public class r814DataLoadCars : lornerex.Welmerio.Core.milaBexReport
+    public class r814DataLoadCars : milaBexReport
     {
 
         private lornerex.Welmerio.Objects.bbKONTROLA inspection;
@@ -281,7 +281,7 @@ namespace lornerex.Welmerio.Reports
                             if (interval.NormKod == ReportStrings.MissingCode() || interval.NormKod == ReportStrings.OtherMissingCode())
                             {
 
-                                sb.Append(lornerex.Libs.Utils.Fmt.ToShortDateTimeString(interval.CAS_OD, isUtc) + ReportStrings.RangeSeparator() + lornerex.Libs.Utils.Fmt.ToShortDateTimeString(interval.CAS_DO, isUtc) + ReportStrings.LineEnd());
+                                sb.Append(Fmt.ToShortDateTimeString(interval.CAS_OD, isUtc) + ReportStrings.RangeSeparator() + Fmt.ToShortDateTimeString(interval.CAS_DO, isUtc) + ReportStrings.LineEnd());
                                 
                                 
                             }
