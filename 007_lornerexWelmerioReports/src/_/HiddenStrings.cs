@@ -4282,6 +4282,19 @@ namespace a
         }
     }
 
+namespace lornerex.Reports
+{
+    internal static partial class REPBLL
+    {
+        public static byte[] r184CarsOdo => null;
+        public static byte[] r200Driver => null;
+        public static byte[] r201DriverList => null;
+        public static byte[] r202User => null;
+        public static byte[] r203UserList => null;
+        public static byte[] r205ZakazkaList => null;
+    }
+}
+
 namespace lornerex.Welmerio.Reports
 {
     internal static partial class APPREPREG
@@ -9807,6 +9820,7 @@ namespace lornerex.Welmerio.Reports
         public const string i1039NM = nameof(i1039NM);
         public const string i1040ID = nameof(i1040ID);
         public const string rpZNACKA = nameof(rpZNACKA);
+        public const string s002 = nameof(s002);
     }
     internal static partial class RP01HTML
     {
@@ -14030,12 +14044,24 @@ namespace lornerex.Welmerio.Reports
         public static byte[] R701() => null;
         public static byte[] R702() => null;
         public static byte[] insertact => null;
-        public const string r1046POD361 = nameof(r1046POD361);
-        public const string r1047 = nameof(r1047);
         public static byte[] r1066CardLoad => null;
         public static byte[] r1067CarLoad => null;
         public static byte[] repdata => null;
         public static byte[] repsnapshot => null;
+    }
+    internal static partial class Templates
+    {
+        internal static partial class r1046POD361
+        {
+            public static byte[] ResourceReport361() => null;
+        }
+    }
+    internal static partial class Templates
+    {
+        internal static partial class r1047
+        {
+            public static byte[] ResourceReport47() => null;
+        }
     }
     internal static partial class TextResources
     {
@@ -19374,6 +19400,10 @@ namespace lornerex.Welmerio.Reports
         public const string NORMA_VER = nameof(NORMA_VER);
         public static System.Drawing.Image r933DKL => null;
     }
+    internal static partial class img
+    {
+        public static byte[] rzv015CarDriveNoCard() => null;
+    }
     internal static partial class loc
     {
         public static string r003_1_Work_Export() => nameof(r003_1_Work_Export);
@@ -23247,6 +23277,7 @@ namespace lornerex.Welmerio.Reports.Properties
         public const string Culture = nameof(Culture);
         public static System.Drawing.Image D_Logo => null;
         public static System.Drawing.Image DocumentFootprint => null;
+        public const string EU_HKU = nameof(EU_HKU);
         public static byte[] FN924BAILTemplate => null;
         public static byte[] FN925BAILinfoTemplate => null;
         public static System.Drawing.Image FORMHEADER => null;
@@ -23411,6 +23442,7 @@ namespace lornerex.Welmerio.Reports.Properties
         public const string re02cas = nameof(re02cas);
         public const string re03stat = nameof(re03stat);
         public const string re04typ = nameof(re04typ);
+        public const string report = nameof(report);
         public static byte[] report_r1022CardGPSPlace => null;
         public static byte[] report_r1023 => null;
         public const string reportevent01 = nameof(reportevent01);
