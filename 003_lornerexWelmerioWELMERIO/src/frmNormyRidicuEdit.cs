@@ -81,7 +81,7 @@ namespace lornerex.Welmerio.WELMERIO
 			{
 				SKUPINA = AetrSettings.Instance.FormNormyRidicu.GroupMainDefaultName;
 			}
-			this.eNORMA_SKUPINA.SetControlValue(SKUPINA);
+			this.eNORMA_SKUPINA.SetControlValue(SKUPINA, null, null);
             // In single-date mode the end date is hidden and kept equal to the start date.
             if (!InsertInterval)
             {
@@ -108,8 +108,8 @@ namespace lornerex.Welmerio.WELMERIO
                     {
                         // With no norm in force, the code is cleared and the time zone resets to
                         // the local one.
-                        panel.eKOD_NORMY.SetControlValue(null as object);
-                        panel.eCASOVE_PASMO.SetControlValue(TimeZoneInfo.Local.Id);
+                        panel.eKOD_NORMY.SetControlValue(null as object, null, null);
+                        panel.eCASOVE_PASMO.SetControlValue(TimeZoneInfo.Local.Id, null, null);
                     }
                 }
             }
@@ -138,7 +138,7 @@ namespace lornerex.Welmerio.WELMERIO
 						Group = nms,
 					};
 					panel.eNORMA_SKUPINA.Caption.Caption = nms.Description;
-					panel.eCASOVE_PASMO.SetControlValue(TimeZoneInfo.Local.Id);
+					panel.eCASOVE_PASMO.SetControlValue(TimeZoneInfo.Local.Id, null, null);
 					panel.Info = m_Info;
 					panel.Show();
 				}

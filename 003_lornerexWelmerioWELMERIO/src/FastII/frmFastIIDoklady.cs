@@ -58,15 +58,15 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             {
                 // A CAS_OD at or before 1 Jan 1990 counts as "no period given", the same date the
                 // grid columns use as their empty date. In that case CAS_DO is ignored too.
-                ctrl_CAS_OD.SetControlValue(CAS_OD);
-                ctrl_CAS_DO.SetControlValue(CAS_DO);
+                ctrl_CAS_OD.SetControlValue(CAS_OD, null, null);
+                ctrl_CAS_DO.SetControlValue(CAS_DO, null, null);
             }
             else
             {
                 // The default window runs from three months back to tomorrow. For example, on 15
                 // March it covers 15 December to 16 March, so documents from today are included.
-                ctrl_CAS_OD.SetControlValue(DateTime.Now.AddMonths(-3));
-                ctrl_CAS_DO.SetControlValue(DateTime.Now.AddDays(1));
+                ctrl_CAS_OD.SetControlValue(DateTime.Now.AddMonths(-3), null, null);
+                ctrl_CAS_DO.SetControlValue(DateTime.Now.AddDays(1), null, null);
             }
             // For a value of 0 or less, or an unknown driver, the driver filter stays empty.
             if(ID_RIDICI>0)
@@ -133,8 +133,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
 
             //
             //  naplnění kriterií
-            ctrl_CAS_OD.SetControlValue(DateTime.Now.AddMonths(-3));
-            ctrl_CAS_DO.SetControlValue(DateTime.Now.AddDays(1));
+            ctrl_CAS_OD.SetControlValue(DateTime.Now.AddMonths(-3), null, null);
+            ctrl_CAS_DO.SetControlValue(DateTime.Now.AddDays(1), null, null);
 
             //
             //  naplnění dokladu
@@ -181,8 +181,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
 
             //
             //  naplnění kriterií
-            ctrl_CAS_OD.SetControlValue(DateTime.Now.AddMonths(-3));
-            ctrl_CAS_DO.SetControlValue(DateTime.Now.AddDays(1));
+            ctrl_CAS_OD.SetControlValue(DateTime.Now.AddMonths(-3), null, null);
+            ctrl_CAS_DO.SetControlValue(DateTime.Now.AddDays(1), null, null);
 
             //
             //  inicializace nového dokladu

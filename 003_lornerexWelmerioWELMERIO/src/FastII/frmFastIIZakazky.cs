@@ -38,8 +38,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             // The default filter runs from three months ago to tomorrow, so orders timed later
             // today still match. Opened on the 10th at 14:00, it covers the 10th three months back
             // to the 11th at 14:00.
-            ctrlFastIIDatetimeCasOd.SetControlValue(DateTime.Now.AddMonths(-3));
-            ctrlFastIIDatetimeCasDo.SetControlValue(DateTime.Now.AddDays(1));
+            ctrlFastIIDatetimeCasOd.SetControlValue(DateTime.Now.AddMonths(-3), null, null);
+            ctrlFastIIDatetimeCasDo.SetControlValue(DateTime.Now.AddDays(1), null, null);
             fastIIDatagrid1.State = FastIIDatagrid.FormWinState.Look;
             fastIIDatagrid1.ReadOnly = !bbPRAVA.PravoEditaceRidicu(info);
             fastIIDatagrid1.Initialize();
@@ -49,8 +49,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
         {
             this.info = info;
             InitializeComponent();
-            ctrlFastIIDatetimeCasOd.SetControlValue(DateTime.Now.AddMonths(-3));
-            ctrlFastIIDatetimeCasDo.SetControlValue(DateTime.Now.AddDays(1));
+            ctrlFastIIDatetimeCasOd.SetControlValue(DateTime.Now.AddMonths(-3), null, null);
+            ctrlFastIIDatetimeCasDo.SetControlValue(DateTime.Now.AddDays(1), null, null);
             using (var c = info.Database.CreateCommander())
             {
                 fastIIDatagrid1.SelectedObject = bbZAKAZKY.LoadByID(c, ID_ZAKAZKY);
@@ -66,8 +66,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
         {
             this.info = info;
             InitializeComponent();
-            ctrlFastIIDatetimeCasOd.SetControlValue(DateTime.Now.AddMonths(-3));
-            ctrlFastIIDatetimeCasDo.SetControlValue(DateTime.Now.AddDays(1));
+            ctrlFastIIDatetimeCasOd.SetControlValue(DateTime.Now.AddMonths(-3), null, null);
+            ctrlFastIIDatetimeCasDo.SetControlValue(DateTime.Now.AddDays(1), null, null);
             fastIIDatagrid1.StartMode = FastIIDatagrid.FormStartMode.InsertRecord;
             fastIIDatagrid1.State = FastIIDatagrid.FormWinState.Insert;
             object o;
