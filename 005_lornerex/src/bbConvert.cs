@@ -10,6 +10,14 @@ namespace lornerex
     public static class bbConvert
     {
         /// <summary>
+        /// A missing text (null); bbTrueString and bbFalseString are the one-character flags
+        /// stored in CHAR(1) columns.
+        /// </summary>
+        public const string bbNull = null;
+        public const string bbTrueString = "A";
+        public const string bbFalseString = "N";
+
+        /// <summary>
         /// Values count as equal only when they have the exact same runtime type and compare as
         /// equal, so a boxed int and a boxed long holding 5 give false.
         /// </summary>

@@ -259,9 +259,14 @@ namespace lornerex.App
         /// Delivery is synchronous: this returns only after every registered listener has handled
         /// the message on the calling thread.
         /// </summary>
-        public void Write(bbAppLogMessage.enType type, string message, string? description, long value, ConsoleColor color = ConsoleColor.White, object? data = null)
+        /// <summary>
+        /// Returns the message that was sent to the listeners.
+        /// </summary>
+        public bbAppLogMessage Write(bbAppLogMessage.enType type, string message, string? description, long value, ConsoleColor color = ConsoleColor.White, object? data = null)
         {
-            bbAppLogMonitor_ths.Write(new bbAppLogMessage(this, type, message, description, value, color, data));
+            bbAppLogMessage msg = new bbAppLogMessage(this, type, message, description, value, color, data);
+            bbAppLogMonitor_ths.Write(msg);
+            return msg;
         }
         public virtual string ToFullString()
         {
@@ -288,6 +293,12 @@ namespace lornerex.App
         public bbAppProgress_ths(string className, bbAppLogBase_ths? parent = null) : base(className, parent)
         {
         }
+        /// <summary>
+        /// A numeric source (for example a form ID) written as the class name.
+        /// </summary>
+        public bbAppProgress_ths(ulong classID, bbAppLogBase_ths? parent = null) : this(classID.ToString(), parent)
+        {
+        }
         public bool CancelRequest
         {
             get { lock (this.lockObj) { return this.cancelRequest; } }
@@ -299,21 +310,21 @@ namespace lornerex.App
             set { lock (this.lockObj) { this.counter = value; } }
         }
 
-        public void WriteBegin(string message, ConsoleColor color = ConsoleColor.DarkMagenta)
+        public bbAppLogMessage WriteBegin(string message, ConsoleColor color = ConsoleColor.DarkMagenta)
         {
-            this.Write(bbAppLogMessage.enType.begin, message, null, 0, color);
+            return this.Write(bbAppLogMessage.enType.begin, message, null, 0, color);
         }
-        public void WriteEnd(string message, ConsoleColor color = ConsoleColor.DarkMagenta)
+        public bbAppLogMessage WriteEnd(string message, ConsoleColor color = ConsoleColor.DarkMagenta)
         {
-            this.Write(bbAppLogMessage.enType.end, message, null, 0, color);
+            return this.Write(bbAppLogMessage.enType.end, message, null, 0, color);
         }
-        public void WriteMessage(string message, ConsoleColor color = ConsoleColor.White)
+        public bbAppLogMessage WriteMessage(string message, ConsoleColor color = ConsoleColor.White)
         {
-            this.Write(bbAppLogMessage.enType.message, message, null, 0, color);
+            return this.Write(bbAppLogMessage.enType.message, message, null, 0, color);
         }
-        public void WriteWarning(string message, ConsoleColor color = ConsoleColor.Yellow)
+        public bbAppLogMessage WriteWarning(string message, ConsoleColor color = ConsoleColor.Yellow)
         {
-            this.Write(bbAppLogMessage.enType.warning, message, null, 0, color);
+            return this.Write(bbAppLogMessage.enType.warning, message, null, 0, color);
         }
         public void WriteProgress(string message, int procent, ConsoleColor color = ConsoleColor.DarkYellow)
         {
@@ -341,9 +352,9 @@ namespace lornerex.App
             // The counter is incremented before writing, so the first counter message carries 1.
             this.Write(bbAppLogMessage.enType.counter, message, null, ++this.Counter, color);
         }
-        public void WriteError(string message, string? description = null, ConsoleColor color = ConsoleColor.Red)
+        public bbAppLogMessage WriteError(string message, string? description = null, ConsoleColor color = ConsoleColor.Red)
         {
-            this.Write(bbAppLogMessage.enType.error, message, description, 0, color);
+            return this.Write(bbAppLogMessage.enType.error, message, description, 0, color);
         }
         public void WriteAction(string message, object? data = null, string? description = null, ConsoleColor color = ConsoleColor.DarkGreen)
         {

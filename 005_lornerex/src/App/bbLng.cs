@@ -85,6 +85,10 @@ namespace lornerex.App
 
         internal Type? Type { get { return _Type; } set { _Type = value; } }
         internal string? Key { get { return _Key; } set { _Key = value; } }
+        /// <summary>
+        /// Identifies the text: its key once set, else its default wording.
+        /// </summary>
+        public string ID { get { return _Key ?? _DefaultText; } }
         internal void Initialize(Type type) { _Type = type; }
         internal void Initialize(string key) { _Key = key; }
 

@@ -17,9 +17,24 @@ namespace lornerex.App
         /// The date is parsed with the invariant culture, so "2026-03-12" reads the same on every
         /// machine. A date held by the hidden-string holders can't be read here: it stays DateTime.MinValue.
         /// </summary>
+        string _ShortText;
+        /// <summary>
+        /// The first constructor argument as given (a date or a short label such as "001 ...").
+        /// </summary>
+        public string ShortText { get { return _ShortText; } }
+
         public bbVersionText(string dateYYYY_MM_DD, string text) : base(text, d.dp.퀣())
         {
+            _ShortText = dateYYYY_MM_DD;
             DateTime.TryParse(dateYYYY_MM_DD, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out this._Date);
+        }
+
+        /// <summary>
+        /// Only a text: ShortText is the text and Date stays MinValue.
+        /// </summary>
+        public bbVersionText(string text) : base(text, d.dp.퀣())
+        {
+            _ShortText = text;
         }
 
         public bbVersionText(DateTime date, string text) : base(text, d.dp.퀣())

@@ -275,7 +275,10 @@ namespace lornerex.IO
             throw new Exception("Invalid type received: " + type.ToString());
         }
 
-        public void Write(string key, object value)
+        /// <summary>
+        /// Without a value the key stands alone as a marker (written with a null value).
+        /// </summary>
+        public void Write(string key, object value = null)
         {
             WriteKey(key);
             Write(value);
