@@ -112,6 +112,15 @@ namespace lornerex.UI
             init();
         }
 
+        /// <summary>
+        /// As the constructor above, with the default separator and an image for the node.
+        /// </summary>
+        public bbTreezualizerNode(object data, string name, string value, System.Drawing.Image image) : this(data, name, value)
+        {
+            Image = image;
+        }
+
+        public System.Drawing.Image Image { get; set; }
         public string Name { get => _Name; set => _Name = value; }
         public string Value { get => _Value; set => _Value = value; }
         public string ValueSeparator { get => _ValueSeparator; set => _ValueSeparator = value; }

@@ -1,0 +1,8 @@
+// Hidden-string holder: only the members the code calls, each returning its own name (see JOBS.md, Hidden strings).
+namespace lornerex.Libs.DataModel
+{
+    public static class a
+    {
+        public static string EG => nameof(EG);
+    }
+}
