@@ -44,7 +44,10 @@ namespace lornerex.App
         private object zx = new();
         private string zz = "";
         private string aaa = "";
-        private bbHttpSharedClient aab = new(LocWEB.SERVER_URL);
+        /// <summary>
+        /// The translation server's address is a setting: WELMERIO_LOCWEB_SERVER, by default this machine.
+        /// </summary>
+        private bbHttpSharedClient aab = new(Environment.GetEnvironmentVariable("WELMERIO_LOCWEB_SERVER") ?? "http://127.0.0.1:8766/");
         /// <summary>
         /// CONNECTED becomes true only after the test translation returns without throwing. On
         /// failure the new credentials stay stored but CONNECTED stays false.
