@@ -175,7 +175,7 @@ public abstract class bbDB
     public enState State => _state;
     // .................................................
 
-    public async Task DatabaseInitialize(bbAppProgress_ths prg, enInitializationType initializationType, bool integrityCheck)
+    public async Task DatabaseInitialize(bbAppProgress_ths prg, enInitializationType initializationType, bool integrityCheck = false)
     {
         // Reset first, so an exception partway leaves State unknown and the instance not
         // initialised, rather than stale values from an earlier call.
