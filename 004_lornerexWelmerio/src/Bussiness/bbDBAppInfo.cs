@@ -165,11 +165,11 @@ namespace lornerex.Welmerio.Bussiness
         /// </summary>
         public static String GetDatabaseUpdateScript(bbDB database)
         {
-            if (database.Dialect == bbDBSQLDialect.Firebird25)
+            if (database.Dialect == bbDBSQLDialect.Firebird)
             {
                 return DBUpdater.UpdateScript25();
             }
-            else if (database.Dialect == bbDBSQLDialect.MsSql2012)
+            else if (database.Dialect == bbDBSQLDialect.MSSQL)
             {
                 return DBUpdater.UpdateScript2012();
             }
@@ -203,16 +203,16 @@ namespace lornerex.Welmerio.Bussiness
             bbAppProgress_ths progress = new bbAppProgress_ths(
                 bbDBAppInfo.v001.ShortText, null);
 
-            await database.DatabaseInitialize(progress, bbDB.enInitializationType.CheckOnlyForDatabaseExists, integrityCheck);
+            await database.DatabaseInitialize(progress, bbDB.enInitializationType.CheckVersionAndInitializeObjects, integrityCheck);
 
-            if (database.State == bbDB.enState.DatabaseNeedToBeUpdated)
+            if (database.State == bbDB.enState.unknownDatabase)
             {
                 performDatabaseUpdate(database);
                 // The database is initialized again so that State reflects the updated schema.
-                await database.DatabaseInitialize(progress, bbDB.enInitializationType.CheckOnlyForDatabaseExists, integrityCheck);
+                await database.DatabaseInitialize(progress, bbDB.enInitializationType.CheckVersionAndInitializeObjects, integrityCheck);
             }
 
-            if (database.State == bbDB.enState.DatabaseDemoDataStored)
+            if (database.State == bbDB.enState.badDatabaseID)
             {
                 // Demo data may only be imported into a database whose ID is DollyID.
                 if (database.VersionState.DatabaseID != bbConstants.bbDatabase.DollyID)
@@ -229,16 +229,16 @@ namespace lornerex.Welmerio.Bussiness
                     }
                 }
                 // Whichever database is now current is initialized again.
-                await database.DatabaseInitialize(progress, bbDB.enInitializationType.CheckOnlyForDatabaseExists, integrityCheck);
+                await database.DatabaseInitialize(progress, bbDB.enInitializationType.CheckVersionAndInitializeObjects, integrityCheck);
             }
-            if ((database.State == bbDB.enState._S1) || (database.State == bbDB.enState._S5) || (database.State == bbDB.enState._S6))
+            if ((database.State == bbDB.enState.emptyDatabase) || (database.State == bbDB.enState.needUpdate) || (database.State == bbDB.enState.needUpdateVersion))
             {
                 using (TG_DBUPDATE frm = new TG_DBUPDATE(database))
                 {
                     frm.ShowDialog();
                 }
             }
-            if (database.State != bbDB.enState.DatabaseReady)
+            if (database.State != bbDB.enState.ok)
             {
                 throw new Exception("Nelze spustit databázi ve stavu " + database.State.ToString() + ".\nZkontrolujte spojení k databázovému serveru.");
             }

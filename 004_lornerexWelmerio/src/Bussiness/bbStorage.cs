@@ -136,7 +136,7 @@ namespace lornerex.Welmerio.Bussiness
             }
         }
 
-        public static bbAppSetting<string> SET_UIMode = new bbAppSetting<string>(bbAppSettingsValueContext.Local, string.Empty);
+        public static bbAppSetting<string> SET_UIMode = new bbAppSetting<string>(bbAppSettingsValueContext.APPLICATION, string.Empty);
 
         public static string UIMode
         {
@@ -232,11 +232,11 @@ namespace lornerex.Welmerio.Bussiness
             }
         }
 
-        public static bbAppSetting<bool> SET_PathsToDB = new bbAppSetting<bool>(bbAppSettingsValueContext.Local, false);
+        public static bbAppSetting<bool> SET_PathsToDB = new bbAppSetting<bool>(bbAppSettingsValueContext.APPLICATION, false);
 
-        public static bbAppSetting<bool> SET_ScanDefaultPath = new bbAppSetting<bool>(bbAppSettingsValueContext.Local, true);
+        public static bbAppSetting<bool> SET_ScanDefaultPath = new bbAppSetting<bool>(bbAppSettingsValueContext.APPLICATION, true);
 
-        public static bbAppSetting<string> SET_ScanUserPath = new bbAppSetting<string>(bbAppSettingsValueContext.Local, string.Empty);
+        public static bbAppSetting<string> SET_ScanUserPath = new bbAppSetting<string>(bbAppSettingsValueContext.APPLICATION, string.Empty);
 
         /// <summary>
         /// SET_PathsToDB selects where the path settings live: local settings or the database. The
@@ -338,13 +338,13 @@ namespace lornerex.Welmerio.Bussiness
             }
         }
 
-        public static bbAppSetting<bool> SET_CardDefaultPath = new bbAppSetting<bool>(bbAppSettingsValueContext.Local, true);
+        public static bbAppSetting<bool> SET_CardDefaultPath = new bbAppSetting<bool>(bbAppSettingsValueContext.APPLICATION, true);
 
-        public static bbAppSetting<string> SET_CardUserPath = new bbAppSetting<string>(bbAppSettingsValueContext.Local, string.Empty);
+        public static bbAppSetting<string> SET_CardUserPath = new bbAppSetting<string>(bbAppSettingsValueContext.APPLICATION, string.Empty);
 
-        public static bbAppSetting<bool> SET_VehicleDefaultPath = new bbAppSetting<bool>(bbAppSettingsValueContext.Local, true);
+        public static bbAppSetting<bool> SET_VehicleDefaultPath = new bbAppSetting<bool>(bbAppSettingsValueContext.APPLICATION, true);
 
-        public static bbAppSetting<string> SET_VehicleUserPath = new bbAppSetting<string>(bbAppSettingsValueContext.Local, string.Empty);
+        public static bbAppSetting<string> SET_VehicleUserPath = new bbAppSetting<string>(bbAppSettingsValueContext.APPLICATION, string.Empty);
 
         public static bool CardDefaultPath
         {
@@ -466,17 +466,17 @@ namespace lornerex.Welmerio.Bussiness
         /// These _DB counterparts have the same defaults as the local settings, so switching
         /// SET_PathsToDB on without stored values keeps default folders.
         /// </summary>
-        public static bbAppSetting<bool> SET_ScanDefaultPath_DB = new bbAppSetting<bool>(bbAppSettingsValueContext.Database, true);
+        public static bbAppSetting<bool> SET_ScanDefaultPath_DB = new bbAppSetting<bool>(bbAppSettingsValueContext.DATA, true);
 
-        public static bbAppSetting<string> SET_ScanUserPath_DB = new bbAppSetting<string>(bbAppSettingsValueContext.Database, string.Empty);
+        public static bbAppSetting<string> SET_ScanUserPath_DB = new bbAppSetting<string>(bbAppSettingsValueContext.DATA, string.Empty);
 
-        public static bbAppSetting<bool> SET_CardDefaultPath_DB = new bbAppSetting<bool>(bbAppSettingsValueContext.Database, true);
+        public static bbAppSetting<bool> SET_CardDefaultPath_DB = new bbAppSetting<bool>(bbAppSettingsValueContext.DATA, true);
 
-        public static bbAppSetting<string> SET_CardUserPath_DB = new bbAppSetting<string>(bbAppSettingsValueContext.Database, string.Empty);
+        public static bbAppSetting<string> SET_CardUserPath_DB = new bbAppSetting<string>(bbAppSettingsValueContext.DATA, string.Empty);
 
-        public static bbAppSetting<bool> SET_VehicleDefaultPath_DB = new bbAppSetting<bool>(bbAppSettingsValueContext.Database, true);
+        public static bbAppSetting<bool> SET_VehicleDefaultPath_DB = new bbAppSetting<bool>(bbAppSettingsValueContext.DATA, true);
 
-        public static bbAppSetting<string> SET_VehicleUserPath_DB = new bbAppSetting<string>(bbAppSettingsValueContext.Database, string.Empty);
+        public static bbAppSetting<string> SET_VehicleUserPath_DB = new bbAppSetting<string>(bbAppSettingsValueContext.DATA, string.Empty);
 
         private static bool app_restart = false;
     }

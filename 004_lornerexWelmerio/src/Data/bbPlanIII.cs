@@ -1,4 +1,5 @@
 using lornerex.DBII;
+using lornerex.Extensions;
 using lornerex.Welmerio.AetrIII;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.AetrIII.Libs;

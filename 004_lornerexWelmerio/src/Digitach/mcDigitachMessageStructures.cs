@@ -1,3 +1,4 @@
+using lornerex.Extensions;
 using lornerex.UI;
 
 namespace lornerex.Welmerio.Digitach
@@ -343,7 +344,7 @@ namespace lornerex.Welmerio.Digitach
         }
         public override string ToString()
         {
-            return bbString.ByteArrayToString(accDataBuffer);
+            return accDataBuffer.ToHexString();
         }
     }
 

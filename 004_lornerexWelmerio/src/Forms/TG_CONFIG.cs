@@ -277,7 +277,7 @@ namespace lornerex.Welmerio.Forms
             var a = new List<string>();
             // Errors are collected into the list; only the first one is shown. The refresh
             // afterwards shows the mode as it is stored, even if the write failed.
-            bbAppUpdater.SET_UpdaterApplicationMode.SetValue(bbAppUpdaterMode.Frequent, null, bbAppSettingsValueAccess.User, a);
+            bbAppUpdater.SET_UpdaterApplicationMode.SetValue(bbAppUpdaterMode.Frequent, null, bbAppSettingsValueAccess.USER, a);
             if (a.Count > 0)
             {
                 MessageBox.Show(a[0]);
@@ -296,7 +296,7 @@ namespace lornerex.Welmerio.Forms
                 return;
             }
             var a = new List<string>();
-            bbAppUpdater.SET_UpdaterApplicationMode.SetValue(bbAppUpdaterMode.Disabled, null, bbAppSettingsValueAccess.User, a);
+            bbAppUpdater.SET_UpdaterApplicationMode.SetValue(bbAppUpdaterMode.Disabled, null, bbAppSettingsValueAccess.USER, a);
             if (a.Count > 0)
             {
                 MessageBox.Show(a[0]);
@@ -315,7 +315,7 @@ namespace lornerex.Welmerio.Forms
                 return;
             }
             var a = new List<string>();
-            bbAppUpdater.SET_UpdaterApplicationMode.SetValue(bbAppUpdaterMode.LessFrequent, null, bbAppSettingsValueAccess.User, a);
+            bbAppUpdater.SET_UpdaterApplicationMode.SetValue(bbAppUpdaterMode.LessFrequent, null, bbAppSettingsValueAccess.USER, a);
             if (a.Count > 0)
             {
                 MessageBox.Show(a[0]);
@@ -333,7 +333,7 @@ namespace lornerex.Welmerio.Forms
             // This flips the stored value instead of reading Checked. That works because the
             // refresh keeps the box matching storage, and the box then shows the stored result
             // even if the write failed.
-            bbStorage.SET_PathsToDB.SetValue(!bbStorage.SET_PathsToDB.Value, null, bbAppSettingsValueAccess.User, a);
+            bbStorage.SET_PathsToDB.SetValue(!bbStorage.SET_PathsToDB.Value, null, bbAppSettingsValueAccess.USER, a);
             if (a.Count > 0)
             {
                 MessageBox.Show(a[0]);
@@ -348,7 +348,7 @@ namespace lornerex.Welmerio.Forms
                 return;
             }
             var a = new List<string>();
-            bbUZIVATEL.SET_OSAuth.SetValue(!bbUZIVATEL.SET_OSAuth.Value, null, bbAppSettingsValueAccess.User, a);
+            bbUZIVATEL.SET_OSAuth.SetValue(!bbUZIVATEL.SET_OSAuth.Value, null, bbAppSettingsValueAccess.USER, a);
             if (a.Count > 0)
             {
                 MessageBox.Show(a[0]);

@@ -86,12 +86,12 @@ namespace lornerex.Welmerio.Forms
         public string STATE_STR(bbDBSVersionState state)
         {
             string res = "##NA##";
-            if (state == bbDBSVersionState.TargetDatabaseEmpty) { res = (string)loc_CilovaDatabazeJePrazdna; }
-            if (state == bbDBSVersionState.UnknownDatabase) { res = (string)loc_NeznamaDatabaze; }
-            if (state == bbDBSVersionState.ForeignDatabase) { res = (string)loc_CiziDatabaze; }
-            if (state == bbDBSVersionState.HigherVersionDatabase) { res = (string)loc_VyssiVerzeDatabaze; }
-            if (state == bbDBSVersionState.LowerVersionDatabase) { res = (string)loc_NizsiVerzeDatabaze; }
-            if (state == bbDBSVersionState.UpdateNeeded) { res = (string)loc_AktualizaceStruktury; }
+            if (state == bbDBSVersionState.empty) { res = (string)loc_CilovaDatabazeJePrazdna; }
+            if (state == bbDBSVersionState.unknownDatabase) { res = (string)loc_NeznamaDatabaze; }
+            if (state == bbDBSVersionState.badDatabaseID) { res = (string)loc_CiziDatabaze; }
+            if (state == bbDBSVersionState.lowerDatabaseVersion) { res = (string)loc_VyssiVerzeDatabaze; }
+            if (state == bbDBSVersionState.needUpdateVersion) { res = (string)loc_NizsiVerzeDatabaze; }
+            if (state == bbDBSVersionState.needUpdate) { res = (string)loc_AktualizaceStruktury; }
 
             return res;
         }
@@ -138,7 +138,7 @@ namespace lornerex.Welmerio.Forms
             try
             {
                 isBusy = true;
-                await database.DatabaseInitialize(Progress, bbDB.enInitializationType.Full);
+                await database.DatabaseInitialize(Progress, bbDB.enInitializationType.UpdateVersionAndInitializeObjects);
             }
             catch (Exception ex)
             {
@@ -169,7 +169,7 @@ namespace lornerex.Welmerio.Forms
 
             // The dialog closes by itself with a Cancel result only when the upgrade left the
             // database current. Otherwise it stays open so the log can be read.
-            if (database.VersionState.State == bbDBSVersionState.Same)
+            if (database.VersionState.State == bbDBSVersionState.ok)
             {
                 CmdClose_Click(null, null);
             }

@@ -103,7 +103,7 @@ namespace lornerex.Welmerio.ImageReading
 
                 //--------------------
                 double xt = 0, yt = 0;
-                Libs.Utils.bbMath2D.TezisteTrojuhelnika(x1, y1, x2, y2, x3, y3, ref xt, ref yt);
+                Libs.Utils.bbMath2D.TezisteTrojuhelnika(x1, y1, x2, y2, x3, y3, out xt, out yt);
                 double obs = Libs.Utils.bbMath2D.ObsahTrojuhelnika(x1, y1, x2, y2, x3, y3);
                 area += obs;
                 pr_x.AddValue(xt, obs);

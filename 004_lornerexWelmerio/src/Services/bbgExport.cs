@@ -42,7 +42,7 @@ namespace lornerex.Welmerio.Services
 			// FILENAMEs overwrite one another.
 			if (!_mergeData)
 			{
-				targetPath = Path.Combine(_path, bbString.MakeFileNameSafe(ridic.IDENT + "_" + ridic.STR_RIDIC));
+				targetPath = Path.Combine(_path, bbString.GetSafeFilename(ridic.IDENT + "_" + ridic.STR_RIDIC));
 			}
 
 			base.Progress.WriteMessage("Writting to path: " + targetPath, ConsoleColor.White);
@@ -74,7 +74,7 @@ namespace lornerex.Welmerio.Services
 
 			if (!_mergeData)
 			{
-				targetPath = Path.Combine(_path, bbString.MakeFileNameSafe(vozidlo.SPZ));
+				targetPath = Path.Combine(_path, bbString.GetSafeFilename(vozidlo.SPZ));
 			}
 
 			base.Progress.WriteMessage("Writting to path: " + targetPath, ConsoleColor.White);

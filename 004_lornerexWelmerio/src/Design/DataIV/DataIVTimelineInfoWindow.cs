@@ -28,8 +28,8 @@ namespace lornerex.Welmerio.Design.DataIV
 
         public void WriteLine(string text) { Lines.Add(new DataIVTimelineWindowLine(text)); }
         public void WriteLine(Color color, string text) { Lines.Add(new DataIVTimelineWindowLine(color, text)); }
-        public void WriteLine(Color color, DateTime CAS_OD, DateTime CAS_DO) { Lines.Add(new DataIVTimelineWindowLine(color, CAS_OD.ToString(DataIVTimeline.conWindowDateFormat) + DataIVTimelineLNG.strOpravenoNa.Get() + CAS_DO.ToString(DataIVTimeline.conWindowDateFormat) + DataIVTimelineLNG.strOpravil.Get() + AetrUtils.MinToHHMMStr((CAS_DO - CAS_OD).TotalMinutes) + DataIVTimelineLNG.strOsadkaNa.Get())); }
-        public void WriteLineSec(Color color, DateTime CAS_OD, DateTime CAS_DO) { Lines.Add(new DataIVTimelineWindowLine(color, CAS_OD.ToString(DataIVTimeline.conWindowDateFormatSec) + DataIVTimelineLNG.strOpravenoNa.Get() + CAS_DO.ToString(DataIVTimeline.conWindowDateFormatSec) + DataIVTimelineLNG.strOpravil.Get() + AetrUtils.MinToHHMMSSStr(CAS_DO - CAS_OD) + DataIVTimelineLNG.strOsadkaNa.Get())); }
+        public void WriteLine(Color color, DateTime CAS_OD, DateTime CAS_DO) { Lines.Add(new DataIVTimelineWindowLine(color, CAS_OD.ToString(DataIVTimeline.conWindowDateFormat) + DataIVTimelineLNG.strOpravenoNa.L + CAS_DO.ToString(DataIVTimeline.conWindowDateFormat) + DataIVTimelineLNG.strOpravil.L + AetrUtils.MinToHHMMStr((CAS_DO - CAS_OD).TotalMinutes) + DataIVTimelineLNG.strOsadkaNa.L)); }
+        public void WriteLineSec(Color color, DateTime CAS_OD, DateTime CAS_DO) { Lines.Add(new DataIVTimelineWindowLine(color, CAS_OD.ToString(DataIVTimeline.conWindowDateFormatSec) + DataIVTimelineLNG.strOpravenoNa.L + CAS_DO.ToString(DataIVTimeline.conWindowDateFormatSec) + DataIVTimelineLNG.strOpravil.L + AetrUtils.MinToHHMMSSStr(CAS_DO - CAS_OD) + DataIVTimelineLNG.strOsadkaNa.L)); }
 
         public void Paint(DataIVTimeline graph, Graphics g, int x, int y) {
             SizeF szf;
@@ -41,7 +41,7 @@ namespace lornerex.Welmerio.Design.DataIV
 
             // Every row is as tall as this one fixed caption (scaled by 1.2), whatever each line
             // contains. Changing strFiltry's text changes the tooltip's row spacing.
-            szf = g.MeasureString(DataIVTimelineLNG.strFiltry.Get(), graph.Font);
+            szf = g.MeasureString(DataIVTimelineLNG.strFiltry.L, graph.Font);
             bh = (int)(szf.Height * 1.2);
             h = (bh * Lines.Count) + 8;
             w = 0;

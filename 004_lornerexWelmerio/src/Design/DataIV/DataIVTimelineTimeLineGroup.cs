@@ -351,7 +351,7 @@ namespace lornerex.Welmerio.Design.DataIV
                             if (tod is AetrTOD561 aetrTOD561)
                             {
                                 if (aetrTOD561.KonecNepravidelne) window.WriteLine(Color.White, "Týdenní odpočinek vytaøen k datu ukonèení stavu NOUT");
-                                foreach (AetrTOD561Week during in aetrTOD561.Weeks) window.WriteLine(Color.White, "Týden èíslo: " + bbDateTime.WeekOfTheYear(during.Week.UTCKalendStart.AddDays(1)).ToString() + " pøirazeno minut: " + AetrUtils.MinToHHMMStr(during.PrirazenoMinut) + DataIVTimelineLNG.strOsadkaNa.Get());
+                                foreach (AetrTOD561Week during in aetrTOD561.Weeks) window.WriteLine(Color.White, "Týden èíslo: " + bbDateTime.WeekOfTheYear(during.Week.UTCKalendStart.AddDays(1)).ToString() + " pøirazeno minut: " + AetrUtils.MinToHHMMStr(during.PrirazenoMinut) + DataIVTimelineLNG.strOsadkaNa.L);
                             }
                         }
                         else window.WriteLine(Color.LightSkyBlue, (string)DataIVTimelineLNG.strTydenniOdpocinekPomocny);

@@ -40,7 +40,7 @@ public class bbImporter_Sherlog : bbImporter
     _localStore = Path.Combine(
       Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments),
       lornerex.App.bbApp.Environment.AppFolderName,
-      v000.ProductShortName,
+      v000.DefaultText,
       "LocalStore",
       item.GUID);
   }
@@ -151,7 +151,7 @@ public class bbImporter_Sherlog : bbImporter
     var path = CachedPath(info.Name);
 
     if (File.Exists(path))
-      return await File.ReadAllBytesAsync(path);
+      return await Task.Run(() => File.ReadAllBytes(path));
 
 
     if (_downloadFailed)
@@ -204,7 +204,7 @@ public class bbImporter_Sherlog : bbImporter
       var name = FileName(file.Key);
 
       // Every file of the batch is cached, so later reads of them return early from the store.
-      await File.WriteAllBytesAsync(CachedPath(name), file.Data);
+      await Task.Run(() => File.WriteAllBytes(CachedPath(name), file.Data));
 
       if (name == info.Name)
         result = file.Data;

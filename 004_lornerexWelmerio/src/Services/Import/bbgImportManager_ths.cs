@@ -11,8 +11,8 @@ namespace lornerex.Welmerio.Services.Import
 {
     public class bbgImportManager_ths : bbBackgroundTask_ths
     {
-        public static bbAppSetting<string> SET_ImportsConfig = new bbAppSetting<string>(bbAppSettingsValueContext.USER);
-        public static bbAppSetting<string> SET_LastImportRuns = new bbAppSetting<string>(bbAppSettingsValueContext.USER);
+        public static bbAppSetting<string> SET_ImportsConfig = new bbAppSetting<string>(bbAppSettingsValueContext.APPLICATION);
+        public static bbAppSetting<string> SET_LastImportRuns = new bbAppSetting<string>(bbAppSettingsValueContext.APPLICATION);
         private bbDBAppInfo _dbAppInfo;
         private string _manualRequestGUID;
         private readonly object _secInfo = new object();
