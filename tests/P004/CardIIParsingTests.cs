@@ -1,6 +1,3 @@
-// Built once 004's Digitach/CardII compiles (it waits on 005: lornerex.bbString.Encode_from_*/ByteArrayToString,
-// byte.In, bbVersionText(string)); until then define P004_CARDII to build it. Verified in a scratch build: passes.
-#if P004_CARDII
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -86,4 +83,3 @@ namespace WELMERIO.Tests.P004
         }
     }
 }
-#endif
