@@ -219,7 +219,7 @@ namespace lornerex.Welmerio.Reports {
 						// separator. For example, codes A (relevance 1) and B (3) give A+sep in
 						// the minor field, B+sep in the dangerous field, and the repair flag ANO.
 						foreach (var item in items) {
-							STKErr CSV_item = STK.GetItem (this.ReportID, item);
+							STKErr CSV_item = STK.GetCaption(this.ReportID, item);
 							if (CSV_item.Relevance == "1") {
 								str24.Append(CSV_item.Kod + Ident.app.FOLDSPLIT15);
 							}
@@ -273,7 +273,7 @@ namespace lornerex.Welmerio.Reports {
 					
 					if (items.Count > 0) {
 						foreach (var item in items) {
-							STKErr CSV_item = STK.GetItem (this.ReportID, item);
+							STKErr CSV_item = STK.GetCaption(this.ReportID, item);
 							if (CSV_item.Relevance == "1") {
 								str24.Append(CSV_item.Kod + Ident.app.FOLDSPLIT15);
 							}

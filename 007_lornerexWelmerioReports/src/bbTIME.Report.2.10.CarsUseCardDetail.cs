@@ -170,8 +170,8 @@ namespace lornerex.Welmerio.Reports
 							{
 								this.SetValue(Application.k.разделПаспорт(), Application.k.имяВодителя(), Application.k.без(), kartaveozidle.Ridic.DBRidic.STR_RIDIC);
 
-								NormInterval nI = new NormInterval((DateTime)kartaveozidle.IWRecord.CardInsertionTime,
-									(DateTime)kartaveozidle.IWRecord.CardWithdrawalTime, IVVozidlo.Vozidlo.SPZ);
+								NormInterval nI = new NormInterval(kartaveozidle.IWRecord.CardInsertionTime.Value,
+									kartaveozidle.IWRecord.CardWithdrawalTime.Value, IVVozidlo.Vozidlo.SPZ);
 
 								// An interval already matched by rXXX.ExistsNI is not added again.
 								if (!m_NormIntervals.Exists(rXXX.ExistsNI(nI)))

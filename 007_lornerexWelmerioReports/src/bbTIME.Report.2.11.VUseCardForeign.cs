@@ -179,8 +179,8 @@ namespace lornerex.Welmerio.Reports
 								// Every matching record is added, so an insertion present in
 								// several downloads appears once per download.
 								m_ForeignDriverCards.Add(kartaveozidle);
-								m_NormIntervals.Add(new NormInterval((DateTime)kartaveozidle.IWRecord.CardInsertionTime,
-								(DateTime)kartaveozidle.IWRecord.CardWithdrawalTime, vozidloimportII.Vozidlo.DBVozidlo.SPZ,
+								m_NormIntervals.Add(new NormInterval(kartaveozidle.IWRecord.CardInsertionTime.Value,
+								kartaveozidle.IWRecord.CardWithdrawalTime.Value, vozidloimportII.Vozidlo.DBVozidlo.SPZ,
 								kartaveozidle.IWRecord.FullCardNumberAndGeneration.FullCardNumber.CardNumber.DriverIdentification,
 								kartaveozidle.Ridic.DBRidic.STR_RIDIC)
 								);

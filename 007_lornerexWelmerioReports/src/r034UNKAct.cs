@@ -189,7 +189,7 @@ namespace lornerex.Welmerio.Reports
         /// Create report
         /// </summary>
         /// <param name="reportparams"></param>
-        public override void MakeReport(lornerex.Welmerio.Bussiness.milaBexReportParams reportparams)
+        public override void MakeReport(milaBexReportParams reportparams)
         {
             casOd = reportparams.CAS_OD;
             casDo = reportparams.CAS_DO;

@@ -392,7 +392,7 @@ namespace lornerex.Welmerio.Reports
             // code's relevance appended only while the relevance column is shown.
             foreach (var item in list)
             {
-                STKErr err = STK.GetItem(this.ReportID, item);
+                STKErr err = STK.GetCaption(this.ReportID, item);
                 if (!relevance.Contains(err.Relevance))
                 {
                     relevance.Add(err.Relevance);

@@ -490,7 +490,7 @@ public class r1006OZNTSK : milaBexReport
 				{
 					foreach (string rptid in rptids)
 					{
-						STKErr stkErr = STK.GetItem(ReportID, rptid);
+						STKErr stkErr = STK.GetCaption(ReportID, rptid);
 						MOZListSTKErrOn.Add(stkErr);
 						sbtxt.Append(stkErr.Kod + Res.TSK_SEPAR + rXXX.GetTSKTextByCode(stkErr.Kod, MOZOnTSKText, stkErr) + Res.TSK_TEXT_RELE + stkErr.Relevance + Res.TSK_TEXT_RELE_END);
 					}
@@ -509,7 +509,7 @@ public class r1006OZNTSK : milaBexReport
 							sbtxt.Append(Res.TSK_CHECK_TXT1);
 							foreach (string PrStrana in PrStrany)
 							{
-								STKErr stkErr = STK.GetItem(ReportID, PrStrana);
+								STKErr stkErr = STK.GetCaption(ReportID, PrStrana);
 								MOZListSTKErrPr.Add(stkErr);
 								sbtxt.Append(stkErr.Kod + Res.TSK_SEPAR + rXXX.GetTSKTextByCode(stkErr.Kod, MOZPrTSKText, stkErr) + Res.TSK_TEXT_RELE + stkErr.Relevance + Res.TSK_TEXT_RELE_END);
 							}
@@ -550,7 +550,7 @@ public class r1006OZNTSK : milaBexReport
 							sbtxt.Append(Res.TSK_CHECK_TXT1);
 							foreach (string part in PrStrany2)
 							{
-								STKErr stkErr = STK.GetItem(ReportID, part);
+								STKErr stkErr = STK.GetCaption(ReportID, part);
 								MOZListSTKErrPr.Add(stkErr);
 								sbtxt.Append(stkErr.Kod + Res.TSK_SEPAR + rXXX.GetTSKTextByCode(stkErr.Kod, MOZPrTSKText, stkErr) + Res.TSK_TEXT_RELE + stkErr.Relevance + Res.TSK_TEXT_RELE_END);
 							}
@@ -925,7 +925,7 @@ public class r1006OZNTSK : milaBexReport
 			{
 				// Codes are looked up under REPORTID_OZN_TSK here, while UpdateReport looks them
 				// up under ReportID.
-				STKErr stkErr2 = STK.GetItem(Res.REPORTID_OZN_TSK, rptid2);
+				STKErr stkErr2 = STK.GetCaption(Res.REPORTID_OZN_TSK, rptid2);
 				using frmbbReportEditText frmEditText = new frmbbReportEditText(rptid2 + Res.EDIT_TSK_ON_TEXT, rXXX.GetTSKTextByCode(rptid2, MOZOnTSKText, stkErr2));
 				if (frmEditText.ShowDialog() == DialogResult.OK)
 				{
@@ -945,7 +945,7 @@ public class r1006OZNTSK : milaBexReport
 			{
 				foreach (string rptid3 in TextList.GetTags(MOZPrKONTROLAVOZIDLA.Params.GetString(Res.TSK_STK_KODY), Res.TSK_STRIKA))
 				{
-					STKErr stkErr3 = STK.GetItem(Res.REPORTID_OZN_TSK, rptid3);
+					STKErr stkErr3 = STK.GetCaption(Res.REPORTID_OZN_TSK, rptid3);
 					using frmbbReportEditText frmEditText2 = new frmbbReportEditText(rptid3 + Res.EDIT_TSK_PR_TEXT, rXXX.GetTSKTextByCode(rptid3, MOZPrTSKText, stkErr3));
 					if (frmEditText2.ShowDialog() == DialogResult.OK)
 					{

@@ -286,7 +286,7 @@ public class r1009TSK : milaBexReport
         {
             // Relevances on page KOD_TSK_300 are kept out of the result rules, but their page is
             // still added to relevancePages and highlighted.
-            STKErr stkerr = STK.GetItem(ReportID, step);
+            STKErr stkerr = STK.GetCaption(ReportID, step);
             if (!checked_relevances.Contains(stkerr.Relevance) && stkerr.PageParent != amII.KOD_TSK_300)
                 checked_relevances.Add(stkerr.Relevance);
 

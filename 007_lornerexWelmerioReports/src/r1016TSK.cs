@@ -292,7 +292,7 @@ namespace lornerex.Welmerio.Reports
 			{
 				// Relevance from the fieldRWG page does not count toward the result. Every page
 				// that has a code is remembered for the coral highlight.
-				var objchk = STK.GetItem(ReportID, item);
+				var objchk = STK.GetCaption(ReportID, item);
 				if (!listrel.Contains(objchk.Relevance) && objchk.PageParent != bmTSK.fieldRWG) { listrel.Add(objchk.Relevance); }
                 if (!list.Contains(objchk.PageParent)) { list.Add(objchk.PageParent); }
 				// In static mode each code is shown with its relevance in brackets. pERRORS is set

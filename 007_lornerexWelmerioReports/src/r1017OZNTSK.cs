@@ -469,7 +469,7 @@ namespace lornerex.Welmerio.Reports
                     {
                         foreach (var code in test_not_ok)
                         {
-                            STKErr itm = STK.GetItem(ReportID, code);
+                            STKErr itm = STK.GetCaption(ReportID, code);
                             err.Add(itm);
                             err_build.Append(itm.Kod + a.bm.췧춾() + rXXX.GetTSKTextByCode(itm.Kod, userTexts, itm) + a.bm.춯췣() +
                                              itm.Relevance + a.bm.췉춿());
@@ -491,7 +491,7 @@ namespace lornerex.Welmerio.Reports
                                 err_build.Append(a.bm.췉췀());
                                 foreach (var code in test_not_ok_RIDIC)
                                 {
-                                    STKErr itm = STK.GetItem(ReportID, code);
+                                    STKErr itm = STK.GetCaption(ReportID, code);
                                     err_RIDIC.Add(itm);
                                     err_build.Append(itm.Kod + a.bm.췧춾() + rXXX.GetTSKTextByCode(itm.Kod, trailerUserTexts, itm) + a.bm.춯췣() +
                                                      itm.Relevance + a.bm.췉춿());
@@ -534,7 +534,7 @@ namespace lornerex.Welmerio.Reports
                                 err_build.Append(a.bm.췉췀());
                                 foreach (var code in test_not_ok_RIDIC)
                                 {
-                                    STKErr itm = STK.GetItem(ReportID, code);
+                                    STKErr itm = STK.GetCaption(ReportID, code);
                                     err_RIDIC.Add(itm);
                                     err_build.Append(itm.Kod + a.bm.췧춾() + rXXX.GetTSKTextByCode(itm.Kod, trailerUserTexts, itm) + a.bm.춯췣() +
                                                      itm.Relevance + a.bm.췉춿());
@@ -909,7 +909,7 @@ namespace lornerex.Welmerio.Reports
             {
                 foreach (string code in global::춧.췳.춧(kontrolaVozidla.Params.GetString(a.bm.춠췴()), a.bm.춵()))
                 {
-                    STKErr itm = STK.GetItem(a.bm.췯춾(), code);
+                    STKErr itm = STK.GetCaption(a.bm.췯춾(), code);
                     using (frmbbReportEditText frm = new frmbbReportEditText(code + a.bm.췉취(), rXXX.GetTSKTextByCode(code, userTexts, itm)))
                     {
                         if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
@@ -937,7 +937,7 @@ namespace lornerex.Welmerio.Reports
                 {
                     foreach (string code in global::춧.췳.춧(trailer.Params.GetString(a.bm.춠췴()), a.bm.춵()))
                     {
-                        STKErr itm = STK.GetItem(a.bm.췯춾(), code);
+                        STKErr itm = STK.GetCaption(a.bm.췯춾(), code);
                         using (frmbbReportEditText frm = new frmbbReportEditText(code + a.bm.췉춉(), rXXX.GetTSKTextByCode(code, trailerUserTexts, itm)))
                         {
                             if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)

@@ -882,7 +882,7 @@ namespace lornerex.Welmerio.Reports
             StringBuilder itemText = new StringBuilder();
             foreach (string item in this.items)
             {
-                STKErr content = STK.GetItem(ReportID, item);
+                STKErr content = STK.GetCaption(ReportID, item);
                 // Items whose page parent is Item10 add their page but not their relevance. They
                 // therefore affect neither the computed result fields, the short description nor
                 // the XML rating.

@@ -441,7 +441,7 @@ namespace lornerex.Welmerio.Reports
             StringBuilder errors = new StringBuilder();
             foreach (string name in selectedItems)
             {
-                STKErr err = STK.GetItem(ReportID, name);
+                STKErr err = STK.GetCaption(ReportID, name);
                 // Entries whose PageParent is r1063 add nothing to the relevances. They still
                 // count toward the page parents and the defect list.
                 if (!relevances.Contains(err.Relevance) && err.PageParent != ReplaceXX.r1063)

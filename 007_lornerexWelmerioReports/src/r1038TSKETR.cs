@@ -808,7 +808,7 @@ namespace lornerex.Welmerio.Reports
             StringBuilder sb = new StringBuilder();
             foreach (var item in lstchecks)
             {
-                stkerr = STK.GetItem(ReportID, item);
+                stkerr = STK.GetCaption(ReportID, item);
                 if (!lstrelevance.Contains(stkerr.Relevance))
                 {
                     // Checks under page parent "10" never count toward lstrelevance. They still

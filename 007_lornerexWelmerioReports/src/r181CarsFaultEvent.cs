@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Core;
+using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Forms;
 using lornerex.Welmerio.Objects;

@@ -12,7 +12,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using Fmt = lornerex.Libs.Utils.bbFormat;
+using Fmt = lornerex.Welmerio.Reports.Fmt;
 using lornerex.Welmerio.Data;
 using lornerex.Libs.License;
 using lornerex.Welmerio.Bussiness;

@@ -211,7 +211,7 @@ namespace lornerex.Welmerio.Reports
                     // drivers' cards in the same vehicle are ignored.
                     if (cardIns.Ridic.DBRidic.IDENT == driver.IDENT)
                     {
-                        normOutOfCardIntervals.Add(new NormInterval((DateTime)cardIns.IWRecord.CardInsertionTime, (DateTime)cardIns.IWRecord.CardWithdrawalTime, ConstID.NK_OTV()));
+                        normOutOfCardIntervals.Add(new NormInterval(cardIns.IWRecord.CardInsertionTime.Value, cardIns.IWRecord.CardWithdrawalTime.Value, ConstID.NK_OTV()));
                     }
                 }
             }

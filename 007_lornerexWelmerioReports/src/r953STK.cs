@@ -335,7 +335,7 @@ namespace lornerex.Welmerio.Reports
             {
                 // Each finding's PageParent is collected once. It is used at the end to colour the
                 // matching page items.
-                STKErr r = STK.GetItem(ReportID, q);
+                STKErr r = STK.GetCaption(ReportID, q);
                 if (!m_vystupy.Contains(r.PageParent))
                 {
                     m_vystupy.Add(r.PageParent);

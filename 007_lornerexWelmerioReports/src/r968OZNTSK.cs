@@ -821,7 +821,7 @@ namespace lornerex.Welmerio.Reports
                         // Each entry split from TSK_RESULTS becomes: code, TEXT_SEPARATED,
                         // relevance, TXT_V. Entries are joined by RESULTS_DELIMITER. AppendText
                         // returns the builder, so keep the reassignment.
-                        STKErr item = STK.GetItem(ReportID, txt);
+                        STKErr item = STK.GetCaption(ReportID, txt);
 
                         arrTask = Strings.AppendText(arrTask, string.Concat(item.Kod,
                         BUSSREP_968_locale.OZNAMENITSK_TSK_TEXT_SEPARATED, item.Relevance,
@@ -846,7 +846,7 @@ namespace lornerex.Welmerio.Reports
                                 (BUSSREP_968_locale.OZNAMENITSK_TSK_RESULTS), BUSSREP_968_locale.OZNAMENITSK_TSK_RESULTS_EXPRESSION))
                             {
 
-                                STKErr item = STK.GetItem(ReportID, txt);
+                                STKErr item = STK.GetCaption(ReportID, txt);
 
                                 arrTask_P = Strings.AppendText(arrTask_P, string.Concat(item.Kod,
                                 BUSSREP_968_locale.OZNAMENITSK_TSK_TEXT_SEPARATED, item.Relevance,
@@ -935,7 +935,7 @@ namespace lornerex.Welmerio.Reports
                                 (BUSSREP_968_locale.OZNAMENITSK_TSK_RESULTS), BUSSREP_968_locale.OZNAMENITSK_TSK_RESULTS_EXPRESSION))
                             {
 
-                                STKErr item = STK.GetItem(ReportID, txt);
+                                STKErr item = STK.GetCaption(ReportID, txt);
 
                                 // arrTask is still empty here because the vehicle loop did not
                                 // run, so it collects only trailer defects.

@@ -312,7 +312,7 @@ namespace lornerex.Welmerio.Reports
             List<string> list4 = new List<string>();
             foreach (string item3 in list2)
             {
-                STKErr item4 = STK.GetItem(ReportID, item3);
+                STKErr item4 = STK.GetCaption(ReportID, item3);
                 if (!list4.Contains(item4.Relevance))
                 {
                     list4.Add(item4.Relevance);
