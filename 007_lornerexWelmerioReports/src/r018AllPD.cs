@@ -132,9 +132,9 @@ public class r018AllPD : milaBexReport
         rXXX.SetValue(this, this.info, this.ReportID + (string)a.bm.췘췶());
         base.SetValue(a.bm.췂췌(), a.bm.췥(), global::ReportKit.PDCalc.InfoText());
         rXXX.FootServicePD(this, this.info);
-        object[] array = lornerex.Welmerio.Objects.bbRIDIC.Load(bbDBCommander, this.info, activeOnly: false);
+        object[] array = lornerex.Welmerio.Objects.bbRIDIC.Load(bbDBCommander, this.info, ShowHidden: true);
         // Drivers are sorted in descending order of the named property before any filtering.
-        array = new lornerex.Libs.Utils.bbPropertyComparer((string)a.bm.췝췞(), reversed: true).SortArray(array);
+        array = new lornerex.Libs.Utils.bbPropertyComparer((string)a.bm.췝췞(), Ascending: false).SortArray(array);
         int num = 0;
         List<lornerex.Welmerio.Objects.bbRIDIC> list = rXXX.DriverCountbyFirm(array, this.firmId);
         foreach (lornerex.Welmerio.Objects.bbRIDIC item in list)

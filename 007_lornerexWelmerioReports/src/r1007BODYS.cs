@@ -141,8 +141,8 @@ namespace lornerex.Welmerio.Reports
 			{
 				uzivatel = r9XX.LoadUser(cmd, kontrola);
 
-				vozidlo = r9XX.LoadCar(cmd, kontrolaRidici, out idVozidlo);
-				prives = r9XX.LoadTrailer(cmd, kontrolaRidici, out idPrives);
+				vozidlo = r9XX.LoadCar(cmd, kontrolaRidici, ref idVozidlo);
+				prives = r9XX.LoadTrailer(cmd, kontrolaRidici, ref idPrives);
 
 				// The initial text setup runs while the marker parameter under ReportID is empty.
 				// The marker is written straight after, so later calls skip it once it reads back
@@ -246,7 +246,7 @@ namespace lornerex.Welmerio.Reports
 
 			// PrepareNorms gives either a single result or a set of results. The single result is
 			// printed when present; otherwise each norm gets its own heading block.
-			rXXX.PrepareNorms(this, dataRidic, kontrolaRidici, out aetrResult, out aetrResults);
+			rXXX.PrepareNorms(this, dataRidic, kontrolaRidici, ref aetrResult, ref aetrResults);
 
 			// общая табличка
 			r9XX.FootService(this);
@@ -587,7 +587,7 @@ namespace lornerex.Welmerio.Reports
 			}
 			if (item.Name == a.bm.췘췉())
 			{
-				rXXX.XSet(new string[] { a.bm.춫췴() }, out skipUpdate);
+				rXXX.XSet(new string[] { a.bm.춫췴() }, ref skipUpdate);
 			}
 			if (item.Name == a.bm.췝췙())
 			{

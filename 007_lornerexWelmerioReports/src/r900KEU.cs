@@ -135,8 +135,8 @@ namespace lornerex.Welmerio.Reports
                 bbUZIVATEL U = Objects.bbUZIVATEL.LoadByID(cm, _kontrolauzivatel.ID_UZIVATEL);
                 _stredisko = bbSTREDISKO.LoadByID(cm, U.ID_STREDISKA);
 
-                _kontrolavozidlaCAR = r9XX.LoadCar(cm, _kontrolaridici, out _carid);
-                _kontrolavozidlaTRAILER = r9XX.LoadTrailer(cm, _kontrolaridici, out _trailerid);
+                _kontrolavozidlaCAR = r9XX.LoadCar(cm, _kontrolaridici, ref _carid);
+                _kontrolavozidlaTRAILER = r9XX.LoadTrailer(cm, _kontrolaridici, ref _trailerid);
 
                 // The form's own flag in the driver-check parameters is empty only the first time
                 // this form is opened for a check. So the first-time setup below runs once, and
@@ -187,19 +187,19 @@ namespace lornerex.Welmerio.Reports
                 REPL.ROZ_INFO_ERR1, REPL.ROZ_INFO_ERR2, REPL.ROZ_INFO_ERR3, REPL.ROZ_INFO_ERR4, REPL.ROZ_INFO_ERR5 });
 
 
-            if (_updateUser == true) r9XX.UpdateUser(_info, ref _kontrolauzivatel, out _updateUser);
+            if (_updateUser == true) r9XX.UpdateUser(_info, ref _kontrolauzivatel, ref _updateUser);
             if (_updateSignature == true) _image_signature = r9XX.GetImageBlob(_kontrolauzivatel, PARAM.uzivNazevObrPodpisu, ref _updateSignature);
             // The car is reloaded when the check now points to a different vehicle ID than the
             // cached one. The second call runs when a car field click (348) or an odometer edit
             // (380) has requested a rebuild, and only while a car record exists.
-            if (_carid != _kontrolaridici.ID_KVOZIDLO) r9XX.UpdateCar(_info, _kontrolaridici, ref _kontrolavozidlaCAR, out _carid, out _rebuildCAR);
-            if (_rebuildCAR == true && _kontrolavozidlaCAR != null) r9XX.UpdateCar(_info, _kontrolaridici, ref _kontrolavozidlaCAR, out _carid, out _rebuildCAR);
+            if (_carid != _kontrolaridici.ID_KVOZIDLO) r9XX.UpdateCar(_info, _kontrolaridici, ref _kontrolavozidlaCAR, ref _carid, ref _rebuildCAR);
+            if (_rebuildCAR == true && _kontrolavozidlaCAR != null) r9XX.UpdateCar(_info, _kontrolaridici, ref _kontrolavozidlaCAR, ref _carid, ref _rebuildCAR);
 
 
             // The trailer follows the same rule as the car, driven by ID_KPRIVES and the trailer
             // rebuild flag set at 353.
-            if (_trailerid != _kontrolaridici.ID_KPRIVES) r9XX.UpdateTrailer(_info, _kontrolaridici, ref _kontrolavozidlaTRAILER, out _trailerid, out _rebuildTRAILER);
-            if (_rebuildTRAILER == true && _kontrolavozidlaTRAILER != null) r9XX.UpdateTrailer(_info, _kontrolaridici, ref _kontrolavozidlaTRAILER, out _trailerid, out _rebuildTRAILER);
+            if (_trailerid != _kontrolaridici.ID_KPRIVES) r9XX.UpdateTrailer(_info, _kontrolaridici, ref _kontrolavozidlaTRAILER, ref _trailerid, ref _rebuildTRAILER);
+            if (_rebuildTRAILER == true && _kontrolavozidlaTRAILER != null) r9XX.UpdateTrailer(_info, _kontrolaridici, ref _kontrolavozidlaTRAILER, ref _trailerid, ref _rebuildTRAILER);
 
 
             string errors = string.Empty;
@@ -225,7 +225,7 @@ namespace lornerex.Welmerio.Reports
             // Either a single result comes back, or several results are collected. The caption
             // uses the single result's norm description, or else the combined description of all
             // norms.
-            rXXX.PrepareNorms(this, _dataridic, _kontrolaridici, out _result, out _results);
+            rXXX.PrepareNorms(this, _dataridic, _kontrolaridici, ref _result, ref _results);
             if (_result != null) SetValue(REPL.T_MENV, REPL.UCAPTIONTEXT, _result.Norma.Description + REPLNG.strcaption3821);
             else SetValue(REPL.T_MENV, REPL.UCAPTIONTEXT, rXXX.GetNormsDescription(_results) + REPLNG.strcaption3821);
             global::Reports.rUpdate.UpdateStredisko(this, _stredisko, _kontrolauzivatel);
@@ -414,13 +414,13 @@ namespace lornerex.Welmerio.Reports
             if (item.Name == REPL.ROZ_OP1 || item.Name == REPL.ROZ_OP2 || item.Name == REPL.ROZ_OP3 || item.Name == REPL.ROZ_OP4) DoReportEvent(bbEvents.OP.ToString(), null);
 
 
-            if (item.Name == PARAM.uzivNazevObrPodpisu) r9XX.XFileDB(_info, _kontrolauzivatel, item.Name, ref _image_signature, out _updateUser, out _updateSignature);
+            if (item.Name == PARAM.uzivNazevObrPodpisu) r9XX.XFileDB(_info, _kontrolauzivatel, item.Name, ref _image_signature, ref _updateUser, ref _updateSignature);
             if (item.Name == REPL.OBR_PODPISU) r9XX.XFileDel(_info, _kontrolauzivatel, PARAM.uzivNazevObrPodpisu, out _updateSignature, out _updateUser);
 
-            if (item.Name == REPL.CHKSIG1) rXXX.XTextDB(_info, _kontrolauzivatel, item.Name, out _updateUser);
-            if (item.Name == REPL.CHKSIG2) rXXX.XTextDB(_info, _kontrolauzivatel, item.Name, out _updateUser);
-            if (item.Name == REPL.CHKSIG3) rXXX.XTextDB(_info, _kontrolauzivatel, item.Name, out _updateUser);
-            if (item.Name == REPL.CHKSIG4) rXXX.XTextDB(_info, _kontrolauzivatel, item.Name, out _updateUser);
+            if (item.Name == REPL.CHKSIG1) rXXX.XTextDB(_info, _kontrolauzivatel, item.Name, ref _updateUser);
+            if (item.Name == REPL.CHKSIG2) rXXX.XTextDB(_info, _kontrolauzivatel, item.Name, ref _updateUser);
+            if (item.Name == REPL.CHKSIG3) rXXX.XTextDB(_info, _kontrolauzivatel, item.Name, ref _updateUser);
+            if (item.Name == REPL.CHKSIG4) rXXX.XTextDB(_info, _kontrolauzivatel, item.Name, ref _updateUser);
 
 
 
@@ -433,7 +433,7 @@ namespace lornerex.Welmerio.Reports
             if (item.Name == REPL.NOTE2) rXXX.XText(_kontrolaridici, item.Name);
             if (item.Name == REPL.NOTE3) rXXX.XText(_kontrolaridici, item.Name);
 
-            if (item.Name == REPL.ODOMETER) r9XX.XNumericDB(_info, _kontrolavozidlaCAR, item.Name, out _rebuildCAR);
+            if (item.Name == REPL.ODOMETER) r9XX.XNumericDB(_info, _kontrolavozidlaCAR, item.Name, ref _rebuildCAR);
             if (item.Name == REPL.ROZ_OP_INFO_DAT || item.Name == REPL.ROZ_OP_INFO_DATUM)
             {
                 // Entering the ID card expiry date clears the "ask" option, so the date and the
@@ -441,7 +441,7 @@ namespace lornerex.Welmerio.Reports
                 r9XX.XDate(_kontrolaridici, REPL.CISLO_OP, REPLNG.strDatumVypr); // date
                 if (_kontrolaridici.Params.GetDateTime(REPL.CISLO_OP) != DateTime.MinValue) _kontrolaridici.Params.SetString(REPL.ROZ_OP_INFO_DOTAZ, string.Empty);
             }
-            if (item.Name == REPLNG.strvzorTextDalsiPodpisujici) r9XX.XComboDB(_info, _kontrolauzivatel, item.Name, out _updateUser);
+            if (item.Name == REPLNG.strvzorTextDalsiPodpisujici) r9XX.XComboDB(_info, _kontrolauzivatel, item.Name, ref _updateUser);
             if (item.Name == REPL.ROZ_OP_INFO_DOTAZ)
             {
                 rXXX.XCheck(_kontrolaridici, item.Name);

@@ -153,11 +153,11 @@ namespace lornerex.Welmerio.Reports
                 #region Load Car
                 // carId receives the ID that was loaded, so UpdateReport can tell when the driver
                 // record points elsewhere.
-                checkCar = r9XX.LoadCar(cmder, checkDriver, out carId);
+                checkCar = r9XX.LoadCar(cmder, checkDriver, ref carId);
                 #endregion
 
                 #region Load Trailer
-                checkTrailer = r9XX.LoadTrailer(cmder, checkDriver, out trailerId);
+                checkTrailer = r9XX.LoadTrailer(cmder, checkDriver, ref trailerId);
                 #endregion
 
                 // Driver data is limited to the driver's CAS_OD to CAS_DO window for this check.
@@ -173,7 +173,7 @@ namespace lornerex.Welmerio.Reports
                 // First-time text is filled only once per driver record. The marker stored under
                 // ReportID plus the toolbar suffix stays non-empty afterwards, so a later
                 // MakeReport for the same driver leaves edited texts alone.
-                r9XX.FirstInitText(appInfo, check, user, new string[] { REPSTR.rI1, REPSTR.strKPidicFce }, out userChanged);
+                r9XX.FirstInitText(appInfo, check, user, new string[] { REPSTR.rI1, REPSTR.strKPidicFce }, ref userChanged);
                 checkDriver.Params.SetString(ReportID + REPSTR.suffix_toolbar, REPSTR.strX);
             }
 
@@ -207,7 +207,7 @@ namespace lornerex.Welmerio.Reports
             // UpdateUser replaces user and resets the flag.
             if (userChanged)
             {
-                r9XX.UpdateUser(appInfo, out user, out userChanged);
+                r9XX.UpdateUser(appInfo, ref user, ref userChanged);
             }
             
             //--------------------------
@@ -219,14 +219,14 @@ namespace lornerex.Welmerio.Reports
                 // carId holds the ID the current checkCar was loaded for. When the driver record
                 // now points to another vehicle, the car is reloaded and carId, checkCar and
                 // carChanged are replaced.
-                r9XX.UpdateCar(appInfo, checkDriver, out checkCar, out carId, out carChanged);
+                r9XX.UpdateCar(appInfo, checkDriver, ref checkCar, ref carId, ref carChanged);
             }
             // A click on the car section or a car text edit sets carChanged even when the car ID
             // stays the same. The car is then reloaded so edited fields show. The reload is
             // skipped while no car is loaded.
             if (carChanged && checkCar != null)
             {
-                r9XX.UpdateCar(appInfo, checkDriver, out checkCar, out carId, out carChanged);
+                r9XX.UpdateCar(appInfo, checkDriver, ref checkCar, ref carId, ref carChanged);
             }
 
             //--------------------------
@@ -235,13 +235,13 @@ namespace lornerex.Welmerio.Reports
 
             if (trailerId != checkDriver.ID_KPRIVES)
             {
-                r9XX.UpdateTrailer(appInfo, checkDriver, out checkTrailer, out trailerId, out trailerChanged);
+                r9XX.UpdateTrailer(appInfo, checkDriver, ref checkTrailer, ref trailerId, ref trailerChanged);
             }
             // Same rule as the car: the trailer is reloaded on an explicit change flag only when a
             // trailer is loaded.
             if (trailerChanged && checkTrailer != null)
             {
-                r9XX.UpdateTrailer(appInfo, checkDriver, out checkTrailer, out trailerId, out trailerChanged);
+                r9XX.UpdateTrailer(appInfo, checkDriver, ref checkTrailer, ref trailerId, ref trailerChanged);
             }
 
             //--------------------------
@@ -273,7 +273,7 @@ namespace lornerex.Welmerio.Reports
             SelectBlock(REPSTR.Blk2);
 
             //IV Norms
-            rXXX.PrepareNorms(this, dataDriver, checkDriver, out aetrResult, out aetrResults);
+            rXXX.PrepareNorms(this, dataDriver, checkDriver, ref aetrResult, ref aetrResults);
 
             //IV Auto
             if (aetrResults.Count > 0)
@@ -487,17 +487,17 @@ namespace lornerex.Welmerio.Reports
             {
                 // XTextDB writes into the user's record and reports userChanged, which
                 // UpdateReport uses to reload the user.
-                rXXX.XTextDB(appInfo, user, item.Name, out userChanged);
+                rXXX.XTextDB(appInfo, user, item.Name, ref userChanged);
             }
 
             if (item.Name == REPSTR.rKontrolaI)
             {
                 // Edits to the car's own record set carChanged so the car is reloaded on redraw.
-                rXXX.XTextDB(appInfo, checkCar, item.Name, out carChanged);
+                rXXX.XTextDB(appInfo, checkCar, item.Name, ref carChanged);
             }
             if (item.Name == REPSTR.rKontrolaF)
             {
-                rXXX.XTextDB(appInfo, checkCar, item.Name, out carChanged);
+                rXXX.XTextDB(appInfo, checkCar, item.Name, ref carChanged);
             }
             if (item.Name == REPSTR.rKontrolaG)
             {
@@ -506,7 +506,7 @@ namespace lornerex.Welmerio.Reports
             }
             if (item.Name == REPSTR.rKontrolaH)
             {
-                rXXX.XTextDB(appInfo, checkCar, item.Name, out carChanged);
+                rXXX.XTextDB(appInfo, checkCar, item.Name, ref carChanged);
             }
 
             if (item.Name == REPSTR.rV1f66)
@@ -801,12 +801,12 @@ namespace lornerex.Welmerio.Reports
 
             if (item.Name == REPSTR.rI1X)
             {
-                rXXX.XTextDB(appInfo, user, REPSTR.rI1, out userChanged);
+                rXXX.XTextDB(appInfo, user, REPSTR.rI1, ref userChanged);
             }
 
             if (item.Name == REPSTR.hUserDelete)
             {
-                r9XX.ItemDeleteDB(appInfo, user, REPSTR.rI1, out userChanged);
+                r9XX.ItemDeleteDB(appInfo, user, REPSTR.rI1, ref userChanged);
             }
 
             if (item.Name == REPSTR.rROB3f42)
@@ -843,23 +843,23 @@ namespace lornerex.Welmerio.Reports
             {
                 // XHelp returns skipUpdate through out. When it is true, the redraw at the end of
                 // this click is skipped.
-                rXXX.XHelp(REPSTR.reportshelp_, out skipUpdate);
+                rXXX.XHelp(REPSTR.reportshelp_, ref skipUpdate);
             }
 
             if (item.Name == REPSTR.hPrikaz)
             {
-                rXXX.XHelp(REPSTR.prikazyhelp_, out skipUpdate);
+                rXXX.XHelp(REPSTR.prikazyhelp_, ref skipUpdate);
             }
 
             if (item.Name == REPSTR.hHelp5)
             {
-                rXXX.XHelp(REPSTR.pokyny178_, out skipUpdate);
+                rXXX.XHelp(REPSTR.pokyny178_, ref skipUpdate);
             }
 
             // Matched on LockID, and the LockID itself is passed as the help key.
             if (item.LockID == REPSTR.hInfo)
             {
-                rXXX.XHelp(item.LockID, out skipUpdate);
+                rXXX.XHelp(item.LockID, ref skipUpdate);
             }
 
             if (item.Name == REPSTR.rUNKs)

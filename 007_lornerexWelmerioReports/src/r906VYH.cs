@@ -131,8 +131,8 @@ namespace lornerex.Welmerio.Reports
             {
                 kuzi = r9XX.LoadUser(con, kon);
 
-                car = r9XX.LoadCar(con, kru, out carID);
-                trailer = r9XX.LoadTrailer(con, kru, out trailerID);
+                car = r9XX.LoadCar(con, kru, ref carID);
+                trailer = r9XX.LoadTrailer(con, kru, ref trailerID);
 
                 snapshots = bbSNAPSHOTS.Load(con, 0, kon.ID_KONTROLA, kru.ID_RIDICI, 0);
                 foreach (var req in snapshots)
@@ -234,7 +234,7 @@ namespace lornerex.Welmerio.Reports
                 SelectBlock(r906.BHEADERLINEA);
             }
 
-            rXXX.PrepareNorms(this, dataRidic, kru, out mainRes, out aetr);
+            rXXX.PrepareNorms(this, dataRidic, kru, ref mainRes, ref aetr);
 
             // The main result is compared by its description, but the other norms are compared by
             // Name. normalGroup is never reset, so once set it stays set for later renders.

@@ -108,8 +108,8 @@ namespace lornerex.Welmerio.Reports
 			{
 				user=r9XX.LoadUser(c,kont);
 				useriscoworks=bbKONTROLAUZIVATEL.Load(c,kont.ID_KONTROLA,kont.ID_UZIVATEL);
-				car=r9XX.LoadCar(c,ridic,out hlCarids);
-				prives=r9XX.LoadTrailer(c,ridic,out hlPrivesids);
+				car=r9XX.LoadCar(c,ridic,ref hlCarids);
+				prives=r9XX.LoadTrailer(c,ridic,ref hlPrivesids);
 			}
 			// An empty marker under ReportID+First means this driver record has never had the
 			// initial texts; the marker is set to "1" right after, so FirstInitText runs once per
@@ -172,7 +172,7 @@ namespace lornerex.Welmerio.Reports
 
 			//BR
 			this.SelectBlock(blocks.BR);
-			rXXX.PrepareNorms(this , data ,ridic ,out activeNorm ,out avnsAeltr );
+			rXXX.PrepareNorms(this , data ,ridic ,ref activeNorm ,ref avnsAeltr );
 			// The tick means at least one rule result exists; the branches below can still clear
 			// it.
 			if (avnsAeltr.Count >0)
@@ -368,20 +368,20 @@ namespace lornerex.Welmerio.Reports
 			}
 			if(item.Name==Keys.Trailer )
 			{
-				r9XX .XComboDB (info ,prives ,item.Name ,  out isScannedPrives  );
+				r9XX .XComboDB (info ,prives ,item.Name ,  ref isScannedPrives  );
 			}
 
 			if(item.Name==Keys.UserName)
 			{
-				 rXXX.XTextDB  ( info,user,item.Name,out userstore);
+				 rXXX.XTextDB  ( info,user,item.Name,ref userstore);
 			}
 			if(item.Name==Keys.CarText1 )
 			{
-				rXXX.XTextDB (info ,car ,item.Name ,  out isScannedCar  );
+				rXXX.XTextDB (info ,car ,item.Name ,  ref isScannedCar  );
 			}
 			if(item.Name==Keys.CarText2 )
 			{
-				rXXX.XTextDB (info ,car ,item.Name  , out isScannedCar  );
+				rXXX.XTextDB (info ,car ,item.Name  , ref isScannedCar  );
 			}
 			if(item.Name==Keys.KontText2  )
 			{
@@ -389,7 +389,7 @@ namespace lornerex.Welmerio.Reports
 			}
 			if(item.Name==Keys.CarText3 )
 			{
-				rXXX.XTextDB (info ,car ,item.Name  , out isScannedCar );
+				rXXX.XTextDB (info ,car ,item.Name  , ref isScannedCar );
 			}
 			if(item.Name==Keys.UserNoteEdit )
 			{
@@ -611,7 +611,7 @@ namespace lornerex.Welmerio.Reports
 			}
 			if(item.Name==Keys.VehicleDate )
 			{
-				r9XX .XDateDB (info ,car ,item.Name  , out isScannedCar );
+				r9XX .XDateDB (info ,car ,item.Name  , ref isScannedCar );
 			}
 
 			if(item.Name==Keys.VehicleDateClear )

@@ -54,7 +54,7 @@ namespace lornerex.Welmerio.Reports
 
         private void LoadTemplate()
         {
-            Template = bbReportItemDocument.LoadFromResource(global::lornerex.Libs.Report.r943CardPlace_template);
+            Template = bbReportItemDocument.LoadFromResource(Properties.Resources.r943CardPlace_template);
             Template.Localize(this.GetType(), null);
         }
 

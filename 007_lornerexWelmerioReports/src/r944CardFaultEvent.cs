@@ -39,7 +39,7 @@ namespace lornerex.Welmerio.Reports
         
         private void LoadTemplate()
         {
-            Template = bbReportItemDocument.LoadFromResource(global::lornerex.Libs.Report.r944CardFaultEvent_template);
+            Template = bbReportItemDocument.LoadFromResource(Properties.Resources.r944CardFaultEvent_template);
             Template.Localize(this.GetType(), null);
         }
 

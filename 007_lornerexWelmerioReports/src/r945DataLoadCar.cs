@@ -78,7 +78,7 @@ namespace lornerex.Welmerio.Reports
 
         private void LoadTemplate()
         {
-            Template = bbReportItemDocument.LoadFromResource(global::lornerex.Libs.Report.r945DataLoadCar_template);
+            Template = bbReportItemDocument.LoadFromResource(Properties.Resources.r945DataLoadCar_template);
             Template.Localize(this.GetType(), null);
         }
 

@@ -114,7 +114,7 @@ namespace lornerex.Welmerio.Reports
             using (bbDBCommander conn = __appinfo.Database.CreateCommander())
             {
                  __kontrolaUzivatel = r9XX.LoadUser(conn, __kontrola);
-                __kontrolaPrives = r9XX.LoadTrailer(conn, __kontrolaVozidla, out __KontrolaPrivesID);
+                __kontrolaPrives = r9XX.LoadTrailer(conn, __kontrolaVozidla, ref __KontrolaPrivesID);
             }
 
             // An empty DateTime parameter marks the first opening of this report for the vehicle

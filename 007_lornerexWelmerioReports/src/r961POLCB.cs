@@ -155,16 +155,16 @@ namespace lornerex.Welmerio.Reports
                 PKon = bbKONTROLAUZIVATEL.Load(c, Kon.ID_KONTROLA, Kon.ID_UZIVATEL);
                 // The out IDs record what was loaded, so later changes to the driver's selections
                 // can be detected.
-                CoDriver = r9XX.LoadCoDriver(c, Ridic, out CoDriverID);
-                Car = r9XX.LoadCar(c, Ridic, out CarID);
-                Trailer = r9XX.LoadTrailer(c, Ridic, out TrailerID);
+                CoDriver = r9XX.LoadCoDriver(c, Ridic, ref CoDriverID);
+                Car = r9XX.LoadCar(c, Ridic, ref CarID);
+                Trailer = r9XX.LoadTrailer(c, Ridic, ref TrailerID);
             }
             //  Úvodní nastavení
             if (Ridic.Params.GetString(ReportID + r961POLCB_txt.r961POLCB_Get_Init()) == string.Empty)
             {
                 // This may set ChanUsers, which makes the rebuild below reload the logged-in user
                 // first.
-                r9XX.FirstInitText(App, Kon, PUser, new string[] { r961POLCB_txt.r961POLCB_Get_Init1(), r961POLCB_txt.r961POLCB_Get_Init2() }, out ChanUsers);
+                r9XX.FirstInitText(App, Kon, PUser, new string[] { r961POLCB_txt.r961POLCB_Get_Init1(), r961POLCB_txt.r961POLCB_Get_Init2() }, ref ChanUsers);
                 Ridic.Params.SetString(ReportID + r961POLCB_txt.r961POLCB_Get_Init(), r961POLCB_txt.r961POLCB_Get_ControlPS());
             }
             UpdateReport();
@@ -272,7 +272,7 @@ namespace lornerex.Welmerio.Reports
             AddBlock(r9XX_txt.r03_BlockPro02_G() + strSubject);
 
             // This has to run before the checkboxes are ticked from the findings below.
-            rXXX.PrepareNorms(this, DataR, Ridic, out NormResult, out NormResults);
+            rXXX.PrepareNorms(this, DataR, Ridic, ref NormResult, ref NormResults);
             // Only messages falling between the driver's CAS_OD and CAS_DO are taken, so narrowing
             // the checked interval narrows the findings that tick the checkboxes.
             AetrMessages okl = rXXX.GetMessOnce(DataR.Aetr.Messages, Ridic.CAS_OD, Ridic.CAS_DO);           //zkontroluje celý interval ze záložky ná vykreslí vsechny chyby do sekci
@@ -1092,28 +1092,28 @@ namespace lornerex.Welmerio.Reports
             }
             if (item.Name == r9XX_txt.r03_LoadFromTemplete())
             {
-                rXXX.XSet(new string[] { r9XX_txt.r03_DSAVE() }, out EmptyReport);
+                rXXX.XSet(new string[] { r9XX_txt.r03_DSAVE() }, ref EmptyReport);
             }
             /// Nápovìda
             if (item.Name == r9XX_txt.r03_HELP_OTAC())
             {
-                rXXX.XHelp(r9XX_txt.r03_ControlEquip(), out EmptyReport);
+                rXXX.XHelp(r9XX_txt.r03_ControlEquip(), ref EmptyReport);
             }
             if (item.Name == r9XX_txt.r03_HELP_TRANSPORT())
             {
-                rXXX.XHelp(r9XX_txt.r03_TravelDocs(), out EmptyReport);
+                rXXX.XHelp(r9XX_txt.r03_TravelDocs(), ref EmptyReport);
             }
             if (item.Name == r9XX_txt.r03_HELP_PROVOZ())
             {
-                rXXX.XHelp(r9XX_txt.r03_LocalText(), out EmptyReport);
+                rXXX.XHelp(r9XX_txt.r03_LocalText(), ref EmptyReport);
             }
             if (item.Name == r9XX_txt.r03_HELP_T())
             {
-                rXXX.XHelp(r9XX_txt.r03_ToHeadText(), out EmptyReport);
+                rXXX.XHelp(r9XX_txt.r03_ToHeadText(), ref EmptyReport);
             }
             if (item.LockID == r9XX_txt.r03_HELP_AK())
             {
-                rXXX.XHelp(item.LockID, out EmptyReport);
+                rXXX.XHelp(item.LockID, ref EmptyReport);
             }
             // Each click ends with a rebuild unless a handler reported EmptyReport as true. In
             // that case the rebuild is skipped for this one click and the flag is cleared, so the

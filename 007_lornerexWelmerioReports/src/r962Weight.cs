@@ -99,8 +99,8 @@ namespace lornerex.Welmerio.Reports
 				kontrolauzivatele = lornerex.Welmerio.Objects.bbKONTROLAUZIVATEL.Load(c, kontrola.ID_KONTROLA, kontrola.ID_UZIVATEL);
 				// Also returns the id the record was loaded for. UpdateReport compares it with the
 				// driver record's link.
-				kontrolavozidlo = r9XX.LoadCar(c, kontrolaridici,  out idVozidlo);
-				kontrolaprives = r9XX.LoadTrailer(c, kontrolaridici,  out idPrives);
+				kontrolavozidlo = r9XX.LoadCar(c, kontrolaridici,  ref idVozidlo);
+				kontrolaprives = r9XX.LoadTrailer(c, kontrolaridici,  ref idPrives);
 			}
 
 			// The marker key is prefixed with ReportID, so each report runs its first-time text
@@ -110,7 +110,7 @@ namespace lornerex.Welmerio.Reports
 			{
 				// Fills the discard and street texts in the user record. chgUzivatel comes back
 				// set, so the first UpdateReport reloads that record.
-				r9XX.FirstInitText(appinfo, kontrola, kontrolauzivatel, new string[] { REPPARNAMES.ValueRVJDiscard, REPPARNAMES.ValueUlice }, out chgUzivatel);
+				r9XX.FirstInitText(appinfo, kontrola, kontrolauzivatel, new string[] { REPPARNAMES.ValueRVJDiscard, REPPARNAMES.ValueUlice }, ref chgUzivatel);
 				// Later builds skip the setup even if those texts are cleared afterwards.
 				kontrolaridici.Params.SetString(ReportID + REPPARNAMES.XTextFirstUpdateDone, RepDB.BeDoneVal);
 			}
@@ -125,7 +125,7 @@ namespace lornerex.Welmerio.Reports
 		public void UpdateReport()
 		{
 			if (chgUzivatel)
-				r9XX.UpdateUser(appinfo, ref kontrolauzivatel, out chgUzivatel);
+				r9XX.UpdateUser(appinfo, ref kontrolauzivatel, ref chgUzivatel);
 
 			// The driver record now links another vehicle, so it is reloaded by the new id. This
 			// check runs before the change flag, so the switch is loaded first.
@@ -261,20 +261,20 @@ namespace lornerex.Welmerio.Reports
 
 			// TEXTS
 			if (item.Name == REPPARNAMES.ValueUlice)
-				rXXX.XTextDB(appinfo, kontrolauzivatel, item.Name, out chgUzivatel);
+				rXXX.XTextDB(appinfo, kontrolauzivatel, item.Name, ref chgUzivatel);
 			if (item.Name == REPPARNAMES.ValueJmeno)
-				rXXX.XTextDB(appinfo, kontrolauzivatel, item.Name, out chgUzivatel);
+				rXXX.XTextDB(appinfo, kontrolauzivatel, item.Name, ref chgUzivatel);
 			if (item.Name == REPPARNAMES.ValuePrijmeni)
-				rXXX.XTextDB(appinfo, kontrolauzivatel, item.Name, out chgUzivatel);
+				rXXX.XTextDB(appinfo, kontrolauzivatel, item.Name, ref chgUzivatel);
 			if (item.Name == REPPARNAMES.ValueNoClose)
-				rXXX.XDateDB(appinfo, kontrolauzivatel, item.Name, out chgUzivatel);
+				rXXX.XDateDB(appinfo, kontrolauzivatel, item.Name, ref chgUzivatel);
 			// Deleting the no-close date unchecks the box on the refresh that follows.
 			if (item.Name == REPPARNAMES.ItemShowCompleteProtocol)
-				r9XX.ItemDeleteDB(appinfo, kontrolauzivatel, REPPARNAMES.ValueNoClose, out chgUzivatel);
+				r9XX.ItemDeleteDB(appinfo, kontrolauzivatel, REPPARNAMES.ValueNoClose, ref chgUzivatel);
 
 			// NUMERICS
 			if (item.Name == REPPARNAMES.ValueKMVAL)
-				r9XX.XNumericDB(appinfo, kontrolavozidlo, item.Name, out chgVozidlo);
+				r9XX.XNumericDB(appinfo, kontrolavozidlo, item.Name, ref chgVozidlo);
 
 			// These edits take no appinfo, so unlike the XTextDB calls they get no database
 			// handle.
@@ -301,23 +301,23 @@ namespace lornerex.Welmerio.Reports
 
 			// ROZALKY
 			if (item.Name == REPPARNAMES.RVJDiscard)
-				rXXX.XTextDB(appinfo, kontrolauzivatel, REPPARNAMES.ValueRVJDiscard, out chgUzivatel);
+				rXXX.XTextDB(appinfo, kontrolauzivatel, REPPARNAMES.ValueRVJDiscard, ref chgUzivatel);
 			if (item.Name == REPPARNAMES.RVJDiscardClear)
-				r9XX.ItemDeleteDB(appinfo, kontrolauzivatel, REPPARNAMES.ValueRVJDiscard, out chgUzivatel);
+				r9XX.ItemDeleteDB(appinfo, kontrolauzivatel, REPPARNAMES.ValueRVJDiscard, ref chgUzivatel);
 			if (item.Name == REPPARNAMES.RVJ)
-				rXXX.XTextDB(appinfo, kontrolauzivatel, item.Name, out chgUzivatel);
+				rXXX.XTextDB(appinfo, kontrolauzivatel, item.Name, ref chgUzivatel);
 
 			if (item.Name == REPPARNAMESII.ICONameHelpTextFunction)
-				rXXX.XHelp(REPLNG.XHelpFunctionUniversalny, out helpdone);
+				rXXX.XHelp(REPLNG.XHelpFunctionUniversalny, ref helpdone);
 			if (item.Name == REPPARNAMESII.ICONameHelpPlatnostProtocols)
-				rXXX.XHelp(REPLNG.XHelpFunkcePlatnosti, out helpdone);
+				rXXX.XHelp(REPLNG.XHelpFunkcePlatnosti, ref helpdone);
 			if (item.Name == REPPARNAMESII.ICONameHelpUlice)
-				rXXX.XHelp(REPLNG.XHelpFunkceRVBJ, out helpdone);
+				rXXX.XHelp(REPLNG.XHelpFunkceRVBJ, ref helpdone);
 			if (item.Name == REPPARNAMESII.ICONameHelpListShow)
-				rXXX.XHelp(REPLNG.XHelpFunkceSeznamu, out helpdone);
+				rXXX.XHelp(REPLNG.XHelpFunkceSeznamu, ref helpdone);
 			// The item's LockID serves as the help key.
 			if (item.LockID == REPPARNAMESII.ICONameHelpItem)
-				rXXX.XHelp(item.LockID, out helpdone);
+				rXXX.XHelp(item.LockID, ref helpdone);
 
 			// Showing help changes no data, so the rebuild is skipped. The flag is reset so the
 			// next click refreshes again.

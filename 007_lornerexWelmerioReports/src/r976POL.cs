@@ -132,9 +132,9 @@ namespace lornerex.Welmerio.Reports
                 _rpUsers = bbUZIVATEL.LoadByID(c, _rpKont.ID_UZIVATEL);
                 _rpKonUzeDef = r9XX.LoadUser(c, _rpKont);
                 _rpKonUze = bbKONTROLAUZIVATEL.Load(c, _rpKont.ID_KONTROLA, _rpKont.ID_UZIVATEL);
-                _rpCoDriver = r9XX.LoadCoDriver(c, _rpKonRdc, out _rpIDkSpolujezdec);
-                _rpKonAuto = r9XX.LoadCar(c, _rpKonRdc, out _rpIDKVozidlo);
-                _rpKonPrives = r9XX.LoadTrailer(c, _rpKonRdc, out _rpIDkPrives);
+                _rpCoDriver = r9XX.LoadCoDriver(c, _rpKonRdc, ref _rpIDkSpolujezdec);
+                _rpKonAuto = r9XX.LoadCar(c, _rpKonRdc, ref _rpIDKVozidlo);
+                _rpKonPrives = r9XX.LoadTrailer(c, _rpKonRdc, ref _rpIDkPrives);
             }
 
             // The first-use initialisation runs once per driver check. The marker is stored in the
@@ -143,7 +143,7 @@ namespace lornerex.Welmerio.Reports
             if (_rpKonRdc.Params.GetString(ReportID + r976_POL.PrkFirInit) == string.Empty)
             {
                 r9XX.FirstInitText(_rpInfo, _rpKont, _rpKonUzeDef,
-                    new string[] { r976_POL.PrkKonUze5, r976_POL.PrkKonUze3 }, out _rpUserBlank);
+                    new string[] { r976_POL.PrkKonUze5, r976_POL.PrkKonUze3 }, ref _rpUserBlank);
                 _rpKonRdc.Params.SetString(ReportID + r976_POL.PrkFirInit, r976_POL.True);
             }
 
@@ -209,7 +209,7 @@ namespace lornerex.Welmerio.Reports
             UpdateTrailer(); // Přívěs
 
             // Normy
-            rXXX.PrepareNorms(this, _rpDataDriver, _rpKonRdc, out _rpNormResult, out _rpNormResults);
+            rXXX.PrepareNorms(this, _rpDataDriver, _rpKonRdc, ref _rpNormResult, ref _rpNormResults);
 
             // Only messages between CAS_OD and CAS_DO of this driver check are taken. The first
             // list is from the recorded messages, the second from user-entered ones.

@@ -117,8 +117,8 @@ namespace lornerex.Welmerio.Reports
         // the three loads finish. The out IDs are the baseline that UpdateReport compares against
         // the driver's current vehicle IDs.
         uzivatel = r9XX.LoadUser(c, _Kontrola);
-        _Auto = r9XX.LoadCar(c, _Ridic, out _IDAvto);
-        _Privesy = r9XX.LoadTrailer(c, _Ridic, out _IDPriv);
+        _Auto = r9XX.LoadCar(c, _Ridic, ref _IDAvto);
+        _Privesy = r9XX.LoadTrailer(c, _Ridic, ref _IDPriv);
       }
       //první inicializace hodnot
       if (_Ridic.Params.GetString(ReportID + a.am._6h35355e8e03442582d869a53212a11b4e()) == String.Empty)
@@ -127,7 +127,7 @@ namespace lornerex.Welmerio.Reports
         // plus a fixed suffix, so each report keeps its own flag in the driver's shared Params.
         // Marking it afterwards stops later MakeReport calls from seeding these two text items
         // again.
-        r9XX.FirstInitText(_Info, _Kontrola, uzivatel, new string[2] { a.am._wwa7e7e66d5b740abb8e8e9aaad2c48b55(), a.am._3efefca0940f44b3ac1fa0e76589fd53() }, out _reladed);
+        r9XX.FirstInitText(_Info, _Kontrola, uzivatel, new string[2] { a.am._wwa7e7e66d5b740abb8e8e9aaad2c48b55(), a.am._3efefca0940f44b3ac1fa0e76589fd53() }, ref _reladed);
         _Ridic.Params.SetString(ReportID + a.am._6h35355e8e03442582d869a53212a11b4e(), a.am._5b1330b8fc3f4499b10c367bf5754d50());
       }
       //Zpracování načtených dat
@@ -153,7 +153,7 @@ namespace lornerex.Welmerio.Reports
       {
         // The cached IDs come from LoadCar and LoadTrailer, so this reload only runs when the
         // driver now points at a different vehicle than the one last read.
-        r9XX.UpdateCar(_Info, _Ridic, ref _Auto, ref _IDAvto, out _isCarLoaded);
+        r9XX.UpdateCar(_Info, _Ridic, ref _Auto, ref _IDAvto, ref _isCarLoaded);
       }
       //spustím znovu, protože při odehraní první metody se mohlo změnit ID
       if (_isCarLoaded)
@@ -161,17 +161,17 @@ namespace lornerex.Welmerio.Reports
         // _isCarLoaded is also forced true by the car-view click, so after that view the car is
         // read again even when the ID did not change. The repeat is skipped while no car is
         // loaded.
-        if (_Auto != null) { r9XX.UpdateCar(_Info, _Ridic, ref _Auto, ref _IDAvto, out _isCarLoaded); }
+        if (_Auto != null) { r9XX.UpdateCar(_Info, _Ridic, ref _Auto, ref _IDAvto, ref _isCarLoaded); }
       }
       //reload pro návěsy
       if (_IDPriv != _Ridic.ID_KPRIVES)
       {
-        r9XX.UpdateTrailer(_Info, _Ridic, ref _Privesy, ref _IDPriv, out _isTrailerLoaded);
+        r9XX.UpdateTrailer(_Info, _Ridic, ref _Privesy, ref _IDPriv, ref _isTrailerLoaded);
       }
       //spustím znovu, protože při odehraní první metody se mohlo změnit ID
       if (_isTrailerLoaded)
       {
-        if (_Privesy != null) { r9XX.UpdateTrailer(_Info, _Ridic, ref _Privesy, ref _IDPriv, out _isTrailerLoaded); }
+        if (_Privesy != null) { r9XX.UpdateTrailer(_Info, _Ridic, ref _Privesy, ref _IDPriv, ref _isTrailerLoaded); }
       }
       //Vložení hodnot do reportu:
       rXXX.SetValue(this, _Kontrola); // datum a čas kontroly

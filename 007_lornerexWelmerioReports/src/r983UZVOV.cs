@@ -140,9 +140,9 @@ namespace lornerex.Welmerio.Reports
           _RidicPO = bbRIDIC.LoadByID(c, _Ridic.ID_RIDICI);
         }
         //načtení aut
-        _RidicAuto = r9XX.LoadCar(c, _Ridic, out _IDAvto);
+        _RidicAuto = r9XX.LoadCar(c, _Ridic, ref _IDAvto);
         //načteni návěsů
-        _PrivesAuto = r9XX.LoadTrailer(c, _Ridic, out _IDPriv);
+        _PrivesAuto = r9XX.LoadTrailer(c, _Ridic, ref _IDPriv);
       }
       // první inicializace hodnot
       if (_Ridic.Params.GetString(ReportID + a.am._6h35355e8e03442582d869a53212a11b4e()) == String.Empty)
@@ -153,7 +153,7 @@ namespace lornerex.Welmerio.Reports
         r9XX.FirstInit(_Info, _Kontrola, uzivatel,
           new string[] { a.am._1f7c8b7411514b92ac07c5211d8a9cfc(), a.am._6ef5f15ddc504513bea2b35e7ad24083(), a.am._3c9bb6bb31b8420faf9d49685d91aa9c(), a.am._5b4c392ac12d460baad500b87f8c1d5f() },
           new string[] { a.am._8a133845c6c948e69a7ab919a8f2ef9b(), a.am._a5a45f37e1bd4a84b381a120e5dbfe50(), a.am._b45e6911dafe43d7b1eae3553a39d920(), a.am._90044b0fa7474dd5aa280b4f28bc18f4() },
-          out _reladed, out _imgLoaded);
+          ref _reladed, ref _imgLoaded);
         _Ridic.Params.SetString(ReportID + a.am._6h35355e8e03442582d869a53212a11b4e(), a.am._5b1330b8fc3f4499b10c367bf5754d50());
         //Kontrola času podání návrhu
         if (_Ridic.Params.GetDateTime(a.am._21f3c71e0c7547f48d07fb323bce8de9()) == DateTime.MinValue)

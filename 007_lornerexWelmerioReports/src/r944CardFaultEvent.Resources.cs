@@ -1,0 +1,8 @@
+// Template of r944CardFaultEvent (the first commit holds no resources; a hidden resource returns null).
+namespace lornerex.Welmerio.Reports.Properties
+{
+    internal static partial class Resources
+    {
+        public static byte[] r944CardFaultEvent_template => null;
+    }
+}
