@@ -93,7 +93,7 @@ namespace lornerex.Welmerio.Reports
     {
       get
       {
-        return a._9dg987df987df987lkkofoppkpkfp214129396218934319();
+        return a.ar._9dg987df987df987lkkofoppkpkfp214129396218934319();
       }
     }
     public override ReportParamType[] RequiredParams
@@ -174,8 +174,8 @@ namespace lornerex.Welmerio.Reports
         if (_Privesy != null) { r9XX.UpdateTrailer(_Info, _Ridic, ref _Privesy, ref _IDPriv, ref _isTrailerLoaded); }
       }
       //Vložení hodnot do reportu:
-      rXXX.SetValue(this, _Kontrola); // datum a čas kontroly
-      rXXX.SetValue(this, _Ridic); //hlídka
+      r9XX.SetValue(this, _Kontrola); // datum a čas kontroly
+      r9XX.SetValue(this, _Ridic); //hlídka
       rXXX.SetValue(this, _Ridic, _Kontrola, uzivatel); //registrační značka
       r9XX.ResultDataSet(this, _Auto, _Privesy); //značky aut - nutno pustit vždy
       r9XX.OwnerDataSetCorRepSet(this, _Ridic); // majitelé, korespondenční adresa
@@ -189,22 +189,22 @@ namespace lornerex.Welmerio.Reports
       {
         // The combo is bound to two item names, and each of those names is also editable as free
         // text further down.
-        rXXX.XCombo(_Ridic, item.Name, new string[2] { a.am._42d57ed6f5b7451ca85a6a429eed9e3e(), a.am._9110d4c53567486d8a970fde6252ca6e() });
+        r9XX.XCombo(_Ridic, item.Name, new string[2] { a.am._42d57ed6f5b7451ca85a6a429eed9e3e(), a.am._9110d4c53567486d8a970fde6252ca6e() });
       }
       //rozdělit na celý název kraje a jen číslo - když šla posledně recizena hodnota
       if (item.Name == a.am._73ccbb46be344b59af096e47da6e912d())
       {
-        rXXX.XCombo(_Ridic, item.Name, new string[1] { a.am._bba4a5ad0bc44c04b8c23dc2a0020c79() });
+        r9XX.XCombo(_Ridic, item.Name, new string[1] { a.am._bba4a5ad0bc44c04b8c23dc2a0020c79() });
       }
       //zadrženo do:
       if (item.Name == a.am._b0295e9f6c34455d9d4b8f93316b86ac())
       {
-        rXXX.XCombo(_Ridic, item.Name, new string[2] { a.am._f5458764cf704cf08f99c4fade47fa04(), a.am._0e7499cc666043059c4d011bad9ad3f2() });
+        r9XX.XCombo(_Ridic, item.Name, new string[2] { a.am._f5458764cf704cf08f99c4fade47fa04(), a.am._0e7499cc666043059c4d011bad9ad3f2() });
       }
       // úřední osoba
       if (item.Name == a.am._0b0d4bf37059492482458497cd9687e4())
       {
-        rXXX.XCombo(_Ridic, item.Name, new string[1] { a.am._067e7b6a20134471b412b4f644737325() });
+        r9XX.XCombo(_Ridic, item.Name, new string[1] { a.am._067e7b6a20134471b412b4f644737325() });
       }
       //místo zadrž
       if (item.Name == a.am._3efefca0940f44b3ac1fa0e76589fd53())

@@ -104,7 +104,7 @@ namespace lornerex.Welmerio.Reports
     {
       get
       {
-        return a._9dg987df987df987lkkofoppkpkfp214129396218934319();
+        return a.ar._9dg987df987df987lkkofoppkpkfp214129396218934319();
       }
     }
     protected override bool LanguageEnabledCode(string language)
