@@ -17,6 +17,7 @@ namespace lornerex.WelmerioIII.Core.Services.DBRIII
 		private bbHttpSharedClient DIGITACH_INFO_TRAY;
 		public bbDBRIIIFirma_ths Firma => _FIRMA;
 		private bbDBRIII_Commander _MANAGER;
+		internal bbDBRIII_Commander Commander => _MANAGER;
 		private readonly bbDBRIIIFirma_ths _FIRMA;
 		private string _STATE = a.cz.닑();
 		private bool _ISDOWNLOADING;
@@ -261,7 +262,7 @@ namespace lornerex.WelmerioIII.Core.Services.DBRIII
 				try
 				{
 
-					if (Firma.Mode == bbDBRIIIFirmaMode_ths.SERVER)
+					if (Firma.Mode == bbDBRIIICompanyMode.download)
 					{
 						await Loader();
 					}

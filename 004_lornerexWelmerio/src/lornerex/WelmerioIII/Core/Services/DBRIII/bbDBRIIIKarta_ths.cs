@@ -28,7 +28,7 @@ namespace lornerex.WelmerioIII.Core.Services.DBRIII
 
 		[Browsable(false)] public bbAppProgress_ths LOG => _LOG;
 		public bbDBRIIIFirma_ths Firma => _FIRMA;
-		internal bbDB DB => _FIRMA.FIRMA;
+		internal bbDB DB => _FIRMA.DB();
 
 		public bool Enabled
 		{

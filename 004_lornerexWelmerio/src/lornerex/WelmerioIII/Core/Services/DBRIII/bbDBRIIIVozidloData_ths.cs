@@ -23,7 +23,7 @@ namespace lornerex.WelmerioIII.Core.Services.DBRIII
         [global::System.Runtime.CompilerServices.SpecialName]
         internal DBII.bbDB GetDB()
         {
-            return Vozidlo.늍();
+            return Vozidlo.DB();
         }
 
         private object syncRoot = new object();
@@ -105,11 +105,11 @@ namespace lornerex.WelmerioIII.Core.Services.DBRIII
                     // Otherwise the existing row is updated.
                     if (data.ID_DBRIII_VOZIDLO_DATA == default(long))
                     {
-                        commander.Insert(data, DBII.bbDBUpdateMode.SYNC_LOCKED);
+                        commander.Insert(data, DBII.bbDBUpdateMode.MarkDatChange);
                     }
                     else
                     {
-                        commander.Update(data, true, DBII.bbDBUpdateMode.SYNC_LOCKED);
+                        commander.Update(data, true, DBII.bbDBUpdateMode.MarkDatChange);
                     }
                 }
             }

@@ -55,7 +55,7 @@ namespace lornerex.WelmerioIII.Core.Services.DBRIII
 
 
         public bbgDBRIII_ths()
-            : base(lornerex.App.bbAppControllerUI_ths.v001, null)
+            : base(nameof(bbgDBRIII_ths), null)
         {
         }
 
