@@ -392,7 +392,7 @@ namespace lornerex.Welmerio.Data
                 }
             }
             // Prepare runs once after all items are added, not per block.
-            this.Aktivity.Prepare();
+            this.Aktivity.Prepare(true);
         }
     }
     public class bbDataIVVozidloDoklady

@@ -672,7 +672,7 @@ public partial class bbDATABLOCK : DBII.bbTABLE_BASE, DBII.IbbDBIIImportable, DB
 
     public static bbDATABLOCK[] LoadVozidlo(DBII.bbDBCommander cmd,
         DateTime CAS_OD, DateTime CAS_DO,
-        long ID_VOZIDLA, long ID_KONTROLA, string[] TYPES)
+        long ID_VOZIDLA, long ID_KONTROLA, params string[] TYPES)
     {
         bbDBSelectParams param = new bbDBSelectParams(false, true);
 

@@ -794,5 +794,11 @@ namespace lornerex.Welmerio
 		{
 			return (Bitmap)ResourceManager.GetObject("A1", resourceCulture);
 		}
+
+		// Hidden image, not in the first commit's resources: null.
+		internal static class IMG16_WHEEL
+		{
+			internal static Bitmap IMAGE16 => null;
+		}
 	}
 }
