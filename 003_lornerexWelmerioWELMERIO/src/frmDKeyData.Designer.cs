@@ -97,7 +97,7 @@ namespace lornerex.Welmerio.WELMERIO
                     _Archive);
 
                 treeList1.FromObjects(arrTemporary);
-                treeList1.Header.SortBy("DT_CTECKY", lornerex.Libs.Ctrls.SortByCommand.Desc);
+                treeList1.Header.SortBy("DT_CTECKY", lornerex.Libs.Ctrls.SortByCommand.Descend);
                 treeList1.PrepareRows();
             }
         }

@@ -217,7 +217,7 @@ namespace lornerex.Welmerio.WELMERIO
             treeListHeaderColumn1.Autosize = false;
             treeListHeaderColumn1.DateTimeToLocalTime = false;
             treeListHeaderColumn1.FilterColor = System.Drawing.Color.Blue;
-            treeListHeaderColumn1.FilterStyle = Libs.Ctrls.TreeListHeaderColumnFilterStyle.IN;
+            treeListHeaderColumn1.FilterStyle = "IN";
             treeListHeaderColumn1.Fixed = false;
             treeListHeaderColumn1.Group = false;
             treeListHeaderColumn1.GroupDisableClose = false;
@@ -242,7 +242,7 @@ namespace lornerex.Welmerio.WELMERIO
             treeListHeaderColumn2.Autosize = false;
             treeListHeaderColumn2.DateTimeToLocalTime = true;
             treeListHeaderColumn2.FilterColor = System.Drawing.Color.SkyBlue;
-            treeListHeaderColumn2.FilterStyle = Libs.Ctrls.TreeListHeaderColumnFilterStyle.IN;
+            treeListHeaderColumn2.FilterStyle = "IN";
             treeListHeaderColumn2.Fixed = false;
             treeListHeaderColumn2.Group = false;
             treeListHeaderColumn2.GroupDisableClose = false;
@@ -262,7 +262,7 @@ namespace lornerex.Welmerio.WELMERIO
             treeListHeaderColumn3.Autosize = false;
             treeListHeaderColumn3.DateTimeToLocalTime = true;
             treeListHeaderColumn3.FilterColor = System.Drawing.SystemColors.InactiveCaptionText;
-            treeListHeaderColumn3.FilterStyle = Libs.Ctrls.TreeListHeaderColumnFilterStyle.IN;
+            treeListHeaderColumn3.FilterStyle = "IN";
             treeListHeaderColumn3.Fixed = false;
             treeListHeaderColumn3.Group = false;
             treeListHeaderColumn3.GroupDisableClose = false;
@@ -282,7 +282,7 @@ namespace lornerex.Welmerio.WELMERIO
             treeListHeaderColumn4.Autosize = false;
             treeListHeaderColumn4.DateTimeToLocalTime = true;
             treeListHeaderColumn4.FilterColor = System.Drawing.SystemColors.InactiveCaptionText;
-            treeListHeaderColumn4.FilterStyle = Libs.Ctrls.TreeListHeaderColumnFilterStyle.IN;
+            treeListHeaderColumn4.FilterStyle = "IN";
             treeListHeaderColumn4.Fixed = false;
             treeListHeaderColumn4.Group = false;
             treeListHeaderColumn4.GroupDisableClose = false;
@@ -302,7 +302,7 @@ namespace lornerex.Welmerio.WELMERIO
             treeListHeaderColumn5.Autosize = false;
             treeListHeaderColumn5.DateTimeToLocalTime = false;
             treeListHeaderColumn5.FilterColor = System.Drawing.SystemColors.InactiveCaptionText;
-            treeListHeaderColumn5.FilterStyle = Libs.Ctrls.TreeListHeaderColumnFilterStyle.IN;
+            treeListHeaderColumn5.FilterStyle = "IN";
             treeListHeaderColumn5.Fixed = false;
             treeListHeaderColumn5.Group = false;
             treeListHeaderColumn5.GroupDisableClose = false;
@@ -321,7 +321,7 @@ namespace lornerex.Welmerio.WELMERIO
             treeListHeaderColumn6.Autosize = false;
             treeListHeaderColumn6.DateTimeToLocalTime = false;
             treeListHeaderColumn6.FilterColor = System.Drawing.SystemColors.InactiveCaptionText;
-            treeListHeaderColumn6.FilterStyle = Libs.Ctrls.TreeListHeaderColumnFilterStyle.IN;
+            treeListHeaderColumn6.FilterStyle = "IN";
             treeListHeaderColumn6.Fixed = false;
             treeListHeaderColumn6.Group = false;
             treeListHeaderColumn6.GroupDisableClose = false;
@@ -340,7 +340,7 @@ namespace lornerex.Welmerio.WELMERIO
             treeListHeaderColumn7.Autosize = true;
             treeListHeaderColumn7.DateTimeToLocalTime = false;
             treeListHeaderColumn7.FilterColor = System.Drawing.Color.SkyBlue;
-            treeListHeaderColumn7.FilterStyle = Libs.Ctrls.TreeListHeaderColumnFilterStyle.IN;
+            treeListHeaderColumn7.FilterStyle = "IN";
             treeListHeaderColumn7.Fixed = false;
             treeListHeaderColumn7.Group = false;
             treeListHeaderColumn7.GroupDisableClose = false;

@@ -334,7 +334,7 @@ public class frmLog : Form
 		treeListHeaderColumn1.Autosize = false;
 		treeListHeaderColumn1.DateTimeToLocalTime = true;
 		treeListHeaderColumn1.FilterColor = System.Drawing.SystemColors.InactiveCaptionText;
-		treeListHeaderColumn1.FilterStyle = TreeListHeaderColumnFilterStyle.Contain;
+		treeListHeaderColumn1.FilterStyle = "Contain";
 		treeListHeaderColumn1.Fixed = false;
 		treeListHeaderColumn1.Group = false;
 		treeListHeaderColumn1.GroupDisableClose = false;
@@ -354,7 +354,7 @@ public class frmLog : Form
 		treeListHeaderColumn2.Autosize = false;
 		treeListHeaderColumn2.DateTimeToLocalTime = false;
 		treeListHeaderColumn2.FilterColor = System.Drawing.SystemColors.InactiveCaptionText;
-		treeListHeaderColumn2.FilterStyle = TreeListHeaderColumnFilterStyle.Contain;
+		treeListHeaderColumn2.FilterStyle = "Contain";
 		treeListHeaderColumn2.Fixed = false;
 		treeListHeaderColumn2.Group = false;
 		treeListHeaderColumn2.GroupDisableClose = false;
@@ -373,7 +373,7 @@ public class frmLog : Form
 		treeListHeaderColumn3.Autosize = false;
 		treeListHeaderColumn3.DateTimeToLocalTime = false;
 		treeListHeaderColumn3.FilterColor = System.Drawing.SystemColors.InactiveCaptionText;
-		treeListHeaderColumn3.FilterStyle = TreeListHeaderColumnFilterStyle.Contain;
+		treeListHeaderColumn3.FilterStyle = "Contain";
 		treeListHeaderColumn3.Fixed = false;
 		treeListHeaderColumn3.Group = false;
 		treeListHeaderColumn3.GroupDisableClose = false;
@@ -392,7 +392,7 @@ public class frmLog : Form
 		treeListHeaderColumn4.Autosize = true;
 		treeListHeaderColumn4.DateTimeToLocalTime = false;
 		treeListHeaderColumn4.FilterColor = System.Drawing.Color.SkyBlue;
-		treeListHeaderColumn4.FilterStyle = TreeListHeaderColumnFilterStyle.Contain;
+		treeListHeaderColumn4.FilterStyle = "Contain";
 		treeListHeaderColumn4.Fixed = false;
 		treeListHeaderColumn4.Group = false;
 		treeListHeaderColumn4.GroupDisableClose = false;

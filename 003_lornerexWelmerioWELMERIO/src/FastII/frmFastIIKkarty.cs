@@ -212,7 +212,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
 
             // Reloads from the database after the modal dialog has closed, so cards written while
             // the reader window was open show up in the list.
-            datagrid.RefreshData();
+            datagrid.RefreshData(false);
 
         }
         /// <summary>

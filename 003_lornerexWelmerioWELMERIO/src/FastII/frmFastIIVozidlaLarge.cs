@@ -83,11 +83,11 @@ namespace lornerex.Welmerio.WELMERIO.FastII
                 {
                     if (bo.VISIBLE_BOOL)
                     {
-                        bo.SetVisibility(cmd, true);
+                        bo.SetVisibility(cmd, cRidici.VISIBLE_Y);
                     }
                     else
                     {
-                        bo.SetVisibility(cmd, false);
+                        bo.SetVisibility(cmd, cRidici.VISIBLE_N);
                     }
                 }
 

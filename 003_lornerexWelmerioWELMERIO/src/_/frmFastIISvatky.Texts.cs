@@ -86,6 +86,12 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             internal static string SVATEK_VZNIK_LIDOVECKE_RAKOUSKA => nameof(SVATEK_VZNIK_LIDOVECKE_RAKOUSKA);
         }
 
+        internal static class par
+        {
+            internal static string REF_ID_FIRMY => nameof(REF_ID_FIRMY);
+            internal static string SLC_REFRESH_BTN => nameof(SLC_REFRESH_BTN);
+        }
+
         internal static class s
         {
             internal static string Q => nameof(Q);

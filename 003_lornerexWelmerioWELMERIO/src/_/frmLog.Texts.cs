@@ -3,6 +3,12 @@ namespace lornerex.Welmerio.Consts
 {
     internal static class TGL
     {
+        internal static class bLOG
+        {
+            internal static string STR_USER => nameof(STR_USER);
+            internal static string DT_DATE => nameof(DT_DATE);
+        }
+
         internal static class LNG
         {
             internal static string _153_103 => nameof(_153_103);
@@ -11,5 +17,14 @@ namespace lornerex.Welmerio.Consts
             internal static string _5_48 => nameof(_5_48);
             internal static string _6_48 => nameof(_6_48);
         }
+    }
+}
+
+namespace lornerex.Welmerio.WELMERIO
+{
+    internal static class TGL
+    {
+        internal static string _152_282 => nameof(_152_282);
+        internal static string _152_283 => nameof(_152_283);
     }
 }
