@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using lornerex.App;
 using lornerex.DBII;
 using lornerex.Welmerio.Bussiness;
@@ -47,14 +48,16 @@ namespace WELMERIO.NET
                 {
                     // Login throws with its own message for an unknown user or a wrong password.
                     bbUZIVATEL admin = bbUZIVATEL.Login(cmd, this.txtLogin.Text, this.txtHeslo.Text);
+                    // The admin right is the one bbPRAVA names as such (its code is 004's own).
+                    bbPRAVA pravo = Array.Find(bbPRAVA.Load(cmd), p => p.KOD_STR == (string)bbPRAVA_LNG.strAdministratorskaPrava);
                     // As bbPRAVA.PravoNaAdministraci: the right held by the user or by the user's group.
-                    if (!bbPRAVA_UZIVATELE.Load(cmd, admin.ID_UZIVATEL).Has(lornerex.cz.PravoAdministrace)
-                        && !bbPRAVA_SKUPINY.Load(cmd, admin.ID_SKUPINA).Has(lornerex.cz.PravoAdministrace))
+                    if (pravo == null || (!bbPRAVA_UZIVATELE.Load(cmd, admin.ID_UZIVATEL).Has(pravo.KOD)
+                        && !bbPRAVA_SKUPINY.Load(cmd, admin.ID_SKUPINA).Has(pravo.KOD)))
                     {
                         MessageBox.Show(strNeniAdministrator, strTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
-                    bbUZIVATEL_PRAVA.PridejPravo(cmd, this.info.Uzivatel.ID_UZIVATEL, lornerex.cz.PravoAdministrace);
+                    bbUZIVATEL_PRAVA.PridejPravo(cmd, this.info.Uzivatel.ID_UZIVATEL, pravo.ID_PRAVA);
                     this.info.PravaxUzivatele = bbPRAVA_UZIVATELE.Load(cmd, this.info.Uzivatel.ID_UZIVATEL);
                 }
                 this.DialogResult = DialogResult.OK;

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using lornerex.App;
 using lornerex.DBII;
 using lornerex.Welmerio.Bussiness;

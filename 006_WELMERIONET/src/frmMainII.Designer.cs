@@ -300,7 +300,7 @@ namespace WELMERIO.NET
             this.panAdministration.Controls.Add(this.butLocalize);
             this.panAdministration.Controls.Add(this.uiFlowCaption6);
             this.panAdministration.Controls.Add(this.butLicense);
-            this.panAdministration.DisplayStyle = UiFlowPanelStyle.Flow;
+            this.panAdministration.DisplayStyle = UiFlowPanelStyle.Background;
             this.panAdministration.Dock = DockStyle.Fill;
             this.panAdministration.HorizontalSpacing = 10;
             this.panAdministration.Location = new Point(10, 10);
@@ -646,7 +646,7 @@ namespace WELMERIO.NET
             this.panWorkspace.Controls.Add(this.butCardAndVehicleDownloads);
             this.panWorkspace.Controls.Add(this.butDataExport);
             this.panWorkspace.Controls.Add(this.butHelp);
-            this.panWorkspace.DisplayStyle = UiFlowPanelStyle.Flow;
+            this.panWorkspace.DisplayStyle = UiFlowPanelStyle.Background;
             this.panWorkspace.Dock = DockStyle.Fill;
             this.panWorkspace.HorizontalSpacing = 10;
             this.panWorkspace.Location = new Point(10, 10);

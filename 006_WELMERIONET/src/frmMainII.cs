@@ -148,7 +148,7 @@ namespace WELMERIO.NET
             if (!this.shown)
             {
                 this.shown = true;
-                bbAsistent.Start(this, bbAsistent.enApp.WELMERIO, this.info.Version);
+                bbAsistent.Start(this, bbAsistent.enApp.company, this.info.Version);
                 // Space is reserved in the status panel, which is the parent of the info label.
                 bbAsistent.ReserveSpace(noloc_labInfo.Parent);
                 this.CheckNewVersion();
