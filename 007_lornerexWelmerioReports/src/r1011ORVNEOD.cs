@@ -15,7 +15,7 @@ namespace lornerex.Welmerio.Reports;
 /// Printable notice about a checked vehicle. It needs AppInfo, Kontrola and KontrolaVozidla, and it
 /// is offered only for cs_CZ. Every click ends in a full redraw from the stored parameters.
 /// </summary>
-public class r1011ORVNEOD : milaBexReport
+public partial class r1011ORVNEOD : milaBexReport
 {
     bbDBAppInfo AP;
 

@@ -15,7 +15,7 @@ namespace lornerex.Welmerio.Reports;
 /// Lists a vehicle's recorded activities for the checked interval. Unlike the other forms it also
 /// needs DataVozidlo.
 /// </summary>
-public class r1012CarAct : milaBexReport
+public partial class r1012CarAct : milaBexReport
 {
     bbDBAppInfo AP;
 

@@ -13,7 +13,7 @@ namespace lornerex.Welmerio.Reports;
 /// Order to present a vehicle for technical inspection. It needs AppInfo, Kontrola and
 /// KontrolaVozidla, and it is offered only for cs_CZ.
 /// </summary>
-public class r1013OrderTK : milaBexReport
+public partial class r1013OrderTK : milaBexReport
 {
     bbDBAppInfo AP;
 

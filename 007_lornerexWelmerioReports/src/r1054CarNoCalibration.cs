@@ -136,7 +136,7 @@ namespace lornerex.Welmerio.Reports
                 // touching the boundary is not enough. For example, with an interval of
                 // 08:00–12:00, a message from 11:00 to 13:00 is listed, but one from 12:00 to
                 // 13:00 is not.
-                if (message.Time < m_KontrolaVozidla.CAS_DO && message.TimeEnd > m_KontrolaVozidla.CAS_OD && message.Type == bbMessage.enType.Chyba && message.Text == VRT.lg())
+                if (message.Time < m_KontrolaVozidla.CAS_DO && message.TimeEnd > m_KontrolaVozidla.CAS_OD && message.Type == bbMessage.enType.error && message.Text == VRT.lg())
                 {
                     // The list is shared across messages, so it must be emptied before collecting
                     // the cards for this message.

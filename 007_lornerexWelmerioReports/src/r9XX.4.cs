@@ -213,7 +213,7 @@ namespace lornerex.Welmerio.Reports
                 }
             }
         }
-        public static void XCombo(bbKONTROLA kontrola, string name, string[] items)
+        public static void XCombo(bbKONTROLA kontrola, string name, params string[] items)
         {
             using (frmReportCombo form = new frmReportCombo(name, items))
             {
@@ -230,7 +230,7 @@ namespace lornerex.Welmerio.Reports
                 }
             }
         }
-        public static void XCombo(bbKONTROLARIDICI selectdriver, string name, string[] items)
+        public static void XCombo(bbKONTROLARIDICI selectdriver, string name, params string[] items)
         {
             using (frmReportCombo form = new frmReportCombo(name, items))
             {
@@ -492,7 +492,7 @@ namespace lornerex.Welmerio.Reports
                 selectdriver.Params.SetString(othername, string.Empty);
             }
         }
-        public static void XCheckOtherClear(bbKONTROLARIDICI selectdriver, string name, string[] othername)
+        public static void XCheckOtherClear(bbKONTROLARIDICI selectdriver, string name, params string[] othername)
         {
             if (selectdriver.Params.GetString(name) == Enums.ON)
             {
@@ -511,7 +511,7 @@ namespace lornerex.Welmerio.Reports
         /// Unlike the driver overloads, the other keys are cleared on every call, whether name is
         /// switched on or off.
         /// </summary>
-        public static void XCheckOtherClear(bbKONTROLA kontrola, string name, string[] othername)
+        public static void XCheckOtherClear(bbKONTROLA kontrola, string name, params string[] othername)
         {
             if (kontrola.Params.GetString(name) == Enums.ON)
             {
@@ -542,7 +542,7 @@ namespace lornerex.Welmerio.Reports
             }
             selectcar.Params.SetString(othername, string.Empty);
         }
-        public static void XCheckOtherClear(bbKONTROLAVOZIDLA selectcar, string name, string[] othername)
+        public static void XCheckOtherClear(bbKONTROLAVOZIDLA selectcar, string name, params string[] othername)
         {
             if (selectcar.Params.GetString(name) == Enums.ON)
             {

@@ -400,7 +400,7 @@ namespace lornerex.Welmerio.Reports
             }
         }
 
-        public static void SetValue(bbReport rep, bbKONTROLAUZIVATEL user, string[] items)
+        public static void SetValue(bbReport rep, bbKONTROLAUZIVATEL user, params string[] items)
         {
             // If any item fails, every item in the array is blanked, including those already
             // filled before the failure.
@@ -420,7 +420,7 @@ namespace lornerex.Welmerio.Reports
             }
         }
 
-        public static void SetValue(bbReport rep, bbKONTROLAVOZIDLA selectcar, string[] items)
+        public static void SetValue(bbReport rep, bbKONTROLAVOZIDLA selectcar, params string[] items)
         {
             foreach (string it in items)
             {
@@ -433,7 +433,7 @@ namespace lornerex.Welmerio.Reports
             rep.SetValue(item, bm.MqD(), kontrola.Params.GetString(item));
         }
 
-        public static void SetValue(bbReport rep, bbKONTROLA kontrola, string[] items)
+        public static void SetValue(bbReport rep, bbKONTROLA kontrola, params string[] items)
         {
             foreach (string item in items)
             {
@@ -441,7 +441,7 @@ namespace lornerex.Welmerio.Reports
             }
         }
 
-        public static void SetValueEmpty(bbReport rep, string[] items)
+        public static void SetValueEmpty(bbReport rep, params string[] items)
         {
             foreach (string item in items)
             {
@@ -494,7 +494,7 @@ namespace lornerex.Welmerio.Reports
             rep.SetValue(item, bm.MqD(), string.Empty);
         }
 
-        public static void SetValueEmpty(milaBexReport rep, string[] items)
+        public static void SetValueEmpty(milaBexReport rep, params string[] items)
         {
             foreach (string item in items)
             {
@@ -530,7 +530,7 @@ namespace lornerex.Welmerio.Reports
         /// Same joining as SetValue with a string array. NqB is false when the joined text is
         /// non-empty, and true when every entry is empty.
         /// </summary>
-        public static void SetValueTable(bbReport rep, string item, string[] data)
+        public static void SetValueTable(bbReport rep, string item, params string[] data)
         {
             StringBuilder strBuild = new StringBuilder();
 
@@ -566,7 +566,7 @@ namespace lornerex.Welmerio.Reports
         /// Takes only the first entry that is not string.Empty, with no separator. For example,
         /// {"", "B", "C"} gives B.
         /// </summary>
-        public static void SetValueTableFirstNotNull(bbReport rep, string item, string[] data)
+        public static void SetValueTableFirstNotNull(bbReport rep, string item, params string[] data)
         {
             StringBuilder strBuild = new StringBuilder();
 
@@ -660,7 +660,7 @@ namespace lornerex.Welmerio.Reports
             rep.SetValue(item, bm.NqB(), false);
         }
 
-        public static void SetValueDeActive(bbReport rep, string[] items)
+        public static void SetValueDeActive(bbReport rep, params string[] items)
         {
             foreach (string item in items)
             {
@@ -675,7 +675,7 @@ namespace lornerex.Welmerio.Reports
             rep.SetValue(item, bm.NqB(), true);
         }
 
-        public static void SetValueActive(bbReport rep, bbKONTROLARIDICI selectdriver, string[] items)
+        public static void SetValueActive(bbReport rep, bbKONTROLARIDICI selectdriver, params string[] items)
         {
             foreach (string item in items)
             {
@@ -735,7 +735,7 @@ namespace lornerex.Welmerio.Reports
             rep.SetValue(item, bm.NqB(), true);
         }
 
-        public static void SetValueActive(bbReport rep, bbKONTROLAVOZIDLA selectcar, string[] items)
+        public static void SetValueActive(bbReport rep, bbKONTROLAVOZIDLA selectcar, params string[] items)
         {
             foreach (string item in items)
             {
@@ -744,7 +744,7 @@ namespace lornerex.Welmerio.Reports
             }
         }
 
-        public static void SetValueActive(bbReport rep, bbKONTROLAUZIVATEL user, string[] items)
+        public static void SetValueActive(bbReport rep, bbKONTROLAUZIVATEL user, params string[] items)
         {
             foreach (string item in items)
             {

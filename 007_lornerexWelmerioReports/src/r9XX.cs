@@ -681,7 +681,7 @@ namespace lornerex.Welmerio.Reports {
         /// section mark on dark orange. Otherwise the field turns yellow and shows the stored text
         /// for that name.
         /// </summary>
-        public static void SetValue(bbReport report, bbKONTROLARIDICI p, string[] names)
+        public static void SetValue(bbReport report, bbKONTROLARIDICI p, params string[] names)
         {
             foreach (string name in names)
             {
