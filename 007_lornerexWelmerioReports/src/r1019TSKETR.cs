@@ -24,7 +24,7 @@ namespace lornerex.Welmerio.Reports
     /// ETR lists, keeps the findings in kontrolaVozidla.Params, and on Send validates the data,
     /// archives the PDF and writes the XML export.
     /// </summary>
-    public class r1019TSKETR : milaBexReport
+    public partial class r1019TSKETR : milaBexReport
     {
         private bbDBAppInfo info;
         private bbKONTROLA kontrola;
@@ -327,7 +327,7 @@ namespace lornerex.Welmerio.Reports
             // station clicks set it back to false, so it is queried again.
             if (!this.etrLoaded)
             {
-                this.etrLoaded = EtrData.IsLoaded();
+                this.etrLoaded = Extensions.CodeListXml.LoadCodeLists();
             }
 
             // The document is cleared and rebuilt from blocks on every refresh, so every value
@@ -387,12 +387,12 @@ namespace lornerex.Welmerio.Reports
                         {
                             if (driverState.ToUpper() != driverCountry.ToUpper())
                             {
-                                driverCountry = GetCountryName(driverState, EtrData.Countries);
+                                driverCountry = GetCountryName(driverState, Extensions.CodeListXml.Countries);
                             }
                         }
                         else
                         {
-                            driverCountry = GetCountryName(driverState, EtrData.Countries);
+                            driverCountry = GetCountryName(driverState, Extensions.CodeListXml.Countries);
                         }
                     }
                     else
@@ -452,12 +452,12 @@ namespace lornerex.Welmerio.Reports
                 {
                     if (ownerState.ToUpper() != ownerCountry.ToUpper())
                     {
-                        ownerCountry = GetCountryName(ownerState, EtrData.Countries);
+                        ownerCountry = GetCountryName(ownerState, Extensions.CodeListXml.Countries);
                     }
                 }
                 else
                 {
-                    ownerCountry = GetCountryName(ownerState, EtrData.Countries);
+                    ownerCountry = GetCountryName(ownerState, Extensions.CodeListXml.Countries);
                 }
 
                 // Registration is resolved against the separate vehicle country list, not the
@@ -477,12 +477,12 @@ namespace lornerex.Welmerio.Reports
                     {
                         if (registerState.ToUpper() != registerCountry.ToUpper())
                         {
-                            registerCountry = GetCountryName(registerState, EtrData.VehicleCountries);
+                            registerCountry = GetCountryName(registerState, Extensions.CodeListXml.VehicleCountries);
                         }
                     }
                     else
                     {
-                        registerCountry = GetCountryName(registerState, EtrData.VehicleCountries);
+                        registerCountry = GetCountryName(registerState, Extensions.CodeListXml.VehicleCountries);
                     }
                 }
                 else
@@ -513,17 +513,17 @@ namespace lornerex.Welmerio.Reports
                         {
                             if (kontrolaVozidla.ZNACKA.ToUpper() != mark.ToUpper())
                             {
-                                mark = FindMarkName(kontrolaVozidla.ZNACKA, EtrData.Marks);
-                                markTypes = GetMarkTypes(mark, EtrData.MarkTypes);
+                                mark = FindMarkName(kontrolaVozidla.ZNACKA, Extensions.CodeListXml.VehicleMarks);
+                                markTypes = GetMarkTypes(mark, Extensions.CodeListXml.VehicleMarkTypes);
                             }
                             else
                             {
-                                markTypes = GetMarkTypes(mark, EtrData.MarkTypes);
+                                markTypes = GetMarkTypes(mark, Extensions.CodeListXml.VehicleMarkTypes);
                             }
                         }
                         else
                         {
-                            markTypes = GetMarkTypes(mark, EtrData.MarkTypes);
+                            markTypes = GetMarkTypes(mark, Extensions.CodeListXml.VehicleMarkTypes);
                         }
                     }
                     else
@@ -531,11 +531,11 @@ namespace lornerex.Welmerio.Reports
                         // First resolution of the vehicle text against the ETR marks. If it is not
                         // found, the user may switch to the "other" mark. Either way a stored TYP
                         // is cleared on both records, because the type list depends on the mark.
-                        mark = FindMarkName(kontrolaVozidla.ZNACKA, EtrData.Marks);
+                        mark = FindMarkName(kontrolaVozidla.ZNACKA, Extensions.CodeListXml.VehicleMarks);
                         markType = string.Empty;
                         if (mark != string.Empty)
                         {
-                            markTypes = GetMarkTypes(mark, EtrData.MarkTypes);
+                            markTypes = GetMarkTypes(mark, Extensions.CodeListXml.VehicleMarkTypes);
                         }
                         else
                         {
@@ -543,7 +543,7 @@ namespace lornerex.Welmerio.Reports
                             {
                                 mark = ETR.FindMarkOther();
                                 markType = string.Empty;
-                                markTypes = GetMarkTypes(mark, EtrData.MarkTypes);
+                                markTypes = GetMarkTypes(mark, Extensions.CodeListXml.VehicleMarkTypes);
                             }
 
                             if (kontrolaVozidla.TYP != string.Empty)
@@ -1452,7 +1452,7 @@ namespace lornerex.Welmerio.Reports
                 {
                     // The mark list opens only while no mark is resolved; once a mark is set, this
                     // click does nothing.
-                    using (frmReportComboFilt combo = new frmReportComboFilt(EtrData.Marks))
+                    using (frmReportComboFilt combo = new frmReportComboFilt(Extensions.CodeListXml.VehicleMarks))
                     {
                         combo.Visible = false;
                         if (combo.ShowDialog() == DialogResult.OK)
@@ -1507,7 +1507,7 @@ namespace lornerex.Welmerio.Reports
                 }
                 else
                 {
-                    using (frmReportComboFilt combo = new frmReportComboFilt(EtrData.VehicleTypes))
+                    using (frmReportComboFilt combo = new frmReportComboFilt(Extensions.CodeListXml.VehicleTypes))
                     {
                         combo.Visible = false;
                         if (combo.ShowDialog() == DialogResult.OK)
@@ -1720,15 +1720,15 @@ namespace lornerex.Welmerio.Reports
 
             if (item.Name == Report.ETR_REFRESH)
             {
-                EtrData.Refresh();
+                Extensions.CodeListXml.LoadCodeLists();
             }
             if (item.Name == Report.ETR_CONTROL)
             {
-                EtrData.ShowControl(kontrola, kontrolaVozidla);
+                Extensions.CodeListXml.ExportVehicleCheck(kontrola, kontrolaVozidla);
             }
             if (item.Name == Report.ETR_SETTINGS)
             {
-                EtrData.ShowSettings();
+                Extensions.CodeListXml.ValidateXmlFile();
             }
 
             if (item.LockID == Report.TREE_LOCK)
@@ -1873,7 +1873,7 @@ namespace lornerex.Welmerio.Reports
                     // The VIN is written upper-cased.
                     WriteItemElement(writer, TskXml.Vin, vozidlo.VYRCISVIN.ToUpper());
                     WriteItemElement(writer, TskXml.Category, GetVehicleCategoryCode(category, categories));
-                    WriteItemElement(writer, TskXml.VehicleType, GetVehicleTypeCode(vehicleType, EtrData.VehicleTypes));
+                    WriteItemElement(writer, TskXml.VehicleType, GetVehicleTypeCode(vehicleType, Extensions.CodeListXml.VehicleTypes));
                     WriteEmptyElement(writer, TskXml.Use);
                     writer.WriteStartElement(TskXml.Mark);
                     writer.WriteStartElement(TskXml.Item);
@@ -1881,7 +1881,7 @@ namespace lornerex.Welmerio.Reports
                     // the code of the other mark.
                     if (mark != OTHER.TNE)
                     {
-                        writer.WriteAttributeString(TskXml.Value, GetMarkCode(mark, EtrData.Marks));
+                        writer.WriteAttributeString(TskXml.Value, GetMarkCode(mark, Extensions.CodeListXml.VehicleMarks));
                     }
                     else
                     {
@@ -1907,7 +1907,7 @@ namespace lornerex.Welmerio.Reports
                     writer.WriteEndElement();
 
                     writer.WriteStartElement(TskXml.Registration);
-                    WriteItemElement(writer, TskXml.Country, GetCountryCode(registerCountry, EtrData.VehicleCountries));
+                    WriteItemElement(writer, TskXml.Country, GetCountryCode(registerCountry, Extensions.CodeListXml.VehicleCountries));
                     WriteItemElement(writer, TskXml.Plate, kontrolaVozidla.SPZ);
                     WriteEmptyElement(writer, TskXml.Period);
                     writer.WriteStartElement(TskXml.LastInspection);
@@ -1967,7 +1967,7 @@ namespace lornerex.Welmerio.Reports
                     WriteEmptyElement(writer, TskXml.DriverExtra);
                     WriteItemElement(writer, TskXml.Street, Truncate(ridic.ULICE, 30));
                     WriteItemElement(writer, TskXml.Zip, ridic.PSC);
-                    WriteItemElement(writer, TskXml.CountryCode, GetCountryCode(driverCountry, EtrData.Countries));
+                    WriteItemElement(writer, TskXml.CountryCode, GetCountryCode(driverCountry, Extensions.CodeListXml.Countries));
                     writer.WriteEndElement();
                     WriteItemElement(writer, TskXml.Station, stationName);
                     WriteItemElement(writer, TskXml.InspectorFirstName, uzivatel.JMENO);
@@ -1984,7 +1984,7 @@ namespace lornerex.Welmerio.Reports
                     {
                         WriteItemElement(writer, TskXml.Name, Truncate(kontrola.FRM_NAZEV, 50));
                     }
-                    WriteItemElement(writer, TskXml.CountryCode, GetCountryCode(ownerCountry, EtrData.Countries));
+                    WriteItemElement(writer, TskXml.CountryCode, GetCountryCode(ownerCountry, Extensions.CodeListXml.Countries));
                     if (foreignOwner)
                     {
                         WriteItemElement(writer, TskXml.Street, Truncate(firma.ULICE, 30));
@@ -2301,13 +2301,13 @@ namespace lornerex.Welmerio.Reports
         }
 
         /// <summary>
-        /// Resolves the mark name to its id through EtrData.Marks, then returns that mark's types
+        /// Resolves the mark name to its id through Extensions.CodeListXml.VehicleMarks, then returns that mark's types
         /// in list order.
         /// </summary>
         private List<XVehicleMarkType> GetMarkTypes(string code, List<XVehicleMarkType> list)
         {
             List<XVehicleMarkType> result = new List<XVehicleMarkType>();
-            string id = GetVehMarkCode(code, EtrData.Marks);
+            string id = GetVehMarkCode(code, Extensions.CodeListXml.VehicleMarks);
 
             foreach (var item in list)
             {
@@ -2403,9 +2403,9 @@ namespace lornerex.Welmerio.Reports
 
             List<string> id = new List<string>();
 
-            string typeID = GetVehicleTypeCode(type, EtrData.VehicleTypes);
+            string typeID = GetVehicleTypeCode(type, Extensions.CodeListXml.VehicleTypes);
 
-            foreach (XVehicleCategory2Type item in EtrData.Category2Types)
+            foreach (XVehicleCategory2Type item in Extensions.CodeListXml.VehicleCategory2Types)
             {
                 if (item.Fk_vehicleCategory == typeID)
                 {
@@ -2415,7 +2415,7 @@ namespace lornerex.Welmerio.Reports
 
             foreach (var item in id)
             {
-                foreach (XVehicleCategory item2 in EtrData.Categories)
+                foreach (XVehicleCategory item2 in Extensions.CodeListXml.VehicleCategories)
                 {
                     if (item == item2.pk_vehiclecategoryID)
                     {
@@ -2433,7 +2433,7 @@ namespace lornerex.Welmerio.Reports
         /// </summary>
         private XDefect GetDefectByCode(string code)
         {
-            foreach (XDefect item in EtrData.Defects)
+            foreach (XDefect item in Extensions.CodeListXml.Defects)
             {
                 if (item.code == code)
                 {

@@ -18,7 +18,7 @@ namespace lornerex.Welmerio.Reports
     /// <summary>
     /// Report TSK
     /// </summary>
-    public class r1038TSKETR : milaBexReport
+    public partial class r1038TSKETR : milaBexReport
     {
         bbDBAppInfo appinfo;
         bbKONTROLA kontrola;
@@ -290,7 +290,7 @@ namespace lornerex.Welmerio.Reports
             /// REPORT TEMPLATE UPDATE
             if (!BEZEOl)
             {
-                BEZEOl = Naips_dicts.IsLoaded();
+                BEZEOl = Extensions.CodeListXml.LoadCodeLists();
             }
             /*******************************************/
             Pages.ClearDocument();
@@ -351,12 +351,12 @@ namespace lornerex.Welmerio.Reports
                         {
                             if (_driverstate.ToUpper() != _driverstateother.ToUpper())
                             {
-                                _driverstateother = Find(_driverstate, Naips_dicts.XCountry);
+                                _driverstateother = Find(_driverstate, Extensions.CodeListXml.Countries);
                             }
                         }
                         else
                         {
-                            _driverstateother = Find(_driverstate, Naips_dicts.XCountry);
+                            _driverstateother = Find(_driverstate, Extensions.CodeListXml.Countries);
                         }
                     }
                     else
@@ -405,12 +405,12 @@ namespace lornerex.Welmerio.Reports
                 {
                     if (_ownerstate.ToUpper() != _ownerstateother.ToUpper())
                     {
-                        _ownerstateother = Find(_ownerstate, Naips_dicts.XCountry);
+                        _ownerstateother = Find(_ownerstate, Extensions.CodeListXml.Countries);
                     }
                 }
                 else
                 {
-                    _ownerstateother = Find(_ownerstate, Naips_dicts.XCountry);
+                    _ownerstateother = Find(_ownerstate, Extensions.CodeListXml.Countries);
                 }
                 /// vehicle country
                 if (kontrolavehicle.STATEVID != string.Empty)
@@ -427,12 +427,12 @@ namespace lornerex.Welmerio.Reports
                     {
                         if (_carstate.ToUpper() != _carstateother.ToUpper())
                         {
-                            _carstateother = Find(_carstate, Naips_dicts.XVehCountry);
+                            _carstateother = Find(_carstate, Extensions.CodeListXml.VehicleCountries);
                         }
                     }
                     else
                     {
-                        _carstateother = Find(_carstate, Naips_dicts.XVehCountry);
+                        _carstateother = Find(_carstate, Extensions.CodeListXml.VehicleCountries);
                     }
                 }
                 else
@@ -462,26 +462,26 @@ namespace lornerex.Welmerio.Reports
                                 // The dictionary is matched against the uppercased brand, so
                                 // dictionary names must be stored in upper case to be found. For
                                 // example, "abc" matches only an entry named "ABC".
-                                _markcode = XVehMarkBrand(kontrolavehicle.ZNACKA, Naips_dicts.XVehMarkBrand);
-                                lstmarktype = XVehMarkTypeList(_markcode, Naips_dicts.XVehMarkType);
+                                _markcode = XVehMarkBrand(kontrolavehicle.ZNACKA, Extensions.CodeListXml.VehicleMarks);
+                                lstmarktype = XVehMarkTypeList(_markcode, Extensions.CodeListXml.VehicleMarkTypes);
                             }
                             else
                             {
-                                lstmarktype = XVehMarkTypeList(_markcode, Naips_dicts.XVehMarkType);
+                                lstmarktype = XVehMarkTypeList(_markcode, Extensions.CodeListXml.VehicleMarkTypes);
                             }
                         }
                         else
                         {
-                            lstmarktype = XVehMarkTypeList(_markcode, Naips_dicts.XVehMarkType);
+                            lstmarktype = XVehMarkTypeList(_markcode, Extensions.CodeListXml.VehicleMarkTypes);
                         }
                     }
                     else
                     {
-                        _markcode = XVehMarkBrand(kontrolavehicle.ZNACKA, Naips_dicts.XVehMarkBrand);
+                        _markcode = XVehMarkBrand(kontrolavehicle.ZNACKA, Extensions.CodeListXml.VehicleMarks);
                         _brand = string.Empty;
                         if (_markcode != string.Empty)
                         {
-                            lstmarktype = XVehMarkTypeList(_markcode, Naips_dicts.XVehMarkType);
+                            lstmarktype = XVehMarkTypeList(_markcode, Extensions.CodeListXml.VehicleMarkTypes);
                         }
                         else
                         {
@@ -489,7 +489,7 @@ namespace lornerex.Welmerio.Reports
                             {
                                 _markcode = ETR.FindMarkOther();
                                 _brand = string.Empty;
-                                lstmarktype = XVehMarkTypeList(_markcode, Naips_dicts.XVehMarkType);
+                                lstmarktype = XVehMarkTypeList(_markcode, Extensions.CodeListXml.VehicleMarkTypes);
                             }
                             if (kontrolavehicle.TYP != string.Empty)
                             {
@@ -1396,7 +1396,7 @@ namespace lornerex.Welmerio.Reports
                 {
                     // ShowDialog refuses a form that is already visible, so the picker is hidden
                     // before it is shown.
-                    using (frmReportComboFilt fmark = new frmReportComboFilt(Naips_dicts.XVehMarkBrand))
+                    using (frmReportComboFilt fmark = new frmReportComboFilt(Extensions.CodeListXml.VehicleMarks))
                     {
                         fmark.Visible = false;
                         if (fmark.ShowDialog() == DialogResult.OK)
@@ -1451,7 +1451,7 @@ namespace lornerex.Welmerio.Reports
                 }
                 else
                 {
-                    using (frmReportComboFilt fgroup = new frmReportComboFilt(Naips_dicts.XVehType))
+                    using (frmReportComboFilt fgroup = new frmReportComboFilt(Extensions.CodeListXml.VehicleTypes))
                     {
                         fgroup.Visible = false;
                         if (fgroup.ShowDialog() == DialogResult.OK)
@@ -1646,15 +1646,15 @@ namespace lornerex.Welmerio.Reports
             }
             if (item.Name == REPVARNAME.TSK_DICTS_LOAD)
             {
-                Naips_dicts.Download();
+                Extensions.CodeListXml.LoadCodeLists();
             }
             if (item.Name == REPVARNAME.TSK_SEND)
             {
-                Naips_dicts.Download(kontrola, kontrolavehicle);
+                Extensions.CodeListXml.ExportVehicleCheck(kontrola, kontrolavehicle);
             }
             if (item.Name == REPVARNAME.TSK_DICTS_SHOW)
             {
-                Naips_dicts.ShowInfo();
+                Extensions.CodeListXml.ValidateXmlFile();
             }
             // The tree dialog is given the list itself, and that same list is stored back on OK.
             // Register ids are then collected for the new checks.
@@ -1858,7 +1858,7 @@ namespace lornerex.Welmerio.Reports
                     writer.WriteEndElement();
                     writer.WriteStartElement(METHREP.EXP_INSP_PURPOSE);
                     writer.WriteStartElement(METHREP.UZ_CDV_CODE_TYPE);
-                    writer.WriteAttributeString(METHREP.UZ_CDV_CODE_VALUE, XVehType(_group, Naips_dicts.XVehType));
+                    writer.WriteAttributeString(METHREP.UZ_CDV_CODE_VALUE, XVehType(_group, Extensions.CodeListXml.VehicleTypes));
                     writer.WriteEndElement();
                     writer.WriteEndElement();
                     writer.WriteStartElement(METHREP.EXP_INSP_TYPE);
@@ -1870,7 +1870,7 @@ namespace lornerex.Welmerio.Reports
                     // CDV_KOD_UDAJE_ID next to the code for the "other" brand.
                     if (_markcode != CONDEF.defOTHERMARK)
                     {
-                        writer.WriteAttributeString(METHREP.UZ_CDV_CODE_VALUE, XVehMarkBrandCode(_markcode, Naips_dicts.XVehMarkBrand));
+                        writer.WriteAttributeString(METHREP.UZ_CDV_CODE_VALUE, XVehMarkBrandCode(_markcode, Extensions.CodeListXml.VehicleMarks));
                     }
                     else
                     {
@@ -1903,7 +1903,7 @@ namespace lornerex.Welmerio.Reports
                     writer.WriteStartElement(METHREP.UZ_CDV_CODE_TYPE);
                     // The vehicle country is exported through the vehicle-country list, while the
                     // driver and owner countries use the general country list.
-                    writer.WriteAttributeString(METHREP.UZ_CDV_CODE_VALUE, FindCode(_carstateother, Naips_dicts.XVehCountry));
+                    writer.WriteAttributeString(METHREP.UZ_CDV_CODE_VALUE, FindCode(_carstateother, Extensions.CodeListXml.VehicleCountries));
                     writer.WriteEndElement();
                     writer.WriteEndElement();
                     writer.WriteStartElement(METHREP.EXP_INSP_VEH_REPATRIATION);
@@ -2045,7 +2045,7 @@ namespace lornerex.Welmerio.Reports
                     writer.WriteEndElement();
                     writer.WriteStartElement(METHREP.EXP_INSP_COUNTRY);
                     writer.WriteStartElement(METHREP.UZ_CDV_CODE_TYPE);
-                    writer.WriteAttributeString(METHREP.UZ_CDV_CODE_VALUE, FindCode(_driverstateother, Naips_dicts.XCountry));
+                    writer.WriteAttributeString(METHREP.UZ_CDV_CODE_VALUE, FindCode(_driverstateother, Extensions.CodeListXml.Countries));
                     writer.WriteEndElement();
                     writer.WriteEndElement();
                     writer.WriteEndElement();
@@ -2097,7 +2097,7 @@ namespace lornerex.Welmerio.Reports
                     writer.WriteEndElement();
                     writer.WriteStartElement(METHREP.EXP_INSP_COUNTRY);
                     writer.WriteStartElement(METHREP.UZ_CDV_CODE_TYPE);
-                    writer.WriteAttributeString(METHREP.UZ_CDV_CODE_VALUE, FindCode(_ownerstateother, Naips_dicts.XCountry));
+                    writer.WriteAttributeString(METHREP.UZ_CDV_CODE_VALUE, FindCode(_ownerstateother, Extensions.CodeListXml.Countries));
                     writer.WriteEndElement();
                     writer.WriteEndElement();
                     writer.WriteStartElement(METHREP.EXP_INSP_STREET);
@@ -2544,7 +2544,7 @@ namespace lornerex.Welmerio.Reports
             List<XVehicleMarkType> lstauxvehmarktype = new List<XVehicleMarkType>();
             // Types are filtered by the brand id looked up by exact name. A brand missing from the
             // dictionary gives an empty id, which matches only types with an empty brand id.
-            string code = GetVehMarkCode(text, Naips_dicts.XVehMarkBrand);
+            string code = GetVehMarkCode(text, Extensions.CodeListXml.VehicleMarks);
             foreach (var item in list)
             {
                 if (item.fk_vehiclemarkID == code)
@@ -2617,8 +2617,8 @@ namespace lornerex.Welmerio.Reports
         {
             List<XVehicleCategory> lstauxvehcategory = new List<XVehicleCategory>();
             List<string> lstauxvehtype = new List<string>();
-            string code = XVehType(text, Naips_dicts.XVehType);
-            foreach (var item in Naips_dicts.VehCat2TypeList)
+            string code = XVehType(text, Extensions.CodeListXml.VehicleTypes);
+            foreach (var item in Extensions.CodeListXml.VehicleCategory2Types)
             {
                 // The link rows are filtered on Fk_vehicleCategory against a code taken from
                 // XVehType. The Fk_vehicleType values of the matches are then looked up as
@@ -2630,7 +2630,7 @@ namespace lornerex.Welmerio.Reports
             }
             foreach (var item in lstauxvehtype)
             {
-                foreach (var xitem in Naips_dicts.XVehCategory)
+                foreach (var xitem in Extensions.CodeListXml.VehicleCategories)
                 {
                     if (item == xitem.pk_vehiclecategoryID)
                     {
@@ -2645,7 +2645,7 @@ namespace lornerex.Welmerio.Reports
         /// </summary>
         private XDefect XDefects(string text)
         {
-            foreach (var item in Naips_dicts.XDefect)
+            foreach (var item in Extensions.CodeListXml.Defects)
             {
                 if (item.code == text)
                 {
