@@ -16,7 +16,7 @@ using static lornerex.Welmerio.Reports.milaBexReportParams;
 
 namespace lornerex.Welmerio.Reports
 {
-    public class r001PD : milaBexReport
+    public partial class r001PD : milaBexReport
     {
         long ID_RIDICE = 0;
         bbDBAppInfo mAppInfo = null;

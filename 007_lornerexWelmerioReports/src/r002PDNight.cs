@@ -381,7 +381,7 @@ namespace lornerex.Welmerio.Reports
     }
    if (item.Name == App.XOptions)
     {
-    Objects.rXXXENU.option01(Info
+    rXXX.XSet(Info
              ,new string[] { App.XPrijmeni, App.XJmeno, App.XTiskNevsimat, App.XCisloOsoby }
      , ref Rucne);
     }

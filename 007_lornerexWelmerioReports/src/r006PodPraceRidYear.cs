@@ -7,7 +7,7 @@ using lornerex.Welmerio.Data;
 
 namespace lornerex.Welmerio.Reports
 {
-    public class r006PodPraceRidYear : milaBexReport
+    public partial class r006PodPraceRidYear : milaBexReport
     {
         bbDBAppInfo info;
         bbDataIVRidic data = new bbDataIVRidic();
