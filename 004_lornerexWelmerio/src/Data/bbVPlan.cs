@@ -265,6 +265,9 @@ namespace lornerex.Welmerio.Data
 
         public List<bbVPlanVozidlo> Vozidla = new List<bbVPlanVozidlo>();
 
+        /// <summary>The vehicle row's caption, also the text a row's height is measured by.</summary>
+        public static string strVozidlo => bbDataIVLNG.strVozidlo;
+
         public bbVPlan() { }
 
         public void Load(bbDBAppInfo info, DateTime CAS_OD, DateTime CAS_DO)

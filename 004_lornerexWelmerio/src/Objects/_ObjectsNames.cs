@@ -138,6 +138,29 @@ namespace lornerex.Welmerio.Objects
         }
     }
 
+    /// <summary>
+    /// What the company list binds to: the company type and its columns. Names that are no column
+    /// of bbFIRMA are only their own names.
+    /// </summary>
+    public static class T_FIRMA
+    {
+        public static readonly string TypeFullName = typeof(bbFIRMA).FullName;
+        public const string p_ID = nameof(bbFIRMA.ID_FIRMY);
+        public const string p_ID_WEBGROUP = nameof(bbFIRMA.ID_WEBGROUP);
+        public const string p_NAZEV = nameof(bbFIRMA.NAZEV);
+        public const string p_DATUM_ZMENY = nameof(p_DATUM_ZMENY);
+        public const string p_DATUM_ZMENY_JIZ_ZPRACOVANA = nameof(p_DATUM_ZMENY_JIZ_ZPRACOVANA);
+        public const string p_DODACI_DELNICE = nameof(p_DODACI_DELNICE);
+        public const string p_ID_FIRMA_FAKTURACE = nameof(p_ID_FIRMA_FAKTURACE);
+        public const string p_NAZEV_CORE = nameof(p_NAZEV_CORE);
+        public const string p_NAZEV_DLOUHY = nameof(p_NAZEV_DLOUHY);
+        public const string p_NAZEV_RAZENI = nameof(p_NAZEV_RAZENI);
+        public const string p_PAIRUPDATE = nameof(p_PAIRUPDATE);
+        public const string p_PRIJMYODESLANY = nameof(p_PRIJMYODESLANY);
+        public const string p_VZORBYLOODESLAN = nameof(p_VZORBYLOODESLAN);
+        public const string p_ZRIZOVACI_CISLO = nameof(p_ZRIZOVACI_CISLO);
+    }
+
     public partial class bbFIRMA
     {
         public const string TableName = "FIRMY";

@@ -27,4 +27,11 @@ namespace lornerex.Welmerio.Objects
 			Values.Add(new bbDMComboValue(a.cz.뉺늫(), bbWD_TYPE_LNG.strServisPriStavuTachometru));
 		}
 	}
+
+	/// <summary>Message classes the watchdog forms tell apart.</summary>
+	public static class bbMSG_CLASS
+	{
+		/// <summary>Events the user entered by hand (the first class above), the only ones that can be edited.</summary>
+		public static readonly string tagstrMSG_CLASS_PARTIE = a.cz.뉺뉦();
+	}
 }

@@ -216,6 +216,10 @@ namespace lornerex.Welmerio.Objects
 		/// same values that SetZNEPLATNENO and the filtering Load use.
 		/// </summary>
 		private string ZNEPLATNENOVal = a.cz.뉷();
+
+		/// <summary>The two ZNEPLATNENO values: still active, and invalidated (SetZNEPLATNENO).</summary>
+		public static readonly string tagnbbZNEPLATNENO_ACTIVE = a.cz.뉷();
+		public static readonly string tagnbbZNEPLATNENO_INVALID = a.cz.늰늉();
 		[bbDBFieldValue(1, bbDBStringType.CHAR, true)]
 		
 		public string ZNEPLATNENO

@@ -16,7 +16,9 @@ namespace lornerex.Welmerio.AetrIII.Core
 			CinnostNepodlehajiciNormam,
 			NoTOD,
 			ProdlouzenyDojezd,
-			PO
+			PO,
+			ImportNoremDat,
+			OpravaServise
 		};
 
 		public DateTime CAS_OD

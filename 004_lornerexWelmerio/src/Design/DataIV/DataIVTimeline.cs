@@ -21,6 +21,9 @@ namespace lornerex.Welmerio.Design.DataIV
         public DateTime CAS_OD => TimeStart;
         public DateTime CAS_DO => TimeEnd;
 
+        /// <summary>Shows exactly the range from startTime to endTime.</summary>
+        public void SetRange(DateTime startTime, DateTime endTime) => SetRange(startTime, endTime, 0);
+
         private DataIVTimelineInfoWindow window;
         private Point windowPosition;
 
