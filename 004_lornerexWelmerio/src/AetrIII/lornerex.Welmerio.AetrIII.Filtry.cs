@@ -104,6 +104,16 @@ public static class AetrManager
         return result;
     }
 
+    /// <summary>The main group: the driver's work (AGPrace), under which most norms stand.</summary>
+    public static AetrNormaGroup GroupMain
+    {
+        get
+        {
+            Inicializace();
+            return Groups.Find(g => g is Normy.AGPrace);
+        }
+    }
+
     public static AetrNormaGroup GroupByName(string name)
     {
         Inicializace();

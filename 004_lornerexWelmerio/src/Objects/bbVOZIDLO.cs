@@ -529,6 +529,11 @@ namespace lornerex.Welmerio.Objects
             cmd.Update(this, a.cz.늪닙());
         }
 
+        public void SetVisibility(bbDBCommander cmd, bool visible)
+        {
+            SetVisibility(cmd, visible ? a.cz.늰늉() : a.cz.뉷());
+        }
+
         /// <summary>
         /// Any VISIBLE value other than the visible marker is switched to visible, including
         /// unknown ones.

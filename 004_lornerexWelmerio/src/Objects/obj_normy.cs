@@ -495,6 +495,12 @@ namespace lornerex.Welmerio.Objects
       return(cmd.Select<bbNORMY_RIDICU>(u));
     }
 
+    /// <summary>All groups and norm groups.</summary>
+    public static bbNORMY_RIDICU[] LoadInterval(bbDBCommander cmd, DateTime CAS_OD, DateTime CAS_DO, long ID_RIDICI, long ID_KONTROLA)
+    {
+      return LoadInterval(cmd, CAS_OD, CAS_DO, ID_RIDICI, ID_KONTROLA, language.cz._(), language.cz._());
+    }
+
     public static bbNORMY_RIDICU[] LoadInterval(bbDBCommander cmd,
 				DateTime CAS_OD, 
 				DateTime CAS_DO, 
