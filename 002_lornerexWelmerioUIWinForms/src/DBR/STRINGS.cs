@@ -38,3 +38,11 @@ internal static class STRINGS
 
     internal static string NameOf(NAME name) => name.ToString();
 }
+
+/// <summary>
+/// Font names of DlgVehicleSetup (hidden strings): each member returns its own name.
+/// </summary>
+internal static class FONTS
+{
+    internal static string STR_FONT_ARIAL => nameof(STR_FONT_ARIAL);
+}

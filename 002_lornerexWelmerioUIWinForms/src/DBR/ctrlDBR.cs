@@ -7,6 +7,7 @@ using System.Windows.Forms;
 
 using lornerex.App;
 using lornerex.DBII;
+using lornerex.Extensions;
 using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.Services;
 using lornerex.WelmerioIII.Core.Services.DBRIII;
@@ -370,7 +371,7 @@ namespace lornerex.Welmerio.UI.WinForms.DBR
                 tag is bbDBRIIIKarta_ths ||
                 tag is bbDBRIIIVozidloData_ths ||
                 tag is bbDBRIIIFirma_ths ||
-                (tag is bbDBRIIIVozidlo_ths vh && vh.ConnectionState == bbDBRIIIVozidloConnectionState.disconnected)
+                (tag is bbDBRIIIVozidlo_ths vh && vh.ConnectionState == bbDBRIIIVozidloConnectionState.notConfiguredOnServer)
                 );
             btnToggleWatch.Enabled = hasCompany && tag != null && (
                 tag is bbDBRIIIKarta_ths ||
@@ -804,7 +805,7 @@ namespace lornerex.Welmerio.UI.WinForms.DBR
             Color dboxIndicator = Color.Green;
             // Later checks override earlier ones, so server mode wins over error, and error wins
             // over requested.
-            if (fm.DataState == bbDBRIIIDataState.requested)
+            if (fm.DataState == bbDBRIIIDataState.missing)
             { dboxIndicator = Color.Orange; }
             if (fm.DataState == bbDBRIIIDataState.error)
             { dboxIndicator = Color.Red; }
@@ -822,9 +823,9 @@ namespace lornerex.Welmerio.UI.WinForms.DBR
                 )
             {
                 Color sysIndicator = Color.Green;
-                if (fm.SystemState == bbDBRIIISystemState.slowed)
+                if (fm.SystemState == bbDBRIIISystemState.warning)
                 { sysIndicator = Color.Orange; }
-                if (fm.SystemState == bbDBRIIISystemState.stopped)
+                if (fm.SystemState == bbDBRIIISystemState.error)
                 { sysIndicator = Color.Red; }
 
                 e.WriteIndicator(
@@ -876,9 +877,9 @@ namespace lornerex.Welmerio.UI.WinForms.DBR
             )
         {
             Color indicator = Color.Green;
-            if (dn.SystemState == bbDBRIIISystemState.slowed)
+            if (dn.SystemState == bbDBRIIISystemState.warning)
             { indicator = Color.Orange; }
-            if (dn.SystemState == bbDBRIIISystemState.stopped)
+            if (dn.SystemState == bbDBRIIISystemState.error)
             { indicator = Color.Red; }
 
             // Uses slot 2, the same slot as the company's system-state indicator.
@@ -899,7 +900,7 @@ namespace lornerex.Welmerio.UI.WinForms.DBR
             )
         {
             Color indicator = Color.Green;
-            if (fm.DataStateVozidla == bbDBRIIIDataState.requested)
+            if (fm.DataStateVozidla == bbDBRIIIDataState.missing)
             { indicator = Color.Orange; }
             if (fm.DataStateVozidla == bbDBRIIIDataState.error)
             { indicator = Color.Red; }
@@ -921,7 +922,7 @@ namespace lornerex.Welmerio.UI.WinForms.DBR
             )
         {
             Color indicator = Color.Green;
-            if (vh.DataState == bbDBRIIIDataState.requested)
+            if (vh.DataState == bbDBRIIIDataState.missing)
             { indicator = Color.Orange; }
             if (vh.DataState == bbDBRIIIDataState.error)
             { indicator = Color.Red; }
@@ -1018,7 +1019,7 @@ namespace lornerex.Welmerio.UI.WinForms.DBR
             )
         {
             Color indicator = Color.Green;
-            if (fm.DataStateKarty == bbDBRIIIDataState.requested)
+            if (fm.DataStateKarty == bbDBRIIIDataState.missing)
             { indicator = Color.Orange; }
             if (fm.DataStateKarty == bbDBRIIIDataState.error)
             { indicator = Color.Red; }
@@ -1044,7 +1045,7 @@ namespace lornerex.Welmerio.UI.WinForms.DBR
             // requested gives Orange, error gives Red, and IGNORE always ends as SkyBlue.
             if (kt.NEXT_CARD_DOWNLOAD < System.DateTime.UtcNow)
             { indicator = Color.YellowGreen; }
-            if (kt.DataState == bbDBRIIIDataState.requested)
+            if (kt.DataState == bbDBRIIIDataState.missing)
             { indicator = Color.Orange; }
             if (kt.DataState == bbDBRIIIDataState.error)
             { indicator = Color.Red; }
@@ -1201,7 +1202,7 @@ namespace lornerex.Welmerio.UI.WinForms.DBR
             )
         {
             // The company name becomes a folder name, so it is made file-name safe first.
-            company = bbString.MakeFileNameSafe(company);
+            company = company.Canonicalize_FileName();
 
             // The C# literal yields the format yyyy\\MM\\dd, where each \\ is a literal backslash,
             // so the date expands to three nested year, month and day folders, with the company
