@@ -55,18 +55,20 @@ namespace lornerex.Welmerio.Datamodel
 }
 namespace lornerex.Welmerio.Design.Properties
 {
+    // The time line draws and measures these images, so each is a blank 16x16 placeholder, not null.
     internal static class Resources
     {
-        internal static System.Drawing.Bitmap Downloadkey => null;
-        internal static System.Drawing.Bitmap GPS => null;
-        internal static System.Drawing.Bitmap GPSBorder => null;
-        internal static System.Drawing.Bitmap Kotouc => null;
-        internal static System.Drawing.Bitmap Otaznik => null;
-        internal static System.Drawing.Bitmap bkarta => null;
-        internal static System.Drawing.Bitmap manual => null;
-        internal static System.Drawing.Bitmap minus => null;
-        internal static System.Drawing.Bitmap plus => null;
-        internal static System.Drawing.Bitmap remove => null;
+        private static System.Drawing.Bitmap Blank => new System.Drawing.Bitmap(16, 16);
+        internal static System.Drawing.Bitmap Downloadkey => Blank;
+        internal static System.Drawing.Bitmap GPS => Blank;
+        internal static System.Drawing.Bitmap GPSBorder => Blank;
+        internal static System.Drawing.Bitmap Kotouc => Blank;
+        internal static System.Drawing.Bitmap Otaznik => Blank;
+        internal static System.Drawing.Bitmap bkarta => Blank;
+        internal static System.Drawing.Bitmap manual => Blank;
+        internal static System.Drawing.Bitmap minus => Blank;
+        internal static System.Drawing.Bitmap plus => Blank;
+        internal static System.Drawing.Bitmap remove => Blank;
     }
 }
 namespace lornerex.Welmerio.Forms
