@@ -565,8 +565,8 @@ namespace lornerex.Welmerio.Reports
             {
                 // These two limits are stored through the f_PD_CZ settings at user level, not
                 // through REPParams.
-                f_PD_CZ.SET_BP_MAX.SetValue(Convert.ToInt32(numBpMax.Value), bbAppSettingsValueAccess.User);
-                f_PD_CZ.SET_PSP_MAX.SetValue(Convert.ToInt32(numPspMax.Value), bbAppSettingsValueAccess.User);
+                f_PD_CZ.SET_BP_MAX.SetValue(Convert.ToInt32(numBpMax.Value), bbAppSettingsValueAccess.USER);
+                f_PD_CZ.SET_PSP_MAX.SetValue(Convert.ToInt32(numPspMax.Value), bbAppSettingsValueAccess.USER);
             }
 
             if (HasTab(ReportTexts.EtrTabName()))

@@ -441,7 +441,7 @@ namespace lornerex.Welmerio.Reports
             }
         }
 
-        public static void SetValueEmpty(bbReport rep, string[] items)
+        public static void SetValueEmpty(bbReport rep, params string[] items)
         {
             foreach (string item in items)
             {
@@ -494,7 +494,7 @@ namespace lornerex.Welmerio.Reports
             rep.SetValue(item, bm.MqD(), string.Empty);
         }
 
-        public static void SetValueEmpty(milaBexReport rep, string[] items)
+        public static void SetValueEmpty(milaBexReport rep, params string[] items)
         {
             foreach (string item in items)
             {
@@ -530,7 +530,7 @@ namespace lornerex.Welmerio.Reports
         /// Same joining as SetValue with a string array. NqB is false when the joined text is
         /// non-empty, and true when every entry is empty.
         /// </summary>
-        public static void SetValueTable(bbReport rep, string item, string[] data)
+        public static void SetValueTable(bbReport rep, string item, params string[] data)
         {
             StringBuilder strBuild = new StringBuilder();
 
@@ -660,7 +660,7 @@ namespace lornerex.Welmerio.Reports
             rep.SetValue(item, bm.NqB(), false);
         }
 
-        public static void SetValueDeActive(bbReport rep, string[] items)
+        public static void SetValueDeActive(bbReport rep, params string[] items)
         {
             foreach (string item in items)
             {

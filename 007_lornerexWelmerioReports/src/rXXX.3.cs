@@ -252,7 +252,7 @@ namespace lornerex.Welmerio.Reports
 		/// <summary>
 		/// Clears the text property of each named field. The flag is left as it was.
 		/// </summary>
-		public static void SetValueEmpty(lornerex.Libs.Report.bbReport rep, string[] items)
+		public static void SetValueEmpty(lornerex.Libs.Report.bbReport rep, params string[] items)
 		{
 			foreach (string i in items)
 			{
@@ -589,7 +589,7 @@ namespace lornerex.Welmerio.Reports
 			}
 		}
 
-		public static void SetValueTable(lornerex.Libs.Report.bbReport rep, string item, string[] data)
+		public static void SetValueTable(lornerex.Libs.Report.bbReport rep, string item, params string[] data)
 		{
 			// Empty entries are skipped and the separator goes only between kept entries, so {"A",
 			// "", "B"} gives "A", separator, "B". Whitespace-only entries are kept, unlike the
@@ -665,7 +665,7 @@ namespace lornerex.Welmerio.Reports
 			rep.SetValue(name, a.bm.췊(), false);
 		}
 
-		public static void SetValueDeActive(lornerex.Libs.Report.bbReport rep, string[] names)
+		public static void SetValueDeActive(lornerex.Libs.Report.bbReport rep, params string[] names)
 		{
 			foreach (string i in names)
 			{

@@ -685,7 +685,7 @@ namespace lornerex.Welmerio.Reports
                     {
                         // Errors and notes are always taken; warnings, user info and information
                         // are taken only when their flag is set.
-                        if (item1.Type == AetrMessage.AetrMessageType.Error || item1.Type == AetrMessage.AetrMessageType.Note)
+                        if (item1.Type == AetrMessage.AetrMessageType.Error || item1.Type == AetrMessage.AetrMessageType.UserError)
                         {
                             pmsgs.Add(item1);
                         }
@@ -697,7 +697,7 @@ namespace lornerex.Welmerio.Reports
                         {
                             pmsgs.Add(item1);
                         }
-                        else if (item1.Type == AetrMessage.AetrMessageType.Information && info)
+                        else if (item1.Type == AetrMessage.AetrMessageType.Info && info)
                         {
                             pmsgs.Add(item1);
                         }

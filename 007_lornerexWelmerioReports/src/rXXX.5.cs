@@ -507,14 +507,14 @@ namespace lornerex.Welmerio.Reports
 			if (datadriver.Aetr.Results.Count > 1)
 			{
 				//id formulare
-				selectgroup = FindGroup(rep.ReportID, info);
+				selectgroup = PermitGroup(rep.ReportID, info);
 				AetrResults resns =  PrepareNorms(selectgroup, datadriver, info, rep.ReportID);
 
 				// Read from the report before the current result is resolved. It is passed on so
 				// prepareNormsResult can build the offered list around it.
 				string selectresult = getActualResultNorma(rep);
-				actualresult = GetActResult(rep, info, resns, selectgroup);
-				availableresults = prepareNormsResult(selectresult, selectgroup, resns, actualresult);
+				actualresult = GetResult(rep, info, resns, selectgroup);
+				availableresults = ParseResults(selectresult, selectgroup, resns, actualresult);
 			}
 			else
 			{
@@ -527,7 +527,7 @@ namespace lornerex.Welmerio.Reports
 				}
 				else
 				{
-					actualresult = getnotvalidresult();
+					actualresult = NoResult();
 				}
 				// Stores the chosen group name in the report parameters. In the several-results
 				// branch this write happens only through the fallback paths below or inside the
@@ -540,7 +540,7 @@ namespace lornerex.Welmerio.Reports
 			{
 				// No current result and nothing offered. The not-valid result is used so the group
 				// name can still be written.
-				actualresult = getnotvalidresult();
+				actualresult = NoResult();
 				REPParams.SetParam(jsc.NormGroupKey(), actualresult.Norma.Group.Name);
 			}
 			//pokud je nastavena nejaka norma a neni povolena moznost nastaveni norem
@@ -549,7 +549,7 @@ namespace lornerex.Welmerio.Reports
 				// No current result but alternatives exist. The first one is taken unless
 				// noNormList is true for this report, in which case actualresult stays null on
 				// return.
-				getFirstResult(ref actualresult, ref availableresults);
+				ParseResult(ref actualresult, ref availableresults);
 				REPParams.SetParam(jsc.NormGroupKey(), actualresult.Norma.Group.Name);
 			}
 
@@ -564,12 +564,12 @@ namespace lornerex.Welmerio.Reports
             if (datadriver.Aetr.Results.Count > 1)
             {
                 //id formulare
-                selectgroup = FindGroup(rep.ReportID, selectdriver);
+                selectgroup = PermitGroup(rep.ReportID, selectdriver);
                 AetrResults resns = PrepareNorms(selectgroup, datadriver, selectdriver);
 
                 string selectresult = getActualResultNorma(rep);
-                actualresult = GetActResult(rep, selectdriver, resns, selectgroup);
-                availableresults = prepareNormsResult(selectresult, selectgroup, resns, actualresult);
+                actualresult = GetResult(rep, selectdriver, resns, selectgroup);
+                availableresults = ParseResults(selectresult, selectgroup, resns, actualresult);
             }
             else
             {
@@ -582,7 +582,7 @@ namespace lornerex.Welmerio.Reports
                 }
                 else
                 {
-                    actualresult = getnotvalidresult();
+                    actualresult = NoResult();
                 }
                 // Same as the report overload, but the group name is stored on the inspected
                 // driver's parameters instead of the report parameters.
@@ -592,7 +592,7 @@ namespace lornerex.Welmerio.Reports
             //pokud je skupina prazdna a neni povolena moznost nastaveni norem
             if (actualresult == null && availableresults.Count == 0)
             {
-                actualresult = getnotvalidresult();
+                actualresult = NoResult();
                 // No current result and nothing offered. The not-valid result is used so the group
                 // name can still be stored on the driver.
                 selectdriver.Params.SetString(jsc.NormGroupKey(), actualresult.Norma.Group.Name);
@@ -602,7 +602,7 @@ namespace lornerex.Welmerio.Reports
             {
                 // Alternatives exist but none is current. The first is taken unless noNormList is
                 // true for the report.
-                getFirstResult(ref actualresult, ref availableresults);
+                ParseResult(ref actualresult, ref availableresults);
                 selectdriver.Params.SetString(jsc.NormGroupKey(), actualresult.Norma.Group.Name);
             }
 
@@ -790,7 +790,7 @@ namespace lornerex.Welmerio.Reports
         public static void PrepareNorms(milaBexReport rep, bbDataIVRidic datadriver, bbDBAppInfo info, ref AetrResults availableresults)
         {
             string selectgroup = string.Empty;
-            selectgroup = FindGroup(rep.ReportID, info);
+            selectgroup = PermitGroup(rep.ReportID, info);
             availableresults = PrepareNormsOrAll(selectgroup, datadriver);
         }
 
@@ -816,7 +816,7 @@ namespace lornerex.Welmerio.Reports
                         allresults.Add(rs);
                     }
                 }
-                actualresult = GetActResult(selectactualresult, group, groupresults);
+                actualresult = GetResult(selectactualresult, group, groupresults);
             }
 
             // With no current result the whole group set is offered. This may be null if the group
@@ -827,7 +827,7 @@ namespace lornerex.Welmerio.Reports
             }
             else
             {
-                results = prepareNormsResult(getActualResultNorma(rep), group, groupresults, actualresult);
+                results = ParseResults(getActualResultNorma(rep), group, groupresults, actualresult);
             }
         }
 

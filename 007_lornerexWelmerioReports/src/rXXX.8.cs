@@ -34,7 +34,7 @@ namespace lornerex.Welmerio.Reports
                 {
                     // The period is open at the start and closed at the end: a message ending
                     // exactly at casod is excluded, one ending exactly at casdo is included.
-                    if (m.Type == AetrMessage.AetrMessageType.User_Error && m.Printable == true && m.CAS_DO > casod && m.CAS_DO <= casdo)
+                    if (m.Type == AetrMessage.AetrMessageType.UserError && m.Printable == true && m.CAS_DO > casod && m.CAS_DO <= casdo)
                     {
                         messages.Add(m);
                     }
@@ -46,7 +46,7 @@ namespace lornerex.Welmerio.Reports
 
                 foreach (AetrMessage mess1 in mess)
                 {
-                    if (mess1.Type == AetrMessage.AetrMessageType.User_Info && mess1.Printable == true && mess1.CAS_DO > casod && mess1.CAS_DO <= casdo)
+                    if (mess1.Type == AetrMessage.AetrMessageType.UserInfo && mess1.Printable == true && mess1.CAS_DO > casod && mess1.CAS_DO <= casdo)
                     {
                         messages.Add(mess1);
                     }
@@ -139,7 +139,7 @@ namespace lornerex.Welmerio.Reports
                 // user errors pass, and then one message per type is kept.
                 if (m.CAS_DO > casod && m.CAS_DO <= casdo && m.Printable == true)
                 {
-                    if (m.Type == AetrMessage.AetrMessageType.Error || m.Type == AetrMessage.AetrMessageType.User_Error)
+                    if (m.Type == AetrMessage.AetrMessageType.Error || m.Type == AetrMessage.AetrMessageType.UserError)
                     {
                         msgs1.Add(m);
                     }
@@ -292,7 +292,7 @@ namespace lornerex.Welmerio.Reports
             AetrMessages messonce = new AetrMessages();
             foreach (AetrMessage m in aetr.UserMessages.GetMessages(casod, casdo))
             {
-                if (m.Type == AetrMessage.AetrMessageType.User_Error && m.Printable == true && !ExistsType(messonce, m))
+                if (m.Type == AetrMessage.AetrMessageType.UserError && m.Printable == true && !ExistsType(messonce, m))
                 {
                     messonce.Add(m);
                 }
@@ -307,7 +307,7 @@ namespace lornerex.Welmerio.Reports
             {
                 foreach (AetrMessage m in msgs)
                 {
-                    if (m.Type == AetrMessage.AetrMessageType.User_Error && m.Printable == true && !ExistsType(messonce, m))
+                    if (m.Type == AetrMessage.AetrMessageType.UserError && m.Printable == true && !ExistsType(messonce, m))
                     {
                         messonce.Add(m);
                     }
@@ -323,7 +323,7 @@ namespace lornerex.Welmerio.Reports
         {
             foreach (AetrMessage m in aetr.UserMessages.GetMessages(casod, casdo))
             {
-                if (m.Type == AetrMessage.AetrMessageType.User_Error && m.Printable == true && !ExistsType(messonceuser, m))
+                if (m.Type == AetrMessage.AetrMessageType.UserError && m.Printable == true && !ExistsType(messonceuser, m))
                 {
                     messonceuser.Add(m);
                 }

@@ -214,7 +214,7 @@ namespace lornerex.Welmerio.Reports
             {
                 foreach (AetrMessage aetrMessage in (List<AetrMessage>)mess)
                 {
-                    if (aetrMessage.Type == AetrMessage.AetrMessageType.MessageuUzivatelsky && aetrMessage.Printable && (aetrMessage.CAS_DO > casod && aetrMessage.CAS_DO <= casdo))
+                    if (aetrMessage.Type == AetrMessage.AetrMessageType.UserError && aetrMessage.Printable && (aetrMessage.CAS_DO > casod && aetrMessage.CAS_DO <= casdo))
                         ((List<AetrMessage>)aetrMessages).Add(aetrMessage);
                 }
             }
@@ -222,7 +222,7 @@ namespace lornerex.Welmerio.Reports
             {
                 foreach (AetrMessage aetrMessage in (List<AetrMessage>)mess)
                 {
-                    if (aetrMessage.Type == AetrMessage.AetrMessageType.InfoUzivatelsky && aetrMessage.Printable && (aetrMessage.CAS_DO > casod && aetrMessage.CAS_DO <= casdo))
+                    if (aetrMessage.Type == AetrMessage.AetrMessageType.UserInfo && aetrMessage.Printable && (aetrMessage.CAS_DO > casod && aetrMessage.CAS_DO <= casdo))
                         ((List<AetrMessage>)aetrMessages).Add(aetrMessage);
                 }
             }
@@ -266,11 +266,11 @@ namespace lornerex.Welmerio.Reports
                 // dropped.
                 if (aetrMessage.CAS_DO > casod && aetrMessage.CAS_DO <= casdo && aetrMessage.Printable)
                 {
-                    if (wrn && aetrMessage.Type == AetrMessage.AetrMessageType.MessageChyba)
+                    if (wrn && aetrMessage.Type == AetrMessage.AetrMessageType.Error)
                         ((List<AetrMessage>)aetrMessages).Add(aetrMessage);
-                    else if (infowrn & aetrMessage.Type == AetrMessage.AetrMessageType.MessageVarovani)
+                    else if (infowrn & aetrMessage.Type == AetrMessage.AetrMessageType.Warning)
                         ((List<AetrMessage>)aetrMessages).Add(aetrMessage);
-                    else if (aetrMessage.Type == AetrMessage.AetrMessageType.MessageInfo)
+                    else if (aetrMessage.Type == AetrMessage.AetrMessageType.Info)
                         ((List<AetrMessage>)aetrMessages).Add(aetrMessage);
                 }
             }
@@ -309,13 +309,13 @@ namespace lornerex.Welmerio.Reports
         /// </summary>
         public static string Zavaznost(AetrMessage.AetrMessageZavaznost zavaznost)
         {
-            if (zavaznost == AetrMessage.AetrMessageZavaznost.Nespecifikovana)
+            if (zavaznost == AetrMessage.AetrMessageZavaznost.Zadne)
                 return string.Empty;
-            if (zavaznost == AetrMessage.AetrMessageZavaznost.Nizka)
+            if (zavaznost == AetrMessage.AetrMessageZavaznost.Mirne)
                 return "Nízká";
-            if (zavaznost == AetrMessage.AetrMessageZavaznost.Stredni)
+            if (zavaznost == AetrMessage.AetrMessageZavaznost.Zavazne)
                 return "Střední";
-            if (zavaznost == AetrMessage.AetrMessageZavaznost.Vysoka)
+            if (zavaznost == AetrMessage.AetrMessageZavaznost.VelmiZavazne)
                 return "Vysoká";
             return "Nepřípustná";
         }
@@ -656,7 +656,7 @@ namespace lornerex.Welmerio.Reports
         {
             return delegate(bbVOZIDLO test)
             {
-                return test.RZ == RZ;
+                return test.SPZ == RZ;
             };
         }
 
@@ -664,8 +664,9 @@ namespace lornerex.Welmerio.Reports
         {
             return delegate(AetrDay test)
             {
-                // Matches the same UTC calendar day for the same driver.
-                return !(test.UTCCalendarDay != d.UTCCalendarDay) && test.RidicID == d.RidicID;
+                // Matches the same UTC calendar day (an AetrDay holds one driver's result, and
+                // names no driver of its own).
+                return test.AetrStart.Date == d.AetrStart.Date;
             };
         }
 
@@ -673,7 +674,7 @@ namespace lornerex.Welmerio.Reports
         {
             return delegate(bbDigitachImportII test)
             {
-                return !(test.STR_NAZEV_SOUBORU != i.STR_NAZEV_SOUBORU) && !(test.STR_NAZEV_SOUBORU != i.STR_NAZEV_SOUBORU);
+                return !(test.Zdroj.FileNameInfo != i.Zdroj.FileNameInfo) && !(test.Zdroj.FileNameInfo != i.Zdroj.FileNameInfo);
             };
         }
 

@@ -150,7 +150,7 @@ public partial class rXXX : bbReport
 				case 5:
 					if (reportid == Rep.ReportVyluceneCasy.VyluceneCasy)
 					{
-						result.Add(AetrMessage.AetrMessageClass.Sys.ToString());
+						result.Add("Sys");
 					}
 					break;
 				case 6:
@@ -162,21 +162,21 @@ public partial class rXXX : bbReport
 						case 'O':
 							if (reportid == Rep.ReportOpMnozstvi.OpnormyManualnimnoz)
 							{
-								result.Add(AetrMessage.AetrMessageClass.PrerWarning.ToString());
+								result.Add("PrerWarning");
 							}
 							else if (reportid == Rep.ReportOpMnozstvi.OpnormyManualnimnoz3)
 							{
-								result.Add(AetrMessage.AetrMessageClass.PrerWarningGraph.ToString());
+								result.Add("PrerWarningGraph");
 							}
 							break;
 						case 'R':
 							if (reportid == Rep.ReportProhlize.ProglizeniSouhrn)
 							{
-								result.Add(AetrMessage.AetrMessageClass.NormalText.ToString());
+								result.Add("NormalText");
 							}
 							else if (reportid == Rep.ReportProhlize.ListWarnings)
 							{
-								result.Add(AetrMessage.AetrMessageClass.Graphic.ToString());
+								result.Add("Graphic");
 							}
 							break;
 					}
@@ -187,15 +187,15 @@ public partial class rXXX : bbReport
 						case 'O':
 							if (reportid == Rep.ReportOpMnozstvi.OpnormyManualnimnozE)
 							{
-								result.Add(AetrMessage.AetrMessageClass.PrerWarning.ToString());
-								result.Add(AetrMessage.AetrMessageClass.PrerWarningGraph.ToString());
+								result.Add("PrerWarning");
+								result.Add("PrerWarningGraph");
 							}
 							break;
 						case 'R':
 							if (reportid == Rep.ReportProhlize.ProglizeniSouhrnE)
 							{
-								result.Add(AetrMessage.AetrMessageClass.NormalText.ToString());
-								result.Add(AetrMessage.AetrMessageClass.Graphic.ToString());
+								result.Add("NormalText");
+								result.Add("Graphic");
 							}
 							break;
 					}
@@ -457,6 +457,9 @@ public partial class rXXX : bbReport
 		return text.ToString();
 	}
 
+    // The message kinds here stand in AetrMessageType under other names: Normal is Error and
+    // InfoWarning is Info. Sum and AllSum (and the presentation classes above) have no member
+    // there, so they are compared by name.
     public static AetrMessages AddResultMess(AetrMessages mess , DateTime casod, DateTime casdo, bool wrn, bool infowrn, bool nogroup, bool unk)
 	{
 		AetrMessages ret = new AetrMessages();
@@ -483,11 +486,11 @@ public partial class rXXX : bbReport
                 {
                     all.Add(sub);
                 }
-                else if ((infowrn) && sub.Type == AetrMessage.AetrMessageType.InfoWarning)
+                else if ((infowrn) && sub.Type == AetrMessage.AetrMessageType.Info)
                 {
                     all.Add(sub);
                 }
-                else if (sub.Type == AetrMessage.AetrMessageType.Normal || sub.Type == AetrMessage.AetrMessageType.Sum)
+                else if (sub.Type == AetrMessage.AetrMessageType.Error || sub.Type.ToString() == "Sum")
                 {
                     all.Add(sub);
                 }
@@ -549,7 +552,7 @@ public partial class rXXX : bbReport
 		{
 			// Only Normal messages are candidates. The first one with the same times and article
 			// and paragraph is returned, and null if there is none.
-			if (item.CAS_OD == c.CAS_OD && item.CAS_DO == c.CAS_DO && item.ClanekOdstavec == c.ClanekOdstavec && c.Type == AetrMessage.AetrMessageType.Normal)
+			if (item.CAS_OD == c.CAS_OD && item.CAS_DO == c.CAS_DO && item.ClanekOdstavec == c.ClanekOdstavec && c.Type == AetrMessage.AetrMessageType.Error)
 				return c;
 		}
         return null;
@@ -560,7 +563,7 @@ public partial class rXXX : bbReport
 		AetrMessages sum = new AetrMessages();
 		foreach (AetrMessage sub in mess)
 		{
-			if (sub.CAS_DO > cod && sub.CAS_DO <= cdo && sub.Printable && sub.Type == AetrMessage.AetrMessageType.Normal)
+			if (sub.CAS_DO > cod && sub.CAS_DO <= cdo && sub.Printable && sub.Type == AetrMessage.AetrMessageType.Error)
 			{
 				sum.Add(sub);
 			}
@@ -586,7 +589,7 @@ public partial class rXXX : bbReport
 				{
 					// Warning mode keeps every printable type except InfoWarning, Sum and AllSum,
 					// so Normal messages come along with warnings.
-					if (sub.Type != AetrMessage.AetrMessageType.InfoWarning && sub.Type != AetrMessage.AetrMessageType.Sum && sub.Type != AetrMessage.AetrMessageType.AllSum)
+					if (sub.Type != AetrMessage.AetrMessageType.Info && sub.Type.ToString() != "Sum" && sub.Type.ToString() != "AllSum")
 					{
 						ret.Add(sub);
 					}
@@ -610,7 +613,7 @@ public partial class rXXX : bbReport
             {
 				// Unlike the list overload, this one also takes AllSum and InfoWarning messages,
 				// and it adds them straight into one collection.
-				if (sub.Type == AetrMessage.AetrMessageType.Normal || sub.Type == AetrMessage.AetrMessageType.AllSum || sub.Type == AetrMessage.AetrMessageType.InfoWarning)
+				if (sub.Type == AetrMessage.AetrMessageType.Error || sub.Type.ToString() == "AllSum" || sub.Type == AetrMessage.AetrMessageType.Info)
 				{
 					messtree.Add(sub);
 				}
@@ -625,7 +628,7 @@ public partial class rXXX : bbReport
         {
 			foreach (AetrMessage sub in mess)
 			{
-				if (sub.Type == AetrMessage.AetrMessageType.Sum && sub.Printable && sub.CAS_DO > cod && sub.CAS_DO <= cdo )
+				if (sub.Type.ToString() == "Sum" && sub.Printable && sub.CAS_DO > cod && sub.CAS_DO <= cdo )
 				{
 					amess.Add(sub);
 				}
@@ -637,7 +640,7 @@ public partial class rXXX : bbReport
         {
 			foreach (AetrMessage sub in mess)
 			{
-				if (sub.Type == AetrMessage.AetrMessageType.AllSum && sub.Printable && sub.CAS_DO > cod && sub.CAS_DO <= cdo)
+				if (sub.Type.ToString() == "AllSum" && sub.Printable && sub.CAS_DO > cod && sub.CAS_DO <= cdo)
 				{
 					amess.Add(sub);
 				}

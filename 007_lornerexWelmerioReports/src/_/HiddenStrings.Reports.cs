@@ -828,11 +828,10 @@ namespace lornerex.Welmerio.Reports
         public const string cc032 = nameof(cc032);
         public const string de027P10_jmeno_uzivatele = nameof(de027P10_jmeno_uzivatele);
         public const string de027P10_letiste = nameof(de027P10_letiste);
-        public const string fca = nameof(fca);
-        public const string fcb = nameof(fcb);
-        public const string fcc = nameof(fcc);
+        private static bool fca;
+        private static lornerex.Welmerio.AetrIII.Core.AetrMessages fcb = new lornerex.Welmerio.AetrIII.Core.AetrMessages();
+        private static int fcc;
         public const string fmtDateTime = nameof(fmtDateTime);
-        public static string getnotvalidresult() => nameof(getnotvalidresult);
         public const string id_034_help = nameof(id_034_help);
         public const string id_034_item_del = nameof(id_034_item_del);
         public const string id_034_talon = nameof(id_034_talon);
@@ -849,7 +848,7 @@ namespace lornerex.Welmerio.Reports
         public const string p910ED8_podpisv = nameof(p910ED8_podpisv);
         public const string p910F1D_tel = nameof(p910F1D_tel);
         public const string p910F3F_fax = nameof(p910F3F_fax);
-        public static string[] p910FC2_strridic => null;
+        public const string p910FC2_strridic = nameof(p910FC2_strridic);
         public const string p92194F_cisloop = nameof(p92194F_cisloop);
         public const string p921EB5_podpisdne = nameof(p921EB5_podpisdne);
         public const string str_927_DRZT_DESCRIPTION = nameof(str_927_DRZT_DESCRIPTION);
@@ -912,6 +911,33 @@ namespace lornerex.Welmerio.Reports
         public const string v928031 = nameof(v928031);
         public const string v928032 = nameof(v928032);
         public const string v928033 = nameof(v928033);
+    }
+    // Stored codes of the road type and tachograph type (r9XX) are hidden: each returns its own name.
+    internal static class KONTROLA
+    {
+        internal static class T
+        {
+            public const string Firma = nameof(Firma);
+            public const string Historie = nameof(Historie);
+            public const string Komunikace = nameof(Komunikace);
+            public const string Silnice = nameof(Silnice);
+        }
+    }
+    internal static class VOZIDLO
+    {
+        internal static class TTP
+        {
+            public const string Bez_TP = nameof(Bez_TP);
+            public const string Zkraceny = nameof(Zkraceny);
+        }
+    }
+    // The identifier of a message class rXXX.AddResultMess leaves out (hidden).
+    internal static class MessageClassInfo
+    {
+        internal static class n_61_msg_NEZADANA
+        {
+            public const string ID = nameof(n_61_msg_NEZADANA);
+        }
     }
 }
 

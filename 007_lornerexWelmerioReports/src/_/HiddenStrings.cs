@@ -396,7 +396,7 @@ namespace a
         public static string CQUESTIONS() => nameof(CQUESTIONS);
         public static string CR() => nameof(CR);
         public static string CSPZ() => nameof(CSPZ);
-        public static string[] CSPZ_TACHOGRAPH() => null;
+        public static string CSPZ_TACHOGRAPH() => nameof(CSPZ_TACHOGRAPH);
         public static string CTCONSTRUCTIONY() => nameof(CTCONSTRUCTIONY);
         public static string CTCONSTRUCTIONY_VISIBLE() => nameof(CTCONSTRUCTIONY_VISIBLE);
         public static string CTICCONN() => nameof(CTICCONN);
@@ -2095,7 +2095,7 @@ namespace a
         public static string 췆춆() => nameof(췆춆);
         public static string 췆춇() => nameof(췆춇);
         public static string 췆춈() => nameof(췆춈);
-        public static string[] 췆춉() => null;
+        public static string 췆춉() => nameof(췆춉);
         public static string 췆춊() => nameof(췆춊);
         public static string 췆춋() => nameof(췆춋);
         public static string 췆춌() => nameof(췆춌);
@@ -2421,7 +2421,7 @@ namespace a
         public static string 췉췾() => nameof(췉췾);
         public static string 췉췿() => nameof(췉췿);
         public static string 췉츀() => nameof(췉츀);
-        public static string[] 췉츁() => null;
+        public static string 췉츁() => nameof(췉츁);
         public static string 췉츂() => nameof(췉츂);
         public static string 췉츃() => nameof(췉츃);
         public static string 췉츄() => nameof(췉츄);
@@ -2832,7 +2832,7 @@ namespace a
         public static string 췕춆() => nameof(췕춆);
         public static string 췕춉() => nameof(췕춉);
         public static string 췕춍() => nameof(췕춍);
-        public static string[] 췕춓() => null;
+        public static string 췕춓() => nameof(췕춓);
         public static string 췕추() => nameof(췕추);
         public static string 췕축() => nameof(췕축);
         public static string 췕춖() => nameof(췕춖);
@@ -3552,7 +3552,7 @@ namespace a
         public static string 췱췪() => nameof(췱췪);
         public static string 췱췭() => nameof(췱췭);
         public static string 췱췯() => nameof(췱췯);
-        public static char 췱췳() => default;
+        public static string 췱췳() => nameof(췱췳);
         public static string 췱췶() => nameof(췱췶);
         public static string 췱췸() => nameof(췱췸);
         public static string 췱췹() => nameof(췱췹);
@@ -4674,7 +4674,7 @@ namespace lornerex.Welmerio.Reports
         public const string CAR_INFORMATION_INTERNAL = nameof(CAR_INFORMATION_INTERNAL);
         public const string CAR_LICENSE = nameof(CAR_LICENSE);
         public const string CAR_MANUFACTURE_YEAR = nameof(CAR_MANUFACTURE_YEAR);
-        public static string[] CAR_NORM => null;
+        public const string CAR_NORM = nameof(CAR_NORM);
         public const string CAR_PROVINCE = nameof(CAR_PROVINCE);
         public const string CAR_TACHOGRAPH = nameof(CAR_TACHOGRAPH);
         public const string CD_ADRESS = nameof(CD_ADRESS);
@@ -4852,7 +4852,7 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class C3Texts
     {
-        public static string[] ApState => null;
+        public const string ApState = nameof(ApState);
         public const string B = nameof(B);
         public const string DateFormatS = nameof(DateFormatS);
         public const string DateTimeFormatS = nameof(DateTimeFormatS);
@@ -5008,7 +5008,7 @@ namespace lornerex.Welmerio.Reports
         public const string az = nameof(az);
         public const string b = nameof(b);
         public const string ba = nameof(ba);
-        public static string[] bb => null;
+        public const string bb = nameof(bb);
         public const string bc = nameof(bc);
         public const string bd = nameof(bd);
         public const string be = nameof(be);
@@ -5315,7 +5315,7 @@ namespace lornerex.Welmerio.Reports
         public const string strTABLESTATNAROZ = nameof(strTABLESTATNAROZ);
         public const string strTABLESTATVZ = nameof(strTABLESTATVZ);
         public const string strTABLESTATVZPRIVES = nameof(strTABLESTATVZPRIVES);
-        public static string[] strTABLETYPTAKOGRAF => null;
+        public const string strTABLETYPTAKOGRAF = nameof(strTABLETYPTAKOGRAF);
         public const string strTABLEZNACKAAMODEL = nameof(strTABLEZNACKAAMODEL);
         public const string strTABLEZNACKAMODELPRIVES = nameof(strTABLEZNACKAMODELPRIVES);
         public const string strTACHOGRAFYSERIOVECISLO = nameof(strTACHOGRAFYSERIOVECISLO);
@@ -6837,8 +6837,8 @@ namespace lornerex.Welmerio.Reports
         public static string ValueActive() => nameof(ValueActive);
         public static string ValueText() => nameof(ValueText);
         public static string VehicleDate() => nameof(VehicleDate);
-        public static char VehicleText1() => default;
-        public static char VehicleText2() => default;
+        public static string VehicleText1() => nameof(VehicleText1);
+        public static string VehicleText2() => nameof(VehicleText2);
         public static string VehicleText3() => nameof(VehicleText3);
         public static string VehicleText4() => nameof(VehicleText4);
         public static string VinItem() => nameof(VinItem);
@@ -7876,7 +7876,7 @@ namespace lornerex.Welmerio.Reports
         public const string VELIZ9CB = nameof(VELIZ9CB);
         public const string VELIZ9CBNOW = nameof(VELIZ9CBNOW);
         public const string VOZIDLO = nameof(VOZIDLO);
-        public static char VOZIDLODET => default;
+        public const string VOZIDLODET = nameof(VOZIDLODET);
         public const string VOZIDLOP = nameof(VOZIDLOP);
         public const string ZADRZENCOMBO = nameof(ZADRZENCOMBO);
         public const string rID = nameof(rID);
@@ -8221,7 +8221,7 @@ namespace lornerex.Welmerio.Reports
         public const string SummaryMinsAbroad = nameof(SummaryMinsAbroad);
         public const string Supplement = nameof(Supplement);
         public const string TachograpghDescription = nameof(TachograpghDescription);
-        public static string[] TachographType => null;
+        public const string TachographType = nameof(TachographType);
         public const string ThanksLabel = nameof(ThanksLabel);
         public const string ThanksLabelDelete = nameof(ThanksLabelDelete);
         public const string TimeFormatShort = nameof(TimeFormatShort);
@@ -8975,7 +8975,7 @@ namespace lornerex.Welmerio.Reports
         public const string TableStatRidice = nameof(TableStatRidice);
         public const string TableStatVozidlo = nameof(TableStatVozidlo);
         public const string TableZnackaVozidlo = nameof(TableZnackaVozidlo);
-        public static string[] TableZnackaZavesu => null;
+        public const string TableZnackaZavesu = nameof(TableZnackaZavesu);
         public const string UTC_TIME = nameof(UTC_TIME);
         public const string ValueJmeno = nameof(ValueJmeno);
         public const string ValueKMVAL = nameof(ValueKMVAL);
@@ -9558,7 +9558,7 @@ namespace lornerex.Welmerio.Reports
         public const string tCarInfo_2 = nameof(tCarInfo_2);
         public const string tCarInfo_3 = nameof(tCarInfo_3);
         public const string tCarInfo_4 = nameof(tCarInfo_4);
-        public static string[] tCarInfo_5 => null;
+        public const string tCarInfo_5 = nameof(tCarInfo_5);
         public const string tCodriverCIP_1 = nameof(tCodriverCIP_1);
         public const string tCodriverCIP_2 = nameof(tCodriverCIP_2);
         public const string tDOH = nameof(tDOH);
@@ -10200,7 +10200,7 @@ namespace lornerex.Welmerio.Reports
         public const string StrLomitko = nameof(StrLomitko);
         public const string StrMezera = nameof(StrMezera);
         public const string StrVariant = nameof(StrVariant);
-        public static string[] TachVZ => null;
+        public const string TachVZ = nameof(TachVZ);
         public const string TypDopOpak = nameof(TypDopOpak);
         public const string Typdop113 = nameof(Typdop113);
         public const string Typdopcastecna = nameof(Typdopcastecna);
@@ -10351,7 +10351,7 @@ namespace lornerex.Welmerio.Reports
         public const string ridic_narozen = nameof(ridic_narozen);
         public const string ridic_stat = nameof(ridic_stat);
         public const string seat_number = nameof(seat_number);
-        public static string[] upresneni_day => null;
+        public const string upresneni_day = nameof(upresneni_day);
         public const string upresneni_text = nameof(upresneni_text);
         public const string vozidlo_zmeneno = nameof(vozidlo_zmeneno);
         public const string zakaz_od = nameof(zakaz_od);
@@ -11245,7 +11245,7 @@ namespace lornerex.Welmerio.Reports
         public const string CarItem = nameof(CarItem);
         public static string CarSpz() => nameof(CarSpz);
         public static string CarState() => nameof(CarState);
-        public static string[] CarTachograph() => null;
+        public static string CarTachograph() => nameof(CarTachograph);
         public static string CarType() => nameof(CarType);
         public static string CarWeight() => nameof(CarWeight);
         public static string CarYear() => nameof(CarYear);
@@ -12389,7 +12389,7 @@ namespace lornerex.Welmerio.Reports
         public static string ItemCarExtra() => nameof(ItemCarExtra);
         public static string ItemCarSpz() => nameof(ItemCarSpz);
         public static string ItemCarState() => nameof(ItemCarState);
-        public static string[] ItemCarTachograph() => null;
+        public static string ItemCarTachograph() => nameof(ItemCarTachograph);
         public static string ItemCarType() => nameof(ItemCarType);
         public static string ItemCarWeight() => nameof(ItemCarWeight);
         public static string ItemCarYear() => nameof(ItemCarYear);
@@ -14741,7 +14741,7 @@ namespace lornerex.Welmerio.Reports
     {
         public static string GetCardGroupName() => nameof(GetCardGroupName);
         public static string GetCardNumber() => nameof(GetCardNumber);
-        public static string IsDriverCardView() => nameof(IsDriverCardView);
+        public static bool IsDriverCardView() => default;
         public static long MaximalUnknowTime() => default;
     }
     internal static partial class Zdroj
@@ -14922,7 +14922,7 @@ namespace lornerex.Welmerio.Reports
         public const string strrokvyr = nameof(strrokvyr);
         public const string strspc = nameof(strspc);
         public const string strstatprives = nameof(strstatprives);
-        public static string[] strtachoz => null;
+        public const string strtachoz = nameof(strtachoz);
         public const string strtypkontroly = nameof(strtypkontroly);
         public const string strtypprepravyo = nameof(strtypprepravyo);
         public const string strtypprepravys = nameof(strtypprepravys);
@@ -15424,7 +15424,7 @@ namespace lornerex.Welmerio.Reports
         public const string R_S1064_R_B_CarBirthNum = nameof(R_S1064_R_B_CarBirthNum);
         public const string R_S1064_R_B_CarBirthNum_DB = nameof(R_S1064_R_B_CarBirthNum_DB);
         public const string R_S1064_R_B_CarBirthNum_Void = nameof(R_S1064_R_B_CarBirthNum_Void);
-        public static string[] R_S1064_R_B_CarConfig => null;
+        public const string R_S1064_R_B_CarConfig = nameof(R_S1064_R_B_CarConfig);
         public const string R_S1064_R_B_CarCountryCity = nameof(R_S1064_R_B_CarCountryCity);
         public const string R_S1064_R_B_CarSPZ = nameof(R_S1064_R_B_CarSPZ);
         public const string R_S1064_R_B_CarTravelledKm = nameof(R_S1064_R_B_CarTravelledKm);
@@ -16963,7 +16963,7 @@ namespace lornerex.Welmerio.Reports
         public const string SpController_Refresh = nameof(SpController_Refresh);
         public const string SpController_Save = nameof(SpController_Save);
         public const string TACHO = nameof(TACHO);
-        public static string[] TACHOGRAF => null;
+        public const string TACHOGRAF = nameof(TACHOGRAF);
         public const string TACHOGRAF_DIGITAL = nameof(TACHOGRAF_DIGITAL);
         public const string TLACJ = nameof(TLACJ);
         public static string TOHIGH() => nameof(TOHIGH);
@@ -17754,7 +17754,7 @@ namespace lornerex.Welmerio.Reports
         public static string 췂췳() => nameof(췂췳);
         public static string 췂췾() => nameof(췂췾);
         public static string 췂츅() => nameof(췂츅);
-        public static string[] 췆춉() => null;
+        public static string 췆춉() => nameof(췆춉);
         public static string 췆춓() => nameof(췆춓);
         public static string 췆추() => nameof(췆추);
         public static string 췆춗() => nameof(췆춗);
@@ -18001,7 +18001,7 @@ namespace lornerex.Welmerio.Reports
         public static string 췱() => nameof(췱);
         public static string 췱춻() => nameof(췱춻);
         public static string 췱췆() => nameof(췱췆);
-        public static char 췱췳() => default;
+        public static string 췱췳() => nameof(췱췳);
         public static string 췳() => nameof(췳);
         public static string 췳춈() => nameof(췳춈);
         public static string 췳춋() => nameof(췳춋);
@@ -18818,7 +18818,7 @@ namespace lornerex.Welmerio.Reports
         public const string PAROS2 = nameof(PAROS2);
         public const string PAROS3 = nameof(PAROS3);
         public const string PAROS4 = nameof(PAROS4);
-        public static string[] PAROS5 => null;
+        public const string PAROS5 = nameof(PAROS5);
         public const string PAROSOBY = nameof(PAROSOBY);
         public const string PARPODKON = nameof(PARPODKON);
         public const string PARREDICTRASA = nameof(PARREDICTRASA);
@@ -19352,19 +19352,13 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class f_PD_CZ
     {
-        internal static partial class SET_BP_MAX
-        {
-            public static string SetValue() => nameof(SetValue);
-            public const string Value = nameof(Value);
-        }
+        // A user setting (r044PDCZ reads it, frmReportConfig writes it).
+        public static lornerex.App.bbAppSetting<int> SET_BP_MAX = new lornerex.App.bbAppSetting<int>(lornerex.App.bbAppSettingsValueContext.APPLICATION);
     }
     internal static partial class f_PD_CZ
     {
-        internal static partial class SET_PSP_MAX
-        {
-            public static string SetValue() => nameof(SetValue);
-            public const string Value = nameof(Value);
-        }
+        // A user setting (r044PDCZ reads it, frmReportConfig writes it).
+        public static lornerex.App.bbAppSetting<int> SET_PSP_MAX = new lornerex.App.bbAppSetting<int>(lornerex.App.bbAppSettingsValueContext.APPLICATION);
     }
     internal static partial class gData
     {
@@ -19375,13 +19369,18 @@ namespace lornerex.Welmerio.Reports
         {
             public static string DriversMethod() => nameof(DriversMethod);
             public static string OrganizationMethod() => nameof(OrganizationMethod);
-            public static string ShowShorcut() => nameof(ShowShorcut);
+            public static bool ShowShorcut() => default;
         }
     }
     internal static partial class gData
     {
         internal static partial class Parser
         {
+            /// <summary>The parts of data between the separators (ParseDataToList, rXXX.7).</summary>
+            public static List<string> ParseDataToList(string data, string separator)
+            {
+                return new List<string>(data.Split(new[] { separator }, StringSplitOptions.None));
+            }
         }
     }
     internal static partial class gen
@@ -19677,17 +19676,6 @@ namespace lornerex.Welmerio.Reports
         public const string lgStrKzavadeChyby = nameof(lgStrKzavadeChyby);
         public const string lgStrSelect = nameof(lgStrSelect);
     }
-    internal static partial class milaBexMode
-    {
-        public const string Cesky = nameof(Cesky);
-        public const string DEMO = nameof(DEMO);
-        public const string Export = nameof(Export);
-        public const string Kondiro = nameof(Kondiro);
-        public const string LITE = nameof(LITE);
-        public const string Load = nameof(Load);
-        public const string PRO = nameof(PRO);
-        public const string REAL = nameof(REAL);
-    }
     internal static partial class milaBexReportConsts
     {
         public const string NameSpac = nameof(NameSpac);
@@ -19744,7 +19732,7 @@ namespace lornerex.Welmerio.Reports
         public const string lCJk = nameof(lCJk);
         public const string lCb1 = nameof(lCb1);
         public const string lCes = nameof(lCes);
-        public static string[] lDA2 => null;
+        public const string lDA2 = nameof(lDA2);
         public const string lDA3 = nameof(lDA3);
         public const string lDAT = nameof(lDAT);
         public const string lDSt = nameof(lDSt);
@@ -21876,7 +21864,7 @@ namespace lornerex.Welmerio.Reports
         public const string NameCar06 = nameof(NameCar06);
         public const string NameCar09 = nameof(NameCar09);
         public const string NameCarJ = nameof(NameCarJ);
-        public static string[] NameCarPOL => null;
+        public const string NameCarPOL = nameof(NameCarPOL);
         public const string NoTach = nameof(NoTach);
         public const string PersNumber = nameof(PersNumber);
         public const string PersNumberUser = nameof(PersNumberUser);
@@ -21955,7 +21943,7 @@ namespace lornerex.Welmerio.Reports
             public static string CarExtraKey() => nameof(CarExtraKey);
             public static string CarSpz() => nameof(CarSpz);
             public static string CarState() => nameof(CarState);
-            public static string[] CarTachograph() => null;
+            public static string CarTachograph() => nameof(CarTachograph);
             public static string CarType() => nameof(CarType);
             public static string CarWeight() => nameof(CarWeight);
             public static string CarYear() => nameof(CarYear);
@@ -22557,7 +22545,7 @@ namespace lornerex.Welmerio.Reports
         public static string r03_TABLE3CAR_1() => nameof(r03_TABLE3CAR_1);
         public static string r03_TABLE3CAR_2() => nameof(r03_TABLE3CAR_2);
         public static string r03_TABLE3CAR_3() => nameof(r03_TABLE3CAR_3);
-        public static string[] r03_TABLE3CAR_4() => null;
+        public static string r03_TABLE3CAR_4() => nameof(r03_TABLE3CAR_4);
         public static string r03_TABLE3DRIVER_1() => nameof(r03_TABLE3DRIVER_1);
         public static string r03_TABLE3DRIVER_2() => nameof(r03_TABLE3DRIVER_2);
         public static string r03_TABLE3DRIVER_3() => nameof(r03_TABLE3DRIVER_3);
@@ -23146,7 +23134,7 @@ namespace lornerex.Welmerio.Reports
         public const string B6jmenrid = nameof(B6jmenrid);
         public const string B6nadvoz = nameof(B6nadvoz);
         public const string B6pripvoz = nameof(B6pripvoz);
-        public static string[] B6pripzn => null;
+        public const string B6pripzn = nameof(B6pripzn);
         public const string B6tovoz = nameof(B6tovoz);
         public const string B6zasadnnadzajedn = nameof(B6zasadnnadzajedn);
         public const string B7DosKom = nameof(B7DosKom);
@@ -23590,7 +23578,6 @@ namespace 춧
         public static string 췍() => nameof(췍);
         public static bool 췎() => default;
         public static bool 췑() => default;
-        public static string 췓() => nameof(췓);
         public static bool 췖() => default;
         public static string 췧() => nameof(췧);
         public static bool 췰() => default;

@@ -3,7 +3,7 @@ using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.AetrIII.Libs;
 using lornerex.Welmerio.Reports;
 
-// r156 calls under hidden names the steps the other reports call in reportpomoci and bbReport; they
+// r156 and rXXX call under hidden names the steps the other reports call in reportpomoci and bbReport; they
 // lead there.
 namespace 춧
 {
@@ -20,5 +20,6 @@ namespace 춧
         public static void 춧(ref double sum, double driving, double work, double standby, double breaks) => bbReport.GetDuty(ref sum, driving, work, standby, breaks);
         public static string 춧(double minutes) => bbReport.GetSumUnitHodMin(minutes);
         public static AetrIntervals 췧(DateTime from, DateTime to) => bbReport.GetNightIntervals(from, to);
+        public static List<string> 췓() => bbReport.GetGETName();
     }
 }
