@@ -64,7 +64,7 @@ public class frmDOKUMENTY : Form
 
     private void butAccept_Click(object sender, EventArgs e)
     {
-        if (FastIIPanel1.ValidateValue(checkValidationState: true))
+        if (FastIIPanel1.ValidateValue(true))
         {
             base.DialogResult = DialogResult.OK;
             Close();

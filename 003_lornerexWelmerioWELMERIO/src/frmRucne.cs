@@ -289,7 +289,7 @@ namespace lornerex.Welmerio.WELMERIO
 				this.GetPrekryv(out dateTime, out dateTime2);
 				if (dateTime != DateTime.MinValue)
 				{
-					this.txtPrekryv.Text = (string)frmRucne.strPrekryvDat + lornerex.Welmerio.Design.Text.bnz.cyi + dateTime.ToString(lornerex.Welmerio.Design.Text.bnz.cyk) + lornerex.Welmerio.Design.Text.bnz.czc + dateTime2.ToString(lornerex.Welmerio.Design.Text.bnz.cyk);
+					this.txtPrekryv.Text = (string)frmRucne.strPrekryvDat + bnz.cyi + dateTime.ToString(bnz.cyk) + bnz.czc + dateTime2.ToString(bnz.cyk);
 				}
 				else
 				{

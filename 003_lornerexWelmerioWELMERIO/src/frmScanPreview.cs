@@ -406,7 +406,7 @@ namespace lornerex.Welmerio.WELMERIO
             else SortCenters(1);
 
             // Průchod datemi
-            DateTime date = Welmerio.Bussiness.bbDateTime.StartOfTheDay(dtpDate.Value);
+            DateTime date = lornerex.bbDateTime.StartOfTheDay(dtpDate.Value);
 
             // Rozdělím mi dny
             foreach (var center in m_Centers)
@@ -509,7 +509,7 @@ namespace lornerex.Welmerio.WELMERIO
             {
                 // Detector pixels are turned into millimetres at 300 DPI to match the resolution
                 // forced in SetImage. Every center gets the setup radius, not a measured one.
-                m_Centers.Add(new ScanCenter(Welmerio.Bussiness.bbConvert.PXtoMMbyDPI(center.X, 300), Welmerio.Bussiness.bbConvert.PXtoMMbyDPI(center.Y, 300), this.m_SCAN_SETUP.ModeRadiusEnd, Libs.Utils.bbMath2D.OrezUhel(360 - center.MindightAngle)));
+                m_Centers.Add(new ScanCenter(lornerex.bbConvert.PXtoMMbyDPI(center.X, 300), lornerex.bbConvert.PXtoMMbyDPI(center.Y, 300), this.m_SCAN_SETUP.ModeRadiusEnd, Libs.Utils.bbMath2D.OrezUhel(360 - center.MindightAngle)));
             }
 
             // Připravím si kotoučky
@@ -536,7 +536,7 @@ namespace lornerex.Welmerio.WELMERIO
             m_PreviewImage.SetResolution(300, 300);
 
             // Pohled do středu
-            view.ViewFitToRect(0, 0, (float)Welmerio.Bussiness.bbConvert.PXtoMMbyDPI(m_PreviewImage.Width, 300), (float)Welmerio.Bussiness.bbConvert.PXtoMMbyDPI(m_PreviewImage.Height, 300), 10);
+            view.ViewFitToRect(0, 0, (float)lornerex.bbConvert.PXtoMMbyDPI(m_PreviewImage.Width, 300), (float)lornerex.bbConvert.PXtoMMbyDPI(m_PreviewImage.Height, 300), 10);
 
             // Invalidate
             view.Invalidate();

@@ -65,8 +65,8 @@ public class frmMessage : Form
 		bbWD_MESSAGE.ID_WD_TYPE = 0;
 		bbWD_MESSAGE.ID_UZIVATEL = info.Uzivatel.ID_UZIVATEL;
 		bbWD_MESSAGE.CLASSNAME = "";
-		bbWD_MESSAGE.AKTIVNI = true;
-		bbWD_MESSAGE.ZNEPLATNENO = false;
+		bbWD_MESSAGE.AKTIVNI = cRidici.VISIBLE_Y;
+		bbWD_MESSAGE.ZNEPLATNENO = cRidici.VISIBLE_N;
 		using (frmMessage frmMessage = new frmMessage())
 		{
 			// Parameters are parsed before the dialog opens and are written back to CONFIG only on
@@ -160,7 +160,7 @@ public class frmMessage : Form
 		butAccept = new System.Windows.Forms.ToolStripButton();
 		butCancel = new System.Windows.Forms.ToolStripButton();
 		pBottom.SuspendLayout();
-		picFastII.BeginInit();
+		((System.ComponentModel.ISupportInitialize)picFastII).BeginInit();
 		pTop.SuspendLayout();
 		toolStrip1.SuspendLayout();
 		base.SuspendLayout();
@@ -304,7 +304,7 @@ public class frmMessage : Form
 		Text = "#LOCALIZED_WD_MESSAGE#";
 		pBottom.ResumeLayout(false);
 		pBottom.PerformLayout();
-		picFastII.EndInit();
+		((System.ComponentModel.ISupportInitialize)picFastII).EndInit();
 		pTop.ResumeLayout(false);
 		pTop.PerformLayout();
 		toolStrip1.ResumeLayout(false);

@@ -489,7 +489,7 @@ namespace lornerex.Welmerio.WELMERIO.Ctrls
             fastTreeListHeaderColumn1.DateTimeNull = new System.DateTime(1990, 1, 1, 0, 0, 0, 0);
             fastTreeListHeaderColumn1.Group = true;
             fastTreeListHeaderColumn1.GroupValueColor = System.Drawing.SystemColors.HotTrack;
-            fastTreeListHeaderColumn1.GroupValueStyle = System.Drawing.FontStyle.Bold;
+            fastTreeListHeaderColumn1.GroupValueStyle = nameof(System.Drawing.FontStyle.Bold);
             fastTreeListHeaderColumn1.ImageClosedGroup = ((System.Drawing.Image)(resources.GetObject("fastTreeListHeaderColumn1.ImageClosedGroup")));
             fastTreeListHeaderColumn1.ImageOpenedGroup = ((System.Drawing.Image)(resources.GetObject("fastTreeListHeaderColumn1.ImageOpenedGroup")));
             fastTreeListHeaderColumn1.MeasureValue.MeasureValue = "$T be100";

@@ -11,6 +11,9 @@ namespace lornerex.Welmerio.WELMERIO
         internal static string bsd => nameof(bsd);
         internal static string byy => nameof(byy);
         internal static string cxc => nameof(cxc);
+        internal static string cyi => nameof(cyi);
+        internal static string cyk => nameof(cyk);
+        internal static string czc => nameof(czc);
         internal static string wp => nameof(wp);
     }
     internal static class caf
