@@ -647,7 +647,7 @@ namespace lornerex.Welmerio.WELMERIO
             treeListHeaderColumn12.Autosize = false;
             treeListHeaderColumn12.DateTimeToLocalTime = false;
             treeListHeaderColumn12.FilterColor = System.Drawing.SystemColors.InactiveCaptionText;
-            treeListHeaderColumn12.FilterStyle = Libs.Ctrls.TreeListHeaderColumnFilter.Equal;
+            treeListHeaderColumn12.FilterStyle = "Equal";
             treeListHeaderColumn12.Fixed = false;
             treeListHeaderColumn12.Group = false;
             treeListHeaderColumn12.GroupDisableClose = false;
@@ -667,7 +667,7 @@ namespace lornerex.Welmerio.WELMERIO
             treeListHeaderColumn13.Autosize = false;
             treeListHeaderColumn13.DateTimeToLocalTime = false;
             treeListHeaderColumn13.FilterColor = System.Drawing.SystemColors.InactiveCaptionText;
-            treeListHeaderColumn13.FilterStyle = Libs.Ctrls.TreeListHeaderColumnFilter.Equal;
+            treeListHeaderColumn13.FilterStyle = "Equal";
             treeListHeaderColumn13.Fixed = false;
             treeListHeaderColumn13.Group = false;
             treeListHeaderColumn13.GroupDisableClose = false;
@@ -687,7 +687,7 @@ namespace lornerex.Welmerio.WELMERIO
             treeListHeaderColumn14.Autosize = true;
             treeListHeaderColumn14.DateTimeToLocalTime = false;
             treeListHeaderColumn14.FilterColor = System.Drawing.SystemColors.InactiveCaptionText;
-            treeListHeaderColumn14.FilterStyle = Libs.Ctrls.TreeListHeaderColumnFilter.Equal;
+            treeListHeaderColumn14.FilterStyle = "Equal";
             treeListHeaderColumn14.Fixed = false;
             treeListHeaderColumn14.Group = false;
             treeListHeaderColumn14.GroupDisableClose = false;
@@ -706,7 +706,7 @@ namespace lornerex.Welmerio.WELMERIO
             treeListHeaderColumn15.Autosize = false;
             treeListHeaderColumn15.DateTimeToLocalTime = false;
             treeListHeaderColumn15.FilterColor = System.Drawing.SystemColors.InactiveCaptionText;
-            treeListHeaderColumn15.FilterStyle = Libs.Ctrls.TreeListHeaderColumnFilter.Equal;
+            treeListHeaderColumn15.FilterStyle = "Equal";
             treeListHeaderColumn15.Fixed = false;
             treeListHeaderColumn15.Group = false;
             treeListHeaderColumn15.GroupDisableClose = false;
@@ -726,7 +726,7 @@ namespace lornerex.Welmerio.WELMERIO
             treeListHeaderColumn16.Autosize = false;
             treeListHeaderColumn16.DateTimeToLocalTime = false;
             treeListHeaderColumn16.FilterColor = System.Drawing.SystemColors.InactiveCaptionText;
-            treeListHeaderColumn16.FilterStyle = Libs.Ctrls.TreeListHeaderColumnFilter.Equal;
+            treeListHeaderColumn16.FilterStyle = "Equal";
             treeListHeaderColumn16.Fixed = false;
             treeListHeaderColumn16.Group = false;
             treeListHeaderColumn16.GroupDisableClose = false;
@@ -803,7 +803,7 @@ namespace lornerex.Welmerio.WELMERIO
             treeListHeaderColumn7.Autosize = false;
             treeListHeaderColumn7.DateTimeToLocalTime = false;
             treeListHeaderColumn7.FilterColor = System.Drawing.SystemColors.InactiveCaptionText;
-            treeListHeaderColumn7.FilterStyle = Libs.Ctrls.TreeListHeaderColumnFilter.Equal;
+            treeListHeaderColumn7.FilterStyle = "Equal";
             treeListHeaderColumn7.Fixed = false;
             treeListHeaderColumn7.Group = false;
             treeListHeaderColumn7.GroupDisableClose = false;
@@ -821,7 +821,7 @@ namespace lornerex.Welmerio.WELMERIO
             treeListHeaderColumn8.Autosize = false;
             treeListHeaderColumn8.DateTimeToLocalTime = false;
             treeListHeaderColumn8.FilterColor = System.Drawing.SystemColors.InactiveCaptionText;
-            treeListHeaderColumn8.FilterStyle = Libs.Ctrls.TreeListHeaderColumnFilter.Equal;
+            treeListHeaderColumn8.FilterStyle = "Equal";
             treeListHeaderColumn8.Fixed = false;
             treeListHeaderColumn8.Group = false;
             treeListHeaderColumn8.GroupDisableClose = false;
@@ -840,7 +840,7 @@ namespace lornerex.Welmerio.WELMERIO
             treeListHeaderColumn9.Autosize = false;
             treeListHeaderColumn9.DateTimeToLocalTime = false;
             treeListHeaderColumn9.FilterColor = System.Drawing.SystemColors.InactiveCaptionText;
-            treeListHeaderColumn9.FilterStyle = Libs.Ctrls.TreeListHeaderColumnFilter.Equal;
+            treeListHeaderColumn9.FilterStyle = "Equal";
             treeListHeaderColumn9.Fixed = false;
             treeListHeaderColumn9.Group = false;
             treeListHeaderColumn9.GroupDisableClose = false;
@@ -871,7 +871,7 @@ namespace lornerex.Welmerio.WELMERIO
             treeListHeaderColumn10.Autosize = true;
             treeListHeaderColumn10.DateTimeToLocalTime = false;
             treeListHeaderColumn10.FilterColor = System.Drawing.SystemColors.InactiveCaptionText;
-            treeListHeaderColumn10.FilterStyle = Libs.Ctrls.TreeListHeaderColumnFilter.Equal;
+            treeListHeaderColumn10.FilterStyle = "Equal";
             treeListHeaderColumn10.Fixed = false;
             treeListHeaderColumn10.Group = false;
             treeListHeaderColumn10.GroupDisableClose = false;
@@ -890,7 +890,7 @@ namespace lornerex.Welmerio.WELMERIO
             treeListHeaderColumn11.Autosize = false;
             treeListHeaderColumn11.DateTimeToLocalTime = false;
             treeListHeaderColumn11.FilterColor = System.Drawing.SystemColors.InactiveCaptionText;
-            treeListHeaderColumn11.FilterStyle = Libs.Ctrls.TreeListHeaderColumnFilter.Equal;
+            treeListHeaderColumn11.FilterStyle = "Equal";
             treeListHeaderColumn11.Fixed = false;
             treeListHeaderColumn11.Group = false;
             treeListHeaderColumn11.GroupDisableClose = false;
@@ -910,7 +910,7 @@ namespace lornerex.Welmerio.WELMERIO
             treeListHeaderColumn23.Autosize = false;
             treeListHeaderColumn23.DateTimeToLocalTime = false;
             treeListHeaderColumn23.FilterColor = System.Drawing.SystemColors.InactiveCaptionText;
-            treeListHeaderColumn23.FilterStyle = Libs.Ctrls.TreeListHeaderColumnFilter.Equal;
+            treeListHeaderColumn23.FilterStyle = "Equal";
             treeListHeaderColumn23.Fixed = false;
             treeListHeaderColumn23.Group = false;
             treeListHeaderColumn23.GroupDisableClose = false;
@@ -982,7 +982,7 @@ namespace lornerex.Welmerio.WELMERIO
             treeListHeaderColumn17.Autosize = false;
             treeListHeaderColumn17.DateTimeToLocalTime = true;
             treeListHeaderColumn17.FilterColor = System.Drawing.SystemColors.InactiveCaptionText;
-            treeListHeaderColumn17.FilterStyle = Libs.Ctrls.TreeListHeaderColumnFilter.Equal;
+            treeListHeaderColumn17.FilterStyle = "Equal";
             treeListHeaderColumn17.Fixed = false;
             treeListHeaderColumn17.Group = false;
             treeListHeaderColumn17.GroupDisableClose = false;
@@ -1002,7 +1002,7 @@ namespace lornerex.Welmerio.WELMERIO
             treeListHeaderColumn18.Autosize = false;
             treeListHeaderColumn18.DateTimeToLocalTime = false;
             treeListHeaderColumn18.FilterColor = System.Drawing.SystemColors.InactiveCaptionText;
-            treeListHeaderColumn18.FilterStyle = Libs.Ctrls.TreeListHeaderColumnFilter.Equal;
+            treeListHeaderColumn18.FilterStyle = "Equal";
             treeListHeaderColumn18.Fixed = false;
             treeListHeaderColumn18.Group = false;
             treeListHeaderColumn18.GroupDisableClose = false;
@@ -1021,7 +1021,7 @@ namespace lornerex.Welmerio.WELMERIO
             treeListHeaderColumn20.Autosize = false;
             treeListHeaderColumn20.DateTimeToLocalTime = false;
             treeListHeaderColumn20.FilterColor = System.Drawing.SystemColors.InactiveCaptionText;
-            treeListHeaderColumn20.FilterStyle = Libs.Ctrls.TreeListHeaderColumnFilter.Equal;
+            treeListHeaderColumn20.FilterStyle = "Equal";
             treeListHeaderColumn20.Fixed = false;
             treeListHeaderColumn20.Group = false;
             treeListHeaderColumn20.GroupDisableClose = false;
@@ -1052,7 +1052,7 @@ namespace lornerex.Welmerio.WELMERIO
             treeListHeaderColumn21.Autosize = true;
             treeListHeaderColumn21.DateTimeToLocalTime = false;
             treeListHeaderColumn21.FilterColor = System.Drawing.SystemColors.InactiveCaptionText;
-            treeListHeaderColumn21.FilterStyle = Libs.Ctrls.TreeListHeaderColumnFilter.Equal;
+            treeListHeaderColumn21.FilterStyle = "Equal";
             treeListHeaderColumn21.Fixed = false;
             treeListHeaderColumn21.Group = false;
             treeListHeaderColumn21.GroupDisableClose = false;
@@ -1071,7 +1071,7 @@ namespace lornerex.Welmerio.WELMERIO
             treeListHeaderColumn22.Autosize = false;
             treeListHeaderColumn22.DateTimeToLocalTime = false;
             treeListHeaderColumn22.FilterColor = System.Drawing.SystemColors.InactiveCaptionText;
-            treeListHeaderColumn22.FilterStyle = Libs.Ctrls.TreeListHeaderColumnFilter.Equal;
+            treeListHeaderColumn22.FilterStyle = "Equal";
             treeListHeaderColumn22.Fixed = false;
             treeListHeaderColumn22.Group = false;
             treeListHeaderColumn22.GroupDisableClose = false;
@@ -1091,7 +1091,7 @@ namespace lornerex.Welmerio.WELMERIO
             treeListHeaderColumn19.Autosize = false;
             treeListHeaderColumn19.DateTimeToLocalTime = false;
             treeListHeaderColumn19.FilterColor = System.Drawing.SystemColors.InactiveCaptionText;
-            treeListHeaderColumn19.FilterStyle = Libs.Ctrls.TreeListHeaderColumnFilter.Equal;
+            treeListHeaderColumn19.FilterStyle = "Equal";
             treeListHeaderColumn19.Fixed = false;
             treeListHeaderColumn19.Group = false;
             treeListHeaderColumn19.GroupDisableClose = false;

@@ -308,11 +308,11 @@ namespace lornerex.Welmerio.WELMERIO
         {
             if (data.Activities.Items.Count == 0)
             {
-                dataIVNormy.Timeline.SetRange(DateTime.Now.AddMonths(-6), DateTime.Now);
+                dataIVNormy.Timeline.SetRange(DateTime.Now.AddMonths(-6), DateTime.Now, 30);
             }
             else
             {
-                dataIVNormy.Timeline.SetRange(data.CAS_OD, data.CAS_DO);
+                dataIVNormy.Timeline.SetRange(data.CAS_OD, data.CAS_DO, 30);
             }
 
             dataIVNormy.Timeline.Invalidate();

@@ -12,7 +12,6 @@ namespace lornerex.Welmerio.WELMERIO.Ctrls
 	using System.Drawing;
 	using System.Windows.Forms;
 
-	using lornerex.Libs.Helpers;
 
 	public partial class frmReportsList :
 		System.Windows.Forms.UserControl,
