@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using lornerex.App;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Reports;
+using lornerex.Welmerio.UI.WinForms.Licensing;
 
 namespace lornerex.Welmerio.UI.WinForms.Reports {
 		/// <summary>
