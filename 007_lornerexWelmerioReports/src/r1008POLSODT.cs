@@ -228,7 +228,7 @@ namespace lornerex.Welmerio.Reports
                 SetValue(C.INFO, C.CONTENT, mainKontrola.Params.GetString(C.INFO));
                 UpdateTrailer();
                 r9XX.SetValue(this, mainDriverControl, new string[] { C.CHECKBOXD1S1, C.CHECKBOXO, C.CHECKBOXD1S12 });
-                Data.rGen.InitChecboxs(this, mainDriverControl, new string[] {C.CHECKBOXGEN});
+                r9XX.SetValue(this, mainDriverControl, new string[] {C.CHECKBOXGEN});
             }
             else
             {
@@ -239,12 +239,12 @@ namespace lornerex.Welmerio.Reports
             // Page two uses the same suffix as page one, so both pages always come from the same
             // layout.
             AddBlock(C.PAGE2 + mainInfringement);
-            Data.rGen.InitChecboxs(this, mainDriverControl, new string[] { C.CHECKBOX1,C.CHECKBOX2,C.CHECKBOX3,C.CHECKBOX4,C.CHECKBOX5,C.ACTIVITY,C.CHECKBOX7,C.CHECKBOX8,C.CHECKBOX9,C.CHECKBOX10 });
+            r9XX.SetValue(this, mainDriverControl, new string[] { C.CHECKBOX1,C.CHECKBOX2,C.CHECKBOX3,C.CHECKBOX4,C.CHECKBOX5,C.ACTIVITY,C.CHECKBOX7,C.CHECKBOX8,C.CHECKBOX9,C.CHECKBOX10 });
             
             // The extra generic checkboxes exist only in the FLAG_KM1 variant of page two.
             if (mainInfringement != string.Empty)
             {
-                Data.rGen.InitChecboxs(this, mainDriverControl, new string[] { C.CHECKBOXGEN, C.CHECKBOXGEN2, C.CHECKBOXGEN3,  C.CHECKBOXGEN4 });
+                r9XX.SetValue(this, mainDriverControl, new string[] { C.CHECKBOXGEN, C.CHECKBOXGEN2, C.CHECKBOXGEN3,  C.CHECKBOXGEN4 });
             }
 
             UpdateCheckPG2();

@@ -263,7 +263,7 @@ namespace lornerex.Welmerio.Reports
 
             UpdateCheckPG1();
 
-            r934Pol08.SpanShow(this, m_kr, new string[] { Command.strOSTATNI_CHV, Command.strOSTATNI_CHR });
+            r9XX.SetValue(this, m_kr, new string[] { Command.strOSTATNI_CHV, Command.strOSTATNI_CHR });
 
             // With an empty Fir, the stored external event text is shown. Otherwise the three ride
             // items are copied, and the person item is set only when a value is stored.
@@ -282,10 +282,10 @@ namespace lornerex.Welmerio.Reports
             }
 
             AddBlock(Command.strspanHorUNKDoc + this.Fir);
-            r934Pol08.SpanShow(this, m_kr, new string[] { Command.strkontrolatachografuvozidle, Command.strkontrolatachografuvozidlezvlastnisoupisu, Command.strokrajovaomeztkontrolytty, Command.strDOKLADYOVOZIDLE, Command.strmimopristavnikontrolaprovedenazavadnistavvozidla, Command.strvozidlovyvedenozpolicejnihokontrolnihobodustavkukontrolanedbavykoneovozidle, Command.strbyloprovedenostavebniopatreni, Command.strvysledekkontroly, Command.strvysledekkontroly2, Command.strotazkarikterapisnezabazeje2, Command.strvozidlodalejzpolicejnihokontrolnihobodu });
+            r9XX.SetValue(this, m_kr, new string[] { Command.strkontrolatachografuvozidle, Command.strkontrolatachografuvozidlezvlastnisoupisu, Command.strokrajovaomeztkontrolytty, Command.strDOKLADYOVOZIDLE, Command.strmimopristavnikontrolaprovedenazavadnistavvozidla, Command.strvozidlovyvedenozpolicejnihokontrolnihobodustavkukontrolanedbavykoneovozidle, Command.strbyloprovedenostavebniopatreni, Command.strvysledekkontroly, Command.strvysledekkontroly2, Command.strotazkarikterapisnezabazeje2, Command.strvozidlodalejzpolicejnihokontrolnihobodu });
             if (this.Fir != String.Empty)
             {
-                r934Pol08.SpanShow(this, m_kr, new string[] { Command.strnalozenoukladnipolicejninamerusneuzavreny, Command.strnalozenousplatknekoronpredandispoz });
+                r9XX.SetValue(this, m_kr, new string[] { Command.strnalozenoukladnipolicejninamerusneuzavreny, Command.strnalozenousplatknekoronpredandispoz });
             }
             UpdateCheckPG2();
 

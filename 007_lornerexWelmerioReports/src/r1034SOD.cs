@@ -242,11 +242,11 @@ namespace lornerex.Welmerio.Reports
 
             // GO to PAGE2
 
-            ReportChecks.SetValues(this, _kontrolaridici, new string[] { ReportTexts.CheckPage2Head() });
+            r9XX.SetValue(this, _kontrolaridici, new string[] { ReportTexts.CheckPage2Head() });
 
             // Goods-only page-2 checks are set before the page-2 block is added.
             if (_blockSuffix == string.Empty)
-                ReportChecks.SetValues(this, _kontrolaridici, new string[] { ReportTexts.CheckPage2Goods1(), ReportTexts.CheckPage2Goods2() });
+                r9XX.SetValue(this, _kontrolaridici, new string[] { ReportTexts.CheckPage2Goods1(), ReportTexts.CheckPage2Goods2() });
 
             if (_blockSuffix == string.Empty)
             {
@@ -273,7 +273,7 @@ namespace lornerex.Welmerio.Reports
 
             // PAGE2 Driver
 
-            ReportChecks.SetValues(this, _kontrolaridici, new string[] {
+            r9XX.SetValue(this, _kontrolaridici, new string[] {
                  ReportTexts.CheckDriver1(),
                  ReportTexts.CheckDriver2(),
                  ReportTexts.CheckDriver3(),
@@ -288,7 +288,7 @@ namespace lornerex.Welmerio.Reports
             // The persons layout also sets the two goods page-2 checks, together with its own
             // persons checks.
             if (_blockSuffix != string.Empty)
-                 ReportChecks.SetValues(this, _kontrolaridici, new string[] { ReportTexts.CheckPage2Goods1(), ReportTexts.CheckPage2Goods2(), ReportTexts.CheckPage2Persons1(), ReportTexts.CheckPage2Persons2() });
+                 r9XX.SetValue(this, _kontrolaridici, new string[] { ReportTexts.CheckPage2Goods1(), ReportTexts.CheckPage2Goods2(), ReportTexts.CheckPage2Persons1(), ReportTexts.CheckPage2Persons2() });
 
             // PAGE 2 Other
 

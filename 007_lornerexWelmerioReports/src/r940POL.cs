@@ -292,10 +292,10 @@ namespace lornerex.Welmerio.Reports
 
                 // Items a to j are set in both layouts. Items k to o exist only in the passenger
                 // layout.
-                r9XX.CheckUpdate(this, _ridic, new string[] { CONST.a, CONST.b, CONST.c, CONST.d, CONST.e, CONST.f, CONST.g, CONST.h, CONST.i, CONST.j });
+                r9XX.SetValue(this, _ridic, new string[] { CONST.a, CONST.b, CONST.c, CONST.d, CONST.e, CONST.f, CONST.g, CONST.h, CONST.i, CONST.j });
                 if (_static != string.Empty)
                 {
-                    r9XX.CheckUpdate(this, _ridic, new string[] { CONST.k, CONST.l, CONST.m, CONST.n, CONST.o });
+                    r9XX.SetValue(this, _ridic, new string[] { CONST.k, CONST.l, CONST.m, CONST.n, CONST.o });
                 }
                 this.UpdateCheckPG2();
             }

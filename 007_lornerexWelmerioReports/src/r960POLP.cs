@@ -272,7 +272,7 @@ namespace lornerex.Welmerio.Reports
             rXXX.PrepareNorms(this, dataRidic, kontrolaRidici, ref aetrResult, ref aetrResults);
             r9XX.UpdateCheckboxs(this, rXXX.GetMessOnce(dataRidic.Aetr.Messages, kontrolaRidici.CAS_OD, kontrolaRidici.CAS_DO), kontrolaRidici, suffix);
 
-            r960Helper.SetValue(this, kontrolaRidici, new string[] {
+            r9XX.SetValue(this, kontrolaRidici, new string[] {
                             bm.SILNICE_DALSIK,
                             bm.SILNICE_K1,
                             bm.SILNICE_K2,
@@ -287,7 +287,7 @@ namespace lornerex.Welmerio.Reports
             // These checklist items exist only in the personal-transport variant of page 2.
             if (suffix != string.Empty)
             {
-                r960Helper.SetValue(this, kontrolaRidici, new string[] {
+                r9XX.SetValue(this, kontrolaRidici, new string[] {
                             bm.SILNICE_K3,
                             bm.SILNICE_K4,
                             bm.SILNICE_ZMENA,

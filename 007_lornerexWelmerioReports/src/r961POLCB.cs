@@ -279,7 +279,7 @@ namespace lornerex.Welmerio.Reports
             r9XX.UpdateCheckboxs(this, okl, Ridic, strSubject);
 
             //Zaškrtání PS checkboxù dle chyb a nastavení èasu náètu pro chyby (dle výbìru) - podle èasového intervalu zobrazí pouze dílèí informace
-            Contr.r9XX(this, Ridic, r9XX_txt.r03_OPERATIONS_4(), r9XX_txt.r03_TACHO_3(), r9XX_txt.r03_TACHO_1(),
+            r9XX.SetValue(this, Ridic, r9XX_txt.r03_OPERATIONS_4(), r9XX_txt.r03_TACHO_3(), r9XX_txt.r03_TACHO_1(),
                                                 r9XX_txt.r03_DTACHO(), r9XX_txt.r03_OPERATIONS_3(),
                                                 r9XX_txt.r03_RP(), r9XX_txt.r03_ROZP_MAX(), r9XX_txt.r03_OSTAT_DOPR(),
                                                 r9XX_txt.r03_CHECKCARD(), r9XX_txt.r03_CHECKOTHER());
@@ -287,7 +287,7 @@ namespace lornerex.Welmerio.Reports
             // driven when strSubject is not empty.
             if (strSubject != string.Empty)
             {
-                Contr.r9XX(this, Ridic, r9XX_txt.r03_ZBO_SYS(), r9XX_txt.r03_ZBO_INCORECT(), r9XX_txt.r03_ZBO_TMAZAN(),
+                r9XX.SetValue(this, Ridic, r9XX_txt.r03_ZBO_SYS(), r9XX_txt.r03_ZBO_INCORECT(), r9XX_txt.r03_ZBO_TMAZAN(),
                              r9XX_txt.r03_ZBO_TVYMAZAN(), r9XX_txt.r03_ZBO_DIST());
             }
             UpdateCheckPG2();  //Ostatní související informace o kontrole a pøípadném pochybení

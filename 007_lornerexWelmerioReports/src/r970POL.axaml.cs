@@ -277,7 +277,7 @@ public class r970POL : milaBexReport
       // Metoda pro zpracovani výsledku NORM
       r9XX.UpdateCheckboxs(this, ReportMessOnce, ReportKontrolaRidici, f_osobyzbozi);
 
-      REPvalues.SetValues(this, ReportKontrolaRidici, new string[] { REPnames.DopParam_1, REPnames.DopParam_2,
+      r9XX.SetValue(this, ReportKontrolaRidici, new string[] { REPnames.DopParam_1, REPnames.DopParam_2,
               REPnames.DopParam_3, REPnames.DopParam_4, REPnames.DopParam_5, REPnames.DopParam_6,
               REPnames.DopParam_7, REPnames.DopParam_8, REPnames.DopParam_9, REPnames.DopParam_10 });
 
@@ -285,7 +285,7 @@ public class r970POL : milaBexReport
       // The DopKoment fields exist only on the persons form.
       if (f_osobyzbozi != string.Empty)
       {
-        REPvalues.SetValues(this, ReportKontrolaRidici, new string[] { REPnames.DopKoment_1, REPnames.DopKoment_2, REPnames.DopKoment_3 });
+        r9XX.SetValue(this, ReportKontrolaRidici, new string[] { REPnames.DopKoment_1, REPnames.DopKoment_2, REPnames.DopKoment_3 });
       }
 
       this.UpdateCheckPG2();

@@ -268,14 +268,14 @@ namespace lornerex.Welmerio.Reports
             // check boxes.
             AetrMessages somesttsc = rXXX.GetMessOnce(aData.Aetr.Messages, kontrolaRidici.CAS_OD, kontrolaRidici.CAS_DO);
             r9XX.UpdateCheckboxs(this, somesttsc, kontrolaRidici, odpovedRidic);
-            ReportChecks.DrawChecks(this, kontrolaRidici, new string[]
+            r9XX.SetValue(this, kontrolaRidici, new string[]
             { RSTR.RidicPovinnostPrechod, RSTR.RidicPovinnostNesplneni, RSTR.RidicPovinnostVyzvano,
                                 RSTR.RidicOmezeniVolnosti, RSTR.RidicStateni,
                 RSTR.OmezenoVolnosti, RSTR.volnostOrgan, RSTR.VolnostUmisteni, RSTR.VolnostNahrada, RSTR.VolnostVybor });
             // These three check groups exist only in the variant with a non-empty suffix.
             if (odpovedRidic != string.Empty)
             {
-                ReportChecks.DrawChecks(this, kontrolaRidici, new string[]
+                r9XX.SetValue(this, kontrolaRidici, new string[]
                 { RSTR.RidicTrestJiz, RSTR.RidicTrestNe, RSTR.RidicDovod });
             }
             UpdateCheckPG2();

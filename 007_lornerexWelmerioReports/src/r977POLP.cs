@@ -311,13 +311,13 @@ namespace lornerex.Welmerio.Reports
 
 
       r9XX.UpdateCheckboxs(this, aetrMessages, this.controlDriver, this.blockSuffix);
-      AetrCheckHelper.Check(this, this.controlDriver, new string[] { ReportKeys.AetrCheck1(), ReportKeys.AetrCheck2(), ReportKeys.AetrCheck3(), ReportKeys.AetrCheck4(), ReportKeys.AetrCheck5(), ReportKeys.AetrCheck6(), ReportKeys.AetrCheck7(), ReportKeys.AetrCheck8(), ReportKeys.AetrCheck9(), ReportKeys.AetrCheck10() });
+      r9XX.SetValue(this, this.controlDriver, new string[] { ReportKeys.AetrCheck1(), ReportKeys.AetrCheck2(), ReportKeys.AetrCheck3(), ReportKeys.AetrCheck4(), ReportKeys.AetrCheck5(), ReportKeys.AetrCheck6(), ReportKeys.AetrCheck7(), ReportKeys.AetrCheck8(), ReportKeys.AetrCheck9(), ReportKeys.AetrCheck10() });
 
       // Checks 11 to 13 exist only in the passenger layout; checks 1 to 10 are written in both
       // layouts.
       if (this.blockSuffix != String.Empty)
       {
-        AetrCheckHelper.Check(this, this.controlDriver, new string[] { ReportKeys.AetrCheck11(), ReportKeys.AetrCheck12(), ReportKeys.AetrCheck13() });
+        r9XX.SetValue(this, this.controlDriver, new string[] { ReportKeys.AetrCheck11(), ReportKeys.AetrCheck12(), ReportKeys.AetrCheck13() });
       }
 
       this.UpdateCheckPG2();
