@@ -229,7 +229,7 @@ namespace lornerex.Welmerio.Reports
 
 
                 //  OBDOBI ---------
-                this.SetReportInterval(cas_od, cas_do);
+                Fmt.SetReportInterval(this, cas_od, cas_do);
 
                 //Podminky
                 this.SetValue(FormNames.r157ridicinonhaveelementsdocumentdoba1, FormNames.r157ridicinonhaveelementsdocumenttextvalue1, ACTIVITY0);

@@ -218,7 +218,7 @@ namespace lornerex.Welmerio.Reports
 				rXXX.HeadService(this, this.info, lornerex.Libs.License.LicenseInfo.MULTILICENSE);
 
 				//  OBDOBI ---------
-				this.SetReportInterval(cas_od, cas_do);
+				Fmt.SetReportInterval(this, cas_od, cas_do);
 
 				// Here firma is null only when no firm was chosen, since a missing chosen firm has
 				// already returned above.
@@ -277,7 +277,7 @@ namespace lornerex.Welmerio.Reports
 						idricedata.Load(command, cas_od, cas_do, driver.ID_RIDICI, 0);
 
 						// Only error-level messages inside the period are taken.
-						AetrMessages lmesages = idricedata.Aetr.Messages.GetMessages(cas_od, cas_do, AetrMessage.AetrMessageType.atError, true);
+						AetrMessages lmesages = idricedata.Aetr.Messages.GetMessages(cas_od, cas_do, AetrMessage.AetrMessageType.Error, true);
 						AetrMessages sourcelmesages = new AetrMessages();
 
 						foreach (AetrMessage msg in lmesages)
