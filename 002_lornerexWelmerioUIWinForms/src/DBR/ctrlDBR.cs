@@ -1063,7 +1063,7 @@ namespace lornerex.Welmerio.UI.WinForms.DBR
             e.WriteString(
                 kt.CISLOKARTY.PadLeft(16, '.'),
                 color: color,
-                format: L.胻碍
+                width: L.胻碍
                 );
             e.WriteString(
                 L.胻碵,
@@ -1072,7 +1072,7 @@ namespace lornerex.Welmerio.UI.WinForms.DBR
             e.WriteString(
                 kt.RIDIC.PadRight(48, '.'),
                 color: color,
-                format: L.胻碆
+                width: L.胻碆
                 );
 
             e.WriteString(
