@@ -25,21 +25,21 @@ namespace lornerex.Welmerio.Reports
             if (control.Params.GetString(a.bm.춺춡()) != string.Empty)
             {
                 report.SetValue(a.bm.춺춡(), a.bm.췥(), control.Params.GetString(a.bm.춺춡()));
-                report.SetValue(a.bm.춺췽(), a.bm.췊(), pv: true);
+                report.SetValue(a.bm.춺췽(), a.bm.췊(), true);
             }
             else
             {
-                report.SetValue(a.bm.춺췽(), a.bm.췊(), pv: false);
+                report.SetValue(a.bm.춺췽(), a.bm.췊(), false);
             }
 
             if (control.Params.GetString(a.bm.춺췡()) != string.Empty)
             {
                 report.SetValue(a.bm.춺췡(), a.bm.췥(), control.Params.GetString(a.bm.춺췡()));
-                report.SetValue(a.bm.춺췄(), a.bm.췊(), pv: true);
+                report.SetValue(a.bm.춺췄(), a.bm.췊(), true);
             }
             else
             {
-                report.SetValue(a.bm.춺췄(), a.bm.췊(), pv: false);
+                report.SetValue(a.bm.춺췄(), a.bm.췊(), false);
             }
         }
 
@@ -151,11 +151,11 @@ namespace lornerex.Welmerio.Reports
 		{
 			if (report.GetValue(name, a.bm.췥()) == string.Empty)
 			{
-				report.SetValue(name, a.bm.췊(), pv: true);
+				report.SetValue(name, a.bm.췊(), true);
 			}
 			else
 			{
-				report.SetValue(name, a.bm.췊(), pv: false);
+				report.SetValue(name, a.bm.췊(), false);
 			}
 		}
 
@@ -166,11 +166,11 @@ namespace lornerex.Welmerio.Reports
 			{
 				if (report.GetValue(text, a.bm.췥()) == string.Empty)
 				{
-					report.SetValue(text, a.bm.췊(), pv: true);
+					report.SetValue(text, a.bm.췊(), true);
 				}
 				else
 				{
-					report.SetValue(text, a.bm.췊(), pv: false);
+					report.SetValue(text, a.bm.췊(), false);
 				}
 			}
 		}
@@ -559,7 +559,7 @@ namespace lornerex.Welmerio.Reports
 		/// </summary>
 		private static void SetResultsValue(bbReport report, lornerex.Welmerio.AetrIII.Core.AetrResults results, string name, string caption)
 		{
-			report.SetValue(name, a.bm.췊(), pv: true);
+			report.SetValue(name, a.bm.췊(), true);
 			if (results.Count > 1)
 			{
 				System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
