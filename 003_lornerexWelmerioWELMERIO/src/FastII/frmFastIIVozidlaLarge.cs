@@ -83,11 +83,11 @@ namespace lornerex.Welmerio.WELMERIO.FastII
                 {
                     if (bo.VISIBLE_BOOL)
                     {
-                        bo.SetVisibility(cmd, cRidici.VISIBLE_Y);
+                        bo.SetVisibility(cmd, true);
                     }
                     else
                     {
-                        bo.SetVisibility(cmd, cRidici.VISIBLE_N);
+                        bo.SetVisibility(cmd, false);
                     }
                 }
 
