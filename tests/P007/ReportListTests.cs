@@ -1,0 +1,75 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using lornerex.Welmerio.Objects;
+using lornerex.Welmerio.Reports;
+using Xunit;
+
+namespace WELMERIO.Tests.P007
+{
+    // The reports list (job 20): reports are grouped by their group's name, the groups ordered by
+    // Order; a report belongs to a work group by trimmed, case-blind name; a report's parameters
+    // count as complete by the rules CompleteParams checks before any dialog; an unknown report
+    // is refused.
+    public class ReportListTests
+    {
+        static milaBexReportInfo Info(string id, milaBexReportGroupInfo group, params string[] workGroups)
+        {
+            var info = (milaBexReportInfo)FormatterServices.GetUninitializedObject(typeof(milaBexReportInfo));
+            info.ReportID = id;
+            info.ReportGroup = group;
+            info.WorkGroups = workGroups;
+            return info;
+        }
+
+        [Fact]
+        public void Reports_AreGroupedByGroup_AndGroupsSortedByOrder()
+        {
+            var groups = new milaBexReportGroups();
+            groups.AddReport(Info("car1", new grpCar()));
+            groups.AddReport(Info("drv", new grpDriver()));
+            groups.AddReport(Info("car2", new grpCar()));
+            groups.Groups.Sort();
+
+            Assert.Equal(2, groups.Groups.Count);
+            Assert.Equal(10, groups.Groups[0].Order);
+            Assert.Equal(new[] { "drv" }, groups.Groups[0].Reports.ConvertAll(r => r.ReportID));
+            Assert.Equal(new[] { "car1", "car2" }, groups.Groups[1].Reports.ConvertAll(r => r.ReportID));
+            Assert.Same(groups.Groups[1], groups.FindByName(new grpCar().GroupName));
+        }
+
+        [Fact]
+        public void WorkGroup_MatchesTrimmedAndCaseBlind()
+        {
+            var info = Info("r", new grpDriver(), " Dispecink ", "OTHER");
+            Assert.True(info.IsInWorkGroup("DISPECINK"));
+            Assert.False(info.IsInWorkGroup("DISPECINK2"));
+        }
+
+        [Fact]
+        public void Params_CompleteWithoutDialog_WhenIntervalAndDriverListAreGiven()
+        {
+            var prms = new milaBexReportParams();
+            var needed = new[] { milaBexReportParams.ReportParamType.Interval, milaBexReportParams.ReportParamType.Ridic };
+            Assert.False(prms.Completed(needed));
+
+            prms.CAS_OD = new DateTime(2026, 1, 1);
+            prms.CAS_DO = new DateTime(2026, 2, 1);
+            prms.ListDrivers = new List<bbRIDIC>();
+            Assert.False(prms.CheckParam(milaBexReportParams.ReportParamType.Ridic));
+            Assert.True(prms.CheckParam(milaBexReportParams.ReportParamType.ListDrivers));
+
+            prms.ListDrivers.Add(new bbRIDIC());
+            Assert.True(prms.Completed(needed));
+            // Complete parameters need neither the database nor the selection dialog.
+            Assert.True(prms.CompleteParams(needed));
+        }
+
+        [Fact]
+        public void UnknownReport_IsRefused()
+        {
+            Assert.Null(milaBexReportsManager.FindByReportID("P007-none"));
+            Assert.ThrowsAny<Exception>(() => milaBexReportsManager.CreateReport("P007-none", new milaBexReportParams()));
+        }
+    }
+}
