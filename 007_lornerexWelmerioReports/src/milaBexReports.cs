@@ -17,7 +17,7 @@ namespace lornerex.Welmerio.Reports
     /// <summary>
     /// Definuje sestavu
     /// </summary>
-    public abstract class milaBexReport : bbReport
+    public abstract partial class milaBexReport : bbReport
     {
         /// <summary>
         /// ID sestavy

@@ -23,7 +23,7 @@ namespace lornerex.Welmerio.Reports
         public const string rTXT_PARALIMIT = nameof(rTXT_PARALIMIT);
         public const string rTXT_TOTAL = nameof(rTXT_TOTAL);
     }
-    partial class PlaceRecord
+    partial class bbUNKact
     {
         public const string kActDrivAct = nameof(kActDrivAct);
         public const string kCAS = nameof(kCAS);
@@ -919,6 +919,12 @@ namespace lornerex.Welmerio.Reports
         {
             public const string ID = nameof(n_61_msg_NEZADANA);
         }
+    }
+    // Report events bbr951DriverAction raises (hidden names).
+    partial class milaBexReport
+    {
+        public const string WelmerioCaption = nameof(WelmerioCaption);
+        public const string WelmerioMenu = nameof(WelmerioMenu);
     }
 }
 
