@@ -1,5 +1,3 @@
-using lornerex.Welmerio.Objects;
-
 namespace lornerex.Welmerio.Reports
 {
     // Helpers r9XX's pieces name and nothing holds.
@@ -24,25 +22,6 @@ namespace lornerex.Welmerio.Reports
                 public const string Bez_TP = nameof(Bez_TP);
                 public const string Zkraceny = nameof(Zkraceny);
             }
-        }
-
-        private static class ParamsHelper
-        {
-            /// <summary>Empties the driver's parameters under the given keys.</summary>
-            public static void ClearStrings(bbKONTROLARIDICI selectdriver, string[] keys)
-            {
-                foreach (string key in keys)
-                    selectdriver.Params.SetString(key, string.Empty);
-            }
-        }
-
-        /// <summary>
-        /// The universal form of an imported parameter name, the key the value is stored under:
-        /// trimmed and upper-case, so "ridici_spz " and "RIDICI_SPZ" land on one key.
-        /// </summary>
-        private static string Universal(string paramName)
-        {
-            return (paramName ?? string.Empty).Trim().ToUpperInvariant();
         }
     }
 }
