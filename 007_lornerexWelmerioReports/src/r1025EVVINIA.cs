@@ -266,7 +266,7 @@ namespace lornerex.Welmerio.Reports
             //*Typ
             if (blockSuffix == string.Empty)
             {
-                CheckHelper.SetValue(this, driver, new string[] { LNG_CAS.Spka, LNG_CAS.Traktorovy, LNG_CAS.Tahac });
+                r9XX.SetValue(this, driver, new string[] { LNG_CAS.Spka, LNG_CAS.Traktorovy, LNG_CAS.Tahac });
 
                 this.SetValue(C3Texts.pekzad, C3Texts.S, control.Params.GetString(C3Texts.pekzad));
 
@@ -276,7 +276,7 @@ namespace lornerex.Welmerio.Reports
             }
             else
             {
-                CheckHelper.SetValue(this, driver, new string[] { LNG_CAS.Spka, LNG_CAS.Traktorovy });
+                r9XX.SetValue(this, driver, new string[] { LNG_CAS.Spka, LNG_CAS.Traktorovy });
 
                 r9XX.SetValue(this, control, new string[] { LNG_CAS.RidicInfo, LNG_CAS.RidicVahzlW, LNG_CAS.RidicVzvazT });
 
@@ -291,12 +291,12 @@ namespace lornerex.Welmerio.Reports
 
             rXXX.SetValue(this, driver, LNG_CAS.rOdpocetOznamU);
 
-            CheckHelper.SetValue(this, driver, new string[] { LNG_CAS.Absence, LNG_CAS.Nehodove, LNG_CAS.Chybejici, LNG_CAS.Poruseni, LNG_CAS.Pokuty, LNG_CAS.HistoricNehody, LNG_CAS.HistoricDodatky, LNG_CAS.HistoricChyby, LNG_CAS.HistoricPoruseni, LNG_CAS.HistoricPokuty });
+            r9XX.SetValue(this, driver, new string[] { LNG_CAS.Absence, LNG_CAS.Nehodove, LNG_CAS.Chybejici, LNG_CAS.Poruseni, LNG_CAS.Pokuty, LNG_CAS.HistoricNehody, LNG_CAS.HistoricDodatky, LNG_CAS.HistoricChyby, LNG_CAS.HistoricPoruseni, LNG_CAS.HistoricPokuty });
 
             // These three checks exist only in the passenger layout.
             if (blockSuffix != string.Empty)
             {
-                CheckHelper.SetValue(this, driver, new string[] { LNG_CAS.Tahac, LNG_CAS.PokutyUkladane, LNG_CAS.PokutyPro });
+                r9XX.SetValue(this, driver, new string[] { LNG_CAS.Tahac, LNG_CAS.PokutyUkladane, LNG_CAS.PokutyPro });
             }
             UpdateCheckPG2();
 

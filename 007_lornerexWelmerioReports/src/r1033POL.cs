@@ -305,13 +305,13 @@ namespace lornerex.Welmerio.Reports
 
             UpdateCheckPG1();
 
-            bbR.SetV(this, fDriver, new[] { a.bm.Z8XXX4OBJ() });
+            r9XX.SetValue(this, fDriver, new[] { a.bm.Z8XXX4OBJ() });
 
             if (correcttext == String.Empty)
             { 
                 // In goods mode these two items are set here, in the main block. In persons mode
                 // they are set after the question block is added (see below).
-                bbR.SetV(this, fDriver, new[] { a.bm.Z8XXX3OBJ(), a.bm.Z8XXX5OBJ() }); 
+                r9XX.SetValue(this, fDriver, new[] { a.bm.Z8XXX3OBJ(), a.bm.Z8XXX5OBJ() }); 
             }
 
             // SPECIFIC
@@ -338,12 +338,12 @@ namespace lornerex.Welmerio.Reports
 
             AddBlock(a.bm.BQUEST() + correcttext);
 
-            bbR.SetV(this, fDriver, new[] { a.bm.Z8XXX9OBJ(), a.bm.Z8XXX6OBJ(), a.bm.Z8XXX7OBJ(), a.bm.Z8XXX2OBJ(), a.bm.Z8XXX1OBJ(), a.bm.Z8XXX8OBJ(), a.bm.Z8XXX10OBJ(), a.bm.Z8XXX23OBJ(), a.bm.Z8XXX24OBJ(), a.bm.Z8XXX12OBJ() });
+            r9XX.SetValue(this, fDriver, new[] { a.bm.Z8XXX9OBJ(), a.bm.Z8XXX6OBJ(), a.bm.Z8XXX7OBJ(), a.bm.Z8XXX2OBJ(), a.bm.Z8XXX1OBJ(), a.bm.Z8XXX8OBJ(), a.bm.Z8XXX10OBJ(), a.bm.Z8XXX23OBJ(), a.bm.Z8XXX24OBJ(), a.bm.Z8XXX12OBJ() });
             if (correcttext != string.Empty)
             {
                 // In persons mode these items are filled after BQUEST is added, so they land in
                 // the question block rather than the main one.
-                bbR.SetV(this, fDriver, new[] { a.bm.Z8XXX3OBJ(), a.bm.Z8XXX5OBJ(), a.bm.Z8XXX14OBJ(), a.bm.Z8XXX13OBJ() });
+                r9XX.SetValue(this, fDriver, new[] { a.bm.Z8XXX3OBJ(), a.bm.Z8XXX5OBJ(), a.bm.Z8XXX14OBJ(), a.bm.Z8XXX13OBJ() });
             } 
 
             UpdateCheckPG2();

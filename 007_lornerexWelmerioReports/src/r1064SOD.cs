@@ -296,13 +296,13 @@ namespace lornerex.Welmerio.Reports
 
          UpdateCheckPG1();
 
-         S1064.FreeDrawing(this, kontrolaRidici, new string[]{bbRES.R_S1064_R_B_ErrCheckbox});
+         r9XX.SetValue(this, kontrolaRidici, new string[]{bbRES.R_S1064_R_B_ErrCheckbox});
 
          // The distributor and load sections are drawn on page 1 only in the default layout. In
          // the persons layout they are drawn on page 2 instead.
          if(blockSuffix==string.Empty)
          {
-            S1064.FreeDrawing(this, kontrolaRidici, new string[]{bbRES.R_S1064_R_B_DistributorSection, bbRES.R_S1064_R_B_LoadSection});
+            r9XX.SetValue(this, kontrolaRidici, new string[]{bbRES.R_S1064_R_B_DistributorSection, bbRES.R_S1064_R_B_LoadSection});
          }
 
          if(blockSuffix==string.Empty)
@@ -334,7 +334,7 @@ namespace lornerex.Welmerio.Reports
 
          // Error sections one to ten appear on page 2 in both layouts. Eleven and twelve appear
          // only in the persons layout.
-         S1064.FreeDrawing(this, kontrolaRidici, new string[]{
+         r9XX.SetValue(this, kontrolaRidici, new string[]{
             bbRES.R_S1064_R_B_ErrOne,
             bbRES.R_S1064_R_B_ErrTwo,
             bbRES.R_S1064_R_B_ErrThree,
@@ -348,7 +348,7 @@ namespace lornerex.Welmerio.Reports
 
          if(blockSuffix!=string.Empty)
          {
-            S1064.FreeDrawing(this, kontrolaRidici, new string[]{
+            r9XX.SetValue(this, kontrolaRidici, new string[]{
                bbRES.R_S1064_R_B_DistributorSection,
                bbRES.R_S1064_R_B_LoadSection,
                bbRES.R_S1064_R_B_ErrLeven,

@@ -249,7 +249,7 @@ namespace lornerex.Welmerio.Reports
                 SetValue(_0578_POL_BASE.strpachatelkont, _0578_POL_BASE.str, kon.Params.GetString(_0578_POL_BASE.strpachatelkont));
                 UpdateTrailer();
                 r9XX.SetValue(this, kridic, new string[] { _0578_POL_BASE.protpolizeos, _0578_POL_BASE.protbzbezpodezream, _0578_POL_BASE.protkolpsrdokol });
-                r80.UpdateCapsFrom(this, kridic, new string[] { _0578_POL_BASE.protzapovedvozilcizi });
+                r9XX.SetValue(this, kridic, new string[] { _0578_POL_BASE.protzapovedvozilcizi });
             }
             else
             {
@@ -260,9 +260,9 @@ namespace lornerex.Welmerio.Reports
             }
             
             AddBlock(_0578_POL_BASE.Page2bl + state);
-            r80.UpdateCapsFrom(this, kridic, new string[] { _0578_POL_BASE.kapkot, _0578_POL_BASE.kapkoncb, _0578_POL_BASE.kaknihy, _0578_POL_BASE.kapkotkord, _0578_POL_BASE.kaporgan, _0578_POL_BASE.protkanigha, _0578_POL_BASE.protznamen, _0578_POL_BASE.pdf, _0578_POL_BASE.protzadnej, _0578_POL_BASE.protnebylpri });
+            r9XX.SetValue(this, kridic, new string[] { _0578_POL_BASE.kapkot, _0578_POL_BASE.kapkoncb, _0578_POL_BASE.kaknihy, _0578_POL_BASE.kapkotkord, _0578_POL_BASE.kaporgan, _0578_POL_BASE.protkanigha, _0578_POL_BASE.protznamen, _0578_POL_BASE.pdf, _0578_POL_BASE.protzadnej, _0578_POL_BASE.protnebylpri });
             // These captions are part of the non-empty variant of page 2 only.
-            if (state != string.Empty) r80.UpdateCapsFrom(this, kridic, new string[] { _0578_POL_BASE.protzapovedvozilcizi, _0578_POL_BASE.kapqrcode, _0578_POL_BASE.cproth, _0578_POL_BASE.protuziv });
+            if (state != string.Empty) r9XX.SetValue(this, kridic, new string[] { _0578_POL_BASE.protzapovedvozilcizi, _0578_POL_BASE.kapqrcode, _0578_POL_BASE.cproth, _0578_POL_BASE.protuziv });
 
             UpdateCheckPG2();
 
