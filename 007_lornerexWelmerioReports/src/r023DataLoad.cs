@@ -326,7 +326,7 @@ namespace lornerex.Welmerio.Reports
 		/// </summary>
 		private void AddManual(bbReportItem docl)
 		{
-			using (frmREPSelect frmREPSelect = new frmREPSelect(AppInfo, Strings.r026_OpenChoice, FmtDoklad.r026_GetDefaultTYP(docl.LockID), FmtDoklad.r026_GetDefaultMODE(docl.LockID), Ridic))
+			using (frmREPSelect frmREPSelect = new frmREPSelect(AppInfo, Strings.r026_OpenChoice, ReportTools.MakeDateFromId(docl.LockID), ReportTools.MakeDateToFromId(docl.LockID), Ridic))
 			{
 				if (frmREPSelect.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{

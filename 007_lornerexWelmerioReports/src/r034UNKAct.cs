@@ -375,7 +375,7 @@ namespace lornerex.Welmerio.Reports
         {
             // The form is preset with the colour and activity type taken from the clicked item's
             // LockID.
-            using (frmREPSelect f = new frmREPSelect(db_info, REPLNG.DefaultRemark, REPTools.GetActivColor(item.LockID), REPTools.GetActivType(item.LockID), ridic))
+            using (frmREPSelect f = new frmREPSelect(db_info, REPLNG.DefaultRemark, ReportTools.MakeDateFromId(item.LockID), ReportTools.MakeDateToFromId(item.LockID), ridic))
             {
                 if (f.ShowDialog() == DialogResult.OK)
                 {

@@ -603,7 +603,7 @@ namespace lornerex.Welmerio.Reports
         /// </summary>
         private void N_MD100DOKLADAdd(bbReportItem item)
         {
-            using (frmREPSelect frm = new frmREPSelect(xInfo, Constants.DOKLADTYP, rUNK.DateFrom(item.LockID), rUNK.DateTo(item.LockID), xRidic, true))
+            using (frmREPSelect frm = new frmREPSelect(xInfo, Constants.DOKLADTYP, ReportTools.MakeDateFromId(item.LockID), ReportTools.MakeDateToFromId(item.LockID), xRidic, true))
             {
                 if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
@@ -619,7 +619,7 @@ namespace lornerex.Welmerio.Reports
                             {
                                 comm.Insert(bbDOKLAD);
 
-                                xUNKact = UserDeleteAetrAutoMsg(xUNKact, rUNK.DateFrom(item.LockID), rUNK.DateTo(item.LockID));
+                                xUNKact = UserDeleteAetrAutoMsg(xUNKact, ReportTools.MakeDateFromId(item.LockID), ReportTools.MakeDateToFromId(item.LockID));
                                 bbUNKact.Save(xRidic, xUNKact, xRidic.ID_RIDICI);
 
                                 // The filter event is raised only after a successful insert. In
@@ -646,8 +646,8 @@ namespace lornerex.Welmerio.Reports
         /// </summary>
         private void N_MD100PORUSENIAdd(bbReportItem item)
         {
-            DateTime finalOd = rUNK.DateFrom(item.LockID);
-            DateTime finalDo = rUNK.DateTo(item.LockID);
+            DateTime finalOd = ReportTools.MakeDateFromId(item.LockID);
+            DateTime finalDo = ReportTools.MakeDateToFromId(item.LockID);
 
             AetrMessage poredMsg = GlobalApp.PoredMessage();
             if (poredMsg != null)
@@ -685,8 +685,8 @@ namespace lornerex.Welmerio.Reports
         /// </summary>
         private void N_info(bbReportItem item)
         {
-            DateTime CAS_OD = rUNK.DateFrom(item.LockID);
-            DateTime CAS_DO = rUNK.DateTo(item.LockID);
+            DateTime CAS_OD = ReportTools.MakeDateFromId(item.LockID);
+            DateTime CAS_DO = ReportTools.MakeDateToFromId(item.LockID);
 
             for (int i = 0; i < xUNKact.Count; i++)
             {
@@ -786,8 +786,8 @@ namespace lornerex.Welmerio.Reports
         private void N_PORUSENISelect(bbReportItem item)
         {
             string msgKey = string.Empty;
-            DateTime finalOd = rUNK.DateFrom(item.LockID);
-            DateTime finalDo = rUNK.DateTo(item.LockID);
+            DateTime finalOd = ReportTools.MakeDateFromId(item.LockID);
+            DateTime finalDo = ReportTools.MakeDateToFromId(item.LockID);
 
             if (GlobalApp.WeekdayDeny())
             {

@@ -388,7 +388,7 @@ namespace lornerex.Welmerio.Reports
 		/// </summary>
 		void AddDoklad(bbReportItem item)
 		{
-			using (frmREPSelect clsCjRType = new frmREPSelect(info, REPLNG.str934SelectTypeActivity, rXXX.ColumnParamStart(item.LockID), rXXX.ColumnParamEnd(item.LockID), Curr_KontrolaRidici, true))
+			using (frmREPSelect clsCjRType = new frmREPSelect(info, REPLNG.str934SelectTypeActivity, ReportTools.MakeDateFromId(item.LockID), ReportTools.MakeDateToFromId(item.LockID), Curr_KontrolaRidici, true))
 			{
 				if (clsCjRType.ShowDialog() == DialogResult.OK)
 				{
@@ -424,8 +424,8 @@ namespace lornerex.Welmerio.Reports
 		/// </summary>
 		void CTDDelete(bbReportItem item)
 		{
-			DateTime start = rXXX.ColumnParamStart(item.LockID);
-			DateTime end = rXXX.ColumnParamEnd(item.LockID);
+			DateTime start = ReportTools.MakeDateFromId(item.LockID);
+			DateTime end = ReportTools.MakeDateToFromId(item.LockID);
 			if (DokladDelete(info, start, end, Curr_KontrolaRidici.ID_RIDICI))
 			{
 				if (bbUSEROPTIONS.UseManualNormChecking())
@@ -480,8 +480,8 @@ namespace lornerex.Welmerio.Reports
 
 		void PredmetneEvents(bbReportItem item)
 		{
-			DateTime start = rXXX.ColumnParamStart(item.LockID);
-			DateTime end = rXXX.ColumnParamEnd(item.LockID);
+			DateTime start = ReportTools.MakeDateFromId(item.LockID);
+			DateTime end = ReportTools.MakeDateToFromId(item.LockID);
 			if (DokladDelete(info, start, end, Curr_KontrolaRidici.ID_RIDICI))
 			{
 				// Same update-or-append rule as in CTDDelete, marking the gap as irrelevant.
@@ -505,8 +505,8 @@ namespace lornerex.Welmerio.Reports
 		void PredmetneDelete(bbReportItem item)
 		{
 			List<bbUNKact> _new_unkacts = new List<bbUNKact>();
-			DateTime start = rXXX.ColumnParamStart(item.LockID);
-			DateTime end = rXXX.ColumnParamEnd(item.LockID);
+			DateTime start = ReportTools.MakeDateFromId(item.LockID);
+			DateTime end = ReportTools.MakeDateToFromId(item.LockID);
 			if (DokladDelete(info, start, end, Curr_KontrolaRidici.ID_RIDICI))
 			{
 				foreach (bbUNKact unkact in unkacts)
