@@ -671,12 +671,12 @@ namespace lornerex.Welmerio.Reports
                                     double S1 = 0, S2 = 0;
 
                                     SetValue(REPIDs.CardDataLoad_20_GNSSFILE_TIMESTAMP_VALUE, REPIDs.CardDataLoad_20_UZ_ITEM, E2.GNSSPlaceRecord.timeStamp.ToString());
-                                    E2.GNSSPlaceRecord.geoCoordinates.ParseNativeValue(E2.GNSSPlaceRecord.geoCoordinates.nativeLatitude, ref S1, ref S2);
+                                    E2.GNSSPlaceRecord.geoCoordinates.ParseNativeValue(E2.GNSSPlaceRecord.geoCoordinates.nativeLatitude, out S1, out S2);
                                     // The value is shown as S1 degrees and S2 minutes, joined with
                                     // MSGS.stupen and MSGS.minut.
                                     SetValue(REPIDs.CardDataLoad_20_GNSSFILE_LATIT_VALUE, REPIDs.CardDataLoad_20_UZ_ITEM, S1.ToString() + MSGS.stupen + S2.ToString() + MSGS.minut);
 
-                                    E2.GNSSPlaceRecord.geoCoordinates.ParseNativeValue(E2.GNSSPlaceRecord.geoCoordinates.nativeLongitude, ref S1, ref S2);
+                                    E2.GNSSPlaceRecord.geoCoordinates.ParseNativeValue(E2.GNSSPlaceRecord.geoCoordinates.nativeLongitude, out S1, out S2);
                                     SetValue(REPIDs.CardDataLoad_20_GNSSFILE_LONGIT_VALUE, REPIDs.CardDataLoad_20_UZ_ITEM, S1.ToString() + MSGS.stupen + S2.ToString() + MSGS.minut);
 
                                     SetValue(REPIDs.CardDataLoad_20_GNSSFILE_ODOMETER_VALUE, REPIDs.CardDataLoad_20_UZ_ITEM, E2.VehicleOdometerValue.Value.ToString());

@@ -656,9 +656,9 @@ namespace lornerex.Welmerio.Reports
                                     double lat = 0;
 
                                     SetValue(RESLNG.strxezamestnaniEL, RPT.Color, record.GNSSPlaceRecord.timeStamp.ToString());
-                                    record.GNSSPlaceRecord.geoCoordinates.ParseNativeValue(record.GNSSPlaceRecord.geoCoordinates.nativeLatitude, ref lat, ref lng);
+                                    record.GNSSPlaceRecord.geoCoordinates.ParseNativeValue(record.GNSSPlaceRecord.geoCoordinates.nativeLatitude, out lat, out lng);
                                     SetValue(RESLNG.stravcondisploc, RPT.Color, lat.ToString() + REPLNG.strlatlong + lng.ToString() + REPLNG.strlatlong2);
-                                    record.GNSSPlaceRecord.geoCoordinates.ParseNativeValue(record.GNSSPlaceRecord.geoCoordinates.nativeLongitude, ref lat, ref lng);
+                                    record.GNSSPlaceRecord.geoCoordinates.ParseNativeValue(record.GNSSPlaceRecord.geoCoordinates.nativeLongitude, out lat, out lng);
                                     SetValue(RESLNG.stravcondisploc2, RPT.Color, lat.ToString() + REPLNG.strlatlong + lng.ToString() + REPLNG.strlatlong2);
                                     SetValue(RESLNG.strOGModometrendid, RPT.Color, record.VehicleOdometerValue.Value.ToString());
                                 }
