@@ -123,7 +123,7 @@ public partial class r910KEUP : milaBexReport
         // These thirteen keys are the firstErrorChecks and secondErrorChecks lists from
         // ActiveItemClicked combined. The same list is passed again after the errors are filled,
         // so a new key must be added in all four places.
-        KeupFill.Fill(kontrolaRidici, new string[]{"PCZEND", "PCZPRACTIME", "PCZPRACBREAK", "PCZAVAILTIME", "PCZEXTRATIME", "PCZATSTART", "PCZATEND", "PCZRIDBEGIN", "PCZRIDEND", "PCZBREAK", "PCZADDWORK", "PCZOTHER", ReportKeys.ErrorCheckItem13()});
+        r9XX.SetValueParams(kontrolaRidici, new string[]{"PCZEND", "PCZPRACTIME", "PCZPRACBREAK", "PCZAVAILTIME", "PCZEXTRATIME", "PCZATSTART", "PCZATEND", "PCZRIDBEGIN", "PCZRIDEND", "PCZBREAK", "PCZADDWORK", "PCZOTHER", ReportKeys.ErrorCheckItem13()});
         if (reloadUser)
         {
             r9XX.UpdateUser(info, ref kontrolaUzivatel, ref reloadUser);
@@ -169,12 +169,12 @@ public partial class r910KEUP : milaBexReport
         {
             base.SetValue("NORMS_HEADER", "VALUE", rXXX.GetNormsDescription(aetrResults) + REPLNG.strcaption3821);
         }
-        KeupFill.Fill(this, stredisko, kontrolaUzivatel);
-        KeupFill.Fill(this, info, kontrola, kontrolaRidici, kontrolaUzivatel);
-        KeupFill.Fill(this, vozidlo, prives);
-        KeupFill.Fill(this, kontrola);
+        r9XX.SetValueZam(this, stredisko, kontrolaUzivatel);
+        r9XX.SetFormInfo(this, info, kontrola, kontrolaRidici, kontrolaUzivatel);
+        r9XX.SetValue(this, vozidlo, prives);
+        r9XX.SetValue(this, kontrola);
         base.SetValue("FRM_ICO_NOGUID", "VALUE", kontrola.FRM_ICO_NOGUID);
-        KeupFill.Fill(this, kontrolaRidici);
+        r9XX.SetValue(this, kontrolaRidici);
         if (kontrolaRidici != null)
         {
             // Shows the first non-null of the identity card number and the passport number.
@@ -184,7 +184,7 @@ public partial class r910KEUP : milaBexReport
         {
             r9XX.SetValueDeActive(this, "CISLO_DR");
         }
-        KeupFill.Fill(this, kontrola, kontrolaRidici);
+        r9XX.SetValue(this, kontrola, kontrolaRidici);
         AetrMessages errorbase;
         if (aetrResult != null)
         {
@@ -196,11 +196,11 @@ public partial class r910KEUP : milaBexReport
         }
         // errorCount comes out of this call and goes into the ERRORS fill, so these two calls must
         // stay in this order.
-        KeupFill.Fill(this, errorbase, kontrolaRidici, ref errorCount, ref errorNotes);
+        r9XX.SetValue(this, errorbase, kontrolaRidici, ref errorCount, ref errorNotes);
         base.SelectBlock("ERRORS");
         // Only messages inside the control window CAS_OD to CAS_DO are listed.
-        KeupFill.Fill(this, dataRidic.Aetr.Messages.GetMessages(kontrolaRidici.CAS_OD, kontrolaRidici.CAS_DO), kontrola, kontrolaRidici, errorCount, ref errorNotes);
-        KeupFill.Fill(this, kontrolaRidici, new string[]{"PCZEND", "PCZPRACTIME", "PCZPRACBREAK", "PCZAVAILTIME", "PCZEXTRATIME", "PCZATSTART", "PCZATEND", "PCZRIDBEGIN", "PCZRIDEND", "PCZBREAK", "PCZADDWORK", "PCZOTHER", ReportKeys.ErrorCheckItem13()});
+        r9XX.SetZL(this, dataRidic.Aetr.Messages.GetMessages(kontrolaRidici.CAS_OD, kontrolaRidici.CAS_DO), kontrola, kontrolaRidici, errorCount, ref errorNotes);
+        r9XX.SetValue(this, kontrolaRidici, new string[]{"PCZEND", "PCZPRACTIME", "PCZPRACBREAK", "PCZAVAILTIME", "PCZEXTRATIME", "PCZATSTART", "PCZATEND", "PCZRIDBEGIN", "PCZRIDEND", "PCZBREAK", "PCZADDWORK", "PCZOTHER", ReportKeys.ErrorCheckItem13()});
         // Error notes come before the user's free text, and the FNT tag shows that free text in
         // red.
         if (errorNotes != string.Empty)
@@ -223,7 +223,7 @@ public partial class r910KEUP : milaBexReport
     /// </summary>
     private void SetOtherText(string text, ref string warnings, ref string errors, int lines, int width)
     {
-        TextSplitter.Split(text, ref warnings, ref errors, lines, width);
+        r9XX.WrapText(text, ref warnings, ref errors, lines, width);
         if (errors != string.Empty)
         {
             base.SetValue("WARNINGS", "FRAMEWRN", "BACKCOLOR", System.Drawing.Color.Transparent);

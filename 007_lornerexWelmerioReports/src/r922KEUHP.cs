@@ -168,7 +168,7 @@ namespace lornerex.Welmerio.Reports
             // These thirteen keys must match the list passed to PrintErrEKO below and the items
             // handled with XCheckErr in ActiveItemClicked. A key added in only one place would be
             // printed but not editable, or editable but not printed.
-            PrintHelper.MarkEditable(kontrolaRidici, new string[] { 
+            r9XX.SetValueParams(kontrolaRidici, new string[] { 
                 REPLNG.reperrpohzm, 
                 REPLNG.reperrpozm, 
                 REPLNG.reperrpkolesa, 
@@ -210,12 +210,12 @@ namespace lornerex.Welmerio.Reports
                 SetValue(REPLNG.repvaldescript, REPLNG.repnvalue, aetrResult.Norma.Description + REPLNG.strcaption3821);
             else
                 SetValue(REPLNG.repvaldescript, REPLNG.repnvalue, rXXX.GetNormsDescription(aetrResults) + REPLNG.strcaption3821);
-            PrintHelper.PrintHeader(this, stredisko, user);
-            PrintHelper.PrintTitleUnit(this, appInfo, kontrola, kontrolaRidici, user);
-            PrintHelper.PrintTitleFir(this, car, trailer);
-            PrintHelper.PrintKontrolaPeriod(this, kontrola);
-            PrintHelper.PrintDoklady(this, kontrolaRidici);
-            PrintHelper.PrintRidic(this, kontrola, kontrolaRidici);
+            r9XX.SetValueZam(this, stredisko, user);
+            r9XX.SetFormInfo(this, appInfo, kontrola, kontrolaRidici, user);
+            r9XX.SetValue(this, car, trailer);
+            r9XX.SetValue(this, kontrola);
+            r9XX.SetValue(this, kontrolaRidici);
+            r9XX.SetValue(this, kontrola, kontrolaRidici);
             AetrMessages mgs = new AetrMessages();
             if (aetrResult != null)
                 mgs = r9XX.GetErrors(aetrResult, kontrolaRidici);
@@ -224,11 +224,11 @@ namespace lornerex.Welmerio.Reports
             // errorIndex and errorText come back from PrintErr and feed PrintErrTachometr on the
             // second block, so both blocks share one infringement sequence. Printing the blocks in
             // the other order would break that chain.
-            PrintHelper.PrintErr(this, mgs, kontrolaRidici, ref errorIndex, ref errorText);
+            r9XX.SetValue(this, mgs, kontrolaRidici, ref errorIndex, ref errorText);
             SelectBlock(REPLNG.repsecond);
             // Tachograph messages are limited to the checked interval CAS_OD..CAS_DO.
-            PrintHelper.PrintErrTachometr(this, dataDriver.Aetr.Messages.GetMessages(kontrolaRidici.CAS_OD, kontrolaRidici.CAS_DO), kontrola, kontrolaRidici, errorIndex, ref errorText);
-            PrintHelper.PrintErrEKO(this, kontrolaRidici, new string[] { 
+            r9XX.SetZL(this, dataDriver.Aetr.Messages.GetMessages(kontrolaRidici.CAS_OD, kontrolaRidici.CAS_DO), kontrola, kontrolaRidici, errorIndex, ref errorText);
+            r9XX.SetValue(this, kontrolaRidici, new string[] { 
                 REPLNG.reperrpohzm, 
                 REPLNG.reperrpozm, 
                 REPLNG.reperrpkolesa, 
@@ -258,7 +258,7 @@ namespace lornerex.Welmerio.Reports
         /// </summary>
         private void SetReason(string text, ref string first, ref string second, int lines, int width)
         {
-            StringUtils.SplitText(text, ref first, ref second, lines, width);
+            r9XX.WrapText(text, ref first, ref second, lines, width);
             if (second != string.Empty)
                 SetValue(REPLNG.repmain, REPLNG.repcontcom, REPLNG.repbgcolor, System.Drawing.Color.Transparent);
             else

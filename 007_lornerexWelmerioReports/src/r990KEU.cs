@@ -128,7 +128,7 @@ namespace lornerex.Welmerio.Reports
 			// The same item list is checked again near the end of this method through the overload
 			// that also takes the report. Keep both lists identical, and keep them in step with
 			// the items routed to XCheckErr in ActiveItemClicked.
-			r9XX.CheckControlsErrors(controlDriver, [
+			r9XX.SetValueParams(controlDriver, [
 					global::a.Const.x2581(),
 					global::a.Const.x10625(),
 					global::a.Const.x9898(),
@@ -197,9 +197,9 @@ namespace lornerex.Welmerio.Reports
 			if (aetrResult != null) SetValue(global::a.Const.x426(), global::a.Const.x204(), aetrResult.Norma.Description + REPLNG.strcaption3821_165);
 			else SetValue(global::a.Const.x426(), global::a.Const.x204(), rXXX.GetNormsDescription(aetrResults) + REPLNG.strcaption3821_165);
 
-			r9XX.SetValue(this, centre, user);
+			r9XX.SetValueZam(this, centre, user);
 
-			r9XX.SetValue(this, appInfo, control, controlDriver, user);
+			r9XX.SetFormInfo(this, appInfo, control, controlDriver, user);
 
 			SetValue(global::a.Const.x439(), global::a.Const.x204(), control.POKUTA.ToString());
 			SetValue(global::a.Const.x2568(), global::a.Const.x204(), control.MENA);
@@ -259,14 +259,14 @@ namespace lornerex.Welmerio.Reports
 				mssg = GetErrors(aetrResults, controlDriver);
 
 			// errorCount produced here is passed to GetHistory, so the labels step must run first.
-			r9XX.GetErrorLabels(this, mssg, controlDriver, ref errorCount, ref errors);
+			r9XX.SetValue(this, mssg, controlDriver, ref errorCount, ref errors);
 
 			SelectBlock(global::a.Const.x6289());
 			// Only messages inside the inspection's CAS_OD to CAS_DO window go into the history.
-			r9XX.GetHistory(this, driverData.Aetr.Messages.GetMessages(controlDriver.CAS_OD, controlDriver.CAS_DO), control, controlDriver, errorCount, ref errors);
+			r9XX.SetZL(this, driverData.Aetr.Messages.GetMessages(controlDriver.CAS_OD, controlDriver.CAS_DO), control, controlDriver, errorCount, ref errors);
 
 
-			r9XX.CheckControlsErrors(this, controlDriver, [
+			r9XX.SetValue(this, controlDriver, [
 					global::a.Const.x2581(),
 					global::a.Const.x10625(),
 					global::a.Const.x9898(),

@@ -185,7 +185,7 @@ namespace lornerex.Welmerio.Reports
         {
              Template.Localize(this.GetType());
 
-            bbKontrolaCommon.InitCheckBox(kontrolaRidici, new string[] { loc.r900_CZ_err01(), loc.r900_CZ_err02(), loc.r900_CZ_err03(), loc.r900_CZ_err04(), loc.r900_CZ_err05(),
+            r9XX.SetValueParams(kontrolaRidici, new string[] { loc.r900_CZ_err01(), loc.r900_CZ_err02(), loc.r900_CZ_err03(), loc.r900_CZ_err04(), loc.r900_CZ_err05(),
                                         loc.r900_CZ_err06(), loc.r900_CZ_err07(), loc.r900_CZ_err08(), loc.r900_CZ_err09(), loc.r900_CZ_err10(), loc.r900_CZ_err11(), loc.r900_CZ_err12(), loc.r900_CZ_err13() });
 
             if (updateUzivatele)
@@ -250,12 +250,12 @@ namespace lornerex.Welmerio.Reports
                 SetValue(loc.r054_1_title(), loc.r054_table(), rXXX.GetNormsDescription(vysledky) + REPLNG.strcaption3821);
             }
 
-            bbKontrolaCommon.MakeHeader(this, stredisko, uzivatel);
-            bbKontrolaCommon.MakeInfo(this, info, kontrola, kontrolaRidici, uzivatel);
-            bbKontrolaCommon.MakeInfo(this, vozidlo, prives);
-            bbKontrolaCommon.MakeInfo(this, kontrola);
-            bbKontrolaCommon.MakeInfo(this, kontrolaRidici);
-            bbKontrolaCommon.MakeInfo(this, kontrola, kontrolaRidici);
+            r9XX.SetValueZam(this, stredisko, uzivatel);
+            r9XX.SetFormInfo(this, info, kontrola, kontrolaRidici, uzivatel);
+            r9XX.SetValue(this, vozidlo, prives);
+            r9XX.SetValue(this, kontrola);
+            r9XX.SetValue(this, kontrolaRidici);
+            r9XX.SetValue(this, kontrola, kontrolaRidici);
 
 
 
@@ -275,16 +275,16 @@ namespace lornerex.Welmerio.Reports
 
             // pocetChyb is passed by ref here and by value below. The count left by the evaluated
             // infringements is handed on to the second list, and that list cannot change it.
-            bbKontrolaCommon.MakeMessages(this, ae, kontrolaRidici, ref pocetChyb, ref chyby);
+            r9XX.SetValue(this, ae, kontrolaRidici, ref pocetChyb, ref chyby);
             SelectBlock(loc.r071_2_block_err());
             // Only tachograph messages inside the inspected interval CAS_OD to CAS_DO are listed.
-            bbKontrolaCommon.MakeMessages(this, dataRidic.Aetr.Messages.GetMessages(kontrolaRidici.CAS_OD, kontrolaRidici.CAS_DO), kontrola, kontrolaRidici, pocetChyb, ref chyby);
+            r9XX.SetZL(this, dataRidic.Aetr.Messages.GetMessages(kontrolaRidici.CAS_OD, kontrolaRidici.CAS_DO), kontrola, kontrolaRidici, pocetChyb, ref chyby);
 
 
             // This uses the same thirteen error item names as InitCheckBox at the top of
             // UpdateReport and the err handlers in ActiveItemClicked. Adding or removing one means
             // changing all three places.
-            bbKontrolaCommon.CheckBox(this, kontrolaRidici, new string[] { loc.r900_CZ_err01(), loc.r900_CZ_err02(), loc.r900_CZ_err03(), loc.r900_CZ_err04(), loc.r900_CZ_err05(),
+            r9XX.SetValue(this, kontrolaRidici, new string[] { loc.r900_CZ_err01(), loc.r900_CZ_err02(), loc.r900_CZ_err03(), loc.r900_CZ_err04(), loc.r900_CZ_err05(),
                                         loc.r900_CZ_err06(), loc.r900_CZ_err07(), loc.r900_CZ_err08(), loc.r900_CZ_err09(), loc.r900_CZ_err10(), loc.r900_CZ_err11(), loc.r900_CZ_err12(), loc.r900_CZ_err13() });
 
             // Poznámka
@@ -305,7 +305,7 @@ namespace lornerex.Welmerio.Reports
         {
 
             // ToLines fills both lines through ref, with desc and max passed on unchanged.
-            bbTextCommon.ToLines(text, ref line1, ref line2, desc, max);
+            r9XX.WrapText(text, ref line1, ref line2, desc, max);
 
             // When the note spills into a second line, the item named by r024_1_off is shown with
             // a transparent colour, and with Silver otherwise.

@@ -213,7 +213,7 @@ public class r995KEU : milaBexReport
         this.Template.Localize(this.GetType(), null);
 
         // Priznaky chyb
-        bbReportUtil.XCheckError(this.KontrolaRidici, new string[] {
+        r9XX.SetValueParams(this.KontrolaRidici, new string[] {
                                                         Report.REXX_XERR_KATEGE(),
                                                         Report.REXX_XERR_MEZINARODNI(),                                                    
                                                         Report.REXX_XERR_VNITROSTATNI(),
@@ -315,9 +315,9 @@ public class r995KEU : milaBexReport
             this.SetValue(Report.REXX_ID_NORMA(), Report.REXX_TEXT(), rXXX.GetNormsDescription(this.aetr_results) + REPLNG.strcaption3821_165);
         }
 
-        bbReportUtil.SetStato(this, this.Office, this.StatementUser);
+        r9XX.SetValueZam(this, this.Office, this.StatementUser);
 
-        bbReportUtil.SetBand(this, this.Info, this.Kontrola, this.KontrolaRidici, this.StatementUser);
+        r9XX.SetFormInfo(this, this.Info, this.Kontrola, this.KontrolaRidici, this.StatementUser);
 
         this.SetValue(Report.REXX_ID_POK_KC(), Report.REXX_TEXT(), this.Kontrola.POKUTA.ToString());
         this.SetValue(Report.REXX_ID_POK_INFO(), Report.REXX_TEXT(), this.Kontrola.MENA);
@@ -359,13 +359,13 @@ public class r995KEU : milaBexReport
         // Stats Car and Trailer
         //
 
-        bbReportUtil.UpdateStats(this, this.Car, this.Trailer);
+        r9XX.SetValue(this, this.Car, this.Trailer);
 
         //
         // General Information from Kontrola
         //
 
-        bbReportUtil.SetGeneral(this, this.Kontrola);
+        r9XX.SetValue(this, this.Kontrola);
 
         this.SetValue(Report.REXX_ID_CORECT(), Report.REXX_TEXT(), this.Kontrola.FRM_ICO_NOGUID);
 
@@ -373,7 +373,7 @@ public class r995KEU : milaBexReport
         // Computer Random
         //
 
-        bbReportUtil.SetRandomCities(this, this.KontrolaRidici);
+        r9XX.SetValue(this, this.KontrolaRidici);
 
         if (this.KontrolaRidici is not null)
         {
@@ -388,7 +388,7 @@ public class r995KEU : milaBexReport
             r9XX.SetValueDeActive(this, Report.REXX_PRIPAD());
         }
 
-        bbReportUtil.SetFir(this, this.Kontrola, this.KontrolaRidici);
+        r9XX.SetValue(this, this.Kontrola, this.KontrolaRidici);
 
         AetrMessages errors;
 
@@ -404,7 +404,7 @@ public class r995KEU : milaBexReport
 
         // Sets LastPageIndex and extends FOOTER. CreateRecords reads both, so this call must come
         // before the second block is filled.
-        bbReportUtil.SetErrors(this, errors, this.KontrolaRidici, ref this.LastPageIndex, ref this.FOOTER);
+        r9XX.SetValue(this, errors, this.KontrolaRidici, ref this.LastPageIndex, ref this.FOOTER);
 
         //
         // Second page - Records
@@ -414,11 +414,11 @@ public class r995KEU : milaBexReport
 
         // Only messages between CAS_OD and CAS_DO of this driver check are listed, and page
         // numbering continues from LastPageIndex.
-        bbReportUtil.CreateRecords(this, this.Data.Aetr.Messages.GetMessages(this.KontrolaRidici.CAS_OD, this.KontrolaRidici.CAS_DO), this.Kontrola, this.KontrolaRidici, this.LastPageIndex, ref this.FOOTER);
+        r9XX.SetZL(this, this.Data.Aetr.Messages.GetMessages(this.KontrolaRidici.CAS_OD, this.KontrolaRidici.CAS_DO), this.Kontrola, this.KontrolaRidici, this.LastPageIndex, ref this.FOOTER);
 
         // The key list must stay the same as the one passed to XCheckError, so every error flag
         // gets its localized text.
-        bbReportUtil.XLangErrors(this, this.KontrolaRidici, new string[] {
+        r9XX.SetValue(this, this.KontrolaRidici, new string[] {
                                                 Report.REXX_XERR_KATEGE(),
                                                 Report.REXX_XERR_MEZINARODNI(),
                                                 Report.REXX_XERR_VNITROSTATNI(),
@@ -452,7 +452,7 @@ public class r995KEU : milaBexReport
     /// </summary>
     private void CreateHeaderOrFooter(string text, ref string new_text, ref string add_text, int MAX, int FULL)
     {
-        bbReportText.CreateHeaderOrFooter(text, ref new_text, ref add_text, MAX, FULL);
+        r9XX.WrapText(text, ref new_text, ref add_text, MAX, FULL);
 
         // When the note overflows, the first-block text box turns transparent; otherwise it stays
         // silver.

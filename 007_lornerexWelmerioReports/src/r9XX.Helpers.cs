@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace lornerex.Welmerio.Reports
 {
     // Helpers r9XX's pieces name and nothing holds.
@@ -22,6 +24,30 @@ namespace lornerex.Welmerio.Reports
                 public const string Bez_TP = nameof(Bez_TP);
                 public const string Zkraceny = nameof(Zkraceny);
             }
+        }
+
+        /// <summary>
+        /// Breaks text into lines of at most width characters (at its own line breaks first) and
+        /// puts the first lines lines into first, the rest into rest; both are empty when text is.
+        /// Used to fill a frame of fixed size and send the overflow to a second frame.
+        /// </summary>
+        public static void WrapText(string text, ref string first, ref string rest, int lines, int width)
+        {
+            List<string> wrapped = new List<string>();
+            foreach (string line in (text ?? string.Empty).Replace("\r\n", "\n").Split('\n'))
+            {
+                string part = line;
+                while (part.Length > width)
+                {
+                    wrapped.Add(part.Substring(0, width));
+                    part = part.Substring(width);
+                }
+                wrapped.Add(part);
+            }
+            if (text == null || text.Length == 0)
+                wrapped.Clear();
+            first = string.Join(Environment.NewLine, wrapped.GetRange(0, Math.Min(lines, wrapped.Count)));
+            rest = wrapped.Count > lines ? string.Join(Environment.NewLine, wrapped.GetRange(lines, wrapped.Count - lines)) : string.Empty;
         }
     }
 }
