@@ -320,7 +320,7 @@ namespace lornerex.Welmerio.Reports
 
       #region Report
 
-      KEU.UpdateCenter(this, center, userKP);
+      r9XX.SetValueZam(this, center, userKP);
       UpdateInfoCheck(this, info, Kontrola, selectdriver, userKP);
 
       SetValue(bm.REPORT_MAIN_UOKIK, bm.VALUE_TEXT, Kontrola.POKUTA.ToString());
@@ -360,16 +360,16 @@ namespace lornerex.Welmerio.Reports
         SetValue(bm.REPORT_MAIN_UOKIK_HEADER, bm.PRINTABLE, false);
       }
 
-      ReportFill.SetValues(this, car, trailser);
-      ReportFill.SetValues(this, Kontrola);
-      ReportFill.SetValues(this, selectdriver);
+      r9XX.SetValue(this, car, trailser);
+      r9XX.SetValue(this, Kontrola);
+      r9XX.SetValue(this, selectdriver);
 
       // The operator field shows the first non-null of the operator number and the document
       // number.
       if (selectdriver != null) r9XX.SetValueTableFirstNotNull(this, bm.OPERATOR, new string[] { selectdriver.CISLO_OP, selectdriver.CISLOPASU });
       else r9XX.SetValueDeActive(this, bm.OPERATOR);
 
-      ReportFill.SetValues(this, Kontrola, selectdriver);
+      r9XX.SetValue(this, Kontrola, selectdriver);
 
       // The period and year fields print only when the RZ option is ticked.
       bool protokolRZ = rXXX.GetBool(selectdriver, bm.PROKONTROLA_RZ);
@@ -566,7 +566,7 @@ namespace lornerex.Welmerio.Reports
     /// </summary>
     private void SetText(string text, ref string t1, ref string t2, int parts, int capacity)
     {
-      FMT.GetStringParts(text, ref t1, ref t2, parts, capacity);
+      r9XX.WrapText(text, ref t1, ref t2, parts, capacity);
       if (t2 != string.Empty)
       {
         SetValue(bm.MAIN, bm.ROK_COLOR, bm.VALUE_BACKGROUND, System.Drawing.Color.Transparent);

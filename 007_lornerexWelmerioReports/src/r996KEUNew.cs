@@ -328,9 +328,9 @@ namespace lornerex.Welmerio.Reports
 
             rXXX.PrepareNorms(this, dataRidic, kontrolaRidici, ref aetrResult, ref aetrResults);
 
-            ReportFill.Fill(this, stredisko, kontrolaUzivatel);
+            r9XX.SetValueZam(this, stredisko, kontrolaUzivatel);
 
-            ReportFill.Fill(this, appInfo, kontrola, kontrolaRidici, kontrolaUzivatel);
+            r9XX.SetFormInfo(this, appInfo, kontrola, kontrolaRidici, kontrolaUzivatel);
 
             SetValue(ReportStrings.Fine(), ReportStrings.PropText(), kontrola.POKUTA.ToString());
             SetValue(ReportStrings.Currency(), ReportStrings.PropText(), kontrola.MENA);
@@ -366,9 +366,9 @@ namespace lornerex.Welmerio.Reports
                 SetValue(ReportStrings.FineClear(), ReportStrings.PropVisible(), false);
             }
 
-            ReportFill.Fill(this, vozidlo, prives);
-            ReportFill.Fill(this, kontrola);
-            ReportFill.Fill(this, kontrolaRidici);
+            r9XX.SetValue(this, vozidlo, prives);
+            r9XX.SetValue(this, kontrola);
+            r9XX.SetValue(this, kontrolaRidici);
 
             // Ridic
             if (kontrolaRidici != null)
@@ -380,7 +380,7 @@ namespace lornerex.Welmerio.Reports
                 r9XX.SetValueDeActive(this, ReportStrings.DriverDocument());
             }
 
-            ReportFill.Fill(this, kontrola, kontrolaRidici);
+            r9XX.SetValue(this, kontrola, kontrolaRidici);
 
             // B and C are shown only while A is set.
             if (rXXX.GetBool(kontrolaRidici, ReportStrings.OptionA()) == true)
@@ -631,7 +631,7 @@ namespace lornerex.Welmerio.Reports
         void SetNote(string item, ref string prntNote, ref string prntNoteEx, int maxChar, int maxChar2)
         {
             
-            ReportText.XLen(item, ref prntNote, ref prntNoteEx, maxChar, maxChar2);
+            r9XX.WrapText(item, ref prntNote, ref prntNoteEx, maxChar, maxChar2);
 
             // The "more" marker is transparent when there is overflow text and silver when there
             // is none.
