@@ -71,7 +71,7 @@ namespace lornerex.Welmerio.WELMERIO
 
         // Each load replaces the plan, so results of earlier planning are dropped.
         plan = new bbPlanIII(Info, m_ctlRidic.ValueLong, 0L, m_ctlDatum.Value);
-        plan.OnProgress += new bbPlanIII.ProgressEvent(plan_OnProgress);
+        plan.OnProgress += new bbPlanIII.ProgressEvent(waitForm_Log);
 
         m_Graph.Data.Add(plan.DATA, true);
       }
