@@ -912,25 +912,6 @@ namespace lornerex.Welmerio.Reports
         public const string v928032 = nameof(v928032);
         public const string v928033 = nameof(v928033);
     }
-    // Stored codes of the road type and tachograph type (r9XX) are hidden: each returns its own name.
-    internal static class KONTROLA
-    {
-        internal static class T
-        {
-            public const string Firma = nameof(Firma);
-            public const string Historie = nameof(Historie);
-            public const string Komunikace = nameof(Komunikace);
-            public const string Silnice = nameof(Silnice);
-        }
-    }
-    internal static class VOZIDLO
-    {
-        internal static class TTP
-        {
-            public const string Bez_TP = nameof(Bez_TP);
-            public const string Zkraceny = nameof(Zkraceny);
-        }
-    }
     // The identifier of a message class rXXX.AddResultMess leaves out (hidden).
     internal static class MessageClassInfo
     {
