@@ -240,7 +240,7 @@ namespace lornerex.Welmerio.WELMERIO
 
         private void Normy_OnSnapshot(DataIVTimeline Normy)
         {
-            using (FastII.frmFastIISnapshots frm = new FastII.frmFastIISnapshots(_info, CAS_OD: CAS_OD.ToString() + " - " + CAS_DO.ToString(), bitmap: Normy.PaintToBitmap()))
+            using (FastII.frmFastIISnapshots frm = new FastII.frmFastIISnapshots(_info, 0, 0, 0, CAS_OD.ToString() + " - " + CAS_DO.ToString(), Normy.PaintToBitmap()))
             {
                 frm.ShowDialog(this);
             }
@@ -350,7 +350,7 @@ namespace lornerex.Welmerio.WELMERIO
 
                         using (bbDBCommander cmd = _info.Database.CreateCommander())
                         {
-                            rd.Load(cmd, CAS_OD.ToUniversalTime(), CAS_DO.ToUniversalTime(), ID_RIDICI: ID_RIDICI);
+                            rd.Load(cmd, CAS_OD.ToUniversalTime(), CAS_DO.ToUniversalTime(), ID_RIDICI: ID_RIDICI, ID_KONTROLA: 0);
                         }
 
                         // Enabled filters are requested on the freshly loaded data before it is
@@ -369,7 +369,7 @@ namespace lornerex.Welmerio.WELMERIO
                         {
                             if (!bbLicense.ENABLED_CARD_IDENT(rd.Ridic.IDENT))
                             {
-                                throw (new Exception(strVyhodnoceniKartySTimtoCislemNepovoleno.GetValue()));
+                                throw (new Exception((string)strVyhodnoceniKartySTimtoCislemNepovoleno));
                             }
                         }
 
@@ -380,7 +380,7 @@ namespace lornerex.Welmerio.WELMERIO
                     {
                         if (bbLicense.TRUCKER)
                         {
-                            throw (new Exception(strVyhodnoceniVozidlaNepovoleno.GetValue()));
+                            throw (new Exception((string)strVyhodnoceniVozidlaNepovoleno));
                         }
 
                         Data.bbDataIVVozidlo rv = new Data.bbDataIVVozidlo();
@@ -601,7 +601,7 @@ namespace lornerex.Welmerio.WELMERIO
         {
             try
             {
-                using (FastII.frmFastIIVozidla frm = new FastII.frmFastIIVozidla(_info, plusIdent: false))
+                using (FastII.frmFastIIVozidla frm = new FastII.frmFastIIVozidla(_info, false))
                 {
                     if (frm.ShowDialog(this) == DialogResult.OK)
                     {
@@ -643,7 +643,7 @@ namespace lornerex.Welmerio.WELMERIO
 
         private void butLoad_Click(object sender, EventArgs e)
         {
-            using (frmVycteniKartyII frm = new frmVycteniKartyII(_info, ID_RIDICE: 0, ONLY_INPUT: false, ONLY_RIDIC: false, ONLY_VOZIDLO: false))
+            using (frmVycteniKartyII frm = new frmVycteniKartyII(_info, 0, false, false, false))
             {
                 if (frm.ShowDialog(this) == DialogResult.OK)
                 {
@@ -923,14 +923,14 @@ namespace lornerex.Welmerio.WELMERIO
             }
 
             // DateTime.MinValue is passed as the end, so only the start comes from the selection.
-            // ONLY_RESTRICTION is false here and true in norms_ExtendClick.
+            // InsertInterval is false here and true in norms_ExtendClick.
             using (frmNormyRidicuEdit frm = new frmNormyRidicuEdit(_info,
-                ID_RIDICI: new Int64[] { driver.Ridic.ID_RIDICI },
-                ID_KONTROLA: driver.ID_KONTROLA,
-                tmpFrom: Timeline.SelectionStart.ToUniversalTime(),
-                tmpTo: DateTime.MinValue.ToUniversalTime(),
-                NORMA: Objects.bbNORMY_RIDICU.N_RD_8HD_RST, 
-                ONLY_RESTRICTION: false))
+                new Int64[] { driver.Ridic.ID_RIDICI },
+                driver.ID_KONTROLA,
+                Timeline.SelectionStart.ToUniversalTime(),
+                DateTime.MinValue.ToUniversalTime(),
+                Objects.bbNORMY_RIDICU.N_RD_8HD_RST, 
+                false))
             {
                 if (frm.ShowDialog(this) == DialogResult.OK)
                 {
@@ -949,12 +949,12 @@ namespace lornerex.Welmerio.WELMERIO
             }
 
             using (frmNormyRidicuEdit frm = new frmNormyRidicuEdit(_info,
-                ID_RIDICI: new Int64[] { driver.Ridic.ID_RIDICI },
-                ID_KONTROLA: driver.ID_KONTROLA,
-                tmpFrom: Timeline.SelectionStart.ToUniversalTime(),
-                tmpTo: Timeline.SelectionEnd.ToUniversalTime(), 
-                NORMA: Objects.bbNORMY_RIDICU.N_RD_8HD_RST, 
-                ONLY_RESTRICTION: true))
+                new Int64[] { driver.Ridic.ID_RIDICI },
+                driver.ID_KONTROLA,
+                Timeline.SelectionStart.ToUniversalTime(),
+                Timeline.SelectionEnd.ToUniversalTime(), 
+                Objects.bbNORMY_RIDICU.N_RD_8HD_RST, 
+                true))
             {
                 if (frm.ShowDialog(this) == DialogResult.OK)
                 {

@@ -95,7 +95,7 @@ namespace lornerex.Welmerio.WELMERIO.Ctrls
 			ui.TextWidth = 128;
 			ui.IconWidth = 24;
 			ui.IconHeight = 24;
-			ui.ImageStyle = FastIIIconButton.ButtonStyle.IconLeft;
+			ui.ImageStyle = FastIIIconButton.ButtonStyle.ImageLeft;
 			ui.Parent = this.fastIIPanel1;
 			ui.BorderWidth = 4;
 			ui.Image = rep.ReportIcon;

@@ -7,4 +7,12 @@ namespace lornerex.Welmerio.WELMERIO.Ctrls
         internal static string ls012 => nameof(ls012);
         internal static string ls013 => nameof(ls013);
     }
+
+    internal static class bbs
+    {
+        internal static class Dlg
+        {
+            internal static string Ok => nameof(Ok);
+        }
+    }
 }
