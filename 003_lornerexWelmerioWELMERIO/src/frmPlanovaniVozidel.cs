@@ -22,6 +22,7 @@ using lornerex.Welmerio.WELMERIO;
 
 using lornerex.Libs.Report;
 using lornerex.Welmerio.Reports;
+using bbReport = lornerex.Welmerio.Reports.bbReport;
 
 namespace lornerex.Welmerio.WELMERIO
 {
@@ -759,7 +760,7 @@ namespace lornerex.Welmerio.WELMERIO
 
 		private void ctrlFastActionItem2_Click(object sender, EventArgs e)
 		{
-			using (frmREPSelect T = new frmREPSelect(app, null, new milaBexReportParams.ReportParamType[] { milaBexReportParams.ReportParamType.DATEINTERVAL }))
+			using (frmREPSelect T = new frmREPSelect(app, null, new milaBexReportParams.ReportParamType[] { milaBexReportParams.ReportParamType.Interval }))
 			{
 				if (T.ShowDialog() != System.Windows.Forms.DialogResult.OK)
 					return;
