@@ -13,6 +13,8 @@ namespace lornerex.Welmerio.Objects
     [bbDBTable("AETRMSG")]
     public class bbAETRMSG: bbTABLE_BASE, IbbDBIIImportable
     {
+        // Message code of a manual activity entry; like the other hidden codes, its own name.
+        public const string T_MAN_ACT = nameof(T_MAN_ACT);
         private long idAetrMsg;
         private long idRidici;
         private long idUzivatel;

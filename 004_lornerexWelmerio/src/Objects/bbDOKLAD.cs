@@ -14,6 +14,8 @@ namespace lornerex.Welmerio.Objects
     [bbDBTable("DOKLAD")]
     public class bbDOKLAD : bbTABLE_BASE, IbbDBIIImportable, IbbDBIIIntervalExportable
     {
+        // Type code of an empty-run document (the evaluation creates it); like the other hidden codes, its own name.
+        public const string T_NAPRAZDNO = nameof(T_NAPRAZDNO);
         string _TYP = string.Empty;		
         string _NORMA = bbCS.c_null;		
         DateTime _CAS_OD = DateTime.MinValue;		

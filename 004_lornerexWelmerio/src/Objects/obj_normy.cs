@@ -80,6 +80,8 @@ namespace lornerex.Welmerio.Objects
 	[bbDBTable("NORMY_RIDICU")]
   public class bbNORMY_RIDICU : bbTABLE_BASE, IbbDBIIImportable, IbbDBIIIntervalExportable
   {
+    // Group code the evaluation offers for a reduced 8-hour daily rest; like the other hidden codes, its own name.
+    public const string N_RD_8HD_RST = nameof(N_RD_8HD_RST);
     /// <summary>
     /// A row means that from CAS on, the driver uses KOD_NORMY for its SKUPINA and SKUPINA_NOREM,
     /// and it holds until the next row, so an interval is bounded by a closing row at its end. This
