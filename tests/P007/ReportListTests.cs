@@ -23,6 +23,22 @@ namespace WELMERIO.Tests.P007
         }
 
         [Fact]
+        public void ReportList_FromTheAssembly_GroupsEachReportUnderItsWorkGroup()
+        {
+            List<milaBexReportInfo> reports = milaBexReportsManager.Reports;
+            Assert.NotEmpty(reports);
+            milaBexReportInfo first = reports[0];
+            Assert.Same(first.ReportType, milaBexReportsManager.FindByReportID(first.ReportID).ReportType);
+
+            milaBexReportGroups grouped = milaBexReportsManager.GetGroupedReports(null, first.WorkGroups[0], true, string.Empty);
+            Assert.Contains(grouped.Groups, g => g.Reports.Exists(r => r.ReportID == first.ReportID));
+            for (int i = 1; i < grouped.Groups.Count; i++)
+                Assert.True(grouped.Groups[i - 1].Order <= grouped.Groups[i].Order);
+            // Without "all", only the reports the configuration string names are listed.
+            Assert.Empty(milaBexReportsManager.GetGroupedReports(null, first.WorkGroups[0], false, string.Empty).Groups);
+        }
+
+        [Fact]
         public void Reports_AreGroupedByGroup_AndGroupsSortedByOrder()
         {
             var groups = new milaBexReportGroups();
