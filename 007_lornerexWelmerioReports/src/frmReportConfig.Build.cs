@@ -57,7 +57,7 @@ namespace lornerex.Welmerio.Reports
             var names = PageNames();
             var containers = new Dictionary<string, Control>();
             Control page = null, holder = null;
-            this.tabSettings = new TabControl { Dock = DockStyle.Fill };
+            this.tabSettings = new TabControl { Name = nameof(tabSettings), Dock = DockStyle.Fill };
             var duty = new TabPage { Name = names["tabDuty"], Text = names["tabDuty"] };
             this.tabSettings.TabPages.Add(duty);
             containers["tabDuty"] = Flow(duty);
@@ -77,7 +77,8 @@ namespace lornerex.Welmerio.Reports
                 if (!(created is Control control) || control is Button && (f.Name == nameof(btnOK) || f.Name == nameof(btnCancel)))
                     continue;
                 control.Name = f.Name;
-                control.Text = f.Name;
+                if (control is Label || control is ButtonBase || control is GroupBox)
+                    control.Text = f.Name;
                 if (control is TabPage tab)
                 {
                     tab.Name = tab.Text = names.TryGetValue(f.Name, out string tabName) ? tabName : f.Name;
