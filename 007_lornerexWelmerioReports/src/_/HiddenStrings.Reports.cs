@@ -926,5 +926,10 @@ namespace lornerex.Welmerio.Reports
         public const string WelmerioCaption = nameof(WelmerioCaption);
         public const string WelmerioMenu = nameof(WelmerioMenu);
     }
+    // A user option r934UNKAct reads (hidden setting: its default).
+    internal static partial class bbUSEROPTIONS
+    {
+        public static bool UseManualNormChecking() => default;
+    }
 }
 

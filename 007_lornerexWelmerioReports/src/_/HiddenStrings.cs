@@ -13951,7 +13951,7 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class Tachograph
     {
-        public const string MinIntervalBreaks = nameof(MinIntervalBreaks);
+        public const double MinIntervalBreaks = default;
     }
     internal static partial class Tags
     {
