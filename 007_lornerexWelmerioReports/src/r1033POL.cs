@@ -868,7 +868,7 @@ namespace lornerex.Welmerio.Reports
                 }
                 else
                 {
-                    r9XX.XCombo(fControl, item.Name, new[] { REPLNG.DopVlastni, REPLNG.DopCizi });
+                    r9XX.XCombo(fControl, item.Name, new string[] { REPLNG.DopVlastni, REPLNG.DopCizi });
                 }
 
                 // FIR_VLASTNI and FIR_CIZI are set as the string values BFIRMINTOP and AFIRMINLOF,

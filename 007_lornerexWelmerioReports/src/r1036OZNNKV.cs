@@ -324,10 +324,10 @@ public class r1036OZNNKV : milaBexReport
         if (item.Name == a.bm.춱춗()) rXXX.XText(_kontrolaRidici, item.Name);
         if (item.Name == a.bm.춱췬()) r9XX.XDate(_kontrolaRidici, item.Name);
         if (item.Name == a.bm.췕취())
-            r9XX.XCombo(_kontrolaRidici, item.Name, [a.bm.췻츁(), a.bm.췻췪()]);
+            r9XX.XCombo(_kontrolaRidici, item.Name, new[] { a.bm.췻츁(), a.bm.췻췪() });
         if (item.Name == a.bm.췕춉()) rXXX.XText(_kontrolaRidici, item.Name);
         if (item.Name == a.bm.췕췬())
-            r9XX.XCombo(_kontrolaRidici, item.Name, [a.bm.췻츁(), a.bm.췻췪()]);
+            r9XX.XCombo(_kontrolaRidici, item.Name, new[] { a.bm.췻츁(), a.bm.췻췪() });
         if (item.Name == a.bm.춫췎())
             r9XX.XComboDB(_info, _prives, item.Name, ref _privesChanged);
         if (item.Name == a.bm.췕췼()) rXXX.XText(_kontrolaRidici, item.Name);

@@ -221,7 +221,7 @@ public partial class r1047DrzRP: milaBexReport
 		}
 	    }
 
-	    rXXX.SetValue( this, item_kontrola_ridici, r1xelements.textEL45, r1xelements.textEL50 );
+	    r9XX.SetValue( this, item_kontrola_ridici, r1xelements.textEL45, r1xelements.textEL50 );
 
 	    //- Datum - vzdy
 	    if(item_kontrola_ridici.Params.GetDateTime( r1xelements.textEL52 ) == DateTime.MinValue)

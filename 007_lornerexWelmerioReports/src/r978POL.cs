@@ -711,7 +711,7 @@ namespace lornerex.Welmerio.Reports
             {
                 // Any stored value other than the domestic text marks the inspection as
                 // international.
-                r9XX.XCombo(kontrola, item.Name, [(string)REPLNG.DopVnitrostatni, (string)REPLNG.DopMezinarodni]);
+                r9XX.XCombo(kontrola, item.Name, new[] { (string)REPLNG.DopVnitrostatni, (string)REPLNG.DopMezinarodni });
                 if (kontrola.Params.GetString(Strings.췻췞()) == (string)REPLNG.DopVnitrostatni)
                 {
                     kontrola.FIR_VNITROSTATNI_BOOL = true;
@@ -726,7 +726,7 @@ namespace lornerex.Welmerio.Reports
 
             if (item.Name == Strings.췻출())
             {
-                r9XX.XCombo(kontrola, item.Name, [(string)REPLNG.DopVlastni, (string)REPLNG.DopCizi]);
+                r9XX.XCombo(kontrola, item.Name, new[] { (string)REPLNG.DopVlastni, (string)REPLNG.DopCizi });
                 // Own and foreign are always set as a pair, so exactly one of them is marked.
                 if (kontrola.Params.GetString(Strings.췻출()) == (string)REPLNG.DopVlastni)
                 {
@@ -742,12 +742,12 @@ namespace lornerex.Welmerio.Reports
 
             if (item.Name == Strings.췻춚())
             {
-                r9XX.XCombo(kontrola, item.Name, [Strings.췻춰(), Strings.췻췤(), Strings.췻춗(), Strings.췻추()]);
+                r9XX.XCombo(kontrola, item.Name, new[] { Strings.췻춰(), Strings.췻췤(), Strings.췻춗(), Strings.췻추() });
             }
 
             if (item.Name == Strings.췻췁())
             {
-                r9XX.XCombo(kontrola, item.Name, [Strings.췻츁(), Strings.췻췪()]);
+                r9XX.XCombo(kontrola, item.Name, new[] { Strings.췻츁(), Strings.췻췪() });
             }
 
             if (item.Name == Strings.췻츂())

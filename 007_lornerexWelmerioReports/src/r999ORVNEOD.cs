@@ -18,7 +18,7 @@ namespace lornerex.Welmerio.Reports
 /// Vehicle owner and driver record built from one vehicle check. The driver and trailer are looked
 /// up from that check.
 /// </summary>
-public class r999ORVNEOD : milaBexReport
+public partial class r999ORVNEOD : milaBexReport
 {
 	bbDBAppInfo appInfo = null;
 	bbKONTROLA kontrola = null;
