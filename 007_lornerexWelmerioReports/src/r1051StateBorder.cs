@@ -392,8 +392,8 @@ namespace lornerex.Welmerio.Reports
 
         private void AddMessage(bbReportItem item)
         {
-            DateTime c = ReportTools.LockBegin(item.LockID); //dolni
-            DateTime d = ReportTools.LockEnd(item.LockID); //horni
+            DateTime c = ReportTools.MakeDateFromId(item.LockID); //dolni
+            DateTime d = ReportTools.MakeDateToFromId(item.LockID); //horni
             AetrMessage h = rXXX.GetUMsgByType(typeof(n_165_msg_NebylVlozenSymbolZemeDigi));
 
             if (h != null)

@@ -156,7 +156,7 @@ namespace lornerex.Welmerio.Reports
             if (iKontrolaRidici.Params.GetString(myText.XRemovedPeriods) != string.Empty)
             {
                 AddBlock(myText.R_HUN_REP_NORMYSET_TIMEMODS_START);
-                ArrayList az = rXXX.GetConfigList(iDataIbyRidici.Aetr, iKontrolaRidici.CAS_OD, iKontrolaRidici.CAS_DO);
+                List<AetrNormySkupinaZmena> az = rXXX.GetConfigList(iDataIbyRidici.Aetr, iKontrolaRidici.CAS_OD, iKontrolaRidici.CAS_DO);
                 foreach (AetrNormySkupinaZmena aezNorm in az)
                 {
                     AddBlock(myText.R_HUN_REP_NORMYSET_TIMEMODS_ITEM);
