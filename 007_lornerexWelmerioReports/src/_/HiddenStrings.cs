@@ -5707,7 +5707,7 @@ namespace lornerex.Welmerio.Reports
     internal static partial class EtrSettings
     {
         public static string DataDate() => nameof(DataDate);
-        public static string ManualResult() => nameof(ManualResult);
+        public static bool ManualResult() => default;
         public static bool ShortDescription() => default;
         public static string StationCode() => nameof(StationCode);
     }
@@ -7382,7 +7382,7 @@ namespace lornerex.Welmerio.Reports
     {
         public static string DictionaryVersion() => nameof(DictionaryVersion);
         public static string InspectionCentre() => nameof(InspectionCentre);
-        public static string LimitTestDefectDel() => nameof(LimitTestDefectDel);
+        public static bool LimitTestDefectDel() => default;
         public static bool ShowRelevanceText() => default;
     }
     internal static partial class Names
@@ -9120,7 +9120,7 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class REPSERVice
     {
-        public static string PostActionMakeReport() => nameof(PostActionMakeReport);
+        public static bool PostActionMakeReport() => default;
         public static bool PostActionOpenMsgWindow() => default;
         public static long r026_GetNUM() => default;
     }
@@ -14347,7 +14347,7 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class TskSettings
     {
-        public static string HighlightStatus() => nameof(HighlightStatus);
+        public static bool HighlightStatus() => default;
         public static bool ShowRelevanceInfo() => default;
     }
     internal static partial class TskXml
@@ -15191,7 +15191,7 @@ namespace lornerex.Welmerio.Reports
         public static string CenterCode() => nameof(CenterCode);
         public static string LicenceText() => nameof(LicenceText);
         public static bool ShowDefectLevel() => default;
-        public static string TSKAuto() => nameof(TSKAuto);
+        public static bool TSKAuto() => default;
     }
     internal static partial class bbC4iTexts
     {
@@ -23573,7 +23573,7 @@ namespace 춧
         public static long 춚() => default;
         public static string 춧() => nameof(춧);
         public static bool 춻() => default;
-        public static string 춼() => nameof(춼);
+        public static bool 춼() => default;
         public static bool 췊() => default;
         public static string 췍() => nameof(췍);
         public static bool 췎() => default;
