@@ -359,7 +359,7 @@ namespace lornerex.Welmerio.WELMERIO
                         {
                             if (IsFilterEnabled(filter.Name))
                             {
-                                rd.Aetr.Filters.GetFilter(filter.Name, reset: true, load: false);
+                                rd.Aetr.Filters.GetFilter(filter.Name, true, false);
                             }
                         }
 
