@@ -10,13 +10,8 @@ namespace WELMERIO.Tests.P003
 {
     // Job 17, password: Confirm is enabled only when the new password is typed twice alike and,
     // where asked, the current one matches the logged-in user's.
-    // Skipped until 005's FastII.InvokeValueChanged also raises the edited field's own OnValueChanged
-    // (it starts at control.Parent, so the form's ValidateInput never runs on an edit; with the loop
-    // starting at the control itself both tests pass).
     public class PasswordTests
     {
-        const string Wait005 = "005: FastII.InvokeValueChanged skips the field's own OnValueChanged";
-
         static T Field<T>(frmFastIIPassword f, string name) =>
             (T)typeof(frmFastIIPassword).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
 
@@ -40,14 +35,14 @@ namespace WELMERIO.Tests.P003
             }
         }
 
-        [Fact(Skip = Wait005)]
+        [Fact]
         public void New_password_must_be_typed_twice_alike()
         {
             Assert.True(Confirm(false, "", "abc", "abc"));
             Assert.False(Confirm(false, "", "abc", "abd"));
         }
 
-        [Fact(Skip = Wait005)]
+        [Fact]
         public void Current_password_must_match_when_asked()
         {
             Assert.True(Confirm(true, "old", "abc", "abc"));

@@ -46,11 +46,12 @@ namespace lornerex.Libs.FastII
         }
 
         /// <summary>
-        /// Reports to every FastII container the control sits in, innermost first.
+        /// Reports to the control itself (its own events), then to every FastII container it sits
+        /// in, innermost first.
         /// </summary>
         private static void ForEachContainer(Control control, System.Action<IFastIIDataObject> action)
         {
-            for (Control p = control?.Parent; p != null; p = p.Parent)
+            for (Control p = control; p != null; p = p.Parent)
                 if (p is IFastIIDataObject o)
                     action(o);
         }
