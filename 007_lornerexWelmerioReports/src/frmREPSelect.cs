@@ -144,8 +144,8 @@ namespace lornerex.Welmerio.Reports
                 this.AddRow(SelectLanguageResources.Text8(), this.txtPoznamka);
             }
 
-            this.btnOK = new Button { Text = "OK", DialogResult = DialogResult.OK };
-            this.btnCancel = new Button { Text = "Storno", DialogResult = DialogResult.Cancel };
+            this.btnOK = new Button { Text = nameof(DialogResult.OK), DialogResult = DialogResult.OK };
+            this.btnCancel = new Button { Text = nameof(DialogResult.Cancel), DialogResult = DialogResult.Cancel };
             this.btnOK.Click += (s, e) => this.Accept();
             var buttons = new FlowLayoutPanel { FlowDirection = FlowDirection.RightToLeft, AutoSize = true, Dock = DockStyle.Fill };
             buttons.Controls.Add(this.btnCancel);

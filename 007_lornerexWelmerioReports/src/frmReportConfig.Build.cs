@@ -98,8 +98,8 @@ namespace lornerex.Welmerio.Reports
                     holder = containers[f.Name] = Flow(group);
             }
 
-            this.btnOK = new Button { Text = "OK" };
-            this.btnCancel = new Button { Text = "Storno", DialogResult = DialogResult.Cancel };
+            this.btnOK = new Button { Text = nameof(DialogResult.OK) };
+            this.btnCancel = new Button { Text = nameof(DialogResult.Cancel), DialogResult = DialogResult.Cancel };
             this.btnOK.Click += (s, e) => { this.SaveSettings(); bbReport.clearSettings(); this.DialogResult = DialogResult.OK; };
             this.btnBrowse.Click += (s, e) => { if (this.openFileDialog.ShowDialog() == DialogResult.OK) this.txtDialPath.Text = this.openFileDialog.FileName; };
             this.cmbCenter.SelectedIndexChanged += (s, e) => this.centerChanged = true;
