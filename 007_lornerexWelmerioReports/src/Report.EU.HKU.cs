@@ -362,7 +362,7 @@ namespace lornerex.Welmerio.Reports
 
       // This list must stay identical to _erroritems and to the list in UpdateStampSummary.
       // Otherwise a clickable error item would not match its button or its summary line.
-      reports.r9XXUpdate.UpdateButtons(ridic,
+      reports.r9XX.SetValueParams(ridic,
         new string[] {
           bbTGConst.ISItems.IS_920_HKU_MI_SCHLUK_ULOZENI_NENI_V_SOULADU_DO_A,
           bbTGConst.ISItems.IS_920_HKU_MI_POCHYBNE_ULOZENI,
@@ -428,14 +428,14 @@ namespace lornerex.Welmerio.Reports
       else
         SetValue(bbTGConst.BasicReports.IS_MAIN_RINDEX, bbTGConst.MText.VALUE, reports.rXXX.GetNormsDescription(_resultstrans)+REPLNG.strcaption3821);
       
-      reports.r9XXUpdate.UpdateStampUser(this, stred, user);
+      reports.r9XX.SetValueZam(this, stred, user);
 
-      reports.r9XXUpdate.UpdateStampDB(this, db, k, ridic, user);
-      reports.r9XXUpdate.UpdateStampNote(this, aut, aut_pr);
+      reports.r9XX.SetFormInfo(this, db, k, ridic, user);
+      reports.r9XX.SetValue(this, aut, aut_pr);
 
-      reports.r9XXUpdate.UpdateUserUser(this, k);
-      reports.r9XXUpdate.UpdateUserApp(this, ridic);
-      reports.r9XXUpdate.UpdateUserMore(this, k, ridic);
+      reports.r9XX.SetValue(this, k);
+      reports.r9XX.SetValue(this, ridic);
+      reports.r9XX.SetValue(this, k, ridic);
 
       lornerex.Welmerio.AetrIII.Core.AetrMessages me = new lornerex.Welmerio.AetrIII.Core.AetrMessages();
       if (_resulttrans!=null)
@@ -446,15 +446,15 @@ namespace lornerex.Welmerio.Reports
 
       // This must run before UpdateMess. It yields _nerr and _strradek1e, which UpdateMess
       // consumes in the second block.
-      reports.r9XXUpdate.UpdateErrors(this, me, ridic, ref _nerr, ref _strradek1e);
+      reports.r9XX.SetValue(this, me, ridic, ref _nerr, ref _strradek1e);
 
       // From here on, the chip messages and the summary go to the second block.
       SelectBlock(bbTGConst.Streams.STREAM2);
 
       //Chips
-      reports.r9XXUpdate.UpdateMess(this, data.Aetr.Messages.GetMessages(ridic.CAS_OD, ridic.CAS_DO), k, ridic, _nerr, ref _strradek1e);
+      reports.r9XX.SetZL(this, data.Aetr.Messages.GetMessages(ridic.CAS_OD, ridic.CAS_DO), k, ridic, _nerr, ref _strradek1e);
 
-      reports.r9XXUpdate.UpdateStampSummary(this, ridic, new string[] {
+      reports.r9XX.SetValue(this, ridic, new string[] {
           bbTGConst.ISItems.IS_920_HKU_MI_SCHLUK_ULOZENI_NENI_V_SOULADU_DO_A,
           bbTGConst.ISItems.IS_920_HKU_MI_POCHYBNE_ULOZENI,
           bbTGConst.ISItems.IS_920_HKU_MI_ULOZENI_PRO_PREVOZ_BLIZSI_INFO_HR,
@@ -488,7 +488,7 @@ namespace lornerex.Welmerio.Reports
     /// </summary>
     private void GetRadek(string tt, ref string _strradek1, ref string _strradek2, int maxlines, int maxlength)
     {
-      reports.r95XText.GetRadek(tt, ref _strradek1, ref _strradek2, maxlines, maxlength);
+      reports.r9XX.WrapText(tt, ref _strradek1, ref _strradek2, maxlines, maxlength);
 
       // When the text overflows into block two, the frame in block one loses its silver fill. With
       // no overflow it stays silver.

@@ -80,7 +80,9 @@ namespace lornerex.Welmerio.Properties
 {
     internal static partial class Resources
     {
+        public static byte[] EU_HKU => null;
         public static System.Drawing.Image I025 => null;
+        public static System.Drawing.Image report => null;
         public static System.Drawing.Image root => null;
     }
 }
