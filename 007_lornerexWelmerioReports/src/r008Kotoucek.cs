@@ -111,7 +111,7 @@ namespace lornerex.Welmerio.Reports
             this.kotouc.CalculateSpeeds();
 
             // Změna způsobu zobrazení delších tachografovách nahrávek km_graf
-            this.zmenaZobrazeni = REPParams.CGrafKMLenkm.GetParamCGrafKMLenkm();
+            this.zmenaZobrazeni = bbReport.GetKMgraff();
 
             //logo
             this.AddBlock(a.bm.춺춠());
@@ -225,22 +225,22 @@ namespace lornerex.Welmerio.Reports
                 // Only messages that fall within the disc's own interval are listed.
                 foreach (AetrIII.Core.AetrMessage mess in r.Messages.GetMessages(this.kotouc.CAS_OD, this.kotouc.CAS_DO))
                 {
-                    // Only messages flagged as errors get a row. For Info severity the severity
+                    // Only messages flagged as errors get a row. For Zadne severity the severity
                     // cell is left unset.
                     if (mess.Error)
                     {
                         this.AddBlock(a.bm.춺춓());
-                        if (mess.Zavaznost != AetrIII.Core.AetrMessage.AetrMessageZavaznost.Info)
+                        if (mess.Zavaznost != AetrIII.Core.AetrMessage.AetrMessageZavaznost.Zadne)
                         {
-                            if (mess.Zavaznost == AetrIII.Core.AetrMessage.AetrMessageZavaznost.Warning)
+                            if (mess.Zavaznost == AetrIII.Core.AetrMessage.AetrMessageZavaznost.Mirne)
                             {
                                 this.SetValue(a.bm.춺췼(), a.bm.췥(), a.bm.췳췇());
                             }
-                            if (mess.Zavaznost == AetrIII.Core.AetrMessage.AetrMessageZavaznost.Notice)
+                            if (mess.Zavaznost == AetrIII.Core.AetrMessage.AetrMessageZavaznost.Zavazne)
                             {
                                 this.SetValue(a.bm.춺췼(), a.bm.췥(), a.bm.춺췈());
                             }
-                            if (mess.Zavaznost == AetrIII.Core.AetrMessage.AetrMessageZavaznost.Error)
+                            if (mess.Zavaznost == AetrIII.Core.AetrMessage.AetrMessageZavaznost.VelmiZavazne)
                             {
                                 this.SetValue(a.bm.춺췼(), a.bm.췥(), a.bm.춺췙());
                             }
@@ -332,7 +332,7 @@ namespace lornerex.Welmerio.Reports
             // The editor can set bezAktualizace through the ref argument to suppress the rebuild
             // after this click.
             if (item.Name == a.bm.춺춙())
-                lornerex.Welmerio.Design.ReportParamsEditor.IndentificatorZmenaZKM(new string[]{a.bm.춫춍()}, ref this.bezAktualizace);
+                rXXX.XSet(new string[]{a.bm.춫춍()}, ref this.bezAktualizace);
 
             // The flag suppresses only one rebuild. It is cleared so that the next click rebuilds
             // again.

@@ -72,7 +72,7 @@ namespace lornerex.Welmerio.Reports
 
 			AddBlock(ReportItems.Blok1);
 
-			if (this.REPParams.GetParam(ReportItems.TXT1) == string.Empty) { this.SetValue(ReportItems.TXT1, ReportItemType.Text, REPLNG.initFirmName); } else { SetValue(ReportItems.TXT1, ReportItemType.Text, REPParams.GetParam(ReportItems.TXT1)); };
+			if (REPParams.GetParam(ReportItems.TXT1) == string.Empty) { this.SetValue(ReportItems.TXT1, ReportItemType.Text, REPLNG.initFirmName); } else { SetValue(ReportItems.TXT1, ReportItemType.Text, REPParams.GetParam(ReportItems.TXT1)); };
 
 			if (this.appInfo.Mode == milaBexMode.Cesky)
 			{
@@ -89,7 +89,7 @@ namespace lornerex.Welmerio.Reports
 
 			// UTC is on only when the CHBox2 parameter equals CHECKBOXREPPARAMS. A click on TXT40
 			// writes the combo choice into that same parameter.
-			if (this.REPParams.GetParam(ReportItems.CHBox2) == rReportParams.CHECKBOXREPPARAMS)
+			if (REPParams.GetParam(ReportItems.CHBox2) == rReportParams.CHECKBOXREPPARAMS)
 			{
 				// Checkbox Time stamp
 				m_utc = true;
@@ -101,14 +101,14 @@ namespace lornerex.Welmerio.Reports
 				SetValue(ReportItems.TXT40, ReportItemType.Text, REPLNG.strLOCALtime);
 			}
 
-			SetValue(ReportItems.TXT38, ReportItemType.Text, this.REPParams.GetParam(ReportItems.TXT38));
+			SetValue(ReportItems.TXT38, ReportItemType.Text, REPParams.GetParam(ReportItems.TXT38));
 
 			//For Vozidlo
 			SetValue(ReportItems.TXT9, ReportItemType.Text, vehicle.SPZ);
 			SetValue(ReportItems.TXT42, ReportItemType.Text, vehicle.VYRCISVIN);
 			SetValue(ReportItems.TXT34, ReportItemType.Text, vehicle.STATEVID);
 
-			if (this.REPParams.GetParam(ReportItems.CHBox3) == rReportParams.CHECKBOXREPPARAMS)
+			if (REPParams.GetParam(ReportItems.CHBox3) == rReportParams.CHECKBOXREPPARAMS)
 			{
 				SetValue(ReportItems.CHBox3, ReportItemType.Text, ReportItems.strOnVehicles);
 				SetValue(ReportItems.TXT10, ReportItemType.ResourceVisible, true);
@@ -118,13 +118,13 @@ namespace lornerex.Welmerio.Reports
 
 				// An empty date parameter is seeded from the data range, so later rebuilds reuse
 				// the stored text.
-				if (this.REPParams.GetParam(ReportItems.TXT10) == string.Empty) { REPParams.SetParam(ReportItems.TXT10, this.prF_u_ddp_import.DataRange.CAS_OD.ToShortDateString()); }
-				if (this.REPParams.GetParam(ReportItems.TXT12) == string.Empty) { this.REPParams.SetParam(ReportItems.TXT12, prF_u_ddp_import.DataRange.CAS_DO.ToShortDateString()); }
+				if (REPParams.GetParam(ReportItems.TXT10) == string.Empty) { REPParams.SetParam(ReportItems.TXT10, this.prF_u_ddp_import.DataRange.CAS_OD.ToShortDateString()); }
+				if (REPParams.GetParam(ReportItems.TXT12) == string.Empty) { REPParams.SetParam(ReportItems.TXT12, prF_u_ddp_import.DataRange.CAS_DO.ToShortDateString()); }
 
 				// Convert.ToDateTime parses with the current culture. This matches the
 				// ToShortDateString text stored above only while the culture stays the same.
-				this.CAS_OD = Convert.ToDateTime(this.REPParams.GetParam(ReportItems.TXT10));
-				this.CAS_DO = Convert.ToDateTime(this.REPParams.GetParam(ReportItems.TXT12));
+				this.CAS_OD = Convert.ToDateTime(REPParams.GetParam(ReportItems.TXT10));
+				this.CAS_DO = Convert.ToDateTime(REPParams.GetParam(ReportItems.TXT12));
 
 				// A start date outside the downloaded data range falls back to the start of that
 				// range.
@@ -361,13 +361,13 @@ namespace lornerex.Welmerio.Reports
 		/// </summary>
 		public void XCheck(string name)
 		{
-			if (this.REPParams.GetParam(name) == rReportParams.CHECKBOXREPPARAMS)
+			if (REPParams.GetParam(name) == rReportParams.CHECKBOXREPPARAMS)
 			{
-				this.REPParams.SetParam(name, string.Empty);
+				REPParams.SetParam(name, string.Empty);
 			}
 			else
 			{
-				this.REPParams.SetParam(name, rReportParams.CHECKBOXREPPARAMS);
+				REPParams.SetParam(name, rReportParams.CHECKBOXREPPARAMS);
 			}
 		}
 		private void XText(string c)
@@ -399,15 +399,15 @@ namespace lornerex.Welmerio.Reports
 			{ XCombo(ReportItems.CHBox2, new string[] { REPLNG.strvykazvlocalcase, REPLNG.strvykazvutccase }); }
 			if (item.Name == ReportItems.TXT10)
 			{
-				if (this.REPParams.GetParam(ReportItems.TXT10) == string.Empty)
+				if (REPParams.GetParam(ReportItems.TXT10) == string.Empty)
 				{ XDate(item.Name, DateTime.Now, 0); }
-				else { XDate(item.Name, Convert.ToDateTime(this.REPParams.GetParam(item.Name)), 0); };
+				else { XDate(item.Name, Convert.ToDateTime(REPParams.GetParam(item.Name)), 0); };
 			}
 			if (item.Name == ReportItems.TXT12)
 			{
-				if (this.REPParams.GetParam(ReportItems.TXT12) == string.Empty)
+				if (REPParams.GetParam(ReportItems.TXT12) == string.Empty)
 				{ XDate(item.Name, DateTime.Now, 1); }
-				else { XDate(item.Name, Convert.ToDateTime(this.REPParams.GetParam(item.Name)), 1); };
+				else { XDate(item.Name, Convert.ToDateTime(REPParams.GetParam(item.Name)), 1); };
 			}
 			MakeReport();
 		}
@@ -536,7 +536,7 @@ namespace lornerex.Welmerio.Reports
 
 				if (!this.stand_konstant) { AddBlock(ReportItems.Blok1); } else { AddBlock(ReportItems.Blok2); };
 
-				if (this.REPParams.GetParam(ReportItems.TXT1) == string.Empty) { this.SetValue(ReportItems.TXT1, ReportItemType.Text, REPLNG.initFirmName); } else { SetValue(ReportItems.TXT1, ReportItemType.Text, REPParams.GetParam(ReportItems.TXT1)); };
+				if (REPParams.GetParam(ReportItems.TXT1) == string.Empty) { this.SetValue(ReportItems.TXT1, ReportItemType.Text, REPLNG.initFirmName); } else { SetValue(ReportItems.TXT1, ReportItemType.Text, REPParams.GetParam(ReportItems.TXT1)); };
 
 				Fmt.SetReportInterval(this, m_cas_od, m_cas_do);
 
@@ -769,13 +769,13 @@ namespace lornerex.Welmerio.Reports
 
 		private void XCheck(string c)
 		{
-			if (this.REPParams.GetParam(c) == rReportParams.CHECKBOXREPPARAMS)
+			if (REPParams.GetParam(c) == rReportParams.CHECKBOXREPPARAMS)
 			{
-				this.REPParams.SetParam(c, string.Empty);
+				REPParams.SetParam(c, string.Empty);
 			}
 			else
 			{
-				this.REPParams.SetParam(c, rReportParams.CHECKBOXREPPARAMS);
+				REPParams.SetParam(c, rReportParams.CHECKBOXREPPARAMS);
 			}
 		}
 		public void XText(string name)
