@@ -211,17 +211,17 @@ namespace lornerex.Welmerio.Reports
         {
             if (item.Name == bm.REP_PARAM_FIRM)
             {
-                rReporter.UpdateFirm(rep_info, item.Name);
+                ReportHelper.EditTextParam(rep_info, item.Name);
             }
 
             if (item.Name == bm.REP_PARAM_SHOW_DRIVER)
             {
-                rReporter.UpdateParam(rep_info, bm.REP_PARAM_SHOW_DRIVER_PLAN);
+                ReportHelper.ToggleParam(rep_info, bm.REP_PARAM_SHOW_DRIVER_PLAN);
             }
 
             if (item.Name == bm.REP_PARAM_SHOW_PLUS)
             {
-                rReporter.UpdateParam(rep_info, bm.REP_PARAM_SHOW_DELAY_INFO);
+                ReportHelper.ToggleParam(rep_info, bm.REP_PARAM_SHOW_DELAY_INFO);
             }
 
             UpdateReport();

@@ -96,8 +96,8 @@ namespace lornerex.Welmerio.Reports
                 Fmt.SetReportInterval(this, rep_DOD, rep_DDO);
                 rXXX.FootService(this, rep_info);
 
-                // The selected currency comes from rMena, and all totals are expressed in it.
-                mena = rMena.GetComboValue();
+                // The selected currency is the home currency of the report settings, and all totals are expressed in it.
+                mena = GetVALUThome();
 
                 if (mena != null)
                 {
@@ -425,17 +425,17 @@ namespace lornerex.Welmerio.Reports
         {
             if (item.Name == bm.REP_PARAM_FIRM)
             {
-                rReporter.UpdateFirm(rep_info, item.Name);
+                ReportHelper.EditTextParam(rep_info, item.Name);
             }
 
             if (item.Name == bm.REP_PARAM_SHOW_DRIVER)
             {
-                rReporter.UpdateParam(rep_info, bm.REP_PARAM_SHOW_DRIVER_FACT);
+                ReportHelper.ToggleParam(rep_info, bm.REP_PARAM_SHOW_DRIVER_FACT);
             }
 
             if (item.Name == bm.REP_PARAM_HIDE_EMPTY)
             {
-                rReporter.UpdateParam(rep_info, bm.REPORT_SHOW_PLUS);
+                ReportHelper.ToggleParam(rep_info, bm.REPORT_SHOW_PLUS);
             }
 
             if (item.Name == bm.REP_PARAM_MENA_KURZ)
@@ -445,7 +445,7 @@ namespace lornerex.Welmerio.Reports
 
             if (item.Name == bm.REP_PARAM_MENA_OPEN_EMBEDED)
             {
-                rReporter.UpdateParam(rep_info, bm.REP_PARAM_MENA_OPEN, ref rep_rep_error);
+                rXXX.XSet(rep_info, bm.REP_PARAM_MENA_OPEN, ref rep_rep_error);
             }
 
             // The flag set by a cancelled dialog suppresses one rebuild and is then cleared.
