@@ -210,7 +210,7 @@ namespace lornerex.Welmerio.Reports {
 				// completed "TECHSILNICE" check. Otherwise they keep what the template shows.
 				if (rXXX.DoneTSK (carC, "TECHSILNICE") == true) {
 					
-					List<string> items = bbUtility.StringToList (carC.Params.GetString (Ident.app.XVOZIDOPRISLUSE), Ident.app.FOLDSPLIT);
+					List<string> items = r9XX.STR_LIST (carC.Params.GetString (Ident.app.XVOZIDOPRISLUSE), Ident.app.FOLDSPLIT);
 					
 					if (items.Count > 0) {
 						// Sorts defect codes by relevance: "1" to the minor field, "2" to the
@@ -269,7 +269,7 @@ namespace lornerex.Welmerio.Reports {
 				
 				if (rXXX.DoneTSK (carL, "TECHSILNICE") == true) {
 					
-					List<string> items = bbUtility.StringToList (carL.Params.GetString (Ident.app.XVOZIDOPRISLUSE), Ident.app.FOLDSPLIT);
+					List<string> items = r9XX.STR_LIST (carL.Params.GetString (Ident.app.XVOZIDOPRISLUSE), Ident.app.FOLDSPLIT);
 					
 					if (items.Count > 0) {
 						foreach (var item in items) {

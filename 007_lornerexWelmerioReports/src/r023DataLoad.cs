@@ -253,7 +253,7 @@ namespace lornerex.Welmerio.Reports
 		/// </summary>
 		public void PrepareSTR(string kod)
 		{
-			foreach (string text in StrFunc.Split(kod, Strings.Vlozka))
+			foreach (string text in r9XX.STR_LIST(kod, Strings.Vlozka))
 			{
 				if (text[0] == 'A')
 				{

@@ -83,7 +83,7 @@ namespace lornerex.Welmerio.Reports
                 IZQ.Clear();
                 IZQ2.Clear();
                 SET = bbSNAPSHOTS.Load(bbDBCommander, AppInfo.Uzivatel.ID_UZIVATEL, 0L, 0L, 0L);
-                KIDS = StrFunc.Split(REPParams.GetParam(ReportID + Strings.SnapShotGUIDS), Strings.Vlozka);
+                KIDS = r9XX.STR_LIST(REPParams.GetParam(ReportID + Strings.SnapShotGUIDS), Strings.Vlozka);
                 bbSNAPSHOTS[] sET = SET;
                 foreach (bbSNAPSHOTS bbSNAPSHOTS in sET)
                 {
@@ -183,7 +183,7 @@ namespace lornerex.Welmerio.Reports
                     IZQ2.Remove(current);
                     IZQ.Add(current);
                     KIDS.Add(current.Snap.GUID);
-                    REPParams.SetParam(ReportID + Strings.SnapShotGUIDS, StrFunc.Join(KIDS, Strings.Vlozka));
+                    REPParams.SetParam(ReportID + Strings.SnapShotGUIDS, r9XX.STR_LIST(KIDS, Strings.Vlozka));
                     // Cleared after use so a later click with nothing chosen changes nothing.
                     current = null;
                     IZQ2.Sort();
@@ -209,7 +209,7 @@ namespace lornerex.Welmerio.Reports
                     IZQ2.Remove(current);
                     IZQ.Add(current);
                     KIDS.Add(current.Snap.GUID);
-                    REPParams.SetParam(ReportID + Strings.SnapShotGUIDS, StrFunc.Join(KIDS, Strings.Vlozka));
+                    REPParams.SetParam(ReportID + Strings.SnapShotGUIDS, r9XX.STR_LIST(KIDS, Strings.Vlozka));
                     current = null;
                     IZQ2.Sort();
                     if (bvSnapshot != null)
@@ -217,7 +217,7 @@ namespace lornerex.Welmerio.Reports
                         IZQ2.Add(bvSnapshot);
                         IZQ.Remove(bvSnapshot);
                         KIDS.Remove(bvSnapshot.Snap.GUID);
-                        REPParams.SetParam(ReportID + Strings.SnapShotGUIDS, StrFunc.Join(KIDS, Strings.Vlozka));
+                        REPParams.SetParam(ReportID + Strings.SnapShotGUIDS, r9XX.STR_LIST(KIDS, Strings.Vlozka));
                         bvSnapshot = null;
                         IZQ2.Sort();
                     }
@@ -231,7 +231,7 @@ namespace lornerex.Welmerio.Reports
                     IZQ2.Add(current);
                     IZQ.Remove(current);
                     KIDS.Remove(current.Snap.GUID);
-                    REPParams.SetParam(ReportID + Strings.SnapShotGUIDS, StrFunc.Join(KIDS, Strings.Vlozka));
+                    REPParams.SetParam(ReportID + Strings.SnapShotGUIDS, r9XX.STR_LIST(KIDS, Strings.Vlozka));
                     current = null;
                     IZQ2.Sort();
                 }

@@ -481,7 +481,7 @@ public class r1006OZNTSK : milaBexReport
 			StringBuilder sbText = new StringBuilder();
 			if (rXXX.DoneTSK(MOZOnKONTROLAVOZIDLA, Res.REPORTID_OZN_TSK))
 			{
-				List<string> rptids = TextList.GetTags(MOZOnKONTROLAVOZIDLA.Params.GetString(Res.TSK_STK_KODY), Res.TSK_STRIKA);
+				List<string> rptids = r9XX.STR_LIST(MOZOnKONTROLAVOZIDLA.Params.GetString(Res.TSK_STK_KODY), Res.TSK_STRIKA);
 				if (rptids.Count == 0)
 				{
 					sbtxt.Append(Res.TSK_CHECK_TXT);
@@ -499,7 +499,7 @@ public class r1006OZNTSK : milaBexReport
 				{
 					if (rXXX.DoneTSK(MOZPrKONTROLAVOZIDLA, Res.REPORTID_OZN_TSK))
 					{
-						List<string> PrStrany = TextList.GetTags(MOZPrKONTROLAVOZIDLA.Params.GetString(Res.TSK_STK_KODY), Res.TSK_STRIKA);
+						List<string> PrStrany = r9XX.STR_LIST(MOZPrKONTROLAVOZIDLA.Params.GetString(Res.TSK_STK_KODY), Res.TSK_STRIKA);
 						if (PrStrany.Count == 0)
 						{
 							sbtxt.Append(Res.TSK_CHECK_PR_TXT);
@@ -540,7 +540,7 @@ public class r1006OZNTSK : milaBexReport
 				{
 					if (rXXX.DoneTSK(MOZPrKONTROLAVOZIDLA, Res.REPORTID_OZN_TSK))
 					{
-						List<string> PrStrany2 = TextList.GetTags(MOZPrKONTROLAVOZIDLA.Params.GetString(Res.TSK_STK_KODY), Res.TSK_STRIKA);
+						List<string> PrStrany2 = r9XX.STR_LIST(MOZPrKONTROLAVOZIDLA.Params.GetString(Res.TSK_STK_KODY), Res.TSK_STRIKA);
 						if (PrStrany2.Count == 0)
 						{
 							sbtxt.Append(Res.TSK_CHECK_PR_TXT);
@@ -921,7 +921,7 @@ public class r1006OZNTSK : milaBexReport
 		// the default text from the STK item shows again.
 		if (item.Name == Res.TSK_BTN_STK)
 		{
-			foreach (string rptid2 in TextList.GetTags(MOZOnKONTROLAVOZIDLA.Params.GetString(Res.TSK_STK_KODY), Res.TSK_STRIKA))
+			foreach (string rptid2 in r9XX.STR_LIST(MOZOnKONTROLAVOZIDLA.Params.GetString(Res.TSK_STK_KODY), Res.TSK_STRIKA))
 			{
 				// Codes are looked up under REPORTID_OZN_TSK here, while UpdateReport looks them
 				// up under ReportID.
@@ -943,7 +943,7 @@ public class r1006OZNTSK : milaBexReport
 			}
 			if (MOZPrKONTROLAVOZIDLA != null)
 			{
-				foreach (string rptid3 in TextList.GetTags(MOZPrKONTROLAVOZIDLA.Params.GetString(Res.TSK_STK_KODY), Res.TSK_STRIKA))
+				foreach (string rptid3 in r9XX.STR_LIST(MOZPrKONTROLAVOZIDLA.Params.GetString(Res.TSK_STK_KODY), Res.TSK_STRIKA))
 				{
 					STKErr stkErr3 = STK.GetCaption(Res.REPORTID_OZN_TSK, rptid3);
 					using frmbbReportEditText frmEditText2 = new frmbbReportEditText(rptid3 + Res.EDIT_TSK_PR_TEXT, rXXX.GetTSKTextByCode(rptid3, MOZPrTSKText, stkErr3));

@@ -836,7 +836,7 @@ namespace lornerex.Welmerio.Reports
                 base.SetValue(Report.Sheet.ZMENAFORMATU, PropertyType.Enabled, false);
             }
 
-            this.items = TextList.Split(kontrolaVozidla.Params.GetString(ReportID + CheckData.Item), r1019Active.ItemSeparator);
+            this.items = r9XX.STR_LIST(kontrolaVozidla.Params.GetString(ReportID + CheckData.Item), r1019Active.ItemSeparator);
 
             List<string> points = new List<string>();
             List<string> spece = new List<string>();
@@ -899,12 +899,12 @@ namespace lornerex.Welmerio.Reports
                 if (showRelevance)
                 {
                     base.SetValue(Report.ITEM_NO, PropertyType.Label, OTHER.CZ);
-                    itemText = TextList.Append(itemText, content.Kod + Srac.BracketOpen + content.Relevance + Srac.BracketClose, Srac.Separator);
+                    itemText = r9XX.STR_LISTAPP(itemText, content.Kod + Srac.BracketOpen + content.Relevance + Srac.BracketClose, Srac.Separator);
                 }
                 else
                 {
                     base.SetValue(Report.ITEM_NO, PropertyType.Label, OTHER.EN);
-                    itemText = TextList.Append(itemText, content.Kod, Srac.Separator);
+                    itemText = r9XX.STR_LISTAPP(itemText, content.Kod, Srac.Separator);
                 }
             }
 
@@ -1170,7 +1170,7 @@ namespace lornerex.Welmerio.Reports
         {
             if (kontrolaVozidla.Params.GetString(name) == Srac.OK)
             {
-                List<string> list = TextList.Split(kontrolaVozidla.Params.GetString(ReportID + CheckData.Item), r1019Active.ItemSeparator);
+                List<string> list = r9XX.STR_LIST(kontrolaVozidla.Params.GetString(ReportID + CheckData.Item), r1019Active.ItemSeparator);
                 List<string> itemremove = new List<string>();
                 List<string> itemsleft = new List<string>();
 
@@ -1191,12 +1191,12 @@ namespace lornerex.Welmerio.Reports
 
                 if (itemremove.Count > 0)
                 {
-                    if (TG_MESSAGE.Show(REPLNG.strwarning, Srac.ItemsExist + TextList.Join(itemremove, r1019Active.ItemSeparator), REPLNG.strbutok, REPLNG.strbutstorno, (Form)null) == TG_MESSAGE.TG_MESSAGE_RESULT.tgIdNo)
+                    if (TG_MESSAGE.Show(REPLNG.strwarning, Srac.ItemsExist + r9XX.STR_LIST(itemremove, r1019Active.ItemSeparator), REPLNG.strbutok, REPLNG.strbutstorno, (Form)null) == TG_MESSAGE.TG_MESSAGE_RESULT.tgIdNo)
                     {
                         return;
                     }
 
-                    kontrolaVozidla.Params.SetString(ReportID + CheckData.Item, TextList.Join(itemsleft, r1019Active.ItemSeparator));
+                    kontrolaVozidla.Params.SetString(ReportID + CheckData.Item, r9XX.STR_LIST(itemsleft, r1019Active.ItemSeparator));
                 }
 
                 kontrolaVozidla.Params.SetString(name, string.Empty);
@@ -1222,7 +1222,7 @@ namespace lornerex.Welmerio.Reports
                 return;
             }
 
-            List<string> list = TextList.Split(kontrolaVozidla.Params.GetString(ReportID + CheckData.Item), r1019Active.ItemSeparator);
+            List<string> list = r9XX.STR_LIST(kontrolaVozidla.Params.GetString(ReportID + CheckData.Item), r1019Active.ItemSeparator);
             if (list.Count > 0)
             {
                 List<string> itemremove = new List<string>();
@@ -1247,12 +1247,12 @@ namespace lornerex.Welmerio.Reports
 
                 if (itemremove.Count > 0)
                 {
-                    if (TG_MESSAGE.Show(REPLNG.strwarning, Srac.ItemsExist + TextList.Join(itemremove, r1019Active.ItemSeparator), REPLNG.strbutok, REPLNG.strbutstorno, (Form)null) == TG_MESSAGE.TG_MESSAGE_RESULT.tgIdNo)
+                    if (TG_MESSAGE.Show(REPLNG.strwarning, Srac.ItemsExist + r9XX.STR_LIST(itemremove, r1019Active.ItemSeparator), REPLNG.strbutok, REPLNG.strbutstorno, (Form)null) == TG_MESSAGE.TG_MESSAGE_RESULT.tgIdNo)
                     {
                         return;
                     }
 
-                    kontrolaVozidla.Params.SetString(ReportID + CheckData.Item, TextList.Join(itemsleft, r1019Active.ItemSeparator));
+                    kontrolaVozidla.Params.SetString(ReportID + CheckData.Item, r9XX.STR_LIST(itemsleft, r1019Active.ItemSeparator));
                 }
             }
 
@@ -1735,12 +1735,12 @@ namespace lornerex.Welmerio.Reports
             {
                 // The tree dialog gets this list, and the same list is saved on OK, so the
                 // selection comes back through it. Cancelling stores nothing.
-                List<string> selected = TextList.Split(kontrolaVozidla.Params.GetString(ReportID + CheckData.Item), r1019Active.ItemSeparator);
+                List<string> selected = r9XX.STR_LIST(kontrolaVozidla.Params.GetString(ReportID + CheckData.Item), r1019Active.ItemSeparator);
                 using (frmReportTree tree = new frmReportTree(base.GetValue(item.Name, PropertyType.Label), selected, ReportID))
                 {
                     if (tree.ShowDialog() == DialogResult.OK)
                     {
-                        kontrolaVozidla.Params.SetString(ReportID + CheckData.Item, TextList.Join(selected, r1019Active.ItemSeparator));
+                        kontrolaVozidla.Params.SetString(ReportID + CheckData.Item, r9XX.STR_LIST(selected, r1019Active.ItemSeparator));
                         CheckDefectByRegister();
                     }
                 }

@@ -18,7 +18,7 @@ namespace lornerex.Welmerio.Reports
     /// <summary>
     /// Report TSK
     /// </summary>
-    public partial class r1038TSKETR : milaBexReport
+    public class r1038TSKETR : milaBexReport
     {
         bbDBAppInfo appinfo;
         bbKONTROLA kontrola;
@@ -765,7 +765,7 @@ namespace lornerex.Welmerio.Reports
                 SetValue(REPVARNAME.STKREP_ADR_INFO_NO_FORM, Format.Visible, false);
             }
             //
-            lstchecks = ListText.MKs(kontrolavehicle.Params.GetString(ReportID + "CDEADR"), CONDEF.defORSeparator);
+            lstchecks = r9XX.STR_LIST(kontrolavehicle.Params.GetString(ReportID + "CDEADR"), CONDEF.defORSeparator);
             List<string> lstnumber = new List<string>();
             List<string> lstnumbertotal = new List<string>();
             // A check's chapter is the text before its first dot, so "3.1.2" counts for chapter
@@ -825,11 +825,11 @@ namespace lornerex.Welmerio.Reports
                 }
                 if (BEZEO)
                 {
-                    sb = ListText.AppendWithString(sb, stkerr.Kod + CONDEF.NaipsCheckDocument + stkerr.Relevance + CONDEF.NaipsCheckOK, CONDEF.defSpace3);
+                    sb = r9XX.STR_LISTAPP(sb, stkerr.Kod + CONDEF.NaipsCheckDocument + stkerr.Relevance + CONDEF.NaipsCheckOK, CONDEF.defSpace3);
                 }
                 else
                 {
-                    sb = ListText.AppendWithString(sb, stkerr.Kod, CONDEF.defSpace3);
+                    sb = r9XX.STR_LISTAPP(sb, stkerr.Kod, CONDEF.defSpace3);
                 }
             }
             if (!NaipsSetup.LimitTestDefectDel())
@@ -1080,7 +1080,7 @@ namespace lornerex.Welmerio.Reports
         {
             if (kontrolavehicle.Params.GetString(name) == CONDEF.defCheckActive)
             {
-                List<string> lstauxitems = ListText.MKs(kontrolavehicle.Params.GetString(ReportID + "CDEADR"), CONDEF.defORSeparator);
+                List<string> lstauxitems = r9XX.STR_LIST(kontrolavehicle.Params.GetString(ReportID + "CDEADR"), CONDEF.defORSeparator);
                 List<string> lstnobuild = new List<string>();
                 List<string> lstnobuildchange = new List<string>();
                 foreach (var item in lstauxitems)
@@ -1102,11 +1102,11 @@ namespace lornerex.Welmerio.Reports
                     // Cancel leaves everything untouched: the chapter stays ticked and its checks
                     // stay. OK removes every check of this chapter and keeps the rest in their
                     // original order.
-                    if (TG_MESSAGE.Show((string)REPLNG.strwarning, REPLNG.INFO_ADR_CHALANGE_NO + ListText.MKs(lstnobuild, CONDEF.defORSeparator), (string)REPLNG.strbutok, (string)REPLNG.strbutstorno) == TG_MESSAGE.TG_MESSAGE_RESULT.TR_CANCEL)
+                    if (TG_MESSAGE.Show((string)REPLNG.strwarning, REPLNG.INFO_ADR_CHALANGE_NO + r9XX.STR_LIST(lstnobuild, CONDEF.defORSeparator), (string)REPLNG.strbutok, (string)REPLNG.strbutstorno) == TG_MESSAGE.TG_MESSAGE_RESULT.TR_CANCEL)
                     {
                         return;
                     }
-                    kontrolavehicle.Params.SetString(ReportID + "CDEADR", ListText.MKs(lstnobuildchange, CONDEF.defORSeparator));
+                    kontrolavehicle.Params.SetString(ReportID + "CDEADR", r9XX.STR_LIST(lstnobuildchange, CONDEF.defORSeparator));
                 }
                 kontrolavehicle.Params.SetString(name, string.Empty);
                 kontrolavehicle.Params.SetString(REPVARNAME.STK_DEFECT_NONE + count, CONDEF.defCheckActive);
@@ -1129,7 +1129,7 @@ namespace lornerex.Welmerio.Reports
             }
             else
             {
-                List<string> lstauxitems = ListText.MKs(kontrolavehicle.Params.GetString(ReportID + "CDEADR"), CONDEF.defORSeparator);
+                List<string> lstauxitems = r9XX.STR_LIST(kontrolavehicle.Params.GetString(ReportID + "CDEADR"), CONDEF.defORSeparator);
                 if (lstauxitems.Count > 0)
                 {
                     List<string> lstnobuild = new List<string>();
@@ -1152,11 +1152,11 @@ namespace lornerex.Welmerio.Reports
                     {
                         // Ticking "no defect" for a chapter that still has checks asks to delete
                         // them first. Cancel aborts before the tick is stored.
-                        if (TG_MESSAGE.Show((string)REPLNG.strwarning, REPLNG.INFO_ADR_CHALANGE_NO + ListText.MKs(lstnobuild, CONDEF.defORSeparator), (string)REPLNG.strbutok, (string)REPLNG.strbutstorno) == TG_MESSAGE.TG_MESSAGE_RESULT.TR_CANCEL)
+                        if (TG_MESSAGE.Show((string)REPLNG.strwarning, REPLNG.INFO_ADR_CHALANGE_NO + r9XX.STR_LIST(lstnobuild, CONDEF.defORSeparator), (string)REPLNG.strbutok, (string)REPLNG.strbutstorno) == TG_MESSAGE.TG_MESSAGE_RESULT.TR_CANCEL)
                         {
                             return;
                         }
-                        kontrolavehicle.Params.SetString(ReportID + "CDEADR", ListText.MKs(lstnobuildchange, CONDEF.defORSeparator));
+                        kontrolavehicle.Params.SetString(ReportID + "CDEADR", r9XX.STR_LIST(lstnobuildchange, CONDEF.defORSeparator));
                     }
                 }
                 kontrolavehicle.Params.SetString(name, CONDEF.defCheckActive);
@@ -1166,7 +1166,7 @@ namespace lornerex.Welmerio.Reports
 
         private void XCheckChecker(string number)
         {
-            List<string> lstauxitems = ListText.MKs(kontrolavehicle.Params.GetString(ReportID + "CDEADR"), CONDEF.defORSeparator);
+            List<string> lstauxitems = r9XX.STR_LIST(kontrolavehicle.Params.GetString(ReportID + "CDEADR"), CONDEF.defORSeparator);
             List<string> lstnobuild = new List<string>();
             List<string> lstnobuildchange = new List<string>();
             foreach (var item in lstauxitems)
@@ -1185,7 +1185,7 @@ namespace lornerex.Welmerio.Reports
             }
             if (lstnobuild.Count > 0)
             {
-                TG_MESSAGE.Show((string)REPLNG.strwarning, REPLNG.INFO_ADR_CHALANGE_NO + ListText.MKs(lstnobuild, CONDEF.defORSeparator), (string)REPLNG.strbutok, (string)REPLNG.strbutstorno);
+                TG_MESSAGE.Show((string)REPLNG.strwarning, REPLNG.INFO_ADR_CHALANGE_NO + r9XX.STR_LIST(lstnobuild, CONDEF.defORSeparator), (string)REPLNG.strbutok, (string)REPLNG.strbutstorno);
                 return;
             }
         }
@@ -1660,12 +1660,12 @@ namespace lornerex.Welmerio.Reports
             // Register ids are then collected for the new checks.
             if (item.LockID == METHREP.CDEADR)
             {
-                List<string> lstitems = ListText.MKs(kontrolavehicle.Params.GetString(ReportID + "CDEADR"), CONDEF.defORSeparator);
+                List<string> lstitems = r9XX.STR_LIST(kontrolavehicle.Params.GetString(ReportID + "CDEADR"), CONDEF.defORSeparator);
                 using (frmReportTree fpcr = new frmReportTree(GetValue(item.Name, Format.Text), lstitems, ReportID))
                 {
                     if (fpcr.ShowDialog() == DialogResult.OK)
                     {
-                        kontrolavehicle.Params.SetString(ReportID + "CDEADR", ListText.MKs(lstitems, CONDEF.defORSeparator));
+                        kontrolavehicle.Params.SetString(ReportID + "CDEADR", r9XX.STR_LIST(lstitems, CONDEF.defORSeparator));
                         CheckDefectByRegister();
                     }
                 }

@@ -1721,7 +1721,7 @@ namespace lornerex.Welmerio.Reports
         // Entries that do not split into exactly two parts are skipped without notice.
         foreach (string s in CheckTexts)
         {
-          List<string> bts = FMT.SplitString(s, bm.inc___);
+          List<string> bts = r9XX.STR_LIST(s, bm.inc___);
           if (bts.Count == 2)
           {
             w.WriteStartElement(bm.XML_INC);

@@ -814,7 +814,7 @@ namespace lornerex.Welmerio.Reports
 
                     // ------------------------------
                     // naplneni zavad vozidla
-                    foreach (string txt in Strings.StringToArray(kontrola_vozidla.Params.GetString
+                    foreach (string txt in r9XX.STR_LIST(kontrola_vozidla.Params.GetString
                         (BUSSREP_968_locale.OZNAMENITSK_TSK_RESULTS), BUSSREP_968_locale.OZNAMENITSK_TSK_RESULTS_EXPRESSION))
                     {
 
@@ -823,7 +823,7 @@ namespace lornerex.Welmerio.Reports
                         // returns the builder, so keep the reassignment.
                         STKErr item = STK.GetCaption(ReportID, txt);
 
-                        arrTask = Strings.AppendText(arrTask, string.Concat(item.Kod,
+                        arrTask = r9XX.STR_LISTAPP(arrTask, string.Concat(item.Kod,
                         BUSSREP_968_locale.OZNAMENITSK_TSK_TEXT_SEPARATED, item.Relevance,
                         BUSSREP_968_locale.OZNAMENITSK_TSK_RESULT_TSK_TXT_V), BUSSREP_968_locale.OZNAMENITSK_TSK_RESULTS_DELIMITER);
 
@@ -842,13 +842,13 @@ namespace lornerex.Welmerio.Reports
                             StringBuilder arrTask_P = new StringBuilder();
 
 
-                            foreach (string txt in Strings.StringToArray(kontrola_privesu.Params.GetString
+                            foreach (string txt in r9XX.STR_LIST(kontrola_privesu.Params.GetString
                                 (BUSSREP_968_locale.OZNAMENITSK_TSK_RESULTS), BUSSREP_968_locale.OZNAMENITSK_TSK_RESULTS_EXPRESSION))
                             {
 
                                 STKErr item = STK.GetCaption(ReportID, txt);
 
-                                arrTask_P = Strings.AppendText(arrTask_P, string.Concat(item.Kod,
+                                arrTask_P = r9XX.STR_LISTAPP(arrTask_P, string.Concat(item.Kod,
                                 BUSSREP_968_locale.OZNAMENITSK_TSK_TEXT_SEPARATED, item.Relevance,
                                 BUSSREP_968_locale.OZNAMENITSK_TSK_RESULT_TSK_TXT_V), BUSSREP_968_locale.OZNAMENITSK_TSK_RESULTS_DELIMITER);
 
@@ -931,7 +931,7 @@ namespace lornerex.Welmerio.Reports
                         {
 
                             // naplneni zavad privesu
-                            foreach (string txt in Strings.StringToArray(kontrola_privesu.Params.GetString
+                            foreach (string txt in r9XX.STR_LIST(kontrola_privesu.Params.GetString
                                 (BUSSREP_968_locale.OZNAMENITSK_TSK_RESULTS), BUSSREP_968_locale.OZNAMENITSK_TSK_RESULTS_EXPRESSION))
                             {
 
@@ -939,7 +939,7 @@ namespace lornerex.Welmerio.Reports
 
                                 // arrTask is still empty here because the vehicle loop did not
                                 // run, so it collects only trailer defects.
-                                arrTask = Strings.AppendText(arrTask, string.Concat(item.Kod,
+                                arrTask = r9XX.STR_LISTAPP(arrTask, string.Concat(item.Kod,
                                 BUSSREP_968_locale.OZNAMENITSK_TSK_TEXT_SEPARATED, item.Relevance,
                                 BUSSREP_968_locale.OZNAMENITSK_TSK_RESULT_TSK_TXT_V), BUSSREP_968_locale.OZNAMENITSK_TSK_RESULTS_DELIMITER);
 

@@ -241,7 +241,7 @@ namespace lornerex.Welmerio.Reports
             // s24, otherwise s23. The steps that follow are the same for both.
             if (_kontrolavozidla.Params.GetString(_r997ORV_s42) == string.Empty)
             {
-                foreach (string s in STK.Split(_kontrolavozidla.Params.GetString(_r997ORV_s24), _DELSTR))
+                foreach (string s in r9XX.STR_LIST(_kontrolavozidla.Params.GetString(_r997ORV_s24), _DELSTR))
                 {
                     STKErr e = GetSablonaErr(s);
                     // Codes that GetSablonaErr does not know come back as null and are dropped, so
@@ -256,7 +256,7 @@ namespace lornerex.Welmerio.Reports
                 // list is shown and the s66 box stays unticked. A stored text wins and ticks s66.
                 if (_kontrolavozidla.Params.GetString(_r997ORV_s60) == string.Empty)
                 {
-                    SetValue(_r997ORV_s60, _TXT, STK.Split(sablonaPGErr, _DELSTR));
+                    SetValue(_r997ORV_s60, _TXT, r9XX.STR_LIST(sablonaPGErr, _DELSTR));
                     SetValue(_r997ORV_s66, _CHK, false);
                 }
                 else
@@ -267,7 +267,7 @@ namespace lornerex.Welmerio.Reports
 
                 // The generated list is stored in s57 on every update so that clicking s60 can
                 // prefill the editor with it.
-                _kontrolavozidla.Params.SetString(_r997ORV_s57, STK.Split(sablonaPGErr, _DELSTR));
+                _kontrolavozidla.Params.SetString(_r997ORV_s57, r9XX.STR_LIST(sablonaPGErr, _DELSTR));
 
                 foreach (STKErr e in sablonaErr)
                 {
@@ -279,7 +279,7 @@ namespace lornerex.Welmerio.Reports
             }
             else
             {
-                foreach (string s in STK.Split(_kontrolavozidla.Params.GetString(_r997ORV_s23), _DELSTR))
+                foreach (string s in r9XX.STR_LIST(_kontrolavozidla.Params.GetString(_r997ORV_s23), _DELSTR))
                 {
                     STKErr e = GetSablonaErr(s);
                     if (e != null)
@@ -291,7 +291,7 @@ namespace lornerex.Welmerio.Reports
 
                 if (_kontrolavozidla.Params.GetString(_r997ORV_s60) == string.Empty)
                 {
-                    SetValue(_r997ORV_s60, _TXT, STK.Split(sablonaPGErr, _DELSTR));
+                    SetValue(_r997ORV_s60, _TXT, r9XX.STR_LIST(sablonaPGErr, _DELSTR));
                     SetValue(_r997ORV_s66, _CHK, false);
                 }
                 else
@@ -300,7 +300,7 @@ namespace lornerex.Welmerio.Reports
                     SetValue(_r997ORV_s66, _CHK, true);
                 }
 
-                _kontrolavozidla.Params.SetString(_r997ORV_s57, STK.Split(sablonaPGErr, _DELSTR));
+                _kontrolavozidla.Params.SetString(_r997ORV_s57, r9XX.STR_LIST(sablonaPGErr, _DELSTR));
 
                 foreach (STKErr e in sablonaErr)
                 {
@@ -440,12 +440,12 @@ namespace lornerex.Welmerio.Reports
             if (item.Name == _r997ORV_s59)
             {
 
-                var value = STK.Split(_kontrolavozidla.Params.GetString(ReportID + _r997ORV_s96), _DELSTR);
+                var value = r9XX.STR_LIST(_kontrolavozidla.Params.GetString(ReportID + _r997ORV_s96), _DELSTR);
                 using (var frm = new frmReportTree(GetValue(_r997ORV_s10, item.Name, _TXT), value, ReportID))
                 {
                     if (frm.ShowDialog()==DialogResult.OK)
                     {
-                        _kontrolavozidla.Params.SetString(ReportID + _r997ORV_s96, STK.Split(value, _DELSTR));
+                        _kontrolavozidla.Params.SetString(ReportID + _r997ORV_s96, r9XX.STR_LIST(value, _DELSTR));
                     }
                 }
             }

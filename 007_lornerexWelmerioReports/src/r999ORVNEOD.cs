@@ -18,7 +18,7 @@ namespace lornerex.Welmerio.Reports
 /// Vehicle owner and driver record built from one vehicle check. The driver and trailer are looked
 /// up from that check.
 /// </summary>
-public partial class r999ORVNEOD : milaBexReport
+public class r999ORVNEOD : milaBexReport
 {
 	bbDBAppInfo appInfo = null;
 	bbKONTROLA kontrola = null;
@@ -341,12 +341,12 @@ public partial class r999ORVNEOD : milaBexReport
 		// only when the dialog returns OK, so the dialog's edits to that list are what gets saved.
 		if (item.Name == ItemKeys.TreeItem())
 		{
-			var selected = ParamList.ToList(kontrolaVozidla.Params.GetString($"{ReportID}{ItemKeys.TreeSuffix()}"), ItemKeys.ListSeparator());
+			var selected = r9XX.STR_LIST(kontrolaVozidla.Params.GetString($"{ReportID}{ItemKeys.TreeSuffix()}"), ItemKeys.ListSeparator());
 			using (frmReportTree box = new frmReportTree(GetValue(item.Name, ItemKeys.ValueText()), selected, ReportID))
 			{
 				if (box.ShowDialog() == DialogResult.OK)
 				{
-					kontrolaVozidla.Params.SetString($"{ReportID}{ItemKeys.TreeSuffix()}", ParamList.ToText(selected, ItemKeys.ListSeparator()));
+					kontrolaVozidla.Params.SetString($"{ReportID}{ItemKeys.TreeSuffix()}", r9XX.STR_LIST(selected, ItemKeys.ListSeparator()));
 				}
 			}
 		}

@@ -49,5 +49,31 @@ namespace lornerex.Welmerio.Reports
             first = string.Join(Environment.NewLine, wrapped.GetRange(0, Math.Min(lines, wrapped.Count)));
             rest = wrapped.Count > lines ? string.Join(Environment.NewLine, wrapped.GetRange(lines, wrapped.Count - lines)) : string.Empty;
         }
+
+        /// <summary>
+        /// A list kept in one parameter as text: split at each separator (empty items dropped);
+        /// an empty text gives an empty list.
+        /// </summary>
+        public static List<string> STR_LIST(string text, string separator)
+        {
+            List<string> items = new List<string>();
+            if (!string.IsNullOrEmpty(text))
+                items.AddRange(text.Split(new[] { separator }, StringSplitOptions.RemoveEmptyEntries));
+            return items;
+        }
+
+        /// <summary>The items joined by the separator, the text STR_LIST reads back.</summary>
+        public static string STR_LIST(List<string> items, string separator)
+        {
+            return string.Join(separator, items);
+        }
+
+        /// <summary>Appends the text, with the separator in front when something is there already.</summary>
+        public static System.Text.StringBuilder STR_LISTAPP(System.Text.StringBuilder sb, string text, string separator)
+        {
+            if (sb.Length > 0)
+                sb.Append(separator);
+            return sb.Append(text);
+        }
     }
 }
