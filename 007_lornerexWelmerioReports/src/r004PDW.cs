@@ -255,18 +255,18 @@ namespace lornerex.Welmerio.Reports
                     {
                         AddBlock(REPPARAMS.TOTALSUM);
 
-                        SetValue(REPPARAMS.T3, REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(np5));
-                        SetValue(REPPARAMS.T2, REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(np6));
-                        SetValue(REPPARAMS.T1, REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(np7));
-                        SetValue(REPPARAMS.AI, REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(np8));
-                        SetValue(REPPARAMS.SC, REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(np9));
-                        SetValue(REPPARAMS.WA, REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(np11));
-                        SetValue(REPPARAMS.KT64, REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(np10));
-                        SetValue(REPPARAMS.CELKEMAD, REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(np12));
-                        SetValue(REPPARAMS.CELKEMPD, REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(np13));
-                        SetValue(REPPARAMS.KT44, REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(np14));
-                        SetValue(REPPARAMS.CELKEMNE, REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(np15));
-                        SetValue(REPPARAMS.CELKEM, REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(np27));
+                        SetValue(REPPARAMS.T3, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(np5));
+                        SetValue(REPPARAMS.T2, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(np6));
+                        SetValue(REPPARAMS.T1, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(np7));
+                        SetValue(REPPARAMS.AI, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(np8));
+                        SetValue(REPPARAMS.SC, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(np9));
+                        SetValue(REPPARAMS.WA, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(np11));
+                        SetValue(REPPARAMS.KT64, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(np10));
+                        SetValue(REPPARAMS.CELKEMAD, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(np12));
+                        SetValue(REPPARAMS.CELKEMPD, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(np13));
+                        SetValue(REPPARAMS.KT44, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(np14));
+                        SetValue(REPPARAMS.CELKEMNE, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(np15));
+                        SetValue(REPPARAMS.CELKEM, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(np27));
 
                         // The total is marked red if the mankRem8 result of the first slice in the
                         // new week holds a P-class message from the six days up to that slice.
@@ -566,19 +566,19 @@ namespace lornerex.Welmerio.Reports
                             SetValue(REPPARAMS.DATEINDETAIL, REPPARAMS.VCOLOR, Color.SkyBlue);
                         }
 
-                        SetValue(REPPARAMS.RIDICI, REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(ridiciOD));
-                        SetValue(REPPARAMS.BEZRIDICE, REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(doRidiciNo));
-                        SetValue(REPPARAMS.RIDICIDO, REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(ridiciDO));
-                        SetValue(REPPARAMS.BEPRESTAVKA, REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(prestUtilum));
+                        SetValue(REPPARAMS.RIDICI, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(ridiciOD));
+                        SetValue(REPPARAMS.BEZRIDICE, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(doRidiciNo));
+                        SetValue(REPPARAMS.RIDICIDO, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(ridiciDO));
+                        SetValue(REPPARAMS.BEPRESTAVKA, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(prestUtilum));
                         SetValue(REPPARAMS.BEPRESTAVKA, REPPARAMS.VCOLOR, b);
 
-                        SetValue(REPPARAMS.KT + "24", REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(prestFyzio));
-                        SetValue(REPPARAMS.KT + "64", REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(prestAdmin));
+                        SetValue(REPPARAMS.KT + "24", REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(prestFyzio));
+                        SetValue(REPPARAMS.KT + "64", REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(prestAdmin));
 
-                        SetValue(REPPARAMS.KOJEN44, REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(np28));
+                        SetValue(REPPARAMS.KOJEN44, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(np28));
                         SetValue(REPPARAMS.KOJEN44, REPPARAMS.VCOLOR, v);
 
-                        SetValue(REPPARAMS.ALLWOR, REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(all));
+                        SetValue(REPPARAMS.ALLWOR, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(all));
 
 
 
@@ -607,18 +607,18 @@ namespace lornerex.Welmerio.Reports
             // partial, week is printed here after the loop ends.
             AddBlock(REPPARAMS.TOTALSUM);
 
-            SetValue(REPPARAMS.T3, REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(np5));
-            SetValue(REPPARAMS.T2, REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(np6));
-            SetValue(REPPARAMS.T1, REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(np7));
-            SetValue(REPPARAMS.AI, REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(np8));
-            SetValue(REPPARAMS.SC, REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(np9));
-            SetValue(REPPARAMS.CELKEMAD, REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(np12));
-            SetValue(REPPARAMS.WA, REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(np11));
-            SetValue(REPPARAMS.KT64, REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(np10));
-            SetValue(REPPARAMS.CELKEMPD, REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(np13));
-            SetValue(REPPARAMS.KT44, REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(np14));
-            SetValue(REPPARAMS.CELKEMNE, REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(np15));
-            SetValue(REPPARAMS.CELKEM, REPPARAMS.DEFINPUT, Fmt.DoubleToHHodMMin(np27));
+            SetValue(REPPARAMS.T3, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(np5));
+            SetValue(REPPARAMS.T2, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(np6));
+            SetValue(REPPARAMS.T1, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(np7));
+            SetValue(REPPARAMS.AI, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(np8));
+            SetValue(REPPARAMS.SC, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(np9));
+            SetValue(REPPARAMS.CELKEMAD, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(np12));
+            SetValue(REPPARAMS.WA, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(np11));
+            SetValue(REPPARAMS.KT64, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(np10));
+            SetValue(REPPARAMS.CELKEMPD, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(np13));
+            SetValue(REPPARAMS.KT44, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(np14));
+            SetValue(REPPARAMS.CELKEMNE, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(np15));
+            SetValue(REPPARAMS.CELKEM, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(np27));
 
 
             NormInterval iri = Global.SP(checkTime, norm2);

@@ -428,7 +428,7 @@ public class r970POL : milaBexReport
       base.SetValue(REPnames.txtKontrolaMisto, REPnames.strText, ReportKontrola.MISTO_KONTROLY);
       // Shows the start time, Lomeno, and the end time as formatted by GetCheckTo, both converted
       // to local time.
-      base.SetValue(REPnames.kTime_DoOd, REPnames.strText, this.ReportKontrolaRidici.CAS_OD.ToLocalTime().ToString(REPnames.TimeFormatTo) + REPnames.Lomeno + r9XX.GetCheckTo(this.ReportKontrolaRidici.CAS_DO.ToLocalTime()));
+      base.SetValue(REPnames.kTime_DoOd, REPnames.strText, this.ReportKontrolaRidici.CAS_OD.ToLocalTime().ToString(REPnames.TimeFormatTo) + REPnames.Lomeno + Fmt.GetCheckTo(this.ReportKontrolaRidici.CAS_DO.ToLocalTime()));
     }
     public void UpdateCar()
     {
