@@ -168,7 +168,7 @@ namespace lornerex.Welmerio.Reports
             for (var d = Begin; d < End; d = lPartBegin)
             {
                 // Příprava intervalů pro cyklus běh v rámci jednotlivých dní
-                DateTime lIntervalEnd = d.ToLocalTime().AddDays(1).StartOfTheDay().ToUniversalTime();
+                DateTime lIntervalEnd = Fmt.StartOfTheDay(d.ToLocalTime().AddDays(1)).ToUniversalTime();
                 // The next local midnight is converted back to UTC, so days split by the local
                 // clock. A day with a daylight-saving change yields 23 or 25 hours. The last day
                 // is clipped to mCasDo.
@@ -192,8 +192,8 @@ namespace lornerex.Welmerio.Reports
                     lMinutyITPohNokniMinutySum = 0;
                     lMinutyITPohMinutySum = 0;
 
-                    NormInterval lBeznaNormaInterval = rXXX.GetNormInterval(lPartBegin, bezna_intervaly);
-                    NormInterval lNedelSvatkyNormaInterval = rXXX.GetNormInterval(lPartBegin, nedel_svatky_intervaly);
+                    NormInterval lBeznaNormaInterval = reportpomoci.FindInterval(lPartBegin, bezna_intervaly);
+                    NormInterval lNedelSvatkyNormaInterval = reportpomoci.FindInterval(lPartBegin, nedel_svatky_intervaly);
                     AetrResult lBeznaAct = rXXX.GetActResult(lBeznaNormaInterval.NormKod, NormConsts.NC_BEZNA, Data);
                     AetrResult lNedelSvatkyAct = rXXX.GetActResult(lNedelSvatkyNormaInterval.NormKod, NormConsts.NC_NEDEL_SVATKY, Data);
                     // A header block is printed whenever either norm name differs from the last

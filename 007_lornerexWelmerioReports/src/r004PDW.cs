@@ -236,7 +236,7 @@ namespace lornerex.Welmerio.Reports
                 // Day slices follow local calendar days while cas stays in UTC. At UTC+1, cas =
                 // 10:00 UTC is 11:00 local, so the next local midnight comes back as 23:00 UTC
                 // that same day.
-                DateTime dcDo = cas.ToLocalTime().StartOfTheDay().AddDays(1).ToUniversalTime();
+                DateTime dcDo = Fmt.StartOfTheDay(cas.ToLocalTime()).AddDays(1).ToUniversalTime();
                 to = Global.SP(tuCas, dcDo);
 
                 // The only place cas moves forward is at the end of this loop, where it becomes

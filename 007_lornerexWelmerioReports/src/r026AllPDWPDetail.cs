@@ -323,9 +323,9 @@ namespace lornerex.Welmerio.Reports
                                     ostrace = Color.Black;
                                     ostodb = Color.Black;
 
-                                    NormInterval CurrentNorm = rXXX.GetNormInterval(start, NormALL);
+                                    NormInterval CurrentNorm = reportpomoci.FindInterval(start, NormALL);
 
-                                    NormInterval VRP_CurrentNorm = rXXX.GetNormInterval(start, VRP_NormALL);
+                                    NormInterval VRP_CurrentNorm = reportpomoci.FindInterval(start, VRP_NormALL);
 
                                     AetrResult AResult = rXXX.GetActResult(CurrentNorm.NormKod,
                                                                            VAR.VAR01,
@@ -591,9 +591,9 @@ namespace lornerex.Welmerio.Reports
                                 while (cas_post < cas_predst)
                                 {
 
-                                    NormInterval CurrentNorm = rXXX.GetNormInterval(cas_post, NormALL);
+                                    NormInterval CurrentNorm = reportpomoci.FindInterval(cas_post, NormALL);
 
-                                    NormInterval VRP_CurrentNorm = rXXX.GetNormInterval(cas_post, VRP_NormALL);
+                                    NormInterval VRP_CurrentNorm = reportpomoci.FindInterval(cas_post, VRP_NormALL);
 
                                     AetrResult AResult = rXXX.GetActResult(CurrentNorm.NormKod,
                                                                            VAR.VAR01,

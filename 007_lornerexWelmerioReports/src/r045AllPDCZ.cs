@@ -327,8 +327,8 @@ namespace lornerex.Welmerio.Reports
                                     sobota = 0;
                                     nedele = 0;
 
-                                    norma = rXXX.GetNormInterval(f, norma1s);
-                                    norma2 = rXXX.GetNormInterval(f, norma2s);
+                                    norma = reportpomoci.FindInterval(f, norma1s);
+                                    norma2 = reportpomoci.FindInterval(f, norma2s);
 
                                     AetrResult act1 = rXXX.GetActResult(norma.NormKod, FMT.Norma1, data);
                                     AetrResult act2 = rXXX.GetActResult(norma2.NormKod, FMT.Norma2, data);
