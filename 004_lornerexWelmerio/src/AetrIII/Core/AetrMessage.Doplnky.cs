@@ -4,6 +4,10 @@ namespace lornerex.Welmerio.AetrIII.Core
     // each returns only its own name.
     public abstract partial class AetrMessage
     {
+        // How the reports write a message's times.
+        public const string DATE_FORMAT = "dd.MM.yyyy";
+        public const string TIME_FORMAT = "HH:mm";
+        public const string DATE_TIME_FORMAT = DATE_FORMAT + " " + TIME_FORMAT;
         public static string n_561_NOUZOVA => nameof(n_561_NOUZOVA);
         public static string n_561_NOUZOVA_O1 => nameof(n_561_NOUZOVA_O1);
         public static string n_561_NOUZOVA_O2 => nameof(n_561_NOUZOVA_O2);

@@ -6,6 +6,8 @@ namespace lornerex.Welmerio.AetrIII.Libs
 {
     public class AetrInterval
     {
+        // How the reports write an interval's ends.
+        public const string DATE_TIME_FORMAT = Core.AetrMessage.DATE_TIME_FORMAT;
         private double manualniNahrady = 0;
 
         public DateTime CAS_OD = DateTime.MinValue;
