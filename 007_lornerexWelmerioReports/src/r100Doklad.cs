@@ -298,7 +298,7 @@ namespace lornerex.Welmerio.Reports
             SetValue(Cons.H11, Cons.INVISIBLE, false);
             SetValue(Cons.H3, Cons.TEXT, stredisko.NAZEV);
             // Street, postcode, town and country go into H5 together.
-            Fmt.Record2(this, Cons.H5, new string[] { stredisko.ULICE, stredisko.PSC, stredisko.MESTO, stredisko.STR_STAT });
+            ReportHelper.SetJoinedValue(this, Cons.H5, new string[] { stredisko.ULICE, stredisko.PSC, stredisko.MESTO, stredisko.STR_STAT });
             SetValue(Cons.H7, Cons.TEXT, stredisko.TELEFON);
             SetValue(Cons.H9, Cons.TEXT, stredisko.FAX);
             SetValue(Cons.H11, Cons.TEXT, stredisko.EMAIL);
@@ -316,7 +316,7 @@ namespace lornerex.Welmerio.Reports
             SetValue(Cons.H9, Cons.TEXT, REPParams.GetParam(Cons.H9));
             SetValue(Cons.H11, Cons.TEXT, REPParams.GetParam(Cons.H11));
          }
-         Fmt.Record2(this, new string[] { Cons.H3, Cons.H5, Cons.H7, Cons.H9, Cons.H11 });
+         ReportHelper.MarkIfEmpty(this, new string[] { Cons.H3, Cons.H5, Cons.H7, Cons.H9, Cons.H11 });
       }
 
       /// <summary>
@@ -333,7 +333,7 @@ namespace lornerex.Welmerio.Reports
             SetValue(Cons.H9, Cons.INVISIBLE, false);
             SetValue(Cons.H11, Cons.INVISIBLE, false);
             SetValue(Cons.H3, Cons.TEXT, stredisko.NAZEV);
-            Fmt.Record2(this, Cons.H5, new string[] { stredisko.ULICE, stredisko.PSC, stredisko.MESTO});
+            ReportHelper.SetJoinedValue(this, Cons.H5, new string[] { stredisko.ULICE, stredisko.PSC, stredisko.MESTO});
             SetValue(Cons.H6, Cons.TEXT, stredisko.STR_STAT);
             SetValue(Cons.H7, Cons.TEXT, stredisko.TELEFON);
             SetValue(Cons.H9, Cons.TEXT, stredisko.FAX);
@@ -354,7 +354,7 @@ namespace lornerex.Welmerio.Reports
             SetValue(Cons.H9, Cons.TEXT, REPParams.GetParam(Cons.H9));
             SetValue(Cons.H11, Cons.TEXT, REPParams.GetParam(Cons.H11));
          }
-         Fmt.Record2(this, new string[] { Cons.H3, Cons.H5, Cons.H6, Cons.H7, Cons.H9, Cons.H11 });
+         ReportHelper.MarkIfEmpty(this, new string[] { Cons.H3, Cons.H5, Cons.H6, Cons.H7, Cons.H9, Cons.H11 });
       }
 
       void Record3()
@@ -362,7 +362,7 @@ namespace lornerex.Welmerio.Reports
          // Parts are joined with single spaces. An empty suffix leaves a trailing space.
          SetValue(Cons.M8, Cons.TEXT, uzivatel.PRIJMENI + Cons.cONESPACE + uzivatel.JMENO + Cons.cONESPACE + uzivatel.PRIPIS);
          SetValue(Cons.M9, Cons.TEXT, uzivatel.POZICE);
-         Fmt.Record2(this, new string[] { Cons.M8, Cons.M9 });
+         ReportHelper.MarkIfEmpty(this, new string[] { Cons.M8, Cons.M9 });
       }
 
       /// <summary>
@@ -406,7 +406,7 @@ namespace lornerex.Welmerio.Reports
             SetValue(Cons.M16, Cons.TEXT, Fmt.NearStartOfTheDay(c.DAT_NASTUPU).ToString(Cons.DATE_SHORT));
          else
             SetValue(Cons.M16, Cons.TEXT, string.Empty);
-         Fmt.Record2(this, new string[] { Cons.M10, Cons.M12, Cons.M14, Cons.M16 });
+         ReportHelper.MarkIfEmpty(this, new string[] { Cons.M10, Cons.M12, Cons.M14, Cons.M16 });
       }
 
       /// <summary>
@@ -432,7 +432,7 @@ namespace lornerex.Welmerio.Reports
          SetValue(Cons.F12, Cons.TEXT, doklad.MISTO_PODPISU);
          SetValue(Cons.F13, Cons.TEXT, doklad.DAT_PODPISU.ToLocalTime().ToString(Cons.DATE_SHORT));
 
-         Fmt.Record2(this, new string[] { Cons.F2, Cons.F4, Cons.F12, Cons.F13 });
+         ReportHelper.MarkIfEmpty(this, new string[] { Cons.F2, Cons.F4, Cons.F12, Cons.F13 });
       }
 
       /// <summary>
@@ -665,9 +665,9 @@ namespace lornerex.Welmerio.Reports
       public override void ActiveItemClicked(bbReportItem item, object userParams)
       {
          if(item.Name == Cons.PICKPL)
-            Fmt.XFormRidici(info, Cons.PICKSECONDVALUE, ref xis);
+            rXXX.XSet(info, Cons.PICKSECONDVALUE, ref xis);
          if(item.Name == Cons.NOTE)
-            Fmt.XParam(info, Cons.cTXT_DOKLADTEXT);
+            ReportHelper.ToggleParam(info, Cons.cTXT_DOKLADTEXT);
          // LockID carries the driver ID set by Record4, so the key matches the one Record4 reads.
          if(item.Name == Cons.M14)
             rXXX.XText(info, item.LockID + Cons.cTXT_ID);

@@ -61,7 +61,7 @@ namespace lornerex.Welmerio.Reports
             SetValue(BLLCommon.bm.strTimeIntervalOD, BLLCommon.bm.Value, REPParams.GetParam(BLLCommon.bm.strDateTimeOD));
             SetValue(BLLCommon.bm.strTimeIntervalDO, BLLCommon.bm.Value, REPParams.GetParam(BLLCommon.bm.strReportRidic));
 
-            rTools.AddFooter(this);
+            rXXX.FootService(this);
 
             bbPropertyComparer ABBC = new bbPropertyComparer();
             ABBC.Add(BLLCommon.bm.strCISLOZAK, true);
@@ -151,15 +151,15 @@ namespace lornerex.Welmerio.Reports
         {
             if (item.Name == BLLCommon.bm.strFirmName)
             {
-                rTools.EditText(database, item.Name);
+                ReportHelper.EditTextParam(database, item.Name);
             }
             if (item.Name == BLLCommon.bm.strTimeIntervalOD)
             {
-                rTools.EditParam(database, BLLCommon.bm.strDateTimeOD);
+                ReportHelper.ToggleParam(database, BLLCommon.bm.strDateTimeOD);
             }
             if (item.Name == BLLCommon.bm.strTimeIntervalDO)
             {
-                rTools.EditParam(database, BLLCommon.bm.strReportRidic);
+                ReportHelper.ToggleParam(database, BLLCommon.bm.strReportRidic);
             }
             MakeReport();
         }

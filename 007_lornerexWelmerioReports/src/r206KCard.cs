@@ -133,7 +133,7 @@ namespace lornerex.Welmerio.Reports
         {
             if (item.Name == bm.췰축())
             {
-                global::춧.츅.췧(appInfo, item.Name);
+                ReportHelper.EditTextParam(appInfo, item.Name);
             }
 
             // Every click rebuilds the whole report and reloads the data from the database.

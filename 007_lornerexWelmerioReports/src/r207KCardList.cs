@@ -159,7 +159,7 @@ namespace lornerex.Welmerio.Reports
 
             if (item.Name == bm.췰축())
             {
-                global::춧.츅.췧(appInfo, item.Name);
+                ReportHelper.EditTextParam(appInfo, item.Name);
             }
 
             if (item.Name == bm.췎춊())
