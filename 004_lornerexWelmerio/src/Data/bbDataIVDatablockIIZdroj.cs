@@ -6,6 +6,9 @@ namespace lornerex.Welmerio.Data
         Karta,
         Vozidlo,
         Rucne,
-        Kotoucek
+        Kotoucek,
+        // Named by the reports (r934, r937); no loader of 004 gives a block these sources.
+        JinyDalekoCestny,
+        SecondaryCarding
     }
 }

@@ -90,17 +90,25 @@ namespace lornerex.Welmerio.Digitach
     /// <summary>One event from a card or a vehicle unit.</summary>
     public class bbDigitachEvent
     {
-        public bbDigitachRidic Ridic;
+        /// <summary>Driver and co-driver cards in the slots at the begin and the end (a card's own
+        /// record: its holder as driver, the co-driver unknown).</summary>
+        public bbDigitachRidic RidicVzniku, RidicKonce, SpolujezdecVzniku, SpolujezdecKonce;
+        public bbDigitachVozidlo Vozidlo;
         public ValbevoEventFaultType Typ;
         public ValbevoEventFaultRecordPurpose Pricina;
         public DateTime CasVzniku = DateTime.MinValue;
         public DateTime CasKonce = DateTime.MinValue;
+        /// <summary>Count of similar events, as reported in the vehicle-unit record.</summary>
+        public int StejnychZaznamu;
     }
 
     /// <summary>One fault from a card or a vehicle unit.</summary>
     public class bbDigitachFault
     {
-        public bbDigitachRidic Ridic;
+        /// <summary>Driver and co-driver cards in the slots at the begin and the end (a card's own
+        /// record: its holder as driver, the co-driver unknown).</summary>
+        public bbDigitachRidic RidicVzniku, RidicKonce, SpolujezdecVzniku, SpolujezdecKonce;
+        public bbDigitachVozidlo Vozidlo;
         public ValbevoEventFaultType Typ;
         public ValbevoEventFaultRecordPurpose Pricina;
         public DateTime CasVzniku = DateTime.MinValue;
@@ -111,22 +119,36 @@ namespace lornerex.Welmerio.Digitach
     {
         public List<bbDigitachEvent> Items = new List<bbDigitachEvent>();
 
-        private void Add(bbDigitachRidic ridic, ValbevoEventFaultType typ, ValbevoEventFaultRecordPurpose pricina, DateTime od, DateTime @do)
+        private void Add(bbDigitachImportII import, ValbevoFullCardNumber rOd, ValbevoFullCardNumber sOd, ValbevoFullCardNumber rDo, ValbevoFullCardNumber sDo, ValbevoEventFaultType typ, ValbevoEventFaultRecordPurpose pricina, DateTime od, DateTime @do, byte stejnych)
         {
-            Items.Add(new bbDigitachEvent { Ridic = ridic, Typ = typ, Pricina = pricina, CasVzniku = od, CasKonce = @do });
+            Items.Add(new bbDigitachEvent
+            {
+                RidicVzniku = import.Ridici.LoadRidic(rOd, false), SpolujezdecVzniku = import.Ridici.LoadRidic(sOd, false),
+                RidicKonce = import.Ridici.LoadRidic(rDo, false), SpolujezdecKonce = import.Ridici.LoadRidic(sDo, false),
+                Vozidlo = import.Vozidlo, Typ = typ, Pricina = pricina, CasVzniku = od, CasKonce = @do, StejnychZaznamu = stejnych
+            });
+        }
+
+        private void Add(bbDigitachImportII import, ValbevoCardEventRecord e)
+        {
+            Items.Add(new bbDigitachEvent
+            {
+                RidicVzniku = import.Ridic, RidicKonce = import.Ridic, SpolujezdecVzniku = bbDigitachRidic.Unknown, SpolujezdecKonce = bbDigitachRidic.Unknown,
+                Vozidlo = import.Vozidla.LoadVozidlo(e.EventVehicleRegistration, false), Typ = e.EventType, CasVzniku = e.EventBeginTime.Value, CasKonce = e.EventEndTime.Value
+            });
         }
 
         public void Load(bbDigitachImportII import, ValbevoDDPData data)
         {
             if (data.VuEventsAndFaults != null)
                 foreach (ValbevoVuEventRecord e in data.VuEventsAndFaults.VuEventData.VuEventRecords)
-                    Add(import.Ridici.LoadRidic(e.CardNumberDriverSlotBegin, false), e.EventType, e.EventRecordPurpose, e.EventBeginTime.Value, e.EventEndTime.Value);
+                    Add(import, e.CardNumberDriverSlotBegin, e.CardNumberCodriverSlotBegin, e.CardNumberDriverSlotEnd, e.CardNumberCodriverSlotEnd, e.EventType, e.EventRecordPurpose, e.EventBeginTime.Value, e.EventEndTime.Value, e.SimilarEventsNumber.Value);
             if (data.VuEventsAndFaults_G2 != null)
                 foreach (ValbevoVuEventRecord_G2 e in data.VuEventsAndFaults_G2.VuEventRecordArray.Records)
-                    Add(import.Ridici.LoadRidic(e.CardNumberAndGenDriverSlotBegin.FullCardNumber, false), e.EventType, e.EventRecordPurpose, e.EventBeginTime.Value, e.EventEndTime.Value);
+                    Add(import, e.CardNumberAndGenDriverSlotBegin.FullCardNumber, e.CardNumberAndGenCodriverSlotBegin.FullCardNumber, e.CardNumberAndGenDriverSlotEnd.FullCardNumber, e.CardNumberAndGenCodriverSlotEnd.FullCardNumber, e.EventType, e.EventRecordPurpose, e.EventBeginTime.Value, e.EventEndTime.Value, e.SimilarEventsNumber.Value);
             if (data.VuEventsAndFaults_G2_2 != null)
                 foreach (ValbevoVuEventRecord_G2 e in data.VuEventsAndFaults_G2_2.VuEventRecordArray.Records)
-                    Add(import.Ridici.LoadRidic(e.CardNumberAndGenDriverSlotBegin.FullCardNumber, false), e.EventType, e.EventRecordPurpose, e.EventBeginTime.Value, e.EventEndTime.Value);
+                    Add(import, e.CardNumberAndGenDriverSlotBegin.FullCardNumber, e.CardNumberAndGenCodriverSlotBegin.FullCardNumber, e.CardNumberAndGenDriverSlotEnd.FullCardNumber, e.CardNumberAndGenCodriverSlotEnd.FullCardNumber, e.EventType, e.EventRecordPurpose, e.EventBeginTime.Value, e.EventEndTime.Value, e.SimilarEventsNumber.Value);
         }
 
         /// <summary>The card holds no purpose: it stays empty.</summary>
@@ -134,10 +156,10 @@ namespace lornerex.Welmerio.Digitach
         {
             if (card.G1 != null)
                 foreach (ValbevoCardEventRecord e in card.G1.EF_Events_Data.CardEventData)
-                    Add(import.Ridic, e.EventType, null, e.EventBeginTime.Value, e.EventEndTime.Value);
+                    Add(import, e);
             if (card.G2 != null)
                 foreach (ValbevoCardEventRecord e in card.G2.EF_Events_Data.CardEventData)
-                    Add(import.Ridic, e.EventType, null, e.EventBeginTime.Value, e.EventEndTime.Value);
+                    Add(import, e);
         }
     }
 
@@ -145,32 +167,46 @@ namespace lornerex.Welmerio.Digitach
     {
         public List<bbDigitachFault> Items = new List<bbDigitachFault>();
 
-        private void Add(bbDigitachRidic ridic, ValbevoEventFaultType typ, ValbevoEventFaultRecordPurpose pricina, DateTime od, DateTime @do)
+        private void Add(bbDigitachImportII import, ValbevoFullCardNumber rOd, ValbevoFullCardNumber sOd, ValbevoFullCardNumber rDo, ValbevoFullCardNumber sDo, ValbevoEventFaultType typ, ValbevoEventFaultRecordPurpose pricina, DateTime od, DateTime @do)
         {
-            Items.Add(new bbDigitachFault { Ridic = ridic, Typ = typ, Pricina = pricina, CasVzniku = od, CasKonce = @do });
+            Items.Add(new bbDigitachFault
+            {
+                RidicVzniku = import.Ridici.LoadRidic(rOd, false), SpolujezdecVzniku = import.Ridici.LoadRidic(sOd, false),
+                RidicKonce = import.Ridici.LoadRidic(rDo, false), SpolujezdecKonce = import.Ridici.LoadRidic(sDo, false),
+                Vozidlo = import.Vozidlo, Typ = typ, Pricina = pricina, CasVzniku = od, CasKonce = @do
+            });
+        }
+
+        private void Add(bbDigitachImportII import, ValbevoCardFaultRecord f)
+        {
+            Items.Add(new bbDigitachFault
+            {
+                RidicVzniku = import.Ridic, RidicKonce = import.Ridic, SpolujezdecVzniku = bbDigitachRidic.Unknown, SpolujezdecKonce = bbDigitachRidic.Unknown,
+                Vozidlo = import.Vozidla.LoadVozidlo(f.FaultVehicleRegistration, false), Typ = f.FaultType, CasVzniku = f.FaultBeginTime.Value, CasKonce = f.FaultEndTime.Value
+            });
         }
 
         public void Load(bbDigitachImportII import, ValbevoDDPData data)
         {
             if (data.VuEventsAndFaults != null)
                 foreach (ValbevoVuFaultRecord f in data.VuEventsAndFaults.VuFaultData.VuFaultRecords)
-                    Add(import.Ridici.LoadRidic(f.CardNumberDriverSlotBegin, false), f.FaultType, f.FaultRecordPurpose, f.FaultBeginTime.Value, f.FaultEndTime.Value);
+                    Add(import, f.CardNumberDriverSlotBegin, f.CardNumberCodriverSlotBegin, f.CardNumberDriverSlotEnd, f.CardNumberCodriverSlotEnd, f.FaultType, f.FaultRecordPurpose, f.FaultBeginTime.Value, f.FaultEndTime.Value);
             if (data.VuEventsAndFaults_G2 != null)
                 foreach (ValbevoVuFaultRecord_G2 f in data.VuEventsAndFaults_G2.VuFaultRecordArray.Records)
-                    Add(import.Ridici.LoadRidic(f.CardNumberAndGenDriverSlotBegin.FullCardNumber, false), f.FaultType, f.FaultRecordPurpose, f.FaultBeginTime.Value, f.FaultEndTime.Value);
+                    Add(import, f.CardNumberAndGenDriverSlotBegin.FullCardNumber, f.CardNumberAndGenCodriverSlotBegin.FullCardNumber, f.CardNumberAndGenDriverSlotEnd.FullCardNumber, f.CardNumberAndGenCodriverSlotEnd.FullCardNumber, f.FaultType, f.FaultRecordPurpose, f.FaultBeginTime.Value, f.FaultEndTime.Value);
             if (data.VuEventsAndFaults_G2_2 != null)
                 foreach (ValbevoVuFaultRecord_G2 f in data.VuEventsAndFaults_G2_2.VuFaultRecordArray.Records)
-                    Add(import.Ridici.LoadRidic(f.CardNumberAndGenDriverSlotBegin.FullCardNumber, false), f.FaultType, f.FaultRecordPurpose, f.FaultBeginTime.Value, f.FaultEndTime.Value);
+                    Add(import, f.CardNumberAndGenDriverSlotBegin.FullCardNumber, f.CardNumberAndGenCodriverSlotBegin.FullCardNumber, f.CardNumberAndGenDriverSlotEnd.FullCardNumber, f.CardNumberAndGenCodriverSlotEnd.FullCardNumber, f.FaultType, f.FaultRecordPurpose, f.FaultBeginTime.Value, f.FaultEndTime.Value);
         }
 
         public void Load(bbDigitachImportII import, dtCardII_DriverCard card)
         {
             if (card.G1 != null)
                 foreach (ValbevoCardFaultRecord f in card.G1.EF_Faults_Data.CardFaultData)
-                    Add(import.Ridic, f.FaultType, null, f.FaultBeginTime.Value, f.FaultEndTime.Value);
+                    Add(import, f);
             if (card.G2 != null)
                 foreach (ValbevoCardFaultRecord f in card.G2.EF_Faults_Data.CardFaultData)
-                    Add(import.Ridic, f.FaultType, null, f.FaultBeginTime.Value, f.FaultEndTime.Value);
+                    Add(import, f);
         }
     }
 

@@ -14,7 +14,7 @@ namespace lornerex.Welmerio.Objects
 {
   [bbDBTable( "KONTROLA" )]
   [bbDBUpperExport()]
-  public class bbKONTROLA : bbTABLE_BASE, IbbDBIIImportable, IbbDBIIIntervalExportable
+  public partial class bbKONTROLA : bbTABLE_BASE, IbbDBIIImportable, IbbDBIIIntervalExportable
   {
     /// <summary>
     /// CAS is converted with ToLocalTime, which treats a value with unspecified kind as UTC.

@@ -15,7 +15,7 @@ namespace lornerex.Welmerio.Objects
 {
 	[bbDBTable("KONTROLARIDICI")]
 	[bbDBUpperExport]
-	public class bbKONTROLARIDICI : bbTABLE_BASE, IbbDBIIImportable
+	public partial class bbKONTROLARIDICI : bbTABLE_BASE, IbbDBIIImportable
 	{
 		public object AllreadyExists(bbDBCommander cmd)
 		{

@@ -12,6 +12,16 @@ namespace lornerex.Welmerio.AetrIII.Libs
 
         public int Count => Items.Count;
 
+        public AetrIntervals()
+        {
+        }
+
+        /// <summary>One interval CAS_OD..CAS_DO.</summary>
+        public AetrIntervals(DateTime CAS_OD, DateTime CAS_DO)
+        {
+            Items.Add(new AetrInterval(CAS_OD, CAS_DO));
+        }
+
         public void Clear()
         {
             Items.Clear();
