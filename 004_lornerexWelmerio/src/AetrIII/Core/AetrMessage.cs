@@ -18,7 +18,9 @@ namespace lornerex.Welmerio.AetrIII.Core
             Warning, 
             Info,
             UserError,
-            UserInfo
+            UserInfo,
+            // Kinds the reports ask for (r007, r014, r016, r022, r907, r958) and no norm of 004 gives.
+            ok, system, activity, work, MSG, ROZSIRIT, SECURITY, NORM, SERVICE, REST, PodlimitovaAnalyza, Unknow
         }
 
 
