@@ -42,9 +42,11 @@ namespace lornerex.Welmerio.AetrIII.Core
 
         public void LoadItem(long externID, DateTime cas, string zdrojID, string normaID, string timeZoneID)
         {
-            // An unknown rule name falls back to a fixed default rule.
+            // An unknown rule name falls back to the default rule of the main group; where that
+            // default is not found either, the record adds no rule (as Prepare adds no default).
             AetrNormaInfo ni = AetrManager.NormaInfoByName(normaID);
             if (ni == null) ni = AetrManager.NormaInfoByName(a.cz.늪늷());
+            if (ni == null) return;
 
             AetrNormySkupina sk = FindByGroupName(ni.Group.Name);
             // A rule whose group is not in AetrManager.Groups gets its group created here on first
