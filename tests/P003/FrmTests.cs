@@ -44,9 +44,7 @@ namespace WELMERIO.Tests.P003
             return FRM.GetComboItem(new object[] { "first", "second" }, new[] { new bbFRMComboColumn("Length", "Length") }, null);
         }
 
-        // Skipped until FastIIDatagrid (005) opens under Mono: its constructor calls
-        // Control.LogicalToDeviceUnits, which Mono's WinForms lacks (MissingMethodException).
-        [Fact(Skip = "005: FastIIDatagrid calls LogicalToDeviceUnits, missing under Mono")]
+        [Fact]
         public void GetComboItem_returns_the_chosen_item_on_OK_and_null_when_closed()
         {
             Assert.Equal("second", Choose(true));
