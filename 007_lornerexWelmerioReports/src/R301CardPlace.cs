@@ -81,7 +81,7 @@ namespace lornerex.Welmerio.Reports
 
 			AddBlock("r301_15");
 
-			ReportTools.AddItemInfo(this);
+			ReportHelper.AddHeader(this);
 
 			foreach (lornerex.Welmerio.AetrIII.Core.AetrSmena s in driverData.Smeny.Items)
 			{
@@ -96,7 +96,7 @@ namespace lornerex.Welmerio.Reports
 					else
 						AddBlock("r301_15_1");
 
-					ReportTools.SetTime(this, "r301_NameTitle12", s.Cas, utc);
+					ReportHelper.SetDateValue(this, "r301_NameTitle12", s.Cas, utc);
 					SetValue("r301_Activity", "dTag", rXXX.WorkPeriodGetText(s.Typ));
 					SetValue("r301_IdentTachocard", "dTag", lornerex.Welmerio.Objects.bbSTAT.STR_STAT(s.Stat));
 					SetValue("r301_Location", "dTag", s.Region);
@@ -117,7 +117,7 @@ namespace lornerex.Welmerio.Reports
 		public override void ActiveItemClicked(lornerex.Libs.Report.bbReportItem item, object userParams)
 		{
 			if (item.Name == "r801_Tisk")
-				ReportTools.Print(appInfo, item.Name);
+				ReportHelper.ToggleParam(appInfo, item.Name);
 			if (item.Name == "r301_UTCtime")
 				r9XX.XComboUTC(appInfo, ReportID);
 

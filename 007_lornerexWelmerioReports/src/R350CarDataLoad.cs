@@ -219,7 +219,7 @@ namespace lornerex.Welmerio.Reports
 		public override void ActiveItemClicked(lornerex.Libs.Report.bbReportItem item, object userParams)
 		{
 			if (item.Name == "r801_Tisk")
-				ReportTools.Print(appInfo, item.Name);
+				ReportHelper.ToggleParam(appInfo, item.Name);
 			if (item.Name == "r301_UTCtime")
 				r9XX.XComboUTC(appInfo, ReportID);
 

@@ -110,7 +110,7 @@ namespace lornerex.Welmerio.Reports
 
 		}
 
-		public static void SetParamValues(bbReport report, lornerex.Welmerio.Bussiness.bbDBAppInfo appInfo, string[] names)
+		public static void SetParamValues(bbReport report, lornerex.Welmerio.Bussiness.bbDBAppInfo appInfo, params string[] names)
 		{
 			string[] array = names;
 			foreach (string text in array)

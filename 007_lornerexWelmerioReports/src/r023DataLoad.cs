@@ -338,7 +338,7 @@ namespace lornerex.Welmerio.Reports
 						{
 							if (bbDOKLAD.AllreadyExists(bbDBCommander) == null)
 							{
-								bbDBCommander.Insert(bbDOKLAD, bbDBUpdateMode.Default);
+								bbDBCommander.Insert(bbDOKLAD, bbDBUpdateMode.MarkDatChange);
 								if (REPSERVice.PostActionOpenMsgWindow())
 								{
 									TG_MESSAGE.Show(r100DokladLNG.informace, r100DokladLNG.dokladinsert, r100DokladLNG.OK, null);

@@ -91,7 +91,7 @@ namespace lornerex.Welmerio.Reports
             // The address prints as postcode, city and street.
             SetValue(bm.REP_PARAM_ADRESA, bm.cStrValue, ridic.PSC + bm.rep_Space3 + ridic.MESTO + bm.rep_Space3 + ridic.ULICE);
 
-            rReporter.FootService(this);
+            rXXX.FootService(this);
 
         }
 

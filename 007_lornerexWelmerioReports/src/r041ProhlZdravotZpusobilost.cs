@@ -279,23 +279,23 @@ namespace lornerex.Welmerio.Reports
         {
             if (item.Name == a.bm.췰츅())
             {
-                global::춧.츅.췧(_info, _idDriver.ToString() + a.bm.췰춫());
+                ReportHelper.EditTextParam(_info, _idDriver.ToString() + a.bm.췰춫());
             }
             if (item.Name == a.bm.췰췇())
             {
-                global::춧.츅.췧(_info, _idDriver.ToString() + a.bm.췰춳());
+                ReportHelper.EditTextParam(_info, _idDriver.ToString() + a.bm.췰춳());
             }
             if (item.Name == a.bm.췰췆())
             {
-                global::춧.츅.췧(_info, _idDriver.ToString() + a.bm.췰춴());
+                ReportHelper.EditTextParam(_info, _idDriver.ToString() + a.bm.췰춴());
             }
             if (item.Name == a.bm.췰췱())
             {
-                global::춧.츅.췧(_info, a.bm.췰췗());
+                ReportHelper.EditTextParam(_info, a.bm.췰췗());
             }
             if (item.Name == a.bm.췖췻())
             {
-                global::춧.츅.췓(_info, a.bm.췰췏());
+                ReportHelper.EditDateParam(_info, a.bm.췰췏());
             }
 
             //zaškrtávací název
@@ -313,23 +313,23 @@ namespace lornerex.Welmerio.Reports
 
             if (item.Name == a.bm.췰췥())
             {
-                global::춧.츅.췧(_info, _idDriver.ToString() + a.bm.췰췥());
+                ReportHelper.EditTextParam(_info, _idDriver.ToString() + a.bm.췰췥());
             }
             if (item.Name == a.bm.췰췖())
             {
-                global::춧.츅.췧(_info, _idDriver.ToString() + a.bm.췰췖());
+                ReportHelper.EditTextParam(_info, _idDriver.ToString() + a.bm.췰췖());
             }
             if (item.Name == a.bm.췰췎())
             {
-                global::춧.츅.췧(_info, _idDriver.ToString() + a.bm.췰췎());
+                ReportHelper.EditTextParam(_info, _idDriver.ToString() + a.bm.췰췎());
             }
             if (item.Name == a.bm.췰춻())
             {
-                global::춧.츅.췧(_info, _idDriver.ToString() + a.bm.췰춻());
+                ReportHelper.EditTextParam(_info, _idDriver.ToString() + a.bm.췰춻());
             }
             if (item.Name == a.bm.췰췊())
             {
-                global::춧.츅.췧(_info, _idDriver.ToString() + a.bm.췰췊());
+                ReportHelper.EditTextParam(_info, _idDriver.ToString() + a.bm.췰췊());
             }
 
             //Naplnění proměnných

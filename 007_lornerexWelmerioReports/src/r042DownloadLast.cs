@@ -313,7 +313,7 @@ namespace lornerex.Welmerio.Reports
         {
             if (item.Name == a.bm.춺춏())
             {
-                global::춧.츅.췧(_info, item.Name);
+                ReportHelper.EditTextParam(_info, item.Name);
             }
 
             // Switching one source off while the other is already off turns the other back on. For

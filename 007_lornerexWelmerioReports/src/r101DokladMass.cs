@@ -206,7 +206,7 @@ namespace lornerex.Welmerio.Reports
 						// second. The message names the driver.
 						if (newDoklad.AllreadyExists(objCommander) == null)
 						{
-							objCommander.Insert(newDoklad, bbDBUpdateMode.Standard);
+							objCommander.Insert(newDoklad, bbDBUpdateMode.MarkDatChange);
 							vytvoreneDoklady.Add(newDoklad);
 						}
 						else
@@ -437,7 +437,7 @@ namespace lornerex.Welmerio.Reports
 					REPParams.GetParam(a.bm.췰춠()));
 			}
 
-			global::춧.츅.췧(this, new string[] {
+			ReportHelper.MarkIfEmpty(this, new string[] {
 				a.bm.췰춲(), a.bm.췰춯(), a.bm.췰췉(), a.bm.췰췻(), a.bm.췰춠() });
 
 		}
@@ -488,7 +488,7 @@ namespace lornerex.Welmerio.Reports
 					REPParams.GetParam(a.bm.췰춠()));
 			}
 
-			global::춧.츅.췧(this, new string[] {
+			ReportHelper.MarkIfEmpty(this, new string[] {
 				a.bm.췰춲(), a.bm.췰춯(), a.bm.췰춱(), a.bm.췰췉(), a.bm.췰췻(), a.bm.췰춠() });
 		}
 
@@ -501,7 +501,7 @@ namespace lornerex.Welmerio.Reports
 			this.SetValue(a.bm.췰췕(), a.bm.췥(), uzivatel.STR_UZIVATEL);
 			this.SetValue(a.bm.췥췝(), a.bm.췥(), uzivatel.POZICE);
 
-			global::춧.츅.췧(this, new string[] { a.bm.췰췕(), a.bm.췥췝() });
+			ReportHelper.MarkIfEmpty(this, new string[] { a.bm.췰췕(), a.bm.췥췝() });
 		}
 
 		void FillRidic(bbRIDIC myRidic)
@@ -571,7 +571,7 @@ namespace lornerex.Welmerio.Reports
 				this.SetValue(a.bm.췰춐(), a.bm.췥(), string.Empty);
 			}
 
-			global::춧.츅.췧(this, new string[] { a.bm.축(), a.bm.췰췵(),
+			ReportHelper.MarkIfEmpty(this, new string[] { a.bm.축(), a.bm.췰췵(),
 				a.bm.췰춹(), a.bm.췰춐() });
 		}
 
@@ -605,7 +605,7 @@ namespace lornerex.Welmerio.Reports
 				actDoklad.DAT_PODPISU.ToLocalTime().ToString(a.bm.췰()));
 
 
-			global::춧.츅.췧(this, new string[] {
+			ReportHelper.MarkIfEmpty(this, new string[] {
 				a.bm.췰췦(), a.bm.췰춝(), a.bm.췰춍(), a.bm.췰췣() });
 		}
 
@@ -742,7 +742,7 @@ namespace lornerex.Welmerio.Reports
 				{
 					if (bbPRAVA.PravoEditaceDokladu(appInfo))
 					{
-						commander.Update(actDoklad, true, bbDBUpdateMode.Standard);
+						commander.Update(actDoklad, true, bbDBUpdateMode.MarkDatChange);
 						if (doplnenMistoVytvoreni)
 						{
 							this.SetValue(a.bm.췰췩(), a.bm.췊(), true);
@@ -855,11 +855,11 @@ namespace lornerex.Welmerio.Reports
 		{
 			if (item.Name == a.bm.춺춙())
 			{
-				global::춧.츅.춧(appInfo, a.bm.춫췮(), ref skipUpdate);
+				ReportHelper.ShowConfig(appInfo, a.bm.춫췮(), ref skipUpdate);
 			}
 			if (item.Name == a.bm.췰츂())
 			{
-				global::춧.츅.춧(appInfo, a.bm.췰춛());
+				ReportHelper.ToggleParam(appInfo, a.bm.췰춛());
 			}
 			if (item.Name == a.bm.췰춲())
 			{

@@ -84,8 +84,8 @@ public class r150checknorms : milaBexReport
         SetValue(a.bm.췝췙(), a.bm.췊(), true);
         SetValue(a.bm.췝췙(), a.bm.췥(), REPLNG.GroupsRes + a.bm.춺춪() + rXXX.GetGroupDescription(this, appInfo));
         AddBlock(a.bm.췝춪());
-        global::춧.츅.춧(this, appInfo, [ReportID + a.bm.췝춓(), ReportID + a.bm.췝췈(), ReportID + a.bm.췓(), ReportID + a.bm.췗춦(), ReportID + a.bm.췖췀(), ReportID + a.bm.췝췼(), ReportID + a.bm.췎춆(), ReportID + a.bm.췝췃(), ReportID + a.bm.췝취(), ReportID + a.bm.췝춉(), ReportID + a.bm.췝췬(), ReportID + a.bm.췝춬(), ReportID + a.bm.춺춆()]);
-        global::춧.츅.춧(this, appInfo, ReportID + a.bm.췘충());
+        ReportHelper.SetParamValues(this, appInfo, [ReportID + a.bm.췝춓(), ReportID + a.bm.췝췈(), ReportID + a.bm.췓(), ReportID + a.bm.췗춦(), ReportID + a.bm.췖췀(), ReportID + a.bm.췝췼(), ReportID + a.bm.췎춆(), ReportID + a.bm.췝췃(), ReportID + a.bm.췝취(), ReportID + a.bm.췝춉(), ReportID + a.bm.췝췬(), ReportID + a.bm.췝춬(), ReportID + a.bm.춺춆()]);
+        ReportHelper.SetParamValues(this, appInfo, ReportID + a.bm.췘충());
         // Both branches set visibility, text and colours explicitly, so each rebuild sets them
         // again whatever the previous run left.
         if (highlightOption)
@@ -300,83 +300,83 @@ public class r150checknorms : milaBexReport
     {
         if (item.Name == a.bm.춺춏())
         {
-            global::춧.츅.췧(appInfo, item.Name);
+            ReportHelper.EditTextParam(appInfo, item.Name);
         }
         if (item.Name == a.bm.췘췳())
         {
-            global::춧.츅.췧(appInfo, item.Name);
+            ReportHelper.EditTextParam(appInfo, item.Name);
         }
         if (item.Name == a.bm.췘춫())
         {
-            global::춧.츅.췧(appInfo, item.Name);
+            ReportHelper.EditTextParam(appInfo, item.Name);
         }
         if (item.Name == a.bm.췘췾())
         {
-            global::춧.츅.췧(appInfo, item.Name);
+            ReportHelper.EditTextParam(appInfo, item.Name);
         }
         if (item.Name == a.bm.췘췍())
         {
-            global::춧.츅.췧(appInfo, item.Name);
+            ReportHelper.EditTextParam(appInfo, item.Name);
         }
         if (item.Name == ReportID + a.bm.췎춆())
         {
-            global::춧.츅.춧(appInfo, item.Name);
+            ReportHelper.ToggleParam(appInfo, item.Name);
         }
         if (item.Name == ReportID + a.bm.췝춓())
         {
-            global::춧.츅.춧(appInfo, item.Name);
+            ReportHelper.ToggleParam(appInfo, item.Name);
         }
         if (item.Name == ReportID + a.bm.췝췈())
         {
-            global::춧.츅.춧(appInfo, item.Name);
+            ReportHelper.ToggleParam(appInfo, item.Name);
         }
         if (item.Name == ReportID + a.bm.췖춠())
         {
-            global::춧.츅.춧(appInfo, item.Name);
+            ReportHelper.ToggleParam(appInfo, item.Name);
         }
         if (item.Name == ReportID + a.bm.췓())
         {
-            global::춧.츅.춧(appInfo, item.Name);
+            ReportHelper.ToggleParam(appInfo, item.Name);
         }
         if (item.Name == ReportID + a.bm.췗춦())
         {
-            global::춧.츅.춧(appInfo, item.Name);
+            ReportHelper.ToggleParam(appInfo, item.Name);
         }
         if (item.Name == ReportID + a.bm.췖췀())
         {
-            global::춧.츅.춧(appInfo, item.Name);
+            ReportHelper.ToggleParam(appInfo, item.Name);
         }
         if (item.Name == ReportID + a.bm.췝췼())
         {
-            global::춧.츅.춧(appInfo, item.Name);
+            ReportHelper.ToggleParam(appInfo, item.Name);
         }
         if (item.Name == ReportID + a.bm.췝췃())
         {
-            global::춧.츅.춧(appInfo, item.Name);
+            ReportHelper.ToggleParam(appInfo, item.Name);
         }
         if (item.Name == ReportID + a.bm.췝취())
         {
-            global::춧.츅.춧(appInfo, item.Name);
+            ReportHelper.ToggleParam(appInfo, item.Name);
         }
         if (item.Name == ReportID + a.bm.췝춉())
         {
-            global::춧.츅.춧(appInfo, item.Name);
+            ReportHelper.ToggleParam(appInfo, item.Name);
         }
         if (item.Name == ReportID + a.bm.췝췬())
         {
-            global::춧.츅.춧(appInfo, item.Name);
+            ReportHelper.ToggleParam(appInfo, item.Name);
         }
         if (item.Name == ReportID + a.bm.춺춆())
         {
-            global::춧.츅.춧(appInfo, item.Name);
+            ReportHelper.ToggleParam(appInfo, item.Name);
         }
         if (item.Name == ReportID + a.bm.췝춬())
         {
-            global::춧.츅.춧(appInfo, item.Name);
+            ReportHelper.ToggleParam(appInfo, item.Name);
         }
         if (item.Name == ReportID + a.bm.췘충())
         {
-            global::춧.츅.춧(appInfo, item.Name);
+            ReportHelper.ToggleParam(appInfo, item.Name);
         }
         if (item.Name == a.bm.췝췙())
         {
@@ -405,11 +405,11 @@ public class r150checknorms : milaBexReport
         }
         if (item.Name == a.bm.춘췴())
         {
-            global::춧.츅.췧(appInfo, item.Name + item.LockID);
+            ReportHelper.EditTextParam(appInfo, item.Name + item.LockID);
         }
         if (item.Name == a.bm.춘췫())
         {
-            global::춧.츅.췧(appInfo, item.Name + item.LockID);
+            ReportHelper.EditTextParam(appInfo, item.Name + item.LockID);
         }
         if (item.Name == a.bm.췥춏())
         {

@@ -16,9 +16,11 @@ using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Forms;
 using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.AetrIII.Libs;
-using bm = a.bm;
 
 namespace lornerex.Welmerio.Reports;
+
+// a.bm, not this namespace's bm holder
+using bm = a.bm;
 
 /// <summary>
 /// Lists, per vehicle, driving with no card in the driver slot: total distance, trip count and the
@@ -321,7 +323,7 @@ public class r180CarsDriveNoCard : milaBexReport
   {
     if (item.Name == bm.춺춏())
     {
-      global::춧.츅.췧(appInfo, item.Name);
+      ReportHelper.EditTextParam(appInfo, item.Name);
     }
     if (item.Name == bm.춺춙())
     {

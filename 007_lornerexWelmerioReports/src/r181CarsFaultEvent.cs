@@ -14,9 +14,11 @@ using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Forms;
 using lornerex.Welmerio.Objects;
-using bm = a.bm;
 
 namespace lornerex.Welmerio.Reports;
+
+// a.bm, not this namespace's bm holder
+using bm = a.bm;
 
 /// <summary>
 /// Lists, per vehicle, the recorder faults, events and speeding episodes that overlap the period.
@@ -351,7 +353,7 @@ public class r181CarsFaultEvent : milaBexReport
   {
     if (item.Name == bm.춺춏())
     {
-      global::춧.츅.췧(appInfo, item.Name);
+      ReportHelper.EditTextParam(appInfo, item.Name);
     }
     if (item.Name == bm.췖춷())
     {

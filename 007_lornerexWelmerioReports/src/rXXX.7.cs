@@ -305,6 +305,9 @@ namespace lornerex.Welmerio.Reports
 		}
 		#endregion
 
+		public static void HeadService(milaBexReport rep, bbDBAppInfo info) => HeadService(rep, info, LicenseInfo.MULTILICENSE);
+		public static void HeadService(bbReport rep, bbDBAppInfo info) => HeadService(rep, info, LicenseInfo.MULTILICENSE);
+
 		public static void HeadService(milaBexReport rep, bbDBAppInfo info, bool multilicense) {
 			// With a multi-licence, the header shows the stored firm name, or the initial name
 			// when none is stored. Otherwise the licensed firm name is set and marked not visible.

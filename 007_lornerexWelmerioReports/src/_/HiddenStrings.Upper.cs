@@ -35,6 +35,11 @@ namespace 춧
     internal static partial class 춌
     {
         public static System.Drawing.Image coview => null;
+        public static System.Drawing.Image 춎() => null;
+        public static System.Drawing.Image 춡() => null;
+        public static System.Drawing.Image 췄() => null;
+        public static System.Drawing.Image 췏() => null;
+        public static System.Drawing.Image 췥() => null;
         public static System.Drawing.Image 춆() => null;
         public static System.Drawing.Image 축() => null;
         public static System.Drawing.Image 춣() => null;
@@ -99,6 +104,8 @@ namespace lornerex.Welmerio.Reports
 {
     internal static partial class Resource
     {
+        public static System.Drawing.Image png_gear_24x24 => null;
+        public static System.Drawing.Image png_adresar_24x24 => null;
         public static byte[] e917_STK_privodtelezavozidlo => null;
         public static byte[] e918_STK_oznameniNN => null;
         public static byte[] r1007BODYS => null;

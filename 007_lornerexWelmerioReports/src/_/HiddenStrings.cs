@@ -12896,7 +12896,7 @@ namespace lornerex.Welmerio.Reports
         public static byte[] bbReport => null;
         public static byte[] bb_Welmerio_Reports_926POLT_v2_4_0_json => null;
         public static System.Drawing.Image bbe_BT_32 => null;
-        public const string bbmlogos = nameof(bbmlogos);
+        public static System.Drawing.Image bbmlogos => null;
         public static System.Drawing.Image bd81d0b3300a168415b90ea567f1583a() => null;
         public static System.Drawing.Image big_trips => null;
         public static System.Drawing.Image bitmap_logo_welmerio => null;
@@ -23486,6 +23486,7 @@ namespace 춧
     }
     internal static partial class 춫
     {
+        public static string 췧(string culture) => nameof(췧);
     }
     internal static partial class 춳
     {
