@@ -90,7 +90,7 @@ public class frmReportTree : Form
       TreeNode aNode = myAllNodesQ.Dequeue();
       if (CurrentReport == Report.NS.OrgUnitsCalendar())
       {
-        STK.TreeNodeAdds(CurrentReport, aNode, acterror);
+        r997ORV.TreeNodeAdds(aNode, acterror);
       }
       else
       {

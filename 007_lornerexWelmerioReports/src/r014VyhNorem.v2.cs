@@ -406,13 +406,13 @@ public class r014VyhNorem : milaBexReport
 				SetValue(a.bm.췗췩(), a.bm.췥(), item.Zakon);
 				// The severity label is set only for REST messages; a zero severity and INFO get
 				// no label.
-				if (item.Type == AetrMessage.AetrMessageType.REST && item.Zavaznost != 0 && item.Zavaznost != AetrMessage.AetrMessageZavaznost.INFO)
+				if (item.Type == AetrMessage.AetrMessageType.REST && item.Zavaznost != 0 && item.Zavaznost != AetrMessage.AetrMessageZavaznost.Zadne)
 				{
-					if (item.Zavaznost == AetrMessage.AetrMessageZavaznost.WARNING)
+					if (item.Zavaznost == AetrMessage.AetrMessageZavaznost.Mirne)
 					{
 						SetValue(a.bm.춺췼(), a.bm.췥(), a.bm.췳췇());
 					}
-					if (item.Zavaznost == AetrMessage.AetrMessageZavaznost.ERROR_MESSAGE)
+					if (item.Zavaznost == AetrMessage.AetrMessageZavaznost.VelmiZavazne)
 					{
 						SetValue(a.bm.춺췼(), a.bm.췥(), a.bm.춺췈());
 					}

@@ -291,7 +291,7 @@ namespace lornerex.Welmerio.Reports
                 P13+=1;
                 // Only Warning and Error count as serious. A message of any other severity still
                 // adds to its group and to P13, but not to the serious columns or P14.
-                if ((err.Zavaznost==(AetrMessage.AetrMessageZavaznost.Warning))||(err.Zavaznost==(AetrMessage.AetrMessageZavaznost.Error)))
+                if ((err.Zavaznost==(AetrMessage.AetrMessageZavaznost.Mirne))||(err.Zavaznost==(AetrMessage.AetrMessageZavaznost.VelmiZavazne)))
                 {
                   P02+=1;
                   P14+=1;
@@ -306,7 +306,7 @@ namespace lornerex.Welmerio.Reports
               {
                 P03+=1;
                 P13+=1;
-                if ((err.Zavaznost==(AetrMessage.AetrMessageZavaznost.Warning))||(err.Zavaznost==(AetrMessage.AetrMessageZavaznost.Error)))
+                if ((err.Zavaznost==(AetrMessage.AetrMessageZavaznost.Mirne))||(err.Zavaznost==(AetrMessage.AetrMessageZavaznost.VelmiZavazne)))
                 {
                   P04+=1;
                   P14+=1;
@@ -321,7 +321,7 @@ namespace lornerex.Welmerio.Reports
               {
                 P05+=1;
                 P13+=1;
-                if ((err.Zavaznost==(AetrMessage.AetrMessageZavaznost.Warning))||(err.Zavaznost==(AetrMessage.AetrMessageZavaznost.Error)))
+                if ((err.Zavaznost==(AetrMessage.AetrMessageZavaznost.Mirne))||(err.Zavaznost==(AetrMessage.AetrMessageZavaznost.VelmiZavazne)))
                 {
                   P06+=1;
                   P14+=1;
@@ -341,7 +341,7 @@ namespace lornerex.Welmerio.Reports
                 // together.
                 P07+=1;
                 P13+=1;
-                if ((err.Zavaznost==(AetrMessage.AetrMessageZavaznost.Warning))||(err.Zavaznost==(AetrMessage.AetrMessageZavaznost.Error)))
+                if ((err.Zavaznost==(AetrMessage.AetrMessageZavaznost.Mirne))||(err.Zavaznost==(AetrMessage.AetrMessageZavaznost.VelmiZavazne)))
                 {
                   P08+=1;
                   P14+=1;
@@ -365,7 +365,7 @@ namespace lornerex.Welmerio.Reports
               {
                 P09+=1;
                 P13+=1;
-                if ((err.Zavaznost==(AetrMessage.AetrMessageZavaznost.Warning))||(err.Zavaznost==(AetrMessage.AetrMessageZavaznost.Error)))
+                if ((err.Zavaznost==(AetrMessage.AetrMessageZavaznost.Mirne))||(err.Zavaznost==(AetrMessage.AetrMessageZavaznost.VelmiZavazne)))
                 {
                   P10+=1;
                   P14+=1;
@@ -389,7 +389,7 @@ namespace lornerex.Welmerio.Reports
               {
                 P11+=1;
                 P13+=1;
-                if ((err.Zavaznost==(AetrMessage.AetrMessageZavaznost.Warning))||(err.Zavaznost==(AetrMessage.AetrMessageZavaznost.Error)))
+                if ((err.Zavaznost==(AetrMessage.AetrMessageZavaznost.Mirne))||(err.Zavaznost==(AetrMessage.AetrMessageZavaznost.VelmiZavazne)))
                 {
                   P12+=1;
                   P14+=1;

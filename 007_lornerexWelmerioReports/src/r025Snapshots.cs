@@ -238,7 +238,7 @@ namespace lornerex.Welmerio.Reports
             }
             if (item.Name == Strings.companyname)
             {
-                FmtDoklad.XText(AppInfo, item.Name);
+                ReportHelper.EditTextParam(AppInfo, item.Name);
             }
             UpdateReport();
         }

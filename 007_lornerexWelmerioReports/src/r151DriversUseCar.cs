@@ -113,7 +113,7 @@ public class r151DriversUseCar : milaBexReport
         }
         Fmt.SetReportInterval(this, dateFrom, dateTo, utcTime);
         rXXX.FootService(this, appInfo);
-        var ridici = bbRIDIC.Load(commander, appInfo);
+        object[] ridici = bbRIDIC.Load(commander, appInfo, false);
         // Drivers are sorted before filtering, so output follows that order.
         ridici = new bbPropertyComparer(a.bm.췝췞(), true).SortArray(ridici);
         int count = 0;

@@ -16,11 +16,9 @@ using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Forms;
 using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.AetrIII.Libs;
+using bm = a.bm;
 
 namespace lornerex.Welmerio.Reports;
-
-// a.bm, not this namespace's bm holder
-using bm = a.bm;
 
 /// <summary>
 /// Lists, per vehicle, driving with no card in the driver slot: total distance, trip count and the
@@ -44,15 +42,15 @@ public class r180CarsDriveNoCard : milaBexReport
 
   private TG_WAIT waitForm = new TG_WAIT();
 
-  public override string ReportID => bm.춐츅();
+  public override string ReportID => a.bm.춐츅();
 
   public override string ReportName => (string)REPLNG.r812CarsDriveNoCard;
 
-  public override string ReportDescription => bm.췧춚();
+  public override string ReportDescription => a.bm.췧춚();
 
   public override milaBexReportGroupInfo ReportGroup => new grpCars();
 
-  public override string[] WorkGroups => new string[2] { bm.췂췹(), bm.췂춖() };
+  public override string[] WorkGroups => new string[2] { a.bm.췂췹(), a.bm.췂춖() };
 
   public override Image ReportIcon => global::춧.춌.췄();
 
@@ -110,13 +108,13 @@ public class r180CarsDriveNoCard : milaBexReport
     // A trip must exceed this distance to be counted. The value is also printed in the report
     // header.
     long minDistance = global::춧.췾.춚();
-    AddBlock(bm.춺춹());
+    AddBlock(a.bm.춺춹());
     rXXX.HeadService(this, appInfo, LicenseInfo.MULTILICENSE);
-    SetValue(bm.췰췕(), bm.췥(), appInfo.Uzivatel.STR_UZIVATEL);
+    SetValue(a.bm.췰췕(), a.bm.췥(), appInfo.Uzivatel.STR_UZIVATEL);
     Fmt.SetReportInterval(this, dateFrom, dateTo);
-    AddBlock(bm.췂췮());
+    AddBlock(a.bm.췂췮());
     rXXX.FootService(this, appInfo);
-    SetValue(bm.춐춌(), bm.췥(), minDistance.ToString());
+    SetValue(a.bm.춐춌(), a.bm.췥(), minDistance.ToString());
     bbPropertyComparer comparer = new bbPropertyComparer();
     using (bbDBCommander commander = appInfo.Database.CreateCommander())
     {
@@ -130,7 +128,7 @@ public class r180CarsDriveNoCard : milaBexReport
         }
       }
       object[] cars = bbVOZIDLO.Load(commander, appInfo, false, -1);
-      comparer.Add(bm.췝춊(), true);
+      comparer.Add(a.bm.췝춊(), true);
       cars = comparer.SortArray(cars);
       int index = 0;
       foreach (bbVOZIDLO car in rXXX.CarCountbyFirm(cars, firmId))
@@ -146,8 +144,8 @@ public class r180CarsDriveNoCard : milaBexReport
         // A vehicle with no downloads in the period gets a short block with only its plate.
         if (carData.VycteniVozidel.Count == 0)
         {
-          AddBlock(bm.췎췲());
-          SetValue(bm.췖췈(), bm.췥(), car.SPZ);
+          AddBlock(a.bm.췎췲());
+          SetValue(a.bm.췖췈(), a.bm.췥(), car.SPZ);
           continue;
         }
         List<IWRecord> cardRecords = new List<IWRecord>();
@@ -187,11 +185,11 @@ public class r180CarsDriveNoCard : milaBexReport
           {
             if (trips.Length > 0)
             {
-              trips.Append(bm.췍() + Fmt.ToLocalShortDateTimeString(interval.CAS_OD) + bm.춫() + Fmt.ToLocalShortDateTimeString(interval.CAS_DO) + bm.췧춵() + Fmt.DateTimeToHMString(interval.MinuteLength) + bm.춎춌());
+              trips.Append(a.bm.췍() + Fmt.ToLocalShortDateTimeString(interval.CAS_OD) + a.bm.춫() + Fmt.ToLocalShortDateTimeString(interval.CAS_DO) + a.bm.췧춵() + Fmt.DateTimeToHMString(interval.MinuteLength) + a.bm.춎춌());
             }
             else
             {
-              trips.Append(Fmt.ToLocalShortDateTimeString(interval.CAS_OD) + bm.춫() + Fmt.ToLocalShortDateTimeString(interval.CAS_DO) + bm.췧춵() + Fmt.DateTimeToHMString(interval.MinuteLength) + bm.춎춌());
+              trips.Append(Fmt.ToLocalShortDateTimeString(interval.CAS_OD) + a.bm.춫() + Fmt.ToLocalShortDateTimeString(interval.CAS_DO) + a.bm.췧춵() + Fmt.DateTimeToHMString(interval.MinuteLength) + a.bm.춎춌());
             }
             continue;
           }
@@ -230,11 +228,11 @@ public class r180CarsDriveNoCard : milaBexReport
           }
           if (trips.Length > 0)
           {
-            trips.Append(bm.췍() + Fmt.ToLocalShortDateTimeString(interval.CAS_OD) + bm.춫() + Fmt.ToShortDateTimeString(interval.CAS_DO) + bm.췧춵() + Fmt.DateTimeToHMString(interval.MinuteLength) + bm.춎춌());
+            trips.Append(a.bm.췍() + Fmt.ToLocalShortDateTimeString(interval.CAS_OD) + a.bm.춫() + Fmt.ToShortDateTimeString(interval.CAS_DO) + a.bm.췧춵() + Fmt.DateTimeToHMString(interval.MinuteLength) + a.bm.춎춌());
           }
           else
           {
-            trips.Append(Fmt.ToShortDateTimeString(interval.CAS_OD) + bm.춫() + Fmt.ToShortDateTimeString(interval.CAS_DO) + bm.췧춵() + Fmt.DateTimeToHMString(interval.MinuteLength) + bm.춎춌());
+            trips.Append(Fmt.ToShortDateTimeString(interval.CAS_OD) + a.bm.춫() + Fmt.ToShortDateTimeString(interval.CAS_DO) + a.bm.췧춵() + Fmt.DateTimeToHMString(interval.MinuteLength) + a.bm.춎춌());
           }
         }
         // The last open trip is closed here, by the same rule as inside the loop.
@@ -257,19 +255,19 @@ public class r180CarsDriveNoCard : milaBexReport
           }
           distance = 0L;
         }
-        AddBlock(bm.췖췈());
-        SetValue(bm.췖췈(), bm.췥(), car.SPZ);
-        SetValue(bm.춐췥(), bm.췥(), totalDistance + bm.췧춾() + (string)REPLNG.km);
-        SetValue(bm.춘춪(), bm.췥(), tripCount.ToString());
-        SetValue(bm.춐춺(), bm.췥(), maxDistance + bm.췧춾() + (string)REPLNG.km);
+        AddBlock(a.bm.췖췈());
+        SetValue(a.bm.췖췈(), a.bm.췥(), car.SPZ);
+        SetValue(a.bm.춐췥(), a.bm.췥(), totalDistance + a.bm.췧춾() + (string)REPLNG.km);
+        SetValue(a.bm.춘춪(), a.bm.췥(), tripCount.ToString());
+        SetValue(a.bm.춐춺(), a.bm.췥(), maxDistance + a.bm.췧춾() + (string)REPLNG.km);
         // Both ends still at MinValue means no trip was counted, so a placeholder is shown.
         if (longestTrip.CAS_OD == DateTime.MinValue && longestTrip.CAS_DO == DateTime.MinValue)
         {
-          SetValue(bm.췅(), bm.췥(), bm.췖췣());
+          SetValue(a.bm.췅(), a.bm.췥(), a.bm.췖췣());
         }
         else
         {
-          SetValue(bm.췅(), bm.췥(), longestTrip.CAS_OD + bm.춫() + longestTrip.CAS_DO);
+          SetValue(a.bm.췅(), a.bm.췥(), longestTrip.CAS_OD + a.bm.춫() + longestTrip.CAS_DO);
         }
       }
     }
@@ -312,7 +310,7 @@ public class r180CarsDriveNoCard : milaBexReport
 
   public override Image GetImage(string name)
   {
-    if (name == bm.춺춭())
+    if (name == a.bm.춺춭())
     {
       return global::춧.춌.췽();
     }
@@ -321,13 +319,13 @@ public class r180CarsDriveNoCard : milaBexReport
 
   public override void ActiveItemClicked(bbReportItem item, object userParams)
   {
-    if (item.Name == bm.춺춏())
+    if (item.Name == a.bm.춺춏())
     {
       ReportHelper.EditTextParam(appInfo, item.Name);
     }
-    if (item.Name == bm.춺춙())
+    if (item.Name == a.bm.춺춙())
     {
-      rXXX.XSet(new string[1] { bm.춫췅() }, ref skipUpdate);
+      rXXX.XSet(new string[1] { a.bm.춫췅() }, ref skipUpdate);
     }
     // A set skipUpdate suppresses one refresh and is reset, so the next click refreshes again.
     if (skipUpdate)

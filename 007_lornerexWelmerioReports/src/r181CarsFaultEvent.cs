@@ -1,4 +1,5 @@
 using lornerex.App;
+using lornerex.Libs.License;
 using lornerex.Libs.Report;
 using lornerex.Libs.Utils;
 using lornerex.DBII;
@@ -14,11 +15,9 @@ using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Digitach;
 using lornerex.Welmerio.Forms;
 using lornerex.Welmerio.Objects;
+using bm = a.bm;
 
 namespace lornerex.Welmerio.Reports;
-
-// a.bm, not this namespace's bm holder
-using bm = a.bm;
 
 /// <summary>
 /// Lists, per vehicle, the recorder faults, events and speeding episodes that overlap the period.
@@ -56,15 +55,15 @@ public class r181CarsFaultEvent : milaBexReport
 
   private TG_WAIT waitForm = new TG_WAIT();
 
-  public override string ReportID => bm.춐췰();
+  public override string ReportID => a.bm.춐췰();
 
   public override string ReportName => (string)REPLNG.r181CarsFaultEvent;
 
-  public override string ReportDescription => bm.췧춚();
+  public override string ReportDescription => a.bm.췧춚();
 
   public override milaBexReportGroupInfo ReportGroup => new grpCars();
 
-  public override string[] WorkGroups => new string[2] { bm.췂췹(), bm.췂춖() };
+  public override string[] WorkGroups => new string[2] { a.bm.췂췹(), a.bm.췂춖() };
 
   public override Image ReportIcon => global::춧.춌.췄();
 
@@ -117,19 +116,19 @@ public class r181CarsFaultEvent : milaBexReport
   {
     waitForm.StornoEnable();
     Pages.ClearDocument();
-    AddBlock(bm.춺춹());
+    AddBlock(a.bm.춺춹());
     rXXX.HeadService(this, appInfo, LicenseInfo.MULTILICENSE);
     // A stored report parameter chooses UTC or local time. The choice sets the header text and is
     // passed to every DateFinal call below.
-    if (REPParams.GetParam(ReportID + bm.춫춲()) == bm.춐())
+    if (REPParams.GetParam(ReportID + a.bm.춫춲()) == a.bm.춐())
     {
       useUtc = true;
-      SetValue(bm.췖춷(), bm.췥(), (string)REPLNG.strUTCtime);
+      SetValue(a.bm.췖춷(), a.bm.췥(), (string)REPLNG.strUTCtime);
     }
     else
     {
       useUtc = false;
-      SetValue(bm.췖춷(), bm.췥(), (string)REPLNG.strLOCALtime);
+      SetValue(a.bm.췖춷(), a.bm.췥(), (string)REPLNG.strLOCALtime);
     }
     // The period shown in the header uses the same time base as the rows.
     Fmt.SetReportInterval(this, dateFrom, dateTo, useUtc);
@@ -147,7 +146,7 @@ public class r181CarsFaultEvent : milaBexReport
         }
       }
       object[] cars = bbVOZIDLO.Load(commander, appInfo, false, -1);
-      comparer.Add(bm.췝춊(), true);
+      comparer.Add(a.bm.췝춊(), true);
       cars = comparer.SortArray(cars);
       int index = 0;
       foreach (bbVOZIDLO car in rXXX.CarCountbyFirm(cars, firmId))
@@ -167,14 +166,14 @@ public class r181CarsFaultEvent : milaBexReport
         carData.Load(commander, dateFrom, dateTo.AddMonths(13), car.ID_VOZIDLA, 0L, false);
         if (carData.VycteniVozidel.Count == 0)
         {
-          AddBlock(bm.췎췲());
-          SetValue(bm.췖췈(), bm.췥(), car.SPZ);
+          AddBlock(a.bm.췎췲());
+          SetValue(a.bm.췖췈(), a.bm.췥(), car.SPZ);
           continue;
         }
-        AddBlock(bm.췖췈());
-        SetValue(bm.췖췈(), bm.췥(), car.SPZ);
-        SetValue(bm.춯춱(), bm.췥(), car.VYRCISVIN + bm.췧춾() + car.STR_STATEVID);
-        AddBlock(bm.춠충());
+        AddBlock(a.bm.췖췈());
+        SetValue(a.bm.췖췈(), a.bm.췥(), car.SPZ);
+        SetValue(a.bm.춯춱(), a.bm.췥(), car.VYRCISVIN + a.bm.췧춾() + car.STR_STATEVID);
+        AddBlock(a.bm.춠충());
         foreach (bbDigitachFault fault in carData.Poruchy.Items)
         {
           // Overlap test: the item ends after the period start and starts no later than the period
@@ -187,35 +186,35 @@ public class r181CarsFaultEvent : milaBexReport
         }
 
         // The count is always shown, even when zero. Detail rows follow only when items exist.
-        SetValue(bm.췰췿(), bm.췥(), faults.Count.ToString());
+        SetValue(a.bm.췰췿(), a.bm.췥(), faults.Count.ToString());
         if (faults.Count > 0)
         {
           // Rows are ordered by end time, not start time.
           faults.Sort((first, second) => first.CasKonce.CompareTo(second.CasKonce));
-          AddBlock(bm.춐췎());
+          AddBlock(a.bm.춐췎());
           foreach (bbDigitachFault fault in faults)
           {
             // Driver cell reads as driver at start, separator, driver at end. A side with no
             // database driver shows a placeholder.
-            AddBlock(bm.춺춟());
+            AddBlock(a.bm.춺춟());
             if (fault.RidicVzniku.DBRidic is not null)
             {
               text.Append(fault.RidicVzniku.DBRidic.STR_RIDIC);
             }
             else
             {
-              text.Append(bm.췖췣());
+              text.Append(a.bm.췖췣());
             }
-            text.Append(bm.춫춫());
+            text.Append(a.bm.춫춫());
             if (fault.RidicKonce.DBRidic is not null)
             {
               text.Append(fault.RidicKonce.DBRidic.STR_RIDIC);
             }
             else
             {
-              text.Append(bm.췖췣());
+              text.Append(a.bm.췖췣());
             }
-            SetValue(bm.춺춟(), bm.췥(), text.ToString());
+            SetValue(a.bm.춺춟(), a.bm.췥(), text.ToString());
             text.Clear();
             // The co-driver cell is built the same way from the co-driver at start and at end.
             if (fault.SpolujezdecVzniku.DBRidic is not null)
@@ -224,27 +223,27 @@ public class r181CarsFaultEvent : milaBexReport
             }
             else
             {
-              text.Append(bm.췖췣());
+              text.Append(a.bm.췖췣());
             }
-            text.Append(bm.춫춫());
+            text.Append(a.bm.춫춫());
             if (fault.SpolujezdecKonce.DBRidic is not null)
             {
               text.Append(fault.SpolujezdecKonce.DBRidic.STR_RIDIC);
             }
             else
             {
-              text.Append(bm.췖췣());
+              text.Append(a.bm.췖췣());
             }
-            SetValue(bm.췖췟(), bm.췥(), text.ToString());
+            SetValue(a.bm.췖췟(), a.bm.췥(), text.ToString());
             text.Clear();
-            SetValue(bm.췺(), bm.췥(), rXXX.DateFinal(fault.CasVzniku, useUtc) + bm.춫() + rXXX.DateFinal(fault.CasKonce, useUtc));
+            SetValue(a.bm.췺(), a.bm.췥(), rXXX.DateFinal(fault.CasVzniku, useUtc) + a.bm.춫() + rXXX.DateFinal(fault.CasKonce, useUtc));
             // Duration is end minus start, e.g. 08:00 to 09:30 gives 1:30:00.
-            SetValue(bm.췰췹(), bm.췥(), Fmt.DateTimeToHMSString(fault.CasKonce - fault.CasVzniku));
-            SetValue(bm.췖춋(), bm.췥(), fault.Typ.ToClassString() + bm.췍() + fault.Typ.ToDetailString());
-            SetValue(bm.춲춥(), bm.췥(), fault.Pricina.ToString());
+            SetValue(a.bm.췰췹(), a.bm.췥(), Fmt.DateTimeToHMSString(fault.CasKonce - fault.CasVzniku));
+            SetValue(a.bm.췖춋(), a.bm.췥(), fault.Typ.ToClassString() + a.bm.췍() + fault.Typ.ToDetailString());
+            SetValue(a.bm.춲춥(), a.bm.췥(), fault.Pricina.ToString());
           }
         }
-        AddBlock(bm.춠춿());
+        AddBlock(a.bm.춠춿());
         foreach (bbDigitachEvent evt in carData.Udalosti.Items)
         {
           if (rXXX.DateFinal(evt.CasKonce, useUtc) > rXXX.DateFinal(dateFrom, useUtc) && rXXX.DateFinal(evt.CasVzniku, useUtc) <= rXXX.DateFinal(dateTo, useUtc))
@@ -253,33 +252,33 @@ public class r181CarsFaultEvent : milaBexReport
           }
         }
 
-        SetValue(bm.췰췿(), bm.췥(), events.Count.ToString());
+        SetValue(a.bm.췰췿(), a.bm.췥(), events.Count.ToString());
         if (events.Count > 0)
         {
           // Events follow the same layout and rules as faults.
           events.Sort((first, second) => first.CasKonce.CompareTo(second.CasKonce));
-          AddBlock(bm.춐췎());
+          AddBlock(a.bm.춐췎());
           foreach (bbDigitachEvent evt in events)
           {
-            AddBlock(bm.춺춟());
+            AddBlock(a.bm.춺춟());
             if (evt.RidicVzniku.DBRidic is not null)
             {
               text.Append(evt.RidicVzniku.DBRidic.STR_RIDIC);
             }
             else
             {
-              text.Append(bm.췖췣());
+              text.Append(a.bm.췖췣());
             }
-            text.Append(bm.춫춫());
+            text.Append(a.bm.춫춫());
             if (evt.RidicKonce.DBRidic is not null)
             {
               text.Append(evt.RidicKonce.DBRidic.STR_RIDIC);
             }
             else
             {
-              text.Append(bm.췖췣());
+              text.Append(a.bm.췖췣());
             }
-            SetValue(bm.춺춟(), bm.췥(), text.ToString());
+            SetValue(a.bm.춺춟(), a.bm.췥(), text.ToString());
             text.Clear();
             if (evt.SpolujezdecVzniku.DBRidic is not null)
             {
@@ -287,26 +286,26 @@ public class r181CarsFaultEvent : milaBexReport
             }
             else
             {
-              text.Append(bm.췖췣());
+              text.Append(a.bm.췖췣());
             }
-            text.Append(bm.춫춫());
+            text.Append(a.bm.춫춫());
             if (evt.SpolujezdecKonce.DBRidic is not null)
             {
               text.Append(evt.SpolujezdecKonce.DBRidic.STR_RIDIC);
             }
             else
             {
-              text.Append(bm.췖췣());
+              text.Append(a.bm.췖췣());
             }
-            SetValue(bm.췖췟(), bm.췥(), text.ToString());
+            SetValue(a.bm.췖췟(), a.bm.췥(), text.ToString());
             text.Clear();
-            SetValue(bm.췺(), bm.췥(), rXXX.DateFinal(evt.CasVzniku, useUtc) + bm.춫() + rXXX.DateFinal(evt.CasKonce, useUtc));
-            SetValue(bm.췰췹(), bm.췥(), Fmt.DateTimeToHMSString(evt.CasKonce - evt.CasVzniku));
-            SetValue(bm.췖춋(), bm.췥(), evt.Typ.ToClassString() + bm.췍() + evt.Typ.ToDetailString());
-            SetValue(bm.춲춥(), bm.췥(), evt.Pricina.ToString());
+            SetValue(a.bm.췺(), a.bm.췥(), rXXX.DateFinal(evt.CasVzniku, useUtc) + a.bm.춫() + rXXX.DateFinal(evt.CasKonce, useUtc));
+            SetValue(a.bm.췰췹(), a.bm.췥(), Fmt.DateTimeToHMSString(evt.CasKonce - evt.CasVzniku));
+            SetValue(a.bm.췖춋(), a.bm.췥(), evt.Typ.ToClassString() + a.bm.췍() + evt.Typ.ToDetailString());
+            SetValue(a.bm.춲춥(), a.bm.췥(), evt.Pricina.ToString());
           }
         }
-        AddBlock(bm.춠췀());
+        AddBlock(a.bm.춠췀());
         foreach (bbDigitachOverspeed overspeed in carData.PrekroceniRychlosti.Items)
         {
           if (rXXX.DateFinal(overspeed.CasKonce, useUtc) > rXXX.DateFinal(dateFrom, useUtc) && rXXX.DateFinal(overspeed.CasVzniku, useUtc) <= rXXX.DateFinal(dateTo, useUtc))
@@ -315,23 +314,23 @@ public class r181CarsFaultEvent : milaBexReport
           }
         }
 
-        SetValue(bm.췰췿(), bm.췥(), overspeeds.Count.ToString());
+        SetValue(a.bm.췰췿(), a.bm.췥(), overspeeds.Count.ToString());
         // Overspeeds are the last section, so continue only moves on to the next vehicle.
         if (overspeeds.Count <= 0)
         {
           continue;
         }
         overspeeds.Sort((first, second) => first.CasKonce.CompareTo(second.CasKonce));
-        AddBlock(bm.춐춻());
+        AddBlock(a.bm.춐춻());
         foreach (bbDigitachOverspeed overspeed in overspeeds)
         {
-          AddBlock(bm.춺춉());
-          SetValue(bm.춺춟(), bm.췥(), overspeed.Ridic.DBRidic.STR_RIDIC);
-          SetValue(bm.췺(), bm.췥(), rXXX.DateFinal(overspeed.CasVzniku, useUtc) + bm.춫() + rXXX.DateFinal(overspeed.CasKonce, useUtc));
-          SetValue(bm.췰췹(), bm.췥(), Fmt.DateTimeToHMSString(overspeed.CasKonce - overspeed.CasVzniku));
-          SetValue(bm.춐췊(), bm.췥(), overspeed.StejnychZaznamu.ToString());
-          SetValue(bm.췰춚(), bm.췥(), overspeed.MaximalniRychlost + bm.췧춾() + (string)REPLNG.kmh);
-          SetValue(bm.췰춎(), bm.췥(), overspeed.PrumernaRychlost + bm.췧춾() + (string)REPLNG.kmh);
+          AddBlock(a.bm.춺춉());
+          SetValue(a.bm.춺춟(), a.bm.췥(), overspeed.Ridic.DBRidic.STR_RIDIC);
+          SetValue(a.bm.췺(), a.bm.췥(), rXXX.DateFinal(overspeed.CasVzniku, useUtc) + a.bm.춫() + rXXX.DateFinal(overspeed.CasKonce, useUtc));
+          SetValue(a.bm.췰췹(), a.bm.췥(), Fmt.DateTimeToHMSString(overspeed.CasKonce - overspeed.CasVzniku));
+          SetValue(a.bm.춐췊(), a.bm.췥(), overspeed.StejnychZaznamu.ToString());
+          SetValue(a.bm.췰춚(), a.bm.췥(), overspeed.MaximalniRychlost + a.bm.췧춾() + (string)REPLNG.kmh);
+          SetValue(a.bm.췰춎(), a.bm.췥(), overspeed.PrumernaRychlost + a.bm.췧춾() + (string)REPLNG.kmh);
         }
       }
     }
@@ -339,7 +338,7 @@ public class r181CarsFaultEvent : milaBexReport
 
   public override Image GetImage(string name)
   {
-    if (name == bm.춺춭())
+    if (name == a.bm.춺춭())
     {
       return global::춧.춌.췽();
     }
@@ -351,26 +350,26 @@ public class r181CarsFaultEvent : milaBexReport
   /// </summary>
   public override void ActiveItemClicked(bbReportItem item, object userParams)
   {
-    if (item.Name == bm.춺춏())
+    if (item.Name == a.bm.춺춏())
     {
       ReportHelper.EditTextParam(appInfo, item.Name);
     }
-    if (item.Name == bm.췖춷())
+    if (item.Name == a.bm.췖춷())
     {
       r9XX.XComboUTC(appInfo, ReportID);
     }
     // The section switches are stored under ReportID plus the block name of that section.
-    if (item.Name == bm.춠춞())
+    if (item.Name == a.bm.춠춞())
     {
-      rXXX.XCheck(appInfo, ReportID + bm.춠충());
+      rXXX.XCheck(appInfo, ReportID + a.bm.춠충());
     }
-    if (item.Name == bm.춠췐())
+    if (item.Name == a.bm.춠췐())
     {
-      rXXX.XCheck(appInfo, ReportID + bm.춠춿());
+      rXXX.XCheck(appInfo, ReportID + a.bm.춠춿());
     }
-    if (item.Name == bm.춠춋())
+    if (item.Name == a.bm.춠춋())
     {
-      rXXX.XCheck(appInfo, ReportID + bm.춠췀());
+      rXXX.XCheck(appInfo, ReportID + a.bm.춠췀());
     }
     UpdateReport();
   }

@@ -19656,7 +19656,11 @@ namespace lornerex.Welmerio.Reports
     {
         internal static partial class Bussiness
         {
-            public const string milaBexIcons = nameof(milaBexIcons);
+            internal static class milaBexIcons
+            {
+                public static System.Drawing.Image BarChart16 => null;
+                public static System.Drawing.Image ClockWatch16 => null;
+            }
         }
     }
     internal static partial class milaBex

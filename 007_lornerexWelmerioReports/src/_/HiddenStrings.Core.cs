@@ -1,0 +1,48 @@
+namespace lornerex.Welmerio.Reports
+{
+    // Item names r016PrestupkyRid reads from its holder (nameof).
+    internal static partial class Resource
+    {
+        public const string TITULEK = nameof(TITULEK);
+        public const string FIRMA = nameof(FIRMA);
+        public const string VALUE = nameof(VALUE);
+        public const string HDRPARLIST = nameof(HDRPARLIST);
+        public const string STRIDIC = nameof(STRIDIC);
+        public const string DETAIL = nameof(DETAIL);
+        public const string RIDIC = nameof(RIDIC);
+        public const string COLOR = nameof(COLOR);
+        public const string V01 = nameof(V01);
+        public const string C0 = nameof(C0);
+        public const string V02 = nameof(V02);
+        public const string V03 = nameof(V03);
+        public const string V04 = nameof(V04);
+        public const string V05 = nameof(V05);
+        public const string V06 = nameof(V06);
+        public const string V07 = nameof(V07);
+        public const string V08 = nameof(V08);
+        public const string V09 = nameof(V09);
+        public const string V10 = nameof(V10);
+        public const string V11 = nameof(V11);
+        public const string V12 = nameof(V12);
+        public const string V13 = nameof(V13);
+        public const string V14 = nameof(V14);
+        public const string reportPrestupkyRid = nameof(reportPrestupkyRid);
+        public const string SOUHRN = nameof(SOUHRN);
+        public const string TITULEKLOGO = nameof(TITULEKLOGO);
+        public const string CHECK1 = nameof(CHECK1);
+        public const string CHECK2 = nameof(CHECK2);
+        public const string CHECK3 = nameof(CHECK3);
+        public const string CHECK4 = nameof(CHECK4);
+        public const string EDIT1 = nameof(EDIT1);
+    }
+}
+
+namespace lornerex.Welmerio
+{
+    // Hidden images of r016PrestupkyRid: null.
+    internal static class Images
+    {
+        public static System.Drawing.Image kalendar01 => null;
+        public static System.Drawing.Image logo => null;
+    }
+}
