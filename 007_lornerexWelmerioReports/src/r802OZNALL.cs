@@ -203,7 +203,7 @@ namespace lornerex.Welmerio.Reports
 						// _min and _max are passed by ref for each driver. FillData prints them
 						// later as short dates. They are fields, so their values carry over
 						// between rebuilds.
-						global::춧.췎.춧(ref _min, ref _max, _i);
+						Common.ReportHelper.ExtendRange(ref _min, ref _max, _i);
 
 						rXXX.PrepareNorms(this, _normausr, _norma, ref _normres, ref _normres_u, _da, _k, ref _normres_uu);
 						// A failure while collecting one driver's messages is ignored, and the
@@ -240,7 +240,7 @@ namespace lornerex.Welmerio.Reports
 			else
 				this.SetValue(a.bm.츃춨(), a.bm.췥(), rXXX.GetNormsDescription(_normres_uu));
 
-			global::춧.췎.춧((bbReport)this, _k);
+			Common.ReportHelper.SetCarrier((bbReport)this, _k);
 
 			FillData();
 

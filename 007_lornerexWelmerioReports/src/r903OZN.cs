@@ -207,7 +207,7 @@ namespace lornerex.Welmerio.Reports
 				mess = rXXX.GetMessOnce(_an.Messages,
 					_r.CAS_OD, _r.CAS_DO);
 
-				mess = ReportHelper.DistinctMessages(mess);
+				mess = Common.ReportHelper.DistinctMessages(mess);
 			}
 			else
 			{
@@ -229,7 +229,7 @@ namespace lornerex.Welmerio.Reports
 				mess = rXXX.GetMessOnce(_ap,
 					_r.CAS_OD, _r.CAS_DO);
 
-				mess = ReportHelper.DistinctMessages(mess);
+				mess = Common.ReportHelper.DistinctMessages(mess);
 			}
 
 			// User messages are not deduplicated and are listed after the others, so the same text
@@ -240,10 +240,10 @@ namespace lornerex.Welmerio.Reports
 			r9XX.SetValue(this, _u, a.bm.췰축());
 			// SetHeader can write a date into the driver record's params, which later renders then
 			// reuse.
-			ReportHelper.SetHeader(this, _k, _r, _u);
-			ReportHelper.SetCarrier(this, _k);
-			ReportHelper.SetViolationText(this, _k);
-			ReportHelper.SetVehicles(this, _v, _t);
+			Common.ReportHelper.SetHeader(this, _k, _r, _u);
+			Common.ReportHelper.SetCarrier(this, _k);
+			Common.ReportHelper.SetViolationText(this, _k);
+			Common.ReportHelper.SetVehicles(this, _v, _t);
 			this.AddBlock(a.bm.춺춣());
 
 			Array amess = rXXX.Sort(mess, a.bm.츃춾(), true);
@@ -265,7 +265,7 @@ namespace lornerex.Welmerio.Reports
 			this.AddBlock(a.bm.츃춛());
 			r9XX.SetValue(this, _r, a.bm.췱춬());
 			this.AddBlock(a.bm.췎충());
-			ReportHelper.SetFooter(this, _k, _r, _u);
+			Common.ReportHelper.SetFooter(this, _k, _r, _u);
 		}
 
 

@@ -204,11 +204,11 @@ namespace lornerex.Welmerio.Reports
             // Only messages between the start and end of the checked period are passed on.
             AetrMessages ao = rXXX.GetMessOnce(m_databz.Aetr.Messages, m_coridic.CAS_OD, m_coridic.CAS_DO);  // souhrny seznam neukoncenych udalosti 
             r9XX.UpdateCheckboxs(this, ao, m_coridic, m_checker);
-            global::춧.춺.춧(this, m_coridic, new string[] { bm.춽췝(), bm.춽췘(), bm.춽춲(), bm.춽춯(), bm.춽췉(), bm.췻츄(), bm.춽췻(), bm.춽춠(), bm.춽춏(), bm.춽춱() });
+            r9XX.SetValue(this, m_coridic, new string[] { bm.춽췝(), bm.춽췘(), bm.춽춲(), bm.춽춯(), bm.춽췉(), bm.췻츄(), bm.춽췻(), bm.춽춠(), bm.춽춏(), bm.춽춱() });
             // The checker variant gets three more checkbox values from the driver check.
             if (m_checker != string.Empty) // kdyz je checker
             {
-                global::춧.춺.춧(this, m_coridic, new string[] { bm.춽췕(), bm.춽췵(), bm.춽춒() });
+                r9XX.SetValue(this, m_coridic, new string[] { bm.춽췕(), bm.춽췵(), bm.춽춒() });
             }
             UpdateCheckPG2();
             r9XX.UserSet(this, m_instructor);

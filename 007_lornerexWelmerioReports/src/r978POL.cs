@@ -238,7 +238,7 @@ namespace lornerex.Welmerio.Reports
                 SetValue(Strings.췆췺(), Strings.췥(), kontrola.Params.GetString(Strings.췆췺()));
                 UpdateTrailer();
                 r9XX.SetValue(this, driver, [Strings.췻췹(), Strings.췻춖(), Strings.췻췟()]);
-                global::춧.춺.춧(this, driver, [Strings.춽췋()]);
+                r9XX.SetValue(this, driver, [Strings.춽췋()]);
             }
             else
             {
@@ -252,10 +252,10 @@ namespace lornerex.Welmerio.Reports
             }
 
             AddBlock(Strings.췎충() + variant);
-            global::춧.춺.춧(this, driver, [Strings.춽췝(), Strings.춽췘(), Strings.춽춲(), Strings.춽춯(), Strings.춽췉(), Strings.췻츄(), Strings.춽췻(), Strings.춽춠(), Strings.춽춏(), Strings.춽춱()]);
+            r9XX.SetValue(this, driver, [Strings.춽췝(), Strings.춽췘(), Strings.춽춲(), Strings.춽춯(), Strings.춽췉(), Strings.췻츄(), Strings.춽췻(), Strings.춽춠(), Strings.춽춏(), Strings.춽춱()]);
             if (variant != string.Empty)
             {
-                global::춧.춺.춧(this, driver, [Strings.춽췋(), Strings.춽췕(), Strings.춽췵(), Strings.춽춒()]);
+                r9XX.SetValue(this, driver, [Strings.춽췋(), Strings.춽췕(), Strings.춽췵(), Strings.춽춒()]);
             }
 
             UpdateCheckPG2();

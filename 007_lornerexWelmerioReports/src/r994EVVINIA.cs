@@ -460,7 +460,7 @@ namespace lornerex.Welmerio.Reports;
 
                 UpdateTrailer(); // Odpojitelné vozidlo
                 r9XX.SetValue(this, _kontrolaRidici, a.bm.췻췹(), a.bm.췻춖(), a.bm.췻췟());
-                global::춧.춺.춧(this, _kontrolaRidici, a.bm.춽췋());
+                r9XX.SetValue(this, _kontrolaRidici, a.bm.춽췋());
             }
 
             else
@@ -472,11 +472,11 @@ namespace lornerex.Welmerio.Reports;
             // The second block uses the same suffix rule as the first.
             AddBlock(a.bm.췎충() + __Pg);
             
-            global::춧.춺.춧(this, _kontrolaRidici, a.bm.춽췝(), a.bm.춽췘(), a.bm.춽춲(), a.bm.춽춯(), a.bm.춽췉(), a.bm.췻츄(), a.bm.춽췻(), a.bm.춽춠(), a.bm.춽춏(), a.bm.춽춱());
+            r9XX.SetValue(this, _kontrolaRidici, a.bm.춽췝(), a.bm.춽췘(), a.bm.춽춲(), a.bm.춽춯(), a.bm.춽췉(), a.bm.췻츄(), a.bm.춽췻(), a.bm.춽춠(), a.bm.춽춏(), a.bm.춽춱());
             
             // These checks are drawn only in the passenger variant.
             if (__Pg != string.Empty)
-                global::춧.춺.춧(this, _kontrolaRidici, a.bm.춽췋(), a.bm.춽췕(), a.bm.춽췵(), a.bm.춽춒());
+                r9XX.SetValue(this, _kontrolaRidici, a.bm.춽췋(), a.bm.춽췕(), a.bm.춽췵(), a.bm.춽춒());
 
             UpdateCheckPG2();
 
