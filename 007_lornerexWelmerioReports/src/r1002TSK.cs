@@ -305,7 +305,7 @@ namespace lornerex.Welmerio.Reports
             }
             else
             {
-                sb.Append(Fmt.TextOddCarkou(this.kontr.FRM_NAZEV, this.kontr.FRM_STAT_STR, this.kontr.FRM_PSC, this.kontr.FRM_MESTO, this.kontr.FRM_ULICE));
+                sb.Append(Fmt.TextOddCarkou(new[] { this.kontr.FRM_NAZEV, this.kontr.FRM_STAT_STR, this.kontr.FRM_PSC, this.kontr.FRM_MESTO, this.kontr.FRM_ULICE }));
             }
 
             // The vehicle's own company is appended after a separator only when it is set and
@@ -315,7 +315,7 @@ namespace lornerex.Welmerio.Reports
                 using (var db = this.info.Database.CreateCommander())
                 {
                     var firm = bbFIRMA.LoadByID(db, this.voz.ID_FIRMY);
-                    sb.Append(a.bm.춫춫() + Fmt.TextOddCarkou(firm.NAZEV, firm.STR_STAT, firm.PSC, firm.MESTO, firm.ULICE));
+                    sb.Append(a.bm.춫춫() + Fmt.TextOddCarkou(new[] { firm.NAZEV, firm.STR_STAT, firm.PSC, firm.MESTO, firm.ULICE }));
                 }
             }
 
@@ -352,7 +352,7 @@ namespace lornerex.Welmerio.Reports
             // Selected defect codes are stored as one delimited string. The group is the first
             // character of each code, so every stored code must have at least one character; an
             // empty code makes Remove(1) throw.
-            List<string> list = global::춧.췳.춧(this.kvoz.Params.GetString(this.ReportID + a.bm.춯췮()), a.bm.춵());
+            List<string> list = r9XX.STR_LIST(this.kvoz.Params.GetString(this.ReportID + a.bm.춯췮()), a.bm.춵());
             List<string> skupiny = new List<string>();
             foreach (var item in list)
             {
@@ -406,12 +406,12 @@ namespace lornerex.Welmerio.Reports
                 if (this.zobrazitRelevanci)
                 {
                     this.SetValue(a.bm.춯춢(), a.bm.췥(), a.bm.춯춍());
-                    kody = global::춧.췳.춧(kody, err.Kod + a.bm.춯췣() + err.Relevance + a.bm.췗춸(), a.bm.췍());
+                    kody = r9XX.STR_LISTAPP(kody, err.Kod + a.bm.춯췣() + err.Relevance + a.bm.췗춸(), a.bm.췍());
                 }
                 else
                 {
                     this.SetValue(a.bm.춯춢(), a.bm.췥(), a.bm.춯췩());
-                    kody = global::춧.췳.춧(kody, err.Kod, a.bm.췍());
+                    kody = r9XX.STR_LISTAPP(kody, err.Kod, a.bm.췍());
                 }
             }
 
@@ -558,7 +558,7 @@ namespace lornerex.Welmerio.Reports
         {
             if (this.kvoz.Params.GetString(name) == a.bm.춐())
             {
-                var vybrane = global::춧.췳.춧(this.kvoz.Params.GetString(this.ReportID + a.bm.춯췮()), a.bm.춵());
+                var vybrane = r9XX.STR_LIST(this.kvoz.Params.GetString(this.ReportID + a.bm.춯췮()), a.bm.춵());
                 var nochecked = new List<string>();
                 var checkedd = new List<string>();
                 foreach (var item in vybrane)
@@ -580,12 +580,12 @@ namespace lornerex.Welmerio.Reports
 
                 if (checkedd.Count > 0)
                 {
-                    if (TG_MESSAGE.Show(REPLNG.strwarning, a.bm.춯취() + global::춧.췳.춧(checkedd, a.bm.춵()), REPLNG.strbutok, REPLNG.strbutstorno, null) == TG_MESSAGE.TG_MESSAGE_RESULT.STORNO)
+                    if (TG_MESSAGE.Show(REPLNG.strwarning, a.bm.춯취() + r9XX.STR_LIST(checkedd, a.bm.춵()), REPLNG.strbutok, REPLNG.strbutstorno, null) == TG_MESSAGE.TG_MESSAGE_RESULT.STORNO)
                     {
                         return;
                     }
 
-                    this.kvoz.Params.SetString(this.ReportID + a.bm.춯췮(), global::춧.췳.춧(nochecked, a.bm.춵()));
+                    this.kvoz.Params.SetString(this.ReportID + a.bm.춯췮(), r9XX.STR_LIST(nochecked, a.bm.춵()));
                 }
 
                 this.kvoz.Params.SetString(name, string.Empty);
@@ -612,7 +612,7 @@ namespace lornerex.Welmerio.Reports
             }
             else
             {
-                var vybrane = global::춧.췳.춧(this.kvoz.Params.GetString(this.ReportID + a.bm.춯췮()), a.bm.춵());
+                var vybrane = r9XX.STR_LIST(this.kvoz.Params.GetString(this.ReportID + a.bm.춯췮()), a.bm.춵());
                 if (vybrane.Count > 0)
                 {
                     var checkedd = new List<string>();
@@ -634,12 +634,12 @@ namespace lornerex.Welmerio.Reports
 
                     if (checkedd.Count > 0)
                     {
-                        if (TG_MESSAGE.Show(REPLNG.strwarning, a.bm.춯취() + global::춧.췳.춧(checkedd, a.bm.춵()), REPLNG.strbutok, REPLNG.strbutstorno, null) == TG_MESSAGE.TG_MESSAGE_RESULT.STORNO)
+                        if (TG_MESSAGE.Show(REPLNG.strwarning, a.bm.춯취() + r9XX.STR_LIST(checkedd, a.bm.춵()), REPLNG.strbutok, REPLNG.strbutstorno, null) == TG_MESSAGE.TG_MESSAGE_RESULT.STORNO)
                         {
                             return;
                         }
 
-                        this.kvoz.Params.SetString(this.ReportID + a.bm.춯췮(), global::춧.췳.춧(nochecked, a.bm.춵()));
+                        this.kvoz.Params.SetString(this.ReportID + a.bm.춯췮(), r9XX.STR_LIST(nochecked, a.bm.춵()));
                     }
                 }
 
@@ -654,7 +654,7 @@ namespace lornerex.Welmerio.Reports
         /// </summary>
         private void ShowChecked(string number)
         {
-            var vybrane = global::춧.췳.춧(this.kvoz.Params.GetString(this.ReportID + a.bm.춯췮()), a.bm.춵());
+            var vybrane = r9XX.STR_LIST(this.kvoz.Params.GetString(this.ReportID + a.bm.춯췮()), a.bm.춵());
             var nochecked = new List<string>();
             var checkedd = new List<string>();
             foreach (var item in vybrane)
@@ -674,7 +674,7 @@ namespace lornerex.Welmerio.Reports
 
             if (checkedd.Count > 0)
             {
-                TG_MESSAGE.Show(REPLNG.strwarning, a.bm.춯취() + global::춧.췳.춧(checkedd, a.bm.춵()), REPLNG.strbutok, REPLNG.strbutstorno, null);
+                TG_MESSAGE.Show(REPLNG.strwarning, a.bm.춯취() + r9XX.STR_LIST(checkedd, a.bm.춵()), REPLNG.strbutok, REPLNG.strbutstorno, null);
                 return;
             }
         }
@@ -843,12 +843,12 @@ namespace lornerex.Welmerio.Reports
             // must be made in that list. It is saved only on OK.
             if (item.LockID == a.bm.췉췰())
             {
-                System.Collections.Generic.List<string> list = global::춧.췳.춧(this.kvoz.Params.GetString(this.ReportID + a.bm.춯췮()), a.bm.춵());
+                System.Collections.Generic.List<string> list = r9XX.STR_LIST(this.kvoz.Params.GetString(this.ReportID + a.bm.춯췮()), a.bm.춵());
                 using (frmReportTree frm = new frmReportTree(this.GetValue(item.Name, a.bm.췥()), list, this.ReportID))
                 {
                     if (frm.ShowDialog() == DialogResult.OK)
                     {
-                        this.kvoz.Params.SetString(this.ReportID + a.bm.춯췮(), global::춧.췳.춧(list, a.bm.춵()));
+                        this.kvoz.Params.SetString(this.ReportID + a.bm.춯췮(), r9XX.STR_LIST(list, a.bm.춵()));
                     }
                 }
             }

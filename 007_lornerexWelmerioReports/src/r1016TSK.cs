@@ -228,7 +228,7 @@ namespace lornerex.Welmerio.Reports
 			}
 			else
 			{
-				sbFIRMA.Append(Fmt.TextOddCarkou(pKontrola.FRM_NAZEV, pKontrola.FRM_STAT_STR, pKontrola.FRM_PSC, pKontrola.FRM_MESTO, pKontrola.FRM_ULICE));
+				sbFIRMA.Append(Fmt.TextOddCarkou(new[] { pKontrola.FRM_NAZEV, pKontrola.FRM_STAT_STR, pKontrola.FRM_PSC, pKontrola.FRM_MESTO, pKontrola.FRM_ULICE }));
 			}
 			// The owner is loaded and appended only when the vehicle belongs to a company other
 			// than the operator.
@@ -237,7 +237,7 @@ namespace lornerex.Welmerio.Reports
                 using (var cmd = pAinfo.Database.CreateCommander())
 				{
 					var fCustomer = bbFIRMA.LoadByID(cmd, CarObj.ID_FIRMY);
-					sbFIRMA.Append(bmTSK.THEOWNER + Fmt.TextOddCarkou(fCustomer.NAZEV, fCustomer.STR_STAT, fCustomer.PSC, fCustomer.MESTO, fCustomer.ULICE));
+					sbFIRMA.Append(bmTSK.THEOWNER + Fmt.TextOddCarkou(new[] { fCustomer.NAZEV, fCustomer.STR_STAT, fCustomer.PSC, fCustomer.MESTO, fCustomer.ULICE }));
 				}
 			}
 			SetValue(bmTSK.pFIRMA, bmTSK.pPCL, sbFIRMA.ToString());

@@ -459,7 +459,7 @@ namespace lornerex.Welmerio.Reports
                 // item is not set.
                 if (rXXX.DoneTSK(kontrolaVozidla, a.bm.췑춐()))
                 {
-                    List<string> test_not_ok = global::춧.췳.춧(kontrolaVozidla.Params.GetString(a.bm.춠췩()), a.bm.춵());
+                    List<string> test_not_ok = r9XX.STR_LIST(kontrolaVozidla.Params.GetString(a.bm.춠췩()), a.bm.춵());
 
                     if (test_not_ok.Count == 0)
                     {
@@ -480,7 +480,7 @@ namespace lornerex.Welmerio.Reports
                     {
                         if (rXXX.DoneTSK(trailer, a.bm.췑춐()))
                         {
-                            List<string> test_not_ok_RIDIC = global::춧.췳.춧(trailer.Params.GetString(a.bm.춠췴()), a.bm.춵());
+                            List<string> test_not_ok_RIDIC = r9XX.STR_LIST(trailer.Params.GetString(a.bm.춠췴()), a.bm.춵());
 
                             if (test_not_ok_RIDIC.Count == 0)
                             {
@@ -523,7 +523,7 @@ namespace lornerex.Welmerio.Reports
                     {
                         if (rXXX.DoneTSK(trailer, a.bm.췑춐()))
                         {
-                            List<string> test_not_ok_RIDIC = global::춧.췳.춧(trailer.Params.GetString(a.bm.춠췫()), a.bm.춵());
+                            List<string> test_not_ok_RIDIC = r9XX.STR_LIST(trailer.Params.GetString(a.bm.춠췫()), a.bm.춵());
 
                             if (test_not_ok_RIDIC.Count == 0)
                             {
@@ -907,7 +907,7 @@ namespace lornerex.Welmerio.Reports
             // parameter string, so an empty string opens no dialog.
             if (item.Name == a.bm.췉췘())
             {
-                foreach (string code in global::춧.췳.춧(kontrolaVozidla.Params.GetString(a.bm.춠췴()), a.bm.춵()))
+                foreach (string code in r9XX.STR_LIST(kontrolaVozidla.Params.GetString(a.bm.춠췴()), a.bm.춵()))
                 {
                     STKErr itm = STK.GetCaption(a.bm.췯춾(), code);
                     using (frmbbReportEditText frm = new frmbbReportEditText(code + a.bm.췉취(), rXXX.GetTSKTextByCode(code, userTexts, itm)))
@@ -935,7 +935,7 @@ namespace lornerex.Welmerio.Reports
 
                 if (trailer != null)
                 {
-                    foreach (string code in global::춧.췳.춧(trailer.Params.GetString(a.bm.춠췴()), a.bm.춵()))
+                    foreach (string code in r9XX.STR_LIST(trailer.Params.GetString(a.bm.춠췴()), a.bm.춵()))
                     {
                         STKErr itm = STK.GetCaption(a.bm.췯춾(), code);
                         using (frmbbReportEditText frm = new frmbbReportEditText(code + a.bm.췉춉(), rXXX.GetTSKTextByCode(code, trailerUserTexts, itm)))

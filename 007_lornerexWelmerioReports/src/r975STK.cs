@@ -241,7 +241,7 @@ namespace lornerex.Welmerio.Reports
             }
             else
             {
-                stringBuilder.Append(Fmt.TextOddCarkou(control.FRM_NAZEV, control.FRM_STAT_STR, control.FRM_PSC, control.FRM_MESTO, control.FRM_ULICE));
+                stringBuilder.Append(Fmt.TextOddCarkou(new[] { control.FRM_NAZEV, control.FRM_STAT_STR, control.FRM_PSC, control.FRM_MESTO, control.FRM_ULICE }));
             }
             // The vehicle owner is appended only when it is set and is a different company from
             // the operator. This costs one extra database read per rebuild.
@@ -250,7 +250,7 @@ namespace lornerex.Welmerio.Reports
                 using (bbDBCommander bbDBCommander = appInfo.Database.CreateCommander())
                 {
                     bbFIRMA bbFIRMA = bbFIRMA.LoadByID(bbDBCommander, vehicle.ID_FIRMY);
-                    stringBuilder.Append(a.bm.춫춫() + Fmt.TextOddCarkou(bbFIRMA.NAZEV, bbFIRMA.STR_STAT, bbFIRMA.PSC, bbFIRMA.MESTO, bbFIRMA.ULICE));
+                    stringBuilder.Append(a.bm.춫춫() + Fmt.TextOddCarkou(new[] { bbFIRMA.NAZEV, bbFIRMA.STR_STAT, bbFIRMA.PSC, bbFIRMA.MESTO, bbFIRMA.ULICE }));
                 }
             }
             base.SetValue(a.bm.춲춉(), a.bm.췥(), stringBuilder.ToString());
@@ -281,7 +281,7 @@ namespace lornerex.Welmerio.Reports
             }
             // Remove(1) keeps the first character of each code as its group, so "123" belongs to
             // group "1". An empty entry would make Remove(1) throw.
-            List<string> list2 = global::춧.췳.춧(vehicleControl.Params.GetString(ReportID + a.bm.춯췮()), a.bm.춵());
+            List<string> list2 = r9XX.STR_LIST(vehicleControl.Params.GetString(ReportID + a.bm.춯췮()), a.bm.춵());
             List<string> list3 = new List<string>();
             foreach (string item2 in list2)
             {
@@ -326,12 +326,12 @@ namespace lornerex.Welmerio.Reports
                     // This is set inside the loop, so with no codes the item keeps its template
                     // text.
                     base.SetValue(a.bm.춯춢(), a.bm.췥(), a.bm.춯춍());
-                    stringBuilder2 = global::춧.췳.춧(stringBuilder2, item4.Kod + a.bm.춯췣() + item4.Relevance + a.bm.췗춸(), a.bm.췍());
+                    stringBuilder2 = r9XX.STR_LISTAPP(stringBuilder2, item4.Kod + a.bm.춯췣() + item4.Relevance + a.bm.췗춸(), a.bm.췍());
                 }
                 else
                 {
                     base.SetValue(a.bm.춯춢(), a.bm.췥(), a.bm.춯췩());
-                    stringBuilder2 = global::춧.췳.춧(stringBuilder2, item4.Kod, a.bm.췍());
+                    stringBuilder2 = r9XX.STR_LISTAPP(stringBuilder2, item4.Kod, a.bm.췍());
                 }
             }
             // When false, both severity items show the stored values without colour.
@@ -470,7 +470,7 @@ namespace lornerex.Welmerio.Reports
         {
             if (vehicleControl.Params.GetString(name) == a.bm.춐())
             {
-                List<string> list = global::춧.췳.춧(vehicleControl.Params.GetString(ReportID + a.bm.춯췮()), a.bm.춵());
+                List<string> list = r9XX.STR_LIST(vehicleControl.Params.GetString(ReportID + a.bm.춯췮()), a.bm.춵());
                 List<string> list2 = new List<string>();
                 List<string> list3 = new List<string>();
                 foreach (string item in list)
@@ -489,11 +489,11 @@ namespace lornerex.Welmerio.Reports
                 }
                 if (list2.Count > 0)
                 {
-                    if (TG_MESSAGE.Show(REPLNG.strwarning, a.bm.춯취() + global::춧.췳.춧(list2, a.bm.춵()), REPLNG.strbutok, REPLNG.strbutstorno) == TG_MESSAGE.TG_MESSAGE_RESULT.btn2)
+                    if (TG_MESSAGE.Show(REPLNG.strwarning, a.bm.춯취() + r9XX.STR_LIST(list2, a.bm.춵()), REPLNG.strbutok, REPLNG.strbutstorno) == TG_MESSAGE.TG_MESSAGE_RESULT.btn2)
                     {
                         return;
                     }
-                    vehicleControl.Params.SetString(ReportID + a.bm.춯췮(), global::춧.췳.춧(list3, a.bm.춵()));
+                    vehicleControl.Params.SetString(ReportID + a.bm.춯췮(), r9XX.STR_LIST(list3, a.bm.춵()));
                 }
                 vehicleControl.Params.SetString(name, string.Empty);
                 vehicleControl.Params.SetString(ReportID + a.bm.춯춝() + number, a.bm.춐());
@@ -518,7 +518,7 @@ namespace lornerex.Welmerio.Reports
                 return;
             }
             // An empty code list skips the prompt and simply sets the item.
-            List<string> list = global::춧.췳.춧(vehicleControl.Params.GetString(ReportID + a.bm.춯췮()), a.bm.춵());
+            List<string> list = r9XX.STR_LIST(vehicleControl.Params.GetString(ReportID + a.bm.춯췮()), a.bm.춵());
             if (list.Count > 0)
             {
                 List<string> list2 = new List<string>();
@@ -539,11 +539,11 @@ namespace lornerex.Welmerio.Reports
                 }
                 if (list2.Count > 0)
                 {
-                    if (TG_MESSAGE.Show(REPLNG.strwarning, a.bm.춯취() + global::춧.췳.춧(list2, a.bm.춵()), REPLNG.strbutok, REPLNG.strbutstorno) == TG_MESSAGE.TG_MESSAGE_RESULT.btn2)
+                    if (TG_MESSAGE.Show(REPLNG.strwarning, a.bm.춯취() + r9XX.STR_LIST(list2, a.bm.춵()), REPLNG.strbutok, REPLNG.strbutstorno) == TG_MESSAGE.TG_MESSAGE_RESULT.btn2)
                     {
                         return;
                     }
-                    vehicleControl.Params.SetString(ReportID + a.bm.춯췮(), global::춧.췳.춧(list3, a.bm.춵()));
+                    vehicleControl.Params.SetString(ReportID + a.bm.춯췮(), r9XX.STR_LIST(list3, a.bm.춵()));
                 }
             }
             vehicleControl.Params.SetString(name, a.bm.춐());
@@ -680,14 +680,14 @@ namespace lornerex.Welmerio.Reports
             // item's text.
             if (item.LockID == a.bm.췉췰())
             {
-                List<string> items = global::춧.췳.춧(vehicleControl.Params.GetString(ReportID + a.bm.춯췮()), a.bm.춵());
+                List<string> items = r9XX.STR_LIST(vehicleControl.Params.GetString(ReportID + a.bm.춯췮()), a.bm.춵());
                 using (frmReportTree frmReportTree = new frmReportTree(GetValue(item.Name, a.bm.췥()), items, ReportID))
                 {
                     if (frmReportTree.ShowDialog() == DialogResult.OK)
                     {
                         // Only the list instance passed to the dialog is saved back, and only
                         // after OK.
-                        vehicleControl.Params.SetString(ReportID + a.bm.춯췮(), global::춧.췳.춧(items, a.bm.춵()));
+                        vehicleControl.Params.SetString(ReportID + a.bm.춯췮(), r9XX.STR_LIST(items, a.bm.춵()));
                     }
                 }
             }

@@ -293,7 +293,7 @@ namespace lornerex.Welmerio.Reports
 		/// </summary>
 		private void SetNote(string text, ref string firstPart, ref string restPart, int lineCount, int lineLength)
 		{
-			global::춧.췳.춧(text, ref firstPart, ref restPart, lineCount, lineLength);
+			r9XX.WrapText(text, ref firstPart, ref restPart, lineCount, lineLength);
 
 			// The color of this first-block item depends on whether the note overflowed:
 			// Transparent when it did, Silver when it did not.
