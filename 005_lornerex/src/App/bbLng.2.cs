@@ -25,7 +25,7 @@ public class bbLng
     // Culture names the reports switch on (fr00: keep the current culture) and the loc codes
     // (as LocCodeFromCultureInfo gives them) they map to.
     public const string fr00 = nameof(fr00), czcz = "cs-CZ", skSK = "sk-SK", deDE = "de-DE", enEN = "en-GB", huHU = "hu-HU", plPL = "pl-PL", ruRU = "ru-RU";
-    public const string LNG_CS = "cs", LNG_SK = "sk", LNG_DE = "de", LNG_EN = "en", LNG_HU = "hu", LNG_PL = "pl", LNG_RU = "ru";
+    public const string CZ = "cs", LNG_CS = "cs", LNG_SK = "sk", LNG_DE = "de", LNG_EN = "en", LNG_HU = "hu", LNG_PL = "pl", LNG_RU = "ru";
     // Font markers and the list separator of the report texts; each is its own name.
     public const string KICK = nameof(KICK), KICKL = nameof(KICKL), KENT = nameof(KENT);
     ////////////////////////////////////////////////////////////////////////////////////    
