@@ -1,0 +1,36 @@
+using lornerex.Welmerio.Digitach;
+using Xunit;
+
+namespace WELMERIO.Tests.P004
+{
+    /// <summary>
+    /// A vehicle unit's event record names the cards in the driver and co-driver slots at the
+    /// event's begin and end; the imported event keeps each one in its place (reports 181, 944, TLCars).
+    /// </summary>
+    public class DigitachEventSlotsTests
+    {
+        [Fact]
+        public void VehicleUnitEventKeepsTheFourSlots()
+        {
+            var import = new bbDigitachImportII();
+            import.Zdroj.Typ = bbDigitachImportIIZdroj.TypZdroje.Vozidlo;
+            import.Vozidla.LoadVozidlo("1A2 3456", "VIN1", "CZ", true);
+            var data = new ValbevoDDPData { VuEventsAndFaults = new ValbevoDDP_031_VuEventsAndFaults() };
+            var r = new ValbevoVuEventRecord();
+            r.CardNumberDriverSlotBegin.CardNumber.DriverIdentification = "D1";
+            r.CardNumberCodriverSlotBegin.CardNumber.DriverIdentification = "C1";
+            r.CardNumberDriverSlotEnd.CardNumber.DriverIdentification = "D2";
+            r.CardNumberCodriverSlotEnd.CardNumber.DriverIdentification = "C2";
+            data.VuEventsAndFaults.VuEventData.VuEventRecords.Add(r);
+
+            import.Udalosti.Load(import, data);
+
+            var e = Assert.Single(import.Udalosti.Items);
+            Assert.Equal("D1", e.RidicVzniku.DBRidic.IDENT);
+            Assert.Equal("C1", e.SpolujezdecVzniku.DBRidic.IDENT);
+            Assert.Equal("D2", e.RidicKonce.DBRidic.IDENT);
+            Assert.Equal("C2", e.SpolujezdecKonce.DBRidic.IDENT);
+            Assert.Equal("1A2 3456", e.Vozidlo.DBVozidlo.SPZ);
+        }
+    }
+}
