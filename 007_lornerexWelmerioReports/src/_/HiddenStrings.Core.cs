@@ -3,6 +3,7 @@ namespace lornerex.Welmerio.Reports
     // Item names r016PrestupkyRid reads from its holder (nameof).
     internal static partial class Resource
     {
+        public static byte[] reportPrestupkyRid => null;
         public const string TITULEK = nameof(TITULEK);
         public const string FIRMA = nameof(FIRMA);
         public const string VALUE = nameof(VALUE);
@@ -26,7 +27,6 @@ namespace lornerex.Welmerio.Reports
         public const string V12 = nameof(V12);
         public const string V13 = nameof(V13);
         public const string V14 = nameof(V14);
-        public const string reportPrestupkyRid = nameof(reportPrestupkyRid);
         public const string SOUHRN = nameof(SOUHRN);
         public const string TITULEKLOGO = nameof(TITULEKLOGO);
         public const string CHECK1 = nameof(CHECK1);
