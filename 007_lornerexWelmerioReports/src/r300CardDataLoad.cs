@@ -217,9 +217,9 @@ namespace lornerex.Welmerio.Reports
                 AddBlock(REPIDs.CardDataLoad_20_PAGE_I);
 
                 //----------------------------------POROVNANI Header CAS_OD---------------------------------------
-                rXXX.FormatDateTime_J(this, REPIDs.CardDataLoad_20_CASOD_VALUE, VII.DataRange.CAS_OD, bLocal);
-                rXXX.FormatDateTime_J(this, REPIDs.CardDataLoad_20_CASDO_VALUE, VII.DataRange.CAS_DO, bLocal);
-                rXXX.FormatDateTime_J(this, REPIDs.CardDataLoad_20_CASEXPORT_VALUE, VII.DataRange.CasStazeni, bLocal);
+                ReportHelper.SetDateValue(this, REPIDs.CardDataLoad_20_CASOD_VALUE, VII.DataRange.CAS_OD, bLocal);
+                ReportHelper.SetDateValue(this, REPIDs.CardDataLoad_20_CASDO_VALUE, VII.DataRange.CAS_DO, bLocal);
+                ReportHelper.SetDateValue(this, REPIDs.CardDataLoad_20_CASEXPORT_VALUE, VII.DataRange.CasStazeni, bLocal);
                 //----------------------------------POROVNANI Header CAS_OD---------------------------------------
 
 
@@ -421,7 +421,7 @@ namespace lornerex.Welmerio.Reports
                             // shows its start-to-end range.
                             if (doklad.Typ == bbDigitachDokladTyp._WrongData)
                             {
-                                rXXX.FormatDateTime_J(this, REPIDs.CardDataLoad_20_ERRORS_CASOD_VALUE, doklad.CAS_OD, bLocal);
+                                ReportHelper.SetDateValue(this, REPIDs.CardDataLoad_20_ERRORS_CASOD_VALUE, doklad.CAS_OD, bLocal);
                             }
                             else
                             {
@@ -451,7 +451,7 @@ namespace lornerex.Welmerio.Reports
 
                                 if (doklad.Typ == bbDigitachDokladTyp._WrongData)
                                 {
-                                    rXXX.FormatDateTime_J(this, REPIDs.CardDataLoad_20_ERRORS_CASOD_VALUE, doklad.CAS_OD, bLocal);
+                                    ReportHelper.SetDateValue(this, REPIDs.CardDataLoad_20_ERRORS_CASOD_VALUE, doklad.CAS_OD, bLocal);
                                 }
                                 else
                                 {
@@ -707,7 +707,7 @@ namespace lornerex.Welmerio.Reports
 
             if (item.Name == REPIDs.CardDataLoad_20_ERRORS_HEADER_CASOD_VALUE)
             {
-                rXXX.BoxPaste(INFO, item.Name);
+                ReportHelper.EditTextParam(INFO, item.Name);
             }
             if (item.Name == REPIDs.CardDataLoad_20_UTC_VALUE)
             {

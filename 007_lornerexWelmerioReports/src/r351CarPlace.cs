@@ -193,7 +193,7 @@ namespace lornerex.Welmerio.Reports
                             AddBlock(lornerex.Welmerio.Reports.r351CarPlace.LNG.PART);
                         }
 
-                        ReportTools.XDateTime(this, lornerex.Welmerio.Reports.r351CarPlace.LNG.DATETIME, workTime.Cas, utc);
+                        ReportHelper.SetDateValue(this, lornerex.Welmerio.Reports.r351CarPlace.LNG.DATETIME, workTime.Cas, utc);
                         SetValue(lornerex.Welmerio.Reports.r351CarPlace.LNG.DRIVER, lornerex.Welmerio.Reports.r351CarPlace.LNG.VALUE, workTime.Driver);
                         SetValue(lornerex.Welmerio.Reports.r351CarPlace.LNG.TYPE, lornerex.Welmerio.Reports.r351CarPlace.LNG.VALUE, rXXX.WorkPeriodGetText(workTime.Typ));
                         SetValue(lornerex.Welmerio.Reports.r351CarPlace.LNG.STATE, lornerex.Welmerio.Reports.r351CarPlace.LNG.VALUE, lornerex.Welmerio.Objects.bbSTAT.STR_STAT(workTime.Stat));
@@ -225,7 +225,7 @@ namespace lornerex.Welmerio.Reports
 
         public override void ActiveItemClicked(bbReportItem item, object userParams)
         {
-            if (item.Name == lornerex.Welmerio.Reports.r351CarPlace.LNG.FORM) { ReportTools.XForm(app, item.Name); }
+            if (item.Name == lornerex.Welmerio.Reports.r351CarPlace.LNG.FORM) { ReportHelper.EditTextParam(app, item.Name); }
             if (item.Name == lornerex.Welmerio.Reports.r351CarPlace.LNG.TIME) { r9XX.XComboUTC(app, ReportID); }
 
             // Every click rebuilds the whole report, so a changed option shows at once.

@@ -386,7 +386,7 @@ namespace lornerex.Welmerio.Reports
 
         public override void ActiveItemClicked(bbReportItem item, object userParams)
         {
-            if (item.Name == lornerex.Welmerio.Reports.r352CarFaultEvent.LNG.FORM) { ReportTools.XForm(app, item.Name); }
+            if (item.Name == lornerex.Welmerio.Reports.r352CarFaultEvent.LNG.FORM) { ReportHelper.EditTextParam(app, item.Name); }
             if (item.Name == lornerex.Welmerio.Reports.r352CarFaultEvent.LNG.TIME) { r9XX.XComboUTC(app, ReportID); }
             // Each toggle item flips its own stored option: BLANK_I flips BLANK, BLANK_EI flips
             // BLANK_E, and BLANK_OI flips BLANK_O. UpdateReport reads these options on the rebuild

@@ -253,7 +253,7 @@ namespace lornerex.Welmerio.Reports
 
 		public override void ActiveItemClicked(bbReportItem item, object userParams)
 		{
-			if (item.Name == lornerex.Welmerio.Reports.r353CarSpeed.LNG.FORM) { ReportTools.XForm(app, item.Name); }
+			if (item.Name == lornerex.Welmerio.Reports.r353CarSpeed.LNG.FORM) { ReportHelper.EditTextParam(app, item.Name); }
 			if (item.Name == lornerex.Welmerio.Reports.r353CarSpeed.LNG.TIME) { r9XX.XComboUTC(app, ReportID); }
 			if (item.Name == ReportID + lornerex.Welmerio.Reports.r353CarSpeed.LNG.PNG) { rXXX.XCheck(app, ReportID + lornerex.Welmerio.Reports.r353CarSpeed.LNG.PNG); }
 			if (item.Name == ReportID + lornerex.Welmerio.Reports.r353CarSpeed.LNG.CHART) { ReportTools.XClearY2YUser(app, item.Name); }

@@ -46,3 +46,30 @@ namespace lornerex.Welmerio
         public static System.Drawing.Image logo => null;
     }
 }
+
+namespace welmerio.reports.Properties
+{
+    // Hidden templates and icons of r351CarPlace, r352CarFaultEvent, r353CarSpeed: null.
+    internal static class Resources
+    {
+        public static byte[] r351CarPlace => null;
+        public static byte[] r352CarFaultEvent => null;
+        public static byte[] r353CarSpeed => null;
+        public static System.Drawing.Image Logo32 => null;
+        public static System.Drawing.Image Logo64 => null;
+    }
+}
+
+namespace lornerex.Welmerio.Reports
+{
+    // Names r1066CardLoad and r1067CarLoad read from their holder (nameof).
+    internal static class ReportInfo
+    {
+        public const string groupAll = nameof(groupAll);
+        public const string groupMoving = nameof(groupMoving);
+        public const string r1066Desc = nameof(r1066Desc);
+        public const string r1066ID = nameof(r1066ID);
+        public const string r1067ID = nameof(r1067ID);
+        public const string r20 = nameof(r20);
+    }
+}
