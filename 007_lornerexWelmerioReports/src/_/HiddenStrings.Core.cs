@@ -3,6 +3,7 @@ namespace lornerex.Welmerio.Reports
     // Item names r016PrestupkyRid reads from its holder (nameof).
     internal static partial class Resource
     {
+        public static byte[] reportPrestupkyRid => null;
         public const string TITULEK = nameof(TITULEK);
         public const string FIRMA = nameof(FIRMA);
         public const string VALUE = nameof(VALUE);
@@ -26,7 +27,6 @@ namespace lornerex.Welmerio.Reports
         public const string V12 = nameof(V12);
         public const string V13 = nameof(V13);
         public const string V14 = nameof(V14);
-        public const string reportPrestupkyRid = nameof(reportPrestupkyRid);
         public const string SOUHRN = nameof(SOUHRN);
         public const string TITULEKLOGO = nameof(TITULEKLOGO);
         public const string CHECK1 = nameof(CHECK1);
@@ -44,5 +44,32 @@ namespace lornerex.Welmerio
     {
         public static System.Drawing.Image kalendar01 => null;
         public static System.Drawing.Image logo => null;
+    }
+}
+
+namespace welmerio.reports.Properties
+{
+    // Hidden templates and icons of r351CarPlace, r352CarFaultEvent, r353CarSpeed: null.
+    internal static class Resources
+    {
+        public static byte[] r351CarPlace => null;
+        public static byte[] r352CarFaultEvent => null;
+        public static byte[] r353CarSpeed => null;
+        public static System.Drawing.Image Logo32 => null;
+        public static System.Drawing.Image Logo64 => null;
+    }
+}
+
+namespace lornerex.Welmerio.Reports
+{
+    // Names r1066CardLoad and r1067CarLoad read from their holder (nameof).
+    internal static class ReportInfo
+    {
+        public const string groupAll = nameof(groupAll);
+        public const string groupMoving = nameof(groupMoving);
+        public const string r1066Desc = nameof(r1066Desc);
+        public const string r1066ID = nameof(r1066ID);
+        public const string r1067ID = nameof(r1067ID);
+        public const string r20 = nameof(r20);
     }
 }
