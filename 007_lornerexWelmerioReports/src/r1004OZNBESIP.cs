@@ -17,7 +17,7 @@ namespace lornerex.Welmerio.Reports
     /// driver check. Every click on a form field ends in a full rebuild of the page, unless the
     /// help was opened.
     /// </summary>
-    public class r1004OZNBESIP : milaBexReport
+    public partial class r1004OZNBESIP : milaBexReport
     {
         bbDBAppInfo info;
         bbKONTROLA kontrola;

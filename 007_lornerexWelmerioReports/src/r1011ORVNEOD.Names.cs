@@ -4,6 +4,10 @@ namespace lornerex.Welmerio.Reports
 {
     public partial class r1011ORVNEOD
     {
+        static class lang
+        {
+            public const string cs_CZ = nameof(cs_CZ);
+        }
         public const string ADD_USR3 = nameof(ADD_USR3);
         public const string ADRESA = nameof(ADRESA);
         public const string ADR_MU = nameof(ADR_MU);

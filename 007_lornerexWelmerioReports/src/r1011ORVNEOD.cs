@@ -331,12 +331,12 @@ public partial class r1011ORVNEOD : milaBexReport
             // The representatives are kept as one encoded string under ReportID + ZASTUPCI. The
             // list passed to the dialog is re-encoded and saved only on OK, and cancelling leaves
             // the stored value as it was.
-            List<string> MLIBs = Fmt.ArrayDecode(NOVEVOZIDLO.Params.GetString(ReportID + Reports.r1011ORVNEOD.ZASTUPCI), Fmt.BK88);
+            List<string> MLIBs = r9XX.STR_LIST(NOVEVOZIDLO.Params.GetString(ReportID + Reports.r1011ORVNEOD.ZASTUPCI), Fmt.BK88);
             using (frmReportTree t = new frmReportTree(GetValue(item.Name, Reports.r1011ORVNEOD.VALUE), MLIBs, ReportID))
             {
                 if (t.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    NOVEVOZIDLO.Params.SetString(ReportID + Reports.r1011ORVNEOD.ZASTUPCI, Fmt.ArrayEncode(MLIBs, Fmt.BK88));
+                    NOVEVOZIDLO.Params.SetString(ReportID + Reports.r1011ORVNEOD.ZASTUPCI, r9XX.STR_LIST(MLIBs, Fmt.BK88));
                 }
             }
         }

@@ -4,6 +4,10 @@ namespace lornerex.Welmerio.Reports
 {
     public partial class r1013OrderTK
     {
+        static class lang
+        {
+            public const string cs_CZ = nameof(cs_CZ);
+        }
         public const string ADD_USR_FULL_NAME = nameof(ADD_USR_FULL_NAME);
         public const string ADRESA = nameof(ADRESA);
         public const string B = nameof(B);

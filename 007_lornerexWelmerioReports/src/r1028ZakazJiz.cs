@@ -11,7 +11,7 @@ namespace lornerex.Welmerio.Reports
     /// <summary>
     /// Represents a report do zakazu s jizdou
     /// </summary>
-    public class r1028ZakazJiz : milaBexReport
+    public partial class r1028ZakazJiz : milaBexReport
     {
         bbKONTROLA kontrola = null;
         bbDBAppInfo appInfo = null;

@@ -11,7 +11,7 @@ namespace lornerex.Welmerio.Reports
     /// <summary>
     /// Represents a report of driver card confiscation
     /// </summary>
-    public class r1029CardConfiscate : milaBexReport
+    public partial class r1029CardConfiscate : milaBexReport
     {
         bbKONTROLA kontrola = null;
         bbDBAppInfo appInfo = null;
@@ -226,12 +226,12 @@ namespace lornerex.Welmerio.Reports
             //--------------- main page -----------------------------
             // ID
             rXXX.SetValue(this, this.kontrolaRidici,
-               Ver.NAME_OF.rrl19, Ver.NAME_OF.rrl20, Ver.NAME_OF.rrl3, Ver.NAME_OF.rrl12);
+               new[] { Ver.NAME_OF.rrl19, Ver.NAME_OF.rrl20, Ver.NAME_OF.rrl3, Ver.NAME_OF.rrl12 });
 
             // rrl13 to rrl15 are check items toggled by XCheck. The items set just above are texts
             // edited by XText.
             rXXX.SetValue(this, this.kontrolaRidici,
-                    Ver.NAME_OF.rrl13, Ver.NAME_OF.rrl14, Ver.NAME_OF.rrl15);
+                    new[] { Ver.NAME_OF.rrl13, Ver.NAME_OF.rrl14, Ver.NAME_OF.rrl15 });
 
             //lokality
             r9XX.LokalitaSet(this, Ver.NAME_OF.rrl16, this.kontrolaRidici, this.kontrola);

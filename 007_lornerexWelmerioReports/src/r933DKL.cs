@@ -408,7 +408,7 @@ namespace lornerex.Welmerio.Reports
             }
             if (item.Name == a.bm.춺춙())
             {
-                rXXX.XTesting(a.bm.춫췷(), ref m_skipUpdate);
+                rXXX.XSet(a.bm.춫췷(), ref m_skipUpdate);
             }
             if (item.Name == a.bm.췰춬())
             {

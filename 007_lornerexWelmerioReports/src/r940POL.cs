@@ -20,7 +20,7 @@ namespace lornerex.Welmerio.Reports
     /// This is the roadside inspection report. MakeReport loads the data, UpdateReport redraws the
     /// whole document, and ActiveItemClicked applies an edit and then redraws.
     /// </summary>
-    public class r940POL : milaBexReport
+    public partial class r940POL : milaBexReport
     {
         private bbDBAppInfo INFO = null;
         private bbKONTROLA _kont;
