@@ -22,7 +22,7 @@ namespace lornerex.Welmerio.Reports;
 /// kontrolaVozidla.Params under string keys, mostly prefixed with ReportID. VALUE_YES marks a set
 /// flag and "" a cleared one.
 /// </summary>
-public class r1009TSK : milaBexReport
+public partial class r1009TSK : milaBexReport
 {
     private bbDBAppInfo info;
     private bbKONTROLA kontrola;
@@ -252,7 +252,7 @@ public class r1009TSK : milaBexReport
         // Steps are stored as "chapter.item" joined by STRING_CHECK_SEPARATOR, and the part before
         // the first dot is the chapter. For example, "3.2" and "3.5" give the single chapter "3".
         // A step with no dot counts whole as its chapter.
-        List<string> checked_steps = rXXX.GetListFromString(kontrolaVozidla.Params.GetString(ReportID + amII.PARAM_CHECKED_STEPS), amII.STRING_CHECK_SEPARATOR);
+        List<string> checked_steps = r9XX.STR_LIST(kontrolaVozidla.Params.GetString(ReportID + amII.PARAM_CHECKED_STEPS), amII.STRING_CHECK_SEPARATOR);
         List<string> checked_chapters = new List<string>();
         foreach (string item in checked_steps)
         {
@@ -298,12 +298,12 @@ public class r1009TSK : milaBexReport
             if (tStringCode == true)
             {
                 SetValue(amII.PARAM_OUT_CODES, amII.SETTING_VALUE, amII.CODES_OK);
-                checked_codes = rXXX.GetSeparatedString(checked_codes, stkerr.Kod + amII.STRING_OK_SEPARATOR + stkerr.Relevance + amII.SETTING_RELEVANCE, amII.STRING_NEWLINE);
+                checked_codes = r9XX.STR_LISTAPP(checked_codes, stkerr.Kod + amII.STRING_OK_SEPARATOR + stkerr.Relevance + amII.SETTING_RELEVANCE, amII.STRING_NEWLINE);
             }
             else
             {
                 SetValue(amII.PARAM_OUT_CODES, amII.SETTING_VALUE, amII.CODES_EXPIRED);
-                checked_codes = rXXX.GetSeparatedString(checked_codes, stkerr.Kod, amII.STRING_NEWLINE);
+                checked_codes = r9XX.STR_LISTAPP(checked_codes, stkerr.Kod, amII.STRING_NEWLINE);
             }
         }
 
@@ -470,7 +470,7 @@ public class r1009TSK : milaBexReport
     {
         if (kontrolaVozidla.Params.GetString(setting) == amII.VALUE_YES)
         {
-            List<string> checked_steps = rXXX.GetListFromString(kontrolaVozidla.Params.GetString(ReportID + amII.PARAM_CHECKED_STEPS), amII.STRING_CHECK_SEPARATOR);
+            List<string> checked_steps = r9XX.STR_LIST(kontrolaVozidla.Params.GetString(ReportID + amII.PARAM_CHECKED_STEPS), amII.STRING_CHECK_SEPARATOR);
             List<string> chackedChapter = new List<string>();
             List<string> otherChapter = new List<string>();
 
@@ -492,11 +492,11 @@ public class r1009TSK : milaBexReport
             // chapters are stored back as they were.
             if (chackedChapter.Count > 0)
             {
-                TG_MESSAGE.TG_MESSAGE_RESULT res = TG_MESSAGE.Show(REPLNG.strwarning, amII.WARN_YES_NO_CHECK + rXXX.GetStringFromList(chackedChapter, amII.STRING_CHECK_SEPARATOR), REPLNG.strbutok, REPLNG.strbutstorno, null);
+                TG_MESSAGE.TG_MESSAGE_RESULT res = TG_MESSAGE.Show(REPLNG.strwarning, amII.WARN_YES_NO_CHECK + r9XX.STR_LIST(chackedChapter, amII.STRING_CHECK_SEPARATOR), REPLNG.strbutok, REPLNG.strbutstorno, null);
                 if (res == TG_MESSAGE.TG_MESSAGE_RESULT.Button2)
                     return;
 
-                kontrolaVozidla.Params.SetString(ReportID + amII.PARAM_CHECKED_STEPS, rXXX.GetStringFromList(otherChapter, amII.STRING_CHECK_SEPARATOR));
+                kontrolaVozidla.Params.SetString(ReportID + amII.PARAM_CHECKED_STEPS, r9XX.STR_LIST(otherChapter, amII.STRING_CHECK_SEPARATOR));
             }
 
             kontrolaVozidla.Params.SetString(setting, "");
@@ -523,7 +523,7 @@ public class r1009TSK : milaBexReport
         }
         else
         {
-            List<string> checked_steps = rXXX.GetListFromString(kontrolaVozidla.Params.GetString(ReportID + amII.PARAM_CHECKED_STEPS), amII.STRING_CHECK_SEPARATOR);
+            List<string> checked_steps = r9XX.STR_LIST(kontrolaVozidla.Params.GetString(ReportID + amII.PARAM_CHECKED_STEPS), amII.STRING_CHECK_SEPARATOR);
             if (checked_steps.Count > 0)
             {
                 List<string> checkedStep = new List<string>();
@@ -546,11 +546,11 @@ public class r1009TSK : milaBexReport
 
                 if (checkedStep.Count > 0)
                 {
-                    TG_MESSAGE.TG_MESSAGE_RESULT res = TG_MESSAGE.Show(REPLNG.strwarning, amII.WARN_YES_NO_CHECK + rXXX.GetStringFromList(checkedStep, amII.STRING_CHECK_SEPARATOR), REPLNG.strbutok, REPLNG.strbutstorno, null);
+                    TG_MESSAGE.TG_MESSAGE_RESULT res = TG_MESSAGE.Show(REPLNG.strwarning, amII.WARN_YES_NO_CHECK + r9XX.STR_LIST(checkedStep, amII.STRING_CHECK_SEPARATOR), REPLNG.strbutok, REPLNG.strbutstorno, null);
                     if (res == TG_MESSAGE.TG_MESSAGE_RESULT.Button2)
                         return;
 
-                    kontrolaVozidla.Params.SetString(ReportID + amII.PARAM_CHECKED_STEPS, rXXX.GetStringFromList(otherStep, amII.STRING_CHECK_SEPARATOR));
+                    kontrolaVozidla.Params.SetString(ReportID + amII.PARAM_CHECKED_STEPS, r9XX.STR_LIST(otherStep, amII.STRING_CHECK_SEPARATOR));
                 }
             }
 
@@ -633,11 +633,11 @@ public class r1009TSK : milaBexReport
         // The dialog edits codes in place, and only OK saves the list back.
         if (item.LockID == amII.PARAM_LOCK_CODES)
         {
-            List<string> codes = rXXX.GetListFromString(kontrolaVozidla.Params.GetString(ReportID + amII.PARAM_CHECKED_STEPS), amII.STRING_CHECK_SEPARATOR);
+            List<string> codes = r9XX.STR_LIST(kontrolaVozidla.Params.GetString(ReportID + amII.PARAM_CHECKED_STEPS), amII.STRING_CHECK_SEPARATOR);
             using (frmReportTree dialog = new frmReportTree(GetValue(item.Name, amII.SETTING_VALUE), codes, ReportID))
             {
                 if (dialog.ShowDialog() == DialogResult.OK)
-                    kontrolaVozidla.Params.SetString(ReportID + amII.PARAM_CHECKED_STEPS, rXXX.GetStringFromList(codes, amII.STRING_CHECK_SEPARATOR));
+                    kontrolaVozidla.Params.SetString(ReportID + amII.PARAM_CHECKED_STEPS, r9XX.STR_LIST(codes, amII.STRING_CHECK_SEPARATOR));
             }
         }
 

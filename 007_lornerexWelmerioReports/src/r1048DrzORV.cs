@@ -286,7 +286,7 @@ namespace lornerex.Welmerio.Reports
                 // The findings source depends on the approval flag. When bqr is empty the codes
                 // come from bqs, otherwise from bra, the list the brf tree picker edits. Codes
                 // GetItem does not know are dropped.
-                foreach (string actssplites in STR.Split(kontrolaVozidla.Params.GetString(bpj.bqs()), bpj.bqt()))
+                foreach (string actssplites in r9XX.STR_LIST(kontrolaVozidla.Params.GetString(bpj.bqs()), bpj.bqt()))
                 {
                     STKErr acterr = GetItem(actssplites);
                     if (acterr != null)
@@ -306,7 +306,7 @@ namespace lornerex.Welmerio.Reports
                 // the computed default.
                 if (kontrolaVozidla.Params.GetString(bpj.bqu()) == string.Empty)
                 {
-                    SetValue(bpj.bqu(), bpj.bqa(), STR.Merge(pagenums, bpj.bqt()));
+                    SetValue(bpj.bqu(), bpj.bqa(), r9XX.STR_LIST(pagenums, bpj.bqt()));
                     SetValue(bpj.bqv(), bpj.bqw(), false);
                 }
                 else
@@ -316,7 +316,7 @@ namespace lornerex.Welmerio.Reports
                 }
                 // The computed list is stored even when the user text wins, so XTextPreFill can
                 // offer it when bqu is edited.
-                kontrolaVozidla.Params.SetString(bpj.bqx(), STR.Merge(pagenums, bpj.bqt()));
+                kontrolaVozidla.Params.SetString(bpj.bqx(), r9XX.STR_LIST(pagenums, bpj.bqt()));
 
                 foreach (STKErr item in items)
                 {
@@ -328,7 +328,7 @@ namespace lornerex.Welmerio.Reports
             }
             else
             {
-                foreach (string actssplites in STR.Split(kontrolaVozidla.Params.GetString(bpj.bra()), bpj.bqt()))
+                foreach (string actssplites in r9XX.STR_LIST(kontrolaVozidla.Params.GetString(bpj.bra()), bpj.bqt()))
                 {
                     STKErr acterr = GetItem(actssplites);
                     if (acterr != null)
@@ -342,7 +342,7 @@ namespace lornerex.Welmerio.Reports
                 }
                 if (kontrolaVozidla.Params.GetString(bpj.bqu()) == string.Empty)
                 {
-                    SetValue(bpj.bqu(), bpj.bqa(), STR.Merge(pagenums, bpj.bqt()));
+                    SetValue(bpj.bqu(), bpj.bqa(), r9XX.STR_LIST(pagenums, bpj.bqt()));
                     SetValue(bpj.bqv(), bpj.bqw(), false);
                 }
                 else
@@ -350,7 +350,7 @@ namespace lornerex.Welmerio.Reports
                     rXXX.SetValue(this, kontrolaVozidla, bpj.bqu());
                     SetValue(bpj.bqv(), bpj.bqw(), true);
                 }
-                kontrolaVozidla.Params.SetString(bpj.bqx(), STR.Merge(pagenums, bpj.bqt()));
+                kontrolaVozidla.Params.SetString(bpj.bqx(), r9XX.STR_LIST(pagenums, bpj.bqt()));
 
                 foreach (STKErr item in items)
                 {
@@ -494,12 +494,12 @@ namespace lornerex.Welmerio.Reports
             // on OK; cancelling leaves the stored codes as they were.
             if (item.Name == bpj.brf())
             {
-                List<string> select = STR.Split(kontrolaVozidla.Params.GetString(bpj.bra()), bpj.bqt());
+                List<string> select = r9XX.STR_LIST(kontrolaVozidla.Params.GetString(bpj.bra()), bpj.bqt());
                 using (frmReportTree tree = new frmReportTree(this.GetValue(bpj.brb(), item.Name, bpj.bqa()), select, bpj.bwd()))
                 {
                     if (tree.ShowDialog() == DialogResult.OK)
                     {
-                        kontrolaVozidla.Params.SetString(bpj.bra(), STR.Merge(select, bpj.bqt()));
+                        kontrolaVozidla.Params.SetString(bpj.bra(), r9XX.STR_LIST(select, bpj.bqt()));
                     }
                 }
             }

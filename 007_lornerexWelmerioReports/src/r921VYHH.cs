@@ -46,7 +46,7 @@ namespace lornerex.Welmerio.Reports
         {
         }
         public r921VYHH(bbLng lng)
-            : base(lng)
+            : base()
         {
             Language_801902CC16F14A15A0EED683363A3A8B();
         }
