@@ -391,7 +391,7 @@ namespace lornerex.Welmerio.Reports
         public override void ActiveItemClicked(bbReportItem item, object userParams)
         {
             if(item.Name == PARNAM.ABOUT)
-                ctl.GlobalCtl.AboutToWelmerio(da, item.Name);
+                ReportHelper.EditTextParam(da, item.Name);
 
             if (item.Name == ResName.XCombo)
                 r9XX.XComboUTC(da, ReportID );

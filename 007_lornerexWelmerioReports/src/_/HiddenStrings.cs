@@ -18968,13 +18968,6 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class ctl
     {
-        internal static partial class GlobalCtl
-        {
-            public static string AboutToWelmerio() => nameof(AboutToWelmerio);
-        }
-    }
-    internal static partial class ctl
-    {
         internal static partial class IODCtl
         {
             public const string Tise = nameof(Tise);
