@@ -633,6 +633,12 @@ namespace lornerex.Welmerio.Reports
             else return checkto.ToShortDateString() + FmtTexts.Separator() + checkto.ToShortTimeString();
         }
 
+        /// <summary>The start of a check period as SetReportInterval shows it: date and short time (pair of GetCheckTo).</summary>
+        public static string GetCTime(DateTime checkfrom)
+        {
+            return checkfrom.ToShortDateString() + FmtTexts.Separator() + checkfrom.ToShortTimeString();
+        }
+
 
         /// <summary>
         /// Both ends are converted with ToLocalTime before formatting, and the end still gets the

@@ -73,3 +73,14 @@ namespace lornerex.Welmerio.Reports
         public const string r20 = nameof(r20);
     }
 }
+
+namespace a
+{
+    // Hidden templates and icon of r982DRZT and r983UZVOV: null.
+    internal static partial class ar
+    {
+        public static byte[] _9dh987h987h987fd879ff987ggh987dfsh987dfh29823() => null;
+        public static byte[] _9dh987h987h987fd879ff987ggh987dfsh987dfh29710() => null;
+        public static System.Drawing.Image _9dg987df987df987lkkofoppkpkfp214129396218934319() => null;
+    }
+}
