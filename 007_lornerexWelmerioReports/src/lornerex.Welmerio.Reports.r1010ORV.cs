@@ -214,13 +214,13 @@ namespace lornerex.Welmerio.Reports
 
             if (item.Name == bm.춠췭())
             {
-                List<string> selected = STK.STR(kontrolaVehicle.Params.GetString(bm.춠축()), bm.춵());
+                List<string> selected = r9XX.STR_LIST(kontrolaVehicle.Params.GetString(bm.춠축()), bm.춵());
                 // Only an OK result writes the list back. On cancel the stored selection stays as
                 // it was.
                 using (frmReportTree form = new frmReportTree(GetValue(bm.췖췬(), item.Name, bm.췥()), selected, bm.췥춭()))
                 {
                     if (form.ShowDialog() == DialogResult.OK)
-                        kontrolaVehicle.Params.SetString(bm.춠축(), STK.STR(selected, bm.춵()));
+                        kontrolaVehicle.Params.SetString(bm.춠축(), r9XX.STR_LIST(selected, bm.춵()));
                 }
             }
 
@@ -351,7 +351,7 @@ namespace lornerex.Welmerio.Reports
             if (kontrolaVehicle.Params.GetString(bm.춠춴()) == string.Empty)
             {
 
-                foreach (string s in STK.STR(kontrolaVehicle.Params.GetString(bm.춠췆()), bm.춵()))
+                foreach (string s in r9XX.STR_LIST(kontrolaVehicle.Params.GetString(bm.춠췆()), bm.춵()))
                 {
                     STKErr error = GetError(s);
                     // GetError returns null for unknown codes, so they are left out of both the
@@ -368,7 +368,7 @@ namespace lornerex.Welmerio.Reports
                 }
                 if (kontrolaVehicle.Params.GetString(bm.춠췗()) == string.Empty)
                 {
-                    this.SetValue(bm.춠췗(), bm.췥(), STK.STR(pages, bm.춵()));
+                    this.SetValue(bm.춠췗(), bm.췥(), r9XX.STR_LIST(pages, bm.춵()));
                     this.SetValue(bm.춠췱(), bm.췊(), false);
                 }
                 else
@@ -376,7 +376,7 @@ namespace lornerex.Welmerio.Reports
                     rXXX.SetValue(this, kontrolaVehicle, bm.춠췗());
                     this.SetValue(bm.춠췱(), bm.췊(), true);
                 }
-                kontrolaVehicle.Params.SetString(bm.춠췏(), STK.STR(pages, bm.춵()));
+                kontrolaVehicle.Params.SetString(bm.춠췏(), r9XX.STR_LIST(pages, bm.춵()));
 
                 foreach (STKErr item in errors)
                 {
@@ -388,7 +388,7 @@ namespace lornerex.Welmerio.Reports
             }
             else
             {
-                foreach (string s in STK.STR(kontrolaVehicle.Params.GetString(bm.춠축()), bm.춵()))
+                foreach (string s in r9XX.STR_LIST(kontrolaVehicle.Params.GetString(bm.춠축()), bm.춵()))
                 {
                     STKErr error = GetError(s);
                     if (error != null)
@@ -400,7 +400,7 @@ namespace lornerex.Welmerio.Reports
                 }
                 if (kontrolaVehicle.Params.GetString(bm.춠췗()) == string.Empty)
                 {
-                    this.SetValue(bm.춠췗(), bm.췥(), STK.STR(pages, bm.춵()));
+                    this.SetValue(bm.춠췗(), bm.췥(), r9XX.STR_LIST(pages, bm.춵()));
                     this.SetValue(bm.춠췱(), bm.췊(), false);
                 }
                 else
@@ -408,7 +408,7 @@ namespace lornerex.Welmerio.Reports
                     rXXX.SetValue(this, kontrolaVehicle, bm.춠췗());
                     this.SetValue(bm.춠췱(), bm.췊(), true);
                 }
-                kontrolaVehicle.Params.SetString(bm.춠췏(), STK.STR(pages, bm.춵()));
+                kontrolaVehicle.Params.SetString(bm.춠췏(), r9XX.STR_LIST(pages, bm.춵()));
 
                 foreach (STKErr item in errors)
                 {

@@ -196,7 +196,7 @@ namespace lornerex.Welmerio.Reports
 			}
 		}
 
-		public static void SetValue(lornerex.Libs.Report.bbReport rep, object o, string[] items)
+		public static void SetValue(lornerex.Libs.Report.bbReport rep, object o, params string[] items)
 		{
 			switch (o.GetType().Name)
 			{
