@@ -179,7 +179,7 @@ namespace lornerex.Welmerio.Reports
 		{
 			base.Template.Localize(base.GetType());			
 			
-			global::춧.춺.춧(kontrolaRidici, new string[]{a.bm.췱춷(), a.bm.췱췹(), a.bm.췱춖(), a.bm.췱췟(), a.bm.췱췑(), a.bm.췱춎(), a.bm.췱췌(), a.bm.췱춚(), a.bm.췱츄(), a.bm.췱췢(), a.bm.췱췶(), a.bm.췱춼(), a.bm.췱췸()});
+			r9XX.SetValueParams(kontrolaRidici, new string[]{a.bm.췱춷(), a.bm.췱췹(), a.bm.췱춖(), a.bm.췱췟(), a.bm.췱췑(), a.bm.췱춎(), a.bm.췱췌(), a.bm.췱춚(), a.bm.췱츄(), a.bm.췱췢(), a.bm.췱췶(), a.bm.췱춼(), a.bm.췱췸()});
 			
 			// Pending edits to the user, vehicle and trailer are pushed before drawing so the form
 			// shows the stored values.
@@ -237,17 +237,17 @@ namespace lornerex.Welmerio.Reports
 				base.SetValue(a.bm.췷췽(), a.bm.췥(), rXXX.GetNormsDescription(aetrResults) + (string)REPLNG.strcaption3821);
 			}
 			
-			global::춧.춺.춧(this, stredisko, kontrolaUser);
+			r9XX.SetValueZam(this, stredisko, kontrolaUser);
 
-			global::춧.춺.춧(this, appInfo, kontrola, kontrolaRidici, kontrolaUser);
+			r9XX.SetFormInfo(this, appInfo, kontrola, kontrolaRidici, kontrolaUser);
 
-			global::춧.춺.춧(this, vehicle, trailer);
+			r9XX.SetValue(this, vehicle, trailer);
 
-			global::춧.춺.춧(this, kontrola);
+			r9XX.SetValue(this, kontrola);
 
-			global::춧.춺.춧(this, kontrolaRidici);
+			r9XX.SetValue(this, kontrolaRidici);
 
-			global::춧.춺.춧(this, kontrola, kontrolaRidici);
+			r9XX.SetValue(this, kontrola, kontrolaRidici);
 
 			AetrMessages errors = new AetrMessages();
 
@@ -262,16 +262,16 @@ namespace lornerex.Welmerio.Reports
 			
 			// Must run before the second-block listing, which takes the errorIndex this call
 			// leaves.
-			global::춧.춺.춧(this, errors, kontrolaRidici, ref errorIndex, ref errorNote);
+			r9XX.SetValue(this, errors, kontrolaRidici, ref errorIndex, ref errorNote);
 
 			base.SelectBlock(a.bm.췎충());
 			
 			// Only messages inside the check's CAS_OD to CAS_DO window are listed.
-			global::춧.춺.춧(this, driverData.Aetr.Messages.GetMessages(kontrolaRidici.CAS_OD, kontrolaRidici.CAS_DO), kontrola, kontrolaRidici, errorIndex, ref errorNote);			
+			r9XX.SetZL(this, driverData.Aetr.Messages.GetMessages(kontrolaRidici.CAS_OD, kontrolaRidici.CAS_DO), kontrola, kontrolaRidici, errorIndex, ref errorNote);			
 
 			// This key list must match the one passed at the start of the update and the XCheckErr
 			// items handled in ActiveItemClicked.
-			global::춧.춺.춧(this, kontrolaRidici, new string[]{a.bm.췱춷(), a.bm.췱췹(), a.bm.췱춖(), a.bm.췱췟(), a.bm.췱췑(), a.bm.췱춎(), a.bm.췱췌(), a.bm.췱춚(), a.bm.췱츄(), a.bm.췱췢(), a.bm.췱췶(), a.bm.췱춼(), a.bm.췱췸()});				
+			r9XX.SetValue(this, kontrolaRidici, new string[]{a.bm.췱춷(), a.bm.췱췹(), a.bm.췱춖(), a.bm.췱췟(), a.bm.췱췑(), a.bm.췱춎(), a.bm.췱췌(), a.bm.췱춚(), a.bm.췱츄(), a.bm.췱췢(), a.bm.췱췶(), a.bm.췱춼(), a.bm.췱췸()});				
 
 			// Generated error text goes in front of the user's own note, joined by a separator.
 			// Otherwise the note is printed alone.
