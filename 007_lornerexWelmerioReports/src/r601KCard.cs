@@ -243,7 +243,7 @@ namespace lornerex.Welmerio.Reports
         {
             if (item.Name == bm.NAA2())
             {
-                lornerex.Welmerio.Reports.REPParams.PMTText(mINFO, item.Name);
+                ReportHelper.EditTextParam(mINFO, item.Name);
             }
 
             if (item.Name == bm.NAA1())

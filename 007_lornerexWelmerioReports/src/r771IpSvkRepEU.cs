@@ -318,16 +318,16 @@ namespace lornerex.Welmerio.Reports
             // Sender, agent and recipient values edited here are read back into the title by the
             // rebuild below.
             if (item.Name == REP_Consts.TB_REPOdesilatel)
-                REPParams.XText(this.appInfo, item.Name);
+                ReportHelper.EditTextParam(this.appInfo, item.Name);
 
             if (item.Name == REP_Consts.TB_REPZastupce)
-                REPParams.XText(this.appInfo, item.Name);
+                ReportHelper.EditTextParam(this.appInfo, item.Name);
 
             if (item.Name == REP_Consts.TB_REPPrijemce)
-                REPParams.XText(this.appInfo, item.Name);
+                ReportHelper.EditTextParam(this.appInfo, item.Name);
 
             if (item.Name == REP_Consts.REP_QP)
-                REPParams.XText(this.appInfo, item.Name);
+                ReportHelper.EditTextParam(this.appInfo, item.Name);
 
             if (item.Name == REP_Consts.TB_REPDate)
             {

@@ -223,7 +223,7 @@ namespace lornerex.Welmerio.Reports
 							bbAETR_NOPRINT.SynchronizeFromDB(c, rid.ID_RIDICI, inspection.ID_KONTROLA, rdata.Aetr.Messages);
 						}
 
-						global::ReportHelpers.Periods.Extend(ref periodFrom, ref periodTo, rid);
+						Common.ReportHelper.ExtendRange(ref periodFrom, ref periodTo, rid);
 
 						rXXX.PrepareNorms(this, sform, info, ref norm, ref results, rdata, inspection, ref availableNorms);
 

@@ -17,7 +17,7 @@ namespace lornerex.Welmerio.Reports
     /// <summary>
     /// Základní sestava kontroly - tachodata driver card a veh - follow tachosoubory c.811
     /// </summary>
-    public class r811CarsUseCard : milaBexReport
+    public partial class r811CarsUseCard : milaBexReport
     {
         private bbKONTROLA kontrola;
         private bbDBAppInfo info;
@@ -177,7 +177,7 @@ namespace lornerex.Welmerio.Reports
             bbPropertyComparer czc = new bbPropertyComparer();
             using (var cmd = info.Database.CreateCommander())
             {
-                czc.Add(bbKONTROLAVOZIDLA.SPZ, true);
+                czc.Add(nameof(bbKONTROLAVOZIDLA.SPZ), true);
                 vehicles = czc.SortArray(vehicles);
 
                 //vozidla
@@ -498,7 +498,7 @@ namespace lornerex.Welmerio.Reports
             {
                 if (item.LockID != string.Empty)
                 {
-                    using (var frm = new frmbbReportPreview(new r816CarsUseCardDetail(item.LockID, kontrola, info, user, vehicles), bbStorage.TemporaryCSVFile))
+                    using (var frm = new frmbbReportPreview(new r816CarsUseCardDetail(item.LockID, kontrola, info, user, vehicles), lornerex.Welmerio.Bussiness.bbStorage.TemporaryCSVFile))
                     {
                         frm.ShowDialog();
                         skipUpdate = true;
