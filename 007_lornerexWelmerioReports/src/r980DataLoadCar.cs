@@ -16,7 +16,7 @@ namespace lornerex.Welmerio.Reports
     /// Report listing the intervals of a vehicle control period by data source: card data,
     /// download, manual entry or none.
     /// </summary>
-    public class r980DataLoadCar : milaBexReport
+    public partial class r980DataLoadCar : milaBexReport
     {
         bbDBAppInfo dbinfo;
         bbKONTROLA k_item;
