@@ -295,7 +295,7 @@ public class r708Users : milaBexReport
 		//
 		// Jejich akce
 		//
-		if (item.Name == a.bm.췰축()) lornerex.Welmerio.Forms.TG_TIME.TG_TimeChange(appInfo!, item.Name);
+		if (item.Name == a.bm.췰축()) ReportHelper.EditDateParam(appInfo!, item.Name);
 		if (item.Name == a.bm.췜췓())
 		{
 			frmREPSelect frm = new(appInfo!, selectParams, milaBexReportParams.ReportParamType.Interval);
