@@ -256,8 +256,8 @@ namespace lornerex.Welmerio.Reports
                     lMinutyITPohNokniMinutySum = Data.Doklady.Sum(DokladProperties.Doklad_Pohotovost_Noc_Minuty, lPartBegin, lPartEnd);
                     // Document supplements to night (IN) and IT minutes are added to the norm or
                     // raw sums in every branch.
-                    lMinutyINDoplnek = PDHelper.GetSumIN(Data, lPartBegin, lPartEnd);
-                    lMinutyITDoplnek = PDHelper.GetSumIT(Data, lPartBegin, lPartEnd);
+                    lMinutyINDoplnek = bbReport.GetPra(Data, lPartBegin, lPartEnd);
+                    lMinutyITDoplnek = bbReport.GetSluzba(Data, lPartBegin, lPartEnd);
 
                     // With a regular norm other than NC_VTIDENNIHODINY, the row is summed from the
                     // norm's evaluated result. Otherwise it falls back to raw tachograph records
@@ -280,28 +280,28 @@ namespace lornerex.Welmerio.Reports
                             mNightIntervals = rXXX.GetNightInterval(lPartBegin, lPartEnd, lNedelSvatkyAct.NocniSmeny.Items);
                             lMinutyITNoc = rXXX.GetIntervalsSum(lNedelSvatkyAct, lPartBegin, lPartEnd, new string[] { AtrObdobi.BN }, mNightIntervals);
                             lMinutyITDen = rXXX.GetIntervalsSum(lBeznaAct, lPartBegin, lPartEnd, new string[] { AtrObdobi.ITN }, mNightIntervals);
-                            lITDenniHodiny = PDHelper.GetNightDenniSum(lBeznaAct, mNightIntervals);
-                            lMinutyITNocDoplnek = PDHelper.GetNightSumIN(Data, mNightIntervals);
-                            lMinutyITDenDoplnek = PDHelper.GetNightSumIT(Data, mNightIntervals);
+                            lITDenniHodiny = bbReport.GetBP(lBeznaAct, mNightIntervals);
+                            lMinutyITNocDoplnek = bbReport.GetPra(Data, mNightIntervals);
+                            lMinutyITDenDoplnek = bbReport.GetSluzba(Data, mNightIntervals);
                             lMinutyITNoc += lMinutyITNocDoplnek;
                             lMinutyITDen += lMinutyITDenDoplnek;
-                            PDHelper.Total(ref lITHodiny, lMinutyITNoc, lMinutyITDen, lITDenniHodiny);
+                            bbReport.GetDuty(ref lITHodiny, lMinutyITNoc, lMinutyITDen, lITDenniHodiny);
                         }
                         else
                         {
                             // Without such a norm, PDHelper's default night interval is used, B
                             // minutes inside it enter the total, and the value is shown in gray.
-                            mNightIntervals = PDHelper.GetNightInterval(lPartBegin, lPartEnd);
+                            mNightIntervals = bbReport.GetNightIntervals(lPartBegin, lPartEnd);
                             lMinutyITA = rXXX.GetIntervalsSum(lBeznaAct, lPartBegin, lPartEnd, new string[] { AtrObdobi.B }, mNightIntervals);
                             lMinutyITNoc = rXXX.GetIntervalsSum(lBeznaAct, lPartBegin, lPartEnd, new string[] { AtrObdobi.BN }, mNightIntervals);
                             lMinutyITDen = rXXX.GetIntervalsSum(lBeznaAct, lPartBegin, lPartEnd, new string[] { AtrObdobi.ITN }, mNightIntervals);
-                            lITDenniHodiny = PDHelper.GetNightDenniSum(lBeznaAct, mNightIntervals);
+                            lITDenniHodiny = bbReport.GetBP(lBeznaAct, mNightIntervals);
                             lITHodinyColor = Color.DimGray;
-                            lMinutyITNocDoplnek = PDHelper.GetNightSumIN(Data, mNightIntervals);
-                            lMinutyITDenDoplnek = PDHelper.GetNightSumIT(Data, mNightIntervals);
+                            lMinutyITNocDoplnek = bbReport.GetPra(Data, mNightIntervals);
+                            lMinutyITDenDoplnek = bbReport.GetSluzba(Data, mNightIntervals);
                             lMinutyITNoc += lMinutyITNocDoplnek;
                             lMinutyITDen += lMinutyITDenDoplnek;
-                            PDHelper.Total(ref lITHodiny, lMinutyITA, lMinutyITNoc, lMinutyITDen, lITDenniHodiny);
+                            bbReport.GetDuty(ref lITHodiny, lMinutyITA, lMinutyITNoc, lMinutyITDen, lITDenniHodiny);
                         }
                     }
                     else
@@ -323,32 +323,32 @@ namespace lornerex.Welmerio.Reports
                             lMinutyITNoc = rXXX.GetIntervalsSum(lNedelSvatkyAct, lPartBegin, lPartEnd, new string[] { AtrObdobi.BN }, mNightIntervals);
                             lMinutyITDen = rXXX.GetIntervalsSum(Data, lPartBegin, lPartEnd, new string[] { AtrObdobi.ITN }, mNightIntervals);
                             lITDenniHodiny = 0;
-                            lMinutyITNocDoplnek = PDHelper.GetNightSumIN(Data, mNightIntervals);
-                            lMinutyITDenDoplnek = PDHelper.GetNightSumIT(Data, mNightIntervals);
+                            lMinutyITNocDoplnek = bbReport.GetPra(Data, mNightIntervals);
+                            lMinutyITDenDoplnek = bbReport.GetSluzba(Data, mNightIntervals);
                             lMinutyITNoc += lMinutyITNocDoplnek;
                             lMinutyITDen += lMinutyITDenDoplnek;
-                            PDHelper.Total(ref lITHodiny, lMinutyITNoc, lMinutyITDen, lITDenniHodiny);
+                            bbReport.GetDuty(ref lITHodiny, lMinutyITNoc, lMinutyITDen, lITDenniHodiny);
                         }
                         else
                         {
                             lITHodinyColor = Color.DimGray;
-                            mNightIntervals = PDHelper.GetNightInterval(lPartBegin, lPartEnd);
+                            mNightIntervals = bbReport.GetNightIntervals(lPartBegin, lPartEnd);
                             lMinutyITA = rXXX.GetIntervalsSum(Data, lPartBegin, lPartEnd, new string[] { AtrObdobi.B }, mNightIntervals);
                             lMinutyITNoc = rXXX.GetIntervalsSum(Data, lPartBegin, lPartEnd, new string[] { AtrObdobi.BN }, mNightIntervals);
                             lMinutyITDen = rXXX.GetIntervalsSum(Data, lPartBegin, lPartEnd, new string[] { AtrObdobi.ITN }, mNightIntervals);
                             lITDenniHodiny = 0;
-                            lMinutyITNocDoplnek = PDHelper.GetNightSumIN(Data, mNightIntervals);
-                            lMinutyITDenDoplnek = PDHelper.GetNightSumIT(Data, mNightIntervals);
+                            lMinutyITNocDoplnek = bbReport.GetPra(Data, mNightIntervals);
+                            lMinutyITDenDoplnek = bbReport.GetSluzba(Data, mNightIntervals);
                             lMinutyITNoc += lMinutyITNocDoplnek;
                             lMinutyITDen += lMinutyITDenDoplnek;
-                            PDHelper.Total(ref lITHodiny, lMinutyITA, lMinutyITNoc, lMinutyITDen, lITDenniHodiny);
+                            bbReport.GetDuty(ref lITHodiny, lMinutyITA, lMinutyITNoc, lMinutyITDen, lITDenniHodiny);
                         }
                     }
 
                     // A row is printed only if a work or standby minute is above zero or the XK0
                     // parameter is non-empty. lITNocHodiny and lITHodiny do not enter that test.
                     // Totals grow only from printed rows.
-                    PDHelper.Total(ref lMinuty, lMinutyA, lMinutyIN, lMinutyIT, lITNocHodiny);
+                    bbReport.GetDuty(ref lMinuty, lMinutyA, lMinutyIN, lMinutyIT, lITNocHodiny);
                     // Na základě nasčítaných celků přičíst text pokud je to nutné
                     if (lMinutyA + lMinutyIN + lMinutyIT + lMinutyITPohMinutySum + lMinutyITPohNokniMinutySum > 0 || (REPParams.GetParam(ReportID + r001.XK0) != string.Empty))
                     {
@@ -393,16 +393,16 @@ namespace lornerex.Welmerio.Reports
 
                         }
                         #endregion
-                        SetValue(r001.R009, r001.VXX, PDHelper.Hod(lMinutyA));
-                        SetValue(r001.R010, r001.VXX, PDHelper.Hod(lMinutyIN));
-                        SetValue(r001.R011, r001.VXX, PDHelper.Hod(lMinutyIT));
-                        SetValue(r001.R012, r001.VXX, PDHelper.Hod(lITNocHodiny));
+                        SetValue(r001.R009, r001.VXX, bbReport.GetDatUnitHodMin(lMinutyA));
+                        SetValue(r001.R010, r001.VXX, bbReport.GetDatUnitHodMin(lMinutyIN));
+                        SetValue(r001.R011, r001.VXX, bbReport.GetDatUnitHodMin(lMinutyIT));
+                        SetValue(r001.R012, r001.VXX, bbReport.GetDatUnitHodMin(lITNocHodiny));
                         SetValue(r001.R012, r001.RXXX, lITColor);
-                        SetValue(r001.R013, r001.VXX, PDHelper.Hod(lMinutyITPohMinutySum));
-                        SetValue(r001.R014, r001.VXX, PDHelper.Hod(lMinutyITPohNokniMinutySum));
-                        SetValue(r001.R015, r001.VXX, PDHelper.Hod(lITHodiny));
+                        SetValue(r001.R013, r001.VXX, bbReport.GetDatUnitHodMin(lMinutyITPohMinutySum));
+                        SetValue(r001.R014, r001.VXX, bbReport.GetDatUnitHodMin(lMinutyITPohNokniMinutySum));
+                        SetValue(r001.R015, r001.VXX, bbReport.GetDatUnitHodMin(lITHodiny));
                         SetValue(r001.R015, r001.RXXX, lITHodinyColor);
-                        SetValue(r001.R016, r001.VXX, PDHelper.Hod(lMinuty));
+                        SetValue(r001.R016, r001.VXX, bbReport.GetDatUnitHodMin(lMinuty));
 
                         lSumMinutyA += lMinutyA;
                         lSumMinutyIN += lMinutyIN;
@@ -421,18 +421,18 @@ namespace lornerex.Welmerio.Reports
             }
             AddBlock(r001.R018);
             SetValue(r001.R019, r001.VXX, PDHelper.TotalTitle());
-            SetValue(r001.R020, r001.VXX, PDHelper.HodTotal(lSumMinutyA));
-            SetValue(r001.R021, r001.VXX, PDHelper.HodTotal(lSumMinutyIN));
-            SetValue(r001.R022, r001.VXX, PDHelper.HodTotal(lSumMinutyIT));
-            SetValue(r001.R023, r001.VXX, PDHelper.HodTotal(lSumITNocHodiny));
-            SetValue(r001.R024, r001.VXX, PDHelper.HodTotal(lSumITHodiny));
-            SetValue(r001.R025, r001.VXX, PDHelper.HodTotal(lSumPohMinuty));
-            SetValue(r001.R026, r001.VXX, PDHelper.HodTotal(lSumPohNocniMinuty));
-            SetValue(r001.R027, r001.VXX, PDHelper.HodTotal(lSumMinuty));
-            SetValue(r001.R040, r001.VXX, PDHelper.HodTotal(lSumMinutySvatek));
-            SetValue(r001.R041, r001.VXX, PDHelper.HodTotal(lSumMinutyVikend));
-            SetValue(r001.R042, r001.VXX, PDHelper.HodTotal(lSumMinutySoboty));
-            SetValue(r001.R043, r001.VXX, PDHelper.HodTotal(lSumMinutyNedele));
+            SetValue(r001.R020, r001.VXX, bbReport.GetSumUnitHodMin(lSumMinutyA));
+            SetValue(r001.R021, r001.VXX, bbReport.GetSumUnitHodMin(lSumMinutyIN));
+            SetValue(r001.R022, r001.VXX, bbReport.GetSumUnitHodMin(lSumMinutyIT));
+            SetValue(r001.R023, r001.VXX, bbReport.GetSumUnitHodMin(lSumITNocHodiny));
+            SetValue(r001.R024, r001.VXX, bbReport.GetSumUnitHodMin(lSumITHodiny));
+            SetValue(r001.R025, r001.VXX, bbReport.GetSumUnitHodMin(lSumPohMinuty));
+            SetValue(r001.R026, r001.VXX, bbReport.GetSumUnitHodMin(lSumPohNocniMinuty));
+            SetValue(r001.R027, r001.VXX, bbReport.GetSumUnitHodMin(lSumMinuty));
+            SetValue(r001.R040, r001.VXX, bbReport.GetSumUnitHodMin(lSumMinutySvatek));
+            SetValue(r001.R041, r001.VXX, bbReport.GetSumUnitHodMin(lSumMinutyVikend));
+            SetValue(r001.R042, r001.VXX, bbReport.GetSumUnitHodMin(lSumMinutySoboty));
+            SetValue(r001.R043, r001.VXX, bbReport.GetSumUnitHodMin(lSumMinutyNedele));
 
             #region Stáyt minuty
             // The country block is added only when the XK1 parameter is non-empty.
@@ -459,7 +459,7 @@ namespace lornerex.Welmerio.Reports
 
                     AddBlock(r001.XK1);
                     SetValue(r001.R031, r001.VXX, xxx.State.StateRegion(item.Stat));
-                    SetValue(r001.R032, r001.VXX, PDHelper.HodTotal(item.Minuty));
+                    SetValue(r001.R032, r001.VXX, bbReport.GetSumUnitHodMin(item.Minuty));
 
                     List<AetrInterval> lGenerateInterval = new List<AetrInterval>();
 
@@ -504,13 +504,13 @@ namespace lornerex.Welmerio.Reports
 
                         // A country with no stay inside the period keeps only its name and grouped
                         // minutes; the detail cells stay unset.
-                        PDHelper.Total(ref lMinutyStatSum, lMinutyStatA, lMinutyStatIN, lMinutyStatIT, lMinutyStatST);
+                        bbReport.GetDuty(ref lMinutyStatSum, lMinutyStatA, lMinutyStatIN, lMinutyStatIT, lMinutyStatST);
 
-                        SetValue(r001.R033, r001.VXX, PDHelper.HodTotal(lMinutyStatA));
-                        SetValue(r001.R034, r001.VXX, PDHelper.HodTotal(lMinutyStatIN));
-                        SetValue(r001.R035, r001.VXX, PDHelper.HodTotal(lMinutyStatIT));
-                        SetValue(r001.R036, r001.VXX, PDHelper.HodTotal(lMinutyStatST));
-                        SetValue(r001.R037, r001.VXX, PDHelper.HodTotal(lMinutyStatSum));
+                        SetValue(r001.R033, r001.VXX, bbReport.GetSumUnitHodMin(lMinutyStatA));
+                        SetValue(r001.R034, r001.VXX, bbReport.GetSumUnitHodMin(lMinutyStatIN));
+                        SetValue(r001.R035, r001.VXX, bbReport.GetSumUnitHodMin(lMinutyStatIT));
+                        SetValue(r001.R036, r001.VXX, bbReport.GetSumUnitHodMin(lMinutyStatST));
+                        SetValue(r001.R037, r001.VXX, bbReport.GetSumUnitHodMin(lMinutyStatSum));
                     }
                 }
             }
