@@ -176,17 +176,17 @@ namespace lornerex.Welmerio.Reports
                     // dfrom is already the first day of the new month, so the label steps back one
                     // day to name the month just finished. On 1 March it shows February.
                     SetValue(REPLNG.mesic, REPPROPS.Text, bbDateTime.MonthName(dfrom.AddDays(-1).Month));
-                    SetValue(REPLNG.cell_mesic_denni, REPPROPS.Text, xRFmt.ss(monthd));
-                    SetValue(REPLNG.cell_mesic_nocni, REPPROPS.Text, xRFmt.ss(monthn));
-                    SetValue(REPLNG.cell_mesic_davky, REPPROPS.Text, xRFmt.ss(montht));
-                    SetValue(REPLNG.cell_mesic_d4r, REPPROPS.Text, xRFmt.ss(monthu));
-                    SetValue(REPLNG.cell_mesic_praceopc, REPPROPS.Text, xRFmt.ss(monthpn_svatek));
-                    SetValue(REPLNG.cell_mesic_casnadzapocet, REPPROPS.Text, xRFmt.ss(monthpn_do31));
-                    SetValue(REPLNG.cell_mesic_casnadzapocet_hpp, REPPROPS.Text, xRFmt.ss(monthpn_nad31));
-                    SetValue(REPLNG.cell_mesic_pracepocit, REPPROPS.Text, xRFmt.ss(monthss));
-                    SetValue(REPLNG.cell_mesic_pracenad, REPPROPS.Text, xRFmt.ss(monthd4r_weekend));
-                    SetValue(REPLNG.cell_day_d4r_weekend, REPPROPS.Text, xRFmt.ss(monthd4r));
-                    SetValue(REPLNG.sl_prauwsvatek, REPPROPS.Text, xRFmt.ss(monthuv));
+                    SetValue(REPLNG.cell_mesic_denni, REPPROPS.Text, bbReport.GetSumUnitHodMin(monthd));
+                    SetValue(REPLNG.cell_mesic_nocni, REPPROPS.Text, bbReport.GetSumUnitHodMin(monthn));
+                    SetValue(REPLNG.cell_mesic_davky, REPPROPS.Text, bbReport.GetSumUnitHodMin(montht));
+                    SetValue(REPLNG.cell_mesic_d4r, REPPROPS.Text, bbReport.GetSumUnitHodMin(monthu));
+                    SetValue(REPLNG.cell_mesic_praceopc, REPPROPS.Text, bbReport.GetSumUnitHodMin(monthpn_svatek));
+                    SetValue(REPLNG.cell_mesic_casnadzapocet, REPPROPS.Text, bbReport.GetSumUnitHodMin(monthpn_do31));
+                    SetValue(REPLNG.cell_mesic_casnadzapocet_hpp, REPPROPS.Text, bbReport.GetSumUnitHodMin(monthpn_nad31));
+                    SetValue(REPLNG.cell_mesic_pracepocit, REPPROPS.Text, bbReport.GetSumUnitHodMin(monthss));
+                    SetValue(REPLNG.cell_mesic_pracenad, REPPROPS.Text, bbReport.GetSumUnitHodMin(monthd4r_weekend));
+                    SetValue(REPLNG.cell_day_d4r_weekend, REPPROPS.Text, bbReport.GetSumUnitHodMin(monthd4r));
+                    SetValue(REPLNG.sl_prauwsvatek, REPPROPS.Text, bbReport.GetSumUnitHodMin(monthuv));
 
                     yeard += monthd;
                     yearn += monthn;
@@ -224,19 +224,19 @@ namespace lornerex.Welmerio.Reports
                     AddBlock(REPBLOCKS.YEAR);
                     // Keeps the yearly averages from dividing by zero.
                     if (days == 0) days = 1;
-                    SetValue(REPLNG.celkem_denni, REPPROPS.Text, xRFmt.ss(yeard));
-                    SetValue(REPLNG.celkem_denni_priprum, REPPROPS.Text, xRFmt.ss(yeard / days));
-                    SetValue(REPLNG.celkem_nocni, REPPROPS.Text, xRFmt.ss(yearn));
-                    SetValue(REPLNG.celkem_davky, REPPROPS.Text, xRFmt.ss(yeart));
-                    SetValue(REPLNG.celkem_d4r, REPPROPS.Text, xRFmt.ss(yearu));
-                    SetValue(REPLNG.celkem_praceopc, REPPROPS.Text, xRFmt.ss(yearpn_svatek));
-                    SetValue(REPLNG.celkem_casnadzapocet, REPPROPS.Text, xRFmt.ss(yearpn_do31));
-                    SetValue(REPLNG.celkem_casnadzapocet_hpp, REPPROPS.Text, xRFmt.ss(yearpn_nad31));
-                    SetValue(REPLNG.celkem_pracepocit, REPPROPS.Text, xRFmt.ss(yearss));
-                    SetValue(REPLNG.celkem_pracenad, REPPROPS.Text, xRFmt.ss(yeard4r_weekend));
-                    SetValue(REPLNG.celkem_d4r_weekend, REPPROPS.Text, xRFmt.ss(yeard4r));
-                    SetValue(REPLNG.celkem_pracesvatek, REPPROPS.Text, xRFmt.ss(yearuv));
-                    SetValue(REPLNG.celkem_celkemprace_priprum, REPPROPS.Text, xRFmt.ss(yearuv / days));
+                    SetValue(REPLNG.celkem_denni, REPPROPS.Text, bbReport.GetSumUnitHodMin(yeard));
+                    SetValue(REPLNG.celkem_denni_priprum, REPPROPS.Text, bbReport.GetSumUnitHodMin(yeard / days));
+                    SetValue(REPLNG.celkem_nocni, REPPROPS.Text, bbReport.GetSumUnitHodMin(yearn));
+                    SetValue(REPLNG.celkem_davky, REPPROPS.Text, bbReport.GetSumUnitHodMin(yeart));
+                    SetValue(REPLNG.celkem_d4r, REPPROPS.Text, bbReport.GetSumUnitHodMin(yearu));
+                    SetValue(REPLNG.celkem_praceopc, REPPROPS.Text, bbReport.GetSumUnitHodMin(yearpn_svatek));
+                    SetValue(REPLNG.celkem_casnadzapocet, REPPROPS.Text, bbReport.GetSumUnitHodMin(yearpn_do31));
+                    SetValue(REPLNG.celkem_casnadzapocet_hpp, REPPROPS.Text, bbReport.GetSumUnitHodMin(yearpn_nad31));
+                    SetValue(REPLNG.celkem_pracepocit, REPPROPS.Text, bbReport.GetSumUnitHodMin(yearss));
+                    SetValue(REPLNG.celkem_pracenad, REPPROPS.Text, bbReport.GetSumUnitHodMin(yeard4r_weekend));
+                    SetValue(REPLNG.celkem_d4r_weekend, REPPROPS.Text, bbReport.GetSumUnitHodMin(yeard4r));
+                    SetValue(REPLNG.celkem_pracesvatek, REPPROPS.Text, bbReport.GetSumUnitHodMin(yearuv));
+                    SetValue(REPLNG.celkem_celkemprace_priprum, REPPROPS.Text, bbReport.GetSumUnitHodMin(yearuv / days));
 
                     yeard = 0;
                     yearn = 0;
@@ -271,7 +271,7 @@ namespace lornerex.Welmerio.Reports
                 dayd4r = data.Doklady.Sum(DOHLPOL.PRACE_NAD_ROZSAH_PRACOVNI_DOBY, dfrom, dfrom.AddDays(1));
                 dayd4r_weekend = data.Doklady.Sum(DOHLPOL.PRACE_NAD_PRACOVNI_DOBU, dfrom, dfrom.AddDays(1));
                 // dayuv is passed by ref and filled from the four day sums above.
-                xRFmt.WorkTime(ref dayuv, dayd, dayn, dayt, dayu);
+                bbReport.GetDuty(ref dayuv, dayd, dayn, dayt, dayu);
 
                 // daypn_svatek carries over between passes of the loop, so it has to be set to
                 // zero on days that are not holidays.
@@ -329,17 +329,17 @@ namespace lornerex.Welmerio.Reports
             // before the start.
             AddBlock(REPBLOCKS.MONTH);
             SetValue(REPLNG.mesic, REPPROPS.Text, bbDateTime.MonthName(dfrom.AddDays(-1).Month));
-            SetValue(REPLNG.cell_mesic_denni, REPPROPS.Text, xRFmt.ss(monthd));
-            SetValue(REPLNG.cell_mesic_nocni, REPPROPS.Text, xRFmt.ss(monthn));
-            SetValue(REPLNG.cell_mesic_davky, REPPROPS.Text, xRFmt.ss(montht));
-            SetValue(REPLNG.cell_mesic_d4r, REPPROPS.Text, xRFmt.ss(monthu));
-            SetValue(REPLNG.cell_mesic_praceopc, REPPROPS.Text, xRFmt.ss(monthpn_svatek));
-            SetValue(REPLNG.cell_mesic_casnadzapocet, REPPROPS.Text, xRFmt.ss(monthpn_do31));
-            SetValue(REPLNG.cell_mesic_casnadzapocet_hpp, REPPROPS.Text, xRFmt.ss(monthpn_nad31));
-            SetValue(REPLNG.cell_mesic_pracepocit, REPPROPS.Text, xRFmt.ss(monthss));
-            SetValue(REPLNG.cell_mesic_pracenad, REPPROPS.Text, xRFmt.ss(monthd4r_weekend));
-            SetValue(REPLNG.cell_day_d4r_weekend, REPPROPS.Text, xRFmt.ss(monthd4r));
-            SetValue(REPLNG.sl_prauwsvatek, REPPROPS.Text, xRFmt.ss(monthuv));
+            SetValue(REPLNG.cell_mesic_denni, REPPROPS.Text, bbReport.GetSumUnitHodMin(monthd));
+            SetValue(REPLNG.cell_mesic_nocni, REPPROPS.Text, bbReport.GetSumUnitHodMin(monthn));
+            SetValue(REPLNG.cell_mesic_davky, REPPROPS.Text, bbReport.GetSumUnitHodMin(montht));
+            SetValue(REPLNG.cell_mesic_d4r, REPPROPS.Text, bbReport.GetSumUnitHodMin(monthu));
+            SetValue(REPLNG.cell_mesic_praceopc, REPPROPS.Text, bbReport.GetSumUnitHodMin(monthpn_svatek));
+            SetValue(REPLNG.cell_mesic_casnadzapocet, REPPROPS.Text, bbReport.GetSumUnitHodMin(monthpn_do31));
+            SetValue(REPLNG.cell_mesic_casnadzapocet_hpp, REPPROPS.Text, bbReport.GetSumUnitHodMin(monthpn_nad31));
+            SetValue(REPLNG.cell_mesic_pracepocit, REPPROPS.Text, bbReport.GetSumUnitHodMin(monthss));
+            SetValue(REPLNG.cell_mesic_pracenad, REPPROPS.Text, bbReport.GetSumUnitHodMin(monthd4r_weekend));
+            SetValue(REPLNG.cell_day_d4r_weekend, REPPROPS.Text, bbReport.GetSumUnitHodMin(monthd4r));
+            SetValue(REPLNG.sl_prauwsvatek, REPPROPS.Text, bbReport.GetSumUnitHodMin(monthuv));
 
             yeard += monthd;
             yearn += monthn;
@@ -359,19 +359,19 @@ namespace lornerex.Welmerio.Reports
             // new year
             AddBlock(REPBLOCKS.YEAR);
             if (days == 0) days = 1;
-            SetValue(REPLNG.celkem_denni, REPPROPS.Text, xRFmt.ss(yeard));
-            SetValue(REPLNG.celkem_denni_priprum, REPPROPS.Text, xRFmt.ss(yeard / days));
-            SetValue(REPLNG.celkem_nocni, REPPROPS.Text, xRFmt.ss(yearn));
-            SetValue(REPLNG.celkem_davky, REPPROPS.Text, xRFmt.ss(yeart));
-            SetValue(REPLNG.celkem_d4r, REPPROPS.Text, xRFmt.ss(yearu));
-            SetValue(REPLNG.celkem_praceopc, REPPROPS.Text, xRFmt.ss(yearpn_svatek));
-            SetValue(REPLNG.celkem_casnadzapocet, REPPROPS.Text, xRFmt.ss(yearpn_do31));
-            SetValue(REPLNG.celkem_casnadzapocet_hpp, REPPROPS.Text, xRFmt.ss(yearpn_nad31));
-            SetValue(REPLNG.celkem_pracepocit, REPPROPS.Text, xRFmt.ss(yearss));
-            SetValue(REPLNG.celkem_pracenad, REPPROPS.Text, xRFmt.ss(yeard4r_weekend));
-            SetValue(REPLNG.celkem_d4r_weekend, REPPROPS.Text, xRFmt.ss(yeard4r));
-            SetValue(REPLNG.celkem_pracesvatek, REPPROPS.Text, xRFmt.ss(yearuv));
-            SetValue(REPLNG.celkem_celkemprace_priprum, REPPROPS.Text, xRFmt.ss(yearuv / days));
+            SetValue(REPLNG.celkem_denni, REPPROPS.Text, bbReport.GetSumUnitHodMin(yeard));
+            SetValue(REPLNG.celkem_denni_priprum, REPPROPS.Text, bbReport.GetSumUnitHodMin(yeard / days));
+            SetValue(REPLNG.celkem_nocni, REPPROPS.Text, bbReport.GetSumUnitHodMin(yearn));
+            SetValue(REPLNG.celkem_davky, REPPROPS.Text, bbReport.GetSumUnitHodMin(yeart));
+            SetValue(REPLNG.celkem_d4r, REPPROPS.Text, bbReport.GetSumUnitHodMin(yearu));
+            SetValue(REPLNG.celkem_praceopc, REPPROPS.Text, bbReport.GetSumUnitHodMin(yearpn_svatek));
+            SetValue(REPLNG.celkem_casnadzapocet, REPPROPS.Text, bbReport.GetSumUnitHodMin(yearpn_do31));
+            SetValue(REPLNG.celkem_casnadzapocet_hpp, REPPROPS.Text, bbReport.GetSumUnitHodMin(yearpn_nad31));
+            SetValue(REPLNG.celkem_pracepocit, REPPROPS.Text, bbReport.GetSumUnitHodMin(yearss));
+            SetValue(REPLNG.celkem_pracenad, REPPROPS.Text, bbReport.GetSumUnitHodMin(yeard4r_weekend));
+            SetValue(REPLNG.celkem_d4r_weekend, REPPROPS.Text, bbReport.GetSumUnitHodMin(yeard4r));
+            SetValue(REPLNG.celkem_pracesvatek, REPPROPS.Text, bbReport.GetSumUnitHodMin(yearuv));
+            SetValue(REPLNG.celkem_celkemprace_priprum, REPPROPS.Text, bbReport.GetSumUnitHodMin(yearuv / days));
         }
         public override System.Drawing.Image GetImage(string name)
         {
@@ -396,7 +396,7 @@ namespace lornerex.Welmerio.Reports
             if (item.Name == REPLNG.p006_ridic_edit) XText(item.Name);
             if (item.Name == REPLNG.p006_help) rXXX.XHelp(REPLNG.LOC_vykazy_sumy, ref cancelupdate);
             if (item.Name == REPLNG.hlp021) rXXX.XHelp(REPLNG.LOC_vykazy_help6, ref cancelupdate);
-            if (item.Name == REPLNG.p006_print_xlsx) xRYears.XPrintPage(new string[]{ REPLNG.p006_print_xlsx, REPLNG.BEGIN_PAGE }, ref cancelupdate);
+            if (item.Name == REPLNG.p006_print_xlsx) rXXX.XSet(new string[]{ REPLNG.p006_print_xlsx, REPLNG.BEGIN_PAGE }, ref cancelupdate);
 
             // The help and export handlers can set cancelupdate by ref to skip the rebuild. It is
             // reset here so that the next click rebuilds again. Any other click, including the
