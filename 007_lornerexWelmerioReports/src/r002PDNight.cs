@@ -31,7 +31,7 @@ namespace lornerex.Welmerio.Reports
 
   void Load()
    {
-   Template = lornerex.Libs.Report.bbReportItemDocument.LoadFromResource(global::lornerex.Welmerio.Reports.Reports.Report002);
+   Template = lornerex.Libs.Report.bbReportItemDocument.LoadFromResource(Reports.Report002);
    Template.Localize(GetType(), null);
    }
 
@@ -146,7 +146,7 @@ namespace lornerex.Welmerio.Reports
    // loop leaves dt at that day end, and the outer loop then resumes from it.
    for (DateTime den = od ; den < @do ; den = dt)
     {
-    DateTime dt2 = DateUtils.MinDateTime(@do, bbDateTime.StartOfTheDay(den.ToLocalTime().AddDays(1)).ToUniversalTime());
+    DateTime dt2 = reportpomoci.Min(@do, bbDateTime.StartOfTheDay(den.ToLocalTime().AddDays(1)).ToUniversalTime());
     DateTime dt4;
     for ( ; dt < dt2 ; dt = dt4)
      {
@@ -160,8 +160,8 @@ namespace lornerex.Welmerio.Reports
      totalNaSmenuSumZaDen =0;
      nadcolor = Color.Black;
      nadtextcolor = Color.Black;
-     NormInterval myint1  = DateUtils.FindInterval(dt, kalendar1);
-     NormInterval myint2 = DateUtils.FindInterval(dt, kalendar2);
+     NormInterval myint1  = reportpomoci.FindInterval(dt, kalendar1);
+     NormInterval myint2 = reportpomoci.FindInterval(dt, kalendar2);
      AetrResult actres = rXXX.GetActResult(myint1.NormKod, App.__, datarows);
      AetrResult actres2 = rXXX.GetActResult(myint2.NormKod, App._SM_, datarows);
 
@@ -214,7 +214,7 @@ namespace lornerex.Welmerio.Reports
      // A stretch ends at the day end or at the end of either norm interval, whichever comes first.
      // For example, a shift norm changing at 14:00 splits the day into 00:00–14:00 and 14:00–24:00
      // rows. The loop advances only if FindInterval returns an interval ending after dt.
-     dt4 = DateUtils.MinDateTime(new DateTime[] { dt2, myint1.CAS_DO, myint2.CAS_DO });
+     dt4 = reportpomoci.Min(new DateTime[] { dt2, myint1.CAS_DO, myint2.CAS_DO });
      interv.Clear();
      // The work norm feeds the sums unless it is missing or NENORMI. In that case the shift column
      // is forced to zero and marked red.
@@ -228,26 +228,26 @@ namespace lornerex.Welmerio.Reports
        sumazakladsmen = rXXX.GetIntervalsSum(actres, dt, dt4, new string[] { App.ZNDAPZD }, interv);
        sumanadzakladsmen  = rXXX.GetIntervalsSum(actres, dt, dt4, new string[] { App.NDAPZD }, interv);
        sumanadzakladsatsmen  = rXXX.GetIntervalsSum(actres, dt, dt4, new string[] { App.NDAtPZ }, interv);
-       SumZaDen = Licences.GetNightIntervalsSum(actres, interv);
-       double sumanadzakladsmen_nocni = Licences.GetNightIntervalsSum(datarows, interv);
-       double sumazakladsatsmen_nocni = Licences.GetNightSatIntervalsSum(datarows, interv);
+       SumZaDen = bbReport.GetBP(actres, interv);
+       double sumanadzakladsmen_nocni = bbReport.GetPra(datarows, interv);
+       double sumazakladsatsmen_nocni = bbReport.GetSluzba(datarows, interv);
        sumanadzakladsmen = sumanadzakladsmen + sumanadzakladsmen_nocni;
        sumanadzakladsatsmen = sumanadzakladsatsmen + sumazakladsatsmen_nocni;
-       Licences.CalcSum(ref totalNaSmenuSumZaDen, sumazakladsmen, sumanadzakladsmen, sumanadzakladsatsmen, SumZaDen);
+       bbReport.GetDuty(ref totalNaSmenuSumZaDen, sumazakladsmen, sumanadzakladsmen, sumanadzakladsatsmen, SumZaDen);
        }
       else
        {
-       interv = Licences.GetInterval(dt, dt4);
+       interv = new AetrIntervals(dt, dt4);
        sumazakladsmen  = rXXX.GetIntervalsSum(actres, dt, dt4, new string[] { App.ZNDAPZD }, interv);
        sumanadzakladsmen  = rXXX.GetIntervalsSum(actres, dt, dt4, new string[] { App.NDAPZD }, interv);
        sumanadzakladsatsmen  = rXXX.GetIntervalsSum(actres, dt, dt4, new string[] { App.NDAtPZ }, interv);
-       SumZaDen = Licences.GetNightIntervalsSum(actres, interv);
+       SumZaDen = bbReport.GetBP(actres, interv);
        nadtextcolor = Color.DimGray;
-       double sumanadzakladsmen_nocni  = Licences.GetNightIntervalsSum(datarows, interv);
-       double sumazakladsatsmen_nocni = Licences.GetNightSatIntervalsSum(datarows, interv);
+       double sumanadzakladsmen_nocni  = bbReport.GetPra(datarows, interv);
+       double sumazakladsatsmen_nocni = bbReport.GetSluzba(datarows, interv);
        sumanadzakladsmen = sumanadzakladsmen + sumanadzakladsmen_nocni;
        sumanadzakladsatsmen = sumanadzakladsatsmen + sumazakladsatsmen_nocni;
-       Licences.CalcSum(ref totalNaSmenuSumZaDen, sumazakladsmen, sumanadzakladsmen, sumanadzakladsatsmen, SumZaDen);
+       bbReport.GetDuty(ref totalNaSmenuSumZaDen, sumazakladsmen, sumanadzakladsmen, sumanadzakladsatsmen, SumZaDen);
        }
       }
      else
@@ -259,24 +259,24 @@ namespace lornerex.Welmerio.Reports
        interv = rXXX.GetNightInterval(dt, dt4, actres2.NocniSmeny.Items);
        sumanadzakladsmen  = rXXX.GetIntervalsSum(actres2, dt, dt4, new string[] { App.NDAPZD }, interv);
        sumanadzakladsatsmen = rXXX.GetIntervalsSum(datarows, dt, dt4, new string[] { App.NDAtPZ }, interv);
-       double sumanadzakladsmen_nocni = Licences.GetNightIntervalsSum(datarows, interv);
-       double sumazakladsatsmen_nocni = Licences.GetNightSatIntervalsSum(datarows, interv);
+       double sumanadzakladsmen_nocni = bbReport.GetPra(datarows, interv);
+       double sumazakladsatsmen_nocni = bbReport.GetSluzba(datarows, interv);
        sumanadzakladsmen = sumanadzakladsmen + sumanadzakladsmen_nocni;
        sumanadzakladsatsmen = sumanadzakladsatsmen + sumazakladsatsmen_nocni;
-       Licences.CalcSum(ref totalNaSmenuSumZaDen, sumanadzakladsmen, sumanadzakladsatsmen, SumZaDen);
+       bbReport.GetDuty(ref totalNaSmenuSumZaDen, sumanadzakladsmen, sumanadzakladsatsmen, SumZaDen);
        }
       else
        {
        nadtextcolor = Color.DimGray;
-       interv = Licences.GetInterval(dt, dt4);
+       interv = new AetrIntervals(dt, dt4);
        sumazakladsmen = rXXX.GetIntervalsSum(datarows, dt, dt4, new string[] { App.ZNDAPZD }, interv);
        sumanadzakladsmen = rXXX.GetIntervalsSum(datarows, dt, dt4, new string[] { App.NDAPZD }, interv);
        sumanadzakladsatsmen = rXXX.GetIntervalsSum(datarows, dt, dt4, new string[] { App.NDAtPZ }, interv);
-       double sumanadzakladsmen_nocni = Licences.GetNightIntervalsSum(datarows, interv);
-       double sumazakladsatsmen_nocni = Licences.GetNightSatIntervalsSum(datarows, interv);
+       double sumanadzakladsmen_nocni = bbReport.GetPra(datarows, interv);
+       double sumazakladsatsmen_nocni = bbReport.GetSluzba(datarows, interv);
        sumanadzakladsmen = sumanadzakladsmen + sumanadzakladsmen_nocni;
        sumanadzakladsatsmen = sumanadzakladsatsmen + sumazakladsatsmen_nocni;
-       Licences.CalcSum(ref totalNaSmenuSumZaDen, sumazakladsmen, sumanadzakladsmen, sumanadzakladsatsmen, SumZaDen);
+       bbReport.GetDuty(ref totalNaSmenuSumZaDen, sumazakladsmen, sumanadzakladsmen, sumanadzakladsatsmen, SumZaDen);
        }
       }
 
@@ -322,15 +322,15 @@ namespace lornerex.Welmerio.Reports
          }
         }
        }
-      SetValue(App.XZaklad, App.V, Licences.ff(sumazakladsmen));
-      SetValue(App.XNadzaklad, App.V, Licences.ff(sumanadzakladsmen));
-      SetValue(App.XNadzaklad80, App.V, Licences.ff(sumanadzakladsatsmen));
-      SetValue(App.XNaSmenu, App.V, Licences.ff(SumZaDen));
+      SetValue(App.XZaklad, App.V, bbReport.GetDatUnitHodMin(sumazakladsmen));
+      SetValue(App.XNadzaklad, App.V, bbReport.GetDatUnitHodMin(sumanadzakladsmen));
+      SetValue(App.XNadzaklad80, App.V, bbReport.GetDatUnitHodMin(sumanadzakladsatsmen));
+      SetValue(App.XNaSmenu, App.V, bbReport.GetDatUnitHodMin(SumZaDen));
       SetValue(App.XNaSmenu, App.CF, nadcolor);
-      SetValue(App.XInfo, App.V, Licences.ff(totalNaSmenuSumZaDen));
+      SetValue(App.XInfo, App.V, bbReport.GetDatUnitHodMin(totalNaSmenuSumZaDen));
       SetValue(App.XInfo, App.CF, nadtextcolor);
-      SetValue(App.XVikend, App.V, Licences.ff(sumavikend));
-      SetValue(App.XSvatek, App.V, Licences.ff(sumasvatek));
+      SetValue(App.XVikend, App.V, bbReport.GetDatUnitHodMin(sumavikend));
+      SetValue(App.XSvatek, App.V, bbReport.GetDatUnitHodMin(sumasvatek));
       totalzaklad += sumazakladsmen;
       totalnadzaklad += sumanadzakladsmen;
       totalnadzaklad80 += sumanadzakladsatsmen;
@@ -345,15 +345,15 @@ namespace lornerex.Welmerio.Reports
     }
    AddBlock(App.Sekce4);
    SetValue(App.XCelkemDnu,App.V,Licences.CelkemDnu());
-   SetValue(App.XSumaZaklad, App.V, Licences.ffSum(totalzaklad));
-   SetValue(App.XSumaNadzaklad, App.V, Licences.ffSum(totalnadzaklad));
-   SetValue(App.XSumaNadzaklad80, App.V, Licences.ffSum(totalnadzaklad80));
-   SetValue(App.XSumaNaSmenu, App.V, Licences.ffSum(totalnasmenu));
-   SetValue(App.XSumaVikend,App.V,Licences.ffSum(totalvikend));
-   SetValue(App.XSumaSobota,App.V,Licences.ffSum(totalsobota));
-   SetValue(App.XSumaNedele,App.V,Licences.ffSum(totalnedele));
-   SetValue(App.XSumaSvatek,App.V,Licences.ffSum(totalsvatek));
-   SetValue(App.XSumaInfo,App.V,Licences.ffSum(totalinfo));
+   SetValue(App.XSumaZaklad, App.V, bbReport.GetSumUnitHodMin(totalzaklad));
+   SetValue(App.XSumaNadzaklad, App.V, bbReport.GetSumUnitHodMin(totalnadzaklad));
+   SetValue(App.XSumaNadzaklad80, App.V, bbReport.GetSumUnitHodMin(totalnadzaklad80));
+   SetValue(App.XSumaNaSmenu, App.V, bbReport.GetSumUnitHodMin(totalnasmenu));
+   SetValue(App.XSumaVikend,App.V,bbReport.GetSumUnitHodMin(totalvikend));
+   SetValue(App.XSumaSobota,App.V,bbReport.GetSumUnitHodMin(totalsobota));
+   SetValue(App.XSumaNedele,App.V,bbReport.GetSumUnitHodMin(totalnedele));
+   SetValue(App.XSumaSvatek,App.V,bbReport.GetSumUnitHodMin(totalsvatek));
+   SetValue(App.XSumaInfo,App.V,bbReport.GetSumUnitHodMin(totalinfo));
    }
 
   #endregion

@@ -131,7 +131,7 @@ namespace lornerex.Welmerio.Reports
             using (DBII.bbDBCommander cmd = reportparams.Info.Database.CreateCommander())
             {
                 ridic = bbRIDIC.LoadByID(cmd, reportparams.ID_RIDICI);
-                dataRidic.Load(cmd, casOd, casDo, idRidici);
+                dataRidic.Load(cmd, casOd, casDo, idRidici, 0);
             }
 
             // UpdateReport dereferences ridic, so the template load and the build are skipped when
@@ -165,7 +165,7 @@ namespace lornerex.Welmerio.Reports
             // --- DETAIL ---
             base.AddBlock(rpt003.DETAIL);
             // Shows the time the report was generated, not a time from the data.
-            base.SetValue(rpt003.Date, rpt003.adat, DateTime.Now.TimeToStr24());
+            base.SetValue(rpt003.Date, rpt003.adat, Fmt.ToShortDateTimeString(DateTime.Now));
             rXXX.FootServicePD(this, info);
 
             // Foot accumulators. They are added to only for chunks that produce a row.
@@ -247,15 +247,15 @@ namespace lornerex.Welmerio.Reports
                 while (NoDeStart < NoDeEnd)
                 {
                     // aCelkem and przNorCelki are not reset here. They are passed by ref to
-                    // rXXX.Sum and carry over from one chunk to the next and from one day to the
+                    // bbReport.GetDuty and carry over from one chunk to the next and from one day to the
                     // next, so the row columns v_E and v_F show running values.
                     przNorNoc = iSV = iPrest = vALSOS = vALNED = vALSOV = vALN = 0;
                     hO = eO = Color.Black;
 
                     // niN and niNNO are dereferenced without a null check, so every instant of the
                     // day must fall inside some interval of br and of brn.
-                    NormInterval niN = NoDeStart.GetInterval(br);
-                    NormInterval niNNO = NoDeStart.GetInterval(brn);
+                    NormInterval niN = reportpomoci.FindInterval(NoDeStart, br);
+                    NormInterval niNNO = reportpomoci.FindInterval(NoDeStart, brn);
 
                     AetrResult arN = rXXX.GetActResult(niN.NormKod, REPGEN.NORMS, dataRidic);
                     AetrResult arNNO = rXXX.GetActResult(niNNO.NormKod, REPGEN.NNORMS, dataRidic);
@@ -309,11 +309,11 @@ namespace lornerex.Welmerio.Reports
                     // The chunk end is taken from the day end and the ends of both current
                     // intervals. The loop advances only if this value is later than NoDeStart;
                     // otherwise it would repeat the same chunk.
-                    DateTime dnNo = ExtensionMethods.Sorted(NoDeEnd, niN.CAS_DO, niNNO.CAS_DO);
+                    DateTime dnNo = reportpomoci.Min(NoDeEnd, niN.CAS_DO, niNNO.CAS_DO);
                     intervals.Clear();
 
-                    NocniVALNAT = rXXX.SumBezDOD(dataRidic, NoDeStart, dnNo);
-                    NocniVALCEL = rXXX.SumDOD(dataRidic, NoDeStart, dnNo);
+                    NocniVALNAT = bbReport.GetPra(dataRidic, NoDeStart, dnNo);
+                    NocniVALCEL = bbReport.GetSluzba(dataRidic, NoDeStart, dnNo);
 
                     // A CESTA work norm is handled the same as no work norm. Sums come straight
                     // from dataRidic.Aetr, the break column is zero and it is highlighted red.
@@ -336,25 +336,25 @@ namespace lornerex.Welmerio.Reports
                             iSV = rXXX.GetIntervalsSum(arNNO, NoDeStart, dnNo, new string[] { CONSTS.SV }, intervals);
                             iDAT = rXXX.GetIntervalsSum(arN, NoDeStart, dnNo, new string[] { CONSTS.DAT }, intervals);
                             iPrest = arN.BePrestavky.SumBezDOD(intervals);
-                            iNocniSV = rXXX.SumBezDOD(dataRidic, intervals);
-                            iNocniDAT = rXXX.SumDOD(dataRidic, intervals);
+                            iNocniSV = bbReport.GetPra(dataRidic, intervals);
+                            iNocniDAT = bbReport.GetSluzba(dataRidic, intervals);
                             iSV += iNocniSV;
                             iDAT += iNocniDAT;
-                            rXXX.Sum(ref przNorCelki, iSV, iDAT, iPrest);
+                            bbReport.GetDuty(ref przNorCelki, iSV, iDAT, iPrest);
                         }
                         else
                         {
-                            intervals = rXXX.GetDates(NoDeStart, dnNo);
+                            intervals = new AetrIntervals(NoDeStart, dnNo);
                             iPFIO = rXXX.GetIntervalsSum(arN, NoDeStart, dnNo, new string[] { CONSTS.PFIO }, intervals);
                             iSV = rXXX.GetIntervalsSum(arN, NoDeStart, dnNo, new string[] { CONSTS.SV }, intervals);
                             iDAT = rXXX.GetIntervalsSum(arN, NoDeStart, dnNo, new string[] { CONSTS.DAT }, intervals);
                             iPrest = arN.BePrestavky.SumBezDOD(intervals);
                             eO = Color.DimGray;
-                            iNocniSV = rXXX.SumBezDOD(dataRidic, intervals);
-                            iNocniDAT = rXXX.SumDOD(dataRidic, intervals);
+                            iNocniSV = bbReport.GetPra(dataRidic, intervals);
+                            iNocniDAT = bbReport.GetSluzba(dataRidic, intervals);
                             iSV += iNocniSV;
                             iDAT += iNocniDAT;
-                            rXXX.Sum(ref przNorCelki, iPFIO, iSV, iDAT, iPrest);
+                            bbReport.GetDuty(ref przNorCelki, iPFIO, iSV, iDAT, iPrest);
                         }
                     }
                     else
@@ -375,32 +375,32 @@ namespace lornerex.Welmerio.Reports
                             iSV = rXXX.GetIntervalsSum(arNNO, NoDeStart, dnNo, new string[] { CONSTS.SV }, intervals);
                             iDAT = rXXX.GetIntervalsSum(dataRidic, NoDeStart, dnNo, new string[] { CONSTS.DAT }, intervals);
                             iPrest = 0;
-                            iNocniSV = rXXX.SumBezDOD(dataRidic, intervals);
-                            iNocniDAT = rXXX.SumDOD(dataRidic, intervals);
+                            iNocniSV = bbReport.GetPra(dataRidic, intervals);
+                            iNocniDAT = bbReport.GetSluzba(dataRidic, intervals);
                             iSV += iNocniSV;
                             iDAT += iNocniDAT;
-                            rXXX.Sum(ref przNorCelki, iSV, iDAT, iPrest);
+                            bbReport.GetDuty(ref przNorCelki, iSV, iDAT, iPrest);
                         }
                         else
                         {
                             eO = Color.DimGray;
-                            intervals = rXXX.GetDates(NoDeStart, dnNo);
+                            intervals = new AetrIntervals(NoDeStart, dnNo);
                             iPFIO = rXXX.GetIntervalsSum(dataRidic, NoDeStart, dnNo, new string[] { CONSTS.PFIO }, intervals);
                             iSV = rXXX.GetIntervalsSum(dataRidic, NoDeStart, dnNo, new string[] { CONSTS.SV }, intervals);
                             iDAT = rXXX.GetIntervalsSum(dataRidic, NoDeStart, dnNo, new string[] { CONSTS.DAT }, intervals);
                             iPrest = 0;
-                            iNocniSV = rXXX.SumBezDOD(dataRidic, intervals);
-                            iNocniDAT = rXXX.SumDOD(dataRidic, intervals);
+                            iNocniSV = bbReport.GetPra(dataRidic, intervals);
+                            iNocniDAT = bbReport.GetSluzba(dataRidic, intervals);
                             iSV += iNocniSV;
                             iDAT += iNocniDAT;
-                            rXXX.Sum(ref przNorCelki, iPFIO, iSV, iDAT, iPrest);
+                            bbReport.GetDuty(ref przNorCelki, iPFIO, iSV, iDAT, iPrest);
                         }
                     }
-                    rXXX.Sum(ref aCelkem, aPFIO, aSV, aDAT, przNorNoc);
+                    bbReport.GetDuty(ref aCelkem, aPFIO, aSV, aDAT, przNorNoc);
 
 
                     // A row is written only for chunks with some PFIO, SV or DAT time. Empty
-                    // chunks still pass through rXXX.Sum above but add nothing to the foot totals
+                    // chunks still pass through bbReport.GetDuty above but add nothing to the foot totals
                     // below.
                     if ((aPFIO + aSV + aDAT) > 0)
                     {
@@ -442,14 +442,14 @@ namespace lornerex.Welmerio.Reports
                             base.SetValue(rpt003.DDateEnd, rpt003.adatBackColor, Color.SkyBlue);
                         }
 
-                        base.SetValue(rpt003.v_D_6, rpt003.adat, aPFIO.TimeToAetrCZ());
-                        base.SetValue(rpt003.v_D_7, rpt003.adat, aSV.TimeToAetrCZ());
-                        base.SetValue(rpt003.v_D_8, rpt003.adat, aDAT.TimeToAetrCZ());
-                        base.SetValue(rpt003.v_D_9, rpt003.adat, przNorNoc.TimeToAetrCZ());
+                        base.SetValue(rpt003.v_D_6, rpt003.adat, bbReport.GetDatUnitHodMin(aPFIO));
+                        base.SetValue(rpt003.v_D_7, rpt003.adat, bbReport.GetDatUnitHodMin(aSV));
+                        base.SetValue(rpt003.v_D_8, rpt003.adat, bbReport.GetDatUnitHodMin(aDAT));
+                        base.SetValue(rpt003.v_D_9, rpt003.adat, bbReport.GetDatUnitHodMin(przNorNoc));
                         base.SetValue(rpt003.v_D_9, rpt003.adatBackColor, hO);
-                        base.SetValue(rpt003.v_E, rpt003.adat, przNorCelki.TimeToAetrCZ());
+                        base.SetValue(rpt003.v_E, rpt003.adat, bbReport.GetDatUnitHodMin(przNorCelki));
                         base.SetValue(rpt003.v_E, rpt003.adatBackColor, eO);
-                        base.SetValue(rpt003.v_F, rpt003.adat, aCelkem.TimeToAetrCZ());
+                        base.SetValue(rpt003.v_F, rpt003.adat, bbReport.GetDatUnitHodMin(aCelkem));
 
                         sAetrPFIO += aPFIO;
                         sAetrSV += aSV;
@@ -473,8 +473,8 @@ namespace lornerex.Welmerio.Reports
                 // nnrm in step for the next day.
                 while (day < end)
                 {
-                    NormInterval ni = day.GetInterval(br);
-                    NormInterval niN = day.GetInterval(brn);
+                    NormInterval ni = reportpomoci.FindInterval(day, br);
+                    NormInterval niN = reportpomoci.FindInterval(day, brn);
                     AetrResult arN = rXXX.GetActResult(ni.NormKod, REPGEN.NORMS, dataRidic);
                     AetrResult arNNO = rXXX.GetActResult(niN.NormKod, REPGEN.NNORMS, dataRidic);
 
@@ -518,7 +518,7 @@ namespace lornerex.Welmerio.Reports
 
                     // Advances the same way as the first loop and needs the same condition: the
                     // result must be later than day.
-                    day = ExtensionMethods.Sorted(end, ni.CAS_DO, niN.CAS_DO);
+                    day = reportpomoci.Min(end, ni.CAS_DO, niN.CAS_DO);
                 }
             }
             // --- FOOT ---
@@ -527,16 +527,16 @@ namespace lornerex.Welmerio.Reports
             // Foot field mapping: Norm receives the night total, Discount the weekend total, Jinez
             // Saturday, PrNaSm Sunday and VALSV holidays.
             base.SetValue(rpt003.v_G, rpt003.adat, rXXX.SUMA);
-            base.SetValue(rpt003.v_H, rpt003.adat, sAetrPFIO.TimeToAetrCZ());
-            base.SetValue(rpt003.v_K, rpt003.adat, sAetrSV.TimeToAetrCZ());
-            base.SetValue(rpt003.VALSDR, rpt003.adat, sAetrDAT.TimeToAetrCZ());
-            base.SetValue(rpt003.v_L, rpt003.adat, sPrestavky.TimeToAetrCZ());
-            base.SetValue(rpt003.Norm, rpt003.adat, sNocniPrace.TimeToAetrCZ());
-            base.SetValue(rpt003.Discount, rpt003.adat, sAetrVIKEND.TimeToAetrCZ());
-            base.SetValue(rpt003.Jinez, rpt003.adat, sAetrSOBOTA.TimeToAetrCZ());
-            base.SetValue(rpt003.PrNaSm, rpt003.adat, sAetrNEDELE.TimeToAetrCZ());
-            base.SetValue(rpt003.VALSV, rpt003.adat, sAetrSVATKY.TimeToAetrCZ());
-            base.SetValue(rpt003.VALC, rpt003.adat, sVALCEL.TimeToAetrCZ());
+            base.SetValue(rpt003.v_H, rpt003.adat, bbReport.GetSumUnitHodMin(sAetrPFIO));
+            base.SetValue(rpt003.v_K, rpt003.adat, bbReport.GetSumUnitHodMin(sAetrSV));
+            base.SetValue(rpt003.VALSDR, rpt003.adat, bbReport.GetSumUnitHodMin(sAetrDAT));
+            base.SetValue(rpt003.v_L, rpt003.adat, bbReport.GetSumUnitHodMin(sPrestavky));
+            base.SetValue(rpt003.Norm, rpt003.adat, bbReport.GetSumUnitHodMin(sNocniPrace));
+            base.SetValue(rpt003.Discount, rpt003.adat, bbReport.GetSumUnitHodMin(sAetrVIKEND));
+            base.SetValue(rpt003.Jinez, rpt003.adat, bbReport.GetSumUnitHodMin(sAetrSOBOTA));
+            base.SetValue(rpt003.PrNaSm, rpt003.adat, bbReport.GetSumUnitHodMin(sAetrNEDELE));
+            base.SetValue(rpt003.VALSV, rpt003.adat, bbReport.GetSumUnitHodMin(sAetrSVATKY));
+            base.SetValue(rpt003.VALC, rpt003.adat, bbReport.GetSumUnitHodMin(sVALCEL));
         }
 
         /// <summary>
@@ -566,7 +566,7 @@ namespace lornerex.Welmerio.Reports
 
             if (item.Name == rpt003.reset)
             {
-                zCM.ClickButtonControl(new string[] {rXXX.Filter_Bzp,
+                rXXX.XSet(new string[] {rXXX.Filter_Bzp,
                 rXXX.Filter_NRoz, rXXX.Filter_Vsem, rXXX.Filter_Potom},ref handled);
             }
             if (item.Name == rpt003.HelpLink_1) { rXXX.XHelp(REPLNG.strIndPVHelpLink, ref handled); }

@@ -14,6 +14,7 @@ using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.AetrIII.Libs;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Data;
+using lornerex.Extensions;
 
 namespace lornerex.Welmerio.Reports
 {
@@ -237,14 +238,14 @@ namespace lornerex.Welmerio.Reports
                 // 10:00 UTC is 11:00 local, so the next local midnight comes back as 23:00 UTC
                 // that same day.
                 DateTime dcDo = Fmt.StartOfTheDay(cas.ToLocalTime()).AddDays(1).ToUniversalTime();
-                to = Global.SP(tuCas, dcDo);
+                to = reportpomoci.Min(tuCas, dcDo);
 
                 // The only place cas moves forward is at the end of this loop, where it becomes
                 // cw. The loop ends only if every slice end cw is later than its start.
                 while (cas < to)
                 {
-                    NormInterval nor = Global.SP(cas, norm1);
-                    NormInterval nor1 = Global.SP(cas, norm2);
+                    NormInterval nor = reportpomoci.FindInterval(cas, norm1);
+                    NormInterval nor1 = reportpomoci.FindInterval(cas, norm2);
                     AetrResult act = rXXX.GetActResult(nor.NormKod, REPPARAMS.STRADA01, driverData);
                     AetrResult act1 = rXXX.GetActResult(nor1.NormKod, REPPARAMS.mankRem8, driverData);
 
@@ -269,12 +270,12 @@ namespace lornerex.Welmerio.Reports
                         SetValue(REPPARAMS.CELKEM, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(np27));
 
                         // The total is marked red if the mankRem8 result of the first slice in the
-                        // new week holds a P-class message from the six days up to that slice.
+                        // new week holds a weekly working-time message from the six days up to that slice.
                         if (act1 != null)
                         {
                             foreach (AetrMessage m in rXXX.GetMessOnce(act1.Messages, cas.AddDays(-6), cas))
                             {
-                                if (m.ErrorClass == AetrMessage.AetrMessageClass.P)
+                                if (m.ErrorClass == AetrMessage.AetrMessageClass.PracovniDobaTydenni)
                                 {
                                     SetValue(REPPARAMS.CELKEM, REPPARAMS.VCOLOR, Color.Red);
                                     break;
@@ -397,12 +398,12 @@ namespace lornerex.Welmerio.Reports
 
                     // The slice end is picked from the day end and the ends of both current norm
                     // intervals. All sums below cover cas to cw.
-                    DateTime cw = Global.SP(new[] { to, nor.CAS_DO, nor1.CAS_DO });
+                    DateTime cw = reportpomoci.Min(new[] { to, nor.CAS_DO, nor1.CAS_DO });
 
                     intervals.Clear();
-                    prestKojen = Global.GetSpecIntervalSum(driverData, cas, cw);
+                    prestKojen = bbReport.GetPra(driverData, cas, cw);
 
-                    prestKojITPP = Global.GetNePrestavaSum(driverData, cas, cw);
+                    prestKojITPP = bbReport.GetSluzba(driverData, cas, cw);
 
                     prestFyzio = driverData.Doklady.Sum(REPPARAMS.uPRDOD, cas, cw);
                     prestAdmin = driverData.Doklady.Sum(REPPARAMS.uADM, cas, cw);
@@ -432,9 +433,9 @@ namespace lornerex.Welmerio.Reports
                             ridici1OD1 = rXXX.GetIntervalsSum(act1, cas, cw, new string[] { REPPARAMS.BEZRIDICE }, intervals);
                             ridici1DO1 = rXXX.GetIntervalsSum(act1, cas, cw, new string[] { REPPARAMS.RIDICIDO }, intervals);
 
-                            np30 = Global.GetSpecIntervalSum(act, intervals);
-                            np31 = Global.GetSpecIntervalSum(driverData, intervals);
-                            np32 = Global.GetNePrestavaSum(driverData, intervals);
+                            np30 = bbReport.GetBP(act, intervals);
+                            np31 = bbReport.GetPra(driverData, intervals);
+                            np32 = bbReport.GetSluzba(driverData, intervals);
 
                             ridici1OD1 += np31;
                             ridici1DO1 += np32;
@@ -442,27 +443,27 @@ namespace lornerex.Welmerio.Reports
                             // np28 is filled by reference from the night parts. This branch passes
                             // no driving sum, while the fallback branch below also passes
                             // doRidiciNo1.
-                            Global.SetValue(ref np28, ridici1OD1, ridici1DO1, np30);
+                            bbReport.GetDuty(ref np28, ridici1OD1, ridici1DO1, np30);
 
 
 
                         }
                         else
                         {
-                            intervals = Global.CreateIntervals(cas, cw);
+                            intervals = new AetrIntervals(cas, cw);
                             doRidiciNo1 = rXXX.GetIntervalsSum(act, cas, cw, new string[] { REPPARAMS.RIDICI }, intervals);
                             ridici1OD1 = rXXX.GetIntervalsSum(act, cas, cw, new string[] { REPPARAMS.BEZRIDICE }, intervals);
                             ridici1DO1 = rXXX.GetIntervalsSum(act, cas, cw, new string[] { REPPARAMS.RIDICIDO }, intervals);
 
-                            np30 = Global.GetSpecIntervalSum(act, intervals);
+                            np30 = bbReport.GetBP(act, intervals);
                             v = Color.DimGray;
-                            np31 = Global.GetSpecIntervalSum(driverData, intervals);
-                            np32 = Global.GetNePrestavaSum(driverData, intervals);
+                            np31 = bbReport.GetPra(driverData, intervals);
+                            np32 = bbReport.GetSluzba(driverData, intervals);
 
                             ridici1OD1 += np31;
                             ridici1DO1 += np32;
 
-                            Global.SetValue(ref np28, doRidiciNo1, ridici1OD1, ridici1DO1, np30);
+                            bbReport.GetDuty(ref np28, doRidiciNo1, ridici1OD1, ridici1DO1, np30);
                         }
                     }
                     else
@@ -484,40 +485,40 @@ namespace lornerex.Welmerio.Reports
                             ridici1DO1 = rXXX.GetIntervalsSum(driverData, cas, cw, new string[] { REPPARAMS.RIDICIDO }, intervals);
 
                             np30 = 0;
-                            np31 = Global.GetSpecIntervalSum(driverData, intervals);
-                            np32 = Global.GetNePrestavaSum(driverData, intervals);
+                            np31 = bbReport.GetPra(driverData, intervals);
+                            np32 = bbReport.GetSluzba(driverData, intervals);
 
                             ridici1OD1 += np31;
                             ridici1DO1 += np32;
 
 
-                            Global.SetValue(ref np28, ridici1OD1, ridici1DO1, np30);
+                            bbReport.GetDuty(ref np28, ridici1OD1, ridici1DO1, np30);
 
 
                         }
                         else
                         {
                             v = Color.DimGray;
-                            intervals = Global.CreateIntervals(cas, cw);
+                            intervals = new AetrIntervals(cas, cw);
                             doRidiciNo1 = rXXX.GetIntervalsSum(driverData, cas, cw, new string[] { REPPARAMS.RIDICI }, intervals);
                             ridici1OD1 = rXXX.GetIntervalsSum(driverData, cas, cw, new string[] { REPPARAMS.BEZRIDICE }, intervals);
                             ridici1DO1 = rXXX.GetIntervalsSum(driverData, cas, cw, new string[] { REPPARAMS.RIDICIDO }, intervals);
 
                             np30 = 0;
-                            np31 = Global.GetSpecIntervalSum(driverData, intervals);
-                            np32 = Global.GetNePrestavaSum(driverData, intervals);
+                            np31 = bbReport.GetPra(driverData, intervals);
+                            np32 = bbReport.GetSluzba(driverData, intervals);
 
                             ridici1OD1 += np31;
                             ridici1DO1 += np32;
 
-                            Global.SetValue(ref np28, doRidiciNo1, ridici1OD1, ridici1DO1, np30);
+                            bbReport.GetDuty(ref np28, doRidiciNo1, ridici1OD1, ridici1DO1, np30);
                         }
 
                     }
 
                     // The day total uses driving, BEZRIDICE, RIDICIDO and break time. prestFyzio
                     // and prestAdmin appear in their own columns but never enter all.
-                    Global.SetValue(ref all, ridiciOD, doRidiciNo, ridiciDO, prestUtilum);
+                    bbReport.GetDuty(ref all, ridiciOD, doRidiciNo, ridiciDO, prestUtilum);
                     // A row is added when the slice has any time, or when the detail parameter is
                     // non-empty. Only slices that get a row add to the week totals below.
                     if ((ridiciOD + doRidiciNo + ridiciDO + prestFyzio + prestAdmin) > 0
@@ -621,12 +622,12 @@ namespace lornerex.Welmerio.Reports
             SetValue(REPPARAMS.CELKEM, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(np27));
 
 
-            NormInterval iri = Global.SP(checkTime, norm2);
+            NormInterval iri = reportpomoci.FindInterval(checkTime, norm2);
             if (iri != null)
             {
                 foreach (AetrMessage m in rXXX.GetMessOnce(rXXX.GetActResult(iri.NormKod, REPPARAMS.mankRem8, driverData).Messages, checkTime.AddDays(-6), checkTime))
                 {
-                    if (m.ErrorClass == AetrMessage.AetrMessageClass.P)
+                    if (m.ErrorClass == AetrMessage.AetrMessageClass.PracovniDobaTydenni)
                     {
                         SetValue(REPPARAMS.CELKEM, REPPARAMS.VCOLOR, Color.Red);
                         break;

@@ -357,12 +357,12 @@ namespace lornerex.Welmerio.Reports
                                         }
                                     }
 
-                                    next = rXXX.GetLowValue(new DateTime[] { end, norma.CAS_DO, norma2.CAS_DO });
+                                    next = reportpomoci.Min(new DateTime[] { end, norma.CAS_DO, norma2.CAS_DO });
 
                                     aetrIntervals.Clear();
 
-                                    n1 = TGConvert.ToDouble(data, f, next);
-                                    n2 = rXXX.GetNPValue(data, f, next);
+                                    n1 = bbReport.GetPra(data, f, next);
+                                    n2 = bbReport.GetSluzba(data, f, next);
 
                                     // Each sum covers only the current slice [f, next) and
                                     // replaces the previous slice's value.
@@ -389,8 +389,8 @@ namespace lornerex.Welmerio.Reports
                                     nightpvet = rXXX.GetIntervalsSum(rast, f, next, new string[] { FMT.Pvet }, aetrIntervals);
                                     nightpre = rXXX.GetIntervalsSum(rast, f, next, new string[] { FMT.Pre }, aetrIntervals);
 
-                                    add = TGConvert.ToDouble(data, aetrIntervals);
-                                    all = rXXX.GetNPValue(data, aetrIntervals);
+                                    add = bbReport.GetPra(data, aetrIntervals);
+                                    all = bbReport.GetSluzba(data, aetrIntervals);
 
                                     // This follows the night sums for the same reason: those lines
                                     // assign and do not add.
@@ -399,11 +399,11 @@ namespace lornerex.Welmerio.Reports
 
                                     // Adds this slice's night values into the running night total.
                                     // nightpre is added separately.
-                                    rXXX.CPSum(ref night, nightcpext, nightcpvet, nightpext, nightpvet);
+                                    bbReport.GetDuty(ref night, nightcpext, nightcpvet, nightpext, nightpvet);
 
                                     night += nightpre;
 
-                                    rXXX.CPSum(ref km, normcpext, normcpvet, normpext, normpvet);
+                                    bbReport.GetDuty(ref km, normcpext, normcpvet, normpext, normpvet);
                                     km += normpre;
 
                                     // Only slices with some CPext, CPvet or Pext time reach the
@@ -464,21 +464,21 @@ namespace lornerex.Welmerio.Reports
                             {
                                 this.AddBlock(FMT.s9);
                                 this.SetValue(FMT.s9, FMT.Value, d.OSOBNICISLO);
-                                this.SetValue(FMT.s8_1, FMT.Value, rXXX.StringTime((km10)));
-                                this.SetValue(FMT.s8_3, FMT.Value, rXXX.StringTime((km12)));
+                                this.SetValue(FMT.s8_1, FMT.Value, bbReport.GetSumUnitHodMin((km10)));
+                                this.SetValue(FMT.s8_3, FMT.Value, bbReport.GetSumUnitHodMin((km12)));
                             }
                             this.SetValue(FMT.s2, FMT.Value, d.STR_RIDIC);
-                            this.SetValue(FMT.d1_1, FMT.Value, rXXX.StringTime(km1));
-                            this.SetValue(FMT.d1_2, FMT.Value, rXXX.StringTime(km2));
-                            this.SetValue(FMT.s3, FMT.Value, rXXX.StringTime(km3));
-                            this.SetValue(FMT.s4, FMT.Value, rXXX.StringTime(km4));
-                            this.SetValue(FMT.s5, FMT.Value, rXXX.StringTime(km5));
-                            this.SetValue(FMT.s6, FMT.Value, rXXX.StringTime(km6));
-                            this.SetValue(FMT.s6_1, FMT.Value, rXXX.StringTime(km13));
-                            this.SetValue(FMT.s7, FMT.Value, rXXX.StringTime(km11));
-                            this.SetValue(FMT.s8_2, FMT.Value, rXXX.StringTime(km7));
-                            this.SetValue(FMT.s8_4, FMT.Value, rXXX.StringTime(km9));
-                            this.SetValue(FMT.s8_5, FMT.Value, rXXX.StringTime(km8));
+                            this.SetValue(FMT.d1_1, FMT.Value, bbReport.GetSumUnitHodMin(km1));
+                            this.SetValue(FMT.d1_2, FMT.Value, bbReport.GetSumUnitHodMin(km2));
+                            this.SetValue(FMT.s3, FMT.Value, bbReport.GetSumUnitHodMin(km3));
+                            this.SetValue(FMT.s4, FMT.Value, bbReport.GetSumUnitHodMin(km4));
+                            this.SetValue(FMT.s5, FMT.Value, bbReport.GetSumUnitHodMin(km5));
+                            this.SetValue(FMT.s6, FMT.Value, bbReport.GetSumUnitHodMin(km6));
+                            this.SetValue(FMT.s6_1, FMT.Value, bbReport.GetSumUnitHodMin(km13));
+                            this.SetValue(FMT.s7, FMT.Value, bbReport.GetSumUnitHodMin(km11));
+                            this.SetValue(FMT.s8_2, FMT.Value, bbReport.GetSumUnitHodMin(km7));
+                            this.SetValue(FMT.s8_4, FMT.Value, bbReport.GetSumUnitHodMin(km9));
+                            this.SetValue(FMT.s8_5, FMT.Value, bbReport.GetSumUnitHodMin(km8));
                         }
                     }
 
@@ -528,7 +528,7 @@ namespace lornerex.Welmerio.Reports
 
             if (item.Name == FMT.d2)
             {
-                rXXX.XFile(new string[] { FMT.File1, FMT.File2, FMT.File3, FMT.File4 }, ref pr_ExitHelp);
+                rXXX.XSet(new string[] { FMT.File1, FMT.File2, FMT.File3, FMT.File4 }, ref pr_ExitHelp);
             }
 
             if (item.Name == FMT.undo)

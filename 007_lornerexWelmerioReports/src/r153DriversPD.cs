@@ -288,7 +288,7 @@ namespace lornerex.Welmerio.Reports
 									}
 									else
 									{
-										SetValue(REPLNM.cPrace2, REPLNM.strValue, REPLNM.strn + (string)REPLNG.strpracdoba + REPLNM.str5 + bbLng.Text(REPLNG.r150NoronNoActivity) + REPLNM.strr1);
+										SetValue(REPLNM.cPrace2, REPLNM.strValue, REPLNM.strn + (string)REPLNG.strpracdoba + REPLNM.str5 + (string)REPLNG.r150NoronNoActivity + REPLNM.strr1);
 										SetValue(REPLNM.cPrace2, REPLNM.bcPen, Color.DimGray);
 										prace2 = string.Empty;
 									}
@@ -405,17 +405,17 @@ namespace lornerex.Welmerio.Reports
 										SetValue(REPLNM.clDate, REPLNM.bcPen, Color.SkyBlue);
 									}
 
-									// Rows use Fmt.Hour, while the totals below use Fmt.Time.
-									SetValue(REPLNM.cPD, REPLNM.strValue, Fmt.Hour(PP_Day));
-									SetValue(REPLNM.cPP, REPLNM.strValue, Fmt.Hour(PN_Day));
-									SetValue(REPLNM.cPD_DP, REPLNM.strValue, Fmt.Hour(PD_DP_Day));
-									SetValue(REPLNM.cJZ_DP, REPLNM.strValue, Fmt.Hour(PK_Day));
+									// Rows use bbReport.GetDatUnitHodMin, while the totals below use GetSumUnitHodMin.
+									SetValue(REPLNM.cPD, REPLNM.strValue, bbReport.GetDatUnitHodMin(PP_Day));
+									SetValue(REPLNM.cPP, REPLNM.strValue, bbReport.GetDatUnitHodMin(PN_Day));
+									SetValue(REPLNM.cPD_DP, REPLNM.strValue, bbReport.GetDatUnitHodMin(PD_DP_Day));
+									SetValue(REPLNM.cJZ_DP, REPLNM.strValue, bbReport.GetDatUnitHodMin(PK_Day));
 									SetValue(REPLNM.cJZ_DP, REPLNM.bcPen, NT_Color);
-									SetValue(REPLNM.cPVD, REPLNM.strValue, Fmt.Hour(PVD_Day));
-									SetValue(REPLNM.cPVK, REPLNM.strValue, Fmt.Hour(PVK_Day));
-									SetValue(REPLNM.cPO_DP, REPLNM.strValue, Fmt.Hour(PO_DP_Day));
+									SetValue(REPLNM.cPVD, REPLNM.strValue, bbReport.GetDatUnitHodMin(PVD_Day));
+									SetValue(REPLNM.cPVK, REPLNM.strValue, bbReport.GetDatUnitHodMin(PVK_Day));
+									SetValue(REPLNM.cPO_DP, REPLNM.strValue, bbReport.GetDatUnitHodMin(PO_DP_Day));
 									SetValue(REPLNM.cPO_DP, REPLNM.bcPen, PN_Color);
-									SetValue(REPLNM.cPS, REPLNM.strValue, Fmt.Hour(PD_Day));
+									SetValue(REPLNM.cPS, REPLNM.strValue, bbReport.GetDatUnitHodMin(PD_Day));
 
 									PP_Sum += PP_Day;
 									PN_Sum += PN_Day;
@@ -441,18 +441,18 @@ namespace lornerex.Welmerio.Reports
 
 						AddBlock(REPLNM.Bottom);
 						SetValue(REPLNM.cPSM, REPLNM.strValue, (string)REPLNG.strTotal);
-						SetValue(REPLNM.cPPP, REPLNM.strValue, Fmt.Time(PP_Sum));
-						SetValue(REPLNM.cDPPD, REPLNM.strValue, Fmt.Time(PN_Sum));
-						SetValue(REPLNM.cDPPP, REPLNM.strValue, Fmt.Time(PD_DP_Sum));
-						SetValue(REPLNM.cDPJY, REPLNM.strValue, Fmt.Time(PK_Sum));
-						SetValue(REPLNM.cDPPO, REPLNM.strValue, Fmt.Time(PO_DP_Sum));
-						SetValue(REPLNM.cSumPVD, REPLNM.strValue, Fmt.Time(PVD_Sum));
-						SetValue(REPLNM.cSumPVK, REPLNM.strValue, Fmt.Time(PVK_Sum));
-						SetValue(REPLNM.cSumPS, REPLNM.strValue, Fmt.Time(PD_Sum));
-						SetValue(REPLNM.cPVA, REPLNM.strValue, Fmt.Time(PVA_Sum));
-						SetValue(REPLNM.cPVW, REPLNM.strValue, Fmt.Time(PVW_Sum));
-						SetValue(REPLNM.cPVSO, REPLNM.strValue, Fmt.Time(PVS_Sum));
-						SetValue(REPLNM.cPVNE, REPLNM.strValue, Fmt.Time(PVN_Sum));
+						SetValue(REPLNM.cPPP, REPLNM.strValue, bbReport.GetSumUnitHodMin(PP_Sum));
+						SetValue(REPLNM.cDPPD, REPLNM.strValue, bbReport.GetSumUnitHodMin(PN_Sum));
+						SetValue(REPLNM.cDPPP, REPLNM.strValue, bbReport.GetSumUnitHodMin(PD_DP_Sum));
+						SetValue(REPLNM.cDPJY, REPLNM.strValue, bbReport.GetSumUnitHodMin(PK_Sum));
+						SetValue(REPLNM.cDPPO, REPLNM.strValue, bbReport.GetSumUnitHodMin(PO_DP_Sum));
+						SetValue(REPLNM.cSumPVD, REPLNM.strValue, bbReport.GetSumUnitHodMin(PVD_Sum));
+						SetValue(REPLNM.cSumPVK, REPLNM.strValue, bbReport.GetSumUnitHodMin(PVK_Sum));
+						SetValue(REPLNM.cSumPS, REPLNM.strValue, bbReport.GetSumUnitHodMin(PD_Sum));
+						SetValue(REPLNM.cPVA, REPLNM.strValue, bbReport.GetSumUnitHodMin(PVA_Sum));
+						SetValue(REPLNM.cPVW, REPLNM.strValue, bbReport.GetSumUnitHodMin(PVW_Sum));
+						SetValue(REPLNM.cPVSO, REPLNM.strValue, bbReport.GetSumUnitHodMin(PVS_Sum));
+						SetValue(REPLNM.cPVNE, REPLNM.strValue, bbReport.GetSumUnitHodMin(PVN_Sum));
 						// Count of rows that had work or bonus time.
 						SetValue(REPLNM.cDPA, REPLNM.strValue, PD_Days.ToString());
 					}

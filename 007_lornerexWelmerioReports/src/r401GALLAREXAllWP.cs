@@ -58,7 +58,7 @@ namespace lornerex.Welmerio.Reports
 
         private void CreateTemplate()
         {
-            bbReportDocument document = bbReportItemDocument.LoadFromResource(r401GALLAREXAll_Tags.bi523067());
+            bbReportItemDocument document = bbReportItemDocument.LoadFromResource(r401GALLAREXAll_Tags.bi523067());
             Template = document;
             Template.Localize(GetType());
         }
@@ -248,8 +248,8 @@ namespace lornerex.Welmerio.Reports
                                 StringBuilder CZ = new StringBuilder();
                                 List<string> RB = new List<string>();
 
-                                NormInterval DEN = DAY.DN(time, NORMY_DEN);
-                                NormInterval NOC = DAY.DN(time, NORMY_RAN);
+                                NormInterval DEN = reportpomoci.FindInterval(time, NORMY_DEN);
+                                NormInterval NOC = reportpomoci.FindInterval(time, NORMY_RAN);
 
                                 AetrResult RESULT1 = rXXX.GetActResult(DEN.NormKod,REPS.NormDen,DATA);
                                 AetrResult RESULT2 = rXXX.GetActResult(NOC.NormKod,REPS.NormoRan,DATA);
@@ -310,7 +310,7 @@ namespace lornerex.Welmerio.Reports
                                 // Example: the day ends at 24:00, the daily norm ends at 18:00 and
                                 // the shift norm at 22:00. This row then ends at 18:00, and the
                                 // next row starts at 18:00 with the norms looked up again.
-                                DEND_KONEC = DAY.LowDate(new DateTime[] { day.AetrDODStart, DEN.CAS_DO,NOC.CAS_DO });
+                                DEND_KONEC = reportpomoci.Min(new DateTime[] { day.AetrDODStart, DEN.CAS_DO,NOC.CAS_DO });
 
                                 NOCNI.Clear();
 
@@ -333,21 +333,21 @@ namespace lornerex.Welmerio.Reports
                                         NOCNI = rXXX.GetNightInterval(time,DEND_KONEC, ((AetrIntervals)RESULT2.NocniSmeny).Items);
                                         DAT_NOC = rXXX.GetIntervalsSum(RESULT2, time,DEND_KONEC,new string[] { REPS.RWNIHOU},NOCNI);
                                         DAT_SN = rXXX.GetIntervalsSum(RESULT1, time,DEND_KONEC,new string[] { REPS.RWNIHOUD},NOCNI);
-                                        PD_BP = rCalc.SumBreaks(RESULT1,NOCNI);
-                                        rCalc.Total(ref SUMA_PD,DAT_NOC,DAT_SN,PD_BP);
+                                        PD_BP = bbReport.GetBP(RESULT1,NOCNI);
+                                        bbReport.GetDuty(ref SUMA_PD,DAT_NOC,DAT_SN,PD_BP);
                                     }
                                     else 
                                     {
-                                        NOCNI = rCalc.GetNightInterval(time,DEND_KONEC);
+                                        NOCNI = bbReport.GetNightIntervals(time,DEND_KONEC);
                                          
                                         double ND = rXXX.GetIntervalsSum(RESULT1, time,DEND_KONEC,new string[] { REPS.RADADE},NOCNI);
 
                                         DAT_NOC = rXXX.GetIntervalsSum(RESULT1, time,DEND_KONEC,new string[] { REPS.RWNIHOU},NOCNI);
                                         DAT_SN = rXXX.GetIntervalsSum(RESULT1, time,DEND_KONEC,new string[] { REPS.RWNIHOUD},NOCNI);
-                                        PD_BP = rCalc.SumBreaks(RESULT1,NOCNI);
+                                        PD_BP = bbReport.GetBP(RESULT1,NOCNI);
                                             
                                         SNB = Color.DimGray;
-                                        rCalc.Total(ref SUMA_PD,ND,DAT_NOC,DAT_SN,PD_BP);
+                                        bbReport.GetDuty(ref SUMA_PD,ND,DAT_NOC,DAT_SN,PD_BP);
                                     }
                                 }
                                 else
@@ -365,21 +365,21 @@ namespace lornerex.Welmerio.Reports
                                         DAT_NOC = rXXX.GetIntervalsSum(RESULT2, time,DEND_KONEC,new string[] { REPS.RWNIHOU},NOCNI);
                                         DAT_SN = rXXX.GetIntervalsSum(DATA, time,DEND_KONEC,new string[] { REPS.RWNIHOUD},NOCNI);
                                         PD_BP = 0;
-                                        rCalc.Total(ref SUMA_PD,DAT_NOC,DAT_SN,PD_BP);
+                                        bbReport.GetDuty(ref SUMA_PD,DAT_NOC,DAT_SN,PD_BP);
                                     }
                                     else 
                                     {
-                                        NOCNI = rCalc.GetNightInterval(time,DEND_KONEC);
+                                        NOCNI = bbReport.GetNightIntervals(time,DEND_KONEC);
                                         SNB = Color.DimGray;
                                         double ND = rXXX.GetIntervalsSum(DATA, time,DEND_KONEC,new string[] { REPS.RADADE},NOCNI);
                                         DAT_NOC = rXXX.GetIntervalsSum(DATA, time,DEND_KONEC,new string[] { REPS.RWNIHOU},NOCNI);
                                         DAT_SN = rXXX.GetIntervalsSum(DATA, time,DEND_KONEC,new string[] { REPS.RWNIHOUD},NOCNI);
                                         PD_BP = 0;
-                                        rCalc.Total(ref SUMA_PD,ND,DAT_NOC,DAT_SN,PD_BP);
+                                        bbReport.GetDuty(ref SUMA_PD,ND,DAT_NOC,DAT_SN,PD_BP);
                                     }
                                 }
 
-                                rCalc.Total(ref PD_CD,DAT_DEN,PD_SC,PD_SN,BP_CD);
+                                bbReport.GetDuty(ref PD_CD,DAT_DEN,PD_SC,PD_SN,BP_CD);
                                 
                                 // A row is written only when some recorded time falls in it. Break
                                 // time alone does not produce a row.
@@ -446,14 +446,14 @@ namespace lornerex.Welmerio.Reports
                                         SetValue(r401GALLAREXAll_Tags.rw743737(),r401GALLAREXAll_Tags.rw421917(),Color.SkyBlue);
                                     }
 
-                                    SetValue(r401GALLAREXAll_Tags.rw276827(),r401GALLAREXAll_Tags.rw477867(), rCalc.HHmm(DAT_DEN));
-                                    SetValue(r401GALLAREXAll_Tags.rww64526(),r401GALLAREXAll_Tags.rw477867(), rCalc.HHmm(PD_SC));
-                                    SetValue(r401GALLAREXAll_Tags.rwેleft(),r401GALLAREXAll_Tags.rw477867(), rCalc.HHmm(PD_SN));
-                                    SetValue(r401GALLAREXAll_Tags.rw777567(),r401GALLAREXAll_Tags.rw477867(), rCalc.HHmm(BP_CD));
+                                    SetValue(r401GALLAREXAll_Tags.rw276827(),r401GALLAREXAll_Tags.rw477867(), bbReport.GetDatUnitHodMin(DAT_DEN));
+                                    SetValue(r401GALLAREXAll_Tags.rww64526(),r401GALLAREXAll_Tags.rw477867(), bbReport.GetDatUnitHodMin(PD_SC));
+                                    SetValue(r401GALLAREXAll_Tags.rwેleft(),r401GALLAREXAll_Tags.rw477867(), bbReport.GetDatUnitHodMin(PD_SN));
+                                    SetValue(r401GALLAREXAll_Tags.rw777567(),r401GALLAREXAll_Tags.rw477867(), bbReport.GetDatUnitHodMin(BP_CD));
                                     SetValue(r401GALLAREXAll_Tags.rw777567(),r401GALLAREXAll_Tags.rw421917(), BP);
-                                    SetValue(r401GALLAREXAll_Tags.rw768837(),r401GALLAREXAll_Tags.rw477867(), rCalc.HHmm(SUMA_PD));
+                                    SetValue(r401GALLAREXAll_Tags.rw768837(),r401GALLAREXAll_Tags.rw477867(), bbReport.GetDatUnitHodMin(SUMA_PD));
                                     SetValue(r401GALLAREXAll_Tags.rw768837(),r401GALLAREXAll_Tags.rw421917(), SNB);
-                                    SetValue(r401GALLAREXAll_Tags.rw225837(),r401GALLAREXAll_Tags.rw477867(), rCalc.HHmm(PD_CD));
+                                    SetValue(r401GALLAREXAll_Tags.rw225837(),r401GALLAREXAll_Tags.rw477867(), bbReport.GetDatUnitHodMin(PD_CD));
 
                                     DAT_CD += DAT_DEN;
                                     POS_CD += PD_SC;
@@ -472,13 +472,13 @@ namespace lornerex.Welmerio.Reports
                             
                             while(DATUM < OBDOBI_KONEC)
                             {
-                                NormInterval DEN = DAY.DN(DATUM, NORMY_DEN);
-                                NormInterval NOC = DAY.DN(DATUM, NORMY_RAN);
+                                NormInterval DEN = reportpomoci.FindInterval(DATUM, NORMY_DEN);
+                                NormInterval NOC = reportpomoci.FindInterval(DATUM, NORMY_RAN);
 
                                 AetrResult RESULT1 = rXXX.GetActResult(DEN.NormKod, REPS.NormDen,DATA);
                                 AetrResult RESULT2 = rXXX.GetActResult(NOC.NormKod,REPS.NormoRan,DATA);
 
-                                DATUM = DAY.LowDate(new DateTime[] { OBDOBI_KONEC, DEN.CAS_DO,NOC.CAS_DO });
+                                DATUM = reportpomoci.Min(new DateTime[] { OBDOBI_KONEC, DEN.CAS_DO,NOC.CAS_DO });
                             }
                         }
                     }
@@ -517,7 +517,7 @@ namespace lornerex.Welmerio.Reports
             if (item.Name == r401GALLAREXAll_Tags.rw925848())
                 rXXX.XCheck(INFO, item.Name);
             if (item.Name == r401GALLAREXAll_Tags.rw257206())
-                fXXX.XHelpOnline(new string[] { r401GALLAREXAll_Tags.bi622398(), r401GALLAREXAll_Tags.bi663368(), r401GALLAREXAll_Tags.bi814126(), r401GALLAREXAll_Tags.bi886487() }, ref ADDCH);
+                rXXX.XSet(new string[] { r401GALLAREXAll_Tags.bi622398(), r401GALLAREXAll_Tags.bi663368(), r401GALLAREXAll_Tags.bi814126(), r401GALLAREXAll_Tags.bi886487() }, ref ADDCH);
             if (item.Name == r401GALLAREXAll_Tags.rw178357())
                 rXXX.XHelp(r401GALLAREXAll_Tags.rw158366(), ref ADDCH);
             if (item.Name == r401GALLAREXAll_Tags.rw537257())

@@ -276,9 +276,9 @@ namespace lornerex.Welmerio.Reports
                             day = bbDateTime.StartOfTheDay(day);
                             day = day.ToUniversalTime();
 
-                            // The boundary is passed through Fmt.TimeEarlier with oCasDO, which
+                            // The boundary is passed through reportpomoci.Min with oCasDO, which
                             // bounds the last day by the report end.
-                            day = Fmt.TimeEarlier(oCasDO, day);
+                            day = reportpomoci.Min(oCasDO, day);
 
                             #endregion
 
@@ -304,8 +304,8 @@ namespace lornerex.Welmerio.Reports
 
                                 StringBuilder aStr = new StringBuilder();
                                 List<string> aCars = new List<string>();
-                                NormInterval aNormInterval = Fmt.IntervalNorm(ccas, aInterval);         // zobrazena norma
-                                NormInterval bNormInterval = Fmt.IntervalNorm(ccas, bInterval);         // norma odecitana
+                                NormInterval aNormInterval = reportpomoci.FindInterval(ccas, aInterval);         // zobrazena norma
+                                NormInterval bNormInterval = reportpomoci.FindInterval(ccas, bInterval);         // norma odecitana
 
                                 AetrResult aAct = rXXX.GetActResult(aNormInterval.NormKod, RPARAM.D_NORM_P, oData);
 
@@ -387,7 +387,7 @@ namespace lornerex.Welmerio.Reports
                                 // The slice ends at whichever comes first: the day boundary, the
                                 // end of the displayed norm interval or the end of the deducted
                                 // norm interval.
-                                Int = Fmt.TimeEarlier(new DateTime[] { day, aNormInterval.CAS_DO, bNormInterval.CAS_DO });
+                                Int = reportpomoci.Min(new DateTime[] { day, aNormInterval.CAS_DO, bNormInterval.CAS_DO });
                                 oNoci.Clear();
 
                                 // Absence (S_H2) and the other hours (S_H) come from the documents
@@ -411,7 +411,7 @@ namespace lornerex.Welmerio.Reports
                                     oPrestavky = aAct.BePrestavky.SumBezDOD(ccas, Int);
 
                                     // A defined deducted norm supplies the night-shift intervals.
-                                    // Without one, Fmt.GetIntervalsClear is used, the normal time
+                                    // Without one, bbReport.GetNightIntervals is used, the normal time
                                     // is added into oNoc as well, and the night column is shown in
                                     // DimGray.
                                     if ((bAct != null)                           // existujici norma
@@ -420,20 +420,20 @@ namespace lornerex.Welmerio.Reports
                                         oNoci = rXXX.GetNightInterval(ccas, Int, bAct.NocniSmeny.Items);
                                         oAktivity = rXXX.GetIntervalsSum(bAct, ccas, Int, new string[] { C_KodyHodin.S_VP }, oNoci);
                                         oNamisto = rXXX.GetIntervalsSum(aAct, ccas, Int, new string[] { C_KodyHodin.S_OZ }, oNoci);
-                                        oPrest = Fmt.GetIntervalsPrestavky(aAct, oNoci);
-                                        Fmt.UpdateStat(ref oNoc, oAktivity, oNamisto, oPrest);
+                                        oPrest = bbReport.GetBP(aAct, oNoci);
+                                        bbReport.GetDuty(ref oNoc, oAktivity, oNamisto, oPrest);
                                     }
                                     else
                                     {
                                         #region
 
-                                        oNoci = Fmt.GetIntervalsClear(ccas, Int);
+                                        oNoci = bbReport.GetNightIntervals(ccas, Int);
                                         oNormalni = rXXX.GetIntervalsSum(aAct, ccas, Int, new string[] { C_KodyHodin.S_N }, oNoci);
                                         oAktivity = rXXX.GetIntervalsSum(aAct, ccas, Int, new string[] { C_KodyHodin.S_VP }, oNoci);
                                         oNamisto = rXXX.GetIntervalsSum(aAct, ccas, Int, new string[] { C_KodyHodin.S_OZ }, oNoci);
-                                        oPrest = Fmt.GetIntervalsPrestavky(aAct, oNoci);
+                                        oPrest = bbReport.GetBP(aAct, oNoci);
                                         bColor = Color.DimGray;
-                                        Fmt.UpdateStat(ref oNoc, oNormalni, oAktivity, oNamisto, oPrest);
+                                        bbReport.GetDuty(ref oNoc, oNormalni, oAktivity, oNamisto, oPrest);
 
                                         #endregion
                                     }
@@ -459,21 +459,21 @@ namespace lornerex.Welmerio.Reports
 
                                         oPrest = 0;
 
-                                        Fmt.UpdateStat(ref oNoc, oAktivity, oNamisto, oPrest);
+                                        bbReport.GetDuty(ref oNoc, oAktivity, oNamisto, oPrest);
                                     }
                                     else
                                     {
                                         #region
 
                                         bColor = Color.DimGray;
-                                        oNoci = Fmt.GetIntervalsClear(ccas, Int);
+                                        oNoci = bbReport.GetNightIntervals(ccas, Int);
                                         oNormalni = rXXX.GetIntervalsSum(oData, ccas, Int, new string[] { C_KodyHodin.S_N }, oNoci);
                                         oAktivity = rXXX.GetIntervalsSum(oData, ccas, Int, new string[] { C_KodyHodin.S_VP }, oNoci);
                                         oNamisto = rXXX.GetIntervalsSum(oData, ccas, Int, new string[] { C_KodyHodin.S_OZ }, oNoci);
 
                                         oPrest = 0;
 
-                                        Fmt.UpdateStat(ref oNoc, oNormalni, oAktivity, oNamisto, oPrest);
+                                        bbReport.GetDuty(ref oNoc, oNormalni, oAktivity, oNamisto, oPrest);
 
                                         #endregion
                                     }
@@ -481,7 +481,7 @@ namespace lornerex.Welmerio.Reports
                                     #endregion
                                 }
 
-                                Fmt.UpdateStat(ref oStat, oNormalniV, oNormalniP, oOdpocitatelneZasoby, oPrestavky);
+                                bbReport.GetDuty(ref oStat, oNormalniV, oNormalniP, oOdpocitatelneZasoby, oPrestavky);
                                 #endregion
 
                                 // vytvoreni radky v prehledu
@@ -579,18 +579,18 @@ namespace lornerex.Welmerio.Reports
                                         this.SetValue(REPRIDIC.PA_CAS, REPRIDIC.PA_COLOR, Color.SkyBlue);
                                     }
 
-                                    this.SetValue(REPRIDIC.PA_NORMALNIV, REPRIDIC.PA_TEXT, Fmt.TimeText(oNormalniV));
-                                    this.SetValue(REPRIDIC.PA_NORMALNIP, REPRIDIC.PA_TEXT, Fmt.TimeText(oNormalniP));
-                                    this.SetValue(REPRIDIC.PA_ODPOCITATELNEZASOBY, REPRIDIC.PA_TEXT, Fmt.TimeText(oOdpocitatelneZasoby));
+                                    this.SetValue(REPRIDIC.PA_NORMALNIV, REPRIDIC.PA_TEXT, bbReport.GetDatUnitHodMin(oNormalniV));
+                                    this.SetValue(REPRIDIC.PA_NORMALNIP, REPRIDIC.PA_TEXT, bbReport.GetDatUnitHodMin(oNormalniP));
+                                    this.SetValue(REPRIDIC.PA_ODPOCITATELNEZASOBY, REPRIDIC.PA_TEXT, bbReport.GetDatUnitHodMin(oOdpocitatelneZasoby));
 
-                                    this.SetValue(REPRIDIC.PA_PRESTAVKY, REPRIDIC.PA_TEXT, Fmt.TimeText(oPrestavky));
+                                    this.SetValue(REPRIDIC.PA_PRESTAVKY, REPRIDIC.PA_TEXT, bbReport.GetDatUnitHodMin(oPrestavky));
                                     this.SetValue(REPRIDIC.PA_PRESTAVKY, REPRIDIC.PA_COLOR, aColor);
-                                    this.SetValue(REPRIDIC.PA_NEPRITOMNOST, REPRIDIC.PA_TEXT, Fmt.TimeText(oNepritomnost));
-                                    this.SetValue(REPRIDIC.PA_OSTATNI, REPRIDIC.PA_TEXT, Fmt.TimeText(oKlouzavy));
-                                    this.SetValue(REPRIDIC.PA_NOC, REPRIDIC.PA_TEXT, Fmt.TimeText(oNoc));
+                                    this.SetValue(REPRIDIC.PA_NEPRITOMNOST, REPRIDIC.PA_TEXT, bbReport.GetDatUnitHodMin(oNepritomnost));
+                                    this.SetValue(REPRIDIC.PA_OSTATNI, REPRIDIC.PA_TEXT, bbReport.GetDatUnitHodMin(oKlouzavy));
+                                    this.SetValue(REPRIDIC.PA_NOC, REPRIDIC.PA_TEXT, bbReport.GetDatUnitHodMin(oNoc));
                                     this.SetValue(REPRIDIC.PA_NOC, REPRIDIC.PA_COLOR, bColor);
 
-                                    this.SetValue(REPRIDIC.PA_CELKEM, REPRIDIC.PA_TEXT, Fmt.TimeText(oStat));
+                                    this.SetValue(REPRIDIC.PA_CELKEM, REPRIDIC.PA_TEXT, bbReport.GetDatUnitHodMin(oStat));
 
                                     // Totals are added only for slices that produced a row, so
                                     // forced empty rows add zero.

@@ -229,13 +229,13 @@ namespace lornerex.Welmerio.Reports
 	                    {
                          	smallsum=0; dosum=0; priplatky=0; stsum2=0; dodsum=0;
 							tsumcolor=Color.Black;
-							mnk=bbBLHelper.GetNormKod(start, mnorm); rnk=bbBLHelper.GetNormKod(start, rnorm);
+							mnk=reportpomoci.FindInterval(start, mnorm); rnk=reportpomoci.FindInterval(start, rnorm);
 							AetrResult resm=rXXX.GetActResult(mnk.NormKod, IDSMALLWP, res);
 							AetrResult resr=rXXX.GetActResult(rnk.NormKod, IDDEFWP, res);
 							// Example: the day ends at 18:00, the small norm at 14:00 and the
 							// default norm at 22:00, so the segment ends at 14:00 and the next one
 							// starts there.
-							DateTime stopzm=bbBLHelper.GetMinOfDates(stop, mnk.CAS_DO, rnk.CAS_DO);
+							DateTime stopzm=reportpomoci.Min(stop, mnk.CAS_DO, rnk.CAS_DO);
 							
 							nocni.Clear();
 							// Stays empty unless the default norm supplies night intervals, so
@@ -256,20 +256,20 @@ namespace lornerex.Welmerio.Reports
 									nocni=rXXX.GetNightInterval(start, stopzm, resr.NocniSmeny.Items);
 									dosum=rXXX.GetIntervalsSum(resr, start, stopzm, new string[]{IDROZVRH}, nocni);
 									bdodsum=rXXX.GetIntervalsSum(resm, start, stopzm, new string[]{IDPRESTAVKA}, nocni);
-									priplatky=GetHoursNotFromAetr(resm, nocni);
+									priplatky=bbReport.GetBP(resm, nocni);
 									// Unlike the branch without a default norm, no work sum goes
 									// into nsum here.
-									AddHours(ref nsum, dosum, bdodsum, priplatky);
+									bbReport.GetDuty(ref nsum, dosum, bdodsum, priplatky);
 									nocniDny=nocni;
 								}
 								else
 								{
-									nocni=GetNoNightInterval(start, stopzm);
+									nocni=bbReport.GetNightIntervals(start, stopzm);
 									val=rXXX.GetIntervalsSum(resm, start, stopzm, new string[]{IDPRACE}, nocni);
 									dosum=rXXX.GetIntervalsSum(resm, start, stopzm, new string[]{IDROZVRH}, nocni);
 									bdodsum=rXXX.GetIntervalsSum(resm, start, stopzm, new string[]{IDPRESTAVKA}, nocni);
-									priplatky=GetHoursNotFromAetr(resm, nocni);
-									AddHours(ref nsum, val, dosum, bdodsum, priplatky);
+									priplatky=bbReport.GetBP(resm, nocni);
+									bbReport.GetDuty(ref nsum, val, dosum, bdodsum, priplatky);
 								}
 							}else
 							{
@@ -284,24 +284,24 @@ namespace lornerex.Welmerio.Reports
 									dosum=rXXX.GetIntervalsSum(resr, start, stopzm, new string[]{IDROZVRH}, nocni);
 									bdodsum=rXXX.GetIntervalsSum(res, start, stopzm, new string[]{IDPRESTAVKA}, nocni);
 									priplatky=0;
-									AddHours(ref nsum, dosum, bdodsum, priplatky);
+									bbReport.GetDuty(ref nsum, dosum, bdodsum, priplatky);
 									nocniDny=nocni;
 								}
 								else
 								{
-									nocni=GetNoNightInterval(start, stopzm);
+									nocni=bbReport.GetNightIntervals(start, stopzm);
 									val=rXXX.GetIntervalsSum(res, start, stopzm, new string[]{IDPRACE}, nocni);
 									dosum=rXXX.GetIntervalsSum(res, start, stopzm, new string[]{IDROZVRH}, nocni);
 									bdodsum=rXXX.GetIntervalsSum(res, start, stopzm, new string[]{IDPRESTAVKA}, nocni);
 									priplatky=0;
-									AddHours(ref nsum, val, dosum, bdodsum, priplatky);
+									bbReport.GetDuty(ref nsum, val, dosum, bdodsum, priplatky);
 								}
 							}
 
                             // tsum keeps growing over the driver's segments, so the weekend and
                             // holiday columns show the running total up to this segment, not the
                             // segment alone.
-                            AddHours(ref tsum, val0, val1, val2, smallsum);
+                            bbReport.GetDuty(ref tsum, val0, val1, val2, smallsum);
                             // A segment whose work, availability and break sums add up to zero
                             // gets no row.
                             if ((val0+val1+val2+stsum+stsum1)>0)
@@ -346,14 +346,14 @@ namespace lornerex.Welmerio.Reports
                             // Template IDs pair with values as follows: VALSUM work, BDODSUM
                             // availability, SMALLSUM breaks, STSUM smallsum, NSUM weekend total,
                             // PRIPLSUM holiday total, DOSUM nsum.
-                            SetValue(VALSUM, IDText, FormatHours(val0));
-                            SetValue(BDODSUM, IDText, FormatHours(val1));
-                            SetValue(SMALLSUM, IDText, FormatHours(val2));
-                            SetValue(STSUM, IDText, FormatHours(smallsum));
+                            SetValue(VALSUM, IDText, bbReport.GetDatUnitHodMin(val0));
+                            SetValue(BDODSUM, IDText, bbReport.GetDatUnitHodMin(val1));
+                            SetValue(SMALLSUM, IDText, bbReport.GetDatUnitHodMin(val2));
+                            SetValue(STSUM, IDText, bbReport.GetDatUnitHodMin(smallsum));
                             SetValue(STSUM, IDColor, tsumcolor);
-                            SetValue(NSUM, IDText, FormatHours(dodsum));
-                            SetValue(PRIPLSUM, IDText, FormatHours(stsum2));
-                            SetValue(DOSUM, IDText, FormatHours(nsum));
+                            SetValue(NSUM, IDText, bbReport.GetDatUnitHodMin(dodsum));
+                            SetValue(PRIPLSUM, IDText, bbReport.GetDatUnitHodMin(stsum2));
+                            SetValue(DOSUM, IDText, bbReport.GetDatUnitHodMin(nsum));
 	                            // A break interval is listed when it starts strictly inside the
 	                            // segment or ends inside it, end included. One that spans the
 	                            // whole segment is not listed. Only the first six by start time

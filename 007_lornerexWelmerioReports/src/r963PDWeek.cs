@@ -255,12 +255,12 @@ namespace lornerex.Welmerio.Reports
                 DateTime dcNextday = dcNextDay.ToUniversalTime();
                 // The last day is cut at the end of the report interval, so nothing past CAS_DO is
                 // summed.
-                dcNextday = lornerex.Welmerio.Utils.DateUtils.GetMinimum(this.ReportDriver.CAS_DO, dcNextday);
+                dcNextday = reportpomoci.Min(this.ReportDriver.CAS_DO, dcNextday);
 
                 while (dtCas < dcNextday)
                 {
-                    NormInterval CurNormWork = lornerex.Welmerio.Utils.ListUtils.Get_Interval_Entry(dtCas, DailyWork);
-                    NormInterval CurNormDrive = lornerex.Welmerio.Utils.ListUtils.Get_Interval_Entry(dtCas, DailyDrive);
+                    NormInterval CurNormWork = reportpomoci.FindInterval(dtCas, DailyWork);
+                    NormInterval CurNormDrive = reportpomoci.FindInterval(dtCas, DailyDrive);
 
                     AetrResult CurResWork = rXXX.GetActResult(CurNormWork.NormKod, REPLNG.DDNormWorkKod, this.data);
                     AetrResult CurResDrive = rXXX.GetActResult(CurNormDrive.NormKod, REPLNG.DDNormDriveKod, this.data);
@@ -274,7 +274,7 @@ namespace lornerex.Welmerio.Reports
                          //write terms from previous week                    
                         this.AddBlock(REPLNG.strPageWeekTotal);
                         this.SetValue(REPLNG.strDayKod, REPLNG.strPrekriziKred, iWeek.ToString());
-                        this.SetValue(REPLNG.strNormWorkname, REPLNG.strPrekriziKred, Fmt.TimeOfDayToString(MinutesWork_All));
+                        this.SetValue(REPLNG.strNormWorkname, REPLNG.strPrekriziKred, bbReport.GetSumUnitHodMin(MinutesWork_All));
 
                         if (CurResDrive != null)
                         {
@@ -285,7 +285,7 @@ namespace lornerex.Welmerio.Reports
                             {
                                 // One non-compliance warning is enough to turn the week total red,
                                 // so the search stops at the first match.
-                                if ((AetrMesage.ErrorClass == AetrMessage.AetrMessageClass.WarningDrivingUntilNonComply) )
+                                if ((AetrMesage.ErrorClass == AetrMessage.AetrMessageClass.PracovniDobaTydenni) )
                                 {
                                    this.SetValue(REPLNG.strNormWorkname, REPLNG.strRed, Color.Red);
                                     break;
@@ -343,7 +343,7 @@ namespace lornerex.Welmerio.Reports
                     // For example, with the day ending at 22:00 and the work interval at 14:00,
                     // this segment covers up to 14:00 and the next pass starts there with a
                     // freshly looked-up interval. The inner loop moves forward only by this value.
-                    DateTime CurDateNext = lornerex.Welmerio.Utils.DateUtils.GetMinimum(new DateTime[] { dcNextday, CurNormWork.CAS_DO, CurNormDrive.CAS_DO });
+                    DateTime CurDateNext = reportpomoci.Min(new DateTime[] { dcNextday, CurNormWork.CAS_DO, CurNormDrive.CAS_DO });
 
                     // The night intervals are rebuilt for every segment. One of the branches below
                     // replaces them.
@@ -375,7 +375,7 @@ namespace lornerex.Welmerio.Reports
                             MinutesNightDay_Evening = rXXX.GetIntervalsSum(CurResDrive, dtCas, CurDateNext, new string[] { REPLNG.DDActivityRest }, this.NightWeek);
                             MinutesNightDay_Night = rXXX.GetIntervalsSum(CurResDrive, dtCas, CurDateNext, new string[] { REPLNG.DDActivityTheft }, this.NightWeek);
 
-                            rXXX.SumDouble(ref MinutesNightDay, MinutesNightDay_Morning, MinutesNightDay_Evening, MinutesNightDay_Night);
+                            bbReport.GetDuty(ref MinutesNightDay, MinutesNightDay_Morning, MinutesNightDay_Evening, MinutesNightDay_Night);
                         }
                         else //DD->Norma
                         {
@@ -383,13 +383,13 @@ namespace lornerex.Welmerio.Reports
                             MinutesDrvDay_Night = CurResWork.BePrestavky.SumBezDOD(dtCas, CurDateNext);
 
                             // Work - Night 
-                            this.NightWeek = rXXX.GetNight(dtCas, CurDateNext);
+                            this.NightWeek = bbReport.GetNightIntervals(dtCas, CurDateNext);
                             MinutesNightDay_Work = rXXX.GetIntervalsSum(CurResWork, dtCas, CurDateNext, new string[] { REPLNG.DDActivityWork }, this.NightWeek);
                             MinutesNightDay_Morning = rXXX.GetIntervalsSum(CurResWork, dtCas, CurDateNext, new string[] { REPLNG.DDActivityAvailability }, this.NightWeek);
                             MinutesNightDay_Evening = rXXX.GetIntervalsSum(CurResWork, dtCas, CurDateNext, new string[] { REPLNG.DDActivityRest }, this.NightWeek);
                             MinutesNightDay_Night = CurResWork.BePrestavky.SumBezDOD(this.NightWeek);
 
-                            rXXX.SumDouble(ref MinutesNightDay, MinutesNightDay_Work, MinutesNightDay_Morning, MinutesNightDay_Evening, MinutesNightDay_Night);
+                            bbReport.GetDuty(ref MinutesNightDay, MinutesNightDay_Work, MinutesNightDay_Morning, MinutesNightDay_Evening, MinutesNightDay_Night);
                         }                   
                     }
                     else //NONE -> Norma
@@ -411,7 +411,7 @@ namespace lornerex.Welmerio.Reports
                             MinutesNightDay_Evening = rXXX.GetIntervalsSum(CurResDrive, dtCas, CurDateNext, new string[] { REPLNG.DDActivityRest }, this.NightWeek);
                             MinutesNightDay_Night = rXXX.GetIntervalsSum(CurResDrive, dtCas, CurDateNext, new string[] { REPLNG.DDActivityTheft }, this.NightWeek);
 
-                            rXXX.SumDouble(ref MinutesNightDay, MinutesNightDay_Morning, MinutesNightDay_Evening, MinutesNightDay_Night);
+                            bbReport.GetDuty(ref MinutesNightDay, MinutesNightDay_Morning, MinutesNightDay_Evening, MinutesNightDay_Night);
                         }
                         else //NONE->DD
                         {
@@ -419,17 +419,17 @@ namespace lornerex.Welmerio.Reports
                             MinutesDrvDay_Night = 0;
 
                             // Work - Night
-                            this.NightWeek = rXXX.GetNight(dtCas, CurDateNext);
+                            this.NightWeek = bbReport.GetNightIntervals(dtCas, CurDateNext);
                             MinutesNightDay_Work = rXXX.GetIntervalsSum(this.data, dtCas, CurDateNext, new string[] { REPLNG.DDActivityWork }, this.NightWeek);
                             MinutesNightDay_Morning = rXXX.GetIntervalsSum(this.data, dtCas, CurDateNext, new string[] { REPLNG.DDActivityAvailability }, this.NightWeek);
                             MinutesNightDay_Evening = rXXX.GetIntervalsSum(this.data, dtCas, CurDateNext, new string[] { REPLNG.DDActivityRest }, this.NightWeek);
 
-                            rXXX.SumDouble(ref MinutesNightDay, MinutesNightDay_Work, MinutesNightDay_Morning, MinutesNightDay_Evening, MinutesNightDay_Night);
+                            bbReport.GetDuty(ref MinutesNightDay, MinutesNightDay_Work, MinutesNightDay_Morning, MinutesNightDay_Evening, MinutesNightDay_Night);
                         }
                     }
 
                     // day totals
-                    rXXX.SumDouble(ref MinutesWorkDay_All, MinutesWorkDay, MinutesWorkDay_Morning, MinutesWorkDay_Evening, MinutesDrvDay_Night);
+                    bbReport.GetDuty(ref MinutesWorkDay_All, MinutesWorkDay, MinutesWorkDay_Morning, MinutesWorkDay_Evening, MinutesDrvDay_Night);
 
                     //Lets save daily activity and Work, Drive, Brakes totals for later
                     if (((MinutesWorkDay + MinutesWorkDay_Morning + MinutesWorkDay_Evening + MinsWD_Act + MinsRD_Act) > 0) || (REPParams.GetParam(REPLNG.DailyZero) != string.Empty))
@@ -469,9 +469,9 @@ namespace lornerex.Welmerio.Reports
             // This writes the week that was still open when the interval ended, since the loop
             // prints a week only when the next one begins.
             this.AddBlock(REPLNG.strPageWeekTotal);
-            this.SetValue(REPLNG.strNormWorkname, REPLNG.strPrekriziKred, Fmt.TimeOfDayToString(MinutesWork_All));
+            this.SetValue(REPLNG.strNormWorkname, REPLNG.strPrekriziKred, bbReport.GetSumUnitHodMin(MinutesWork_All));
 
-            NormInterval TotalDay = lornerex.Welmerio.Utils.ListUtils.Get_Interval_Entry(this.EndDate, DailyDrive);
+            NormInterval TotalDay = reportpomoci.FindInterval(this.EndDate, DailyDrive);
             // The warning check for the last week runs only when a drive norm interval is found at
             // EndDate.
             if (TotalDay != null)
@@ -479,7 +479,7 @@ namespace lornerex.Welmerio.Reports
                 List<AetrMessage> ResMess = (List<AetrMessage>)rXXX.GetMessOnce(rXXX.GetActResult(TotalDay.NormKod, REPLNG.DDNormDriveKod, this.data).Messages, this.EndDate.AddDays(-6), this.EndDate);
                 foreach (AetrMessage AetrMesage in ResMess) 
                 {
-                    if ((AetrMesage.ErrorClass == AetrMessage.AetrMessageClass.WarningDrivingUntilNonComply))
+                    if ((AetrMesage.ErrorClass == AetrMessage.AetrMessageClass.PracovniDobaTydenni))
                     {
                         this.SetValue(REPLNG.strNormWorkname, REPLNG.strRed, Color.Red);
                         break;

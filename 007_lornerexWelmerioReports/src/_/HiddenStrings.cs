@@ -4223,7 +4223,6 @@ namespace a
         public const string D_0038 = nameof(D_0038);
         public const string D_0048 = nameof(D_0048);
         public const string FormName = nameof(FormName);
-        public const string ICO2 = nameof(ICO2);
         public const string IDAutSpeedValue = nameof(IDAutSpeedValue);
         public const string IDCalPurposeValue = nameof(IDCalPurposeValue);
         public const string IDColor = nameof(IDColor);
