@@ -6,7 +6,7 @@ using lornerex.Libs.Report;
 
 namespace lornerex.Welmerio.Reports
 {
-	internal class ReportHelper : bbReport
+	internal partial class ReportHelper : bbReport
 	{
 		public static void AddHeader(bbReport report)
 		{

@@ -406,13 +406,13 @@ namespace lornerex.Welmerio.Reports
                                     // ends 14:00, working-time interval ends 20:00. This row is
                                     // 06:00–14:00, and the next pass starts at 14:00 and looks up
                                     // both norms again.
-                                    DateTime max = rXXX.GetMinDate(new DateTime[] { stop, CurrentNorm.CAS_DO, VRP_CurrentNorm.CAS_DO });
+                                    DateTime max = reportpomoci.Min(new DateTime[] { stop, CurrentNorm.CAS_DO, VRP_CurrentNorm.CAS_DO });
 
                                     fNSmeny.Clear();
                                     // These additions cover the whole row from start to max. Both
                                     // branches below add them to OBDWPRACE and OBDSVATEK.
-                                    OBDWPRACE_ADD = rXXX.GetWPraceAddition(oDataIV, start, max);
-                                    OBDSVATEK_ADD = rXXX.GetSvatekAddition(oDataIV, start, max);
+                                    OBDWPRACE_ADD = bbReport.GetPra(oDataIV, start, max);
+                                    OBDSVATEK_ADD = bbReport.GetSluzba(oDataIV, start, max);
 
                                     #region nocni smena
                                     // With a known regime other than VAR05, values come from the
@@ -437,30 +437,30 @@ namespace lornerex.Welmerio.Reports
                                             fNSmeny = rXXX.GetNightInterval(start, max, VRP_AResult.NocniSmeny.Items);
                                             NOCWPRACE = rXXX.GetIntervalsSum(VRP_AResult, start, max, new string[] { VAR.VAR03 }, fNSmeny);
                                             NOCSVATEK = rXXX.GetIntervalsSum(AResult, start, max, new string[] { VAR.VAR07 }, fNSmeny);
-                                            NOCPREST = rXXX.GetBreaksSum(AResult, fNSmeny);
-                                            NOCWPRACE_ADD = rXXX.GetWPraceAddition(oDataIV, fNSmeny);
-                                            NOCSVATEK_ADD = rXXX.GetSvatekAddition(oDataIV, fNSmeny);
+                                            NOCPREST = bbReport.GetBP(AResult, fNSmeny);
+                                            NOCWPRACE_ADD = bbReport.GetPra(oDataIV, fNSmeny);
+                                            NOCSVATEK_ADD = bbReport.GetSluzba(oDataIV, fNSmeny);
                                             NOCWPRACE += NOCWPRACE_ADD;
                                             NOCSVATEK += NOCSVATEK_ADD;
                                             // Three values are passed here. NOCPRACE is passed
                                             // only in the default-night branch below.
-                                            rXXX.GetSubObd(ref OBDOST, NOCWPRACE, NOCSVATEK, NOCPREST);
+                                            bbReport.GetDuty(ref OBDOST, NOCWPRACE, NOCSVATEK, NOCPREST);
                                         }
                                         else
                                         {
-                                            fNSmeny = rXXX.GetNightInterval(start, max);
+                                            fNSmeny = bbReport.GetNightIntervals(start, max);
                                             NOCPRACE = rXXX.GetIntervalsSum(AResult, start, max, new string[] { VAR.VAR02 }, fNSmeny);
                                             NOCWPRACE = rXXX.GetIntervalsSum(AResult, start, max, new string[] { VAR.VAR03 }, fNSmeny);
                                             NOCSVATEK = rXXX.GetIntervalsSum(AResult, start, max, new string[] { VAR.VAR07 }, fNSmeny);
-                                            NOCPREST = rXXX.GetBreaksSum(AResult, fNSmeny);
+                                            NOCPREST = bbReport.GetBP(AResult, fNSmeny);
                                             ostodb = Color.DimGray;
-                                            NOCWPRACE_ADD = rXXX.GetWPraceAddition(oDataIV, fNSmeny);
-                                            NOCSVATEK_ADD = rXXX.GetSvatekAddition(oDataIV, fNSmeny);
+                                            NOCWPRACE_ADD = bbReport.GetPra(oDataIV, fNSmeny);
+                                            NOCSVATEK_ADD = bbReport.GetSluzba(oDataIV, fNSmeny);
                                             NOCWPRACE += NOCWPRACE_ADD;
                                             NOCSVATEK += NOCSVATEK_ADD;
                                             // Four values are passed here, because NOCPRACE is
                                             // included in this branch.
-                                            rXXX.GetSubObd(ref OBDOST, NOCPRACE, NOCWPRACE, NOCSVATEK, NOCPREST);
+                                            bbReport.GetDuty(ref OBDOST, NOCPRACE, NOCWPRACE, NOCSVATEK, NOCPREST);
                                         }
                                     }
                                     else
@@ -483,26 +483,26 @@ namespace lornerex.Welmerio.Reports
                                             NOCSVATEK = rXXX.GetIntervalsSum(oDataIV, start, max, new string[] { VAR.VAR07 }, fNSmeny);
                                             // Without a regime result no breaks are counted.
                                             NOCPREST = 0;
-                                            NOCWPRACE_ADD = rXXX.GetWPraceAddition(oDataIV, fNSmeny);
-                                            NOCSVATEK_ADD = rXXX.GetSvatekAddition(oDataIV, fNSmeny);
+                                            NOCWPRACE_ADD = bbReport.GetPra(oDataIV, fNSmeny);
+                                            NOCSVATEK_ADD = bbReport.GetSluzba(oDataIV, fNSmeny);
                                             NOCWPRACE += NOCWPRACE_ADD;
                                             NOCSVATEK += NOCSVATEK_ADD;
-                                            rXXX.GetSubObd(ref OBDOST, NOCWPRACE, NOCSVATEK, NOCPREST);
+                                            bbReport.GetDuty(ref OBDOST, NOCWPRACE, NOCSVATEK, NOCPREST);
                                         }
                                         else
                                         {
                                             ostodb = Color.DimGray;
 
-                                            fNSmeny = rXXX.GetNightInterval(start, max);
+                                            fNSmeny = bbReport.GetNightIntervals(start, max);
                                             NOCPRACE = rXXX.GetIntervalsSum(oDataIV, start, max, new string[] { VAR.VAR02 }, fNSmeny);
                                             NOCWPRACE = rXXX.GetIntervalsSum(oDataIV, start, max, new string[] { VAR.VAR03 }, fNSmeny);
                                             NOCSVATEK = rXXX.GetIntervalsSum(oDataIV, start, max, new string[] { VAR.VAR07 }, fNSmeny);
                                             NOCPREST = 0;
-                                            NOCWPRACE_ADD = rXXX.GetWPraceAddition(oDataIV, fNSmeny);
-                                            NOCSVATEK_ADD = rXXX.GetSvatekAddition(oDataIV, fNSmeny);
+                                            NOCWPRACE_ADD = bbReport.GetPra(oDataIV, fNSmeny);
+                                            NOCSVATEK_ADD = bbReport.GetSluzba(oDataIV, fNSmeny);
                                             NOCWPRACE += NOCWPRACE_ADD;
                                             NOCSVATEK += NOCSVATEK_ADD;
-                                            rXXX.GetSubObd(ref OBDOST, NOCPRACE, NOCWPRACE, NOCSVATEK, NOCPREST);
+                                            bbReport.GetDuty(ref OBDOST, NOCPRACE, NOCWPRACE, NOCSVATEK, NOCPREST);
                                         }
                                     }
                                     #endregion
@@ -510,7 +510,7 @@ namespace lornerex.Welmerio.Reports
                                     // OBDCELKEM for the row is derived from the four row values.
                                     // It is used both for the row's total cell and for the holiday
                                     // and weekend amounts.
-                                    rXXX.GetSubObd(ref OBDCELKEM, OBDPRACE, OBDWPRACE, OBDSVATEK, OBDNOC);
+                                    bbReport.GetDuty(ref OBDCELKEM, OBDPRACE, OBDWPRACE, OBDSVATEK, OBDNOC);
 
                                     #region Vypis
                                     // A row with no work, WPRACE or holiday time is not printed
@@ -557,14 +557,14 @@ namespace lornerex.Welmerio.Reports
                                             SetValue(tags.TagCasDo, tags.StyleValueColor, Color.SkyBlue);
                                         }
 
-                                        SetValue(tags.TagPR, tags.StyleNormal, rXXX.GetTimeValue(OBDPRACE));
-                                        SetValue(tags.TagDPR, tags.StyleNormal, rXXX.GetTimeValue(OBDWPRACE));
-                                        SetValue(tags.TagSVR, tags.StyleNormal, rXXX.GetTimeValue(OBDSVATEK));
-                                        SetValue(tags.TagNO, tags.StyleNormal, rXXX.GetTimeValue(OBDNOC));
+                                        SetValue(tags.TagPR, tags.StyleNormal, bbReport.GetDatUnitHodMin(OBDPRACE));
+                                        SetValue(tags.TagDPR, tags.StyleNormal, bbReport.GetDatUnitHodMin(OBDWPRACE));
+                                        SetValue(tags.TagSVR, tags.StyleNormal, bbReport.GetDatUnitHodMin(OBDSVATEK));
+                                        SetValue(tags.TagNO, tags.StyleNormal, bbReport.GetDatUnitHodMin(OBDNOC));
                                         SetValue(tags.TagNO, tags.StyleValueColor, ostrace);
-                                        SetValue(tags.TagOST, tags.StyleNormal, rXXX.GetTimeValue(OBDOST));
+                                        SetValue(tags.TagOST, tags.StyleNormal, bbReport.GetDatUnitHodMin(OBDOST));
                                         SetValue(tags.TagOST, tags.StyleValueColor, ostodb);
-                                        SetValue(tags.TagCELKEM, tags.StyleNormal, rXXX.GetTimeValue(OBDCELKEM));
+                                        SetValue(tags.TagCELKEM, tags.StyleNormal, bbReport.GetDatUnitHodMin(OBDCELKEM));
 
                                         // Totals collect only printed rows, so they match the
                                         // detail lines above them.
@@ -668,7 +668,7 @@ namespace lornerex.Welmerio.Reports
                                     }
                                     // Same stepping rule as max above. The loop ends only while
                                     // the found norm intervals end after cas_post.
-                                    cas_post = rXXX.GetMinDate(new DateTime[] { cas_predst, CurrentNorm.CAS_DO, VRP_CurrentNorm.CAS_DO });
+                                    cas_post = reportpomoci.Min(new DateTime[] { cas_predst, CurrentNorm.CAS_DO, VRP_CurrentNorm.CAS_DO });
 
                                 }
                             }
@@ -679,25 +679,25 @@ namespace lornerex.Welmerio.Reports
                             SetValue(tags.TagNORMA, tags.StyleNormal
                                     , rXXX.GetSumarLabel());
                             SetValue(tags.TagPRACE_CELK, tags.StyleNormal
-                                , rXXX.GetTimeSumValue(SUMPRACE));
+                                , bbReport.GetSumUnitHodMin(SUMPRACE));
                             SetValue(tags.TagDP_CELK, tags.StyleNormal
-                                , rXXX.GetTimeSumValue(SUMWPRACE));
+                                , bbReport.GetSumUnitHodMin(SUMWPRACE));
                             SetValue(tags.TagSVATKY_CELK, tags.StyleNormal
-                                , rXXX.GetTimeSumValue(SUMSVATEK));
+                                , bbReport.GetSumUnitHodMin(SUMSVATEK));
                             SetValue(tags.TagNOC_CELK, tags.StyleNormal
-                                , rXXX.GetTimeSumValue(SUMNOC));
+                                , bbReport.GetSumUnitHodMin(SUMNOC));
                             SetValue(tags.TagTPR_CELK, tags.StyleNormal
-                                , rXXX.GetTimeSumValue(SUMOST));
+                                , bbReport.GetSumUnitHodMin(SUMOST));
                             SetValue(tags.TagPOHOTOVOST_CELK, tags.StyleNormal
-                                , rXXX.GetTimeSumValue(SUMVIKEND));
+                                , bbReport.GetSumUnitHodMin(SUMVIKEND));
                             SetValue(tags.TagDOV_CELK, tags.StyleNormal
-                                , rXXX.GetTimeSumValue(SUMSOBOTA));
+                                , bbReport.GetSumUnitHodMin(SUMSOBOTA));
                             SetValue(tags.TagPN_CELK, tags.StyleNormal
-                                , rXXX.GetTimeSumValue(SUMNEDELE));
+                                , bbReport.GetSumUnitHodMin(SUMNEDELE));
                             SetValue(tags.TagSVATEK_CELK, tags.StyleNormal
-                                , rXXX.GetTimeSumValue(SUMSVATEKDEN));
+                                , bbReport.GetSumUnitHodMin(SUMSVATEKDEN));
                             SetValue(tags.TagCELKEM_CELK, tags.StyleNormal
-                                , rXXX.GetTimeSumValue(SUMCELKEM));
+                                , bbReport.GetSumUnitHodMin(SUMCELKEM));
 
                             #endregion
                         }
@@ -826,7 +826,7 @@ namespace lornerex.Welmerio.Reports
                 // UpdateReport reads FItemRIDIC without a check, so ID_RIDICI must name an
                 // existing driver.
                 FItemRIDIC = bbRIDIC.LoadByID(cmd, FLimitRIDIC);
-                FIVRidic.Load(cmd, FCasOd, FCasDo, FLimitRIDIC);
+                FIVRidic.Load(cmd, FCasOd, FCasDo, FLimitRIDIC, 0);
             }
 
             LoadTemplate();

@@ -287,8 +287,8 @@ namespace lornerex.Welmerio.Reports
 
                     // Both results are dereferenced without a check, so P_SMN and P_SPR must hold
                     // an interval for every slice start.
-                    NormInterval normsmn = rXXX.GetNormIntervalItem(p_DENOD, P_SMN);
-                    NormInterval normspr = rXXX.GetNormIntervalItem(p_DENOD, P_SPR);
+                    NormInterval normsmn = reportpomoci.FindInterval(p_DENOD, P_SMN);
+                    NormInterval normspr = reportpomoci.FindInterval(p_DENOD, P_SPR);
 
                     AetrResult r_SMN = rXXX.GetActResult(normsmn.NormKod, _DEV.rSMENS, rDATA);
                     AetrResult r_SPR = rXXX.GetActResult(normspr.NormKod, _DEV.rPRACSMEN, rDATA);
@@ -354,8 +354,8 @@ namespace lornerex.Welmerio.Reports
                     rN.Clear();
 
                     // Výpočet svátku intervalu
-                    sum_sob = Fmt.xSUM_INTERVAL(rDATA, p_DENOD, p_DENDO);
-                    sum_ned = Fmt.xSUM_NEDIELA(rDATA, p_DENOD, p_DENDO);
+                    sum_sob = bbReport.GetPra(rDATA, p_DENOD, p_DENDO);
+                    sum_ned = bbReport.GetSluzba(rDATA, p_DENOD, p_DENDO);
 
                     // Denní sumy
                     sum_BP = c.Items.Sum(p_DENOD, p_DENDO, new string[] { f_PD_CZ.S_BP }, f_PD_CZ.gSTR_D);
@@ -380,21 +380,21 @@ namespace lornerex.Welmerio.Reports
                     sum_noc_kpl = rXXX.GetIntervalsSum(c, p_DENOD, p_DENDO, new string[] { f_PD_CZ.S_KPL }, rN);
                     sum_noc_dov = rXXX.GetIntervalsSum(c, p_DENOD, p_DENDO, new string[] { f_PD_CZ.S_DOV }, rN);
 
-                    sum_noc_sob = Fmt.xSUM_INTERVAL(rDATA, rN);
-                    sum_noc_ned = Fmt.xSUM_NEDIELA(rDATA, rN);
+                    sum_noc_sob = bbReport.GetPra(rDATA, rN);
+                    sum_noc_ned = bbReport.GetSluzba(rDATA, rN);
 
                     // Night sums take the same additions as the day sums above.
                     sum_noc_spp = sum_noc_spp + sum_noc_sob;
                     sum_noc_psp = sum_noc_psp + sum_noc_ned;
 
-                    Fmt.SumWorkTime(ref sum_NOC, sum_noc_bp, sum_noc_spp, sum_noc_psp, sum_noc_kpl);
-                    // DOV is added after SumWorkTime, so it counts toward the night and day totals
+                    bbReport.GetDuty(ref sum_NOC, sum_noc_bp, sum_noc_spp, sum_noc_psp, sum_noc_kpl);
+                    // DOV is added after GetDuty, so it counts toward the night and day totals
                     // without being one of the four categories passed in. DTP and DNR never enter
                     // sum_DEN; they are only shown and totalled on their own.
                     sum_NOC = sum_NOC + sum_noc_dov;
 
                     // Denní součet včetně dovolené
-                    Fmt.SumWorkTime(ref sum_DEN, sum_BP, sum_SPP, sum_PSP, sum_KPL);
+                    bbReport.GetDuty(ref sum_DEN, sum_BP, sum_SPP, sum_PSP, sum_KPL);
                     sum_DEN = sum_DEN + sum_DOV;
 
                     // sum_svat and sum_svobod are never assigned here, so a slice whose BP, SPP
@@ -448,18 +448,18 @@ namespace lornerex.Welmerio.Reports
                         }
 
                         // vzorce radku Dni
-                        this.SetValue(_VALUES.rSUM_BP, _NAZVY.rLABELS, Fmt.FmtDecimalStrInclZoneX(sum_BP));
-                        this.SetValue(_VALUES.rSUM_SPP, _NAZVY.rLABELS, Fmt.FmtDecimalStrInclZoneX(sum_SPP));
-                        this.SetValue(_VALUES.rSUM_PSP, _NAZVY.rLABELS, Fmt.FmtDecimalStrInclZoneX(sum_PSP));
-                        this.SetValue(_VALUES.rSUM_KPL, _NAZVY.rLABELS, Fmt.FmtDecimalStrInclZoneX(sum_KPL));
+                        this.SetValue(_VALUES.rSUM_BP, _NAZVY.rLABELS, bbReport.GetDatUnitHodMin(sum_BP));
+                        this.SetValue(_VALUES.rSUM_SPP, _NAZVY.rLABELS, bbReport.GetDatUnitHodMin(sum_SPP));
+                        this.SetValue(_VALUES.rSUM_PSP, _NAZVY.rLABELS, bbReport.GetDatUnitHodMin(sum_PSP));
+                        this.SetValue(_VALUES.rSUM_KPL, _NAZVY.rLABELS, bbReport.GetDatUnitHodMin(sum_KPL));
                         this.SetValue(_VALUES.rSUM_KPL, _NAZVY.rCOLOR, COL_NOC_DEN);
 
-                        this.SetValue(_VALUES.rSUM_DOV, _NAZVY.rLABELS, Fmt.FmtDecimalStrInclZoneX(sum_DOV));
-                        this.SetValue(_VALUES.rSUM_DTP, _NAZVY.rLABELS, Fmt.FmtDecimalStrInclZoneX(sum_DTP));
-                        this.SetValue(_VALUES.rSUM_DNR, _NAZVY.rLABELS, Fmt.FmtDecimalStrInclZoneX(sum_DNR));
-                        this.SetValue(_VALUES.rSUM_NOC, _NAZVY.rLABELS, Fmt.FmtDecimalStrInclZoneX(sum_NOC));
+                        this.SetValue(_VALUES.rSUM_DOV, _NAZVY.rLABELS, bbReport.GetDatUnitHodMin(sum_DOV));
+                        this.SetValue(_VALUES.rSUM_DTP, _NAZVY.rLABELS, bbReport.GetDatUnitHodMin(sum_DTP));
+                        this.SetValue(_VALUES.rSUM_DNR, _NAZVY.rLABELS, bbReport.GetDatUnitHodMin(sum_DNR));
+                        this.SetValue(_VALUES.rSUM_NOC, _NAZVY.rLABELS, bbReport.GetDatUnitHodMin(sum_NOC));
                         this.SetValue(_VALUES.rSUM_NOC, _NAZVY.rCOLOR, COL_NOC_NOC);
-                        this.SetValue(_VALUES.rSUM_DEN, _NAZVY.rLABELS, Fmt.FmtDecimalStrInclZoneX(sum_DEN));
+                        this.SetValue(_VALUES.rSUM_DEN, _NAZVY.rLABELS, bbReport.GetDatUnitHodMin(sum_DEN));
 
                         // Totals are built only from printed rows, so each total equals the sum of
                         // its column.
@@ -488,8 +488,8 @@ namespace lornerex.Welmerio.Reports
 
                 while (p_DODOD < p_DODDO)
                 {
-                    NormInterval dodsmn = rXXX.GetNormIntervalItem(p_DODOD, P_SMN);
-                    NormInterval dodspr = rXXX.GetNormIntervalItem(p_DODOD, P_SPR);
+                    NormInterval dodsmn = reportpomoci.FindInterval(p_DODOD, P_SMN);
+                    NormInterval dodspr = reportpomoci.FindInterval(p_DODOD, P_SPR);
 
                     AetrResult d_SMN = rXXX.GetActResult(dodsmn.NormKod, _DEV.rSMENS, rDATA);
                     AetrResult d_SPR = rXXX.GetActResult(dodspr.NormKod, _DEV.rPRACSMEN, rDATA);
@@ -552,21 +552,21 @@ namespace lornerex.Welmerio.Reports
             this.AddBlock(_BLOCKS.rSOUCET_DAT);
 
             this.SetValue(_VALUES.rTOTAL_POPIS, _NAZVY.rLABELS, Fmt.rTXT_TOTAL);
-            this.SetValue(_VALUES.rTOTAL_BP, _NAZVY.rLABELS, Fmt.FmtDecimalStr(total_BP));
-            this.SetValue(_VALUES.rTOTAL_SPP, _NAZVY.rLABELS, Fmt.FmtDecimalStr(total_SPP));
-            this.SetValue(_VALUES.rTOTAL_PSP, _NAZVY.rLABELS, Fmt.FmtDecimalStr(total_PSP));
-            this.SetValue(_VALUES.rTOTAL_KPL, _NAZVY.rLABELS, Fmt.FmtDecimalStr(total_KPL));
+            this.SetValue(_VALUES.rTOTAL_BP, _NAZVY.rLABELS, bbReport.GetSumUnitHodMin(total_BP));
+            this.SetValue(_VALUES.rTOTAL_SPP, _NAZVY.rLABELS, bbReport.GetSumUnitHodMin(total_SPP));
+            this.SetValue(_VALUES.rTOTAL_PSP, _NAZVY.rLABELS, bbReport.GetSumUnitHodMin(total_PSP));
+            this.SetValue(_VALUES.rTOTAL_KPL, _NAZVY.rLABELS, bbReport.GetSumUnitHodMin(total_KPL));
 
-            this.SetValue(_VALUES.rTOTAL_DOV, _NAZVY.rLABELS, Fmt.FmtDecimalStr(total_DOV));
-            this.SetValue(_VALUES.rTOTAL_DTP, _NAZVY.rLABELS, Fmt.FmtDecimalStr(total_DTP));
-            this.SetValue(_VALUES.rTOTAL_DNR, _NAZVY.rLABELS, Fmt.FmtDecimalStr(total_DNR));
-            this.SetValue(_VALUES.rTOTAL_NOC, _NAZVY.rLABELS, Fmt.FmtDecimalStr(total_NOC));
+            this.SetValue(_VALUES.rTOTAL_DOV, _NAZVY.rLABELS, bbReport.GetSumUnitHodMin(total_DOV));
+            this.SetValue(_VALUES.rTOTAL_DTP, _NAZVY.rLABELS, bbReport.GetSumUnitHodMin(total_DTP));
+            this.SetValue(_VALUES.rTOTAL_DNR, _NAZVY.rLABELS, bbReport.GetSumUnitHodMin(total_DNR));
+            this.SetValue(_VALUES.rTOTAL_NOC, _NAZVY.rLABELS, bbReport.GetSumUnitHodMin(total_NOC));
 
-            this.SetValue(_VALUES.rTOTAL_SOC, _NAZVY.rLABELS, Fmt.FmtDecimalStr(total_SOC));
-            this.SetValue(_VALUES.rTOTAL_SOB, _NAZVY.rLABELS, Fmt.FmtDecimalStr(total_SOB));
-            this.SetValue(_VALUES.rTOTAL_NED, _NAZVY.rLABELS, Fmt.FmtDecimalStr(total_NED));
-            this.SetValue(_VALUES.rTOTAL_SVAT, _NAZVY.rLABELS, Fmt.FmtDecimalStr(total_SVAT));
-            this.SetValue(_VALUES.rTOTAL_DEN, _NAZVY.rLABELS, Fmt.FmtDecimalStr(total_DEN));
+            this.SetValue(_VALUES.rTOTAL_SOC, _NAZVY.rLABELS, bbReport.GetSumUnitHodMin(total_SOC));
+            this.SetValue(_VALUES.rTOTAL_SOB, _NAZVY.rLABELS, bbReport.GetSumUnitHodMin(total_SOB));
+            this.SetValue(_VALUES.rTOTAL_NED, _NAZVY.rLABELS, bbReport.GetSumUnitHodMin(total_NED));
+            this.SetValue(_VALUES.rTOTAL_SVAT, _NAZVY.rLABELS, bbReport.GetSumUnitHodMin(total_SVAT));
+            this.SetValue(_VALUES.rTOTAL_DEN, _NAZVY.rLABELS, bbReport.GetSumUnitHodMin(total_DEN));
 
         }
         /// <summary>
@@ -589,7 +589,7 @@ namespace lornerex.Welmerio.Reports
             }
             if (item.Name == _VALUES.TOOL_SETUP)
             {
-                rXXX.XQuestion(new string[] { _PROMPT.OTEVRIT, _PROMPT.ZAVRIT, _PROMPT.NASTAVIT, _PROMPT.SQL }, ref ChangedSetup);
+                rXXX.XSet(new string[] { _PROMPT.OTEVRIT, _PROMPT.ZAVRIT, _PROMPT.NASTAVIT, _PROMPT.SQL }, ref ChangedSetup);
             }
             if (item.Name == _VALUES.HELP_PARAMETRY)
             {

@@ -128,9 +128,9 @@ namespace lornerex.Welmerio.Reports
                 Fmt.SetReportInterval(this, driverData.CAS_OD, driverData.CAS_DO);
                 SetValue(Texts.Keys.DriverName(), Texts.Keys.Text(), driver.STR_RIDIC);
                 SetValue(Texts.Keys.CardNumber(), Texts.Keys.Text(), driver.CISLOKARTY);
-                ReportOptions.Apply(this, appInfo, new[]{Texts.Keys.ShowEmptyDays(), Texts.Keys.ShowOverspeed(), Texts.Keys.ShowEvents()});
+                rXXX.SetValue(this, appInfo, new[]{Texts.Keys.ShowEmptyDays(), Texts.Keys.ShowOverspeed(), Texts.Keys.ShowEvents()});
                 SetValue(Texts.Keys.Creator(), Texts.Keys.Text(), ReportHelper.CreatedBy());
-                ReportOptions.Apply(this);
+                rXXX.FootServicePD(this);
                 DateTime ks = driverData.CAS_OD;
                 DateTime kf = driverData.CAS_DO;
                 double kT1 = 0;
@@ -179,7 +179,7 @@ namespace lornerex.Welmerio.Reports
                     for (DateTime x1 = d1; x1 < d2; x1 = kD5)
                     {
                         // Per-piece values are reset here; kT1 is not reset and is set only
-                        // through ReportHelper.CalculateWork.
+                        // through bbReport.GetDuty.
                         kT2s = 0;
                         kDel3 = 0;
                         kDel2 = 0;
@@ -296,7 +296,7 @@ namespace lornerex.Welmerio.Reports
                             }
                         }
 
-                        ReportHelper.CalculateWork(ref kT1, kT1p,
+                        bbReport.GetDuty(ref kT1, kT1p,
                             kT2p, kT3, kT2s);
                         // Pieces with no activity and no document time are left out unless the
                         // empty-days option is set; the period totals only include pieces that are
@@ -336,16 +336,16 @@ namespace lornerex.Welmerio.Reports
                             }
 
                             this.SetValue(Texts.Keys.DayActivity1(), Texts.Keys.Text(),
-                                ReportHelper.FormatTime(kT1p));
-                            this.SetValue(Texts.Keys.DayActivity2(), Texts.Keys.Text(), ReportHelper.FormatTime(kT2p));
-                            this.SetValue(Texts.Keys.DayActivity3(), Texts.Keys.Text(), ReportHelper.FormatTime(kT3));
-                            this.SetValue(Texts.Keys.DayShift(), Texts.Keys.Text(), ReportHelper.FormatTime(kT2s));
+                                bbReport.GetDatUnitHodMin(kT1p));
+                            this.SetValue(Texts.Keys.DayActivity2(), Texts.Keys.Text(), bbReport.GetDatUnitHodMin(kT2p));
+                            this.SetValue(Texts.Keys.DayActivity3(), Texts.Keys.Text(), bbReport.GetDatUnitHodMin(kT3));
+                            this.SetValue(Texts.Keys.DayShift(), Texts.Keys.Text(), bbReport.GetDatUnitHodMin(kT2s));
                             this.SetValue(Texts.Keys.DayShift(), Texts.Keys.Color(), colDel4);
-                            this.SetValue(Texts.Keys.DayDocument1(), Texts.Keys.Text(), ReportHelper.FormatTime(kDel1s));
-                            this.SetValue(Texts.Keys.DayDocument2(), Texts.Keys.Text(), ReportHelper.FormatTime(kSW));
-                            this.SetValue(Texts.Keys.DayExtra(), Texts.Keys.Text(), ReportHelper.FormatTime(kDel2s));
+                            this.SetValue(Texts.Keys.DayDocument1(), Texts.Keys.Text(), bbReport.GetDatUnitHodMin(kDel1s));
+                            this.SetValue(Texts.Keys.DayDocument2(), Texts.Keys.Text(), bbReport.GetDatUnitHodMin(kSW));
+                            this.SetValue(Texts.Keys.DayExtra(), Texts.Keys.Text(), bbReport.GetDatUnitHodMin(kDel2s));
                             this.SetValue(Texts.Keys.DayExtra(), Texts.Keys.Color(), colT2s);
-                            this.SetValue(Texts.Keys.DayTotal(), Texts.Keys.Text(), ReportHelper.FormatTime(kT1));
+                            this.SetValue(Texts.Keys.DayTotal(), Texts.Keys.Text(), bbReport.GetDatUnitHodMin(kT1));
 
 
                             // Totals are taken per piece, so a day split at a rule change adds
@@ -370,20 +370,20 @@ namespace lornerex.Welmerio.Reports
 
                 base.AddBlock(Texts.Keys.BlockSummary());
                 SetValue(Texts.Keys.SummaryLabel(), Texts.Keys.Text(), ReportHelper.SummaryText());
-                SetValue(Texts.Keys.SumActivity1(), Texts.Keys.Text(), ReportHelper.FormatTotal(sumT1p));
+                SetValue(Texts.Keys.SumActivity1(), Texts.Keys.Text(), bbReport.GetSumUnitHodMin(sumT1p));
                 SetValue(Texts.Keys.SumActivity2(), Texts.Keys.Text(),
-                    ReportHelper.FormatTotal(sumT2p));
+                    bbReport.GetSumUnitHodMin(sumT2p));
                 SetValue(Texts.Keys.SumActivity3(), Texts.Keys.Text(),
-                    ReportHelper.FormatTotal(sumT3));
+                    bbReport.GetSumUnitHodMin(sumT3));
                 SetValue(Texts.Keys.SumShift(), Texts.Keys.Text(),
-                    ReportHelper.FormatTotal(sumT2s));
+                    bbReport.GetSumUnitHodMin(sumT2s));
                 SetValue(Texts.Keys.SumExtra(), Texts.Keys.Text(),
-                    ReportHelper.FormatTotal(sumDel2s));
-                SetValue(Texts.Keys.SumDocument1(), Texts.Keys.Text(), ReportHelper.FormatTotal(sumDel1s));
-                SetValue(Texts.Keys.SumDocument2(), Texts.Keys.Text(), ReportHelper.FormatTotal(sumSW));
-                SetValue(Texts.Keys.SumTotal(), Texts.Keys.Text(), ReportHelper.FormatTotal(sumT1));
-                SetValue(Texts.Keys.SumHoliday(), Texts.Keys.Text(), ReportHelper.FormatTotal(sumDel2));
-                SetValue(Texts.Keys.SumWeekend(), Texts.Keys.Text(), ReportHelper.FormatTotal(sumDel3));
+                    bbReport.GetSumUnitHodMin(sumDel2s));
+                SetValue(Texts.Keys.SumDocument1(), Texts.Keys.Text(), bbReport.GetSumUnitHodMin(sumDel1s));
+                SetValue(Texts.Keys.SumDocument2(), Texts.Keys.Text(), bbReport.GetSumUnitHodMin(sumSW));
+                SetValue(Texts.Keys.SumTotal(), Texts.Keys.Text(), bbReport.GetSumUnitHodMin(sumT1));
+                SetValue(Texts.Keys.SumHoliday(), Texts.Keys.Text(), bbReport.GetSumUnitHodMin(sumDel2));
+                SetValue(Texts.Keys.SumWeekend(), Texts.Keys.Text(), bbReport.GetSumUnitHodMin(sumDel3));
                 SetValue(Texts.Keys.Distance(), Texts.Keys.Text(),
                     kDistance.ToString(Texts.Keys.NumberFormat()) + Texts.Keys.Space() + REPLNG.km);
 
@@ -492,15 +492,15 @@ namespace lornerex.Welmerio.Reports
         public override void ActiveItemClicked(bbReportItem item, object userParams)
         {
             if (item.Name == Texts.Keys.ShowEmptyDays())
-                ReportOptions.Apply(appInfo, item.Name);
+                rXXX.XCheck(appInfo, item.Name);
             if (item.Name == Texts.Keys.ShowOverspeed())
-                ReportOptions.Apply(appInfo, item.Name);
+                rXXX.XCheck(appInfo, item.Name);
             if (item.Name == Texts.Keys.ShowEvents())
-                ReportOptions.Apply(appInfo, item.Name);
+                rXXX.XCheck(appInfo, item.Name);
             if (item.Name == Texts.Keys.FirmName())
-                ReportOptions.Edit(appInfo, item.Name);
+                rXXX.XText(appInfo, item.Name);
             if (item.Name == Texts.Keys.NormSettings())
-                ReportOptions.Apply(new string[]{Texts.Keys.NormSetting1(), Texts.Keys.NormSetting2(), Texts.Keys.NormSetting3(), Texts.Keys.NormSetting4()}, ref skipUpdate);
+                rXXX.XSet(new string[]{Texts.Keys.NormSetting1(), Texts.Keys.NormSetting2(), Texts.Keys.NormSetting3(), Texts.Keys.NormSetting4()}, ref skipUpdate);
             if (item.Name == Texts.Keys.HelpItem1())
                 rXXX.XHelp(Texts.Keys.HelpTopic1(), ref skipUpdate);
             if (item.Name == Texts.Keys.HelpItem2())

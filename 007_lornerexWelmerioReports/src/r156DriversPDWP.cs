@@ -191,8 +191,8 @@ namespace lornerex.Welmerio.Reports {
 									// Neither result is checked for null before NormKod is read,
 									// so every index in the day must fall inside an interval of
 									// both lists.
-									NormInterval normInterval = global::춧.췥.춧(index, normsInterval);
-									NormInterval normIntervalavg = global::춧.췥.춧(index, normsIntervalAvg);
+									NormInterval normInterval = reportpomoci.FindInterval(index, normsInterval);
+									NormInterval normIntervalavg = reportpomoci.FindInterval(index, normsIntervalAvg);
 									lornerex.Welmerio.AetrIII.Core.AetrResult normres = rXXX.GetActResult(normInterval.NormKod, global::a.bm.췟춐(), ridicIV);
 									lornerex.Welmerio.AetrIII.Core.AetrResult normresavg = rXXX.GetActResult(normIntervalavg.NormKod, global::a.bm.췰춇(), ridicIV);
                                     // A header row is added when either norm name differs from the
@@ -212,26 +212,26 @@ namespace lornerex.Welmerio.Reports {
 										else
 											SetValue(global::a.bm.췖췻(), global::a.bm.췥(), index.ToLocalTime().ToString(global::a.bm.췳()));
 										if (normres != null) {
-											SetValue(global::a.bm.췂츄(), global::a.bm.췥(), $"{global::a.bm.췂췢()}{REPLNG.strprace}{global::a.bm.춺춪()}{normres.Norma.Description}");
+											SetValue(global::a.bm.췂츄(), global::a.bm.췥(), $"{a.bm.췂췢()}{REPLNG.strprace}{a.bm.춺춪()}{normres.Norma.Description}");
 											actnormname = normres.Norma.Name;
 										} else {
-											SetValue(global::a.bm.췂츄(), global::a.bm.췥(), $"{global::a.bm.췂췢()}{REPLNG.strprace}{global::a.bm.췂췶()}");
+											SetValue(global::a.bm.췂츄(), global::a.bm.췥(), $"{a.bm.췂췢()}{REPLNG.strprace}{a.bm.췂췶()}");
 											actnormname = string.Empty;
 										}
                                         if (normresavg != null) {
 											if (normresavg.NocniSmeny.Items.Count > 0) {
-												SetValue(global::a.bm.췂춼(), global::a.bm.췥(), $"{global::a.bm.췂췢()}{REPLNG.strpracdoba}{global::a.bm.춺춪()}{normresavg.Norma.Description}{global::a.bm.췧춵()}{normresavg.NocniSmeny.Items[0].CAS_OD.ToLocalTime().ToString(global::a.bm.췎())}{global::a.bm.춫()}{normresavg.NocniSmeny.Items[0].CAS_DO.ToLocalTime().ToString(global::a.bm.췎())}{global::a.bm.췧츃()}");
+												SetValue(global::a.bm.췂춼(), global::a.bm.췥(), $"{a.bm.췂췢()}{REPLNG.strpracdoba}{a.bm.춺춪()}{normresavg.Norma.Description}{a.bm.췧춵()}{normresavg.NocniSmeny.Items[0].CAS_OD.ToLocalTime().ToString(global::a.bm.췎())}{a.bm.춫()}{normresavg.NocniSmeny.Items[0].CAS_DO.ToLocalTime().ToString(global::a.bm.췎())}{a.bm.췧츃()}");
 											} else {
 												SetValue(global::a.bm.췂춼(), global::a.bm.췥(), normresavg.Norma.Description);
 											}
 											actnormnameaetr = normresavg.Norma.Name;
 										} else {
-											SetValue(global::a.bm.췂춼(), global::a.bm.췥(), $"{global::a.bm.췂췢()}{REPLNG.strpracdoba}{global::a.bm.췂췸()}{global::춧.췾.춌()}{global::a.bm.췧츃()}");
+											SetValue(global::a.bm.췂춼(), global::a.bm.췥(), $"{a.bm.췂췢()}{REPLNG.strpracdoba}{a.bm.췂췸()}{춧.췾.춌()}{a.bm.췧츃()}");
 											SetValue(global::a.bm.췂춼(), global::a.bm.춺췹(), System.Drawing.Color.DimGray);
 											actnormnameaetr = string.Empty;
 										}
 									}
-									System.DateTime uppindex = global::춧.췥.춧(new System.DateTime[] { aetrday.AetrDODStart, normInterval.CAS_DO, normIntervalavg.CAS_DO });
+									System.DateTime uppindex = reportpomoci.Min(new System.DateTime[] { aetrday.AetrDODStart, normInterval.CAS_DO, normIntervalavg.CAS_DO });
 									nightIntervals.Clear();
 									double busy, night, nightindustrial;
 									// Without a usable work norm, the raw tachograph items are
@@ -248,16 +248,16 @@ namespace lornerex.Welmerio.Reports {
 											nightIntervals = rXXX.GetNightInterval(index, uppindex, normresavg.NocniSmeny.Items);
 											var min1 = rXXX.GetIntervalsSum(normresavg, index, uppindex, [global::a.bm.췧췯()], nightIntervals);
 											var min2 = rXXX.GetIntervalsSum(normres, index, uppindex, [global::a.bm.췧출()], nightIntervals);
-											var min3 = global::춧.췾.춧(normres, nightIntervals);
-											global::춧.췾.춧(ref min, min1, min2, min3);
+											var min3 = bbReport.GetBP(normres, nightIntervals);
+											bbReport.GetDuty(ref min, min1, min2, min3);
 										} else {
-											nightIntervals = global::춧.췾.췧(index, uppindex);
+											nightIntervals = new lornerex.Welmerio.AetrIII.Libs.AetrIntervals(index, uppindex);
 											var min0 = rXXX.GetIntervalsSum(normres, index, uppindex, [global::a.bm.췧춟()], nightIntervals);
 											var min1 = rXXX.GetIntervalsSum(normres, index, uppindex, [global::a.bm.췧췯()], nightIntervals);
 											var min2 = rXXX.GetIntervalsSum(normres, index, uppindex, [global::a.bm.췧출()], nightIntervals);
-											var min3 = global::춧.췾.춧(normres, nightIntervals);
+											var min3 = bbReport.GetBP(normres, nightIntervals);
 											coloraetrnigth = System.Drawing.Color.DimGray;
-											global::춧.췾.춧(ref min, min0, min1, min2, min3);
+											bbReport.GetDuty(ref min, min0, min1, min2, min3);
 										}
 									} else {
 										busy = ridicIV.Aetr.Items.Sum(index, uppindex, [global::a.bm.췧춟()], global::a.bm.췧춚());
@@ -270,21 +270,21 @@ namespace lornerex.Welmerio.Reports {
 											var min1 = rXXX.GetIntervalsSum(normresavg, index, uppindex, [global::a.bm.췧췯()], nightIntervals);
 											var min2 = rXXX.GetIntervalsSum(ridicIV, index, uppindex, [global::a.bm.췧출()], nightIntervals);
 											var min3 = 0d;
-											global::춧.췾.춧(ref min, min1, min2, min3);
+											bbReport.GetDuty(ref min, min1, min2, min3);
 										} else {
 											coloraetrnigth = System.Drawing.Color.DimGray;
-											nightIntervals = global::춧.췾.췧(index, uppindex);
+											nightIntervals = new lornerex.Welmerio.AetrIII.Libs.AetrIntervals(index, uppindex);
 											var min0 = rXXX.GetIntervalsSum(ridicIV, index, uppindex, [global::a.bm.췧춟()], nightIntervals);
 											var min1 = rXXX.GetIntervalsSum(ridicIV, index, uppindex, [global::a.bm.췧췯()], nightIntervals);
 											var min2 = rXXX.GetIntervalsSum(ridicIV, index, uppindex, [global::a.bm.췧출()], nightIntervals);
 											var min3 = 0d;
-											global::춧.췾.춧(ref min, min0, min1, min2, min3);
+											bbReport.GetDuty(ref min, min0, min1, min2, min3);
 										}
 									}
 									// sumbyPage is declared once per driver and changed only
 									// through this ref call; its current value feeds the holiday,
 									// weekend and busy totals below.
-									global::춧.췾.춧(ref sumbyPage, busy, night, nightindustrial, sumbyrow);
+									bbReport.GetDuty(ref sumbyPage, busy, night, nightindustrial, sumbyrow);
 									// Empty slices produce no row and add nothing to the totals,
 									// but index still advances past them.
 									if (busy + night + nightindustrial > 0) {
@@ -323,14 +323,14 @@ namespace lornerex.Welmerio.Reports {
 											SetValue(global::a.bm.췂췦(), global::a.bm.춺췹(), System.Drawing.Color.SkyBlue);
 											SetValue(global::a.bm.췂춝(), global::a.bm.춺췹(), System.Drawing.Color.SkyBlue);
 										}
-										SetValue(global::a.bm.츅춷(), global::a.bm.췥(), global::춧.췾.춧(busy));
-										SetValue(global::a.bm.츅췡(), global::a.bm.췥(), global::춧.췾.춧(night));
-										SetValue(global::a.bm.츅춡(), global::a.bm.췥(), global::춧.췾.춧(nightindustrial));
-										SetValue(global::a.bm.츅춤(), global::a.bm.췥(), global::춧.췾.춧(sumbyrow));
+										SetValue(global::a.bm.츅춷(), global::a.bm.췥(), bbReport.GetDatUnitHodMin(busy));
+										SetValue(global::a.bm.츅췡(), global::a.bm.췥(), bbReport.GetDatUnitHodMin(night));
+										SetValue(global::a.bm.츅춡(), global::a.bm.췥(), bbReport.GetDatUnitHodMin(nightindustrial));
+										SetValue(global::a.bm.츅춤(), global::a.bm.췥(), bbReport.GetDatUnitHodMin(sumbyrow));
 										SetValue(global::a.bm.츅춤(), global::a.bm.춺췹(), color);
-										SetValue(global::a.bm.췂췞(), global::a.bm.췥(), global::춧.췾.춧(min));
+										SetValue(global::a.bm.췂췞(), global::a.bm.췥(), bbReport.GetDatUnitHodMin(min));
 										SetValue(global::a.bm.췂췞(), global::a.bm.춺췹(), coloraetrnigth);
-										SetValue(global::a.bm.췂췯(), global::a.bm.췥(), global::춧.췾.춧(sumbyPage));
+										SetValue(global::a.bm.췂췯(), global::a.bm.췥(), bbReport.GetDatUnitHodMin(sumbyPage));
 										sumChariot += busy;
 										sumIndustrial += night;
 										sumSpecial += nightindustrial;
@@ -350,8 +350,8 @@ namespace lornerex.Welmerio.Reports {
 								System.DateTime index1 = aetrday.AetrDODStart;
 								System.DateTime normLow = rXXX.GetLowDate(aetrday.AetrEnd, casDo);
 								while(index1 < normLow) {
-									NormInterval normInterval = global::춧.췥.춧(index1, normsInterval);
-									NormInterval normIntervalavg = global::춧.췥.춧(index1, normsIntervalAvg);
+									NormInterval normInterval = reportpomoci.FindInterval(index1, normsInterval);
+									NormInterval normIntervalavg = reportpomoci.FindInterval(index1, normsIntervalAvg);
 									lornerex.Welmerio.AetrIII.Core.AetrResult normres = rXXX.GetActResult(normInterval.NormKod, global::a.bm.췟춐(), ridicIV);
 									lornerex.Welmerio.AetrIII.Core.AetrResult normresavg = rXXX.GetActResult(normIntervalavg.NormKod, global::a.bm.췰춇(), ridicIV);
                                     if (normres != null && actnormname != normres.Norma.Name ||
@@ -364,44 +364,44 @@ namespace lornerex.Welmerio.Reports {
 										else
 											SetValue(global::a.bm.췖췻(), global::a.bm.췥(), index1.ToLocalTime().ToString(global::a.bm.췳()));
 										if (normres != null) {
-											SetValue(global::a.bm.췂츄(), global::a.bm.췥(), $"{global::a.bm.췂췢()}{REPLNG.strprace}{global::a.bm.춺춪()}{normres.Norma.Description}");
+											SetValue(global::a.bm.췂츄(), global::a.bm.췥(), $"{a.bm.췂췢()}{REPLNG.strprace}{a.bm.춺춪()}{normres.Norma.Description}");
 											actnormname = normres.Norma.Name;
 										} else {
-											SetValue(global::a.bm.췂츄(), global::a.bm.췥(), $"{global::a.bm.췂췢()}{REPLNG.strprace}{global::a.bm.췂췶()}");
+											SetValue(global::a.bm.췂츄(), global::a.bm.췥(), $"{a.bm.췂췢()}{REPLNG.strprace}{a.bm.췂췶()}");
 											actnormname = string.Empty;
 										}
 										if (normresavg != null) {
 											if (normresavg.NocniSmeny.Items.Count > 0) {
-												SetValue(global::a.bm.췂춼(), global::a.bm.췥(), $"{global::a.bm.췂췢()}{REPLNG.strpracdoba}{global::a.bm.춺춪()}{normresavg.Norma.Description}{global::a.bm.췧춵()}{normresavg.NocniSmeny.Items[0].CAS_OD.ToLocalTime().ToString(global::a.bm.췎())}{global::a.bm.춫()}{normresavg.NocniSmeny.Items[0].CAS_DO.ToLocalTime().ToString(global::a.bm.췎())}{global::a.bm.췧츃()}");
+												SetValue(global::a.bm.췂춼(), global::a.bm.췥(), $"{a.bm.췂췢()}{REPLNG.strpracdoba}{a.bm.춺춪()}{normresavg.Norma.Description}{a.bm.췧춵()}{normresavg.NocniSmeny.Items[0].CAS_OD.ToLocalTime().ToString(global::a.bm.췎())}{a.bm.춫()}{normresavg.NocniSmeny.Items[0].CAS_DO.ToLocalTime().ToString(global::a.bm.췎())}{a.bm.췧츃()}");
 											} else {
 												SetValue(global::a.bm.췂춼(), global::a.bm.췥(), normresavg.Norma.Description);
 											}
 											actnormnameaetr = normresavg.Norma.Name;
 										} else {
-											SetValue(global::a.bm.췂춼(), global::a.bm.췥(), $"{global::a.bm.췂췢()}{REPLNG.strpracdoba}{global::a.bm.췂췸()}{global::춧.췾.춌()}{global::a.bm.췧츃()}");
+											SetValue(global::a.bm.췂춼(), global::a.bm.췥(), $"{a.bm.췂췢()}{REPLNG.strpracdoba}{a.bm.췂췸()}{춧.췾.춌()}{a.bm.췧츃()}");
 											SetValue(global::a.bm.췂춼(), global::a.bm.춺췹(), System.Drawing.Color.DimGray);
 											actnormnameaetr = string.Empty;
 										}
 									}
 									// The next index comes from normLow and the two interval ends.
 									// It must exceed index1, or the loop never ends.
-									index1 = global::춧.췥.춧(new System.DateTime[] { normLow, normInterval.CAS_DO, normIntervalavg.CAS_DO });
+									index1 = reportpomoci.Min(new System.DateTime[] { normLow, normInterval.CAS_DO, normIntervalavg.CAS_DO });
 								}
 							}
 							// The totals block is printed only for drivers that had at least one
 							// day.
 							AddBlock(global::a.bm.춻췕());
 							SetValue(global::a.bm.췂출(), global::a.bm.췥(), global::춧.췾.췳());
-							SetValue(global::a.bm.췂췁(), global::a.bm.췥(), global::춧.췾.췧(sumChariot));
-							SetValue(global::a.bm.췂춨(), global::a.bm.췥(), global::춧.췾.췧(sumIndustrial));
-							SetValue(global::a.bm.췂츀(), global::a.bm.췥(), global::춧.췾.췧(sumSpecial));
-							SetValue(global::a.bm.췂췠(), global::a.bm.췥(), global::춧.췾.췧(sumChariotSpecial));
-							SetValue(global::a.bm.췂춇(), global::a.bm.췥(), global::춧.췾.췧(sumNight));
-							SetValue(global::a.bm.췂츂(), global::a.bm.췥(), global::춧.췾.췧(sumSpecialTotal));
-							SetValue(global::a.bm.췂췒(), global::a.bm.췥(), global::춧.췾.췧(sumSaturday));
-							SetValue(global::a.bm.췂춊(), global::a.bm.췥(), global::춧.췾.췧(sumSunday));
-							SetValue(global::a.bm.췂춛(), global::a.bm.췥(), global::춧.췾.췧(sumHolidy));
-							SetValue(global::a.bm.췂춾(), global::a.bm.췥(), global::춧.췾.췧(sumBusy));
+							SetValue(global::a.bm.췂췁(), global::a.bm.췥(), bbReport.GetSumUnitHodMin(sumChariot));
+							SetValue(global::a.bm.췂춨(), global::a.bm.췥(), bbReport.GetSumUnitHodMin(sumIndustrial));
+							SetValue(global::a.bm.췂츀(), global::a.bm.췥(), bbReport.GetSumUnitHodMin(sumSpecial));
+							SetValue(global::a.bm.췂췠(), global::a.bm.췥(), bbReport.GetSumUnitHodMin(sumChariotSpecial));
+							SetValue(global::a.bm.췂춇(), global::a.bm.췥(), bbReport.GetSumUnitHodMin(sumNight));
+							SetValue(global::a.bm.췂츂(), global::a.bm.췥(), bbReport.GetSumUnitHodMin(sumSpecialTotal));
+							SetValue(global::a.bm.췂췒(), global::a.bm.췥(), bbReport.GetSumUnitHodMin(sumSaturday));
+							SetValue(global::a.bm.췂춊(), global::a.bm.췥(), bbReport.GetSumUnitHodMin(sumSunday));
+							SetValue(global::a.bm.췂춛(), global::a.bm.췥(), bbReport.GetSumUnitHodMin(sumHolidy));
+							SetValue(global::a.bm.췂춾(), global::a.bm.췥(), bbReport.GetSumUnitHodMin(sumBusy));
 						}
 					}
 				}
@@ -425,7 +425,7 @@ namespace lornerex.Welmerio.Reports {
 				rXXX.XSet(new[] { global::a.bm.춫췵(), global::a.bm.춫춹(), global::a.bm.춫춘(), global::a.bm.춫췫() }, ref skipUpdate);
 			}
 			if (item.Name == global::a.bm.춘췬()) {
-				global::춧.츅.춧(appInfo, item.Name);
+				rXXX.XText(appInfo, item.Name);
 			}
 			if (item.Name == global::a.bm.췂춦()) {
 				rXXX.XHelp(global::a.bm.췥춾(), ref skipUpdate);

@@ -238,13 +238,13 @@ namespace lornerex.Welmerio.Reports
 
                     // NI and NT are used without a null check, so TI and TT must have an interval
                     // covering every slice start.
-                    NormInterval NI = NormHelper.FindInterval(from, TI);
-                    NormInterval NT = NormHelper.FindInterval(from, TT);
+                    NormInterval NI = reportpomoci.FindInterval(from, TI);
+                    NormInterval NT = reportpomoci.FindInterval(from, TT);
 
                     AetrResult AETR = rXXX.GetActResult(NI.NormKod, ReportText.NormWork(), data);
                     AetrResult ATPL = rXXX.GetActResult(NT.NormKod, ReportText.NormNight(), data);
 
-                    DateTime _to = NormHelper.MinDate(new[] { to, NI.CAS_DO, NT.CAS_DO });
+                    DateTime _to = reportpomoci.Min(new[] { to, NI.CAS_DO, NT.CAS_DO });
 
                     vrace.Clear();
                     // nocni is filled only in the night-norm branches. Night rows are therefore
@@ -269,19 +269,19 @@ namespace lornerex.Welmerio.Reports
                             WE = rXXX.GetIntervalsSum(ATPL, from, _to, new[] { ReportText.KeyNadcas() }, vrace);
                             RE = rXXX.GetIntervalsSum(AETR, from, _to, new[] { ReportText.KeyPrestavka() }, vrace);
 
-                            TP = ReportCalc.GetTp(AETR, vrace);
+                            TP = bbReport.GetBP(AETR, vrace);
 
-                            ReportCalc.AddSum(ref C_SUM_TP, WE, RE, TP);
+                            bbReport.GetDuty(ref C_SUM_TP, WE, RE, TP);
                             nocni = vrace;
                         }
                         else
                         {
-                            vrace = ReportCalc.GetDayIntervals(from, _to);
+                            vrace = new AetrIntervals(from, _to);
                             NEDELE = rXXX.GetIntervalsSum(AETR, from, _to, new[] { ReportText.KeyOpl() }, vrace);
                             WE = rXXX.GetIntervalsSum(AETR, from, _to, new[] { ReportText.KeyNadcas() }, vrace);
                             RE = rXXX.GetIntervalsSum(AETR, from, _to, new[] { ReportText.KeyPrestavka() }, vrace);
-                            TP = ReportCalc.GetTp(AETR, vrace);
-                            ReportCalc.AddSum(ref C_SUM_TP, NEDELE, WE, RE, TP);
+                            TP = bbReport.GetBP(AETR, vrace);
+                            bbReport.GetDuty(ref C_SUM_TP, NEDELE, WE, RE, TP);
                         }
                     }
                     else
@@ -299,24 +299,24 @@ namespace lornerex.Welmerio.Reports
                             RE = rXXX.GetIntervalsSum(data, from, _to, new[] { ReportText.KeyPrestavka() }, vrace);
                             TP = 0;
 
-                            ReportCalc.AddSum(ref C_SUM_TP, WE, RE, TP);
+                            bbReport.GetDuty(ref C_SUM_TP, WE, RE, TP);
                             nocni = vrace;
                         }
                         else
                         {
-                            vrace = ReportCalc.GetDayIntervals(from, _to);
+                            vrace = new AetrIntervals(from, _to);
                             NEDELE = rXXX.GetIntervalsSum(data, from, _to, new[] { ReportText.KeyOpl() }, vrace);
                             WE = rXXX.GetIntervalsSum(data, from, _to, new[] { ReportText.KeyNadcas() }, vrace);
                             RE = rXXX.GetIntervalsSum(data, from, _to, new[] { ReportText.KeyPrestavka() }, vrace);
                             TP = 0;
 
-                            ReportCalc.AddSum(ref C_SUM_TP, NEDELE, WE, RE, TP);
+                            bbReport.GetDuty(ref C_SUM_TP, NEDELE, WE, RE, TP);
                         }
                     }
 
                     // C_SUM_OPL grows by every slice's work, overtime, break and rest. The weekend
                     // and holiday columns show this running total, not the slice's own value.
-                    ReportCalc.AddSum(ref C_SUM_OPL, OPL, NADCAS, PRESTAVKA, WE_PRESTAVKA);
+                    bbReport.GetDuty(ref C_SUM_OPL, OPL, NADCAS, PRESTAVKA, WE_PRESTAVKA);
 
                     // A slice whose sums are all zero produces no row, but from still moves on to
                     // _to.
@@ -358,18 +358,18 @@ namespace lornerex.Welmerio.Reports
                             SetValue(ReportText.FieldTo(), ReportText.PropBackColor(), Color.SkyBlue);
                         }
 
-                        SetValue(ReportText.FieldOpl(), ReportText.PropText(), ReportCalc.FormatHours(OPL));                 // opl
-                        SetValue(ReportText.FieldNadcas(), ReportText.PropText(), ReportCalc.FormatHours(NADCAS));              // nadcas
-                        SetValue(ReportText.FieldPrestavka(), ReportText.PropText(), ReportCalc.FormatHours(PRESTAVKA));           // prestavka
-                        SetValue(ReportText.FieldWePrestavka(), ReportText.PropText(), ReportCalc.FormatHours(WE_PRESTAVKA));        // wepre
+                        SetValue(ReportText.FieldOpl(), ReportText.PropText(), bbReport.GetDatUnitHodMin(OPL));                 // opl
+                        SetValue(ReportText.FieldNadcas(), ReportText.PropText(), bbReport.GetDatUnitHodMin(NADCAS));              // nadcas
+                        SetValue(ReportText.FieldPrestavka(), ReportText.PropText(), bbReport.GetDatUnitHodMin(PRESTAVKA));           // prestavka
+                        SetValue(ReportText.FieldWePrestavka(), ReportText.PropText(), bbReport.GetDatUnitHodMin(WE_PRESTAVKA));        // wepre
                         // The rest column turns red when no work norm applied to the slice.
                         SetValue(ReportText.FieldWePrestavka(), ReportText.PropBackColor(), C_TP);
 
-                        SetValue(ReportText.FieldNed(), ReportText.PropText(), ReportCalc.FormatHours(NED));                 // ned
-                        SetValue(ReportText.FieldSob(), ReportText.PropText(), ReportCalc.FormatHours(SOB));                 // sobota
+                        SetValue(ReportText.FieldNed(), ReportText.PropText(), bbReport.GetDatUnitHodMin(NED));                 // ned
+                        SetValue(ReportText.FieldSob(), ReportText.PropText(), bbReport.GetDatUnitHodMin(SOB));                 // sobota
 
 
-                        SetValue(ReportText.FieldSumTp(), ReportText.PropText(), ReportCalc.FormatHours(C_SUM_TP));            // C_TP
+                        SetValue(ReportText.FieldSumTp(), ReportText.PropText(), bbReport.GetDatUnitHodMin(C_SUM_TP));            // C_TP
 
                         // prestavky
                         if (WE_PRESTAVKA > 0 && AETR != null && AETR.Norma.Name != ReportText.NormNoneWork())
@@ -461,13 +461,13 @@ namespace lornerex.Welmerio.Reports
 
                 while (rp < whil)
                 {
-                    NormInterval NI = NormHelper.FindInterval(rp, TI);
-                    NormInterval NT = NormHelper.FindInterval(rp, TT);
+                    NormInterval NI = reportpomoci.FindInterval(rp, TI);
+                    NormInterval NT = reportpomoci.FindInterval(rp, TT);
 
                     AetrResult AETR = rXXX.GetActResult(NI.NormKod, ReportText.NormWork(), data);
                     AetrResult ATPL = rXXX.GetActResult(NT.NormKod, ReportText.NormNight(), data);
 
-                    rp = NormHelper.MinDate(new[] { whil, NI.CAS_DO, NT.CAS_DO });
+                    rp = reportpomoci.Min(new[] { whil, NI.CAS_DO, NT.CAS_DO });
                 }
             }
         }
@@ -503,7 +503,7 @@ namespace lornerex.Welmerio.Reports
             }
             if (item.Name == ReportText.ItemSettings())
             {
-                ReportDialogs.EditSettings(new[] { ReportText.Setting1(), ReportText.Setting2(), ReportText.Setting3(), ReportText.Setting4() }, ref RERUN);
+                rXXX.XSet(new[] { ReportText.Setting1(), ReportText.Setting2(), ReportText.Setting3(), ReportText.Setting4() }, ref RERUN);
             }
             if (item.Name == ReportText.ItemHelp1())
             {

@@ -161,7 +161,7 @@ namespace lornerex.Welmerio.Reports
             r9XX.SetValue(this, uzivatel, string.Concat(ReportID, LNG.cmdRExtinf1));
             r9XX.SetValue(this, uzivatel, string.Concat(ReportID, LNG.cmdRExtinf2));
 
-            SetValue(LNG.r9XXX_DATE, LNG.cmdVALUE, bbDateTime.Today);
+            SetValue(LNG.r9XXX_DATE, LNG.cmdVALUE, DateTime.Today);
 
             rXXX.FootServicePD(this, bbapp);
 
@@ -224,7 +224,7 @@ namespace lornerex.Welmerio.Reports
                 DateTime mistni = cas.ToLocalTime();
                 mistni = bbDateTime.StartOfTheDay(mistni.AddDays(1));
                 DateTime konecDne = mistni.ToUniversalTime();
-                konecDne = bbTypeConverter.Min(kontrolaRidici.CAS_DO, konecDne);
+                konecDne = reportpomoci.Min(kontrolaRidici.CAS_DO, konecDne);
 
                 // pro hodiny
                 while (usekOd < konecDne)
@@ -246,8 +246,8 @@ namespace lornerex.Welmerio.Reports
 
                     // Both norms are resolved at the segment start, so one segment never mixes two
                     // norms.
-                    NormInterval actInterval = bbTypeConverter.DenSmeny(usekOd, actNormy);
-                    NormInterval dftInterval = bbTypeConverter.DenSmeny(usekOd, dftNormy);
+                    NormInterval actInterval = reportpomoci.FindInterval(usekOd, actNormy);
+                    NormInterval dftInterval = reportpomoci.FindInterval(usekOd, dftNormy);
                     AetrResult actResult = rXXX.GetActResult(actInterval.NormKod, LNG.ACTNRM, dataRidic);
                     AetrResult dftResult = rXXX.GetActResult(dftInterval.NormKod, LNG.DFTNRM, dataRidic);
 
@@ -314,7 +314,7 @@ namespace lornerex.Welmerio.Reports
                     }
 
                     // nastav cast dne
-                    DateTime usekDo = bbTypeConverter.Min(new DateTime[]{
+                    DateTime usekDo = reportpomoci.Min(new DateTime[]{
                         konecDne,
                         actInterval.CAS_DO,
                         dftInterval.CAS_DO});
@@ -326,7 +326,7 @@ namespace lornerex.Welmerio.Reports
                     hot = dataRidic.Doklady.Sum(LNG.doTYPEMEALSHOT, usekOd, usekDo);
                     beq = dataRidic.Doklady.Sum(LNG.doTYPEMEALSBEQ, usekOd, usekDo);
 
-                    presc = rXXX.GetPrescSum(dataRidic, usekOd, usekDo);
+                    presc = bbReport.GetSluzba(dataRidic, usekOd, usekDo);
 
                     // Hours come from the active norm unless it is absent or ACTNRM_VOLNO. In that
                     // case they come from the raw Aetr data, breaks are forced to 0 and shown in
@@ -353,30 +353,30 @@ namespace lornerex.Welmerio.Reports
                             intervaly = rXXX.GetNightInterval(usekOd, usekDo, dftResult.NocniSmeny.Items);
                             nocNormal = rXXX.GetIntervalsSum(dftResult, usekOd, usekDo, new string[] { LNG.dikNormalNoHours }, intervaly);
                             noc50 = rXXX.GetIntervalsSum(dftResult, usekOd, usekDo, new string[] { LNG.dikNormal50Hours }, intervaly);
-                            nocPrestavky = rXXX.GetPrestavkySum(actResult, intervaly);
-                            nocDokladyNormal = rXXX.GetDokladySum(dataRidic, intervaly);
-                            nocDoklady50 = rXXX.GetPrescSum(dataRidic, intervaly);
+                            nocPrestavky = bbReport.GetBP(actResult, intervaly);
+                            nocDokladyNormal = bbReport.GetPra(dataRidic, intervaly);
+                            nocDoklady50 = bbReport.GetSluzba(dataRidic, intervaly);
 
                             nocNormal += nocDokladyNormal;
                             noc50 += nocDoklady50;
                             // This overload takes no worked-hours value. Only the daily-interval
                             // branches pass nocPrace.
-                            rXXX.GetHodnCD(ref nocHodnota, nocNormal, noc50, nocPrestavky);
+                            bbReport.GetDuty(ref nocHodnota, nocNormal, noc50, nocPrestavky);
                         }
                         else
                         {
-                            intervaly = rXXX.GetDenniIntervaly(usekOd, usekDo);
+                            intervaly = new lornerex.Welmerio.AetrIII.Libs.AetrIntervals(usekOd, usekDo);
                             nocPrace = rXXX.GetIntervalsSum(actResult, usekOd, usekDo, new string[] { LNG.dikPractHours }, intervaly);
                             nocNormal = rXXX.GetIntervalsSum(actResult, usekOd, usekDo, new string[] { LNG.dikNormalNoHours }, intervaly);
                             noc50 = rXXX.GetIntervalsSum(actResult, usekOd, usekDo, new string[] { LNG.dikNormal50Hours }, intervaly);
-                            nocPrestavky = rXXX.GetPrestavkySum(actResult, intervaly);
+                            nocPrestavky = bbReport.GetBP(actResult, intervaly);
                             nocColor = Color.DimGray;
-                            nocDokladyNormal = rXXX.GetDokladySum(dataRidic, intervaly);
-                            nocDoklady50 = rXXX.GetPrescSum(dataRidic, intervaly);
+                            nocDokladyNormal = bbReport.GetPra(dataRidic, intervaly);
+                            nocDoklady50 = bbReport.GetSluzba(dataRidic, intervaly);
 
                             nocNormal += nocDokladyNormal;
                             noc50 += nocDoklady50;
-                            rXXX.GetHodnCD(ref nocHodnota, nocPrace, nocNormal, noc50, nocPrestavky);
+                            bbReport.GetDuty(ref nocHodnota, nocPrace, nocNormal, noc50, nocPrestavky);
                         }
                     }
                     else
@@ -397,34 +397,34 @@ namespace lornerex.Welmerio.Reports
                             nocNormal = rXXX.GetIntervalsSum(dftResult, usekOd, usekDo, new string[] { LNG.dikNormalNoHours }, intervaly);
                             noc50 = rXXX.GetIntervalsSum(dftResult, usekOd, usekDo, new string[] { LNG.dikNormal50Hours }, intervaly);
                             nocPrestavky = 0;
-                            nocDokladyNormal = rXXX.GetDokladySum(dataRidic, intervaly);
-                            nocDoklady50 = rXXX.GetPrescSum(dataRidic, intervaly);
+                            nocDokladyNormal = bbReport.GetPra(dataRidic, intervaly);
+                            nocDoklady50 = bbReport.GetSluzba(dataRidic, intervaly);
 
                             nocNormal += nocDokladyNormal;
                             noc50 += nocDoklady50;
-                            rXXX.GetHodnCD(ref nocHodnota, nocNormal, noc50, nocPrestavky);
+                            bbReport.GetDuty(ref nocHodnota, nocNormal, noc50, nocPrestavky);
                         }
                         else
                         {
                             nocColor = Color.DimGray;
 
-                            intervaly = rXXX.GetDenniIntervaly(usekOd, usekDo);
+                            intervaly = new lornerex.Welmerio.AetrIII.Libs.AetrIntervals(usekOd, usekDo);
 
                             nocPrace = rXXX.GetIntervalsSum(dataRidic, usekOd, usekDo, new string[] { LNG.dikPractHours }, intervaly);
                             nocNormal = rXXX.GetIntervalsSum(dataRidic, usekOd, usekDo, new string[] { LNG.dikNormalNoHours }, intervaly);
                             noc50 = rXXX.GetIntervalsSum(dataRidic, usekOd, usekDo, new string[] { LNG.dikNormal50Hours }, intervaly);
                             nocPrestavky = 0;
-                            nocDokladyNormal = rXXX.GetDokladySum(dataRidic, intervaly);
-                            nocDoklady50 = rXXX.GetPrescSum(dataRidic, intervaly);
+                            nocDokladyNormal = bbReport.GetPra(dataRidic, intervaly);
+                            nocDoklady50 = bbReport.GetSluzba(dataRidic, intervaly);
 
                             nocNormal += nocDokladyNormal;
                             noc50 += nocDoklady50;
-                            rXXX.GetHodnCD(ref nocHodnota, nocPrace, nocNormal, noc50, nocPrestavky);
+                            bbReport.GetDuty(ref nocHodnota, nocPrace, nocNormal, noc50, nocPrestavky);
                         }
                     }
                     // hodnota is the segment value used below for the holiday, weekend and grand
                     // totals.
-                    rXXX.GetHodnCD(ref hodnota, prace, normal, normal50, prestavky);
+                    bbReport.GetDuty(ref hodnota, prace, normal, normal50, prestavky);
 
                     // A row is printed only when it has hours or meals, or when option cmdRExtinf1
                     // asks for all rows. Skipped segments add nothing to the totals, even if they
@@ -472,16 +472,16 @@ namespace lornerex.Welmerio.Reports
                             SetValue(LNG.r9XXX_D_DATUM, LNG.cmdCOLOR, Color.SkyBlue);
                         }
 
-                        SetValue(LNG.r9XXX_R01, LNG.cmdVALUE, Fmt.DoubleH(prace));
-                        SetValue(LNG.r9XXX_R02, LNG.cmdVALUE, Fmt.DoubleH(normal));
-                        SetValue(LNG.r9XXX_R13, LNG.cmdVALUE, Fmt.DoubleH(normal50));
-                        SetValue(LNG.r9XXX_R03, LNG.cmdVALUE, Fmt.DoubleH(prestavky));
+                        SetValue(LNG.r9XXX_R01, LNG.cmdVALUE, bbReport.GetDatUnitHodMin(prace));
+                        SetValue(LNG.r9XXX_R02, LNG.cmdVALUE, bbReport.GetDatUnitHodMin(normal));
+                        SetValue(LNG.r9XXX_R13, LNG.cmdVALUE, bbReport.GetDatUnitHodMin(normal50));
+                        SetValue(LNG.r9XXX_R03, LNG.cmdVALUE, bbReport.GetDatUnitHodMin(prestavky));
                         SetValue(LNG.r9XXX_R03, LNG.cmdCOLOR, prestavkyColor);
-                        SetValue(LNG.r9XXX_R25, LNG.cmdVALUE, Fmt.DoubleH(hot));
-                        SetValue(LNG.r9XXX_R26, LNG.cmdVALUE, Fmt.DoubleH(beq));
-                        SetValue(LNG.r9XXX_R27, LNG.cmdVALUE, Fmt.DoubleH(nocHodnota));
+                        SetValue(LNG.r9XXX_R25, LNG.cmdVALUE, bbReport.GetDatUnitHodMin(hot));
+                        SetValue(LNG.r9XXX_R26, LNG.cmdVALUE, bbReport.GetDatUnitHodMin(beq));
+                        SetValue(LNG.r9XXX_R27, LNG.cmdVALUE, bbReport.GetDatUnitHodMin(nocHodnota));
                         SetValue(LNG.r9XXX_R27, LNG.cmdCOLOR, nocColor);
-                        SetValue(LNG.r9XXX_R30, LNG.cmdVALUE, Fmt.DoubleH(hodnota));
+                        SetValue(LNG.r9XXX_R30, LNG.cmdVALUE, bbReport.GetDatUnitHodMin(hodnota));
 
                         sumPrace += prace;
                         sumNormal += normal;
@@ -513,20 +513,20 @@ namespace lornerex.Welmerio.Reports
 
             AddBlock(LNG.rnXXXd);
             SetValue(LNG.r9XXX_D2R00, LNG.cmdVALUE, Fmt.SumCaption());
-            SetValue(LNG.r9XXX_D2R01, LNG.cmdVALUE, Fmt.DoubleHSum(sumPrace));
-            SetValue(LNG.r9XXX_D2R02, LNG.cmdVALUE, Fmt.DoubleHSum(sumNormal + sumExtra));
-            SetValue(LNG.r9XXX_D2R02X, LNG.cmdVALUE, Fmt.DoubleHSum(sumExtra));
-            SetValue(LNG.r9XXX_D2R13, LNG.cmdVALUE, Fmt.DoubleHSum(sumNormal50 + sumPresc));
-            SetValue(LNG.r9XXX_D2R13X, LNG.cmdVALUE, Fmt.DoubleHSum(sumPresc));
-            SetValue(LNG.r9XXX_D2R03, LNG.cmdVALUE, Fmt.DoubleHSum(sumPrestavky));
-            SetValue(LNG.r9XXX_D2R27, LNG.cmdVALUE, Fmt.DoubleHSum(sumNoc));
-            SetValue(LNG.r9XXX_D2R25, LNG.cmdVALUE, Fmt.DoubleHSum(sumHot));
-            SetValue(LNG.r9XXX_D2R26, LNG.cmdVALUE, Fmt.DoubleHSum(sumBeq));
-            SetValue(LNG.r9XXX_D2R30, LNG.cmdVALUE, Fmt.DoubleHSum(sumHodnota));
-            SetValue(LNG.r9XXX_D2R30S, LNG.cmdVALUE, Fmt.DoubleHSum(sumSvatky));
-            SetValue(LNG.r9XXX_D2R30V, LNG.cmdVALUE, Fmt.DoubleHSum(sumVikend));
-            SetValue(LNG.r9XXX_D2R30SO, LNG.cmdVALUE, Fmt.DoubleHSum(sumSobota));
-            SetValue(LNG.r9XXX_D2R30N, LNG.cmdVALUE, Fmt.DoubleHSum(sumNedele));
+            SetValue(LNG.r9XXX_D2R01, LNG.cmdVALUE, bbReport.GetSumUnitHodMin(sumPrace));
+            SetValue(LNG.r9XXX_D2R02, LNG.cmdVALUE, bbReport.GetSumUnitHodMin(sumNormal + sumExtra));
+            SetValue(LNG.r9XXX_D2R02X, LNG.cmdVALUE, bbReport.GetSumUnitHodMin(sumExtra));
+            SetValue(LNG.r9XXX_D2R13, LNG.cmdVALUE, bbReport.GetSumUnitHodMin(sumNormal50 + sumPresc));
+            SetValue(LNG.r9XXX_D2R13X, LNG.cmdVALUE, bbReport.GetSumUnitHodMin(sumPresc));
+            SetValue(LNG.r9XXX_D2R03, LNG.cmdVALUE, bbReport.GetSumUnitHodMin(sumPrestavky));
+            SetValue(LNG.r9XXX_D2R27, LNG.cmdVALUE, bbReport.GetSumUnitHodMin(sumNoc));
+            SetValue(LNG.r9XXX_D2R25, LNG.cmdVALUE, bbReport.GetSumUnitHodMin(sumHot));
+            SetValue(LNG.r9XXX_D2R26, LNG.cmdVALUE, bbReport.GetSumUnitHodMin(sumBeq));
+            SetValue(LNG.r9XXX_D2R30, LNG.cmdVALUE, bbReport.GetSumUnitHodMin(sumHodnota));
+            SetValue(LNG.r9XXX_D2R30S, LNG.cmdVALUE, bbReport.GetSumUnitHodMin(sumSvatky));
+            SetValue(LNG.r9XXX_D2R30V, LNG.cmdVALUE, bbReport.GetSumUnitHodMin(sumVikend));
+            SetValue(LNG.r9XXX_D2R30SO, LNG.cmdVALUE, bbReport.GetSumUnitHodMin(sumSobota));
+            SetValue(LNG.r9XXX_D2R30N, LNG.cmdVALUE, bbReport.GetSumUnitHodMin(sumNedele));
         }
 
         /// <summary>

@@ -223,29 +223,29 @@ namespace lornerex.Welmerio.Reports
                     if (XsetWeek != bbDateTime.WeekOfTheYear(cnt.ToLocalTime()))
                     {
                         AddBlock(r931PDW_REPL.GRT1_1());
-                        SetValue(r931PDW_REPL.GRT1_2(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumtydeff));
-                        SetValue(r931PDW_REPL.GRT1_3(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumtyddop));
-                        SetValue(r931PDW_REPL.GRT1_4(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumtydmimo));
-                        SetValue(r931PDW_REPL.GRT1_5(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumtydphol));
-                        SetValue(r931PDW_REPL.GRT1_6(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumtydphplan));
-                        SetValue(r931PDW_REPL.GRT1_7(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumtydbepresta));
-                        SetValue(r931PDW_REPL.GRT1_8(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumtydnoc));
-                        SetValue(r931PDW_REPL.GRT1_9(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumtyddokl1));
-                        SetValue(r931PDW_REPL.GRT1_10(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumtyddokl2));
-                        SetValue(r931PDW_REPL.GRT1_11(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumtydsvatek));
-                        SetValue(r931PDW_REPL.GRT1_12(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumtydvikend));
-                        SetValue(r931PDW_REPL.GRT1_13(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumtydsob));
-                        SetValue(r931PDW_REPL.GRT1_14(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumtydned));
-                        SetValue(r931PDW_REPL.GRT1_15(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumtydcelkem));
+                        SetValue(r931PDW_REPL.GRT1_2(), r931PDW_REPL.FIELD(), bbReport.GetSumUnitHodMin(sumtydeff));
+                        SetValue(r931PDW_REPL.GRT1_3(), r931PDW_REPL.FIELD(), bbReport.GetSumUnitHodMin(sumtyddop));
+                        SetValue(r931PDW_REPL.GRT1_4(), r931PDW_REPL.FIELD(), bbReport.GetSumUnitHodMin(sumtydmimo));
+                        SetValue(r931PDW_REPL.GRT1_5(), r931PDW_REPL.FIELD(), bbReport.GetSumUnitHodMin(sumtydphol));
+                        SetValue(r931PDW_REPL.GRT1_6(), r931PDW_REPL.FIELD(), bbReport.GetSumUnitHodMin(sumtydphplan));
+                        SetValue(r931PDW_REPL.GRT1_7(), r931PDW_REPL.FIELD(), bbReport.GetSumUnitHodMin(sumtydbepresta));
+                        SetValue(r931PDW_REPL.GRT1_8(), r931PDW_REPL.FIELD(), bbReport.GetSumUnitHodMin(sumtydnoc));
+                        SetValue(r931PDW_REPL.GRT1_9(), r931PDW_REPL.FIELD(), bbReport.GetSumUnitHodMin(sumtyddokl1));
+                        SetValue(r931PDW_REPL.GRT1_10(), r931PDW_REPL.FIELD(), bbReport.GetSumUnitHodMin(sumtyddokl2));
+                        SetValue(r931PDW_REPL.GRT1_11(), r931PDW_REPL.FIELD(), bbReport.GetSumUnitHodMin(sumtydsvatek));
+                        SetValue(r931PDW_REPL.GRT1_12(), r931PDW_REPL.FIELD(), bbReport.GetSumUnitHodMin(sumtydvikend));
+                        SetValue(r931PDW_REPL.GRT1_13(), r931PDW_REPL.FIELD(), bbReport.GetSumUnitHodMin(sumtydsob));
+                        SetValue(r931PDW_REPL.GRT1_14(), r931PDW_REPL.FIELD(), bbReport.GetSumUnitHodMin(sumtydned));
+                        SetValue(r931PDW_REPL.GRT1_15(), r931PDW_REPL.FIELD(), bbReport.GetSumUnitHodMin(sumtydcelkem));
                         if (aeoade != null)
                         {
                             // The exceeded-limit check covers messages from six days before cnt up
                             // to cnt. It uses the RDM3 result that applies at the new week's first
-                            // segment. One DL_Exceeded message is enough to mark the total red, so
+                            // segment. One weekly working-time message is enough to mark the total red, so
                             // the loop stops there.
                             foreach (AetrMessage mess in rXXX.GetMessOnce(aeoade.Messages, cnt.AddDays(-6), cnt))
                             {
-                                if (mess.ErrorClass == AetrMessage.AetrMessageClass.DL_Exceeded)
+                                if (mess.ErrorClass == AetrMessage.AetrMessageClass.PracovniDobaTydenni)
                                 {
                                     SetValue(r931PDW_REPL.GRT1_15(), r931PDW_REPL.COL_B_C(), (object)Color.Red);
                                     break;
@@ -373,8 +373,8 @@ namespace lornerex.Welmerio.Reports
                     NightInterval.Clear();
                     sumdenppaoad = DData.Doklady.Sum(r931PDW_REPL.DOKLADY_1(), cnt, NOT_AFTER);
                     sumdenppodchp = DData.Doklady.Sum(r931PDW_REPL.DOKLADY_2(), cnt, NOT_AFTER);
-                    sumphsoucsoucpolo = bbfill.SumPHoliday(DData, cnt, NOT_AFTER);
-                    sumdenpphsoucse = bbfill.SumPHPlan(DData, cnt, NOT_AFTER);
+                    sumphsoucsoucpolo = bbReport.GetPra(DData, cnt, NOT_AFTER);
+                    sumdenpphsoucse = bbReport.GetSluzba(DData, cnt, NOT_AFTER);
                     // Norm-evaluated path. Holiday hours are added into the second column and
                     // planned holiday hours into the third, so both appear in the day total as
                     // well.
@@ -391,28 +391,28 @@ namespace lornerex.Welmerio.Reports
                             NightInterval = rXXX.GetNightInterval(cnt, NOT_AFTER, aeoade.NocniSmeny.Items);
                             sumdenppacdop = rXXX.GetIntervalsSum(aeoade, cnt, NOT_AFTER, new string[] { r931PDW_REPL.AKTV_EFF1() }, NightInterval);
                             sumdenppacmimo = rXXX.GetIntervalsSum(aeoade, cnt, NOT_AFTER, new string[] { r931PDW_REPL.AKTV_EFF2() }, NightInterval);
-                            sumdenppacpoherm = bbfill.SumPHoliday(workResult, NightInterval);
-                            sumdenphdoklsoucpolo = bbfill.SumPHoliday(DData, NightInterval);
-                            sumdenphsoucpho = bbfill.SumPHPlan(DData, NightInterval);
+                            sumdenppacpoherm = bbReport.GetBP(workResult, NightInterval);
+                            sumdenphdoklsoucpolo = bbReport.GetPra(DData, NightInterval);
+                            sumdenphsoucpho = bbReport.GetSluzba(DData, NightInterval);
                             sumdenppacdop += sumdenphdoklsoucpolo;
                             sumdenppacmimo += sumdenphsoucpho;
-                            bbfill.TimeSumDenZak(ref sumdenzaklc, sumdenppacdop, sumdenppacmimo, sumdenppacpoherm);
+                            bbReport.GetDuty(ref sumdenzaklc, sumdenppacdop, sumdenppacmimo, sumdenppacpoherm);
                         }
                         else
                         {
                             // No RDM3 norm applies, so the default night interval is used and the
                             // night cell is greyed to show this.
-                            NightInterval = bbfill.GetNightInterval(cnt, NOT_AFTER);
+                            NightInterval = bbReport.GetNightIntervals(cnt, NOT_AFTER);
                             sumdenppacsmena = rXXX.GetIntervalsSum(workResult, cnt, NOT_AFTER, new string[] { r931PDW_REPL.AKTV_EFF() }, NightInterval);
                             sumdenppacdop = rXXX.GetIntervalsSum(workResult, cnt, NOT_AFTER, new string[] { r931PDW_REPL.AKTV_EFF1() }, NightInterval);
                             sumdenppacmimo = rXXX.GetIntervalsSum(workResult, cnt, NOT_AFTER, new string[] { r931PDW_REPL.AKTV_EFF2() }, NightInterval);
-                            sumdenppacpoherm = bbfill.SumPHoliday(workResult, NightInterval);
+                            sumdenppacpoherm = bbReport.GetBP(workResult, NightInterval);
                             symbackgnd04 = Color.DimGray;
-                            sumdenphdoklsoucpolo = bbfill.SumPHoliday(DData, NightInterval);
-                            sumdenphsoucpho = bbfill.SumPHPlan(DData, NightInterval);
+                            sumdenphdoklsoucpolo = bbReport.GetPra(DData, NightInterval);
+                            sumdenphsoucpho = bbReport.GetSluzba(DData, NightInterval);
                             sumdenppacdop += sumdenphdoklsoucpolo;
                             sumdenppacmimo += sumdenphsoucpho;
-                            bbfill.TimeSumDenZak(ref sumdenzaklc, sumdenppacsmena, sumdenppacdop, sumdenppacmimo, sumdenppacpoherm);
+                            bbReport.GetDuty(ref sumdenzaklc, sumdenppacsmena, sumdenppacdop, sumdenppacmimo, sumdenppacpoherm);
                         }
                     }
                     else
@@ -431,30 +431,30 @@ namespace lornerex.Welmerio.Reports
                             sumdenppacdop = rXXX.GetIntervalsSum(aeoade, cnt, NOT_AFTER, new string[] { r931PDW_REPL.AKTV_EFF1() }, NightInterval);
                             sumdenppacmimo = rXXX.GetIntervalsSum(aeoade, cnt, NOT_AFTER, new string[] { r931PDW_REPL.AKTV_EFF2() }, NightInterval);
                             sumdenppacpoherm = 0;
-                            sumdenphdoklsoucpolo = bbfill.SumPHoliday(DData, NightInterval);
-                            sumdenphsoucpho = bbfill.SumPHPlan(DData, NightInterval);
+                            sumdenphdoklsoucpolo = bbReport.GetPra(DData, NightInterval);
+                            sumdenphsoucpho = bbReport.GetSluzba(DData, NightInterval);
                             sumdenppacdop += sumdenphdoklsoucpolo;
                             sumdenppacmimo += sumdenphsoucpho;
-                            bbfill.TimeSumDenZak(ref sumdenzaklc, sumdenppacdop, sumdenppacmimo, sumdenppacpoherm);
+                            bbReport.GetDuty(ref sumdenzaklc, sumdenppacdop, sumdenppacmimo, sumdenppacpoherm);
                         }
                         else
                         {
                             symbackgnd04 = Color.DimGray;
-                            NightInterval = bbfill.GetNightInterval(cnt, NOT_AFTER);
+                            NightInterval = bbReport.GetNightIntervals(cnt, NOT_AFTER);
                             sumdenppacsmena = rXXX.GetIntervalsSum(DData, cnt, NOT_AFTER, new string[] { r931PDW_REPL.AKTV_EFF() }, NightInterval);
                             sumdenppacdop = rXXX.GetIntervalsSum(DData, cnt, NOT_AFTER, new string[] { r931PDW_REPL.AKTV_EFF1() }, NightInterval);
                             sumdenppacmimo = rXXX.GetIntervalsSum(DData, cnt, NOT_AFTER, new string[] { r931PDW_REPL.AKTV_EFF2() }, NightInterval);
                             sumdenppacpoherm = 0;
-                            sumdenphdoklsoucpolo = bbfill.SumPHoliday(DData, NightInterval);
-                            sumdenphsoucpho = bbfill.SumPHPlan(DData, NightInterval);
+                            sumdenphdoklsoucpolo = bbReport.GetPra(DData, NightInterval);
+                            sumdenphsoucpho = bbReport.GetSluzba(DData, NightInterval);
                             sumdenppacdop += sumdenphdoklsoucpolo;
                             sumdenppacmimo += sumdenphsoucpho;
-                            bbfill.TimeSumDenZak(ref sumdenzaklc, sumdenppacsmena, sumdenppacdop, sumdenppacmimo, sumdenppacpoherm);
+                            bbReport.GetDuty(ref sumdenzaklc, sumdenppacsmena, sumdenppacdop, sumdenppacmimo, sumdenppacpoherm);
                         }
                     }
                     // The day total is the three activity sums plus breaks. Documents are not part
                     // of it.
-                    bbfill.TimeSumDenZak(ref sumdenzkaclanpar, sumdenzkaceff, sumdenkalkacdop, sumdenkalkacmimo, sumdenkalkacbepresta);
+                    bbReport.GetDuty(ref sumdenzkaclanpar, sumdenzkaceff, sumdenkalkacdop, sumdenkalkacmimo, sumdenkalkacbepresta);
                     // A row is printed when there is activity or a document, or when WITHOUTDROPS
                     // is set. A skipped segment adds nothing to any weekly total, night and
                     // holiday hours included.
@@ -500,18 +500,18 @@ namespace lornerex.Welmerio.Reports
                             SetValue(r931PDW_REPL.DC0_D_3(), r931PDW_REPL.COL_B_C(), Color.SkyBlue);
                             SetValue(r931PDW_REPL.DC0_D_2(), r931PDW_REPL.COL_B_C(), Color.SkyBlue);
                         }
-                        SetValue(r931PDW_REPL.DC1_T_1(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumdenzkaceff));
-                        SetValue(r931PDW_REPL.DC1_T_2(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumdenkalkacdop));
-                        SetValue(r931PDW_REPL.DC1_T_3(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumdenkalkacmimo));
-                        SetValue(r931PDW_REPL.DC1_T_4(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumdenkalkacbepresta));
+                        SetValue(r931PDW_REPL.DC1_T_1(), r931PDW_REPL.FIELD(), bbReport.GetDatUnitHodMin(sumdenzkaceff));
+                        SetValue(r931PDW_REPL.DC1_T_2(), r931PDW_REPL.FIELD(), bbReport.GetDatUnitHodMin(sumdenkalkacdop));
+                        SetValue(r931PDW_REPL.DC1_T_3(), r931PDW_REPL.FIELD(), bbReport.GetDatUnitHodMin(sumdenkalkacmimo));
+                        SetValue(r931PDW_REPL.DC1_T_4(), r931PDW_REPL.FIELD(), bbReport.GetDatUnitHodMin(sumdenkalkacbepresta));
                         // Red marks a day computed without a work norm.
                         SetValue(r931PDW_REPL.DC1_T_4(), r931PDW_REPL.COL_B_C(), symbackgnd03);
-                        SetValue(r931PDW_REPL.DC2_T_1(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumdenppaoad));
-                        SetValue(r931PDW_REPL.DC2_T_2(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumdenppodchp));
-                        SetValue(r931PDW_REPL.DC2_T_3(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumdenzaklc));
+                        SetValue(r931PDW_REPL.DC2_T_1(), r931PDW_REPL.FIELD(), bbReport.GetDatUnitHodMin(sumdenppaoad));
+                        SetValue(r931PDW_REPL.DC2_T_2(), r931PDW_REPL.FIELD(), bbReport.GetDatUnitHodMin(sumdenppodchp));
+                        SetValue(r931PDW_REPL.DC2_T_3(), r931PDW_REPL.FIELD(), bbReport.GetDatUnitHodMin(sumdenzaklc));
                         // Grey marks night work computed with the default night interval.
                         SetValue(r931PDW_REPL.DC2_T_3(), r931PDW_REPL.COL_B_C(), symbackgnd04);
-                        SetValue(r931PDW_REPL.DC2_T_4(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumdenzkaclanpar));
+                        SetValue(r931PDW_REPL.DC2_T_4(), r931PDW_REPL.FIELD(), bbReport.GetDatUnitHodMin(sumdenzkaclanpar));
                         sumtydeff += sumdenzkaceff;
                         sumtyddop += sumdenkalkacdop;
                         sumtydmimo += sumdenkalkacmimo;
@@ -531,20 +531,20 @@ namespace lornerex.Welmerio.Reports
             }
             // Write report footer
             AddBlock(r931PDW_REPL.GRT1_1());
-            SetValue(r931PDW_REPL.GRT1_2(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumtydeff));
-            SetValue(r931PDW_REPL.GRT1_3(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumtyddop));
-            SetValue(r931PDW_REPL.GRT1_4(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumtydmimo));
-            SetValue(r931PDW_REPL.GRT1_5(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumtydphol));
-            SetValue(r931PDW_REPL.GRT1_6(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumtydphplan));
-            SetValue(r931PDW_REPL.GRT1_7(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumtydbepresta));
-            SetValue(r931PDW_REPL.GRT1_8(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumtydnoc));
-            SetValue(r931PDW_REPL.GRT1_11(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumtydsvatek));
-            SetValue(r931PDW_REPL.GRT1_9(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumtyddokl1));
-            SetValue(r931PDW_REPL.GRT1_10(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumtyddokl2));
-            SetValue(r931PDW_REPL.GRT1_12(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumtydvikend));
-            SetValue(r931PDW_REPL.GRT1_13(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumtydsob));
-            SetValue(r931PDW_REPL.GRT1_14(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumtydned));
-            SetValue(r931PDW_REPL.GRT1_15(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumtydcelkem));
+            SetValue(r931PDW_REPL.GRT1_2(), r931PDW_REPL.FIELD(), bbReport.GetSumUnitHodMin(sumtydeff));
+            SetValue(r931PDW_REPL.GRT1_3(), r931PDW_REPL.FIELD(), bbReport.GetSumUnitHodMin(sumtyddop));
+            SetValue(r931PDW_REPL.GRT1_4(), r931PDW_REPL.FIELD(), bbReport.GetSumUnitHodMin(sumtydmimo));
+            SetValue(r931PDW_REPL.GRT1_5(), r931PDW_REPL.FIELD(), bbReport.GetSumUnitHodMin(sumtydphol));
+            SetValue(r931PDW_REPL.GRT1_6(), r931PDW_REPL.FIELD(), bbReport.GetSumUnitHodMin(sumtydphplan));
+            SetValue(r931PDW_REPL.GRT1_7(), r931PDW_REPL.FIELD(), bbReport.GetSumUnitHodMin(sumtydbepresta));
+            SetValue(r931PDW_REPL.GRT1_8(), r931PDW_REPL.FIELD(), bbReport.GetSumUnitHodMin(sumtydnoc));
+            SetValue(r931PDW_REPL.GRT1_11(), r931PDW_REPL.FIELD(), bbReport.GetSumUnitHodMin(sumtydsvatek));
+            SetValue(r931PDW_REPL.GRT1_9(), r931PDW_REPL.FIELD(), bbReport.GetSumUnitHodMin(sumtyddokl1));
+            SetValue(r931PDW_REPL.GRT1_10(), r931PDW_REPL.FIELD(), bbReport.GetSumUnitHodMin(sumtyddokl2));
+            SetValue(r931PDW_REPL.GRT1_12(), r931PDW_REPL.FIELD(), bbReport.GetSumUnitHodMin(sumtydvikend));
+            SetValue(r931PDW_REPL.GRT1_13(), r931PDW_REPL.FIELD(), bbReport.GetSumUnitHodMin(sumtydsob));
+            SetValue(r931PDW_REPL.GRT1_14(), r931PDW_REPL.FIELD(), bbReport.GetSumUnitHodMin(sumtydned));
+            SetValue(r931PDW_REPL.GRT1_15(), r931PDW_REPL.FIELD(), bbReport.GetSumUnitHodMin(sumtydcelkem));
             // The final check uses the RDM3 interval at the end of the last segment. There may be
             // none, hence the null test.
             NormInterval rids = reportpomoci.FindInterval(NOT_AFTER, eejZak);
@@ -552,7 +552,7 @@ namespace lornerex.Welmerio.Reports
             {
                 foreach (AetrMessage mess in rXXX.GetMessOnce(rXXX.GetActResult(rids.NormKod, r931PDW_REPL.RDM3NormName(), DData).Messages, NOT_AFTER.AddDays(-6), NOT_AFTER))
                 {
-                    if (mess.ErrorClass == AetrMessage.AetrMessageClass.DL_Exceeded)
+                    if (mess.ErrorClass == AetrMessage.AetrMessageClass.PracovniDobaTydenni)
                     {
                         SetValue(r931PDW_REPL.GRT1_15(), r931PDW_REPL.COL_B_C(), (object)Color.Red);
                         return;

@@ -153,7 +153,7 @@ namespace lornerex.Welmerio.Reports
             Fmt.SetReportInterval(this, kontrolaRidici.CAS_OD, kontrolaRidici.CAS_DO);
             SetValue("LIC", "Pvalue", kontrolaRidici.STR_RIDIC);
             SetValue("LIC_IC", "Pvalue", kontrolaRidici.CISLOKARTY);
-            SetValue("DNESKA", "Pvalue", ReportHelper.Now());
+            SetValue("DNESKA", "Pvalue", DateTime.Now);
 
             r9XX.SetValue(this, reportUser, ReportID + "Params");
             rXXX.FootServicePD(this, appInfo);
@@ -216,7 +216,7 @@ namespace lornerex.Welmerio.Reports
                 // local zone observes daylight saving, a day therefore spans 23 or 25 hours. The
                 // clamp on the next line makes the last day stop at CAS_DO.
                 DateTime day_min =  bbDateTime.StartOfTheDay(day_min1.AddDays(1)).ToUniversalTime();
-                day_min = DateHelper.Min(kontrolaRidici.CAS_DO, day_min);
+                day_min = reportpomoci.Min(kontrolaRidici.CAS_DO, day_min);
 
                 NormInterval NormInt;
                 NormInterval NormInt2;
@@ -225,8 +225,8 @@ namespace lornerex.Welmerio.Reports
 
                 while (funcTime < day_min)
                 {
-                    NormInt = DateHelper.IntervalAt(funcTime, NormInts);
-                    NormInt2 = DateHelper.IntervalAt(funcTime, NormInts2);
+                    NormInt = reportpomoci.FindInterval(funcTime, NormInts);
+                    NormInt2 = reportpomoci.FindInterval(funcTime, NormInts2);
 
                     SA = rXXX.GetActResult(NormInt.NormKod, REPLNG.AKT_SA, dataRidic);
                     DA = rXXX.GetActResult(NormInt2.NormKod, REPLNG.AKT_DA, dataRidic);
@@ -238,22 +238,22 @@ namespace lornerex.Welmerio.Reports
                     {
                         AddBlock("DETAIL_VysledkyTotal");
 
-                        SetValue("VySLoKSEEs", "Pvalue", ReportHelper.FormatHours(m_total_sh));
-                        SetValue("VySLoKSEEed", "Pvalue", ReportHelper.FormatHours(m_total_s));
-                        SetValue("VySLoKSEEsd", "Pvalue", ReportHelper.FormatHours(m_total_shs));
+                        SetValue("VySLoKSEEs", "Pvalue", bbReport.GetSumUnitHodMin(m_total_sh));
+                        SetValue("VySLoKSEEed", "Pvalue", bbReport.GetSumUnitHodMin(m_total_s));
+                        SetValue("VySLoKSEEsd", "Pvalue", bbReport.GetSumUnitHodMin(m_total_shs));
 
-                        SetValue("VySLoKSEEsn", "Pvalue", ReportHelper.FormatHours(m_total_shs2));
-                        SetValue("VySLoKSEEsned", "Pvalue", ReportHelper.FormatHours(m_total_aprac));
-                        SetValue("VySLoKSEEa", "Pvalue", ReportHelper.FormatHours(m_total_shs_500));
-                        SetValue("VySLoKSEnemoc", "Pvalue", ReportHelper.FormatHours(m_total_si));
-                        SetValue("VySLoKSEERws", "Pvalue", ReportHelper.FormatHours(m_total_roz));
+                        SetValue("VySLoKSEEsn", "Pvalue", bbReport.GetSumUnitHodMin(m_total_shs2));
+                        SetValue("VySLoKSEEsned", "Pvalue", bbReport.GetSumUnitHodMin(m_total_aprac));
+                        SetValue("VySLoKSEEa", "Pvalue", bbReport.GetSumUnitHodMin(m_total_shs_500));
+                        SetValue("VySLoKSEnemoc", "Pvalue", bbReport.GetSumUnitHodMin(m_total_si));
+                        SetValue("VySLoKSEERws", "Pvalue", bbReport.GetSumUnitHodMin(m_total_roz));
 
-                        SetValue("VySLoKSEEss", "Pvalue", ReportHelper.FormatHours(m_total_blok));
-                        SetValue("VySLoKSEEo", "Pvalue", ReportHelper.FormatHours(m_total_svatky));
-                        SetValue("VySLoKSEEwk", "Pvalue", ReportHelper.FormatHours(m_total_n_work));
-                        SetValue("VySLoKSEEmw", "Pvalue", ReportHelper.FormatHours(m_total_n_sat));
-                        SetValue("VySLoKSEEawk", "Pvalue", ReportHelper.FormatHours(m_total_n_sun));
-                        SetValue("VySLoKSEEsmw", "Pvalue", ReportHelper.FormatHours(m_total_sum));
+                        SetValue("VySLoKSEEss", "Pvalue", bbReport.GetSumUnitHodMin(m_total_blok));
+                        SetValue("VySLoKSEEo", "Pvalue", bbReport.GetSumUnitHodMin(m_total_svatky));
+                        SetValue("VySLoKSEEwk", "Pvalue", bbReport.GetSumUnitHodMin(m_total_n_work));
+                        SetValue("VySLoKSEEmw", "Pvalue", bbReport.GetSumUnitHodMin(m_total_n_sat));
+                        SetValue("VySLoKSEEawk", "Pvalue", bbReport.GetSumUnitHodMin(m_total_n_sun));
+                        SetValue("VySLoKSEEsmw", "Pvalue", bbReport.GetSumUnitHodMin(m_total_sum));
                         m_total_sh = 0;
                         m_total_s = 0;
                         m_total_shs = 0;
@@ -358,13 +358,13 @@ namespace lornerex.Welmerio.Reports
                     // either norm interval. A norm change mid-day therefore splits the day into
                     // several rows. Example: a day from 00:00 with the SA norm ending at 14:00 and
                     // the DA norm running past the day gives rows 00:00–14:00 and 14:00–24:00.
-                    DateTime MIN_time = DateHelper.Min(new DateTime[] { day_min, NormInt.CAS_DO, NormInt2.CAS_DO });
+                    DateTime MIN_time = reportpomoci.Min(new DateTime[] { day_min, NormInt.CAS_DO, NormInt2.CAS_DO });
                     nightIntervals.Clear();
 
                     f_sum_roz = dataRidic.Doklady.Sum(REPLNG.NOCNI_PRACE, funcTime, MIN_time);
                     f_sum_s = dataRidic.Doklady.Sum(REPLNG.DochBlokace, funcTime, MIN_time);
-                    f_sum_shs2 = ReportHelper.GetnSs(dataRidic, funcTime, MIN_time);
-                    f_sum_aprac = ReportHelper.GetnAs(dataRidic, funcTime, MIN_time);
+                    f_sum_shs2 = bbReport.GetPra(dataRidic, funcTime, MIN_time);
+                    f_sum_aprac = bbReport.GetSluzba(dataRidic, funcTime, MIN_time);
 
                     // The VSVATEK norm is treated like a missing SA norm. Values then come from
                     // the raw Aetr items, the day-work cell turns red and the break sum stays
@@ -390,34 +390,34 @@ namespace lornerex.Welmerio.Reports
                             sPD_DEN = rXXX.GetIntervalsSum(DA, funcTime, MIN_time, new string[] { REPLNG.Vozidla_SklPrac }, nightIntervals);
                             sPD_NOC = rXXX.GetIntervalsSum(DA, funcTime, MIN_time, new string[] { REPLNG.Vozidla_AktSSprac }, nightIntervals);
 
-                            ssh = ReportHelper.GetSummBreakNight(SA, nightIntervals);
+                            ssh = bbReport.GetBP(SA, nightIntervals);
 
-                            ashs = ReportHelper.GetnSs(dataRidic, nightIntervals);
-                            aNrms = ReportHelper.GetnAs(dataRidic, nightIntervals);
+                            ashs = bbReport.GetPra(dataRidic, nightIntervals);
+                            aNrms = bbReport.GetSluzba(dataRidic, nightIntervals);
 
                             sPD_DEN += ashs;
                             sPD_NOC += aNrms;
-                            ReportHelper.Getsi(ref si, sPD_DEN, sPD_NOC, ssh);
+                            bbReport.GetDuty(ref si, sPD_DEN, sPD_NOC, ssh);
                         }
                         else
                         {
                             // With no DA norm or with the VBEZ norm, night windows come from
-                            // ReportHelper.GetNormInterval instead. The night cell turns grey, and
-                            // the Getsi overload that also takes comp_work is used.
-                            nightIntervals = ReportHelper.GetNormInterval(funcTime, MIN_time);
+                            // bbReport.GetNightIntervals instead. The night cell turns grey, and
+                            // the GetDuty overload that also takes comp_work is used.
+                            nightIntervals = bbReport.GetNightIntervals(funcTime, MIN_time);
 
                             comp_work = rXXX.GetIntervalsSum(SA, funcTime, MIN_time, new string[] { REPLNG.Vozidla_Plna }, nightIntervals);
                             sPD_DEN = rXXX.GetIntervalsSum(SA, funcTime, MIN_time, new string[] { REPLNG.Vozidla_SklPrac }, nightIntervals);
                             sPD_NOC = rXXX.GetIntervalsSum(SA, funcTime, MIN_time, new string[] { REPLNG.Vozidla_AktSSprac }, nightIntervals);
 
-                            ssh = ReportHelper.GetSummBreakNight(SA, nightIntervals);
+                            ssh = bbReport.GetBP(SA, nightIntervals);
                             sum_night_work_col = Color.DimGray;
-                            ashs = ReportHelper.GetnSs(dataRidic, nightIntervals);
-                            aNrms = ReportHelper.GetnAs(dataRidic, nightIntervals);
+                            ashs = bbReport.GetPra(dataRidic, nightIntervals);
+                            aNrms = bbReport.GetSluzba(dataRidic, nightIntervals);
                             sPD_DEN += ashs;
                             sPD_NOC += aNrms;
 
-                            ReportHelper.Getsi(ref si, comp_work, sPD_DEN, sPD_NOC, ssh);
+                            bbReport.GetDuty(ref si, comp_work, sPD_DEN, sPD_NOC, ssh);
                         }
                     }
                     else
@@ -435,40 +435,40 @@ namespace lornerex.Welmerio.Reports
                             sPD_NOC = rXXX.GetIntervalsSum(DA, funcTime, MIN_time, new string[] { REPLNG.Vozidla_AktSSprac }, nightIntervals);
 
                             // ssh is forced to zero here, so no break time from night windows
-                            // reaches Getsi in the raw-data branch.
+                            // reaches GetDuty in the raw-data branch.
                             ssh = 0;
 
-                            ashs = ReportHelper.GetnSs(dataRidic, nightIntervals);
-                            aNrms = ReportHelper.GetnAs(dataRidic, nightIntervals);
+                            ashs = bbReport.GetPra(dataRidic, nightIntervals);
+                            aNrms = bbReport.GetSluzba(dataRidic, nightIntervals);
 
                             sPD_DEN += ashs;
                             sPD_NOC += aNrms;
 
-                            ReportHelper.Getsi(ref si, sPD_DEN, sPD_NOC, ssh);
+                            bbReport.GetDuty(ref si, sPD_DEN, sPD_NOC, ssh);
                         }
                         else
                         {
                             sum_night_work_col = Color.DimGray;
-                            nightIntervals = ReportHelper.GetNormInterval(funcTime, MIN_time);
+                            nightIntervals = bbReport.GetNightIntervals(funcTime, MIN_time);
                             comp_work = rXXX.GetIntervalsSum(dataRidic, funcTime, MIN_time, new string[] { REPLNG.Vozidla_Plna }, nightIntervals);
                             sPD_DEN = rXXX.GetIntervalsSum(dataRidic, funcTime, MIN_time, new string[] { REPLNG.Vozidla_SklPrac }, nightIntervals);
                             sPD_NOC = rXXX.GetIntervalsSum(dataRidic, funcTime, MIN_time, new string[] { REPLNG.Vozidla_AktSSprac }, nightIntervals);
 
                             ssh = 0;
 
-                            ashs = ReportHelper.GetnSs(dataRidic, nightIntervals);
-                            aNrms = ReportHelper.GetnAs(dataRidic, nightIntervals);
+                            ashs = bbReport.GetPra(dataRidic, nightIntervals);
+                            aNrms = bbReport.GetSluzba(dataRidic, nightIntervals);
 
                             sPD_DEN += ashs;
                             sPD_NOC += aNrms;
 
-                            ReportHelper.Getsi(ref si, comp_work, sPD_DEN, sPD_NOC, ssh);
+                            bbReport.GetDuty(ref si, comp_work, sPD_DEN, sPD_NOC, ssh);
                         }
                     }
 
                     // a_sum_blok combines the three work values and the break sum for the slice.
                     // The holiday and weekend columns below reuse it.
-                    ReportHelper.Getsi(ref a_sum_blok, m_sum_norm_sh, m_sum_norm_s, m_sum_norm_shs, s_sum_shs_500);
+                    bbReport.GetDuty(ref a_sum_blok, m_sum_norm_sh, m_sum_norm_s, m_sum_norm_shs, s_sum_shs_500);
 
                     // A slice with all work and document sums at zero is skipped unless FULLMONTH
                     // is set. Skipped slices add nothing to the totals, including si and
@@ -524,18 +524,18 @@ namespace lornerex.Welmerio.Reports
                             SetValue("DateTimeD", "PcolorBack", Color.SkyBlue);
                         }
 
-                        SetValue("ProgressDetailSH", "Pvalue", ReportHelper.FormatHours(m_sum_norm_sh));
-                        SetValue("ProgressDetailS", "Pvalue", ReportHelper.FormatHours(m_sum_norm_s));
-                        SetValue("ProgressDetailSHS", "Pvalue", ReportHelper.FormatHours(m_sum_norm_shs));
-                        SetValue("ProgressDetailSSH", "Pvalue", ReportHelper.FormatHours(s_sum_shs_500));
+                        SetValue("ProgressDetailSH", "Pvalue", bbReport.GetDatUnitHodMin(m_sum_norm_sh));
+                        SetValue("ProgressDetailS", "Pvalue", bbReport.GetDatUnitHodMin(m_sum_norm_s));
+                        SetValue("ProgressDetailSHS", "Pvalue", bbReport.GetDatUnitHodMin(m_sum_norm_shs));
+                        SetValue("ProgressDetailSSH", "Pvalue", bbReport.GetDatUnitHodMin(s_sum_shs_500));
                         SetValue("ProgressDetailSSH", "PcolorBack", sum_day_work_col);
 
-                        SetValue("VySLoKSED", "Pvalue", ReportHelper.FormatHours(f_sum_roz));
-                        SetValue("VySLoKSEO", "Pvalue", ReportHelper.FormatHours(f_sum_s));
-                        SetValue("VySLoKSEONVSLAVNXEs", "Pvalue", ReportHelper.FormatHours(si));
+                        SetValue("VySLoKSED", "Pvalue", bbReport.GetDatUnitHodMin(f_sum_roz));
+                        SetValue("VySLoKSEO", "Pvalue", bbReport.GetDatUnitHodMin(f_sum_s));
+                        SetValue("VySLoKSEONVSLAVNXEs", "Pvalue", bbReport.GetDatUnitHodMin(si));
                         SetValue("VySLoKSEONVSLAVNXEs", "PcolorBack", sum_night_work_col);
 
-                        SetValue("VySLoKSEONVSLAVNXEsd", "Pvalue", ReportHelper.FormatHours(a_sum_blok));
+                        SetValue("VySLoKSEONVSLAVNXEsd", "Pvalue", bbReport.GetDatUnitHodMin(a_sum_blok));
 
                         m_total_sh += m_sum_norm_sh;
                         m_total_s += m_sum_norm_s;
@@ -568,22 +568,22 @@ namespace lornerex.Welmerio.Reports
             // the loop.
             AddBlock("DETAIL_VysledkyTotal");
 
-            SetValue("VySLoKSEEs", "Pvalue", ReportHelper.FormatHours(m_total_sh));
-            SetValue("VySLoKSEEed", "Pvalue", ReportHelper.FormatHours(m_total_s));
-            SetValue("VySLoKSEEsd", "Pvalue", ReportHelper.FormatHours(m_total_shs));
+            SetValue("VySLoKSEEs", "Pvalue", bbReport.GetSumUnitHodMin(m_total_sh));
+            SetValue("VySLoKSEEed", "Pvalue", bbReport.GetSumUnitHodMin(m_total_s));
+            SetValue("VySLoKSEEsd", "Pvalue", bbReport.GetSumUnitHodMin(m_total_shs));
 
-            SetValue("VySLoKSEEsn", "Pvalue", ReportHelper.FormatHours(m_total_shs2));
-            SetValue("VySLoKSEEsned", "Pvalue", ReportHelper.FormatHours(m_total_aprac));
-            SetValue("VySLoKSEEa", "Pvalue", ReportHelper.FormatHours(m_total_shs_500));
-            SetValue("VySLoKSEnemoc", "Pvalue", ReportHelper.FormatHours(m_total_si));
-            SetValue("VySLoKSEEo", "Pvalue", ReportHelper.FormatHours(m_total_svatky));
-            SetValue("VySLoKSEERws", "Pvalue", ReportHelper.FormatHours(m_total_roz));
+            SetValue("VySLoKSEEsn", "Pvalue", bbReport.GetSumUnitHodMin(m_total_shs2));
+            SetValue("VySLoKSEEsned", "Pvalue", bbReport.GetSumUnitHodMin(m_total_aprac));
+            SetValue("VySLoKSEEa", "Pvalue", bbReport.GetSumUnitHodMin(m_total_shs_500));
+            SetValue("VySLoKSEnemoc", "Pvalue", bbReport.GetSumUnitHodMin(m_total_si));
+            SetValue("VySLoKSEEo", "Pvalue", bbReport.GetSumUnitHodMin(m_total_svatky));
+            SetValue("VySLoKSEERws", "Pvalue", bbReport.GetSumUnitHodMin(m_total_roz));
 
-            SetValue("VySLoKSEEss", "Pvalue", ReportHelper.FormatHours(m_total_blok));
-            SetValue("VySLoKSEEwk", "Pvalue", ReportHelper.FormatHours(m_total_n_work));
-            SetValue("VySLoKSEEmw", "Pvalue", ReportHelper.FormatHours(m_total_n_sat));
-            SetValue("VySLoKSEEawk", "Pvalue", ReportHelper.FormatHours(m_total_n_sun));
-            SetValue("VySLoKSEEsmw", "Pvalue", ReportHelper.FormatHours(m_total_sum));
+            SetValue("VySLoKSEEss", "Pvalue", bbReport.GetSumUnitHodMin(m_total_blok));
+            SetValue("VySLoKSEEwk", "Pvalue", bbReport.GetSumUnitHodMin(m_total_n_work));
+            SetValue("VySLoKSEEmw", "Pvalue", bbReport.GetSumUnitHodMin(m_total_n_sat));
+            SetValue("VySLoKSEEawk", "Pvalue", bbReport.GetSumUnitHodMin(m_total_n_sun));
+            SetValue("VySLoKSEEsmw", "Pvalue", bbReport.GetSumUnitHodMin(m_total_sum));
         }
 
         /// <summary>Returns an image for an icon</summary>
@@ -603,7 +603,7 @@ namespace lornerex.Welmerio.Reports
             if (item.Name == REPLNG.DDDel) r9XX.ItemDeleteDB(appInfo, reportUser, "DateTimeNow", ref dataChanged);
             if (item.Name == "FRM_CJ") DoReportEvent(ReportEvents.ShowFRMParams);
             if (item.Name == "FRM_NAZEV_ICO") DoReportEvent(ReportEvents.ShowFRMCurrPages);
-            if (item.Name == "GenerovanePdf") ReportActions.XPrintLandscape(new string[] { "FRM_CJ", "FRM_NAZEV_ICO", "DNESKA" }, ref suppressUpdate);
+            if (item.Name == "GenerovanePdf") rXXX.XSet(new string[] { "FRM_CJ", "FRM_NAZEV_ICO", "DNESKA" }, ref suppressUpdate);
             if (item.Name == "r932RUZZP") rXXX.XSet(new string[] { "r932CostPSFont" }, ref suppressUpdate);
             // This item's value decides whether norm header rows are printed in UpdateReport.
             if (item.Name == ReportID + "Params") r9XX.XCheckDB(appInfo, reportUser, item.Name, ref dataChanged);

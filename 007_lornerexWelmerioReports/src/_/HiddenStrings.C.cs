@@ -6,3 +6,76 @@ internal static partial class self
         public static System.Drawing.Image rECES => null;
     }
 }
+
+namespace lornerex.Welmerio.Reports
+{
+    // r931's hidden texts.
+    internal static partial class bbfill
+    {
+        public static string ErrorPrcode() => nameof(ErrorPrcode);
+        public static string NormNotSet() => nameof(NormNotSet);
+    }
+}
+
+namespace lornerex.Welmerio.Reports
+{
+    // Hidden texts r091 and r932 read from ReportHelper, and r091's hidden flag (default).
+    internal partial class ReportHelper
+    {
+        public static string CreatedBy() => nameof(CreatedBy);
+        public static string NoData() => nameof(NoData);
+        public static string NoShiftNormText() => nameof(NoShiftNormText);
+        public static string SummaryText() => nameof(SummaryText);
+        public static bool ReadFlag() => default;
+    }
+}
+
+namespace 춧
+{
+    // r156's hidden text.
+    internal static partial class 췾
+    {
+        public static string 춌() => nameof(춌);
+    }
+}
+
+namespace lornerex.Welmerio.Reports
+{
+    // r403's hidden text.
+    internal static partial class ReportCalc
+    {
+        public static string GetDeviceName() => nameof(GetDeviceName);
+    }
+}
+
+namespace lornerex.Welmerio.Data
+{
+    // Work-group names r026 reads (hidden texts).
+    internal static partial class bbGroupsMultiLang
+    {
+        public const string WORK_GROUP_EXP_DR = nameof(WORK_GROUP_EXP_DR);
+        public const string WORK_GROUP_IO_DR = nameof(WORK_GROUP_IO_DR);
+        public const string WORK_GROUP_STAT_DR = nameof(WORK_GROUP_STAT_DR);
+        public const string WORK_GROUP_TACHO = nameof(WORK_GROUP_TACHO);
+    }
+}
+
+namespace lornerex.Welmerio.AetrIII.Filters
+{
+    // The name of the filter r044 asks the driver's Aetr for (hidden text).
+    internal static partial class f_PD_CZ
+    {
+        public const string FLT_NAME = nameof(FLT_NAME);
+    }
+}
+
+namespace a
+{
+    // r156's hidden texts.
+    internal static partial class bm
+    {
+        public static string 췂췢() => nameof(췂췢);
+        public static string 췂췶() => nameof(췂췶);
+        public static string 췂췸() => nameof(췂췸);
+    }
+}
