@@ -216,7 +216,7 @@ public class r918OZNN : milaBexReport
         {
             SetValue(luw.췮췲(), luw.췥(), norm.Norma.Description);
             mess = rXXX.GetMessOnce(norm.Messages, KontrolaRidici.CAS_OD, KontrolaRidici.CAS_DO);
-            mess = r918Parts.SortMessages(mess);
+            mess = Common.ReportHelper.DistinctMessages(mess);
         }
         else
         {
@@ -232,16 +232,16 @@ public class r918OZNN : milaBexReport
                 SetValue(luw.췮췲(), luw.췥(), rXXX.GetNormsDescription(norms));
             }
             mess = rXXX.GetMessOnce(norms, KontrolaRidici.CAS_OD, KontrolaRidici.CAS_DO);
-            mess = r918Parts.SortMessages(mess);
+            mess = Common.ReportHelper.DistinctMessages(mess);
         }
         // Messages from the driver's own data are sorted separately and always listed after the
         // norm messages.
         userMess = rXXX.GetMessOnceUser(DataRidic.Aetr, KontrolaRidici.CAS_OD, KontrolaRidici.CAS_DO);
 
-        r918Parts.UpdateHeader(this, Kontrola);
-        r918Parts.UpdateInspection(this, Kontrola);
-        r918Parts.UpdateVehicles(this, KontrolaVozidlo, KontrolaVozidloPrives);
-        r918Parts.UpdateDriver(this, Kontrola, KontrolaRidici, user);
+        Common.ReportHelper.SetCarrier(this, Kontrola);
+        Common.ReportHelper.SetViolationText(this, Kontrola);
+        Common.ReportHelper.SetVehicles(this, KontrolaVozidlo, KontrolaVozidloPrives);
+        Common.ReportHelper.SetHeader(this, Kontrola, KontrolaRidici, user);
         AddBlock(luw.춺춣());
         UserSignsSet();
         var sortedMess = rXXX.Sort(mess, luw.츃춾(), true);
@@ -261,7 +261,7 @@ public class r918OZNN : milaBexReport
 
         r9XX.SetValue(this, KontrolaRidici, luw.췱춬());
         AddBlock(luw.췎충());
-        r918Parts.UpdateFooter(this, Kontrola, KontrolaRidici, user);
+        Common.ReportHelper.SetFooter(this, Kontrola, KontrolaRidici, user);
     }
 
     /// <summary>

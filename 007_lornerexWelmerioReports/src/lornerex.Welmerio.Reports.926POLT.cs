@@ -186,12 +186,12 @@ namespace lornerex.Welmerio.Reports
             // persons.
             if (transportType == string.Empty) { transportType = bbUNK.spoosby; }
 
-            rBlocks.FillKontrola(this, kontrola);
-            rBlocks.Fill(this, kontrolaRidici, true);
-			rBlocks.Fill(this, vozidlo, prives, true);
-			rBlocks.Fill(this, kontrola, kontrolaRidici, vozidlo, uzivatel);
+            KontrolaReportValues.SetCompany(this, kontrola);
+            KontrolaReportValues.SetDriver(this, kontrolaRidici, true);
+			KontrolaReportValues.SetVehicles(this, vozidlo, prives, true);
+			KontrolaReportValues.SetHeader(this, kontrola, kontrolaRidici, vozidlo, uzivatel);
 			SetInspectors();
-			rBlocks.Fill(this, kontrolaRidici);
+			KontrolaReportValues.SetDriverValues(this, kontrolaRidici);
 
 			// The block name is built from transportType, so every possible value needs a matching
 			// block in the template.
@@ -229,7 +229,7 @@ namespace lornerex.Welmerio.Reports
 				SetValue(RPT926.txtNormErrors, "DESC", rXXX.GetNormsDescription(normResults));
 			}
 
-			rBlocks.Fill(this, normResult, normResults, kontrolaRidici,[RPT926.err912, RPT926.err920, RPT926.err930, RPT926.err931, RPT926.err932]);
+			KontrolaReportValues.SetAetrErrors(this, normResult, normResults, kontrolaRidici,[RPT926.err912, RPT926.err920, RPT926.err930, RPT926.err931, RPT926.err932]);
 			r9XX.SetValue(this, kontrolaRidici, RPT926.chkND);
 			SetND();
 

@@ -279,7 +279,7 @@ namespace lornerex.Welmerio.Reports
                 this.SetValue(REPENG.PassCheckGrnr, REPNAM.Text, kontrola.Params.GetString(REPENG.PassCheckGrnr));
                 UpdateTrailer();
                 r9XX.SetValue(this, driverControl, new string[] { REPENG.SummaryDrivingTimeVehicles, REPENG.RouteAbroad, REPENG.RouteTo });
-                global::Reports.ReportChecks.SetValue(this, driverControl, new string[] { REPENG.DriverDrivingTimeMins });
+                r9XX.SetValue(this, driverControl, new string[] { REPENG.DriverDrivingTimeMins });
             }
 
             else
@@ -296,13 +296,13 @@ namespace lornerex.Welmerio.Reports
             // The second page uses the same suffix, so both pages come from one layout variant.
             this.AddBlock(REPENG.ControlPageOpen2 + err);
 
-            global::Reports.ReportChecks.SetValue(this, driverControl, new string[] { REPENG.DriversWorkDescription, REPENG.WorkHoursRestDescription, REPENG.Reduced, REPENG.Weekly, REPENG.Daily, REPENG.IntellectualDriverCard, REPENG.DriverCard2, REPENG.Description, REPENG.TachograpghDescription, REPENG.EvaluationDof });
+            r9XX.SetValue(this, driverControl, new string[] { REPENG.DriversWorkDescription, REPENG.WorkHoursRestDescription, REPENG.Reduced, REPENG.Weekly, REPENG.Daily, REPENG.IntellectualDriverCard, REPENG.DriverCard2, REPENG.Description, REPENG.TachograpghDescription, REPENG.EvaluationDof });
 
             // In the passenger layout these fields are on the second page. The default layout
             // already filled DriverDrivingTimeMins on the first.
             if (err != string.Empty)
             {
-                global::Reports.ReportChecks.SetValue(this, driverControl, new string[] { REPENG.DriverDrivingTimeMins, REPENG.CP7, REPENG.CheckBoxKZErrLong, REPENG.CheckBoxSecondCrew });
+                r9XX.SetValue(this, driverControl, new string[] { REPENG.DriverDrivingTimeMins, REPENG.CP7, REPENG.CheckBoxKZErrLong, REPENG.CheckBoxSecondCrew });
             }
 
             UpdateCheckPG2();

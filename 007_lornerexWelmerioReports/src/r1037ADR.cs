@@ -233,7 +233,7 @@ namespace lornerex.Welmerio.Reports
 
                 if (driver.Params.GetString(bc.bbCodeCS.KELSbb()) != string.Empty)
                 {
-                    unItems = ADRHelper.ADRFromString(driver.Params.GetString(bc.bbCodeCS.KELSbb()));
+                    unItems = bbReports.GetADRItems(driver.Params.GetString(bc.bbCodeCS.KELSbb()));
 
                     foreach (var it in unItems)
                     {
@@ -268,13 +268,13 @@ namespace lornerex.Welmerio.Reports
 
             AddBlock(bc.bbCodeCS.Strana2());
 
-                ADRHelper.FillRidici(this, kontrola, logger, driver, car);
-                ADRHelper.FillCar(this, car);
-                ADRHelper.FillTrailer(this, trailer);
-                ADRHelper.FillKontrola(this, kontrola);
+                bbReports.SetHeadInfo(this, kontrola, logger, driver, car);
+                bbReports.SetHeadVeh(this, car);
+                bbReports.SetHeadTTVehicle(this, trailer);
+                bbReports.SetHeadFirm(this, kontrola);
 
-                ADRHelper.FillKontrRidic(this, driver);
-                ADRHelper.FillKontrRidic(this, codriver);
+                bbReports.SetHeadDriver(this, driver);
+                bbReports.SetHeadVehTransp(this, codriver);
 
                 #region ADR
 
@@ -391,7 +391,7 @@ namespace lornerex.Welmerio.Reports
                     
             AddBlock(bc.bbCodeCS.Strana3());
 
-                ADRHelper.FillStamps(this, driver);
+                bbReports.SetHeadDriverInfo(this, driver);
 
                 rXXX.SetValueNoEmpty(this, driver, bc.bbCodeCS.Report1Input7());
                 rXXX.SetValueNoEmpty(this, driver, bc.bbCodeCS.Report1Input8());
@@ -449,13 +449,13 @@ namespace lornerex.Welmerio.Reports
             }
 
             if (item.Name == bc.bbCodeCS.CASboth())
-                ADRHelper.CASClicked(bc.bbResourceMS.NKA());
+                bbReports.Execute(bc.bbResourceMS.NKA());
 
             if (item.Name == bc.bbCodeCS.CASboth2() || item.Name == bc.bbCodeCS.CASfrom())
-                ADRHelper.CASClicked(bc.bbResourceMS.AKN());
+                bbReports.Execute(bc.bbResourceMS.AKN());
 
             if (item.Name == bc.bbCodeCS.CASboth3() || item.Name == bc.bbCodeCS.CASfrom2())
-                ADRHelper.CASClicked(bc.bbResourceMS.ANK());
+                bbReports.Execute(bc.bbResourceMS.ANK());
 
             // The stamp always takes the current local time. STAMPC clears it again through
             // XDateClear.
@@ -501,7 +501,7 @@ namespace lornerex.Welmerio.Reports
                     if (frmadr.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
                         unItems.Add(new ADRItem(frmadr.UNNumber, frmadr.Pack, frmadr.Many, frmadr.Unit));
-                        driver.Params.SetString(bc.bbCodeCS.KELSbb(), ADRHelper.ADRToString(unItems));
+                        driver.Params.SetString(bc.bbCodeCS.KELSbb(), bbReports.GetADRStringItems(unItems));
                         adrchanged = false;
                     }
                 }
@@ -509,7 +509,7 @@ namespace lornerex.Welmerio.Reports
 
             if (item.Name == bc.bbCodeCS.ADRPrefix2())
             {
-                var adritem = ADRHelper.ADRFromString(unItems, item.LockID);
+                var adritem = bbReports.GetADRItem(unItems, item.LockID);
 
                 // Entries are found by UN number. If several entries share a UN number, edits and
                 // removals always hit the first one.
@@ -524,7 +524,7 @@ namespace lornerex.Welmerio.Reports
                         unItems.RemoveAt(index);
                         unItems.Insert(index, new ADRItem(frmadr.UNNumber, frmadr.Pack, frmadr.Many, frmadr.Unit));
 
-                        driver.Params.SetString(bc.bbCodeCS.KELSbb(), ADRHelper.ADRToString(unItems));
+                        driver.Params.SetString(bc.bbCodeCS.KELSbb(), bbReports.GetADRStringItems(unItems));
                         adrchanged = false;
                     }
                 }
@@ -532,13 +532,13 @@ namespace lornerex.Welmerio.Reports
 
             if (item.Name == bc.bbCodeCS.ADRSuffix2())
             {
-                var adritem = ADRHelper.ADRFromString(unItems, item.LockID);
+                var adritem = bbReports.GetADRItem(unItems, item.LockID);
 
                 int index = unItems.FindIndex(c => c.UN == adritem.UN);
 
                 unItems.RemoveAt(index);
 
-                driver.Params.SetString(bc.bbCodeCS.KELSbb(), ADRHelper.ADRToString(unItems));
+                driver.Params.SetString(bc.bbCodeCS.KELSbb(), bbReports.GetADRStringItems(unItems));
                 adrchanged = false;
             }
 

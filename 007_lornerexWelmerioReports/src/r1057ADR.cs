@@ -10,7 +10,7 @@ using System.Text;
 using System.Windows.Forms;
 using Strings = a.bm;
 using ReportResources = 춧.춌;
-using AdrTools = 춧.췧;
+using AdrTools = lornerex.Welmerio.Reports.bbReports;
 using ReportTools = 춧.췇;
 
 namespace lornerex.Welmerio.Reports
@@ -60,7 +60,7 @@ namespace lornerex.Welmerio.Reports
 		}
 		void LoadTemplate()
 		{
-			this.Template = bbReportItemDocument.LoadFromResource(ReportTools.췪());
+			this.Template = bbReportItemDocument.LoadFromResource(춧.췇.췪());
 			this.Template.Localize(this.GetType(), null);
 		}
 		#endregion
@@ -211,7 +211,7 @@ namespace lornerex.Welmerio.Reports
 
 				if (driverControl.Params.GetString(Strings.췵췓()) != string.Empty)
 				{
-					adrItems = AdrTools.춧(driverControl.Params.GetString(Strings.췵췓()));
+					adrItems = AdrTools.GetADRItems(driverControl.Params.GetString(Strings.췵췓()));
 
 					foreach (ADRItem adr in adrItems)
 					{
@@ -244,12 +244,12 @@ namespace lornerex.Welmerio.Reports
 			SetValue(Strings.췗췁(), Strings.췥(), kontrola.CJ);
 
 			AddBlock(Strings.췎춞());
-			AdrTools.춧(this, kontrola, user, driverControl, carControl);
-			AdrTools.춧(this, carControl);
-			AdrTools.cj(this, trailerControl);
-			AdrTools.춧(this, kontrola);
-			AdrTools.춧(this, driverControl);
-			AdrTools.cj(this, coDriverControl);
+			AdrTools.SetHeadInfo(this, kontrola, user, driverControl, carControl);
+			AdrTools.SetHeadVeh(this, carControl);
+			AdrTools.SetHeadTTVehicle(this, trailerControl);
+			AdrTools.SetHeadFirm(this, kontrola);
+			AdrTools.SetHeadDriver(this, driverControl);
+			AdrTools.SetHeadVehTransp(this, coDriverControl);
 
 			// With no items, one empty row is still shown so the add action stays reachable.
 			if (adrItems.Count == 0)
@@ -353,7 +353,7 @@ namespace lornerex.Welmerio.Reports
 
 			AddBlock(Strings.췵춺());
 
-			AdrTools.췓(this, driverControl);
+			AdrTools.SetHeadDriverInfo(this, driverControl);
 			rXXX.SetValueNoEmpty(this, driverControl, Strings.췵췖());
 			rXXX.SetValueNoEmpty(this, driverControl, Strings.췵췰());
 
@@ -409,15 +409,15 @@ namespace lornerex.Welmerio.Reports
 
 			if (item.Name == Strings.췵춻())
 			{
-				AdrTools.춧(ReportTools.췓());
+				AdrTools.Execute(춧.췇.췓());
 			}
 			if ((item.Name == Strings.췵췊()) || (item.Name == Strings.췵춳()))
 			{
-				AdrTools.춧(ReportTools.췜());
+				AdrTools.Execute(춧.췇.췜());
 			}
 			if ((item.Name == Strings.췵췇()) || (item.Name == Strings.췵춴()))
 			{
-				AdrTools.춧(ReportTools.췾());
+				AdrTools.Execute(춧.췇.췾());
 			}
 
 			if (item.Name == Strings.춯춦())
@@ -474,7 +474,7 @@ namespace lornerex.Welmerio.Reports
 						// The whole list is written back to the params after every change.
 						// Clearing itemsLoaded makes the redraw at the end of this method re-read
 						// it and recompute the totals.
-						driverControl.Params.SetString(Strings.췵췓(), AdrTools.춧(adrItems));
+						driverControl.Params.SetString(Strings.췵췓(), AdrTools.GetADRStringItems(adrItems));
 
 						itemsLoaded = false;
 					}
@@ -482,7 +482,7 @@ namespace lornerex.Welmerio.Reports
 			}
 			if ((item.Name == Strings.췵췾()))
 			{
-				ADRItem adr = AdrTools.춧(adrItems, item.LockID);
+				ADRItem adr = AdrTools.GetADRItem(adrItems, item.LockID);
 
 				// Rows are matched by UN number, so when two items share a UN number, FindIndex
 				// picks the first and that one is edited or removed.
@@ -496,7 +496,7 @@ namespace lornerex.Welmerio.Reports
 						// order, stays as it was.
 						adrItems.RemoveAt(index);
 						adrItems.Insert(index, new ADRItem(f.UNNumber, f.Pack, f.Many, f.Unit));
-						driverControl.Params.SetString(Strings.췵췓(), AdrTools.춧(adrItems));
+						driverControl.Params.SetString(Strings.췵췓(), AdrTools.GetADRStringItems(adrItems));
 
 						itemsLoaded = false;
 					}
@@ -504,12 +504,12 @@ namespace lornerex.Welmerio.Reports
 			}
 			if ((item.Name == Strings.췵췍()))
 			{
-				ADRItem adr = AdrTools.춧(adrItems, item.LockID);
+				ADRItem adr = AdrTools.GetADRItem(adrItems, item.LockID);
 
 				int index = adrItems.FindIndex(c => c.UN == adr.UN);
 
 				adrItems.RemoveAt(index);
-				driverControl.Params.SetString(Strings.췵췓(), AdrTools.춧(adrItems));
+				driverControl.Params.SetString(Strings.췵췓(), AdrTools.GetADRStringItems(adrItems));
 
 				itemsLoaded = false;
 			}

@@ -144,7 +144,7 @@ namespace lornerex.Welmerio.Reports
       /// The report is offered only when the application language is Czech.
       /// </summary>
       protected override bool LanguageEnabledCode(string language)
-      {  return language==bbAppSetting.CzechLanguageISO;   }
+      {  return language==bbLng.CZ;   }
 
       /// <summary>
       /// Parameters MakeReport reads. The co-driver, vehicle, trailer and inspectors are not passed

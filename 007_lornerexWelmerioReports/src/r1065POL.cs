@@ -198,12 +198,12 @@ namespace lornerex.Welmerio.Reports
 			r9XX.UpdateCheckboxs(this, messonce, kontrolaridic, podmW);
 			r9XX.UpdateCbxByMessUser(this, messonceuser, kontrolaridic, podmW);
 			UpdateCheckPG1();
-			global::RbGenereatePodezrelyReport.ReportChecks.SetChecks(this, kontrolaridic, new String[] { "USER1004isViol_noISO" });
+			r9XX.SetValue(this, kontrolaridic, new String[] { "USER1004isViol_noISO" });
 			// These checks depend on podmW, so they must run after podmW is computed. The same two
 			// keys are set after v_reportlessdata2 in passenger mode.
 			if (podmW == String.Empty)
 			{
-				global::RbGenereatePodezrelyReport.ReportChecks.SetChecks(this, kontrolaridic, new String[] { "USER1004isViol_ncompv", "USER1004isViol_vd44" });
+				r9XX.SetValue(this, kontrolaridic, new String[] { "USER1004isViol_ncompv", "USER1004isViol_vd44" });
 			}
 
 			// Goods mode fills ZMisto and writes the trailer fields again inside the first block.
@@ -224,10 +224,10 @@ namespace lornerex.Welmerio.Reports
 			}
 			// This adds "v_reportlessdata2" or "v_reportlessdata21", depending on podmW.
 			AddBlock("v_reportlessdata2" + podmW);
-			global::RbGenereatePodezrelyReport.ReportChecks.SetChecks(this, kontrolaridic, new String[] { "SoulSouladPravidyCR", "SoulSouladNarizeni", "NeslSpravaVozGpsNebo", "NeslMini3MesDat", "ProvadenaZasDatZaMin90Dni", "UdrzujeStahujPrav12qMesDat", "ZneplatnenaPrMin90Dni", "ProvozVozVymen25Pou", "ProvozVozVymen25PouPrukazky", "SledovaciZarNeni" });
+			r9XX.SetValue(this, kontrolaridic, new String[] { "SoulSouladPravidyCR", "SoulSouladNarizeni", "NeslSpravaVozGpsNebo", "NeslMini3MesDat", "ProvadenaZasDatZaMin90Dni", "UdrzujeStahujPrav12qMesDat", "ZneplatnenaPrMin90Dni", "ProvozVozVymen25Pou", "ProvozVozVymen25PouPrukazky", "SledovaciZarNeni" });
 			if (podmW != String.Empty)
 			{
-				global::RbGenereatePodezrelyReport.ReportChecks.SetChecks(this, kontrolaridic, new string[] { "USER1004isViol_ncompv", "USER1004isViol_vd44", "ZneplatnenaPrMin90DniKatB", "ProvozVozVymen25PouKatB" });
+				r9XX.SetValue(this, kontrolaridic, new string[] { "USER1004isViol_ncompv", "USER1004isViol_vd44", "ZneplatnenaPrMin90DniKatB", "ProvozVozVymen25PouKatB" });
 			}
 			UpdateCheckPG2();
 			SetValue("Odmenaaneboodmenymisto", "CASI", kontrola.Params.GetString("Odmenaaneboodmenymisto"));

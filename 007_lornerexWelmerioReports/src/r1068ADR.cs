@@ -104,7 +104,7 @@ namespace lornerex.Welmerio.Reports
             if (driver.Params.GetString(ReportID + ReportKeys.InitSuffix) == string.Empty)
 			{
 				r9XX.FirstInitText(appInfo, kontrola, user, new string[] { ReportKeys.UserNoteKey, ReportKeys.UserTextItem }, ref userChanged);
-				driver.Params.SetString(ReportID + ReportKeys.InitSuffix, ReportKeys.CheckedValue);
+				driver.Params.SetString(ReportID + ReportKeys.InitSuffix, ReportKeys.CheckedValue());
 			}
 
             // Loaded here as well because the parameterless constructor leaves Template unset.
@@ -167,7 +167,7 @@ namespace lornerex.Welmerio.Reports
                 // empty.
                 if (driver.Params.GetString(ReportKeys.AdrItemsKey) != string.Empty)
                 {
-                    adrItems = bcResources.ConvertStringToADR(driver.Params.GetString(ReportKeys.AdrItemsKey));
+                    adrItems = bbReports.GetADRItems(driver.Params.GetString(ReportKeys.AdrItemsKey));
                     foreach (ADRItem i in adrItems)
                     {
                         // Every amount counts toward adrTotal, but only amounts whose unit equals
@@ -183,23 +183,23 @@ namespace lornerex.Welmerio.Reports
                 adrLoaded = true;
             }
 
-			AddBlock(ReportKeys.HeaderBlock);
-            SetValue(ReportKeys.UserTextItem, ReportKeys.TextProperty, user.Params.GetString(ReportKeys.UserTextItem));
-            SetValue(ReportKeys.ReferenceNumberItem, ReportKeys.TextProperty, kontrola.CJ);
+			AddBlock(ReportKeys.HeaderBlock());
+            SetValue(ReportKeys.UserTextItem, ReportKeys.TextProperty(), user.Params.GetString(ReportKeys.UserTextItem));
+            SetValue(ReportKeys.ReferenceNumberItem, ReportKeys.TextProperty(), kontrola.CJ);
 
             AddBlock(ReportKeys.DataBlock);
-            bcResources.SetValues(this, kontrola, user, driver, car);
-            bcResources.SetValues(this, car);
-            bcResources.SetSecondaryValues(this, trailer);
-            bcResources.SetValues(this, kontrola);
-            bcResources.SetValues(this, driver);
-            bcResources.SetSecondaryValues(this, coDriver);
+            bbReports.SetHeadInfo(this, kontrola, user, driver, car);
+            bbReports.SetHeadVeh(this, car);
+            bbReports.SetHeadTTVehicle(this, trailer);
+            bbReports.SetHeadFirm(this, kontrola);
+            bbReports.SetHeadDriver(this, driver);
+            bbReports.SetHeadVehTransp(this, coDriver);
 
             // With no goods, the blank text stays visible and clickable. Clicking it opens the
             // same add dialog as the add button.
             if (adrItems.Count == 0)
             {
-                SetValue(ReportKeys.AdrTextItem, ReportKeys.TextProperty, string.Empty);
+                SetValue(ReportKeys.AdrTextItem, ReportKeys.TextProperty(), string.Empty);
                 SetValue(ReportKeys.AdrTextItem, ReportKeys.VisibleProperty, true);
                 SetValue(ReportKeys.AdrEditItem, ReportKeys.VisibleProperty, false);
                 SetValue(ReportKeys.AdrDeleteItem, ReportKeys.VisibleProperty, false);
@@ -213,7 +213,7 @@ namespace lornerex.Welmerio.Reports
                     {
                         if (adrItems.Count == 1)
                         {
-                            SetValue(ReportKeys.AdrTextItem, ReportKeys.TextProperty, ReportKeys.AdrUnPrefix + adrItems[i].UN.ToString() + ReportKeys.AdrPackPrefix + adrItems[i].obalsk + ReportKeys.AdrAmountPrefix + adrItems[i].amount.ToString() + ReportKeys.AdrUnitSeparator + adrItems[i].unit);
+                            SetValue(ReportKeys.AdrTextItem, ReportKeys.TextProperty(), ReportKeys.AdrUnPrefix + adrItems[i].UN.ToString() + ReportKeys.AdrPackPrefix + adrItems[i].obalsk + ReportKeys.AdrAmountPrefix + adrItems[i].amount.ToString() + ReportKeys.AdrUnitSeparator + adrItems[i].unit);
                             SetValue(ReportKeys.AdrTextItem, ReportKeys.VisibleProperty, false);
                             // The edit and delete buttons carry the item's UN number in LockID.
                             // The click handler finds the item again by that value.
@@ -246,7 +246,7 @@ namespace lornerex.Welmerio.Reports
 
                             // The summary row hides its edit, delete and add buttons and clears
                             // their LockID, so only the item rows added below act on single items.
-                            SetValue(ReportKeys.AdrTextItem, ReportKeys.TextProperty, ReportKeys.AdrTotalPrefix + adrTotal.ToString() + ReportKeys.AdrTotalMiddle + x + ReportKeys.AdrTotalSuffix);
+                            SetValue(ReportKeys.AdrTextItem, ReportKeys.TextProperty(), ReportKeys.AdrTotalPrefix + adrTotal.ToString() + ReportKeys.AdrTotalMiddle + x + ReportKeys.AdrTotalSuffix);
                             SetValue(ReportKeys.AdrTextItem, ReportKeys.VisibleProperty, false);
                             SetValue(ReportKeys.AdrAddItem, ReportKeys.VisibleProperty, false);
                             SetValue(ReportKeys.AdrEditItem, ReportKeys.LockIdProperty, string.Empty);
@@ -255,7 +255,7 @@ namespace lornerex.Welmerio.Reports
                             SetValue(ReportKeys.AdrDeleteItem, ReportKeys.VisibleProperty, false);
 
                             AddBlock(ReportKeys.AdrRowBlock);
-                            SetValue(ReportKeys.AdrTextItem, ReportKeys.TextProperty, ReportKeys.AdrUnPrefix + adrItems[i].UN.ToString() + ReportKeys.AdrPackPrefix + adrItems[i].obalsk + ReportKeys.AdrAmountPrefix + adrItems[i].amount.ToString() + ReportKeys.AdrUnitSeparator + adrItems[i].unit);
+                            SetValue(ReportKeys.AdrTextItem, ReportKeys.TextProperty(), ReportKeys.AdrUnPrefix + adrItems[i].UN.ToString() + ReportKeys.AdrPackPrefix + adrItems[i].obalsk + ReportKeys.AdrAmountPrefix + adrItems[i].amount.ToString() + ReportKeys.AdrUnitSeparator + adrItems[i].unit);
                             SetValue(ReportKeys.AdrTextItem, ReportKeys.VisibleProperty, false);
                             SetValue(ReportKeys.AdrEditItem, ReportKeys.LockIdProperty, adrItems[i].UN.ToString());
                             SetValue(ReportKeys.AdrDeleteItem, ReportKeys.LockIdProperty, adrItems[i].UN.ToString());
@@ -265,7 +265,7 @@ namespace lornerex.Welmerio.Reports
                     else
                     {
                         AddBlock(ReportKeys.AdrRowBlock);
-                        SetValue(ReportKeys.AdrTextItem, ReportKeys.TextProperty, ReportKeys.AdrUnPrefix + adrItems[i].UN.ToString() + ReportKeys.AdrPackPrefix + adrItems[i].obalsk + ReportKeys.AdrAmountPrefix + adrItems[i].amount.ToString() + ReportKeys.AdrUnitSeparator + adrItems[i].unit);
+                        SetValue(ReportKeys.AdrTextItem, ReportKeys.TextProperty(), ReportKeys.AdrUnPrefix + adrItems[i].UN.ToString() + ReportKeys.AdrPackPrefix + adrItems[i].obalsk + ReportKeys.AdrAmountPrefix + adrItems[i].amount.ToString() + ReportKeys.AdrUnitSeparator + adrItems[i].unit);
                         SetValue(ReportKeys.AdrEditItem, ReportKeys.LockIdProperty, adrItems[i].UN.ToString());
                         SetValue(ReportKeys.AdrDeleteItem, ReportKeys.LockIdProperty, adrItems[i].UN.ToString());
                         // Only the last row shows the add button, so a list of two or more has
@@ -275,8 +275,8 @@ namespace lornerex.Welmerio.Reports
                 }
             }
 
-            AddBlock(ReportKeys.FooterBlock);
-            bcResources.SetDriverDetails(this, driver);
+            AddBlock(ReportKeys.FooterBlock());
+            bbReports.SetHeadDriverInfo(this, driver);
 			rXXX.SetValueNoEmpty (this, driver, ReportKeys.NoteItem1);
 			rXXX.SetValueNoEmpty (this, driver, ReportKeys.NoteItem2);
             r9XX.UserSet(this, user);
@@ -309,9 +309,9 @@ namespace lornerex.Welmerio.Reports
 			if (item.Name == ReportKeys.CopyCompanyItem2)
 				driver.Params.SetString(ReportKeys.CompanyText2, kontrola.FRM_NAZEV + ReportKeys.Separator + kontrola.FRM_ULICE + ReportKeys.Separator + kontrola.FRM_MESTO + ReportKeys.Separator + kontrola.FRM_PSC);
 
-			if (item.Name == ReportKeys.DocumentItem1) bcResources.ShowDocument (ReportResources.Document1);
-            if (item.Name == ReportKeys.DocumentItem2 || item.Name == ReportKeys.DocumentItem2Alt) bcResources.ShowDocument(ReportResources.Document2);
-            if (item.Name == ReportKeys.DocumentItem3 || item.Name == ReportKeys.DocumentItem3Alt) bcResources.ShowDocument(ReportResources.Document3);
+			if (item.Name == ReportKeys.DocumentItem1) bbReports.Execute(ReportResources.Document1);
+            if (item.Name == ReportKeys.DocumentItem2 || item.Name == ReportKeys.DocumentItem2Alt) bbReports.Execute(ReportResources.Document2);
+            if (item.Name == ReportKeys.DocumentItem3 || item.Name == ReportKeys.DocumentItem3Alt) bbReports.Execute(ReportResources.Document3);
 
             if (item.Name == ReportKeys.SetDateNowItem) kontrola.Params.SetDateTime(ReportKeys.DateKey, System.DateTime.Now);
 			// Matched by LockID rather than by name, so every item locked to the date key opens
@@ -338,7 +338,7 @@ namespace lornerex.Welmerio.Reports
                         // the driver's params. Clearing adrLoaded makes the next rebuild re-read
                         // them and recompute the totals.
                         adrItems.Add(new ADRItem(c.UNNumber, c.Pack, c.Many, c.Unit));
-                        driver.Params.SetString(ReportKeys.AdrItemsKey, bcResources.ConvertADRtoString(adrItems));
+                        driver.Params.SetString(ReportKeys.AdrItemsKey, bbReports.GetADRStringItems(adrItems));
                         adrLoaded = false;
                     }
                 }
@@ -346,7 +346,7 @@ namespace lornerex.Welmerio.Reports
 
             if (item.Name == ReportKeys.AdrEditItem)
             {
-                ADRItem find = bcResources.FindADR(adrItems, item.LockID);
+                ADRItem find = bbReports.GetADRItem(adrItems, item.LockID);
                 // ix is the first item whose UN equals the found one, so when two items share a UN
                 // number, the edit applies to the first of them.
                 int ix = adrItems.FindIndex(c => c.UN == find.UN);
@@ -359,7 +359,7 @@ namespace lornerex.Welmerio.Reports
                         // form.
                         adrItems.RemoveAt(ix);
                         adrItems.Insert(ix, new ADRItem(c.UNNumber, c.Pack, c.Many, c.Unit));
-                        driver.Params.SetString(ReportKeys.AdrItemsKey, bcResources.ConvertADRtoString(adrItems));
+                        driver.Params.SetString(ReportKeys.AdrItemsKey, bbReports.GetADRStringItems(adrItems));
                         adrLoaded = false;
                     }
                 }
@@ -367,13 +367,13 @@ namespace lornerex.Welmerio.Reports
 
             if (item.Name == ReportKeys.AdrDeleteItem)
             {
-                ADRItem find = bcResources.FindADR(adrItems, item.LockID);
+                ADRItem find = bbReports.GetADRItem(adrItems, item.LockID);
                 // Same lookup as for edit, so a UN number held by several items resolves to the
                 // first of them.
                 int ix = adrItems.FindIndex(c => c.UN == find.UN);
 
                 adrItems.RemoveAt(ix);
-                driver.Params.SetString(ReportKeys.AdrItemsKey, bcResources.ConvertADRtoString(adrItems));
+                driver.Params.SetString(ReportKeys.AdrItemsKey, bbReports.GetADRStringItems(adrItems));
                 adrLoaded = false;
             }
 
@@ -391,7 +391,7 @@ namespace lornerex.Welmerio.Reports
 			{
 				if (driver.Params.GetString(item.Name) == string.Empty)
 				{
-					driver.Params.SetString(item.Name, ReportKeys.CheckedValue);
+					driver.Params.SetString(item.Name, ReportKeys.CheckedValue());
 					driver.Params.SetString(item.Name.TrimEnd('K') + ReportKeys.SuffixB, string.Empty);
 				}
 				else
@@ -406,8 +406,8 @@ namespace lornerex.Welmerio.Reports
 			{
 				if (driver.Params.GetString(item.Name) == string.Empty)
 				{
-					driver.Params.SetString(item.Name, ReportKeys.CheckedValue);
-					driver.Params.SetString(item.Name.TrimEnd('P') + ReportKeys.SuffixA, ReportKeys.CheckedValue);
+					driver.Params.SetString(item.Name, ReportKeys.CheckedValue());
+					driver.Params.SetString(item.Name.TrimEnd('P') + ReportKeys.SuffixA, ReportKeys.CheckedValue());
 					driver.Params.SetString(item.Name.TrimEnd('P') + ReportKeys.SuffixB, string.Empty);
 				}
 				else
@@ -421,7 +421,7 @@ namespace lornerex.Welmerio.Reports
 			{
 				if (driver.Params.GetString(item.Name) == string.Empty)
 				{
-					driver.Params.SetString(item.Name, ReportKeys.CheckedValue);
+					driver.Params.SetString(item.Name, ReportKeys.CheckedValue());
 					driver.Params.SetString(item.Name.TrimEnd('N') + ReportKeys.SuffixA, string.Empty);
 					driver.Params.SetString(item.Name.TrimEnd('N') + ReportKeys.SuffixC, string.Empty);
 				}

@@ -189,7 +189,7 @@ namespace lornerex.Welmerio.Reports
 
             // Goods are always re-read from their serialized form in the driver parameters, so
             // that stored string is the only lasting copy. An empty string gives an empty list.
-            this.items = this.ridic.Params.GetString($"{REPLNG.RIDITEMS}") != string.Empty ? ReportTools.Get(this.ridic.Params.GetString($"{REPLNG.RIDITEMS}")) : new System.Collections.Generic.List<ADRItem>();
+            this.items = this.ridic.Params.GetString($"{REPLNG.RIDITEMS}") != string.Empty ? bbReports.GetADRItems(this.ridic.Params.GetString($"{REPLNG.RIDITEMS}")) : new System.Collections.Generic.List<ADRItem>();
 
             this.AddBlock($"{REPLNG.RB_HEADER}");
 
@@ -201,11 +201,11 @@ namespace lornerex.Welmerio.Reports
 
             SetValues();
 
-            ReportTools.SetCar(this, this.car);
-            ReportTools.SetTrailer(this, this.trailer);
-            ReportTools.SetKontrola(this, this.kontrola);
-            ReportTools.SetDriver(this, this.ridic);
-            ReportTools.SetCoDriver(this, this.spolujezdec);
+            bbReports.SetHeadVeh(this, this.car);
+            bbReports.SetHeadTTVehicle(this, this.trailer);
+            bbReports.SetHeadFirm(this, this.kontrola);
+            bbReports.SetHeadDriver(this, this.ridic);
+            bbReports.SetHeadVehTransp(this, this.spolujezdec);
             rXXX.SetValue(this, this.ridic, new string[] {
                 $"{REPLNG.RIDFIRMAADDR}",
                 $"{REPLNG.RIDKRUH}",
@@ -433,7 +433,7 @@ namespace lornerex.Welmerio.Reports
                     if (frmitem.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
                         this.items.Add(new ADRItem(frmitem.UNNumber, frmitem.Pack, frmitem.Many, frmitem.Unit));
-                        this.ridic.Params.SetString($"{REPLNG.RIDITEMS}", ReportTools.Get(this.items));
+                        this.ridic.Params.SetString($"{REPLNG.RIDITEMS}", bbReports.GetADRStringItems(this.items));
                     }
                 }
             }
@@ -451,7 +451,7 @@ namespace lornerex.Welmerio.Reports
                         if (frmitem.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                         {
                             this.items[pos] = new ADRItem(frmitem.UNNumber, frmitem.Pack, frmitem.Many, frmitem.Unit);
-                            this.ridic.Params.SetString($"{REPLNG.RIDITEMS}", ReportTools.Get(this.items));
+                            this.ridic.Params.SetString($"{REPLNG.RIDITEMS}", bbReports.GetADRStringItems(this.items));
                         }
                     }
                 }
@@ -462,7 +462,7 @@ namespace lornerex.Welmerio.Reports
                 if (pos >= 0)
                 {
                     this.items.RemoveAt(pos);
-                    this.ridic.Params.SetString($"{REPLNG.RIDITEMS}", ReportTools.Get(this.items));
+                    this.ridic.Params.SetString($"{REPLNG.RIDITEMS}", bbReports.GetADRStringItems(this.items));
                 }
             }
 

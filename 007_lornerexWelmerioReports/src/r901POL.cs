@@ -251,20 +251,20 @@ namespace lornerex.Welmerio.Reports
             SelectBlock(REPSTR.Blk1);
 
             // Blk1 is selected first so the page 1 values are written into that block.
-            rPOL.P1InspectionArise(this, check);
+            KontrolaReportValues.SetCompany(this, check);
             // The address parts are passed as postcode, city, street, in that order.
             r9XX.SetValueTable(this, REPSTR.wpolice, new string[] { check.FRM_PSC, check.FRM_MESTO, check.FRM_ULICE });
-            rPOL.P1RidicStationarult(this, checkDriver, true);
-            rPOL.P1VehicleStationarult(this, checkCar, checkTrailer, false);
-            rPOL.P1FyzickaHemotni(this, check, checkDriver, checkCar, user);
-            rPOL.P1RidicReaction(this, checkDriver);
+            KontrolaReportValues.SetDriver(this, checkDriver, true);
+            KontrolaReportValues.SetVehicles(this, checkCar, checkTrailer, false);
+            KontrolaReportValues.SetHeader(this, check, checkDriver, checkCar, user);
+            KontrolaReportValues.SetInterval(this, checkDriver);
 
             //--------------------------
             // Page2
             //--------------------------
 
             P2Page();
-            rPOL.P2RidicItems(this, checkDriver);
+            KontrolaReportValues.SetDriverValues(this, checkDriver);
 
             //--------------------------
             // Page3
@@ -307,10 +307,10 @@ namespace lornerex.Welmerio.Reports
             }
 
             //Results Norm
-            rPOL.ReultsNorm(this, checkDriver, checkCar);
+            KontrolaReportValues.SetDriverVehicleValues(this, checkDriver, checkCar);
 
             //IV Results
-            rPOL.SetValueIVResult(this, aetrResult, aetrResults, checkDriver, new string[] { REPSTR.rXena, REPSTR.rMuz, REPSTR.rMin, REPSTR.rMax, REPSTR.rAvg });
+            KontrolaReportValues.SetAetrErrors(this, aetrResult, aetrResults, checkDriver, new string[] { REPSTR.rXena, REPSTR.rMuz, REPSTR.rMin, REPSTR.rMax, REPSTR.rAvg });
 
             //UNK
             r9XX.SetValue(this, checkDriver, REPSTR.rUNKnorma);

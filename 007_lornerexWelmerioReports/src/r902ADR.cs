@@ -115,21 +115,21 @@ namespace lornerex.Welmerio.Reports
 			AddBlock(rM.xXXX_205ACTIVE_BLOCK());
 			// Header fields come first, then the inspector's data, the tractor and the trailer's
 			// ADR data, findings and driver fields.
-			this.xXKONTROLA(kontrola, user, ridici, carKont);
+			rPOLB.SetHeader(this, kontrola, user, ridici, carKont);
 			r9XX.UserSet(this, user);
-			this.xXVOZIDLO(carKont);
-			this.xXVOZIDLO_ADR(trailerKont);
-			this.rXNALEZ(kontrola);
+			rPOLB.SetCar(this, carKont);
+			rPOLB.SetTrailer(this, trailerKont);
+			rPOLB.SetPolice(this, kontrola);
 			SetValue(rM.xXXX_514AFTERBODY_LAB(), rM.xXXX_AKTIVNI(), kontrola.FRM_ICO_NOGUID);
-			this.xXKONTROLARIDICI(ridici);
-			this.xXKONTROLARIDICI_ADR(ridici);
+			rPOLB.SetDriver(this, ridici);
+			rPOLB.SetDriverItems(this, ridici);
 			AddBlock(rM.xXXX_801PAGE_STATIC());
 			AddBlock(rM.xXXX_243ADR_ALERT());
 			r9XX.SetValue(this, ridici, rM.xXXX_500CHOOSE_LAB());
 			// With a trailer, the trailer block comes first and the tractor second. Without one,
 			// only the tractor block is drawn.
-			if (trailerKont != null) { AddBlock(rM.xXXX_202ADR_TRAILER_BLOCK()); this.xXVOZIDLO(trailerKont, privesVoz); AddBlock(rM.xXXX_203ADR_TRACTOR_BLOCK()); this.xXVOZIDLO(carKont, autoVoz); }
-			else { AddBlock(rM.xXXX_203ADR_TRACTOR_BLOCK()); this.xXVOZIDLO(carKont, autoVoz); }
+			if (trailerKont != null) { AddBlock(rM.xXXX_202ADR_TRAILER_BLOCK()); rPOLB.SetAdr(this, trailerKont, privesVoz); AddBlock(rM.xXXX_203ADR_TRACTOR_BLOCK()); rPOLB.SetAdr(this, carKont, autoVoz); }
+			else { AddBlock(rM.xXXX_203ADR_TRACTOR_BLOCK()); rPOLB.SetAdr(this, carKont, autoVoz); }
 		}
 
 		public void UpdateADRVoz()

@@ -1,7 +1,7 @@
 using System;
 using lornerex.Libs.Report;
 using D = 춧.췇;    // 11.911 - data
-using M = 춧.췖;    // 11.911 - methods
+using M = lornerex.Welmerio.Reports.KontrolaReportValues;    // 11.911 - methods
 using M9 = lornerex.Welmerio.Reports.r9XX;  // 11.9XX - methods
 using MX = lornerex.Welmerio.Reports.rXXX;  // 11.4XX - methods
 using var = a.bm;    // 11.9XX - values
@@ -139,21 +139,21 @@ namespace lornerex.Welmerio.Reports
 			#endregion
 			#region doprava
 
-			M.췓(this, kon);
+			M.SetCompany(this, kon);
 
 			#endregion
 			#region Pole
 			
-			M.춧(this, ri, true);									// Pole
-			M.춧(this, voz, tah, true);					// Síla soupravy
-			M.춧(this, kon, ri, voz, uzi);					// Výjimky
+			M.SetDriver(this, ri, true);									// Pole
+			M.SetVehicles(this, voz, tah, true);					// Síla soupravy
+			M.SetHeader(this, kon, ri, voz, uzi);					// Výjimky
 
 			SetValue(var.췷춉(), var.췥(), On(kon.TYP_SILNICE));	// Pozemní komunikace
 			SetHeader();
-			M.췧(this, ri);										// Doba jízdy
+			M.SetInterval(this, ri);										// Doba jízdy
 			SetControlStart();
-			M.춧(this, ri);											// Doba přestávky
-			M.춧(this, kon);										// Rychlostní omezovač
+			M.SetDriverValues(this, ri);											// Doba přestávky
+			M.SetTransportKind(this, kon);										// Rychlostní omezovač
 
 			
 			#region doplnky
@@ -200,8 +200,8 @@ namespace lornerex.Welmerio.Reports
 
 			#region norms with calculation
 
-			M.춧(this, ri, voz);			// set SPECIAL combobox
-			M.춧(this, selectedNorm, norms, ri, new string[] { var.췑췛(), var.췱췑(), var.춎췧(), var.춎춧(), var.춎췓() });
+			M.SetDriverVehicleValues(this, ri, voz);			// set SPECIAL combobox
+			M.SetAetrErrors(this, selectedNorm, norms, ri, new string[] { var.췑췛(), var.췱췑(), var.춎췧(), var.춎춧(), var.춎췓() });
 			#endregion
 
 			#region závěr protokolu

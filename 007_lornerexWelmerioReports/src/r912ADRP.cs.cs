@@ -259,13 +259,13 @@ namespace lornerex.Welmerio.Reports
             // second page, then the two closing blocks.
             this.AddBlock(bbStrings.Block_Control);
 
-            r912.FirstPage(this, this.kontrola, this.user, this.driverControl, this.carControl);
-            r912.CAR_FirstPage(this, this.carControl);
-            r912.TRAILER_FirstPage(this, this.trailerControl);
+            rPOLB.SetHeader(this, this.kontrola, this.user, this.driverControl, this.carControl);
+            rPOLB.SetCar(this, this.carControl);
+            rPOLB.SetTrailer(this, this.trailerControl);
 
-            r912.SecondPage(this, this.kontrola);
-            r912.CAR_SecondPage(this, this.driverControl);
-            r912.TRAILER_SecondPage(this, this.driverControl);            
+            rPOLB.SetPolice(this, this.kontrola);
+            rPOLB.SetDriver(this, this.driverControl);
+            rPOLB.SetDriverItems(this, this.driverControl);            
 
             this.AddBlock(bbStrings.Block_Auos1);
             this.AddBlock(bbStrings.Block_Auos2);

@@ -203,12 +203,12 @@ namespace lornerex.Welmerio.Reports
             // CZ is the default only while no layout has been chosen yet. Once set, the field
             // persists across updates.
             if (format_protokol == string.Empty) { format_protokol = RP01NRM.CZ(); }
-            RP01NROS.AddFIRSkrovkaCommon(this, kontrola);
-            RP01NROS.AddFIRZastaveniSkrovky(this, kontrolaRidici, true);
-            RP01NROS.AddFIRVozidla(this, kontrolaVozidla, kontrolaPrives, true);
-            RP01NROS.AddFIRZastaveniAdresa(this, kontrola, kontrolaRidici, kontrolaVozidla, current_user);
+            KontrolaReportValues.SetCompany(this, kontrola);
+            KontrolaReportValues.SetDriver(this, kontrolaRidici, true);
+            KontrolaReportValues.SetVehicles(this, kontrolaVozidla, kontrolaPrives, true);
+            KontrolaReportValues.SetHeader(this, kontrola, kontrolaRidici, kontrolaVozidla, current_user);
             GenHeadInsp();
-            RP01NROS.AddFIRZastaveniSkrovky(this, kontrolaRidici);
+            KontrolaReportValues.SetDriverValues(this, kontrolaRidici);
 
             AddBlock(RP01HTML.RIDIC() + format_protokol); //ridic
             FIRFormatContentRidic();
@@ -244,7 +244,7 @@ namespace lornerex.Welmerio.Reports
             }
             // The item names in this table are the ones whose clicks go to XCheckErr with
             // _curnorm.
-            RP01NROS.AddFIRNormsErrorsTable(this, _curnorm, _norms, kontrolaRidici, new string[]
+            KontrolaReportValues.SetAetrErrors(this, _curnorm, _norms, kontrolaRidici, new string[]
             {
                 RP01NMS.COKCOC(),
                 RP01NMS.ODATD(),

@@ -294,7 +294,7 @@ namespace lornerex.Welmerio.Reports
 
             // The protocol is a del1-separated list of finding codes. Its key is prefixed with
             // ReportID, so other reports using the same vehicle Params do not clash with it.
-            List<String> g = global.ssplit(m_kvozidlo.Params.GetString(ReportID + Properties.Resources.paramsprotokol), Properties.Resources.del1);
+            List<String> g = r9XX.STR_LIST(m_kvozidlo.Params.GetString(ReportID + Properties.Resources.paramsprotokol), Properties.Resources.del1);
 
             // HELP tabulka
             List<String> f = new List<String>();
@@ -346,12 +346,12 @@ namespace lornerex.Welmerio.Reports
                 if (m_hpk) // Nova HELP tabulka
                 {
                     SetValue(Properties.Resources.paramshelp, Properties.Resources.hodnota, Properties.Resources.help1);
-                    u = global.ssplit(u, r.Kod + Properties.Resources.help2 + r.Relevance + Properties.Resources.help3, Properties.Resources.strSpace);
+                    u = r9XX.STR_LISTAPP(u, r.Kod + Properties.Resources.help2 + r.Relevance + Properties.Resources.help3, Properties.Resources.strSpace);
                 }
                 else
                 {
                     SetValue(Properties.Resources.paramshelp, Properties.Resources.hodnota, Properties.Resources.help4);
-                    u = global.ssplit(u, r.Kod, Properties.Resources.strSpace);
+                    u = r9XX.STR_LISTAPP(u, r.Kod, Properties.Resources.strSpace);
                 }
             }
 
@@ -442,7 +442,7 @@ namespace lornerex.Welmerio.Reports
         {
             if (m_kvozidlo.Params.GetString(name) == Properties.Resources.check)
             {
-                List<String> vsl = global.ssplit(m_kvozidlo.Params.GetString(ReportID + Properties.Resources.paramsprotokol), Properties.Resources.del1);
+                List<String> vsl = r9XX.STR_LIST(m_kvozidlo.Params.GetString(ReportID + Properties.Resources.paramsprotokol), Properties.Resources.del1);
                 List<String> ntrSelNull = new List<String>();
                 List<String> badList = new List<String>();
 
@@ -469,12 +469,12 @@ namespace lornerex.Welmerio.Reports
                 // all.
                 if (ntrSelNull.Count > 0)
                 {
-                    if (TG_MESSAGE.Show(REPLNG.strwarning, Properties.Resources.npvmsg + global.ssplit(ntrSelNull, Properties.Resources.del1), REPLNG.strbutok, REPLNG.strbutstorno, null) == TG_MESSAGE.TG_MESSAGE_RESULT.btn_2)
+                    if (TG_MESSAGE.Show(REPLNG.strwarning, Properties.Resources.npvmsg + r9XX.STR_LIST(ntrSelNull, Properties.Resources.del1), REPLNG.strbutok, REPLNG.strbutstorno, null) == TG_MESSAGE.TG_MESSAGE_RESULT.btn_2)
                     {
                         return;
                     }
 
-                    m_kvozidlo.Params.SetString(ReportID + Properties.Resources.paramsprotokol, global.ssplit(badList, Properties.Resources.del1));
+                    m_kvozidlo.Params.SetString(ReportID + Properties.Resources.paramsprotokol, r9XX.STR_LIST(badList, Properties.Resources.del1));
                 }
                 // The clicked item and the group flag nvpck+value always end up in opposite
                 // states.
@@ -500,7 +500,7 @@ namespace lornerex.Welmerio.Reports
             }
             else
             {
-                List<String> lStrings = global.ssplit(m_kvozidlo.Params.GetString(ReportID + Properties.Resources.paramsprotokol), Properties.Resources.del1);
+                List<String> lStrings = r9XX.STR_LIST(m_kvozidlo.Params.GetString(ReportID + Properties.Resources.paramsprotokol), Properties.Resources.del1);
                 if (lStrings.Count > 0)
                 {
                     List<String> ntrSelNull = new List<String>();
@@ -523,12 +523,12 @@ namespace lornerex.Welmerio.Reports
 
                     if (ntrSelNull.Count > 0)
                     {
-                        if (TG_MESSAGE.Show(REPLNG.strwarning, Properties.Resources.npvmsg + global.ssplit(ntrSelNull, Properties.Resources.del1), REPLNG.strbutok, REPLNG.strbutstorno, null) == TG_MESSAGE.TG_MESSAGE_RESULT.btn_2)
+                        if (TG_MESSAGE.Show(REPLNG.strwarning, Properties.Resources.npvmsg + r9XX.STR_LIST(ntrSelNull, Properties.Resources.del1), REPLNG.strbutok, REPLNG.strbutstorno, null) == TG_MESSAGE.TG_MESSAGE_RESULT.btn_2)
                         {
                             return;
                         }
 
-                        m_kvozidlo.Params.SetString(ReportID + Properties.Resources.paramsprotokol, global.ssplit(badList, Properties.Resources.del1));
+                        m_kvozidlo.Params.SetString(ReportID + Properties.Resources.paramsprotokol, r9XX.STR_LIST(badList, Properties.Resources.del1));
                     }
                 }
 
@@ -654,13 +654,13 @@ namespace lornerex.Welmerio.Reports
             // unchanged.
             if (item.LockID == Properties.Resources.kriterium)
             {
-                List<String> pnv = global.ssplit(m_kvozidlo.Params.GetString(Properties.Resources.paramspnv), Properties.Resources.del1);
+                List<String> pnv = r9XX.STR_LIST(m_kvozidlo.Params.GetString(Properties.Resources.paramspnv), Properties.Resources.del1);
 
                 using (frmReportTree atp = new frmReportTree(GetValue(item.Name, Properties.Resources.hodnota), pnv, ReportID))
                 {
                     if (atp.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
-                        m_kvozidlo.Params.SetString(ReportID + Properties.Resources.paramsprotokol, global.ssplit(pnv, Properties.Resources.del1));
+                        m_kvozidlo.Params.SetString(ReportID + Properties.Resources.paramsprotokol, r9XX.STR_LIST(pnv, Properties.Resources.del1));
                     }
                 }
             }

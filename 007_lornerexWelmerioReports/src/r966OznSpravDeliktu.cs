@@ -76,7 +76,7 @@ public class r966OznSpravDeliktu : milaBexReport
 
     public override milaBexReportGroupInfo ReportGroup => new grpExpired();
 
-    public override string[] WorkGroups => [Welmerio.GRP_STRAZMISTR];
+    public override string[] WorkGroups => [target.GRP_STRAZMISTR];
 
 
     public override Image ReportIcon => Resources.ItemTemplateFB;
@@ -409,9 +409,9 @@ public class r966OznSpravDeliktu : milaBexReport
         if (item.Name == ReportID + rXXX.Date) r9XX.XDate(controldriver, item.Name);
 
         if (item.Name == E.DopLetter)
-            r9XX.XCombo(controldriver, item.Name, [Welmerio.ENUM_DRIVERS_STATE, Welmerio.ENUM_DRIVERS_STATE_VALUE]);
+            r9XX.XCombo(controldriver, item.Name, target.ENUM_DRIVERS_STATE, target.ENUM_DRIVERS_STATE_VALUE);
         if (item.Name == E.DopBlank)
-            r9XX.XCombo(controldriver, item.Name, [Welmerio.ENUM_DRIVERS_STATE, Welmerio.ENUM_DRIVERS_STATE_VALUE]);
+            r9XX.XCombo(controldriver, item.Name, target.ENUM_DRIVERS_STATE, target.ENUM_DRIVERS_STATE_VALUE);
         // Edits a value on the trailer record. chtrailer is passed so that UpdateReport can reload
         // the trailer afterwards.
         if (item.Name == target.B6zasadnnadzajedn)

@@ -284,12 +284,12 @@ namespace lornerex.Welmerio.Reports
             rXXX.SetValue(this, kontrolaRidici, ReportID + Identifier.Mileage);
             rXXX.SetValue(this, kontrolaRidici, ReportID + Identifier.IDVehicleEID);
 
-            ReportSections.SetKontrola(this, kontrola);
-            ReportSections.SetValues(this, kontrolaRidici, true);
-            ReportSections.SetValues(this, car, trailer, true);
-            ReportSections.SetValues(this, kontrola, kontrolaRidici, car, user);
+            KontrolaReportValues.SetCompany(this, kontrola);
+            KontrolaReportValues.SetDriver(this, kontrolaRidici, true);
+            KontrolaReportValues.SetVehicles(this, car, trailer, true);
+            KontrolaReportValues.SetHeader(this, kontrola, kontrolaRidici, car, user);
             SetDates();
-            ReportSections.SetValues(this, kontrolaRidici);
+            KontrolaReportValues.SetDriverValues(this, kontrolaRidici);
 
             // The block name is built from variant, so the template needs a subject block and a
             // data block for each variant value. SetSubject and SetData must fill the items of the
@@ -341,7 +341,7 @@ namespace lornerex.Welmerio.Reports
                 this.SetValue(Identifier.XNormSelect, Identifier.Text, rXXX.GetNormsDescription(aetrResults));
             }
 
-            ReportSections.SetValues(this, aetrResult, aetrResults, kontrolaRidici, new string[] { Identifier.XNorm, Identifier.XNOTOnlyOne, Identifier.XNotDownloaded, Identifier.XPartiallyDownloaded, Identifier.XCheckDriverCard, });
+            KontrolaReportValues.SetAetrErrors(this, aetrResult, aetrResults, kontrolaRidici, new string[] { Identifier.XNorm, Identifier.XNOTOnlyOne, Identifier.XNotDownloaded, Identifier.XPartiallyDownloaded, Identifier.XCheckDriverCard, });
             SetNormChecks();
 
             // Prepends the pending data-file text to the protocol description, then clears the

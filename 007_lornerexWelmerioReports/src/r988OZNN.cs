@@ -221,7 +221,7 @@ namespace lornerex.Welmerio.Reports
             {
                 SetValue(REP.strequire, REP.strvalue, this.aetrResult.Norma.Description);
                 messBool = rXXX.GetMessOnce(this.aetrResult.Messages, kontrolaridici.CAS_OD, kontrolaridici.CAS_DO);
-                messBool = ReportUpdateRidic.UpdateNormsMessageList(messBool);
+                messBool = Common.ReportHelper.DistinctMessages(messBool);
             }
             else
             {
@@ -241,15 +241,15 @@ namespace lornerex.Welmerio.Reports
 
                 // Without a chosen norm, messages from all applicable norms are listed.
                 messBool = rXXX.GetMessOnce(this.aetrResults, kontrolaridici.CAS_OD, kontrolaridici.CAS_DO);
-                messBool = ReportUpdateRidic.UpdateNormsMessageList(messBool);
+                messBool = Common.ReportHelper.DistinctMessages(messBool);
             }
 
             messBoolUser = rXXX.GetMessOnceUser(dataIVRidic.Aetr, kontrolaridici.CAS_OD, kontrolaridici.CAS_DO);
 
-            ReportUpdateRidic.UpdateOrganizationInfo(this, kontrola);
-            ReportUpdateRidic.UpdateUserInfo(this, kontrola);
-            ReportUpdateRidic.UpdateCarInfo(this, this.kontrolaVOZIDLA, this.kontrolaVlek);
-            ReportUpdateRidic.UpdateOrganizationInfo(this, kontrola, kontrolaridici, kontrolauzivatel);
+            Common.ReportHelper.SetCarrier(this, kontrola);
+            Common.ReportHelper.SetViolationText(this, kontrola);
+            Common.ReportHelper.SetVehicles(this, this.kontrolaVOZIDLA, this.kontrolaVlek);
+            Common.ReportHelper.SetHeader(this, kontrola, kontrolaridici, kontrolauzivatel);
 
             AddBlock(REP.strblkon);
             userSet();
@@ -277,7 +277,7 @@ namespace lornerex.Welmerio.Reports
 
             AddBlock(REP.strblfoo);
 
-            ReportUpdateRidic.UpdateUserInfo(this, kontrola, kontrolaridici, kontrolauzivatel);
+            Common.ReportHelper.SetFooter(this, kontrola, kontrolaridici, kontrolauzivatel);
         }
 
         private void userInfo()

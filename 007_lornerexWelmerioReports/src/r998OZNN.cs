@@ -245,12 +245,12 @@ public class r998OZNN : milaBexReport
 		if (aetrData != null)
 		{
 			messages = rXXX.GetMessOnce(aetrData.Messages, kontrolaRidici.CAS_OD, kontrolaRidici.CAS_DO);
-			messages = ReportTools.FilterMessages(messages);
+			messages = Common.ReportHelper.DistinctMessages(messages);
 		}
 		else
 		{
 			messages = rXXX.GetMessOnce(norms, kontrolaRidici.CAS_OD, kontrolaRidici.CAS_DO);
-			messages = ReportTools.FilterMessages(messages);
+			messages = Common.ReportHelper.DistinctMessages(messages);
 		}
 		// The caption is built from both lists, computed messages first, then the driver's.
 		List<AetrMessages> messageLists = new List<AetrMessages>
@@ -259,10 +259,10 @@ public class r998OZNN : milaBexReport
 				};
 		SetValue(ItemKeys.NormsItem(), ItemKeys.ValueText(), rXXX.GetCaptionFromMsgs(messageLists));
 
-		ReportTools.SetKontrola(this, kontrola);
-		ReportTools.SetKontrolaDetail(this, kontrola);
-		ReportTools.SetVehicles(this, kontrolaVozidla, kontrolaPrives);
-		ReportTools.SetKontrolaDriver(this, kontrola, kontrolaRidici, workingPerson);
+		Common.ReportHelper.SetCarrier(this, kontrola);
+		Common.ReportHelper.SetViolationText(this, kontrola);
+		Common.ReportHelper.SetVehicles(this, kontrolaVozidla, kontrolaPrives);
+		Common.ReportHelper.SetHeader(this, kontrola, kontrolaRidici, workingPerson);
 		AddBlock(ItemKeys.BlockMessages());
 		SetExtraImages();
 

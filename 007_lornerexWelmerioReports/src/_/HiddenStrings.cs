@@ -11580,9 +11580,9 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class ReportResources
     {
-        public const string Document1 = nameof(Document1);
-        public const string Document2 = nameof(Document2);
-        public const string Document3 = nameof(Document3);
+        public static byte[] Document1 => null;
+        public static byte[] Document2 => null;
+        public static byte[] Document3 => null;
         public static byte[] GetTemplate() => null;
         public static byte[] R910KEUP() => null;
         public static byte[] R998OZNN() => null;
@@ -16096,9 +16096,9 @@ namespace lornerex.Welmerio.Reports
     {
         internal static partial class bbResourceMS
         {
-            public static string AKN() => nameof(AKN);
-            public static string ANK() => nameof(ANK);
-            public static string NKA() => nameof(NKA);
+            public static byte[] AKN() => null;
+            public static byte[] ANK() => null;
+            public static byte[] NKA() => null;
         }
     }
     internal static partial class bm
@@ -23503,7 +23503,7 @@ namespace 춧
         public static byte[] 춴() => null;
         public static byte[] 춼() => null;
         public static byte[] 췉() => null;
-        public static string 췓() => nameof(췓);
+        public static byte[] 췓() => null;
         public static byte[] 췓춎() => null;
         public static byte[] 췓춖() => null;
         public static byte[] 췓춡() => null;
@@ -23512,7 +23512,7 @@ namespace 춧
         public static byte[] 췓췯() => null;
         public static byte[] 췓췹() => null;
         public static byte[] 췛() => null;
-        public static string 췜() => nameof(췜);
+        public static byte[] 췜() => null;
         public static byte[] 췣() => null;
         public static byte[] 췧춇() => null;
         public static byte[] 췧춐() => null;
@@ -23538,9 +23538,9 @@ namespace 춧
         public static byte[] 췧췷() => null;
         public static byte[] 췧츀() => null;
         public static byte[] 췩() => null;
-        public static string 췪() => nameof(췪);
+        public static byte[] 췪() => null;
         public static byte[] 췸() => null;
-        public static string 췾() => nameof(췾);
+        public static byte[] 췾() => null;
     }
     internal static partial class 췎
     {
