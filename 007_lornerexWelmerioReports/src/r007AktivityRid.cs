@@ -458,7 +458,7 @@ namespace lornerex.Welmerio.Reports {
                                 SetValue(Texts.FieldEnd(), Texts.PropText(), item2.TimeEnd.ToLocalTime().ToString(Texts.FormatTime()));
                                 SetValue(Texts.FieldLength(), Texts.PropText(), item2.TimeLength.ToString());
                                 if (showMessages) {
-                                    messages = r9XX.GetMessages(rs.Messages.GetMessages(item2.Time, item2.TimeEnd), AetrMessage.AetrMessageType.warning);
+                                    messages = r9XX.GetMessages(rs.Messages.GetMessages(item2.Time, item2.TimeEnd), AetrMessage.AetrMessageType.Warning);
                                 }
                                 if (showWarnings) {
                                     warnings = r9XX.GetMessages(rs.Messages.GetMessages(item2.Time, item2.TimeEnd), AetrMessage.AetrMessageType.work);
@@ -551,10 +551,10 @@ namespace lornerex.Welmerio.Reports {
                 r9XX.XComboUTC(appInfo, ReportID);
             }
             if (item.Name == Texts.FieldMessages()) {
-                ReportDialogs.XComboMessage(appInfo, item.Name);
+                ReportHelper.SelectComboParam(appInfo, item.Name);
             }
             if (item.Name == Texts.FieldWarnings()) {
-                ReportDialogs.XComboMessage(appInfo, item.Name);
+                ReportHelper.SelectComboParam(appInfo, item.Name);
             }
 
             UpdateReport();

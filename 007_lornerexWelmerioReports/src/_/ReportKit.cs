@@ -24,6 +24,7 @@ namespace ReportKit
 
     internal static class PDCalc
     {
+        public static bool IsActive() => default;
         public static string InfoText() => nameof(InfoText);
         public static string Format(double minutes) => bbReport.GetSumUnitHodMin(minutes);
         public static AetrIntervals NightHours(DateTime from, DateTime to) => bbReport.GetNightIntervals(from, to);
