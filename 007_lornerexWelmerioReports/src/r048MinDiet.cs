@@ -142,7 +142,7 @@ namespace lornerex.Welmerio.Reports
             }
             // Without a driver, the method returns before UpdateReport, so nothing is drawn.
             if (drv == null) { return; }
-            diets = DietServices.GetDiets();
+            diets = DietConst.LoadStateConfigs();
             // Only configurations for CZ, US, DE and SVK are offered in the state dialog.
             foreach (var diet in diets)
             {
@@ -172,7 +172,7 @@ namespace lornerex.Welmerio.Reports
             if (s == bm.NO) { s = bm.SVK; }
             // A state picked in the report, stored under ReportID + STA, overrides the language
             // default. An empty value means nothing was picked.
-            USERSTA = base.REPParams.GetParam(ReportID + bm.STA);
+            USERSTA = REPParams.GetParam(ReportID + bm.STA);
             if (USERSTA != string.Empty) { Sta = USERSTA; }
             else { Sta = s; }
             foreach (var diet in diets)
@@ -189,7 +189,7 @@ namespace lornerex.Welmerio.Reports
                 if (Diets.gen_diet == null)
                 {
                     GENDiet = false;
-                    dietsbs = DietServices.GetDietsByState(Diets);
+                    dietsbs = DietConst.LoadDietsByStates(Diets);
                 }
                 else { GENDiet = true; }
             }
@@ -278,7 +278,7 @@ namespace lornerex.Welmerio.Reports
                     //CUR IS DATETIMEFROM
                     DateTime Inc = CUR.ToLocalTime(); Inc = bbDateTime.StartOfTheDay(Inc.AddDays(1)); DateTime CURTIMEDATETO = Inc.ToUniversalTime();
                     // The last slice is cut at DateTo, so it can be shorter than a day.
-                    CURTIMEDATETO = DateServices.Min(DateTo, CURTIMEDATETO);
+                    CURTIMEDATETO = reportpomoci.Min(DateTo, CURTIMEDATETO);
                     while (CURTIME < CURTIMEDATETO)
                     {
                         M.Clear(); double DayDiet = 0; string DayDieta = string.Empty;
@@ -383,8 +383,8 @@ namespace lornerex.Welmerio.Reports
                                             SetValue(bm.r048AetrMin, bm.VALUE, ((string)REPLNG.delkasmeny) + bm.SPACE + Fmt.DateTimeToHMString(D));
                                             // A 24-hour work period is passed as 1439 minutes, one
                                             // minute short of a whole day.
-                                            if (D == 1440) { DayDiet = DietServices.DietCount(CURTIME, new TimeSpan(0, 1439, 0), Diets.hintervals); }
-                                            else { DayDiet = DietServices.DietCount(CURTIME, new TimeSpan(0, (int)D, 0), Diets.hintervals); }
+                                            if (D == 1440) { DayDiet = DietConst.GetHomeDietRate(CURTIME, new TimeSpan(0, 1439, 0), Diets.hintervals); }
+                                            else { DayDiet = DietConst.GetHomeDietRate(CURTIME, new TimeSpan(0, (int)D, 0), Diets.hintervals); }
                                             SetValue(bm.r048Salary, bm.VALUE, DayDiet.ToString(bm.Format2) + bm.ONESPACE + Diets.hintervals.currency);
                                             SetValue(bm.r048Prog, bm.VALUE, DayDiet.ToString(bm.Format2) + bm.ONESPACE + Diets.hintervals.currency);
                                         }
@@ -406,7 +406,7 @@ namespace lornerex.Welmerio.Reports
                                             Dsts.currency = Diets.fintervals.currency;
                                             Dsts.list = Diets.gen_diet.list;
                                         }
-                                        else { Dsts = DietServices.GetDietsByStat(xxx.State.OnlyStateCode(M[0].Stat), dietsbs); }
+                                        else { Dsts = DietConst.GetDietsByState(xxx.State.OnlyStateCode(M[0].Stat), dietsbs); }
                                         // No rate was found for this country. The row shows the
                                         // rate-not-found marker and DayDiet becomes -1.
                                         if (Dsts == null)
@@ -418,7 +418,7 @@ namespace lornerex.Welmerio.Reports
                                         }
                                         else
                                         {
-                                            DayDiet = DietServices.GetDietsToDateTime(CURTIME, Dsts);
+                                            DayDiet = DietConst.GetDietRate(CURTIME, Dsts);
                                             // A currency set on the state rate takes priority.
                                             // Otherwise the trimmed fintervals currency of the
                                             // configuration is shown.
@@ -529,8 +529,8 @@ namespace lornerex.Welmerio.Reports
                                                     // A home stay that is not pooled gets the domestic
                                                     // allowance from the hintervals scale for its own
                                                     // minutes. A full day is passed as 1439 minutes.
-                                                    if (ActualStat.Minuty == 1440) { DayDiet = DietServices.DietCount(CURTIME, new TimeSpan(0, 1439, 0), Diets.hintervals); }
-                                                    else { DayDiet = DietServices.DietCount(CURTIME, new TimeSpan(0, (int)ActualStat.Minuty, 0), Diets.hintervals); }
+                                                    if (ActualStat.Minuty == 1440) { DayDiet = DietConst.GetHomeDietRate(CURTIME, new TimeSpan(0, 1439, 0), Diets.hintervals); }
+                                                    else { DayDiet = DietConst.GetHomeDietRate(CURTIME, new TimeSpan(0, (int)ActualStat.Minuty, 0), Diets.hintervals); }
                                                     SetValue(bm.r048Salary, bm.VALUE, DayDiet.ToString(bm.Format2) + bm.ONESPACE + Diets.hintervals.currency);
                                                     SetValue(bm.r048Prog, bm.VALUE, DayDiet.ToString(bm.Format2) + bm.ONESPACE + Diets.hintervals.currency);
                                                 }
@@ -558,7 +558,7 @@ namespace lornerex.Welmerio.Reports
                                                 else if (item.Minuty >= 60 && item.Minuty < 300) { SetValue(bm.r048Salary, bm.VALUE, bm.NONEEDWPDIET); SetValue(bm.r048Prog, bm.VALUE, bm.NONEEDWPDIET); }
                                                 else
                                                 {
-                                                    DietsByState Dsts2 = DietServices.GetDietsByStat(xxx.State.OnlyStateCode(item.Stat), dietsbs);
+                                                    DietsByState Dsts2 = DietConst.GetDietsByState(xxx.State.OnlyStateCode(item.Stat), dietsbs);
                                                     if (Dsts2 == null)
                                                     {
                                                         DayDiet = -1;
@@ -568,7 +568,7 @@ namespace lornerex.Welmerio.Reports
                                                     }
                                                     else
                                                     {
-                                                        DayDiet = DietServices.GetDietsToDateTime(CURTIME, Dsts2);
+                                                        DayDiet = DietConst.GetDietRate(CURTIME, Dsts2);
                                                         if (Dsts2.currency != null) { DayDieta = Dsts2.currency; }
                                                         else { DayDieta = Diets.fintervals.currency.Trim(); }
                                                         double cur = item.Minuty;
@@ -635,7 +635,7 @@ namespace lornerex.Welmerio.Reports
                                                 // In this branch a full day becomes 1400 minutes,
                                                 // not the 1439 used for the home row above.
                                                 if (actAndWP == 1440) { actAndWP = 1400; }
-                                                DayDiet = DietServices.DietCount(CURTIME, new TimeSpan(0, (int)actAndWP, 0), Diets.hintervals);
+                                                DayDiet = DietConst.GetHomeDietRate(CURTIME, new TimeSpan(0, (int)actAndWP, 0), Diets.hintervals);
                                                 SetValue(bm.r048Salary, bm.VALUE, DayDiet.ToString(bm.Format2) + bm.ONESPACE + Diets.hintervals.currency);
                                                 SetValue(bm.r048Prog, bm.VALUE, DayDiet.ToString(bm.Format2) + bm.ONESPACE + Diets.hintervals.currency);
                                                 // Every foreign row here is under 300 minutes, so
@@ -676,7 +676,7 @@ namespace lornerex.Welmerio.Reports
                                             SetValue(bm.DURATION, bm.VALUE, Fmt.DateTimeToDayHHodMinString(ActualStat.Minuty));
                                             // Home row: domestic scale for the home minutes.
                                             // Unlike the CZ branch, 1440 is not adjusted here.
-                                            DayDiet = DietServices.DietCount(CURTIME, new TimeSpan(0, (int)ActualStat.Minuty, 0), Diets.hintervals);
+                                            DayDiet = DietConst.GetHomeDietRate(CURTIME, new TimeSpan(0, (int)ActualStat.Minuty, 0), Diets.hintervals);
                                             SetValue(bm.r048Salary, bm.VALUE, DayDiet.ToString(bm.Format2) + bm.ONESPACE + Diets.hintervals.currency);
                                             SetValue(bm.r048Prog, bm.VALUE, DayDiet.ToString(bm.Format2) + bm.ONESPACE + Diets.hintervals.currency);
                                             SetValue(bm.TACHO, bm.VALUE, GetTachoType(CURTIME, NIntervals));
@@ -685,7 +685,7 @@ namespace lornerex.Welmerio.Reports
                                             // One foreign rate is looked up for the whole day,
                                             // from the longest foreign stay. If it is missing,
                                             // every foreign row shows the rate-not-found marker.
-                                            DietsByState Dsts2 = DietServices.GetDietsByStat(xxx.State.OnlyStateCode(OtherState[0].Stat), dietsbs);
+                                            DietsByState Dsts2 = DietConst.GetDietsByState(xxx.State.OnlyStateCode(OtherState[0].Stat), dietsbs);
                                             if (Dsts2 == null)
                                             {
                                                 DayDiet = -1;
@@ -704,7 +704,7 @@ namespace lornerex.Welmerio.Reports
                                             }
                                             else
                                             {
-                                                DayDiet = DietServices.GetDietsToDateTime(CURTIME, Dsts2);
+                                                DayDiet = DietConst.GetDietRate(CURTIME, Dsts2);
                                                 if (Dsts2.currency != null) { DayDieta = Dsts2.currency; }
                                                 else { DayDieta = Diets.fintervals.currency.Trim(); }
                                                 foreach (var item in OtherState)
@@ -762,7 +762,7 @@ namespace lornerex.Welmerio.Reports
                                                 Dsts2.currency = Diets.fintervals.currency;
                                                 Dsts2.list = Diets.gen_diet.list;
                                             }
-                                            else { Dsts2 = DietServices.GetDietsByStat(xxx.State.OnlyStateCode(item.Stat), dietsbs); }
+                                            else { Dsts2 = DietConst.GetDietsByState(xxx.State.OnlyStateCode(item.Stat), dietsbs); }
                                             if (Dsts2 == null)
                                             {
                                                 SetValue(bm.r048AetrMin, bm.VALUE, (string)REPLNG.r048NoMinsazba);
@@ -771,7 +771,7 @@ namespace lornerex.Welmerio.Reports
                                             }
                                             else
                                             {
-                                                DayDiet = DietServices.GetDietsToDateTime(CURTIME, Dsts2);
+                                                DayDiet = DietConst.GetDietRate(CURTIME, Dsts2);
                                                 if (Dsts2.currency != null) { DayDieta = Dsts2.currency; }
                                                 else { DayDieta = Diets.fintervals.currency.Trim(); }
                                                 double cur = 0;
@@ -836,7 +836,7 @@ namespace lornerex.Welmerio.Reports
 
         public override void ActiveItemClicked(bbReportItem item, object userParams)
         {
-            if (item.Name == bm.HelpFile) { bbFileUtils.ShowFile(this.APPinfo, item.Name); }
+            if (item.Name == bm.HelpFile) { bool noupdate = false; rXXX.XHelp(item.Name, ref noupdate); }
             if (item.Name == bm.UTC) { r9XX.XComboUTC(APPinfo, ReportID); }
             if (item.Name == bm.CBOSTATE)
             {
@@ -844,11 +844,11 @@ namespace lornerex.Welmerio.Reports
                 {
                     // OK stores the chosen entry under ReportID + STA, where UpdateReport reads
                     // it. Cancel leaves the stored value unchanged.
-                    if (f.ShowDialog() == DialogResult.OK) { base.REPParams.SetParam(ReportID + bm.STA, f.ITEM); }
+                    if (f.ShowDialog() == DialogResult.OK) { REPParams.SetParam(ReportID + bm.STA, f.ITEM); }
                 }
             }
             // Clearing the stored value returns to the state derived from the UI language.
-            if (item.Name == bm.r048SetState) { base.REPParams.SetParam(ReportID + bm.STA, string.Empty); }
+            if (item.Name == bm.r048SetState) { REPParams.SetParam(ReportID + bm.STA, string.Empty); }
             // The report is rebuilt after every click, including clicks that change nothing.
             UpdateReport();
         }
