@@ -112,7 +112,7 @@ namespace lornerex.Welmerio.Reports
     {
       get
       {
-        return global::lornerex.Welmerio.Resources.Knihy;
+        return Resources.Knihy;
       }
     }
 
@@ -202,7 +202,7 @@ namespace lornerex.Welmerio.Reports
         // filter and the row layout further down.
         Welmerio.Reports.rXXX.SetValue(this, _info, ReportID + r021AllPDWPParametr.TAGrDeepSortItemCaption);
         Welmerio.Reports.rXXX.SetValue(this, _info, ReportID + r021AllPDWPParametr.TAGrXCOD_RIDIC);
-        SetValue(r021AllPDWPParametr.TAGPrintDate, r021AllPDWPParametr.TAGREPParamText, RepCalc.PrintDate());
+        SetValue(r021AllPDWPParametr.TAGPrintDate, r021AllPDWPParametr.TAGREPParamText, Fmt.ToShortDateTimeString(DateTime.Now));
         Welmerio.Reports.rXXX.FootServicePD(this, _info);
         #endregion
         #region Nacteni ridicu
@@ -325,8 +325,8 @@ namespace lornerex.Welmerio.Reports
                   VK = 0;
                   // Both intervals are dereferenced, so each list must hold an interval covering
                   // every dt in the day.
-                  NormInterval nki = RepNorm.FindNormInterval(dt, nilist);
-                  NormInterval nki2 = RepNorm.FindNormInterval(dt, livynocninormy);
+                  NormInterval nki = reportpomoci.FindInterval(dt, nilist);
+                  NormInterval nki2 = reportpomoci.FindInterval(dt, livynocninormy);
                   AetrResult ata = rXXX.GetActResult(nki.NormKod, r021AllPDWPParametr.TAGNormaBlank, div);
                   AetrResult ata2 = rXXX.GetActResult(nki2.NormKod, r021AllPDWPParametr.TAGNonorNocniBlanc, div);
                   if ((ata != null && Sname != ata.Norma.Name)
@@ -351,14 +351,14 @@ namespace lornerex.Welmerio.Reports
                       Pname = "";
                     }
                   }
-                  DateTime tt = RepNorm.GetMinDate(new DateTime[] { dtto, nki.CAS_DO, nki2.CAS_DO });
+                  DateTime tt = reportpomoci.Min(new DateTime[] { dtto, nki.CAS_DO, nki2.CAS_DO });
                   #endregion
                   #region Postup pro prestavky
                   _listnight.Clear();
                   // In both branches, the processed records of the slice are added on top:
                   // VCProcess to VCjpn and JProcess to CVCjpn.
-                  VCProcess = RepCalc.ProcessedZapisVyClear(div, dt, tt);
-                  JProcess = RepCalc.ProcessedZapisJizda(div, dt, tt);
+                  VCProcess = bbReport.GetPra(div, dt, tt);
+                  JProcess = bbReport.GetSluzba(div, dt, tt);
                   #endregion
                   #region Postup pro harmonogram
                   // With a named working norm, the sums come from the norm result and include its
@@ -374,32 +374,32 @@ namespace lornerex.Welmerio.Reports
                     CVCjpn += JProcess;
                     #region Postup pro nocni smeny
                     // With a named night norm, the slice is split by its night shifts and summed
-                    // into NH through NightCalc. Otherwise the interval from GetDayInterval feeds
-                    // HSV through SumCalc.
+                    // into NH through GetDuty. Otherwise the slice as one interval feeds
+                    // HSV through GetDuty.
                     if (ata2 != null && ata2.Norma.Name != r021AllPDWPParametr.TAGNonorNocniBlancName)
                     {
                       _listnight = rXXX.GetNightInterval(dt, tt, ((AetrIntervals)ata2.NocniSmeny).Items);
                       NOHSV = rXXX.GetIntervalsSum(ata2, dt, tt, new string[] { r021AllPDWPParametr.TAGaetrstatic }, _listnight);
                       NOCHSV = rXXX.GetIntervalsSum(ata, dt, tt, new string[] { r021AllPDWPParametr.TAGotherstatic }, _listnight);
-                      NHPD = RepCalc.NightProcessedZapisBePrestavky(ata, _listnight);
-                      NOJZD = RepCalc.NightProcessedZapisJizda(div, _listnight);
-                      NOVCJZD = RepCalc.NightProcessedZapisVyClear(div, _listnight);
+                      NHPD = bbReport.GetBP(ata, _listnight);
+                      NOJZD = bbReport.GetSluzba(div, _listnight);
+                      NOVCJZD = bbReport.GetPra(div, _listnight);
                       NOHSV += NOJZD;
                       NOCHSV += NOVCJZD;
-                      RepCalc.NightCalc(ref NH, NOHSV, NOCHSV, NHPD);
+                      bbReport.GetDuty(ref NH, NOHSV, NOCHSV, NHPD);
                     }
                     else
                     {
-                      _listnight = RepCalc.GetDayInterval(dt, tt);
+                      _listnight = new AetrIntervals(dt, tt);
                       HSVN = rXXX.GetIntervalsSum(ata, dt, tt, new string[] { r021AllPDWPParametr.TAGaetrdrive }, _listnight);
                       HSV0 = rXXX.GetIntervalsSum(ata, dt, tt, new string[] { r021AllPDWPParametr.TAGaetrstatic }, _listnight);
                       HSV15 = rXXX.GetIntervalsSum(ata, dt, tt, new string[] { r021AllPDWPParametr.TAGotherstatic }, _listnight);
-                      HSV25 = RepCalc.NightProcessedZapisBePrestavky(ata, _listnight);
-                      NOJZD = RepCalc.NightProcessedZapisJizda(div, _listnight);
-                      NOVCJZD = RepCalc.NightProcessedZapisVyClear(div, _listnight);
+                      HSV25 = bbReport.GetBP(ata, _listnight);
+                      NOJZD = bbReport.GetSluzba(div, _listnight);
+                      NOVCJZD = bbReport.GetPra(div, _listnight);
                       HSV0 += NOJZD;
                       HSV15 += NOVCJZD;
-                      RepCalc.SumCalc(ref HSV, HSVN, HSV0, HSV15, HSV25);
+                      bbReport.GetDuty(ref HSV, HSVN, HSV0, HSV15, HSV25);
                     }
                     #endregion
                   }
@@ -420,25 +420,25 @@ namespace lornerex.Welmerio.Reports
                       // Without a working norm there are no norm breaks, so no night breaks are
                       // counted.
                       NHPD = 0;
-                      NOJZD = RepCalc.NightProcessedZapisJizda(div, _listnight);
-                      NOVCJZD = RepCalc.NightProcessedZapisVyClear(div, _listnight);
+                      NOJZD = bbReport.GetSluzba(div, _listnight);
+                      NOVCJZD = bbReport.GetPra(div, _listnight);
                       NOHSV += NOJZD;
                       NOCHSV += NOVCJZD;
-                      RepCalc.NightCalc(ref NH, NOHSV, NOCHSV, NHPD);
+                      bbReport.GetDuty(ref NH, NOHSV, NOCHSV, NHPD);
                     }
                     else
                     {
                       #region Noci v normalni smene
-                      _listnight = RepCalc.GetDayInterval(dt, tt);
+                      _listnight = new AetrIntervals(dt, tt);
                       HSVN = rXXX.GetIntervalsSum(div, dt, tt, new string[] { r021AllPDWPParametr.TAGaetrdrive }, _listnight);
                       HSV0 = rXXX.GetIntervalsSum(div, dt, tt, new string[] { r021AllPDWPParametr.TAGaetrstatic }, _listnight);
                       HSV15 = rXXX.GetIntervalsSum(div, dt, tt, new string[] { r021AllPDWPParametr.TAGotherstatic }, _listnight);
                       HSV25 = 0;
-                      NOJZD = RepCalc.NightProcessedZapisJizda(div, _listnight);
-                      NOVCJZD = RepCalc.NightProcessedZapisVyClear(div, _listnight);
+                      NOJZD = bbReport.GetSluzba(div, _listnight);
+                      NOVCJZD = bbReport.GetPra(div, _listnight);
                       HSV0 += NOJZD;
                       HSV15 += NOVCJZD;
-                      RepCalc.SumCalc(ref HSV, HSVN, HSV0, HSV15, HSV25);
+                      bbReport.GetDuty(ref HSV, HSVN, HSV0, HSV15, HSV25);
                       #endregion
                     }
                     #endregion
@@ -446,7 +446,7 @@ namespace lornerex.Welmerio.Reports
                   #endregion
                   #region Sumace
                   // PDR receives driving, waiting, other work and breaks of this slice.
-                  RepCalc.SumCalc(ref PDR, jpn, VCjpn, CVCjpn, VCprestavkyjpn);
+                  bbReport.GetDuty(ref PDR, jpn, VCjpn, CVCjpn, VCprestavkyjpn);
                   #endregion
                   #region Vypocet typu dne a vykazu
                   // A slice counts only when driving, waiting or other work is above zero. Breaks
@@ -507,21 +507,21 @@ namespace lornerex.Welmerio.Reports
               {
                 AddBlock(r021AllPDWPParametr.TAGrXCOD_RIDIC);
                 SetValue(r021AllPDWPParametr.TAGrXCOD_RIDIC, r021AllPDWPParametr.TAGREPParamText, r.OSOBNICISLO);
-                SetValue(r021AllPDWPParametr.TAGReportPortion, r021AllPDWPParametr.TAGREPParamText, RepCalc.FormatHoursShort(TotalSO));
-                SetValue(r021AllPDWPParametr.TAGReportPerDen, r021AllPDWPParametr.TAGREPParamText, RepCalc.FormatHoursShort(TotalNE));
+                SetValue(r021AllPDWPParametr.TAGReportPortion, r021AllPDWPParametr.TAGREPParamText, bbReport.GetDatUnitHodMin(TotalSO));
+                SetValue(r021AllPDWPParametr.TAGReportPerDen, r021AllPDWPParametr.TAGREPParamText, bbReport.GetDatUnitHodMin(TotalNE));
               }
               // The row shows driving, waiting and other work, then breaks, the overall total,
               // night (NH), the HSV sum, weekend (VK) and holiday time.
               SetValue(r021AllPDWPParametr.TAGReportDriver, r021AllPDWPParametr.TAGREPParamText, r.STR_RIDIC);
-              SetValue(r021AllPDWPParametr.TAGReportPDWP, r021AllPDWPParametr.TAGREPParamText, RepCalc.FormatHours(TotalHSVN));
-              SetValue(r021AllPDWPParametr.TAGReportPDWP60, r021AllPDWPParametr.TAGREPParamText, RepCalc.FormatHours(TotalHSVS));
-              SetValue(r021AllPDWPParametr.TAGReportPDWP67, r021AllPDWPParametr.TAGREPParamText, RepCalc.FormatHours(TotalHSVO));
-              SetValue(r021AllPDWPParametr.TAGReportJCH, r021AllPDWPParametr.TAGREPParamText, RepCalc.FormatHours(TotalHSVCKSHP));
-              SetValue(r021AllPDWPParametr.TAGReportVC, r021AllPDWPParametr.TAGREPParamText, RepCalc.FormatHours(total));
-              SetValue(r021AllPDWPParametr.TAGReportCPP, r021AllPDWPParametr.TAGREPParamText, RepCalc.FormatHours(TotalNH));
-              SetValue(r021AllPDWPParametr.TAGReportDHSV, r021AllPDWPParametr.TAGREPParamText, RepCalc.FormatHours(TotalHSV));
-              SetValue(r021AllPDWPParametr.TAGReportCHSV, r021AllPDWPParametr.TAGREPParamText, RepCalc.FormatHours(TotalVK));
-              SetValue(r021AllPDWPParametr.TAGReportSVHSV, r021AllPDWPParametr.TAGREPParamText, RepCalc.FormatHours(TotalSV));
+              SetValue(r021AllPDWPParametr.TAGReportPDWP, r021AllPDWPParametr.TAGREPParamText, bbReport.GetSumUnitHodMin(TotalHSVN));
+              SetValue(r021AllPDWPParametr.TAGReportPDWP60, r021AllPDWPParametr.TAGREPParamText, bbReport.GetSumUnitHodMin(TotalHSVS));
+              SetValue(r021AllPDWPParametr.TAGReportPDWP67, r021AllPDWPParametr.TAGREPParamText, bbReport.GetSumUnitHodMin(TotalHSVO));
+              SetValue(r021AllPDWPParametr.TAGReportJCH, r021AllPDWPParametr.TAGREPParamText, bbReport.GetSumUnitHodMin(TotalHSVCKSHP));
+              SetValue(r021AllPDWPParametr.TAGReportVC, r021AllPDWPParametr.TAGREPParamText, bbReport.GetSumUnitHodMin(total));
+              SetValue(r021AllPDWPParametr.TAGReportCPP, r021AllPDWPParametr.TAGREPParamText, bbReport.GetSumUnitHodMin(TotalNH));
+              SetValue(r021AllPDWPParametr.TAGReportDHSV, r021AllPDWPParametr.TAGREPParamText, bbReport.GetSumUnitHodMin(TotalHSV));
+              SetValue(r021AllPDWPParametr.TAGReportCHSV, r021AllPDWPParametr.TAGREPParamText, bbReport.GetSumUnitHodMin(TotalVK));
+              SetValue(r021AllPDWPParametr.TAGReportSVHSV, r021AllPDWPParametr.TAGREPParamText, bbReport.GetSumUnitHodMin(TotalSV));
             }
             #endregion
           }
@@ -546,7 +546,7 @@ namespace lornerex.Welmerio.Reports
     {
       if (name == r021AllPDWPParametr.TAGLogoReport)
       {
-        return global::lornerex.Welmerio.Resources.ReportLogo;
+        return Resources.ReportLogo;
       }
       return null;
     }
@@ -571,7 +571,7 @@ namespace lornerex.Welmerio.Reports
       }
       if (item.Name == r021AllPDWPParametr.TAGHelpAhrX)
       {
-        RepHelp.XCheckGroup(new string[] { r021AllPDWPParametr.TAGHelpAhr, r021AllPDWPParametr.TAGHelpDoc, r021AllPDWPParametr.TAGHelpDocx, r021AllPDWPParametr.TAGHelpSpr }, ref _blockActiveItem);
+        rXXX.XSet(new string[] { r021AllPDWPParametr.TAGHelpAhr, r021AllPDWPParametr.TAGHelpDoc, r021AllPDWPParametr.TAGHelpDocx, r021AllPDWPParametr.TAGHelpSpr }, ref _blockActiveItem);
       }
       if (item.Name == r021AllPDWPParametr.TAGHelpNarkoX)
       {

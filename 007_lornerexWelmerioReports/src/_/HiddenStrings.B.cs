@@ -79,3 +79,34 @@ namespace a
         public static string 췂췸() => nameof(췂췸);
     }
 }
+
+namespace lornerex.Welmerio.Reports
+{
+    // r021's work-group names (hidden texts) and its hidden icon and logo (null).
+    internal static partial class TGConstantRep
+    {
+        internal static partial class Bussiness
+        {
+            internal static partial class TGConst
+            {
+                public const string GroupManager = nameof(GroupManager);
+                public const string GroupGarant = nameof(GroupGarant);
+            }
+        }
+    }
+
+    internal static partial class Resources
+    {
+        public static System.Drawing.Image Knihy => null;
+        public static System.Drawing.Image ReportLogo => null;
+    }
+}
+
+namespace lornerex.Welmerio.Templates
+{
+    // r021's hidden template (null).
+    internal static partial class panwel
+    {
+        public static byte[] small => null;
+    }
+}

@@ -13847,7 +13847,6 @@ namespace lornerex.Welmerio.Reports
     {
         internal static partial class Bussiness
         {
-            public const string TGConst = nameof(TGConst);
         }
     }
     internal static partial class TREPL
