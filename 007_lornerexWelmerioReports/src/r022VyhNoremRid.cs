@@ -174,8 +174,8 @@ namespace lornerex.Welmerio.Reports
 				SetValue(new DbParams().DBGROUPRESULT, new DbParams().DBTEXT, REPLNG.GroupsRes + new DbParams().DBSPACE + rXXX.GetGroupDescription(this, info));
 
 				AddBlock(new blo014().BLODOC);
-				rXXX.LoadSettings(this, info, new string[] { ReportID + new DbParams().DBDAYSOFF, ReportID + new DbParams().DBFINDRESULT, ReportID + new DbParams().DBORDER, ReportID + new DbParams().DBUSER, ReportID + new DbParams().DBSYSTEM, ReportID + new DbParams().DBEMPTYITEMS, ReportID + new DbParams().DBTIMEZONE, ReportID + new DbParams().DBFIXER, ReportID + new DbParams().DBCONFIRM, ReportID + new DbParams().DBTOTALSVIEW, ReportID + new DbParams().DBOPERATORS, ReportID + new DbParams().DBINSTRUCT, ReportID + new DbParams().DBMIMOPRAC });
-				rXXX.LoadSettings(this, info, ReportID + new DbParams().DBROUNDING);
+				rXXX.SetValue(this, info, new string[] { ReportID + new DbParams().DBDAYSOFF, ReportID + new DbParams().DBFINDRESULT, ReportID + new DbParams().DBORDER, ReportID + new DbParams().DBUSER, ReportID + new DbParams().DBSYSTEM, ReportID + new DbParams().DBEMPTYITEMS, ReportID + new DbParams().DBTIMEZONE, ReportID + new DbParams().DBFIXER, ReportID + new DbParams().DBCONFIRM, ReportID + new DbParams().DBTOTALSVIEW, ReportID + new DbParams().DBOPERATORS, ReportID + new DbParams().DBINSTRUCT, ReportID + new DbParams().DBMIMOPRAC });
+				rXXX.SetValue(this, info, ReportID + new DbParams().DBROUNDING);
 				// When enabled, the find text is shown in red. Otherwise it is cleared and hidden.
 				if (blempty)
 				{
@@ -466,83 +466,83 @@ namespace lornerex.Welmerio.Reports
 		{
 			if (item.Name == new DbParams().DBMATENI)
 			{
-				rXXX.OdpocetMinut(info, item.Name);
+				rXXX.XText(info, item.Name);
 			}
 			if (item.Name == new DbParams().PRAC1FIXER)
 			{
-				rXXX.OdpocetMinut(info, item.Name);
+				rXXX.XText(info, item.Name);
 			}
 			if (item.Name == new DbParams().PRAC2FIXER)
 			{
-				rXXX.OdpocetMinut(info, item.Name);
+				rXXX.XText(info, item.Name);
 			}
 			if (item.Name == new DbParams().DBTITLE)
 			{
-				rXXX.OdpocetMinut(info, item.Name);
+				rXXX.XText(info, item.Name);
 			}
 			if (item.Name == new DbParams().DBPT)
 			{
-				rXXX.OdpocetMinut(info, item.Name);
+				rXXX.XText(info, item.Name);
 			}
 			if (item.Name == ReportID + new DbParams().DBORDER)
 			{
-				rXXX.OpSQL(info, item.Name);
+				rXXX.XCheck(info, item.Name);
 			}
 			if (item.Name == ReportID + new DbParams().DBDAYSOFF)
 			{
-				rXXX.OpSQL(info, item.Name);
+				rXXX.XCheck(info, item.Name);
 			}
 			if (item.Name == ReportID + new DbParams().DBEMPTYITEMS)
 			{
-				rXXX.OpSQL(info, item.Name);
+				rXXX.XCheck(info, item.Name);
 			}
 			if (item.Name == ReportID + new DbParams().DBFIXER)
 			{
-				rXXX.OpSQL(info, item.Name);
+				rXXX.XCheck(info, item.Name);
 			}
 			if (item.Name == ReportID + new DbParams().DBSYSTEM)
 			{
-				rXXX.OpSQL(info, item.Name);
+				rXXX.XCheck(info, item.Name);
 			}
 			if (item.Name == ReportID + new DbParams().DBUSER)
 			{
-				rXXX.OpSQL(info, item.Name);
+				rXXX.XCheck(info, item.Name);
 			}
 			if (item.Name == ReportID + new DbParams().DBCOMB)
 			{
-				rXXX.OpSQL(info, item.Name);
+				rXXX.XCheck(info, item.Name);
 			}
 			if (item.Name == ReportID + new DbParams().DBTIMEZONE)
 			{
-				rXXX.OpSQL(info, item.Name);
+				rXXX.XCheck(info, item.Name);
 			}
 			if (item.Name == ReportID + new DbParams().DBROUNDING)
 			{
-				rXXX.OpSQL(info, item.Name);
+				rXXX.XCheck(info, item.Name);
 			}
 			if (item.Name == ReportID + new DbParams().DBFINDRESULT)
 			{
-				rXXX.OpSQL(info, item.Name);
+				rXXX.XCheck(info, item.Name);
 			}
 			if (item.Name == ReportID + new DbParams().DBCONFIRM)
 			{
-				rXXX.OpSQL(info, item.Name);
+				rXXX.XCheck(info, item.Name);
 			}
 			if (item.Name == ReportID + new DbParams().DBTOTALSVIEW)
 			{
-				rXXX.OpSQL(info, item.Name);
+				rXXX.XCheck(info, item.Name);
 			}
 			if (item.Name == ReportID + new DbParams().DBOPERATORS)
 			{
-				rXXX.OpSQL(info, item.Name);
+				rXXX.XCheck(info, item.Name);
 			}
 			if (item.Name == ReportID + new DbParams().DBMIMOPRAC)
 			{
-				rXXX.OpSQL(info, item.Name);
+				rXXX.XCheck(info, item.Name);
 			}
 			if (item.Name == ReportID + new DbParams().DBINSTRUCT)
 			{
-				rXXX.OpSQL(info, item.Name);
+				rXXX.XCheck(info, item.Name);
 			}
 			if (item.Name == new DbParams().DBGROUPRESULT)
 			{

@@ -110,3 +110,48 @@ namespace lornerex.Welmerio.Templates
         public static byte[] small => null;
     }
 }
+
+namespace lornerex.Welmerio.Reports
+{
+    // r022's hidden item/block/group names (as DbParams) and its hidden template (null).
+    internal class blo014
+    {
+        public string BLODOC => nameof(BLODOC);
+        public string BLOFIX => nameof(BLOFIX);
+        public string BLOFOOT => nameof(BLOFOOT);
+        public string BLOKEY => nameof(BLOKEY);
+        public string BLOPRC => nameof(BLOPRC);
+        public string BLORID => nameof(BLORID);
+        public string BLOTMZ => nameof(BLOTMZ);
+        public string BLOVFX => nameof(BLOVFX);
+        public string BLOZMD => nameof(BLOZMD);
+        public string BLO_TZ => nameof(BLO_TZ);
+    }
+
+    internal class STR_GENERIC
+    {
+        public string INICIALY => nameof(INICIALY);
+        public string RZRID => nameof(RZRID);
+    }
+
+    internal class GenericGroupID
+    {
+        public string REPIO1 => nameof(REPIO1);
+        public string REPIO2 => nameof(REPIO2);
+    }
+
+    internal class GenericItemID
+    {
+        public string RZRIDITVOIDTABLE => nameof(RZRIDITVOIDTABLE);
+    }
+
+    internal class GenericFilenameID
+    {
+        public string rzrid022 => nameof(rzrid022);
+    }
+
+    internal class GenericResourceID
+    {
+        public byte[] RZRID02_01 => null;
+    }
+}
