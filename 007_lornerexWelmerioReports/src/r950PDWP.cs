@@ -258,8 +258,8 @@ namespace lornerex.Welmerio.Reports
                     itp = 0; dns_time = 0; dmzdy = 0;
                     CDY = Color.Black; CZM = Color.Black;
 
-                    NormInterval iKNDY = rXXX.GetNormaDNF(TStart, kmIntervalDY);
-                    NormInterval iKNMZ = rXXX.GetNormaDNF(TStart, kmIntervalMZ);
+                    NormInterval iKNDY = reportpomoci.FindInterval(TStart, kmIntervalDY);
+                    NormInterval iKNMZ = reportpomoci.FindInterval(TStart, kmIntervalMZ);
 
                     AetrResult ARDY = rXXX.GetActResult(iKNDY.NormKod, REPLNG.normDenni_prace, m_DataRidic);
                     AetrResult ARMZ = rXXX.GetActResult(iKNMZ.NormKod, REPLNG.normDennyMZDA, m_DataRidic);
@@ -353,19 +353,19 @@ namespace lornerex.Welmerio.Reports
                             dns_time = rXXX.GetIntervalsSum(ARMZ, TStart, TStop, new string[] { rbT.strDLE }, nightIntervals);
                             dmzdle = rXXX.GetIntervalsSum(ARDY, TStart, TStop, new string[] { rbT.strOT }, nightIntervals);
                             dmzdy = rXXX.GetDifferenceInterval(TStart, TStop, nightIntervals);
-                            rXXX.AddTime(ref ddy, dns_time, dmzdle, dmzdy);
+                            bbReport.GetDuty(ref ddy, dns_time, dmzdle, dmzdy);
                         }
                         else
                         {
                             // Without a wage norm, an interval built from TStart–TStop is used in
                             // place of night shifts, and the surcharge column is greyed.
-                            nightIntervals = rXXX.GetInterval(TStart, TStop);
+                            nightIntervals = new AetrIntervals(TStart, TStop);
                             dlk = rXXX.GetIntervalsSum(ARDY, TStart, TStop, new string[] { rbT.strDY }, nightIntervals);
                             dns_time = rXXX.GetIntervalsSum(ARDY, TStart, TStop, new string[] { rbT.strDLE }, nightIntervals);
                             dmzdle = rXXX.GetIntervalsSum(ARDY, TStart, TStop, new string[] { rbT.strOT }, nightIntervals);
                             dmzdy = rXXX.GetDifferenceInterval(TStart, TStop, nightIntervals);
                             CZM = Color.DimGray;
-                            rXXX.AddTime(ref ddy, dlk, dns_time, dmzdle, dmzdy);
+                            bbReport.GetDuty(ref ddy, dlk, dns_time, dmzdle, dmzdy);
                         }
                     }
                     else
@@ -382,17 +382,17 @@ namespace lornerex.Welmerio.Reports
                             dns_time = rXXX.GetIntervalsSum(ARMZ, TStart, TStop, new string[] { rbT.strDLE }, nightIntervals);
                             dmzdle = rXXX.GetIntervalsSum(m_DataRidic, TStart, TStop, new string[] { rbT.strOT }, nightIntervals);
                             dmzdy = 0;
-                            rXXX.AddTime(ref ddy, dns_time, dmzdle, dmzdy);
+                            bbReport.GetDuty(ref ddy, dns_time, dmzdle, dmzdy);
                         }
                         else
                         {
                             CZM = Color.DimGray;
-                            nightIntervals = rXXX.GetInterval(TStart, TStop);
+                            nightIntervals = new AetrIntervals(TStart, TStop);
                             dlk = rXXX.GetIntervalsSum(m_DataRidic, TStart, TStop, new string[] { rbT.strDY }, nightIntervals);
                             dns_time = rXXX.GetIntervalsSum(m_DataRidic, TStart, TStop, new string[] { rbT.strDLE }, nightIntervals);
                             dmzdle = rXXX.GetIntervalsSum(m_DataRidic, TStart, TStop, new string[] { rbT.strOT }, nightIntervals);
                             dmzdy = 0;
-                            rXXX.AddTime(ref ddy, dlk, dns_time, dmzdle, dmzdy);
+                            bbReport.GetDuty(ref ddy, dlk, dns_time, dmzdle, dmzdy);
                         }
 
 
@@ -402,7 +402,7 @@ namespace lornerex.Welmerio.Reports
                     // shows the total up to and including that row. It is updated before the
                     // activity check below, so breaks of an interval with no activity are still
                     // counted in it.
-                    rXXX.AddTime(ref sp_MZDY, ddy_time, ddle, dot, itp);
+                    bbReport.GetDuty(ref sp_MZDY, ddy_time, ddle, dot, itp);
 
                     // Intervals with no DY, DLE or OT time get no row and add nothing to the sp_
                     // column totals.
@@ -417,16 +417,16 @@ namespace lornerex.Welmerio.Reports
                         SetValue(REPLNG.r950PDWPCasCelk_txt, REPLNG.x_Kontrola, Fmt.ToShortDateTimeString((TStop.ToLocalTime() - TStart.ToLocalTime())));
 
 
-                        SetValue(REPLNG.r950PDWPDYAktDoba_txt, REPLNG.x_Kontrola, Fmt.ToDayFormatString(ddy_time));
-                        SetValue(REPLNG.r950PDWPNSAktDoba_txt, REPLNG.x_Kontrola, Fmt.ToDayFormatString(ddle));
-                        SetValue(REPLNG.r950PDWPOTAktDoba_txt, REPLNG.x_Kontrola, Fmt.ToDayFormatString(dot));
-                        SetValue(REPLNG.r950PDWPItpAktDoba_txt, REPLNG.x_Kontrola, Fmt.ToDayFormatString(itp));
+                        SetValue(REPLNG.r950PDWPDYAktDoba_txt, REPLNG.x_Kontrola, bbReport.GetDatUnitHodMin(ddy_time));
+                        SetValue(REPLNG.r950PDWPNSAktDoba_txt, REPLNG.x_Kontrola, bbReport.GetDatUnitHodMin(ddle));
+                        SetValue(REPLNG.r950PDWPOTAktDoba_txt, REPLNG.x_Kontrola, bbReport.GetDatUnitHodMin(dot));
+                        SetValue(REPLNG.r950PDWPItpAktDoba_txt, REPLNG.x_Kontrola, bbReport.GetDatUnitHodMin(itp));
                         SetValue(REPLNG.r950PDWPItpAktDoba_txt, REPLNG.x_COLOR, CDY);
 
-                        SetValue(REPLNG.r950LKAktDoba_txt, REPLNG.x_Kontrola, Fmt.ToDayFormatString(ddy));
+                        SetValue(REPLNG.r950LKAktDoba_txt, REPLNG.x_Kontrola, bbReport.GetDatUnitHodMin(ddy));
                         SetValue(REPLNG.r950LKAktDoba_txt, REPLNG.x_COLOR, CZM);
 
-                        SetValue(REPLNG.r950PDWPMZDleAktDoba_txt, REPLNG.x_Kontrola, Fmt.ToDayFormatString(sp_MZDY));
+                        SetValue(REPLNG.r950PDWPMZDleAktDoba_txt, REPLNG.x_Kontrola, bbReport.GetDatUnitHodMin(sp_MZDY));
 
                         sp_DY += ddy_time;
                         sp_NS += ddle;
@@ -449,8 +449,8 @@ namespace lornerex.Welmerio.Reports
 
                 while (TStop_R < TStart_L)
                 {
-                    NormInterval iKNDY = rXXX.GetNormaDNF(TStop_R, kmIntervalDY);
-                    NormInterval iKNMZ = rXXX.GetNormaDNF(TStop_R, kmIntervalMZ);
+                    NormInterval iKNDY = reportpomoci.FindInterval(TStop_R, kmIntervalDY);
+                    NormInterval iKNMZ = reportpomoci.FindInterval(TStop_R, kmIntervalMZ);
 
                     AetrResult ARDY = rXXX.GetActResult(iKNDY.NormKod, REPLNG.normDenni_prace, m_DataRidic);
                     AetrResult ARMZ = rXXX.GetActResult(iKNMZ.NormKod, REPLNG.normDennyMZDA, m_DataRidic);
@@ -542,12 +542,12 @@ namespace lornerex.Welmerio.Reports
             AddBlock(REPLNG.r950PDWPSumma);
 
             SetValue(REPLNG.r950PDWPSumCasCelk_txt, REPLNG.x_Kontrola, Fmt.ToShortDateTimeString(Fmt.REPNinsedDate));
-            SetValue(REPLNG.r950PDWPSumDYAktDoba_txt, REPLNG.x_Kontrola, Fmt.ToDayFormatString(sp_DY));
-            SetValue(REPLNG.r950PDWPSumNSAktDoba_txt, REPLNG.x_Kontrola, Fmt.ToDayFormatString(sp_NS));
-            SetValue(REPLNG.r950PDWPSumOTAktDoba_txt, REPLNG.x_Kontrola, Fmt.ToDayFormatString(sp_OT));
-            SetValue(REPLNG.r950PDWPSumItpAktDoba_txt, REPLNG.x_Kontrola, Fmt.ToDayFormatString(sp_IP));
-            SetValue(REPLNG.r950PDWPSumLKAktDoba_txt, REPLNG.x_Kontrola, Fmt.ToDayFormatString(sp_LK));
-            SetValue(REPLNG.r950PDWPSumMZDLEAktDoba_txt, REPLNG.x_Kontrola, Fmt.ToDayFormatString(sp_MZDLE));
+            SetValue(REPLNG.r950PDWPSumDYAktDoba_txt, REPLNG.x_Kontrola, bbReport.GetSumUnitHodMin(sp_DY));
+            SetValue(REPLNG.r950PDWPSumNSAktDoba_txt, REPLNG.x_Kontrola, bbReport.GetSumUnitHodMin(sp_NS));
+            SetValue(REPLNG.r950PDWPSumOTAktDoba_txt, REPLNG.x_Kontrola, bbReport.GetSumUnitHodMin(sp_OT));
+            SetValue(REPLNG.r950PDWPSumItpAktDoba_txt, REPLNG.x_Kontrola, bbReport.GetSumUnitHodMin(sp_IP));
+            SetValue(REPLNG.r950PDWPSumLKAktDoba_txt, REPLNG.x_Kontrola, bbReport.GetSumUnitHodMin(sp_LK));
+            SetValue(REPLNG.r950PDWPSumMZDLEAktDoba_txt, REPLNG.x_Kontrola, bbReport.GetSumUnitHodMin(sp_MZDLE));
         }
 
         /// <summary>
