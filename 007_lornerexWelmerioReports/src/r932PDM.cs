@@ -376,7 +376,7 @@ namespace lornerex.Welmerio.Reports
                         m_sum_norm_shs = SA.Items.Sum(funcTime, MIN_time, new string[] { REPLNG.Vozidla_AktSSprac }, REPLNG.Vozidla);
 
                         s_sum_shs_500 = SA.BePrestavky.SumBezDOD(funcTime, MIN_time);
-                        // The GetnSs and GetnAs additions are folded into the daily values only in
+                        // The document additions (GetPra/GetSluzba) go into the daily values only in
                         // this branch. The raw-data branch leaves them out of the daily values,
                         // but they still reach the monthly totals when a row is printed.
                         m_sum_norm_s += f_sum_shs2;
