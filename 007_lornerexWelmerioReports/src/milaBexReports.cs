@@ -162,7 +162,7 @@ namespace lornerex.Welmerio.Reports
     /// <summary>
     /// Třída popisující informace o reportu
     /// </summary>
-    public class milaBexReportInfo
+    public partial class milaBexReportInfo
     {
         /// <summary>
         /// Konstruktor potomka sestavy

@@ -97,7 +97,7 @@ namespace lornerex.Welmerio.Reports
     {
       get
       {
-        return global::lornerex.Welmerio.Resources.datumsrydic;
+        return global::lornerex.Welmerio.Properties.Resources.datumsrydic;
       }
     }
 
@@ -351,7 +351,7 @@ namespace lornerex.Welmerio.Reports
       // Only the report logo has an image. Every other name gets null.
       if (name == r020SpeedRidParametr.TAGLogoReport)
       {
-        return global::lornerex.Welmerio.Resources.ReportLogo;
+        return global::lornerex.Welmerio.Properties.Resources.ReportLogo;
       }
       return null;
     }

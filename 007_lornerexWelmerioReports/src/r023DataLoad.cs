@@ -331,7 +331,7 @@ namespace lornerex.Welmerio.Reports
 				if (frmREPSelect.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{
 					bbDOKLAD bbDOKLAD = frmREPSelect.doklad;
-					bbDOKLAD = FmtDoklad.r026_GetAutomaticParams(AppInfo, bbDOKLAD, Ridic);
+					bbDOKLAD = ReportHelper.FillDocument(AppInfo, bbDOKLAD, Ridic);
                     using (bbDBCommander bbDBCommander = AppInfo.Database.CreateCommander())
                     {
                         if (bbPRAVA.PravoEditaceDokladu(AppInfo))

@@ -154,7 +154,7 @@ namespace lornerex.Welmerio.Reports
                 Fmt.SetReportInterval(this, data.CAS_OD, data.CAS_DO);
                 SetValue(Names.JMENO(), Names.TEXT(), ridic.STR_RIDIC);
                 SetValue(Names.ZASERKA(), Names.TEXT(), ridic.CISLOKARTY);
-                rHelper.SetIDRidic(this, info, Names.IDRIDIC());
+                ReportHelper.SetParamValue(this, info, Names.IDRIDIC());
                 rXXX.FootService(this, info);
             }
 
@@ -460,14 +460,14 @@ namespace lornerex.Welmerio.Reports
             }
             if (item.Name == Names.IDRIDIC())
             {
-                rHelper.LimitsFileBrowse(info, item.Name);
+                rHelper.LngFileBrowser(info, item.Name);
             }
             if (item.Name == Names.ITEST())
             {
-                rHelper.OznameniTest(new string[] { Names.STRNONE(), Names.WARNaVAROVANi() }, ref iTest);
+                rXXX.XSet(new string[] { Names.STRNONE(), Names.WARNaVAROVANi() }, ref iTest);
             }
 
-            // When OznameniTest leaves iTest true, this click skips the rebuild and the flag is
+            // When XSet leaves iTest true, this click skips the rebuild and the flag is
             // reset for the next one.
             if (!iTest)
             {

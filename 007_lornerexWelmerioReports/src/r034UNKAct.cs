@@ -271,7 +271,7 @@ namespace lornerex.Welmerio.Reports
                     {
                         // Intervals shorter than the setting, measured in minutes, are skipped.
                         // With a setting of 30, a 20-minute gap is not listed.
-                        if ((itd.End - itd.Begin).TotalMinutes < milaBexSettings.DrivingWithoutDocTimeInterval)
+                        if ((itd.End - itd.Begin).TotalMinutes < bbReport.GetntUKNIdTrain())
                             continue;
 
                         // Forward interval
@@ -381,7 +381,7 @@ namespace lornerex.Welmerio.Reports
                 {
                     bbDOKLAD d = f.doklad;
                     // The document is completed for this driver before the duplicate check runs.
-                    d = REPTools.PrepareDocument(db_info, d, ridic);
+                    d = ReportHelper.FillDocument(db_info, d, ridic);
                     using (bbDBCommander c = db_info.Database.CreateCommander())
                     {
                         // Editing rights are checked only after the dialog closes with OK, so the
@@ -393,12 +393,12 @@ namespace lornerex.Welmerio.Reports
                             if (d.AllreadyExists(c) == null)
                             {
                                 c.Insert(d);
-                                if (milaBexSettings.SilentInsert == false)
+                                if (bbReport.GetmtUKNInsert())
                                 {
                                     TG_MESSAGE.Show(r100DokladLNG.informace, r100DokladLNG.dokladinsert, r100DokladLNG.OK);
                                 }
                                 // Show other doc?
-                                if (milaBexSettings.ShowOtherDoc)
+                                if (bbReport.GetchbUKNprint())
                                 {
                                     // The preview of the new document opens only when ShowOtherDoc
                                     // is set.
@@ -437,17 +437,17 @@ namespace lornerex.Welmerio.Reports
             if (item.Name == r035JizCardOutNames.FirmName)
             {
                 // Edit text
-                REPTools.DoText(db_info, item.Name);
+                ReportHelper.EditTextParam(db_info, item.Name);
             }
             if (item.Name == r034UNKActNames.ActiveButton3)
             {
-                REPTools.SaveReport(db_info, r034UNKActNames.ActiveButton3);
+                ReportHelper.ToggleParam(db_info, r034UNKActNames.ActiveButton3);
             }
             if (item.Name == r034UNKActNames.ActiveButton2)
             {
                 // PrintReport can set old_call through ref. When it does, the rebuild at the end
                 // of this handler is skipped once and the flag is cleared.
-                REPTools.PrintReport(db_info, r034UNKActNames.ActiveButton2, ref old_call);
+                rXXX.XSet(db_info, ReportTexts.UnkPrintTabName(), ref old_call);
             }
             if (item.Name == r034UNKActNames.DriveWOutDoc)
             {

@@ -16,7 +16,7 @@ namespace lornerex.Welmerio.Reports
     /// <summary>
     /// Report d101 - karta Jizdy vozidla za provozu
     /// </summary>
-    public class r035JizCardOut : lornerex.Libs.Report.bbReport
+    public class r035JizCardOut : bbReport
     {
         #region Protected member
         // Work
@@ -156,9 +156,9 @@ namespace lornerex.Welmerio.Reports
                             if (lastDate > DateTime.MinValue && lastDate != aci.Cas.Date)
                             {
                                 if (ok_UTC)
-                                    REPTools.AddRecordUTC(zacatek, aci.Cas);
+                                    ReportHelper.AppendEnd(zacatek, aci.Cas);
                                 else
-                                    REPTools.AddRecord(zacatek, aci.Cas);
+                                    ReportHelper.AppendLocalEnd(zacatek, aci.Cas);
                                 AddBlock(r035JizCardOutBlocks.Day);
                                 SetValue(r035JizCardOutNames.Date, r035JizCardOutNames.TxtLabel, lastDate.ToShortDateString());
 
@@ -170,9 +170,9 @@ namespace lornerex.Welmerio.Reports
                             else
                             {
                                 if (ok_UTC)
-                                    REPTools.AddRecordUTC(zacatek, aci.Cas);
+                                    ReportHelper.AppendEnd(zacatek, aci.Cas);
                                 else
-                                    REPTools.AddRecord(zacatek, aci.Cas);
+                                    ReportHelper.AppendLocalEnd(zacatek, aci.Cas);
                                 inInterval = false;
                             }
                         }
@@ -181,9 +181,9 @@ namespace lornerex.Welmerio.Reports
                         if (aci.KartaVlozena == false && aci.Manualne == false && inInterval == false && aci.Cinnost == ValbevoActivityChangeInfoCinnost.Driving)
                         {
                             if (ok_UTC)
-                                REPTools.PrepareRecordUTC(zacatek, aci.Cas);
+                                ReportHelper.AppendDate(zacatek, aci.Cas);
                             else
-                                REPTools.PrepareRecord(zacatek, aci.Cas);
+                                ReportHelper.AppendLocalDate(zacatek, aci.Cas);
                             inInterval = true;
                             // lastDate is the day of the activity record, not the date of the
                             // change. TimeReal must have a value here, or Value throws.

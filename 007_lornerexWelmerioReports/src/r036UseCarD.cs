@@ -268,7 +268,7 @@ namespace lornerex.Welmerio.Reports
                 kmOd = DoKmEnd(vozKM, ridic.CAS_OD);
                 kmDo = DoKmEnd(vozKM, ridic.CAS_DO);
                 // driver
-                if (ridic.Slot == bbVOZ_KARTY.SlotType.driver)
+                if (ridic.Slot == bbVOZ_KARTY.SlotType.Driver)
                 {
                     // Diffs between trip
                     if (kmOd != oldKmDo && oldKmDo != 0)
@@ -404,12 +404,12 @@ namespace lornerex.Welmerio.Reports
             // Every click rebuilds from the data already loaded; nothing is read from the database
             // again.
             if (item.Name == r035JizCardOutNames.FirmName)
-                REPTools.DoText(db_info, item.Name);
+                ReportHelper.EditTextParam(db_info, item.Name);
             if (item.Name == r035JizCardOutNames.StampPrepared)
-                REPTools.DoText(db_info, item.Name);
+                ReportHelper.EditTextParam(db_info, item.Name);
             // UTC format
             if (item.Name == r035JizCardOutNames.UTCtime)
-                REPTools.DoDD(db_info, r036UseCarDNames.timeUTC, REPLNG.strshowutccase, true);
+                ReportHelper.SelectComboParam(db_info, r036UseCarDNames.timeUTC, REPLNG.strshowutccase, true);
 
             UpdateReport();
         }

@@ -327,7 +327,7 @@ namespace lornerex.Welmerio.Reports
         //---------------------------------------------------------------------
         public override void ActiveItemClicked(bbReportItem item, object userParams)
         {
-            if (item.Name == TREPL.lbl_Save) { rXXX.SaveTemplate(INFO, item.Name); }
+            if (item.Name == TREPL.lbl_Save) { ReportHelper.ToggleParam(INFO, item.Name); }
             if (item.Name == TREPL.FD3DTM) { r9XX.XComboUTC(INFO, ReportID); }
             // The report is rebuilt after any click so that a changed setting shows at once.
             UpdateReport();

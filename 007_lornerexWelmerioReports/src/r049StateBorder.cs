@@ -298,8 +298,8 @@ namespace lornerex.Welmerio.Reports
         /// </summary>
         private void PridatpmNeniChybaEET_Click(bbReportItem item)
         {
-            DateTime dT_OD = Item.PreviousSibling_DecodeLockID(item.LockID);
-            DateTime dT_DO = Item.NextSibling_DecodeLockID(item.LockID);
+            DateTime dT_OD = ReportTools.MakeDateFromId(item.LockID);
+            DateTime dT_DO = ReportTools.MakeDateToFromId(item.LockID);
             AetrMessage userMessage = rXXX.GetUMsgByType(typeof(n_165_msg_NebylVlozenSymbolZemeDigi));
             if (userMessage != null)
             {
@@ -331,7 +331,7 @@ namespace lornerex.Welmerio.Reports
         {
             if (item.Name == "XText")
             {
-                Item.RemoveUserMessage(dbinfo, item.Name);
+                ReportHelper.EditTextParam(dbinfo, item.Name);
             }
             if (item.Name == "XUTClocal")
             {

@@ -137,7 +137,7 @@ namespace lornerex.Welmerio.Reports
             this.SetValue(GetElementName.RIDIC, GetAttributName.ATTR_VALUE, m_ridic.STR_RIDIC);
             this.SetValue(GetElementName.CARD_NUMBER, GetAttributName.ATTR_VALUE, m_ridic.CISLOKARTY);
 			this.AddBlock(GetElementName.ELEMENT_US);
-            this.SetValue(GetElementName.VER, GetAttributName.ATTR_VALUE, lornerex.App.GetVersionInfo.VersionString());
+            this.SetValue(GetElementName.VER, GetAttributName.ATTR_VALUE, lornerex.App.bbApp.Version.Current.Version.ToString());
             rXXX.FootService(this, m_info);
 			this.AddBlock(GetElementName.ELEMENT_DETAIL);
 
@@ -546,7 +546,7 @@ namespace lornerex.Welmerio.Reports
 
 			if (item.Name == GetElementName.ATTR_W_ICO)
 			{
-				DialogLaunchHelper.ShowHelpMenu(new string[] { SettingsCategories.LAST_CATEGORY, SettingsCategories.GroupGlobal, SettingsCategories.GroupDIC, SettingsCategories.GroupTACHA }, ref m_HELP);
+				rXXX.XSet(new string[] { SettingsCategories.LAST_CATEGORY, SettingsCategories.GroupGlobal, SettingsCategories.GroupDIC, SettingsCategories.GroupTACHA }, ref m_HELP);
 			}
 
 			if (item.Name == GetElementName.ATTR_HELP)

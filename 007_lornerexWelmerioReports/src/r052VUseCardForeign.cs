@@ -151,7 +151,7 @@ namespace lornerex.Welmerio.Reports
 
 			this.AddBlock(GetElementName.ELEMENT_US);
 
-			this.SetValue(GetElementName.VER, GetAttributName.ATTR_VALUE, lornerex.App.GetVersionInfo.VersionString());
+			this.SetValue(GetElementName.VER, GetAttributName.ATTR_VALUE, lornerex.App.bbApp.Version.Current.Version.ToString());
 			rXXX.FootService(this, m_info);
 
 			using (bbDBCommander c = m_info.Database.CreateCommander())

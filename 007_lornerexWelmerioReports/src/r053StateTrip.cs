@@ -195,7 +195,7 @@ namespace lornerex.Welmerio.Reports
 			using (bbDBCommander Commander = reportparams.Info.Database.CreateCommander())
 			{
 				this.actRidic = bbRIDIC.LoadByID(Commander, reportparams.ID_RIDICI);
-				this.DataWork.Load(Commander, CAS_OD, CAS_DO, ID_RIDICI);
+				this.DataWork.Load(Commander, CAS_OD, CAS_DO, ID_RIDICI, 0);
 			}
 			// When the driver ID does not resolve, nothing is rendered and the previous page
 			// content stays.
@@ -476,7 +476,7 @@ namespace lornerex.Welmerio.Reports
 		{
 			if (item.Name == REPFLD.Key_help_var_f01)
 			{
-				REPWin.EditValue(DBAI, item.Name);
+				ReportHelper.EditTextParam(DBAI, item.Name);
 			}
 			if (item.Name == REPFLD.Key_Text_Timezones)
 			{				

@@ -186,14 +186,14 @@ namespace lornerex.Welmerio.Reports
 				payTime_Back = 0;
 			Pages.ClearDocument();
 			AddBlock(REPBLK.Key_Header);
-			this.SetValue(REPFLD.Key_help_var_f01, REPVAL.Key_Header, base.REPParams.GetParam(REPFLD.Key_help_var_f01));
+			this.SetValue(REPFLD.Key_help_var_f01, REPVAL.Key_Header, REPParams.GetParam(REPFLD.Key_help_var_f01));
 			Fmt.SetReportInterval(this, CAS_OD, CAS_DO);
 			this.SetValue(REPFLD.Key_nazev_ridice, REPVAL.Key_Header, this.actRidic.STR_RIDIC);
-			REPWin.HeadService(this, this.DBAI, REPLNG.LOC_driver_crew_head);
+			ReportHelper.SetParamValue(this, this.DBAI, REPLNG.LOC_driver_crew_head);
 
 			
 			this.SetValue(REPFLD.Key_r070_command, REPVAL.Key_Header, REPService.ViewByDays());
-			REPWin.FootService(this);
+			rXXX.FootService(this);
 			// Orientacni tabulka			
 			foreach (AetrResult I in this.DataWork.Aetr.Results)
 			{
@@ -218,7 +218,7 @@ namespace lornerex.Welmerio.Reports
 
 			foreach (AetrTimeLineItem N in result.Items)
 			{
-				AetrItem R = N;
+				AetrItem R = (AetrItem)N;
 			}
 
 
@@ -239,7 +239,7 @@ namespace lornerex.Welmerio.Reports
 
 				// payTime_Back is declared outside the loop. Whatever SetSum leaves in it carries
 				// into the next day, into the weekend and holiday columns and into total.
-				REPService.SetSum(ref payTime_Back, 	aetrDriverWorks, aetrWaitsPlace, aetrWaitsShed, aetrOther);
+				bbReport.GetDuty(ref payTime_Back, 	aetrDriverWorks, aetrWaitsPlace, aetrWaitsShed, aetrOther);
 				// A row is shown only for a day with activity, leave or sickness. A non-empty
 				// crew-head parameter shows every day. The totals below still count the days that
 				// are not shown.
@@ -287,15 +287,15 @@ namespace lornerex.Welmerio.Reports
 						this.SetValue(REPFLD.Key_arvSvatek, REPLNG.LOC_bgColor, Color.Red);
 						otherDayOffSum = payTime_Back;
 					}
-					this.SetValue(REPFLD.Key_timeDriverWork, REPVAL.Key_Header, REPService.ToStringHM(aetrDriverWorks));
-					this.SetValue(REPFLD.Key_timeWaitsPlace, REPVAL.Key_Header, REPService.ToStringHM(aetrWaitsPlace));
-					this.SetValue(REPFLD.Key_timeWaitsShed, REPVAL.Key_Header, REPService.ToStringHM(aetrWaitsShed));
-					this.SetValue(REPFLD.Key_timeOther, REPVAL.Key_Header, REPService.ToStringHM(aetrOther));
-					this.SetValue(REPFLD.Key_hetherDays, REPVAL.Key_Header, REPService.ToStringHM(hetherDays));
-					this.SetValue(REPFLD.Key_holidayDays, REPVAL.Key_Header, REPService.ToStringHM(holidaySum));
-					this.SetValue(REPFLD.Key_canSub_doj, REPVAL.Key_Header, REPService.ToStringHM(canDayOffSum));
-					this.SetValue(REPFLD.Key_arvSvatek, REPVAL.Key_Header, REPService.ToStringHM(otherDayOffSum));
-					this.SetValue(REPFLD.Key_sum_doj, REPVAL.Key_Header, REPService.ToStringHM(payTime_Back));
+					this.SetValue(REPFLD.Key_timeDriverWork, REPVAL.Key_Header, bbReport.GetDatUnitHodMin(aetrDriverWorks));
+					this.SetValue(REPFLD.Key_timeWaitsPlace, REPVAL.Key_Header, bbReport.GetDatUnitHodMin(aetrWaitsPlace));
+					this.SetValue(REPFLD.Key_timeWaitsShed, REPVAL.Key_Header, bbReport.GetDatUnitHodMin(aetrWaitsShed));
+					this.SetValue(REPFLD.Key_timeOther, REPVAL.Key_Header, bbReport.GetDatUnitHodMin(aetrOther));
+					this.SetValue(REPFLD.Key_hetherDays, REPVAL.Key_Header, bbReport.GetDatUnitHodMin(hetherDays));
+					this.SetValue(REPFLD.Key_holidayDays, REPVAL.Key_Header, bbReport.GetDatUnitHodMin(holidaySum));
+					this.SetValue(REPFLD.Key_canSub_doj, REPVAL.Key_Header, bbReport.GetDatUnitHodMin(canDayOffSum));
+					this.SetValue(REPFLD.Key_arvSvatek, REPVAL.Key_Header, bbReport.GetDatUnitHodMin(otherDayOffSum));
+					this.SetValue(REPFLD.Key_sum_doj, REPVAL.Key_Header, bbReport.GetDatUnitHodMin(payTime_Back));
 				}
 				sumDW += aetrDriverWorks;
 				sumAW += aetrWaitsPlace;
@@ -312,15 +312,15 @@ namespace lornerex.Welmerio.Reports
 				cas = cas.AddDays(1);
 			}
 			AddBlock(REPBLK.Key_Summary);
-			this.SetValue(REPFLD.Key_sumDriving, REPVAL.Key_Header, REPService.ToStringSumHM(sumDW));
-			this.SetValue(REPFLD.Key_sumPlaceWaits, REPVAL.Key_Header, REPService.ToStringSumHM(sumAW));
-			this.SetValue(REPFLD.Key_sumPlaceShed, REPVAL.Key_Header, REPService.ToStringSumHM(sumAB));
-			this.SetValue(REPFLD.Key_sumOther, REPVAL.Key_Header, REPService.ToStringSumHM(sumAV));
-			this.SetValue(REPFLD.Key_sumHoliday, REPVAL.Key_Header, REPService.ToStringSumHM(sumHoliday));
-			this.SetValue(REPFLD.Key_sumHether, REPVAL.Key_Header, REPService.ToStringSumHM(sumHether));
-			this.SetValue(REPFLD.Key_sumDayOff_can, REPVAL.Key_Header, REPService.ToStringSumHM(sumCanod));
-			this.SetValue(REPFLD.Key_sumDayOff_ot, REPVAL.Key_Header, REPService.ToStringSumHM(sumCando));
-			this.SetValue(REPFLD.Key_totalAktivity, REPVAL.Key_Header,REPService.ToStringSumHM(total));
+			this.SetValue(REPFLD.Key_sumDriving, REPVAL.Key_Header, bbReport.GetSumUnitHodMin(sumDW));
+			this.SetValue(REPFLD.Key_sumPlaceWaits, REPVAL.Key_Header, bbReport.GetSumUnitHodMin(sumAW));
+			this.SetValue(REPFLD.Key_sumPlaceShed, REPVAL.Key_Header, bbReport.GetSumUnitHodMin(sumAB));
+			this.SetValue(REPFLD.Key_sumOther, REPVAL.Key_Header, bbReport.GetSumUnitHodMin(sumAV));
+			this.SetValue(REPFLD.Key_sumHoliday, REPVAL.Key_Header, bbReport.GetSumUnitHodMin(sumHoliday));
+			this.SetValue(REPFLD.Key_sumHether, REPVAL.Key_Header, bbReport.GetSumUnitHodMin(sumHether));
+			this.SetValue(REPFLD.Key_sumDayOff_can, REPVAL.Key_Header, bbReport.GetSumUnitHodMin(sumCanod));
+			this.SetValue(REPFLD.Key_sumDayOff_ot, REPVAL.Key_Header, bbReport.GetSumUnitHodMin(sumCando));
+			this.SetValue(REPFLD.Key_totalAktivity, REPVAL.Key_Header,bbReport.GetSumUnitHodMin(total));
 		}
 		/// <summary>
 		/// Vrátí obrázky pro importovaný dokument
@@ -343,16 +343,16 @@ namespace lornerex.Welmerio.Reports
 		{
 			if (item.Name == REPLNG.LOC_driver_crew_head)
 			{
-				REPWin.EditParam(this.DBAI, item.Name);
+				ReportHelper.EditTextParam(this.DBAI, item.Name);
 			}
 			if (item.Name == REPFLD.Key_help_var_f01)
 			{
-				REPWin.EditValue(this.DBAI, item.Name);
+				ReportHelper.EditTextParam(this.DBAI, item.Name);
 
 			}
 			if (item.Name == REPFLD.Key_besides)
 			{
-				REPWin.SetNex(new string[] { REPLNG.LOC_summary, REPLNG.LOC_work, REPLNG.LOC_graph_plus_work }, ref fixSetOtherPlace);
+				rXXX.XSet(new string[] { REPLNG.LOC_summary, REPLNG.LOC_work, REPLNG.LOC_graph_plus_work }, ref fixSetOtherPlace);
 			}
 			if (item.Name == REPFLD.Key_r070_hide_work)
 			{

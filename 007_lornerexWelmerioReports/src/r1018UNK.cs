@@ -10,6 +10,7 @@ using lornerex.DBII;
 using lornerex.Welmerio.Data;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;
+using lornerex.Welmerio.AetrIII;
 using lornerex.Welmerio.AetrIII.Core;
 using lornerex.Welmerio.AetrIII.Libs;
 using lornerex.Welmerio.Forms;
@@ -420,7 +421,7 @@ namespace lornerex.Welmerio.Reports
                     // Unprocessed periods are shown only when they are strictly longer than the
                     // configured minimum. With a minimum of 60, a period of exactly 60 minutes is
                     // not listed.
-                    if ((item.Casdo - item.Casod).TotalMinutes > GlobalApp.MinDbaNeznamaInterval())
+                    if ((item.Casdo - item.Casod).TotalMinutes > bbReport.GetntUKNIdTrain())
                     {
                         AddBlock(REPLNG.blk4B);
                         SetValue(REPLNG.blkCurveItemOD, REPLNG.Value, rXXX.DateFinal(item.Casod, xUTCTime).ToString());
@@ -450,7 +451,7 @@ namespace lornerex.Welmerio.Reports
             // This persists the removals made by UserDeleteAetrAutoMsg in the violation branch,
             // which does not save on its own.
             bbUNKact.Save(xRidic, xUNKact, xRidic.ID_RIDICI);
-            rUNK.FootUser(this, xUser);
+            r9XX.UserSet(this, xUser);
         }
 
         public override System.Drawing.Image GetImage(string name)
@@ -537,9 +538,7 @@ namespace lornerex.Welmerio.Reports
 
             if (item.Name == REPLNG.blkMessagePored)
             {
-                // XDate may set xShowPage, which suppresses the rebuild at the end of
-                // ActiveItemClicked.
-                rUNK.XDate(REPLNG.POREDINFOdate, ref xShowPage);
+                ReportHelper.EditDateParam(xInfo, REPLNG.POREDINFOdate);
                 using (bbDBCommander comm = xInfo.Database.CreateCommander())
                 {
                     // The driver data is reloaded so that the next rebuild uses current violations
@@ -649,7 +648,7 @@ namespace lornerex.Welmerio.Reports
             DateTime finalOd = ReportTools.MakeDateFromId(item.LockID);
             DateTime finalDo = ReportTools.MakeDateToFromId(item.LockID);
 
-            AetrMessage poredMsg = GlobalApp.PoredMessage();
+            AetrMessage poredMsg = rXXX.GetUMsg(GlobalApp.PoredMessage());
             if (poredMsg != null)
             {
                 bbAETRMSG bbAETRMSG = new bbAETRMSG();

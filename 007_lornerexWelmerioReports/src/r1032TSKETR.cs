@@ -199,7 +199,7 @@ namespace lornerex.Welmerio.Reports
             // r1083 reset licensed, which forces a new check on the next rebuild.
             if (!licensed)
             {
-                licensed = bApp.LicenseCheck();
+                licensed = lornerex.Libs.License.LicenseInfo.Licensed;
             }
             //RebuildDoc
             Pages.ClearDocument();
@@ -415,7 +415,7 @@ namespace lornerex.Welmerio.Reports
             }        
             // The selected defects are stored as one string under ReportID + rMisto, split on
             // r1065.
-            selectedItems = rHelper.ReportStrToList(kontrolaVozidla.Params.GetString(ReportID + ReplaceXX.rMisto), ReplaceXX.r1065);                        
+            selectedItems = r9XX.STR_LIST(kontrolaVozidla.Params.GetString(ReportID + ReplaceXX.rMisto), ReplaceXX.r1065);                        
             List<string> groups = new List<string>();
             List<string> relevantGroups = new List<string>();
             foreach (string name in selectedItems)
@@ -457,12 +457,12 @@ namespace lornerex.Welmerio.Reports
                 if (showRelevance)
                 {
                     SetValue(ReplaceXX.r1059, ReplaceXX.rValue, ReplaceXX.r1060);
-                    errors = rHelper.TextOddCarkou(errors, err.Kod + ReplaceXX.r1061 + err.Relevance + ReplaceXX.r1079, ReplaceXX.r1030);
+                    errors = r9XX.STR_LISTAPP(errors, err.Kod + ReplaceXX.r1061 + err.Relevance + ReplaceXX.r1079, ReplaceXX.r1030);
                 }
                 else
                 {
                     SetValue(ReplaceXX.r1059, ReplaceXX.rValue, ReplaceXX.r1066);
-                    errors = rHelper.TextOddCarkou(errors, err.Kod, ReplaceXX.r1030);                    
+                    errors = r9XX.STR_LISTAPP(errors, err.Kod, ReplaceXX.r1030);                    
                 }
             }
             if (!bGlobal.TSKAuto())
@@ -647,7 +647,7 @@ namespace lornerex.Welmerio.Reports
         {
             if (kontrolaVozidla.Params.GetString(name) == ReplaceXX.r1013)
             {
-                List<string> items = rHelper.ReportStrToList(kontrolaVozidla.Params.GetString(ReportID + ReplaceXX.rMisto), ReplaceXX.r1065);                
+                List<string> items = r9XX.STR_LIST(kontrolaVozidla.Params.GetString(ReportID + ReplaceXX.rMisto), ReplaceXX.r1065);                
                 List<string> found = new List<string>();
                 List<string> rest = new List<string>();
                 foreach (string entry in items)
@@ -668,13 +668,13 @@ namespace lornerex.Welmerio.Reports
                 {
                     // A tgmr2 answer returns with nothing changed. Any other answer removes the
                     // found entries from the stored list before the flag is flipped.
-                    if (TG_MESSAGE.Show(REPLNG.strwarning, ReplaceXX.r1052 + rHelper.ListToReportStr(found, ReplaceXX.r1065), REPLNG.strbutok, REPLNG.strbutstorno) == TG_MESSAGE.TG_MESSAGE_RESULT.tgmr2)
+                    if (TG_MESSAGE.Show(REPLNG.strwarning, ReplaceXX.r1052 + r9XX.STR_LIST(found, ReplaceXX.r1065), REPLNG.strbutok, REPLNG.strbutstorno) == TG_MESSAGE.TG_MESSAGE_RESULT.tgmr2)
                     {
                         return;
                     }
                     else
                     {
-                        kontrolaVozidla.Params.SetString(ReportID + ReplaceXX.rMisto, rHelper.ListToReportStr(rest, ReplaceXX.r1065));
+                        kontrolaVozidla.Params.SetString(ReportID + ReplaceXX.rMisto, r9XX.STR_LIST(rest, ReplaceXX.r1065));
                     }
                 }
                 kontrolaVozidla.Params.SetString(name, string.Empty);
@@ -701,7 +701,7 @@ namespace lornerex.Welmerio.Reports
             }
             else
             {
-                List<string> items = rHelper.ReportStrToList(kontrolaVozidla.Params.GetString(ReportID + ReplaceXX.rMisto), ReplaceXX.r1065);                
+                List<string> items = r9XX.STR_LIST(kontrolaVozidla.Params.GetString(ReportID + ReplaceXX.rMisto), ReplaceXX.r1065);                
                 if (items.Count > 0)
                 {
                     List<string> found = new List<string>();
@@ -724,13 +724,13 @@ namespace lornerex.Welmerio.Reports
                     // tgmr2 answer leaves the list and both flags as they were.
                     if (found.Count > 0)
                     {
-                        if (TG_MESSAGE.Show(REPLNG.strwarning, ReplaceXX.r1052 + rHelper.ListToReportStr(found, ReplaceXX.r1065), REPLNG.strbutok, REPLNG.strbutstorno) == TG_MESSAGE.TG_MESSAGE_RESULT.tgmr2)
+                        if (TG_MESSAGE.Show(REPLNG.strwarning, ReplaceXX.r1052 + r9XX.STR_LIST(found, ReplaceXX.r1065), REPLNG.strbutok, REPLNG.strbutstorno) == TG_MESSAGE.TG_MESSAGE_RESULT.tgmr2)
                         {
                             return;
                         }
                         else
                         {
-                            kontrolaVozidla.Params.SetString(ReportID + ReplaceXX.rMisto, rHelper.ListToReportStr(rest, ReplaceXX.r1065));
+                            kontrolaVozidla.Params.SetString(ReportID + ReplaceXX.rMisto, r9XX.STR_LIST(rest, ReplaceXX.r1065));
                         }
                     }
                 }
@@ -745,7 +745,7 @@ namespace lornerex.Welmerio.Reports
         /// </summary>
         void XCheckNoAlt(string number)
         {
-            List<string> items = rHelper.ReportStrToList(kontrolaVozidla.Params.GetString(ReportID + ReplaceXX.rMisto), ReplaceXX.r1065);            
+            List<string> items = r9XX.STR_LIST(kontrolaVozidla.Params.GetString(ReportID + ReplaceXX.rMisto), ReplaceXX.r1065);            
             List<string> found = new List<string>();
             List<string> rest = new List<string>();
             foreach (string entry in items)
@@ -761,7 +761,7 @@ namespace lornerex.Welmerio.Reports
             }
             if (found.Count > 0)
             {
-                TG_MESSAGE.Show(REPLNG.strwarning, ReplaceXX.r1052 + rHelper.ListToReportStr(found, ReplaceXX.r1065), REPLNG.strbutok, REPLNG.strbutstorno);
+                TG_MESSAGE.Show(REPLNG.strwarning, ReplaceXX.r1052 + r9XX.STR_LIST(found, ReplaceXX.r1065), REPLNG.strbutok, REPLNG.strbutstorno);
                 return;
             }
         }
@@ -947,7 +947,7 @@ namespace lornerex.Welmerio.Reports
                     // cannot be changed here.
                     if (mark == string.Empty || mark == ReplaceXX.r1020)
                     {
-                        using (frmReportComboFilt dialog = new frmReportComboFilt(bApp.MarkList))
+                        using (frmReportComboFilt dialog = new frmReportComboFilt(Extensions.CodeListXml.VehicleMarks))
                         {
                             // ShowDialog throws if the form is already visible, so it is hidden
                             // first.
@@ -1122,14 +1122,14 @@ namespace lornerex.Welmerio.Reports
             }
             if (item.LockID == ReplaceXX.rLockMisto)
             {
-                List<string> items = rHelper.ReportStrToList(kontrolaVozidla.Params.GetString(ReportID + ReplaceXX.rMisto), ReplaceXX.r1065);                
+                List<string> items = r9XX.STR_LIST(kontrolaVozidla.Params.GetString(ReportID + ReplaceXX.rMisto), ReplaceXX.r1065);                
                 // The list is written back as it is. Selections only take effect through changes
                 // the dialog makes to this same list instance.
                 using (frmReportTree dialog = new frmReportTree(GetValue(item.Name, ReplaceXX.rValue), items, ReportID))
                 {
                     if (dialog.ShowDialog() == DialogResult.OK)
                     {
-                        kontrolaVozidla.Params.SetString(ReportID + ReplaceXX.rMisto, rHelper.ListToReportStr(items, ReplaceXX.r1065));
+                        kontrolaVozidla.Params.SetString(ReportID + ReplaceXX.rMisto, r9XX.STR_LIST(items, ReplaceXX.r1065));
                     }
                 }
             }

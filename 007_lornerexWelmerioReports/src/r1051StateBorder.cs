@@ -147,7 +147,7 @@ namespace lornerex.Welmerio.Reports
             }
 
             //ZJISTI JAKE HLAVICE PR O TISK PROTOKOLU
-            if (Global.ShowProtocolNote())
+            if (GlobalApp.ShowProtocolNote())
             {
                 AddBlock(Str.HeaderBlock());
 
@@ -324,7 +324,7 @@ namespace lornerex.Welmerio.Reports
                 AddBlock(Str.NoDataBlock());
             }
 
-            ReportTools.Finish(this, user);
+            r9XX.UserSet(this, user);
         }
 
         public override Image GetImage(string name)
@@ -449,7 +449,7 @@ namespace lornerex.Welmerio.Reports
 
             if (item.Name == Str.PrintItem()) //tisk
             {
-                ReportTools.Print(Str.PrintKey(), ref printing);
+                rXXX.XSet(Str.PrintKey(), ref printing);
             }
 
             if (item.Name == ReportID + Str.ProtocolNoteSuffix())
@@ -492,7 +492,7 @@ namespace lornerex.Welmerio.Reports
                 r9XX.ItemDeleteDB(info, user, Str.SecondTextItem(), ref changed);
             }
 
-            // Every click rebuilds the report, except right after printing. ReportTools.Print sets
+            // Every click rebuilds the report, except right after printing. rXXX.XSet sets
             // `printing`, and the flag is cleared here so that only the next rebuild is skipped.
             if (!printing)
             {

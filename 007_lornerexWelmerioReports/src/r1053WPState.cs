@@ -433,7 +433,7 @@ namespace lornerex.Welmerio.Reports
                     }
                 }
             }
-            RepUtils.Footing(this, m_UserData);
+            r9XX.UserSet(this, m_UserData);
         }
         public override System.Drawing.Image GetImage(string name)
         {
@@ -506,7 +506,7 @@ namespace lornerex.Welmerio.Reports
             }
             if (item.Name == VRT.la2())
             {
-                RepUtils.ShowHelp(new string[] { VRT.hp1(), VRT.hp2(), VRT.hp3(), VRT.hp4() }, ref m_bXHelp);
+                rXXX.XSet(new string[] { VRT.hp1(), VRT.hp2(), VRT.hp3(), VRT.hp4() }, ref m_bXHelp);
             }
             if (item.Name == this.ReportID + VRT.p5())
             {

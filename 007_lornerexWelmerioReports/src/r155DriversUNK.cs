@@ -35,7 +35,7 @@ namespace lornerex.Welmerio.Reports
 
         private void INIT()
         {
-            this.Template = bbReportItemDocument.LoadFromResource(milaBexReportConsts.TEMPLATES_DIRECTORY + Rname + ".xml");
+            this.Template = bbReportItemDocument.LoadFromFile(milaBexReportConsts.TEMPLATES_DIRECTORY + Rname + ".xml");
             this.Template.Localize(this.GetType(), null);
         }
 
@@ -253,7 +253,7 @@ namespace lornerex.Welmerio.Reports
 
             if (item.Name == ResfreshSourceName)
             {
-                rXXX.SAVE_fit(AppInfo, new string[]{ PrefixName }, ref saved);
+                rXXX.XSet(AppInfo, new string[]{ PrefixName }, ref saved);
                 UpdateReport();
                 // Setting saved here makes the check below skip a second rebuild and reset the
                 // flag.

@@ -111,7 +111,7 @@ namespace lornerex.Welmerio.Reports
         /// </summary>
         public override string ReportDescription
         {
-            get { return milaBexReport.REPLNG.GRP_AllDrivers; }
+            get { return REPLNG.GRP_AllDrivers; }
         }
         /// <summary>
         /// Kategorie sestavy
@@ -294,7 +294,7 @@ namespace lornerex.Welmerio.Reports
                                 if (interval.CAS_OD < cas_do && interval.CAS_DO > cas_od)
                                 {
                                     //Vynechat doby kratsi jak 10 minut
-                                    if ((interval.CAS_DO - interval.CAS_OD).TotalMinutes > milaBex.Welmerio.WelmerioAdapter.TimeSpaceunString10())
+                                    if ((interval.CAS_DO - interval.CAS_OD).TotalMinutes > 10)
                                     {
                                         // Documents are looked up over the stretch's own times,
                                         // before its end is clipped.
@@ -459,7 +459,7 @@ namespace lornerex.Welmerio.Reports
             {
                 // The report is rebuilt here and fl_openism is set, so the check at the end skips
                 // its own rebuild and this click updates the report once.
-                milaBex.Welmerio.WelmerioParams.XCheckGroup(info, new string[] { FormNames.r157ridicinonhaveelementsdocumentstav5, FormNames.r157ridicinonhaveelementsdocumentstav6 }, ref fl_openism);
+                rXXX.XSet(info, new string[] { FormNames.r157ridicinonhaveelementsdocumentstav5, FormNames.r157ridicinonhaveelementsdocumentstav6 }, ref fl_openism);
                 UpdateReport();
                 fl_openism = true;
             }

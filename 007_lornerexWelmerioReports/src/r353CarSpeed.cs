@@ -256,7 +256,7 @@ namespace lornerex.Welmerio.Reports
 			if (item.Name == lornerex.Welmerio.Reports.r353CarSpeed.LNG.FORM) { ReportHelper.EditTextParam(app, item.Name); }
 			if (item.Name == lornerex.Welmerio.Reports.r353CarSpeed.LNG.TIME) { r9XX.XComboUTC(app, ReportID); }
 			if (item.Name == ReportID + lornerex.Welmerio.Reports.r353CarSpeed.LNG.PNG) { rXXX.XCheck(app, ReportID + lornerex.Welmerio.Reports.r353CarSpeed.LNG.PNG); }
-			if (item.Name == ReportID + lornerex.Welmerio.Reports.r353CarSpeed.LNG.CHART) { ReportTools.XClearY2YUser(app, item.Name); }
+			if (item.Name == ReportID + lornerex.Welmerio.Reports.r353CarSpeed.LNG.CHART) { rXXX.XCheck(app, item.Name); }
 			// The interval dialog receives the kept parameters. UpdateReport below then reads the
 			// bounds again.
 			if (item.LockID == lornerex.Welmerio.Reports.r353CarSpeed.LNG.XINTE) { rXXX.XUserInterval(app, app, REPParams_, ReportID, true); }

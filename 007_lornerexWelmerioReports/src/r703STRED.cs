@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace lornerex.Welmerio.Reports
 {
-    public partial class r703STRED : lornerex.Libs.Report.bbReport
+    public partial class r703STRED : bbReport
     {
         bbDBAppInfo appInfo;
         long id_stredisko = 0;
@@ -96,7 +96,7 @@ namespace lornerex.Welmerio.Reports
                 this.SetValue(ReportStrings.TitleField(), ReportStrings.TextProperty(), ToAdd.NAZEV + ReportStrings.TitleSeparator() + REPLNG.vobdobi + ReportStrings.Separator() + REPLNG.vykazod + ReportStrings.Separator() + casod.ToLocalTime()
             .ToShortDateString() + ReportStrings.Separator() + REPLNG.vykazdo + ReportStrings.Separator() + casdo.AddDays(-1).ToLocalTime().ToShortDateString());
 
-                ReportCommon.FillHeader(this);
+                ReportHelper.AddHeader(this);
 
                 int uzav_narocnost = 0;
                 double uzav_naklady = 0;
@@ -165,7 +165,7 @@ namespace lornerex.Welmerio.Reports
         }
     }
 
-    public class r704CENTR : lornerex.Libs.Report.bbReport
+    public partial class r704CENTR : bbReport
     {
         bbDBAppInfo appInfo;
         DateTime casod = DateTime.MaxValue;
@@ -222,7 +222,7 @@ namespace lornerex.Welmerio.Reports
                 this.AddBlock(ReportStrings.HeaderBlock());
                 this.SetValue(ReportStrings.TitleField(), ReportStrings.TextProperty(), REPLNG.centrala + ReportStrings.TitleSeparator() + REPLNG.vobdobi + ReportStrings.Separator() + REPLNG.vykazod + ReportStrings.Separator() + casod.ToLocalTime()
             .ToShortDateString() + ReportStrings.Separator() + REPLNG.vykazdo + ReportStrings.Separator() + casdo.AddDays(-1).ToLocalTime().ToShortDateString());
-                ReportCommon.FillHeader(this);
+                ReportHelper.AddHeader(this);
 
                 int uzav_narocnost = 0;
                 double uzav_naklady = 0;

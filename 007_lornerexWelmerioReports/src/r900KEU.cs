@@ -147,7 +147,7 @@ namespace lornerex.Welmerio.Reports
                         new[] { REPL.CHKSIG1, REPL.CHKSIG2,
                             REPL.CHKSIG3,REPL.CHKSIG4,REPLNG.strvzorTextDalsiPodpisujici},
                         new[] { PARAM.uzivNazevObrPodpisu },
-                        out _updateUser, out _updateSignature);
+                        ref _updateUser, ref _updateSignature);
                     _kontrolaridici.Params.SetString(ReportID + REPL.ID_PARAMETR, BOOLEAN.TRUE);
                     // A new protocol starts with the "ask about ID card" option checked. Entering
                     // an expiry date later clears it (see 384).
@@ -181,7 +181,7 @@ namespace lornerex.Welmerio.Reports
             // This must run after the language switch so that the template captions come out in
             // the report's language.
             Template.Localize(GetType());
-            global::Reports.rUpdate.XStd(_kontrolaridici, new string[] {
+            r9XX.SetValueParams(_kontrolaridici, new string[] {
                 REPL.ROZ_INFO_ODR, REPL.ROZ_INFO_OKR, REPL.ROZ_INFO_OKVS, REPL.ROZ_INFO_DIO, REPL.ROZ_INFO_DOKR,
                 REPL.XZZnalost, REPL.ROZ_INFO_PKOL, REPL.ROZ_INFO_PKOU, REPL.ROZ_INFO_VSTUP,
                 REPL.ROZ_INFO_ERR1, REPL.ROZ_INFO_ERR2, REPL.ROZ_INFO_ERR3, REPL.ROZ_INFO_ERR4, REPL.ROZ_INFO_ERR5 });
@@ -228,11 +228,11 @@ namespace lornerex.Welmerio.Reports
             rXXX.PrepareNorms(this, _dataridic, _kontrolaridici, ref _result, ref _results);
             if (_result != null) SetValue(REPL.T_MENV, REPL.UCAPTIONTEXT, _result.Norma.Description + REPLNG.strcaption3821);
             else SetValue(REPL.T_MENV, REPL.UCAPTIONTEXT, rXXX.GetNormsDescription(_results) + REPLNG.strcaption3821);
-            global::Reports.rUpdate.UpdateStredisko(this, _stredisko, _kontrolauzivatel);
+            r9XX.SetValueZam(this, _stredisko, _kontrolauzivatel);
 
 
 
-            global::Reports.rUpdate.UpdateEdits(this, _info, _kontrola, _kontrolaridici, _kontrolauzivatel);
+            r9XX.SetFormInfo(this, _info, _kontrola, _kontrolaridici, _kontrolauzivatel);
             SetValue(REPL.RPOKUTA, REPL.UCAPTIONTEXT, _kontrola.POKUTA.ToString());
             SetValue(REPL.R_MENA, REPL.UCAPTIONTEXT, _kontrola.MENA);
 
@@ -260,17 +260,17 @@ namespace lornerex.Welmerio.Reports
             }
 
 
-            global::Reports.rUpdate.UpdateObroceVozidla(this, _kontrolavozidlaCAR, _kontrolavozidlaTRAILER);
-            global::Reports.rUpdate.UpdateManTxt(this, _kontrola);
+            r9XX.SetValue(this, _kontrolavozidlaCAR, _kontrolavozidlaTRAILER);
+            r9XX.SetValue(this, _kontrola);
 
             SetValue(REPL.MAN_ICO, REPL.UCAPTIONTEXT, _kontrola.FRM_ICO_NOGUID);
-            global::Reports.rUpdate.UpdateATTRIBUTE(this, _kontrolaridici);
+            r9XX.SetValue(this, _kontrolaridici);
             // The person field is filled from the ID card number and the passport number, in that
             // order.
             if (_kontrolaridici != null) r9XX.SetValueTableFirstNotNull(this, REPL.PERSON, _kontrolaridici.CISLO_OP,_kontrolaridici.CISLOPASU);
             else r9XX.SetValueDeActive(this, REPL.PERSON);
 
-            global::Reports.rUpdate.UpdateResults(this, _kontrola, _kontrolaridici);
+            r9XX.SetValue(this, _kontrola, _kontrolaridici);
 
             // errors section
             AetrMessages msg = new AetrMessages();
@@ -279,15 +279,15 @@ namespace lornerex.Welmerio.Reports
             // errors for the notes.
             if (_result != null) msg = r9XX.GetErrors(_result, _kontrolaridici);
             else msg = r9XX.GetErrors(_results, _kontrolaridici);
-            global::Reports.rUpdate.UpdateErrors(this, msg, _kontrolaridici, ref _unread, ref errors);
+            r9XX.SetValue(this, msg, _kontrolaridici, ref _unread, ref errors);
 
 
             SelectBlock(REPL.BLOCK2);
             // Only events between the check's CAS_OD and CAS_DO are listed. The unread count and
             // errors text from the error section carry over into this call.
-            global::Reports.rUpdate.UpdateEvents(this, _dataridic.Aetr.Messages.GetMessages(_kontrolaridici.CAS_OD, _kontrolaridici.CAS_DO), _kontrola, _kontrolaridici, _unread, ref errors);
+            r9XX.SetZL(this, _dataridic.Aetr.Messages.GetMessages(_kontrolaridici.CAS_OD, _kontrolaridici.CAS_DO), _kontrola, _kontrolaridici, _unread, ref errors);
 
-            global::Reports.rUpdate.UpdatePersonAttributes(this, _kontrolaridici, new string[] {
+            r9XX.SetValue(this, _kontrolaridici, new string[] {
                 REPL.ROZ_INFO_ODR, REPL.ROZ_INFO_OKR, REPL.ROZ_INFO_OKVS, REPL.ROZ_INFO_DIO, REPL.ROZ_INFO_DOKR,
                 REPL.XZZnalost, REPL.ROZ_INFO_PKOL, REPL.ROZ_INFO_PKOU, REPL.ROZ_INFO_VSTUP,
                 REPL.ROZ_INFO_ERR1, REPL.ROZ_INFO_ERR2, REPL.ROZ_INFO_ERR3, REPL.ROZ_INFO_ERR4, REPL.ROZ_INFO_ERR5 });
@@ -297,9 +297,9 @@ namespace lornerex.Welmerio.Reports
             // strOBView text.
             if (errors != string.Empty)
             {
-                IOB(errors + REPLNG.strOBView + _kontrolaridici.Params.GetString(REPL.POZNAMKY), out _strANOTE, out _strBNOTE, 10, 145);
+                IOB(errors + REPLNG.strOBView + _kontrolaridici.Params.GetString(REPL.POZNAMKY), ref _strANOTE, ref _strBNOTE, 10, 145);
             }
-            else IOB(_kontrolaridici.Params.GetString(REPL.POZNAMKY), out _strANOTE, out _strBNOTE, 10, 145);
+            else IOB(_kontrolaridici.Params.GetString(REPL.POZNAMKY), ref _strANOTE, ref _strBNOTE, 10, 145);
 
 
 
@@ -311,9 +311,9 @@ namespace lornerex.Welmerio.Reports
         /// overflow part for block 2. For example, 12 full rows of text put 10 rows in block 1 and
         /// 2 rows in block 2.
         /// </summary>
-        private void IOB(string txt, out string anote, out string bnote, int rows, int cols)
+        private void IOB(string txt, ref string anote, ref string bnote, int rows, int cols)
         {
-            global::Reports.rNotes.PrepareNotes(txt, out anote, out bnote, rows, cols);
+            r9XX.WrapText(txt, ref anote, ref bnote, rows, cols);
 
             // The comment field turns transparent when text overflows into block 2, and silver
             // when everything fits.
@@ -415,7 +415,7 @@ namespace lornerex.Welmerio.Reports
 
 
             if (item.Name == PARAM.uzivNazevObrPodpisu) r9XX.XFileDB(_info, _kontrolauzivatel, item.Name, ref _image_signature, ref _updateUser, ref _updateSignature);
-            if (item.Name == REPL.OBR_PODPISU) r9XX.XFileDel(_info, _kontrolauzivatel, PARAM.uzivNazevObrPodpisu, out _updateSignature, out _updateUser);
+            if (item.Name == REPL.OBR_PODPISU) r9XX.XFileDel(_info, _kontrolauzivatel, PARAM.uzivNazevObrPodpisu, ref _updateSignature, ref _updateUser);
 
             if (item.Name == REPL.CHKSIG1) rXXX.XTextDB(_info, _kontrolauzivatel, item.Name, ref _updateUser);
             if (item.Name == REPL.CHKSIG2) rXXX.XTextDB(_info, _kontrolauzivatel, item.Name, ref _updateUser);
@@ -424,9 +424,9 @@ namespace lornerex.Welmerio.Reports
 
 
 
-            if (item.Name == REPL.TXTSIG5) rXXX.XTextDB(_info, _kontrolauzivatel, PARAM.uzivIdtPasPodpisujiciOs, out _updateUser);
+            if (item.Name == REPL.TXTSIG5) rXXX.XTextDB(_info, _kontrolauzivatel, PARAM.uzivIdtPasPodpisujiciOs, ref _updateUser);
 
-            if (item.Name == REPL.TXTSIG5CLEAR) r9XX.ItemDeleteDB(_info, _kontrolauzivatel, PARAM.uzivIdtPasPodpisujiciOs, out _updateUser);
+            if (item.Name == REPL.TXTSIG5CLEAR) r9XX.ItemDeleteDB(_info, _kontrolauzivatel, PARAM.uzivIdtPasPodpisujiciOs, ref _updateUser);
 
 
             if (item.Name == REPL.NOTE1) rXXX.XText(_kontrolaridici, item.Name);

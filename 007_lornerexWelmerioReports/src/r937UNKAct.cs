@@ -322,10 +322,10 @@ namespace lornerex.Welmerio.Reports
                     SetValue(ConstID.JUNK_CAS_OD_DO_MAN(), ConstID.ITEM_UNIT(), c.CAS_OD.ToString(ConstID.DTFMH()) + ConstID.OD() + c.CAS_DO.ToString(ConstID.DTFMH()));
                     #region Get Normal Norm
                     string strUNKnorm = this.GetNormal(c, normKnowned);
-                    // Intervals no longer than bNORM_MinNeznamyInterval minutes always show as
+                    // Intervals no longer than the UNK irrelevant-interval setting (minutes) always show as
                     // unprocessed, whatever mark is saved. With a setting of 5, a 5:00 interval
                     // stays unprocessed, while a 5:01 one (5.02 minutes) shows its mark.
-                    if ((c.CAS_DO - c.CAS_OD).TotalMinutes <= Configuration.bNORM_MinNeznamyInterval())
+                    if ((c.CAS_DO - c.CAS_OD).TotalMinutes <= bbReport.GetntUKNIdTrain())
                     {
                         strUNKnorm = string.Empty;
                     }
@@ -376,7 +376,7 @@ namespace lornerex.Welmerio.Reports
                 }
             }
 
-            ReportTools.SetColor(this, user);
+            r9XX.UserSet(this, user);
 
         }
         #region Helper Methods
@@ -562,9 +562,9 @@ namespace lornerex.Welmerio.Reports
             {
 
                 if(opravaDokladu == false)
-                ReportTools.DoEditDoklad(info, ConstID.Report(), ref bIsEdited);
+                rXXX.XSet(info, ConstID.Report(), ref bIsEdited);
                 else
-                   ReportTools.UNKAddNode(ConstID.ReportNode(), ref bIsEdited);
+                   rXXX.XSet(ConstID.ReportNode(), ref bIsEdited);
             }
 
 
@@ -598,7 +598,7 @@ namespace lornerex.Welmerio.Reports
                         {
                             if (doklad.AllreadyExists(c) == null)
                             {
-                                c.Insert(doklad, bbDBUpdateMode.Insert);
+                                c.Insert(doklad, bbDBUpdateMode.MarkDatChange);
                                 DoReportEvent(ConstID.ReUPD(), null);
                                 return;
                             }

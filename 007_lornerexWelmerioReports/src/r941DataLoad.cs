@@ -31,7 +31,7 @@ namespace lornerex.Welmerio.Reports
         /// </summary>
         private void InitTemplate()
         {
-            Template = Libs.Report.bbReportItemDocument.LoadFromResource(Resources.r941DataLoad);
+            Template = Libs.Report.bbReportItemDocument.LoadFromResource(Properties.Resources.r941DataLoad_template);
             Template.Localize(this.GetType(), null);
         }
 
@@ -219,7 +219,7 @@ namespace lornerex.Welmerio.Reports
             {
                 if (REPLNG.ShowDBtypename)
                 {
-                    if (item.Zdroj == bbDataIVDatablockIIZdroj.Session)
+                    if (item.Zdroj == bbDataIVDatablockIIZdroj.Rucne)
                         PC2.Add(new NormInterval(item.CAS_OD, item.CAS_DO, REPLNG.DBmanual));
                     else
                         PC2.Add(new NormInterval(item.CAS_OD, item.CAS_DO, REPLNG.DBregular));
@@ -304,7 +304,7 @@ namespace lornerex.Welmerio.Reports
 
         public void PrepareSTR(string kod)
         {
-            foreach (string row in rXXX.FinalSCode(kod, REPLNG._spaceline))
+            foreach (string row in r9XX.STR_LIST(kod, REPLNG._spaceline))
             {
                 // Codes whose rows start with 'A' go to the document column, and all other rows go
                 // to the source column. Entries within a column are separated by REPLNG.Space.

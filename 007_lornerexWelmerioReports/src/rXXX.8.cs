@@ -701,7 +701,7 @@ namespace lornerex.Welmerio.Reports
         }
     }
 
-    public class NormInterval : AetrInterval, IComparable<NormInterval>
+    public partial class NormInterval : AetrInterval, IComparable<NormInterval>
     {
         public string NormKod { get; set; }
         public string Note { get; set; }

@@ -19660,8 +19660,10 @@ namespace lornerex.Welmerio.Reports
     {
         internal static partial class Welmerio
         {
-            public const string WelmerioAdapter = nameof(WelmerioAdapter);
-            public const string WelmerioParams = nameof(WelmerioParams);
+            internal static partial class WelmerioAdapter
+            {
+                public static bool IsSt_speciall() => default;
+            }
         }
     }
     internal static partial class milaBexGroups
@@ -19676,7 +19678,7 @@ namespace lornerex.Welmerio.Reports
     internal static partial class milaBexReportConsts
     {
         public const string NameSpac = nameof(NameSpac);
-        public static byte[] TEMPLATES_DIRECTORY => null;
+        public const string TEMPLATES_DIRECTORY = nameof(TEMPLATES_DIRECTORY);
     }
     internal static partial class milaBexReportEvent
     {

@@ -70,10 +70,10 @@ namespace lornerex.Welmerio.Reports
     public static bbL DATAVOZIDLA = new bbL(nameof(DATAVOZIDLA));
     public static bbL DATA_BLOCK_STR = new bbL(nameof(DATA_BLOCK_STR));
     public static bbL DATETIMEFORMAT = new bbL(nameof(DATETIMEFORMAT));
-    public static bbL DBmanual = new bbL(nameof(DBmanual));
-    public static bbL DBregular = new bbL(nameof(DBregular));
-    public static bbL DBswauto = new bbL(nameof(DBswauto));
-    public static bbL DBswmanual = new bbL(nameof(DBswmanual));
+    public const string DBmanual = nameof(DBmanual);
+    public const string DBregular = nameof(DBregular);
+    public const string DBswauto = nameof(DBswauto);
+    public const string DBswmanual = nameof(DBswmanual);
     public static bbL DDActivityAvailability = new bbL(nameof(DDActivityAvailability));
     public static bbL DDActivityDrive = new bbL(nameof(DDActivityDrive));
     public static bbL DDActivityRest = new bbL(nameof(DDActivityRest));
@@ -110,7 +110,7 @@ namespace lornerex.Welmerio.Reports
     public static bbL DefaultRemark = new bbL(nameof(DefaultRemark));
     public static bbL DeleteTexts = new bbL(nameof(DeleteTexts));
     public static bbL DochBlokace = new bbL(nameof(DochBlokace));
-    public static bbL Driver = new bbL(nameof(Driver));
+    public const string Driver = nameof(Driver);
     public static bbL DriverIdent = new bbL(nameof(DriverIdent));
     public static bbL DriverName = new bbL(nameof(DriverName));
     public static bbL Empty = new bbL(nameof(Empty));
@@ -368,7 +368,7 @@ namespace lornerex.Welmerio.Reports
     public static bbL RDTEXT = new bbL(nameof(RDTEXT));
     public static bbL REFERENCETABLE = new bbL(nameof(REFERENCETABLE));
     public static bbL REFERENCETABLECHECK = new bbL(nameof(REFERENCETABLECHECK));
-    public static bbL REMOVE_DOKLAD_P = new bbL(nameof(REMOVE_DOKLAD_P));
+    public static bool REMOVE_DOKLAD_P => default;
     public static bbL REPORTDATUM = new bbL(nameof(REPORTDATUM));
     public static bbL REPORTHELP = new bbL(nameof(REPORTHELP));
     public static bbL REPORTbool = new bbL(nameof(REPORTbool));
@@ -432,7 +432,7 @@ namespace lornerex.Welmerio.Reports
     public static bbL SetLeader = new bbL(nameof(SetLeader));
     public static bbL SetTODTolerance = new bbL(nameof(SetTODTolerance));
     public static bbL SetWorkTimeInTOD = new bbL(nameof(SetWorkTimeInTOD));
-    public static bbL ShowDBtypename = new bbL(nameof(ShowDBtypename));
+    public static bool ShowDBtypename => default;
     public static bbL ShowPropsByControl = new bbL(nameof(ShowPropsByControl));
     public static bbL ShowPropsDB = new bbL(nameof(ShowPropsDB));
     public static bbL Signature_of_the_ITE = new bbL(nameof(Signature_of_the_ITE));
@@ -471,7 +471,7 @@ namespace lornerex.Welmerio.Reports
     public static bbL U_ZN_NOT_COMPLIANT = new bbL(nameof(U_ZN_NOT_COMPLIANT));
     public static bbL UmistnitkontrolyC = new bbL(nameof(UmistnitkontrolyC));
     public static bbL Unity = new bbL(nameof(Unity));
-    public static bbL Unknown = new bbL(nameof(Unknown));
+    public const string Unknown = nameof(Unknown);
     public static bbL UserData = new bbL(nameof(UserData));
     public static bbL UserReportNotes = new bbL(nameof(UserReportNotes));
     public static bbL UsingUTCkod = new bbL(nameof(UsingUTCkod));
@@ -489,8 +489,8 @@ namespace lornerex.Welmerio.Reports
     public static bbL VSVATEK = new bbL(nameof(VSVATEK));
     public static bbL VVehicle = new bbL(nameof(VVehicle));
     public static bbL Value = new bbL(nameof(Value));
-    public static bbL Vcombo = new bbL(nameof(Vcombo));
-    public static bbL Vehicle = new bbL(nameof(Vehicle));
+    public const string Vcombo = nameof(Vcombo);
+    public const string Vehicle = nameof(Vehicle);
     public static bbL View_source_information = new bbL(nameof(View_source_information));
     public static bbL Vozidla = new bbL(nameof(Vozidla));
     public static bbL Vozidla_AktSSprac = new bbL(nameof(Vozidla_AktSSprac));
