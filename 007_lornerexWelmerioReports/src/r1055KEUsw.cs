@@ -352,11 +352,11 @@ namespace lornerex.Welmerio.Reports
                 SetValue(fWelmerioReportREPLNG.NameMENA, fWelmerioReportREPLNG.Visible, false);
                 SetValue(fWelmerioReportREPLNG.ImageMENA, fWelmerioReportREPLNG.Visible, false);
             }
-            xxx.Reports.KEU.UpdateOthers(this, vozidlo, prives);
+            r9XX.SetValue(this, vozidlo, prives);
 
-            xxx.Reports.KEU.UpdateNoties1(this, kontrola);
+            r9XX.SetValue(this, kontrola);
 
-            xxx.Reports.KEU.UpdateNoties2(this, kontrolaRidici);
+            r9XX.SetValue(this, kontrolaRidici);
 
             if (kontrolaRidici != null)
             {
@@ -368,7 +368,7 @@ namespace lornerex.Welmerio.Reports
                 r9XX.SetValueDeActive(this, fWelmerioReportREPLNG.NameNameJmenoORE);
             }
 
-            xxx.Reports.KEU.UpdateCheck(this, kontrola, kontrolaRidici);
+            r9XX.SetValue(this, kontrola, kontrolaRidici);
 
             // The options for TachoAddFour and TachoAddFive are shown only when TachoAddThree is
             // ticked.
@@ -622,7 +622,7 @@ namespace lornerex.Welmerio.Reports
         /// </summary>
         private void GetTextSize(string intext, ref string outtext, ref string overflow, int lines = 10, int width = 145)
         {
-            xxx.Tools.ClipozeTool.GetTextSize(intext, ref outtext, ref overflow, lines, width);
+            r9XX.WrapText(intext, ref outtext, ref overflow, lines, width);
             if (overflow != string.Empty)
             {
                 SetValue(fWelmerioReportREPLNG.BlockReportDetail, fWelmerioReportREPLNG.NameP1S4, fWelmerioReportREPLNG.ParamBackColor, System.Drawing.Color.Transparent);
@@ -1894,7 +1894,7 @@ namespace lornerex.Welmerio.Reports
                     // two parts are written, as id and point. For example,
                     // "<id><NormDeclim><point>" gives one element. An entry with no delimiter, or
                     // with two delimiters, is skipped without notice.
-                    List<string> tNormRow = xxx.Tools.ClipozeTool.Split(tNorm, fWelmerioReportREPLNG.NormDeclim);
+                    List<string> tNormRow = r9XX.STR_LIST(tNorm, fWelmerioReportREPLNG.NormDeclim);
 
                     if (tNormRow.Count == 2)
                     {

@@ -635,8 +635,8 @@ namespace lornerex.Welmerio.Reports
         if (selectdriver.Params.GetString(bm.PROKONTROLA_) != string.Empty)
         {
           r9XX.SetValue(rep, selectdriver, new string[] { bm.PROKONTROLA_, bm.PROKONTROLA__1, bm.PROKONTROLA__2 });
-          if (selectdriver.Params.GetString(bm.PROKONTROLA__1) == string.Empty) rep.SetFillColor(bm.PROKONTROLA__1, System.Drawing.Color.Pink);
-          if (selectdriver.Params.GetString(bm.PROKONTROLA__2) == string.Empty) rep.SetFillColor(bm.PROKONTROLA__2, System.Drawing.Color.Pink);
+          if (selectdriver.Params.GetString(bm.PROKONTROLA__1) == string.Empty) xxx.Reports.ReportItem.SetFillColor(rep, bm.PROKONTROLA__1, System.Drawing.Color.Pink);
+          if (selectdriver.Params.GetString(bm.PROKONTROLA__2) == string.Empty) xxx.Reports.ReportItem.SetFillColor(rep, bm.PROKONTROLA__2, System.Drawing.Color.Pink);
 
         }
         else
@@ -1338,7 +1338,7 @@ namespace lornerex.Welmerio.Reports
         // The file name is built as prefix, inspection date and time in local time, the check
         // number passed through FMT.CorectNameFile with '-', and the current date and time, all
         // separated by bm.SPACE.
-        save.FileName = bm.is_xmlP1 + Kontrola.CAS.ToLocalTime().ToString(bm.FILE_DATE_FORMAT) + bm.SPACE + Kontrola.CAS.ToLocalTime().ToString(bm.FILE_TIME_FORMAT) + bm.SPACE + FMT.CorectNameFile(Kontrola.CJ, '-') + bm.SPACE + DateTime.Now.ToString(bm.FILE_DATE_FORMAT) + bm.SPACE + DateTime.Now.ToString(bm.FILE_TIME_FORMAT);
+        save.FileName = bm.is_xmlP1 + Kontrola.CAS.ToLocalTime().ToString(bm.FILE_DATE_FORMAT) + bm.SPACE + Kontrola.CAS.ToLocalTime().ToString(bm.FILE_TIME_FORMAT) + bm.SPACE + xxx.FMT.CorectNameFile(Kontrola.CJ, '-') + bm.SPACE + DateTime.Now.ToString(bm.FILE_DATE_FORMAT) + bm.SPACE + DateTime.Now.ToString(bm.FILE_TIME_FORMAT);
         if (save.ShowDialog() == DialogResult.OK)
         {
           CreateXmlDocument(save.FileName);

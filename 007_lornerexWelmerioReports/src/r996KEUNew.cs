@@ -1880,7 +1880,7 @@ namespace lornerex.Welmerio.Reports
                 // UpdateReport, so the list reflects the last rebuild.
                 foreach (string row in errorList)
                 {
-                    List<string> rowPair = ReportText.SplitToList(row, ReportStrings.ErrorSeparator());
+                    List<string> rowPair = r9XX.STR_LIST(row, ReportStrings.ErrorSeparator());
 
                     if (rowPair.Count == 2) //musí obsahovat 2 hodnoty, jinak se nezapisuje.
                     {

@@ -20858,7 +20858,7 @@ namespace lornerex.Welmerio.Reports
             public const string REPORT_HELP_ZHS = nameof(REPORT_HELP_ZHS);
             public const string REPORT_HELP_ZHS_2 = nameof(REPORT_HELP_ZHS_2);
             public const string REPORT_HELP_ZHS_PAGE = nameof(REPORT_HELP_ZHS_PAGE);
-            public const string REPORT_ICON = nameof(REPORT_ICON);
+            public static System.Drawing.Image REPORT_ICON => null;
             public const string REPORT_ID = nameof(REPORT_ID);
             public const string REPORT_MAIN_CHECK_1 = nameof(REPORT_MAIN_CHECK_1);
             public const string REPORT_MAIN_CHECK_2 = nameof(REPORT_MAIN_CHECK_2);
@@ -20981,7 +20981,7 @@ namespace lornerex.Welmerio.Reports
             public const string is_xml = nameof(is_xml);
             public const string is_xmlP1 = nameof(is_xmlP1);
             public const string points_16 = nameof(points_16);
-            public const string r1069KEUsw = nameof(r1069KEUsw);
+            public static byte[] r1069KEUsw => null;
             public const string r327UDPKD = nameof(r327UDPKD);
             public const string s_deviceADV = nameof(s_deviceADV);
             public const string s_deviceCITY__ = nameof(s_deviceCITY__);
