@@ -168,7 +168,7 @@ namespace lornerex.Welmerio.Reports
             DateTime prevCasDo = DateTime.MinValue;
             string prevTypStr = string.Empty;
             
-            eventsDoklad = EventsDokl.OmylTypDoklad();
+            eventsDoklad = bbReport.GetErrorSet();
             foreach (bbDOKLAD doklad in doklady)
             {
                 // Interval overlap test against the directly preceding document only. Example:

@@ -1118,7 +1118,7 @@ namespace lornerex.Welmerio.Reports
             }
             if (item.Name == ReplaceXX.r1143)
             {
-                bApp.ShowSettings();
+                using (TG_CONFIG config = new TG_CONFIG(appInfo)) { config.ShowDialog(); }
             }
             if (item.LockID == ReplaceXX.rLockMisto)
             {
