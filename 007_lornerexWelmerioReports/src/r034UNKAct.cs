@@ -445,7 +445,7 @@ namespace lornerex.Welmerio.Reports
             }
             if (item.Name == r034UNKActNames.ActiveButton2)
             {
-                // PrintReport can set old_call through ref. When it does, the rebuild at the end
+                // XSet can set old_call through ref. When it does, the rebuild at the end
                 // of this handler is skipped once and the flag is cleared.
                 rXXX.XSet(db_info, ReportTexts.UnkPrintTabName(), ref old_call);
             }

@@ -218,7 +218,7 @@ namespace lornerex.Welmerio.Reports
 
             rXXX.FootService(this, xInfo);
 
-            SetValue(REPLNG.VERZE, REPLNG.Value, GlobalApp.MinDbaNeznamaInterval().ToString());
+            SetValue(REPLNG.VERZE, REPLNG.Value, bbReport.GetntUKNIdTrain().ToString());
 
             // Message keeps only the driver's user messages that strictly overlap the inspected
             // interval and whose ID is one of the filtered manual violation types. Touching

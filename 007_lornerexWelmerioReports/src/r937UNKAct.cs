@@ -176,7 +176,7 @@ namespace lornerex.Welmerio.Reports
             #endregion
             #region  Sestaveni normIntervals ze vsech potrebnych intervalu
 
-            SetValue(ConstID.rAZ_NORM_AIOvraceno(), ConstID.ITEM(), Configuration.bNORM_MinNeznamyInterval().ToString());
+            SetValue(ConstID.rAZ_NORM_AIOvraceno(), ConstID.ITEM(), bbReport.GetntUKNIdTrain().ToString());
 
             List<NormInterval> normIntervalManual = new List<NormInterval>();
             // Starts with the whole check window as one manual interval. The merges below lay
