@@ -294,7 +294,7 @@ namespace lornerex.Welmerio.Reports
                                 if (interval.CAS_OD < cas_do && interval.CAS_DO > cas_od)
                                 {
                                     //Vynechat doby kratsi jak 10 minut
-                                    if ((interval.CAS_DO - interval.CAS_OD).TotalMinutes > 10)
+                                    if ((interval.CAS_DO - interval.CAS_OD).TotalMinutes > milaBex.Welmerio.WelmerioAdapter.TimeSpaceunString10())
                                     {
                                         // Documents are looked up over the stretch's own times,
                                         // before its end is clipped.

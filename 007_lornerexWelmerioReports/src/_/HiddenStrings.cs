@@ -19663,6 +19663,8 @@ namespace lornerex.Welmerio.Reports
             internal static partial class WelmerioAdapter
             {
                 public static bool IsSt_speciall() => default;
+                // r157: "vynechat doby kratší jak 10 minut" (the shortest interval it lists, in minutes).
+                public static double TimeSpaceunString10() => 10;
             }
         }
     }
