@@ -116,6 +116,11 @@ namespace lornerex.Welmerio.Bussiness
         public static bbVersionText v001 = new bbVersionText(ext.STR_DB_VERSION, ext.STR_DB_VERSION_EN);
 
         /// <summary>
+        /// True while the program runs a simulation (r155 then shows its simulation block). No form of the program sets it.
+        /// </summary>
+        public static bool INSIMULATION;
+
+        /// <summary>
         /// Read-once flag: the first read after it is set returns true and clears it, and any later
         /// read returns false.
         /// </summary>
