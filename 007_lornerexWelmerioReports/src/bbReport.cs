@@ -16,7 +16,7 @@ namespace lornerex.Welmerio.Reports
 	/// group reads it through REPParams and sets the flag, and later calls return the cached fields
 	/// until clearSettings runs.
 	/// </summary>
-	public class bbReport : Libs.Report.bbReport
+	public partial class bbReport : Libs.Report.bbReport
 	{
 		#region Method
 

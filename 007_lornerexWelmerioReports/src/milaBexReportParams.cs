@@ -13,7 +13,7 @@ namespace lornerex.Welmerio.Reports
     /// <summary>
     /// Parametry tiskových sestav
     /// </summary>
-    public class milaBexReportParams
+    public partial class milaBexReportParams
     {
         /// <summary>
         /// Pøístup do databáze a aplikaèní zdroje

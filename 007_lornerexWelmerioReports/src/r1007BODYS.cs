@@ -295,14 +295,14 @@ namespace lornerex.Welmerio.Reports
 						SetValue(a.bm.췗췩(), a.bm.췥(), mess.Zakon);
 
 						// A severity is written only for Error messages whose severity is neither
-						// NotSet nor OK.
-						if (mess.Type == AetrMessage.AetrMessageType.Error && mess.Zavaznost != AetrMessage.AetrMessageZavaznost.NotSet && mess.Zavaznost != AetrMessage.AetrMessageZavaznost.OK)
+						// Zadne nor Nejzavaznejsi.
+						if (mess.Type == AetrMessage.AetrMessageType.Error && mess.Zavaznost != AetrMessage.AetrMessageZavaznost.Zadne && mess.Zavaznost != AetrMessage.AetrMessageZavaznost.Nejzavaznejsi)
 						{
-							if (mess.Zavaznost == AetrMessage.AetrMessageZavaznost.Waning)
+							if (mess.Zavaznost == AetrMessage.AetrMessageZavaznost.Mirne)
 							{
 								SetValue(a.bm.춺췼(), a.bm.췥(), a.bm.췳췇());
 							}
-							if (mess.Zavaznost == AetrMessage.AetrMessageZavaznost.Warning)
+							if (mess.Zavaznost == AetrMessage.AetrMessageZavaznost.Zavazne)
 							{
 								SetValue(a.bm.춺췼(), a.bm.췥(), a.bm.춺췈());
 							}
@@ -366,13 +366,13 @@ namespace lornerex.Welmerio.Reports
 
 							SetValue(a.bm.췗췩(), a.bm.췥(), mess.Zakon);
 
-							if (mess.Type == AetrMessage.AetrMessageType.Error && mess.Zavaznost != AetrMessage.AetrMessageZavaznost.NotSet && mess.Zavaznost != AetrMessage.AetrMessageZavaznost.OK)
+							if (mess.Type == AetrMessage.AetrMessageType.Error && mess.Zavaznost != AetrMessage.AetrMessageZavaznost.Zadne && mess.Zavaznost != AetrMessage.AetrMessageZavaznost.Nejzavaznejsi)
 							{
-								if (mess.Zavaznost == AetrMessage.AetrMessageZavaznost.Waning)
+								if (mess.Zavaznost == AetrMessage.AetrMessageZavaznost.Mirne)
 								{
 									SetValue(a.bm.춺췼(), a.bm.췥(), a.bm.췳췇());
 								}
-								if (mess.Zavaznost == AetrMessage.AetrMessageZavaznost.Warning)
+								if (mess.Zavaznost == AetrMessage.AetrMessageZavaznost.Zavazne)
 								{
 									SetValue(a.bm.춺췼(), a.bm.췥(), a.bm.춺췈());
 								}

@@ -43,7 +43,7 @@ namespace lornerex.Welmerio.Reports
         private void LoadTemplate()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(r815IPCheckSum));
-            Template = bbReportItemDocument.LoadFromResource(resources.GetObject("Template"));
+            Template = bbReportItemDocument.LoadFromResource((byte[])resources.GetObject("Template"));
             Template.Localize(this.GetType(), null);
         }
 
@@ -602,18 +602,18 @@ namespace lornerex.Welmerio.Reports
                     }
 
                     // Severity split for the 589 group. A message that matched one of the types
-                    // above adds once more to exactly one severity counter: Warning4 to the _6
-                    // counter, Warning3 to the _7 counter, Warning0 to Warning2 to the _8 counter.
+                    // above adds once more to exactly one severity counter: Nejzavaznejsi to the _6
+                    // counter, VelmiZavazne to the _7 counter, Zadne to Zavazne to the _8 counter.
                     // This happens only when its ZakonKod equals settcode_589. For example, two
-                    // Warning3 messages and one Warning1 message under settcode_589 give 2 in the
+                    // VelmiZavazne messages and one Mirne message under settcode_589 give 2 in the
                     // _7 counter and 1 in the _8 counter, on top of their kind counts.
                     if (flagridic)
                     {
-                        if ((msg.Zavaznost == AetrMessage.AetrMessageZavaznost.Warning4) && (msg.ZakonKod == public_const.settcode_589)) { count_ridic_589_6_pracdoba_viznam = count_ridic_589_6_pracdoba_viznam + 1; }
-                        if ((msg.Zavaznost == AetrMessage.AetrMessageZavaznost.Warning3) && (msg.ZakonKod == public_const.settcode_589)) { count_ridic_589_7_pracdoba_udrzovacky = count_ridic_589_7_pracdoba_udrzovacky + 1; }
-                        if (((msg.Zavaznost == AetrMessage.AetrMessageZavaznost.Warning2)
-                              || (msg.Zavaznost == AetrMessage.AetrMessageZavaznost.Warning1)
-                              || (msg.Zavaznost == AetrMessage.AetrMessageZavaznost.Warning0))
+                        if ((msg.Zavaznost == AetrMessage.AetrMessageZavaznost.Nejzavaznejsi) && (msg.ZakonKod == public_const.settcode_589)) { count_ridic_589_6_pracdoba_viznam = count_ridic_589_6_pracdoba_viznam + 1; }
+                        if ((msg.Zavaznost == AetrMessage.AetrMessageZavaznost.VelmiZavazne) && (msg.ZakonKod == public_const.settcode_589)) { count_ridic_589_7_pracdoba_udrzovacky = count_ridic_589_7_pracdoba_udrzovacky + 1; }
+                        if (((msg.Zavaznost == AetrMessage.AetrMessageZavaznost.Zavazne)
+                              || (msg.Zavaznost == AetrMessage.AetrMessageZavaznost.Mirne)
+                              || (msg.Zavaznost == AetrMessage.AetrMessageZavaznost.Zadne))
                               && (msg.ZakonKod == public_const.settcode_589)) { count_ridic_589_8_pracdoba_uklid = count_ridic_589_8_pracdoba_uklid + 1; }
                         // The flag lives outside the loop, so it is cleared here. Otherwise the
                         // next message would be counted by severity even when it matched no 589
@@ -721,16 +721,16 @@ namespace lornerex.Welmerio.Reports
                         count_ridic_561_chybna_organizace = count_ridic_561_chybna_organizace + 1;
                         flagosoby = true;
                     }
-                    // Same severity split for the 561 group, keyed on settcode_561. Warning4 goes
-                    // to opatreni_4, Warning3 to opatreni_3, and Warning0 to Warning2 to
+                    // Same severity split for the 561 group, keyed on settcode_561. Nejzavaznejsi goes
+                    // to opatreni_4, VelmiZavazne to opatreni_3, and Zadne to Zavazne to
                     // opatreni_ostatni. A message with another law code is counted only by kind.
                     if (flagosoby)
                     {
-                        if ((msg.Zavaznost == AetrMessage.AetrMessageZavaznost.Warning4) && (msg.ZakonKod == public_const.settcode_561)) { count_ridic_561_opatreni_4 = count_ridic_561_opatreni_4 + 1; }
-                        if ((msg.Zavaznost == AetrMessage.AetrMessageZavaznost.Warning3) && (msg.ZakonKod == public_const.settcode_561)) { count_ridic_561_opatreni_3 = count_ridic_561_opatreni_3 + 1; }
-                        if (((msg.Zavaznost == AetrMessage.AetrMessageZavaznost.Warning2)
-                              || (msg.Zavaznost == AetrMessage.AetrMessageZavaznost.Warning1)
-                              || (msg.Zavaznost == AetrMessage.AetrMessageZavaznost.Warning0))
+                        if ((msg.Zavaznost == AetrMessage.AetrMessageZavaznost.Nejzavaznejsi) && (msg.ZakonKod == public_const.settcode_561)) { count_ridic_561_opatreni_4 = count_ridic_561_opatreni_4 + 1; }
+                        if ((msg.Zavaznost == AetrMessage.AetrMessageZavaznost.VelmiZavazne) && (msg.ZakonKod == public_const.settcode_561)) { count_ridic_561_opatreni_3 = count_ridic_561_opatreni_3 + 1; }
+                        if (((msg.Zavaznost == AetrMessage.AetrMessageZavaznost.Zavazne)
+                              || (msg.Zavaznost == AetrMessage.AetrMessageZavaznost.Mirne)
+                              || (msg.Zavaznost == AetrMessage.AetrMessageZavaznost.Zadne))
                               && (msg.ZakonKod == public_const.settcode_561)) { count_ridic_561_opatreni_ostatni = count_ridic_561_opatreni_ostatni + 1; }
                         // Cleared per message for the same reason as the 589 flag.
                         flagosoby = false;

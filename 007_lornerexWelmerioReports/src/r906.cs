@@ -154,7 +154,7 @@ namespace lornerex.Welmerio.Reports
         public static void WriteMessNew(bbReport rep, Array mess, bbKONTROLARIDICI selectdriver, bbDataIVRidic datadriver, string lang, string tzid, bool warn, bool nogrouperr, bool detail)
         {
             // Writes one section per message, in array order, with its detail messages right after
-            // it. Each message type adds its own block; Warning, Notification and NotAdherence
+            // it. Each message type adds its own block; Warning, UserError and Error
             // then share the field filling below. Every element of mess must be an AetrMessage,
             // because the foreach casts each one.
             bool groupblock = false;
@@ -189,7 +189,7 @@ namespace lornerex.Welmerio.Reports
                     groupblock = false;
                 }
 
-                if (m.Type == AetrMessage.AetrMessageType.Notification)
+                if (m.Type == AetrMessage.AetrMessageType.UserError)
                 {
                     rep.AddBlock(REPKON.BlockInfo);
                     infoAdd = true;
@@ -199,9 +199,9 @@ namespace lornerex.Welmerio.Reports
                     infoAdd = false;
                 }
 
-                // Remark, like Info, is finished here with period, note and separator blocks and
+                // UserInfo, like Info, is finished here with period, note and separator blocks and
                 // does not reach the shared filling.
-                if (m.Type == AetrMessage.AetrMessageType.Remark)
+                if (m.Type == AetrMessage.AetrMessageType.UserInfo)
                 {
                     rep.AddBlock(REPKON.BlockPeriod);
 
@@ -211,7 +211,7 @@ namespace lornerex.Welmerio.Reports
                     rep.AddBlock(REPKON.BlockSeparator);
                 }
 
-                if (m.Type == AetrMessage.AetrMessageType.NotAdherence)
+                if (m.Type == AetrMessage.AetrMessageType.Error)
                 {
                     rep.AddBlock(REPKON.BlockNorm);
                     normAdd = true;
@@ -221,7 +221,7 @@ namespace lornerex.Welmerio.Reports
                     normAdd = false;
                 }
 
-                // Fills the block just added for a Warning, Notification or NotAdherence message.
+                // Fills the block just added for a Warning, UserError or Error message.
                 if (groupblock | normAdd | infoAdd)
                 {
                     rep.SetValue(REPKON.FieldTime, REPKON.PropText, REPLNG.vykazod + REPKON.Space + Fmt.ToShortDateTimeString(rXXX.DateFinal(m.CAS_OD, tzid)) + REPKON.Space + REPLNG.vykazdo + REPKON.Space + Fmt.ToShortDateTimeString(rXXX.DateFinal(m.CAS_DO, tzid)));
@@ -237,21 +237,21 @@ namespace lornerex.Welmerio.Reports
 
                     rep.SetValue(REPKON.FieldZakon, REPKON.PropText, m.Zakon);
 
-                    // Severity text is written only for NotAdherence messages with a single known
-                    // severity. Unknown and Both leave the field untouched.
-                    if (m.Type == AetrMessage.AetrMessageType.NotAdherence && m.Zavaznost != AetrMessage.AetrMessageZavaznost.Unknown && m.Zavaznost != AetrMessage.AetrMessageZavaznost.Both)
+                    // Severity text is written only for Error messages with a single known
+                    // severity. Zadne and Nejzavaznejsi leave the field untouched.
+                    if (m.Type == AetrMessage.AetrMessageType.Error && m.Zavaznost != AetrMessage.AetrMessageZavaznost.Zadne && m.Zavaznost != AetrMessage.AetrMessageZavaznost.Nejzavaznejsi)
                     {
-                        if (m.Zavaznost == AetrMessage.AetrMessageZavaznost.mail)
+                        if (m.Zavaznost == AetrMessage.AetrMessageZavaznost.Mirne)
                         {
                             rep.SetValue(REPKON.FieldZavaznost, REPKON.PropText, REPLNG.mail);
                         }
 
-                        if (m.Zavaznost == AetrMessage.AetrMessageZavaznost.paper)
+                        if (m.Zavaznost == AetrMessage.AetrMessageZavaznost.Zavazne)
                         {
                             rep.SetValue(REPKON.FieldZavaznost, REPKON.PropText, REPLNG.paper);
                         }
 
-                        if (m.Zavaznost == AetrMessage.AetrMessageZavaznost.ecp)
+                        if (m.Zavaznost == AetrMessage.AetrMessageZavaznost.VelmiZavazne)
                         {
                             rep.SetValue(REPKON.FieldZavaznost, REPKON.PropText, REPLNG.ecp);
                         }
@@ -310,7 +310,7 @@ namespace lornerex.Welmerio.Reports
 
                         foreach (AetrItem ai in rXXX.GetItem(m.CAS_OD, m.CAS_DO, datadriver.Aetr.Items))
                         {
-                            if (ai.Typ == Activity.OdpocinekStr || (ai.Typ == Activity.PraceStr && ai.Osadka))
+                            if (ai.Typ == AetrAnalyzer.TYP_PAU || (ai.Typ == AetrAnalyzer.TYP_PRA && ai.Osadka))
                             {
                                 osadkaItem.Add(ai);
                             }
@@ -357,7 +357,7 @@ namespace lornerex.Welmerio.Reports
                         // to CAS_DO instead of using its full TimeLength. For example, a rest from
                         // 20:00 to 08:00 in a message ending at 03:30 prints as 7, HourSeparator,
                         // 30.
-                        if (zsl[zsl.Count - 1].TimeEnd > m.CAS_DO && zsl[zsl.Count - 1].Typ == Activity.OdpocinekStr)
+                        if (zsl[zsl.Count - 1].TimeEnd > m.CAS_DO && zsl[zsl.Count - 1].Typ == AetrAnalyzer.TYP_PAU)
                         {
                             otod = m.CAS_DO;
                         }
@@ -366,7 +366,7 @@ namespace lornerex.Welmerio.Reports
                         {
                             // Only rests longer than 180 minutes (three hours) are listed. Shorter
                             // rests and all other activities stay out of the bracket.
-                            if (ai.Typ == Activity.OdpocinekStr && ai.MinuteLength > 180)
+                            if (ai.Typ == AetrAnalyzer.TYP_PAU && ai.MinuteLength > 180)
                             {
                                 osadkaItem.Add(ai);
                             }
@@ -446,7 +446,7 @@ namespace lornerex.Welmerio.Reports
                         // so whole-minute spans print without decimals.
                         foreach (NormInterval ni in normOsadka)
                         {
-                            if (ni.NormKod == Activity.ReziumStr)
+                            if (ni.NormKod == AetrAnalyzer.TYP_PRA)
                             {
                                 osadka.Append(REPKON.BreakPrefix + (ni.CAS_DO - ni.CAS_OD).Hours.ToString("00") + REPKON.HourSeparator + (ni.CAS_DO - ni.CAS_OD).Minutes.ToString("00") + REPKON.BreakSuffix);
                             }
@@ -536,19 +536,19 @@ namespace lornerex.Welmerio.Reports
 
                         // Unlike for the parent, detail severity is written for any message type,
                         // as long as it is a single known severity.
-                        if (d.Zavaznost != AetrMessage.AetrMessageZavaznost.Unknown && d.Zavaznost != AetrMessage.AetrMessageZavaznost.Both)
+                        if (d.Zavaznost != AetrMessage.AetrMessageZavaznost.Zadne && d.Zavaznost != AetrMessage.AetrMessageZavaznost.Nejzavaznejsi)
                         {
-                            if (d.Zavaznost == AetrMessage.AetrMessageZavaznost.mail)
+                            if (d.Zavaznost == AetrMessage.AetrMessageZavaznost.Mirne)
                             {
                                 rep.SetValue(REPKON.FieldZavaznost, REPKON.PropText, REPLNG.mail);
                             }
 
-                            if (d.Zavaznost == AetrMessage.AetrMessageZavaznost.paper)
+                            if (d.Zavaznost == AetrMessage.AetrMessageZavaznost.Zavazne)
                             {
                                 rep.SetValue(REPKON.FieldZavaznost, REPKON.PropText, REPLNG.paper);
                             }
 
-                            if (d.Zavaznost == AetrMessage.AetrMessageZavaznost.ecp)
+                            if (d.Zavaznost == AetrMessage.AetrMessageZavaznost.VelmiZavazne)
                             {
                                 rep.SetValue(REPKON.FieldZavaznost, REPKON.PropText, REPLNG.ecp);
                             }
@@ -620,7 +620,7 @@ namespace lornerex.Welmerio.Reports
                     groupblock = false;
                 }
 
-                if (m.Type == AetrMessage.AetrMessageType.Notification)
+                if (m.Type == AetrMessage.AetrMessageType.UserError)
                 {
                     rep.AddBlock(REPKON.BlockInfo);
                     infoAdd = true;
@@ -630,8 +630,8 @@ namespace lornerex.Welmerio.Reports
                     infoAdd = false;
                 }
 
-                // Info and Remark share the note layout here, each ended by a separator.
-                if (m.Type == AetrMessage.AetrMessageType.Remark ||
+                // Info and UserInfo share the note layout here, each ended by a separator.
+                if (m.Type == AetrMessage.AetrMessageType.UserInfo ||
                     m.Type == AetrMessage.AetrMessageType.Info)
                 {
                     rep.AddBlock(REPKON.BlockPeriod);
@@ -641,7 +641,7 @@ namespace lornerex.Welmerio.Reports
                     rep.AddBlock(REPKON.BlockSeparator);
                 }
 
-                if (m.Type == AetrMessage.AetrMessageType.NotAdherence)
+                if (m.Type == AetrMessage.AetrMessageType.Error)
                 {
                     rep.AddBlock(REPKON.BlockNorm);
                     normAdd = true;
@@ -665,19 +665,19 @@ namespace lornerex.Welmerio.Reports
 
                     rep.SetValue(REPKON.FieldZakon, REPKON.PropText, m.Zakon);
 
-                    if (m.Type == AetrMessage.AetrMessageType.NotAdherence && m.Zavaznost != AetrMessage.AetrMessageZavaznost.Unknown && m.Zavaznost != AetrMessage.AetrMessageZavaznost.Both)
+                    if (m.Type == AetrMessage.AetrMessageType.Error && m.Zavaznost != AetrMessage.AetrMessageZavaznost.Zadne && m.Zavaznost != AetrMessage.AetrMessageZavaznost.Nejzavaznejsi)
                     {
-                        if (m.Zavaznost == AetrMessage.AetrMessageZavaznost.mail)
+                        if (m.Zavaznost == AetrMessage.AetrMessageZavaznost.Mirne)
                         {
                             rep.SetValue(REPKON.FieldZavaznost, REPKON.PropText, REPLNG.mail);
                         }
 
-                        if (m.Zavaznost == AetrMessage.AetrMessageZavaznost.paper)
+                        if (m.Zavaznost == AetrMessage.AetrMessageZavaznost.Zavazne)
                         {
                             rep.SetValue(REPKON.FieldZavaznost, REPKON.PropText, REPLNG.paper);
                         }
 
-                        if (m.Zavaznost == AetrMessage.AetrMessageZavaznost.ecp)
+                        if (m.Zavaznost == AetrMessage.AetrMessageZavaznost.VelmiZavazne)
                         {
                             rep.SetValue(REPKON.FieldZavaznost, REPKON.PropText, REPLNG.ecp);
                         }
@@ -761,19 +761,19 @@ namespace lornerex.Welmerio.Reports
 
                         rep.SetValue(REPKON.FieldZakon, REPKON.PropText, d.Zakon);
 
-                        if (d.Zavaznost != AetrMessage.AetrMessageZavaznost.Unknown && d.Zavaznost != AetrMessage.AetrMessageZavaznost.Both)
+                        if (d.Zavaznost != AetrMessage.AetrMessageZavaznost.Zadne && d.Zavaznost != AetrMessage.AetrMessageZavaznost.Nejzavaznejsi)
                         {
-                            if (d.Zavaznost == AetrMessage.AetrMessageZavaznost.mail)
+                            if (d.Zavaznost == AetrMessage.AetrMessageZavaznost.Mirne)
                             {
                                 rep.SetValue(REPKON.FieldZavaznost, REPKON.PropText, REPLNG.mail);
                             }
 
-                            if (d.Zavaznost == AetrMessage.AetrMessageZavaznost.paper)
+                            if (d.Zavaznost == AetrMessage.AetrMessageZavaznost.Zavazne)
                             {
                                 rep.SetValue(REPKON.FieldZavaznost, REPKON.PropText, REPLNG.paper);
                             }
 
-                            if (d.Zavaznost == AetrMessage.AetrMessageZavaznost.ecp)
+                            if (d.Zavaznost == AetrMessage.AetrMessageZavaznost.VelmiZavazne)
                             {
                                 rep.SetValue(REPKON.FieldZavaznost, REPKON.PropText, REPLNG.ecp);
                             }
@@ -826,7 +826,7 @@ namespace lornerex.Welmerio.Reports
         public static void WriteMessNew(bbReport rep, Array mess, string comment, DateTime casod, DateTime casdo, bool warn, bool nogrouperr, bool detail)
         {
             // Like the check overload, but without special TOD text. After every non-warning
-            // message, a comment block is added when comment equals Strings.Empty. Detail
+            // message, a comment block is added when comment equals string.Empty. Detail
             // filtering follows the driver overload, including the detail and nogrouperr rules.
             bool groupblock = false;
             bool normAdd = false;
@@ -844,7 +844,7 @@ namespace lornerex.Welmerio.Reports
                     groupblock = false;
                 }
 
-                if (m.Type == AetrMessage.AetrMessageType.Notification)
+                if (m.Type == AetrMessage.AetrMessageType.UserError)
                 {
                     rep.AddBlock(REPKON.BlockInfo);
                     infoAdd = true;
@@ -854,7 +854,7 @@ namespace lornerex.Welmerio.Reports
                     infoAdd = false;
                 }
 
-                if (m.Type == AetrMessage.AetrMessageType.Remark ||
+                if (m.Type == AetrMessage.AetrMessageType.UserInfo ||
                     m.Type == AetrMessage.AetrMessageType.Info)
                 {
                     // Here the separator comes before the period block, not after the note.
@@ -865,7 +865,7 @@ namespace lornerex.Welmerio.Reports
                     rep.SetValue(REPKON.FieldText, REPKON.PropText, m.Text);
                 }
 
-                if (m.Type == AetrMessage.AetrMessageType.NotAdherence)
+                if (m.Type == AetrMessage.AetrMessageType.Error)
                 {
                     rep.AddBlock(REPKON.BlockNorm);
                     normAdd = true;
@@ -889,19 +889,19 @@ namespace lornerex.Welmerio.Reports
 
                     rep.SetValue(REPKON.FieldZakon, REPKON.PropText, m.Zakon);
 
-                    if (m.Type == AetrMessage.AetrMessageType.NotAdherence && m.Zavaznost != AetrMessage.AetrMessageZavaznost.Unknown && m.Zavaznost != AetrMessage.AetrMessageZavaznost.Both)
+                    if (m.Type == AetrMessage.AetrMessageType.Error && m.Zavaznost != AetrMessage.AetrMessageZavaznost.Zadne && m.Zavaznost != AetrMessage.AetrMessageZavaznost.Nejzavaznejsi)
                     {
-                        if (m.Zavaznost == AetrMessage.AetrMessageZavaznost.mail)
+                        if (m.Zavaznost == AetrMessage.AetrMessageZavaznost.Mirne)
                         {
                             rep.SetValue(REPKON.FieldZavaznost, REPKON.PropText, REPLNG.mail);
                         }
 
-                        if (m.Zavaznost == AetrMessage.AetrMessageZavaznost.paper)
+                        if (m.Zavaznost == AetrMessage.AetrMessageZavaznost.Zavazne)
                         {
                             rep.SetValue(REPKON.FieldZavaznost, REPKON.PropText, REPLNG.paper);
                         }
 
-                        if (m.Zavaznost == AetrMessage.AetrMessageZavaznost.ecp)
+                        if (m.Zavaznost == AetrMessage.AetrMessageZavaznost.VelmiZavazne)
                         {
                             rep.SetValue(REPKON.FieldZavaznost, REPKON.PropText, REPLNG.ecp);
                         }
@@ -992,19 +992,19 @@ namespace lornerex.Welmerio.Reports
                         // formatting in this overload.
                         rep.SetValue(REPKON.FieldText, REPKON.PropText, d.Text);
 
-                        if (d.Zavaznost != AetrMessage.AetrMessageZavaznost.Unknown && d.Zavaznost != AetrMessage.AetrMessageZavaznost.Both)
+                        if (d.Zavaznost != AetrMessage.AetrMessageZavaznost.Zadne && d.Zavaznost != AetrMessage.AetrMessageZavaznost.Nejzavaznejsi)
                         {
-                            if (d.Zavaznost == AetrMessage.AetrMessageZavaznost.mail)
+                            if (d.Zavaznost == AetrMessage.AetrMessageZavaznost.Mirne)
                             {
                                 rep.SetValue(REPKON.FieldZavaznost, REPKON.PropText, REPLNG.mail);
                             }
 
-                            if (d.Zavaznost == AetrMessage.AetrMessageZavaznost.paper)
+                            if (d.Zavaznost == AetrMessage.AetrMessageZavaznost.Zavazne)
                             {
                                 rep.SetValue(REPKON.FieldZavaznost, REPKON.PropText, REPLNG.paper);
                             }
 
-                            if (d.Zavaznost == AetrMessage.AetrMessageZavaznost.ecp)
+                            if (d.Zavaznost == AetrMessage.AetrMessageZavaznost.VelmiZavazne)
                             {
                                 rep.SetValue(REPKON.FieldZavaznost, REPKON.PropText, REPLNG.ecp);
                             }
@@ -1024,10 +1024,10 @@ namespace lornerex.Welmerio.Reports
                 }
 
                 // The comment block comes after the message's details and is added for Info and
-                // Remark as well. It is never added after a Warning.
+                // UserInfo as well. It is never added after a Warning.
                 if (m.Type != AetrMessage.AetrMessageType.Warning)
                 {
-                    if (comment == Strings.Empty)
+                    if (comment == string.Empty)
                     {
                         rep.AddBlock(REPKON.BlockComment);
                     }
@@ -1045,7 +1045,7 @@ namespace lornerex.Welmerio.Reports
         public static void WriteMessHun(bbReport rep, Array mess, bbKONTROLARIDICI selectdriver, bool warn)
         {
             // Writes messages with times in local short date and time. Start and end are joined by
-            // HunDash, or HunDashNote for Info and Remark, and ended by HunSuffix. Details come
+            // HunDash, or HunDashNote for Info and UserInfo, and ended by HunSuffix. Details come
             // only from the 2017 group messages and are greyed against the driver's check period.
             bool groupblock = false;
             bool normAdd = false;
@@ -1062,7 +1062,7 @@ namespace lornerex.Welmerio.Reports
                     groupblock = false;
                 }
 
-                if (m.Type == AetrMessage.AetrMessageType.Notification)
+                if (m.Type == AetrMessage.AetrMessageType.UserError)
                 {
                     rep.AddBlock(REPKON.BlockInfo);
                     infoAdd = true;
@@ -1072,7 +1072,7 @@ namespace lornerex.Welmerio.Reports
                     infoAdd = false;
                 }
 
-                if (m.Type == AetrMessage.AetrMessageType.Remark ||
+                if (m.Type == AetrMessage.AetrMessageType.UserInfo ||
                     m.Type == AetrMessage.AetrMessageType.Info)
                 {
                     rep.AddBlock(REPKON.BlockPeriod);
@@ -1082,7 +1082,7 @@ namespace lornerex.Welmerio.Reports
                     rep.AddBlock(REPKON.BlockSeparator);
                 }
 
-                if (m.Type == AetrMessage.AetrMessageType.NotAdherence)
+                if (m.Type == AetrMessage.AetrMessageType.Error)
                 {
                     rep.AddBlock(REPKON.BlockNorm);
                     normAdd = true;
@@ -1106,20 +1106,20 @@ namespace lornerex.Welmerio.Reports
 
                     rep.SetValue(REPKON.FieldZakon, REPKON.PropText, m.Zakon);
 
-                    if (m.Type == AetrMessage.AetrMessageType.NotAdherence && m.Zavaznost != AetrMessage.AetrMessageZavaznost.Unknown
-                        && m.Zavaznost != AetrMessage.AetrMessageZavaznost.Both)
+                    if (m.Type == AetrMessage.AetrMessageType.Error && m.Zavaznost != AetrMessage.AetrMessageZavaznost.Zadne
+                        && m.Zavaznost != AetrMessage.AetrMessageZavaznost.Nejzavaznejsi)
                     {
-                        if (m.Zavaznost == AetrMessage.AetrMessageZavaznost.mail)
+                        if (m.Zavaznost == AetrMessage.AetrMessageZavaznost.Mirne)
                         {
                             rep.SetValue(REPKON.FieldZavaznost, REPKON.PropText, REPLNG.mail);
                         }
 
-                        if (m.Zavaznost == AetrMessage.AetrMessageZavaznost.paper)
+                        if (m.Zavaznost == AetrMessage.AetrMessageZavaznost.Zavazne)
                         {
                             rep.SetValue(REPKON.FieldZavaznost, REPKON.PropText, REPLNG.paper);
                         }
 
-                        if (m.Zavaznost == AetrMessage.AetrMessageZavaznost.ecp)
+                        if (m.Zavaznost == AetrMessage.AetrMessageZavaznost.VelmiZavazne)
                         {
                             rep.SetValue(REPKON.FieldZavaznost, REPKON.PropText, REPLNG.ecp);
                         }
@@ -1234,12 +1234,12 @@ namespace lornerex.Welmerio.Reports
             // Sorts items into two classes for the break intervals: rest maps to RidiciStr and
             // every other activity to ReziumStr. As a result, consecutive non-rest items of
             // different kinds merge into one interval.
-            if (x.Typ == Activity.OdpocinekStr)
+            if (x.Typ == AetrAnalyzer.TYP_PAU)
             {
-                return Activity.RidiciStr;
+                return AetrItem.JIZ;
             }
 
-            return Activity.ReziumStr;
+            return AetrAnalyzer.TYP_PRA;
         }
     }
 }

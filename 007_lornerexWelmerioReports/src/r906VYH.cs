@@ -467,7 +467,7 @@ namespace lornerex.Welmerio.Reports
 
 
 
-            UserActions.AddUserAction(
+            r9XX.UserSet(
                 this
                 ,
                 kuzi

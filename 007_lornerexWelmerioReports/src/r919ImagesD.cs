@@ -86,7 +86,7 @@ namespace lornerex.Welmerio.Reports
         lc1.Clear ();
         lc2.Clear ();
         snapshots = bbSNAPSHOTS.Load (Dbcommander, 0, kontrola.ID_KONTROLA, ridici.ID_RIDICI, 0);
-        usedGUIDs = r906.IgonreReport (ridici.Params.GetString (ReportID + REPLNG.bm.ParI_List()), REPLNG.bm.ParI_ListDelimiter());
+        usedGUIDs = r9XX.STR_LIST (ridici.Params.GetString (ReportID + REPLNG.bm.ParI_List()), REPLNG.bm.ParI_ListDelimiter());
         foreach (bbSNAPSHOTS sn in snapshots) {
           if (rXXX.FindItem (usedGUIDs, sn.GUID)) {
             lc1.Add (new bvSnapshot (Dbcommander, sn));
@@ -220,7 +220,7 @@ namespace lornerex.Welmerio.Reports
           lc1.Add (s3);
           usedGUIDs.Add (s3.Snap.GUID);
           // Saved after every change so the selection is kept when the report is opened again.
-          ridici.Params.SetString (ReportID + REPLNG.bm.ParI_List(), r906.JoinString (usedGUIDs, REPLNG.bm.ParI_ListDelimiter()));
+          ridici.Params.SetString (ReportID + REPLNG.bm.ParI_List(), r9XX.STR_LIST (usedGUIDs, REPLNG.bm.ParI_ListDelimiter()));
           s3 = null;
           lc2.Sort ();
         }
@@ -240,14 +240,14 @@ namespace lornerex.Welmerio.Reports
           lc2.Remove (s3);
           lc1.Add (s3);
           usedGUIDs.Add (s3.Snap.GUID);
-          ridici.Params.SetString (ReportID + REPLNG.bm.ParI_List(), r906.JoinString (usedGUIDs, REPLNG.bm.ParI_ListDelimiter()));
+          ridici.Params.SetString (ReportID + REPLNG.bm.ParI_List(), r9XX.STR_LIST (usedGUIDs, REPLNG.bm.ParI_ListDelimiter()));
           s3 = null;
           lc2.Sort ();
           if (prev2 != null) {
             lc2.Add (prev2);
             lc1.Remove (prev2);
             usedGUIDs.Remove (prev2.Snap.GUID);
-            ridici.Params.SetString (ReportID + REPLNG.bm.ParI_List(), r906.JoinString (usedGUIDs, REPLNG.bm.ParI_ListDelimiter()));
+            ridici.Params.SetString (ReportID + REPLNG.bm.ParI_List(), r9XX.STR_LIST (usedGUIDs, REPLNG.bm.ParI_ListDelimiter()));
             prev2 = null;
             lc2.Sort ();
           }
@@ -261,7 +261,7 @@ namespace lornerex.Welmerio.Reports
           lc2.Add (s3);
           lc1.Remove (s3);
           usedGUIDs.Remove (s3.Snap.GUID);
-          ridici.Params.SetString (ReportID + REPLNG.bm.ParI_List(), r906.JoinString (usedGUIDs, REPLNG.bm.ParI_ListDelimiter()));
+          ridici.Params.SetString (ReportID + REPLNG.bm.ParI_List(), r9XX.STR_LIST (usedGUIDs, REPLNG.bm.ParI_ListDelimiter()));
           s3 = null;
           lc2.Sort ();
         }

@@ -123,7 +123,7 @@ namespace lornerex.Welmerio.Reports
             if (__kontrolaVozidla.Params.GetString(ReportID + milaBexReportParams.ReportStringParam.DateTime) == string.Empty)
             {
                 r9XX.FirstInitText(__appinfo, __kontrola, __kontrolaUzivatel, new string[]{
-                    milaBexReport.TXT_OVLADANI}, out __userInfoChanged);
+                    milaBexReport.TXT_OVLADANI}, ref __userInfoChanged);
 
                 __kontrolaVozidla.Params.SetString(ReportID + milaBexReportParams.ReportStringParam.DateTime, TRUE);
             }

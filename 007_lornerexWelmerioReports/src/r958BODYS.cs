@@ -290,14 +290,14 @@ public class r958BODYS :
 				    else
 				      SetValue(logicge.ReportStrings.strsRE459ojcla, logicge.ReportStrings.strsChecked, (string)REPLNG.clanek + logicge.ReportStrings.strsFmtDate + message.Clanek.ToString());
 						SetValue(logicge.ReportStrings.strsRE459ojzkon, logicge.ReportStrings.strsChecked, message.Zakon);
-				    // Colour is set only for under-limit analysis rows of severity eDilci3
-				    // (yellow) or eDilci4 (red). Rows of any other severity get no colour value.
-				    if (message.Type == AetrMessage.AetrMessageType.PodlimitovaAnalyza && message.Zavaznost != AetrMessage.AetrMessageZavaznost.eDilci1 && message.Zavaznost != AetrMessage.AetrMessageZavaznost.eDilci2)
+				    // Colour is set only for under-limit analysis rows of severity VelmiZavazne
+				    // (yellow) or Nejzavaznejsi (red). Rows of any other severity get no colour value.
+				    if (message.Type == AetrMessage.AetrMessageType.PodlimitovaAnalyza && message.Zavaznost != AetrMessage.AetrMessageZavaznost.Mirne && message.Zavaznost != AetrMessage.AetrMessageZavaznost.Zavazne)
 						{
-				      if (message.Zavaznost == AetrMessage.AetrMessageZavaznost.eDilci3)
+				      if (message.Zavaznost == AetrMessage.AetrMessageZavaznost.VelmiZavazne)
 								SetValue(logicge.ReportStrings.strsRE459ojbarva, logicge.ReportStrings.strsChecked, logicge.ReportStrings.strsBarvaZlutou);
 
-				      if (message.Zavaznost == AetrMessage.AetrMessageZavaznost.eDilci4)
+				      if (message.Zavaznost == AetrMessage.AetrMessageZavaznost.Nejzavaznejsi)
 								SetValue(logicge.ReportStrings.strsRE459ojbarva, logicge.ReportStrings.strsChecked, logicge.ReportStrings.strsBarvaCervenou);
 				    }
 
@@ -358,12 +358,12 @@ public class r958BODYS :
                     else
                       SetValue(logicge.ReportStrings.strsRE459ojcla, logicge.ReportStrings.strsChecked, (string)REPLNG.clanek + logicge.ReportStrings.strsFmtDate + message.Clanek.ToString());
                     SetValue(logicge.ReportStrings.strsRE459ojzkon, logicge.ReportStrings.strsChecked, message.Zakon);
-                    if (message.Type == AetrMessage.AetrMessageType.PodlimitovaAnalyza && message.Zavaznost != AetrMessage.AetrMessageZavaznost.eDilci1 && message.Zavaznost != AetrMessage.AetrMessageZavaznost.eDilci2)
+                    if (message.Type == AetrMessage.AetrMessageType.PodlimitovaAnalyza && message.Zavaznost != AetrMessage.AetrMessageZavaznost.Mirne && message.Zavaznost != AetrMessage.AetrMessageZavaznost.Zavazne)
 						{
-                      if (message.Zavaznost == AetrMessage.AetrMessageZavaznost.eDilci3)
+                      if (message.Zavaznost == AetrMessage.AetrMessageZavaznost.VelmiZavazne)
 								SetValue(logicge.ReportStrings.strsRE459ojbarva, logicge.ReportStrings.strsChecked, logicge.ReportStrings.strsBarvaZlutou);
 
-                      if (message.Zavaznost == AetrMessage.AetrMessageZavaznost.eDilci4)
+                      if (message.Zavaznost == AetrMessage.AetrMessageZavaznost.Nejzavaznejsi)
 								SetValue(logicge.ReportStrings.strsRE459ojbarva, logicge.ReportStrings.strsChecked, logicge.ReportStrings.strsBarvaCervenou);
                     }
 

@@ -371,7 +371,7 @@ public class r713IPChecksSum : milaBexReport
     /// <summary>
     /// Counts printable messages with CAS_DO in the window (osd, dod]. A message ending exactly at
     /// osd is left out; one ending exactly at dod is counted. For example, a printable 589 message
-    /// for a shift over 13 hours with severity A4Green03 and law code GLobalCode589 raises C2 and
+    /// for a shift over 13 hours with severity VelmiZavazne and law code GLobalCode589 raises C2 and
     /// C8 by one each.
     /// </summary>
     void Calc(DateTime osd, DateTime dod, bbDataIVRidic Data)
@@ -433,7 +433,7 @@ public class r713IPChecksSum : milaBexReport
             if (bCalc36_3ge)
             {
                 // counter
-                if (A.Zavaznost == AetrMessage.AetrMessageZavaznost.A5LightBlue04)
+                if (A.Zavaznost == AetrMessage.AetrMessageZavaznost.Nejzavaznejsi)
                 {
                     // The severity counters also require the 589 law code. A message of a listed
                     // type with a different code adds to C1–C6 but not to C7–C9.
@@ -442,7 +442,7 @@ public class r713IPChecksSum : milaBexReport
                         C7++;
                     }
                 }
-                if (A.Zavaznost == AetrMessage.AetrMessageZavaznost.A4Green03)
+                if (A.Zavaznost == AetrMessage.AetrMessageZavaznost.VelmiZavazne)
                 {
                     if (A.ZakonKod == REPLNG.GLobalCode589)
                     {
@@ -450,9 +450,9 @@ public class r713IPChecksSum : milaBexReport
                     }
                 }
                 // These three severities share one counter.
-                if (A.Zavaznost == AetrMessage.AetrMessageZavaznost.A3Ok02 ||
-                    A.Zavaznost == AetrMessage.AetrMessageZavaznost.A2Done01 ||
-                    A.Zavaznost == AetrMessage.AetrMessageZavaznost.A5DarkBlue00)
+                if (A.Zavaznost == AetrMessage.AetrMessageZavaznost.Zavazne ||
+                    A.Zavaznost == AetrMessage.AetrMessageZavaznost.Mirne ||
+                    A.Zavaznost == AetrMessage.AetrMessageZavaznost.Zadne)
                 {
                     if (A.ZakonKod == REPLNG.GLobalCode589)
                     {
@@ -563,7 +563,7 @@ public class r713IPChecksSum : milaBexReport
             if (bCalc36_3le)
             {
                 // counter
-                if (A.Zavaznost == AetrMessage.AetrMessageZavaznost.A5LightBlue04)
+                if (A.Zavaznost == AetrMessage.AetrMessageZavaznost.Nejzavaznejsi)
                 {
                     // As for 589, the severity counters require the 561 law code.
                     if (A.ZakonKod == REPLNG.GlobalCode561)
@@ -571,16 +571,16 @@ public class r713IPChecksSum : milaBexReport
                         C27++;
                     }
                 }
-                if (A.Zavaznost == AetrMessage.AetrMessageZavaznost.A4Green03)
+                if (A.Zavaznost == AetrMessage.AetrMessageZavaznost.VelmiZavazne)
                 {
                     if (A.ZakonKod == REPLNG.GlobalCode561)
                     {
                         C28++;
                     }
                 }
-                if (A.Zavaznost == AetrMessage.AetrMessageZavaznost.A3Ok02 ||
-                    A.Zavaznost == AetrMessage.AetrMessageZavaznost.A2Done01 ||
-                    A.Zavaznost == AetrMessage.AetrMessageZavaznost.A5DarkBlue00)
+                if (A.Zavaznost == AetrMessage.AetrMessageZavaznost.Zavazne ||
+                    A.Zavaznost == AetrMessage.AetrMessageZavaznost.Mirne ||
+                    A.Zavaznost == AetrMessage.AetrMessageZavaznost.Zadne)
                 {
                     if (A.ZakonKod == REPLNG.GlobalCode561)
                     {

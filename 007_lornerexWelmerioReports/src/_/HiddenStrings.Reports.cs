@@ -274,7 +274,6 @@ namespace lornerex.Welmerio.Reports
         public const string __1 = nameof(__1);
         public const string __2 = nameof(__2);
         public const string __3 = nameof(__3);
-        public const string b = nameof(b);
         public const string fgsMessages = nameof(fgsMessages);
         public const string fgsMessagesDesc = nameof(fgsMessagesDesc);
         public const string fgsMessagesLocalDesc = nameof(fgsMessagesLocalDesc);
@@ -294,7 +293,6 @@ namespace lornerex.Welmerio.Reports
         public const string TIME_XCOMBO = nameof(TIME_XCOMBO);
         public const string TRUE = nameof(TRUE);
         public const string TXT_AUTOR = nameof(TXT_AUTOR);
-        public const string TXT_OVLADANI = nameof(TXT_OVLADANI);
         public const string TXT_POZNAMKA = nameof(TXT_POZNAMKA);
         public const string TXT_POZN_ZE_PROF = nameof(TXT_POZN_ZE_PROF);
     }

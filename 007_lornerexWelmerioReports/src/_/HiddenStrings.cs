@@ -23210,7 +23210,7 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class xBasePerDay
     {
-        public const string DefTime = nameof(DefTime);
+        public static readonly System.DateTime DefTime = System.DateTime.MinValue; // r818OZNNALL: an unset range end
     }
     internal static partial class xTemplates
     {
