@@ -166,11 +166,11 @@ namespace lornerex.Welmerio.Reports
             // written.
             SelectBlock(a.bm.췎춞());
 
-            r9XX.SetValue(this, kontrola);
-            r9XX.SetValueVariant(this, kontrola);
-            r9XX.SetValueVariantCom(this, kontrola);
-            r9XX.SetValue(this, kontrolaRidici, false);
-            r9XX.SetValue(this, car, trailer, false);
+            KontrolaReportValues.SetCompany(this, kontrola);
+            KontrolaReportValues.SetTransportKind(this, kontrola);
+            KontrolaReportValues.SetTransportScope(this, kontrola);
+            KontrolaReportValues.SetDriver(this, kontrolaRidici, false);
+            KontrolaReportValues.SetVehicles(this, car, trailer, false);
 
             // The trailer combo is active only when a trailer is loaded.
             if (trailer != null)
@@ -182,8 +182,8 @@ namespace lornerex.Welmerio.Reports
                 r9XX.SetValueDeActive(this, a.bm.춫췎());
             }
 
-            r9XX.SetValueVariant(this, kontrolaRidici);
-            r9XX.SetValue(this, kontrola, kontrolaRidici, car, user);
+            KontrolaReportValues.SetDriverValues(this, kontrolaRidici);
+            KontrolaReportValues.SetHeader(this, kontrola, kontrolaRidici, car, user);
             r9XX.SetValue(this, kontrolaRidici, a.bm.췷췠());
             r9XX.SetValueDouble(this, kontrolaRidici, a.bm.췷춇());
             #endregion
@@ -221,9 +221,9 @@ namespace lornerex.Welmerio.Reports
                 SetValue(a.bm.췷췚(), a.bm.췥(), rXXX.GetNormsDescription(normResults));
             }
 
-            r9XX.SetValue(this, kontrolaRidici, car);
+            KontrolaReportValues.SetDriverVehicleValues(this, kontrolaRidici, car);
             r9XX.SetValue(this, kontrolaRidici, a.bm.췷춮(), a.bm.췷춾(), a.bm.췷춛());
-            r9XX.SetValue(this, normResult, normResults, kontrolaRidici, a.bm.춎췜(), a.bm.췱췑(), a.bm.춎췾());
+            KontrolaReportValues.SetAetrErrors(this, normResult, normResults, kontrolaRidici, [a.bm.춎췜(), a.bm.췱췑(), a.bm.춎췾()]);
             r9XX.SetValue(this, kontrolaRidici, a.bm.춽췸());
 
             // Moves the text from one param to the front of another, joined by a separator, then

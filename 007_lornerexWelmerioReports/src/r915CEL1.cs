@@ -118,7 +118,7 @@ namespace lornerex.Welmerio.Reports
 			{
 				r9XX.FirstInitText(info,kont,user,
 					new string[]{Keys.UserNote, Keys.UserName, Keys.InitText3, Keys.InitText4},
-					out userstore);
+					ref userstore);
 				ridic.Params.SetString(this.ReportID+rXXX.First,"1");
 			}
 
@@ -152,22 +152,22 @@ namespace lornerex.Welmerio.Reports
 
 			// Sections below are filled after selecting the Basic block added in MakeReport.
 			this.SelectBlock(blocks.Basic);
-			kontrola.Tematic (this ,kont );
-			kontrola.AddLabels (this ,kont );
-			kontrola.AddControllerRiders (this ,kont );
-			kontrola.Tematic (this ,ridic ,false);
-			kontrola.Tematic (this ,car ,prives ,false);
+			KontrolaReportValues.SetCompany (this ,kont );
+			KontrolaReportValues.SetTransportKind (this ,kont );
+			KontrolaReportValues.SetTransportScope (this ,kont );
+			KontrolaReportValues.SetDriver (this ,ridic ,false);
+			KontrolaReportValues.SetVehicles (this ,car ,prives ,false);
 			// The trailer field is editable only when a trailer record was loaded.
 			if(prives!=null)
 			{ r9XX.SetValueActive(this,prives ,Keys.Trailer); }
 			else
 			{ r9XX .SetValueDeActive (this ,Keys.Trailer); }
 			r9XX.SetValue(this ,ridic ,Keys.Driving);
-			kontrola.AddDriving (this ,ridic );
+			KontrolaReportValues.SetDriverValues (this ,ridic );
 
-			kontrola.Placing (this ,kont ,ridic ,car ,user );
+			KontrolaReportValues.SetHeader (this ,kont ,ridic ,car ,user );
 			r9XX.SetValue(this ,kont ,Keys.KontText);
-			kontrola.AddRoadInspection (this ,ridic );
+			KontrolaReportValues.SetInterval (this ,ridic );
 			r9XX.SetValueDouble(this ,ridic ,Keys.Numeric);
 
 			//BR
@@ -198,9 +198,9 @@ namespace lornerex.Welmerio.Reports
 				SetValue(Keys.Norms, rXXX.ArilLabel, rXXX.GetNormsDescription(avnsAeltr));
 			}
 
-			kontrola.AddTachograph (this ,ridic ,car );
+			KontrolaReportValues.SetDriverVehicleValues (this ,ridic ,car );
 			r9XX.SetValue(this,ridic,new string[]{Keys.Option1,Keys.Option2});
-			kontrola.AddNormErrors (this ,activeNorm ,avnsAeltr ,ridic ,
+			KontrolaReportValues.SetAetrErrors (this ,activeNorm ,avnsAeltr ,ridic ,
 				new string[]{Keys.NormErr1,Keys.NormErr2,Keys.NormErr3,Keys.NormErr4,Keys.NormErr5});
 			if (car != null)
 			{
@@ -393,11 +393,11 @@ namespace lornerex.Welmerio.Reports
 			}
 			if(item.Name==Keys.UserNoteEdit )
 			{
-				rXXX.XTextDB (info ,user ,Keys.UserNote ,out userstore  );
+				rXXX.XTextDB (info ,user ,Keys.UserNote ,ref userstore  );
 			}
 			if(item.Name==Keys.UserNoteDelete )
 			{
-				r9XX .ItemDeleteDB (info ,user ,Keys.UserNote ,out userstore );
+				r9XX .ItemDeleteDB (info ,user ,Keys.UserNote ,ref userstore );
 			}
 			if(item.Name==Keys.CoUsers )
 			{
@@ -616,7 +616,7 @@ namespace lornerex.Welmerio.Reports
 
 			if(item.Name==Keys.VehicleDateClear )
 			{
-				r9XX .XDateDBDelete (info,car  ,Keys.VehicleDate  , out isScannedCar  );
+				r9XX .XDateDBDelete (info,car  ,Keys.VehicleDate  , ref isScannedCar  );
 			}
 			if(item.Name==Keys.Norms )
 			{

@@ -163,11 +163,11 @@ namespace lornerex.Welmerio.Reports
 				r9XX.UpdateTrailer(info, kontrolaRidici, ref kontrolaPrives, ref idPrives, ref privesChanged);
 			}
 	
-			Properties.ReportValues.SetValue(this, kontrola);
-			Properties.ReportValues.SetValue(this, kontrolaRidici);
-			Properties.ReportValues.SetValue(this, kontrolaRidici, kontrola, kontrolaUzivatel);
-			Properties.ReportValues.SetValue(this, kontrolaVozidlo, kontrolaPrives);
-			Properties.ReportValues.SetDriverValues(this, kontrolaRidici);
+			r914DRZP_ReportEvents.SetReportValues(this, kontrola);
+			r914DRZP_ReportEvents.SetReportValues(this, kontrolaRidici);
+			r914DRZP_ReportEvents.SetReportValues(this, kontrolaRidici, kontrola, kontrolaUzivatel);
+			r914DRZP_ReportEvents.SetReportValues(this, kontrolaVozidlo, kontrolaPrives);
+			r914DRZP_ReportEvents.SetDriverValues(this, kontrolaRidici);
 	
 			r9XX.UserPersNumberSet(this, kontrolaUzivatel);
 		}
@@ -180,19 +180,19 @@ namespace lornerex.Welmerio.Reports
 		{
 			if (item.Name == rXXX.v927001)
 			{
-				Properties.ReportValues.XCombo(kontrolaRidici, item.Name, new string[] { rXXX.v927003, rXXX.v927004 });
+				r9XX.XCombo(kontrolaRidici, item.Name, new string[] { rXXX.v927003, rXXX.v927004 });
 			}
 			if (item.Name == rXXX.v927012)
 			{
-				Properties.ReportValues.XCombo(kontrolaRidici, item.Name, new string[] { rXXX.v927005 });
+				r9XX.XCombo(kontrolaRidici, item.Name, new string[] { rXXX.v927005 });
 			}
 			if (item.Name == rXXX.v927007)
 			{
-				Properties.ReportValues.XCombo(kontrolaRidici, item.Name, new string[] { rXXX.v927006, rXXX.v927009 });
+				r9XX.XCombo(kontrolaRidici, item.Name, new string[] { rXXX.v927006, rXXX.v927009 });
 			}
 			if (item.Name == rXXX.v927008)
 			{
-				Properties.ReportValues.XCombo(kontrolaRidici, item.Name, new string[] { rXXX.v927010 });
+				r9XX.XCombo(kontrolaRidici, item.Name, new string[] { rXXX.v927010 });
 			}
 			if (item.Name == rXXX.sys_id_033)
 			{

@@ -334,7 +334,7 @@ namespace lornerex.Welmerio.Reports
                 foreach (bbDigitachCalibration row in errors)
                 {
                     AddBlock(REPLNG.txtCarTimeErrorLine);
-                    rXXX.Xcas(this, REPLNG.StrDatumTime, row.Data.OldTimeValue.Value, utccas);
+                    ReportHelper.SetDateValue(this, REPLNG.StrDatumTime, row.Data.OldTimeValue.Value, utccas);
                     SetValue(BMSmain.NAMEclass(), BMSmain.VAL_V1(), row.Data.WorkshopName.Name);
                     SetValue(BMSmain.NAMEsize(), BMSmain.VAL_V1(), row.Data.KConstantOfRecordingEquipment.ToString());
                     // The stored value is divided by 8 before the unit text is appended; a stored

@@ -174,11 +174,11 @@ namespace lornerex.Welmerio.Reports
         if (_Privesy != null) { r9XX.UpdateTrailer(_Info, _Ridic, ref _Privesy, ref _IDPriv, ref _isTrailerLoaded); }
       }
       //Vložení hodnot do reportu:
-      r9XX.SetValue(this, _Kontrola); // datum a čas kontroly
-      r9XX.SetValue(this, _Ridic); //hlídka
-      rXXX.SetValue(this, _Ridic, _Kontrola, uzivatel); //registrační značka
-      r9XX.ResultDataSet(this, _Auto, _Privesy); //značky aut - nutno pustit vždy
-      r9XX.OwnerDataSetCorRepSet(this, _Ridic); // majitelé, korespondenční adresa
+      r914DRZP_ReportEvents.SetReportValues(this, _Kontrola); // datum a čas kontroly
+      r914DRZP_ReportEvents.SetReportValues(this, _Ridic); //hlídka
+      r914DRZP_ReportEvents.SetReportValues(this, _Ridic, _Kontrola, uzivatel); //registrační značka
+      r914DRZP_ReportEvents.SetReportValues(this, _Auto, _Privesy); //značky aut - nutno pustit vždy
+      r914DRZP_ReportEvents.SetDriverValues(this, _Ridic); // majitelé, korespondenční adresa
       r9XX.UserPersNumberSet(this, uzivatel); // osobní číslo uživatele
     }
 

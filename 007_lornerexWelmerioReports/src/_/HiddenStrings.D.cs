@@ -53,6 +53,37 @@ namespace lornerex.Welmerio.Reports
         }
     }
 
+    partial class rXXXForm
+    {
+        // r916 reads the row numbers of its add/no items as linesize[1]..linesize[10]; each hidden
+        // entry returns the holder's own name.
+        public static readonly string[] linesize = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Repeat(nameof(linesize), 11));
+    }
+
+    partial class ReportText
+    {
+        // r916: the text of a picked defect as it goes into the report item, without surrounding blanks.
+        public static string Prepare(string text) => text.Trim();
+    }
+
+    partial class Resource
+    {
+        // r915CEL1: its icon.
+        public static System.Drawing.Image report_ => null;
+    }
+
+    partial class rXXX
+    {
+        // r927DRZT, r928OZNDOP: stored marker values and formats (hidden: own names).
+        internal static class makeVal
+        {
+            public const string str_1_YES = nameof(str_1_YES);
+            public const string str_2_BLANK_2 = nameof(str_2_BLANK_2);
+            public const string str_3_DF_D = nameof(str_3_DF_D);
+            public const string str_4_DF_T = nameof(str_4_DF_T);
+        }
+    }
+
     partial class Resources
     {
         // r923VYHSTR: an image from the hidden resource set, by its key.
@@ -64,4 +95,46 @@ namespace lornerex.Welmerio.Reports
 internal static partial class Localization
 {
     public static byte[] r958BODYS => null;
+}
+
+namespace lornerex.Welmerio.Reports
+{
+    // r957CarAnalysis: the hidden code of a vehicle whose tachograph is not analysed.
+    internal static class bbEnums
+    {
+        internal static class CarTachoAnalyse
+        {
+            public const string NO = nameof(NO);
+        }
+    }
+
+    // r957CarAnalysis: a speed sample whose change from the previous second exceeds this many km/h
+    // is listed; 15 is the limit 004's bbDigitachAnalyza.CheckAcceleration flags samples by.
+    internal static class bbNumbers
+    {
+        public static double MAX_CHANGE_ACC_3() => 15;
+    }
+}
+
+namespace lornerex.Welmerio.Loger
+{
+    // r957CarAnalysis: item names and separators of its error lines (hidden: own names).
+    internal static class bbSearchText
+    {
+        public static string CarEvasErrorLine2() => nameof(CarEvasErrorLine2);
+        public static string CarEvasErrorLineEqua() => nameof(CarEvasErrorLineEqua);
+        public static string CarEvasErrorLineFrom() => nameof(CarEvasErrorLineFrom);
+        public static string CarEvasErrorLineTo() => nameof(CarEvasErrorLineTo);
+        public static string CarEvasErrorLineType() => nameof(CarEvasErrorLineType);
+        public static string CarEvasErrorTime() => nameof(CarEvasErrorTime);
+    }
+}
+
+namespace lornerex.Welmerio.Reports.Properties
+{
+    internal static partial class RP
+    {
+        // r927DRZT: its hidden template.
+        public static byte[] s002 => null;
+    }
 }

@@ -840,7 +840,6 @@ namespace lornerex.Welmerio.Reports
         public const string id_037_firm_stamp = nameof(id_037_firm_stamp);
         public const string id_037_signature = nameof(id_037_signature);
         public const string id_037_visitcard = nameof(id_037_visitcard);
-        public const string makeVal = nameof(makeVal);
         public const string p910C03_pruvodce = nameof(p910C03_pruvodce);
         public const string p910E09B_datum_cas = nameof(p910E09B_datum_cas);
         public const string p910ED8_podpisv = nameof(p910ED8_podpisv);

@@ -22729,7 +22729,6 @@ namespace lornerex.Welmerio.Reports
         public const string ispenalty = nameof(ispenalty);
         public const string jih = nameof(jih);
         public const string kol = nameof(kol);
-        public const string linesize = nameof(linesize);
         public const string list11 = nameof(list11);
         public const string list12 = nameof(list12);
         public const string list13 = nameof(list13);
