@@ -72,18 +72,6 @@ namespace lornerex.Welmerio.Reports
         public static System.Drawing.Image report_ => null;
     }
 
-    partial class rXXX
-    {
-        // r927DRZT, r928OZNDOP: stored marker values and formats (hidden: own names).
-        internal static class makeVal
-        {
-            public const string str_1_YES = nameof(str_1_YES);
-            public const string str_2_BLANK_2 = nameof(str_2_BLANK_2);
-            public const string str_3_DF_D = nameof(str_3_DF_D);
-            public const string str_4_DF_T = nameof(str_4_DF_T);
-        }
-    }
-
     partial class Resources
     {
         // r923VYHSTR: an image from the hidden resource set, by its key.
