@@ -19660,8 +19660,12 @@ namespace lornerex.Welmerio.Reports
     {
         internal static partial class Welmerio
         {
-            public const string WelmerioAdapter = nameof(WelmerioAdapter);
-            public const string WelmerioParams = nameof(WelmerioParams);
+            internal static partial class WelmerioAdapter
+            {
+                public static bool IsSt_speciall() => default;
+                // r157: "vynechat doby kratší jak 10 minut" (the shortest interval it lists, in minutes).
+                public static double TimeSpaceunString10() => 10;
+            }
         }
     }
     internal static partial class milaBexGroups
@@ -19676,7 +19680,7 @@ namespace lornerex.Welmerio.Reports
     internal static partial class milaBexReportConsts
     {
         public const string NameSpac = nameof(NameSpac);
-        public static byte[] TEMPLATES_DIRECTORY => null;
+        public const string TEMPLATES_DIRECTORY = nameof(TEMPLATES_DIRECTORY);
     }
     internal static partial class milaBexReportEvent
     {
@@ -20856,7 +20860,7 @@ namespace lornerex.Welmerio.Reports
             public const string REPORT_HELP_ZHS = nameof(REPORT_HELP_ZHS);
             public const string REPORT_HELP_ZHS_2 = nameof(REPORT_HELP_ZHS_2);
             public const string REPORT_HELP_ZHS_PAGE = nameof(REPORT_HELP_ZHS_PAGE);
-            public const string REPORT_ICON = nameof(REPORT_ICON);
+            public static System.Drawing.Image REPORT_ICON => null;
             public const string REPORT_ID = nameof(REPORT_ID);
             public const string REPORT_MAIN_CHECK_1 = nameof(REPORT_MAIN_CHECK_1);
             public const string REPORT_MAIN_CHECK_2 = nameof(REPORT_MAIN_CHECK_2);
@@ -20979,7 +20983,7 @@ namespace lornerex.Welmerio.Reports
             public const string is_xml = nameof(is_xml);
             public const string is_xmlP1 = nameof(is_xmlP1);
             public const string points_16 = nameof(points_16);
-            public const string r1069KEUsw = nameof(r1069KEUsw);
+            public static byte[] r1069KEUsw => null;
             public const string r327UDPKD = nameof(r327UDPKD);
             public const string s_deviceADV = nameof(s_deviceADV);
             public const string s_deviceCITY__ = nameof(s_deviceCITY__);
