@@ -66,7 +66,7 @@ public class r967ChartsWithNote : milaBexReport
 
     public override milaBexReportGroupInfo ReportGroup => new grpOther();
 
-    public override string[] WorkGroups => [Welmerio.GRP_STRAZMISTR];
+    public override string[] WorkGroups => [target.GRP_STRAZMISTR];
 
 
     public override Image ReportIcon => Resources.ItemTemplateFB;
