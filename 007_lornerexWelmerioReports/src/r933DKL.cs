@@ -157,7 +157,7 @@ namespace lornerex.Welmerio.Reports
             }
             // The list holds document type plus category suffix. A type can therefore qualify for
             // one category and not for the others.
-            dokladyWithActivity = rXXX.GetDKLWithActivity();
+            dokladyWithActivity = bbReport.GetErrorSet();
             this.AddBlock(a.bm.춺춹());
             this.SetValue(a.bm.췗췁(), a.bm.췥(), m_kontrola.CJ);
             r9XX.UserSet(this, m_kontrola_uzivatel);

@@ -799,7 +799,6 @@ namespace lornerex.Welmerio.Reports
         public const string Filter_Vsem = nameof(Filter_Vsem);
         public const string First = nameof(First);
         public const string FirstInit = nameof(FirstInit);
-        public static string GetDKLWithActivity() => nameof(GetDKLWithActivity);
         public static string GetNepritomenText() => nameof(GetNepritomenText);
         public static string GetNoprocedText() => nameof(GetNoprocedText);
         public static string GetSumarLabel() => nameof(GetSumarLabel);
