@@ -19658,8 +19658,12 @@ namespace lornerex.Welmerio.Reports
     {
         internal static partial class Welmerio
         {
-            public const string WelmerioAdapter = nameof(WelmerioAdapter);
-            public const string WelmerioParams = nameof(WelmerioParams);
+            internal static partial class WelmerioAdapter
+            {
+                public static bool IsSt_speciall() => default;
+                // r157: "vynechat doby kratší jak 10 minut" (the shortest interval it lists, in minutes).
+                public static double TimeSpaceunString10() => 10;
+            }
         }
     }
     internal static partial class milaBexGroups
@@ -19674,7 +19678,7 @@ namespace lornerex.Welmerio.Reports
     internal static partial class milaBexReportConsts
     {
         public const string NameSpac = nameof(NameSpac);
-        public static byte[] TEMPLATES_DIRECTORY => null;
+        public const string TEMPLATES_DIRECTORY = nameof(TEMPLATES_DIRECTORY);
     }
     internal static partial class milaBexReportEvent
     {
@@ -20854,7 +20858,7 @@ namespace lornerex.Welmerio.Reports
             public const string REPORT_HELP_ZHS = nameof(REPORT_HELP_ZHS);
             public const string REPORT_HELP_ZHS_2 = nameof(REPORT_HELP_ZHS_2);
             public const string REPORT_HELP_ZHS_PAGE = nameof(REPORT_HELP_ZHS_PAGE);
-            public const string REPORT_ICON = nameof(REPORT_ICON);
+            public static System.Drawing.Image REPORT_ICON => null;
             public const string REPORT_ID = nameof(REPORT_ID);
             public const string REPORT_MAIN_CHECK_1 = nameof(REPORT_MAIN_CHECK_1);
             public const string REPORT_MAIN_CHECK_2 = nameof(REPORT_MAIN_CHECK_2);
@@ -20977,7 +20981,7 @@ namespace lornerex.Welmerio.Reports
             public const string is_xml = nameof(is_xml);
             public const string is_xmlP1 = nameof(is_xmlP1);
             public const string points_16 = nameof(points_16);
-            public const string r1069KEUsw = nameof(r1069KEUsw);
+            public static byte[] r1069KEUsw => null;
             public const string r327UDPKD = nameof(r327UDPKD);
             public const string s_deviceADV = nameof(s_deviceADV);
             public const string s_deviceCITY__ = nameof(s_deviceCITY__);
@@ -22727,7 +22731,6 @@ namespace lornerex.Welmerio.Reports
         public const string ispenalty = nameof(ispenalty);
         public const string jih = nameof(jih);
         public const string kol = nameof(kol);
-        public const string linesize = nameof(linesize);
         public const string list11 = nameof(list11);
         public const string list12 = nameof(list12);
         public const string list13 = nameof(list13);
@@ -23208,7 +23211,7 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class xBasePerDay
     {
-        public const string DefTime = nameof(DefTime);
+        public static readonly System.DateTime DefTime = System.DateTime.MinValue; // r818OZNNALL: an unset range end
     }
     internal static partial class xTemplates
     {
