@@ -146,7 +146,7 @@ namespace lornerex.Welmerio.Reports
    // loop leaves dt at that day end, and the outer loop then resumes from it.
    for (DateTime den = od ; den < @do ; den = dt)
     {
-    DateTime dt2 = DateUtils.MinDateTime(@do, bbDateTime.StartOfTheDay(den.ToLocalTime().AddDays(1)).ToUniversalTime());
+    DateTime dt2 = reportpomoci.Min(@do, bbDateTime.StartOfTheDay(den.ToLocalTime().AddDays(1)).ToUniversalTime());
     DateTime dt4;
     for ( ; dt < dt2 ; dt = dt4)
      {
@@ -160,8 +160,8 @@ namespace lornerex.Welmerio.Reports
      totalNaSmenuSumZaDen =0;
      nadcolor = Color.Black;
      nadtextcolor = Color.Black;
-     NormInterval myint1  = DateUtils.FindInterval(dt, kalendar1);
-     NormInterval myint2 = DateUtils.FindInterval(dt, kalendar2);
+     NormInterval myint1  = reportpomoci.FindInterval(dt, kalendar1);
+     NormInterval myint2 = reportpomoci.FindInterval(dt, kalendar2);
      AetrResult actres = rXXX.GetActResult(myint1.NormKod, App.__, datarows);
      AetrResult actres2 = rXXX.GetActResult(myint2.NormKod, App._SM_, datarows);
 
@@ -214,7 +214,7 @@ namespace lornerex.Welmerio.Reports
      // A stretch ends at the day end or at the end of either norm interval, whichever comes first.
      // For example, a shift norm changing at 14:00 splits the day into 00:00–14:00 and 14:00–24:00
      // rows. The loop advances only if FindInterval returns an interval ending after dt.
-     dt4 = DateUtils.MinDateTime(new DateTime[] { dt2, myint1.CAS_DO, myint2.CAS_DO });
+     dt4 = reportpomoci.Min(new DateTime[] { dt2, myint1.CAS_DO, myint2.CAS_DO });
      interv.Clear();
      // The work norm feeds the sums unless it is missing or NENORMI. In that case the shift column
      // is forced to zero and marked red.

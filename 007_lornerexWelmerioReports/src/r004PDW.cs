@@ -237,14 +237,14 @@ namespace lornerex.Welmerio.Reports
                 // 10:00 UTC is 11:00 local, so the next local midnight comes back as 23:00 UTC
                 // that same day.
                 DateTime dcDo = Fmt.StartOfTheDay(cas.ToLocalTime()).AddDays(1).ToUniversalTime();
-                to = Global.SP(tuCas, dcDo);
+                to = reportpomoci.Min(tuCas, dcDo);
 
                 // The only place cas moves forward is at the end of this loop, where it becomes
                 // cw. The loop ends only if every slice end cw is later than its start.
                 while (cas < to)
                 {
-                    NormInterval nor = Global.SP(cas, norm1);
-                    NormInterval nor1 = Global.SP(cas, norm2);
+                    NormInterval nor = reportpomoci.FindInterval(cas, norm1);
+                    NormInterval nor1 = reportpomoci.FindInterval(cas, norm2);
                     AetrResult act = rXXX.GetActResult(nor.NormKod, REPPARAMS.STRADA01, driverData);
                     AetrResult act1 = rXXX.GetActResult(nor1.NormKod, REPPARAMS.mankRem8, driverData);
 
@@ -397,7 +397,7 @@ namespace lornerex.Welmerio.Reports
 
                     // The slice end is picked from the day end and the ends of both current norm
                     // intervals. All sums below cover cas to cw.
-                    DateTime cw = Global.SP(new[] { to, nor.CAS_DO, nor1.CAS_DO });
+                    DateTime cw = reportpomoci.Min(new[] { to, nor.CAS_DO, nor1.CAS_DO });
 
                     intervals.Clear();
                     prestKojen = Global.GetSpecIntervalSum(driverData, cas, cw);
@@ -621,7 +621,7 @@ namespace lornerex.Welmerio.Reports
             SetValue(REPPARAMS.CELKEM, REPPARAMS.DEFINPUT, Fmt.DateTimeToHHodMMinString(np27));
 
 
-            NormInterval iri = Global.SP(checkTime, norm2);
+            NormInterval iri = reportpomoci.FindInterval(checkTime, norm2);
             if (iri != null)
             {
                 foreach (AetrMessage m in rXXX.GetMessOnce(rXXX.GetActResult(iri.NormKod, REPPARAMS.mankRem8, driverData).Messages, checkTime.AddDays(-6), checkTime))

@@ -171,7 +171,7 @@ namespace lornerex.Welmerio.Reports
                 // vDo if that comes earlier.
                 dt_DateTimeTo = bbDateTime.StartOfTheDay(v.ToLocalTime().AddDays(1));
                 dt_DateTimeTo = dt_DateTimeTo.ToUniversalTime();
-                dt_DateTimeTo = Resources.Dates.Min(vDo, dt_DateTimeTo);
+                dt_DateTimeTo = reportpomoci.Min(vDo, dt_DateTimeTo);
 
                 while (cas < dt_DateTimeTo)
                     {
@@ -185,8 +185,8 @@ namespace lornerex.Welmerio.Reports
 
                     // Both norms are looked up at the segment start. ks and ks2 are null when no
                     // result exists for that norm.
-                    aoNorm = Resources.Dates.NormIntervalAt(cas, Norms1);
-                    aoNorm2 = Resources.Dates.NormIntervalAt(cas, Norms2);
+                    aoNorm = reportpomoci.FindInterval(cas, Norms1);
+                    aoNorm2 = reportpomoci.FindInterval(cas, Norms2);
 
                     ks = rXXX.GetActResult(aoNorm.NormKod, Consts.PRACOVNIKDOBA, pData);
                     ks2 = rXXX.GetActResult(aoNorm2.NormKod, Consts.RIDICVOZIDLA, pData);
@@ -198,18 +198,18 @@ namespace lornerex.Welmerio.Reports
                         {
                         AddBlock(Consts.BP003NEW);
 
-                        SetValue(Consts.SUM_DP, Consts.VALUE, Resources.Calc.Hours(ctN));
-                        SetValue(Consts.SUM_DN, Consts.VALUE, Resources.Calc.Hours(ctO));
-                        SetValue(Consts.SUM_DC, Consts.VALUE, Resources.Calc.Hours(ctP));
-                        SetValue(Consts.SUM_PRESTAVKY, Consts.VALUE, Resources.Calc.Hours(ctR));
-                        SetValue(Consts.SUM_NOC, Consts.VALUE, Resources.Calc.Hours(ctT));
-                        SetValue(Consts.SUM_DOPLDOD, Consts.VALUE, Resources.Calc.Hours(ctU));
-                        SetValue(Consts.SUM_ZAPRAC, Consts.VALUE, Resources.Calc.Hours(ctV));
-                        SetValue(Consts.SUM_SVATKY, Consts.VALUE, Resources.Calc.Hours(ctSv));
-                        SetValue(Consts.SUM_VIKEND, Consts.VALUE, Resources.Calc.Hours(poVik));
-                        SetValue(Consts.SUM_SOBOTY, Consts.VALUE, Resources.Calc.Hours(poSo));
-                        SetValue(Consts.SUM_NEDELE, Consts.VALUE, Resources.Calc.Hours(poNe));
-                        SetValue(Consts.SUM_CELKEM, Consts.VALUE, Resources.Calc.Hours(ctAW));
+                        SetValue(Consts.SUM_DP, Consts.VALUE, bbReport.GetSumUnitHodMin(ctN));
+                        SetValue(Consts.SUM_DN, Consts.VALUE, bbReport.GetSumUnitHodMin(ctO));
+                        SetValue(Consts.SUM_DC, Consts.VALUE, bbReport.GetSumUnitHodMin(ctP));
+                        SetValue(Consts.SUM_PRESTAVKY, Consts.VALUE, bbReport.GetSumUnitHodMin(ctR));
+                        SetValue(Consts.SUM_NOC, Consts.VALUE, bbReport.GetSumUnitHodMin(ctT));
+                        SetValue(Consts.SUM_DOPLDOD, Consts.VALUE, bbReport.GetSumUnitHodMin(ctU));
+                        SetValue(Consts.SUM_ZAPRAC, Consts.VALUE, bbReport.GetSumUnitHodMin(ctV));
+                        SetValue(Consts.SUM_SVATKY, Consts.VALUE, bbReport.GetSumUnitHodMin(ctSv));
+                        SetValue(Consts.SUM_VIKEND, Consts.VALUE, bbReport.GetSumUnitHodMin(poVik));
+                        SetValue(Consts.SUM_SOBOTY, Consts.VALUE, bbReport.GetSumUnitHodMin(poSo));
+                        SetValue(Consts.SUM_NEDELE, Consts.VALUE, bbReport.GetSumUnitHodMin(poNe));
+                        SetValue(Consts.SUM_CELKEM, Consts.VALUE, bbReport.GetSumUnitHodMin(ctAW));
 
                         ctN = 0;
                         ctO = 0;
@@ -295,7 +295,7 @@ namespace lornerex.Welmerio.Reports
 
                     // The segment ends at the earliest of the day end and the two norm ends. It
                     // must lie after cas, or the inner loop never moves on.
-                    dtMinDt = Resources.Dates.Min(new DateTime[] { dt_DateTimeTo, aoNorm.CAS_DO, aoNorm2.CAS_DO });
+                    dtMinDt = reportpomoci.Min(new DateTime[] { dt_DateTimeTo, aoNorm.CAS_DO, aoNorm2.CAS_DO });
                     nocniintervals.Clear();
 
                     // Document entries for the segment are summed before the branch because both
@@ -328,14 +328,14 @@ namespace lornerex.Welmerio.Reports
                             // Work inside the night intervals comes from the driver norm result,
                             // while other time comes from the work norm result.
                             KODNOC = rXXX.GetIntervalsSum(ks, cas, dtMinDt, new string[] { Consts.OrDČ }, nocniintervals);
-                            DENNHODIN = Resources.Calc.SumV(ks, nocniintervals);
+                            DENNHODIN = bbReport.GetBP(ks, nocniintervals);
                             dokDen = Resources.Calc.SumN(pData, nocniintervals);
                             dokNoc = Resources.Calc.SumC(pData, nocniintervals);
                             KODDEN = KODDEN + dokDen;
                             KODNOC = KODNOC + dokNoc;
                             // Driving is left out of the night total here. The grey branch passes
                             // KODDP as well, so there driving is counted.
-                            Resources.Calc.Combine(ref sNoc, KODDEN, KODNOC, DENNHODIN);
+                            bbReport.GetDuty(ref sNoc, KODDEN, KODNOC, DENNHODIN);
                             }
                         else
                             {
@@ -344,7 +344,7 @@ namespace lornerex.Welmerio.Reports
                             KODDP = rXXX.GetIntervalsSum(ks, cas, dtMinDt, new string[] { Consts.OrDP }, nocniintervals);
                             KODDEN = rXXX.GetIntervalsSum(ks, cas, dtMinDt, new string[] { Consts.OrDN }, nocniintervals);
                             KODNOC = rXXX.GetIntervalsSum(ks, cas, dtMinDt, new string[] { Consts.OrDČ }, nocniintervals);
-                            DENNHODIN = Resources.Calc.SumV(ks, nocniintervals);
+                            DENNHODIN = bbReport.GetBP(ks, nocniintervals);
                             col1 = Color.DimGray;
                             dokDen = Resources.Calc.SumN(pData, nocniintervals);
                             dokNoc = Resources.Calc.SumC(pData, nocniintervals);
@@ -352,7 +352,7 @@ namespace lornerex.Welmerio.Reports
                             KODNOC = KODNOC + dokNoc;
                             // This is the five-value form, so driving inside the interval is part
                             // of sNoc here.
-                            Resources.Calc.Combine(ref sNoc, KODDP, KODDEN, KODNOC, DENNHODIN);
+                            bbReport.GetDuty(ref sNoc, KODDP, KODDEN, KODNOC, DENNHODIN);
                             }
                         }
                     else
@@ -378,7 +378,7 @@ namespace lornerex.Welmerio.Reports
                             dokNoc = Resources.Calc.SumC(pData, nocniintervals);
                             KODDEN = KODDEN + dokDen;
                             KODNOC = KODNOC + dokNoc;
-                            Resources.Calc.Combine(ref sNoc, KODDEN, KODNOC, DENNHODIN);
+                            bbReport.GetDuty(ref sNoc, KODDEN, KODNOC, DENNHODIN);
                             }
                         else
                             {
@@ -392,14 +392,14 @@ namespace lornerex.Welmerio.Reports
                             dokNoc = Resources.Calc.SumC(pData, nocniintervals);
                             KODDEN = KODDEN + dokDen;
                             KODNOC = KODNOC + dokNoc;
-                            Resources.Calc.Combine(ref sNoc, KODDP, KODDEN, KODNOC, DENNHODIN);
+                            bbReport.GetDuty(ref sNoc, KODDP, KODDEN, KODNOC, DENNHODIN);
                             }
 
                         }
 
                     // The segment total is driving + work + other + breaks. For example, 4 h + 2 h
                     // + 1 h + 0.75 h gives 7.75 h.
-                    Resources.Calc.Combine(ref sDPdoD, A, B, C, D);
+                    bbReport.GetDuty(ref sDPdoD, A, B, C, D);
 
                     // Segments with no time and no document entries are skipped, unless the
                     // PATICODB parameter is non-empty; then every segment gets a row.
@@ -447,18 +447,18 @@ namespace lornerex.Welmerio.Reports
                             SetValue(Consts.DEN, Consts.COLOR, Color.SkyBlue);
                             SetValue(Consts.OBDOBI, Consts.COLOR, Color.SkyBlue);
                             }
-                        SetValue(Consts.VANREALEDO, Consts.VALUE, Resources.Calc.Hours(A));
-                        SetValue(Consts.VANKODVČ, Consts.VALUE, Resources.Calc.Hours(B));
-                        SetValue(Consts.VANKODDP, Consts.VALUE, Resources.Calc.Hours(C));
-                        SetValue(Consts.VANKODPŘE, Consts.VALUE, Resources.Calc.Hours(D));
+                        SetValue(Consts.VANREALEDO, Consts.VALUE, bbReport.GetSumUnitHodMin(A));
+                        SetValue(Consts.VANKODVČ, Consts.VALUE, bbReport.GetSumUnitHodMin(B));
+                        SetValue(Consts.VANKODDP, Consts.VALUE, bbReport.GetSumUnitHodMin(C));
+                        SetValue(Consts.VANKODPŘE, Consts.VALUE, bbReport.GetSumUnitHodMin(D));
                         SetValue(Consts.VANKODPŘE, Consts.COLOR, col);
 
-                        SetValue(Consts.DOPLDOD, Consts.VALUE, Resources.Calc.Hours(kod));
-                        SetValue(Consts.ZAPRACZAČÁTKUZ, Consts.VALUE, Resources.Calc.Hours(kod1));
-                        SetValue(Consts.ODDISPKO, Consts.VALUE, Resources.Calc.Hours(sNoc));
+                        SetValue(Consts.DOPLDOD, Consts.VALUE, bbReport.GetSumUnitHodMin(kod));
+                        SetValue(Consts.ZAPRACZAČÁTKUZ, Consts.VALUE, bbReport.GetSumUnitHodMin(kod1));
+                        SetValue(Consts.ODDISPKO, Consts.VALUE, bbReport.GetSumUnitHodMin(sNoc));
                         SetValue(Consts.ODDISPKO, Consts.COLOR, col1);
 
-                        SetValue(Consts.ODMTITULZRU, Consts.VALUE, Resources.Calc.Hours(sDPdoD));
+                        SetValue(Consts.ODMTITULZRU, Consts.VALUE, bbReport.GetSumUnitHodMin(sDPdoD));
                         // Only printed rows feed the monthly sums.
                         ctN = ctN + A;
                         ctO = ctO + B;
@@ -484,18 +484,18 @@ namespace lornerex.Welmerio.Reports
             // The last month's totals are printed here, even when the period produced no rows.
             AddBlock(Consts.BP003NEW);
 
-            SetValue(Consts.SUM_DP, Consts.VALUE, Resources.Calc.Hours(ctN));
-            SetValue(Consts.SUM_DN, Consts.VALUE, Resources.Calc.Hours(ctO));
-            SetValue(Consts.SUM_DC, Consts.VALUE, Resources.Calc.Hours(ctP));
-            SetValue(Consts.SUM_PRESTAVKY, Consts.VALUE, Resources.Calc.Hours(ctR));
-            SetValue(Consts.SUM_NOC, Consts.VALUE, Resources.Calc.Hours(ctT));
-            SetValue(Consts.SUM_SVATKY, Consts.VALUE, Resources.Calc.Hours(ctSv));
-            SetValue(Consts.SUM_DOPLDOD, Consts.VALUE, Resources.Calc.Hours(ctU));
-            SetValue(Consts.SUM_ZAPRAC, Consts.VALUE, Resources.Calc.Hours(ctV));
-            SetValue(Consts.SUM_VIKEND, Consts.VALUE, Resources.Calc.Hours(poVik));
-            SetValue(Consts.SUM_SOBOTY, Consts.VALUE, Resources.Calc.Hours(poSo));
-            SetValue(Consts.SUM_NEDELE, Consts.VALUE, Resources.Calc.Hours(poNe));
-            SetValue(Consts.SUM_CELKEM, Consts.VALUE, Resources.Calc.Hours(ctAW));
+            SetValue(Consts.SUM_DP, Consts.VALUE, bbReport.GetSumUnitHodMin(ctN));
+            SetValue(Consts.SUM_DN, Consts.VALUE, bbReport.GetSumUnitHodMin(ctO));
+            SetValue(Consts.SUM_DC, Consts.VALUE, bbReport.GetSumUnitHodMin(ctP));
+            SetValue(Consts.SUM_PRESTAVKY, Consts.VALUE, bbReport.GetSumUnitHodMin(ctR));
+            SetValue(Consts.SUM_NOC, Consts.VALUE, bbReport.GetSumUnitHodMin(ctT));
+            SetValue(Consts.SUM_SVATKY, Consts.VALUE, bbReport.GetSumUnitHodMin(ctSv));
+            SetValue(Consts.SUM_DOPLDOD, Consts.VALUE, bbReport.GetSumUnitHodMin(ctU));
+            SetValue(Consts.SUM_ZAPRAC, Consts.VALUE, bbReport.GetSumUnitHodMin(ctV));
+            SetValue(Consts.SUM_VIKEND, Consts.VALUE, bbReport.GetSumUnitHodMin(poVik));
+            SetValue(Consts.SUM_SOBOTY, Consts.VALUE, bbReport.GetSumUnitHodMin(poSo));
+            SetValue(Consts.SUM_NEDELE, Consts.VALUE, bbReport.GetSumUnitHodMin(poNe));
+            SetValue(Consts.SUM_CELKEM, Consts.VALUE, bbReport.GetSumUnitHodMin(ctAW));
         }
         // ----------------------------------------------------------------------------------------
         public override Image GetImage(string name)

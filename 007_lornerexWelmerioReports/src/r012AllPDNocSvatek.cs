@@ -142,7 +142,7 @@ namespace lornerex.Welmerio.Reports {
                 // stay identical.
                 rXXX.SetValue(this, info, ReportID + IO.sb_ONLYFIRM_cb());
 
-                base.SetValue(IO.VersioReport(), IO.POPIS(), AetrCalc.Version());
+                base.SetValue(IO.VersioReport(), IO.POPIS(), rCalc.Version());
                 rXXX.FootServicePD(this, info);
 
                 #region PRO KAZDEHO RIDICE
@@ -211,7 +211,7 @@ namespace lornerex.Welmerio.Reports {
                             // midnight.
                             DateTime DenKonec = bbDateTime.StartOfTheDay(DenOd.ToLocalTime().AddDays(1)).ToUniversalTime();
                             // Clipped to PD_DO so the last day stops at the end of the period.
-                            DenKonec = DateUtils.Earlier(PD_DO, DenKonec);
+                            DenKonec = reportpomoci.Min(PD_DO, DenKonec);
 
                             // A day is split further wherever either norm row changes, so each
                             // step uses exactly one W row and one WS row. The loop advances only
@@ -243,8 +243,8 @@ namespace lornerex.Welmerio.Reports {
 
                                 // Both rows are looked up by the step start; the step end is taken
                                 // from their CAS_DO below.
-                                NormInterval NormIntervalRowW = DateUtils.GetNormIntervalRow(tmpRegStart, NormIntervalsW);
-                                NormInterval NormIntervalRowWS = DateUtils.GetNormIntervalRow(tmpRegStart, NormIntervalsWS);
+                                NormInterval NormIntervalRowW = reportpomoci.FindInterval(tmpRegStart, NormIntervalsW);
+                                NormInterval NormIntervalRowWS = reportpomoci.FindInterval(tmpRegStart, NormIntervalsWS);
 
                                 AetrResult AKT_KratsiDelsi31 = rXXX.GetActResult(NormIntervalRowW.NormKod, IO.SNAME_NORMA_W(), Rdat);
                                 AetrResult AKT_Del31 = rXXX.GetActResult(NormIntervalRowWS.NormKod, IO.SNAME_NORMA_WS(), Rdat);
@@ -253,7 +253,7 @@ namespace lornerex.Welmerio.Reports {
                                 // Example: a step from 08:00 with the day ending at 23:00, the W
                                 // row ending at 14:00 and the WS row at 18:00 runs 08:00 to 14:00.
                                 // The next step starts at 14:00 with fresh rows.
-                                DateTime RegCoDatum = DateUtils.Earliest(new DateTime[] { DenKonec, NormIntervalRowW.CAS_DO, NormIntervalRowWS.CAS_DO });
+                                DateTime RegCoDatum = reportpomoci.Min(new DateTime[] { DenKonec, NormIntervalRowW.CAS_DO, NormIntervalRowWS.CAS_DO });
                             
                                 ActIntervals.Clear();
 
@@ -278,8 +278,8 @@ namespace lornerex.Welmerio.Reports {
 
                                     p4 = AKT_KratsiDelsi31.BePrestavky.SumBezDOD(tmpRegStart, RegCoDatum);
 
-                                    JRlocal = AetrCalc.JR(Rdat, tmpRegStart, RegCoDatum);
-                                    JinRlocal = AetrCalc.JinR(Rdat, tmpRegStart, RegCoDatum);
+                                    JRlocal = bbReport.GetPra(Rdat, tmpRegStart, RegCoDatum);
+                                    JinRlocal = bbReport.GetSluzba(Rdat, tmpRegStart, RegCoDatum);
 
                                     // JR is counted with the CB activity and JinR with the D
                                     // activity, the same pairing used for trips and nights.
@@ -327,12 +327,12 @@ namespace lornerex.Welmerio.Reports {
                                                 AetrDNlocalbePR = AKT_KratsiDelsi31.BePrestavky.SumBezDOD(ad.AetrStart,
                                                     ad.AetrDODStart);
 
-                                                AetrJR = AetrCalc.JR(Rdat, new AetrIntervals(ad.AetrStart, ad.AetrDODStart));
-                                                AetrJinR = AetrCalc.JinR(Rdat, new AetrIntervals(ad.AetrStart, ad.AetrDODStart));
+                                                AetrJR = bbReport.GetPra(Rdat, new AetrIntervals(ad.AetrStart, ad.AetrDODStart));
+                                                AetrJinR = bbReport.GetSluzba(Rdat, new AetrIntervals(ad.AetrStart, ad.AetrDODStart));
                                                 AetrDNlocalJN += AetrJR;
                                                 AetrDNlocalPP += AetrJinR;
 
-                                                AetrCalc.EncounterTime(ref SobotaLocal, 
+                                                bbReport.GetDuty(ref SobotaLocal, 
                                                     AetrDNlocalKR, AetrDNlocalJN, AetrDNlocalPP,
                                                     AetrDNlocalbePR);
 
@@ -359,12 +359,12 @@ namespace lornerex.Welmerio.Reports {
                                                 AetrNDlocalbePR = AKT_KratsiDelsi31.BePrestavky.SumBezDOD(ad.AetrStart,
                                                             ad.AetrDODStart);
 
-                                                NedeleJR = AetrCalc.JR(Rdat, new AetrIntervals(ad.AetrStart, ad.AetrDODStart));
-                                                NedeleJinR = AetrCalc.JinR(Rdat, new AetrIntervals(ad.AetrStart, ad.AetrDODStart));
+                                                NedeleJR = bbReport.GetPra(Rdat, new AetrIntervals(ad.AetrStart, ad.AetrDODStart));
+                                                NedeleJinR = bbReport.GetSluzba(Rdat, new AetrIntervals(ad.AetrStart, ad.AetrDODStart));
                                                 AetrNDlocalJN += NedeleJR;
                                                 AetrNDlocalPP += NedeleJinR;
 
-                                                AetrCalc.EncounterTime(ref NedeleLocal, 
+                                                bbReport.GetDuty(ref NedeleLocal, 
                                                     AetrNDlocalKR, AetrNDlocalJN, AetrNDlocalPP,
                                                     AetrNDlocalbePR);
 
@@ -387,7 +387,7 @@ namespace lornerex.Welmerio.Reports {
 
                                     // Night windows come from the WS result's night shifts when it
                                     // exists and its norm name is not IO.RODINA(). Otherwise
-                                    // AetrCalc.GetNightInterval builds them from the step bounds
+                                    // bbReport.GetNightIntervals builds them from the step bounds
                                     // alone.
                                     if (AKT_Del31 != null &&
                                         AKT_Del31.Norma.Name != IO.RODINA()) {
@@ -405,16 +405,16 @@ namespace lornerex.Welmerio.Reports {
                                             ActIntervals);
                                         // Only the W-result branch gets a PRR figure for nights;
                                         // the Rdat.Aetr branch sets it to zero.
-                                        AetrPRRlocal = AetrCalc.PRR(AKT_KratsiDelsi31, ActIntervals);
+                                        AetrPRRlocal = bbReport.GetBP(AKT_KratsiDelsi31, ActIntervals);
 
-                                        Noc_JR = AetrCalc.JR(Rdat, ActIntervals);
-                                        Noc_JinR = AetrCalc.JinR(Rdat, ActIntervals);
+                                        Noc_JR = bbReport.GetPra(Rdat, ActIntervals);
+                                        Noc_JinR = bbReport.GetSluzba(Rdat, ActIntervals);
                                         AetrPRlocalJN += Noc_JR;
                                         AetrPRlocalPP += Noc_JinR;
 
-                                        AetrCalc.EncounterTime(ref NocLocal, AetrPRlocalKR, AetrPRlocalJN, AetrPRlocalPP, AetrPRRlocal);
+                                        bbReport.GetDuty(ref NocLocal, AetrPRlocalKR, AetrPRlocalJN, AetrPRlocalPP, AetrPRRlocal);
                                     } else {
-                                        ActIntervals = AetrCalc.GetNightInterval(tmpRegStart, RegCoDatum);
+                                        ActIntervals = bbReport.GetNightIntervals(tmpRegStart, RegCoDatum);
 
                                         AetrPRlocalKR = rXXX.GetIntervalsSum(AKT_KratsiDelsi31, tmpRegStart, RegCoDatum, 
                                             new string[] { IO.SNAME_TYP_CINNOSTI_AJ() }, ActIntervals);
@@ -422,14 +422,14 @@ namespace lornerex.Welmerio.Reports {
                                             new string[] { IO.SNAME_TYP_CINNOSTI_CB() }, ActIntervals);
                                         AetrPRlocalPP = rXXX.GetIntervalsSum(AKT_KratsiDelsi31, tmpRegStart, RegCoDatum, 
                                             new string[] { IO.SNAME_TYP_CINNOSTI_D() }, ActIntervals);
-                                        AetrPRRlocal = AetrCalc.PRR(AKT_KratsiDelsi31, ActIntervals);
+                                        AetrPRRlocal = bbReport.GetBP(AKT_KratsiDelsi31, ActIntervals);
 
-                                        Noc_JR = AetrCalc.JR(Rdat, ActIntervals);
-                                        Noc_JinR = AetrCalc.JinR(Rdat, ActIntervals);
+                                        Noc_JR = bbReport.GetPra(Rdat, ActIntervals);
+                                        Noc_JinR = bbReport.GetSluzba(Rdat, ActIntervals);
                                         AetrPRlocalJN += Noc_JR;
                                         AetrPRlocalPP += Noc_JinR;
 
-                                        AetrCalc.EncounterTime(ref NocLocal, AetrPRlocalKR, AetrPRlocalJN, AetrPRlocalPP, AetrPRRlocal);
+                                        bbReport.GetDuty(ref NocLocal, AetrPRlocalKR, AetrPRlocalJN, AetrPRlocalPP, AetrPRRlocal);
                                     }
                                 }
                                 #endregion
@@ -452,8 +452,8 @@ namespace lornerex.Welmerio.Reports {
                                         IO.ZAM());
                                     p4 = 0;
 
-                                    JRlocal = AetrCalc.JR(Rdat, tmpRegStart, RegCoDatum);
-                                    JinRlocal = AetrCalc.JinR(Rdat, tmpRegStart, RegCoDatum);
+                                    JRlocal = bbReport.GetPra(Rdat, tmpRegStart, RegCoDatum);
+                                    JinRlocal = bbReport.GetSluzba(Rdat, tmpRegStart, RegCoDatum);
 
                                     p2 += JRlocal;
                                     p3 += JinRlocal;
@@ -496,8 +496,8 @@ namespace lornerex.Welmerio.Reports {
                                                         new string[] { IO.SNAME_TYP_CINNOSTI_D() },
                                                         IO.ZAM());
 
-                                                    AetrJR = AetrCalc.JR(Rdat, new AetrIntervals(ad.AetrStart, ad.AetrDODStart));
-                                                    AetrJinR = AetrCalc.JinR(Rdat, new AetrIntervals(ad.AetrStart, ad.AetrDODStart));
+                                                    AetrJR = bbReport.GetPra(Rdat, new AetrIntervals(ad.AetrStart, ad.AetrDODStart));
+                                                    AetrJinR = bbReport.GetSluzba(Rdat, new AetrIntervals(ad.AetrStart, ad.AetrDODStart));
                                                     AetrDNlocalJN += AetrJR;
                                                     AetrDNlocalPP += AetrJinR;
                                                 }
@@ -517,8 +517,8 @@ namespace lornerex.Welmerio.Reports {
                                                         new string[] { IO.SNAME_TYP_CINNOSTI_D() },
                                                         IO.ZAM());
 
-                                                    NedeleJR = AetrCalc.JR(Rdat, new AetrIntervals(ad.AetrStart, ad.AetrDODStart));
-                                                    NedeleJinR = AetrCalc.JinR(Rdat, new AetrIntervals(ad.AetrStart, ad.AetrDODStart));
+                                                    NedeleJR = bbReport.GetPra(Rdat, new AetrIntervals(ad.AetrStart, ad.AetrDODStart));
+                                                    NedeleJinR = bbReport.GetSluzba(Rdat, new AetrIntervals(ad.AetrStart, ad.AetrDODStart));
                                                     AetrNDlocalJN += NedeleJR;
                                                     AetrNDlocalPP += NedeleJinR;
                                                 }
@@ -557,15 +557,15 @@ namespace lornerex.Welmerio.Reports {
 
                                         AetrPRRlocal = 0;
 
-                                        Noc_JR = AetrCalc.JR(Rdat, ActIntervals);
-                                        Noc_JinR = AetrCalc.JinR(Rdat, ActIntervals);
+                                        Noc_JR = bbReport.GetPra(Rdat, ActIntervals);
+                                        Noc_JinR = bbReport.GetSluzba(Rdat, ActIntervals);
                                         AetrPRlocalJN += Noc_JR;
                                         AetrPRlocalPP += Noc_JinR;
 
-                                        AetrCalc.EncounterTime(ref NocLocal, 
+                                        bbReport.GetDuty(ref NocLocal, 
                                             AetrPRlocalKR, AetrPRlocalJN, AetrPRlocalPP, AetrPRRlocal);
                                     } else {
-                                        ActIntervals = AetrCalc.GetNightInterval(tmpRegStart, RegCoDatum);
+                                        ActIntervals = bbReport.GetNightIntervals(tmpRegStart, RegCoDatum);
 
                                         AetrPRlocalKR = rXXX.GetIntervalsSum(Rdat, tmpRegStart, RegCoDatum, 
                                             new string[] { IO.SNAME_TYP_CINNOSTI_AJ() }, ActIntervals);
@@ -580,12 +580,12 @@ namespace lornerex.Welmerio.Reports {
 
                                         AetrPRRlocal = 0;
 
-                                        Noc_JR = AetrCalc.JR(Rdat, ActIntervals);
-                                        Noc_JinR = AetrCalc.JinR(Rdat, ActIntervals);
+                                        Noc_JR = bbReport.GetPra(Rdat, ActIntervals);
+                                        Noc_JinR = bbReport.GetSluzba(Rdat, ActIntervals);
                                         AetrPRlocalJN += Noc_JR;
                                         AetrPRlocalPP += Noc_JinR;
 
-                                        AetrCalc.EncounterTime(ref NocLocal, 
+                                        bbReport.GetDuty(ref NocLocal, 
                                             AetrPRlocalKR, AetrPRlocalJN, AetrPRlocalPP, AetrPRRlocal);
                                     }
                                 }
@@ -594,7 +594,7 @@ namespace lornerex.Welmerio.Reports {
                                 #region CAS
                                 // DenLocal is combined for every step but used only when the step
                                 // falls on a public holiday.
-                                AetrCalc.EncounterTime(ref DenLocal, p1, p2, p3, p4);
+                                bbReport.GetDuty(ref DenLocal, p1, p2, p3, p4);
 
                                 // The holiday test uses the local date of the step start. Steps
                                 // never cross a local midnight, so the whole step belongs to that
@@ -639,28 +639,28 @@ namespace lornerex.Welmerio.Reports {
                             base.SetValue(IO.STR_RIDIC(), IO.POPIS(), r.STR_RIDIC);
 
                             //BLOK noční čas
-                            base.SetValue(IO.SBL_NOC_JR(), IO.POPIS(), AetrCalc.MMSS(NK1_JR));
-                            base.SetValue(IO.SBL_NOC_JinR(), IO.POPIS(), AetrCalc.MMSS(NK2_JinR));
-                            base.SetValue(IO.SBL_NOC_REGNOCE(), IO.POPIS(), AetrCalc.MMSS(NK3_AetrPRR));
-                            base.SetValue(IO.SBL_NOC_SUM(), IO.POPIS(), AetrCalc.MMSS(NK_DOJEZD));
+                            base.SetValue(IO.SBL_NOC_JR(), IO.POPIS(), bbReport.GetSumUnitHodMin(NK1_JR));
+                            base.SetValue(IO.SBL_NOC_JinR(), IO.POPIS(), bbReport.GetSumUnitHodMin(NK2_JinR));
+                            base.SetValue(IO.SBL_NOC_REGNOCE(), IO.POPIS(), bbReport.GetSumUnitHodMin(NK3_AetrPRR));
+                            base.SetValue(IO.SBL_NOC_SUM(), IO.POPIS(), bbReport.GetSumUnitHodMin(NK_DOJEZD));
 
                             //BLOK svátek
-                            base.SetValue(IO.SBL_AETRJR(), IO.POPIS(), AetrCalc.MMSS(SvatekJR));
-                            base.SetValue(IO.SBL_AETRJinR(), IO.POPIS(), AetrCalc.MMSS(SvatekJinR));
-                            base.SetValue(IO.SBL_AETRUPR(), IO.POPIS(), AetrCalc.MMSS(SvatekPRR));
-                            base.SetValue(IO.SBL_AETRSUMSVAT(), IO.POPIS(), AetrCalc.MMSS(Svatek));
+                            base.SetValue(IO.SBL_AETRJR(), IO.POPIS(), bbReport.GetSumUnitHodMin(SvatekJR));
+                            base.SetValue(IO.SBL_AETRJinR(), IO.POPIS(), bbReport.GetSumUnitHodMin(SvatekJinR));
+                            base.SetValue(IO.SBL_AETRUPR(), IO.POPIS(), bbReport.GetSumUnitHodMin(SvatekPRR));
+                            base.SetValue(IO.SBL_AETRSUMSVAT(), IO.POPIS(), bbReport.GetSumUnitHodMin(Svatek));
 
                             //BLOK sobota
-                            base.SetValue(IO.SBL_SOBOTA_SUM_KR(), IO.POPIS(), AetrCalc.MMSS(Sobota_Sum_KR));
-                            base.SetValue(IO.SBL_SOBOTA_SUM_JN(), IO.POPIS(), AetrCalc.MMSS(Sobota_Sum_JN));
-                            base.SetValue(IO.SBL_SOBOTA_SUM_PP(), IO.POPIS(), AetrCalc.MMSS(Sobota_Sum_PP));
-                            base.SetValue(IO.SBL_SOBOTA_SUM(), IO.POPIS(), AetrCalc.MMSS(Sobota_Sum));
+                            base.SetValue(IO.SBL_SOBOTA_SUM_KR(), IO.POPIS(), bbReport.GetSumUnitHodMin(Sobota_Sum_KR));
+                            base.SetValue(IO.SBL_SOBOTA_SUM_JN(), IO.POPIS(), bbReport.GetSumUnitHodMin(Sobota_Sum_JN));
+                            base.SetValue(IO.SBL_SOBOTA_SUM_PP(), IO.POPIS(), bbReport.GetSumUnitHodMin(Sobota_Sum_PP));
+                            base.SetValue(IO.SBL_SOBOTA_SUM(), IO.POPIS(), bbReport.GetSumUnitHodMin(Sobota_Sum));
 
                             //BLOK neděle
-                            base.SetValue(IO.SBL_NEDELE_SUM_KR(), IO.POPIS(), AetrCalc.MMSS(Nedele_Sum_KR));
-                            base.SetValue(IO.SBL_NEDELE_SUM_JN(), IO.POPIS(), AetrCalc.MMSS(Nedele_Sum_JN));
-                            base.SetValue(IO.SBL_NEDELE_SUM_PP(), IO.POPIS(), AetrCalc.MMSS(Nedele_Sum_PP));
-                            base.SetValue(IO.SBL_NEDELE_SUM(), IO.POPIS(), AetrCalc.MMSS(Nedele_Sum));
+                            base.SetValue(IO.SBL_NEDELE_SUM_KR(), IO.POPIS(), bbReport.GetSumUnitHodMin(Nedele_Sum_KR));
+                            base.SetValue(IO.SBL_NEDELE_SUM_JN(), IO.POPIS(), bbReport.GetSumUnitHodMin(Nedele_Sum_JN));
+                            base.SetValue(IO.SBL_NEDELE_SUM_PP(), IO.POPIS(), bbReport.GetSumUnitHodMin(Nedele_Sum_PP));
+                            base.SetValue(IO.SBL_NEDELE_SUM(), IO.POPIS(), bbReport.GetSumUnitHodMin(Nedele_Sum));
                         }
                     }
                 }

@@ -171,21 +171,21 @@ public class r017AllPDNight : milaBexReport
                 // dayStart 21:30 UTC (22:30 local) gives 23:00 UTC. Each segment therefore lies
                 // within one local day.
                 DateTime dayEnd = bbDateTime.StartOfTheDay(dayStart.ToLocalTime().AddDays(1.0)).ToUniversalTime();
-                dayEnd = global::ReportKit.Periods.Earlier(dateTo, dayEnd);
+                dayEnd = reportpomoci.Min(dateTo, dayEnd);
                 while (start < dayEnd)
                 {
                     double nightA = 0.0;
                     double nightB = 0.0;
                     double nightC = 0.0;
                     double nightBreaks = 0.0;
-                    NormInterval preNorm = global::ReportKit.Periods.IntervalAt(start, preIntervals);
-                    NormInterval postNorm = global::ReportKit.Periods.IntervalAt(start, postIntervals);
+                    NormInterval preNorm = reportpomoci.FindInterval(start, preIntervals);
+                    NormInterval postNorm = reportpomoci.FindInterval(start, postIntervals);
                     AetrResult? preActResult = rXXX.GetActResult(preNorm.NormKod, a.bm.췟춐(), driverData);
                     AetrResult? postActResult = rXXX.GetActResult(postNorm.NormKod, a.bm.췰춇(), driverData);
                     // A segment ends at the first of day end, pre-norm end or post-norm end, so
                     // one norm pair holds throughout. IntervalAt must return intervals ending
                     // after start, or start never moves forward.
-                    DateTime end = global::ReportKit.Periods.Earliest(new DateTime[3] { dayEnd, preNorm.CAS_DO, postNorm.CAS_DO });
+                    DateTime end = reportpomoci.Min(new DateTime[3] { dayEnd, preNorm.CAS_DO, postNorm.CAS_DO });
                     nightIntervals.Clear();
                     // With a pre-norm result other than the excluded norm, sums and breaks come
                     // from that result. Otherwise they come from raw driver data and breaks stay
@@ -200,7 +200,7 @@ public class r017AllPDNight : milaBexReport
                         }
                         else
                         {
-                            nightIntervals = global::ReportKit.PDCalc.NightHours(start, end);
+                            nightIntervals = bbReport.GetNightIntervals(start, end);
                         }
                         nightA = rXXX.GetIntervalsSum(preActResult, start, end, new string[1]
                         {
@@ -214,7 +214,7 @@ public class r017AllPDNight : milaBexReport
                         {
                             (string)a.bm.췧출()
                         }, nightIntervals);
-                        nightBreaks = global::ReportKit.PDCalc.Breaks(preActResult, nightIntervals);
+                        nightBreaks = bbReport.GetBP(preActResult, nightIntervals);
                     }
                     else
                     {
@@ -224,7 +224,7 @@ public class r017AllPDNight : milaBexReport
                         }
                         else
                         {
-                            nightIntervals = global::ReportKit.PDCalc.NightHours(start, end);
+                            nightIntervals = bbReport.GetNightIntervals(start, end);
                         }
                         nightA = rXXX.GetIntervalsSum(driverData, start, end, new string[1]
                         {
@@ -241,9 +241,9 @@ public class r017AllPDNight : milaBexReport
                     }
                     // In both branches, extra work and standby are counted only inside the night
                     // periods and go into B and C.
-                    nightB += global::ReportKit.PDCalc.ExtraWork(driverData, nightIntervals);
-                    nightC += global::ReportKit.PDCalc.ExtraStandby(driverData, nightIntervals);
-                    global::ReportKit.PDCalc.Total(ref segmentNight, nightA, nightB, nightC, nightBreaks);
+                    nightB += bbReport.GetPra(driverData, nightIntervals);
+                    nightC += bbReport.GetSluzba(driverData, nightIntervals);
+                    bbReport.GetDuty(ref segmentNight, nightA, nightB, nightC, nightBreaks);
                     // Holiday and weekday come from the local time of the segment start. A holiday
                     // on a weekend counts in both the holiday and the weekend sums.
                     if (driverData.Svatky.JeSvatek(start.ToLocalTime()))
@@ -279,15 +279,15 @@ public class r017AllPDNight : milaBexReport
             }
             AddBlock(a.bm.춺춟());
             SetValue(a.bm.축(), a.bm.췥(), item.STR_RIDIC);
-            SetValue(a.bm.츅춷(), a.bm.췥(), global::ReportKit.PDCalc.Format(totalA));
-            SetValue(a.bm.츅췡(), a.bm.췥(), global::ReportKit.PDCalc.Format(totalB));
-            SetValue(a.bm.츅춡(), a.bm.췥(), global::ReportKit.PDCalc.Format(totalC));
-            SetValue(a.bm.츅춤(), a.bm.췥(), global::ReportKit.PDCalc.Format(totalBreaks));
-            SetValue(a.bm.췘췌(), a.bm.췥(), global::ReportKit.PDCalc.Format(totalNight));
-            SetValue(a.bm.췝춧(), a.bm.췥(), global::ReportKit.PDCalc.Format(weekendNight));
-            SetValue(a.bm.췘춚(), a.bm.췥(), global::ReportKit.PDCalc.Format(saturdayNight));
-            SetValue(a.bm.췘츄(), a.bm.췥(), global::ReportKit.PDCalc.Format(sundayNight));
-            SetValue(a.bm.췂춙(), a.bm.췥(), global::ReportKit.PDCalc.Format(holidayNight));
+            SetValue(a.bm.츅춷(), a.bm.췥(), bbReport.GetSumUnitHodMin(totalA));
+            SetValue(a.bm.츅췡(), a.bm.췥(), bbReport.GetSumUnitHodMin(totalB));
+            SetValue(a.bm.츅춡(), a.bm.췥(), bbReport.GetSumUnitHodMin(totalC));
+            SetValue(a.bm.츅춤(), a.bm.췥(), bbReport.GetSumUnitHodMin(totalBreaks));
+            SetValue(a.bm.췘췌(), a.bm.췥(), bbReport.GetSumUnitHodMin(totalNight));
+            SetValue(a.bm.췝춧(), a.bm.췥(), bbReport.GetSumUnitHodMin(weekendNight));
+            SetValue(a.bm.췘춚(), a.bm.췥(), bbReport.GetSumUnitHodMin(saturdayNight));
+            SetValue(a.bm.췘츄(), a.bm.췥(), bbReport.GetSumUnitHodMin(sundayNight));
+            SetValue(a.bm.췂춙(), a.bm.췥(), bbReport.GetSumUnitHodMin(holidayNight));
         }
         if (wait.STORNO)
         {

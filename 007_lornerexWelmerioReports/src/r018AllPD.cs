@@ -180,7 +180,7 @@ public class r018AllPD : milaBexReport
                 // Next local midnight in UTC, capped at dateTo, so each segment lies within one
                 // local day and its weekday and holiday hold throughout.
                 DateTime dayEnd = bbDateTime.StartOfTheDay(dayStart.ToLocalTime().AddDays(1.0)).ToUniversalTime();
-                dayEnd = global::ReportKit.Periods.Earlier(this.dateTo, dayEnd);
+                dayEnd = reportpomoci.Min(this.dateTo, dayEnd);
                 while (start < dayEnd)
                 {
                     double shiftB = 0.0;
@@ -194,19 +194,19 @@ public class r018AllPD : milaBexReport
                     double segmentB;
                     double segmentC;
                     double segmentBreaks;
-                    NormInterval preNorm = global::ReportKit.Periods.IntervalAt(start, preIntervals);
-                    NormInterval postNorm = global::ReportKit.Periods.IntervalAt(start, postIntervals);
+                    NormInterval preNorm = reportpomoci.FindInterval(start, preIntervals);
+                    NormInterval postNorm = reportpomoci.FindInterval(start, postIntervals);
                     AetrResult? preActResult = rXXX.GetActResult(preNorm.NormKod, a.bm.췟춐(), driverData);
                     AetrResult? postActResult = rXXX.GetActResult(postNorm.NormKod, a.bm.췰춇(), driverData);
                     // A segment ends at the first of day end, pre-norm end or post-norm end.
                     // IntervalAt must return intervals ending after start, or start never moves
                     // forward.
-                    DateTime end = global::ReportKit.Periods.Earliest(new DateTime[3] { dayEnd, preNorm.CAS_DO, postNorm.CAS_DO });
+                    DateTime end = reportpomoci.Min(new DateTime[3] { dayEnd, preNorm.CAS_DO, postNorm.CAS_DO });
                     nightIntervals.Clear();
                     // Extra work and standby over the whole segment feed the segment totals. The
                     // night sums add their own share, limited to the night periods.
-                    double extraWork = global::ReportKit.PDCalc.ExtraWork(driverData, start, end);
-                    double extraStandby = global::ReportKit.PDCalc.ExtraStandby(driverData, start, end);
+                    double extraWork = bbReport.GetPra(driverData, start, end);
+                    double extraStandby = bbReport.GetSluzba(driverData, start, end);
                     // With a pre-norm result other than the excluded norm, segment sums and breaks
                     // come from that result. Otherwise they come from raw driver data.
                     if (preActResult != null && preActResult.Norma.Name != (string)a.bm.췰춮())
@@ -240,14 +240,14 @@ public class r018AllPD : milaBexReport
                             {
                                 (string)a.bm.췧출()
                             }, nightIntervals);
-                            shiftBreaks = global::ReportKit.PDCalc.Breaks(preActResult, nightIntervals);
-                            shiftB += global::ReportKit.PDCalc.ExtraWork(driverData, nightIntervals);
-                            shiftC += global::ReportKit.PDCalc.ExtraStandby(driverData, nightIntervals);
-                            global::ReportKit.PDCalc.Total(ref shiftNight, shiftB, shiftC, shiftBreaks);
+                            shiftBreaks = bbReport.GetBP(preActResult, nightIntervals);
+                            shiftB += bbReport.GetPra(driverData, nightIntervals);
+                            shiftC += bbReport.GetSluzba(driverData, nightIntervals);
+                            bbReport.GetDuty(ref shiftNight, shiftB, shiftC, shiftBreaks);
                         }
                         else
                         {
-                            nightIntervals = global::ReportKit.PDCalc.NightHours(start, end);
+                            nightIntervals = bbReport.GetNightIntervals(start, end);
                             nightA = rXXX.GetIntervalsSum(preActResult, start, end, new string[1]
                             {
                                 (string)a.bm.췧춟()
@@ -260,10 +260,10 @@ public class r018AllPD : milaBexReport
                             {
                                 (string)a.bm.췧출()
                             }, nightIntervals);
-                            nightBreaks = global::ReportKit.PDCalc.Breaks(preActResult, nightIntervals);
-                            nightB += global::ReportKit.PDCalc.ExtraWork(driverData, nightIntervals);
-                            nightC += global::ReportKit.PDCalc.ExtraStandby(driverData, nightIntervals);
-                            global::ReportKit.PDCalc.Total(ref plainNight, nightA, nightB, nightC, nightBreaks);
+                            nightBreaks = bbReport.GetBP(preActResult, nightIntervals);
+                            nightB += bbReport.GetPra(driverData, nightIntervals);
+                            nightC += bbReport.GetSluzba(driverData, nightIntervals);
+                            bbReport.GetDuty(ref plainNight, nightA, nightB, nightC, nightBreaks);
                         }
                     }
                     else
@@ -295,13 +295,13 @@ public class r018AllPD : milaBexReport
                             {
                                 (string)a.bm.췧출()
                             }, nightIntervals);
-                            shiftB += global::ReportKit.PDCalc.ExtraWork(driverData, nightIntervals);
-                            shiftC += global::ReportKit.PDCalc.ExtraStandby(driverData, nightIntervals);
-                            global::ReportKit.PDCalc.Total(ref shiftNight, shiftB, shiftC, shiftBreaks);
+                            shiftB += bbReport.GetPra(driverData, nightIntervals);
+                            shiftC += bbReport.GetSluzba(driverData, nightIntervals);
+                            bbReport.GetDuty(ref shiftNight, shiftB, shiftC, shiftBreaks);
                         }
                         else
                         {
-                            nightIntervals = global::ReportKit.PDCalc.NightHours(start, end);
+                            nightIntervals = bbReport.GetNightIntervals(start, end);
                             nightA = rXXX.GetIntervalsSum(driverData, start, end, new string[1]
                             {
                                 (string)a.bm.췧춟()
@@ -314,12 +314,12 @@ public class r018AllPD : milaBexReport
                             {
                                 (string)a.bm.췧출()
                             }, nightIntervals);
-                            nightB += global::ReportKit.PDCalc.ExtraWork(driverData, nightIntervals);
-                            nightC += global::ReportKit.PDCalc.ExtraStandby(driverData, nightIntervals);
-                            global::ReportKit.PDCalc.Total(ref plainNight, nightA, nightB, nightC, nightBreaks);
+                            nightB += bbReport.GetPra(driverData, nightIntervals);
+                            nightC += bbReport.GetSluzba(driverData, nightIntervals);
+                            bbReport.GetDuty(ref plainNight, nightA, nightB, nightC, nightBreaks);
                         }
                     }
-                    global::ReportKit.PDCalc.Total(ref segmentTotal, segmentA, segmentB, segmentC, segmentBreaks);
+                    bbReport.GetDuty(ref segmentTotal, segmentA, segmentB, segmentC, segmentBreaks);
                     // all counts segments, not days. A day split by a norm change into two worked
                     // segments adds two.
                     if (segmentTotal > 0.0)
@@ -369,20 +369,20 @@ public class r018AllPD : milaBexReport
             {
                 AddBlock(a.bm.췘췶());
                 SetValue(a.bm.췘췶(), a.bm.췥(), item.OSOBNICISLO);
-                SetValue(a.bm.췘춚(), a.bm.췥(), global::ReportKit.PDCalc.Format(saturday));
-                SetValue(a.bm.췘츄(), a.bm.췥(), global::ReportKit.PDCalc.Format(sunday));
+                SetValue(a.bm.췘춚(), a.bm.췥(), bbReport.GetSumUnitHodMin(saturday));
+                SetValue(a.bm.췘츄(), a.bm.췥(), bbReport.GetSumUnitHodMin(sunday));
                 SetValue(a.bm.췘춼(), a.bm.췥(), all.ToString());
             }
             SetValue(a.bm.축(), a.bm.췥(), item.STR_RIDIC);
-            SetValue(a.bm.츅춷(), a.bm.췥(), global::ReportKit.PDCalc.Format(totalA));
-            SetValue(a.bm.츅췡(), a.bm.췥(), global::ReportKit.PDCalc.Format(totalB));
-            SetValue(a.bm.츅춡(), a.bm.췥(), global::ReportKit.PDCalc.Format(totalC));
-            SetValue(a.bm.츅춤(), a.bm.췥(), global::ReportKit.PDCalc.Format(totalBreaks));
-            SetValue(a.bm.췂췯(), a.bm.췥(), global::ReportKit.PDCalc.Format(total));
-            SetValue(a.bm.췘췌(), a.bm.췥(), global::ReportKit.PDCalc.Format(totalShiftNight));
-            SetValue(a.bm.췘췸(), a.bm.췥(), global::ReportKit.PDCalc.Format(totalPlainNight));
-            SetValue(a.bm.췝춧(), a.bm.췥(), global::ReportKit.PDCalc.Format(weekend));
-            SetValue(a.bm.췂춙(), a.bm.췥(), global::ReportKit.PDCalc.Format(holiday));
+            SetValue(a.bm.츅춷(), a.bm.췥(), bbReport.GetSumUnitHodMin(totalA));
+            SetValue(a.bm.츅췡(), a.bm.췥(), bbReport.GetSumUnitHodMin(totalB));
+            SetValue(a.bm.츅춡(), a.bm.췥(), bbReport.GetSumUnitHodMin(totalC));
+            SetValue(a.bm.츅춤(), a.bm.췥(), bbReport.GetSumUnitHodMin(totalBreaks));
+            SetValue(a.bm.췂췯(), a.bm.췥(), bbReport.GetSumUnitHodMin(total));
+            SetValue(a.bm.췘췌(), a.bm.췥(), bbReport.GetSumUnitHodMin(totalShiftNight));
+            SetValue(a.bm.췘췸(), a.bm.췥(), bbReport.GetSumUnitHodMin(totalPlainNight));
+            SetValue(a.bm.췝춧(), a.bm.췥(), bbReport.GetSumUnitHodMin(weekend));
+            SetValue(a.bm.췂춙(), a.bm.췥(), bbReport.GetSumUnitHodMin(holiday));
             // Dropping the driver data and collecting here lets it be reclaimed before the next
             // driver's data is loaded.
             driverData = null;
@@ -424,7 +424,7 @@ public class r018AllPD : milaBexReport
         }
         if (item.Name == (string)a.bm.춺춙())
         {
-            global::ReportKit.ParamDialogs.Edit(new string[4]
+            rXXX.XSet(new string[4]
             {
                 (string)a.bm.춫췵(),
                 (string)a.bm.춫춹(),

@@ -191,8 +191,8 @@ namespace lornerex.Welmerio.Reports {
 									// Neither result is checked for null before NormKod is read,
 									// so every index in the day must fall inside an interval of
 									// both lists.
-									NormInterval normInterval = global::춧.췥.춧(index, normsInterval);
-									NormInterval normIntervalavg = global::춧.췥.춧(index, normsIntervalAvg);
+									NormInterval normInterval = reportpomoci.FindInterval(index, normsInterval);
+									NormInterval normIntervalavg = reportpomoci.FindInterval(index, normsIntervalAvg);
 									lornerex.Welmerio.AetrIII.Core.AetrResult normres = rXXX.GetActResult(normInterval.NormKod, global::a.bm.췟춐(), ridicIV);
 									lornerex.Welmerio.AetrIII.Core.AetrResult normresavg = rXXX.GetActResult(normIntervalavg.NormKod, global::a.bm.췰춇(), ridicIV);
                                     // A header row is added when either norm name differs from the
@@ -231,7 +231,7 @@ namespace lornerex.Welmerio.Reports {
 											actnormnameaetr = string.Empty;
 										}
 									}
-									System.DateTime uppindex = global::춧.췥.춧(new System.DateTime[] { aetrday.AetrDODStart, normInterval.CAS_DO, normIntervalavg.CAS_DO });
+									System.DateTime uppindex = reportpomoci.Min(new System.DateTime[] { aetrday.AetrDODStart, normInterval.CAS_DO, normIntervalavg.CAS_DO });
 									nightIntervals.Clear();
 									double busy, night, nightindustrial;
 									// Without a usable work norm, the raw tachograph items are
@@ -248,16 +248,16 @@ namespace lornerex.Welmerio.Reports {
 											nightIntervals = rXXX.GetNightInterval(index, uppindex, normresavg.NocniSmeny.Items);
 											var min1 = rXXX.GetIntervalsSum(normresavg, index, uppindex, [global::a.bm.췧췯()], nightIntervals);
 											var min2 = rXXX.GetIntervalsSum(normres, index, uppindex, [global::a.bm.췧출()], nightIntervals);
-											var min3 = global::춧.췾.춧(normres, nightIntervals);
-											global::춧.췾.춧(ref min, min1, min2, min3);
+											var min3 = bbReport.GetBP(normres, nightIntervals);
+											bbReport.GetDuty(ref min, min1, min2, min3);
 										} else {
-											nightIntervals = global::춧.췾.췧(index, uppindex);
+											nightIntervals = bbReport.GetNightIntervals(index, uppindex);
 											var min0 = rXXX.GetIntervalsSum(normres, index, uppindex, [global::a.bm.췧춟()], nightIntervals);
 											var min1 = rXXX.GetIntervalsSum(normres, index, uppindex, [global::a.bm.췧췯()], nightIntervals);
 											var min2 = rXXX.GetIntervalsSum(normres, index, uppindex, [global::a.bm.췧출()], nightIntervals);
-											var min3 = global::춧.췾.춧(normres, nightIntervals);
+											var min3 = bbReport.GetBP(normres, nightIntervals);
 											coloraetrnigth = System.Drawing.Color.DimGray;
-											global::춧.췾.춧(ref min, min0, min1, min2, min3);
+											bbReport.GetDuty(ref min, min0, min1, min2, min3);
 										}
 									} else {
 										busy = ridicIV.Aetr.Items.Sum(index, uppindex, [global::a.bm.췧춟()], global::a.bm.췧춚());
@@ -270,21 +270,21 @@ namespace lornerex.Welmerio.Reports {
 											var min1 = rXXX.GetIntervalsSum(normresavg, index, uppindex, [global::a.bm.췧췯()], nightIntervals);
 											var min2 = rXXX.GetIntervalsSum(ridicIV, index, uppindex, [global::a.bm.췧출()], nightIntervals);
 											var min3 = 0d;
-											global::춧.췾.춧(ref min, min1, min2, min3);
+											bbReport.GetDuty(ref min, min1, min2, min3);
 										} else {
 											coloraetrnigth = System.Drawing.Color.DimGray;
-											nightIntervals = global::춧.췾.췧(index, uppindex);
+											nightIntervals = bbReport.GetNightIntervals(index, uppindex);
 											var min0 = rXXX.GetIntervalsSum(ridicIV, index, uppindex, [global::a.bm.췧춟()], nightIntervals);
 											var min1 = rXXX.GetIntervalsSum(ridicIV, index, uppindex, [global::a.bm.췧췯()], nightIntervals);
 											var min2 = rXXX.GetIntervalsSum(ridicIV, index, uppindex, [global::a.bm.췧출()], nightIntervals);
 											var min3 = 0d;
-											global::춧.췾.춧(ref min, min0, min1, min2, min3);
+											bbReport.GetDuty(ref min, min0, min1, min2, min3);
 										}
 									}
 									// sumbyPage is declared once per driver and changed only
 									// through this ref call; its current value feeds the holiday,
 									// weekend and busy totals below.
-									global::춧.췾.춧(ref sumbyPage, busy, night, nightindustrial, sumbyrow);
+									bbReport.GetDuty(ref sumbyPage, busy, night, nightindustrial, sumbyrow);
 									// Empty slices produce no row and add nothing to the totals,
 									// but index still advances past them.
 									if (busy + night + nightindustrial > 0) {
@@ -323,14 +323,14 @@ namespace lornerex.Welmerio.Reports {
 											SetValue(global::a.bm.췂췦(), global::a.bm.춺췹(), System.Drawing.Color.SkyBlue);
 											SetValue(global::a.bm.췂춝(), global::a.bm.춺췹(), System.Drawing.Color.SkyBlue);
 										}
-										SetValue(global::a.bm.츅춷(), global::a.bm.췥(), global::춧.췾.춧(busy));
-										SetValue(global::a.bm.츅췡(), global::a.bm.췥(), global::춧.췾.춧(night));
-										SetValue(global::a.bm.츅춡(), global::a.bm.췥(), global::춧.췾.춧(nightindustrial));
-										SetValue(global::a.bm.츅춤(), global::a.bm.췥(), global::춧.췾.춧(sumbyrow));
+										SetValue(global::a.bm.츅춷(), global::a.bm.췥(), bbReport.GetSumUnitHodMin(busy));
+										SetValue(global::a.bm.츅췡(), global::a.bm.췥(), bbReport.GetSumUnitHodMin(night));
+										SetValue(global::a.bm.츅춡(), global::a.bm.췥(), bbReport.GetSumUnitHodMin(nightindustrial));
+										SetValue(global::a.bm.츅춤(), global::a.bm.췥(), bbReport.GetSumUnitHodMin(sumbyrow));
 										SetValue(global::a.bm.츅춤(), global::a.bm.춺췹(), color);
-										SetValue(global::a.bm.췂췞(), global::a.bm.췥(), global::춧.췾.춧(min));
+										SetValue(global::a.bm.췂췞(), global::a.bm.췥(), bbReport.GetSumUnitHodMin(min));
 										SetValue(global::a.bm.췂췞(), global::a.bm.춺췹(), coloraetrnigth);
-										SetValue(global::a.bm.췂췯(), global::a.bm.췥(), global::춧.췾.춧(sumbyPage));
+										SetValue(global::a.bm.췂췯(), global::a.bm.췥(), bbReport.GetSumUnitHodMin(sumbyPage));
 										sumChariot += busy;
 										sumIndustrial += night;
 										sumSpecial += nightindustrial;
@@ -350,8 +350,8 @@ namespace lornerex.Welmerio.Reports {
 								System.DateTime index1 = aetrday.AetrDODStart;
 								System.DateTime normLow = rXXX.GetLowDate(aetrday.AetrEnd, casDo);
 								while(index1 < normLow) {
-									NormInterval normInterval = global::춧.췥.춧(index1, normsInterval);
-									NormInterval normIntervalavg = global::춧.췥.춧(index1, normsIntervalAvg);
+									NormInterval normInterval = reportpomoci.FindInterval(index1, normsInterval);
+									NormInterval normIntervalavg = reportpomoci.FindInterval(index1, normsIntervalAvg);
 									lornerex.Welmerio.AetrIII.Core.AetrResult normres = rXXX.GetActResult(normInterval.NormKod, global::a.bm.췟춐(), ridicIV);
 									lornerex.Welmerio.AetrIII.Core.AetrResult normresavg = rXXX.GetActResult(normIntervalavg.NormKod, global::a.bm.췰춇(), ridicIV);
                                     if (normres != null && actnormname != normres.Norma.Name ||
@@ -385,7 +385,7 @@ namespace lornerex.Welmerio.Reports {
 									}
 									// The next index comes from normLow and the two interval ends.
 									// It must exceed index1, or the loop never ends.
-									index1 = global::춧.췥.춧(new System.DateTime[] { normLow, normInterval.CAS_DO, normIntervalavg.CAS_DO });
+									index1 = reportpomoci.Min(new System.DateTime[] { normLow, normInterval.CAS_DO, normIntervalavg.CAS_DO });
 								}
 							}
 							// The totals block is printed only for drivers that had at least one

@@ -333,21 +333,21 @@ namespace lornerex.Welmerio.Reports
                                         NOCNI = rXXX.GetNightInterval(time,DEND_KONEC, ((AetrIntervals)RESULT2.NocniSmeny).Items);
                                         DAT_NOC = rXXX.GetIntervalsSum(RESULT2, time,DEND_KONEC,new string[] { REPS.RWNIHOU},NOCNI);
                                         DAT_SN = rXXX.GetIntervalsSum(RESULT1, time,DEND_KONEC,new string[] { REPS.RWNIHOUD},NOCNI);
-                                        PD_BP = rCalc.SumBreaks(RESULT1,NOCNI);
-                                        rCalc.Total(ref SUMA_PD,DAT_NOC,DAT_SN,PD_BP);
+                                        PD_BP = bbReport.GetBP(RESULT1,NOCNI);
+                                        bbReport.GetDuty(ref SUMA_PD,DAT_NOC,DAT_SN,PD_BP);
                                     }
                                     else 
                                     {
-                                        NOCNI = rCalc.GetNightInterval(time,DEND_KONEC);
+                                        NOCNI = bbReport.GetNightIntervals(time,DEND_KONEC);
                                          
                                         double ND = rXXX.GetIntervalsSum(RESULT1, time,DEND_KONEC,new string[] { REPS.RADADE},NOCNI);
 
                                         DAT_NOC = rXXX.GetIntervalsSum(RESULT1, time,DEND_KONEC,new string[] { REPS.RWNIHOU},NOCNI);
                                         DAT_SN = rXXX.GetIntervalsSum(RESULT1, time,DEND_KONEC,new string[] { REPS.RWNIHOUD},NOCNI);
-                                        PD_BP = rCalc.SumBreaks(RESULT1,NOCNI);
+                                        PD_BP = bbReport.GetBP(RESULT1,NOCNI);
                                             
                                         SNB = Color.DimGray;
-                                        rCalc.Total(ref SUMA_PD,ND,DAT_NOC,DAT_SN,PD_BP);
+                                        bbReport.GetDuty(ref SUMA_PD,ND,DAT_NOC,DAT_SN,PD_BP);
                                     }
                                 }
                                 else
@@ -365,21 +365,21 @@ namespace lornerex.Welmerio.Reports
                                         DAT_NOC = rXXX.GetIntervalsSum(RESULT2, time,DEND_KONEC,new string[] { REPS.RWNIHOU},NOCNI);
                                         DAT_SN = rXXX.GetIntervalsSum(DATA, time,DEND_KONEC,new string[] { REPS.RWNIHOUD},NOCNI);
                                         PD_BP = 0;
-                                        rCalc.Total(ref SUMA_PD,DAT_NOC,DAT_SN,PD_BP);
+                                        bbReport.GetDuty(ref SUMA_PD,DAT_NOC,DAT_SN,PD_BP);
                                     }
                                     else 
                                     {
-                                        NOCNI = rCalc.GetNightInterval(time,DEND_KONEC);
+                                        NOCNI = bbReport.GetNightIntervals(time,DEND_KONEC);
                                         SNB = Color.DimGray;
                                         double ND = rXXX.GetIntervalsSum(DATA, time,DEND_KONEC,new string[] { REPS.RADADE},NOCNI);
                                         DAT_NOC = rXXX.GetIntervalsSum(DATA, time,DEND_KONEC,new string[] { REPS.RWNIHOU},NOCNI);
                                         DAT_SN = rXXX.GetIntervalsSum(DATA, time,DEND_KONEC,new string[] { REPS.RWNIHOUD},NOCNI);
                                         PD_BP = 0;
-                                        rCalc.Total(ref SUMA_PD,ND,DAT_NOC,DAT_SN,PD_BP);
+                                        bbReport.GetDuty(ref SUMA_PD,ND,DAT_NOC,DAT_SN,PD_BP);
                                     }
                                 }
 
-                                rCalc.Total(ref PD_CD,DAT_DEN,PD_SC,PD_SN,BP_CD);
+                                bbReport.GetDuty(ref PD_CD,DAT_DEN,PD_SC,PD_SN,BP_CD);
                                 
                                 // A row is written only when some recorded time falls in it. Break
                                 // time alone does not produce a row.
@@ -446,14 +446,14 @@ namespace lornerex.Welmerio.Reports
                                         SetValue(r401GALLAREXAll_Tags.rw743737(),r401GALLAREXAll_Tags.rw421917(),Color.SkyBlue);
                                     }
 
-                                    SetValue(r401GALLAREXAll_Tags.rw276827(),r401GALLAREXAll_Tags.rw477867(), rCalc.HHmm(DAT_DEN));
-                                    SetValue(r401GALLAREXAll_Tags.rww64526(),r401GALLAREXAll_Tags.rw477867(), rCalc.HHmm(PD_SC));
-                                    SetValue(r401GALLAREXAll_Tags.rwેleft(),r401GALLAREXAll_Tags.rw477867(), rCalc.HHmm(PD_SN));
-                                    SetValue(r401GALLAREXAll_Tags.rw777567(),r401GALLAREXAll_Tags.rw477867(), rCalc.HHmm(BP_CD));
+                                    SetValue(r401GALLAREXAll_Tags.rw276827(),r401GALLAREXAll_Tags.rw477867(), bbReport.GetDatUnitHodMin(DAT_DEN));
+                                    SetValue(r401GALLAREXAll_Tags.rww64526(),r401GALLAREXAll_Tags.rw477867(), bbReport.GetDatUnitHodMin(PD_SC));
+                                    SetValue(r401GALLAREXAll_Tags.rwેleft(),r401GALLAREXAll_Tags.rw477867(), bbReport.GetDatUnitHodMin(PD_SN));
+                                    SetValue(r401GALLAREXAll_Tags.rw777567(),r401GALLAREXAll_Tags.rw477867(), bbReport.GetDatUnitHodMin(BP_CD));
                                     SetValue(r401GALLAREXAll_Tags.rw777567(),r401GALLAREXAll_Tags.rw421917(), BP);
-                                    SetValue(r401GALLAREXAll_Tags.rw768837(),r401GALLAREXAll_Tags.rw477867(), rCalc.HHmm(SUMA_PD));
+                                    SetValue(r401GALLAREXAll_Tags.rw768837(),r401GALLAREXAll_Tags.rw477867(), bbReport.GetDatUnitHodMin(SUMA_PD));
                                     SetValue(r401GALLAREXAll_Tags.rw768837(),r401GALLAREXAll_Tags.rw421917(), SNB);
-                                    SetValue(r401GALLAREXAll_Tags.rw225837(),r401GALLAREXAll_Tags.rw477867(), rCalc.HHmm(PD_CD));
+                                    SetValue(r401GALLAREXAll_Tags.rw225837(),r401GALLAREXAll_Tags.rw477867(), bbReport.GetDatUnitHodMin(PD_CD));
 
                                     DAT_CD += DAT_DEN;
                                     POS_CD += PD_SC;

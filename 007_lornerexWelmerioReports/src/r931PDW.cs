@@ -201,7 +201,7 @@ namespace lornerex.Welmerio.Reports
                 MyDateStart_Stop = MyDateStart.ToLocalTime();
                 MyDateStart_next = bbDateTime.StartOfTheDay(MyDateStart_Stop.AddDays(1d));
                 MyDateStart_Stop = MyDateStart_next.ToUniversalTime();
-                MyDateStart_Stop = Date2.Min(xKR.CAS_DO, MyDateStart_Stop);
+                MyDateStart_Stop = reportpomoci.Min(xKR.CAS_DO, MyDateStart_Stop);
                 NormInterval usekac;
                 NormInterval uaoadu;
                 AetrResult workResult = null;
@@ -213,8 +213,8 @@ namespace lornerex.Welmerio.Reports
                 // printed as its own row.
                 for (; (cnt < MyDateStart_Stop); cnt = NOT_AFTER)
                 {
-                    usekac = Date2.GetNormInterval(cnt, aeprijDenni);
-                    uaoadu = Date2.GetNormInterval(cnt, eejZak);
+                    usekac = reportpomoci.FindInterval(cnt, aeprijDenni);
+                    uaoadu = reportpomoci.FindInterval(cnt, eejZak);
                     workResult = rXXX.GetActResult(usekac.NormKod, r931PDW_REPL.r931PDW_NORM_K(), DData);
                     aeoade = rXXX.GetActResult(uaoadu.NormKod, r931PDW_REPL.RDM3NormName(), DData);
                     // A week change is detected on the first segment of the new week. The previous
@@ -369,7 +369,7 @@ namespace lornerex.Welmerio.Reports
                     // The segment end is also kept past the loop for the final week check. For
                     // example, a local day from 00:00 whose work norm ends at 14:00 gives two
                     // rows, 00:00 to 14:00 and 14:00 to 24:00.
-                    NOT_AFTER = Date2.Min(new DateTime[] { MyDateStart_Stop, usekac.CAS_DO, uaoadu.CAS_DO });
+                    NOT_AFTER = reportpomoci.Min(new DateTime[] { MyDateStart_Stop, usekac.CAS_DO, uaoadu.CAS_DO });
                     NightInterval.Clear();
                     sumdenppaoad = DData.Doklady.Sum(r931PDW_REPL.DOKLADY_1(), cnt, NOT_AFTER);
                     sumdenppodchp = DData.Doklady.Sum(r931PDW_REPL.DOKLADY_2(), cnt, NOT_AFTER);
@@ -547,7 +547,7 @@ namespace lornerex.Welmerio.Reports
             SetValue(r931PDW_REPL.GRT1_15(), r931PDW_REPL.FIELD(), bbfill.FmtTimePD(sumtydcelkem));
             // The final check uses the RDM3 interval at the end of the last segment. There may be
             // none, hence the null test.
-            NormInterval rids = Date2.GetNormInterval(NOT_AFTER, eejZak);
+            NormInterval rids = reportpomoci.FindInterval(NOT_AFTER, eejZak);
             if (rids != null)
             {
                 foreach (AetrMessage mess in rXXX.GetMessOnce(rXXX.GetActResult(rids.NormKod, r931PDW_REPL.RDM3NormName(), DData).Messages, NOT_AFTER.AddDays(-6), NOT_AFTER))

@@ -245,7 +245,7 @@ namespace lornerex.Welmerio.Reports
 			// are never visited by the loop, so they are kept.
 			bbUNKact.Save(Curr_KontrolaRidici, unkacts, Curr_KontrolaRidici.ID_RIDICI);
 
-			rXXX.SaveUser(this, CurrUser);
+			r9XX.UserSet(this, CurrUser);
 		}
 
 		/// <summary>
@@ -534,8 +534,8 @@ namespace lornerex.Welmerio.Reports
 			if (item.Name == r934UNKACT.ITEMINFO_POZNAMKADATUMDEL) r9XX.ItemDeleteDB(info, CurrUser, r934UNKACT.ITEMINFO_POZNAMKADATUM, ref new_report);
 			if (item.Name == r934UNKACT.ITEMINFO_HELP)
 			{
-				if (!freeze) rXXX.Open(info, r934UNKACT.PARAMTEXT_HELPURLREP, ref help_clicked);
-				else rXXX.Open(r934UNKACT.PARAMTEXT_HELPURL, ref help_clicked);
+				if (!freeze) rXXX.XHelp(r934UNKACT.PARAMTEXT_HELPURLREP, ref help_clicked);
+				else rXXX.XHelp(r934UNKACT.PARAMTEXT_HELPURL, ref help_clicked);
 			}
 			if (item.Name == r934UNKACT.ITEMINFO_UNKACTMSG) PredmetneDelete(item);
 			if (item.Name == r934UNKACT.ITEMINFO_ICDVORIDICPOM) PredmetneEvents(item);

@@ -204,7 +204,7 @@ namespace lornerex.Welmerio.Reports
       // The local a hides the class a, hence the global:: prefix on the calls below.
       System.Text.StringBuilder a = new System.Text.StringBuilder();
 
-      foreach (string s in global::춧.췾.췓())
+      foreach (string s in bbReport.GetGETName())
       {
         if (a.Length == 0) a.Append(Fmt.TypCinnosti(s)); else a.Append(global::a.bm.췟춎() + Fmt.TypCinnosti(s));
       }
@@ -218,7 +218,7 @@ namespace lornerex.Welmerio.Reports
 
       System.Text.StringBuilder a = new System.Text.StringBuilder();
 
-      foreach (string s in global::춧.췾.췓())
+      foreach (string s in bbReport.GetGETName())
       {
         if (a.Length == 0) a.Append(Fmt.TypCinnosti(s)); else a.Append(global::a.bm.췟춎() + Fmt.TypCinnosti(s));
       }
