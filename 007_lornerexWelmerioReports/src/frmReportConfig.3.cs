@@ -246,7 +246,7 @@ namespace lornerex.Welmerio.Reports
             this.grp5B.SuspendLayout();
             this.grp5A.SuspendLayout();
             this.tabPage6.SuspendLayout();
-            this.pic6Help.BeginInit();
+            ((ISupportInitialize)this.pic6Help).BeginInit();
             this.grp6B.SuspendLayout();
             this.grp6A.SuspendLayout();
             this.tabPage7.SuspendLayout();
@@ -1996,7 +1996,9 @@ namespace lornerex.Welmerio.Reports
             this.chk22.Text = bm.췥췢();
             this.chk22.UseVisualStyleBackColor = true;
             this.openFileDialog.FileName = bm.췥췶();
-            this.openFileDialog.Filter = bm.췥춼();
+            // Filter: hidden text; its holder returns its own name, which OpenFileDialog refuses as a filter
+            // (ArgumentException), and btn19Browse_Click browses with a dialog of its own.
+            // this.openFileDialog.Filter = bm.췥춼();
             this.AcceptButton = this.btnOk;
             this.AutoScaleDimensions = new SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
@@ -2054,7 +2056,7 @@ namespace lornerex.Welmerio.Reports
             this.grp5A.PerformLayout();
             this.tabPage6.ResumeLayout(false);
             this.tabPage6.PerformLayout();
-            this.pic6Help.EndInit();
+            ((ISupportInitialize)this.pic6Help).EndInit();
             this.grp6B.ResumeLayout(false);
             this.grp6B.PerformLayout();
             this.grp6A.ResumeLayout(false);

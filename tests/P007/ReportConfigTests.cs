@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using lornerex.Welmerio.Reports;
 using Xunit;
@@ -8,18 +10,21 @@ namespace WELMERIO.Tests.P007
     // stays, filled with the stored values or their defaults (date unit hh:mm, sum unit h:min).
     public class ReportConfigTests
     {
+        static CheckBox Box(frmReportConfig form, string field) =>
+            (CheckBox)typeof(frmReportConfig).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+
         [Fact]
         public void OpenedOnTheUnitTab_ShowsOnlyThatPage_WithTheDefaultUnits()
         {
-            // The tab names are hidden strings: each holder returns its own name.
-            using (var form = new frmReportConfig("UnitTabName"))
+            // The tab names are hidden strings (a.bm): each holder returns its own name.
+            using (var form = new frmReportConfig("춫췵"))
             {
-                var tabs = (TabControl)form.Controls.Find("tabSettings", true)[0];
+                var tabs = form.Controls.OfType<TabControl>().Single();
                 Assert.Single(tabs.TabPages);
-                Assert.Equal("UnitTabName", tabs.TabPages[0].Name);
-                Assert.True(((CheckBox)form.Controls.Find("chkDatHm", true)[0]).Checked);
-                Assert.True(((CheckBox)form.Controls.Find("chkSumHodMin", true)[0]).Checked);
-                Assert.False(((CheckBox)form.Controls.Find("chkDatMin", true)[0]).Checked);
+                Assert.Equal("춫췵", tabs.TabPages[0].Name);
+                Assert.True(Box(form, "chk1A4").Checked);   // REPSET_Unit_dathm
+                Assert.True(Box(form, "chk1B1").Checked);   // REPSET_Unit_sumhodmin
+                Assert.False(Box(form, "chk1A1").Checked);  // REPSET_Unit_datmin
             }
         }
     }

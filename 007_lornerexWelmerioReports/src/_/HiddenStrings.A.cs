@@ -6,4 +6,28 @@ namespace lornerex.Welmerio.Reports
         public static string Version() => nameof(Version);
         public static string CerPO() => nameof(CerPO);
     }
+
+    // frmReportConfig: the default extension of the dial program (hidden text).
+    internal static class aAIPCa
+    {
+        public const string EXTN_EXE = nameof(EXTN_EXE);
+    }
+}
+
+namespace a
+{
+    // frmReportConfig: names of its tab pages, which the reports pass to rXXX.XSet (hidden text).
+    internal static partial class bm
+    {
+        public static string 춫춒() => nameof(춫춒);
+        public static string 춫춝() => nameof(춫춝);
+        public static string 춫춢() => nameof(춫춢);
+        public static string 춫춸() => nameof(춫춸);
+        public static string 춫췈() => nameof(춫췈);
+        public static string 춫췙() => nameof(춫췙);
+        public static string 춫췣() => nameof(춫췣);
+        public static string 춫췩() => nameof(춫췩);
+        public static string 춫췺() => nameof(춫췺);
+        public static string 춫췼() => nameof(춫췼);
+    }
 }

@@ -12261,7 +12261,6 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class ReportTexts
     {
-        public static string AccelTabName() => nameof(AccelTabName);
         public static string BlockEnd() => nameof(BlockEnd);
         public static string BlockExtraUser() => nameof(BlockExtraUser);
         public static string BlockPage1() => nameof(BlockPage1);
@@ -12269,7 +12268,6 @@ namespace lornerex.Welmerio.Reports
         public static string BlockSignatures() => nameof(BlockSignatures);
         public static string BlockSuffixPersons() => nameof(BlockSuffixPersons);
         public static string CaptionControlTime() => nameof(CaptionControlTime);
-        public static string Check24TabName() => nameof(Check24TabName);
         public static string CheckDriver1() => nameof(CheckDriver1);
         public static string CheckDriver2() => nameof(CheckDriver2);
         public static string CheckDriver3() => nameof(CheckDriver3);
@@ -12358,14 +12356,6 @@ namespace lornerex.Welmerio.Reports
         public static string CheckResult2() => nameof(CheckResult2);
         public static string CheckWorkTime1() => nameof(CheckWorkTime1);
         public static string CheckWorkTime2() => nameof(CheckWorkTime2);
-        public static string CurrencyTabName() => nameof(CurrencyTabName);
-        public static string DataLoadTabName() => nameof(DataLoadTabName);
-        public static string DklErrTabName() => nameof(DklErrTabName);
-        public static string DklFillTabName() => nameof(DklFillTabName);
-        public static string DncKmTabName() => nameof(DncKmTabName);
-        public static string DncTimeTabName() => nameof(DncTimeTabName);
-        public static string DutyTabName() => nameof(DutyTabName);
-        public static string EtrTabName() => nameof(EtrTabName);
         public static string EventCj() => nameof(EventCj);
         public static string EventDopravce() => nameof(EventDopravce);
         public static string EventMisto() => nameof(EventMisto);
@@ -12378,7 +12368,6 @@ namespace lornerex.Welmerio.Reports
         public static string FormatDay() => nameof(FormatDay);
         public static string FormatPeriod() => nameof(FormatPeriod);
         public static string FormatTime() => nameof(FormatTime);
-        public static string HeadPcrTabName() => nameof(HeadPcrTabName);
         public static string HelpLockId() => nameof(HelpLockId);
         public static string HelpTopic1() => nameof(HelpTopic1);
         public static string HelpTopic2() => nameof(HelpTopic2);
@@ -12457,21 +12446,18 @@ namespace lornerex.Welmerio.Reports
         public static string ItemUserNote2Delete() => nameof(ItemUserNote2Delete);
         public static string ItemUserNoteDelete() => nameof(ItemUserNoteDelete);
         public static string ItemUserNoteEdit() => nameof(ItemUserNoteEdit);
-        public static string KmTabName() => nameof(KmTabName);
         public static string Language() => nameof(Language);
         public static string NeznamyRozpor() => nameof(NeznamyRozpor);
         public static string NightErrorKind() => nameof(NightErrorKind);
         public static string NightErrorSeparator() => nameof(NightErrorSeparator);
         public static string NightErrorText() => nameof(NightErrorText);
         public static string NightErrorTitle() => nameof(NightErrorTitle);
-        public static string NightTabName() => nameof(NightTabName);
         public static string NormGroupKey() => nameof(NormGroupKey);
         public static string NormSeparator() => nameof(NormSeparator);
         public static string OwnershipOther() => nameof(OwnershipOther);
         public static string ParamCarExtra() => nameof(ParamCarExtra);
         public static string ParamCarYearDate() => nameof(ParamCarYearDate);
         public static string ParamTrailerYearDate() => nameof(ParamTrailerYearDate);
-        public static string PdCzTabName() => nameof(PdCzTabName);
         public static string PopisZjisteneho() => nameof(PopisZjisteneho);
         public static string PropertyChecked() => nameof(PropertyChecked);
         public static string PropertyText() => nameof(PropertyText);
@@ -12517,7 +12503,6 @@ namespace lornerex.Welmerio.Reports
         public static string TextOr() => nameof(TextOr);
         public static string TextPeriodSeparator() => nameof(TextPeriodSeparator);
         public static string TextSpace() => nameof(TextSpace);
-        public static string Time24TabName() => nameof(Time24TabName);
         public static string TrafficExtra1() => nameof(TrafficExtra1);
         public static string TrafficExtra2() => nameof(TrafficExtra2);
         public static string TrafficScopeDefault() => nameof(TrafficScopeDefault);
@@ -12526,16 +12511,9 @@ namespace lornerex.Welmerio.Reports
         public static string TransportKind2() => nameof(TransportKind2);
         public static string TransportKind3() => nameof(TransportKind3);
         public static string TransportKind4() => nameof(TransportKind4);
-        public static string TskTabName() => nameof(TskTabName);
-        public static string UnitTabName() => nameof(UnitTabName);
-        public static string UnkErrTabName() => nameof(UnkErrTabName);
-        public static string UnkPrintTabName() => nameof(UnkPrintTabName);
-        public static string UnkTextTabName() => nameof(UnkTextTabName);
-        public static string UpdateTabName() => nameof(UpdateTabName);
         public static string UserInspector() => nameof(UserInspector);
         public static string UserNote() => nameof(UserNote);
         public static string UserNote2() => nameof(UserNote2);
-        public static string WorkDayTabName() => nameof(WorkDayTabName);
         public static string WorkGroup() => nameof(WorkGroup);
     }
     internal static partial class ReportTexts
