@@ -455,7 +455,7 @@ namespace lornerex.Welmerio.Reports
 
 			if (item.Name == ReportTexts.Keys.SettingsItem())
 			{
-				global::ReportHelpers.Settings.Show(ReportTexts.Keys.SettingsKey(), ref skipUpdate);
+				rXXX.XSet(ReportTexts.Keys.SettingsKey(), ref skipUpdate);
 			}
 
 			if (item.Name == ReportTexts.Keys.HelpItem())

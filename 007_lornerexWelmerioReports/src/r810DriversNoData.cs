@@ -17,7 +17,7 @@ namespace lornerex.Welmerio.Reports
     /// <summary>
     /// Základní sestava kontroly - sestava obsahuje informace/upozornění řidičům bez stažených dat
     /// </summary>
-    public class r810DriversNoData : milaBexReport
+    public partial class r810DriversNoData : milaBexReport
     {
         private bbKONTROLA kontrola;
         private bbDBAppInfo info;
@@ -181,7 +181,7 @@ namespace lornerex.Welmerio.Reports
             using (var cmd = info.Database.CreateCommander())
             {
 
-                czc.Add(bbKONTROLARIDICI.STR_RIDIC, true);
+                czc.Add(nameof(bbKONTROLARIDICI.STR_RIDIC), true);
                 // Drivers are sorted by name, which sets both the progress order and the row
                 // order. The field keeps the sorted array.
                 drivers = czc.SortArray(drivers);

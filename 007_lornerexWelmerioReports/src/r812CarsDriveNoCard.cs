@@ -144,7 +144,7 @@ namespace lornerex.Welmerio.Reports
 
             // A stretch counts only when its length is strictly greater than this value. The value
             // is also printed in the header.
-            Int64 MinutDovol = Para.PARAM_DEFAULT.VRAT_BEZ_KARTY_LIMIT;
+            Int64 MinutDovol = bbReport.GetDN_Time();
 
             AddBlock(Lex.HEAD);
             r9XX.UserSet(this, m_user);

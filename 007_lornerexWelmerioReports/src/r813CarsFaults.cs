@@ -188,7 +188,7 @@ namespace lornerex.Welmerio.Reports
                     {
                         int i2 = 0;
                         // Only samples with a magnitude strictly above this threshold count.
-                        double max = Para.PARAM_DEFAULT.IRPUFR;
+                        double max = bbReport.GetAccel();
 
                         foreach (bbDigitachSpeed speed in DataOne.Rychlosti.Items)
                         {

@@ -44,7 +44,7 @@ namespace lornerex.Welmerio.Reports
 
         private void InitReport()
         {
-            Template = bbReportItemDocument.LoadFromResource(Resource.Resource.r984_DRZN_13);
+            Template = bbReportItemDocument.LoadFromResource(global::Resource.Resource.r984_DRZN_13);
             Template.Localize(this.GetType());
         }
 
@@ -78,7 +78,7 @@ namespace lornerex.Welmerio.Reports
 
         public override System.Drawing.Image ReportIcon
         {
-            get { return Resource.PIC.mat_r984(); }
+            get { return global::Resource.PIC.mat_r984(); }
         }
 
 

@@ -42,7 +42,7 @@ namespace lornerex.Welmerio.Reports
 
         private void InitReport()
         {
-            Template = bbReportItemDocument.LoadFromResource(Resource.Resource.r985_Weight_13);
+            Template = bbReportItemDocument.LoadFromResource(global::Resource.Resource.r985_Weight_13);
             Template.Localize(this.GetType());
         }
 
@@ -73,7 +73,7 @@ namespace lornerex.Welmerio.Reports
 
         public override System.Drawing.Image ReportIcon
         {
-            get { return Resource.PIC.mat_r984(); }
+            get { return global::Resource.PIC.mat_r984(); }
         }
 
 

@@ -7,6 +7,24 @@ namespace lornerex.Welmerio.Reports
         public static string CerPO() => nameof(CerPO);
     }
 
+    // r810DriversNoData: document type codes it leaves out (hidden text).
+    internal static class bbDokladDataTyp
+    {
+        public const string At = nameof(At);
+        public const string Vt = nameof(Vt);
+        public const string Ne = nameof(Ne);
+    }
+
+    // r810DriversNoData: the key and value of its "first run" mark (hidden text).
+    public partial class r810DriversNoData
+    {
+        static class bbStorage
+        {
+            public const string Checked = nameof(Checked);
+            public const string True = nameof(True);
+        }
+    }
+
     // frmReportConfig: the default extension of the dial program (hidden text).
     internal static class aAIPCa
     {
@@ -29,5 +47,30 @@ namespace a
         public static string 춫췩() => nameof(춫췩);
         public static string 춫췺() => nameof(춫췺);
         public static string 춫췼() => nameof(춫췼);
+    }
+}
+
+namespace lornerex.Properties
+{
+    // R1052OZNPRSTTSK: its template and icon (hidden resources).
+    internal static partial class Resources
+    {
+        public static byte[] r1052OZNPRSTTSK => null;
+        public static System.Drawing.Image pcr => null;
+    }
+}
+
+namespace Resource
+{
+    // r984DRZN13, r985WeightS: their templates and icon (hidden resources).
+    internal static partial class Resource
+    {
+        public static byte[] r984_DRZN_13 => null;
+        public static byte[] r985_Weight_13 => null;
+    }
+
+    internal static partial class PIC
+    {
+        public static System.Drawing.Image mat_r984() => null;
     }
 }
