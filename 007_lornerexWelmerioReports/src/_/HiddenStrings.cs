@@ -19324,12 +19324,12 @@ namespace lornerex.Welmerio.Reports
     internal static partial class f_PD_CZ
     {
         // A user setting (r044PDCZ reads it, frmReportConfig writes it).
-        public static lornerex.App.bbAppSetting<int> SET_BP_MAX = new lornerex.App.bbAppSetting<int>(lornerex.App.bbAppSettingsValueContext.APPLICATION);
+        public static lornerex.App.bbAppSetting<int> SET_BP_MAX = new lornerex.App.bbAppSetting<int>(lornerex.App.bbAppSettingsValueContext.APPLICATION, 60);
     }
     internal static partial class f_PD_CZ
     {
         // A user setting (r044PDCZ reads it, frmReportConfig writes it).
-        public static lornerex.App.bbAppSetting<int> SET_PSP_MAX = new lornerex.App.bbAppSetting<int>(lornerex.App.bbAppSettingsValueContext.APPLICATION);
+        public static lornerex.App.bbAppSetting<int> SET_PSP_MAX = new lornerex.App.bbAppSetting<int>(lornerex.App.bbAppSettingsValueContext.APPLICATION, 15);
     }
     internal static partial class gData
     {
