@@ -11580,9 +11580,9 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class ReportResources
     {
-        public const string Document1 = nameof(Document1);
-        public const string Document2 = nameof(Document2);
-        public const string Document3 = nameof(Document3);
+        public static byte[] Document1 => null;
+        public static byte[] Document2 => null;
+        public static byte[] Document3 => null;
         public static byte[] GetTemplate() => null;
         public static byte[] R910KEUP() => null;
         public static byte[] R998OZNN() => null;
@@ -16074,9 +16074,9 @@ namespace lornerex.Welmerio.Reports
     {
         internal static partial class bbResourceMS
         {
-            public static string AKN() => nameof(AKN);
-            public static string ANK() => nameof(ANK);
-            public static string NKA() => nameof(NKA);
+            public static byte[] AKN() => null;
+            public static byte[] ANK() => null;
+            public static byte[] NKA() => null;
         }
     }
     internal static partial class bm
@@ -19638,8 +19638,10 @@ namespace lornerex.Welmerio.Reports
     {
         internal static partial class Welmerio
         {
-            public const string WelmerioAdapter = nameof(WelmerioAdapter);
-            public const string WelmerioParams = nameof(WelmerioParams);
+            internal static partial class WelmerioAdapter
+            {
+                public static bool IsSt_speciall() => default;
+            }
         }
     }
     internal static partial class milaBexGroups
@@ -19654,7 +19656,7 @@ namespace lornerex.Welmerio.Reports
     internal static partial class milaBexReportConsts
     {
         public const string NameSpac = nameof(NameSpac);
-        public static byte[] TEMPLATES_DIRECTORY => null;
+        public const string TEMPLATES_DIRECTORY = nameof(TEMPLATES_DIRECTORY);
     }
     internal static partial class milaBexReportEvent
     {
@@ -20834,7 +20836,7 @@ namespace lornerex.Welmerio.Reports
             public const string REPORT_HELP_ZHS = nameof(REPORT_HELP_ZHS);
             public const string REPORT_HELP_ZHS_2 = nameof(REPORT_HELP_ZHS_2);
             public const string REPORT_HELP_ZHS_PAGE = nameof(REPORT_HELP_ZHS_PAGE);
-            public const string REPORT_ICON = nameof(REPORT_ICON);
+            public static System.Drawing.Image REPORT_ICON => null;
             public const string REPORT_ID = nameof(REPORT_ID);
             public const string REPORT_MAIN_CHECK_1 = nameof(REPORT_MAIN_CHECK_1);
             public const string REPORT_MAIN_CHECK_2 = nameof(REPORT_MAIN_CHECK_2);
@@ -20957,7 +20959,7 @@ namespace lornerex.Welmerio.Reports
             public const string is_xml = nameof(is_xml);
             public const string is_xmlP1 = nameof(is_xmlP1);
             public const string points_16 = nameof(points_16);
-            public const string r1069KEUsw = nameof(r1069KEUsw);
+            public static byte[] r1069KEUsw => null;
             public const string r327UDPKD = nameof(r327UDPKD);
             public const string s_deviceADV = nameof(s_deviceADV);
             public const string s_deviceCITY__ = nameof(s_deviceCITY__);
@@ -23481,7 +23483,7 @@ namespace 춧
         public static byte[] 춴() => null;
         public static byte[] 춼() => null;
         public static byte[] 췉() => null;
-        public static string 췓() => nameof(췓);
+        public static byte[] 췓() => null;
         public static byte[] 췓춎() => null;
         public static byte[] 췓춖() => null;
         public static byte[] 췓춡() => null;
@@ -23490,7 +23492,7 @@ namespace 춧
         public static byte[] 췓췯() => null;
         public static byte[] 췓췹() => null;
         public static byte[] 췛() => null;
-        public static string 췜() => nameof(췜);
+        public static byte[] 췜() => null;
         public static byte[] 췣() => null;
         public static byte[] 췧춇() => null;
         public static byte[] 췧춐() => null;
@@ -23516,9 +23518,9 @@ namespace 춧
         public static byte[] 췧췷() => null;
         public static byte[] 췧츀() => null;
         public static byte[] 췩() => null;
-        public static string 췪() => nameof(췪);
+        public static byte[] 췪() => null;
         public static byte[] 췸() => null;
-        public static string 췾() => nameof(췾);
+        public static byte[] 췾() => null;
     }
     internal static partial class 췎
     {
