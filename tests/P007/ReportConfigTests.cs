@@ -27,5 +27,22 @@ namespace WELMERIO.Tests.P007
                 Assert.False(Box(form, "chk1A1").Checked);  // REPSET_Unit_datmin
             }
         }
+
+        [Fact]
+        public void ChoosingADateUnit_ClearsTheOthersOfItsGroup_AndClearingItBringsBackTheDefault()
+        {
+            using (var form = new frmReportConfig("춫췵"))
+            {
+                MethodInfo click = typeof(frmReportConfig).GetMethod("chk1_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+                CheckBox datMin = Box(form, "chk1A1"), datHm = Box(form, "chk1A4");
+                datMin.Checked = true;
+                click.Invoke(form, new object[] { datMin, System.EventArgs.Empty });
+                Assert.False(datHm.Checked);
+                Assert.True(Box(form, "chk1B1").Checked);   // the sum group is left alone
+                datMin.Checked = false;
+                click.Invoke(form, new object[] { datMin, System.EventArgs.Empty });
+                Assert.True(datHm.Checked);
+            }
+        }
     }
 }
