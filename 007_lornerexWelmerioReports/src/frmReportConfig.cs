@@ -309,7 +309,7 @@ namespace lornerex.Welmerio.Reports
 
         /// <summary>
         /// Shows the requested tabs in the order given and marks DKL saving as allowed only through
-        /// the settings, unlike the single-tab constructor, which checks CanSaveDkl.
+        /// the settings, unlike the single-tab constructor, which checks HasEditRights.
         /// </summary>
         public frmReportConfig(bbDBAppInfo info, string[] tnames)
         {
@@ -343,7 +343,7 @@ namespace lornerex.Welmerio.Reports
             FillLists();
             SettingChecking();
 
-            // LoadSettings, FillLists and SetupPages run while every page is still attached. Only
+            // LoadSettings, FillLists and SettingChecking run while every page is still attached. Only
             // after that are the pages cut down to the requested ones.
             tabControlMain.TabPages.Clear();
             foreach (TabPage page in pages)
