@@ -19641,6 +19641,8 @@ namespace lornerex.Welmerio.Reports
             internal static partial class WelmerioAdapter
             {
                 public static bool IsSt_speciall() => default;
+                // r157: "vynechat doby kratší jak 10 minut" (the shortest interval it lists, in minutes).
+                public static double TimeSpaceunString10() => 10;
             }
         }
     }
@@ -22709,7 +22711,6 @@ namespace lornerex.Welmerio.Reports
         public const string ispenalty = nameof(ispenalty);
         public const string jih = nameof(jih);
         public const string kol = nameof(kol);
-        public const string linesize = nameof(linesize);
         public const string list11 = nameof(list11);
         public const string list12 = nameof(list12);
         public const string list13 = nameof(list13);
@@ -23190,7 +23191,7 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class xBasePerDay
     {
-        public const string DefTime = nameof(DefTime);
+        public static readonly System.DateTime DefTime = System.DateTime.MinValue; // r818OZNNALL: an unset range end
     }
     internal static partial class xTemplates
     {
