@@ -141,7 +141,7 @@ namespace lornerex.Welmerio.Reports
 		public void DoUpdateReport()
 		{
 			// The selected types are read on every rebuild, so a settings change applies at once.
-			documentTypes = global::ReportHelpers.DocumentTypes.Selected();
+			documentTypes = bbReport.GetErrorSet();
 
 			if (userChanged)
 			{
