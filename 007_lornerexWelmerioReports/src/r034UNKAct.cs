@@ -447,7 +447,7 @@ namespace lornerex.Welmerio.Reports
             {
                 // XSet can set old_call through ref. When it does, the rebuild at the end
                 // of this handler is skipped once and the flag is cleared.
-                rXXX.XSet(db_info, ReportTexts.UnkPrintTabName(), ref old_call);
+                rXXX.XSet(db_info, a.bm.춫췦(), ref old_call);
             }
             if (item.Name == r034UNKActNames.DriveWOutDoc)
             {
