@@ -1432,6 +1432,9 @@ namespace lornerex.Libs.Report
         /// </summary>
         public void ExportToPdf(PdfSharp.Pdf.PdfDocument doc, bool preparePages)
         {
+            // PDFsharp's core build finds no system font outside Windows; its own failsafe resolver
+            // then serves the text, so the export does not stop at the first text item.
+            PdfSharp.Fonts.GlobalFontSettings.FallbackFontResolver ??= new PdfSharp.Snippets.Font.FailsafeFontResolver();
             PdfSharp.Pdf.PdfPage page = doc.AddPage();
             if (preparePages)
             {
