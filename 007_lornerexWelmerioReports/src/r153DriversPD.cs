@@ -222,7 +222,7 @@ namespace lornerex.Welmerio.Reports
 
 							// Stops the last day at the report end instead of the following
 							// midnight.
-							cmpDateTo = r9XX.FindMinimum(dateTo, cmpDateTo);                    // insert lower time
+							cmpDateTo = reportpomoci.Min(dateTo, cmpDateTo);                    // insert lower time
 
 							// Splits the day further wherever a work or night norm ends, so each
 							// row falls under a single pair of norms.
@@ -243,8 +243,8 @@ namespace lornerex.Welmerio.Reports
 								PVD_Day = 0;
 
 								// ------------------
-								NormInterval inf = r9XX.GetNormInt(cursorFrom, norm);           // one day find result
-								NormInterval inf2 = r9XX.GetNormInt(cursorFrom, norm2);
+								NormInterval inf = reportpomoci.FindInterval(cursorFrom, norm);           // one day find result
+								NormInterval inf2 = reportpomoci.FindInterval(cursorFrom, norm2);
 
 								AetrResult ANY = rXXX.GetActResult(inf.NormKod, REPLNM.pracnorma, DRV);        // Norm active interval
 								AetrResult NTA = rXXX.GetActResult(inf2.NormKod, REPLNM.nmis, DRV);
@@ -296,7 +296,7 @@ namespace lornerex.Welmerio.Reports
 
 								// The cursor advances to this end, so the loop progresses only
 								// while each norm's end lies after the cursor.
-								DateTime DTO = r9XX.FindMinimum(cmpDateTo, inf.CAS_DO, inf2.CAS_DO);     // Find interval end
+								DateTime DTO = reportpomoci.Min(cmpDateTo, inf.CAS_DO, inf2.CAS_DO);     // Find interval end
 
 								NightInterval.Clear();
 								PVD_Day = DRV.Doklady.Sum(REPLNM.norm_full, cursorFrom, DTO);             // bonus
@@ -318,8 +318,8 @@ namespace lornerex.Welmerio.Reports
 										NightInterval = rXXX.GetNightInterval(cursorFrom, DTO, ((AetrIntervals)NTA.NocniSmeny).Items);
 										PN2_Night = rXXX.GetIntervalsSum(NTA, cursorFrom, DTO, new string[] { REPLNM.N2 }, NightInterval);
 										PN3_Night = rXXX.GetIntervalsSum(ANY, cursorFrom, DTO, new string[] { REPLNM.N3 }, NightInterval);
-										JY_DP_Day = r9XX.GetNightActivity(ANY, NightInterval);
-										r9XX.Sum(ref PO_DP_Day, PN2_Night, PN3_Night, JY_DP_Day);
+										JY_DP_Day = bbReport.GetBP(ANY, NightInterval);
+										bbReport.GetDuty(ref PO_DP_Day, PN2_Night, PN3_Night, JY_DP_Day);
 									}
 									else  // DEN  - PROSTE
 									{
@@ -327,9 +327,9 @@ namespace lornerex.Welmerio.Reports
 										PN1_Night = rXXX.GetIntervalsSum(ANY, cursorFrom, DTO, new string[] { REPLNM.N1 }, NightInterval);
 										PN2_Night = rXXX.GetIntervalsSum(ANY, cursorFrom, DTO, new string[] { REPLNM.N2 }, NightInterval);
 										PN3_Night = rXXX.GetIntervalsSum(ANY, cursorFrom, DTO, new string[] { REPLNM.N3 }, NightInterval);
-										JY_DP_Day = r9XX.GetNightActivity(ANY, NightInterval);
+										JY_DP_Day = bbReport.GetBP(ANY, NightInterval);
 										PN_Color = Color.DimGray;
-										r9XX.Sum(ref PO_DP_Day, PN1_Night, PN2_Night, PN3_Night, JY_DP_Day);
+										bbReport.GetDuty(ref PO_DP_Day, PN1_Night, PN2_Night, PN3_Night, JY_DP_Day);
 									}
 								}
 								else  // bez normy - primo z dat
@@ -346,7 +346,7 @@ namespace lornerex.Welmerio.Reports
 										PN2_Night = rXXX.GetIntervalsSum(NTA, cursorFrom, DTO, new string[] { REPLNM.N2 }, NightInterval);
 										PN3_Night = rXXX.GetIntervalsSum(DRV, cursorFrom, DTO, new string[] { REPLNM.N3 }, NightInterval);
 										JY_DP_Day = 0;
-										r9XX.Sum(ref PO_DP_Day, PN2_Night, PN3_Night, JY_DP_Day);
+										bbReport.GetDuty(ref PO_DP_Day, PN2_Night, PN3_Night, JY_DP_Day);
 									}
 									else
 									{
@@ -356,10 +356,10 @@ namespace lornerex.Welmerio.Reports
 										PN2_Night = rXXX.GetIntervalsSum(DRV, cursorFrom, DTO, new string[] { REPLNM.N2 }, NightInterval);
 										PN3_Night = rXXX.GetIntervalsSum(DRV, cursorFrom, DTO, new string[] { REPLNM.N3 }, NightInterval);
 										JY_DP_Day = 0;
-										r9XX.Sum(ref PO_DP_Day, PN1_Night, PN2_Night, PN3_Night, JY_DP_Day);
+										bbReport.GetDuty(ref PO_DP_Day, PN1_Night, PN2_Night, PN3_Night, JY_DP_Day);
 									}
 								}
-								r9XX.Sum(ref PD_Day, PP_Day, PN_Day, PD_DP_Day, PK_Day);
+								bbReport.GetDuty(ref PD_Day, PP_Day, PN_Day, PD_DP_Day, PK_Day);
 
 								// A row counts as worked when activity or bonus documents give any
 								// time; PK_Day is not included.

@@ -78,14 +78,6 @@ namespace lornerex.Welmerio.Reports
             return sb.Append(text);
         }
 
-        // Day-sum steps r153 names on r9XX; they lead where the other reports keep them
-        // (bbReport, reportpomoci).
-        public static void Sum(ref double sum, double work, double standby, double breaks) => bbReport.GetDuty(ref sum, work, standby, breaks);
-        public static void Sum(ref double sum, double driving, double work, double standby, double breaks) => bbReport.GetDuty(ref sum, driving, work, standby, breaks);
-        public static DateTime FindMinimum(params DateTime[] dates) => reportpomoci.Min(dates);
-        public static NormInterval GetNormInt(DateTime time, List<NormInterval> intervals) => reportpomoci.FindInterval(time, intervals);
-        public static double GetNightActivity(AetrResult result, AetrIntervals night) => bbReport.GetBP(result, night);
-
         /// <summary>The whole stretch from..to as one interval, where no night-shift windows apply.</summary>
         public static AetrIntervals NoNight(DateTime from, DateTime to)
         {
