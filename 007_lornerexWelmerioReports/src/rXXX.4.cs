@@ -219,7 +219,7 @@ namespace lornerex.Welmerio.Reports
         //    * Doklady
         public static bool DokladExists(string kod)
         {
-            var ReportList = EsmAA.GetStringList(kod, bbConst.AA.ReportArchiv);
+            var ReportList = lornerex.Libs.Tools.Gtut.SplitByBrakets(kod, bbConst.AA.ReportArchiv);
             foreach (string item in ReportList)
             {
                 // Returns true on the first archive entry starting with 'A'. An empty entry throws

@@ -20,13 +20,4 @@ namespace lornerex.Welmerio.Reports
             return (end < 0 ? text.Substring(start) : text.Substring(start, end - start)).Trim();
         }
     }
-
-    /// <summary>
-    /// GetStringList, which rXXX.DokladExists calls: the entries of a code between its separators,
-    /// as rXXX.GetStrName splits the same codes.
-    /// </summary>
-    internal static class EsmAA
-    {
-        public static string[] GetStringList(string text, string separator) => lornerex.Libs.Tools.Gtut.SplitByBrakets(text, separator);
-    }
 }
