@@ -20,7 +20,7 @@ namespace lornerex.Welmerio.AetrIII.Core
             UserError,
             UserInfo,
             // Kinds the reports ask for (r007, r014, r016, r022, r907, r958) and no norm of 004 gives.
-            ok, system, activity, work, MSG, ROZSIRIT, SECURITY, NORM, SERVICE, REST, PodlimitovaAnalyza, Unknow
+            ok, user, system, activity, work, MSG, ROZSIRIT, SECURITY, NORM, SERVICE, REST, PodlimitovaAnalyza, Unknow
         }
 
 
