@@ -136,7 +136,7 @@ namespace lornerex.Welmerio.Reports
 
       SumKm = 0;
 
-      long NaKartu = Data.bbINF.CasAsMinuty;
+      long NaKartu = bbReport.GetDN_Time();
 
       if (RLoaded)
       {
