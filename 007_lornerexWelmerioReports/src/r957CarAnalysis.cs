@@ -194,7 +194,7 @@ namespace lornerex.Welmerio.Reports
             else
             {
                 StringBuilder b = new StringBuilder();
-                double posun = bbNumbers.MAX_CHANGE_ACC_3();
+                double posun = bbReport.GetAccel();
 
                 // A speed record is flagged only when the absolute acceleration is strictly
                 // greater than the limit. A value equal to the limit is not reported, and neither

@@ -95,13 +95,6 @@ namespace lornerex.Welmerio.Reports
             public const string NO = nameof(NO);
         }
     }
-
-    // r957CarAnalysis: a speed sample whose change from the previous second exceeds this many km/h
-    // is listed; 15 is the limit 004's bbDigitachAnalyza.CheckAcceleration flags samples by.
-    internal static class bbNumbers
-    {
-        public static double MAX_CHANGE_ACC_3() => 15;
-    }
 }
 
 namespace lornerex.Welmerio.Loger
