@@ -7,7 +7,7 @@ namespace WELMERIO.Tests.P007
 {
     // r941DataLoad: a merged interval's code holds its sources separated by _spaceline; each source
     // code becomes its label in the source column, unknown codes are printed as they are.
-    public class TestsE
+    public class DataLoadSourceTests
     {
         [Fact]
         public void r941_PrepareSTR_SplitsTheCodeAndLabelsEachSource()
