@@ -1118,7 +1118,7 @@ namespace lornerex.Welmerio.Reports
             }
             if (item.Name == ReplaceXX.r1143)
             {
-                using (TG_CONFIG config = new TG_CONFIG(appInfo)) { config.ShowDialog(); }
+                bApp.ShowSettings();
             }
             if (item.LockID == ReplaceXX.rLockMisto)
             {
