@@ -1,4 +1,4 @@
-// Hidden holders named by the reports of part 007, helper C: each text returns its own name,
+// Hidden holders named by the POL/ADR/protocol reports: each text returns its own name,
 // each hidden image, template or document returns null.
 
 // (global namespace)

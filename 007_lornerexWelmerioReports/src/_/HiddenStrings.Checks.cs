@@ -1,4 +1,4 @@
-// Hidden-string holders named by the reports of part 007d (each member returns its own name; a
+// Hidden-string holders named by the violation, check and chart reports (each member returns its own name; a
 // hidden image or resource returns null). Written from the callers: only the members they call.
 
 namespace lornerex.Welmerio.Reports

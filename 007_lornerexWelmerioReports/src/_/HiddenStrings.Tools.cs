@@ -1,4 +1,4 @@
-// Hidden-string holders named by the reports of part/007e and missing elsewhere.
+// Hidden-string holders named by the UNK, data-load, state and KEU reports and missing elsewhere.
 // Each member returns only its own name; a hidden resource returns null.
 
 namespace lornerex.Welmerio.Reports

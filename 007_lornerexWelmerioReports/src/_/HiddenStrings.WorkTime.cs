@@ -1,4 +1,4 @@
-// Hidden images the work-time reports (007c) read: null.
+// Hidden images the work-time reports read: null.
 internal static partial class self
 {
     internal static partial class ICO2
