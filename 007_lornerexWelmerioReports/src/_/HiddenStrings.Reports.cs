@@ -11,7 +11,6 @@ namespace lornerex.Welmerio.Reports
         public const string FormV = nameof(FormV);
         public const string FormatLongDateAndTime = nameof(FormatLongDateAndTime);
         public static string KlicDMSPDWString() => nameof(KlicDMSPDWString);
-        public const string REPNinsedDate = nameof(REPNinsedDate);
         public static string SumCaption() => nameof(SumCaption);
         public const string TimeDivider = nameof(TimeDivider);
         public const string r1011ORVNEOD_POMOC = nameof(r1011ORVNEOD_POMOC);
@@ -117,9 +116,6 @@ namespace lornerex.Welmerio.Reports
     }
     partial class r352CarFaultEvent
     {
-    }
-    partial class r352CarFaultEvent
-    {
         internal static partial class LNG
         {
             public const string AVG = nameof(AVG);
@@ -163,9 +159,6 @@ namespace lornerex.Welmerio.Reports
             public const string VALUE = nameof(VALUE);
             public const string VISIBLE = nameof(VISIBLE);
         }
-    }
-    partial class r353CarSpeed
-    {
     }
     partial class r353CarSpeed
     {
@@ -557,144 +550,18 @@ namespace lornerex.Welmerio.Reports
     }
     partial class r9XX
     {
-        public const string AdBlue01 = nameof(AdBlue01);
         public const string AlarmIndoor = nameof(AlarmIndoor);
         public const string AlarmNavigace = nameof(AlarmNavigace);
         public const string AlarmOutdoor = nameof(AlarmOutdoor);
         public const string AlarmPUV = nameof(AlarmPUV);
         public const string AlarmSatelit = nameof(AlarmSatelit);
-        public const string BOZ01 = nameof(BOZ01);
         public const string BTNstored = nameof(BTNstored);
-        public const string BZV01 = nameof(BZV01);
-        public const string BodovyTest = nameof(BodovyTest);
-        public const string Brzdy01 = nameof(Brzdy01);
-        public const string CanOdeslal = nameof(CanOdeslal);
-        public const string ColorF = nameof(ColorF);
-        public const string DatumSpecPneuBT = nameof(DatumSpecPneuBT);
-        public const string Den01C = nameof(Den01C);
-        public const string Den01K = nameof(Den01K);
-        public const string Den01P = nameof(Den01P);
-        public const string Den01R = nameof(Den01R);
-        public const string Den01T = nameof(Den01T);
-        public const string Den01V = nameof(Den01V);
-        public const string Dolni01 = nameof(Dolni01);
-        public const string Emise01 = nameof(Emise01);
-        public const string EvidenceKBT = nameof(EvidenceKBT);
-        public const string Flek01 = nameof(Flek01);
-        public const string FontBold = nameof(FontBold);
-        public const string GetODate = nameof(GetODate);
-        public const string GetODate2 = nameof(GetODate2);
-        public const string GetODateControl = nameof(GetODateControl);
-        public const string GetOTime = nameof(GetOTime);
-        public const string GetOTime2 = nameof(GetOTime2);
-        public const string HelpBT = nameof(HelpBT);
-        public const string HelpBTZT = nameof(HelpBTZT);
-        public const string HelpBodovyTest = nameof(HelpBodovyTest);
-        public const string HelpBodovyTestPoslZ = nameof(HelpBodovyTestPoslZ);
-        public const string HelpDemoMode = nameof(HelpDemoMode);
-        public const string HelpDemoModeText = nameof(HelpDemoModeText);
         public const string HelpLock = nameof(HelpLock);
-        public const string HelpLogo = nameof(HelpLogo);
-        public const string HelpLogoLEasyRise = nameof(HelpLogoLEasyRise);
-        public const string KMMesicOKLabel = nameof(KMMesicOKLabel);
-        public const string KMTydenOKLabel = nameof(KMTydenOKLabel);
-        public const string KMVozidla0 = nameof(KMVozidla0);
-        public const string KMVozidlaDetail = nameof(KMVozidlaDetail);
-        public const string KMVozidlaK = nameof(KMVozidlaK);
-        public const string KMVozidlaP = nameof(KMVozidlaP);
-        public const string KMVozidlaT = nameof(KMVozidlaT);
-        public const string KMVozidlaV = nameof(KMVozidlaV);
-        public const string KartRidicAdresa = nameof(KartRidicAdresa);
-        public const string KartRidicDatumNaroz = nameof(KartRidicDatumNaroz);
-        public const string KartRidicStatStr = nameof(KartRidicStatStr);
-        public const string KartRidicStr = nameof(KartRidicStr);
-        public const string KarticaLastUpdate = nameof(KarticaLastUpdate);
-        public const string KartooMeZeme = nameof(KartooMeZeme);
-        public const string KartooMeZnackaTyp = nameof(KartooMeZnackaTyp);
-        public const string KartujeMeSPZ = nameof(KartujeMeSPZ);
-        public const string Kilometry01 = nameof(Kilometry01);
-        public const string Komora01 = nameof(Komora01);
-        public const string KontrolaCS = nameof(KontrolaCS);
-        public const string KontrolaMistoKontroly = nameof(KontrolaMistoKontroly);
-        public const string KontrolaPosilatelAdresa = nameof(KontrolaPosilatelAdresa);
-        public const string KontrolaPosilatelC = nameof(KontrolaPosilatelC);
-        public const string KontrolaPosilatelDIC = nameof(KontrolaPosilatelDIC);
-        public const string LicenceCis = nameof(LicenceCis);
-        public const string LicenceDatumDo = nameof(LicenceDatumDo);
-        public const string LicenceTyp = nameof(LicenceTyp);
-        public const string Mesic01C = nameof(Mesic01C);
-        public const string Mesic01K = nameof(Mesic01K);
-        public const string Mesic01P = nameof(Mesic01P);
-        public const string Mesic01R = nameof(Mesic01R);
-        public const string Mesic01T = nameof(Mesic01T);
-        public const string Mesic01V = nameof(Mesic01V);
-        public const string Mesic02C = nameof(Mesic02C);
-        public const string Mesic02K = nameof(Mesic02K);
-        public const string Mesic02T = nameof(Mesic02T);
         public const string No = nameof(No);
-        public const string NotProsel = nameof(NotProsel);
-        public const string ODMesicOKLabel = nameof(ODMesicOKLabel);
-        public const string ODVozidlaLabel = nameof(ODVozidlaLabel);
         public const string ON = nameof(ON);
-        public const string Odeslal = nameof(Odeslal);
-        public const string OdeslanoDatumCas = nameof(OdeslanoDatumCas);
-        public const string OkBody1Label = nameof(OkBody1Label);
-        public const string OkBodyLabel = nameof(OkBodyLabel);
-        public const string OkTNr1Label = nameof(OkTNr1Label);
-        public const string OkTNrLabel = nameof(OkTNrLabel);
-        public const string OkZakroky1Label = nameof(OkZakroky1Label);
-        public const string OkZakrokyLabel = nameof(OkZakrokyLabel);
-        public const string Oprava010lat = nameof(Oprava010lat);
-        public const string Percent = nameof(Percent);
-        public const string Pneu01 = nameof(Pneu01);
-        public const string PoradoveCislo = nameof(PoradoveCislo);
-        public const string PravidelnaKontrola01 = nameof(PravidelnaKontrola01);
-        public const string Prevzal = nameof(Prevzal);
-        public const string PrivesCombo = nameof(PrivesCombo);
-        public const string PrivesExist = nameof(PrivesExist);
-        public const string PrivesSPZ = nameof(PrivesSPZ);
-        public const string PrivesZeme = nameof(PrivesZeme);
-        public const string PrivesZnackaTyp = nameof(PrivesZnackaTyp);
-        public const string ProcentoOdchylkyLabel = nameof(ProcentoOdchylkyLabel);
-        public const string ProcentoOdchylkyMesicLabel = nameof(ProcentoOdchylkyMesicLabel);
-        public const string ProcentoOdchylkyTydenLabel = nameof(ProcentoOdchylkyTydenLabel);
-        public const string Prosel = nameof(Prosel);
         public static byte[] RS_TPL => null;
         public static byte[] RS_TPL_ACTIVITY => null;
-        public const string ReportEventHlavickaInfoObchodu = nameof(ReportEventHlavickaInfoObchodu);
-        public const string ReportEventKontrolaCS = nameof(ReportEventKontrolaCS);
-        public const string ReportEventMistoReport = nameof(ReportEventMistoReport);
-        public const string ReportEventPrivesSelect = nameof(ReportEventPrivesSelect);
-        public const string ReportEventRidicInfo = nameof(ReportEventRidicInfo);
-        public const string ReportEventVozidloSelect = nameof(ReportEventVozidloSelect);
-        public const string SetODateActive = nameof(SetODateActive);
-        public const string SetODateActive2 = nameof(SetODateActive2);
-        public const string SetODateNow = nameof(SetODateNow);
-        public const string SetODateNow2 = nameof(SetODateNow2);
-        public const string SkutecnostKBT = nameof(SkutecnostKBT);
-        public const string Svetla01 = nameof(Svetla01);
-        public const string TYden01K = nameof(TYden01K);
-        public const string Tacho01 = nameof(Tacho01);
-        public const string Tyden01C = nameof(Tyden01C);
-        public const string Tyden01K = nameof(Tyden01K);
-        public const string Tyden01KM = nameof(Tyden01KM);
-        public const string Tyden01P = nameof(Tyden01P);
-        public const string Tyden01T = nameof(Tyden01T);
-        public const string Tyden01V = nameof(Tyden01V);
-        public const string UdajBTZT = nameof(UdajBTZT);
-        public const string UhrnBodu = nameof(UhrnBodu);
-        public const string UzivatelClear = nameof(UzivatelClear);
-        public const string UzivatelDateTime = nameof(UzivatelDateTime);
-        public const string UzivatelDateTimeActive = nameof(UzivatelDateTimeActive);
-        public const string UzivatelEmail = nameof(UzivatelEmail);
-        public const string UzivatelFirma = nameof(UzivatelFirma);
-        public const string UzivatelJmeno = nameof(UzivatelJmeno);
-        public const string UzivatelJmenoAPrijmeni = nameof(UzivatelJmenoAPrijmeni);
-        public const string UzivatelJmenoAPrijmeniEdit = nameof(UzivatelJmenoAPrijmeniEdit);
-        public const string UzivatelTel = nameof(UzivatelTel);
         public const string Yes = nameof(Yes);
-        public const string Zadal = nameof(Zadal);
-        public const string ZakrokKBT = nameof(ZakrokKBT);
         public const string Zero = nameof(Zero);
         public const string _165_ChybnyPocetListu = nameof(_165_ChybnyPocetListu);
         public const string _165_ListPouzivanDeleJak24 = nameof(_165_ListPouzivanDeleJak24);
@@ -754,15 +621,8 @@ namespace lornerex.Welmerio.Reports
         public const string _618_NebylVlozenSymbolZemeDigi = nameof(_618_NebylVlozenSymbolZemeDigi);
         public const string _alarm = nameof(_alarm);
         public const string article_7_1 = nameof(article_7_1);
-        public const string blockHlavicka = nameof(blockHlavicka);
-        public const string blockKartujesme = nameof(blockKartujesme);
-        public const string blockOdesilame = nameof(blockOdesilame);
-        public const string blockPosledni10Cest = nameof(blockPosledni10Cest);
-        public const string boolF = nameof(boolF);
-        public const string boolT = nameof(boolT);
         public const string button = nameof(button);
         public const string button2 = nameof(button2);
-        public const string dateF = nameof(dateF);
         public const string femptystring = nameof(femptystring);
         public const string fgSheet = nameof(fgSheet);
         public const string fmphasnodata = nameof(fmphasnodata);
@@ -773,11 +633,7 @@ namespace lornerex.Welmerio.Reports
         public const string reportDescription = nameof(reportDescription);
         public const string reportID = nameof(reportID);
         public const string reportName = nameof(reportName);
-        public const string reportPosilatel = nameof(reportPosilatel);
-        public const string reportPreposlano = nameof(reportPreposlano);
         public const string strYes = nameof(strYes);
-        public const string timeF = nameof(timeF);
-        public const string wg = nameof(wg);
     }
     partial class rXXX
     {

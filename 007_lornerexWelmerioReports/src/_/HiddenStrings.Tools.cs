@@ -44,10 +44,6 @@ namespace lornerex.Welmerio.Reports
         public static string Key_Welmerio_Admin => nameof(Key_Welmerio_Admin);
     }
 
-    internal static partial class GlobalApp
-    {
-        public static bool ShowProtocolNote() => default;
-    }
 
     internal static partial class REPService
     {
@@ -92,15 +88,7 @@ namespace lornerex.Welmerio.Reports.Properties
         public static byte[] r941DataLoad_template => null;
     }
 
-    internal static partial class DATRES
-    {
-        public static byte[] r1032TSKETR => null;
-    }
 
-    internal static partial class ICONS
-    {
-        public static System.Drawing.Image r1032TSKETR => null;
-    }
 }
 
 namespace lornerex.Welmerio.Reports

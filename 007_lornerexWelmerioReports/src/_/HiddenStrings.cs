@@ -1336,7 +1336,6 @@ namespace a
         public static string 춫췴() => nameof(춫췴);
         public static string 춫췵() => nameof(춫췵);
         public static string 춫췷() => nameof(춫췷);
-        public static string 춫췹() => nameof(춫췹);
         public static string 춫췿() => nameof(춫췿);
         public static string 춫츀() => nameof(춫츀);
         public static string 춫츄() => nameof(춫츄);
@@ -1996,7 +1995,6 @@ namespace a
         public static string 춽춲() => nameof(춽춲);
         public static string 춽춹() => nameof(춽춹);
         public static string 춽춻() => nameof(춽춻);
-        public static string 춽춾() => nameof(춽춾);
         public static string 춽췅() => nameof(춽췅);
         public static string 춽췉() => nameof(춽췉);
         public static string 춽췋() => nameof(춽췋);
@@ -2790,9 +2788,7 @@ namespace a
         public static string 췒츅() => nameof(췒츅);
         public static string 췓() => nameof(췓);
         public static string 췓춓() => nameof(췓춓);
-        public static string 췓춝() => nameof(췓춝);
         public static string 췓춠() => nameof(췓춠);
-        public static string 췓춢() => nameof(췓춢);
         public static string 췓춯() => nameof(췓춯);
         public static string 췓춱() => nameof(췓춱);
         public static string 췓춲() => nameof(췓춲);
@@ -2802,7 +2798,6 @@ namespace a
         public static string 췓췕() => nameof(췓췕);
         public static string 췓췘() => nameof(췓췘);
         public static string 췓췝() => nameof(췓췝);
-        public static string 췓췦() => nameof(췓췦);
         public static string 췓췮() => nameof(췓췮);
         public static string 췓췵() => nameof(췓췵);
         public static string 췓췻() => nameof(췓췻);
@@ -3050,31 +3045,20 @@ namespace a
         public static string 췘츅() => nameof(췘츅);
         public static string 췙() => nameof(췙);
         public static string 췜() => nameof(췜);
-        public static string 췜춧() => nameof(췜춧);
         public static string 췜춴() => nameof(췜춴);
-        public static string 췜춺() => nameof(췜춺);
         public static string 췜췓() => nameof(췜췓);
-        public static string 췜췧() => nameof(췜췧);
         public static string 췜췳() => nameof(췜췳);
         public static string 췜츅() => nameof(췜츅);
-        public static string 췝춆() => nameof(췝춆);
         public static string 췝춇() => nameof(췝춇);
         public static string 췝춉() => nameof(췝춉);
         public static string 췝춊() => nameof(췝춊);
-        public static string 췝춎() => nameof(췝춎);
         public static string 췝춓() => nameof(췝춓);
         public static string 췝추() => nameof(췝추);
-        public static string 췝축() => nameof(췝축);
-        public static string 췝춖() => nameof(췝춖);
         public static string 췝춗() => nameof(췝춗);
         public static string 췝춙() => nameof(췝춙);
-        public static string 췝춚() => nameof(췝춚);
         public static string 췝춛() => nameof(췝춛);
         public static string 췝출() => nameof(췝출);
         public static string 췝춟() => nameof(췝춟);
-        public static string 췝춡() => nameof(췝춡);
-        public static string 췝춣() => nameof(췝춣);
-        public static string 췝춤() => nameof(췝춤);
         public static string 췝춥() => nameof(췝춥);
         public static string 췝춧() => nameof(췝춧);
         public static string 췝춨() => nameof(췝춨);
@@ -3083,52 +3067,32 @@ namespace a
         public static string 췝춭() => nameof(췝춭);
         public static string 췝춮() => nameof(췝춮);
         public static string 췝춰() => nameof(췝춰);
-        public static string 췝춴() => nameof(췝춴);
-        public static string 췝춶() => nameof(췝춶);
-        public static string 췝춷() => nameof(췝춷);
         public static string 췝춸() => nameof(췝춸);
-        public static string 췝춼() => nameof(췝춼);
-        public static string 췝춽() => nameof(췝춽);
         public static string 췝춾() => nameof(췝춾);
         public static string 췝췁() => nameof(췝췁);
         public static string 췝췃() => nameof(췝췃);
-        public static string 췝췄() => nameof(췝췄);
         public static string 췝췇() => nameof(췝췇);
         public static string 췝췈() => nameof(췝췈);
-        public static string 췝췌() => nameof(췝췌);
-        public static string 췝췏() => nameof(췝췏);
-        public static string 췝췑() => nameof(췝췑);
-        public static string 췝췔() => nameof(췝췔);
         public static string 췝췙() => nameof(췝췙);
         public static string 췝췚() => nameof(췝췚);
         public static string 췝췛() => nameof(췝췛);
         public static string 췝췝() => nameof(췝췝);
         public static string 췝췞() => nameof(췝췞);
-        public static string 췝췟() => nameof(췝췟);
         public static string 췝췠() => nameof(췝췠);
-        public static string 췝췡() => nameof(췝췡);
-        public static string 췝췢() => nameof(췝췢);
         public static string 췝췤() => nameof(췝췤);
         public static string 췝취() => nameof(췝취);
         public static string 췝췩() => nameof(췝췩);
         public static string 췝췪() => nameof(췝췪);
         public static string 췝췫() => nameof(췝췫);
         public static string 췝췬() => nameof(췝췬);
-        public static string 췝췭() => nameof(췝췭);
         public static string 췝췮() => nameof(췝췮);
         public static string 췝췯() => nameof(췝췯);
-        public static string 췝췱() => nameof(췝췱);
         public static string 췝췴() => nameof(췝췴);
-        public static string 췝췶() => nameof(췝췶);
-        public static string 췝췸() => nameof(췝췸);
-        public static string 췝췹() => nameof(췝췹);
         public static string 췝췼() => nameof(췝췼);
-        public static string 췝췽() => nameof(췝췽);
         public static string 췝췿() => nameof(췝췿);
         public static string 췝츀() => nameof(췝츀);
         public static string 췝츁() => nameof(췝츁);
         public static string 췝츂() => nameof(췝츂);
-        public static string 췝츄() => nameof(췝츄);
         public static string 췟춊() => nameof(췟춊);
         public static string 췟춎() => nameof(췟춎);
         public static string 췟춐() => nameof(췟춐);
@@ -3511,7 +3475,6 @@ namespace a
         public static string 췰췺() => nameof(췰췺);
         public static string 췰췻() => nameof(췰췻);
         public static string 췰췼() => nameof(췰췼);
-        public static string 췰췽() => nameof(췰췽);
         public static string 췰췾() => nameof(췰췾);
         public static string 췰췿() => nameof(췰췿);
         public static string 췰츁() => nameof(췰츁);
@@ -3687,19 +3650,14 @@ namespace a
         public static string 췷춇() => nameof(췷춇);
         public static string 췷춉() => nameof(췷춉);
         public static string 췷춍() => nameof(췷춍);
-        public static string 췷춏() => nameof(췷춏);
-        public static string 췷춐() => nameof(췷춐);
-        public static string 췷춒() => nameof(췷춒);
         public static string 췷춓() => nameof(췷춓);
         public static string 췷추() => nameof(췷추);
         public static string 췷춗() => nameof(췷춗);
-        public static string 췷춘() => nameof(췷춘);
         public static string 췷춚() => nameof(췷춚);
         public static string 췷춛() => nameof(췷춛);
         public static string 췷출() => nameof(췷출);
         public static string 췷춝() => nameof(췷춝);
         public static string 췷춟() => nameof(췷춟);
-        public static string 췷춠() => nameof(췷춠);
         public static string 췷춢() => nameof(췷춢);
         public static string 췷춥() => nameof(췷춥);
         public static string 췷춨() => nameof(췷춨);
@@ -3707,21 +3665,16 @@ namespace a
         public static string 췷춬() => nameof(췷춬);
         public static string 췷춮() => nameof(췷춮);
         public static string 췷춰() => nameof(췷춰);
-        public static string 췷춱() => nameof(췷춱);
-        public static string 췷춵() => nameof(췷춵);
         public static string 췷춸() => nameof(췷춸);
-        public static string 췷춹() => nameof(췷춹);
         public static string 췷춾() => nameof(췷춾);
         public static string 췷췁() => nameof(췷췁);
         public static string 췷췃() => nameof(췷췃);
         public static string 췷췄() => nameof(췷췄);
         public static string 췷췅() => nameof(췷췅);
         public static string 췷췈() => nameof(췷췈);
-        public static string 췷췉() => nameof(췷췉);
         public static string 췷췋() => nameof(췷췋);
         public static string 췷췏() => nameof(췷췏);
         public static string 췷췒() => nameof(췷췒);
-        public static string 췷췕() => nameof(췷췕);
         public static string 췷췙() => nameof(췷췙);
         public static string 췷췚() => nameof(췷췚);
         public static string 췷췞() => nameof(췷췞);
@@ -3737,17 +3690,13 @@ namespace a
         public static string 췷췮() => nameof(췷췮);
         public static string 췷췯() => nameof(췷췯);
         public static string 췷췴() => nameof(췷췴);
-        public static string 췷췵() => nameof(췷췵);
-        public static string 췷췷() => nameof(췷췷);
         public static string 췷췺() => nameof(췷췺);
-        public static string 췷췻() => nameof(췷췻);
         public static string 췷췼() => nameof(췷췼);
         public static string 췷췽() => nameof(췷췽);
         public static string 췷췿() => nameof(췷췿);
         public static string 췷츀() => nameof(췷츀);
         public static string 췷츁() => nameof(췷츁);
         public static string 췷츂() => nameof(췷츂);
-        public static string 췷츃() => nameof(췷츃);
         public static string 췸춆() => nameof(췸춆);
         public static string 췸춌() => nameof(췸춌);
         public static string 췸춏() => nameof(췸춏);
@@ -4274,12 +4223,6 @@ namespace a
         public const string nowIS = nameof(nowIS);
         public const string rsid = nameof(rsid);
     }
-    internal static partial class self
-    {
-        internal static partial class LNG
-        {
-        }
-    }
 
 namespace lornerex.Reports
 {
@@ -4331,9 +4274,6 @@ namespace lornerex.Welmerio.Reports
     internal static partial class BCG
     {
         public const string strReports = nameof(strReports);
-    }
-    internal static partial class BLLCommon
-    {
     }
     internal static partial class BLLCommon
     {
@@ -6484,9 +6424,6 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class Ident
     {
-    }
-    internal static partial class Ident
-    {
         internal static partial class app
         {
             public const string ADRESJE = nameof(ADRESJE);
@@ -6960,25 +6897,12 @@ namespace lornerex.Welmerio.Reports
             public const string r1035ZakazJizTP13 = nameof(r1035ZakazJizTP13);
         }
     }
-    internal static partial class LNGDig
-    {
-        public const string Opendata = nameof(Opendata);
-        public const string StandartMobile = nameof(StandartMobile);
-    }
     internal static partial class LNGGlobal
     {
-        public const string CARD_IN = nameof(CARD_IN);
         public const string Czech = nameof(Czech);
-        public const string DL = nameof(DL);
-        public const string NOT_DATA = nameof(NOT_DATA);
-        public const string NOT_FILLED = nameof(NOT_FILLED);
-        public const string WG_GLOBALWEBU = nameof(WG_GLOBALWEBU);
-        public const string WG_WEBUSERS = nameof(WG_WEBUSERS);
     }
     internal static partial class LNGReport
     {
-        public const string r182TLCarsFaultEvent = nameof(r182TLCarsFaultEvent);
-        public const string r182TLCarsFaultEventDescription = nameof(r182TLCarsFaultEventDescription);
         public const string r183CarsDataLoadCar = nameof(r183CarsDataLoadCar);
     }
     internal static partial class LNG_CAS
@@ -7149,10 +7073,6 @@ namespace lornerex.Welmerio.Reports
     internal static partial class Lab
     {
         public const string gEMBLEM = nameof(gEMBLEM);
-    }
-    internal static partial class Library
-    {
-        public static System.Drawing.Image Report16 => null;
     }
     internal static partial class LinesLng
     {
@@ -7687,7 +7607,6 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class PARNAM
     {
-        public const string ABOUT = nameof(ABOUT);
         public const string UTC = nameof(UTC);
     }
     internal static partial class PIC
@@ -8853,7 +8772,6 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class REPNAM
     {
-        public const string AtXXXControl = nameof(AtXXXControl);
         public const string Country = nameof(Country);
         public const string EntNameFull = nameof(EntNameFull);
         public const string Help12 = nameof(Help12);
@@ -8868,13 +8786,6 @@ namespace lornerex.Welmerio.Reports
         public const string OptionInterBola = nameof(OptionInterBola);
         public const string OptionInterPoru = nameof(OptionInterPoru);
         public const string Text = nameof(Text);
-        public const string bbDATABLOCKVisible = nameof(bbDATABLOCKVisible);
-    }
-    internal static partial class REPNAMES
-    {
-        public const string REPReportDescription = nameof(REPReportDescription);
-        public const string REPReportSkupinaOsobniUdaje = nameof(REPReportSkupinaOsobniUdaje);
-        public static string ReportIDx() => nameof(ReportIDx);
     }
     internal static partial class REPNG
     {
@@ -10583,176 +10494,11 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class ReplaceXX
     {
-        public const string r1000 = nameof(r1000);
-        public const string r1001 = nameof(r1001);
-        public const string r1002 = nameof(r1002);
-        public const string r1003 = nameof(r1003);
-        public const string r1004 = nameof(r1004);
-        public const string r1005 = nameof(r1005);
-        public const string r1006 = nameof(r1006);
-        public const string r1007 = nameof(r1007);
-        public const string r1008 = nameof(r1008);
-        public const string r1009 = nameof(r1009);
-        public const string r1010 = nameof(r1010);
-        public const string r1011 = nameof(r1011);
-        public const string r1012 = nameof(r1012);
-        public const string r1013 = nameof(r1013);
-        public const string r1014 = nameof(r1014);
-        public const string r1015 = nameof(r1015);
-        public const string r1016 = nameof(r1016);
-        public const string r1017 = nameof(r1017);
-        public const string r1018 = nameof(r1018);
         public const string r1019 = nameof(r1019);
-        public const string r1020 = nameof(r1020);
-        public const string r1021 = nameof(r1021);
-        public const string r1022 = nameof(r1022);
         public const string r1023 = nameof(r1023);
-        public const string r1024 = nameof(r1024);
-        public const string r1025 = nameof(r1025);
-        public const string r1026 = nameof(r1026);
-        public const string r1027 = nameof(r1027);
-        public const string r1028 = nameof(r1028);
-        public const string r1029 = nameof(r1029);
-        public const string r1030 = nameof(r1030);
-        public const string r1031 = nameof(r1031);
-        public const string r1032 = nameof(r1032);
-        public const string r1033 = nameof(r1033);
-        public const string r1034 = nameof(r1034);
-        public const string r1035 = nameof(r1035);
-        public const string r1036 = nameof(r1036);
-        public const string r1037 = nameof(r1037);
-        public const string r1038 = nameof(r1038);
-        public const string r1039 = nameof(r1039);
-        public const string r1040 = nameof(r1040);
-        public const string r1041 = nameof(r1041);
-        public const string r1042 = nameof(r1042);
-        public const string r1043 = nameof(r1043);
-        public const string r1044 = nameof(r1044);
-        public const string r1045 = nameof(r1045);
-        public const string r1046 = nameof(r1046);
         public const string r1047 = nameof(r1047);
-        public const string r1048 = nameof(r1048);
-        public const string r1049 = nameof(r1049);
-        public const string r1050 = nameof(r1050);
-        public const string r1051 = nameof(r1051);
-        public const string r1052 = nameof(r1052);
-        public const string r1053 = nameof(r1053);
-        public const string r1054 = nameof(r1054);
-        public const string r1055 = nameof(r1055);
-        public const string r1056 = nameof(r1056);
-        public const string r1057 = nameof(r1057);
-        public const string r1058 = nameof(r1058);
-        public const string r1059 = nameof(r1059);
-        public const string r1060 = nameof(r1060);
-        public const string r1061 = nameof(r1061);
-        public const string r1062 = nameof(r1062);
-        public const string r1063 = nameof(r1063);
         public const string r1064 = nameof(r1064);
-        public const string r1065 = nameof(r1065);
-        public const string r1066 = nameof(r1066);
-        public const string r1067 = nameof(r1067);
-        public const string r1068 = nameof(r1068);
-        public const string r1069 = nameof(r1069);
-        public const string r1070 = nameof(r1070);
-        public const string r1071 = nameof(r1071);
-        public const string r1072 = nameof(r1072);
-        public const string r1073 = nameof(r1073);
-        public const string r1074 = nameof(r1074);
-        public const string r1075 = nameof(r1075);
-        public const string r1077 = nameof(r1077);
-        public const string r1078 = nameof(r1078);
-        public const string r1079 = nameof(r1079);
-        public const string r1080 = nameof(r1080);
-        public const string r1081 = nameof(r1081);
-        public const string r1082 = nameof(r1082);
-        public const string r1083 = nameof(r1083);
-        public const string r1084 = nameof(r1084);
-        public const string r1085 = nameof(r1085);
-        public const string r1086 = nameof(r1086);
-        public const string r1087 = nameof(r1087);
-        public const string r1088 = nameof(r1088);
-        public const string r1089 = nameof(r1089);
-        public const string r1090 = nameof(r1090);
-        public const string r1091 = nameof(r1091);
-        public const string r1092 = nameof(r1092);
-        public const string r1093 = nameof(r1093);
-        public const string r1094 = nameof(r1094);
-        public const string r1095 = nameof(r1095);
-        public const string r1096 = nameof(r1096);
-        public const string r1097 = nameof(r1097);
-        public const string r1098 = nameof(r1098);
-        public const string r1099 = nameof(r1099);
-        public const string r1100 = nameof(r1100);
-        public const string r1101 = nameof(r1101);
-        public const string r1102 = nameof(r1102);
-        public const string r1103 = nameof(r1103);
-        public const string r1104 = nameof(r1104);
-        public const string r1105 = nameof(r1105);
-        public const string r1106 = nameof(r1106);
-        public const string r1107 = nameof(r1107);
-        public const string r1108 = nameof(r1108);
-        public const string r1109 = nameof(r1109);
-        public const string r1110 = nameof(r1110);
-        public const string r1111 = nameof(r1111);
-        public const string r1112 = nameof(r1112);
-        public const string r1113 = nameof(r1113);
-        public const string r1114 = nameof(r1114);
-        public const string r1115 = nameof(r1115);
-        public const string r1116 = nameof(r1116);
-        public const string r1117 = nameof(r1117);
-        public const string r1118 = nameof(r1118);
-        public const string r1119 = nameof(r1119);
-        public const string r1120 = nameof(r1120);
-        public const string r1121 = nameof(r1121);
-        public const string r1122 = nameof(r1122);
-        public const string r1123 = nameof(r1123);
-        public const string r1124 = nameof(r1124);
-        public const string r1125 = nameof(r1125);
-        public const string r1126 = nameof(r1126);
-        public const string r1127 = nameof(r1127);
-        public const string r1128 = nameof(r1128);
-        public const string r1129 = nameof(r1129);
-        public const string r1130 = nameof(r1130);
-        public const string r1131 = nameof(r1131);
-        public const string r1132 = nameof(r1132);
-        public const string r1133 = nameof(r1133);
-        public const string r1134 = nameof(r1134);
-        public const string r1135 = nameof(r1135);
-        public const string r1136 = nameof(r1136);
-        public const string r1137 = nameof(r1137);
-        public const string r1138 = nameof(r1138);
-        public const string r1139 = nameof(r1139);
-        public const string r1140 = nameof(r1140);
-        public const string r1141 = nameof(r1141);
-        public const string r1142 = nameof(r1142);
-        public const string r1143 = nameof(r1143);
-        public const string r1144 = nameof(r1144);
-        public const string r1145 = nameof(r1145);
-        public const string r1146 = nameof(r1146);
-        public const string r1147 = nameof(r1147);
-        public const string r1148 = nameof(r1148);
-        public const string r1149 = nameof(r1149);
-        public const string r1150 = nameof(r1150);
-        public const string r1151 = nameof(r1151);
-        public const string r1152 = nameof(r1152);
-        public const string r993 = nameof(r993);
-        public const string r995 = nameof(r995);
-        public const string rBGColor = nameof(rBGColor);
-        public const string rCR = nameof(rCR);
-        public const string rCheckEnabled = nameof(rCheckEnabled);
-        public const string rChecked = nameof(rChecked);
-        public const string rDescription = nameof(rDescription);
-        public const string rLockMisto = nameof(rLockMisto);
-        public const string rMisto = nameof(rMisto);
-        public const string rMistoCheck = nameof(rMistoCheck);
-        public const string rMistoNav = nameof(rMistoNav);
-        public const string rNota = nameof(rNota);
-        public const string rValue = nameof(rValue);
-        public const string rWorkGrp = nameof(rWorkGrp);
         public const string reportID = nameof(reportID);
-        public const string rrHelp = nameof(rrHelp);
-        public const string rrLoadFromLua = nameof(rrLoadFromLua);
-        public const string rrLock = nameof(rrLock);
     }
     internal static partial class Repnames
     {
@@ -12766,17 +12512,12 @@ namespace lornerex.Welmerio.Reports
         public const string VISIBEL = nameof(VISIBEL);
         public static System.Drawing.Image WELMERIO_RYBA_HVEZDY => null;
         public static System.Drawing.Image logo128 => null;
-        public static System.Drawing.Image logtagraHlavicka => null;
         public static System.Drawing.Image paper => null;
         public static System.Drawing.Image person => null;
         public static byte[] r011EvidVoz => null;
         public static byte[] r012AllPDNocSvatek => null;
         public static byte[] r906() => null;
         public static System.Drawing.Image rep_kontroly16 => null;
-    }
-    internal static partial class Res16
-    {
-        public static System.Drawing.Image foldDatový => null;
     }
     internal static partial class ResIco
     {
@@ -12794,9 +12535,6 @@ namespace lornerex.Welmerio.Reports
     internal static partial class ResNfo
     {
         public static byte[] NecoDocument => null;
-    }
-    internal static partial class ResPaths
-    {
     }
     internal static partial class ResPaths
     {
@@ -12943,7 +12681,6 @@ namespace lornerex.Welmerio.Reports
         public const string link02 = nameof(link02);
         public const string link03 = nameof(link03);
         public static System.Drawing.Image logo => null;
-        public static System.Drawing.Image logo100x100 => null;
         public static System.Drawing.Image logo_data1 => null;
         public static System.Drawing.Image logo_data5 => null;
         public static System.Drawing.Image logo_report => null;
@@ -13010,9 +12747,7 @@ namespace lornerex.Welmerio.Reports
         public static byte[] r1041PK13 => null;
         public static byte[] r1042ZakazJizTP111 => null;
         public static byte[] r1049DrzRZ361 => null;
-        public static System.Drawing.Image r1051StateBorder => null;
         public static byte[] r1064 => null;
-        public static System.Drawing.Image r108StateBorder => null;
         public static System.Drawing.Image r2XXXatpozej => null;
         public static byte[] r354 => null;
         public static byte[] r355 => null;
@@ -13045,7 +12780,6 @@ namespace lornerex.Welmerio.Reports
         public const string r954group = nameof(r954group);
         public const string r954novyjezdy = nameof(r954novyjezdy);
         public const string r954vgrouptime5min = nameof(r954vgrouptime5min);
-        public static byte[] r955carUse => null;
         public static byte[] r956OrderTK => null;
         public static byte[] r961POLCB_Get_CZ() => null;
         public static byte[] r979EVVINIA => null;
@@ -13122,12 +12856,6 @@ namespace lornerex.Welmerio.Reports
             public static string NoNormText() => nameof(NoNormText);
             public static string SumC() => nameof(SumC);
             public static string SumN() => nameof(SumN);
-        }
-    }
-    internal static partial class Resources
-    {
-        internal static partial class Dates
-        {
         }
     }
     internal static partial class Resources
@@ -13229,11 +12957,6 @@ namespace lornerex.Welmerio.Reports
     {
         public static System.Drawing.Image PDF_ICON_BLACK => null;
         public static System.Drawing.Image order44 => null;
-    }
-    internal static partial class Resreport
-    {
-        public static byte[] r182TLCarsFaultEventXml() => null;
-        public static byte[] r183CarsDataLoadCarXml() => null;
     }
     internal static partial class Rp
     {
@@ -13623,52 +13346,21 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class Str
     {
-        public static string AddMessageItem() => nameof(AddMessageItem);
-        public static string BeginItem() => nameof(BeginItem);
         public static string CardNumberItem() => nameof(CardNumberItem);
         public static string CheckSuffix() => nameof(CheckSuffix);
         public static string CjItem() => nameof(CjItem);
-        public static string ColorProperty() => nameof(ColorProperty);
-        public static string CompanyItem() => nameof(CompanyItem);
-        public static string DateTimeSeparator() => nameof(DateTimeSeparator);
-        public static string DeleteMessageItem() => nameof(DeleteMessageItem);
-        public static string DriverItem() => nameof(DriverItem);
-        public static string EmptyProtocolNote() => nameof(EmptyProtocolNote);
-        public static string EndItem() => nameof(EndItem);
-        public static string FirstTextDeleteItem() => nameof(FirstTextDeleteItem);
-        public static string FirstTextItem() => nameof(FirstTextItem);
         public static string FlagOn() => nameof(FlagOn);
         public static string HeaderBlock() => nameof(HeaderBlock);
-        public static string InitKeySuffix() => nameof(InitKeySuffix);
-        public static string IntervalBlock() => nameof(IntervalBlock);
-        public static string IntervalEndBlock() => nameof(IntervalEndBlock);
         public static string LockIdProperty() => nameof(LockIdProperty);
         public static string MessageBlock() => nameof(MessageBlock);
-        public static string NoCrossingBlock() => nameof(NoCrossingBlock);
-        public static string NoDataBlock() => nameof(NoDataBlock);
         public static string NoteDeleteItem() => nameof(NoteDeleteItem);
         public static string NoteEditItem() => nameof(NoteEditItem);
         public static string NoteItem() => nameof(NoteItem);
-        public static string PlainHeaderBlock() => nameof(PlainHeaderBlock);
-        public static string PrintItem() => nameof(PrintItem);
-        public static string PrintKey() => nameof(PrintKey);
-        public static string ProtocolNotePrefix() => nameof(ProtocolNotePrefix);
-        public static string ProtocolNoteSuffix() => nameof(ProtocolNoteSuffix);
         public static string RangeSeparator() => nameof(RangeSeparator);
-        public static string RefreshEvent() => nameof(RefreshEvent);
         public static string ReportId() => nameof(ReportId);
-        public static string RestOfWorldCode() => nameof(RestOfWorldCode);
-        public static string RuleItem() => nameof(RuleItem);
-        public static string SecondTextDeleteItem() => nameof(SecondTextDeleteItem);
-        public static string SecondTextItem() => nameof(SecondTextItem);
         public static string StampImage() => nameof(StampImage);
-        public static string StateFromItem() => nameof(StateFromItem);
-        public static string StateToItem() => nameof(StateToItem);
-        public static string TableHeadBlock() => nameof(TableHeadBlock);
         public static string TextProperty() => nameof(TextProperty);
-        public static string TimeZoneItem() => nameof(TimeZoneItem);
         public static string UserTextItem() => nameof(UserTextItem);
-        public static string UtcKeySuffix() => nameof(UtcKeySuffix);
         public static string VisibleProperty() => nameof(VisibleProperty);
         public static string WorkGroup() => nameof(WorkGroup);
     }
@@ -13763,8 +13455,6 @@ namespace lornerex.Welmerio.Reports
     {
         public const string Group = nameof(Group);
         public const string SPZ = nameof(SPZ);
-        public const string bbDATABLOCKTermincesCheck = nameof(bbDATABLOCKTermincesCheck);
-        public const string bbDATABLOCK_TYP_DOWNLOAD = nameof(bbDATABLOCK_TYP_DOWNLOAD);
     }
     internal static partial class TAG_PARAMS
     {
@@ -13817,15 +13507,6 @@ namespace lornerex.Welmerio.Reports
         public const string upresneni_time_next = nameof(upresneni_time_next);
         public const string zmena_vozidla_caption = nameof(zmena_vozidla_caption);
         public const string zmena_vozidla_text = nameof(zmena_vozidla_text);
-    }
-    internal static partial class TGConstantRep
-    {
-    }
-    internal static partial class TGConstantRep
-    {
-        internal static partial class Bussiness
-        {
-        }
     }
     internal static partial class TREPL
     {
@@ -14313,18 +13994,9 @@ namespace lornerex.Welmerio.Reports
             public static string WorkNorm() => nameof(WorkNorm);
         }
     }
-    internal static partial class Theme
-    {
-        public const string BACKGROUND_AETR = nameof(BACKGROUND_AETR);
-    }
     internal static partial class TimeSleep
     {
         public const string s061 = nameof(s061);
-    }
-    internal static partial class TskSettings
-    {
-        public static bool HighlightStatus() => default;
-        public static bool ShowRelevanceInfo() => default;
     }
     internal static partial class TskXml
     {
@@ -14576,9 +14248,6 @@ namespace lornerex.Welmerio.Reports
         public static string pd() => nameof(pd);
         public static string pe() => nameof(pe);
         public static string pf() => nameof(pf);
-    }
-    internal static partial class ValuesName
-    {
     }
     internal static partial class ValuesName
     {
@@ -14919,9 +14588,6 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class _1004OZNBESIP
     {
-    }
-    internal static partial class _1004OZNBESIP
-    {
         internal static partial class Properties
         {
             public const string Resources = nameof(Resources);
@@ -15162,13 +14828,6 @@ namespace lornerex.Welmerio.Reports
         public const string VALUE_YES = nameof(VALUE_YES);
         public const string WARN_YES_NO_CHECK = nameof(WARN_YES_NO_CHECK);
     }
-    internal static partial class bGlobal
-    {
-        public static string CenterCode() => nameof(CenterCode);
-        public static string LicenceText() => nameof(LicenceText);
-        public static bool ShowDefectLevel() => default;
-        public static bool TSKAuto() => default;
-    }
     internal static partial class bbC4iTexts
     {
         public const string Desc1025 = nameof(Desc1025);
@@ -15187,9 +14846,6 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class bbConst
     {
-    }
-    internal static partial class bbConst
-    {
         internal static partial class AA
         {
             public const string ReportArchiv = nameof(ReportArchiv);
@@ -15205,9 +14861,6 @@ namespace lornerex.Welmerio.Reports
     internal static partial class bbConstants
     {
         public const string DefaultLNGID = nameof(DefaultLNGID);
-    }
-    internal static partial class bbDefinitions
-    {
     }
     internal static partial class bbDefinitions
     {
@@ -15511,9 +15164,6 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class bbReportsDefinition
     {
-    }
-    internal static partial class bbReportsDefinition
-    {
         internal static partial class Group_DefaultGroups
         {
             public const string cons_Group_Driver = nameof(cons_Group_Driver);
@@ -15538,9 +15188,6 @@ namespace lornerex.Welmerio.Reports
     {
         public static byte[] CarPlace() => null;
         public static byte[] DVehiclesUsed() => null;
-    }
-    internal static partial class bbResource
-    {
     }
     internal static partial class bbResource
     {
@@ -15709,9 +15356,6 @@ namespace lornerex.Welmerio.Reports
     {
         public const string dateTimeFormatHM = nameof(dateTimeFormatHM);
         public const string dateWithTimeFormat = nameof(dateWithTimeFormat);
-    }
-    internal static partial class bbTGConst
-    {
     }
     internal static partial class bbTGConst
     {
@@ -15971,9 +15615,6 @@ namespace lornerex.Welmerio.Reports
     internal static partial class bb_saveIsucetName
     {
         public const string UzivatelName = nameof(UzivatelName);
-    }
-    internal static partial class bc
-    {
     }
     internal static partial class bc
     {
@@ -18240,10 +17881,6 @@ namespace lornerex.Welmerio.Reports
             public const string errs = nameof(errs);
         }
     }
-    internal static partial class bmLNG
-    {
-        public const string csCZ = nameof(csCZ);
-    }
     internal static partial class bmNormType
     {
         public const string AETR = nameof(AETR);
@@ -18256,137 +17893,18 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class bmTSK
     {
-        public const string DESCSUFFIX = nameof(DESCSUFFIX);
         public const string NEW = nameof(NEW);
-        public const string OBLAST = nameof(OBLAST);
-        public const string PFEXEC = nameof(PFEXEC);
-        public const string THEOWNER = nameof(THEOWNER);
-        public const string bEND = nameof(bEND);
-        public const string bKIK = nameof(bKIK);
-        public const string bOPRAV = nameof(bOPRAV);
-        public const string bPriZ = nameof(bPriZ);
-        public const string cCENTER = nameof(cCENTER);
-        public const string code54 = nameof(code54);
-        public const string eFirma = nameof(eFirma);
-        public const string eMKontroly = nameof(eMKontroly);
-        public const string eRidiclistener = nameof(eRidiclistener);
-        public const string eTF = nameof(eTF);
-        public const string fieldRWG = nameof(fieldRWG);
-        public const string hFIRMA = nameof(hFIRMA);
-        public const string hRIDIC = nameof(hRIDIC);
-        public const string hSignCF = nameof(hSignCF);
-        public const string helpSignCF = nameof(helpSignCF);
-        public const string helpTSK = nameof(helpTSK);
-        public const string helpbro = nameof(helpbro);
-        public const string helpfirma = nameof(helpfirma);
-        public const string helpidic = nameof(helpidic);
-        public const string helplins = nameof(helplins);
-        public const string hex = nameof(hex);
-        public const string jNO = nameof(jNO);
-        public const string labInfo = nameof(labInfo);
-        public const string labInfo3 = nameof(labInfo3);
-        public const string labInfo4 = nameof(labInfo4);
-        public const string labpPreplist = nameof(labpPreplist);
-        public const string ntfNO = nameof(ntfNO);
-        public const string obchod = nameof(obchod);
-        public const string pCAS = nameof(pCAS);
-        public const string pDATA = nameof(pDATA);
-        public const string pERN = nameof(pERN);
-        public const string pERRORS = nameof(pERRORS);
-        public const string pERRa = nameof(pERRa);
-        public const string pERYY = nameof(pERYY);
-        public const string pFEL = nameof(pFEL);
-        public const string pFIRMA = nameof(pFIRMA);
-        public const string pFOTO = nameof(pFOTO);
-        public const string pICNORZ = nameof(pICNORZ);
         public const string pInfo = nameof(pInfo);
-        public const string pKINDOT = nameof(pKINDOT);
-        public const string pKSELNEW = nameof(pKSELNEW);
-        public const string pLSTATUS = nameof(pLSTATUS);
-        public const string pListErr = nameof(pListErr);
-        public const string pMKONTR = nameof(pMKONTR);
-        public const string pNOBIOM = nameof(pNOBIOM);
-        public const string pPCL = nameof(pPCL);
-        public const string pPPOT = nameof(pPPOT);
-        public const string pPPOTWIT = nameof(pPPOTWIT);
-        public const string pPRIZNAK = nameof(pPRIZNAK);
-        public const string pRIDIC = nameof(pRIDIC);
-        public const string pSPZ = nameof(pSPZ);
-        public const string pVZ = nameof(pVZ);
-        public const string pf07 = nameof(pf07);
-        public const string rEL01 = nameof(rEL01);
-        public const string rEL03 = nameof(rEL03);
-        public const string rEL04 = nameof(rEL04);
-        public const string rNO = nameof(rNO);
-        public const string segal = nameof(segal);
-        public const string simNO = nameof(simNO);
-        public const string spBR = nameof(spBR);
-        public const string txtANO = nameof(txtANO);
-        public const string txtICNORZ = nameof(txtICNORZ);
-        public const string txtUSUMKAFIENA = nameof(txtUSUMKAFIENA);
-        public const string txtVHFN = nameof(txtVHFN);
-        public const string xRIJME = nameof(xRIJME);
-        public const string xUNIT = nameof(xUNIT);
-        public const string xbg = nameof(xbg);
     }
     internal static partial class bmTXT
     {
         public const string ANO = nameof(ANO);
-        public const string LINE = nameof(LINE);
-        public const string MEZERA = nameof(MEZERA);
         public const string NE = nameof(NE);
-        public const string ODD_CARKY_TRAILING = nameof(ODD_CARKY_TRAILING);
-        public const string POST_BRACK = nameof(POST_BRACK);
-        public const string POST_TYPE = nameof(POST_TYPE);
     }
     internal static partial class bmVOZIDLO
     {
-        public const string cBus = nameof(cBus);
-        public const string cBusMHD = nameof(cBusMHD);
-        public const string cCar = nameof(cCar);
-        public const string cInsertNovehoVozidlaKeTSK = nameof(cInsertNovehoVozidlaKeTSK);
-        public const string cK = nameof(cK);
-        public const string cKLast = nameof(cKLast);
-        public const string cKind = nameof(cKind);
-        public const string cSTrailer = nameof(cSTrailer);
-        public const string cTrailer = nameof(cTrailer);
-        public const string pBrzdy = nameof(pBrzdy);
-        public const string pDelete = nameof(pDelete);
-        public const string pEm = nameof(pEm);
-        public const string pErrPage = nameof(pErrPage);
-        public const string pErrors = nameof(pErrors);
-        public const string pFirma = nameof(pFirma);
         public const string pInfo = nameof(pInfo);
-        public const string pK = nameof(pK);
-        public const string pK03 = nameof(pK03);
-        public const string pK04 = nameof(pK04);
-        public const string pK05 = nameof(pK05);
-        public const string pK06 = nameof(pK06);
-        public const string pK07 = nameof(pK07);
-        public const string pK08 = nameof(pK08);
-        public const string pK09 = nameof(pK09);
-        public const string pK0A = nameof(pK0A);
-        public const string pK0B = nameof(pK0B);
-        public const string pK0F = nameof(pK0F);
-        public const string pK10 = nameof(pK10);
-        public const string pKLast = nameof(pKLast);
-        public const string pKSel = nameof(pKSel);
-        public const string pKart = nameof(pKart);
-        public const string pKmCelk = nameof(pKmCelk);
-        public const string pLegLED = nameof(pLegLED);
-        public const string pPenRwg = nameof(pPenRwg);
-        public const string pPhoto = nameof(pPhoto);
-        public const string pPriZ = nameof(pPriZ);
-        public const string pPryz = nameof(pPryz);
         public const string pRidic = nameof(pRidic);
-        public const string pSEP = nameof(pSEP);
-        public const string pSignCF = nameof(pSignCF);
-        public const string pStatic = nameof(pStatic);
-        public const string pStatus = nameof(pStatus);
-        public const string pSvetla = nameof(pSvetla);
-        public const string pTachog = nameof(pTachog);
-        public const string pWarnErr = nameof(pWarnErr);
-        public const string pZvuk = nameof(pZvuk);
     }
     internal static partial class bmWorkGroup
     {
@@ -18682,9 +18200,6 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class bw
     {
-    }
-    internal static partial class bw
-    {
         internal static partial class TimeMS
         {
             public static string LocalNowTimems() => nameof(LocalNowTimems);
@@ -18939,28 +18454,11 @@ namespace lornerex.Welmerio.Reports
     {
         public static byte[] R1070ADRREPORT => null;
     }
-    internal static partial class ctl
-    {
-    }
-    internal static partial class ctl
-    {
-        internal static partial class IODCtl
-        {
-            public const string Tise = nameof(Tise);
-        }
-    }
-    internal static partial class ctlName
-    {
-        public const string XGroup = nameof(XGroup);
-    }
     internal static partial class e01UNKm
     {
         public static byte[] USK00021 => null;
         public static byte[] USK00024157 => null;
         public static System.Drawing.Image WelmerioLogo40 => null;
-    }
-    internal static partial class env
-    {
     }
     internal static partial class env
     {
@@ -19331,9 +18829,6 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class gData
     {
-    }
-    internal static partial class gData
-    {
         internal static partial class DPokus
         {
             public static string DriversMethod() => nameof(DriversMethod);
@@ -19544,9 +19039,6 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class logicge
     {
-    }
-    internal static partial class logicge
-    {
         internal static partial class ReportStrings
         {
             public const string DescriptionBODYS = nameof(DescriptionBODYS);
@@ -19617,9 +19109,6 @@ namespace lornerex.Welmerio.Reports
             public const string strstreeRidicEF = nameof(strstreeRidicEF);
             public const string treeBODYS = nameof(treeBODYS);
         }
-    }
-    internal static partial class milaBex
-    {
     }
     internal static partial class milaBex
     {
@@ -19861,16 +19350,10 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class persconst
     {
-    }
-    internal static partial class persconst
-    {
         internal static partial class My
         {
             public static bool rpexact() => default;
         }
-    }
-    internal static partial class phi
-    {
     }
     internal static partial class phi
     {
@@ -20139,12 +19622,6 @@ namespace lornerex.Welmerio.Reports
             public const string __ = nameof(__);
             public const string _r002_ = nameof(_r002_);
             public const string sat_sun = nameof(sat_sun);
-        }
-    }
-    partial class r004PDW
-    {
-        internal static partial class Global
-        {
         }
     }
     partial class r011EvidVoz
@@ -21083,49 +20560,6 @@ namespace lornerex.Welmerio.Reports
         public static string rww71257() => nameof(rww71257);
         public static string rwેleft() => nameof(rwેleft);
     }
-    internal static partial class r700USER
-    {
-        public static string BLOCK_HEADER() => nameof(BLOCK_HEADER);
-        public static string BLOCK_RESULTS() => nameof(BLOCK_RESULTS);
-        public static string CASFORMAT() => nameof(CASFORMAT);
-        public static string CAS_DELIMITER() => nameof(CAS_DELIMITER);
-        public static string DEFAULT_CASNAKONTROLU() => nameof(DEFAULT_CASNAKONTROLU);
-        public static string DEFAULT_TEXT1() => nameof(DEFAULT_TEXT1);
-        public static string DEFAULT_TEXT2() => nameof(DEFAULT_TEXT2);
-        public static string DEFAULT_TEXT3() => nameof(DEFAULT_TEXT3);
-        public static string EVENT_CHANGEUSER() => nameof(EVENT_CHANGEUSER);
-        public static string NODE_CASNAKONTROLU() => nameof(NODE_CASNAKONTROLU);
-        public static string NODE_DATE() => nameof(NODE_DATE);
-        public static string NODE_DEPEND() => nameof(NODE_DEPEND);
-        public static string NODE_INTERVAL() => nameof(NODE_INTERVAL);
-        public static string NODE_KONTROLOR() => nameof(NODE_KONTROLOR);
-        public static string NODE_LEVEL() => nameof(NODE_LEVEL);
-        public static string NODE_LEVEL_DETAIL() => nameof(NODE_LEVEL_DETAIL);
-        public static string NODE_MAIN() => nameof(NODE_MAIN);
-        public static string NODE_MULTIKONTROLA() => nameof(NODE_MULTIKONTROLA);
-        public static string NODE_RESULT_MULTIKONTROLA() => nameof(NODE_RESULT_MULTIKONTROLA);
-        public static string NODE_RESULT_SINGLEKONTROLA() => nameof(NODE_RESULT_SINGLEKONTROLA);
-        public static string NODE_SINGLEKONTROLA() => nameof(NODE_SINGLEKONTROLA);
-        public static string NODE_SUMKC() => nameof(NODE_SUMKC);
-        public static string NODE_SUMKONTROLDNU() => nameof(NODE_SUMKONTROLDNU);
-        public static string NODE_SUMPOKUT() => nameof(NODE_SUMPOKUT);
-        public static string NODE_SUMRIDIC() => nameof(NODE_SUMRIDIC);
-        public static string NODE_SUMVOZIDLA() => nameof(NODE_SUMVOZIDLA);
-        public static string NODE_TEXT1() => nameof(NODE_TEXT1);
-        public static string NODE_TEXT2() => nameof(NODE_TEXT2);
-        public static string NODE_TEXT3() => nameof(NODE_TEXT3);
-        public static string NODE_TYPE() => nameof(NODE_TYPE);
-        public static string NUMERIC_CAPTION() => nameof(NUMERIC_CAPTION);
-        public static string OPTIONS_PARAM() => nameof(OPTIONS_PARAM);
-        public static string OPTIONS_PARAM_ISPERMISS() => nameof(OPTIONS_PARAM_ISPERMISS);
-        public static string PARAM_KONTROLOR() => nameof(PARAM_KONTROLOR);
-        public static string PRSKBYSKUPINA() => nameof(PRSKBYSKUPINA);
-        public static string PRSKMYSKUPINA() => nameof(PRSKMYSKUPINA);
-        public static string REPORT_RESULTS() => nameof(REPORT_RESULTS);
-        public static string SINGLEKONTROLA() => nameof(SINGLEKONTROLA);
-        public static string TOTALY_RESULTS() => nameof(TOTALY_RESULTS);
-        public static string TYPE_PARAM() => nameof(TYPE_PARAM);
-    }
     partial class r703STRED
     {
         internal static partial class ReportStrings
@@ -21152,12 +20586,6 @@ namespace lornerex.Welmerio.Reports
     {
         internal static partial class Application
         {
-        }
-    }
-    partial class r816CarsUseCardDetail
-    {
-        internal static partial class Application
-        {
             internal static partial class k
             {
                 public static string a() => nameof(a);
@@ -21178,12 +20606,6 @@ namespace lornerex.Welmerio.Reports
                 public static string разделСтроки() => nameof(разделСтроки);
                 public static string собирания() => nameof(собирания);
             }
-        }
-    }
-    partial class r817VUseCardForeign
-    {
-        internal static partial class Application
-        {
         }
     }
     partial class r817VUseCardForeign
@@ -22767,24 +22189,6 @@ namespace lornerex.Welmerio.Reports
         public const string trida = nameof(trida);
         public const string visible = nameof(visible);
     }
-    internal static partial class r_700_USER
-    {
-        public static string OPTIONS0() => nameof(OPTIONS0);
-        public static string OPTIONS1() => nameof(OPTIONS1);
-        public static byte[] Xml700() => null;
-    }
-    internal static partial class r_ICONY
-    {
-        public static System.Drawing.Image Ico01() => null;
-        public static System.Drawing.Image Ico01_22() => null;
-    }
-    internal static partial class rbT
-    {
-        public const string strDLE = nameof(strDLE);
-        public const string strDY = nameof(strDY);
-        public const string strOT = nameof(strOT);
-        public const string strRaCe = nameof(strRaCe);
-    }
     internal static partial class rpt003
     {
         public const string DDateBeg = nameof(DDateBeg);
@@ -23171,9 +22575,6 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class ver
     {
-    }
-    internal static partial class ver
-    {
         internal static partial class sw
         {
             public const string REPIMG = nameof(REPIMG);
@@ -23321,7 +22722,6 @@ namespace lornerex.Welmerio.Reports.Properties
         public const string link01 = nameof(link01);
         public const string link02 = nameof(link02);
         public const string link03 = nameof(link03);
-        public static System.Drawing.Image logo100x100 => null;
         public static System.Drawing.Image logo_data1 => null;
         public static System.Drawing.Image logo_data5 => null;
         public static System.Drawing.Image logotys => null;
@@ -23398,7 +22798,6 @@ namespace lornerex.Welmerio.Reports.Properties
         public const string r954group = nameof(r954group);
         public const string r954novyjezdy = nameof(r954novyjezdy);
         public const string r954vgrouptime5min = nameof(r954vgrouptime5min);
-        public static byte[] r955carUse => null;
         public static byte[] r956OrderTK => null;
         public static byte[] r979EVVINIA => null;
         public static System.Drawing.Image r980DataLoadCar() => null;
@@ -23457,9 +22856,6 @@ namespace lornerex.Welmerio.Reports.Properties
 
 namespace 춧
 {
-    internal static partial class 춌
-    {
-    }
     internal static partial class 춫
     {
         public static string 췧(string culture) => nameof(췧);
@@ -23540,9 +22936,6 @@ namespace 춧
         public static string cj() => nameof(cj);
         public static string 춧() => nameof(춧);
         public static string 췓() => nameof(췓);
-    }
-    internal static partial class 췳
-    {
     }
     internal static partial class 췾
     {
