@@ -5337,7 +5337,6 @@ namespace lornerex.Welmerio.Reports
     {
         public static bool CLC_Blok_v_unk() => default;
         public static bool bAddAETRisOAC() => default;
-        public static string bNORM_MinNeznamyInterval() => nameof(bNORM_MinNeznamyInterval);
     }
     internal static partial class ConstID
     {
@@ -5657,10 +5656,6 @@ namespace lornerex.Welmerio.Reports
         public const string OPATMFRM = nameof(OPATMFRM);
         public const string OPATMMIS = nameof(OPATMMIS);
         public const string OPATMPRE = nameof(OPATMPRE);
-    }
-    internal static partial class EventsDokl
-    {
-        public static string OmylTypDoklad() => nameof(OmylTypDoklad);
     }
     internal static partial class EvntName
     {
@@ -6355,7 +6350,6 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class GlobalApp
     {
-        public static string MinDbaNeznamaInterval() => nameof(MinDbaNeznamaInterval);
         public static string PoredMessage() => nameof(PoredMessage);
         public static bool TrimIntervals() => default;
         public static bool WeekdayDeny() => default;
@@ -12854,8 +12848,6 @@ namespace lornerex.Welmerio.Reports
         {
             public static string FementovackaText() => nameof(FementovackaText);
             public static string NoNormText() => nameof(NoNormText);
-            public static string SumC() => nameof(SumC);
-            public static string SumN() => nameof(SumN);
         }
     }
     internal static partial class Resources
@@ -19175,9 +19167,7 @@ namespace lornerex.Welmerio.Reports
     }
     internal static partial class milaBexSettings
     {
-        public const string DrivingWithoutDocTimeInterval = nameof(DrivingWithoutDocTimeInterval);
         public static bool ShowOtherDoc => default;
-        public const string SilentInsert = nameof(SilentInsert);
     }
     internal static partial class my
     {

@@ -4,6 +4,5 @@ namespace lornerex.App
     public static class LocWEB
     {
         public static string PROCESSING_TRANS => nameof(PROCESSING_TRANS);
-        public static string SERVER_URL => nameof(SERVER_URL);
     }
 }
