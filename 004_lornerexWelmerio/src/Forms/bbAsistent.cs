@@ -179,7 +179,7 @@ namespace lornerex.Welmerio.Forms
 
 
         /// <summary>
-        /// Adds 72 logical units of right padding, scaled to the control's DPI: 144 px at 200%.
+        /// Adds 72 logical units of right padding, scaled to the screen's DPI: 144 px at 200%.
         /// Each call adds the space again.
         /// </summary>
         public static void ReserveSpace(System.Windows.Forms.Control control)
@@ -187,7 +187,7 @@ namespace lornerex.Welmerio.Forms
             if (control == null) return;
             var p = control.Padding;
             control.Padding = new System.Windows.Forms.Padding(p.Left, p.Top,
-                                p.Right + control.LogicalToDeviceUnits(72), p.Bottom);
+                                p.Right + lornerex.Libs.Utils.bbGraphics.LogicalToDeviceUnits(72), p.Bottom);
         }
 
 

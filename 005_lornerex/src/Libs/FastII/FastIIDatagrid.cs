@@ -131,12 +131,8 @@ namespace lornerex.Libs.FastII
             logo.Padding = new Padding(0, LogicalToDeviceUnits(LogoShiftDown), 0, 0);
         }
 
-        // Control.LogicalToDeviceUnits is missing from Mono's Windows Forms: the same scaling by the screen's DPI.
-        private new int LogicalToDeviceUnits(int value)
-        {
-            using (System.Drawing.Graphics g = System.Drawing.Graphics.FromHwnd(IntPtr.Zero))
-                return (int)Math.Round(value * g.DpiX / 96f);
-        }
+        // Control.LogicalToDeviceUnits is missing from Mono's Windows Forms.
+        private new int LogicalToDeviceUnits(int value) => lornerex.Libs.Utils.bbGraphics.LogicalToDeviceUnits(value);
 
         public void Initialize()
         {

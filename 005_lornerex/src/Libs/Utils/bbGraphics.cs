@@ -18,6 +18,16 @@ namespace lornerex.Libs.Utils
 	/// </summary>
 	public static class bbGraphics
 	{
+		/// <summary>
+		/// Logical pixels scaled by the screen's DPI: what Control.LogicalToDeviceUnits gives, which
+		/// Mono's Windows Forms lacks.
+		/// </summary>
+		public static int LogicalToDeviceUnits(int value)
+		{
+			using (Graphics g = Graphics.FromHwnd(IntPtr.Zero))
+				return (int)Math.Round(value * g.DpiX / 96f);
+		}
+
 		public enum HAlignment { Left, Center, Right };
 		public enum VAlignment { Top, Center, Bottom };
 
