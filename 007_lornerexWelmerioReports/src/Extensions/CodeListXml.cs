@@ -418,12 +418,21 @@ namespace lornerex.Welmerio.Reports.Extensions
 		/// </summary>
 		public static void ValidateXmlFile()
 		{
-			// Without this reset, one failed run would mark every later run as failed.
-			validationPassed = true;
 			OpenFileDialog openFileDialog = new OpenFileDialog();
 			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
-				using (FileStream fileStream = new FileStream(openFileDialog.FileName, FileMode.Open, FileAccess.Read))
+				ValidateXmlFile(openFileDialog.FileName);
+			}
+		}
+		/// <summary>
+		/// The same for a file already chosen (frmSAWO passes the file a report has just exported).
+		/// </summary>
+		public static void ValidateXmlFile(string fileName)
+		{
+			// Without this reset, one failed run would mark every later run as failed.
+			validationPassed = true;
+			{
+				using (FileStream fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
 				{
 					using (StreamReader xmlReader = new StreamReader(fileStream, Encoding.UTF8))
 					{
