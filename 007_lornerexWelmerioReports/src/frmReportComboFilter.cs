@@ -285,7 +285,6 @@ namespace lornerex.Welmerio.Reports
                     cmbitems.Add(ite);
                 }
             }
-            this.InitializeComponent();
             this.cmb.Items.Clear();
             foreach(string it in cmbitems)
             {
