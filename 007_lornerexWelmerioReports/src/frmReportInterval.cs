@@ -67,9 +67,9 @@ namespace lornerex.Welmerio.Reports
         {
             if (this.eCAS_OD.Value < this.minimum.ToLocalTime())
                 this.eCAS_OD.Value = this.minimum.ToLocalTime();
-            if (this.eCAS_DO.Value > this.maximum.ToLocalTime().AddMinutes(-1.0))
+            if (this.maximum != DateTime.MinValue && this.eCAS_DO.Value > this.maximum.ToLocalTime().AddMinutes(-1.0))
                 this.eCAS_DO.Value = this.maximum.ToLocalTime().AddMinutes(-1.0);
-            if (this.eCAS_OD.Value > this.eCAS_DO.Value)
+            if (this.maximum != DateTime.MinValue && this.eCAS_OD.Value > this.eCAS_DO.Value)
             {
                 this.eCAS_OD.Value = this.minimum.ToLocalTime();
                 this.eCAS_DO.Value = this.maximum.AddMinutes(-1.0).ToLocalTime();
