@@ -125,8 +125,7 @@ public class frmReportTree : Form
       {
         TreeNode destNode;
         destNode = aNode.Nodes[i];
-        STKErr destTag = (STKErr)destNode.Tag;
-        if (((STKErr)destNode.Tag).Type != Report.NS.STK())
+        if (destNode.Tag is not STKErr destTag || destTag.Type != Report.NS.STK())
         {
           myAllNodesQ.Enqueue(aNode.Nodes[i]); //rekurze
           continue;
@@ -158,9 +157,8 @@ public class frmReportTree : Form
   /// </summary>
   private void OnNodeMouseDoubleClick(object sender, MouseEventArgs e)
   {
-    if ((sender as TreeView).SelectedNode.Tag != null)
+    if ((sender as TreeView).SelectedNode.Tag is STKErr stkErr)
     {
-      STKErr stkErr = (STKErr)(sender as TreeView).SelectedNode.Tag;
       if (stkErr.Type == Report.NS.STK())
       {
         if (acterror.Contains(stkErr.Kod))
