@@ -179,6 +179,7 @@ namespace lornerex.Welmerio.Reports
 
                             //Poruchové stavy
                             this.AddBlock("FaultHeader");
+                            lFault.Clear();
                             foreach (bbDigitachFault fAuto in veh.Poruchy.Items)
                             {
                                 // An item is kept when it overlaps the interval: it ends after od
@@ -263,6 +264,7 @@ namespace lornerex.Welmerio.Reports
 
                             // Události
                             this.AddBlock("EventsHeader");
+                            lEvent.Clear();
                             foreach (bbDigitachEvent kAuto in veh.Udalosti.Items)
                             {
                                 if
@@ -340,6 +342,7 @@ namespace lornerex.Welmerio.Reports
                             //Prekročení rychlosti
 
                             this.AddBlock("OverHeader");
+                            lOver.Clear();
                             foreach (bbDigitachOverspeed qxAuto in veh.PrekroceniRychlosti.Items)
                             {
                                 if (
