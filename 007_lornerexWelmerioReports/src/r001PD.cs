@@ -151,6 +151,7 @@ namespace lornerex.Welmerio.Reports
 
             List<NormInterval> bezna_intervaly = rXXX.GetNormInterval(mCasOd, mCasDo, Data, NormConsts.NC_BEZNA);
             List<NormInterval> nedel_svatky_intervaly = rXXX.GetNormInterval(mCasOd, mCasDo, Data, NormConsts.NC_NEDEL_SVATKY);
+            POHOTOVOST_RESULT = null;
             // The standby result used in the country block exists only when the whole period falls
             // under exactly one regular norm interval that is not NC_NOVOTAJ.
             if (bezna_intervaly.Count == 1 && bezna_intervaly[0].NormKod != NormConsts.NC_NOVOTAJ)
