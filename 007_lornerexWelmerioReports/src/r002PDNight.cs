@@ -257,7 +257,8 @@ namespace lornerex.Welmerio.Reports
       if (actres2 != null && actres2.Norma.Name != App.Kalendar_SVATKY)
        {
        interv = rXXX.GetNightInterval(dt, dt4, actres2.NocniSmeny.Items);
-       sumanadzakladsmen  = rXXX.GetIntervalsSum(actres2, dt, dt4, new string[] { App.NDAPZD }, interv);
+       sumazakladsmen = 0;
+       sumanadzakladsmen  = rXXX.GetIntervalsSum(datarows, dt, dt4, new string[] { App.NDAPZD }, interv);
        sumanadzakladsatsmen = rXXX.GetIntervalsSum(datarows, dt, dt4, new string[] { App.NDAtPZ }, interv);
        double sumanadzakladsmen_nocni = bbReport.GetPra(datarows, interv);
        double sumazakladsatsmen_nocni = bbReport.GetSluzba(datarows, interv);
