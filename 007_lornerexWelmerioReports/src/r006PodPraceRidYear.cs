@@ -293,13 +293,11 @@ namespace lornerex.Welmerio.Reports
                     {
                         if (dfrom.DayOfWeek == DayOfWeek.Saturday || dfrom.DayOfWeek == DayOfWeek.Sunday)
                         {
-                            monthd4r_weekend = 0;
                             monthd4r += dayuv;
                         }
                         else
                         {
                             monthd4r_weekend += dayuv;
-                            monthd4r = 0;
                         }
 
                         monthd += dayd;
