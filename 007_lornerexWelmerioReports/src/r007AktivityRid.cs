@@ -234,14 +234,14 @@ namespace lornerex.Welmerio.Reports {
             if (startNorm != null) {
                 AddBlock(Texts.Norm());
                 // The date shown is when that group took effect, not the start of the range.
-                SetValue(Texts.FieldDay(), Texts.PropText(), Fmt.DayName(startNorm.CAS_OD.ToLocalTime().DayOfWeek));
-                SetValue(Texts.FieldDate(), Texts.PropText(), startNorm.CAS_OD.ToLocalTime().ToString(Texts.FormatDate()));
+                SetValue(Texts.FieldDay(), Texts.PropText(), Fmt.DayName(rXXX.DateFinal(startNorm.CAS_OD, utcTime).DayOfWeek));
+                SetValue(Texts.FieldDate(), Texts.PropText(), rXXX.DateFinal(startNorm.CAS_OD, utcTime).ToString(Texts.FormatDate()));
                 SetValue(Texts.Norm(), Texts.PropText(), startNorm.GROUP);
                 lastNorm = startNorm.GROUP;
             }
             AddBlock(Texts.BlockDay());
-            SetValue(Texts.FieldDay(), Texts.PropText(), Fmt.DayName(casOd.ToLocalTime().DayOfWeek));
-            SetValue(Texts.FieldDate(), Texts.PropText(), casOd.ToLocalTime().ToString(Texts.FormatDate()));
+            SetValue(Texts.FieldDay(), Texts.PropText(), Fmt.DayName(rXXX.DateFinal(casOd, utcTime).DayOfWeek));
+            SetValue(Texts.FieldDate(), Texts.PropText(), rXXX.DateFinal(casOd, utcTime).ToString(Texts.FormatDate()));
             // Rows before the first card event in the range take their vehicle from the block
             // covering casOd.
             if (currentVehicle == string.Empty) 
@@ -254,8 +254,8 @@ namespace lornerex.Welmerio.Reports {
                     // printed last.
                     if (lastNorm != item.NormKod) {
                         AddBlock(Texts.Norm());
-                        SetValue(Texts.FieldDay(), Texts.PropText(), Fmt.DayName(item.CAS_OD.ToLocalTime().DayOfWeek));
-                        SetValue(Texts.FieldDate(), Texts.PropText(), item.CAS_OD.ToLocalTime().ToString(Texts.FormatDate()));
+                        SetValue(Texts.FieldDay(), Texts.PropText(), Fmt.DayName(rXXX.DateFinal(item.CAS_OD, utcTime).DayOfWeek));
+                        SetValue(Texts.FieldDate(), Texts.PropText(), rXXX.DateFinal(item.CAS_OD, utcTime).ToString(Texts.FormatDate()));
                         SetValue(Texts.Norm(), Texts.PropText(), rs.Norma.Description);
                         lastNorm = item.NormKod;
                     }
@@ -315,9 +315,9 @@ namespace lornerex.Welmerio.Reports {
                                     // one.
                                     if (item4.CAS_OD < time) {
                                         AddBlock(Texts.BlockDocumentOpen());
-                                        SetValue(Texts.FieldDocumentFrom(), Texts.PropText(), item4.CAS_OD.ToLocalTime().ToString(Texts.FormatDate()));
+                                        SetValue(Texts.FieldDocumentFrom(), Texts.PropText(), rXXX.DateFinal(item4.CAS_OD, utcTime).ToString(Texts.FormatDate()));
                                         SetValue(Texts.FieldType(), Texts.PropText(), item4.TYP_STR);
-                                        SetValue(Texts.FieldDocumentTo(), Texts.PropText(), item4.CAS_DO.ToLocalTime().ToString(Texts.FormatDate()));
+                                        SetValue(Texts.FieldDocumentTo(), Texts.PropText(), rXXX.DateFinal(item4.CAS_DO, utcTime).ToString(Texts.FormatDate()));
                                     }
                                 }
                             }
@@ -326,7 +326,7 @@ namespace lornerex.Welmerio.Reports {
                                 foreach (OdoItem item5 in list2) {
                                     if (item5.Type == Texts.TypeEject()) {
                                         AddBlock(Texts.BlockCard());
-                                        SetValue(Texts.FieldCardTime(), Texts.PropText(), item5.Time.ToLocalTime().ToString(Texts.FormatDate()));
+                                        SetValue(Texts.FieldCardTime(), Texts.PropText(), rXXX.DateFinal(item5.Time, utcTime).ToString(Texts.FormatDate()));
                                         SetValue(Texts.FieldVehicle(), Texts.PropText(), item5.Car);
                                         SetValue(Texts.FieldOdometer(), Texts.PropText(), item5.Odo + Texts.KmSuffix());
                                         // After a removal, the vehicle column stays blank and
@@ -334,7 +334,7 @@ namespace lornerex.Welmerio.Reports {
                                         // insertion.
                                         currentVehicle = string.Empty;
                                         flag3 = true;
-                                        if (odoItems[0].Source == Texts.SourceDatabase()) {
+                                        if (item5.Source == Texts.SourceDatabase()) {
                                             SetValue(Texts.FieldType(), Texts.PropText(), REPLNG.vyjmutikolecka);
                                         }
                                         else {
@@ -343,24 +343,24 @@ namespace lornerex.Welmerio.Reports {
                                     }
                                 }
                             }
-                            // A day header is added only when the local day of year changes from
+                            // A day header is added only when the shown day of year changes from
                             // the last header.
-                            if (time.ToLocalTime().DayOfYear != dayStart.ToLocalTime().DayOfYear) {
+                            if (rXXX.DateFinal(time, utcTime).DayOfYear != rXXX.DateFinal(dayStart, utcTime).DayOfYear) {
                                 AddBlock(Texts.BlockDay());
-                                SetValue(Texts.FieldDay(), Texts.PropText(), Fmt.DayName(time.ToLocalTime().DayOfWeek));
-                                SetValue(Texts.FieldDate(), Texts.PropText(), time.ToLocalTime().ToString(Texts.FormatDate()));
+                                SetValue(Texts.FieldDay(), Texts.PropText(), Fmt.DayName(rXXX.DateFinal(time, utcTime).DayOfWeek));
+                                SetValue(Texts.FieldDate(), Texts.PropText(), rXXX.DateFinal(time, utcTime).ToString(Texts.FormatDate()));
                                 dayStart = time;
                             }
                             if (list2.Count > 0) {
                                 foreach (OdoItem item6 in list2) {
                                     if (item6.Type == Texts.TypeInsert()) {
                                         AddBlock(Texts.BlockCard());
-                                        SetValue(Texts.FieldCardTime(), Texts.PropText(), item6.Time.ToLocalTime().ToString(Texts.FormatDate()));
+                                        SetValue(Texts.FieldCardTime(), Texts.PropText(), rXXX.DateFinal(item6.Time, utcTime).ToString(Texts.FormatDate()));
                                         SetValue(Texts.FieldOdometer(), Texts.PropText(), item6.Odo + Texts.KmSuffix());
                                         SetValue(Texts.FieldVehicle(), Texts.PropText(), item6.Car);
                                         currentVehicle = item6.Car;
                                         flag3 = false;
-                                        if (odoItems[0].Source == Texts.SourceDatabase()) {
+                                        if (item6.Source == Texts.SourceDatabase()) {
                                             SetValue(Texts.FieldType(), Texts.PropText(), REPLNG.vlozenikolecka);
                                         }
                                         else {
@@ -378,9 +378,9 @@ namespace lornerex.Welmerio.Reports {
                                         else {
                                             AddBlock(Texts.BlockDocumentInterval());
                                         }
-                                        SetValue(Texts.FieldDocumentFrom(), Texts.PropText(), item7.CAS_OD.ToLocalTime().ToString(Texts.FormatDate()));
+                                        SetValue(Texts.FieldDocumentFrom(), Texts.PropText(), rXXX.DateFinal(item7.CAS_OD, utcTime).ToString(Texts.FormatDate()));
                                         SetValue(Texts.FieldType(), Texts.PropText(), item7.TYP_STR);
-                                        SetValue(Texts.FieldDocumentTo(), Texts.PropText(), item7.CAS_DO.ToLocalTime().ToString(Texts.FormatDate()));
+                                        SetValue(Texts.FieldDocumentTo(), Texts.PropText(), rXXX.DateFinal(item7.CAS_DO, utcTime).ToString(Texts.FormatDate()));
                                     }
                                 }
                             }
@@ -446,16 +446,16 @@ namespace lornerex.Welmerio.Reports {
                             // and length only on the row where it ends. A split activity therefore
                             // shows its start on its first row and its end on its last.
                             if (time == item2.Time) {
-                                SetValue(Texts.FieldStart(), Texts.PropText(), item2.Time.ToLocalTime().ToString(Texts.FormatTime()));
+                                SetValue(Texts.FieldStart(), Texts.PropText(), rXXX.DateFinal(item2.Time, utcTime).ToString(Texts.FormatTime()));
                             }
                             if (time == item3.Time && !flag) {
-                                SetValue(Texts.FieldCardStart(), Texts.PropText(), item3.Time.ToLocalTime().ToString(Texts.FormatTime()));
+                                SetValue(Texts.FieldCardStart(), Texts.PropText(), rXXX.DateFinal(item3.Time, utcTime).ToString(Texts.FormatTime()));
                             }
                             // Messages are fetched only on the activity's last row, so they are
                             // printed once, under it. They cover the whole activity, not just this
                             // row.
                             if (time2 == item2.TimeEnd) {
-                                SetValue(Texts.FieldEnd(), Texts.PropText(), item2.TimeEnd.ToLocalTime().ToString(Texts.FormatTime()));
+                                SetValue(Texts.FieldEnd(), Texts.PropText(), rXXX.DateFinal(item2.TimeEnd, utcTime).ToString(Texts.FormatTime()));
                                 SetValue(Texts.FieldLength(), Texts.PropText(), item2.TimeLength.ToString());
                                 if (showMessages) {
                                     messages = r9XX.GetMessages(rs.Messages.GetMessages(item2.Time, item2.TimeEnd), AetrMessage.AetrMessageType.Warning);
@@ -465,7 +465,7 @@ namespace lornerex.Welmerio.Reports {
                                 }
                             }
                             if (time2 == item3.TimeEnd && !flag) {
-                                SetValue(Texts.FieldCardEnd(), Texts.PropText(), item3.TimeEnd.ToLocalTime().ToString(Texts.FormatTime()));
+                                SetValue(Texts.FieldCardEnd(), Texts.PropText(), rXXX.DateFinal(item3.TimeEnd, utcTime).ToString(Texts.FormatTime()));
                                 SetValue(Texts.FieldCardLength(), Texts.PropText(), item3.TimeLength.ToString());
                             }
                             if (flag) {
@@ -478,14 +478,14 @@ namespace lornerex.Welmerio.Reports {
                             if (warnings.Count > 0) {
                                 foreach (AetrMessage item8 in warnings) {
                                     AddBlock(Texts.Warnings());
-                                    SetValue(Texts.FieldMessageText(), Texts.PropText(), item8.Text + Texts.MsgLaw() + item8.Zakon + Texts.MsgFrom() + item8.CAS_OD.ToLocalTime().ToShortDateString() + Texts.MsgAt() + item8.CAS_OD.ToLocalTime().ToShortTimeString() + Texts.MsgTo() + item8.CAS_DO.ToLocalTime().ToShortDateString() + Texts.MsgAt() + item8.CAS_DO.ToLocalTime().ToShortTimeString() + Texts.MsgEnd());
+                                    SetValue(Texts.FieldMessageText(), Texts.PropText(), item8.Text + Texts.MsgLaw() + item8.Zakon + Texts.MsgFrom() + rXXX.DateFinal(item8.CAS_OD, utcTime).ToShortDateString() + Texts.MsgAt() + rXXX.DateFinal(item8.CAS_OD, utcTime).ToShortTimeString() + Texts.MsgTo() + rXXX.DateFinal(item8.CAS_DO, utcTime).ToShortDateString() + Texts.MsgAt() + rXXX.DateFinal(item8.CAS_DO, utcTime).ToShortTimeString() + Texts.MsgEnd());
                                 }
                                 warnings.Clear();
                             }
                             if (messages.Count > 0) {
                                 foreach (AetrMessage item9 in messages) {
                                     AddBlock(Texts.Messages());
-                                    SetValue(Texts.FieldMessageText(), Texts.PropText(), item9.Text + Texts.MsgLaw() + item9.Zakon + Texts.MsgFrom() + item9.CAS_OD.ToLocalTime().ToShortDateString() + Texts.MsgAt() + item9.CAS_OD.ToLocalTime().ToShortTimeString() + Texts.MsgTo() + item9.CAS_DO.ToLocalTime().ToShortDateString() + Texts.MsgAt() + item9.CAS_DO.ToLocalTime().ToShortTimeString() + Texts.MsgEnd());
+                                    SetValue(Texts.FieldMessageText(), Texts.PropText(), item9.Text + Texts.MsgLaw() + item9.Zakon + Texts.MsgFrom() + rXXX.DateFinal(item9.CAS_OD, utcTime).ToShortDateString() + Texts.MsgAt() + rXXX.DateFinal(item9.CAS_OD, utcTime).ToShortTimeString() + Texts.MsgTo() + rXXX.DateFinal(item9.CAS_DO, utcTime).ToShortDateString() + Texts.MsgAt() + rXXX.DateFinal(item9.CAS_DO, utcTime).ToShortTimeString() + Texts.MsgEnd());
                                 }
                                 messages.Clear();
                             }
