@@ -127,8 +127,11 @@ namespace lornerex.Welmerio.Reports
             if (this.appInfo.Mode == milaBexMode.PRO)
             {
                 this.AddBlock(a.bm.춺춱());
-                this.SetValue(a.bm.춺췕(), a.bm.췥(), this.kontrola.CJ);
-                this.SetValue(a.bm.춺췵(), a.bm.췥(), this.kontrola.GetParamOld(a.bm.춺췵()));
+                if (this.kontrola != null)
+                {
+                    this.SetValue(a.bm.춺췕(), a.bm.췥(), this.kontrola.CJ);
+                    this.SetValue(a.bm.춺췵(), a.bm.췥(), this.kontrola.GetParamOld(a.bm.춺췵()));
+                }
                 // Goes back to the logo block added earlier, so the next two values change that
                 // block rather than the block just added.
                 this.SelectBlock(a.bm.춺춠());
