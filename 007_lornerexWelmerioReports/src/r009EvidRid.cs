@@ -261,9 +261,9 @@ namespace lornerex.Welmerio.Reports
                         // five are set to an empty string.
                         if (r.CISLOKARTY != string.Empty)
                         {   
-                            bbSTAT.STR_STAT(r.ID_STAT_VYDAL_KARTU.ToString());
+                            var statVydal = bbSTAT.STR_STAT(r.ID_STAT_VYDAL_KARTU.ToString());
                             SetValue(a.bm.췎춶(), a.bm.췥(), r.CISLOKARTY);
-                            SetValue(a.bm.췝췠(), a.bm.췥(), a.bm.췝춇());
+                            SetValue(a.bm.췝췠(), a.bm.췥(), statVydal);
                             SetValue(a.bm.췎춤(), a.bm.췥(), r.DAT_VYCTENI.ToShortDateString());
                             // This field shows the date of the driver's last system change.
                             SetValue(a.bm.췝췚(), a.bm.췥(), r.SYS_CHANGED.ToShortDateString());
