@@ -291,11 +291,11 @@ namespace lornerex.Welmerio.Reports {
                                         tmpRegStart.ToLocalTime().DayOfWeek == DayOfWeek.Sunday) {
                                         // Departures are taken only when the step starts on a
                                         // local Saturday or Sunday. A day qualifies when it starts
-                                        // between the step start and the end of the local day, and
+                                        // between the step start and the step end, and
                                         // a day already in trips is not added twice.
                                         foreach (AetrDay ad in AKT_KratsiDelsi31.Days) {
                                             if (ad.AetrStart >= tmpRegStart &&
-                                                ad.AetrStart < DenKonec &&
+                                                ad.AetrStart < RegCoDatum &&
                                                 !trips.Exists(rXXX.ExistsAetrDay(ad))) {
                                                 trips.Add(ad);
                                             }
@@ -468,7 +468,7 @@ namespace lornerex.Welmerio.Reports {
                                             // and they come from its Days.
                                             foreach (AetrDay ad in AKT_Del31.Days) {
                                                 if (ad.AetrStart >= tmpRegStart &&
-                                                    ad.AetrStart < DenKonec &&
+                                                    ad.AetrStart < RegCoDatum &&
                                                     !trips.Exists(rXXX.ExistsAetrDay(ad))) {
                                                     trips.Add(ad);
                                                 }
@@ -500,6 +500,12 @@ namespace lornerex.Welmerio.Reports {
                                                     AetrJinR = bbReport.GetSluzba(Rdat, new AetrIntervals(ad.AetrStart, ad.AetrDODStart));
                                                     AetrDNlocalJN += AetrJR;
                                                     AetrDNlocalPP += AetrJinR;
+
+                                                    bbReport.GetDuty(ref SobotaLocal, 
+                                                        AetrDNlocalKR, AetrDNlocalJN, AetrDNlocalPP,
+                                                        AetrDNlocalbePR);
+
+                                                    Sobota_Sum += SobotaLocal;
                                                 }
                                                 #endregion
                                                 #region NEDELE
@@ -521,6 +527,12 @@ namespace lornerex.Welmerio.Reports {
                                                     NedeleJinR = bbReport.GetSluzba(Rdat, new AetrIntervals(ad.AetrStart, ad.AetrDODStart));
                                                     AetrNDlocalJN += NedeleJR;
                                                     AetrNDlocalPP += NedeleJinR;
+
+                                                    bbReport.GetDuty(ref NedeleLocal, 
+                                                        AetrNDlocalKR, AetrNDlocalJN, AetrNDlocalPP,
+                                                        AetrNDlocalbePR);
+
+                                                    Nedele_Sum += NedeleLocal;
                                                 }
                                                 #endregion
 
