@@ -154,6 +154,7 @@
 					m_firstodo = m_all[RepPochParams.ConstZero].OdoStart;
 					foreach (IWRecord w in m_all)
 					{
+						m_final = RepPochParams.ConstZero;
 						if (w.Slot == RepPochParams.SlotDriver)
 						{
 							// данные о водителе
