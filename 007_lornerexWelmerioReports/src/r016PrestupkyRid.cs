@@ -112,6 +112,7 @@ namespace lornerex.Welmerio.Reports
       // firma a ridici
       using (bbDBCommander DBC=DBINFO.Database.CreateCommander())
       {
+        FIRMA=null;
         if (ID_FIRMY!=0)
         {
           FIRMA=bbFIRMA.LoadByID(DBC, ID_FIRMY);
@@ -430,9 +431,23 @@ namespace lornerex.Welmerio.Reports
           }
         }
         //------------------------------------------------------------
-        if (RW.STORNO)
+        if (!RW.STORNO)
         {
           AddBlock(Resource.SOUHRN);
+          SetValue(Resource.V01, Resource.VALUE, V01.ToString());
+          SetValue(Resource.V02, Resource.VALUE, V02.ToString());
+          SetValue(Resource.V03, Resource.VALUE, V03.ToString());
+          SetValue(Resource.V04, Resource.VALUE, V04.ToString());
+          SetValue(Resource.V05, Resource.VALUE, V05.ToString());
+          SetValue(Resource.V06, Resource.VALUE, V06.ToString());
+          SetValue(Resource.V07, Resource.VALUE, V07.ToString());
+          SetValue(Resource.V08, Resource.VALUE, V08.ToString());
+          SetValue(Resource.V09, Resource.VALUE, V09.ToString());
+          SetValue(Resource.V10, Resource.VALUE, V10.ToString());
+          SetValue(Resource.V11, Resource.VALUE, V11.ToString());
+          SetValue(Resource.V12, Resource.VALUE, V12.ToString());
+          SetValue(Resource.V13, Resource.VALUE, V13.ToString());
+          SetValue(Resource.V14, Resource.VALUE, V14.ToString());
         }
       }
     }
