@@ -183,6 +183,8 @@ public class r018AllPD : milaBexReport
                 dayEnd = reportpomoci.Min(this.dateTo, dayEnd);
                 while (start < dayEnd)
                 {
+                    shiftNight = 0.0;
+                    plainNight = 0.0;
                     double shiftB = 0.0;
                     double shiftC = 0.0;
                     double shiftBreaks = 0.0;
