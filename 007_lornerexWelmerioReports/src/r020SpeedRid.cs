@@ -152,6 +152,7 @@ namespace lornerex.Welmerio.Reports
       par.CAS_OD = casod;
       par.CAS_DO = casdo;
       par.ID_RIDICI = id_ridic;
+      par.DataDriver = _dataDriver;
       #endregion
       #region udelej report
       MakeReport(par);
