@@ -235,7 +235,7 @@ namespace lornerex.Welmerio.Reports
             DateTime CasOd = _casod;
             DateTime CasDo = _casdo;
             // The totals are declared inside the driver loop, so every driver starts from zero.
-            // NH, HSV and PDR are accumulated by reference and are not reset between slices.
+            // NH and HSV are each set in one branch only, so both are reset for each slice.
             double PDR = 0;
             double NH = 0;
             double HSV = 0;
@@ -315,8 +315,10 @@ namespace lornerex.Welmerio.Reports
                 while (dt < dtto)
                 {
                   #region Detail data
-                  // These per-slice values are reset for each slice. The running sums are not.
+                  // These per-slice values are reset for each slice.
                   VCprestavkyjpn = 0;
+                  NH = 0;
+                  HSV = 0;
                   NOHSV = 0;
                   NHPD = 0;
                   SO = 0;
