@@ -180,7 +180,7 @@ namespace lornerex.Welmerio.Reports
 			List<NormInterval> list6 = rXXX.NIntervalPrepare(CAS_OD, CAS_DO, list2);
 			if (list6.Count > 0)
 			{
-				list = rXXX.NIntervalMerge(CAS_OD, CAS_DO, list, list2);
+				list = rXXX.NIntervalMerge(CAS_OD, CAS_DO, list, list6);
 			}
 			//DOKLAD
 			list2.Clear();
