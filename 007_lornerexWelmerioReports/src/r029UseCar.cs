@@ -166,8 +166,8 @@ namespace lornerex.Welmerio.Reports
 			int carnumber = 0;
 			bool breakinsert = false;
 			System.Collections.ArrayList data = new System.Collections.ArrayList();
-			// The loop starts at 1, so the first entry of VuActivities is never examined.
-			for (int pocitadlon = 1; pocitadlon < prF_u_DDP.VuActivities.Count; pocitadlon++)
+			// The loop starts at 0, so every entry of VuActivities is examined.
+			for (int pocitadlon = 0; pocitadlon < prF_u_DDP.VuActivities.Count; pocitadlon++)
 			{
 				object o = prF_u_DDP.VuActivities[pocitadlon];
 
