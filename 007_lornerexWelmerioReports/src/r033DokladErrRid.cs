@@ -100,6 +100,8 @@ namespace lornerex.Welmerio.Reports
             milaBexReportParams rparams = new milaBexReportParams(info);
             rparams.DataDriver = data;
             rparams.Info = info;
+            rparams.CAS_OD = data.CAS_OD;
+            rparams.CAS_DO = data.CAS_DO;
             rparams.ID_RIDICI = data.Ridic.ID_RIDICI;
 
             MakeReport(rparams);
@@ -109,6 +111,8 @@ namespace lornerex.Welmerio.Reports
         {
             milaBexReportParams rparams = new milaBexReportParams(info);
             rparams.DataDriver = rXXX.GetDriverDataIV(info, casod, casdo, id_ridic);
+            rparams.CAS_OD = casod;
+            rparams.CAS_DO = casdo;
             rparams.ID_RIDICI = id_ridic;
             if( data == null) return;
 
@@ -184,7 +188,7 @@ namespace lornerex.Welmerio.Reports
                     SetValue(Names.POCATEK_UDALOSTI(), Names.TEXT(), doklad.CAS_OD.ToString(Names.TIMEFORMAT()));
                     SetValue(Names.TYP_UDALOST(), Names.TEXT(), doklad.TYP_STR);
                     SetValue(Names.KONEC_UDALOSTI(), Names.TEXT(), doklad.CAS_DO.ToString(Names.TIMEFORMAT()));
-                    SetValue(Names.DOBA_PROTIREC(), Names.TEXT(), Fmt.DateTimeToHMString(prevCasDo - doklad.CAS_OD));
+                    SetValue(Names.DOBA_PROTIREC(), Names.TEXT(), Fmt.DateTimeToHMString((doklad.CAS_DO < prevCasDo ? doklad.CAS_DO : prevCasDo) - doklad.CAS_OD));
 
                     // A later start marks the current document's start; otherwise the previous
                     // start is marked.
