@@ -135,8 +135,8 @@ namespace lornerex.Welmerio.Reports
             StringBuilder zacatek = new StringBuilder();
             bool inInterval = false;
             DateTime lastDate = DateTime.MinValue;
-            // Starts at index 1, so the first entry of VuActivities is never read.
-            for (int i = 1; i < dData.VuActivities.Count; i++)
+            // Starts at index 0, so every entry of VuActivities is read.
+            for (int i = 0; i < dData.VuActivities.Count; i++)
             {
                 object o = dData.VuActivities[i];
                 // Entries of other types in the list are skipped.
