@@ -271,7 +271,7 @@ namespace lornerex.Welmerio.Reports
                 if (ridic.Slot == bbVOZ_KARTY.SlotType.Driver)
                 {
                     // Diffs between trip
-                    if (kmOd != oldKmDo && oldKmDo != 0)
+                    if (kmOd > 0 && kmOd != oldKmDo && oldKmDo != 0)
                     {
                         // The first driver session never adds a gap row, because oldKmDo is still
                         // 0. For example, a previous end of 120500 and a start of 120530 give a
