@@ -281,7 +281,7 @@ namespace lornerex.Welmerio.Reports
             List<NormInterval> _normReportData = rXXX.NIntervalPrepare(_od, _do, _normDataVehicle);
 
             if (_normReportData.Count > 0)
-                _normReport = rXXX.NIntervalMerge(_od, _do, _normReport, _normDataVehicle);
+                _normReport = rXXX.NIntervalMerge(_od, _do, _normReport, _normReportData);
 
             // Under this flag, codes 췖췃 and 췖춦 both become 췑춱, so rows that would be brown are
             // shown red.
