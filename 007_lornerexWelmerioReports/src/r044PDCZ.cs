@@ -112,6 +112,7 @@ namespace lornerex.Welmerio.Reports
             rCAS_DO = reportparams.CAS_DO;
 
             rID_RIDIC = reportparams.ID_RIDICI;
+            rDAETR.Clear();
 
             using (bbDBCommander c = reportparams.Info.Database.CreateCommander())
             {
