@@ -148,6 +148,7 @@ namespace lornerex.Welmerio.Reports
             wait.StornoEnable();
         
             this.Pages.ClearDocument();
+            intervki.Clear();
 
             using (bbDBCommander c = Info.Database.CreateCommander())
             {
