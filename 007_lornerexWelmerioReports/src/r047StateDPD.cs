@@ -122,6 +122,9 @@ namespace lornerex.Welmerio.Reports
         {
             // Clears the document first so repeated updates do not stack blocks.
             Pages.ClearDocument();
+            states.Clear();
+            cards_g1.Clear();
+            cards_g2.Clear();
 
             // Horní blok:
             AddBlock(TREPL.Blk_Head);
@@ -230,6 +233,17 @@ namespace lornerex.Welmerio.Reports
                             // Each vehicle shift entry either enriches a row with exactly the same
                             // time or is added once as a new row marked as read from the vehicle
                             // unit.
+                            if (states.Count == 0)
+                                states.Add(new StatePD(
+                                   smn.Cas,
+                                   smn.Typ.ToString(),
+                                   smn.Stat.ToStateCode(),
+                                   smn.Region.ToRegionCode(),
+                                   dig.Vozidlo.DBVozidlo.SPZ,
+                                   smn.Tachometr,
+                                   TREPL.PSTR_CTENO,
+                                   string.Empty
+                                   ));
                             foreach (var s in states)
                             {
                                 if (smn.Cas == s.Time)
