@@ -141,10 +141,10 @@ namespace lornerex.Welmerio.Reports
                     lstStateIntervals.Add(new NormInterval(item.Begin, item.End, item.Brush));
                 }
             }
-            // Requires at least one country interval. Consecutive intervals with the same brush
+            // With no country interval no change is found. Consecutive intervals with the same brush
             // are merged into one run, and dtEndTemp holds the end of the current run.
-            DateTime dtEndTemp = iVData.Staty.Items[0].End;
-            string strBrush = iVData.Staty.Items[0].Brush.ToString();
+            DateTime dtEndTemp = iVData.Staty.Items.Count > 0 ? iVData.Staty.Items[0].End : DateTime.MinValue;
+            string strBrush = iVData.Staty.Items.Count > 0 ? iVData.Staty.Items[0].Brush.ToString() : string.Empty;
             for (int i = 1; i < iVData.Staty.Items.Count; i++)
             {
                 if (iVData.Staty.Items[i].Brush != strBrush)
