@@ -277,7 +277,20 @@ namespace lornerex.Welmerio.Reports
 							// An entry at the same time as the shift takes the shift's odometer
 							// and plate. Otherwise the shift is added as its own entry if
 							// rXXX.Exists finds no match. This loop only runs over existing
-							// entries, so with an empty list no shift is added.
+							// entries, so with an empty list the shift is added directly.
+							if (listStatePD.Count == 0)
+							{
+								listStatePD.Add(new StatePD(
+									ds.Cas,
+									ds.Typ.ToString(),
+									ds.Stat.ToStateCode(),
+									ds.Region.ToRegionCode(),
+									dt.Vozidlo.DBVozidlo.SPZ,
+									ds.Tachometr,
+									GetElementName.CARD_BUSINESS,
+									string.Empty
+									));
+							}
 							foreach (StatePD ffs in listStatePD)
 							{
 								if (ds.Cas == ffs.Time)
