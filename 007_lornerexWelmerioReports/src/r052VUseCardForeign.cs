@@ -141,6 +141,8 @@ namespace lornerex.Welmerio.Reports
 		public void DoUpdateReport()
 		{
 			this.Pages.ClearDocument();
+			aNormIntervals.Clear();
+			lDigitachCardShort.Clear();
 			throbber.StornoEnable();
 			this.AddBlock(GetElementName.ELEMENT_HEADER);
 
