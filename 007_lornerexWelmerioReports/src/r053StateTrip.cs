@@ -211,10 +211,12 @@ namespace lornerex.Welmerio.Reports
 		/// </summary>
 		public void UpdateReport()
 		{
-			// Only the interval list is rebuilt on each call. The card lists and NormStates keep
-			// their entries between calls and depend on the Contains and Exists checks to hold
-			// back repeats.
+			// The interval list, the card lists and NormStates are rebuilt on each call. The
+			// Contains and Exists checks hold back repeats within one call.
 			NormIntervars.Clear();
+			List1.Clear();
+			List2.Clear();
+			NormStates.Clear();
 
 			Pages.ClearDocument();
 			AddBlock(REPBLK.Key_Header);
