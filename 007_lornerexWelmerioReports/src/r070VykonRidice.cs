@@ -185,6 +185,7 @@ namespace lornerex.Welmerio.Reports
 			double
 				payTime_Back = 0;
 			Pages.ClearDocument();
+			sumDW = sumAW = sumAB = sumAV = sumCando = sumCanod = sumHether = sumHoliday = total = 0;
 			AddBlock(REPBLK.Key_Header);
 			this.SetValue(REPFLD.Key_help_var_f01, REPVAL.Key_Header, REPParams.GetParam(REPFLD.Key_help_var_f01));
 			Fmt.SetReportInterval(this, CAS_OD, CAS_DO);
