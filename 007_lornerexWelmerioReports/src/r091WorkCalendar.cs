@@ -166,11 +166,12 @@ namespace lornerex.Welmerio.Reports
                 // force, so the first piece with a rule always gets a block.
                 string LastNFrame = string.Empty;
                 string LastCFrame = string.Empty;
-                // One pass per day; ks is the start of the day and d2 is 24 hours later.
+                // One pass per day; ks is the start of the day and d2 is the start of the next
+                // local day.
                 while (ks < kf)
                 {
                     DateTime d1 = ks;
-                    DateTime d2 = ks.AddDays(1);
+                    DateTime d2 = ks.ToLocalTime().AddDays(1).ToUniversalTime();
                     DateTime kD5;
                     // Splits the day wherever the work or shift rule interval ends, so each piece
                     // falls under one pair of rules. Example: day 00:00–24:00 with the work rule
