@@ -178,12 +178,9 @@ namespace lornerex.Welmerio.Reports
                 //Individuální nastavení jednotlivých uživatelů nachází se zde
                 ouser = r9XX.LoadUser(c, kontrola);
 
-                // The driver is loaded here only if none is held yet. Later reloads happen in
+                // The driver is loaded here for the driver check given. Later reloads happen in
                 // UpdateReport once ridicLoad is set.
-                if (ridic == null)
-                {
-                    ridic = bbRIDIC.LoadByID(c, kontrolaRidici.ID_RIDICI);
-                }
+                ridic = bbRIDIC.LoadByID(c, kontrolaRidici.ID_RIDICI);
                 //Jestli nemá auto zadané informace o stating values (0) tak je tam nalouduje z kontroly řidiče.
                 car = r9XX.LoadCar(c, kontrolaRidici, ref carid);
                 //Jestli nemá trailer zadané informace o stating values (0) tak je tam nalouduje z kontroly řidiče.
