@@ -537,11 +537,6 @@ namespace lornerex.Welmerio.Reports
 		/// </summary>
 		public override void ActiveItemClicked(lornerex.Libs.Report.bbReportItem item, object userParams)
 		{
-			if (item.Name == a.bm.춺췕())
-			{
-				DoReportEvent(a.bm.춯췀(), null);
-			}
-
 			// Language items are matched by LockID. The clicked item's name is stored as the
 			// report language, and the other item stores an empty value to reset it.
 			if (item.LockID == a.bm.췰췼())
