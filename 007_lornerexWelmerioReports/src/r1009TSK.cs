@@ -531,9 +531,9 @@ public partial class r1009TSK : milaBexReport
 
                 foreach (string item in checked_steps)
                 {
-                    // Remove(1) keeps only the first character, so a step matches when its first
-                    // character equals number.
-                    if (item.Remove(1) == number)
+                    // The part before the first dot is the chapter, so a step matches when that
+                    // part equals number.
+                    if (item.Split('.')[0] == number)
                     {
                         if (!checkedStep.Contains(item))
                             checkedStep.Add(item);
