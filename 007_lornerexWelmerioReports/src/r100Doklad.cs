@@ -142,8 +142,7 @@ namespace lornerex.Welmerio.Reports
             if(bbPRAVA.PravoEditaceDokladu(info))
             {
                // AllreadyExists returning null means no match, and only then is d inserted.
-               // Otherwise only a message naming the driver is shown, and the report is still
-               // built from d.
+               // Otherwise only a message naming the driver is shown, and no report is built.
                if(d.AllreadyExists(dbc) == null)
                {
                   dbc.Insert(d);
@@ -152,6 +151,7 @@ namespace lornerex.Welmerio.Reports
                else
                {
                   Welmerio.Forms.TG_MESSAGE.Show(r100DokladLNG.informace, r100DokladLNG.dokladexist + Cons.cONESPACE + ridic.STR_RIDIC, r100DokladLNG.OK);
+                  return;
                }
             }
             else
