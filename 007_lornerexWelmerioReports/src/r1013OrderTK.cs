@@ -216,7 +216,7 @@ public partial class r1013OrderTK : milaBexReport
         {
             DoReportEvent(milaBexReportEvents.ShowDriver);          
         }
-        if (item.Name == Reports.r1013OrderTK.SPZ || item.Name == Reports.r1013OrderTK.VOZIDLO_ZNAK_TYP)
+        if (item.Name == Reports.r1013OrderTK.VOZIDLO_SPZ || item.Name == Reports.r1013OrderTK.VOZIDLO_ZNAK_TYP)
         {
             DoReportEvent(milaBexReportEvents.ShowVehicle);
             isVozidlo = true;
