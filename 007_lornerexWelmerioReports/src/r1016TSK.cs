@@ -501,8 +501,8 @@ namespace lornerex.Welmerio.Reports
 					var pWarn2 = new List<string>();
 					foreach (var item in pWarn)
 					{
-						// Only the first character of each code is compared with number.
-						if (item.Remove(1) == number)
+						// The text before the first dot of each code is compared with number.
+						if (item.Split('.')[0] == number)
 						{
 							if (!pWarn1.Contains(item)) { pWarn1.Add(item); }
 						}
