@@ -764,9 +764,10 @@ namespace lornerex.Welmerio.Reports
 
             if (bbUNKact.Typ == Constants.UNKbezdokladu)
             {
+                bbDOKLAD jeDoklad = bbUNKact.FindD(new AetrInterval(bbUNKact.Casod, bbUNKact.Casdo), xDoklady);
                 foreach (bbDOKLAD doklad in xDoklady)
                 {
-                    if (bbPRAVA.PravoEditaceDokladu(xInfo))
+                    if (jeDoklad != null && doklad == jeDoklad && bbPRAVA.PravoEditaceDokladu(xInfo))
                     {
                         using (bbDBCommander comm = xInfo.Database.CreateCommander())
                         {
