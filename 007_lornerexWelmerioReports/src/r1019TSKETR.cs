@@ -1230,9 +1230,9 @@ namespace lornerex.Welmerio.Reports
 
                 foreach (string item in list)
                 {
-                    // Remove(1) keeps only the first character, so "3.2.1" is compared as "3". The
-                    // comparison with number is on that single character.
-                    if (item.Remove(1) == number)
+                    // The text before the first dot is the point number, so "3.2.1" is compared as
+                    // "3". The comparison with number is on that whole point number.
+                    if (item.Split('.')[0] == number)
                     {
                         if (!itemremove.Contains(item))
                         {
@@ -2337,13 +2337,13 @@ namespace lornerex.Welmerio.Reports
         }
 
         /// <summary>
-        /// Only the argument is upper-cased, so only types stored in upper case give a code.
+        /// Case-insensitive on both sides, matching FindMarkTypeName.
         /// </summary>
         private string GetMarkTypeCode(string name, List<XVehicleMarkType> list)
         {
             foreach (var item in list)
             {
-                if (item.type == name.ToUpper())
+                if (item.type.ToUpper() == name.ToUpper())
                 {
                     return item.pk_vehiclemarktypeID;
                 }
@@ -2392,8 +2392,8 @@ namespace lornerex.Welmerio.Reports
         }
 
         /// <summary>
-        /// Two steps: rows of Category2Types whose Fk_vehicleCategory equals the type's id supply
-        /// ids from Fk_vehicleType. Those ids are then matched against pk_vehiclecategoryID. The
+        /// Two steps: rows of Category2Types whose Fk_vehicleType equals the type's id supply
+        /// ids from Fk_vehicleCategory. Those ids are then matched against pk_vehiclecategoryID. The
         /// result follows the order of the link rows, and a repeated link yields a repeated
         /// category.
         /// </summary>
@@ -2407,9 +2407,9 @@ namespace lornerex.Welmerio.Reports
 
             foreach (XVehicleCategory2Type item in Extensions.CodeListXml.VehicleCategory2Types)
             {
-                if (item.Fk_vehicleCategory == typeID)
+                if (item.Fk_vehicleType == typeID)
                 {
-                    id.Add(item.Fk_vehicleType);
+                    id.Add(item.Fk_vehicleCategory);
                 }
             }
 
