@@ -1010,22 +1010,6 @@ namespace lornerex.Welmerio.Reports
 			{
 				rXXX.XHelp(helpDatPodpisu, ref skipUpdate);
 			}
-			if (item.Name == a.bm.췰춙())
-			{
-				rXXX.XHelp(a.bm.췥췂(), ref skipUpdate);
-			}
-			if (item.Name == a.bm.췰췛())
-			{
-				rXXX.XHelp(a.bm.췥춞(), ref skipUpdate);
-			}
-			if (item.Name == a.bm.췎춧())
-			{
-				rXXX.XHelp(a.bm.췥춋(), ref skipUpdate);
-			}
-			if (item.Name == a.bm.췎췧())
-			{
-				rXXX.XHelp(a.bm.췥췦(), ref skipUpdate);
-			}
 
 			if (!skipUpdate)
 			{
