@@ -107,9 +107,9 @@ namespace lornerex.Welmerio.Reports
             using (bbDBCommander com = this._info.Database.CreateCommander())
             {
                 _kpracovnik = r9XX.LoadUser(com,_kontrola);
-                // Loads only when no driver is held yet. Later reloads go through _rid_load in
+                // Loads the driver of the current driver check. Later reloads go through _rid_load in
                 // UpdateReport.
-                _rid ??= bbRIDIC.LoadByID(com, _kontrolaridici.ID_RIDICI);
+                _rid = bbRIDIC.LoadByID(com, _kontrolaridici.ID_RIDICI);
                 // LoadCar and LoadTrailer write the loaded ID back through ref, giving
                 // UpdateReport its baseline for change detection.
                 this._kvozidlo = r9XX.LoadCar(com,_kontrolaridici, ref _id_vozidlo);
