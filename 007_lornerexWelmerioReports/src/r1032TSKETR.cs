@@ -204,6 +204,7 @@ namespace lornerex.Welmerio.Reports
             //RebuildDoc
             Pages.ClearDocument();
             pageParents.Clear();
+            relevances.Clear();
             //New Texts
             if (kontrolaVozidla.Params.GetString(ReplaceXX.rMistoCheck) != string.Empty)
             {
@@ -708,9 +709,9 @@ namespace lornerex.Welmerio.Reports
                     List<string> rest = new List<string>();
                     foreach (string entry in items)
                     {
-                        // Matches on the first character of each entry. For example, "3.1.2" gives
-                        // "3".
-                        if (entry.Remove(1) == number)
+                        // Matches on the text before the first '.' of each entry. For example,
+                        // "3.1.2" gives "3".
+                        if (entry.Split('.')[0] == number)
                         {
                             if (!found.Contains(entry))
                             {
