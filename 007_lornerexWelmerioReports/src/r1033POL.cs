@@ -619,7 +619,7 @@ namespace lornerex.Welmerio.Reports
                 // The trailer's construction date is read from the vehicle's params under CIRPT,
                 // the same place the CTCONSTRUCTIONY click writes it. If it is unset, the
                 // trailer's year of manufacture is shown and the clear button is hidden.
-                if (fCar.Params.GetDateTime(a.bm.CIRPT()) == DateTime.MinValue)
+                if (fCar == null || fCar.Params.GetDateTime(a.bm.CIRPT()) == DateTime.MinValue)
                 {
                     SetValue(a.bm.CTCONSTRUCTIONY(), a.bm.PLABEL(), fTrailer.ROKVYR.ToString());
                     SetValue(a.bm.CTCONSTRUCTIONY_VISIBLE(), a.bm.VISIBLE(), false);
