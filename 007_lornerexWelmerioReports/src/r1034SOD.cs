@@ -530,7 +530,7 @@ namespace lornerex.Welmerio.Reports
                 r9XX.SetValueTable(this, ReportTexts.ItemTrailerWeight(), _trailer.HMOTNOST);
                 rXXX.SetValueTable(this, ReportTexts.ItemTrailerType(), new string[] { _trailer.ZNACKA, _trailer.TYP }, ReportTexts.TextSpace());
 
-                if (_car.Params.GetDateTime(ReportTexts.ParamTrailerYearDate()) == DateTime.MinValue)
+                if (_car == null || _car.Params.GetDateTime(ReportTexts.ParamTrailerYearDate()) == DateTime.MinValue)
                 {
                     SetValue(ReportTexts.ItemTrailerYear(), ReportTexts.PropertyText(), _trailer.ROKVYR.ToString());
                     SetValue(ReportTexts.ItemTrailerYearSet(), ReportTexts.PropertyChecked(), false);
