@@ -252,7 +252,7 @@ public class r1036OZNNKV : milaBexReport
         r9XX.SetValue(this, _kontrolaRidici, [
             ReportID + a.bm.췕추(), ReportID + a.bm.췕츁(),
             ReportID + a.bm.춶춭(), ReportID + a.bm.췕췪(), ReportID + a.bm.췕춭(),
-            a.bm.췏췙()
+            ReportID + a.bm.췕췛(), a.bm.췏췙()
         ]);
         r9XX.UserSet(this, _uzivatel);
     }
