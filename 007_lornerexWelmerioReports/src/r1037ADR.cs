@@ -204,7 +204,7 @@ namespace lornerex.Welmerio.Reports
 
                 using (var cmd = info.Database.CreateCommander())
                 {
-                    trailerveh = bbVOZIDLO.LoadByID(cmd, trailer.ID_VOZIDLA);
+                    trailerveh = trailer != null ? bbVOZIDLO.LoadByID(cmd, trailer.ID_VOZIDLA) : null;
                 }
             }
 
