@@ -214,6 +214,7 @@ namespace lornerex.Welmerio.Reports
         {
             BEZEOm2 = rXXX.GetBool(kontrolavehicle, REPVARNAME.STKREP_ADR_EDIT_MARK);
             lstrelevance.Clear();
+            lstdefects.Clear();
             lstdefectsdeleted.Clear();
             _markcode = kontrolavehicle.Params.GetString(REPVARNAME.ZNACKA_KOD);
             _brand = kontrolavehicle.Params.GetString(REPVARNAME.TYP_KOD);
@@ -2573,7 +2574,7 @@ namespace lornerex.Welmerio.Reports
         {
             foreach (var item in list)
             {
-                if (item.type == text.ToUpper())
+                if (item.type.ToUpper() == text.ToUpper())
                 {
                     return item.pk_vehiclemarktypeID;
                 }
