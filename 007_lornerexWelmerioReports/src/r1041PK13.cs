@@ -368,7 +368,8 @@ namespace lornerex.Welmerio.Reports
             // officer answers No. Only Yes marks lNewCar for reload.
             if (item.Name == LOCKID.zmena_vozidla)
             {
-                lVOZ.Params.SetString(RTXNM.vozidlo_zmeneno, "TRUE");
+                if (lVOZ != null)
+                    lVOZ.Params.SetString(RTXNM.vozidlo_zmeneno, "TRUE");
                 if (TG_MESSAGE.Show(TEXNM.zmena_vozidla_text, TEXNM.zmena_vozidla_caption, Syslng.BtnYes, Syslng.BtnNo, null) == TG_MESSAGE.TG_MESSAGE_RESULT.Yes)
                 {
                     DoReportEvent(EventCodes.OPATMEDS, null);
