@@ -89,10 +89,9 @@ public partial class r1046POD361: milaBexReport
 	    
 	    using(bbDBCommander commander=db_info.Database.CreateCommander())
 	    {
-		// The driver is read only while item_ridic is null, so a reused instance keeps it until a
-		// click on a driver field sets reload_ridic1.
-		if(item_ridic == null)
-		    item_ridic = bbRIDIC.LoadByID( commander, item_kontrola_ridici.ID_RIDICI );
+		// The driver is read on every call, so a reused instance shows the driver of the current
+		// check.
+		item_ridic = bbRIDIC.LoadByID( commander, item_kontrola_ridici.ID_RIDICI );
 
 		// When no vehicle is found, item_kontrola_vozidla stays null and item_vozidlo keeps its
 		// empty default.
@@ -200,7 +199,7 @@ public partial class r1046POD361: milaBexReport
 	    }
 	    else
 	    {
-		SetValue( r1xelements.checkBox27, r1xelements.checkValue, On );
+		SetValue( r1xelements.checkBox27, r1xelements.checkValue, Off );
 	        item_kontrola_ridici.Params.SetString( r1xelements.checkBox27, String.Empty );
 	    }
 
