@@ -247,6 +247,12 @@ namespace lornerex.Welmerio.Reports
                         // lies inside the interval.
                         if (s.Cas >= kr.CAS_OD && s.Cas <= kr.CAS_DO)
                         {                          
+                            if (mycard.Count == 0)
+                            {
+                                mycard.Add(new StatePD(s.Cas, s.Typ.ToString(), s.Stat.ToStateCode(), s.Region.ToRegionCode(),
+                                i.Vozidlo.DBVozidlo.SPZ, s.Tachometr, bm.geodata(), string.Empty));
+                            }
+
                             foreach (StatePD m in mycard)
                             {
                                 if (s.Cas == m.Time)
