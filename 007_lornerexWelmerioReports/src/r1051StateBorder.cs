@@ -237,7 +237,7 @@ namespace lornerex.Welmerio.Reports
                     }
                     else
                     {
-                        begin = states[i].Time;
+                        begin = dataRidic.Staty.Items[i].End;
                     }
                 }
 
