@@ -350,7 +350,7 @@ namespace lornerex.Welmerio.Reports
                         StatePD nearest = TimeStatePaddle1[0];
                         foreach (StatePD state in TimeStatePaddle1)
                         {
-                            if ((state.Time - day.AetrStart) < (state.Time - nearest.Time))
+                            if ((state.Time - day.AetrStart).Duration() < (nearest.Time - day.AetrStart).Duration())
                             {
                                 nearest = state;
                             }
@@ -398,7 +398,7 @@ namespace lornerex.Welmerio.Reports
                         StatePD nearest = TimeStatePaddleDOD2[0];
                         foreach (StatePD state in TimeStatePaddleDOD2)
                         {
-                            if ((state.Time - day.AetrDODStart) < (state.Time - nearest.Time))
+                            if ((state.Time - day.AetrDODStart).Duration() < (nearest.Time - day.AetrDODStart).Duration())
                             {
                                 nearest = state;
                             }
