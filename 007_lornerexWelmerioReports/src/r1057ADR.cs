@@ -188,7 +188,8 @@ namespace lornerex.Welmerio.Reports
 				r9XX.UpdateTrailer(appInfo, driverControl, ref trailerControl, ref trailerID, ref trailerChanged);
 				using (bbDBCommander BC = appInfo.Database.CreateCommander())
 				{
-					trailer = bbVOZIDLO.LoadByID(BC, trailerControl.ID_VOZIDLA);
+					if (trailerControl != null)
+						trailer = bbVOZIDLO.LoadByID(BC, trailerControl.ID_VOZIDLA);
 				}
 			}
 			if (trailerChanged && (trailerControl != null))
