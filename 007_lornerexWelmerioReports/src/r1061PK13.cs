@@ -158,7 +158,11 @@ namespace lornerex.Welmerio.Reports
               // idKVozidlo is passed by ref so it follows the new record.
               if (idKVozidlo != ridic.ID_KVOZIDLO )
               {
-                  r9XX.UpdateCar(appInfo, ridic, ref kontrolaVozidla, ref idKVozidlo, ref vozidloChanged);
+                  r9XX.UpdateCar(appInfo, ridic, ref kontrolaVozidla, ref vozidlo, ref idKVozidlo, ref vozidloChanged);
+                  if (kontrolaVozidla == null)
+                  {
+                      vozidlo = new bbVOZIDLO();
+                  }
               }
 
               // Skipped when there is no checked vehicle, even with the flag set, as there is no
