@@ -250,7 +250,8 @@ namespace lornerex.Welmerio.Reports
                   a.bm.춘춣(),  a.bm.춘춤()});
 
               r9XX.SetValue(this,ridic, new[] { 
-                  a.bm.춘춆(),  a.bm.춘춡(),  a.bm.춘췽()});
+                  a.bm.춘춆(),  a.bm.춘춡(),  a.bm.춘췽(),
+                  a.bm.춘춳(),  a.bm.춘췇()});
 
 
 
