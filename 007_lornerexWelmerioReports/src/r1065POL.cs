@@ -479,7 +479,7 @@ namespace lornerex.Welmerio.Reports
 				// The trailer's first registration date is stored in the Params of the car record,
 				// not the trailer record. ActiveItemClicked reads and clears it under the same key
 				// on kontrolavozidlo_vozidlo.
-				if (kontrolavozidlo_vozidlo.Params.GetDateTime("NavDatumPrvniRegistrace") == DateTime.MinValue)
+				if (kontrolavozidlo_vozidlo == null || kontrolavozidlo_vozidlo.Params.GetDateTime("NavDatumPrvniRegistrace") == DateTime.MinValue)
 				{
 					base.SetValue("NavVyzadRokVyroby", "CASI", kontrolavozidlo_privesu.ROKVYR.ToString());
 					base.SetValue("rgbNavVyzadRokVyroby", "YESNO", false);
