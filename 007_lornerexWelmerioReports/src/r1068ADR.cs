@@ -141,7 +141,8 @@ namespace lornerex.Welmerio.Reports
                 r9XX.UpdateTrailer(appInfo, driver, ref trailer, ref trailerId, ref trailerChanged);
                 using (bbDBCommander c = appInfo.Database.CreateCommander())
                 {
-                    trailerVehicle = bbVOZIDLO.LoadByID(c, trailer.ID_VOZIDLA);
+                    if (trailer != null)
+                        trailerVehicle = bbVOZIDLO.LoadByID(c, trailer.ID_VOZIDLA);
                 }
             }
 
