@@ -144,6 +144,7 @@ namespace lornerex.Welmerio.Reports
     /// </summary>
     private bool CarModelDone = false;
     private bool TrailserModelDone = false;
+    private bool TachoWarnActive = false;
 
     /// <summary>
     /// Create means the user settings must be written back. Done means the stored image must be
@@ -468,7 +469,8 @@ namespace lornerex.Welmerio.Reports
             // For a unit outside the four known kinds, the user is warned with the plate number,
             // and the report is rebuilt in a nested UpdateReport call. When that call returns,
             // this loop carries on with the remaining types.
-            if (car.TACHOGRAF != bm.ANO &&
+            if (!TachoWarnActive &&
+                car.TACHOGRAF != bm.ANO &&
                 car.TACHOGRAF != bm.TACHOGRAF_DIGITAL &&
                 car.TACHOGRAF != bm.Tachograf_Smart &&
                 car.TACHOGRAF != bm.Tachograf_Smart2)
@@ -478,7 +480,9 @@ namespace lornerex.Welmerio.Reports
               {
                 DoReportEvent(bm.Report_Settings_Save, null);
                 CarModelDone = true;
-                UpdateReport();
+                TachoWarnActive = true;
+                try { UpdateReport(); }
+                finally { TachoWarnActive = false; }
               }
             }
 
