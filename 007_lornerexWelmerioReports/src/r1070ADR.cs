@@ -272,8 +272,8 @@ namespace lornerex.Welmerio.Reports
                     }
                     this.SetValue($"{REPLNG.RIDITEM}", $"{REPLNG.A}", GetItemName(this.items[cnt]));
                     this.SetValue($"{REPLNG.RIDITEM}", $"{REPLNG.L}", false);
-                    this.SetValue($"{REPLNG.RIDITEMDELI}", $"{REPLNG.AL}", this.items[cnt].UN.ToString());
-                    this.SetValue($"{REPLNG.RIDITEMIMPORT}", $"{REPLNG.AL}", this.items[cnt].UN.ToString());
+                    this.SetValue($"{REPLNG.RIDITEMDELI}", $"{REPLNG.AL}", cnt.ToString());
+                    this.SetValue($"{REPLNG.RIDITEMIMPORT}", $"{REPLNG.AL}", cnt.ToString());
                     // Only the last row gets the add link, so new goods are added after the list.
                     this.SetValue($"{REPLNG.RIDITEMSEP}", $"{REPLNG.L}", cnt + 1 == this.items.Count);
                 }
@@ -283,6 +283,12 @@ namespace lornerex.Welmerio.Reports
         private static string GetItemName(ADRItem c)
         {
             return $"{REPLNG.UN}" + c.UN + $"{REPLNG.COMMA}" + c.obalsk + $"{REPLNG.TYPE}" + c.amount + " " + c.unit;
+        }
+
+        private int ItemIndex(string lockId)
+        {
+            int idx;
+            return int.TryParse(lockId, out idx) && idx >= 0 && idx < this.items.Count ? idx : -1;
         }
 
         private void SetState()
@@ -440,10 +446,9 @@ namespace lornerex.Welmerio.Reports
 
             if (lock2 == $"{REPLNG.RIDITEMDELI}")
             {
-                // Edit and delete buttons carry the UN number as their value. If two goods share a
-                // UN number, FindIndex always returns the first one, so the later one cannot be
-                // edited or removed this way.
-                int pos = this.items.FindIndex((c) => c.UN.ToString() == item.LockID);
+                // Edit and delete buttons carry the position of their item in the list as their
+                // value, so goods sharing a UN number are still told apart.
+                int pos = this.ItemIndex(item.LockID);
                 if (pos >= 0)
                 {
                     using (frmADRItem frmitem = new frmADRItem(this.items[pos]))
@@ -458,7 +463,7 @@ namespace lornerex.Welmerio.Reports
             }
             if (lock2 == $"{REPLNG.RIDITEMIMPORT}")
             {
-                int pos = this.items.FindIndex((c) => c.UN.ToString() == item.LockID);
+                int pos = this.ItemIndex(item.LockID);
                 if (pos >= 0)
                 {
                     this.items.RemoveAt(pos);
