@@ -362,7 +362,7 @@ namespace lornerex.Welmerio.Reports
                     foreach (bbDigitachOverspeed over in overspeeds)
                     {
                         AddBlock(lornerex.Welmerio.Reports.r352CarFaultEvent.LNG.DS);
-                        SetValue(lornerex.Welmerio.Reports.r352CarFaultEvent.LNG.DD, lornerex.Welmerio.Reports.r352CarFaultEvent.LNG.VALUE, over.Ridic.DBRidic.STR_RIDIC);
+                        SetValue(lornerex.Welmerio.Reports.r352CarFaultEvent.LNG.DD, lornerex.Welmerio.Reports.r352CarFaultEvent.LNG.VALUE, over.Ridic.DBRidic == null ? lornerex.Welmerio.Reports.r352CarFaultEvent.LNG.NODRIVER : over.Ridic.DBRidic.STR_RIDIC);
 
                         SetValue(lornerex.Welmerio.Reports.r352CarFaultEvent.LNG.TD, lornerex.Welmerio.Reports.r352CarFaultEvent.LNG.VALUE, rXXX.DateFinal(over.CasVzniku, utc).ToString() +
                             lornerex.Welmerio.Reports.r352CarFaultEvent.LNG.SPACE + rXXX.DateFinal(over.CasKonce, utc).ToString());
