@@ -144,6 +144,7 @@ namespace lornerex.Welmerio.Reports
 
             if (dataiv.Polohy.Items.Count > 0)
             {
+                poloha = string.Empty;
                 foreach (bbDigitachPolohaVozidla polohy in dataiv.Polohy.Items)
                 {
                     if (poloha != string.Empty)
