@@ -95,6 +95,7 @@ namespace lornerex.Welmerio.Reports
             datum_do = reppar.CAS_DO;
             idvozidla = reppar.ID_VOZIDLA;
             dataiv = reppar.DataCar;
+            Loads.Clear();
           
             using (lornerex.DBII.bbDBCommander cmd = info.Database.CreateCommander())
             {
