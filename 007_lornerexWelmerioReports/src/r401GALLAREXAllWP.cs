@@ -244,6 +244,7 @@ namespace lornerex.Welmerio.Reports
                                 AD_PD_SOB = 0;
                                 BP = Color.Black;
                                 SNB = Color.Black;
+                                SDND = false;
 
                                 StringBuilder CZ = new StringBuilder();
                                 List<string> RB = new List<string>();
