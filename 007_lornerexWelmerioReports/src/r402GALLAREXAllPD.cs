@@ -301,6 +301,7 @@ namespace lornerex.Welmerio.Reports
                                 bColor = Color.Black;
                                 oKlouzavy = 0;
                                 oNepritomnost = 0;
+                                this.fNewDriver = false;
 
                                 StringBuilder aStr = new StringBuilder();
                                 List<string> aCars = new List<string>();
