@@ -406,7 +406,7 @@ namespace lornerex.Welmerio.Reports
                             }
                         }
 
-                        if ((ATPL != null) && (ATPL.Norma.Name != ReportText.NormNoneWork()))
+                        if ((ATPL != null) && (ATPL.Norma.Name != ReportText.NormNoneNight()))
                         {
                             List<AetrInterval> W = new List<AetrInterval>();
                             foreach (AetrInterval i in ((AetrIntervals)ATPL.BePrestavky).Items)
