@@ -154,12 +154,19 @@ namespace lornerex.Welmerio.Reports {
                     hrtUZIVATEL = bbUZIVATEL.LoadByID(sqc, hrtAPP.Uzivatel.ID_UZIVATEL);
                 }
 
+                if (hrtUZIVATEL == null) {
+                    return;
+                }
+
                 hrtStredisko = bbSTREDISKO.LoadByID(sqc, hrtUZIVATEL.ID_STREDISKA);
                                 
                 bbPRAVA_SKUPINY prSkupina = bbPRAVA_SKUPINY.Load(sqc, hrtUZIVATEL.ID_SKUPINA);
                 bbPRAVA_UZIVATELE prUzivatel = bbPRAVA_UZIVATELE.Load(sqc, hrtUZIVATEL.ID_UZIVATEL);
 
                 bbPRAVA my_pr = new bbPRAVA();
+
+                isBySkupina = false;
+                isMySkupina = false;
                 
                 // Group rights and the user's own rights are combined, so a code found in either
                 // source sets the flag.
@@ -261,7 +268,7 @@ namespace lornerex.Welmerio.Reports {
                             bbKONTROLARIDICI[] prRidic = bbKONTROLARIDICI.Load(sqc, item2.ID_KONTROLA);
                             bbKONTROLAVOZIDLA[] prVozidla = bbKONTROLAVOZIDLA.Load(sqc, item2.ID_KONTROLA);
 
-                            if (item2.TYP == r700USER.SINGLEKONTROLA()) {
+                            if (item2.TYP != r700USER.SINGLEKONTROLA()) {
                                 countIsMultiKONTROLA += 1;                                
                             } else {                                
                                 countIsSingleKONTROLA += 1;                                
