@@ -1051,6 +1051,12 @@ public class r705EHS : bbReport
 		_roadOtherGoodsDays = 0;
 		_roadBGoodsDays = 0;
 		_roadAGoodsDays = 0;
+		_roadOtherTachoKind1 = 0;
+		_roadBTachoKind1 = 0;
+		_roadATachoKind1 = 0;
+		_roadOtherTachoKind2 = 0;
+		_roadBTachoKind2 = 0;
+		_roadATachoKind2 = 0;
 		_firmPassengerChecks = 0;
 		_firmGoodsChecks = 0;
 		_firmPassengerDays = 0;
