@@ -112,8 +112,6 @@ namespace lornerex.Welmerio.Reports
         public r706EHSHUN(lornerex.Welmerio.Bussiness.bbDBAppInfo info,
             DateTime cas_od, DateTime cas_do)
         {
-            // The dates must be stored before MakeReport runs, because LoadData reads these fields
-            // rather than the arguments.
             dateFrom = cas_od;
             dateTo = cas_do;
 
@@ -160,6 +158,9 @@ namespace lornerex.Welmerio.Reports
             // click without adding to the previous totals.
             this.Pages.ClearDocument();
             ResetCounters();
+            appInfo = info;
+            dateFrom = cas_od;
+            dateTo = cas_do;
             // Blocks are added in this order. Each SelectBlock below makes the SetValue calls that
             // follow it write into that block.
             this.AddBlock(a.bm.췎춞());
@@ -429,8 +430,8 @@ namespace lornerex.Welmerio.Reports
         // nacte kontroly za obdobi a secte hodnoty
         private void LoadData()
         {
-            // The range comes from the dateFrom and dateTo fields, not from UpdateReport's
-            // arguments. Those arguments only feed the header dates.
+            // The range comes from the dateFrom and dateTo fields, which UpdateReport sets from
+            // its arguments before calling this.
             using (lornerex.DBII.bbDBCommander cmd = appInfo.Database.CreateCommander())
             {
                 // Checks are filtered by the user's web group and the date range. The remaining
