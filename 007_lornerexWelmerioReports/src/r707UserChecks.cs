@@ -297,7 +297,7 @@ public class r707UserChecks : milaBexReport
 			SetValue(a.bm.춵츄(), a.bm.췥(), items5count.ToString());
 			SetValue(a.bm.춵췢(), a.bm.췥(), items6count.ToString());
 			SetValue(a.bm.춵췆(), a.bm.췥(), items7count.ToString());
-			SetValue(a.bm.춵췗(), a.bm.췥(), items1count.ToString());
+			SetValue(a.bm.춵췗(), a.bm.췥(), kontrola.POKUTA.ToString());
 		}
 
 		//
