@@ -199,6 +199,7 @@ namespace lornerex.Welmerio.Reports
                     // An inspection without drivers produces no output at all.
                     if (sorted.Count() != 0)
                     {
+                        bool bShown = false;
                         if (sorted.Count() >= 1) // prvni kontrola povinna
                         {
                             bbDataIVRidic data_iv_ridic = new bbDataIVRidic();
@@ -224,6 +225,7 @@ namespace lornerex.Welmerio.Reports
                                     SetValue(REP_Consts.TB_REPDate, REP_Consts.TB_Text, casOD.ToShortDateString() + REP_Consts.IntervalGr + casDO.ToShortDateString());
                                     AddBlock(REP_Consts.BLK_TitleLines);
                                 }
+                                bShown = true;
                                 AddBlock(REP_Consts.BLK_ControlIP);
                                 SetValue(REP_Consts.RLDR_Kontrola_Firma, REP_Consts.TB_Text, data.FRM_NAZEV + REP_Consts.TabVal + data.FRM_ULICE + REP_Consts.TabVal + data.FRM_MESTO + REP_Consts.TabVal + data.FRM_PSC);
                                 SetValue(REP_Consts.RLDR_KontrolaDatum, REP_Consts.TB_Text, data.CAS.ToLocalTime().ToShortDateString());
@@ -271,7 +273,7 @@ namespace lornerex.Welmerio.Reports
                             }
                         }
                         // Podrobny report
-                        if (sorted.Count() > 1 && this.bfullIP)
+                        if (sorted.Count() > 1 && this.bfullIP && bShown)
                         {
                             for (int i_ridic = 1; i_ridic < sorted.Count(); i_ridic++)
                             {
