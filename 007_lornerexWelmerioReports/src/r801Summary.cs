@@ -83,6 +83,8 @@ namespace lornerex.Welmerio.Reports
 			// UpdateReport runs again after every click, so each pass starts from an empty
 			// document.
 			base.Pages.ClearDocument();
+			this._driverIntervals.Clear();
+			this._vehicleIntervals.Clear();
 			// A click in ActiveItemClicked only sets _bWasChanges. The user record goes through
 			// UpdateUser here, before the blocks are built again, so the rebuilt page shows the
 			// edit.
