@@ -123,6 +123,8 @@ namespace lornerex.Welmerio.Reports
 			// _user and _r must be loaded before FirstInitText, which takes _user.
 			_info = reportparams.Info;
 			_k = reportparams.Kontrola;
+			_min = DateTime.MinValue;
+			_max = DateTime.MinValue;
 			using (bbDBCommander com = _info.Database.CreateCommander())
 			{
 				_user = r9XX.LoadUser(com, _k);
