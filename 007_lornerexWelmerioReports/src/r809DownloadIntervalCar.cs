@@ -191,7 +191,7 @@ namespace lornerex.Welmerio.Reports
               SetValue(bm.家佟, LC.VL8, bm.仜仞);
             // Counts calendar days, unlike the driver report, which counts active days. Example:
             // 10 Jan to 15 Apr is 95 days and turns red.
-            if ((item.CAS_DO - item.CAS_OD).TotalDays  > 90)
+            if (item.CAS_OD > DateTime.MinValue && (item.CAS_DO - item.CAS_OD).TotalDays  > 90)
               SetValue(bm.家佟, bm.厓, Color.Red);
           }
         }
