@@ -306,7 +306,7 @@ namespace lornerex.Welmerio.Reports
                         var _norms = rXXX.NIntervalPrepare(di.CAS_OD, di.CAS_DO, list_kotouce);
                         if (_norms.Count > 0)
                         {
-                            norms = rXXX.NIntervalMerge(di.CAS_OD, di.CAS_DO, norms, list_kotouce);
+                            norms = rXXX.NIntervalMerge(di.CAS_OD, di.CAS_DO, norms, _norms);
                         }
 
                         // Doklady.
