@@ -151,6 +151,8 @@ namespace lornerex.Welmerio.Reports
         public void DoUpdateReport()
         {
             Pages.ClearDocument();
+            driverCards.Clear();
+            otherCards.Clear();
 
             // These hold the previous row for the overlap test. Resetting them on every rebuild
             // keeps the first row from being compared with the last row of the previous render.
