@@ -219,8 +219,8 @@ namespace lornerex.Welmerio.Reports
                             {
                                 // Only driver-slot sessions that overlap the vehicle period
                                 // matter.
-                                if (card.IWRecord.CardSlotNumber.Value == ValbevoCardSlotNumberValue.DriverSlot && card.IWRecord.CardInsertionTime.Value < vozidlo.CAS_DO &&
-                                    card.IWRecord.CardWithdrawalTime.Value > vozidlo.CAS_OD)
+                                if (card.IWRecord.CardSlotNumber.Value == ValbevoCardSlotNumberValue.DriverSlot && card.IWRecord.CardInsertionTime.Value < datumdo &&
+                                    card.IWRecord.CardWithdrawalTime.Value > datumod)
                                 {
                                     // The same session can appear in several downloads. It is kept
                                     // once, and a session with an invalid withdrawal is never
@@ -247,7 +247,7 @@ namespace lornerex.Welmerio.Reports
 
                         foreach (AetrInterval zapis in DataOne.RizeniBezKarty.Items)
                         {
-                            if (zapis.CAS_OD < vozidlo.CAS_DO && zapis.CAS_DO > vozidlo.CAS_OD)
+                            if (zapis.CAS_OD < datumdo && zapis.CAS_DO > datumod)
                             {
                                 // A record inside the gap already open belongs to the same
                                 // stretch. Its distance is already in the odometer gap, so only
