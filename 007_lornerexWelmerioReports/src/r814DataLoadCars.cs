@@ -270,7 +270,7 @@ namespace lornerex.Welmerio.Reports
                         }
                         List<NormInterval> preparedBlocks = rXXX.NIntervalPrepare(from, to, parts);
                         if (preparedBlocks.Count > 0)
-                            intervals = rXXX.NIntervalMerge(from, to, intervals, parts);
+                            intervals = rXXX.NIntervalMerge(from, to, intervals, preparedBlocks);
 
                         System.Text.StringBuilder sb = new StringBuilder();
                         foreach (NormInterval interval in intervals)
