@@ -309,7 +309,7 @@ namespace lornerex.Welmerio.Reports
                     // CAS_DO, within this check.
                     bbDataIVRidic iv = new bbDataIVRidic();
                     iv.Load(c, ki.CAS_OD, ki.CAS_DO, ki.ID_RIDICI, kontrola.ID_KONTROLA);
-                    if (iv.CAS_OD < cd1)
+                    if (ki.CAS_OD < cd1)
                     {
                         cd1 = ki.CAS_OD;
                     }
