@@ -152,8 +152,8 @@ namespace lornerex.Welmerio.Reports
 
 
 
-            // giX is read only here. DoUpdateReport reloads the other four images when KONUP is
-            // set, but not this one.
+            // The images are read here. DoUpdateReport reloads all five images when KONUP is
+            // set.
             giS = r9XX.GetImageBlob(USER, Tags.t518_img1, ref KONUP);
             giG = r9XX.GetImageBlob(USER, Tags.t520_img1, ref KONUP);
             giD = r9XX.GetImageBlob(USER, Tags.t521_img1, ref KONUP);
@@ -200,6 +200,7 @@ namespace lornerex.Welmerio.Reports
                 giG = r9XX.GetImageBlob(USER, Tags.t520_img1, ref KONUP);
                 giD = r9XX.GetImageBlob(USER, Tags.t521_img1, ref KONUP);
                 giP = r9XX.GetImageBlob(USER, Tags.t522_img1, ref KONUP);
+                giX = r9XX.GetImageBlob(USER, Tags.t690_img1, ref KONUP);
             }
 
             // A full update rebuilds every block from scratch, which is why every value below is
