@@ -143,7 +143,7 @@ namespace lornerex.Welmerio.Reports
 
                 AddBlock(REPBlock.IPFooter);
                 SetValue(REPField.AssignedUser, REPStr.BoldFont, user!.STR_KONTROLAKONTROLAUZIVATEL);
-                if (REPParams.GetParam(REPField.CamOperator) != string.Empty)
+                if (REPParams.GetParam(REPField.Operator) != string.Empty)
                     rXXX.SetValue(this, kontrola, REPField.Operator);
                 if (REPParams.GetParam(REPField.Organization) != string.Empty)
                     rXXX.SetValue(this, kontrola, REPField.Organization);
