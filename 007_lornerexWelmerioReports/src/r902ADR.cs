@@ -107,7 +107,7 @@ namespace lornerex.Welmerio.Reports
 			if (carId != ridici.ID_KVOZIDLO) { r9XX.UpdateCar(info, ridici, ref carKont, ref carId, ref carChanged); }
 			if (carChanged && carKont != null) { r9XX.UpdateCar(info, ridici, ref carKont, ref carId, ref carChanged); using (var c = info.Database.CreateCommander()) { autoVoz = bbVOZIDLO.LoadByID(c, carKont.ID_VOZIDLA); } }
 
-			if (trailerId != ridici.ID_KPRIVES) { r9XX.UpdateTrailer(info, ridici, ref trailerKont, ref trailerId, ref trailerChanged); using (var d = info.Database.CreateCommander()) { privesVoz = bbVOZIDLO.LoadByID(d, trailerKont.ID_VOZIDLA); } }
+			if (trailerId != ridici.ID_KPRIVES) { r9XX.UpdateTrailer(info, ridici, ref trailerKont, ref trailerId, ref trailerChanged); using (var d = info.Database.CreateCommander()) { privesVoz = trailerKont != null ? bbVOZIDLO.LoadByID(d, trailerKont.ID_VOZIDLA) : null; } }
 			if (trailerChanged && trailerKont != null) { r9XX.UpdateTrailer(info, ridici, ref trailerKont, ref trailerId, ref trailerChanged); using (var e = info.Database.CreateCommander()) { privesVoz = bbVOZIDLO.LoadByID(e, trailerKont.ID_VOZIDLA); } }
 
 
@@ -196,39 +196,39 @@ namespace lornerex.Welmerio.Reports
 			if (item.Name == rM.xXXX_411ADR_11_CO()) { r9XX.XCheckOtherClear(ridici, item.Name, new[] { rM.xXXX_401ADR_11_YES(), rM.xXXX_406ADR_111_NO() }); }
 
 			if (item.Name == rM.xXXX_420ADR_12P_YES()) { r9XX.XCheckOtherClear(ridici, item.Name, new[] { rM.xXXX_425ADR_12P_NO(), rM.xXXX_417ADR_12_CO() }); }
-			if (item.Name == rM.xXXX_425ADR_12P_NO()) { r9XX.XCheckOtherClear(ridici, item.Name, rM.xXXX_417ADR_12_CO()); }
+			if (item.Name == rM.xXXX_425ADR_12P_NO()) { r9XX.XCheckOtherClear(ridici, item.Name, new[] { rM.xXXX_420ADR_12P_YES(), rM.xXXX_417ADR_12_CO() }); }
 			if (item.Name == rM.xXXX_417ADR_12_CO()) { r9XX.XCheckOtherClear(ridici, item.Name, new[] { rM.xXXX_425ADR_12P_NO(), rM.xXXX_420ADR_12P_YES() }); }
 
 			if (item.Name == rM.xXXX_432ADR_21_YES()) { r9XX.XCheckOtherClear(ridici, item.Name, new[] { rM.xXXX_437ADR_21_NO(), rM.xXXX_439ADR_21_CO() }); }
-			if (item.Name == rM.xXXX_437ADR_21_NO()) { r9XX.XCheckOtherClear(ridici, item.Name, rM.xXXX_439ADR_21_CO()); }
+			if (item.Name == rM.xXXX_437ADR_21_NO()) { r9XX.XCheckOtherClear(ridici, item.Name, new[] { rM.xXXX_432ADR_21_YES(), rM.xXXX_439ADR_21_CO() }); }
 			if (item.Name == rM.xXXX_439ADR_21_CO()) { r9XX.XCheckOtherClear(ridici, item.Name, new[] { rM.xXXX_437ADR_21_NO(), rM.xXXX_432ADR_21_YES() }); }
 
 			if (item.Name == rM.xXXX_442ADR_22P_YES()) { r9XX.XCheckOtherClear(ridici, item.Name, new[] { rM.xXXX_446ADR_22P_NO(), rM.xXXX_444ADR_22_CO() }); }
-			if (item.Name == rM.xXXX_446ADR_22P_NO()) { r9XX.XCheckOtherClear(ridici, item.Name, rM.xXXX_444ADR_22_CO()); }
+			if (item.Name == rM.xXXX_446ADR_22P_NO()) { r9XX.XCheckOtherClear(ridici, item.Name, new[] { rM.xXXX_442ADR_22P_YES(), rM.xXXX_444ADR_22_CO() }); }
 			if (item.Name == rM.xXXX_444ADR_22_CO()) { r9XX.XCheckOtherClear(ridici, item.Name, new[] { rM.xXXX_446ADR_22P_NO(), rM.xXXX_442ADR_22P_YES() }); }
 
 			if (item.Name == rM.xXXX_449ADR_SPOD_YES()) { r9XX.XCheckOtherClear(ridici, item.Name, new[] { rM.xXXX_454ADR_SPOD_NO(), rM.xXXX_452ADR_SPOD_CO() }); }
-			if (item.Name == rM.xXXX_454ADR_SPOD_NO()) { r9XX.XCheckOtherClear(ridici, item.Name, rM.xXXX_452ADR_SPOD_CO()); }
+			if (item.Name == rM.xXXX_454ADR_SPOD_NO()) { r9XX.XCheckOtherClear(ridici, item.Name, new[] { rM.xXXX_449ADR_SPOD_YES(), rM.xXXX_452ADR_SPOD_CO() }); }
 			if (item.Name == rM.xXXX_452ADR_SPOD_CO()) { r9XX.XCheckOtherClear(ridici, item.Name, new[] { rM.xXXX_454ADR_SPOD_NO(), rM.xXXX_449ADR_SPOD_YES() }); }
 
 			if (item.Name == rM.xXXX_457ADR_SVRSEK_YES()) { r9XX.XCheckOtherClear(ridici, item.Name, new[] { rM.xXXX_459ADR_SVRSEK_NO(), rM.xXXX_462ADR_SVRSEK_CO() }); }
-			if (item.Name == rM.xXXX_459ADR_SVRSEK_NO()) { r9XX.XCheckOtherClear(ridici, item.Name, rM.xXXX_462ADR_SVRSEK_CO()); }
+			if (item.Name == rM.xXXX_459ADR_SVRSEK_NO()) { r9XX.XCheckOtherClear(ridici, item.Name, new[] { rM.xXXX_457ADR_SVRSEK_YES(), rM.xXXX_462ADR_SVRSEK_CO() }); }
 			if (item.Name == rM.xXXX_462ADR_SVRSEK_CO()) { r9XX.XCheckOtherClear(ridici, item.Name, new[] { rM.xXXX_459ADR_SVRSEK_NO(), rM.xXXX_457ADR_SVRSEK_YES() }); }
 
 			if (item.Name == rM.xXXX_464ADR_SPOJ_YES()) { r9XX.XCheckOtherClear(ridici, item.Name, new[] { rM.xXXX_467ADR_SPOJ_NO(), rM.xXXX_469ADR_SPOJ_CO() }); }
-			if (item.Name == rM.xXXX_467ADR_SPOJ_NO()) { r9XX.XCheckOtherClear(ridici, item.Name, rM.xXXX_469ADR_SPOJ_CO()); }
+			if (item.Name == rM.xXXX_467ADR_SPOJ_NO()) { r9XX.XCheckOtherClear(ridici, item.Name, new[] { rM.xXXX_464ADR_SPOJ_YES(), rM.xXXX_469ADR_SPOJ_CO() }); }
 			if (item.Name == rM.xXXX_469ADR_SPOJ_CO()) { r9XX.XCheckOtherClear(ridici, item.Name, new[] { rM.xXXX_467ADR_SPOJ_NO(), rM.xXXX_464ADR_SPOJ_YES() }); }
 
 			if (item.Name == rM.xXXX_472ADR_OXA_YES()) { r9XX.XCheckOtherClear(ridici, item.Name, new[] { rM.xXXX_475ADR_OXA_NO(), rM.xXXX_480ADR_OXA_CO() }); }
-			if (item.Name == rM.xXXX_475ADR_OXA_NO()) { r9XX.XCheckOtherClear(ridici, item.Name, rM.xXXX_480ADR_OXA_CO()); }
+			if (item.Name == rM.xXXX_475ADR_OXA_NO()) { r9XX.XCheckOtherClear(ridici, item.Name, new[] { rM.xXXX_472ADR_OXA_YES(), rM.xXXX_480ADR_OXA_CO() }); }
 			if (item.Name == rM.xXXX_480ADR_OXA_CO()) { r9XX.XCheckOtherClear(ridici, item.Name, new[] { rM.xXXX_475ADR_OXA_NO(), rM.xXXX_472ADR_OXA_YES() }); }
 
 			if (item.Name == rM.xXXX_485ADR_OXAP_YES()) { r9XX.XCheckOtherClear(ridici, item.Name, new[] { rM.xXXX_488ADR_OXAP_NO(), rM.xXXX_490ADR_OXAP_CO() }); }
-			if (item.Name == rM.xXXX_488ADR_OXAP_NO()) { r9XX.XCheckOtherClear(ridici, item.Name, rM.xXXX_490ADR_OXAP_CO()); }
+			if (item.Name == rM.xXXX_488ADR_OXAP_NO()) { r9XX.XCheckOtherClear(ridici, item.Name, new[] { rM.xXXX_485ADR_OXAP_YES(), rM.xXXX_490ADR_OXAP_CO() }); }
 			if (item.Name == rM.xXXX_490ADR_OXAP_CO()) { r9XX.XCheckOtherClear(ridici, item.Name, new[] { rM.xXXX_488ADR_OXAP_NO(), rM.xXXX_485ADR_OXAP_YES() }); }
 
 			if (item.Name == rM.xXXX_493ADR_OXAT_YES()) { r9XX.XCheckOtherClear(ridici, item.Name, new[] { rM.xXXX_496ADR_OXAT_NO(), rM.xXXX_498ADR_OXAT_CO() }); }
-			if (item.Name == rM.xXXX_496ADR_OXAT_NO()) { r9XX.XCheckOtherClear(ridici, item.Name, rM.xXXX_498ADR_OXAT_CO()); }
+			if (item.Name == rM.xXXX_496ADR_OXAT_NO()) { r9XX.XCheckOtherClear(ridici, item.Name, new[] { rM.xXXX_493ADR_OXAT_YES(), rM.xXXX_498ADR_OXAT_CO() }); }
 			if (item.Name == rM.xXXX_498ADR_OXAT_CO()) { r9XX.XCheckOtherClear(ridici, item.Name, new[] { rM.xXXX_496ADR_OXAT_NO(), rM.xXXX_493ADR_OXAT_YES() }); }
 
 			// The ANY / NQ / NO_GQ groups use the same rule: ticking one clears the others listed
