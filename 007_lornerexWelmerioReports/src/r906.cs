@@ -353,7 +353,7 @@ namespace lornerex.Welmerio.Reports
                         }
 
                         // otod is set only when the last item in the interval is a rest that runs
-                        // past the message end. In that case the last listed rest is measured up
+                        // past the message end. In that case that rest, if listed, is measured up
                         // to CAS_DO instead of using its full TimeLength. For example, a rest from
                         // 20:00 to 08:00 in a message ending at 03:30 prints as 7, HourSeparator,
                         // 30.
@@ -377,10 +377,10 @@ namespace lornerex.Welmerio.Reports
                             foreach (AetrItem ai in osadkaItem)
                             {
                                 // The trimmed entry gets no trailing Separator, while every
-                                // full-length entry does, so the list ends with Separator only
-                                // when otod was not set. Minutes are not zero-padded here: 7 h 5
+                                // full-length entry does, so the list ends with Separator unless
+                                // the trimmed entry is listed. Minutes are not zero-padded here: 7 h 5
                                 // min prints as 7, HourSeparator, 5.
-                                if (ai == osadkaItem[osadkaItem.Count - 1] && otod != DateTime.MinValue)
+                                if (ai == zsl[zsl.Count - 1] && otod != DateTime.MinValue)
                                 {
                                     osadka.Append((otod - ai.Time).Hours.ToString() + REPKON.HourSeparator + (otod - ai.Time).Minutes.ToString());
                                 }
