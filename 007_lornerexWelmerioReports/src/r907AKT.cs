@@ -327,7 +327,7 @@ namespace lornerex.Welmerio.Reports
 			}
 			string text = string.Empty;
 			DateTime t = this.kontrolaRidici.CAS_OD;
-			if (normInterval2 != null)
+			if (normInterval2.CAS_OD != DateTime.MinValue)
 			{
 				base.AddBlock(a.bm.췎춆());
 				SetValue(a.bm.춺췦(), a.bm.췥(), Fmt.DayName(normInterval2.CAS_OD.ToLocalTime().DayOfWeek).ToString());
