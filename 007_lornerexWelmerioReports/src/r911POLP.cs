@@ -352,15 +352,15 @@ namespace lornerex.Welmerio.Reports
 			// Exactly one of the three keys gets the marker and the other two are emptied, so at
 			// most one supplement is active.
 			if (item.Name == var.췷춗()) { M9.XCombo(kon, item.Name, new string[] { REPLNG.DopEU, REPLNG.DopmimoEU, REPLNG.Dop478 });
-				if (kon.Params.GetString(var.췷츁()) == REPLNG.DopEU)
+				if (kon.Params.GetString(var.췷춗()) == REPLNG.DopEU)
 				{
 					kon.Params.SetString(var.축축(), var.췓춱()); kon.Params.SetString(var.축췔(), string.Empty); kon.Params.SetString(var.축춽(), string.Empty);
 				}
-				if (kon.Params.GetString(var.췷츁()) == REPLNG.DopmimoEU)
+				if (kon.Params.GetString(var.췷춗()) == REPLNG.DopmimoEU)
 				{
 					kon.Params.SetString(var.축축(), string.Empty); kon.Params.SetString(var.축췔(), var.췓춱()); kon.Params.SetString(var.축춽(), string.Empty);
 				}
-				if (kon.Params.GetString(var.췷츁()) == REPLNG.Dop478)
+				if (kon.Params.GetString(var.췷춗()) == REPLNG.Dop478)
 				{
 					kon.Params.SetString(var.축축(), string.Empty); kon.Params.SetString(var.축췔(), string.Empty); kon.Params.SetString(var.축춽(), var.췓춱());
 				}	
