@@ -241,7 +241,7 @@ namespace lornerex.Welmerio.Reports
 
                 using (bbDBCommander df = this.info.Database.CreateCommander())
                 {
-                    this.trailer = bbVOZIDLO.LoadByID(df, this.trailerControl.ID_VOZIDLA);
+                    this.trailer = this.trailerControl != null ? bbVOZIDLO.LoadByID(df, this.trailerControl.ID_VOZIDLA) : null;
                 }
             }
 
