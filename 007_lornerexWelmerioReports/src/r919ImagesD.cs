@@ -189,9 +189,6 @@ namespace lornerex.Welmerio.Reports
       if (item.Name == REPLNG.bm.r919PrintUpLeft()) {
         DoReportEvent (REPLNG.bm.r919Print(), null);
       }
-      if (item.Name == REPLNG.bm.r919PrintUpLeft()) {
-        DoReportEvent (REPLNG.bm.r919Print(), null);
-      }
       if (item.Name == REPLNG.bm.r919FirmName()) {
         DoReportEvent (REPLNG.bm.r919FirmaEdit(), null);
       }
