@@ -255,6 +255,7 @@ namespace lornerex.Welmerio.Reports
 				}//if (dataRidic.Aetr.Results.Count == 0)
 				else
 				{
+					results = new AetrResults();
 					results.Add(dataRidic.Aetr.Results[0]);
 				}
 				SetValue(rXXX.v928017, rXXX.sys_f_ACTIVE, false);
