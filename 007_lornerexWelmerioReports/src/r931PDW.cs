@@ -148,7 +148,7 @@ namespace lornerex.Welmerio.Reports
             DateTime MyDateStart = xKR.CAS_OD;
             DateTime MyDateStop = xKR.CAS_DO;
             int MyWeekYear = 0;
-            int XsetWeek = bbDateTime.WeekOfTheYear(MyDateStart);
+            int XsetWeek = bbDateTime.WeekOfTheYear(MyDateStart.ToLocalTime());
             double sumdenzkaceff = 0;
             double sumdenkalkacdop = 0;
             double sumdenkalkacmimo = 0;
@@ -593,7 +593,7 @@ namespace lornerex.Welmerio.Reports
             {
                 r9XX.ItemDeleteDB(DBInfo, xUser, r931PDW_REPL.r931PDW_XPODPIS(), ref SaveUserNeeded);
             }
-            if (item.Name == r931PDW_REPL.r931PDW_TAKEONLYDOKLADY())
+            if (item.Name == ReportID + r931PDW_REPL.r931PDW_TAKEONLYDOKLADYPAR())
             {
                 r9XX.XCheckDB(DBInfo, xUser, item.Name, ref SaveUserNeeded);
             }
