@@ -161,7 +161,7 @@ namespace lornerex.Welmerio.Reports
             DateTime cas = kontrolaRidici.CAS_OD;
             DateTime fcas = kontrolaRidici.CAS_DO;
             int fcstm = 0;
-            int mth = cas.Month;
+            int mth = cas.ToLocalTime().Month;
             double m_sum_norm_sh = 0;
             double m_sum_norm_s = 0;
             double m_sum_norm_shs = 0;
