@@ -280,9 +280,11 @@ namespace lornerex.Welmerio.Reports
                     TachoReader2Undefined.Add(new NormInterval(datablock.CAS_OD, datablock.CAS_DO, a.bm.췑춏()));
                 }
             }
-            if (rXXX.NIntervalPrepare(m_kontrola_ridici.CAS_OD, m_kontrola_ridici.CAS_DO, TachoReader2Undefined).Count > 0)
+            TachoReader2Undefined.Sort();
+            List<NormInterval> tmpDatablockUndefined = rXXX.NIntervalPrepare(m_kontrola_ridici.CAS_OD, m_kontrola_ridici.CAS_DO, TachoReader2Undefined);
+            if (tmpDatablockUndefined.Count > 0)
             {
-                pureKTC = rXXX.NIntervalMerge(m_kontrola_ridici.CAS_OD, m_kontrola_ridici.CAS_DO, pureKTC, TachoReader2Undefined);
+                pureKTC = rXXX.NIntervalMerge(m_kontrola_ridici.CAS_OD, m_kontrola_ridici.CAS_DO, pureKTC, tmpDatablockUndefined);
             }
             TachoReader2Undefined.Clear();
             #endregion
