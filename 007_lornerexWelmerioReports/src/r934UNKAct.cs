@@ -466,7 +466,7 @@ namespace lornerex.Welmerio.Reports
 					// appended only when none exists.
 					foreach (bbUNKact unkact in unkacts)
 					{
-						if (unkact.Casod == start.ToLocalTime() && unkact.Casdo == end.ToLocalTime())
+						if (unkact.Casod == start && unkact.Casdo == end)
 						{
 							unkact.Typ = r934UNKACT.PARAMTEXT_MANUALINSERT;
 							return;
