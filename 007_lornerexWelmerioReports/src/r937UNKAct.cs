@@ -254,11 +254,12 @@ namespace lornerex.Welmerio.Reports
                     normOutOfCardIntervals.Add(new NormInterval(item.CAS_OD, item.CAS_DO, ConstID.NKprim()));
                 }
             }
+            normOutOfCardIntervals.Sort();
             List<NormInterval> normDriverDataBlocksPrepared = rXXX.NIntervalPrepare(kontrolaridici.CAS_OD, kontrolaridici.CAS_DO, normOutOfCardIntervals);
             if (normDriverDataBlocksPrepared.Count > 0)
             {
                 //control
-                normIntervalManual = rXXX.NIntervalMerge(kontrolaridici.CAS_OD, kontrolaridici.CAS_DO, normIntervalManual, normOutOfCardIntervals);
+                normIntervalManual = rXXX.NIntervalMerge(kontrolaridici.CAS_OD, kontrolaridici.CAS_DO, normIntervalManual, normDriverDataBlocksPrepared);
             }
             normOutOfCardIntervals.Clear();
 
