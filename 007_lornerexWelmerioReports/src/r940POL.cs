@@ -532,7 +532,7 @@ namespace lornerex.Welmerio.Reports
             r9XX.SetValue(this, this._ridic, new string[] { CONST.bk, CONST.bl });
             r9XX.SetValue(this, this._ridic, new string[] { CONST.bm, CONST.bn, CONST.bo });
             r9XX.SetValue(this, this._ridic, new string[] { CONST.bp, CONST.bq, CONST.br, CONST.bs, CONST.bt, CONST.bu, CONST.bv });
-            r9XX.SetValue(this, this._ridic, new string[] { CONST.bp, CONST.bq, CONST.br, CONST.bs, CONST.bt, CONST.bu, CONST.bv });
+            r9XX.SetValue(this, this._ridic, new string[] { CONST.bw });
 
             if (_static == string.Empty)
             {
