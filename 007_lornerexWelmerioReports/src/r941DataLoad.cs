@@ -230,8 +230,10 @@ namespace lornerex.Welmerio.Reports
                 }
             }
 
-            if (rXXX.NIntervalPrepare(reportKontrolaRidici.CAS_OD, reportKontrolaRidici.CAS_DO, PC2).Count > 0)
-                PC1 = rXXX.NIntervalMerge(reportKontrolaRidici.CAS_OD, reportKontrolaRidici.CAS_DO, PC1, PC2);
+            PC2.Sort();
+            List<NormInterval> PC2DB = rXXX.NIntervalPrepare(reportKontrolaRidici.CAS_OD, reportKontrolaRidici.CAS_DO, PC2);
+            if (PC2DB.Count > 0)
+                PC1 = rXXX.NIntervalMerge(reportKontrolaRidici.CAS_OD, reportKontrolaRidici.CAS_DO, PC1, PC2DB);
 
             PC2.Clear();
             foreach (bbDOKLAD item in reportDataRidic.Doklady.Items)
