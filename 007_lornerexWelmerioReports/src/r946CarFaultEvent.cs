@@ -314,9 +314,9 @@ namespace lornerex.Welmerio.Reports
                 {
 
                     AddBlock("LINEEVENT1");
-                    if (evt.RidicVzniku.DBRidic.ToString() != string.Empty || evt.RidicKonce.DBRidic.ToString() != string.Empty)
+                    if ((evt.RidicVzniku.DBRidic != null && evt.RidicVzniku.DBRidic.ToString() != string.Empty) || (evt.RidicKonce.DBRidic != null && evt.RidicKonce.DBRidic.ToString() != string.Empty))
                     {
-                        SetValue("LINEEVENT1", "text", evt.RidicVzniku.DBRidic.ToString() + " --> " + evt.RidicKonce.DBRidic.ToString());
+                        SetValue("LINEEVENT1", "text", (evt.RidicVzniku.DBRidic == null ? (string)REPLNG.unknow : evt.RidicVzniku.DBRidic.ToString()) + " --> " + (evt.RidicKonce.DBRidic == null ? (string)REPLNG.unknow : evt.RidicKonce.DBRidic.ToString()));
                     }
                     else
                     {
@@ -329,9 +329,9 @@ namespace lornerex.Welmerio.Reports
                         rXXX.DateFinal(evt.CasKonce, __printUTC));
                     SetValue("DI_TOT", "text", Fmt.DateTimeToHMSString(evt.CasKonce - evt.CasVzniku));
                     SetValue("DI_THE", "text", evt.Typ.ToClassString() + " > " + evt.Typ.ToDetailString());
-                    if (evt.SpolujezdecVzniku.DBRidic.STR_RIDIC != string.Empty || evt.SpolujezdecKonce.DBRidic.STR_RIDIC != string.Empty)
+                    if ((evt.SpolujezdecVzniku.DBRidic != null && evt.SpolujezdecVzniku.DBRidic.STR_RIDIC != string.Empty) || (evt.SpolujezdecKonce.DBRidic != null && evt.SpolujezdecKonce.DBRidic.STR_RIDIC != string.Empty))
                     {
-                       SetValue("LINEEVENT2", "text", evt.SpolujezdecVzniku.DBRidic.STR_RIDIC + " --> " + evt.SpolujezdecKonce.DBRidic.STR_RIDIC);
+                       SetValue("LINEEVENT2", "text", (evt.SpolujezdecVzniku.DBRidic == null ? (string)REPLNG.unknow : evt.SpolujezdecVzniku.DBRidic.STR_RIDIC) + " --> " + (evt.SpolujezdecKonce.DBRidic == null ? (string)REPLNG.unknow : evt.SpolujezdecKonce.DBRidic.STR_RIDIC));
                     }
                     else
                     {
@@ -379,7 +379,7 @@ namespace lornerex.Welmerio.Reports
                 {
 
                     AddBlock("LINEOVERSPEED1");
-                    SetValue("LINEOVERSPEED1", "text", overspeedi.Ridic.DBRidic.ToString());
+                    SetValue("LINEOVERSPEED1", "text", overspeedi.Ridic.DBRidic == null ? (string)REPLNG.unknow : overspeedi.Ridic.DBRidic.ToString());
                     SetValue("DI_TE", "text",
                        "" +
                        rXXX.DateFinal(overspeedi.CasVzniku, __printUTC) +
