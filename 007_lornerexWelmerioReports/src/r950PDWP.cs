@@ -464,13 +464,13 @@ namespace lornerex.Welmerio.Reports
                         {
                             AddBlock(REPLNG.r950PDNorma);
 
-                            if (TStart.ToLocalTime().TimeOfDay.TotalSeconds == 0)
+                            if (TStop_R.ToLocalTime().TimeOfDay.TotalSeconds == 0)
                             {
-                                SetValue(REPLNG.r950PDNormaText, REPLNG.x_Kontrola, TStart.ToLocalTime().Date.ToShortDateString());
+                                SetValue(REPLNG.r950PDNormaText, REPLNG.x_Kontrola, TStop_R.ToLocalTime().Date.ToShortDateString());
                             }
                             else
                             {
-                                SetValue(REPLNG.r950PDNormaText, REPLNG.x_Kontrola, TStart.ToLocalTime().ToString(REPLNG.fmtDataTime));
+                                SetValue(REPLNG.r950PDNormaText, REPLNG.x_Kontrola, TStop_R.ToLocalTime().ToString(REPLNG.fmtDataTime));
                             }
 
                             if (ARDY != null)
