@@ -133,6 +133,7 @@ namespace lornerex.Welmerio.Reports
             // interval below.
             Pages.ClearDocument();
             aktIntervalRecords.Clear();
+            dtOdo = DateTime.MinValue;
 
             if (bUEvent)
                 r9XX.UpdateUser(aktApp, ref aktPouzivatel, ref bUEvent);
@@ -325,6 +326,7 @@ namespace lornerex.Welmerio.Reports
                     }
                     foreach (IWRecord IWRecord in aktIntervalRecords)
                     {
+                        aktDistance = 0;
                         // No-card records print an empty distance and leave aktOdoEnd and dtOdo
                         // untouched.
                         if (IWRecord.Slot == REPLNG.Nevkarte)
