@@ -28,7 +28,7 @@ namespace lornerex.Welmerio.Reports
         private bbDataIVVozidlo dataCar = new bbDataIVVozidlo();
         private TG_WAIT waitForm = new TG_WAIT();
         private bool resetText = false;
-        private bool horizontal = true;
+        private bool horizontal = false;
         private bool utccas = false;
 
         public r957CarAnalysis() { }
@@ -550,8 +550,8 @@ namespace lornerex.Welmerio.Reports
                 rXXX.XSet(new string[] { CarNames.NAMEtransposoner() }, ref horizontal);
             }
 
-            // horizontal starts true, so the first click only clears it and does not rebuild.
-            // Later clicks rebuild the report, except when XSet has set the flag back to true;
+            // horizontal starts false, so the first click rebuilds the report.
+            // Clicks rebuild the report, except when XSet has set the flag to true;
             // such a click is skipped and the flag cleared again.
             if (horizontal == false)
             {
