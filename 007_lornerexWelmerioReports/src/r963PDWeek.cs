@@ -198,7 +198,7 @@ namespace lornerex.Welmerio.Reports
             
             // This is the week the first segment belongs to. A change in this value triggers the
             // weekly total.
-            int iWeek = bbDateTime.WeekOfTheYear(pCasOd);
+            int iWeek = bbDateTime.WeekOfTheYear(pCasOd.ToLocalTime());
             
             // daily values
             double MinutesWorkDay = 0;
@@ -459,6 +459,7 @@ namespace lornerex.Welmerio.Reports
                         MinutesTotalDrvDoc += MinsRD_Act;
                         MinutesTotal_All += MinutesWorkDay_All;
                     }
+                    this.EndDate = dtCas;
                     dtCas = CurDateNext;                
                 }
                 // The outer loop carries on from where the inner loop stopped, which is at or past
