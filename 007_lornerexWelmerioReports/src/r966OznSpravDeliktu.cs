@@ -300,7 +300,7 @@ public class r966OznSpravDeliktu : milaBexReport
         r9XX.SetValue(this, user, [Uzivatel.TEL, target.B1tel]);
         r9XX.SetValue(this, controldriver, [ReportID + target.strcitPulPrev,
             ReportID + target.B7DosKom, ReportID + target.B7strcitUulMesPSCpod, ReportID + target.B7jmenstrPsovod,
-            ReportID + target.B7strvatZavozdpl, target.B7DosStrvatZavozMENA]);
+            ReportID + target.B7strvatZavozdpl, ReportID + target.B7stravatNadvozVlec, target.B7DosStrvatZavozMENA]);
         r9XX.UserSet(this, user);
     }
 
