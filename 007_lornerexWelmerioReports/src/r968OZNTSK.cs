@@ -426,6 +426,7 @@ namespace lornerex.Welmerio.Reports
                 // prefix, and ActiveItemClicked matches that same concatenated name.
                 SetValue(BUSSREP_968_locale.OZNAMENITSK_INPUT_FIRM_ICO, BUSSREP_968_locale.OZNAMENITSK_BOOL, false);
                 SetValue(BUSSREP_968_locale.OZNAMENITSK_KONTROLA_OSOBA_TRVALE, BUSSREP_968_locale.OZNAMENITSK_BOOL, false);
+                SetValue(ReportID + BUSSREP_968_locale.OZNAMENITSK_Firm_ID, BUSSREP_968_locale.OZNAMENITSK_BOOL, false);
             }
             else
             {
@@ -461,7 +462,7 @@ namespace lornerex.Welmerio.Reports
                 // This branch is reached only when the vehicle has a nonzero firm id that differs
                 // from the inspection's firm, so the firm comes from the vehicle record. The else
                 // branch uses the FRM_ fields of the inspection. With boolCheck true, the BLOB
-                // field shows the stored date under ReportID + BLOB_DATE_DEF in short form,
+                // field shows the stored date under BLOB_DATE_SET in short form,
                 // coloured LawnGreen. If that date is unset, it prints DateTime.MinValue in the
                 // current culture's short pattern. With boolCheck false, the field shows
                 // ICO_NOGUID on LightBlue.
@@ -473,7 +474,7 @@ namespace lornerex.Welmerio.Reports
                         BUSSREP_968_locale.OZNAMENITSK_INPUT_FIRM_BLOB_ICO);
                     SetValue(BUSSREP_968_locale.OZNAMENITSK_INPUT_FIRM_BLOB, BUSSREP_968_locale.OZNAMENITSK_ARG,
                         kontrola_vozidla.Params.GetDateTime
-                        (ReportID + BUSSREP_968_locale.OZNAMENITSK_INPUT_FIRM_BLOB_DATE_DEF).ToShortDateString());
+                        (BUSSREP_968_locale.OZNAMENITSK_INPUT_FIRM_BLOB_DATE_SET).ToShortDateString());
                     SetValue(BUSSREP_968_locale.OZNAMENITSK_INPUT_FIRM_BLOB, BUSSREP_968_locale.OZNAMENITSK_COLOR,
                         Color.LawnGreen);
                     SetValue(BUSSREP_968_locale.OZNAMENITSK_INPUT_FIRM_BLOB, BUSSREP_968_locale.OZNAMENITSK_BOOL, true);
@@ -514,7 +515,7 @@ namespace lornerex.Welmerio.Reports
                         BUSSREP_968_locale.OZNAMENITSK_INPUT_FIRM_BLOB_ICO);
                     SetValue(BUSSREP_968_locale.OZNAMENITSK_INPUT_FIRM_BLOB, BUSSREP_968_locale.OZNAMENITSK_ARG,
                         kontrola_vozidla.Params.GetDateTime
-                        (ReportID + BUSSREP_968_locale.OZNAMENITSK_INPUT_FIRM_BLOB_DATE_DEF).ToShortDateString());
+                        (BUSSREP_968_locale.OZNAMENITSK_INPUT_FIRM_BLOB_DATE_SET).ToShortDateString());
                     SetValue(BUSSREP_968_locale.OZNAMENITSK_INPUT_FIRM_BLOB, BUSSREP_968_locale.OZNAMENITSK_COLOR,
                         Color.LawnGreen);
                     SetValue(BUSSREP_968_locale.OZNAMENITSK_INPUT_FIRM_BLOB, BUSSREP_968_locale.OZNAMENITSK_BOOL, true);
