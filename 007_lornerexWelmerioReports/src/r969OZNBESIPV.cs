@@ -439,7 +439,7 @@ public class r969OZNBESIPV : milaBexReport
         if (item.Name == a.bm.췟췒()) r9XX.XFileDel(appInfo, user, a.bm.췱춣(), ref imagesChanged, ref userChanged);
         if (item.Name == a.bm.췟춊()) r9XX.XFileDel(appInfo, user, a.bm.췱춤(), ref imagesChanged, ref userChanged);
         if (item.Name == a.bm.췉춍()) r9XX.XFileDel(appInfo, user, a.bm.췱춆(), ref imagesChanged, ref userChanged);
-        if (item.Name == a.bm.췻췆()) r9XX.XFileDel(appInfo, user, a.bm.췉췗(), ref imagesChanged, ref userChanged);
+        if (item.Name == a.bm.췉췣()) r9XX.XFileDel(appInfo, user, a.bm.췉췗(), ref imagesChanged, ref userChanged);
 
         if (item.Name == a.bm.췱축()) rXXX.XTextDB(appInfo, user, item.Name, ref userChanged);
         if (item.Name == a.bm.췱췔()) rXXX.XTextDB(appInfo, user, item.Name, ref userChanged);
@@ -455,7 +455,6 @@ public class r969OZNBESIPV : milaBexReport
         if (item.Name == a.bm.췻췇()) rXXX.XText(kontrolaRidici, item.Name);
         if (item.Name == a.bm.췏췦()) rXXX.XText(kontrolaRidici, item.Name);
         if (item.Name == a.bm.췏춪()) rXXX.XText(kontrolaRidici, item.Name);
-        if (item.Name == a.bm.췏췃()) rXXX.XText(kontrolaRidici, item.Name);
         if (item.Name == a.bm.췻춴()) rXXX.XText(kontrolaRidici, item.Name);
         if (item.Name == a.bm.췏춢()) rXXX.XText(kontrolaRidici, item.Name);
         if (item.Name == a.bm.췏춍()) r9XX.XDate(kontrolaRidici, item.Name);
