@@ -533,7 +533,7 @@ namespace lornerex.Welmerio.Reports
             if (item.Name == _0578_POL_BASE.strtypprepravyo)
             {
                 r9XX.XCombo(kon, item.Name, new string[] { REPLNG.DopVlastni, REPLNG.DopCizi});
-                if (kon.Params.GetString(_0578_POL_BASE.strtypprepravyo) == REPLNG.DopVlastni) { kon.FIR_VLASTNI = _0578_POL_BASE.strn; kon.FIR_CIZI = _0578_POL_BASE.sry; } else { kon.FIR_VLASTNI = _0578_POL_BASE.sry; kon.FIR_CIZI = _0578_POL_BASE.strn; }
+                if (kon.Params.GetString(_0578_POL_BASE.strtypprepravyo) == REPLNG.DopVlastni) { kon.FIR_VLASTNI_BOOL = true; kon.FIR_CIZI_BOOL = false; } else { kon.FIR_VLASTNI_BOOL = false; kon.FIR_CIZI_BOOL = true; }
             }
             if (item.Name == _0578_POL_BASE.strtypkontroly) r9XX.XCombo(kon, item.Name, new string[] { _0578_POL_BASE.silni, _0578_POL_BASE.lehci, _0578_POL_BASE.motor, _0578_POL_BASE.necinna });
             if (item.Name == _0578_POL_BASE.strspc) r9XX.XCombo(kon, item.Name, new string[] { _0578_POL_BASE.harmo, _0578_POL_BASE.iharm });
