@@ -272,7 +272,7 @@ namespace lornerex.Welmerio.Reports
             List<NormInterval> kvInterval = rXXX.NIntervalPrepare(kv_item.CAS_OD, kv_item.CAS_DO, lstVoids);
             if (kvInterval.Count > 0)
             {
-                normFull = rXXX.NIntervalMerge(kv_item.CAS_OD, kv_item.CAS_DO, normFull, lstVoids);
+                normFull = rXXX.NIntervalMerge(kv_item.CAS_OD, kv_item.CAS_DO, normFull, kvInterval);
             }
 
             // With this setting, found and undefined intervals are relabelled as the road kind,
