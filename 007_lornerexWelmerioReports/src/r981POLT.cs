@@ -396,7 +396,7 @@ namespace lornerex.Welmerio.Reports
         /// </summary>
         private void SetNormChecks()
         {
-            r9XX.SetValue(this, kontrolaRidici, new string[] { Identifier.XResult1, Identifier.XResult2, Identifier.XResult3, Identifier.XResult4, Identifier.XResult5 });
+            r9XX.SetValue(this, kontrolaRidici, new string[] { Identifier.XResult1, Identifier.XResult2, Identifier.XResult3, Identifier.XResult4, Identifier.XResult5, Identifier.XResult6 });
             r9XX.SetValue(this, kontrolaRidici, new string[] { Identifier.XResult7 });
             r9XX.SetValue(this, kontrolaRidici, new string[] { Identifier.XRegulation1, Identifier.XRegulation2, Identifier.XRegulation3 });
             r9XX.SetValue(this, kontrolaRidici, new string[] { Identifier.XConclusion1, Identifier.XConclusion2, Identifier.XConclusion3 });
