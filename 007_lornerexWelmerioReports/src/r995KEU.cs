@@ -716,23 +716,23 @@ public class r995KEU : milaBexReport
 
         if (item.Name == Report.REXX_ID_FIR_MEZINARODNI())
         {
-            if (this.Kontrola.FIR_VNITROSTATNI == Report.REXX_FIR_TRUE())
-                this.Kontrola.FIR_VNITROSTATNI = Report.REXX_FALSE();
-            else
-            {
-                this.Kontrola.FIR_VNITROSTATNI = Report.REXX_FIR_TRUE();
-                this.Kontrola.FIR_MEZINARODNI = Report.REXX_FALSE();
-            }
-        }
-
-        if (item.Name == Report.REXX_ID_FIR_VNITROSTATNI())
-        {
             if (this.Kontrola.FIR_MEZINARODNI == Report.REXX_FIR_TRUE())
                 this.Kontrola.FIR_MEZINARODNI = Report.REXX_FALSE();
             else
             {
                 this.Kontrola.FIR_MEZINARODNI = Report.REXX_FIR_TRUE();
                 this.Kontrola.FIR_VNITROSTATNI = Report.REXX_FALSE();
+            }
+        }
+
+        if (item.Name == Report.REXX_ID_FIR_VNITROSTATNI())
+        {
+            if (this.Kontrola.FIR_VNITROSTATNI == Report.REXX_FIR_TRUE())
+                this.Kontrola.FIR_VNITROSTATNI = Report.REXX_FALSE();
+            else
+            {
+                this.Kontrola.FIR_VNITROSTATNI = Report.REXX_FIR_TRUE();
+                this.Kontrola.FIR_MEZINARODNI = Report.REXX_FALSE();
             }
         }
 
@@ -778,6 +778,7 @@ public class r995KEU : milaBexReport
         if (item.Name == Report.REXX_XERR_VNITROSTATNI()) r9XX.XCheckErr(this.KontrolaRidici, item.Name);
         if (item.Name == Report.REXX_XERR_AUTOBUSOVA()) r9XX.XCheckErr(this.KontrolaRidici, item.Name);
         if (item.Name == Report.REXX_XERR_VUZOVA()) r9XX.XCheckErr(this.KontrolaRidici, item.Name);
+        if (item.Name == Report.REXX_XERR_TURIST()) r9XX.XCheckErr(this.KontrolaRidici, item.Name);
         if (item.Name == Report.REXX_XERR_NAKLADNI()) r9XX.XCheckErr(this.KontrolaRidici, item.Name);
         if (item.Name == Report.REXX_XERR_AVS()) r9XX.XCheckErr(this.KontrolaRidici, item.Name);
         if (item.Name == Report.REXX_XERR_CEMO()) r9XX.XCheckErr(this.KontrolaRidici, item.Name);
