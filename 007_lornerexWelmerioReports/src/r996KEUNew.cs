@@ -63,6 +63,11 @@ namespace lornerex.Welmerio.Reports
         /// Set by XHelp; a click that showed help does not rebuild the report.
         /// </summary>
         bool helpShown;
+        /// <summary>
+        /// Set while UpdateReport rebuilds after the tachograph prompt, so that rebuild does not
+        /// prompt again.
+        /// </summary>
+        bool tachoRebuild;
         int textBoxCounter;
         string printNote = string.Empty;
         string printNoteEx = string.Empty;
@@ -499,7 +504,7 @@ namespace lornerex.Welmerio.Reports
                         // Any TACHOGRAF value other than FlagSet, TachoDigital or TachoSmart opens
                         // the car dialog and rebuilds the report at once, so the edited car is
                         // used.
-                        if (vozidlo.TACHOGRAF != ReportStrings.FlagSet() && vozidlo.TACHOGRAF != ReportStrings.TachoDigital() && vozidlo.TACHOGRAF != ReportStrings.TachoSmart())
+                        if (!tachoRebuild && vozidlo.TACHOGRAF != ReportStrings.FlagSet() && vozidlo.TACHOGRAF != ReportStrings.TachoDigital() && vozidlo.TACHOGRAF != ReportStrings.TachoSmart())
                         {
                             try
                             {
@@ -509,7 +514,15 @@ namespace lornerex.Welmerio.Reports
                             {
                                 DoReportEvent(ReportStrings.EventCar(), null);
                                 updateCar = true;
-                                UpdateReport();
+                                tachoRebuild = true;
+                                try
+                                {
+                                    UpdateReport();
+                                }
+                                finally
+                                {
+                                    tachoRebuild = false;
+                                }
                             }
                         }
 
