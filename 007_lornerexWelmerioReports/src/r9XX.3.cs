@@ -139,7 +139,7 @@ namespace lornerex.Welmerio.Reports
             using (bbDBCommander cmd = info.Database.CreateCommander())
             {
                 selectcodriver = bbKONTROLARIDICI.LoadByID(cmd, selectdriver.ID_KSPOLUJEZDEC);
-                selectcodriver.ParamsLoad(cmd);
+                selectcodriver?.ParamsLoad(cmd);
                 id_codriver = selectdriver.ID_KSPOLUJEZDEC;
                 // The co-driver and driver reloads report a change, but the vehicle, trailer and
                 // user reloads clear their flags. Keep this split if callers depend on it.
@@ -152,7 +152,7 @@ namespace lornerex.Welmerio.Reports
             using (bbDBCommander cmd = info.Database.CreateCommander())
             {
                 selectdriver = bbKONTROLARIDICI.LoadByID(cmd, selectcar.ID_KRIDIC);
-                selectdriver.ParamsLoad(cmd);
+                selectdriver?.ParamsLoad(cmd);
                 id_driver = selectcar.ID_KRIDIC;
                 driverchange = true;
             }
@@ -162,7 +162,7 @@ namespace lornerex.Welmerio.Reports
             using (bbDBCommander cmd = info.Database.CreateCommander())
             {
                 selectdriver = bbKONTROLARIDICI.LoadByID(cmd, selectcar.ID_KRIDIC);
-                selectdriver.ParamsLoad(cmd);
+                selectdriver?.ParamsLoad(cmd);
                 if (selectdriver != null)
                 {
                     driver = bbRIDIC.LoadByID(cmd, selectdriver.ID_RIDICI);
@@ -179,7 +179,7 @@ namespace lornerex.Welmerio.Reports
             using (bbDBCommander cmd = info.Database.CreateCommander())
             {
                 selectcar = bbKONTROLAVOZIDLA.LoadByID(cmd, selectdriver.ID_KVOZIDLO);
-                selectcar.ParamsLoad(cmd);
+                selectcar?.ParamsLoad(cmd);
                 id_car = selectdriver.ID_KVOZIDLO;
                 carchange = false;
             }
@@ -189,7 +189,7 @@ namespace lornerex.Welmerio.Reports
             using (bbDBCommander cmd = info.Database.CreateCommander())
             {
                 selectcar = bbKONTROLAVOZIDLA.LoadByID(cmd, selectdriver.ID_KVOZIDLO);
-                selectcar.ParamsLoad(cmd);
+                selectcar?.ParamsLoad(cmd);
                 if (selectcar != null)
                 {
                     car = bbVOZIDLO.LoadByID(cmd, selectcar.ID_VOZIDLA);
@@ -216,7 +216,7 @@ namespace lornerex.Welmerio.Reports
             using (bbDBCommander cmd = info.Database.CreateCommander())
             {
                 selecttrailer = bbKONTROLAVOZIDLA.LoadByID(cmd, selectdriver.ID_KPRIVES);
-                selecttrailer.ParamsLoad(cmd);
+                selecttrailer?.ParamsLoad(cmd);
                 id_trailer = selectdriver.ID_KPRIVES;
                 trailerchange = false;
             }
@@ -226,7 +226,7 @@ namespace lornerex.Welmerio.Reports
             using (bbDBCommander cmd = info.Database.CreateCommander())
             {
                 selecttrailer = bbKONTROLAVOZIDLA.LoadByID(cmd, selectdriver.ID_KPRIVES);
-                selecttrailer.ParamsLoad(cmd);
+                selecttrailer?.ParamsLoad(cmd);
                 if (selecttrailer != null)
                 {
                     trailer = bbVOZIDLO.LoadByID(cmd, selecttrailer.ID_VOZIDLA);
@@ -241,7 +241,7 @@ namespace lornerex.Welmerio.Reports
             using (bbDBCommander cmd = info.Database.CreateCommander())
             {
                 selecttrailer = bbKONTROLAVOZIDLA.LoadByID(cmd, selectcar.ID_KPRIVES);
-                selecttrailer.ParamsLoad(cmd);
+                selecttrailer?.ParamsLoad(cmd);
                 id_trailer = selectcar.ID_KPRIVES;
                 trailerchange = false;
             }
@@ -251,11 +251,11 @@ namespace lornerex.Welmerio.Reports
             using (bbDBCommander cmd = info.Database.CreateCommander())
             {
                 selecttrailer = bbKONTROLAVOZIDLA.LoadByID(cmd, selectcar.ID_KPRIVES);
-                selecttrailer.ParamsLoad(cmd);
+                selecttrailer?.ParamsLoad(cmd);
                 id_trailer = selectcar.ID_KPRIVES;
                 trailerchange = false;
                 // The vehicle master record is loaded last, from the trailer row just read.
-                trailer = bbVOZIDLO.LoadByID(cmd, selecttrailer.ID_VOZIDLA);
+                if (selecttrailer != null) trailer = bbVOZIDLO.LoadByID(cmd, selecttrailer.ID_VOZIDLA);
             }
         }
         public static void UpdateUser(bbDBAppInfo info, ref bbKONTROLAUZIVATEL user, ref bool userchange)
