@@ -374,8 +374,8 @@ namespace lornerex.Welmerio.Reports
                 if (ofd.ShowDialog() == DialogResult.OK)
                 {
                     using (MemoryStream stream = new MemoryStream())
+                    using (Image logon = Image.FromFile(ofd.FileName))
                     {
-                        Image logon = Image.FromFile(ofd.FileName);
                         FileInfo fileInfo = new FileInfo(ofd.FileName);
                         // The limit applies to the file on disk, 30 * 1024 = 30720 bytes, not to
                         // the PNG bytes that get stored. A 31 KB file shows a message and returns
