@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
 using lornerex.Libs.Report;
@@ -108,11 +109,11 @@ namespace lornerex.Welmerio.Reports
                 // values as UTC.
                 DateTime timeZoneStart = msg.CAS_OD.ToLocalTime();
 
-                timeZoneString = timeZoneStart.ToString("cs-CZ");
+                timeZoneString = timeZoneStart.ToString(new CultureInfo("cs-CZ"));
 
                 DateTime timeZoneEnd = msg.CAS_DO.ToLocalTime();
 
-                timeZoneStringEnd = timeZoneEnd.ToString("cs-CZ");
+                timeZoneStringEnd = timeZoneEnd.ToString(new CultureInfo("cs-CZ"));
 
                 s = s + timeZoneString + " - " + timeZoneStringEnd + "] ";
 
@@ -458,7 +459,7 @@ namespace lornerex.Welmerio.Reports
             /// <summary>
             /// The index is valPoint / 100, which is always 0 to 9 for a three-digit group.
             /// </summary>
-            static string[] desatki = { "", "десять", "двадцать", "тридцать", "сорок", "пятьдесят", "шестьдесят", "семьдесят", "восемдесят", "девяносто" };
+            static string[] desatki = { "", "сто", "двести", "триста", "четыреста", "пятьсот", "шестьсот", "семьсот", "восемьсот", "девятьсот" };
 
             public static string Vandaska(int val)
             {
@@ -481,7 +482,7 @@ namespace lornerex.Welmerio.Reports
                             // above the ninth are dropped, because the loop starts at 1000 to the
                             // power 2.
                             int valPoint = (val / (int)Math.Pow(1000, i)) % 1000;
-                            res.Append(desatki[valPoint / 100]);
+                            if (valPoint / 100 > 0) res.Append(desatki[valPoint / 100]).Append(' ');
                             // valPoint % 100 is always 0 to 99, so the index stays inside the
                             // table. Index 0 is empty, so a group ending in 00 adds no word here.
                             res.Append(grasourceninyti[valPoint % 100]);
@@ -490,7 +491,7 @@ namespace lornerex.Welmerio.Reports
                             // Empty groups get no group word, so 5000 adds nothing for the
                             // thousands of units.
                             if (valPoint > 0)
-                                res.AppendFormat(" {0} ", GetTheEndingAsNoun(valPoint)[i]);
+                                res.AppendFormat(" {0} ", GetTheEndingAsNoun((valPoint % 100 / 10 == 1 || valPoint % 10 == 0) ? 5 : valPoint % 10)[i]);
                         }
 
 
@@ -499,7 +500,7 @@ namespace lornerex.Welmerio.Reports
             }
 
             /// <summary>
-            /// Chooses the word forms by the whole group value: 1, 2 to 4, or anything else. The
+            /// Chooses the word forms by c: 1, 2 to 4, or anything else. The
             /// caller indexes the result by the group position i.
             /// </summary>
             static string[] GetTheEndingAsNoun(int c)
@@ -509,13 +510,13 @@ namespace lornerex.Welmerio.Reports
                     case 0:
                         return new string[] { "", "", "", "" };
                     case 1:
-                        return new string[] { "тысяча", "тысяч", "миллион" };
+                        return new string[] { "", "тысяча", "миллион" };
                     case 2:
                     case 3:
                     case 4:
-                        return new string[] { "тысячи", "миллиона", "миллиарда" };
+                        return new string[] { "", "тысячи", "миллиона" };
                     default:
-                        return new string[] { "тысяч", "тысяч", "миллиардов" };
+                        return new string[] { "", "тысяч", "миллионов" };
                 }
             }
         }
