@@ -181,6 +181,7 @@ namespace lornerex.Welmerio.Reports
 			return null;
 		}
 		public static OdoItem FindItemPrevious(List<OdoItem> list, DateTime casod) {
+			list.Sort();
 			list.Reverse();
 			foreach (OdoItem o in list) {
 				if (o.Time <= casod)
@@ -219,11 +220,12 @@ namespace lornerex.Welmerio.Reports
 		}
 
 		public static bbDigitachTachometrItem FindItemPrevious(List<bbDigitachTachometrItem> list, DateTime time) {
+			bbDigitachTachometrItem res = null;
 			foreach (bbDigitachTachometrItem i in list) {
-				if (i.Cas >= time)
-					return i;
+				if (i.Cas <= time && (res == null || i.Cas > res.Cas))
+					res = i;
 			}
-			return null;
+			return res;
 		}
 
 		#endregion
