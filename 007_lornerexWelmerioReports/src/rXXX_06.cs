@@ -72,7 +72,15 @@ public partial class rXXX
         {
             foreach (bbDataIVImport item3 in datadriver.VycteniKaret.Items)
             {
-                item3.GetImport();
+                foreach (bbDigitachVozidloNaKarte item4 in item3.GetImport().Vozidla.VozidlaNaKarte)
+                {
+                    // A stay already taken from another download of the card is skipped.
+                    IWRecord iw = new(item4);
+                    if (FindItem(iw, items) is null)
+                    {
+                        items.Add(iw);
+                    }
+                }
             }
         }
         items.Sort();
@@ -93,6 +101,10 @@ public partial class rXXX
                 items2.Add(iWRecord);
                 iWRecord = item;
             }
+        }
+        if (iWRecord != null)
+        {
+            items2.Add(iWRecord);
         }
         items2.Sort();
         return items2;
@@ -385,7 +397,15 @@ public partial class rXXX
                 p2.Append(GetStrName1(item));
             }
         }
-        return p2;
+        if (p2.Length > 0)
+        {
+            if (p.Length > 0)
+            {
+                p.Append(st.NameSeparator);
+            }
+            p.Append(p2);
+        }
+        return p;
     }
 
     private static string GetStrName1(string item)
