@@ -26,6 +26,8 @@ public partial class rXXX : bbReport
 		{
 			foreach (AetrNormySkupinaZmena item in group.NormyMerged.Items)
 			{
+				if (item.Cas < casod || item.Cas > casdo)
+					continue;
 				// This test holds only while nothing has been added yet, so at most one earlier
 				// item is pulled in, and only for the first group. Later groups never get their
 				// preceding item.
