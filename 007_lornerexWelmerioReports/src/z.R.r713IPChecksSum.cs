@@ -226,7 +226,7 @@ public class r713IPChecksSum : milaBexReport
                 Data.Load(cmd, Riditel.CAS_OD, Riditel.CAS_DO, Riditel.ID_RIDICI, KONTROLA.ID_KONTROLA);
 
                 // Vyhledani, Statistiky
-                if (Data.CAS_OD < StampOD)
+                if (Riditel.CAS_OD < StampOD)
                 {
                     StampOD = Riditel.CAS_OD;
                 }
