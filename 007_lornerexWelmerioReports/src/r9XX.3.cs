@@ -542,16 +542,15 @@ namespace lornerex.Welmerio.Reports
                 selectuser.Params.SetString(Universal(par.ParamName), par.ParamValue);
 
                 using (MemoryStream ms = new MemoryStream())
+                // The image is loaded before the size check. A missing file or non-image file
+                // throws here and is logged as rejected.
+                using (System.Drawing.Image image = System.Drawing.Image.FromFile(par.ParamValue))
                 {
-                    // The image is loaded before the size check. A missing file or non-image file
-                    // throws here and is logged as rejected.
-                    System.Drawing.Image image = System.Drawing.Image.FromFile(par.ParamValue);
                     System.IO.FileInfo fileInfo = new System.IO.FileInfo(par.ParamValue);
                     // The limit is 30720 bytes (30 × 1024). Larger files get a "too high" note and
                     // no image.
                     if (fileInfo != null && fileInfo.Length > 30720)
                     {
-                        image = null;
                         ReportInfoSet(cmd, selectkontrola, par, bm.TOHIGH());
                         return;
                     }
