@@ -87,5 +87,16 @@ namespace WELMERIO.Tests.P007
             Assert.Null(milaBexReportsManager.FindByReportID("P007-none"));
             Assert.ThrowsAny<Exception>(() => milaBexReportsManager.CreateReport("P007-none", new milaBexReportParams()));
         }
+
+        [Fact]
+        public void ViolationTimeRange_IsPrintedAsDates()
+        {
+            // The KEU reports (r9XX.KodAddNew) print each violation's time range this way.
+            var msg = new lornerex.Welmerio.AetrIII.Normy.n_462_msg_PracDobaVTydnuViceNez48Hodin(
+                new DateTime(2024, 3, 5, 8, 0, 0, DateTimeKind.Utc), new DateTime(2024, 3, 9, 8, 0, 0, DateTimeKind.Utc), 3000);
+            List<string> rows = r9XX.GetListErr(new lornerex.Welmerio.AetrIII.Core.AetrMessages { msg });
+            Assert.Single(rows);
+            Assert.Matches(@"^\S*2024\S* \S+ - \S*2024\S* \S+\] $", rows[0]);
+        }
     }
 }
