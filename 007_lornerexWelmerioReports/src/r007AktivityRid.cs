@@ -231,7 +231,7 @@ namespace lornerex.Welmerio.Reports {
             }
             lastNorm = string.Empty;
             dayStart = casOd;
-            if (startNorm != null) {
+            if (startNorm.CAS_OD != DateTime.MinValue) {
                 AddBlock(Texts.Norm());
                 // The date shown is when that group took effect, not the start of the range.
                 SetValue(Texts.FieldDay(), Texts.PropText(), Fmt.DayName(rXXX.DateFinal(startNorm.CAS_OD, utcTime).DayOfWeek));
