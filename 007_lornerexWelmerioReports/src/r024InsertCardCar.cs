@@ -94,8 +94,7 @@ namespace lornerex.Welmerio.Reports
 			DateTime t2 = DateTime.MinValue;
 			double num = 0.0;
 			double num2 = 0.0;
-			// Element 0 of VuActivities is never read.
-			for (int i = 1; i < valbevoDDPData.VuActivities.Count; i++)
+			for (int i = 0; i < valbevoDDPData.VuActivities.Count; i++)
 			{
 				object maybe = valbevoDDPData.VuActivities[i];
 				if (maybe is ValbevoDDP_030_VuActivities)
