@@ -111,8 +111,7 @@ namespace lornerex.Welmerio.Reports
 
             #region Create OSC1
             karta_seq = new List<bbCarItem>();
-            // Starts at index 1, so the entry at index 0 is never read.
-            for (int i = 1; i < data.VuActivities.Count; i++)
+            for (int i = 0; i < data.VuActivities.Count; i++)
             {
                 object item2 = data.VuActivities[i];
                 if (item2 is ValbevoDDP_030_VuActivities)
@@ -305,7 +304,7 @@ namespace lornerex.Welmerio.Reports
             DateTime b = DateTime.MinValue; DateTime e = DateTime.MinValue;
 
             #region Load OSC
-            for (int i = 1; i < data.VuActivities.Count; i++)
+            for (int i = 0; i < data.VuActivities.Count; i++)
             {
                 object item2 = data.VuActivities[i];
                 if (item2 is ValbevoDDP_030_VuActivities)
