@@ -54,8 +54,7 @@ namespace lornerex.Welmerio.Reports
 		string carLast = string.Empty;
 
 		/// <summary>
-		/// Working lists for UpdateReport. Only normIntervals is cleared at the start of each
-		/// update; statePD and the two card place lists keep what earlier updates added.
+		/// Working lists for UpdateReport, cleared at the start of each update.
 		/// </summary>
 		List<StatePD> statePD = new List<StatePD>();
 		List<ValbevoPlaceRecord> cardG1Places = new List<ValbevoPlaceRecord>();
@@ -158,6 +157,9 @@ namespace lornerex.Welmerio.Reports
 		public void UpdateReport()
 		{
 			normIntervals.Clear();
+			statePD.Clear();
+			cardG1Places.Clear();
+			cardG2Places.Clear();
 
 			Pages.ClearDocument();
 			// Edits made through ActiveItemClicked set this flag, and the user record is reloaded
