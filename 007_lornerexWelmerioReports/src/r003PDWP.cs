@@ -126,6 +126,7 @@ namespace lornerex.Welmerio.Reports
             casOd = reportparams.CAS_OD;
             casDo = reportparams.CAS_DO;
             idRidici = reportparams.ID_RIDICI;
+            aetrDays.Clear();
 
             // Both loads share one commander, and it is disposed before the report is built.
             using (DBII.bbDBCommander cmd = reportparams.Info.Database.CreateCommander())
