@@ -135,6 +135,7 @@ namespace lornerex.Welmerio.Reports
             DateFrom = reportparams.CAS_OD;
             DateTo = reportparams.CAS_DO;
             ID_RIDICI = reportparams.ID_RIDICI;
+            aetrDays.Clear();
             using (bbDBCommander commander = reportparams.Info.Database.CreateCommander())
             {
                 drv = bbRIDIC.LoadByID(commander, reportparams.ID_RIDICI);
@@ -215,7 +216,7 @@ namespace lornerex.Welmerio.Reports
             foreach (var item in GetNormInterval(DateFrom, DateTo, dataRidic, bm.AETRCOUNTRY))
             {
                 // Only AETR days starting inside [DateFrom, DateTo) are kept, each once. The list
-                // is not cleared between calls, so the Exists check keeps a rebuild from adding
+                // is cleared only by MakeReport, so the Exists check keeps a rebuild from adding
                 // the same day again.
                 AetrResult test = null;
                 test = GetActResult(item.NormKod, bm.AETRCOUNTRY, dataRidic);
