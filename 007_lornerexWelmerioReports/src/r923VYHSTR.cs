@@ -555,10 +555,6 @@ namespace lornerex.Welmerio.Reports
             {
                 DoReportEvent(RPEVENTS.EV_TEST6, null);
             }
-            if (item.Name == REPRES.RD23)
-            {
-                DoReportEvent(RPEVENTS.EV_TEST6, null);
-            }
             if (item.Name == REPRES.TXT_USER)
             {
                 DoReportEvent(RPEVENTS.EV_TEST3, null);
