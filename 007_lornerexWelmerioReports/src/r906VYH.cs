@@ -524,13 +524,6 @@ namespace lornerex.Welmerio.Reports
                 r9XX.XLang(kru, ReportID + r906.Langs, string.Empty);
             }
 
-            if (item.Name == r9XX.button2)
-            {
-
-                DoReportEvent(r906XML.REPORT_PARAMS_CHANGED);
-
-            }
-
             if (item.Name == r9XX.button)
             {
                 DoReportEvent(r906XML.REPORT_EDIT_GRAPH);
