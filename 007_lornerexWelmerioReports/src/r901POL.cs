@@ -862,11 +862,6 @@ namespace lornerex.Welmerio.Reports
                 rXXX.XHelp(item.LockID, ref skipUpdate);
             }
 
-            if (item.Name == REPSTR.rUNKs)
-            {
-                rXXX.XText(checkDriver, item.Name);
-            }
-
             //--------------------------
             // Update
             //--------------------------
