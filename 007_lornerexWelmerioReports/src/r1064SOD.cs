@@ -653,7 +653,7 @@ namespace lornerex.Welmerio.Reports
             // The trailer date is read from the vehicle's params under TrailerBirthNum_DB. The
             // click handlers for this field write and clear it in the vehicle record, not the
             // trailer record.
-            if(car.Params.GetDateTime(bbRES.R_S1064_R_B_TrailerBirthNum_DB)==DateTime.MinValue)
+            if(car==null || car.Params.GetDateTime(bbRES.R_S1064_R_B_TrailerBirthNum_DB)==DateTime.MinValue)
             {
                SetValue(bbRES.R_S1064_R_B_TrailerBirthNum, TabHodnota, trailer.ROKVYR.ToString());
                SetValue(bbRES.R_S1064_R_B_TrailerBirthNum_Void, TabLock, false);
