@@ -40,6 +40,7 @@ namespace lornerex.Welmerio.Reports
         private AetrResults aetrResults = new AetrResults();
         private AetrResult aetrResult;
         private bool updateCar;
+        private bool tachoRebuild;
         private bool updateTrailer;
         private bool updateUser;
         private bool updateLogo;
@@ -490,7 +491,7 @@ namespace lornerex.Welmerio.Reports
                     {
                         // A tachograph value outside ValueA, TachoType2 and TachoType3 produces a
                         // warning naming the registration number. A rebuild is then requested.
-                        if (vozidlo.TACHOGRAF != fWelmerioReportREPLNG.ValueA && vozidlo.TACHOGRAF != fWelmerioReportREPLNG.TachoType2 && vozidlo.TACHOGRAF != fWelmerioReportREPLNG.TachoType3)
+                        if (!tachoRebuild && vozidlo.TACHOGRAF != fWelmerioReportREPLNG.ValueA && vozidlo.TACHOGRAF != fWelmerioReportREPLNG.TachoType2 && vozidlo.TACHOGRAF != fWelmerioReportREPLNG.TachoType3)
                         {
                             try
                             {
@@ -500,7 +501,15 @@ namespace lornerex.Welmerio.Reports
                             {
                                 DoReportEvent(fWelmerioReportREPLNG.EventTrans, null);
                                 updateCar = true;
-                                UpdateReport();
+                                tachoRebuild = true;
+                                try
+                                {
+                                    UpdateReport();
+                                }
+                                finally
+                                {
+                                    tachoRebuild = false;
+                                }
                             }
                         }
 
