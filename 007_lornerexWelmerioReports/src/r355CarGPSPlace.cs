@@ -85,7 +85,7 @@ namespace lornerex.Welmerio.Reports
         }
 
         /// <summary>
-        /// Copies the parameters, loads the vehicle record and builds the report. When a nonzero
+        /// Copies the parameters, loads the vehicle record and builds the report. When the
         /// vehicle ID finds no record, a message box is shown and nothing is built.
         /// </summary>
         public override void MakeReport(milaBexReportParams reportparams)
@@ -99,7 +99,7 @@ namespace lornerex.Welmerio.Reports
             {
                 objCar = bbVOZIDLO.LoadByID(cmd, reportparams.ID_VOZIDLA);
             }
-            if ((idvozidla != 0) && (objCar == null))
+            if (objCar == null)
             {
                 System.Windows.Forms.MessageBox.Show(REPLNG.NoCar, REPLNG.CaptionNoCar, System.Windows.Forms.MessageBoxButtons.OK);
                 return;
