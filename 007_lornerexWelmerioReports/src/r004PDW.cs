@@ -181,7 +181,7 @@ namespace lornerex.Welmerio.Reports
             DateTime tuCas = timeTo;
             int i = 0;
 
-            int y = bbDateTime.WeekOfTheYear(cas);
+            int y = bbDateTime.WeekOfTheYear(cas.ToLocalTime());
 
             double np5 = 0;
             double np6 = 0;
