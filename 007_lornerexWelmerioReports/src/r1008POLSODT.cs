@@ -495,7 +495,7 @@ namespace lornerex.Welmerio.Reports
             r9XX.SetValue(this, mainDriverControl, new string[] { C.CHECKBOXCC2R, C.CHECKBOXKPAOC });
             r9XX.SetValue(this, mainDriverControl, new string[] { C.CHECKBOXD1, C.CHECKBOXEBE1, C.CHECKBOXD1S1 });
             r9XX.SetValue(this, mainDriverControl, new string[] { C.CHECKBOXD1S2, C.CHECKBOXD1S3, C.CHECKBOXD1S2P1, C.CHECKBOXD1S3P1, C.CHECKBOXD1S2P2, C.CHECKBOXD1S3P2, C.CHECKBOXD1S4 });
-            r9XX.SetValue(this, mainDriverControl, new string[] { C.CHECKBOXD1S2, C.CHECKBOXD1S3, C.CHECKBOXD1S2P1, C.CHECKBOXD1S3P1, C.CHECKBOXD1S2P2, C.CHECKBOXD1S3P2, C.CHECKBOXD1S4 });
+            r9XX.SetValue(this, mainDriverControl, new string[] { C.CHECKBOXD1S5 });
             //if it is a check to people
             if (mainInfringement == string.Empty)
             {
