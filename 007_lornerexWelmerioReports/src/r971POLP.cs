@@ -400,7 +400,7 @@ namespace lornerex.Welmerio.Reports
             r9XX.SetValue(this, m_coridic, new string[] { bm.췻췲(), bm.췻춈() });
             r9XX.SetValue(this, m_coridic, new string[] { bm.췻춑(), bm.췻춞(), bm.췻췹() });
             r9XX.SetValue(this, m_coridic, new string[] { bm.췻충(), bm.췻췐(), bm.췻춿(), bm.췻춋(), bm.췻췀(), bm.췻춦(), bm.췻췂() });
-            r9XX.SetValue(this, m_coridic, new string[] { bm.췻충(), bm.췻췐(), bm.췻춿(), bm.췻춋(), bm.췻췀(), bm.췻춦(), bm.췻췂() });
+            r9XX.SetValue(this, m_coridic, new string[] { bm.췻춙() });
             // Without checker, the long checkbox list is filled here. The checker variant gets it
             // in UpdateCheckPG2 instead.
             if (m_checker == string.Empty)
