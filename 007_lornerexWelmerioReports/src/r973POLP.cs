@@ -505,7 +505,7 @@ namespace lornerex.Welmerio.Reports
             r9XX.SetValue(this, kontrolaRidici, new string[] { RSTR.ProtiVnit, RSTR.Otevrenareg });
             r9XX.SetValue(this, kontrolaRidici, new string[] { RSTR.sg117, RSTR.another, RSTR.cmb117 });
             r9XX.SetValue(this, kontrolaRidici, new string[] { RSTR.cbx920, RSTR.cbx929, RSTR.cbx935, RSTR.cbx941, RSTR.cbx945, RSTR.cbx927, RSTR.str920s });
-            r9XX.SetValue(this, kontrolaRidici, new string[] { RSTR.cbx920, RSTR.cbx929, RSTR.cbx935, RSTR.cbx941, RSTR.cbx945, RSTR.cbx927, RSTR.str920s });
+            r9XX.SetValue(this, kontrolaRidici, new string[] { RSTR.chb170 });
 
             if (odpovedRidic == string.Empty)
             {
