@@ -490,7 +490,7 @@ namespace lornerex.Welmerio.Reports
 
             // EC 2006 – nástup do vozidla
             r9XX.SetValue(this, _rpKonRdc, new string[] { r976_POL.Cbxby01, r976_POL.Cbxby01p, r976_POL.Cbxby01pp, r976_POL.Cbxby01ppp, r976_POL.Cbxby01pppp, r976_POL.Cbxby01ppppp, r976_POL.Cbxby01pppppp });
-            r9XX.SetValue(this, _rpKonRdc, new string[] { r976_POL.Cbxby01, r976_POL.Cbxby01p, r976_POL.Cbxby01pp, r976_POL.Cbxby01ppp, r976_POL.Cbxby01pppp, r976_POL.Cbxby01ppppp, r976_POL.Cbxby01pppppp });
+            r9XX.SetValue(this, _rpKonRdc, new string[] { r976_POL.CbxPlays });
 
             // U silniční dopravy
             if (_KontrolaFirmTyp == string.Empty)
