@@ -562,7 +562,7 @@ namespace lornerex.Welmerio.Reports
       r9XX.SetValue(this, this.controlDriver, new string[] { ReportKeys.PG1_I(), ReportKeys.PG1_J() });
       r9XX.SetValue(this, this.controlDriver, new string[] { ReportKeys.PG1_C(), ReportKeys.PG1_E(), ReportKeys.PG1_C1() });
       r9XX.SetValue(this, this.controlDriver, new string[] { ReportKeys.PG1_F(), ReportKeys.PG1_F1(), ReportKeys.PG1_G(), ReportKeys.PG1_K(), ReportKeys.PG1_L(), ReportKeys.PG1_M(), ReportKeys.PG1_H() });
-      r9XX.SetValue(this, this.controlDriver, new string[] { ReportKeys.PG1_F(), ReportKeys.PG1_F1(), ReportKeys.PG1_G(), ReportKeys.PG1_K(), ReportKeys.PG1_L(), ReportKeys.PG1_M(), ReportKeys.PG1_H() });
+      r9XX.SetValue(this, this.controlDriver, new string[] { ReportKeys.PG1_C2() });
 
       if (this.blockSuffix == String.Empty)
       {
