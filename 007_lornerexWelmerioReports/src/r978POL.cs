@@ -508,7 +508,7 @@ namespace lornerex.Welmerio.Reports
             r9XX.SetValue(this, driver, [Strings.췻췲(), Strings.췻춈()]);
             r9XX.SetValue(this, driver, [Strings.췻춑(), Strings.췻춞(), Strings.췻췹()]);
             r9XX.SetValue(this, driver, [Strings.췻충(), Strings.췻췐(), Strings.췻춿(), Strings.췻춋(), Strings.췻췀(), Strings.췻춦(), Strings.췻췂()]);
-            r9XX.SetValue(this, driver, [Strings.췻충(), Strings.췻췐(), Strings.췻춿(), Strings.췻춋(), Strings.췻췀(), Strings.췻춦(), Strings.췻췂()]);
+            r9XX.SetValue(this, driver, [Strings.췻춙()]);
             if (variant == string.Empty)
             {
                 r9XX.SetValue(this, driver, [Strings.췻춖(), Strings.췻췝(), Strings.췻췟()]);
