@@ -464,11 +464,6 @@ public class r958BODYS :
 	/// </summary>
 	public override void ActiveItemClicked(bbReportItem item, object userParams)
   {
-    if (item.Name == logicge.ReportStrings.strsrRE458CANCEL)
-		{
-      DoReportEvent(logicge.ReportStrings.strsrRE458UNLOCK, null);
-		}
-
     if (item.LockID == logicge.ReportStrings.strsLng)
     {
       r9XX.XLang(FKontrolaRidic, ReportID + logicge.ReportStrings.strsLng, item.Name);
