@@ -512,6 +512,8 @@ namespace lornerex.Welmerio.Reports
 				|| mess is n_589_MHD_msg_NedodrzeniPrestavkyVRizeni
 				|| mess is n_CZ13_MHD_msg_NedodrzeniPrestavkyVRizeni
 				|| mess is n_561_msg_NedodrzeniPrestavkyVRizeniNepravidelna
+				|| mess is N_561_2017_msg_NedodrzeniPrestavkyVRizeniNepravidelna
+				|| mess is n_AETR_msg_NedodrzeniPrestavkyVRizeniNepravidelna
 				)
 			{
 				return REPLNG.strdobarizeniprekrocena;
