@@ -2621,12 +2621,12 @@ namespace lornerex.Welmerio.Reports
             string code = XVehType(text, Extensions.CodeListXml.VehicleTypes);
             foreach (var item in Extensions.CodeListXml.VehicleCategory2Types)
             {
-                // The link rows are filtered on Fk_vehicleCategory against a code taken from
-                // XVehType. The Fk_vehicleType values of the matches are then looked up as
+                // The link rows are filtered on Fk_vehicleType against a code taken from
+                // XVehType. The Fk_vehicleCategory values of the matches are then looked up as
                 // category ids. Repeated link rows give repeated categories, in link-row order.
-                if (item.Fk_vehicleCategory == code)
+                if (item.Fk_vehicleType == code)
                 {
-                    lstauxvehtype.Add(item.Fk_vehicleType);
+                    lstauxvehtype.Add(item.Fk_vehicleCategory);
                 }
             }
             foreach (var item in lstauxvehtype)
