@@ -751,7 +751,7 @@ namespace lornerex.Welmerio.Reports
             List<string> rest = new List<string>();
             foreach (string entry in items)
             {
-                if (entry.Remove(1) == number)
+                if (entry.Split('.')[0] == number)
                 {
                     if (!found.Contains(entry))
                     {
