@@ -204,7 +204,7 @@ namespace lornerex.Welmerio.Reports
 			SetValue(a.bm.췏(), a.bm.췥(), this.kontrola.FRM_NAZEV);
 			SetValue(a.bm.축(), a.bm.췥(), this.kontrolaRidici.STR_RIDIC);
 			SetValue(a.bm.췖췑(), a.bm.췥(), this.kontrolaRidici.CISLOKARTY);
-            Fmt.SetReportInterval(this, kontrolaRidici.CAS_OD, kontrolaRidici.CAS_DO);
+            Fmt.SetReportInterval(this, kontrolaRidici.CAS_OD, kontrolaRidici.CAS_DO, this.utc);
             base.AddBlock(a.bm.췝춴());
 			if (this.kontrolaRidici.Params.GetString(this.ReportID + a.bm.춺춧()) == a.bm.춐())
 			{
@@ -330,8 +330,8 @@ namespace lornerex.Welmerio.Reports
 			if (normInterval2.CAS_OD != DateTime.MinValue)
 			{
 				base.AddBlock(a.bm.췎춆());
-				SetValue(a.bm.춺췦(), a.bm.췥(), Fmt.DayName(normInterval2.CAS_OD.ToLocalTime().DayOfWeek).ToString());
-				SetValue(a.bm.췖췻(), a.bm.췥(), normInterval2.CAS_OD.ToLocalTime().ToString());
+				SetValue(a.bm.춺췦(), a.bm.췥(), Fmt.DayName(rXXX.DateFinal(normInterval2.CAS_OD, this.utc).DayOfWeek).ToString());
+				SetValue(a.bm.췖췻(), a.bm.췥(), rXXX.DateFinal(normInterval2.CAS_OD, this.utc).ToString());
 				SetValue(a.bm.췎춆(), a.bm.췥(), normInterval2.GROUP);
 				// text remembers the rule last printed. The loop below adds a rule block only when
 				// an interval's NormKod differs from it.
@@ -368,14 +368,14 @@ namespace lornerex.Welmerio.Reports
 						SetValue(a.bm.췧췔(), a.bm.췥(), a.bm.췷췵());
 					}
 				}
-				SetValue(a.bm.췺(), a.bm.췥(), this.odoItems[0].Time.ToLocalTime().ToString());
+				SetValue(a.bm.췺(), a.bm.췥(), rXXX.DateFinal(this.odoItems[0].Time, this.utc).ToString());
 				SetValue(a.bm.췰췢(), a.bm.췥(), this.odoItems[0].Car);
 				SetValue(a.bm.춌춽(), a.bm.췥(), this.odoItems[0].Odo.ToString() + a.bm.췰췽());
 				SetValue(a.bm.췺(), a.bm.춺췹(), Color.DimGray);
 			}
 			base.AddBlock(a.bm.춺췋());
-			SetValue(a.bm.춺췦(), a.bm.췥(), Fmt.DayName(this.kontrolaRidici.CAS_OD.ToLocalTime().DayOfWeek).ToString());
-			SetValue(a.bm.췖췻(), a.bm.췥(), this.kontrolaRidici.CAS_OD.ToLocalTime().ToShortDateString());
+			SetValue(a.bm.춺췦(), a.bm.췥(), Fmt.DayName(rXXX.DateFinal(this.kontrolaRidici.CAS_OD, this.utc).DayOfWeek).ToString());
+			SetValue(a.bm.췖췻(), a.bm.췥(), rXXX.DateFinal(this.kontrolaRidici.CAS_OD, this.utc).ToShortDateString());
 			// With no vehicle known from before the period, the registration is taken from the
 			// card blocks at CAS_OD.
 			if (this.currentCar == string.Empty)
@@ -398,8 +398,8 @@ namespace lornerex.Welmerio.Reports
 					if (text != current6.NormKod)
 					{
 						base.AddBlock(a.bm.췎춆());
-						SetValue(a.bm.춺췦(), a.bm.췥(), Fmt.DayName(current6.CAS_OD.ToLocalTime().DayOfWeek).ToString());
-						SetValue(a.bm.췖췻(), a.bm.췥(), current6.CAS_OD.ToLocalTime().ToShortDateString() + a.bm.췧춾() + current6.CAS_OD.ToLocalTime().ToShortTimeString());
+						SetValue(a.bm.춺췦(), a.bm.췥(), Fmt.DayName(rXXX.DateFinal(current6.CAS_OD, this.utc).DayOfWeek).ToString());
+						SetValue(a.bm.췖췻(), a.bm.췥(), rXXX.DateFinal(current6.CAS_OD, this.utc).ToShortDateString() + a.bm.췧춾() + rXXX.DateFinal(current6.CAS_OD, this.utc).ToShortTimeString());
 						if (flag)
 						{
 							SetValue(a.bm.췎춆(), a.bm.췥(), actResult.Norma.Attributes[0].Description);
@@ -465,9 +465,9 @@ namespace lornerex.Welmerio.Reports
 									if (current8.CAS_OD < dateTime)
 									{
 										base.AddBlock(a.bm.췝췏());
-										SetValue(a.bm.췝축(), a.bm.췥(), current8.CAS_OD.ToLocalTime().ToString());
+										SetValue(a.bm.췝축(), a.bm.췥(), rXXX.DateFinal(current8.CAS_OD, this.utc).ToString());
 										SetValue(a.bm.췧췔(), a.bm.췥(), current8.TYP_STR);
-										SetValue(a.bm.췖췬(), a.bm.췥(), current8.CAS_DO.ToLocalTime().ToString());
+										SetValue(a.bm.췖췬(), a.bm.췥(), rXXX.DateFinal(current8.CAS_DO, this.utc).ToString());
 									}
 								}
 							}
@@ -485,7 +485,7 @@ namespace lornerex.Welmerio.Reports
                                     {
 										
 										base.AddBlock(a.bm.췷춠());
-                                        SetValue(a.bm.췺(), a.bm.췥(), current9.Time.ToLocalTime().ToString());
+                                        SetValue(a.bm.췺(), a.bm.췥(), rXXX.DateFinal(current9.Time, this.utc).ToString());
                                         SetValue(a.bm.췰췢(), a.bm.췥(), current9.Car);
                                         SetValue(a.bm.춌춽(), a.bm.췥(), current9.Odo.ToString() + a.bm.췰췽());
                                         currentCar = string.Empty;
@@ -501,11 +501,11 @@ namespace lornerex.Welmerio.Reports
                                     }
 								}
 							}
-							if (dateTime.ToLocalTime().DayOfYear != t.ToLocalTime().DayOfYear)
+							if (rXXX.DateFinal(dateTime, this.utc).DayOfYear != rXXX.DateFinal(t, this.utc).DayOfYear)
 							{
 								base.AddBlock(a.bm.춺췋());
-                                SetValue(a.bm.춺췦(), a.bm.췥(), Fmt.DayName(dateTime.ToLocalTime().DayOfWeek).ToString());
-								SetValue(a.bm.췖췻(), a.bm.췥(), dateTime.ToLocalTime().ToShortDateString());
+                                SetValue(a.bm.춺췦(), a.bm.췥(), Fmt.DayName(rXXX.DateFinal(dateTime, this.utc).DayOfWeek).ToString());
+								SetValue(a.bm.췖췻(), a.bm.췥(), rXXX.DateFinal(dateTime, this.utc).ToShortDateString());
 								t = dateTime;
 							}
 							if (list6.Count > 0)
@@ -515,7 +515,7 @@ namespace lornerex.Welmerio.Reports
                                     if (current10.Type == a.bm.췳츂() )
                                     {
 										base.AddBlock(a.bm.췷춠());
-                                        SetValue(a.bm.췺(), a.bm.췥(), current10.Time.ToLocalTime().ToString());
+                                        SetValue(a.bm.췺(), a.bm.췥(), rXXX.DateFinal(current10.Time, this.utc).ToString());
                                         SetValue(a.bm.춌춽(), a.bm.췥(), current10.Odo.ToString() + a.bm.췰췽());
                                         SetValue(a.bm.췰췢(), a.bm.췥(), current10.Car);
                                         currentCar = current10.Car;
@@ -547,9 +547,9 @@ namespace lornerex.Welmerio.Reports
 										{
 											base.AddBlock(a.bm.췝췔());
 										}
-										SetValue(a.bm.췝축(), a.bm.췥(), current11.CAS_OD.ToLocalTime().ToString());
+										SetValue(a.bm.췝축(), a.bm.췥(), rXXX.DateFinal(current11.CAS_OD, this.utc).ToString());
 										SetValue(a.bm.췧췔(), a.bm.췥(), current11.TYP_STR);
-										SetValue(a.bm.췖췬(), a.bm.췥(), current11.CAS_DO.ToLocalTime().ToString());
+										SetValue(a.bm.췖췬(), a.bm.췥(), rXXX.DateFinal(current11.CAS_DO, this.utc).ToString());
 									}
 								}
 							}
@@ -618,15 +618,15 @@ namespace lornerex.Welmerio.Reports
 							}
 							if (dateTime == current7.Time)
 							{
-								SetValue(a.bm.췝춽(), a.bm.췥(), current7.Time.ToLocalTime().ToString(a.bm.췎()));
+								SetValue(a.bm.췝춽(), a.bm.췥(), rXXX.DateFinal(current7.Time, this.utc).ToString(a.bm.췎()));
 							}
 							if (dateTime == aetrItem.Time && !flag2)
 							{
-								SetValue(a.bm.췝춣(), a.bm.췥(), aetrItem.Time.ToLocalTime().ToString(a.bm.췎()));
+								SetValue(a.bm.췝춣(), a.bm.췥(), rXXX.DateFinal(aetrItem.Time, this.utc).ToString(a.bm.췎()));
 							}
 							if (lowDate == current7.TimeEnd)
 							{
-								SetValue(a.bm.췝췭(), a.bm.췥(), current7.TimeEnd.ToLocalTime().ToString(a.bm.췎()));
+								SetValue(a.bm.췝췭(), a.bm.췥(), rXXX.DateFinal(current7.TimeEnd, this.utc).ToString(a.bm.췎()));
 								SetValue(a.bm.췝춶(), a.bm.췥(), current7.TimeLength.ToString());
                                 // Messages are fetched only on the row where the activity ends and
                                 // cover its whole span, so they print once, under its last row.
@@ -643,7 +643,7 @@ namespace lornerex.Welmerio.Reports
                             }
 							if (lowDate == aetrItem.TimeEnd && !flag2)
 							{
-								SetValue(a.bm.췝춤(), a.bm.췥(), aetrItem.TimeEnd.ToLocalTime().ToString(a.bm.췎()));
+								SetValue(a.bm.췝춤(), a.bm.췥(), rXXX.DateFinal(aetrItem.TimeEnd, this.utc).ToString(a.bm.췎()));
 								SetValue(a.bm.췝춆(), a.bm.췥(), aetrItem.TimeLength.ToString());
 							}
 							else if (flag2)
@@ -664,13 +664,13 @@ namespace lornerex.Welmerio.Reports
 										a.bm.췍(),
 										current12.Zakon,
 										a.bm.췧춵(),
-										current12.CAS_OD.ToLocalTime().ToShortDateString(),
+										rXXX.DateFinal(current12.CAS_OD, this.utc).ToShortDateString(),
 										a.bm.췧춾(),
-										current12.CAS_OD.ToLocalTime().ToShortTimeString(),
+										rXXX.DateFinal(current12.CAS_OD, this.utc).ToShortTimeString(),
 										a.bm.춫(),
-										current12.CAS_DO.ToLocalTime().ToShortDateString(),
+										rXXX.DateFinal(current12.CAS_DO, this.utc).ToShortDateString(),
 										a.bm.췧춾(),
-										current12.CAS_DO.ToLocalTime().ToShortTimeString(),
+										rXXX.DateFinal(current12.CAS_DO, this.utc).ToShortTimeString(),
 										a.bm.췜춺()
 									}));
 								}
@@ -687,13 +687,13 @@ namespace lornerex.Welmerio.Reports
 										a.bm.췍(),
 										current13.Zakon,
 										a.bm.췧춵(),
-										current13.CAS_OD.ToLocalTime().ToShortDateString(),
+										rXXX.DateFinal(current13.CAS_OD, this.utc).ToShortDateString(),
 										a.bm.췧춾(),
-										current13.CAS_OD.ToLocalTime().ToShortTimeString(),
+										rXXX.DateFinal(current13.CAS_OD, this.utc).ToShortTimeString(),
 										a.bm.춫(),
-										current13.CAS_DO.ToLocalTime().ToShortDateString(),
+										rXXX.DateFinal(current13.CAS_DO, this.utc).ToShortDateString(),
 										a.bm.췧춾(),
-										current13.CAS_DO.ToLocalTime().ToShortTimeString(),
+										rXXX.DateFinal(current13.CAS_DO, this.utc).ToShortTimeString(),
 										a.bm.췜춺()
 									}));
 								}
