@@ -260,9 +260,10 @@ namespace lornerex.Welmerio.Reports
                     DDMDA.Add(new NormInterval(dataBlock.CAS_OD, dataBlock.CAS_DO, REPLNG.Chybirecord));
                 }
             }
-            if (rXXX.NIntervalPrepare(aktVozidlo.CAS_OD, aktVozidlo.CAS_DO, DDMDA).Count > 0)
+            nKorekce = rXXX.NIntervalPrepare(aktVozidlo.CAS_OD, aktVozidlo.CAS_DO, DDMDA);
+            if (nKorekce.Count > 0)
             {
-                data = rXXX.NIntervalMerge(aktVozidlo.CAS_OD, aktVozidlo.CAS_DO, data, DDMDA);
+                data = rXXX.NIntervalMerge(aktVozidlo.CAS_OD, aktVozidlo.CAS_DO, data, nKorekce);
             }
             // With OPER set, akcechybak and Nosignal are renamed OoC. The gap test below accepts
             // all three codes, so gaps print the same way with or without OPER.
