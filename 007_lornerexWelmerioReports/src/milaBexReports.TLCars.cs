@@ -686,9 +686,10 @@ namespace lornerex.Welmerio.Reports
                     }
                     // The data blocks are merged after the activity days, and only when
                     // NIntervalPrepare returns intervals for the range.
-                    if (rXXX.NIntervalPrepare(od, dd, lNor).Count > 0)
+                    loNor = rXXX.NIntervalPrepare(od, dd, lNor);
+                    if (loNor.Count > 0)
                     {
-                        loNorNormName = rXXX.NIntervalMerge(od, dd, loNorNormName, lNor);
+                        loNorNormName = rXXX.NIntervalMerge(od, dd, loNorNormName, loNor);
                     }
 
                     // Under the IsBNDigiDDD licence, CARD_IN and NOT_FILLED are relabelled
