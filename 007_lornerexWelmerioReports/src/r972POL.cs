@@ -449,7 +449,7 @@ namespace lornerex.Welmerio.Reports
             r9XX.SetValue(this, kridic, new string[] { _0578_POL_BASE.protostat1, _0578_POL_BASE.protjostat1 });
             r9XX.SetValue(this, kridic, new string[] { _0578_POL_BASE.protovzh, _0578_POL_BASE.protjovzh, _0578_POL_BASE.protpolizeos });
             r9XX.SetValue(this, kridic, new string[] { _0578_POL_BASE.protdatumrozhrvozil, _0578_POL_BASE.protzapovedvozil, _0578_POL_BASE.protpouzdoplnvozil, _0578_POL_BASE.protpouzsychrzar, _0578_POL_BASE.protprestpoujantiz, _0578_POL_BASE.protprestrejstr, _0578_POL_BASE.protpouznastavvozil });
-            r9XX.SetValue(this, kridic, new string[] { _0578_POL_BASE.protdatumrozhrvozil, _0578_POL_BASE.protzapovedvozil, _0578_POL_BASE.protpouzdoplnvozil, _0578_POL_BASE.protpouzsychrzar, _0578_POL_BASE.protprestpoujantiz, _0578_POL_BASE.protprestrejstr, _0578_POL_BASE.protpouznastavvozil });
+            r9XX.SetValue(this, kridic, new string[] { _0578_POL_BASE.protjpolizeos });
             // With an empty state, the "cizi" checkboxes belong to page 1 and are written here. In
             // the other variant the same list is written in UpdateCheckPG2 instead, so a new item
             // in one list usually has to go into the other as well.
