@@ -84,7 +84,7 @@
 					m_blocks = bbDATABLOCK.LoadVozidlo(c, m_datetrue, m_dateato, m_NoCarID, 0, new string[] { RepPochParams.CAT_VOZIDLO, RepPochParams.CAT_RIDIC });
 				}
 				// Stops with a message before any output if the selected vehicle id was not found.
-				if (m_NoCarID != 0 && m_car == null)
+				if (m_car == null)
 				{
 					MessageBox.Show(REPLNG.NoCar, REPLNG.CaptionNoCar);
 					return;
