@@ -304,11 +304,11 @@ namespace lornerex.Welmerio.Reports
                                 );
 
                                 SetValue(bc.bbCodeCS.ADRSuffix1(), bc.bbCodeCS.SHOWME(), false);
-                                // ADRChoosed stores the item's UN number. A later click on the
-                                // edit or remove field gets it back as item.LockID to find the
-                                // entry.
-                                SetValue(bc.bbCodeCS.ADRPrefix2(), bc.bbCodeCS.ADRChoosed(), unItems[i].UN);
-                                SetValue(bc.bbCodeCS.ADRSuffix2(), bc.bbCodeCS.ADRChoosed(), unItems[i].UN);
+                                // ADRChoosed stores the item's position in unItems. A later
+                                // click on the edit or remove field gets it back as item.LockID
+                                // to find the entry, so entries sharing a UN number stay apart.
+                                SetValue(bc.bbCodeCS.ADRPrefix2(), bc.bbCodeCS.ADRChoosed(), i.ToString());
+                                SetValue(bc.bbCodeCS.ADRSuffix2(), bc.bbCodeCS.ADRChoosed(), i.ToString());
                                 SetValue(bc.bbCodeCS.ADRPrefix3(), bc.bbCodeCS.SHOWME(), true);
                             }
                             else
@@ -348,7 +348,7 @@ namespace lornerex.Welmerio.Reports
                                 SetValue(bc.bbCodeCS.ADRSuffix1(), bc.bbCodeCS.SHOWME(), false);
                                 SetValue(bc.bbCodeCS.ADRSuffix3(), bc.bbCodeCS.SHOWME(), false);
 
-                                // The UN references are cleared before hiding, so the summary row
+                                // The item references are cleared before hiding, so the summary row
                                 // cannot point to any single item.
                                 SetValue(bc.bbCodeCS.ADRPrefix2(), bc.bbCodeCS.ADRChoosed(), string.Empty);
                                 SetValue(bc.bbCodeCS.ADRSuffix2(), bc.bbCodeCS.ADRChoosed(), string.Empty);
@@ -363,8 +363,8 @@ namespace lornerex.Welmerio.Reports
                                 );
 
                                 SetValue(bc.bbCodeCS.ADRSuffix1(), bc.bbCodeCS.SHOWME(), false);
-                                SetValue(bc.bbCodeCS.ADRPrefix2(), bc.bbCodeCS.ADRChoosed(), unItems[i].UN);
-                                SetValue(bc.bbCodeCS.ADRSuffix2(), bc.bbCodeCS.ADRChoosed(), unItems[i].UN);
+                                SetValue(bc.bbCodeCS.ADRPrefix2(), bc.bbCodeCS.ADRChoosed(), i.ToString());
+                                SetValue(bc.bbCodeCS.ADRSuffix2(), bc.bbCodeCS.ADRChoosed(), i.ToString());
                                 SetValue(bc.bbCodeCS.ADRPrefix3(), bc.bbCodeCS.SHOWME(), false);
                             }
                         }
@@ -376,8 +376,8 @@ namespace lornerex.Welmerio.Reports
                                 bc.bbCodeCS.ADRFull()[0] + unItems[i].UN + bc.bbCodeCS.ADRFull()[1] + unItems[i].obalsk + bc.bbCodeCS.ADRFull()[2] + unItems[i].amount + bc.bbCodeCS.ADRFull()[3] + unItems[i].unit + bc.bbCodeCS.ADRFull()[4]
                             );
 
-                            SetValue(bc.bbCodeCS.ADRPrefix2(), bc.bbCodeCS.ADRChoosed(), unItems[i].UN);
-                            SetValue(bc.bbCodeCS.ADRSuffix2(), bc.bbCodeCS.ADRChoosed(), unItems[i].UN);
+                            SetValue(bc.bbCodeCS.ADRPrefix2(), bc.bbCodeCS.ADRChoosed(), i.ToString());
+                            SetValue(bc.bbCodeCS.ADRSuffix2(), bc.bbCodeCS.ADRChoosed(), i.ToString());
 
                             // Only the last item's block shows the ADRPrefix3 add field, so
                             // exactly one add field appears under the list.
@@ -509,13 +509,9 @@ namespace lornerex.Welmerio.Reports
 
             if (item.Name == bc.bbCodeCS.ADRPrefix2())
             {
-                var adritem = bbReports.GetADRItem(unItems, item.LockID);
+                int index = int.Parse(item.LockID);
 
-                // Entries are found by UN number. If several entries share a UN number, edits and
-                // removals always hit the first one.
-                int index = unItems.FindIndex(c => c.UN == adritem.UN);
-
-                using (var frmadr = new frmADRItem(adritem))
+                using (var frmadr = new frmADRItem(unItems[index]))
                 {
                     if (frmadr.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
@@ -532,9 +528,7 @@ namespace lornerex.Welmerio.Reports
 
             if (item.Name == bc.bbCodeCS.ADRSuffix2())
             {
-                var adritem = bbReports.GetADRItem(unItems, item.LockID);
-
-                int index = unItems.FindIndex(c => c.UN == adritem.UN);
+                int index = int.Parse(item.LockID);
 
                 unItems.RemoveAt(index);
 
