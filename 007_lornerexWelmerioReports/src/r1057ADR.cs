@@ -274,8 +274,8 @@ namespace lornerex.Welmerio.Reports
 						{
 							SetValue(Strings.췵췜(), Strings.췥(), Strings.췵춫() + adrItems[i].UN + Strings.췵츅() + adrItems[i].obalsk + Strings.췵춌() + adrItems[i].amount + Strings.췧춾() + adrItems[i].unit);
 							SetValue(Strings.췵췜(), Strings.췊(), false);
-							SetValue(Strings.췵췾(), Strings.췖충(), adrItems[i].UN.ToString());
-							SetValue(Strings.췵췍(), Strings.췖충(), adrItems[i].UN.ToString());
+							SetValue(Strings.췵췾(), Strings.췖충(), i.ToString());
+							SetValue(Strings.췵췍(), Strings.췖충(), i.ToString());
 							SetValue(Strings.췵췳(), Strings.췊(), true);
 						}
 						else
@@ -328,8 +328,8 @@ namespace lornerex.Welmerio.Reports
 							AddBlock(Strings.춍());
 							SetValue(Strings.췵췜(), Strings.췥(), Strings.췵춫() + adrItems[i].UN + Strings.췵츅() + adrItems[i].obalsk + Strings.췵춌() + adrItems[i].amount + Strings.췧춾() + adrItems[i].unit);
 							SetValue(Strings.췵췜(), Strings.췊(), false);
-							SetValue(Strings.췵췾(), Strings.췖충(), adrItems[i].UN.ToString());
-							SetValue(Strings.췵췍(), Strings.췖충(), adrItems[i].UN.ToString());
+							SetValue(Strings.췵췾(), Strings.췖충(), i.ToString());
+							SetValue(Strings.췵췍(), Strings.췖충(), i.ToString());
 							SetValue(Strings.췵췳(), Strings.췊(), false);
 						}
 					}
@@ -337,8 +337,8 @@ namespace lornerex.Welmerio.Reports
 					{
 						AddBlock(Strings.춍());
 						SetValue(Strings.췵췜(), Strings.췥(), Strings.췵춫() + adrItems[i].UN + Strings.췵츅() + adrItems[i].obalsk + Strings.췵춌() + adrItems[i].amount + Strings.췧춾() + adrItems[i].unit);
-						SetValue(Strings.췵췾(), Strings.췖충(), adrItems[i].UN.ToString());
-						SetValue(Strings.췵췍(), Strings.췖충(), adrItems[i].UN.ToString());
+						SetValue(Strings.췵췾(), Strings.췖충(), i.ToString());
+						SetValue(Strings.췵췍(), Strings.췖충(), i.ToString());
 
 						if (i + 1 == adrItems.Count)
 						{
@@ -483,13 +483,10 @@ namespace lornerex.Welmerio.Reports
 			}
 			if ((item.Name == Strings.췵췾()))
 			{
-				ADRItem adr = AdrTools.GetADRItem(adrItems, item.LockID);
+				// Rows carry their position in adrItems, so items sharing a UN number stay apart.
+				int index = int.Parse(item.LockID);
 
-				// Rows are matched by UN number, so when two items share a UN number, FindIndex
-				// picks the first and that one is edited or removed.
-				int index = adrItems.FindIndex(c => c.UN == adr.UN);
-
-				using (frmADRItem f = new frmADRItem(adr))
+				using (frmADRItem f = new frmADRItem(adrItems[index]))
 				{
 					if (f.ShowDialog() == DialogResult.OK)
 					{
@@ -505,9 +502,7 @@ namespace lornerex.Welmerio.Reports
 			}
 			if ((item.Name == Strings.췵췍()))
 			{
-				ADRItem adr = AdrTools.GetADRItem(adrItems, item.LockID);
-
-				int index = adrItems.FindIndex(c => c.UN == adr.UN);
+				int index = int.Parse(item.LockID);
 
 				adrItems.RemoveAt(index);
 				driverControl.Params.SetString(Strings.췵췓(), AdrTools.GetADRStringItems(adrItems));
