@@ -216,10 +216,10 @@ namespace lornerex.Welmerio.Reports
                         {
                             SetValue(ReportKeys.AdrTextItem, ReportKeys.TextProperty(), ReportKeys.AdrUnPrefix + adrItems[i].UN.ToString() + ReportKeys.AdrPackPrefix + adrItems[i].obalsk + ReportKeys.AdrAmountPrefix + adrItems[i].amount.ToString() + ReportKeys.AdrUnitSeparator + adrItems[i].unit);
                             SetValue(ReportKeys.AdrTextItem, ReportKeys.VisibleProperty, false);
-                            // The edit and delete buttons carry the item's UN number in LockID.
-                            // The click handler finds the item again by that value.
-                            SetValue(ReportKeys.AdrEditItem, ReportKeys.LockIdProperty, adrItems[i].UN.ToString());
-                            SetValue(ReportKeys.AdrDeleteItem, ReportKeys.LockIdProperty, adrItems[i].UN.ToString());
+                            // The edit and delete buttons carry the item's position in adrItems
+                            // in LockID. The click handler finds the item again by that value.
+                            SetValue(ReportKeys.AdrEditItem, ReportKeys.LockIdProperty, i.ToString());
+                            SetValue(ReportKeys.AdrDeleteItem, ReportKeys.LockIdProperty, i.ToString());
                             SetValue(ReportKeys.AdrAddItem, ReportKeys.VisibleProperty, true);
                         }
                         else
@@ -258,8 +258,8 @@ namespace lornerex.Welmerio.Reports
                             AddBlock(ReportKeys.AdrRowBlock);
                             SetValue(ReportKeys.AdrTextItem, ReportKeys.TextProperty(), ReportKeys.AdrUnPrefix + adrItems[i].UN.ToString() + ReportKeys.AdrPackPrefix + adrItems[i].obalsk + ReportKeys.AdrAmountPrefix + adrItems[i].amount.ToString() + ReportKeys.AdrUnitSeparator + adrItems[i].unit);
                             SetValue(ReportKeys.AdrTextItem, ReportKeys.VisibleProperty, false);
-                            SetValue(ReportKeys.AdrEditItem, ReportKeys.LockIdProperty, adrItems[i].UN.ToString());
-                            SetValue(ReportKeys.AdrDeleteItem, ReportKeys.LockIdProperty, adrItems[i].UN.ToString());
+                            SetValue(ReportKeys.AdrEditItem, ReportKeys.LockIdProperty, i.ToString());
+                            SetValue(ReportKeys.AdrDeleteItem, ReportKeys.LockIdProperty, i.ToString());
                             SetValue(ReportKeys.AdrAddItem, ReportKeys.VisibleProperty, false);
                         }
                     }
@@ -267,8 +267,8 @@ namespace lornerex.Welmerio.Reports
                     {
                         AddBlock(ReportKeys.AdrRowBlock);
                         SetValue(ReportKeys.AdrTextItem, ReportKeys.TextProperty(), ReportKeys.AdrUnPrefix + adrItems[i].UN.ToString() + ReportKeys.AdrPackPrefix + adrItems[i].obalsk + ReportKeys.AdrAmountPrefix + adrItems[i].amount.ToString() + ReportKeys.AdrUnitSeparator + adrItems[i].unit);
-                        SetValue(ReportKeys.AdrEditItem, ReportKeys.LockIdProperty, adrItems[i].UN.ToString());
-                        SetValue(ReportKeys.AdrDeleteItem, ReportKeys.LockIdProperty, adrItems[i].UN.ToString());
+                        SetValue(ReportKeys.AdrEditItem, ReportKeys.LockIdProperty, i.ToString());
+                        SetValue(ReportKeys.AdrDeleteItem, ReportKeys.LockIdProperty, i.ToString());
                         // Only the last row shows the add button, so a list of two or more has
                         // exactly one.
                         if ((i + 1) == adrItems.Count) SetValue(ReportKeys.AdrAddItem, ReportKeys.VisibleProperty, true); else SetValue(ReportKeys.AdrAddItem, ReportKeys.VisibleProperty, false);
@@ -347,12 +347,9 @@ namespace lornerex.Welmerio.Reports
 
             if (item.Name == ReportKeys.AdrEditItem)
             {
-                ADRItem find = bbReports.GetADRItem(adrItems, item.LockID);
-                // ix is the first item whose UN equals the found one, so when two items share a UN
-                // number, the edit applies to the first of them.
-                int ix = adrItems.FindIndex(c => c.UN == find.UN);
+                int ix = int.Parse(item.LockID);
 
-                using (frmADRItem c = new frmADRItem(find))
+                using (frmADRItem c = new frmADRItem(adrItems[ix]))
                 {
                     if (c.ShowDialog() == DialogResult.OK)
                     {
@@ -368,10 +365,7 @@ namespace lornerex.Welmerio.Reports
 
             if (item.Name == ReportKeys.AdrDeleteItem)
             {
-                ADRItem find = bbReports.GetADRItem(adrItems, item.LockID);
-                // Same lookup as for edit, so a UN number held by several items resolves to the
-                // first of them.
-                int ix = adrItems.FindIndex(c => c.UN == find.UN);
+                int ix = int.Parse(item.LockID);
 
                 adrItems.RemoveAt(ix);
                 driver.Params.SetString(ReportKeys.AdrItemsKey, bbReports.GetADRStringItems(adrItems));
