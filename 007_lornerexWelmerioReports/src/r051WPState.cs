@@ -124,12 +124,16 @@ namespace lornerex.Welmerio.Reports
 
         /// <summary>
         /// This also runs again after a click in the report. aetrDays, aTdtps, aValbevoG2s and
-        /// listStatePD are fields and are not cleared here, so only entries that pass the existence
-        /// checks below are added.
+        /// listStatePD are rebuilt on each call; the existence checks below hold back repeats
+        /// within one call.
         /// </summary>
         public void UpdateReport()
         {
 			this.Pages.ClearDocument();
+			aetrDays.Clear();
+			aTdtps.Clear();
+			aValbevoG2s.Clear();
+			listStatePD.Clear();
 			this.AddBlock(GetElementName.ELEMENT_HEADER);
             rXXX.HeadService(this, m_info);
             Fmt.SetReportInterval(this, m_estart, m_eeend);
