@@ -112,6 +112,9 @@ namespace lornerex.Welmerio.Reports
         {
             // Vycistí dokument...
             Pages.ClearDocument();
+            mycard.Clear();
+            vycCard.Clear();
+            vycCardG2.Clear();
 
             // vychozi is set by FirstInitText or by officer text edits; only then is the officer
             // record updated.
@@ -175,9 +178,9 @@ namespace lornerex.Welmerio.Reports
                             // Both ends of the check interval are inclusive.
                             if (g1.EntryTime.Value >= kr.CAS_OD && g1.EntryTime.Value <= kr.CAS_DO)
                             {
-                                // vycCard, vycCardG2 and mycard are fields that UpdateReport never
-                                // empties, so the Contains and rXXX.Exists checks keep repeated
-                                // redraws from adding the same record twice.
+                                // vycCard, vycCardG2 and mycard are emptied at the start of
+                                // UpdateReport; the Contains and rXXX.Exists checks hold back
+                                // repeats within one call.
                                 if (!vycCard.Contains(g1))
                                 {
                                     vycCard.Add(g1);
