@@ -112,6 +112,10 @@ namespace lornerex.Welmerio.Reports
         public void UpdateReport()
         {
             this.Pages.ClearDocument();
+            Places.Clear();
+            aetrNorms.Clear();
+            G1_Places.Clear();
+            G2_Places.Clear();
             // The init and click helpers set m_GenerateReport by ref. The user record is refreshed
             // before any header value is read from it.
             if (m_GenerateReport == true)
@@ -253,7 +257,7 @@ namespace lornerex.Welmerio.Reports
             // Shift entries from vehicle downloads for this driver within the interval are merged
             // in. A place with the same time takes the entry's odometer and registration.
             // Otherwise rXXX.Exists decides whether the entry is added as a new place. When Places
-            // is empty the inner loop does not run, so nothing is added.
+            // is empty the entry is added directly.
             foreach (bbDigitachImportII kv in DataDriver.VycteniVozidel)
             {
                 foreach (bbDigitachSmena smena in kv.Smeny.Items)
@@ -263,6 +267,10 @@ namespace lornerex.Welmerio.Reports
                     {
                         if (smena.Cas >= m_KontrolaRidic.CAS_OD && smena.Cas <= m_KontrolaRidic.CAS_DO)
                         {
+                            if (Places.Count == 0)
+                            {
+                                Places.Add(new StatePD(smena.Cas, smena.Typ.ToString(), smena.Stat.ToStateCode(), smena.Region.ToRegionCode(), kv.Vozidlo.DBVozidlo.SPZ, (long)smena.Tachometr, VRT.l8(), ""));
+                            }
                             foreach (StatePD Place in Places)
                             {
                                 if (smena.Cas == Place.Time)
