@@ -98,5 +98,19 @@ namespace WELMERIO.Tests.P007
             Assert.Single(rows);
             Assert.Matches(@"^\S*2024\S* \S+ - \S*2024\S* \S+\] $", rows[0]);
         }
+
+        [Fact]
+        public void RuleChanges_OfAPeriod_AreThoseInItAndTheRuleInForceAtItsStart()
+        {
+            // The rule-change lists of the driver reports (rXXX.GetConfigList).
+            var aetr = new lornerex.Welmerio.AetrIII.Aetr();
+            string eu = new lornerex.Welmerio.AetrIII.Normy.n_561_2017().Name, aetrNorm = new lornerex.Welmerio.AetrIII.Normy.n_AETR().Name;
+            aetr.NormyRidice.LoadBegin();
+            foreach (int year in new[] { 2020, 2021, 2023 })
+                aetr.NormyRidice.LoadItem(year, new DateTime(year, 6, 1), a.cz.뉸뉾(), year == 2021 ? aetrNorm : eu, "UTC");
+            aetr.NormyRidice.LoadEnd();
+            var changes = rXXX.GetConfigList(aetr, new DateTime(2021, 1, 1), new DateTime(2021, 12, 31));
+            Assert.Equal(new[] { 2020, 2021 }, changes.ConvertAll(c => c.Cas.Year));
+        }
     }
 }
