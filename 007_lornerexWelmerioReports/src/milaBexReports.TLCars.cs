@@ -179,6 +179,7 @@ namespace lornerex.Welmerio.Reports
 
                             //Poruchové stavy
                             this.AddBlock("FaultHeader");
+                            lFault.Clear();
                             foreach (bbDigitachFault fAuto in veh.Poruchy.Items)
                             {
                                 // An item is kept when it overlaps the interval: it ends after od
@@ -263,6 +264,7 @@ namespace lornerex.Welmerio.Reports
 
                             // Události
                             this.AddBlock("EventsHeader");
+                            lEvent.Clear();
                             foreach (bbDigitachEvent kAuto in veh.Udalosti.Items)
                             {
                                 if
@@ -340,6 +342,7 @@ namespace lornerex.Welmerio.Reports
                             //Prekročení rychlosti
 
                             this.AddBlock("OverHeader");
+                            lOver.Clear();
                             foreach (bbDigitachOverspeed qxAuto in veh.PrekroceniRychlosti.Items)
                             {
                                 if (
@@ -683,9 +686,10 @@ namespace lornerex.Welmerio.Reports
                     }
                     // The data blocks are merged after the activity days, and only when
                     // NIntervalPrepare returns intervals for the range.
-                    if (rXXX.NIntervalPrepare(od, dd, lNor).Count > 0)
+                    loNor = rXXX.NIntervalPrepare(od, dd, lNor);
+                    if (loNor.Count > 0)
                     {
-                        loNorNormName = rXXX.NIntervalMerge(od, dd, loNorNormName, lNor);
+                        loNorNormName = rXXX.NIntervalMerge(od, dd, loNorNormName, loNor);
                     }
 
                     // Under the IsBNDigiDDD licence, CARD_IN and NOT_FILLED are relabelled

@@ -124,12 +124,16 @@ namespace lornerex.Welmerio.Reports
 
         /// <summary>
         /// This also runs again after a click in the report. aetrDays, aTdtps, aValbevoG2s and
-        /// listStatePD are fields and are not cleared here, so only entries that pass the existence
-        /// checks below are added.
+        /// listStatePD are rebuilt on each call; the existence checks below hold back repeats
+        /// within one call.
         /// </summary>
         public void UpdateReport()
         {
 			this.Pages.ClearDocument();
+			aetrDays.Clear();
+			aTdtps.Clear();
+			aValbevoG2s.Clear();
+			listStatePD.Clear();
 			this.AddBlock(GetElementName.ELEMENT_HEADER);
             rXXX.HeadService(this, m_info);
             Fmt.SetReportInterval(this, m_estart, m_eeend);
@@ -277,7 +281,20 @@ namespace lornerex.Welmerio.Reports
 							// An entry at the same time as the shift takes the shift's odometer
 							// and plate. Otherwise the shift is added as its own entry if
 							// rXXX.Exists finds no match. This loop only runs over existing
-							// entries, so with an empty list no shift is added.
+							// entries, so with an empty list the shift is added directly.
+							if (listStatePD.Count == 0)
+							{
+								listStatePD.Add(new StatePD(
+									ds.Cas,
+									ds.Typ.ToString(),
+									ds.Stat.ToStateCode(),
+									ds.Region.ToRegionCode(),
+									dt.Vozidlo.DBVozidlo.SPZ,
+									ds.Tachometr,
+									GetElementName.CARD_BUSINESS,
+									string.Empty
+									));
+							}
 							foreach (StatePD ffs in listStatePD)
 							{
 								if (ds.Cas == ffs.Time)

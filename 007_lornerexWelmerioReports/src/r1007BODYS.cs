@@ -512,6 +512,8 @@ namespace lornerex.Welmerio.Reports
 				|| mess is n_589_MHD_msg_NedodrzeniPrestavkyVRizeni
 				|| mess is n_CZ13_MHD_msg_NedodrzeniPrestavkyVRizeni
 				|| mess is n_561_msg_NedodrzeniPrestavkyVRizeniNepravidelna
+				|| mess is N_561_2017_msg_NedodrzeniPrestavkyVRizeniNepravidelna
+				|| mess is n_AETR_msg_NedodrzeniPrestavkyVRizeniNepravidelna
 				)
 			{
 				return REPLNG.strdobarizeniprekrocena;
@@ -537,11 +539,6 @@ namespace lornerex.Welmerio.Reports
 		/// </summary>
 		public override void ActiveItemClicked(lornerex.Libs.Report.bbReportItem item, object userParams)
 		{
-			if (item.Name == a.bm.춺췕())
-			{
-				DoReportEvent(a.bm.춯췀(), null);
-			}
-
 			// Language items are matched by LockID. The clicked item's name is stored as the
 			// report language, and the other item stores an empty value to reset it.
 			if (item.LockID == a.bm.췰췼())

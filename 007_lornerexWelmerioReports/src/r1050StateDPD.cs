@@ -112,6 +112,9 @@ namespace lornerex.Welmerio.Reports
         {
             // Vycistí dokument...
             Pages.ClearDocument();
+            mycard.Clear();
+            vycCard.Clear();
+            vycCardG2.Clear();
 
             // vychozi is set by FirstInitText or by officer text edits; only then is the officer
             // record updated.
@@ -175,9 +178,9 @@ namespace lornerex.Welmerio.Reports
                             // Both ends of the check interval are inclusive.
                             if (g1.EntryTime.Value >= kr.CAS_OD && g1.EntryTime.Value <= kr.CAS_DO)
                             {
-                                // vycCard, vycCardG2 and mycard are fields that UpdateReport never
-                                // empties, so the Contains and rXXX.Exists checks keep repeated
-                                // redraws from adding the same record twice.
+                                // vycCard, vycCardG2 and mycard are emptied at the start of
+                                // UpdateReport; the Contains and rXXX.Exists checks hold back
+                                // repeats within one call.
                                 if (!vycCard.Contains(g1))
                                 {
                                     vycCard.Add(g1);
@@ -247,6 +250,12 @@ namespace lornerex.Welmerio.Reports
                         // lies inside the interval.
                         if (s.Cas >= kr.CAS_OD && s.Cas <= kr.CAS_DO)
                         {                          
+                            if (mycard.Count == 0)
+                            {
+                                mycard.Add(new StatePD(s.Cas, s.Typ.ToString(), s.Stat.ToStateCode(), s.Region.ToRegionCode(),
+                                i.Vozidlo.DBVozidlo.SPZ, s.Tachometr, bm.geodata(), string.Empty));
+                            }
+
                             foreach (StatePD m in mycard)
                             {
                                 if (s.Cas == m.Time)

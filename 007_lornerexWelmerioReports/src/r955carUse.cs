@@ -133,6 +133,7 @@ namespace lornerex.Welmerio.Reports
             // interval below.
             Pages.ClearDocument();
             aktIntervalRecords.Clear();
+            dtOdo = DateTime.MinValue;
 
             if (bUEvent)
                 r9XX.UpdateUser(aktApp, ref aktPouzivatel, ref bUEvent);
@@ -259,9 +260,10 @@ namespace lornerex.Welmerio.Reports
                     DDMDA.Add(new NormInterval(dataBlock.CAS_OD, dataBlock.CAS_DO, REPLNG.Chybirecord));
                 }
             }
-            if (rXXX.NIntervalPrepare(aktVozidlo.CAS_OD, aktVozidlo.CAS_DO, DDMDA).Count > 0)
+            nKorekce = rXXX.NIntervalPrepare(aktVozidlo.CAS_OD, aktVozidlo.CAS_DO, DDMDA);
+            if (nKorekce.Count > 0)
             {
-                data = rXXX.NIntervalMerge(aktVozidlo.CAS_OD, aktVozidlo.CAS_DO, data, DDMDA);
+                data = rXXX.NIntervalMerge(aktVozidlo.CAS_OD, aktVozidlo.CAS_DO, data, nKorekce);
             }
             // With OPER set, akcechybak and Nosignal are renamed OoC. The gap test below accepts
             // all three codes, so gaps print the same way with or without OPER.
@@ -325,6 +327,7 @@ namespace lornerex.Welmerio.Reports
                     }
                     foreach (IWRecord IWRecord in aktIntervalRecords)
                     {
+                        aktDistance = 0;
                         // No-card records print an empty distance and leave aktOdoEnd and dtOdo
                         // untouched.
                         if (IWRecord.Slot == REPLNG.Nevkarte)

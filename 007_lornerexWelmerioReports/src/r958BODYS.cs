@@ -445,7 +445,7 @@ public class r958BODYS :
     // applies to them.
     if (message.Procent == -1)
       return string.Empty;
-    if (message is n_561_msg_NedodrzeniPrestavkyVRizeni || message is n_561_msg_DobaRizeniProdlouzenaNad9Hodin || message is n_561_msg_DobaRizeniDelsiJak10Hodin || message is n_561_msg_DobaRizeniVTydnuViceNez56Hodin || message is n_561_msg_DobaRizeniVeDvouTydnechViceNez90Hodin || message is n_AETR_msg_NedodrzeniPrestavkyVRizeni || message is n_AETR_msg_DobaRizeniProdlouzenaNad9Hodin || message is n_AETR_msg_DobaRizeniDelsiJak10Hodin || message is n_AETR_msg_DobaRizeniVTydnuViceNez56Hodin || message is n_AETR_msg_DobaRizeniVeDvouTydnechViceNez90Hodin || message is n_589_MHD_msg_DobaRizeniDelsiJak10Hodin || message is n_589_MHD_msg_DobaRizeniVeDvouTydnechDelsiJak100Hodin || message is n_589_MHD_msg_NedodrzeniPrestavkyVRizeni || message is n_CZ13_MHD_msg_NedodrzeniPrestavkyVRizeni || message is n_561_msg_NedodrzeniPrestavkyVRizeniNepravidelna)
+    if (message is n_561_msg_NedodrzeniPrestavkyVRizeni || message is n_561_msg_DobaRizeniProdlouzenaNad9Hodin || message is n_561_msg_DobaRizeniDelsiJak10Hodin || message is n_561_msg_DobaRizeniVTydnuViceNez56Hodin || message is n_561_msg_DobaRizeniVeDvouTydnechViceNez90Hodin || message is n_AETR_msg_NedodrzeniPrestavkyVRizeni || message is n_AETR_msg_DobaRizeniProdlouzenaNad9Hodin || message is n_AETR_msg_DobaRizeniDelsiJak10Hodin || message is n_AETR_msg_DobaRizeniVTydnuViceNez56Hodin || message is n_AETR_msg_DobaRizeniVeDvouTydnechViceNez90Hodin || message is n_589_MHD_msg_DobaRizeniDelsiJak10Hodin || message is n_589_MHD_msg_DobaRizeniVeDvouTydnechDelsiJak100Hodin || message is n_589_MHD_msg_NedodrzeniPrestavkyVRizeni || message is n_CZ13_MHD_msg_NedodrzeniPrestavkyVRizeni || message is n_561_msg_NedodrzeniPrestavkyVRizeniNepravidelna || message is n_AETR_msg_NedodrzeniPrestavkyVRizeniNepravidelna)
       return (string)REPLNG.strdobarizeniprekrocena;
     return (string)REPLNG.strdobaodpocinkuzkracena;
   }
@@ -464,11 +464,6 @@ public class r958BODYS :
 	/// </summary>
 	public override void ActiveItemClicked(bbReportItem item, object userParams)
   {
-    if (item.Name == logicge.ReportStrings.strsrRE458CANCEL)
-		{
-      DoReportEvent(logicge.ReportStrings.strsrRE458UNLOCK, null);
-		}
-
     if (item.LockID == logicge.ReportStrings.strsLng)
     {
       r9XX.XLang(FKontrolaRidic, ReportID + logicge.ReportStrings.strsLng, item.Name);

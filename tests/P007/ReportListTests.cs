@@ -87,5 +87,30 @@ namespace WELMERIO.Tests.P007
             Assert.Null(milaBexReportsManager.FindByReportID("P007-none"));
             Assert.ThrowsAny<Exception>(() => milaBexReportsManager.CreateReport("P007-none", new milaBexReportParams()));
         }
+
+        [Fact]
+        public void ViolationTimeRange_IsPrintedAsDates()
+        {
+            // The KEU reports (r9XX.KodAddNew) print each violation's time range this way.
+            var msg = new lornerex.Welmerio.AetrIII.Normy.n_462_msg_PracDobaVTydnuViceNez48Hodin(
+                new DateTime(2024, 3, 5, 8, 0, 0, DateTimeKind.Utc), new DateTime(2024, 3, 9, 8, 0, 0, DateTimeKind.Utc), 3000);
+            List<string> rows = r9XX.GetListErr(new lornerex.Welmerio.AetrIII.Core.AetrMessages { msg });
+            Assert.Single(rows);
+            Assert.Matches(@"^\S*2024\S* \S+ - \S*2024\S* \S+\] $", rows[0]);
+        }
+
+        [Fact]
+        public void RuleChanges_OfAPeriod_AreThoseInItAndTheRuleInForceAtItsStart()
+        {
+            // The rule-change lists of the driver reports (rXXX.GetConfigList).
+            var aetr = new lornerex.Welmerio.AetrIII.Aetr();
+            string eu = new lornerex.Welmerio.AetrIII.Normy.n_561_2017().Name, aetrNorm = new lornerex.Welmerio.AetrIII.Normy.n_AETR().Name;
+            aetr.NormyRidice.LoadBegin();
+            foreach (int year in new[] { 2020, 2021, 2023 })
+                aetr.NormyRidice.LoadItem(year, new DateTime(year, 6, 1), a.cz.뉸뉾(), year == 2021 ? aetrNorm : eu, "UTC");
+            aetr.NormyRidice.LoadEnd();
+            var changes = rXXX.GetConfigList(aetr, new DateTime(2021, 1, 1), new DateTime(2021, 12, 31));
+            Assert.Equal(new[] { 2020, 2021 }, changes.ConvertAll(c => c.Cas.Year));
+        }
     }
 }
