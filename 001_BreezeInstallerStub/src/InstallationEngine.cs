@@ -607,7 +607,7 @@ namespace BreezeInstaller.Stub
             // Without the environment key, PATH is left unchanged.
             if (key == null) return;
 
-            string currentPath = key.GetValue("Path") as string ?? "";
+            string currentPath = key.GetValue("Path", "", RegistryValueOptions.DoNotExpandEnvironmentNames) as string ?? "";
             var paths = currentPath.Split(';').ToList();
 
             // Entries are compared as whole strings, case-insensitively. A match means no write
