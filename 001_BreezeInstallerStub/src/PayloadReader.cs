@@ -181,7 +181,10 @@ namespace BreezeInstaller.Stub
                 {
                     using (MemoryStream ms = new MemoryStream(_splash))
                     {
-                        return Image.FromStream(ms);
+                        using (Image img = Image.FromStream(ms))
+                        {
+                            return new Bitmap(img);
+                        }
                     }
                 }
                 catch
@@ -202,7 +205,15 @@ namespace BreezeInstaller.Stub
                 string resName = "BreezeInstaller.Stub.Resources.default_splash.png";
                 using (Stream s = asm.GetManifestResourceStream(resName))
                 {
-                    return s == null ? null : Image.FromStream(s);
+                    if (s == null)
+                    {
+                        return null;
+                    }
+
+                    using (Image img = Image.FromStream(s))
+                    {
+                        return new Bitmap(img);
+                    }
                 }
             }
             catch
