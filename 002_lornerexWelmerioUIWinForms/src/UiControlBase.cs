@@ -88,7 +88,8 @@ public abstract class UiControlBase : UserControl, UiFlowItemInterface, UiDataCo
         }
         catch
         {
-            // Pokud se nepodaří uložit hodnotu, mlčky ignorujeme
+            // Pokud se nepodaří uložit hodnotu, chybu předáme volajícímu
+            throw;
         }
     }
 
