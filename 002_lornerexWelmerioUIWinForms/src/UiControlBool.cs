@@ -189,6 +189,10 @@ public class UiControlBool : UiControlBase
         {
             Value = boolValue;
         }
+        else if (value is sbyte or byte or short or ushort or int or uint or long or ulong or float or double or decimal)
+        {
+            Value = Convert.ToDouble(value) != 0d;
+        }
         else if (bool.TryParse(value.ToString(), out bool parsedValue))
         {
             Value = parsedValue;
