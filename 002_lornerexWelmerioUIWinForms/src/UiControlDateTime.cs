@@ -126,12 +126,12 @@ namespace lornerex.Welmerio.UI.WinForms
         protected override object GetControlValue()
         {
             DateTime? dt = Value;
-            // The text keeps no time zone. Only a Local Kind, which parsing gives to text carrying
-            // a designator or offset, is converted to UTC.
+            // The text keeps no time zone. Any value not already marked Utc is taken as local
+            // time and converted to UTC.
             if (mIsUTCLocalize && dt.HasValue)
             {
                 // Pokud je režim UTC lokalizace zapnutý, konvertovat místní času na UTC pro uložení do DB
-                if (dt.Value.Kind == DateTimeKind.Local)
+                if (dt.Value.Kind != DateTimeKind.Utc)
                     return dt.Value.ToUniversalTime(); // Do databáze ukládáme UTC
             }
             return dt;
@@ -150,9 +150,9 @@ namespace lornerex.Welmerio.UI.WinForms
             else if (value is DateTime)
             {
                 DateTime dt = (DateTime)value;
-                // Only values marked Utc are shifted; Unspecified and Local values are shown as
-                // given.
-                if (mIsUTCLocalize && dt.Kind == DateTimeKind.Utc) // Konvertuj UTC hodnotu z DB na lokální čas pro zobrazení
+                // Values not marked Local are taken as UTC and shifted, as GetControlValue shifts
+                // back every value not marked Utc; Local values are shown as given.
+                if (mIsUTCLocalize && dt.Kind != DateTimeKind.Local) // Konvertuj UTC hodnotu z DB na lokální čas pro zobrazení
                 {
                     Value = dt.ToLocalTime();
                 }
