@@ -36,8 +36,11 @@ namespace lornerex.Welmerio.UI.WinForms
         /// <param name="data"></param>
         public void Load(IEnumerable<object> data)
         {
-            Data.Clear();
-            Data.AddRange(data);
+            lock (pendingLock)
+            {
+                Data.Clear();
+                Data.AddRange(data);
+            }
             Refresh();
         }
 
@@ -763,30 +766,33 @@ namespace lornerex.Welmerio.UI.WinForms
         /// </summary>
         public void Refresh()
         {
-            // Header can be set to null through its setter. Clearing here leaves both lists empty
-            // instead of stale.
-            if (Data == null || Header == null)
+            lock (pendingLock)
             {
-                Tree.Clear();
-                VisibleRows.Clear();
-                return;
+                // Header can be set to null through its setter. Clearing here leaves both lists empty
+                // instead of stale.
+                if (Data == null || Header == null)
+                {
+                    Tree.Clear();
+                    VisibleRows.Clear();
+                    return;
+                }
+
+                // Aplikuj filtry
+                var filteredData = ApplyFilters(Header, Data);
+                // Aplikuj řazení
+                var sortedData = ApplySorting(Header, filteredData, !IsSortingEnabled);
+
+                // Vytvoř strom - pokud nejsou v headeru groupy, vrátí plochý seznam
+                Tree = MakeTree(Header, sortedData);
+
+                // Cleanup starých expanded stavů
+                CleanupExpandedRows();
+
+                // Cleanup selection pro neexistující řádky
+                CleanupSelectedRows();
+                // Flatten stromu pro virtualní zobrazení
+                VisibleRows = FlattenTree(Tree);
             }
-
-            // Aplikuj filtry
-            var filteredData = ApplyFilters(Header, Data);
-            // Aplikuj řazení
-            var sortedData = ApplySorting(Header, filteredData, !IsSortingEnabled);
-
-            // Vytvoř strom - pokud nejsou v headeru groupy, vrátí plochý seznam
-            Tree = MakeTree(Header, sortedData);
-
-            // Cleanup starých expanded stavů
-            CleanupExpandedRows();
-
-            // Cleanup selection pro neexistující řádky
-            CleanupSelectedRows();
-            // Flatten stromu pro virtualní zobrazení
-            VisibleRows = FlattenTree(Tree);
             // Raised only after a full rebuild, not from Expand or Collapse.
             OnDataRefreshed();
         }
