@@ -39,8 +39,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             gridSkupiny.StartMode = FastIIDatagrid.FormStartMode.Look;
             gridSkupiny.State = FastIIDatagrid.FormWinState.Look;
             // Edit rights come from bbPRAVA.PravoNaAdministraci. Without them the grid is
-            // read-only, and the add/remove buttons for drivers, vehicles and rights are disabled
-            // below.
+            // read-only, and the add/remove buttons for drivers, vehicles, rights and inherited
+            // groups and the inheritance update are disabled below.
             gridSkupiny.ReadOnly = !bbPRAVA.PravoNaAdministraci(info);
 
             // Initialize runs after StartMode, State and ReadOnly are set. The button states are
@@ -56,6 +56,10 @@ namespace lornerex.Welmerio.WELMERIO.FastII
 
             btnPravaNew.Enabled = !gridSkupiny.ReadOnly;
             btnPravaDel.Enabled = !gridSkupiny.ReadOnly;
+
+            btnInheritNew.Enabled = !gridSkupiny.ReadOnly;
+            btnInheritDel.Enabled = !gridSkupiny.ReadOnly;
+            btnUpdateInheritence.Enabled = !gridSkupiny.ReadOnly;
 
 
             // Picker mode, used when PridejInheritniSkupinu_Click opens this form. The member and
