@@ -506,8 +506,8 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             NovySvatek(2009, 6, 11, Nl.lbl.SVATEK_SVOBODA, Nl.s.X);
             NovySvatek(2010, 6, 10, Nl.lbl.SVATEK_SVOBODA, Nl.s.X);
             NovySvatek(2011, 6, 9, Nl.lbl.SVATEK_SVOBODA, Nl.s.X);
-            NovySvatek(2012, 5, 7, Nl.lbl.SVATEK_SVOBODA, Nl.s.X);
-            NovySvatek(2013, 5, 6, Nl.lbl.SVATEK_SVOBODA, Nl.s.X);
+            NovySvatek(2012, 6, 7, Nl.lbl.SVATEK_SVOBODA, Nl.s.X);
+            NovySvatek(2013, 6, 6, Nl.lbl.SVATEK_SVOBODA, Nl.s.X);
             NovySvatek(2014, 6, 12, Nl.lbl.SVATEK_SVOBODA, Nl.s.X);
             NovySvatek(2015, 6, 11, Nl.lbl.SVATEK_SVOBODA, Nl.s.X);
             NovySvatek(2016, 5, 26, Nl.lbl.SVATEK_SVOBODA, Nl.s.X);
@@ -1009,9 +1009,9 @@ namespace lornerex.Welmerio.WELMERIO.FastII
         }
 
         /// <summary>
-        /// The only condition is ID_FIRMY. This removes every holiday of the selected organisation,
-        /// whatever its LANG and whether it came from a preset or was entered by hand. ID_WEBGROUP
-        /// is not part of the condition.
+        /// The conditions are ID_FIRMY and the user's ID_WEBGROUP. This removes every holiday of the
+        /// selected organisation in that web group, whatever its LANG and whether it came from a
+        /// preset or was entered by hand.
         /// </summary>
         private void fstVymazatSvatky_Click(object sender, EventArgs e)
         {
@@ -1019,6 +1019,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             // The condition uses ValueLong as it stands, so with no organisation picked this
             // deletes the rows whose ID_FIRMY is 0.
             sqlCond.AndEqualsRef("ID_FIRMY", ctrlFirma.ValueLong);
+            sqlCond.AndEqualsRef("ID_WEBGROUP", info.Uzivatel.ID_WEBGROUP);
 
             using (var commander = info.Database.CreateCommander())
             {
