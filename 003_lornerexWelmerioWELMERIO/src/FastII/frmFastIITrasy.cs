@@ -38,7 +38,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
       using (bbDBCommander cmd = this.info.Database.CreateCommander())
       {
         // Only records of the signed-in user's group are loaded.
-        object[] _Res = bbDESTINACE.Load(cmd, this.info.Uzivatel.ID_WEBGROUP);
+        object[] _Res = bbTRASY.Load(cmd, this.info);
         _items = _Res;
       }
     }
@@ -53,7 +53,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
     
     private void CreateNewObject(out object _i)
     {
-      bbDESTINACE _o = new lornerex.Welmerio.Objects.bbDESTINACE();
+      bbTRASY _o = new lornerex.Welmerio.Objects.bbTRASY();
       // Stamped with the user's group so that a saved record matches the filter in LoadData.
       _o.ID_WEBGROUP = this.info.Uzivatel.ID_WEBGROUP;
       _i = _o;
