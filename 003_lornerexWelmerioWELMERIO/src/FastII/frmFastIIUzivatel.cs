@@ -172,7 +172,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
     private void fiTree_OnClickRowColumn(FastTreeListHeaderColumn column)
     {
       bbUZIVATEL item = fiTree.SelectedObject as bbUZIVATEL;
-      if (item == null)
+      if (item == null || fiTree.ReadOnly)
         return;
 
       // A click in the JEZMRITED column flips that user's visibility in the database straight
