@@ -228,7 +228,7 @@ namespace lornerex.Welmerio.WELMERIO
 
         }
 
-        using (FileStream fs = new FileStream(strCardFileName, FileMode.OpenOrCreate, FileAccess.Write))
+        using (FileStream fs = new FileStream(strCardFileName, FileMode.Create, FileAccess.Write))
           fs.Write(dataContent.ToArray(), 0, (int)dataContent.Length);
 
 
