@@ -559,7 +559,7 @@ namespace lornerex.Welmerio.WELMERIO
             this.btnRidiciVsechny.Name = "btnRidiciVsechny";
             this.btnRidiciVsechny.Size = new Size(103, 23);
             this.btnRidiciVsechny.TabIndex = 10;
-            this.btnRidiciVsechny.Text = "Odebrat";
+            this.btnRidiciVsechny.Text = "Všechny";
             this.btnRidiciVsechny.UseVisualStyleBackColor = true;
             this.btnRidiciVsechny.Click += new EventHandler(this.btnRidiciVsechny_Click);
             // 
@@ -579,7 +579,7 @@ namespace lornerex.Welmerio.WELMERIO
             this.btnRidiciOdebrat.Name = "btnRidiciOdebrat";
             this.btnRidiciOdebrat.Size = new Size(103, 23);
             this.btnRidiciOdebrat.TabIndex = 10;
-            this.btnRidiciOdebrat.Text = "Všechny";
+            this.btnRidiciOdebrat.Text = "Odebrat";
             this.btnRidiciOdebrat.UseVisualStyleBackColor = true;
             this.btnRidiciOdebrat.Click += new EventHandler(this.btnRidiciOdebrat_Click);
             // 
