@@ -201,8 +201,9 @@ namespace lornerex.Welmerio.WELMERIO
             if ( _Updating )
                 return;
             // Takes the typed values first so the preset stores what is on screen. A conversion
-            // error is not caught here and leaves the handler before SaveToSetup runs.
-            SetValues();
+            // error is shown to the user and leaves the handler before SaveToSetup runs.
+            if ( !TrySetValues() )
+                return;
             // Overwrites the stored Silva preset with the current Setup. This does not close the
             // dialog or set DialogResult.
             Setup.SaveToSetup ( bbDATABLOCK_KOT_EDIT_SETUP_GROUP.Silva );
@@ -212,7 +213,8 @@ namespace lornerex.Welmerio.WELMERIO
         {
             if ( _Updating )
                 return;
-            SetValues();
+            if ( !TrySetValues() )
+                return;
             Setup.SaveToSetup ( bbDATABLOCK_KOT_EDIT_SETUP_GROUP.Light );
             }
 
@@ -220,7 +222,8 @@ namespace lornerex.Welmerio.WELMERIO
         {
             if ( _Updating )
                 return;
-            SetValues();
+            if ( !TrySetValues() )
+                return;
             Setup.SaveToSetup ( bbDATABLOCK_KOT_EDIT_SETUP_GROUP.Custom1 );
             }
 
@@ -228,8 +231,23 @@ namespace lornerex.Welmerio.WELMERIO
         {
             if ( _Updating )
                 return;
-            SetValues();
+            if ( !TrySetValues() )
+                return;
             Setup.SaveToSetup ( bbDATABLOCK_KOT_EDIT_SETUP_GROUP.Minimal );
+            }
+
+        private bool TrySetValues ()
+        {
+            try
+            {
+                SetValues();
+                return true;
+                }
+            catch ( Exception e )
+            {
+                TG_MESSAGE.Show ( Lng.h815, Lng.h816 + e.Message, Lng.h121 );
+                return false;
+                }
             }
 
         /// <summary>
