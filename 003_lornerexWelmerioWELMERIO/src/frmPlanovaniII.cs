@@ -53,7 +53,7 @@ namespace lornerex.Welmerio.WELMERIO
         }
       }
 
-      this.m_Graph.SetRange(DateTime.Now.AddDays(14), DateTime.Now.AddDays(1), 10);
+      this.m_Graph.SetRange(DateTime.Now.AddDays(-14), DateTime.Now.AddDays(1), 10);
     }
   
 
