@@ -621,8 +621,8 @@ namespace lornerex.Welmerio.WELMERIO
 			try
 			{
 
-				// The driver lookup receives the dragged selection span.
-				bbRIDIC ridic = FRM.GetRidicAktivni(app, 0, this.SelTimeStart, this.SelTimeEnd, this);
+				// The driver lookup receives the same span that is inserted into the plan.
+				bbRIDIC ridic = FRM.GetRidicAktivni(app, 0, tmpt0, tmpt1, this);
 				if (ridic != null)
 				{
 
