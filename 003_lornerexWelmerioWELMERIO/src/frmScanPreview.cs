@@ -1229,6 +1229,7 @@ namespace lornerex.Welmerio.WELMERIO
 
                 // Všechno OK, uložím aktuální soubornás uložen
                 OnImageClose();
+                m_Centers.Clear();
 
                 // Prohlížeč souborů - obnovím
                 LoadFiles();
