@@ -113,11 +113,12 @@ public partial class frmTachoReader : Form
 
     private void ClearComunication()
     {
-        if (dtReader != null)
+        dtTachoReader? reader = dtReader;
+        if (reader != null)
         {
-            if (dtReader.State != TachoReaderState.Inactive)
+            if (reader.State != TachoReaderState.Inactive)
             {
-                dtReader.Stop();
+                reader.Stop();
                 // Keeps the message loop running for one second after Stop so that events the
                 // reader raises while stopping are still handled before Dispose. Clicks are also
                 // processed during this wait.
@@ -127,8 +128,11 @@ public partial class frmTachoReader : Form
                     Application.DoEvents();
                 }
             }
-            dtReader.Dispose();
-            dtReader = null;
+            reader.Dispose();
+            if (dtReader == reader)
+            {
+                dtReader = null;
+            }
         }
     }
 
