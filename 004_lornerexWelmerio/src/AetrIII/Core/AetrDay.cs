@@ -317,7 +317,7 @@ namespace lornerex.Welmerio.AetrIII.Core
 				return false;
 			}
         }
-        public bool ValidDODLength => FResult.Days.IndexOf(this) < FResult.Items.Count - 1;
+        public bool ValidDODLength => FResult.Days.IndexOf(this) < FResult.Days.Count - 1;
 
         // doby
         public AetrDay NextDay
