@@ -358,6 +358,7 @@ namespace lornerex.Welmerio.AetrIII.Core
                     }
                     if (activeItem.TimeEnd > CAS_DO)
                     {
+                        activeItem.Typ = nahraditCIM;
                         activeItem = new AetrItem(this, CAS_DO, activeItem.OrderTime, nahraditCO, activeItem.Osadka, activeItem.Manual, activeItem.Unknown, 0);
                         Add(activeItem);
                     }
