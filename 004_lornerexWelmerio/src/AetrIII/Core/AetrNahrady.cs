@@ -91,7 +91,7 @@ namespace lornerex.Welmerio.AetrIII.Core
         /// </summary>
         public void UmistiNahraduVIntervalu(AetrNahrada n, AetrInterval i, System.Collections.Generic.List<AetrInterval> noveIntervaly)
         {
-            if (i.Empty == true)
+            if (i.Empty == true || n.ZbyvaNahradit <= 0)
             {
                 return;
             }
@@ -118,11 +118,11 @@ namespace lornerex.Welmerio.AetrIII.Core
             {
                 return;
             }
-            // Takes the earliest NahraditMinut of the clipped window.
-            if (tmp.MinuteLength>=n.NahraditMinut)
+            // Takes the earliest ZbyvaNahradit minutes of the clipped window.
+            if (tmp.MinuteLength>=n.ZbyvaNahradit)
             {
                 // umisti kompletne nahradu
-                tmp.SetNewLengthFromStart(n.NahraditMinut);
+                tmp.SetNewLengthFromStart(n.ZbyvaNahradit);
                 n.Umisteni.Add(tmp);
                 AetrInterval zbytek = null;
                 // Any second piece that the subtraction leaves comes back in zbytek.
