@@ -53,7 +53,7 @@ namespace lornerex.Welmerio.AetrIII.Core
                 zmena.Cas = AetrNormyRidice.MIN_TIME;
                 zmena.Norma = Group.DefaultNormaInfo;
                 zmena.TimeZoneID = TimeZoneInfo.Local.Id;
-                Items.Add(zmena);
+                Items.Insert(0, zmena);
             }
         }
         public bool Empty
