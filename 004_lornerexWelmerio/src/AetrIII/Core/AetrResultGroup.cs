@@ -34,6 +34,7 @@ namespace lornerex.Welmerio.AetrIII.Core
 
                 if ((cas >= zmenaNormy.CAS_OD) 
                     && (cas < zmenaNormy.CAS_DO)
+                    && (zmenaNormy.Norma != null)
                     && (zmenaNormy.Norma.NameWithoutAttribute == JmenoBezAtributu))
                 {
                     return true;
