@@ -476,7 +476,8 @@ namespace lornerex.Welmerio.AetrIII.Normy
                 {
                     BePrestavky.PonechPouzePrvnich(2);
                     BePrestavky.Items[0].MinuteLength = 15;
-                    BePrestavky.Items[1].MinuteLength = 15;
+                    if (BePrestavky.Items.Count > 1)
+                        BePrestavky.Items[1].MinuteLength = 15;
                 }
             }
 
