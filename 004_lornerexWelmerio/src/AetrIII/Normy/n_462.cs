@@ -415,11 +415,11 @@ namespace lornerex.Welmerio.AetrIII.Normy
                     return;
                 }
 
-                // Otherwise three parts are kept, each counted as 15 minutes, making 45 in total.
+                // Otherwise up to three parts are kept, each counted as 15 minutes.
                 BePrestavky.PonechPouzePrvnich(3);
                 BePrestavky.Items[0].MinuteLength = 15;
                 BePrestavky.Items[1].MinuteLength = 15;
-                BePrestavky.Items[2].MinuteLength = 15;
+                if (BePrestavky.Items.Count > 2) BePrestavky.Items[2].MinuteLength = 15;
             }
 
             protected override void VyhlasPoruseni(Aetr aetr, AetrNorma norma, AetrResult result, BePreState state)
