@@ -108,7 +108,10 @@ namespace lornerex.Welmerio.AetrIII.Normy
                 }
                 BePrestavky.PonechPouzePrvnich( 2 );
                 BePrestavky.Items[0].MinuteLength = 15;
-                BePrestavky.Items[1].MinuteLength = 15;
+                if ( BePrestavky.Items.Count > 1 )
+                {
+                    BePrestavky.Items[1].MinuteLength = 15;
+                }
             }
 
             protected override void VyhlasPoruseni(Aetr aetr, AetrNorma norma, AetrResult result, BePreState state)
