@@ -375,7 +375,8 @@ namespace lornerex.Welmerio.AetrIII.Normy
 
                 BePrestavky.Items[0].MinuteLength = 15;
                 BePrestavky.Items[1].MinuteLength = 15;
-                BePrestavky.Items[2].MinuteLength = 15;
+                if (BePrestavky.Items.Count > 2)
+                    BePrestavky.Items[2].MinuteLength = 15;
 
 
 
