@@ -90,6 +90,7 @@ namespace lornerex.Welmerio.AetrIII.Normy
             this.CAS_OD = CAS_OD;
             this.CAS_DO = CAS_DO;
             this.MinutRizeni = MinutRizeni;
+            this.Prestavka = Prestavka;
             VypoctiProcenta(270, MinutRizeni);
         }
 
@@ -200,6 +201,7 @@ namespace lornerex.Welmerio.AetrIII.Normy
             this.CAS_OD = CAS_OD;
             this.CAS_DO = CAS_DO;
             this.MinutRizeni = MinutRizeni;
+            this.Prestavka = Prestavka;
             VypoctiProcenta(180, MinutRizeni);
         }
 
