@@ -570,7 +570,7 @@ namespace lornerex.Welmerio.AetrIII.Normy
     public override void TestDay(Aetr aetr, AetrResult result, AetrDay day)
     {
       var normaJIZ_PRA = NormaAktivni(aetr, n_165_NAZEV, day.AetrStart, day.AetrEnd) != 0;
-      new PrestavkyBezZprav().TestDayBePrestavky(aetr, this, result, result.BePrestavky, day, normaJIZ_PRA);
+      new Prestavky561().TestDayBePrestavky(aetr, this, result, result.BePrestavky, day, normaJIZ_PRA);
 
       if (day.Osadka == false)
       {
