@@ -150,7 +150,7 @@ namespace lornerex.Welmerio.AetrIII.Normy
 
         public override void NajdiMistoProNahraduvTOD(Aetr aetr, AetrResult result, AetrTOD tod)
         {
-            if (tod.MinuteLength > 1440)
+            if (tod.MinuteLength > 1560)
             {
                 // The first 1560 minutes of a weekly rest are kept. For example, a 2000-minute
                 // rest frees 440 minutes.
