@@ -111,8 +111,15 @@ namespace lornerex.Welmerio.AetrIII.Normy
 				result.Messages.Add(new n_AUT_AZG_msg_PracDobaVTydnuViceNez60Hodin(week.UTCKalendStart, week.UTCKalendEnd, minutes));
 
 
-			// Counts only n_561 messages already present in this result's list for the week.
+			// Counts the n_561 messages for the week, taken from the result that holds the most of them.
 			AetrMessages msgs = result.Messages.GetMessages(week.UTCKalendStart, week.UTCKalendEnd, typeof(n_561_msg_DobaRizeniProdlouzenaNad9Hodin));
+			foreach (AetrResult pres in aetr.Results)
+			{
+				if (pres == result) continue;
+				AetrMessages pmsgs = pres.Messages.GetMessages(week.UTCKalendStart, week.UTCKalendEnd, typeof(n_561_msg_DobaRizeniProdlouzenaNad9Hodin));
+				if (pmsgs.Count > msgs.Count)
+					msgs = pmsgs;
+			}
 			if (msgs.Count > 3)
 				result.Messages.Add(new n_AUT_AZG_msg_ViceNez3ProdlouzeneDobyVykonu(week.UTCKalendStart, week.UTCKalendEnd, msgs));
 		}
