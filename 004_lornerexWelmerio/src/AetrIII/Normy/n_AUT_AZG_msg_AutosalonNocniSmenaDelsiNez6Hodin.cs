@@ -114,7 +114,7 @@ namespace lornerex.Welmerio.AetrIII.Normy
 			DetailMessages.AddRange(msgs);
 		}
 
-		public override string Text => AetrUtils.PrepareParams(n_AUT_AZG_LNG.n_AUT_AZG_msg_PracDobaVTydnuViceNez60Hodin, AetrUtils.MinToHHMMStr(Kolikrat));
+		public override string Text => AetrUtils.PrepareParams(n_AUT_AZG_LNG.n_AUT_AZG_msg_ViceNez3ProdlouzeneDobyVykonu, Kolikrat.ToString());
         /// <summary>
         /// It is only raised for more than 3. So 4 gives Mirne, 5 gives Zavazne and 6 or more gives
         /// VelmiZavazne.
