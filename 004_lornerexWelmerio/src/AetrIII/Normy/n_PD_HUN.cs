@@ -355,7 +355,7 @@ namespace lornerex.Welmerio.AetrIII.Normy
 						BePrestavky.PonechPouzePrvnich(3);
 						BePrestavky.Items[0].MinuteLength = 15;
 						BePrestavky.Items[1].MinuteLength = 15;
-						BePrestavky.Items[2].MinuteLength = 15;
+						if (BePrestavky.Items.Count > 2) BePrestavky.Items[2].MinuteLength = 15;
 					}
 				}
 			}
