@@ -218,6 +218,7 @@ public static class AetrManager
 
     public static AetrFilter FilterByName(string name, bool exception = false)
     {
+        Inicializace();
         foreach (AetrFilter filter in filters)
         {
             if (filter.Name == name)
