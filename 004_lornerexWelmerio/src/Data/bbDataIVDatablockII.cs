@@ -665,6 +665,9 @@ namespace lornerex.Welmerio.Data
                 Update(dest, item);
                 return;
             }
+
+            messages.Add(new bbDataIVDatablockMessage(bbMessage.enType.error, item.CAS_OD, item.CAS_DO, bbDataIVLNG.strPrekryvDvouRuznychBlokuDat + item.ToString_Zdroj() + cz.ADo + dest.ToString_Zdroj(),
+                item.Ridic, item.Vozidlo, item));
         }
 
         /// <summary>
