@@ -45,8 +45,8 @@ namespace lornerex.Welmerio.Data
         }
 
         /// <summary>
-        /// Skupiny is rebuilt only when Items.Count differs from the last rebuild. A change that
-        /// keeps the count, such as one removal plus one addition, leaves the groups as they were.
+        /// Skupiny is rebuilt when Items.Count differs from the last rebuild or after an imported
+        /// item was removed. A direct change to Items that keeps the count leaves the groups as they were.
         /// </summary>
         private int countLast = 0;
         private void GroupUpdate()
@@ -82,7 +82,7 @@ namespace lornerex.Welmerio.Data
             while(i< Items.Count)
             {
                 bbDOKLAD item = Items[i];
-                if (item.SYS_EXPORT==bbDataIVLNG.strExporter && item.TYP == TYP && item.CAS_OD >= CAS_OD && item.CAS_DO <= CAS_DO) Items.Remove(item);
+                if (item.SYS_EXPORT==bbDataIVLNG.strExporter && item.TYP == TYP && item.CAS_OD >= CAS_OD && item.CAS_DO <= CAS_DO) { Items.Remove(item); countLast = -1; }
                 else i++;
             }
         }
