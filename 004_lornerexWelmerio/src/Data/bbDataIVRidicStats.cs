@@ -1037,6 +1037,10 @@ namespace lornerex.Welmerio.Data
             {
                 this.Vozidla.Remove(data as bbDataIVVozidlo);
             }
+            if (data is bbDataIVKKarta)
+            {
+                this.KKarty.Remove(data as bbDataIVKKarta);
+            }
         }
 
         public static bbVersionText ver01 = new bbVersionText("ver.01", "Push na webserver");
