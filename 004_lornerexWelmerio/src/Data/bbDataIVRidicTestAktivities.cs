@@ -60,15 +60,15 @@ public class bbDataIVRidicTestAktivities
 
     public void Prepare()
     {
-        // Sort first so that neighbours are consecutive in time. Only TYP is compared: of two
-        // adjacent items with the same type, the earlier one stays.
+        // Sort first so that neighbours are consecutive in time. TYP and OSADKA are compared: of two
+        // adjacent items with the same type and flag, the earlier one stays.
         Items.Sort();
         var index = 0;
         while (index < Items.Count - 1)
         {
             var test1 = Items[index];
             var test2 = Items[index + 1];
-            if (test1.TYP == test2.TYP)
+            if (test1.TYP == test2.TYP && test1.OSADKA == test2.OSADKA)
                 Items.Remove(test2);
             else
                 index++;
