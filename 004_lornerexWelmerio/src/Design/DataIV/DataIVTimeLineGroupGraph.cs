@@ -37,12 +37,12 @@ namespace lornerex.Welmerio.Design.DataIV
             {
                 loadedLen = Data.Items.Count;
                 List<DataIVTimeLineGroupGraphValue> items = new List<DataIVTimeLineGroupGraphValue>(Data.Items.Count);
-                // MinValue as the seed means the first sample is kept. After that, only samples
-                // whose value differs from the previous one are kept. For example, 50, 50, 60
-                // gives points at the first 50 and at 60, joined by one straight segment.
+                // MinValue as the seed means the first sample is kept. After that, a sample is
+                // kept when its value differs from the previous one, when the next value differs,
+                // or when it is the last. For example, 50, 50, 60 gives points at both 50s and at 60.
                 float lastValue = Single.MinValue;
                 for (int i = 0; i < Data.Items.Count; i++)
-                  if (lastValue != Data.Items[i].value)
+                  if ((lastValue != Data.Items[i].value) || (i == Data.Items.Count - 1) || (Data.Items[i + 1].value != Data.Items[i].value))
                   {
                       DataIVTimeLineGroupGraphValue item = new DataIVTimeLineGroupGraphValue();
                       item.time = ctx.T(Data.Items[i].time);
