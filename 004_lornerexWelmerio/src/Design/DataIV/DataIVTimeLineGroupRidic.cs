@@ -209,7 +209,7 @@ namespace lornerex.Welmerio.Design.DataIV
                         AetrSmena sm_prev = new AetrSmena(new DateTime(2001, 1, 1), "", "", "");
                         if (i > 0)
                             sm_prev = Data.Smeny.Items[i - 1];
-                        AetrSmena sm_next = new AetrSmena(new DateTime(2020, 1, 1), "", "", "");
+                        AetrSmena sm_next = new AetrSmena(DateTime.MaxValue.AddDays(-1), "", "", "");
                         if (i < Data.Smeny.Items.Count - 1)
                             sm_next = Data.Smeny.Items[i + 1];
 
