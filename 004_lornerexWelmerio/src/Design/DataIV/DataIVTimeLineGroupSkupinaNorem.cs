@@ -107,7 +107,7 @@ namespace lornerex.Welmerio.Design.DataIV
             this.PaintHeadItems(ctx, width, skupina.NormyMain, skupina.Group.Description, Color.Green, Brushes.DarkGreen, Color.Green, Brushes.White, ref top);
             if (!skupina.NormyOut.Empty)
             {
-                this.PaintHeadItems(ctx, width, skupina.NormyOut, "Mimo oprávnění", Color.Red, Brushes.Maroon, Color.Maroon, Brushes.Maroon, ref top);
+                this.PaintHeadItems(ctx, width, skupina.NormyOut, "Mimo oprávnění", Color.Red, Brushes.Maroon, Color.Maroon, Brushes.White, ref top);
             }
             int heightPart = top- topNorma;
             this.Buttons.Paint(ctx, this.Left, (int)ctx.Graph.Width - 4, heightPart, ref topNorma);
