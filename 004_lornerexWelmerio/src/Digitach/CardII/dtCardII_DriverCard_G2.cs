@@ -256,7 +256,7 @@ public class dtCardII_DriverCard_G2
         string ownerName = string.Empty;
         // An empty first name gets the fixed placeholder in place of a letter.
         if (EF_Identification.DriverCardHolderIdentification.CardHolderName.HolderFirstName.Name != string.Empty)
-            ownerName = Convert.ToString(EF_Identification.DriverCardHolderIdentification.CardHolderName.HolderFirstName.Name[1]);
+            ownerName = Convert.ToString(EF_Identification.DriverCardHolderIdentification.CardHolderName.HolderFirstName.Name[0]);
         else
             ownerName = CardIIStrings.MissingFirstNameInitial;
 
