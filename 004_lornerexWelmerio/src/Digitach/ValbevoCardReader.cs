@@ -1133,6 +1133,10 @@ public class ValbevoCardReader
         WriteControlCaCertificate(card);
 
         //Call for progress
+        Log("Identification", 50);
+        WriteControlIdentification(card);
+
+        //Call for progress
         Log("Controller_Activity_Data", 70);
         WriteControlActivityData(card);
         }
