@@ -184,7 +184,7 @@ namespace lornerex.Welmerio.Digitach
             // throws before any key is built.
             HashAlgorithmName? hashAlgoritmNnme = null;
             if (oid.Value == "0.4.0.127.0.7.1.2.2") hashAlgoritmNnme = HashAlgorithmName.SHA256;
-            if (oid.Value == "1.3.36.3.3.2.8.1.1.7") hashAlgoritmNnme = HashAlgorithmName.SHA384;
+            if (oid.Value == "1.3.36.3.3.2.8.1.1.7") hashAlgoritmNnme = HashAlgorithmName.SHA256;
             if (oid.Value == "1.3.36.3.3.2.8.1.1.13") hashAlgoritmNnme = HashAlgorithmName.SHA512;
             if (oid.Value == "1.0.133.3.6.1.0.2") hashAlgoritmNnme = HashAlgorithmName.SHA256;
             if (oid.Value == "1.0.133.3.6.1.0.7") hashAlgoritmNnme = HashAlgorithmName.SHA384;
