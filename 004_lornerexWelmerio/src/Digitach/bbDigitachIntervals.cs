@@ -132,14 +132,14 @@ namespace lornerex.Welmerio.Digitach
                 //pokud je začátek intervalu větší, pak sjednotit
                 if (item.CAS_OD >= i.CAS_OD && item.CAS_OD <= i.CAS_DO)
                 {
-                    i.CAS_DO = item.CAS_DO;
+                    if (item.CAS_DO > i.CAS_DO) i.CAS_DO = item.CAS_DO;
                     unionIntervals.Add(item);
                 }
 
                 //pokud je konec intervalu uvnitř, pak sjednotit
                 if (item.CAS_DO >= i.CAS_OD && item.CAS_DO <= i.CAS_DO)
                 {
-                    i.CAS_OD = item.CAS_OD;
+                    if (item.CAS_OD < i.CAS_OD) i.CAS_OD = item.CAS_OD;
                     unionIntervals.Add(item);
                 }
             }
