@@ -115,7 +115,7 @@ public class dtDigitachUtils
 	{
 		byte[] bts = dtStreamReadBytes(stream, 4);
 		// Unsigned big-endian, so 00 01 00 02 gives 65538.
-		val = (uint)(bts[0] * 16777216 + bts[1] * (double)65536 + bts[2] * (double)256 + bts[3]);
+		val = (uint)(bts[0] * (double)16777216 + bts[1] * (double)65536 + bts[2] * (double)256 + bts[3]);
 	}
 
 	public static void dtReadWord(Stream stream, out ushort val)
