@@ -218,6 +218,7 @@ namespace lornerex.Welmerio.Digitach
                 if (ReceivedData == 80) { return TachoReaderInputMessage.imOdeslaniNeakceptovano; } //SID50
                 if (ReceivedData == 0x78) { return TachoReaderInputMessage.imNevyrizenaOdezva; }    //SID120
                 if (ReceivedData == 250) { return TachoReaderInputMessage.imNedosazitelnaData; }    //SID250
+                Message.Clear();
             }
             throw new Exception(dtTachoReaderLNG.exOtherMessageFormat);
         }
@@ -280,7 +281,7 @@ namespace lornerex.Welmerio.Digitach
                 // Bytes 6-7 are a big-endian block counter and are not kept as data. For example,
                 // 0x01,0x02 gives 258.
                 pocetbloku = Message[6] * 256 + Message[7];
-                Msg = Msg.Copy(2, Msg.Count);
+                Msg = Msg.Copy(2, Msg.Count - 2);
             }
 
             this.DataPacket = pocetbloku;
@@ -344,8 +345,8 @@ namespace lornerex.Welmerio.Digitach
         }
         /// <summary>
         /// Called on every tick while waiting. Any reply other than okresponse, negative ones
-        /// included, moves to failstate. No reply moves to StateAfterTimeout once the tick counter
-        /// reaches 0.
+        /// included, moves to failstate. No reply stops the reader once the tick counter reaches
+        /// 0.
         /// </summary>
         public void ProcessMessageWait(TachoReaderState okstate, TachoReaderState failstate, TachoReaderInputMessage okresponse)
         {
@@ -355,7 +356,7 @@ namespace lornerex.Welmerio.Digitach
                 if (FTimeOutTimer == 0)
                 {
                     //nedošlo  požadovanáý ack
-                    State = StateAfterTimeout;
+                    State = TachoReaderState.stSTOPPED;
                     Log(dtTachoReaderLNG.msgTimeoutExplegation);
                     if (State == TachoReaderState.stSTOPPED && OnReadingFinished != null) { OnReadingFinished(); }
                 }
