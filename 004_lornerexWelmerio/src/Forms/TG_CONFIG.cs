@@ -16,6 +16,7 @@ namespace lornerex.Welmerio.Forms
         {
             this.InitializeComponent();
             bbLocalizationWinForms.Localize(bbApp.Lng, this);
+            this.ACTUALIZE();
         }
 
         public TG_CONFIG(bbDBAppInfo infoOrNull)
