@@ -101,6 +101,7 @@ namespace lornerex.Welmerio.Forms
 
         private void Form1_Load(object? sender, EventArgs e)
         {
+            if (database == null) { return; }
             BAL_Update();
         }
 
