@@ -239,6 +239,7 @@ namespace lornerex.Welmerio.ImageReading
         private void ReadCiferniky(bbBitmapEditing e, bbDATABLOCK_KOT_EDIT_SETUP setup)
         {
 
+            Activities.Clear();
             // 1440 samples at 0.25° steps, which fill progress 0–40%.
             for (double angle = 0; angle < 360; angle += 0.25)
             {
