@@ -186,7 +186,15 @@ namespace lornerex.Welmerio.Objects
             bbDBSelectParams p = new bbDBSelectParams(
                         false,
                         true);
-            // Returns every holiday of the web group, whatever company it belongs to.
+            // With a company given, the holidays of other companies are left out; those without a
+            // company stay. ID_FIRMY 0 returns every holiday of the web group.
+            if (ID_FIRMY > 0)
+            {
+                bbDBSQLCondition firma = new bbDBSQLCondition();
+                firma.OrEqualsRef("ID_FIRMY", ID_FIRMY);
+                firma.OrEqualsRef("ID_FIRMY", 0L);
+                p.Condition.AndCondition(firma);
+            }
             p.Condition.AndEqualsRef("ID_WEBGROUP", ID_WEBGROUP);
 
             object[] data = cmd.Select<bbSVATEK>(p, -1);
