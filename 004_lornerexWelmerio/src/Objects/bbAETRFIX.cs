@@ -114,7 +114,7 @@ namespace lornerex.Welmerio.Objects
         {
             var s = new bbDBSelectParams( false, false );
             s.Condition.AndEqualsRef( a.cz.닌늋(), ID_RIDICI );
-            s.Condition.AndEquals( a.cz.닌닂(), ID_KONTROLA );
+            s.Condition.AndEqualsRef( a.cz.닌닂(), ID_KONTROLA );
             s.Condition.AndEquals( a.cz.닌능(), TYP );
             s.Condition.AndEquals( a.cz.닌늉(), CAS );
             return cmd.SelectFirst<bbAETRFIX>( s );
