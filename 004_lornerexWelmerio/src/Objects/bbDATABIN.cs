@@ -102,7 +102,8 @@ namespace lornerex.Welmerio.Objects
       bbDBSelectParams sql = new bbDBSelectParams(false, true);
       sql.Condition.AndEqualsRef(bbStr.ID_DATABLOCK(), ID_DATABLOCK);
       sql.Condition.AndEquals(bbStr.TYP(), bbStr.M());
-      return cmd.SelectFirst<bbDATABIN>(sql) != null;
+      return cmd.SelectFirst<bbDATABIN>(sql) != null
+        || System.IO.File.Exists(Bussiness.bbStorage.ImageFileName(ID_DATABLOCK));
     }
 
     /// <summary>
@@ -137,7 +138,15 @@ namespace lornerex.Welmerio.Objects
     static public void SetImageStream(bbDBCommander cmd, long ID_DATABLOCK, System.IO.Stream strm)
     {
       byte[] bytes = new byte[strm.Length];
-      strm.Read(bytes, 0, (int)strm.Length);
+      strm.Position = 0;
+      int read = 0;
+      while (read < bytes.Length)
+      {
+        int n = strm.Read(bytes, read, bytes.Length - read);
+        if (n <= 0)
+          break;
+        read += n;
+      }
       SetImageBytes(cmd, ID_DATABLOCK, bytes);
     }
 
