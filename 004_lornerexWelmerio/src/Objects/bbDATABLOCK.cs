@@ -543,7 +543,8 @@ public partial class bbDATABLOCK : DBII.bbTABLE_BASE, DBII.IbbDBIIImportable, DB
         condition.Clear();
         condition.AndEqualsRef(nameof(ID_WEBGROUP), ID_WEBGROUP);
         condition.AndEqualsRef(nameof(ID_RIDICI), ID_RIDICI);
-        condition.AndEqualsRef(nameof(ID_KONTROLA), ID_KONTROLA);
+        if (ID_KONTROLA > 0)
+            condition.AndEqualsRef(nameof(ID_KONTROLA), ID_KONTROLA);
         condition.AndEquals(nameof(CAS_OD), maxDateObj);
 
         bbDBSelectParams param2 = new bbDBSelectParams(false, true);
