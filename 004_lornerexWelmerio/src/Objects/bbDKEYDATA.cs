@@ -925,7 +925,7 @@ namespace lornerex.Welmerio.Objects
 		/// </summary>
 		public static void UpdateCardDataRating(bbDBCommander cmd, long ID_DKEYDATA)
 		{
-			bbDKEYDATA crd = LoadByID(cmd, ID_DKEYDATA, false);
+			bbDKEYDATA crd = LoadByID(cmd, ID_DKEYDATA, true);
 
 			// Throws when no record has this ID, instead of returning silently.
 			if (crd == null)
@@ -940,7 +940,7 @@ namespace lornerex.Welmerio.Objects
 		/// <returns>ID of vehicle</returns>
 		public string GetOrUpdateDSID(bbDBCommander cmd = null)
 		{
-			if (DSID != null && DSID.Trim() != null)
+			if (DSID != null && DSID.Trim() != string.Empty && DSID != STR_NONE)
 				return this.DSID;
 
 			bbDigitachImportII d = null;
