@@ -248,7 +248,7 @@ public static bbDUPLICITY_RIDICU[] Load(bbDBCommander cmd, string cislokarty, st
         {
             if (s.Trim() != a.cz.늍())
             {
-                p.Condition.AndLike(a.cz.늿뉳(), a.cz.늿뉥() + s.ToLower() + a.cz.늿뉥());
+                p.Condition.AndLike(a.cz.늿뉳(), a.cz.늿뉥() + RemoveDiacritics(s).ToLower() + a.cz.늿뉥());
             }
         }
     }
