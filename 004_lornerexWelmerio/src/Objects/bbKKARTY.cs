@@ -197,8 +197,8 @@ public partial class bbKKARTY : bbTABLE_BASE, IbbDBIIImportable
     public static bbKKARTY[] Load(bbDBCommander cmd, long ID_WEBGROUP)
     {
         var A = new bbDBSelectParams(false, true);                                                  // vytvoření parametrů výběru
-        // The reference column name is built as "ID" + "bbWEBGROUP", giving "IDbbWEBGROUP".
-        A.Condition.AndEqualsRef("ID" + nameof(bbWEBGROUP), ID_WEBGROUP);
+        // The reference column name comes from nameof, giving "ID_WEBGROUP".
+        A.Condition.AndEqualsRef(nameof(ID_WEBGROUP), ID_WEBGROUP);
         return cmd.Select<bbKKARTY>(A, -1);                                      // načtení všech karet skupiny
     }
 }
