@@ -651,6 +651,13 @@ namespace lornerex.Welmerio.Objects
 			bbKONTROLARIDICI kPosledni = PosledniKontrolaRidicePrednostKontrola(cmd, kontrola.ID_KONTROLA, 0, kontrola.ID_UZIVATEL, kontrola.TYP);
 			if(kPosledni == null)
 			{
+				kInicializaci.CAS_OD = kontrola.CAS_OD;
+				kInicializaci.CAS_DO = kontrola.CAS_DO;
+				if(intervalKontroly != null)
+				{
+					kInicializaci.CAS_OD = intervalKontroly.CAS_OD;
+					kInicializaci.CAS_DO = intervalKontroly.CAS_DO;
+				}
 				return;
 			}
 
