@@ -85,7 +85,7 @@ namespace lornerex.Welmerio.Objects
         {
             try
             {
-                using (System.IO.MemoryStream ms = new System.IO.MemoryStream(GetParam(kod).HOD_BLOB))
+                System.IO.MemoryStream ms = new System.IO.MemoryStream(GetParam(kod).HOD_BLOB);
                 {
                     return System.Drawing.Image.FromStream(ms);
                 }
@@ -464,6 +464,13 @@ namespace lornerex.Welmerio.Objects
             // nastav aktuální čas na kterém se zakládá kotrola
             kInicializaci.CAS = DateTime.Now.ToUniversalTime();
 
+            // pokud je zadán interval tak inicializuj
+            if (intervalKontroly != null)
+            {
+                kInicializaci.CAS_OD = intervalKontroly.CAS_OD;
+                kInicializaci.CAS_DO = intervalKontroly.CAS_DO;
+            }
+
             // načti prepsaný DEFAULT - aktuální kontrola
             bbKONTROLA prepisovaciKONTROLA = bbKONTROLA.LoadByID(cmd, ID_KONTROLA);
             if (prepisovaciKONTROLA == null)
@@ -483,13 +490,6 @@ namespace lornerex.Welmerio.Objects
             // Only this one parameter is carried over. If the previous check lacks it, GetString
             // adds an empty entry there and the new check gets the same empty value.
             kInicializaci.Params.SetString(_colKONTROLAVOZIDLA.posledni_slozeny_interval, posledniKV.Params.GetString(_colKONTROLAVOZIDLA.posledni_slozeny_interval));
-
-            // pokud je zadán interval tak inicializuj
-            if (intervalKontroly != null)
-            {
-                kInicializaci.CAS_OD = intervalKontroly.CAS_OD;
-                kInicializaci.CAS_DO = intervalKontroly.CAS_DO;
-            }
         }
 
         public void Insert(bbDBCommander cmd)
