@@ -314,7 +314,7 @@ namespace lornerex.Welmerio.Objects
                 return nullValue;
             }
 
-            return System.Text.Encoding.Unicode.GetString(bbKONTROLAVOZIDLA_PAR.HOD_BLOB);
+            return bbKONTROLAVOZIDLA_PAR.HOD_BLOB == null ? nullValue : System.Text.Encoding.Unicode.GetString(bbKONTROLAVOZIDLA_PAR.HOD_BLOB);
         }
     }
 }
