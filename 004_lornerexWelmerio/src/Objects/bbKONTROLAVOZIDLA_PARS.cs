@@ -125,7 +125,7 @@ namespace lornerex.Welmerio.Objects
         {
             try
             {
-                using MemoryStream stream = new MemoryStream(GetParam(kod).HOD_BLOB);
+                MemoryStream stream = new MemoryStream(GetParam(kod).HOD_BLOB);
                 return System.Drawing.Image.FromStream(stream);
             }
             catch
