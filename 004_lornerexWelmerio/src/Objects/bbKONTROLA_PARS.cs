@@ -121,10 +121,9 @@ public class bbKONTROLA_PARS : List<bbKONTROLA_PAR>
         try
         {
             var param = GetParam(kod);
-            using (var ms = new MemoryStream(param.HOD_BLOB))
-            {
-                return Image.FromStream(ms);
-            }
+            // The stream must stay open for the lifetime of the image.
+            var ms = new MemoryStream(param.HOD_BLOB);
+            return Image.FromStream(ms);
         }
         catch
         {
