@@ -370,7 +370,9 @@ public class bbLOG : bbTABLE_BASE, IbbDBIIImportable
     {
         using (bbDBCommander cmd = info.Database.CreateCommander())
         {
-            cmd.Delete<bbLOG>(null);
+            bbDBSelectParams sp = new bbDBSelectParams(false);
+            sp.Condition.AndEqualsRef(bbLOG_COL.ID_WEBGROUP, info.Uzivatel.ID_WEBGROUP);
+            cmd.Delete<bbLOG>(sp.Condition);
         }
     }
 
