@@ -49,13 +49,14 @@ namespace lornerex.Welmerio.Objects
         private string casovePasmo = string.Empty;
 
         /// <summary>
-        /// Matches on driver, norm code and source. When a row is found, Insert skips writing
+        /// Matches on driver, check, norm code and source. When a row is found, Insert skips writing
         /// without raising an error.
         /// </summary>
         public object AllreadyExists(bbDBCommander cmd)
         {
             bbDBSelectParams prms = new bbDBSelectParams(false, false);
             prms.Condition.AndEqualsRef(a.cz.닌늋(), ID_RIDICI);
+            prms.Condition.AndEqualsRef(a.cz.닌닂(), ID_KONTROLA);
             prms.Condition.AndEquals(a.cz.뉸님(), KOD_NORMY);
             prms.Condition.AndEquals(a.cz.늪늁(), ZDROJ);
             return cmd.SelectFirst<bbRIDICI_NORMY>(prms);
