@@ -204,11 +204,10 @@ namespace lornerex.Welmerio.Objects
                 if(kod == "-")
                     return "-";
 
-                // Any two-character input is read as a tachograph code, even a country code. "CZ"
-                // maps to "CZ" and "FL" to "LI", but "DE" has no tachograph match and becomes
-                // "---" before translation. One- or three-character tachograph codes such as "D"
-                // or "EST" go to the translator unmapped.
-                if (kod.Length == 2)
+                // A country code such as "DE" is kept as it is. Any other input that matches a
+                // tachograph code, such as "D", "FL" or "EST", is mapped to its country code before
+                // translation. Unknown input goes to the translator unmapped.
+                if (!staty.Any(s => s.KOD == kod) && staty.Any(s => s.KOD_TACHO == kod))
                     kod = KOD2toKOD3(kod);
                 
                 return bbApp.Lng.TranslateKey(typeof(bbSTATY_LNG), kod );
