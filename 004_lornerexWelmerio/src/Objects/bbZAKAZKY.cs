@@ -239,10 +239,10 @@ namespace lornerex.Welmerio.Objects
                     maxKM = p.STAV_KM;
 
                 // Pokud někde chybí stav km nebo skutečný čas, zakázka není kompletní
-                if ((p.STAV_KM == 0) || (p.CAS_SKUT < new DateTime(1990, 1, 1)))
+                if ((p.STAV_KM <= 0) || (p.CAS_SKUT <= new DateTime(1990, 1, 1)))
                 {
-                    // A stop with no reading, or with an actual time before 1990-01-01 (including
-                    // the DateTime.MinValue default), makes the order incomplete.
+                    // A stop with no positive reading, or with an actual time on or before 1990-01-01
+                    // (including the DateTime.MinValue default), makes the order incomplete.
                     everythingValid = false;
                 }
             }
