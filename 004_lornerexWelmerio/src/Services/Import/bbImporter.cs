@@ -74,6 +74,7 @@ public abstract class bbImporter
     var ko = 0;
     var fail = 0;
     var index = 0;
+    var anyFailed = false;
 
     // Cancellation is checked only between files, so a running download and save finish first.
     foreach (var file in files)
@@ -88,15 +89,15 @@ public abstract class bbImporter
 
       try
       {
-        // Set before any outcome, so skipped and failed files also move the stored date forward;
+        // The stored date moves forward only for skipped or saved files, and no more after a failure;
         // it is persisted only after the loop.
-        cfg.LAST_IMPORT_FILE_DATE_UTC = file.Date;
 
         // Check if this file was already imported
         if (bbIMPORT_HISTORY.Exists(cmd, file.Name))
         {
           progress.WriteWarning($"File '{file.Name}' was already done", ConsoleColor.Yellow);
           ++ko;
+          if (!anyFailed) cfg.LAST_IMPORT_FILE_DATE_UTC = file.Date;
           OnFileDone(file, null, false, progress);
           continue;
         }
@@ -109,6 +110,7 @@ public abstract class bbImporter
         bbDKEYDATA.SaveDataIV(cmd, saveInfo);
         bbIMPORT_HISTORY.Write(cmd, file.Name, false);
         ++ok;
+        if (!anyFailed) cfg.LAST_IMPORT_FILE_DATE_UTC = file.Date;
         OnFileDone(file, content, false, progress);
       }
       catch (Exception error)
@@ -118,6 +120,7 @@ public abstract class bbImporter
           bbIMPORT_HISTORY.Write(cmd, file.Name, true);
 
         ++fail;
+        anyFailed = true;
 
         progress.WriteWarning($"File '{file.Name}' failed: {error.Message}", ConsoleColor.Yellow);
         OnFileDone(file, content, true, progress);
