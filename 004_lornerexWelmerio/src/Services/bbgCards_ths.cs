@@ -148,6 +148,7 @@ namespace lornerex.Welmerio.Services
                         Progress.WriteMessage(r.CardReaderName + a.cz.닌뉪() + r.CardChipIdentification.SerialNumber + a.cz.닌늣() + r.CardType.ToString(), ConsoleColor.White);
                         bbgCardInsertInfo i = new bbgCardInsertInfo();
                         i.CardReaderName = r.CardReaderName;
+                        i.CardType = e;
                         i.CardIccIdentification = r.CardIccIdentification;
                         i.CardChipIdentification = r.CardChipIdentification;
                         Progress.WriteAction(a.cz.닌늂(), i, null, ConsoleColor.DarkGreen);
