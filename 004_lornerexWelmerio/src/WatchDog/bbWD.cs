@@ -235,10 +235,9 @@ namespace lornerex.Welmerio.WatchDog
             if (value == null) return defValue;
             try
             {
-                // Parsed with the current culture, unlike the invariant culture used for doubles.
-                // The day-first dotted form written by SetDate reads back only where that culture
-                // accepts it; otherwise defValue is returned.
-                return Convert.ToDateTime(value.VALUE);
+                // Parsed with the exact day-first dotted form and culture used by SetDate, so it
+                // reads back on any machine culture; unreadable text returns defValue.
+                return DateTime.ParseExact(value.VALUE, "dd.MM.yyyy HH:mm:ss", System.Globalization.CultureInfo.CurrentCulture);
             }
             catch
             {
