@@ -19,7 +19,7 @@ namespace lornerex.Welmerio.Web
         public VersionClass(string version)
         {
             string[] data = version.Split('.');
-            if (data == null || data.Length != 3) return;
+            if (data == null || data.Length < 3) return;
             try
             {
                 major = Convert.ToInt32(data[0]);
