@@ -512,6 +512,23 @@ namespace lornerex.App
             return node;
         }
 
+        private static string childPath(string path, string childName)
+        {
+            if (path == null || path.Trim() == "") return childName;
+            return path + "." + childName;
+        }
+
+        private void renameChildPaths(ConfigNodeXml node)
+        {
+            foreach (var child in node.mxetChilds())
+            {
+                child.msetParentId(node.mxetPath());
+                string fileName = Path.Combine(directory, child.mxetId() + ".BSiConfiguredNode");
+                saveHandler.setToDisk(fileName, child.msetFromXml());
+                renameChildPaths(child);
+            }
+        }
+
         // ─── Public Members ───────────────────────────────────────────────────────
 
         /// <summary>
@@ -634,7 +651,7 @@ namespace lornerex.App
             lockManager.EnterReadLock();
             try
             {
-                var node = getConfigNode(path + "." + childName, false);
+                var node = getConfigNode(childPath(path, childName), false);
                 if (node == null)
                 {
                     return null;
@@ -657,7 +674,7 @@ namespace lornerex.App
             lockManager.EnterWriteLock();
             try
             {
-                var node = getConfigNode(path + "." + name, false);
+                var node = getConfigNode(childPath(path, name), false);
                 if (node == null) throw new Exception("Not found node : " + path + "." + name);
 
                 if (newname == null || newname.Trim() == "")
@@ -671,7 +688,7 @@ namespace lornerex.App
 
                 {
                     // test if newname already exists
-                    var test_exists = getConfigNode(path + "." + newname, false);
+                    var test_exists = getConfigNode(childPath(path, newname), false);
                     // Renaming onto an existing sibling is refused, so names stay unique among
                     // siblings.
                     if (test_exists != null)
@@ -682,6 +699,7 @@ namespace lornerex.App
 
                 // rename it
                 node.msetName(newname);
+                renameChildPaths(node);
 
                 {
                     // parentId is unchanged, so the stored path becomes the parent path plus the
@@ -890,7 +908,7 @@ namespace lornerex.App
             try
             {
                 string defValue = defaultValue.ToString("O");
-                return DateTime.Parse(GetString(path, defValue, createIfNotExists));
+                return DateTime.Parse(GetString(path, defValue, createIfNotExists), CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
             }
             catch
             {
@@ -961,7 +979,7 @@ namespace lornerex.App
                     {
                         try
                         {
-                            string fileName = file.Substring(0, file.Length - ".BSiConfiguredNode".Length);
+                            string fileName = Path.GetFileNameWithoutExtension(file);
                             string dataSet = File.ReadAllText(file, Encoding.UTF8);
 
                             ConfigNodeXml val = new ConfigNodeXml();
@@ -973,7 +991,7 @@ namespace lornerex.App
                             // created on the way and get matched by path when their own file is
                             // read later.
                             ConfigNodeXml node = getConfigNode(val.mxetPath(), true);
-                            // The node's id becomes the file path without its extension, so later
+                            // The node's id becomes the file name without its extension, so later
                             // saves and removals hit the file it was loaded from instead of a new
                             // GUID-named one.
                             node.mxetId(fileName);
