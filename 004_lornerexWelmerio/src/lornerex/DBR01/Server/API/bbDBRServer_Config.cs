@@ -36,7 +36,7 @@ namespace lornerex.DBR01.Server.API
         {
             foreach (Firma f in Firmy)
             {
-                if (f.User.ToLowerInvariant() == user.ToLowerInvariant()) return f;
+                if (f.User != null && f.User.ToLowerInvariant() == user.ToLowerInvariant()) return f;
             }
             return null;
         }
@@ -418,7 +418,7 @@ namespace lornerex.DBR01.Server.API
             {
                 // When user is given, only the companies whose User matches case-insensitively are
                 // written. When user is null, every company is written.
-                if ((user != null) && (firma.User.ToLowerInvariant() != user.ToLowerInvariant())) continue;
+                if ((user != null) && (firma.User == null || firma.User.ToLowerInvariant() != user.ToLowerInvariant())) continue;
                 XmlNode node_firma = bbXml.CreateNode(node_firmy, "Firma");
                 firma.SaveToXml(node_firma);
             }
