@@ -147,7 +147,7 @@ namespace lornerex.WelmerioIII.Core.Services.DBRIII
 
         /// <summary>
         /// Stops both the downloader and the worker, waits for them, then drops the company from
-        /// the list and deletes its records. The wait ends as soon as either of the two reports
+        /// the list and deletes its records. The wait ends only when both of the two report
         /// terminated.
         /// </summary>
         public async Task OdstranFirmu(bbDBRIIIFirma_ths firma, int timeoutSec = 120)
@@ -156,7 +156,7 @@ namespace lornerex.WelmerioIII.Core.Services.DBRIII
             firma.Cancel();
 
             // timeout to automatically close the background thread
-            while (!firma.Downloader.IsTerminated && !firma.IsTerminated)
+            while (!firma.Downloader.IsTerminated || !firma.IsTerminated)
             {
                 await Task.Delay(1000);
                 timeoutSec--;
