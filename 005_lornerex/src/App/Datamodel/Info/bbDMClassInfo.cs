@@ -481,9 +481,9 @@ namespace lornerex.App.Datamodel
 		}
 
 		/// <summary>
-		/// Each call first clears the previously connected type. An object of the root class is
-		/// accepted as is. Any other type must resolve the whole path and then becomes the
-		/// connected type.
+		/// Each call first clears the previously connected type. For an object of the root class the
+		/// path is resolved again on that class. Any other type must resolve the whole path and then
+		/// becomes the connected type.
 		/// </summary>
 		public bool Connect(object obj)
 		{
@@ -494,7 +494,7 @@ namespace lornerex.App.Datamodel
 
 			var cwt = obj.GetType();
 			if (cwt == rootConnectionType) // dm root
-				return true;
+				return address.Init(cwt);
 
 			if (address.Init(cwt)) // init address
 			{
