@@ -230,8 +230,8 @@ namespace lornerex.App
         }
 
         /// <summary>
-        /// Only the node's Name changes. The node keeps its FullName, so its existing file is
-        /// rewritten in place with the new name.
+        /// The node's Name changes, and its descendants get the new parent path. The node keeps its
+        /// FullName, so its existing file is rewritten in place with the new name.
         /// </summary>
         public void Rename(string path, string name, string newname)
         {
@@ -258,10 +258,21 @@ namespace lornerex.App
                 string fName = Path.Combine(targetDirectory, (n.FullName + ".xml"));
                 string data = n.GetData();
                 _jobWriteNodeToFile.Save(fName, data);
+                UpdateChildPaths(n);
             }
             finally
             {
                 _lck.ExitWriteLock();
+            }
+        }
+
+        private void UpdateChildPaths(Node_ths node)
+        {
+            foreach (Node_ths c in node.Children)
+            {
+                c.ParentPath = node.KeyPath;
+                _jobWriteNodeToFile.Save(Path.Combine(targetDirectory, (c.FullName + ".xml")), c.GetData());
+                UpdateChildPaths(c);
             }
         }
 
@@ -447,7 +458,7 @@ namespace lornerex.App
                 _default = defaultValue.ToString("o");
 
                 string v = this.GetString(path, _default, createIfNotExists);
-                return DateTime.Parse(v);
+                return DateTime.Parse(v, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
             }
             catch
             {
@@ -524,10 +535,10 @@ namespace lornerex.App
                             _node.SetData(str);
 
                             Node_ths n = FindNodeByPath(_root, _node.KeyPath, true);
-                            // Replaces the node's fresh GUID with this file's path minus ".xml",
+                            // Replaces the node's fresh GUID with this file's name minus ".xml",
                             // since Save and Remove derive their file name from FullName. If two
                             // files carry the same key path, the one read last wins.
-                            n.FullName = _fileName;
+                            n.FullName = Path.GetFileName(_fileName);
                             n.SetData(str);
                         }
                         catch (Exception e)
