@@ -298,6 +298,13 @@ namespace lornerex.App
             {
                 bbAppSettingValue<T> val = (FindOrCreateValue(instanceID) as bbAppSettingValue<T>)!;
 
+                if (val.loaded == false)
+                {
+                    try { Load(instanceID); }
+                    catch (Exception ex) { if (errorMessages != null) errorMessages.Add(ex.Message); }
+
+                    val.loaded = true;
+                }
 
                 //check if need to change
 
