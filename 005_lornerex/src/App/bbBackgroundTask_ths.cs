@@ -115,7 +115,8 @@ namespace lornerex.App
             {
                 if (MainTask != null)
                     throw new Exception(dp.큌큋());
-                return Task.Run(T2);
+                MainTask = Task.Run(T2);
+                return MainTask;
             }
         }
 
