@@ -492,23 +492,26 @@ public class bbLng
     }
     void _TimerCallback(object stateObj)
     {
+        bool save = false;
         lock (guard)
         {
             if (whenSave < DateTime.Now)
             {
                 if (timer != null) { timer.Dispose(); timer = null; }
-                try
-                {
-                    // Save errors are swallowed; the timer is already gone, so the next save needs
-                    // another Autosave call.
-                    SaveLocal(); // perform action on a timer
-                    return;
-                }
-                catch
-                {
-                    return;
-                }
+                save = true;
             }
+        }
+        if (!save) return;
+        try
+        {
+            // Save errors are swallowed; the timer is already gone, so the next save needs
+            // another Autosave call.
+            SaveLocal(); // perform action on a timer
+            return;
+        }
+        catch
+        {
+            return;
         }
     }
     ////////////////////////////////////////////////////////////////////////////////////    
@@ -700,11 +703,11 @@ public class bbLng
                     {
                         sz = pv.Value.AsString;
                         // Missing keys are created from the record. A translation applies only
-                        // when the record's version is strictly higher than the key's, and it then
+                        // when the record's version is not lower than the key's, and it then
                         // raises the key's version. With the key at 3, a record at 4 applies and
-                        // the key becomes 4; a record at 3 is skipped.
+                        // the key becomes 4; a record at 3 applies; a record at 2 is skipped.
                         bbLngKey ki = bbApp.Lng._FindOrCreateKey(g, k, t);
-                        if (ki.Version < version)
+                        if (ki.Version <= version)
                         {
                             ki.Version = version;
                             ki.SetValue(l, sz, bbLngKeyTranslationSource.local);
@@ -719,8 +722,8 @@ public class bbLng
     /// </summary>    
     public void Load()
     {
-        // Global first, then local, so a local translation with a higher key version overrides the
-        // global one. Missing or unreadable files are ignored.
+        // Global first, then local, so a local translation with a key version not lower overrides
+        // the global one. Missing or unreadable files are ignored.
         LoadGlobal();
         LoadLocal();
     }
