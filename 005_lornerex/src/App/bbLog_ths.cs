@@ -370,10 +370,12 @@ namespace lornerex.App
                     // FullID is computed once, from the parent's FullID at the time of the call.
                     // Later changes to the parent are not picked up.
                     _FullID = parent.FullID + "." + _ID;
+                    _FullName = parent.FullName + "." + _Name;
                 }
                 else
                 {
                     _FullID = _ID;
+                    _FullName = _Name;
                 }
             }
         }
