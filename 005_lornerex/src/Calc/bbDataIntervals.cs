@@ -226,7 +226,7 @@ namespace lornerex.Calc
         {	List<bbDataInterval<AXISUNIT, BRUSH>> list = Select(begin, end);
             List<BRUSH> list_ret = new List<BRUSH>();
             foreach (bbDataInterval<AXISUNIT, BRUSH> item in list)
-            {	if (list_ret.Find(b => item.Brush.Equals(b)) == null) list_ret.Add(item.Brush);
+            {	if (!list_ret.Exists(b => item.Brush.Equals(b))) list_ret.Add(item.Brush);
             }
             return list_ret;
         }
