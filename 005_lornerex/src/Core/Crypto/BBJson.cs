@@ -40,7 +40,7 @@ public static class bbJson
                using var writer = new Utf8JsonWriter(stream, writerOptions);
                {
                   writer.WriteStartObject();
-                  foreach (var prop in el.EnumerateObject().OrderBy(p => p.Name).ToList())
+                  foreach (var prop in el.EnumerateObject().OrderBy(p => p.Name, StringComparer.InvariantCulture).ToList())
                   {
                      writer.WritePropertyName(prop.Name);
                      Canonize(writer, prop.Value);
@@ -66,7 +66,7 @@ public static class bbJson
          case JsonValueKind.Object:
             {
                writer.WriteStartObject();
-               foreach (var prop in el.EnumerateObject().OrderBy(p => p.Name).ToList())
+               foreach (var prop in el.EnumerateObject().OrderBy(p => p.Name, StringComparer.InvariantCulture).ToList())
                {
                   writer.WritePropertyName(prop.Name);
                   Canonize(writer, prop.Value);
