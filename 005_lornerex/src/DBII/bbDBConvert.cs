@@ -36,6 +36,8 @@ public static class bbDBConvert {
                 return decimal.ToUInt32((decimal)value);
             if(fieldType==typeof(ulong))
                 return decimal.ToUInt64((decimal)value);
+            if(fieldType.IsEnum)
+                return Enum.ToObject(fieldType,ConvertToType(Enum.GetUnderlyingType(fieldType),value)!);
         }
         if(fieldType.IsEnum) {
             // A null enum column maps to the member with value 0.
