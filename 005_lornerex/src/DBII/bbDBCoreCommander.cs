@@ -318,6 +318,8 @@ public abstract class bbDBCoreCommander : bbDBCommander {
             // BeginTran can start a new one.
             transaction.Dispose();
             transaction=null;
+            commit=false;
+            rollback=false;
         }
     }
 
