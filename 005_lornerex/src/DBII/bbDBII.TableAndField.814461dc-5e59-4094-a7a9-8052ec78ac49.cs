@@ -246,7 +246,7 @@ namespace lornerex.DBII
 
 			foreach (bbDBSFieldReference r in fieldReferences)
 			{
-				if (r.ReferencedField.Table.TableName == targetTable && r.ReferencedField.Name == targetField && r.Name == fieldName)
+				if (bbDBSQL.Name(r.ReferencedField.Table.TableName) == targetTable && bbDBSQL.Name(r.ReferencedField.Name) == targetField && bbDBSQL.Name(r.Name) == fieldName)
 				{
 					return r;
 				}
