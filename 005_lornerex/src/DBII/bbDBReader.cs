@@ -62,9 +62,8 @@ public class bbDBReader : IDisposable {
         // count such as 3 stops after three objects.
         if(rowcount==0)
             rowcount=-1;
-        // Read runs before the count test, so reaching the limit still advances the reader past
-        // one more row.
-        while(rdr.Read() && rowcount!=0) {
+        // The count test runs before Read, so reaching the limit leaves the next row unread.
+        while(rowcount!=0 && rdr.Read()) {
             var obj=table.CreateTableObject(targetType);
             results.Add(obj);
             for (var i = 0; i < rdr.FieldCount; i++) {
@@ -90,7 +89,7 @@ public class bbDBReader : IDisposable {
 
         if(rowcount==0)
             rowcount=-1;
-        while(rdr.Read() && rowcount!=0) {
+        while(rowcount!=0 && rdr.Read()) {
             result.AddRow();
             for (var i = 0; i < rdr.FieldCount; i++) {
                 result.AddValue(rdr.GetName(i),rdr[i]);
