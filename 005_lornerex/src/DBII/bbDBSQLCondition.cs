@@ -803,8 +803,9 @@ public class bbDBSQLCondition : List<bbDBSQLConditionItem>, IbbDBSQLScript
 
 
   /// <summary>
-  /// These are the same four cases with the strict and inclusive bounds swapped, so spans that
-  /// touch do match. A query of 10..12 against stored 8..10 passes the second group (10 &lt;= 10
+  /// These are the same four cases with the strict and inclusive bounds swapped, except that the
+  /// third group is inclusive at both bounds, so spans that touch or are equal do match. A query
+  /// of 10..12 against stored 8..10 passes the second group (10 &lt;= 10
   /// &lt; 12), and stored 12..14 passes the first (10 &lt; 12 &lt;= 12).
   /// </summary>
   public static bbDBSQLCondition CreateIntervalConditionVcetneNaKonci(string fldCAS_OD, DateTime CAS_OD,
@@ -823,7 +824,7 @@ public class bbDBSQLCondition : List<bbDBSQLConditionItem>, IbbDBSQLScript
     rtC.OrCondition(c2);
 
     bbDBSQLCondition c3 = new bbDBSQLCondition();
-    c3.AndLower(fldCAS_OD, CAS_OD);
+    c3.AndLowerEquals(fldCAS_OD, CAS_OD);
     c3.AndGreaterEquals(fldCAS_DO, CAS_OD);
     rtC.OrCondition(c3);
 
