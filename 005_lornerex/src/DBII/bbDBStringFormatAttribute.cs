@@ -53,7 +53,7 @@ public class bbDBStringFormatAttribute : Attribute {
     }
 
     /// <summary>
-    /// Steps run in order: trim, then the empty check, then first-letter handling. So "  " with
+    /// Steps run in order: trim, then case conversion, then the empty check, then first-letter handling. So "  " with
     /// startend trim and emptyToNull gives null, while with trim mode none it is returned as is.
     /// Null input returns null.
     /// </summary>
@@ -72,6 +72,12 @@ public class bbDBStringFormatAttribute : Attribute {
         }
         if(this.trimMode==enTrimMode.anywhere) {
             result=bbString.TrimAnywhere(result);
+        }
+        if(this.caseMode==enCase.uppercase) {
+            result=result.ToUpper();
+        }
+        if(this.caseMode==enCase.lowercase) {
+            result=result.ToLower();
         }
         if(emptyToNull && result==string.Empty)
             return null;
