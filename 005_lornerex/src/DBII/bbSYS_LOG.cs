@@ -73,7 +73,7 @@ namespace lornerex.DBII
 		{
 			bbDBSelectParams prms = new bbDBSelectParams(false, true);
 			prms.Order.Add(new bbDBSQLOrderItem(lornerex.Constants.FIELD_CAS,false,true));
-			return cmd.Select<bbSYS_LOG>(prms,-1);
+			return cmd.Select<bbSYS_LOG>(prms,maxrows);
 		}
 	}
 }
