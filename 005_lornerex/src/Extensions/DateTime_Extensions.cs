@@ -195,7 +195,7 @@ namespace lornerex.Extensions
         public static DateTime ConvertToUtc(DateTime localTime, TimeZoneInfo local)
         {
             // The input Kind is overwritten, and the result is marked Utc.
-            localTime = DateTime.SpecifyKind(localTime, DateTimeKind.Local);
+            localTime = DateTime.SpecifyKind(localTime, DateTimeKind.Unspecified);
 
             return DateTime.SpecifyKind(localTime - local.GetUtcOffset(localTime), DateTimeKind.Utc);
         }
