@@ -112,6 +112,7 @@ namespace lornerex.Extensions
         {
             if (filter == null) return true;
             if (filter == bbLoc.Empty()) return true;
+            if (target == null) return false;
             if (canonicalizeFilter) filter = filter.Canonicalize_Filter();
             return target.Canonicalize_Filter().Contains(filter);
         }
