@@ -523,7 +523,8 @@ namespace lornerex.IO
         private UInt16 ReadShort()
         {
             byte[] bytes = new byte[2];
-            _Stream.Read(bytes, 0, 2);
+            bytes[0] = ReadByte();
+            bytes[1] = ReadByte();
 
             return BitConverter.ToUInt16(bytes, 0);
         }
@@ -965,7 +966,7 @@ namespace lornerex.IO
             }
             else if (dataType == bbPropStreamFormatterType.CD_RECTANGLEF)
             {
-                return new bbPropStreamFormatterValue(bbPropStreamFormatterType.CD_COLOR, this.ReadRectangleFBytes());
+                return new bbPropStreamFormatterValue(bbPropStreamFormatterType.CD_RECTANGLEF, this.ReadRectangleFBytes());
             }
             else if (dataType == bbPropStreamFormatterType.CD_DATETIME)
             {
