@@ -337,6 +337,8 @@ namespace lornerex.IO {
                 param.Value = value;
 
                 ret.Items.Add(param);
+
+                SkipSpaces();
             }
             
 
