@@ -123,8 +123,17 @@ public static class bbWeb
         using (HttpWebResponse httpResponse = (HttpWebResponse)response)
         using (Stream responseStream = httpResponse.GetResponseStream())
         {
-            // ContentLength is taken as the exact number of bytes to copy.
-            await DownloadStream(progress, responseStream, output, httpResponse.ContentLength, 1000000);
+            // A known ContentLength of an uncompressed body is taken as the exact number of bytes to copy;
+            // otherwise the body is copied until the stream ends.
+            if (httpResponse.ContentLength < 0 || !string.IsNullOrEmpty(httpResponse.ContentEncoding))
+            {
+                progress.WriteProgress(dp.큅쿻(), 0);
+                await responseStream.CopyToAsync(output, 1000000);
+            }
+            else
+            {
+                await DownloadStream(progress, responseStream, output, httpResponse.ContentLength, 1000000);
+            }
         }
     }
     #endregion
