@@ -1742,9 +1742,9 @@ namespace lornerex.Libs.Ctrls {
         /// <returns>比较结果。类型： <see cref="System.Int32"/>。</returns>
         public int Compare(TreeGridNode x, TreeGridNode y) {
             int cmp = CompareObjects(x.value, y.value);
-            // When the group column's Ascending is true, sibling group nodes end up ordered by
+            // When the group column's Ascending is false, sibling group nodes end up ordered by
             // descending value. Null values sort first before the negation, so they end up last.
-            if (rsbo) {
+            if (!rsbo) {
                 cmp = -cmp;
             }
             return cmp;
