@@ -67,7 +67,7 @@ namespace lornerex.Libs.Ctrls
     {
       if (dataRowStyles != null)
         foreach (var item in dataRowStyles)
-          if ((item.PropValue == string.Empty) || (item.PropValue == GetRowValue(node.Row, item.PropName).ToString()))
+          if ((item.PropValue == string.Empty) || (item.PropValue == GetRowValue(node.Row, item.PropName)?.ToString()))
             return item;
       return new TreeListDataRowStyle();
     }
@@ -344,7 +344,7 @@ namespace lornerex.Libs.Ctrls
         {
           if ((value is IComparable) && (prvalue is IComparable))
           {
-            if ((value as IComparable).CompareTo(prvalue) == 0)
+            if ((value.GetType() == prvalue.GetType()) && ((value as IComparable).CompareTo(prvalue) == 0))
               equal = true;
             else
               if (value.ToString() == prvalue.ToString())
