@@ -477,7 +477,7 @@ public class bbTimeGraph : UserControl
 			// Alpha 64 of 255 leaves the selection about 25% opaque.
 			using (Brush selBrush = new SolidBrush(Color.FromArgb(64, SelectionColor)))
 			{
-				FillRectangle(e.Graphics, selBrush, SelectionStart, GraphTop, SelectionEnd, Height);
+				FillRectangle(e.Graphics, selBrush, SelectionStart < SelectionEnd ? SelectionStart : SelectionEnd, GraphTop, SelectionStart < SelectionEnd ? SelectionEnd : SelectionStart, Height);
 			}
 		}
 
