@@ -51,7 +51,7 @@ namespace lornerex.Libs.DB.Ctrls
         /// <summary>
         /// Called on every paint; true adds the error tint to the client area.
         /// </summary>
-        protected virtual Boolean IsError() { return true; }
+        protected virtual Boolean IsError() { return false; }
 
         #region ATTRIBUTES
         [Category("Appearance")]
