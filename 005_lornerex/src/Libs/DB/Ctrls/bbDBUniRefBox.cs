@@ -81,7 +81,7 @@ namespace lornerex.Libs.DB.Ctrls
                 if (this.ClearButtonClick != null)
                     this.ClearButtonClick(this, null);
 
-                this.DBValue = 0;
+                this.DBValue = m_Value_IsString ? (Object)d.dp.퀣() : 0;
                 this.Text = String.Empty;
             }
             if(button.ID == d.dp.퀕큢())
@@ -172,7 +172,7 @@ namespace lornerex.Libs.DB.Ctrls
             property = FindPropertyOrException(obj, PROPERTY_TEXT);
 
             
-            this.Text = property.GetValue(obj, null).ToString();
+            this.Text = Convert.ToString(property.GetValue(obj, null));
         }
 
         /// <summary>
