@@ -119,17 +119,17 @@ namespace lornerex.Libs.DB
                                 pbProgres.Value = all;
                                 Application.DoEvents();
                             }
-                            // The stored version number is written by a separate script after
-                            // Commit, outside the transaction.
+                            // The stored version number is written by a separate script before
+                            // Commit, inside the same transaction.
                             if (vv.VERSION == 1)
                             {
-                                CMD.Commit();
                                 CMD.ExecuteScript(bbCompatibler.RETeQ() + vv.VERSION.ToString() + d.dp.퀣퀾());
+                                CMD.Commit();
                             }
                             else
                             {
-                                CMD.Commit();
                                 CMD.ExecuteScript(bbCompatibler.RETeQ() + vv.VERSION.ToString() + d.dp.퀣퀾());
+                                CMD.Commit();
 
                             }
 
@@ -145,7 +145,14 @@ namespace lornerex.Libs.DB
                 MessageBox.Show(ex.Message);
                 // Re-reading the versions shows how far the update got before the error. The
                 // dialog stays open.
-                this.Init();
+                try
+                {
+                    this.Init();
+                }
+                catch (Exception ex2)
+                {
+                    MessageBox.Show(ex2.Message);
+                }
             }
         }
         public delegate void UserCodeCallback(bbDB db, string codename);
