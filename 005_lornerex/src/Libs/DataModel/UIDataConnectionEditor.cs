@@ -47,12 +47,13 @@ namespace lornerex.Libs.DataModel
 
 					ctrl.Connection = DataConnection;
 
-					svc.ShowDialog(ctrl);
-					// The dialog result is not checked, so the change notification and the
-					// returned connection happen for Cancel as well as OK.
-					context.OnComponentChanged();
+					if (svc.ShowDialog(ctrl) == DialogResult.OK)
+					{
+						// The change notification and the returned connection happen only for OK.
+						context.OnComponentChanged();
 
-					return ctrl.Connection;
+						return ctrl.Connection;
+					}
 				}
 			}
 
