@@ -72,8 +72,19 @@ namespace lornerex.Libs.DataModel
 				return;
 
 			e.Node.Nodes.Clear();
-			foreach (Type t in (e.Node.Tag as System.Reflection.Assembly).GetTypes())
+			Type[] types;
+			try
 			{
+				types = (e.Node.Tag as System.Reflection.Assembly).GetTypes();
+			}
+			catch (System.Reflection.ReflectionTypeLoadException ex)
+			{
+				types = ex.Types;
+			}
+			foreach (Type t in types)
+			{
+				if (t == null)
+					continue;
 				TreeNode child = new TreeNode();
 				child.Text = t.FullName;
 				child.Tag = t;
