@@ -105,17 +105,16 @@ namespace lornerex.Libs.FastII
 
 
         #region Components - DesignTime Properties
+        public FastIIDatagrid()
+            : this(bbApp.Lng)
+        {
+        }
+
         public FastIIDatagrid(bbLng lng)
         {
             InitializeComponent();
-            bbLocalizationWinForms.Localize(bbApp.Lng, this, null);
-        }
 
-        public FastIIDatagrid()
-        {
-            InitializeComponent();
-
-            bbLocalizationWinForms.Localize(bbApp.Lng, this, null);
+            bbLocalizationWinForms.Localize(lng, this, null);
 
             this.LogoPicture = FastIIColors.LogoImage128x32;
 
