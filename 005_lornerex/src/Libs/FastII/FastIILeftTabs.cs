@@ -123,6 +123,15 @@ namespace lornerex.Libs.FastII
                 return;
             }
 
+            // Pages no longer in the list are taken out of the page area.
+            foreach (FastIITabsPanel old in this.panel1.Controls.OfType<FastIITabsPanel>().ToList())
+            {
+                if (!tabPanels.Contains(old))
+                {
+                    this.panel1.Controls.Remove(old);
+                }
+            }
+
             // The Contains check keeps repeated calls from adding a panel twice. Newly added
             // panels are shown, so several can be visible until ShowTab runs.
             foreach (FastIITabsPanel p in tabPanels)
