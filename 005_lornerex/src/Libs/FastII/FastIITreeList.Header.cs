@@ -1154,7 +1154,7 @@ public class FastTreeGridNode: System.Collections.Generic.IComparer<FastTreeGrid
     {
         var q = CompareObjects(x.GroupValue, y.GroupValue);
 
-        if (this.GroupAscending)
+        if (!this.GroupAscending)
             q=-q;
 
         return q;
