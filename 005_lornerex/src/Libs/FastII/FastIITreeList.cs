@@ -923,8 +923,14 @@ namespace lornerex.Libs.FastII
                     // IComparable; CompareTo is tried first, then equal ToString text.
                     if (value is IComparable && t is IComparable)
                     {
-                        if ((value as IComparable).CompareTo(t) == 0) f = true;
-                        else if (value.ToString() == t.ToString()) f = true;
+                        try
+                        {
+                            if ((value as IComparable).CompareTo(t) == 0) f = true;
+                        }
+                        catch (ArgumentException)
+                        {
+                        }
+                        if (!f && value.ToString() == t.ToString()) f = true;
                     }
                     if (f == true)
                     {
