@@ -38,8 +38,8 @@ namespace lornerex.Libs.FastII.Layman
 
         /// <summary>
         /// Auto-height items stretch to the line height. Other items shift by VerticalAlign: in a
-        /// 30-high line a 10-high Middle item moves down 10. Offsets are added to the current Y,
-        /// not set from the line's Y.
+        /// 30-high line a 10-high Middle item moves down 10. Offsets are set from the line's Y,
+        /// so aligning again does not move items further.
         /// </summary>
         public void AlignHeights()
         {
@@ -49,10 +49,10 @@ namespace lornerex.Libs.FastII.Layman
                     i.UpdateHeight(Height - i.Position.Height);
 
                 if (i.VerticalAlign == bbLmItem.bbLmItemAlignMode.Middle)
-                    i.Position.Y += (Height - i.Position.Height) / 2;
+                    i.Position.Y = Y + (Height - i.Position.Height) / 2;
 
                 if (i.VerticalAlign == bbLmItem.bbLmItemAlignMode.End)
-                    i.Position.Y += Height - i.Position.Height;
+                    i.Position.Y = Y + Height - i.Position.Height;
             }
         }
 
