@@ -37,8 +37,8 @@ namespace lornerex.Libs.FastII.Layman
         }
 
         /// <summary>
-        /// Auto-width items stretch to the column width. Others shift by HorizontalAlign, added to
-        /// their current X.
+        /// Auto-width items stretch to the column width. Others are placed by HorizontalAlign,
+        /// measured from the column's X.
         /// </summary>
         public void AlignWidths()
         {
@@ -48,10 +48,10 @@ namespace lornerex.Libs.FastII.Layman
                     i.UpdateWidth(Width - i.Position.Width);
 
                 if (i.HorizontalAlign == bbLmItem.bbLmItemAlignMode.Middle)
-                    i.Position.X += (Width - i.Position.Width) / 2;
+                    i.Position.X = X + (Width - i.Position.Width) / 2;
 
                 if (i.HorizontalAlign == bbLmItem.bbLmItemAlignMode.End)
-                    i.Position.X += Width - i.Position.Width;
+                    i.Position.X = X + Width - i.Position.Width;
             }
         }
 
