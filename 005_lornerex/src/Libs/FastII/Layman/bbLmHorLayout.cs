@@ -24,8 +24,8 @@ namespace lornerex.Libs.FastII.Layman
                 foreach (bbLmHorLayoutBlock block in Blocks)
                 {
                     int autolines = block.AutoWidthLinesCount();
-                    // Each block receives the width divided by its own count of auto-width lines.
-                    int each = width / autolines;
+                    // Each block receives a share of the width in proportion to its count of auto-width lines.
+                    int each = width * autolines / autolinesCount;
 
                     block.UpdateWidth(each);
                 }
