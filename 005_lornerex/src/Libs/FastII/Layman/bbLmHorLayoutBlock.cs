@@ -85,7 +85,7 @@ namespace lornerex.Libs.FastII.Layman
                 }
             }
 
-            base.UpdateHeight(addx);
+            base.UpdateWidth(addx);
         }
 
         public override void AddItem(bbLmItem item)
