@@ -14,9 +14,9 @@ namespace lornerex.Libs.FastII.Layman
             DesignedWidth = Width;
         }
         /// <summary>
-        /// Only blocks that have auto-height lines get a share of a. Each share is a divided by
-        /// that block's own count, as an integer. For example, a=10 and 3 auto lines gives 3. The
-        /// block then divides its share again among those lines.
+        /// Only blocks that have auto-height lines get a share of a. Each share is a times that
+        /// block's own count divided by the total count, as an integer. For example, a=10 with 3 of
+        /// 5 auto lines gives 6. The block then divides its share among those lines.
         /// </summary>
         internal override void UpdateHeight(int a)
         {
@@ -35,7 +35,7 @@ namespace lornerex.Libs.FastII.Layman
                     {
                         continue;
                     }
-                    int valC = a / xx;
+                    int valC = a * xx / AutoSizeCount;
                     block.UpdateHeight(valC);
                 }
             }
