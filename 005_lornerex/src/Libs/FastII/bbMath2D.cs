@@ -230,7 +230,8 @@ namespace lornerex.Libs.FastII
 			double vx2 = Bxx-Bx;
 			double vy2 = Byy-By;
 
-			if (Math.Round(VektorUhelDeg(vx1,vy1),5) == Math.Round(VektorUhelDeg(vx2,vy2),5))
+			double rozdil = Math.Round(NejmensiUhelMeziUhly(VektorUhelDeg(vx1,vy1), VektorUhelDeg(vx2,vy2)),5);
+			if (rozdil == 0 || rozdil == 180)
 				throw new Exception("Priamky sa nepretinaju.");
 
 			// The same formula with unnormalized vectors. Here t1 is measured in lengths of
