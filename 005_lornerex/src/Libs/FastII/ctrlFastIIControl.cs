@@ -758,10 +758,15 @@ namespace lornerex.Libs.FastII
                 newBtn.Parent = this;
                 newBtn.Click += new EventHandler(RefButton_Click);
                 newBtn.ImageAlign = ContentAlignment.MiddleCenter;
-                // Enabled is set from ReadOnly only when the button is created.
+                // Enabled follows ReadOnly; every button is refreshed again below.
                 newBtn.Enabled = !ReadOnly;
                 this.Controls.Add(newBtn);
                 ActionButtons.Add(newBtn);
+            }
+
+            foreach (Button btn in ActionButtons)
+            {
+                btn.Enabled = !ReadOnly;
             }
 
             int idx = 0;
