@@ -261,7 +261,7 @@ namespace lornerex.Libs.FastII
         }
 
         /// <summary>
-        /// Text that does not parse gives the null date. Only dates at or after the null date are
+        /// Text that does not parse gives the null date. Only dates after the null date are
         /// converted to universal time.
         /// </summary>
         public override object GetControlValue(object TargetObject, out object refCaptionValue)
@@ -277,7 +277,7 @@ namespace lornerex.Libs.FastII
             }
             catch { }
 
-            if (Localize.LocalizeVALUE && vTime >= vNull)
+            if (Localize.LocalizeVALUE && vTime > vNull)
             {
                 return vTime.ToUniversalTime();
             }
