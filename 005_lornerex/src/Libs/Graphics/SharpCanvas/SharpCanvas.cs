@@ -203,7 +203,7 @@ namespace lornerex.Libs.Graphics.SharpCanvas
             }
 
             // Needs the canvas Graphics, so call it only while painting.
-            myFont = new Font(myName, (float)Canvas.MMtoPIX(mySize));
+            myFont = new Font(myName, (float)Canvas.MMtoPIX(mySize), GraphicsUnit.Pixel);
             return myFont;
         }
 
