@@ -251,7 +251,7 @@ namespace lornerex.Libs.Report
             var path = GetFullPath().Replace(d.dp.퀪퀯(), d.dp.큙());
 
             // The result is assigned through Text, so a null result leaves the text unchanged.
-            Text = lornerex.App.bbApp.Lng.TranslateX(parentType, path, Text, code);
+            Text = lornerex.App.bbApp.Lng.TranslateX(parentType, path, _Text, code);
         }
 
         #endregion
