@@ -591,7 +591,7 @@ namespace lornerex.Libs.Report
 			this.toolStripButtonFunctionZoom100.Name = "toolStripButtonFunctionZoom100";
 			this.toolStripButtonFunctionZoom100.Size = new System.Drawing.Size(21, 20);
 			this.toolStripButtonFunctionZoom100.Text = "Вид 100 %";
-			this.toolStripButtonFunctionZoom100.Click += new System.EventHandler(this.Zoom75Click);
+			this.toolStripButtonFunctionZoom100.Click += new System.EventHandler(this.Zoom100Click);
 			// 
 			// toolStripButtonFunctionZoom75
 			// 
@@ -601,7 +601,7 @@ namespace lornerex.Libs.Report
 			this.toolStripButtonFunctionZoom75.Name = "toolStripButtonFunctionZoom75";
 			this.toolStripButtonFunctionZoom75.Size = new System.Drawing.Size(21, 20);
 			this.toolStripButtonFunctionZoom75.Text = "Вид 75 %";
-			this.toolStripButtonFunctionZoom75.Click += new System.EventHandler(this.Zoom50Click);
+			this.toolStripButtonFunctionZoom75.Click += new System.EventHandler(this.Zoom75Click);
 			// 
 			// toolStripButtonFunctionZoom50
 			// 
@@ -611,7 +611,7 @@ namespace lornerex.Libs.Report
 			this.toolStripButtonFunctionZoom50.Name = "toolStripButtonFunctionZoom50";
 			this.toolStripButtonFunctionZoom50.Size = new System.Drawing.Size(21, 20);
 			this.toolStripButtonFunctionZoom50.Text = "Вид 50 %";
-			this.toolStripButtonFunctionZoom50.Click += new System.EventHandler(this.Zoom25Click);
+			this.toolStripButtonFunctionZoom50.Click += new System.EventHandler(this.Zoom50Click);
 			// 
 			// toolStripSeparator3
 			// 
@@ -626,7 +626,7 @@ namespace lornerex.Libs.Report
 			this.toolStripButtonFunctionZoom25.Name = "toolStripButtonFunctionZoom25";
 			this.toolStripButtonFunctionZoom25.Size = new System.Drawing.Size(21, 20);
 			this.toolStripButtonFunctionZoom25.Text = "Вид 25 %";
-			this.toolStripButtonFunctionZoom25.Click += new System.EventHandler(this.ScrollUpClick);
+			this.toolStripButtonFunctionZoom25.Click += new System.EventHandler(this.Zoom25Click);
 			// 
 			// toolStripButtonFunctionZoomFit
 			// 
