@@ -106,8 +106,8 @@ namespace lornerex.Libs.Utils
 			// 5 gives X=-5, Width=110.
 			double borderlen = xlen * (borderProc/100);
 			
-			RealView.X = (float)(x_from - borderlen);
-			RealView.Width = (float)(xlen + 2 * borderlen);
+			RealView.X = (x_from - borderlen);
+			RealView.Width = (xlen + 2 * borderlen);
 		}
 
 
