@@ -52,14 +52,16 @@ namespace lornerex.Libs.Utils
 			return null;
 		}
 		/// <summary>
-		/// Stores the live state first so Redo can return to it, then steps back from the old
-		/// position.
+		/// When at the top of the history, stores the live state first so Redo can return to it,
+		/// then steps back from the current position.
 		/// </summary>
 		public object Undo(object laststate)
 		{
-			int oldindex = BackupStateIndex;
-			this.SaveState(laststate);
-			this.BackupStateIndex = oldindex;
+			if (TopState)
+			{
+				this.SaveState(laststate);
+				this.BackupStateIndex = Count - 1;
+			}
 			return Undo();
 		}
 		public object Redo()
