@@ -280,8 +280,8 @@ namespace lornerex.Libs.Utils
 			double ea, eb;
 			double f;
 
-			// Only angles equal after rounding to 5 decimals are rejected.
-			if (Math.Round(Aa, 5) == Math.Round(Ba, 5))
+			// Angles whose difference, rounded to 5 decimals, is a multiple of 180 are rejected.
+			if (Math.Round(OrezUhel(Aa - Ba), 5) % 180.0 == 0)
 				throw new Exception(d.dp.TYPE("207906"));
 
 			c = Math.Cos(DegToRad(Aa));
@@ -316,7 +316,7 @@ namespace lornerex.Libs.Utils
 			dbx = Bxx - Bx;
 			dby = Byy - By;
 
-			if (Math.Round(VektorUhelDeg(dax, day), 5) == Math.Round(VektorUhelDeg(dbx, dby), 5))
+			if (Math.Round(OrezUhel(VektorUhelDeg(dax, day) - VektorUhelDeg(dbx, dby)), 5) % 180.0 == 0)
 				throw new Exception(d.dp.TYPE("207906"));
 
 			ea = (Ay - By) * dax + (Bx - Ax) * day;
