@@ -166,7 +166,7 @@ namespace lornerex.UI
                 bbTreezualizerNode _node = new bbTreezualizerNode(
                                                               data: item,
                                                               name: null,
-                                                              value: item.ToString(), d.dp.큤쿼()
+                                                              value: item?.ToString(), d.dp.큤쿼()
                                                               );
 
                 _Nodes.Add(_node);
