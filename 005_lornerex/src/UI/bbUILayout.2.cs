@@ -261,7 +261,7 @@ public class bbUILayout
                 this.autoWidth = (clientWidth >= MAX_SIZE);
                 this.autoHeight = (clientHeight >= MAX_SIZE);
                 this.pageWidth = this.ClientWidth;
-                if (this.PageWidth > settings.MaxPageWidth) {
+                if (settings.MaxPageWidth > 0 && this.PageWidth > settings.MaxPageWidth) {
                     this.pageWidth = settings.MaxPageWidth;
                 }
 
