@@ -246,8 +246,8 @@ namespace lornerex
         /// <returns>Datum v UTC (DateTimeKind.Utc)</returns>
         static public DateTime ConvertToUtc(DateTime localTime, TimeZoneInfo local)
         {
-            // pokud je kind neznámý, pro jistotu ho nastavíme na Local
-            localTime = DateTime.SpecifyKind(localTime, DateTimeKind.Local);
+            // kind nastavíme na Unspecified, aby se čas bral jako čas zadaného pásma
+            localTime = DateTime.SpecifyKind(localTime, DateTimeKind.Unspecified);
 
             // Převod na UTC pomocí offsetu vypočteného pro konkrétní datum/čas (bere ohled na DST)
             return DateTime.SpecifyKind(localTime - local.GetUtcOffset(localTime), DateTimeKind.Utc);
