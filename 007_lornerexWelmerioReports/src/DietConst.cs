@@ -131,7 +131,7 @@ namespace lornerex.Welmerio.Reports
                             {
                                 if (FChild.Name == a.bm.췋())
                                 {
-                                    FDdI.currency = FNode.FirstChild.InnerText.Trim();
+                                    FDdI.currency = FChild.FirstChild.InnerText.Trim();
                                 }
                                 else
                                 {
@@ -164,11 +164,10 @@ namespace lornerex.Welmerio.Reports
                                                 {
                                                     FDdi.rate_d = Fmt.StringToDouble(FItem.InnerText);
                                                 }
-
-                                                FIntervals.Add(FDdi);
                                             }
                                         }
 
+                                        FIntervals.Add(FDdi);
                                     }
 
                                     FDdI.list = FIntervals;
