@@ -190,6 +190,7 @@ namespace lornerex.Welmerio.Reports
                 case 162: return 312;
                 case 163: return 342;
                 case 165: return 296;
+                case 166: return 315;
                 case 169: return 352;
                 case 170: return 274;
                 case 171: return 290;
