@@ -462,13 +462,15 @@ namespace lornerex.Welmerio.Reports.Extensions
 							}
 						}
 						// Validation problems arrive through OnValidation. Exceptions thrown by
-						// Validate itself are discarded here, so the log does not record them.
+						// Validate itself are logged here and mark the run as failed.
 						try
 						{
 							xmlDocument.Validate(OnValidation);
 						}
-						catch
+						catch (Exception ex)
 						{
+							ValidationLog.AppendLine(ex.Message);
+							validationPassed = false;
 						}
 					}
 				}
