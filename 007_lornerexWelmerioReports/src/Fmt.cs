@@ -230,7 +230,7 @@ namespace lornerex.Welmerio.Reports
 
         public static string DateTimeToHMString(double minutes)
         {
-            return DateTimeToHMSString(new TimeSpan(0, 0, (int)minutes, 0));
+            return DateTimeToHMString(new TimeSpan(0, 0, (int)minutes, 0));
         }
 
         /// <summary>
