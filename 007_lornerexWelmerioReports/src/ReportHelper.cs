@@ -638,6 +638,10 @@ namespace lornerex.Welmerio.Reports
 						list.Add(aetrInterval2);
 					}
 				}
+				else if (item.CAS_OD <= from && item.CAS_DO >= to && from > DateTime.MinValue && to > DateTime.MinValue)
+				{
+					list.Add(new lornerex.Welmerio.AetrIII.Libs.AetrInterval(from, to));
+				}
 			}
 
 			return list;
@@ -708,6 +712,10 @@ namespace lornerex.Welmerio.Reports
 					{
 						list.Add(aetrInterval2);
 					}
+				}
+				else if (item2.CAS_OD <= from && item2.CAS_DO >= to && from > DateTime.MinValue && to > DateTime.MinValue)
+				{
+					list.Add(new lornerex.Welmerio.AetrIII.Libs.AetrInterval(from, to));
 				}
 			}
 
