@@ -274,11 +274,11 @@ namespace lornerex.Welmerio.Reports
 			foreach (char c2 in text)
 			{
 				num++;
-				if (flag)
+				if (flag && num2 < list.Count)
 				{
 					_ = list[num2];
 				}
-				if (c2 == list[num2])
+				if (num2 < list.Count && c2 == list[num2])
 				{
 					flag = true;
 					num2++;
