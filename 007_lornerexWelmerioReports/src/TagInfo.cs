@@ -338,10 +338,10 @@ namespace lornerex.Welmerio.Reports
 			for (int i = 0; i < base.Count; i++)
 			{
 				bbCarItem o = (bbCarItem)base[i];
-				// Each item is closed at the start of the item after it, but only while that next
-				// item has no end of its own yet. The last item keeps Cas_do at MinValue and
+				// Each item is closed at the start of the item after it. The last item keeps
+				// Cas_do at MinValue and
 				// Length 0. Length is in minutes: 08:00 to 09:30 gives 90.
-				if (i + 1 < base.Count && ((bbCarItem)base[i + 1]).Cas_do == DateTime.MinValue)
+				if (i + 1 < base.Count)
 				{
 					((bbCarItem)base[i]).Cas_do = ((bbCarItem)base[i + 1]).Cas_od;
 					((bbCarItem)base[i]).NEXT = ((bbCarItem)base[i + 1]); 
@@ -359,7 +359,7 @@ namespace lornerex.Welmerio.Reports
 			for (int i = 0; i < this.Count; i++)
 			{
 				if (((bbCarItem)this[i]).Type == type &&
-					((bbCarItem)this[i]).Cas_od <= casod &&
+					((bbCarItem)this[i]).Cas_od >= casod &&
 					((bbCarItem)this[i]).Cas_do <= casdo)
 				{
 					sum += ((bbCarItem)this[i]).Length;
