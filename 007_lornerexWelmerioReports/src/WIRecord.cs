@@ -119,7 +119,7 @@ namespace lornerex.Welmerio.Reports
         {
             // CAS_OD holds the withdrawal time, so exchanges sort by when the first card left.
             // Ties fall to SlotWDC, which the parameterless constructor does not set.
-            if (CAS_OD == x.CAS_OD) return (SlotWDC.CompareTo(x.SlotWDC));
+            if (CAS_OD == x.CAS_OD) return (String.Compare(SlotWDC, x.SlotWDC));
             return (CAS_OD.CompareTo(x.CAS_OD));
         }
         /// <summary>
