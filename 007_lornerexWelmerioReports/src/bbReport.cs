@@ -469,8 +469,9 @@ namespace lornerex.Welmerio.Reports
 
 		private static void prv_Get_Night()
 		{
-			// datDateVal is yesterday relative to when the static fields were initialised, so this
-			// start lies on the day before the end below.
+			// datDateVal is set to yesterday relative to today here, so this start lies on the day
+			// before the end below.
+			datDateVal = DateTime.Today.AddDays(-1);
 			datNightStart = REPParams.REPSET_Night_start.GetValue(new DateTime(datDateVal.Year, datDateVal.Month, datDateVal.Day, 22, 0, 0));
 			datNightEnd = REPParams.REPSET_Night_end.GetValue(new DateTime(DateTime.Today.Year, DateTime.Today.Month, DateTime.Today.Day, 6, 0, 0));
 			// Night length used for every interval. With the values passed to GetValue it runs
