@@ -85,6 +85,7 @@ namespace lornerex.Welmerio.Reports
 				this.m_Vozidla = bbKONTROLAVOZIDLA.Load(dbc, m_Kontrola.ID_KONTROLA);
 
 				m_ControlledDrivers = bbKONTROLARIDICI.Load(dbc, m_Kontrola.ID_KONTROLA);
+				m_CardNumbers.Clear();
 
 				foreach(bbKONTROLARIDICI controlleddriver in m_ControlledDrivers)
 				{
@@ -124,6 +125,8 @@ namespace lornerex.Welmerio.Reports
 		public void DoUpdateReport()
 		{
 			this.Pages.ClearDocument();
+			m_ForeignDriverCards.Clear();
+			m_NormIntervals.Clear();
 			// On the first run FirstInitText sets m_DataReload through its ref parameter, and the
 			// user is reloaded before the header is filled.
 			if (this.m_DataReload)
