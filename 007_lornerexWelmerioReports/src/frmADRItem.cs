@@ -111,11 +111,11 @@ namespace lornerex.Welmerio.Reports
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            // Only fields not yet accepted are parsed here. An accepted field keeps the number
-            // stored by its last check. Setting DialogResult closes the modal dialog; if a check
+            // Both fields are parsed again here, so the stored numbers match the typed text.
+            // Setting DialogResult closes the modal dialog; if a check
             // fails, the dialog stays open.
-            if (!UNSet) checkUN();
-            if (!AmountSet) checkAmount();
+            checkUN();
+            checkAmount();
 
             if (UNSet && AmountSet)
             {
