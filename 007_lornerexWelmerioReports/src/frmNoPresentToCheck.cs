@@ -265,6 +265,7 @@ namespace lornerex.Welmerio.Reports
 
 		private void AddDay_Click(object c, EventArgs d)
 		{
+			editMode = false;
 			byEvidenceDate = true;
 			gbCondition.Enabled = true;
 			gbByEvidenceDate.Enabled = true;
@@ -274,6 +275,7 @@ namespace lornerex.Welmerio.Reports
 
 		private void AddInterval_Click(object c, EventArgs d)
 		{
+			editMode = false;
 			byEvidenceDate = false;
 			gbCondition.Enabled = true;
 			gbByEvidenceDate.Enabled = false;
@@ -340,7 +342,7 @@ namespace lornerex.Welmerio.Reports
 		private void EditSelected_Click(object c, EventArgs d)
 		{
 			editIndex = 0;
-			editMode = true;
+			editMode = false;
 			foreach (ListViewItem item in lvWorkDays.Items)
 			{
 				if (!item.Selected)
@@ -353,6 +355,7 @@ namespace lornerex.Welmerio.Reports
 				{
 					if (item2 == item.Text)
 					{
+						editMode = true;
 						if (item2.Contains(ReportStrings.IntervalMarker()))
 						{
 							SetDateInterval(HasTime(item.Text), Fmt.ConvertStringToDate(GetIntervalStart(item2)), Fmt.ConvertStringToDate(GetIntervalEnd(item2)));
