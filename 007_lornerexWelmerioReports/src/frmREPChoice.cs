@@ -74,7 +74,7 @@ namespace lornerex.Welmerio.Reports
             eqi.Group = this.lvg;
             // Items are checked when their ID occurs in the incoming list, and unchecked items are
             // greyed.
-            eqi.Checked = showedReports.Contains(repInfo.ReportID);
+            eqi.Checked = Array.IndexOf(showedReports.Split(';'), repInfo.ReportID) >= 0;
             if (!eqi.Checked) eqi.ForeColor = SystemColors.GrayText;
             listView1.Items.Add(eqi);
         }
