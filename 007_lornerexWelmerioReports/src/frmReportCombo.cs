@@ -265,7 +265,7 @@ namespace lornerex.Welmerio.Reports
         }
         /// <summary>
         /// Returns the pixel width of the widest string in the combo's font, cut to an int. Widths
-        /// of 84.2 and 129.7 give 129. An empty array gives 0.
+        /// of 84.2 and 129.7 give 129. An empty array gives 1, the least width the combo takes.
         /// </summary>
         int CalculateDropDownWidth(System.Windows.Forms.ComboBox comboBox, string[] list)
         {
@@ -278,7 +278,7 @@ namespace lornerex.Welmerio.Reports
                 if (width > maxWidth)
                     maxWidth = width;
             }
-            return maxWidth;
+            return System.Math.Max(1, maxWidth);
         }
 
         /// <summary>
