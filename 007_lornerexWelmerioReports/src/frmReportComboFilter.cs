@@ -201,7 +201,7 @@ namespace lornerex.Welmerio.Reports
             return new string[0];
         }
         /// <summary>
-        /// Returns the widest text width in whole pixels, truncated. An empty array gives 0.
+        /// Returns the widest text width in whole pixels, truncated. An empty array gives 1.
         /// </summary>
         private int calculateMaxWidth(ComboBox myComboBox, string[] items)
         {
@@ -215,7 +215,7 @@ namespace lornerex.Welmerio.Reports
                 pom2 = (int)myGraphics.MeasureString(xxxx, myFont).Width;
                 if (pom2 > pom1) { pom1 = pom2; }
             }
-            return pom1;
+            return Math.Max(1, pom1);
         }
         /// <summary>
         /// Any other value, null included, maps to the shutter/tilt text.
