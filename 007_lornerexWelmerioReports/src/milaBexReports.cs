@@ -614,7 +614,7 @@ namespace lornerex.Welmerio.Reports
         {
             milaBexReportGroups grps = new milaBexReportGroups();
             foreach (milaBexReportInfo rep in Reports)
-                if (rep.IsInWorkGroup(workgroup) && rep.LanguageEnabled && showedReports.Contains(rep.ReportID) | all)
+                if (rep.IsInWorkGroup(workgroup) && rep.LanguageEnabled && Array.IndexOf(showedReports.Split(';'), rep.ReportID) >= 0 | all)
                     grps.AddReport(rep);
             // Only the groups are sorted. Reports inside a group keep the order in which they were
             // found.
