@@ -112,5 +112,13 @@ namespace WELMERIO.Tests.P007
             var changes = rXXX.GetConfigList(aetr, new DateTime(2021, 1, 1), new DateTime(2021, 12, 31));
             Assert.Equal(new[] { 2020, 2021 }, changes.ConvertAll(c => c.Cas.Year));
         }
+
+        [Fact]
+        public void MinutesAsDouble_PrintAsHoursAndMinutes_LikeTheOtherOverloads()
+        {
+            // The reports' sums and lengths (Fmt.DateTimeToHMString): 125 minutes give 2 and 05.
+            Assert.Equal(Fmt.DateTimeToHMString(TimeSpan.FromMinutes(125)), Fmt.DateTimeToHMString(125d));
+            Assert.Equal(Fmt.DateTimeToHMString(125), Fmt.DateTimeToHMString(125d));
+        }
     }
 }
