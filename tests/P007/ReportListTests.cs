@@ -120,5 +120,21 @@ namespace WELMERIO.Tests.P007
             Assert.Equal(Fmt.DateTimeToHMString(TimeSpan.FromMinutes(125)), Fmt.DateTimeToHMString(125d));
             Assert.Equal(Fmt.DateTimeToHMString(125), Fmt.DateTimeToHMString(125d));
         }
+
+        [Fact]
+        public void ClipIntervals_AnIntervalCoveringThePeriod_GivesTheWholePeriod()
+        {
+            // ReportHelper is internal, so ClipIntervals is called by reflection.
+            var clip = typeof(Fmt).Assembly.GetType("lornerex.Welmerio.Reports.ReportHelper").GetMethod("ClipIntervals");
+            DateTime from = new DateTime(2026, 1, 5, 8, 0, 0), to = new DateTime(2026, 1, 5, 16, 0, 0);
+            var intervals = new List<lornerex.Welmerio.AetrIII.Libs.AetrInterval>
+            {
+                new lornerex.Welmerio.AetrIII.Libs.AetrInterval(from.AddHours(-2), from.AddHours(1)),
+                new lornerex.Welmerio.AetrIII.Libs.AetrInterval(from.AddHours(-1), to.AddHours(2)),
+            };
+            var clipped = (List<lornerex.Welmerio.AetrIII.Libs.AetrInterval>)clip.Invoke(null, new object[] { intervals, from, to });
+            Assert.Equal(new[] { from, from }, clipped.ConvertAll(i => i.CAS_OD));
+            Assert.Equal(new[] { from.AddHours(1), to }, clipped.ConvertAll(i => i.CAS_DO));
+        }
     }
 }
