@@ -138,6 +138,17 @@ namespace WELMERIO.Tests.P002
             Assert.Equal(new object[] { 2, 3 }, cells.Where(c => c.Column.Id == "Id").Select(c => c.OriginalValue));
         }
 
+        [Fact]
+        public void BoolControl_ShowsANumberZeroAsOff()
+        {
+            // A flag kept as a number (0/1), as database columns often hold it.
+            var flag = new UiControlBool { DataColumn = UiColumn.Create((Person p) => p.Id) };
+            flag.LoadValue(new Person { Id = 0 });
+            Assert.False(flag.Value);
+            flag.LoadValue(new Person { Id = 1 });
+            Assert.True(flag.Value);
+        }
+
         static List<string> Rendered(UiTreeView tree)
         {
             var ids = new List<string>();
