@@ -141,7 +141,7 @@ public class frmFastIIVozidla : Form
             // A click in the visibility column toggles the vehicle between the two visibility
             // states. The grid is refreshed after the commander is disposed.
             bbVOZIDLO vehicle = FII_VOZIDLA.SelectedObject as bbVOZIDLO;
-            if (vehicle == null) return;
+            if (vehicle == null || FII_VOZIDLA.ReadOnly) return;
             using (bbDBCommander db = info.Database.CreateCommander())
             {
                 if (vehicle.VISIBLE_BOOL)
