@@ -33,7 +33,7 @@ namespace lornerex.Welmerio.Design.DataIV
                 List<DataIVTimeLineGroupGraphValue> items = new List<DataIVTimeLineGroupGraphValue>(Data.Items.Count);
                 float lastValue = Single.MinValue;
                 for (int i = 0; i < Data.Items.Count; i++)
-                    if (lastValue != Data.Items[i].accel)
+                    if ((lastValue != Data.Items[i].accel) || (i == Data.Items.Count - 1) || (Data.Items[i + 1].accel != Data.Items[i].accel))
                     {
                         DataIVTimeLineGroupGraphValue item = new DataIVTimeLineGroupGraphValue();
                         item.time = ctx.T(Data.Items[i].time);
