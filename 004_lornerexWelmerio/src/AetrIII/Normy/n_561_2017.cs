@@ -216,7 +216,8 @@ namespace lornerex.Welmerio.AetrIII.Normy
                     day.NastavDOD(des);
 
                     //posledni item = první item za novým DOD;
-                    lastItem = des.PosledniPodleCasu.Next;
+                    if (!des.Empty)
+                        lastItem = des.PosledniPodleCasu.Next;
                     return;
                 }
             }
