@@ -84,7 +84,8 @@ namespace lornerex.Welmerio.AetrIII.Normy
             dods = new AetrDayDODs(start, 420);
 
             day.NastavDOD(dods);
-            end = dods.PosledniPodleCasu.Next;
+            if (!dods.Empty)
+                end = dods.PosledniPodleCasu.Next;
         }
 
         private void FindDayTUR_540_minut(Aetr aetr, AetrResult result, AetrDay day, AetrItem start, ref AetrItem end)
@@ -112,7 +113,8 @@ namespace lornerex.Welmerio.AetrIII.Normy
             dods = new AetrDayDODs(start, 420);
 
             day.NastavDOD(dods);
-            end = dods.PosledniPodleCasu.Next;
+            if (!dods.Empty)
+                end = dods.PosledniPodleCasu.Next;
         }
 
         public AetrDay FindDayTUR(Aetr aetr, AetrResult result, DateTime daystart)
