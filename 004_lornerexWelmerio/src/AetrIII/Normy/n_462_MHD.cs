@@ -109,7 +109,7 @@ namespace lornerex.Welmerio.AetrIII.Normy
             // Last resort. ddrNext may come out null here, and FindDay462 handles that.
             denniOdpocinek = new AetrDayDODs(ddrStart, 360);
             day.NastavDOD(denniOdpocinek);
-            ddrNext = denniOdpocinek.PosledniPodleCasu.Next;
+            ddrNext = denniOdpocinek.Empty ? null : denniOdpocinek.PosledniPodleCasu.Next;
                
         }
 
