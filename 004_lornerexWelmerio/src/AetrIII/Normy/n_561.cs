@@ -95,7 +95,8 @@ namespace lornerex.Welmerio.AetrIII.Normy
       // Last resort: rests of at least 7 hours with no window limit.
       DODs = new AetrDayDODs(debut, 60 * 7);
       day.NastavDOD(DODs);
-      posledni = DODs.PosledniPodleCasu.Next;
+      if (!DODs.Empty)
+        posledni = DODs.PosledniPodleCasu.Next;
     }
 
     private void NajdiDODSOsadkou(Aetr aetr, AetrResult result, AetrDay day, AetrItem debut, ref AetrItem posledni)
@@ -122,7 +123,8 @@ namespace lornerex.Welmerio.AetrIII.Normy
 
       DODs = new AetrDayDODs(debut, 60 * 7);
       day.NastavDOD(DODs);
-      posledni = DODs.PosledniPodleCasu.Next;
+      if (!DODs.Empty)
+        posledni = DODs.PosledniPodleCasu.Next;
     }
 
     public AetrDay FindDay561(Aetr aetr, AetrResult result, DateTime daystart)
