@@ -87,7 +87,8 @@ namespace lornerex.Welmerio.AetrIII.Normy
 
             DODs = new AetrDayDODs(padacka, 420);
             day.NastavDOD(DODs);
-            nastupDoPrace = DODs.PosledniPodleCasu.Next;
+            if (!DODs.Empty)
+                nastupDoPrace = DODs.PosledniPodleCasu.Next;
         }
 
         private void FindDayAETR_Osadka(Aetr aetr, AetrResult result, AetrDay day, AetrItem padacka, ref AetrItem nastupDoPrace)
@@ -118,7 +119,8 @@ namespace lornerex.Welmerio.AetrIII.Normy
 
             DODs = new AetrDayDODs(padacka, 420);
             day.NastavDOD(DODs);
-            nastupDoPrace = DODs.PosledniPodleCasu.Next;
+            if (!DODs.Empty)
+                nastupDoPrace = DODs.PosledniPodleCasu.Next;
         }
 
 
