@@ -116,7 +116,8 @@ namespace lornerex.Welmerio.AetrIII.Normy
             // AetrEnd can be set.
             dods = new AetrDayDODs(OdpStart, 6 * 60);
             day.NastavDOD(dods);
-            nextOdp = dods.PosledniPodleCasu.Next;
+            if (!dods.Empty)
+                nextOdp = dods.PosledniPodleCasu.Next;
         }
 
         /// <summary>
