@@ -53,7 +53,8 @@ namespace lornerex.Welmerio.AetrIII.Normy
             // This is the last resort, searched without the 24-hour argument.
             dods = new AetrDayDODs(start, 420d);
             day.NastavDOD(dods);
-            next = dods.PosledniPodleCasu.Next;
+            if (!dods.Empty)
+                next = dods.PosledniPodleCasu.Next;
         }
 
         /// <summary>
