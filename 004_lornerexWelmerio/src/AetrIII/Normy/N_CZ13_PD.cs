@@ -105,7 +105,8 @@ namespace lornerex.Welmerio.AetrIII.Normy
             {
                 dods = new AetrDayDODs(iStart, 480.0);
                 day.NastavDOD(dods);
-                posledni = dods.PosledniPodleCasu.Next;
+                if (!dods.Empty)
+                    posledni = dods.PosledniPodleCasu.Next;
             }
 
         }
