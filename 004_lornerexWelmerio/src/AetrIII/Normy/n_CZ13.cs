@@ -43,7 +43,8 @@ namespace lornerex.Welmerio.AetrIII.Normy
 			{
 				day13 = new AetrDayDODs(dayStart,  8 * 60);
 				day.NastavDOD(day13);
-				nextItem = day13.PosledniPodleCasu.Next;
+				if (!day13.Empty)
+					nextItem = day13.PosledniPodleCasu.Next;
 			}
 		}
 
