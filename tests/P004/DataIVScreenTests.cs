@@ -37,5 +37,20 @@ namespace WELMERIO.Tests.P004
                 Assert.Null(screen.SelectedVehicleData);
             }
         }
+
+        // A loaded control card, when selected and removed, leaves the data as well.
+        [Fact]
+        public void LoadedControlCardIsRemoved()
+        {
+            using (var screen = new DataIVScreen())
+            {
+                var karta = new bbDataIVKKarta { CHIPID = "1234", KKARTA = new lornerex.Welmerio.Objects.bbKKARTY() };
+                screen.DataLoad(karta, addToGraph: true, updateGraphRange: false);
+                Assert.Equal(new[] { karta }, screen.Data.KKarty);
+
+                screen.DataRemoveSelected();
+                Assert.Empty(screen.Data.KKarty);
+            }
+        }
     }
 }
