@@ -33,5 +33,18 @@ namespace WELMERIO.Tests.P004
             d.Load(null, data);
             Assert.Contains(d.Aetr.Messages.Cast<AetrMessage>(), m => m is n_561_2017_msg_NedodrzeniPrestavkyVRizeni);
         }
+
+        // Marking an hour of a drive as crew driving (same activity, other crew flag) keeps the
+        // change points, so the crew hour is not lost.
+        [Fact]
+        public void CrewHourInsideADriveIsKept()
+        {
+            var den = new DateTime(2024, 3, 4, 0, 0, 0, DateTimeKind.Utc);
+            var data = new bbDataIVRidicTest();
+            data.Activities.Add(den.AddHours(6), den.AddHours(11), AetrAnalyzer.TYP_JIZ, false);
+            data.Activities.Add(den.AddHours(8), den.AddHours(9), AetrAnalyzer.TYP_JIZ, true);
+            Assert.True(data.Activities.PrevItem(den.AddHours(8).AddMinutes(30)).OSADKA);
+            Assert.False(data.Activities.PrevItem(den.AddHours(9).AddMinutes(30)).OSADKA);
+        }
     }
 }
