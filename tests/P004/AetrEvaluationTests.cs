@@ -72,6 +72,24 @@ namespace WELMERIO.Tests.P004
             Assert.Equal(1440, day.DDRStrictMinuteLength());
         }
 
+        // An OUT document from the start of a drive into its middle makes that part rest, so
+        // what is left (3 hours) needs no break.
+        [Fact]
+        public void OutDocumentOverStartOfDrive_NoBreakViolation()
+        {
+            var aetr = new Aetr();
+            var norma = AetrManager.Normy.OfType<n_561_2017>().First();
+            aetr.NormyRidice.LoadBegin();
+            aetr.NormyRidice.LoadItem(0, new DateTime(2020, 1, 1), a.cz.뉸뉾(), norma.Name, "UTC");
+            aetr.NormyRidice.LoadEnd();
+            aetr.LoadBegin();
+            foreach (var act in new[] { (-48.0, O), (6.0, J), (11.0, O), (72.0, O) })
+                aetr.LoadItem(act.Item2, Den.AddHours(act.Item1), Den, false, false, false, 0);
+            aetr.LoadDoklad(Den.AddHours(6), Den.AddHours(8), AetrDoklad.AetrDokladType.RezimOut, "", "");
+            aetr.LoadEnd(true);
+            Assert.DoesNotContain(aetr.Messages.Cast<AetrMessage>(), m => m is n_561_2017_msg_NedodrzeniPrestavkyVRizeni);
+        }
+
         [Fact]
         public void ElevenHoursOfDrivingInADay_DailyDrivingViolationFound()
         {
