@@ -90,6 +90,23 @@ namespace WELMERIO.Tests.P004
             Assert.DoesNotContain(aetr.Messages.Cast<AetrMessage>(), m => m is n_561_2017_msg_NedodrzeniPrestavkyVRizeni);
         }
 
+        // Crew driving whose data ends after a 2-hour rest has no 7-hour rest ahead: the last
+        // day runs to the end of the data instead of the evaluation failing.
+        [Fact]
+        public void CrewDataEndingWithoutLongRest_IsEvaluated()
+        {
+            var aetr = new Aetr();
+            var norma = AetrManager.Normy.OfType<n_561_2017>().First();
+            aetr.NormyRidice.LoadBegin();
+            aetr.NormyRidice.LoadItem(0, new DateTime(2020, 1, 1), a.cz.뉸뉾(), norma.Name, "UTC");
+            aetr.NormyRidice.LoadEnd();
+            aetr.LoadBegin();
+            foreach (var act in new[] { (-48.0, O), (6.0, J), (10.0, O), (11.0, J), (15.0, O), (17.0, O) })
+                aetr.LoadItem(act.Item2, Den.AddHours(act.Item1), Den, act.Item1 > 0, false, false, 0);
+            aetr.LoadEnd(true);
+            Assert.Equal(Den.AddHours(17), aetr.Results[0].Days.FindDay(Den.AddHours(7)).AetrEnd);
+        }
+
         [Fact]
         public void ElevenHoursOfDrivingInADay_DailyDrivingViolationFound()
         {
