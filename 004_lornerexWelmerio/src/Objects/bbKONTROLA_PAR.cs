@@ -210,6 +210,6 @@ public class bbKONTROLA_PAR : bbTABLE_BASE, IbbDBIIImportable
             return nullValue;
         }
 
-        return System.Text.Encoding.Unicode.GetString(param.HOD_BLOB);
+        return param.HOD_BLOB == null ? nullValue : System.Text.Encoding.Unicode.GetString(param.HOD_BLOB);
     }
 }
