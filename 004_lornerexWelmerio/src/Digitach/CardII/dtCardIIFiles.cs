@@ -704,7 +704,7 @@ namespace lornerex.Welmerio.Digitach.CardII
             string pTempLogPrefix = String.Empty;
             if (EF_Identification.DriverCardHolderIdentification.CardHolderName.HolderFirstName.Name != Cnst.TRETI_SEKTOR)
             {
-                pTempLogPrefix = Convert.ToString(EF_Identification.DriverCardHolderIdentification.CardHolderName.HolderFirstName.Name[1]);
+                pTempLogPrefix = Convert.ToString(EF_Identification.DriverCardHolderIdentification.CardHolderName.HolderFirstName.Name[0]);
             }
             else
             {
