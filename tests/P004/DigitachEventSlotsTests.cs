@@ -32,5 +32,19 @@ namespace WELMERIO.Tests.P004
             Assert.Equal("C2", e.SpolujezdecKonce.DBRidic.IDENT);
             Assert.Equal("1A2 3456", e.Vozidlo.DBVozidlo.SPZ);
         }
+
+        // An added interval that covers a stored one takes its place whole: 07:00-13:00 over a
+        // stored 08:00-12:00 stays 07:00-13:00.
+        [Fact]
+        public void AddedIntervalCoveringAStoredOneKeepsItsEnds()
+        {
+            var den = new System.DateTime(2024, 3, 4);
+            var intervaly = new bbDigitachIntervals();
+            intervaly.AddInterval(new bbDigitachInterval(den.AddHours(8), den.AddHours(12)));
+            intervaly.AddInterval(new bbDigitachInterval(den.AddHours(7), den.AddHours(13)));
+
+            var i = Assert.Single(intervaly.Items);
+            Assert.Equal((den.AddHours(7), den.AddHours(13)), (i.CAS_OD, i.CAS_DO));
+        }
     }
 }
