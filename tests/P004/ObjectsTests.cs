@@ -34,5 +34,25 @@ namespace WELMERIO.Tests.P004
             Assert.NotEqual(h, bbUZIVATEL.Hash("heslo2"));
             Assert.Equal(string.Empty, bbUZIVATEL.Hash(string.Empty));
         }
+
+        // Services job (watchdog): the date a message was last notified reads back as written,
+        // here under an English culture, so the acknowledgement is not reset on the next run.
+        [Fact]
+        public void WatchdogStateDateReadsBack()
+        {
+            var kultura = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            try
+            {
+                var stav = new lornerex.Welmerio.WatchDog.bbWDParams("");
+                stav.SetDate("NOTIFIEDDATE", new DateTime(2024, 3, 16));
+                var nacteny = new lornerex.Welmerio.WatchDog.bbWDParams(stav.SaveToString());
+                Assert.Equal(new DateTime(2024, 3, 16), nacteny.GetDate("NOTIFIEDDATE", new DateTime(1990, 1, 1)));
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = kultura;
+            }
+        }
     }
 }
