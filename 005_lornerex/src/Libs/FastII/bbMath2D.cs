@@ -201,9 +201,10 @@ namespace lornerex.Libs.FastII
         /// </summary>
         public static void PrunikPrimek(double Ax,double Ay, double Aa, double Bx,double By, double Ba, out double x, out double y)
 		{
-			// Each line is a point plus a direction in degrees. Only angles that are equal after
-			// rounding to 5 decimals throw.
-			if (Math.Round(Aa,5) == Math.Round(Ba,5))
+			// Each line is a point plus a direction in degrees. Angles that are equal or opposite
+			// after rounding to 5 decimals throw.
+			double rozdil = Math.Round(NejmensiUhelMeziUhly(Aa, Ba),5);
+			if (rozdil == 0 || rozdil == 180)
 				throw new Exception("Priamky sa nepretinaju.");
 
 			double cx1 = System.Math.Cos(DegToRad(Aa));
