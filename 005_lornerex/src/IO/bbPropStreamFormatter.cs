@@ -537,7 +537,7 @@ namespace lornerex.IO
         private Int16 ReadShortS()
         {
             byte[] bytes = new byte[2];
-            _Stream.Read(bytes, 0, 2);
+            for (int i = 0; i < 2; i++) bytes[i] = ReadByte();
 
             return BitConverter.ToInt16(bytes, 0);
         }
@@ -550,7 +550,7 @@ namespace lornerex.IO
         private UInt32 ReadInt()
         {
             byte[] bytes = new byte[4];
-            _Stream.Read(bytes, 0, 4);
+            for (int i = 0; i < 4; i++) bytes[i] = ReadByte();
 
             return BitConverter.ToUInt32(bytes, 0);
         }
@@ -563,7 +563,7 @@ namespace lornerex.IO
         private int ReadIntS()
         {
             byte[] bytes = new byte[4];
-            _Stream.Read(bytes, 0, 4);
+            for (int i = 0; i < 4; i++) bytes[i] = ReadByte();
 
             return BitConverter.ToInt32(bytes, 0);
         }
@@ -576,7 +576,7 @@ namespace lornerex.IO
         private Int64 ReadLong()
         {
             byte[] bytes = new byte[8];
-            _Stream.Read(bytes, 0, 8);
+            for (int i = 0; i < 8; i++) bytes[i] = ReadByte();
 
             return BitConverter.ToInt64(bytes, 0);
         }
@@ -652,7 +652,7 @@ namespace lornerex.IO
         private float ReadFloat()
         {
             byte[] bytes = new byte[4];
-            _Stream.Read(bytes, 0, 4);
+            for (int i = 0; i < 4; i++) bytes[i] = ReadByte();
 
             return BitConverter.ToSingle(bytes, 0);
         }
@@ -665,7 +665,7 @@ namespace lornerex.IO
         private double ReadDouble()
         {
             byte[] bytes = new byte[8];
-            _Stream.Read(bytes, 0, 8);
+            for (int i = 0; i < 8; i++) bytes[i] = ReadByte();
 
             return BitConverter.ToDouble(bytes, 0);
         }
