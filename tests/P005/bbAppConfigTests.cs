@@ -42,5 +42,25 @@ namespace WELMERIO.Tests.P005
             c.SetString("a.b", "y");
             Assert.Equal(2, raised);
         }
+
+        [Fact]
+        public void Rename_KeyWithChildren_ChildrenFollowAfterLoad()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "p005cfg_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                var c = new bbAppConfig_ths(dir);
+                c.SetString("db.main.server", "localhost");
+                c.Rename("db", "main", "backup");
+                System.Threading.Thread.Sleep(4500); // files are written about two seconds after a change
+
+                var d = new bbAppConfig_ths(dir);
+                d.Load();
+                Assert.Equal("localhost", d.GetString("db.backup.server"));
+                Assert.Null(d.Find("db", "main"));
+            }
+            finally { Directory.Delete(dir, true); }
+        }
     }
 }
