@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using lornerex.App;
@@ -32,6 +33,38 @@ namespace WELMERIO.Tests.P005
                 Assert.Equal(bbAppSettingsValueState.USER, bbDBLOGIN.SET_DB.GetState());
             }
             finally { if (Directory.Exists(dir)) Directory.Delete(dir, true); }
+        }
+
+        // Stored setting copies by instance, in memory.
+        class MemIO : bbAppSettingsIO
+        {
+            public Dictionary<string, byte[]> Admin = new Dictionary<string, byte[]>(), User = new Dictionary<string, byte[]>();
+            public override byte[] LoadSettingsDataAdmin(bbAppSetting value, string instanceID) => Admin.TryGetValue(instanceID, out var d) ? d : null;
+            public override byte[] LoadSettingsDataUser(bbAppSetting value, string instanceID) => User.TryGetValue(instanceID, out var d) ? d : null;
+            public override void SaveSettingsDataAdmin(bbAppSetting value, byte[] data, string instanceID) => Admin[instanceID] = data;
+            public override void SaveSettingsDataUser(bbAppSetting value, byte[] data, string instanceID) => User[instanceID] = data;
+            public override void ResetSettingsDataAdmin(bbAppSetting value, string instanceID) => Admin.Remove(instanceID);
+            public override void ResetSettingsDataUser(bbAppSetting value, string instanceID) => User.Remove(instanceID);
+        }
+
+        [Fact]
+        public void Setting_StoredByAdmin_IsKeptWhenAUserSetsItBeforeAnyRead()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "p005set_" + Guid.NewGuid().ToString("N"));
+            bbApp.InitializeDesktop(new Env(dir), null, new[] { typeof(bbApp) }, null, new string[0], "");
+            var io = bbApp.Settings.AppIO;
+            try
+            {
+                var mem = new MemIO();
+                bbApp.Settings.AppIO = mem;
+                bbDBLOGIN.SET_DB.SetValue("srv-admin", "p005-a", bbAppSettingsValueAccess.ADMIN);
+                mem.Admin["p005-b"] = mem.Admin["p005-a"]; // an admin copy stored before this start
+
+                bbDBLOGIN.SET_DB.SetValue("srv-user", "p005-b", bbAppSettingsValueAccess.USER, new List<string>());
+                Assert.True(mem.Admin.ContainsKey("p005-b"));
+                Assert.Equal("srv-admin", bbDBLOGIN.SET_DB.GetValue(null, "p005-b"));
+            }
+            finally { bbApp.Settings.AppIO = io; if (Directory.Exists(dir)) Directory.Delete(dir, true); }
         }
 
         [Fact]
