@@ -23,7 +23,10 @@ namespace WELMERIO.Tests.P004
             return Load(activities).Messages.Cast<AetrMessage>().Select(m => m.GetType().Name).ToArray();
         }
 
-        static Aetr Load(params (double h, int m, string typ)[] activities)
+        static Aetr Load(params (double h, int m, string typ)[] activities) => Load(false, null, activities);
+
+        // osadka marks every activity after Den as crew driving; doklady loads documents.
+        static Aetr Load(bool osadka, Action<Aetr> doklady, params (double h, int m, string typ)[] activities)
         {
             var aetr = new Aetr();
             var norma = AetrManager.Normy.OfType<n_561_2017>().First();
@@ -32,7 +35,8 @@ namespace WELMERIO.Tests.P004
             aetr.NormyRidice.LoadEnd();
             aetr.LoadBegin();
             foreach (var act in activities)
-                aetr.LoadItem(act.typ, Den.AddHours(act.h).AddMinutes(act.m), Den, false, false, false, 0);
+                aetr.LoadItem(act.typ, Den.AddHours(act.h).AddMinutes(act.m), Den, osadka && act.h > 0, false, false, 0);
+            doklady?.Invoke(aetr);
             aetr.LoadEnd(true);
             return aetr;
         }
@@ -77,16 +81,8 @@ namespace WELMERIO.Tests.P004
         [Fact]
         public void OutDocumentOverStartOfDrive_NoBreakViolation()
         {
-            var aetr = new Aetr();
-            var norma = AetrManager.Normy.OfType<n_561_2017>().First();
-            aetr.NormyRidice.LoadBegin();
-            aetr.NormyRidice.LoadItem(0, new DateTime(2020, 1, 1), a.cz.뉸뉾(), norma.Name, "UTC");
-            aetr.NormyRidice.LoadEnd();
-            aetr.LoadBegin();
-            foreach (var act in new[] { (-48.0, O), (6.0, J), (11.0, O), (72.0, O) })
-                aetr.LoadItem(act.Item2, Den.AddHours(act.Item1), Den, false, false, false, 0);
-            aetr.LoadDoklad(Den.AddHours(6), Den.AddHours(8), AetrDoklad.AetrDokladType.RezimOut, "", "");
-            aetr.LoadEnd(true);
+            var aetr = Load(false, x => x.LoadDoklad(Den.AddHours(6), Den.AddHours(8), AetrDoklad.AetrDokladType.RezimOut, "", ""),
+                            (-48, 0, O), (6, 0, J), (11, 0, O), (72, 0, O));
             Assert.DoesNotContain(aetr.Messages.Cast<AetrMessage>(), m => m is n_561_2017_msg_NedodrzeniPrestavkyVRizeni);
         }
 
@@ -95,15 +91,7 @@ namespace WELMERIO.Tests.P004
         [Fact]
         public void CrewDataEndingWithoutLongRest_IsEvaluated()
         {
-            var aetr = new Aetr();
-            var norma = AetrManager.Normy.OfType<n_561_2017>().First();
-            aetr.NormyRidice.LoadBegin();
-            aetr.NormyRidice.LoadItem(0, new DateTime(2020, 1, 1), a.cz.뉸뉾(), norma.Name, "UTC");
-            aetr.NormyRidice.LoadEnd();
-            aetr.LoadBegin();
-            foreach (var act in new[] { (-48.0, O), (6.0, J), (10.0, O), (11.0, J), (15.0, O), (17.0, O) })
-                aetr.LoadItem(act.Item2, Den.AddHours(act.Item1), Den, act.Item1 > 0, false, false, 0);
-            aetr.LoadEnd(true);
+            var aetr = Load(true, null, (-48, 0, O), (6, 0, J), (10, 0, O), (11, 0, J), (15, 0, O), (17, 0, O));
             Assert.Equal(Den.AddHours(17), aetr.Results[0].Days.FindDay(Den.AddHours(7)).AetrEnd);
         }
 
