@@ -23,7 +23,10 @@ namespace WELMERIO.Tests.P004
             return Load(activities).Messages.Cast<AetrMessage>().Select(m => m.GetType().Name).ToArray();
         }
 
-        static Aetr Load(params (double h, int m, string typ)[] activities)
+        static Aetr Load(params (double h, int m, string typ)[] activities) => Load(false, null, activities);
+
+        // osadka marks every activity after Den as crew driving; doklady loads documents.
+        static Aetr Load(bool osadka, Action<Aetr> doklady, params (double h, int m, string typ)[] activities)
         {
             var aetr = new Aetr();
             var norma = AetrManager.Normy.OfType<n_561_2017>().First();
@@ -32,7 +35,8 @@ namespace WELMERIO.Tests.P004
             aetr.NormyRidice.LoadEnd();
             aetr.LoadBegin();
             foreach (var act in activities)
-                aetr.LoadItem(act.typ, Den.AddHours(act.h).AddMinutes(act.m), Den, false, false, false, 0);
+                aetr.LoadItem(act.typ, Den.AddHours(act.h).AddMinutes(act.m), Den, osadka && act.h > 0, false, false, 0);
+            doklady?.Invoke(aetr);
             aetr.LoadEnd(true);
             return aetr;
         }
@@ -70,6 +74,25 @@ namespace WELMERIO.Tests.P004
             var day = aetr.Results[0].Days.FindDay(Den.AddHours(7));
             Assert.Equal(Den.AddHours(6), day.AetrStart);
             Assert.Equal(1440, day.DDRStrictMinuteLength());
+        }
+
+        // An OUT document from the start of a drive into its middle makes that part rest, so
+        // what is left (3 hours) needs no break.
+        [Fact]
+        public void OutDocumentOverStartOfDrive_NoBreakViolation()
+        {
+            var aetr = Load(false, x => x.LoadDoklad(Den.AddHours(6), Den.AddHours(8), AetrDoklad.AetrDokladType.RezimOut, "", ""),
+                            (-48, 0, O), (6, 0, J), (11, 0, O), (72, 0, O));
+            Assert.DoesNotContain(aetr.Messages.Cast<AetrMessage>(), m => m is n_561_2017_msg_NedodrzeniPrestavkyVRizeni);
+        }
+
+        // Crew driving whose data ends after a 2-hour rest has no 7-hour rest ahead: the last
+        // day runs to the end of the data instead of the evaluation failing.
+        [Fact]
+        public void CrewDataEndingWithoutLongRest_IsEvaluated()
+        {
+            var aetr = Load(true, null, (-48, 0, O), (6, 0, J), (10, 0, O), (11, 0, J), (15, 0, O), (17, 0, O));
+            Assert.Equal(Den.AddHours(17), aetr.Results[0].Days.FindDay(Den.AddHours(7)).AetrEnd);
         }
 
         [Fact]

@@ -523,7 +523,8 @@ namespace lornerex.IO
         private UInt16 ReadShort()
         {
             byte[] bytes = new byte[2];
-            _Stream.Read(bytes, 0, 2);
+            bytes[0] = ReadByte();
+            bytes[1] = ReadByte();
 
             return BitConverter.ToUInt16(bytes, 0);
         }
@@ -536,7 +537,7 @@ namespace lornerex.IO
         private Int16 ReadShortS()
         {
             byte[] bytes = new byte[2];
-            _Stream.Read(bytes, 0, 2);
+            for (int i = 0; i < 2; i++) bytes[i] = ReadByte();
 
             return BitConverter.ToInt16(bytes, 0);
         }
@@ -549,7 +550,7 @@ namespace lornerex.IO
         private UInt32 ReadInt()
         {
             byte[] bytes = new byte[4];
-            _Stream.Read(bytes, 0, 4);
+            for (int i = 0; i < 4; i++) bytes[i] = ReadByte();
 
             return BitConverter.ToUInt32(bytes, 0);
         }
@@ -562,7 +563,7 @@ namespace lornerex.IO
         private int ReadIntS()
         {
             byte[] bytes = new byte[4];
-            _Stream.Read(bytes, 0, 4);
+            for (int i = 0; i < 4; i++) bytes[i] = ReadByte();
 
             return BitConverter.ToInt32(bytes, 0);
         }
@@ -575,7 +576,7 @@ namespace lornerex.IO
         private Int64 ReadLong()
         {
             byte[] bytes = new byte[8];
-            _Stream.Read(bytes, 0, 8);
+            for (int i = 0; i < 8; i++) bytes[i] = ReadByte();
 
             return BitConverter.ToInt64(bytes, 0);
         }
@@ -651,7 +652,7 @@ namespace lornerex.IO
         private float ReadFloat()
         {
             byte[] bytes = new byte[4];
-            _Stream.Read(bytes, 0, 4);
+            for (int i = 0; i < 4; i++) bytes[i] = ReadByte();
 
             return BitConverter.ToSingle(bytes, 0);
         }
@@ -664,7 +665,7 @@ namespace lornerex.IO
         private double ReadDouble()
         {
             byte[] bytes = new byte[8];
-            _Stream.Read(bytes, 0, 8);
+            for (int i = 0; i < 8; i++) bytes[i] = ReadByte();
 
             return BitConverter.ToDouble(bytes, 0);
         }
@@ -965,7 +966,7 @@ namespace lornerex.IO
             }
             else if (dataType == bbPropStreamFormatterType.CD_RECTANGLEF)
             {
-                return new bbPropStreamFormatterValue(bbPropStreamFormatterType.CD_COLOR, this.ReadRectangleFBytes());
+                return new bbPropStreamFormatterValue(bbPropStreamFormatterType.CD_RECTANGLEF, this.ReadRectangleFBytes());
             }
             else if (dataType == bbPropStreamFormatterType.CD_DATETIME)
             {

@@ -116,7 +116,8 @@ namespace lornerex.Welmerio.AetrIII.Normy
             // AetrEnd can be set.
             dods = new AetrDayDODs(OdpStart, 6 * 60);
             day.NastavDOD(dods);
-            nextOdp = dods.PosledniPodleCasu.Next;
+            if (!dods.Empty)
+                nextOdp = dods.PosledniPodleCasu.Next;
         }
 
         /// <summary>
@@ -476,7 +477,8 @@ namespace lornerex.Welmerio.AetrIII.Normy
                 {
                     BePrestavky.PonechPouzePrvnich(2);
                     BePrestavky.Items[0].MinuteLength = 15;
-                    BePrestavky.Items[1].MinuteLength = 15;
+                    if (BePrestavky.Items.Count > 1)
+                        BePrestavky.Items[1].MinuteLength = 15;
                 }
             }
 

@@ -53,7 +53,8 @@ namespace lornerex.Welmerio.AetrIII.Normy
             // This is the last resort, searched without the 24-hour argument.
             dods = new AetrDayDODs(start, 420d);
             day.NastavDOD(dods);
-            next = dods.PosledniPodleCasu.Next;
+            if (!dods.Empty)
+                next = dods.PosledniPodleCasu.Next;
         }
 
         /// <summary>
@@ -150,7 +151,7 @@ namespace lornerex.Welmerio.AetrIII.Normy
 
         public override void NajdiMistoProNahraduvTOD(Aetr aetr, AetrResult result, AetrTOD tod)
         {
-            if (tod.MinuteLength > 1440)
+            if (tod.MinuteLength > 1560)
             {
                 // The first 1560 minutes of a weekly rest are kept. For example, a 2000-minute
                 // rest frees 440 minutes.
