@@ -37,7 +37,7 @@ namespace lornerex.Welmerio.Reports
             }
 
             this.comboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.comboBox1.DropDownWidth = System.Math.Max(1, CalculateDropDownWidth(comboBox1, lst_Const.ToArray()));
+            this.comboBox1.DropDownWidth = CalculateDropDownWidth(comboBox1, lst_Const.ToArray());
 
             // Same placement as frmReportCombo: the right edge sits 10 px past the pointer, the
             // form is centred vertically on it, and it is clamped at the left and top edges.
@@ -60,7 +60,7 @@ namespace lornerex.Welmerio.Reports
             }
 
             this.comboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.comboBox1.DropDownWidth = System.Math.Max(1, CalculateDropDownWidth(comboBox1, lst_Const.ToArray()));
+            this.comboBox1.DropDownWidth = CalculateDropDownWidth(comboBox1, lst_Const.ToArray());
 
             int x = System.Windows.Forms.Control.MousePosition.X - this.Size.Width + 10;
             int y = System.Windows.Forms.Control.MousePosition.Y - this.Size.Height / 2;
@@ -81,7 +81,7 @@ namespace lornerex.Welmerio.Reports
             }
 
             this.comboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.comboBox1.DropDownWidth = System.Math.Max(1, CalculateDropDownWidth(comboBox1, lst_Const.ToArray()));
+            this.comboBox1.DropDownWidth = CalculateDropDownWidth(comboBox1, lst_Const.ToArray());
 
             int x = System.Windows.Forms.Control.MousePosition.X - this.Size.Width + 10;
             int y = System.Windows.Forms.Control.MousePosition.Y - this.Size.Height / 2;
@@ -103,7 +103,7 @@ namespace lornerex.Welmerio.Reports
             }
 
             this.comboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.comboBox1.DropDownWidth = System.Math.Max(1, CalculateDropDownWidth(comboBox1, lst_Const.ToArray()));
+            this.comboBox1.DropDownWidth = CalculateDropDownWidth(comboBox1, lst_Const.ToArray());
 
             int x = System.Windows.Forms.Control.MousePosition.X - this.Size.Width + 10;
             int y = System.Windows.Forms.Control.MousePosition.Y - this.Size.Height / 2;
@@ -115,7 +115,7 @@ namespace lornerex.Welmerio.Reports
 
         /// <summary>
         /// Width in pixels of the widest string in the combo font, truncated. An empty list gives
-        /// 0.
+        /// 1, the least width the combo takes.
         /// </summary>
         int CalculateDropDownWidth(System.Windows.Forms.ComboBox comboBox, string[] list)
         {
@@ -128,7 +128,7 @@ namespace lornerex.Welmerio.Reports
                 if (width > maxWidth)
                     maxWidth = width;
             }
-            return maxWidth;
+            return System.Math.Max(1, maxWidth);
         }
 
 
