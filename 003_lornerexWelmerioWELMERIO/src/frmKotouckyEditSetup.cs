@@ -245,6 +245,8 @@ namespace lornerex.Welmerio.WELMERIO
                 }
             catch ( Exception e )
             {
+                // The exception text is appended to the localized prefix so the user sees which
+                // conversion failed.
                 TG_MESSAGE.Show ( Lng.h815, Lng.h816 + e.Message, Lng.h121 );
                 return false;
                 }
@@ -278,18 +280,9 @@ namespace lornerex.Welmerio.WELMERIO
         /// </summary>
         private void tsCommit_Click ( object? i, EventArgs s )
         {
-            try
-            {
-                SetValues();
-                // Never reached when SetValues throws, so OK always means every field was parsed.
+            // OK only when every field was parsed.
+            if ( TrySetValues() )
                 DialogResult = DialogResult.OK;
-                }
-            catch ( Exception e )
-            {
-                // The exception text is appended to the localized prefix so the user sees which
-                // conversion failed.
-                TG_MESSAGE.Show ( Lng.h815, Lng.h816 + e.Message, Lng.h121 );
-                }
             }
 
         /// <summary>
