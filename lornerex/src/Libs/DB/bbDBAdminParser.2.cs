@@ -1,5 +1,0 @@
-using lornerex.DBII;
-
-namespace lornerex.Libs.DB
-{
-}
