@@ -74,7 +74,7 @@ namespace lornerex.App
             this.context = context;
         }
         public bbAppSettingsValueContext Context { get { return this.context; } }
-        // Names used by bbAppSettings (bbAppSettings.2.cs) for the fields above.
+        // Names used by bbAppSettings (bbAppSettings.Store.cs) for the fields above.
         internal Type DeclaringType { get { return this.ownerType; } set { this.ownerType = value; } }
         internal string? FieldName { get { return this.fieldName; } set { this.fieldName = value; } }
         internal bbAppSettings Kernel { get { return this.settings; } set { this.settings = value; } }
