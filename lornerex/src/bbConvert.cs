@@ -150,7 +150,7 @@ namespace lornerex
             if (destType == typeof(int))
             {
                 #region Pokud je value null, convert na int
-                if (prms.NullToZero) return (int)0;
+                if (prms.NullToZero) return 0;
                 throw new Exception(
                    d.dp.퀪()
                 );
@@ -236,7 +236,7 @@ namespace lornerex
             if (destType == typeof(int))
             {
                 #region Pokud je value prázdný string, convert na int
-                if (prms.EmptyToZero) return (int)0;
+                if (prms.EmptyToZero) return 0;
                 throw new Exception(
                    d.dp.퀳()
                 );

@@ -62,7 +62,7 @@ var s=PixelToUnit(0,Height).Y/(page.Height*1.1f);Report.Pages.FirstPage.Scale*=s
 public void CenterPage(){var page=ActivePage;if(page==null){page=Report.Pages.FirstPage;}
 if(page==null){return;}
 // Moves the active page's centre onto the control's centre.
-var C1=PixelToUnit((int)(Width/2),(int)(Height/2));var C2=new PointF(page.Left+page.Width/2,page.Top+page.Height/2);Report.Pages.FirstPage.Move(-(C2.X-C1.X),-(C2.Y-C1.Y));NotifyPageNumber();Invalidate();}
+var C1=PixelToUnit(Width/2,Height/2);var C2=new PointF(page.Left+page.Width/2,page.Top+page.Height/2);Report.Pages.FirstPage.Move(-(C2.X-C1.X),-(C2.Y-C1.Y));NotifyPageNumber();Invalidate();}
 void PreviewScr_Resize(object sender,EventArgs e){Invalidate();}
 protected override void Dispose(bool disposing){if(disposing&&(components!=null)){components.Dispose();}
 base.Dispose(disposing);}

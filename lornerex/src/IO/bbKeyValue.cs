@@ -40,7 +40,7 @@ namespace lornerex.IO
                 if (_type != bbKeyType.CD_STRING_8 && _type != bbKeyType.CD_STRING_16 && _type != bbKeyType.CD_STRING_32)
                     throw new Exception("Invalid type: " + _type.ToString() + ".");
                 if (_value == null) return null;
-                return (string)_value.ToString();
+                return _value.ToString();
             }
         }
         public byte AsByte

@@ -375,7 +375,7 @@ namespace lornerex.IO
 
             if (this.Type == bbPropStreamFormatterType.CD_ENUM)
             {
-                return (T)(object)System.Convert.ChangeType(_Value, typeof(Int32));
+                return (T)System.Convert.ChangeType(_Value, typeof(Int32));
             }
 
             return (T)System.Convert.ChangeType(_Value, t);

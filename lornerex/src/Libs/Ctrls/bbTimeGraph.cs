@@ -166,7 +166,7 @@ public class bbTimeGraph : UserControl
 
     public long TimeToXUntransformed(DateTime date)
     {
-        return (long)date.Ticks;
+        return date.Ticks;
     }
     
     /// <summary>

@@ -190,7 +190,7 @@ namespace lornerex.Libs.DB
 				throw new Exception(bbLangDP.DP("dp.バグあり[ad8a]"));
 			}
 
-			bbDBSTable table = database.FindTable(obj, true) as bbDBSTable;
+			bbDBSTable table = database.FindTable(obj, true);
 			if (table.FieldExportMarkNotNull.GetStringValue(obj) == bbLangDP.DP("dp.無[fd5e]")) return;
 
 			bbDBSQLCondition c = new bbDBSQLCondition();

@@ -141,7 +141,7 @@ namespace lornerex.Libs.FastII
 
         public override void UpdateStyle()
         {
-            ((TextBox)Ctrl as TextBox).ReadOnly = ReadOnly;
+            ((TextBox)Ctrl).ReadOnly = ReadOnly;
 
             // Only the calendar action button follows ReadOnly. Other action buttons keep their
             // state.
@@ -156,7 +156,7 @@ namespace lornerex.Libs.FastII
 
         public override System.Drawing.Size GetControlDefaultSize(Control ctrl)
         {
-            TextBox TextBox = (TextBox)ctrl as TextBox;
+            TextBox TextBox = (TextBox)ctrl;
 
             int Width = 100;
             // Width fits MeasureValue plus one extra '0'; for example, an 8-character measure text
@@ -188,7 +188,7 @@ namespace lornerex.Libs.FastII
 
             try
             {
-                vTime = (DateTime)Convert.ToDateTime(value);
+                vTime = Convert.ToDateTime(value);
             }
             catch { }
 

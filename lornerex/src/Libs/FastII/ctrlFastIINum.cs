@@ -118,7 +118,7 @@ namespace lornerex.Libs.FastII
 
         public override System.Drawing.Size GetControlDefaultSize(Control ctrl)
         {
-            TextBox TextBox = (TextBox)ctrl as TextBox;
+            TextBox TextBox = (TextBox)ctrl;
 
             int Width = 100;
             if (MeasureValue.MeasureValueVALUE != null && MeasureValue.MeasureValueVALUE != d.dp.Strings(65))

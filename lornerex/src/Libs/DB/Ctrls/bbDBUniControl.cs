@@ -501,7 +501,7 @@ namespace lornerex.Libs.DB.Ctrls
                 else if (destType == typeof(Int32))
                 {
                     if (value == null)
-                        return (Int32)0;
+                        return 0;
                     return Convert.ToInt32(value);
                 }
                 else if (destType == typeof(Int64))
@@ -513,13 +513,13 @@ namespace lornerex.Libs.DB.Ctrls
                 else if (destType == typeof(float))
                 {
                     if (value == null)
-                        return (float)0.0f;
+                        return 0.0f;
                     return Convert.ToSingle(value);
                 }
                 else if (destType == typeof(Double))
                 {
                     if (value == null)
-                        return (Double)0.0;
+                        return 0.0;
                     return Convert.ToDouble(value);
                 }
                 else if (destType == typeof(DateTime))
