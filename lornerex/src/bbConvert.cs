@@ -421,11 +421,10 @@ namespace lornerex
         /// </summary>
         public static string ToStringInvariant(object value)
         {
-            string retVal = (string)ConvertValue(typeof(string), value, new ConvertValueParams()
+            return (string)ConvertValue(typeof(string), value, new ConvertValueParams()
             {
                 Culture = CultureInfo.InvariantCulture,
             });
-            return retVal;
         }
 
         /// <summary>
@@ -433,11 +432,10 @@ namespace lornerex
         /// </summary>
         public static object FromStringInvariant(Type destType, string value)
         {
-            object retVal = ConvertValue(destType, value, new ConvertValueParams()
+            return ConvertValue(destType, value, new ConvertValueParams()
             {
                 Culture = CultureInfo.InvariantCulture,
             });
-            return retVal;
         }
 
         /// <summary>
@@ -446,11 +444,10 @@ namespace lornerex
         /// </summary>
         public static T FromStringInvariant<T>(string value)
         {
-            T retVal = (T)ConvertValue(typeof(T), value, new ConvertValueParams()
+            return (T)ConvertValue(typeof(T), value, new ConvertValueParams()
             {
                 Culture = CultureInfo.InvariantCulture,
             });
-            return retVal;
         }
     }
 }

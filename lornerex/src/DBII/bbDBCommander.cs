@@ -183,15 +183,13 @@ namespace lornerex.DBII
         {
             bbDBSTable table = bbDBS.FindTable(t);
 
-            bbDBReader rd = SelectReader(table, prms);
-            return rd;
+            return SelectReader(table, prms);
         }
 
         public virtual bbDBReader SelectReader<T>(bbDBSelectParams prms)
         {
             bbDBSTable table = bbDBS.FindTable(typeof(T));
-            bbDBReader rd = SelectReader(table, prms);
-            return rd;
+            return SelectReader(table, prms);
         }
 
 

@@ -159,8 +159,7 @@ public abstract class bbDBCoreCommander : bbDBCommander {
             if(plist!=null)
                 AddCommandSQLParams(cmd,plist);
             dr=cmd.ExecuteReader();
-            var result=new bbDBReader(cmd,dr);
-            return result;
+            return new bbDBReader(cmd,dr);
         }catch(Exception e) {
             if(dr!=null) {
                 try {

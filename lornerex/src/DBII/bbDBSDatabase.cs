@@ -113,13 +113,11 @@ public class bbDBSDatabase : IComparable<bbDBSDatabase>
         // Two passes, so every directly mapped table exists before inherited types look one up by
         // name, whatever the assembly type order.
         Type[] namespaceTypes = _version.GetNamespaceTypes();
-        Type[] array = namespaceTypes;
-        foreach (Type type in array)
+        foreach (Type type in namespaceTypes)
         {
             Mapper(type);
         }
-        Type[] array2 = namespaceTypes;
-        foreach (Type type2 in array2)
+        foreach (Type type2 in namespaceTypes)
         {
             MapInheritedType(type2);
         }
@@ -129,8 +127,7 @@ public class bbDBSDatabase : IComparable<bbDBSDatabase>
         // Each later version is built as a full model, recursively. With namespaces A, A.V2 and
         // A.V2.V3, A holds models for V2 and V3, and the V2 model holds its own V3.
         Type[] versionEnterTypes = _version.GetVersionEnterTypes();
-        Type[] array = versionEnterTypes;
-        foreach (Type type in array)
+        foreach (Type type in versionEnterTypes)
         {
             if (Activator.CreateInstance(type) is bbDBSVersionInfo versionInfo)
             {

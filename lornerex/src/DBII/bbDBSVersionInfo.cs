@@ -46,8 +46,7 @@ public abstract class bbDBSVersionInfo : IComparable<bbDBSVersionInfo>
         string @namespace = type.Namespace;
         Type[] types = assembly.GetTypes();
         List<Type> list = new List<Type>();
-        Type[] array = types;
-        foreach (Type type2 in array)
+        foreach (Type type2 in types)
         {
             if (type2.Namespace == @namespace)
             {
@@ -65,8 +64,7 @@ public abstract class bbDBSVersionInfo : IComparable<bbDBSVersionInfo>
         string @namespace = type.Namespace;
         Type[] types = assembly.GetTypes();
         List<Type> list = new List<Type>();
-        Type[] array = types;
-        foreach (Type type2 in array)
+        foreach (Type type2 in types)
         {
             // Picks version classes from other namespaces whose name starts with this namespace as
             // a plain string prefix.
@@ -92,8 +90,7 @@ public abstract class bbDBSVersionInfo : IComparable<bbDBSVersionInfo>
         string @namespace = objectType.Namespace;
         Type[] types = assembly.GetTypes();
         List<Type> list = new List<Type>();
-        Type[] array = types;
-        foreach (Type type in array)
+        foreach (Type type in types)
         {
             // Returns the first match in assembly type order, so the namespace should hold a
             // single version class. It must have a public parameterless constructor.

@@ -95,8 +95,7 @@ namespace lornerex.IO
             if (length == -1) throw new Exception("Cannot read string value, type: " + type.ToString());
             // The length is checked against the remaining data before the buffer is allocated.
             byte[] buffer = BitIO.ReadBytes(CheckLength(length));
-            string value = Encoding.UTF8.GetString(buffer);
-            return value;
+            return Encoding.UTF8.GetString(buffer);
         }
 
         private string ReadString()

@@ -60,8 +60,7 @@ public static class bbWeb
         {
             // The reader detects the encoding from a byte order mark and otherwise decodes as
             // UTF-8. The charset header is not consulted.
-            string text = await reader.ReadToEndAsync();
-            return text;
+            return await reader.ReadToEndAsync();
         }
     }
 
