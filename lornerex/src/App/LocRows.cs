@@ -22,15 +22,15 @@ public class LocRows
 	/// </summary>
 	public int GetNeprelozenych()
 	{
-		int num = 0;
+		int count = 0;
         foreach (LocRow row in rows)
         {
             if (row.TARGET_STATE == bbLngKeyTranslationSource.missing)
             {
-                num++;
+                count++;
             }
         }
-        return num;
+        return count;
 	}
 
 	private void Update()

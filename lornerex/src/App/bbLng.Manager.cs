@@ -36,7 +36,7 @@ public class bbLng
     bbLngServerInfo _serverInfo = new bbLngServerInfo();
     string _default_locCode = AppEnvironment.GG.Culture.LoCode;
     List<string> _languages = new List<string>();
-    List<string> _synchronization_everientations = new List<string>();
+    List<string> _synchronization_everMasks = new List<string>();
     List<bbLngGroup> groups = new List<bbLngGroup>();
     ////////////////////////////////////////////////////////////////////////////////////    
     /// <summary>        
@@ -157,7 +157,7 @@ public class bbLng
             foreach (bbLngKey k in g.GetKeys())
             {
                 string group_and_key = g.Name + "." + k.Name;
-                foreach (string e in _synchronization_everientations)
+                foreach (string e in _synchronization_everMasks)
                     if (e != "" && group_and_key.StartsWith(e))
                         k.Level = bbLngKey.enLevel.EVER;
             }
@@ -173,7 +173,7 @@ public class bbLng
         string className = t.Name; FieldInfo[] fs = t.GetFields();
         // L-EVER="" suppress synchronization for some keys        
         foreach (bbLngLevelEVERAttribute attr in t.GetCustomAttributes<bbLngLevelEVERAttribute>())
-            _synchronization_everientations.Add(t.FullName);
+            _synchronization_everMasks.Add(t.FullName);
         // call class constructor so classes are initialized
         if (performRecursiveTypeInit == true)
         {
@@ -263,7 +263,7 @@ public class bbLng
         {
             // synchronization prohibited
             foreach (bbLngLevelEVERNamespaceAttribute eNSAttr in a.GetCustomAttributes<bbLngLevelEVERNamespaceAttribute>())
-                _synchronization_everientations.Add(eNSAttr.Mask);
+                _synchronization_everMasks.Add(eNSAttr.Mask);
             // set types
             IEnumerable<Type> tt = bbReflection.GetLoadableTypes(a);
             int secs = tt.Count();

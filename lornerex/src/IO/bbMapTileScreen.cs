@@ -66,9 +66,9 @@ namespace lornerex.IO
         private bbMapTileInfo<T> CreateTile(int tileX, int tileY, int screenX, int screenY)
         {
             string uri = bbMapTileServer.GetUri(tileX, tileY, m_Zoom);
-            int num = 1 << m_Zoom;
+            int tileCount = 1 << m_Zoom;
 
-            if (tileX < 0 || tileY < 0 || tileX >= num || tileY >= num)
+            if (tileX < 0 || tileY < 0 || tileX >= tileCount || tileY >= tileCount)
                 return null;
 
             foreach (var tile in m_Tiles)

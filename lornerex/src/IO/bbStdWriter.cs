@@ -39,20 +39,20 @@ namespace lornerex.IO
         /// </summary>
         public String FormatString(String str)
         {
-            StringBuilder str2 = new StringBuilder();
-            str2.Append('\'');
+            StringBuilder result = new StringBuilder();
+            result.Append('\'');
             foreach(Char c in str)
             {
                 if (c == '\'')
                 {
-                    str2.Append('\'');
-                    str2.Append('\'');
+                    result.Append('\'');
+                    result.Append('\'');
                 }
                 else
-                    str2.Append(c);
+                    result.Append(c);
             }
-            str2.Append('\'');
-            return str2.ToString();
+            result.Append('\'');
+            return result.ToString();
         }
     }
 }

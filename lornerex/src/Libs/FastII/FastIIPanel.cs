@@ -115,16 +115,16 @@ public class FastIIPanel: Panel, IFastIIDataObject
         }
         // The height follows the column layout and is never less than 16 px, even with no
         // children.
-        int num = FragementLayout.Height;
-        if (num < 16)
+        int height = FragementLayout.Height;
+        if (height < 16)
         {
-            num = 16;
+            height = 16;
         }
         // Setting Height triggers another layout pass. The check stops that loop and resizes the
         // window only on a real change.
-        if (base.Height != num)
+        if (base.Height != height)
         {
-            base.Height = num;
+            base.Height = height;
             FApplyParentFormSize();
         }
     }

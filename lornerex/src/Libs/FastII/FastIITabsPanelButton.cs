@@ -50,21 +50,21 @@ public class FastIITabsPanelButton: Control
     internal void FBoundsChanged()
     {
         using Graphics graphics = CreateGraphics();
-        int num = (int)graphics.MeasureString(" ", Font).Height;
-        int num2 = num;
-        if (ParentTab.Image != null && num2 < ParentTab.Image.Height)
+        int lineHeight = (int)graphics.MeasureString(" ", Font).Height;
+        int height = lineHeight;
+        if (ParentTab.Image != null && height < ParentTab.Image.Height)
         {
-            num2 = ParentTab.Image.Height;
+            height = ParentTab.Image.Height;
         }
-        num2 += num;
+        height += lineHeight;
         // The extra 3 pixels leave room for the two separator lines painted at Height - 3 and
         // Height - 1.
-        num2 += 3;
+        height += 3;
         // Setting Height raises OnResize, which calls this method again. The check stops that loop
         // once the height is stable.
-        if (base.Height != num2)
+        if (base.Height != height)
         {
-            base.Height = num2;
+            base.Height = height;
             Invalidate();
         }
     }
@@ -101,22 +101,22 @@ public class FastIITabsPanelButton: Control
         }
         // Half the text height is used as the left margin and as the gap between the image and the
         // caption.
-        int num = (int)e.Graphics.MeasureString("Wg", Font).Height;
-        int num2 = num / 2;
-        int x = num2;
-        int num3 = 0;
+        int textHeight = (int)e.Graphics.MeasureString("Wg", Font).Height;
+        int margin = textHeight / 2;
+        int x = margin;
+        int y = 0;
         if (ParentTab.Image != null)
         {
             // Centres the image vertically. With Height 32 and a 16 px image, the top is (32 - 16)
             // / 2 = 8.
-            num3 = (base.Height - ParentTab.Image.Height) / 2;
-            e.Graphics.DrawImageUnscaled(ParentTab.Image, x, num3, ParentTab.Image.Width, ParentTab.Image.Height);
-            x += ParentTab.Image.Width + num2;
+            y = (base.Height - ParentTab.Image.Height) / 2;
+            e.Graphics.DrawImageUnscaled(ParentTab.Image, x, y, ParentTab.Image.Width, ParentTab.Image.Height);
+            x += ParentTab.Image.Width + margin;
         }
-        num3 = (base.Height - num) / 2;
+        y = (base.Height - textHeight) / 2;
         using (SolidBrush brush2 = new SolidBrush(ForeColor))
         {
-            e.Graphics.DrawString(ParentTab.Caption, Font, brush2, x, num3);
+            e.Graphics.DrawString(ParentTab.Caption, Font, brush2, x, y);
         }
         e.Graphics.DrawLine(SystemPens.Control, 0, base.Height - 3, base.Width, base.Height - 3);
         e.Graphics.DrawLine(SystemPens.Control, 0, base.Height - 1, base.Width, base.Height - 1);

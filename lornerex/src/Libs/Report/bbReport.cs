@@ -1203,18 +1203,18 @@ namespace lornerex.Libs.Report
 		/// </summary>
 		public bbReportItemDocument PrevPage(bbReportItemDocument page)
 		{
-			int num = IndexOf(page);
-			if (num <=0)
+			int index = IndexOf(page);
+			if (index <=0)
 				return null;
-			return this[num-1];
+			return this[index-1];
 		}
 
 		public bbReportItemDocument NextPage(bbReportItemDocument page)
 		{
-			int num = IndexOf(page);
-			if ((num == -1) || (num == Count-1))
+			int index = IndexOf(page);
+			if ((index == -1) || (index == Count-1))
 				return null;
-			return this[num+1];
+			return this[index+1];
 		}
 
         #endregion

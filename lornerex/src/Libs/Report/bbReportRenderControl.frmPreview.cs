@@ -422,17 +422,16 @@ namespace lornerex.Libs.Report
 
         private void UpdateToolbar()
         {
-            ToolStripButton button = this.btnPrint;
             // Printing and page navigation make sense only on the preview tab.
-            bool flag = this.tabControl.SelectedTab == this.tabPreview;
-            button.Visible = flag;
-            this.btnPdf.Visible = flag && (this.multiprint <= 1);
-            this.btnFirstPage.Visible = flag;
-            this.btnLastPage.Visible = flag;
-            this.btnPrevPage.Visible = flag;
-            this.btnNextPage.Visible = flag;
-            this.lblPage.Visible = flag;
-            this.separator2.Visible = flag;
+            bool onPreviewTab = this.tabControl.SelectedTab == this.tabPreview;
+            this.btnPrint.Visible = onPreviewTab;
+            this.btnPdf.Visible = onPreviewTab && (this.multiprint <= 1);
+            this.btnFirstPage.Visible = onPreviewTab;
+            this.btnLastPage.Visible = onPreviewTab;
+            this.btnPrevPage.Visible = onPreviewTab;
+            this.btnNextPage.Visible = onPreviewTab;
+            this.lblPage.Visible = onPreviewTab;
+            this.separator2.Visible = onPreviewTab;
             // For example, with multiprint 2 this is the caption, then " 2 ", then the page
             // suffix.
             this.btnPrint.Text = this.printCaption + " " + this.Multiprint.ToString() + " էջ";
@@ -503,7 +502,7 @@ namespace lornerex.Libs.Report
             if (this.report != null)
             {
                 PointF point = this.screen.ScreenToWorld(e.X, e.Y);
-                bool flag = false;
+                bool overActiveItem = false;
                 bbReportTouchMode none = bbReportTouchMode.NONE;
                 // All pages are checked, and the hand cursor shows if any active item is under the
                 // pointer.
@@ -512,10 +511,10 @@ namespace lornerex.Libs.Report
                     bbReportItem item = document.TouchItem(point, ref none);
                     if ((item != null) && item.Active)
                     {
-                        flag = true;
+                        overActiveItem = true;
                     }
                 }
-                if (flag)
+                if (overActiveItem)
                 {
                     this.screen.Cursor = Cursors.Hand;
                 }
@@ -566,16 +565,16 @@ namespace lornerex.Libs.Report
             // example, with a view centre of 500 and page centres of 300 and 650, the distances
             // are 200 and 150, so the second page wins. A tie keeps the earlier page. The result
             // is null when there are no pages.
-            float num = world.Left + (world.Width / 2f);
-            float maxValue = float.MaxValue;
+            float viewCenter = world.Left + (world.Width / 2f);
+            float minDistance = float.MaxValue;
             bbReportItemDocument document = null;
             foreach (bbReportItemDocument document2 in this.report.Pages)
             {
-                float num3 = Math.Abs((float)((document2.Left + (document2.Width / 2f)) - num));
-                if (num3 < maxValue)
+                float distance = Math.Abs((float)((document2.Left + (document2.Width / 2f)) - viewCenter));
+                if (distance < minDistance)
                 {
                     document = document2;
-                    maxValue = num3;
+                    minDistance = distance;
                 }
             }
             return document;
