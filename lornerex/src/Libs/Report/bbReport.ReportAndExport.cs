@@ -317,11 +317,11 @@ namespace lornerex.Libs.Report
             get {return Count; }
         }
 
-        private int issueoffset = 0; 
+        private int exportOffset = 0; 
         public int ExportOffset
         {
-            get { return issueoffset; }
-            set { issueoffset = value; }
+            get { return exportOffset; }
+            set { exportOffset = value; }
         }
 
         /// <summary>
@@ -330,12 +330,12 @@ namespace lornerex.Libs.Report
         /// </summary>
         public void AddOffset(int add)
         {
-            issueoffset += add; 
+            exportOffset += add; 
         }
 
         public void ResetOffset()
         {
-            issueoffset = 0;
+            exportOffset = 0;
         }
 
         public string ToText()
