@@ -1,5 +1,5 @@
 // Hidden resource holders: only the members the code calls; a hidden image is null, a hidden text
-// returns its own name (see JOBS.md, Hidden strings).
+// returns its own name.
 using System.Drawing;
 
 namespace 큃
