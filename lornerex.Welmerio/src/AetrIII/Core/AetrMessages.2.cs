@@ -1,5 +1,0 @@
-using lornerex.Classes;
-
-namespace lornerex.Welmerio.AetrIII.Core
-{
-}
