@@ -1,5 +1,5 @@
 // Hidden-string holder: the texts of the DBR server configuration's messages. Each member returns
-// only its own name (see JOBS.md, Hidden strings).
+// only its own name.
 namespace lornerex.DBR01.Server.API
 {
     internal static class Loc
