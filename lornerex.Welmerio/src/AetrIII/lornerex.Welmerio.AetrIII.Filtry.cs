@@ -58,12 +58,12 @@ public static class AetrManager
             if (type.BaseType == typeof(AetrNorma))
             {
                 AetrNorma instance = (AetrNorma)Activator.CreateInstance(type);
-                normy.Add((AetrNorma)instance);
+                normy.Add(instance);
             }
             if (type.BaseType == typeof(AetrNormaGroup))
             {
                 AetrNormaGroup instance = (AetrNormaGroup)Activator.CreateInstance(type);
-                groups.Add((AetrNormaGroup)instance);
+                groups.Add(instance);
             }
         }
         groups.Sort();
@@ -241,7 +241,7 @@ public static class AetrManager
             if (type.IsSubclassOf(typeof(AetrFilter)) && !type.IsAbstract)
             {
                 AetrFilter instance = (AetrFilter)Activator.CreateInstance(type);
-                filters.Add((AetrFilter)instance);
+                filters.Add(instance);
             }
         }
     }
@@ -265,7 +265,7 @@ public static class AetrManager
             if (type.IsSubclassOf(typeof(AetrMessage)) && !type.IsAbstract)
             {
                 AetrMessage instance = (AetrMessage)Activator.CreateInstance(type);
-                messages.Add((AetrMessage)instance);
+                messages.Add(instance);
             }
         }
     }

@@ -783,7 +783,7 @@ namespace lornerex.Welmerio.Objects
 				c.OrIn(TableName, ID_VOZIDLA_FLD, bbSKUPINA_VOZIDLA.SubselectID_VOZIDLA(info.Skupina.ID_SKUPINA));
 				p.Condition.AndCondition(c);
 			}
-			return (bbDKEYDATA[])cmd.Select<bbDKEYDATA>(p, -1);
+			return cmd.Select<bbDKEYDATA>(p, -1);
 		}
 
 		/// <summary>
@@ -817,7 +817,7 @@ namespace lornerex.Welmerio.Objects
 				p.Condition.AndEquals(TYP_FLD, TYP);
 			}
 			p.Order.Add(new bbDBSQLOrderItem(CAS_FLD, false, true));
-			return (bbDKEYDATA[])cmd.Select<bbDKEYDATA>(p, maxrows);
+			return cmd.Select<bbDKEYDATA>(p, maxrows);
 		}
 
 		/// <summary>
@@ -836,7 +836,7 @@ namespace lornerex.Welmerio.Objects
 			p.Condition.AndEqualsRef(ID_KONTROLA_FLD, 0);
 			p.Condition.AndGreaterEquals(DOWNLOADDATE_FLD, CAS_OD);
 			p.Condition.AndLower(DOWNLOADDATE_FLD, CAS_DO);
-			return (bbDKEYDATA[])cmd.Select<bbDKEYDATA>(p, -1);
+			return cmd.Select<bbDKEYDATA>(p, -1);
 		}
 
 
@@ -976,7 +976,7 @@ namespace lornerex.Welmerio.Objects
 			cond.Condition.AndEqualsRef(ID_KONTROLA_FLD, ID_KONTROLA);
 			cond.Condition.AndEqualsRef(ID_RIDICI_FLD, ID_RIDICI);
 			cond.Condition.AndEquals(TYP_FLD, TYP_KEY);
-			return (bbDKEYDATA[])cmd.Select<bbDKEYDATA>(cond, -1);
+			return cmd.Select<bbDKEYDATA>(cond, -1);
 		}
 
 		#endregion
@@ -1023,7 +1023,7 @@ namespace lornerex.Welmerio.Objects
 			cond.Condition.AndExists(s);
 			cond.Condition.AndEqualsRef(bbDKEYDATA.ID_KONTROLA_FLD, ID_KONTROLA);
 			cond.Condition.AndEquals(bbDKEYDATA.TYP_FLD, bbDKEYDATA.TYP_OZ);
-			return (bbDKEYDATA[])cmd.Select<bbDKEYDATA>(cond, -1);
+			return cmd.Select<bbDKEYDATA>(cond, -1);
 		}
 		public static bbDKEYDATA[] LoadVozidla(bbDBCommander cmd, long ID_VOZIDLA, long ID_KONTROLA, DateTime CAS_OD, DateTime CAS_DO)
 		{
@@ -1032,7 +1032,7 @@ namespace lornerex.Welmerio.Objects
 			cond.Condition.AndEqualsRef(ID_KONTROLA_FLD, ID_KONTROLA);
 			cond.Condition.AndEqualsRef(ID_VOZIDLA_FLD, ID_VOZIDLA);
 			cond.Condition.AndEquals(TYP_FLD, TYP_OZ);
-			return (bbDKEYDATA[])cmd.Select<bbDKEYDATA>(cond, -1);
+			return cmd.Select<bbDKEYDATA>(cond, -1);
 		}
 
 		public static bbDKEYDATA[] LoadVozidlaNaKartach(bbDBCommander cmd, long ID_VOZIDLA, long ID_KONTROLA, DateTime CAS_OD, DateTime CAS_DO)
@@ -1053,7 +1053,7 @@ namespace lornerex.Welmerio.Objects
 			cond.Condition.AndExists(s);
 			cond.Condition.AndEqualsRef(bbDKEYDATA.ID_KONTROLA_FLD, ID_KONTROLA);
 			cond.Condition.AndEquals(bbDKEYDATA.TYP_FLD, bbDKEYDATA.TYP_KEY);
-			return (bbDKEYDATA[])cmd.Select<bbDKEYDATA>(cond, -1);
+			return cmd.Select<bbDKEYDATA>(cond, -1);
 		}
 
 		/// <summary>
@@ -1065,7 +1065,7 @@ namespace lornerex.Welmerio.Objects
 			cond.Condition.AndCondition(bbDBSQLCondition.CreateIntervalCondition(CAS_OD_FLD, CAS_OD, bbDKEYDATA.CAS_DO_FLD, CAS_DO));
 			cond.Condition.AndEqualsRef(ID_KKARTY_FLD, ID_KKARTY);
 			cond.Condition.AndEquals(TYP_FLD, TYP_TACHO);
-			return (bbDKEYDATA[])cmd.Select<bbDKEYDATA>(cond, -1);
+			return cmd.Select<bbDKEYDATA>(cond, -1);
 		}
 
 		#endregion

@@ -406,7 +406,7 @@ namespace lornerex.Welmerio.Objects
             pars.Condition.AndEquals(a.cz.뉺닒(), SPZ);
             pars.Condition.AndEqualsRef(a.cz.닌늊(), ID_WEBGROUP);
 
-            return (bbVOZIDLO)cmd.SelectFirst<bbVOZIDLO>(pars);
+            return cmd.SelectFirst<bbVOZIDLO>(pars);
         }
 
         public static bbVOZIDLO LoadByVIN(bbDBCommander cmd, string VIN, long ID_WEBGROUP)
@@ -415,7 +415,7 @@ namespace lornerex.Welmerio.Objects
             pars.Condition.AndEquals(a.cz.뉺뉮(), VIN);
             pars.Condition.AndEqualsRef(a.cz.닌늊(), ID_WEBGROUP);
 
-            return (bbVOZIDLO)cmd.SelectFirst<bbVOZIDLO>(pars);
+            return cmd.SelectFirst<bbVOZIDLO>(pars);
         }
 
         /// <summary>
@@ -436,7 +436,7 @@ namespace lornerex.Welmerio.Objects
                 pars.Condition.AndEquals(a.cz.늪늋(), a.cz.늩늒(), info.Skupina.ID_SKUPINA);
             }
 
-            return (bbVOZIDLO[])cmd.Select<bbVOZIDLO>(pars, maxrows);
+            return cmd.Select<bbVOZIDLO>(pars, maxrows);
         }
 
         /// <summary>
@@ -448,7 +448,7 @@ namespace lornerex.Welmerio.Objects
             bbDBSelectParams pars = new bbDBSelectParams(false, true);
             pars.Condition.AndGreater(a.cz.늩늊(), SYS_CHANGED);
 
-            return (bbVOZIDLO[])cmd.Select<bbVOZIDLO>(pars, -1);
+            return cmd.Select<bbVOZIDLO>(pars, -1);
         }
 
         /// <summary>
@@ -588,11 +588,11 @@ namespace lornerex.Welmerio.Objects
             // is allowed.
             bbDBSelectParams dpars = new bbDBSelectParams(false, true);
             dpars.Condition.AndEqualsRef(a.cz.닌닏(), ID_VOZIDLA_OLD);
-            bbDKEYDATA[] odkey = (bbDKEYDATA[])cmd.Select<bbDKEYDATA>(dpars, -1);
+            bbDKEYDATA[] odkey = cmd.Select<bbDKEYDATA>(dpars, -1);
 
             dpars = new bbDBSelectParams(false, true);
             dpars.Condition.AndEqualsRef(a.cz.닌닏(), ID_VOZIDLA_NEW);
-            bbDKEYDATA[] ndkey = (bbDKEYDATA[])cmd.Select<bbDKEYDATA>(dpars, -1);
+            bbDKEYDATA[] ndkey = cmd.Select<bbDKEYDATA>(dpars, -1);
 
             // The old vehicle has bbDKEYDATA rows and the new one has none. This case gets its own
             // exception type, so callers can tell it apart from the other refusals.

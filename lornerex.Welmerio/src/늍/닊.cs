@@ -16,7 +16,7 @@ namespace 늍
     {
         // <summary>플로팅 런처를 Tool과 noActivate 확장 창으로 처리하기 위한 Win32 상수입니다.</summary>
         private const int WsExToolWindow = 128;
-        private const int WsExNoActivate = unchecked((int)0x08000000);
+        private const int WsExNoActivate = 0x08000000;
         private const int WsExTopmost = 8;
         private const int DwmwaExtendedFrameBounds = 9;
         private const int HoverTimeoutInterval = 1500;

@@ -110,7 +110,7 @@ namespace lornerex.Welmerio.Design.DataIV
                 this.PaintHeadItems(ctx, width, skupina.NormyOut, "Mimo oprávnění", Color.Red, Brushes.Maroon, Color.Maroon, Brushes.White, ref top);
             }
             int heightPart = top- topNorma;
-            this.Buttons.Paint(ctx, this.Left, (int)ctx.Graph.Width - 4, heightPart, ref topNorma);
+            this.Buttons.Paint(ctx, this.Left, ctx.Graph.Width - 4, heightPart, ref topNorma);
         }
         protected override void PaintBody(DataIVTimeLineDynamicContext ctx, ref int top)
         {

@@ -276,7 +276,7 @@ public class dtCardII_DriverCard_G2
         foreach (ValbevoCardActivityDailyRecord record in EF_Driver_Activity_Data.CardDriverActivity.ActivityDailyRecords)
         {
             if (record.ActivityRecordDate.Value < Start)
-                Start = (DateTime)record.ActivityRecordDate.Value;
+                Start = record.ActivityRecordDate.Value;
         }
         return Start;
     }
@@ -292,11 +292,11 @@ public class dtCardII_DriverCard_G2
         foreach (ValbevoCardActivityDailyRecord record in EF_Driver_Activity_Data.CardDriverActivity.ActivityDailyRecords)
         {
             if (record.ActivityRecordDate.Value > End)
-                End = (DateTime)record.ActivityRecordDate.Value;
+                End = record.ActivityRecordDate.Value;
         }
 
       if (EF_Card_Download.LastCardDownload.Value < new DateTime(2050,1,1) && EF_Card_Download.LastCardDownload.Value > End)
-            End = (DateTime)EF_Card_Download.LastCardDownload.Value;
+            End = EF_Card_Download.LastCardDownload.Value;
         return End;
     }
     #endregion .public methods
