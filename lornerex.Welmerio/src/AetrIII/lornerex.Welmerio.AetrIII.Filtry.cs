@@ -57,13 +57,11 @@ public static class AetrManager
             // subclasses are skipped. Each type needs a public parameterless constructor.
             if (type.BaseType == typeof(AetrNorma))
             {
-                AetrNorma instance = (AetrNorma)Activator.CreateInstance(type);
-                normy.Add(instance);
+                normy.Add((AetrNorma)Activator.CreateInstance(type));
             }
             if (type.BaseType == typeof(AetrNormaGroup))
             {
-                AetrNormaGroup instance = (AetrNormaGroup)Activator.CreateInstance(type);
-                groups.Add(instance);
+                groups.Add((AetrNormaGroup)Activator.CreateInstance(type));
             }
         }
         groups.Sort();
@@ -240,8 +238,7 @@ public static class AetrManager
             // depth of inheritance.
             if (type.IsSubclassOf(typeof(AetrFilter)) && !type.IsAbstract)
             {
-                AetrFilter instance = (AetrFilter)Activator.CreateInstance(type);
-                filters.Add(instance);
+                filters.Add((AetrFilter)Activator.CreateInstance(type));
             }
         }
     }
@@ -264,8 +261,7 @@ public static class AetrManager
         {
             if (type.IsSubclassOf(typeof(AetrMessage)) && !type.IsAbstract)
             {
-                AetrMessage instance = (AetrMessage)Activator.CreateInstance(type);
-                messages.Add(instance);
+                messages.Add((AetrMessage)Activator.CreateInstance(type));
             }
         }
     }

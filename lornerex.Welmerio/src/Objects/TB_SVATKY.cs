@@ -177,8 +177,7 @@ namespace lornerex.Welmerio.Objects
 
         public static bbSVATEK LoadByID(bbDBCommander cmd, long ID_SVATKY)
         {
-            bbSVATEK d = cmd.SelectFirst<bbSVATEK>(ID_SVATKY, true, true);
-            return d;
+            return cmd.SelectFirst<bbSVATEK>(ID_SVATKY, true, true);
         }
 
         public static object[] Load(bbDBCommander cmd, long ID_FIRMY, long ID_WEBGROUP)
@@ -197,8 +196,7 @@ namespace lornerex.Welmerio.Objects
             }
             p.Condition.AndEqualsRef("ID_WEBGROUP", ID_WEBGROUP);
 
-            object[] data = cmd.Select<bbSVATEK>(p, -1);
-            return data;
+            return cmd.Select<bbSVATEK>(p, -1);
         }
 
         /// <summary>

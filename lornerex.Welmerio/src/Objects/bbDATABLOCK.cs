@@ -35,8 +35,7 @@ public partial class bbDATABLOCK : DBII.bbTABLE_BASE, DBII.IbbDBIIImportable, DB
     {
         // For import, any overlapping block of the same driver counts as already existing, not
         // only an identical one.
-        bbDATABLOCK result = PrekryvDat(cmd, this.ID_DATABLOCK, this.ID_RIDICI, this.ID_WEBGROUP, this.ID_KONTROLA, this.CAS_OD, this.CAS_DO);
-        return result;
+        return PrekryvDat(cmd, this.ID_DATABLOCK, this.ID_RIDICI, this.ID_WEBGROUP, this.ID_KONTROLA, this.CAS_OD, this.CAS_DO);
     }
 
     // Metody rozhranni IbbDBIIIntervalExportable
@@ -69,8 +68,7 @@ public partial class bbDATABLOCK : DBII.bbTABLE_BASE, DBII.IbbDBIIImportable, DB
         condTyp.OrEquals(nameof(TYP), cResources.Get__DATABLOCK_TYP_RUCNE());
         param.Condition.AndCondition(condTyp);
 
-        object[] result = cmd.Select<bbDATABLOCK>(param, maxRows);
-        return result;
+        return cmd.Select<bbDATABLOCK>(param, maxRows);
     }
 
     /// <summary>
@@ -95,8 +93,7 @@ public partial class bbDATABLOCK : DBII.bbTABLE_BASE, DBII.IbbDBIIImportable, DB
         condition.AndCondition(condTyp);
 
         var obj = cmd.SelectCount(this, condition);
-        long result = obj.AsLong;
-        return result;
+        return obj.AsLong;
     }
 
     long id_datablock;
@@ -475,8 +472,7 @@ public partial class bbDATABLOCK : DBII.bbTABLE_BASE, DBII.IbbDBIIImportable, DB
         condition.AndCondition(condTyp);
 
         var obj = cmd.SelectCount(data, condition);
-        long result = obj.AsLong;
-        return result;
+        return obj.AsLong;
     }
 
     public static long PocetKotouckuVozidla(DBII.bbDBCommander cmd, long ID_VOZIDLA)
@@ -492,8 +488,7 @@ public partial class bbDATABLOCK : DBII.bbTABLE_BASE, DBII.IbbDBIIImportable, DB
         condition.AndCondition(condTyp);
 
         var obj = cmd.SelectCount(data, condition);
-        long result = obj.AsLong;
-        return result;
+        return obj.AsLong;
     }
 
     /// <summary>
@@ -513,8 +508,7 @@ public partial class bbDATABLOCK : DBII.bbTABLE_BASE, DBII.IbbDBIIImportable, DB
         param1.Condition.AndEqualsRef(nameof(ID_KONTROLA), ID_KONTROLA);
         param1.Condition.AndCondition(DBII.bbDBSQLCondition.CreateIntervalCondition(nameof(CAS_OD), CAS_OD, nameof(CAS_DO), CAS_DO));
 
-        bbDATABLOCK result = cmd.SelectFirst<bbDATABLOCK>(param1);
-        return result;
+        return cmd.SelectFirst<bbDATABLOCK>(param1);
     }
 
     /// <summary>
@@ -549,8 +543,7 @@ public partial class bbDATABLOCK : DBII.bbTABLE_BASE, DBII.IbbDBIIImportable, DB
 
         bbDBSelectParams param2 = new bbDBSelectParams(false, true);
         param2.Condition = condition;
-        bbDATABLOCK result = cmd.SelectFirst<bbDATABLOCK>(param2);
-        return result;
+        return cmd.SelectFirst<bbDATABLOCK>(param2);
     }
 
     /// <summary>
@@ -568,8 +561,7 @@ public partial class bbDATABLOCK : DBII.bbTABLE_BASE, DBII.IbbDBIIImportable, DB
             condition.AndCondition(DBII.bbDBSQLCondition.CreateIntervalCondition(nameof(CAS_OD), CAS_OD, nameof(CAS_DO), CAS_DO));
 
         var obj = cmd.SelectCount(new bbDATABLOCK(), condition);
-        int result = Convert.ToInt32(obj);
-        return result;
+        return Convert.ToInt32(obj);
     }
 
     /// <summary>
@@ -600,8 +592,7 @@ public partial class bbDATABLOCK : DBII.bbTABLE_BASE, DBII.IbbDBIIImportable, DB
 
         param.Order.Add(new bbDBSQLOrderItem(nameof(CAS_OD), true, true));
 
-        bbDATABLOCK[] result = cmd.Select<bbDATABLOCK>(param, -1);
-        return result;
+        return cmd.Select<bbDATABLOCK>(param, -1);
     }
 
     public static bbDATABLOCK[] Load(bbDBCommander cmd, bbDBAppInfo info, long ID_WEBGROUP,
@@ -635,8 +626,7 @@ public partial class bbDATABLOCK : DBII.bbTABLE_BASE, DBII.IbbDBIIImportable, DB
 
         param.Order.Add(new bbDBSQLOrderItem(nameof(CAS_OD), true, true));
 
-        bbDATABLOCK[] result = cmd.Select<bbDATABLOCK>(param, -1);
-        return result;
+        return cmd.Select<bbDATABLOCK>(param, -1);
     }
 
     /// <summary>
@@ -667,8 +657,7 @@ public partial class bbDATABLOCK : DBII.bbTABLE_BASE, DBII.IbbDBIIImportable, DB
 
         param.Order.Add(new bbDBSQLOrderItem(nameof(CAS_OD), true, true));
 
-        bbDATABLOCK[] result = cmd.Select<bbDATABLOCK>(param, -1);
-        return result;
+        return cmd.Select<bbDATABLOCK>(param, -1);
     }
 
     public static bbDATABLOCK[] LoadVozidlo(DBII.bbDBCommander cmd,
@@ -696,8 +685,7 @@ public partial class bbDATABLOCK : DBII.bbTABLE_BASE, DBII.IbbDBIIImportable, DB
 
         param.Order.Add(new bbDBSQLOrderItem(nameof(CAS_OD), true, true));
 
-        bbDATABLOCK[] result = cmd.Select<bbDATABLOCK>(param, -1);
-        return result;
+        return cmd.Select<bbDATABLOCK>(param, -1);
     }
 
     /// <summary>
@@ -716,8 +704,7 @@ public partial class bbDATABLOCK : DBII.bbTABLE_BASE, DBII.IbbDBIIImportable, DB
         DBII.bbDBSelectParams param = new DBII.bbDBSelectParams(false, true);
         param.Condition = condition;
 
-        object[] bbDatablocks = cmd.Select<bbDATABLOCK>(param, -1);
-        return bbDatablocks;
+        return cmd.Select<bbDATABLOCK>(param, -1);
     }
 
     //----------------------
@@ -728,8 +715,7 @@ public partial class bbDATABLOCK : DBII.bbTABLE_BASE, DBII.IbbDBIIImportable, DB
         bbDBSelectParams param = new DBII.bbDBSelectParams(false, true);
         param.Condition.AndEqualsRef(nameof(ID_DATABLOCK), ID_DATABLOCK);
 
-        bbDATABLOCK result = cmd.SelectFirst<bbDATABLOCK>(param);
-        return result;
+        return cmd.SelectFirst<bbDATABLOCK>(param);
     }
 
     /// <summary>

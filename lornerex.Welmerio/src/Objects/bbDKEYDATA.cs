@@ -58,8 +58,7 @@ namespace lornerex.Welmerio.Objects
 			}
 			p.Condition.AndGreater(CAS_DO_FLD, CAS_OD);
 			p.Condition.AndLowerEquals(CAS_DO_FLD, CAS_DO);
-			object[] result = cmd.Select<bbDKEYDATA>(p, maxRows);
-			return result;
+			return cmd.Select<bbDKEYDATA>(p, maxRows);
 		}
 
 		/// <summary>

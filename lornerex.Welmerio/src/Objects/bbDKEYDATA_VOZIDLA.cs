@@ -116,8 +116,7 @@ namespace lornerex.Welmerio.Objects
             sel.Condition.AndEquals(a.cz.늩늴(), ID_DKEYDATA);
             sel.Condition.AndEquals(a.cz.닌닏(), ID_VOZIDLA);
 
-            var result = cmd.SelectFirst<bbDKEYDATA_VOZIDLA>(sel);
-            return result;
+            return cmd.SelectFirst<bbDKEYDATA_VOZIDLA>(sel);
         }
     }
 }

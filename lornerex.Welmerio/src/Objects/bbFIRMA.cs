@@ -248,8 +248,7 @@ namespace lornerex.Welmerio.Objects
         {
             bbDBSelectParams p = new bbDBSelectParams(false, true);
             p.Condition.AndEqualsRef(a.cz.닌늊(), ID_WEBGROUP);
-            object[] o = cmd.Select<bbFIRMA>(p);
-            return o;
+            return cmd.Select<bbFIRMA>(p);
         }
         /// <summary>
         /// Selects only rows whose change time is greater than SYS_CHANGED.
@@ -278,8 +277,7 @@ namespace lornerex.Welmerio.Objects
             {
                 p.Condition.AndLikeUpper(a.cz.늩늝(), a.cz.늿뉥() + NAZEV + a.cz.늿뉥());
             }
-            object[] o = cmd.Select<bbFIRMA>(p, maxRows);
-            return o;
+            return cmd.Select<bbFIRMA>(p, maxRows);
         }
 
         public void Insert(bbDBCommander cmd)

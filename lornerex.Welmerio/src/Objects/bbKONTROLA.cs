@@ -57,8 +57,7 @@ namespace lornerex.Welmerio.Objects
         pars.Condition.AndNotEquals(cz.EXPORTMARK, EXPORTMARK);
       pars.Condition.AndGreater(cz.CAS, CAS_OD);
       pars.Condition.AndLowerEquals(cz.CAS, CAS_DO);
-      object[] array = cmd.Select<bbKONTROLA>(pars, maxRows);
-      return array;
+      return cmd.Select<bbKONTROLA>(pars, maxRows);
     }
 
     /// <summary>

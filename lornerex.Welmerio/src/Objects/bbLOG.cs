@@ -303,8 +303,7 @@ public class bbLOG : bbTABLE_BASE, IbbDBIIImportable
             sp.Condition.AndEqualsRef(bbLOG_COL.ID_UZIVATEL, ID_UZIVATEL);
         }
 
-        object[] result = cmd.Select<bbLOG>(sp, -1);
-        return result;
+        return cmd.Select<bbLOG>(sp, -1);
     }
 
     public static bbVersionText ver001 = new bbVersionText("1", "1.0.9");

@@ -55,8 +55,7 @@ namespace lornerex.Welmerio.Objects
 */
             p.Condition.AndGreater(bbRIDICI_SMENY_LNG.CAS, CAS_OD);
             p.Condition.AndLowerEquals(bbRIDICI_SMENY_LNG.CAS, CAS_DO);
-            var ret = cmd.Select<bbRIDICI_SMENY>(p, maxRows);
-            return ret;
+            return cmd.Select<bbRIDICI_SMENY>(p, maxRows);
         }
 
         /// <summary>

@@ -132,8 +132,7 @@ namespace lornerex.Welmerio.Objects
                 bbPRAVA._ID_PRAVA);
 			prm.Condition.AndEquals(_bbSKUPINA_PRAVA._TABLE, _bbSKUPINA_PRAVA._ID_SKUPINA, ID_SKUPINA);
 			// Returns bbPRAVA objects reached through the join, not the link rows themselves.
-			object[] ret = cmd.Select<bbPRAVA>(prm, -1);
-			return ret;
+			return cmd.Select<bbPRAVA>(prm, -1);
 
         }
     }

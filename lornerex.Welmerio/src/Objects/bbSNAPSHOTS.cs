@@ -49,8 +49,7 @@ namespace lornerex.Welmerio.Objects
             // (10:00, 11:00] and (11:00, 12:00] therefore never return the same row twice.
             p.Condition.AndGreater(bbSNAPSHOTS.ColumnNames.CAS, CAS_OD);
             p.Condition.AndLowerEquals(bbSNAPSHOTS.ColumnNames.CAS, CAS_DO);
-            object[] t = cmd.Select<bbSNAPSHOTS>(p, maxRows);
-            return t;
+            return cmd.Select<bbSNAPSHOTS>(p, maxRows);
         }
 
         public long GetCount(bbDBCommander cmd, DateTime CAS_OD, DateTime CAS_DO, string EXPORTMARK, object SpecificConditionData)

@@ -188,8 +188,7 @@ namespace lornerex.Welmerio.Objects
             // Returns only the cost centres that belong to the given web group.
             p.Condition.AndEqualsRef("ID_WEBGROUP", ID_WEBGROUP);
 
-            object[] data = cmd.Select<bbSTREDISKO>(p, -1);
-            return data;
+            return cmd.Select<bbSTREDISKO>(p, -1);
         }
 
         public static bbSTREDISKO[] LoadBySYS_CHANGED(bbDBCommander cmd, DateTime SYS_CHANGED)

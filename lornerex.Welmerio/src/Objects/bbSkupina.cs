@@ -103,8 +103,7 @@ public partial class bbSKUPINA : bbTABLE_BASE, IbbDBIIImportable
     public static object[] Load(bbDBCommander cmd, Int64 ID_WEBGROUP)
     {
         var p = new bbDBSelectParams(false, true);
-        var ret = cmd.Select<bbSKUPINA>(p);
-        return ret;
+        return cmd.Select<bbSKUPINA>(p);
     }
 
     /// <summary>

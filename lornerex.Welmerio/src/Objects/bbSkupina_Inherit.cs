@@ -102,8 +102,7 @@ namespace lornerex.Welmerio.Objects
             p.Joins.AddJoin(bbDBSQLJoinType.InnerJoin, bbSKUPINA_LNG._TABNAME_, String.Empty,
                 bbSKUPINA_INHERIT_LNG.ID_SKUPINA_IN, bbSKUPINA_INHERIT_LNG._TABNAME_, bbSKUPINA_INHERIT_LNG.ID_SKUPINA);
             p.Condition.AndEquals(bbSKUPINA_LNG._TABNAME_, bbSKUPINA_INHERIT_LNG.ID_SKUPINA, ID_SKUPINA);
-            var ret = cmd.Select<bbSKUPINA>(p);
-            return ret;
+            return cmd.Select<bbSKUPINA>(p);
         }
     }
 }

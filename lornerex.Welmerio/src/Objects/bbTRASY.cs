@@ -156,8 +156,7 @@ namespace lornerex.Welmerio.Objects
             // be set.
             p.Condition.AndEqualsRef("ID_WEBGROUP", info.Uzivatel.ID_WEBGROUP);
 
-            object[] data = cmd.Select<bbTRASY>(p, -1);
-            return data;
+            return cmd.Select<bbTRASY>(p, -1);
         }
     }
 }

@@ -106,8 +106,7 @@ namespace lornerex.Welmerio.Objects
             P.Condition.AndEquals(a.cz.뉺늩(), a.cz.닌뉻(), ID_UZIVATEL);
             // The result holds the user's bbPRAVA records from the join, not bbUZIVATEL_PRAVA link
             // rows.
-            var ret = cmd.Select<bbPRAVA>(P, -1);
-            return ret;
+            return cmd.Select<bbPRAVA>(P, -1);
         }
         #endregion
 

@@ -461,8 +461,7 @@ namespace lornerex.Welmerio.Objects
             pars.Condition.AndEqualsRef(a.cz.닌늊(), ID_WEBGROUP);
             if ( ShowHidden == false ) pars.Condition.AndEquals(a.cz.늪닙(), a.cz.늰늉());
 
-            object[] rows = cmd.Select<bbVOZIDLO>(pars, maxrows);
-            return rows;
+            return cmd.Select<bbVOZIDLO>(pars, maxrows);
         }
 
         /// <summary>
@@ -479,8 +478,7 @@ namespace lornerex.Welmerio.Objects
             if ( VIN != null && VIN != a.cz.늍() ) pars.Condition.AndLikeUpper(a.cz.뉺뉮(), a.cz.늿뉥() + VIN + a.cz.늿뉥());
             if ( STR_FIRMA != null && STR_FIRMA != a.cz.늍() ) pars.Condition.AndLikeUpper(a.cz.늪늽(), a.cz.늩늝(), a.cz.늿뉥() + STR_FIRMA + a.cz.늿뉥());
 
-            object[] rows = cmd.Select<bbVOZIDLO>(pars, maxRows);
-            return rows;
+            return cmd.Select<bbVOZIDLO>(pars, maxRows);
         }
 
         /// <summary>

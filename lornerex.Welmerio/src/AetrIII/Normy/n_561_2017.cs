@@ -1966,8 +1966,7 @@ namespace lornerex.Welmerio.AetrIII.Normy
             {
                 // Only the interval is copied. Weeks, reservation, flags and AetrFix records start
                 // empty.
-                AetrTOD561 res = new AetrTOD561(CAS_OD, CAS_DO);
-                return res;
+                return new AetrTOD561(CAS_OD, CAS_DO);
             }
         }
         #endregion
