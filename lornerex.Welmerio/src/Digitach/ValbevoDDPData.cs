@@ -209,12 +209,12 @@ namespace lornerex.Welmerio.Digitach {
 				// Rewind to the tag so the block loader reads it again itself.
 				stream.Position = position; //nastavení výchozí pozice
 				switch ((UInt16)((b1 << 8) | b2)) {
-				case 0x7600:
+				case dtVuFiles.WRD_DDP_028_VuDownloadInterfaceVersion_G2_2:
 					var vuDownloadInterfaceVersion = new ValbevoDDP_028_VuDownloadInterfaceVersion_G2_2();
 					vuDownloadInterfaceVersion.LoadFromStream(stream);
 					nextPosition = stream.Position;
 					return true;
-				case 0x7601:
+				case dtVuFiles.WRD_DDP_029_VuOverview_G1:
 					var vuOverview = new ValbevoDDP_029_VuOverview();
 					vuOverview.LoadFromStream(stream);
 					nextPosition = stream.Position;
@@ -229,7 +229,7 @@ namespace lornerex.Welmerio.Digitach {
 					vuOverview_G2_2.LoadFromStream(stream);
 					nextPosition = stream.Position;
 					return true;
-				case 0x7602:
+				case dtVuFiles.WRD_DDP_030_VuActivities_G1:
 					ValbevoDDP_030_VuActivities vuActivities = new ValbevoDDP_030_VuActivities();
 					vuActivities.LoadFromStream(stream);
 					nextPosition = stream.Position;
@@ -244,7 +244,7 @@ namespace lornerex.Welmerio.Digitach {
 					vuActivities_G2_2.LoadFromStream(stream);
 					nextPosition = stream.Position;
 					return true;
-				case 0x7603:
+				case dtVuFiles.WRD_DDP_031_VuEventsAndFaults_G1:
 					var vuEventsAndFaults = new ValbevoDDP_031_VuEventsAndFaults();
 					vuEventsAndFaults.LoadFromStream(stream);
 					nextPosition = stream.Position;
@@ -259,7 +259,7 @@ namespace lornerex.Welmerio.Digitach {
 					VuEventsAndFaults_G2_2.LoadFromStream(stream);
 					nextPosition = stream.Position;
 					return true;
-				case 0x7604:
+				case dtVuFiles.WRD_DDP_032_VuDetailedSpeed_G1:
 					var vuDetailedSpeed = new ValbevoDDP_032_VuDetailedSpeed();
 					vuDetailedSpeed.LoadFromStream(stream);
 					nextPosition = stream.Position;
@@ -269,7 +269,7 @@ namespace lornerex.Welmerio.Digitach {
 					vuDetailedSpeed_G2.LoadFromStream(stream);
 					nextPosition = stream.Position;
 					return true;
-				case 0x7605:
+				case dtVuFiles.WRD_DDP_033_VuTechnicalData_G1:
 					var vuTechnicalData = new ValbevoDDP_033_VuTechnicalData();
 					vuTechnicalData.LoadFromStream(stream);
 					nextPosition = stream.Position;
@@ -349,11 +349,11 @@ namespace lornerex.Welmerio.Digitach {
 			UInt16 nextTRTP = _nextTRTP(stream, definitionName);
 			while (nextTRTP != 0) {
 				switch (nextTRTP) {
-				case 0x7600:
+				case dtVuFiles.WRD_DDP_028_VuDownloadInterfaceVersion_G2_2:
 					VuDownloadInterfaceVersion = new ValbevoDDP_028_VuDownloadInterfaceVersion_G2_2();
 					VuDownloadInterfaceVersion.LoadFromStream(stream);
 					break;
-				case 0x7601:
+				case dtVuFiles.WRD_DDP_029_VuOverview_G1:
 					VuOverview = new ValbevoDDP_029_VuOverview();
 					VuOverview.LoadFromStream(stream);
 					break;
@@ -365,7 +365,7 @@ namespace lornerex.Welmerio.Digitach {
 					VuOverview_G2_2 = new ValbevoDDP_029_VuOverview_G2_2();
 					VuOverview_G2_2.LoadFromStream(stream);
 					break;
-				case 0x7602:
+				case dtVuFiles.WRD_DDP_030_VuActivities_G1:
 					ValbevoDDP_030_VuActivities vuActivities = new ValbevoDDP_030_VuActivities();
 					vuActivities.LoadFromStream(stream);
 					VuActivities.Add(vuActivities);
@@ -380,7 +380,7 @@ namespace lornerex.Welmerio.Digitach {
 					vuActivities_G2_2.LoadFromStream(stream);
 					VuActivities_G2_2.Add(vuActivities_G2_2);
 					break;
-				case 0x7603:
+				case dtVuFiles.WRD_DDP_031_VuEventsAndFaults_G1:
 					VuEventsAndFaults = new ValbevoDDP_031_VuEventsAndFaults();
 					VuEventsAndFaults.LoadFromStream(stream);
 					break;
@@ -392,7 +392,7 @@ namespace lornerex.Welmerio.Digitach {
 					VuEventsAndFaults_G2_2 = new ValbevoDDP_031_VuEventsAndFaults_G2_2();
 					VuEventsAndFaults_G2_2.LoadFromStream(stream);
 					break;
-				case 0x7604:
+				case dtVuFiles.WRD_DDP_032_VuDetailedSpeed_G1:
 					VuDetailedSpeed = new ValbevoDDP_032_VuDetailedSpeed();
 					VuDetailedSpeed.LoadFromStream(stream);
 					break;
@@ -400,7 +400,7 @@ namespace lornerex.Welmerio.Digitach {
 					VuDetailedSpeed_G2 = new ValbevoDDP_032_VuDetailedSpeed_G2();
 					VuDetailedSpeed_G2.LoadFromStream(stream);
 					break;
-				case 0x7605:
+				case dtVuFiles.WRD_DDP_033_VuTechnicalData_G1:
 					VuTechnicalData = new ValbevoDDP_033_VuTechnicalData();
 					VuTechnicalData.LoadFromStream(stream);
 					break;

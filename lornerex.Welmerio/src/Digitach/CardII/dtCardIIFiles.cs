@@ -193,7 +193,7 @@ namespace lornerex.Welmerio.Digitach.CardII
         {
             Int64 pPosition = pStreamm.Position;
             UInt16 dtWord = dtDigitachUtils.dtWordFromStream(pStreamm);
-            if (dtWord != 30214)
+            if (dtWord != dtVuFiles.WRD_DDP_006_CardDownload)
             {
                 pStreamm.Position = pPosition; // СТАРЫЙ ФОРМАТ
             }
