@@ -13,7 +13,7 @@ namespace WELMERIO.Tests.lornerexWelmerioTests
             return v;
         }
 
-        // Evaluation job (frmPlanovaniRidicu, card loading): loaded data goes on the time line and
+        // Evaluation (frmPlanovaniRidicu, card loading): loaded data goes on the time line and
         // becomes the selection; loading the same vehicle again replaces it; removing the
         // selection takes it off both the data and the time line.
         [Fact]

@@ -12,7 +12,7 @@ using Timer = System.Windows.Forms.Timer;
 
 namespace WELMERIO.Tests.lornerexWelmerioTests
 {
-    // Job 3, login (TG_LOGIN), up to the database, which can't be had here.
+    // Login (TG_LOGIN), up to the database, which can't be had here.
     public class LoginTests
     {
         // As Program.Main calls it: OK opens the database, which fails; the error shows in a

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace WELMERIO.Tests.lornerexWelmerioTests
 {
-    /// <summary>Job 18: the norms test (frmTESTY_NOREM) evaluates its test data before a norm is chosen.</summary>
+    /// <summary>The norms test (frmTESTY_NOREM) evaluates its test data before a norm is chosen.</summary>
     public class NormTestDataTests
     {
         [Fact]

@@ -7,7 +7,7 @@ namespace WELMERIO.Tests.lornerexWelmerioTests
 {
     public class ObjectsTests
     {
-        // Users job: the administrator that the database version script creates can be neither
+        // Users: the administrator that the database version script creates can be neither
         // created again nor deleted, whatever the case of its login. Both guards run before the
         // commander is touched, so no database is needed.
         [Theory]
@@ -22,7 +22,7 @@ namespace WELMERIO.Tests.lornerexWelmerioTests
             Assert.IsNotType<NullReferenceException>(ins);
         }
 
-        // Login job: the stored password is the hash, recognised as such so that a save does not
+        // Login: the stored password is the hash, recognised as such so that a save does not
         // hash it twice; an empty password stays empty.
         [Fact]
         public void PasswordHashIsStableAndRecognised()
@@ -35,7 +35,7 @@ namespace WELMERIO.Tests.lornerexWelmerioTests
             Assert.Equal(string.Empty, bbUZIVATEL.Hash(string.Empty));
         }
 
-        // Services job (watchdog): the date a message was last notified reads back as written,
+        // Services (watchdog): the date a message was last notified reads back as written,
         // here under an English culture, so the acknowledgement is not reset on the next run.
         [Fact]
         public void WatchdogStateDateReadsBack()
