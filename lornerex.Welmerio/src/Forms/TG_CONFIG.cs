@@ -32,7 +32,7 @@ namespace lornerex.Welmerio.Forms
         /// Every change is written to storage as soon as a control changes, so accepting saves
         /// nothing further and closing the dialog does not undo earlier changes.
         /// </summary>
-        private void cmdOK_Click(object b, EventArgs c)
+        private void cmdOK_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.OK;
         }
@@ -110,7 +110,7 @@ namespace lornerex.Welmerio.Forms
         // =================================================================
         //  CESTA PRO ULOŽENÍ DAT OSOBNÍ PREFERENCE {
         // =================================================================
-        private void cmdCstCardDEFAULT_CheckedChanged(object b, EventArgs c)
+        private void cmdCstCardDEFAULT_CheckedChanged(object sender, EventArgs e)
         {
             // Clicking the other radio button in the pair also fires this handler when this one is
             // unchecked. Both handlers store the same value, so the order in which they run does
@@ -123,7 +123,7 @@ namespace lornerex.Welmerio.Forms
             this.ACTUALIZE();
         }
 
-        private void cmdCstCardUSER_CheckedChanged(object b, EventArgs c)
+        private void cmdCstCardUSER_CheckedChanged(object sender, EventArgs e)
         {
             if (_loading)
             {
@@ -136,7 +136,7 @@ namespace lornerex.Welmerio.Forms
         /// <summary>
         /// Cancelling the folder dialog leaves the stored path and the form unchanged.
         /// </summary>
-        private void cmdCstCardUserPath_Browse_Click(object b, EventArgs c)
+        private void cmdCstCardUserPath_Browse_Click(object sender, EventArgs e)
         {
             var i = this.FolderBrowserDialog.ShowDialog(this);
             if (i == DialogResult.OK)
@@ -152,7 +152,7 @@ namespace lornerex.Welmerio.Forms
         // =================================================================
 
 
-        private void cmdCstVehicleDEFAULT_CheckedChanged(object b, EventArgs c)
+        private void cmdCstVehicleDEFAULT_CheckedChanged(object sender, EventArgs e)
         {
             if (_loading)
             {
@@ -162,7 +162,7 @@ namespace lornerex.Welmerio.Forms
             this.ACTUALIZE();
         }
 
-        private void cmdCstVehicleUSER_CheckedChanged(object b, EventArgs c)
+        private void cmdCstVehicleUSER_CheckedChanged(object sender, EventArgs e)
         {
             if (_loading)
             {
@@ -172,7 +172,7 @@ namespace lornerex.Welmerio.Forms
             this.ACTUALIZE();
         }
 
-        private void cmdCstVehicleUserPath_Browse_Click(object b, EventArgs c)
+        private void cmdCstVehicleUserPath_Browse_Click(object sender, EventArgs e)
         {
             var i = this.FolderBrowserDialog.ShowDialog(this);
             if (i == DialogResult.OK)
@@ -187,7 +187,7 @@ namespace lornerex.Welmerio.Forms
         //  CESTA PRO ULOŽENÍ DAT ZE SKENERU {
         // =================================================================
 
-        private void cmdScanDefaultPath_CheckedChanged(object b, EventArgs c)
+        private void cmdScanDefaultPath_CheckedChanged(object sender, EventArgs e)
         {
             if (_loading)
             {
@@ -197,7 +197,7 @@ namespace lornerex.Welmerio.Forms
             this.ACTUALIZE();
         }
 
-        private void cmdScanUserPath_CheckedChanged(object b, EventArgs c)
+        private void cmdScanUserPath_CheckedChanged(object sender, EventArgs e)
         {
             if (_loading)
             {
@@ -207,7 +207,7 @@ namespace lornerex.Welmerio.Forms
             this.ACTUALIZE();
         }
 
-        private void cmdCstScanUserPath_Browse_Click(object b, EventArgs c)
+        private void cmdCstScanUserPath_Browse_Click(object sender, EventArgs e)
         {
             var i = this.FolderBrowserDialog.ShowDialog(this);
             if (i == DialogResult.OK)
@@ -221,7 +221,7 @@ namespace lornerex.Welmerio.Forms
         /// <summary>
         /// The entered text is stored exactly as typed; it is not checked here.
         /// </summary>
-        private void cmdCstCardUserPath_INPUT_Click(object b, EventArgs c)
+        private void cmdCstCardUserPath_INPUT_Click(object sender, EventArgs e)
         {
             using (var fo = new TG_INPUT())
             {
@@ -235,7 +235,7 @@ namespace lornerex.Welmerio.Forms
             }
         }
 
-        private void cmdCstVehicleUserPath_INPUT_Click(object b, EventArgs c)
+        private void cmdCstVehicleUserPath_INPUT_Click(object sender, EventArgs e)
         {
             using (var fo = new TG_INPUT())
             {
@@ -249,7 +249,7 @@ namespace lornerex.Welmerio.Forms
             }
         }
 
-        private void cmdCstScanUserPath_INPUT_Click(object b, EventArgs c)
+        private void cmdCstScanUserPath_INPUT_Click(object sender, EventArgs e)
         {
             using (var fo = new TG_INPUT())
             {
@@ -263,7 +263,7 @@ namespace lornerex.Welmerio.Forms
             }
         }
 
-        private void optUAFreq_CheckedChanged(object b, EventArgs c)
+        private void optUAFreq_CheckedChanged(object sender, EventArgs e)
         {
             // The option being unchecked fires too. Only the newly checked option writes the mode,
             // so each click saves once.
@@ -286,7 +286,7 @@ namespace lornerex.Welmerio.Forms
             this.ACTUALIZE();
         }
 
-        private void optUADisabled_CheckedChanged(object b, EventArgs c)
+        private void optUADisabled_CheckedChanged(object sender, EventArgs e)
         {
             if (!this.optUADisabled.Checked)
             {
@@ -305,7 +305,7 @@ namespace lornerex.Welmerio.Forms
             this.ACTUALIZE();
         }
 
-        private void optUALess_CheckedChanged(object b, EventArgs c)
+        private void optUALess_CheckedChanged(object sender, EventArgs e)
         {
             if (!this.optUALess.Checked)
             {
@@ -324,7 +324,7 @@ namespace lornerex.Welmerio.Forms
             this.ACTUALIZE();
         }
 
-        private void chkPathsToDB_CheckedChanged(object b, EventArgs c)
+        private void chkPathsToDB_CheckedChanged(object sender, EventArgs e)
         {
             if (_loading)
             {
@@ -342,7 +342,7 @@ namespace lornerex.Welmerio.Forms
             this.ACTUALIZE();
         }
 
-        private void chkOsAuth_CheckedChanged(object b, EventArgs c)
+        private void chkOsAuth_CheckedChanged(object sender, EventArgs e)
         {
             if (_loading)
             {

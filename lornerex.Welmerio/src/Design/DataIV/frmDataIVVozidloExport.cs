@@ -106,12 +106,12 @@ namespace lornerex.Welmerio.Design.DataIV
         /// OK has no DialogResult set in the designer, so it is set here. Storno's Cancel is also
         /// set on the button itself and through CancelButton.
         /// </summary>
-        private void button1_Click(object b, EventArgs c)
+        private void button1_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.OK;
             Close();
         }
-        private void button2_Click(object b, EventArgs c)
+        private void button2_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.Cancel;
             Close();
