@@ -207,36 +207,36 @@ namespace lornerex.Welmerio.Digitach
       byte b2;
       dtDigitachUtils.dtReadByte(stream, out b2);
       NativeValue = (ushort)(b1 * 256 + b2);
-      bool flag1 = (b1 & 0x80) > 0;
-      bool flag2 = (b1 & 0x40) > 0;
-      bool flag3 = (b1 & 0x20) > 0;
+      bool slotBit = (b1 & 0x80) > 0;
+      bool crewBit = (b1 & 0x40) > 0;
+      bool cardBit = (b1 & 0x20) > 0;
       // Bits 4-3 of b1 are bits 12-11 of the word. Two bits give only 0..3, so the switch covers
       // every value.
-      byte num = (byte)((b1 & 0x18) >> 3);
+      byte activity = (byte)((b1 & 0x18) >> 3);
       ushort minutes = (ushort)(NativeValue & 0x07FF);
-      if (!flag1)
+      if (!slotBit)
         Slot = ValbevoActivityChangeInfoSlot.dtasSlotRidic;
       else
         Slot = ValbevoActivityChangeInfoSlot.dtasSlotDruhyRidic;
-      if (!flag2)
+      if (!crewBit)
         Stav = ValbevoActivityChangeInfoStav.dtasSamotnyRidic;
       else
         Stav = ValbevoActivityChangeInfoStav.dtasOsadka;
       // With the card bit clear, StavKarty follows the crew bit. With it set, crew 0 gives
       // dtasNeznamy and crew 1 gives dtasManualne. KartaVlozena is the inverse of the card bit.
-      if (!flag3)
+      if (!cardBit)
       {
-        if (!flag2)
+        if (!crewBit)
           StavKarty = ValbevoActivityChangeInfoStav.dtasSamotnyRidic;
         else
           StavKarty = ValbevoActivityChangeInfoStav.dtasOsadka;
       }
-      else if (!flag2)
+      else if (!crewBit)
         StavKarty = ValbevoActivityChangeInfoStav.dtasNeznamy;
       else
         StavKarty = ValbevoActivityChangeInfoStav.dtasManualne;
-      KartaVlozena = !flag3;
-      switch (num)
+      KartaVlozena = !cardBit;
+      switch (activity)
       {
         case 0x00:
           Cinnost = ValbevoActivityChangeInfoCinnost.dtacPrestavka;

@@ -209,9 +209,9 @@ namespace lornerex.Welmerio.Digitach
         /// Any sample whose accel magnitude exceeds 15 yields an error spanning one minute either
         /// side of the sample time.
         /// </summary>
-        private void CheckAcceleration(bbDigitachImportII b, string c)
+        private void CheckAcceleration(bbDigitachImportII import, string spz)
         {
-            foreach (bbDigitachSpeed speed in b.Rychlosti.Items)
+            foreach (bbDigitachSpeed speed in import.Rychlosti.Items)
             {
                 if (Math.Abs(speed.accel) > 15f)
                 {
@@ -221,7 +221,7 @@ namespace lornerex.Welmerio.Digitach
                             speed.time.AddMinutes(-1),
                             speed.time.AddMinutes(1),
                             "",
-                            c,
+                            spz,
                             (string)bbDigitachAnalyzaLNG.strPrepinac + "∓∓+++»¡+++°*+++1.0+++ἰ+++->+++ºÆ+++·ÆØ∓∓+++»++++" + speed.accel + "∓∓+++»+++»+++µ"
                             )
                    );
@@ -233,11 +233,11 @@ namespace lornerex.Welmerio.Digitach
         /// Records from all three generations are appended without any duplicate check. Both lists
         /// are sorted once, at the end.
         /// </summary>
-        private void LoadActivities(ValbevoDDPData b)
+        private void LoadActivities(ValbevoDDPData data)
         {
-            if (b.VuActivities != null)
+            if (data.VuActivities != null)
             {
-                foreach (ValbevoDDP_030_VuActivities vu in b.VuActivities)
+                foreach (ValbevoDDP_030_VuActivities vu in data.VuActivities)
                 {
                     foreach (ValbevoActivityChangeInfo information in vu.VuActivityDailyData.ActivityChangeInfos)
                     {
@@ -253,9 +253,9 @@ namespace lornerex.Welmerio.Digitach
                     }
                 }
             }
-            if (b.VuActivities_G2 != null)
+            if (data.VuActivities_G2 != null)
             {
-                foreach (ValbevoDDP_030_VuActivities_G2 gd2 in b.VuActivities_G2)
+                foreach (ValbevoDDP_030_VuActivities_G2 gd2 in data.VuActivities_G2)
                 {
                     foreach (ValbevoActivityChangeInfo information2 in gd2.VuActivityDailyRecordArray.Records)
                     {
@@ -270,9 +270,9 @@ namespace lornerex.Welmerio.Digitach
                     }
                 }
             }
-            if (b.VuActivities_G2_2 != null)
+            if (data.VuActivities_G2_2 != null)
             {
-                foreach (ValbevoDDP_030_VuActivities_G2_2 gd3 in b.VuActivities_G2_2)
+                foreach (ValbevoDDP_030_VuActivities_G2_2 gd3 in data.VuActivities_G2_2)
                 {
                     foreach (ValbevoActivityChangeInfo information3 in gd3.VuActivityDailyRecordArray.Records)
                     {
@@ -296,24 +296,24 @@ namespace lornerex.Welmerio.Digitach
         /// cards with the same holder name but different driver identification. The second flags an
         /// older card inserted after a newer card of the same driver had already been seen.
         /// </summary>
-        private void CheckCards(ValbevoDDPData b, string c)
+        private void CheckCards(ValbevoDDPData data, string spz)
         {
             bbDigitachAnalyza.CardInfoList list = new bbDigitachAnalyza.CardInfoList();
-            foreach (ValbevoDDP_030_VuActivities vu in b.VuActivities)
+            foreach (ValbevoDDP_030_VuActivities vu in data.VuActivities)
             {
                 foreach (ValbevoVuCardIWRecord ae in vu.VuCardIWData.VuCardIWRecords)
                 {
                     list.AddRecord(ValbevoVuCardIWRecord_G2.FromG1(ae));
                 }
             }
-            foreach (ValbevoDDP_030_VuActivities_G2 gd2 in b.VuActivities_G2)
+            foreach (ValbevoDDP_030_VuActivities_G2 gd2 in data.VuActivities_G2)
             {
                 foreach (ValbevoVuCardIWRecord_G2 ed in gd2.VuCardIWRecordArray.Records)
                 {
                     list.AddRecord(ed);
                 }
             }
-            foreach (ValbevoDDP_030_VuActivities_G2_2 gd3 in b.VuActivities_G2_2)
+            foreach (ValbevoDDP_030_VuActivities_G2_2 gd3 in data.VuActivities_G2_2)
             {
                 foreach (ValbevoVuCardIWRecord_G2 ed2 in gd3.VuCardIWRecordArray.Records)
                 {
@@ -330,7 +330,7 @@ namespace lornerex.Welmerio.Digitach
                     bbDigitachAnalyza.CardInfo e2 = list[k];
                     if ((e.driverIdentification != e2.driverIdentification) && (e.holderName == e2.holderName))
                     {
-                        Messages.Add(new bbDigitachMessage(lornerex.Classes.bbMessage.enType.warning, e.insertedTime, e.insertedTime.AddDays(1.0), e.driverIdentification, c, (string)bbDigitachAnalyza.strVarovaniDveRuzneKarty + Chs.time + e2.ToString() + Chs.time + (string)bbDigitachAnalyza.strVozidlo + Chs.spec + c));
+                        Messages.Add(new bbDigitachMessage(lornerex.Classes.bbMessage.enType.warning, e.insertedTime, e.insertedTime.AddDays(1.0), e.driverIdentification, spz, (string)bbDigitachAnalyza.strVarovaniDveRuzneKarty + Chs.time + e2.ToString() + Chs.time + (string)bbDigitachAnalyza.strVozidlo + Chs.spec + spz));
                     }
                 }
             }
@@ -338,21 +338,21 @@ namespace lornerex.Welmerio.Digitach
             // The raw records are collected again because the second check needs each insertion's
             // own times. CardInfo keeps only whole days.
             List<ValbevoVuCardIWRecord_G2> list2 = new List<ValbevoVuCardIWRecord_G2>();
-            foreach (ValbevoDDP_030_VuActivities vu2 in b.VuActivities)
+            foreach (ValbevoDDP_030_VuActivities vu2 in data.VuActivities)
             {
                 foreach (ValbevoVuCardIWRecord ae2 in vu2.VuCardIWData.VuCardIWRecords)
                 {
                     list2.Add(ValbevoVuCardIWRecord_G2.FromG1(ae2));
                 }
             }
-            foreach (ValbevoDDP_030_VuActivities_G2 gd22 in b.VuActivities_G2)
+            foreach (ValbevoDDP_030_VuActivities_G2 gd22 in data.VuActivities_G2)
             {
                 foreach (ValbevoVuCardIWRecord_G2 ed3 in gd22.VuCardIWRecordArray.Records)
                 {
                     list2.Add(ed3);
                 }
             }
-            foreach (ValbevoDDP_030_VuActivities_G2_2 gd32 in b.VuActivities_G2_2)
+            foreach (ValbevoDDP_030_VuActivities_G2_2 gd32 in data.VuActivities_G2_2)
             {
                 foreach (ValbevoVuCardIWRecord_G2 ed4 in gd32.VuCardIWRecordArray.Records)
                 {
@@ -371,7 +371,7 @@ namespace lornerex.Welmerio.Digitach
                         // The reference comparison skips the card itself.
                         if (((object)e4 != (object)es) && ((es.driverIdentification == e4.driverIdentification) && (es.IsOlderThan(e4) && (record.CardInsertionTime.Value > e4.minOfInsertedTime))))
                         {
-                            Messages.Add(new bbDigitachMessage(lornerex.Classes.bbMessage.enType.error, record.CardInsertionTime.Value, record.CardWithdrawalTime.Value, es.driverIdentification, c, (string)bbDigitachAnalyza.strVarovaniPouzitiStarsiKarty + es.ToString() + Chs.time + e4.ToString() + Chs.time + (string)bbDigitachAnalyza.strVozidlo + Chs.spec + c));
+                            Messages.Add(new bbDigitachMessage(lornerex.Classes.bbMessage.enType.error, record.CardInsertionTime.Value, record.CardWithdrawalTime.Value, es.driverIdentification, spz, (string)bbDigitachAnalyza.strVarovaniPouzitiStarsiKarty + es.ToString() + Chs.time + e4.ToString() + Chs.time + (string)bbDigitachAnalyza.strVozidlo + Chs.spec + spz));
                         }
                     }
                 }
@@ -382,21 +382,21 @@ namespace lornerex.Welmerio.Digitach
         /// Marks gaps in calibration coverage. The range starts at the earlier of the data start
         /// and the earliest OldTimeValue, but always ends at the data end.
         /// </summary>
-        private void CheckCalibration(bbDigitachImportII b, string c)
+        private void CheckCalibration(bbDigitachImportII import, string spz)
         {
-            DateTime cAS_OD = b.DataRange.CAS_OD;
-            foreach (bbDigitachCalibration calibration in b.Kalibrace.Items)
+            DateTime cAS_OD = import.DataRange.CAS_OD;
+            foreach (bbDigitachCalibration calibration in import.Kalibrace.Items)
             {
                 if (calibration.Data.OldTimeValue.Value < cAS_OD)
                 {
                     cAS_OD = calibration.Data.OldTimeValue.Value;
                 }
             }
-            this.BezKalibrace = new bbDataIntervals<DateTime, int>(cAS_OD, b.DataRange.CAS_DO);
+            this.BezKalibrace = new bbDataIntervals<DateTime, int>(cAS_OD, import.DataRange.CAS_DO);
             // The whole range is added with 0 before each calibration span is added with 1.
             // Intervals still carrying 0 are reported as having no calibration.
-            this.BezKalibrace.Add(cAS_OD, b.DataRange.CAS_DO, 0);
-            foreach (bbDigitachCalibration calibration2 in b.Kalibrace.Items)
+            this.BezKalibrace.Add(cAS_OD, import.DataRange.CAS_DO, 0);
+            foreach (bbDigitachCalibration calibration2 in import.Kalibrace.Items)
             {
                 this.BezKalibrace.Add(calibration2.Data.OldTimeValue.Value, calibration2.Data.NextCalibrationDate.Value, 1);
             }
@@ -404,7 +404,7 @@ namespace lornerex.Welmerio.Digitach
             {
                 if (interval.Brush == 0)
                 {
-                    this.Messages.Add(new bbDigitachMessage(bbMessage.enType.error, interval.Begin, interval.End, "", c, bbDigitachAnalyzaLNG.strBezKalibrace));
+                    this.Messages.Add(new bbDigitachMessage(bbMessage.enType.error, interval.Begin, interval.End, "", spz, bbDigitachAnalyzaLNG.strBezKalibrace));
                 }
             }
         }

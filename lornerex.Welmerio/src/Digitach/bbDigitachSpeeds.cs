@@ -145,19 +145,19 @@ namespace lornerex.Welmerio.Digitach
             // accel is taken against the previous sample in reading order, before the sort, and
             // the first sample gets 0. Speeds of 50 then 53 give 3. float.MinValue marks that no
             // sample has been seen yet, a value a byte speed can never equal.
-            float num = float.MinValue;
+            float prevValue = float.MinValue;
             for (int i = 0; i < this.Items.Count; i++)
             {
                 bbDigitachSpeed a = this.Items[i];
-                if (num != float.MinValue)
+                if (prevValue != float.MinValue)
                 {
-                    a.accel = a.value - num;
+                    a.accel = a.value - prevValue;
                 }
                 else
                 {
                     a.accel = 0f;
                 }
-                num = a.value;
+                prevValue = a.value;
             }
             this.Items.Sort();
         }

@@ -17,29 +17,29 @@ namespace lornerex.Welmerio.Digitach
 		/// and vehicle instance is not added again, so one card insertion seen in several records
 		/// gives one entry.
 		/// </summary>
-		private void AddItem(bbDigitachImportII b, bbDigitachVozidlo c, DateTime d, int e)
+		private void AddItem(bbDigitachImportII import, bbDigitachVozidlo vozidlo, DateTime cas, int stavTachometru)
 		{
-			if (!bbDigitachDataRange.CheckTime(d))
+			if (!bbDigitachDataRange.CheckTime(cas))
 			{
 				return;
 			}
-			int num = 0;
+			int index = 0;
 			while (true)
 			{
-				if (num < Items.Count)
+				if (index < Items.Count)
 				{
-					bbDigitachTachometrItem bbDigitachTachometrItem = Items[num];
-					if (bbDigitachTachometrItem.Cas == d && bbDigitachTachometrItem.StavTachometru == e && object.ReferenceEquals(bbDigitachTachometrItem.Vozidlo, c))
+					bbDigitachTachometrItem bbDigitachTachometrItem = Items[index];
+					if (bbDigitachTachometrItem.Cas == cas && bbDigitachTachometrItem.StavTachometru == stavTachometru && object.ReferenceEquals(bbDigitachTachometrItem.Vozidlo, vozidlo))
 					{
 						break;
 					}
-					num++;
+					index++;
 					continue;
 				}
 				bbDigitachTachometrItem bbDigitachTachometrItem2 = new bbDigitachTachometrItem();
-				bbDigitachTachometrItem2.Vozidlo = c;
-				bbDigitachTachometrItem2.Cas = d;
-				bbDigitachTachometrItem2.StavTachometru = e;
+				bbDigitachTachometrItem2.Vozidlo = vozidlo;
+				bbDigitachTachometrItem2.Cas = cas;
+				bbDigitachTachometrItem2.StavTachometru = stavTachometru;
 				Items.Add(bbDigitachTachometrItem2);
 				break;
 			}
@@ -50,14 +50,14 @@ namespace lornerex.Welmerio.Digitach
 		/// needed. Readings and vehicles then share instances, which matters because all lookups
 		/// below match by reference.
 		/// </summary>
-		private void AddItem(bbDigitachImportII b, string c, DateTime d, int e)
+		private void AddItem(bbDigitachImportII import, string spz, DateTime cas, int stavTachometru)
 		{
-			if (!bbDigitachDataRange.CheckTime(d))
+			if (!bbDigitachDataRange.CheckTime(cas))
 			{
 				return;
 			}
-			bbDigitachVozidlo bbDigitachVozidlo = b.Vozidla.LoadVozidlo(c, a.cz.늍(), a.cz.늍(), visible: false);
-			this.AddItem(b, bbDigitachVozidlo, d, e);
+			bbDigitachVozidlo bbDigitachVozidlo = import.Vozidla.LoadVozidlo(spz, a.cz.늍(), a.cz.늍(), visible: false);
+			this.AddItem(import, bbDigitachVozidlo, cas, stavTachometru);
 		}
 
 		/// <summary>
@@ -83,16 +83,16 @@ namespace lornerex.Welmerio.Digitach
 		/// </summary>
 		public int MaxValue(bbDigitachVozidlo vozidlo)
 		{
-			int num = -1;
+			int max = -1;
 			for (int i = 0; i < Items.Count; i++)
 			{
 				bbDigitachTachometrItem bbDigitachTachometrItem = Items[i];
-				if (object.ReferenceEquals(bbDigitachTachometrItem.Vozidlo, vozidlo) && bbDigitachTachometrItem.StavTachometru > num)
+				if (object.ReferenceEquals(bbDigitachTachometrItem.Vozidlo, vozidlo) && bbDigitachTachometrItem.StavTachometru > max)
 				{
-					num = bbDigitachTachometrItem.StavTachometru;
+					max = bbDigitachTachometrItem.StavTachometru;
 				}
 			}
-			return num;
+			return max;
 		}
 
 		public void Load(bbDigitachImportII import, ValbevoDDPData data)
@@ -150,10 +150,10 @@ namespace lornerex.Welmerio.Digitach
 		/// <summary>
 		/// Each card vehicle record gives two readings, one at first use and one at last use.
 		/// </summary>
-		private void AddItem(bbDigitachImportII b, ValbevoCardVehicleRecord_G2 c)
+		private void AddItem(bbDigitachImportII import, ValbevoCardVehicleRecord_G2 record)
 		{
-			this.AddItem(b, c.VehicleRegistration.VehicleRegistrationNumber.Value, c.VehicleFirstUse.Value, (int)c.VehicleOdometerBegin.Value);
-			this.AddItem(b, c.VehicleRegistration.VehicleRegistrationNumber.Value, c.VehicleLastUse.Value, (int)c.VehicleOdometerEnd.Value);
+			this.AddItem(import, record.VehicleRegistration.VehicleRegistrationNumber.Value, record.VehicleFirstUse.Value, (int)record.VehicleOdometerBegin.Value);
+			this.AddItem(import, record.VehicleRegistration.VehicleRegistrationNumber.Value, record.VehicleLastUse.Value, (int)record.VehicleOdometerEnd.Value);
 		}
 
 		/// <summary>

@@ -95,26 +95,26 @@ namespace lornerex.Welmerio.Digitach
 		public bbDigitachVozidloNaKarte SparujVlozeniDoVozidla(DateTime CAS_OD, DateTime CAS_DO)
 		{
 			bbDigitachVozidloNaKarte result = null;
-			double num = double.MaxValue;
+			double minDiff = double.MaxValue;
 			for (int i = 0; i < VozidlaNaKarte.Count; i++)
 			{
 				bbDigitachVozidloNaKarte bbDigitachVozidloNaKarte = VozidlaNaKarte[i];
 				if (!(CAS_OD < bbDigitachVozidloNaKarte.Data.VehicleFirstUse.Value.AddMinutes(-1.0)) && !(CAS_DO > bbDigitachVozidloNaKarte.Data.VehicleLastUse.Value.AddMinutes(1.0)))
 				{
-					double num2 = 0.0;
-					TimeSpan timeSpan = (CAS_OD - bbDigitachVozidloNaKarte.Data.VehicleFirstUse.Value).Duration();
-					TimeSpan timeSpan2 = (CAS_DO - bbDigitachVozidloNaKarte.Data.VehicleLastUse.Value).Duration();
-					if (timeSpan < timeSpan2)
+					double diff = 0.0;
+					TimeSpan firstUseDiff = (CAS_OD - bbDigitachVozidloNaKarte.Data.VehicleFirstUse.Value).Duration();
+					TimeSpan lastUseDiff = (CAS_DO - bbDigitachVozidloNaKarte.Data.VehicleLastUse.Value).Duration();
+					if (firstUseDiff < lastUseDiff)
 					{
-						num2 = timeSpan.TotalSeconds;
+						diff = firstUseDiff.TotalSeconds;
 					}
 					else
 					{
-						num2 = timeSpan2.TotalSeconds;
+						diff = lastUseDiff.TotalSeconds;
 					}
-					if (num2 < num)
+					if (diff < minDiff)
 					{
-						num = num2;
+						minDiff = diff;
 						result = bbDigitachVozidloNaKarte;
 					}
 				}

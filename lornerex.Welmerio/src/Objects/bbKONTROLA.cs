@@ -1092,11 +1092,11 @@ namespace lornerex.Welmerio.Objects
       else
       {
         INFO = cz.EMPTY;
-        bbKONTROLARIDICI[] array = bbKONTROLARIDICI.Load(cmd , ID_KONTROLA );
-        foreach (bbKONTROLARIDICI ridic in array)
+        bbKONTROLARIDICI[] ridici = bbKONTROLARIDICI.Load(cmd , ID_KONTROLA );
+        foreach (bbKONTROLARIDICI ridic in ridici)
           INFO += ridic.STR_RIDIC + cz.COMMA;
-        bbKONTROLAVOZIDLA[] array2 = bbKONTROLAVOZIDLA.Load(cmd , ID_KONTROLA );
-        foreach (bbKONTROLAVOZIDLA vozidlo in array2)
+        bbKONTROLAVOZIDLA[] vozidla = bbKONTROLAVOZIDLA.Load(cmd , ID_KONTROLA );
+        foreach (bbKONTROLAVOZIDLA vozidlo in vozidla)
           INFO += vozidlo.SPZ + cz.COMMA;
         INFO += MISTO_KONTROLY;
       }
