@@ -119,8 +119,7 @@ namespace lornerex.Welmerio.Digitach
 					// The day is cut to its start and then moved one day on. A day dated D at
 					// 14:00 becomes D+1 at 00:00, which matches the G1 branch for a midnight-dated
 					// day.
-					DateTime dateTime2 = bbDateTime.StartOfTheDay(dateTime);
-					dateTime = dateTime2.AddDays(1.0);
+					dateTime = bbDateTime.StartOfTheDay(dateTime).AddDays(1.0);
 					this.AddItem(import, sPZ, dateTime, (int)vuActivity_G.OdometerValueMidnightRecordArray.First.Value);
 					foreach (ValbevoVuCardIWRecord_G2 record in vuActivity_G.VuCardIWRecordArray.Records)
 					{
@@ -136,8 +135,7 @@ namespace lornerex.Welmerio.Digitach
 				{
 					continue;
 				}
-				DateTime dateTime2 = bbDateTime.StartOfTheDay(dateTime);
-				dateTime = dateTime2.AddDays(1.0);
+				dateTime = bbDateTime.StartOfTheDay(dateTime).AddDays(1.0);
 				this.AddItem(import, sPZ, dateTime, (int)vuActivity_G2_2.OdometerValueMidnightRecordArray.First.Value);
 				foreach (ValbevoVuCardIWRecord_G2 record2 in vuActivity_G2_2.VuCardIWRecordArray.Records)
 				{

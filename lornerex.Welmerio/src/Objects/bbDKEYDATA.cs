@@ -696,8 +696,7 @@ namespace lornerex.Welmerio.Objects
 			{
 				// An empty table, a null maximum or any database error all give 0. A result of 0
 				// therefore does not prove the table is empty.
-				object obj3 = b.SelectMax(new bbDKEYDATA(), bbDKEYDATA.ID_FLD, null);
-				return System.Convert.ToInt64(obj3);
+				return System.Convert.ToInt64(b.SelectMax(new bbDKEYDATA(), bbDKEYDATA.ID_FLD, null));
 			}
 			catch
 			{
