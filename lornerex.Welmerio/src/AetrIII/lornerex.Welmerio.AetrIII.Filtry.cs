@@ -141,10 +141,10 @@ public static class AetrManager
         return result;
     }
 
-    private static bool IsNewestVersion(AetrNormaInfo b)
+    private static bool IsNewestVersion(AetrNormaInfo info)
     {
         // zjistím jestli je je nejnovější verze infa.název normy
-        return (AetrManager.NormaInfoByName(b.Name) == b);
+        return (AetrManager.NormaInfoByName(info.Name) == info);
     }
 
     public static AetrNormaInfo[] NormySeznam(bool atributy)

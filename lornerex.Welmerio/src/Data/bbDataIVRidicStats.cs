@@ -77,10 +77,10 @@ namespace lornerex.Welmerio.Data
         /// <summary>
         /// Covered periods are taken from the merged datablocks, one interval per block.
         /// </summary>
-        private void LoadDobyDolozene(bbDataIVRidic b)
+        private void LoadDobyDolozene(bbDataIVRidic ridic)
         {
             DobyDolozene = new bbIntervals();
-            foreach (bbDataIVDatablockII item in b.DatablocksII.Sloucene)
+            foreach (bbDataIVDatablockII item in ridic.DatablocksII.Sloucene)
             {
                 DobyDolozene.AddInterval(new bbInterval(item.CAS_OD, item.CAS_DO));
             }
@@ -90,11 +90,11 @@ namespace lornerex.Welmerio.Data
         /// ERRORS counts flagged messages, not resulting intervals, so it need not equal the number
         /// of entries in Poruseni.
         /// </summary>
-        private void LoadPoruseni(bbDataIVRidic b)
+        private void LoadPoruseni(bbDataIVRidic ridic)
         {
             Poruseni = new bbIntervals();
             ERRORS = 0;
-            foreach (AetrMessage item in b.Aetr.Messages)
+            foreach (AetrMessage item in ridic.Aetr.Messages)
             {
                 if (item.Error)
                 {

@@ -284,15 +284,15 @@ namespace lornerex.Welmerio.Digitach
             }
         }
 
-        private void Extend(DateTime b)
+        private void Extend(DateTime cas)
         {
-            if (CAS_OD > b)
+            if (CAS_OD > cas)
             {
-                CAS_OD = b;
+                CAS_OD = cas;
             }
-            if (CAS_DO < b)
+            if (CAS_DO < cas)
             {
-                CAS_DO = b;
+                CAS_DO = cas;
             }
         }
 
@@ -360,15 +360,15 @@ namespace lornerex.Welmerio.Digitach
             }
         }
 
-        private void Extend(DateTime b)
+        private void Extend(DateTime cas)
         {
-            if (CAS_OD > b)
+            if (CAS_OD > cas)
             {
-                CAS_OD = b;
+                CAS_OD = cas;
             }
-            if (CAS_DO < b)
+            if (CAS_DO < cas)
             {
-                CAS_DO = b;
+                CAS_DO = cas;
             }
         }
     }

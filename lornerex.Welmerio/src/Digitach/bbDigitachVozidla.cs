@@ -129,19 +129,19 @@ namespace lornerex.Welmerio.Digitach
 			Items.Add(bbDigitachVozidlo);
 		}
 
-		private void AddVozidloNaKarte(ValbevoCardVehicleRecord_G2 b)
+		private void AddVozidloNaKarte(ValbevoCardVehicleRecord_G2 vehicleRecord)
 		{
 			// Records whose first use is out of range are skipped entirely.
-			if (!bbDigitachDataRange.CheckTime(b.VehicleFirstUse.Value))
+			if (!bbDigitachDataRange.CheckTime(vehicleRecord.VehicleFirstUse.Value))
 			{
 				return;
 			}
-			if (!bbDigitachDataRange.CheckTime(b.VehicleLastUse.Value))
+			if (!bbDigitachDataRange.CheckTime(vehicleRecord.VehicleLastUse.Value))
 			{
 				// An out-of-range last use becomes a far-future date, so the period stays
 				// open-ended when matching. The replaced value is also what later duplicate checks
 				// compare.
-				b.VehicleLastUse.Value = new DateTime(2100, 1, 1);
+				vehicleRecord.VehicleLastUse.Value = new DateTime(2100, 1, 1);
 			}
 			int num = 0;
 			while (true)
@@ -151,33 +151,33 @@ namespace lornerex.Welmerio.Digitach
 					bbDigitachVozidloNaKarte bbDigitachVozidloNaKarte = VozidlaNaKarte[num];
 					// A duplicate has the same odometers, times, nation and plate. It only passes
 					// on its VIN to the kept record.
-					if (bbDigitachVozidloNaKarte.Data.VehicleOdometerBegin.Value == b.VehicleOdometerBegin.Value && bbDigitachVozidloNaKarte.Data.VehicleOdometerEnd.Value == b.VehicleOdometerEnd.Value && bbDigitachVozidloNaKarte.Data.VehicleFirstUse.Value == b.VehicleFirstUse.Value && bbDigitachVozidloNaKarte.Data.VehicleLastUse.Value == b.VehicleLastUse.Value && bbDigitachVozidloNaKarte.Data.VehicleRegistration.VehicleRegistrationNation.Value == b.VehicleRegistration.VehicleRegistrationNation.Value && bbDigitachVozidloNaKarte.Data.VehicleRegistration.VehicleRegistrationNumber.Value == b.VehicleRegistration.VehicleRegistrationNumber.Value)
+					if (bbDigitachVozidloNaKarte.Data.VehicleOdometerBegin.Value == vehicleRecord.VehicleOdometerBegin.Value && bbDigitachVozidloNaKarte.Data.VehicleOdometerEnd.Value == vehicleRecord.VehicleOdometerEnd.Value && bbDigitachVozidloNaKarte.Data.VehicleFirstUse.Value == vehicleRecord.VehicleFirstUse.Value && bbDigitachVozidloNaKarte.Data.VehicleLastUse.Value == vehicleRecord.VehicleLastUse.Value && bbDigitachVozidloNaKarte.Data.VehicleRegistration.VehicleRegistrationNation.Value == vehicleRecord.VehicleRegistration.VehicleRegistrationNation.Value && bbDigitachVozidloNaKarte.Data.VehicleRegistration.VehicleRegistrationNumber.Value == vehicleRecord.VehicleRegistration.VehicleRegistrationNumber.Value)
 					{
-						bbDigitachVozidloNaKarte.Data.VehicleIdentificationNumber = b.VehicleIdentificationNumber;
+						bbDigitachVozidloNaKarte.Data.VehicleIdentificationNumber = vehicleRecord.VehicleIdentificationNumber;
 						break;
 					}
 					num++;
 					continue;
 				}
 				bbDigitachVozidloNaKarte bbDigitachVozidloNaKarte2 = new bbDigitachVozidloNaKarte();
-				bbDigitachVozidloNaKarte2.Data = b;
-				bbDigitachVozidloNaKarte2.Vozidlo = LoadVozidlo(b.VehicleRegistration.VehicleRegistrationNumber.Value, string.Empty, b.VehicleRegistration.VehicleRegistrationNation.ToStateCode(), visible: false);
+				bbDigitachVozidloNaKarte2.Data = vehicleRecord;
+				bbDigitachVozidloNaKarte2.Vozidlo = LoadVozidlo(vehicleRecord.VehicleRegistration.VehicleRegistrationNumber.Value, string.Empty, vehicleRecord.VehicleRegistration.VehicleRegistrationNation.ToStateCode(), visible: false);
 				VozidlaNaKarte.Add(bbDigitachVozidloNaKarte2);
 				break;
 			}
 		}
 
-		private void AddVozidloNaKarte(ValbevoCardVehiclesUsed b)
+		private void AddVozidloNaKarte(ValbevoCardVehiclesUsed vehiclesUsed)
 		{
-			foreach (ValbevoCardVehicleRecord cardVehicleRecord in b.CardVehicleRecords)
+			foreach (ValbevoCardVehicleRecord cardVehicleRecord in vehiclesUsed.CardVehicleRecords)
 			{
 				this.AddVozidloNaKarte(ValbevoCardVehicleRecord_G2.From_G1(cardVehicleRecord));
 			}
 		}
 
-		private void AddVozidloNaKarte(ValbevoCardVehiclesUsed_G2 b)
+		private void AddVozidloNaKarte(ValbevoCardVehiclesUsed_G2 vehiclesUsed)
 		{
-			foreach (ValbevoCardVehicleRecord_G2 cardVehicleRecord in b.CardVehicleRecords)
+			foreach (ValbevoCardVehicleRecord_G2 cardVehicleRecord in vehiclesUsed.CardVehicleRecords)
 			{
 				this.AddVozidloNaKarte(cardVehicleRecord);
 			}

@@ -226,11 +226,11 @@ namespace lornerex.Welmerio.Digitach
         /// Sum of all bytes, wrapping modulo 256. For example, 128+240+238 = 606, and 606 mod 256 =
         /// 94.
         /// </summary>
-        private byte Checksum(TachoReaderMessage b)
+        private byte Checksum(TachoReaderMessage message)
         {
-            byte xx = 0;
-            foreach (byte r in b) { xx += r; }
-            return xx;
+            byte sum = 0;
+            foreach (byte r in message) { sum += r; }
+            return sum;
         }
         /// <summary>
         /// Resets the reply timeout and empties both receive buffers, so a reply to an earlier

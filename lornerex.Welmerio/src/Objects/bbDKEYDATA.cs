@@ -690,13 +690,13 @@ namespace lornerex.Welmerio.Objects
 		/// <summary>
 		/// Get max id
 		/// </summary>
-		internal static long GetMaxId(bbDBCommander b)
+		internal static long GetMaxId(bbDBCommander cmd)
 		{
 			try
 			{
 				// An empty table, a null maximum or any database error all give 0. A result of 0
 				// therefore does not prove the table is empty.
-				return System.Convert.ToInt64(b.SelectMax(new bbDKEYDATA(), bbDKEYDATA.ID_FLD, null));
+				return System.Convert.ToInt64(cmd.SelectMax(new bbDKEYDATA(), bbDKEYDATA.ID_FLD, null));
 			}
 			catch
 			{

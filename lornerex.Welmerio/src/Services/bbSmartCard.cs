@@ -184,7 +184,7 @@ namespace lornerex.Welmerio.Services
         /// Example: 3B 80 01 xx has TD1 naming T=1 and no historical bytes, so the length is 4,
         /// including the check byte.
         /// </summary>
-        private static byte[] GetATRstring(byte[] b)
+        private static byte[] GetATRstring(byte[] atr)
         {
             // 1. Define constants (using literal values since ATR constants might be missing in C#)
             const byte MASK_SIGNIFICANT_BITS = 0xF;
@@ -194,15 +194,15 @@ namespace lornerex.Welmerio.Services
             const byte TSZ_IV_MORE = 0x08; // Next T-zero follow
             const byte MASK_PROTOCOL_T0 = 0x00;
 
-            if (b.Length < 2) return b;
+            if (atr.Length < 2) return atr;
 
             int i = 1;
-            int tzero = b[i];
+            int tzero = atr[i];
             int historical_bytes = tzero & MASK_SIGNIFICANT_BITS;
             bool need_tck = false;
 
             // 2. Parse TA1, TB1, TC1
-            while (i < b.Length)
+            while (i < atr.Length)
             {
                 byte tx = (byte)(tzero >> 4);
                 if ((tx & TSZ_I) != 0) i++; // Skip TA1
@@ -212,9 +212,9 @@ namespace lornerex.Welmerio.Services
                 if ((tx & TSZ_IV_MORE) == 0) break; // No more interface bytes
 
                 i++; // Move to TDn (next byte)
-                if (i < b.Length)
+                if (i < atr.Length)
                 {
-                    tzero = b[i];
+                    tzero = atr[i];
                     // The low nibble of a TD byte names a protocol. Any protocol other than T=0
                     // means the ATR ends with a TCK byte.
                     if ((tzero & MASK_SIGNIFICANT_BITS) != MASK_PROTOCOL_T0)
@@ -231,10 +231,10 @@ namespace lornerex.Welmerio.Services
             if (need_tck) i++; // Skip TCK
 
             // 4. Return truncated buffer
-            if (i > 0 && i <= b.Length)
-                return b.Take(i).ToArray();
+            if (i > 0 && i <= atr.Length)
+                return atr.Take(i).ToArray();
 
-            return b;
+            return atr;
         }
 
         #region Check Status
