@@ -53,7 +53,7 @@ public class ValbevoCardReader
         // G1 signature record: type 1 and a fixed length of 128. It follows the data record of the
         // same file id.
         dtDigitachUtils.dtWordToStream(outputStream, fileId);
-        dtDigitachUtils.dtByteToStream(outputStream, 1); //Part of record
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_SIGNATURE_G1); //Part of record
         // This header length must equal the byte count passed to ComputeDigitalSignature below, or
         // readers of the stream lose their place.
         dtDigitachUtils.dtWordToStream(outputStream, 128);
@@ -69,7 +69,7 @@ public class ValbevoCardReader
         // use.
         card.SelectFile(DKG2_EF_Application_Identification);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_Application_Identification);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, 10);
 
         // Read into memory rather than straight into the output, so the same bytes can be parsed
@@ -94,7 +94,7 @@ public class ValbevoCardReader
         // Certificates are written as type 0 data only and get no signature record.
         card.SelectFile(DKG2_EF_CardMA_Certificate);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_CardMA_Certificate);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, 194);
 
         card.Read(194, outputStream);
@@ -105,7 +105,7 @@ public class ValbevoCardReader
         {
         card.SelectFile(DKG2_EF_CA_Certificate);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_CA_Certificate);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, 194);
 
         card.Read(194, outputStream);
@@ -117,7 +117,7 @@ public class ValbevoCardReader
         //EF_CA_Certificate
         card.SelectFile(DKG2_EF_CA_Certificate);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_CA_Certificate);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, 194);
 
         //Read certificate
@@ -133,7 +133,7 @@ public class ValbevoCardReader
         //EF_Identification
         card.SelectFile(DKG2_EF_Identification);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_Identification);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, 143);
 
         //Read
@@ -159,7 +159,7 @@ public class ValbevoCardReader
         //EF_Card_Download
         card.SelectFile(DKG2_EF_Card_Download);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_Card_Download);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, 4);
 
         //Read
@@ -175,7 +175,7 @@ public class ValbevoCardReader
         //EF_Driving_License_Info
         card.SelectFile(DKG2_EF_Driving_License_Info);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_Driving_License_Info);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, 53);
 
         //Read
@@ -195,7 +195,7 @@ public class ValbevoCardReader
         //EF_Events_Data
         card.SelectFile(DKG2_EF_Events_Data);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_Events_Data);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, fl);
 
         //Read
@@ -214,7 +214,7 @@ public class ValbevoCardReader
         //EF_Faults_Data
         card.SelectFile(DKG2_EF_Faults_Data);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_Faults_Data);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, fl);
 
         //Read
@@ -233,7 +233,7 @@ public class ValbevoCardReader
         //EF_Driver_Activity_Data
         card.SelectFile(DKG2_EF_Driver_Activity_Data);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_Driver_Activity_Data);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, fl);
 
         //Read
@@ -252,7 +252,7 @@ public class ValbevoCardReader
         //EF_Vehicles_Used
         card.SelectFile(DKG2_EF_Vehicles_Used);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_Vehicles_Used);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, fl);
 
         //Read
@@ -271,7 +271,7 @@ public class ValbevoCardReader
         //EF_Places
         card.SelectFile(DKG2_EF_Places);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_Places);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, fl);
 
         //Read
@@ -291,7 +291,7 @@ public class ValbevoCardReader
         //EF_Current_Usage
         card.SelectFile(DKG2_EF_Current_Usage);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_Current_Usage);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, fl);
 
         //Read
@@ -309,7 +309,7 @@ public class ValbevoCardReader
         //EF_Control_Activity_Data
         card.SelectFile(DKG2_EF_Control_Activity_Data);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_Control_Activity_Data);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, fl);
 
         //Read
@@ -327,7 +327,7 @@ public class ValbevoCardReader
         //EF_Specific_Conditions
         card.SelectFile(DKG2_EF_Specific_Conditions);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_Specific_Conditions);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, fl);
 
         //Read
@@ -348,7 +348,7 @@ public class ValbevoCardReader
         BinaryWriter bw = new BinaryWriter(outputStream);
 
         dtDigitachUtils.dtWordToStream(outputStream, 2);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, 25);
         card.Read(25, outputStream);
         }
@@ -358,7 +358,7 @@ public class ValbevoCardReader
         {
         card.SelectFile(5); //EF_IC
         dtDigitachUtils.dtWordToStream(outputStream, 5);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, 8);
 
         card.Read(8, outputStream);
@@ -447,7 +447,7 @@ public class ValbevoCardReader
 
         //Write
         dtDigitachUtils.dtWordToStream(outputStream, N);
-        dtDigitachUtils.dtByteToStream(outputStream, 2); //Part if record hash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G2); //Part if record hash
         // The length is whatever the card returned. An empty file gives a header with length 0 and
         // no body.
         dtDigitachUtils.dtWordToStream(outputStream, (ushort)fileRaw.Length);
@@ -467,7 +467,7 @@ public class ValbevoCardReader
 
         //Write the data file
         dtDigitachUtils.dtWordToStream(outputStream, N);
-        dtDigitachUtils.dtByteToStream(outputStream, 2); //Part if record hash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G2); //Part if record hash
         dtDigitachUtils.dtWordToStream(outputStream, (ushort)fileRaw.Length);
         dtDigitachUtils.dtWriteBytes(outputStream, fileRaw);
 
@@ -475,7 +475,7 @@ public class ValbevoCardReader
         dtDigitachUtils.dtWordToStream(outputStream, N);
         // The signature header carries sigLen, and exactly that many bytes are written by the
         // ComputeDigitalSignature call below.
-        dtDigitachUtils.dtByteToStream(outputStream, 3); //Part if record signature
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_SIGNATURE_G2); //Part if record signature
         dtDigitachUtils.dtWordToStream(outputStream, sigLen);
 
         //Call sign file
@@ -630,7 +630,7 @@ public class ValbevoCardReader
         {
         card.SelectFile(DKG2_EF_Application_Identification);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_Application_Identification);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, 11);
 
         MemoryStream memory = new MemoryStream();
@@ -650,7 +650,7 @@ public class ValbevoCardReader
         {
         card.SelectFile(DKG2_EF_CardMA_Certificate);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_CardMA_Certificate);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, 194);
 
         card.Read(194, outputStream);
@@ -661,7 +661,7 @@ public class ValbevoCardReader
         {
         card.SelectFile(DKG2_EF_CA_Certificate);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_CA_Certificate);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, 194);
 
         card.Read(194, outputStream);
@@ -672,7 +672,7 @@ public class ValbevoCardReader
         {
         card.SelectFile(DKG2_EF_Identification);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_Identification);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, 211);
 
         card.Read(211, outputStream);
@@ -688,7 +688,7 @@ public class ValbevoCardReader
         // 4 bytes. No date is written to a workshop card.
         card.SelectFile(1289); //EF_Card_Download of a workshop card
         dtDigitachUtils.dtWordToStream(outputStream, 1289);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, 2);
 
         card.Read(2, outputStream);
@@ -704,7 +704,7 @@ public class ValbevoCardReader
 
         card.SelectFile(1290); //EF_Calibration
         dtDigitachUtils.dtWordToStream(outputStream, 1290);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, fl);
 
         card.Read(fl, outputStream);
@@ -717,7 +717,7 @@ public class ValbevoCardReader
         {
         card.SelectFile(1291); //EF_Sensor_Installation_Data
         dtDigitachUtils.dtWordToStream(outputStream, 1291);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, 16);
 
         card.Read(16, outputStream);
@@ -735,7 +735,7 @@ public class ValbevoCardReader
         //EF_Events_Data
         card.SelectFile(DKG2_EF_Events_Data);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_Events_Data);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, fl);
 
         //Read
@@ -753,7 +753,7 @@ public class ValbevoCardReader
         //EF_Faults_Data
         card.SelectFile(DKG2_EF_Faults_Data);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_Faults_Data);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, fl);
 
         //Read
@@ -771,7 +771,7 @@ public class ValbevoCardReader
         //EF_Driver_Activity_Data
         card.SelectFile(DKG2_EF_Driver_Activity_Data);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_Driver_Activity_Data);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, fl);
 
         //Read
@@ -789,7 +789,7 @@ public class ValbevoCardReader
         //EF_Vehicles_Used
         card.SelectFile(DKG2_EF_Vehicles_Used);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_Vehicles_Used);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, fl);
 
         //Read
@@ -807,7 +807,7 @@ public class ValbevoCardReader
         //EF_Places
         card.SelectFile(DKG2_EF_Places);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_Places);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, fl);
 
         //Read
@@ -825,7 +825,7 @@ public class ValbevoCardReader
         //EF_Current_Usage
         card.SelectFile(DKG2_EF_Current_Usage);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_Current_Usage);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, fl);
 
         //Read
@@ -843,7 +843,7 @@ public class ValbevoCardReader
         //EF_Control_Activity_Data
         card.SelectFile(DKG2_EF_Control_Activity_Data);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_Control_Activity_Data);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, fl);
 
         //Read
@@ -862,7 +862,7 @@ public class ValbevoCardReader
         //EF_Specific_Conditions
         card.SelectFile(DKG2_EF_Specific_Conditions);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_Specific_Conditions);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, fl);
 
         //Read
@@ -944,7 +944,7 @@ public class ValbevoCardReader
         {
         card.SelectFile(DKG2_EF_Application_Identification);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_Application_Identification);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, 5);
 
         MemoryStream memory = new MemoryStream();
@@ -964,7 +964,7 @@ public class ValbevoCardReader
         {
         card.SelectFile(DKG2_EF_CardMA_Certificate);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_CardMA_Certificate);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, 194);
 
         card.Read(194, outputStream);
@@ -975,7 +975,7 @@ public class ValbevoCardReader
         {
         card.SelectFile(DKG2_EF_CA_Certificate);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_CA_Certificate);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, 194);
 
         card.Read(194, outputStream);
@@ -986,7 +986,7 @@ public class ValbevoCardReader
         {
         card.SelectFile(DKG2_EF_Identification);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_Identification);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, 139);
 
         card.Read(139, outputStream);
@@ -1004,7 +1004,7 @@ public class ValbevoCardReader
         //Select
         card.SelectFile(1293); //EF_Company_Activity_Data
         dtDigitachUtils.dtWordToStream(outputStream, 1293);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, fl);
 
         //Read
@@ -1045,7 +1045,7 @@ public class ValbevoCardReader
         {
         card.SelectFile(DKG2_EF_Application_Identification);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_Application_Identification);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, 5);
 
         MemoryStream memory = new MemoryStream();
@@ -1065,7 +1065,7 @@ public class ValbevoCardReader
         {
         card.SelectFile(DKG2_EF_CardMA_Certificate);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_CardMA_Certificate);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, 194);
 
         card.Read(194, outputStream);
@@ -1076,7 +1076,7 @@ public class ValbevoCardReader
         {
         card.SelectFile(DKG2_EF_CA_Certificate);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_CA_Certificate);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, 194);
 
         card.Read(194, outputStream);
@@ -1087,7 +1087,7 @@ public class ValbevoCardReader
         {
         card.SelectFile(DKG2_EF_Identification);
         dtDigitachUtils.dtWordToStream(outputStream, DKG2_EF_Identification);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, 211);
 
         card.Read(211, outputStream);
@@ -1105,7 +1105,7 @@ public class ValbevoCardReader
         //EF_Controller_Activity_Data
         card.SelectFile(1292);
         dtDigitachUtils.dtWordToStream(outputStream, 1292);
-        dtDigitachUtils.dtByteToStream(outputStream, 0);     //Part of record nonhash
+        dtDigitachUtils.dtByteToStream(outputStream, CARD_FILE_TYPE_DATA_G1);     //Part of record nonhash
         dtDigitachUtils.dtWordToStream(outputStream, fl);
 
         //Read
@@ -1321,8 +1321,7 @@ public class ValbevoCardReader
         }
 
     /// <summary>
-    /// The record type byte in each header. The writers above use these values as the literals 0,
-    /// 1, 2 and 3.
+    /// The record type byte in each header.
     /// </summary>
     public const byte CARD_FILE_TYPE_DATA_G1 = 0;
     public const byte CARD_FILE_TYPE_SIGNATURE_G1 = 1;
