@@ -3,8 +3,8 @@ using lornerex.Welmerio.Objects;
 namespace lornerex.Welmerio.Reports
 {
     // Steps r9XX names that stand nowhere: the name a parameter from an inspection file is stored
-    // under (Universal, r9XX.3) and the clearing of a driver's check-box values (ParamsHelper,
-    // r9XX.6).
+    // under (Universal, r9XX.LoadSave.cs) and the clearing of a driver's check-box values (ParamsHelper,
+    // r9XX.Messages.cs).
     public partial class r9XX
     {
         /// <summary>The stored form of an incoming parameter name: without surrounding blanks.</summary>

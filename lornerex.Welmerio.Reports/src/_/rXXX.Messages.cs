@@ -3,7 +3,7 @@ using lornerex.Welmerio.AetrIII.Core;
 
 namespace lornerex.Welmerio.Reports
 {
-    // Message steps rXXX.PrepareMessages and rXXX.GetErrParam (rXXX.8) name that stand nowhere.
+    // Message steps rXXX.PrepareMessages and rXXX.GetErrParam (rXXX.PrepareMessages.cs) name that stand nowhere.
     public partial class rXXX
     {
         /// <summary>

@@ -3,8 +3,8 @@ using lornerex.Welmerio.AetrIII.Core;
 
 namespace lornerex.Welmerio.Reports
 {
-    // The norm choice of rXXX.PrepareNorms (rXXX.5) reads the favourite norm and the report's
-    // norm-list setting; the other steps it names stand in rXXX.7 (PermitGroup, GetResult,
+    // The norm choice of rXXX.PrepareNorms (rXXX.PrepareNorms.cs) reads the favourite norm and the report's
+    // norm-list setting; the other steps it names stand in rXXX.Lookups.cs (PermitGroup, GetResult,
     // ParseResults, ParseResult, NoResult).
     public partial class rXXX
     {
