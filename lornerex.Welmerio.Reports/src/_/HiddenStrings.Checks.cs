@@ -30,7 +30,7 @@ namespace lornerex.Welmerio.Reports
 {
     partial class bbReport
     {
-        // Event code z.R.r713IPChecksSum raises to have its host print it.
+        // Event code r713IPChecksSum raises to have its host print it.
         public const string ReportPrint = nameof(ReportPrint);
     }
 
