@@ -1706,7 +1706,7 @@ namespace lornerex.Welmerio.Reports
             }
             catch
             {
-                TG_MESSAGE.Show(caption, text + date + "?", FmtTexts.DateErrorDetail(), (Form)null);
+                TG_MESSAGE.Show(caption, text + date + "?", FmtTexts.DateErrorDetail(), null);
                 return DateTime.MinValue;
             }
 

@@ -110,7 +110,7 @@ namespace lornerex.Welmerio.Reports
 					{
 						for (int j = 0; j < c2.EF_Load_Unload_Operations.CardLoadUnloadOperations.Count; j++)
 						{
-							lornerex.Welmerio.Digitach.ValbevoCardLoadUnloadRecord_G2 r = (c2.EF_Load_Unload_Operations.CardLoadUnloadOperations[j] as lornerex.Welmerio.Digitach.ValbevoCardLoadUnloadRecord_G2);
+							lornerex.Welmerio.Digitach.ValbevoCardLoadUnloadRecord_G2 r = c2.EF_Load_Unload_Operations.CardLoadUnloadOperations[j];
 							// Only timestamps strictly after 1970-01-01 00:00 and within the report
 							// interval are kept; a record stamped exactly at 1970-01-01 00:00 is skipped.
 							if (r.timeStamp.Value > new System.DateTime(1970, 01, 01) && r.timeStamp.Value >= casOd && r.timeStamp.Value <= casDo && !records.Contains(r))

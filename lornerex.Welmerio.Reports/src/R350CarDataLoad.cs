@@ -86,7 +86,7 @@ namespace lornerex.Welmerio.Reports
 			}
 			finally
 			{
-				((System.Windows.Forms.Control)waitForm).Hide();
+				waitForm.Hide();
 			}
 		}
 		/// <summary>

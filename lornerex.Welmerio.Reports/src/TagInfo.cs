@@ -329,7 +329,7 @@ namespace lornerex.Welmerio.Reports
 		/// </summary>
 		public void Add(bbCarItem i)
 		{
-			base.Add(i as object);
+			base.Add(i);
 			base.Sort();
 			this.SetValues();
 		}
@@ -358,11 +358,11 @@ namespace lornerex.Welmerio.Reports
 			double sum = 0;
 			for (int i = 0; i < this.Count; i++)
 			{
-				if (((bbCarItem)this[i]).Type == type &&
-					((bbCarItem)this[i]).Cas_od >= casod &&
-					((bbCarItem)this[i]).Cas_do <= casdo)
+				if (this[i].Type == type &&
+					this[i].Cas_od >= casod &&
+					this[i].Cas_do <= casdo)
 				{
-					sum += ((bbCarItem)this[i]).Length;
+					sum += this[i].Length;
 				}
 			}
 			return sum;

@@ -80,17 +80,17 @@ namespace lornerex.Welmerio.Reports {
                 if (appInfo.Mode == milaBexMode.Kondiro) {
                     chk7B1.Checked = false;
                     chk7B2.Checked = false;
-                    ((Control)grp7B).Hide();
+                    grp7B.Hide();
                 } else {
                     chk7B1.Checked = REPParams.REPSET_UNK_print.GetValue(true);
                     chk7B2.Checked = REPParams.REPSET_UNK_infoinsert.GetValue(true);
                 }
                 // REPSET_UNK_irrelevant also feeds num8Value and num14Value below, so all three controls start
                 // from the same stored number.
-                num7Value.Value = (decimal)REPParams.REPSET_UNK_irrelevant.GetValue(0L);
+                num7Value.Value = REPParams.REPSET_UNK_irrelevant.GetValue(0L);
             }
             if (tabNames.BinarySearch(global::a.bm.춫춝()) > -1) {
-                num18Value.Value = (decimal)REPParams.REPSET_UNK_minor.GetValue(1L);
+                num18Value.Value = REPParams.REPSET_UNK_minor.GetValue(1L);
                 chk18A.Checked = REPParams.REPSET_UNK_ErrInt.GetValue(false);
                 chk18B.Checked = REPParams.REPSET_UNK_ErrAut.GetValue(false);
                 chk18C1.Checked = REPParams.REPSET_UNK_165_33_2.GetValue(false);
@@ -100,8 +100,8 @@ namespace lornerex.Welmerio.Reports {
                 chk18C5.Checked = REPParams.REPSET_UNK_165_36_2.GetValue(false);
             }
             if (tabNames.BinarySearch(global::a.bm.춫춢()) > -1) {
-                num8Value.Value = (decimal)REPParams.REPSET_UNK_irrelevant.GetValue(0L);
-                ((Control)txt8Value).Text = REPParams.REPSET_UNK_usertext.GetValue(string.Empty);
+                num8Value.Value = REPParams.REPSET_UNK_irrelevant.GetValue(0L);
+                txt8Value.Text = REPParams.REPSET_UNK_usertext.GetValue(string.Empty);
             }
             if (tabNames.BinarySearch(global::a.bm.춫춍()) > -1) {
                 chk9B.Checked = REPParams.REPSET_KM_graf.GetValue(false);
@@ -122,17 +122,17 @@ namespace lornerex.Welmerio.Reports {
                 chk13.Checked = REPParams.REPSET_TIMETO_24.GetValue(false);
             }
             if (tabNames.BinarySearch(global::a.bm.춫췋()) > -1) {
-                num14Value.Value = (decimal)REPParams.REPSET_UNK_irrelevant.GetValue(0L);
+                num14Value.Value = REPParams.REPSET_UNK_irrelevant.GetValue(0L);
                 chk14A.Checked = REPParams.REPSET_DATALOAD_usrunk.GetValue(false);
-                ((Control)txt14A).Text = REPParams.REPSET_DATALOAD_unktext.GetValue(string.Empty);
+                txt14A.Text = REPParams.REPSET_DATALOAD_unktext.GetValue(string.Empty);
                 chk14B.Checked = REPParams.REPSET_DATALOAD_usrhand.GetValue(false);
-                ((Control)txt14B).Text = REPParams.REPSET_DATALOAD_handtext.GetValue(string.Empty);
+                txt14B.Text = REPParams.REPSET_DATALOAD_handtext.GetValue(string.Empty);
             }
             if (tabNames.BinarySearch(global::a.bm.춫췅()) > -1) {
-                num15Value.Value = (decimal)REPParams.REPSET_DNC_km.GetValue(1L);
+                num15Value.Value = REPParams.REPSET_DNC_km.GetValue(1L);
             }
             if (tabNames.BinarySearch(global::a.bm.춫췺()) > -1) {
-                num21Value.Value = (decimal)REPParams.REPSET_DNC_time.GetValue(1L);
+                num21Value.Value = REPParams.REPSET_DNC_time.GetValue(1L);
             }
             if (tabNames.BinarySearch(global::a.bm.춫춓()) > -1) {
                 // chk19A is also loaded in the ETR path block with the same default, so
@@ -143,13 +143,13 @@ namespace lornerex.Welmerio.Reports {
             }
             if (tabNames.BinarySearch(global::a.bm.춫췼()) > -1) {
                 // These limits come from f_PD_CZ, not from REPParams like the rest of the form.
-                num17A.Value = (decimal)f_PD_CZ.SET_BP_MAX.Value;
-                num17B.Value = (decimal)f_PD_CZ.SET_PSP_MAX.Value;
+                num17A.Value = f_PD_CZ.SET_BP_MAX.Value;
+                num17B.Value = f_PD_CZ.SET_PSP_MAX.Value;
             }
             if (tabNames.BinarySearch(global::a.bm.춫췈()) > -1) {
                 chk19A.Checked = REPParams.REPSET_ETR_DialDefault.GetValue(true);
-                ((Control)txt19File).Text = REPParams.REPSET_ETR_DialUserPath.GetValue(string.Empty);
-                ((Control)cbo19).Text = REPParams.REPSET_TSKETR_center.GetValue(string.Empty);
+                txt19File.Text = REPParams.REPSET_ETR_DialUserPath.GetValue(string.Empty);
+                cbo19.Text = REPParams.REPSET_TSKETR_center.GetValue(string.Empty);
             }
             if (tabNames.BinarySearch(global::a.bm.춫췙()) > -1) {
                 chk20.Checked = REPParams.REPSET_Update.GetValue(false);
@@ -166,27 +166,27 @@ namespace lornerex.Welmerio.Reports {
         private void SettingChecking() {
             if (tabNames.BinarySearch(global::a.bm.춫춒()) > -1) {
                 if (chk3Time1.Checked) {
-                    ((Control)num3Hour1).Enabled = true;
-                    ((Control)num3Minute1).Enabled = true;
+                    num3Hour1.Enabled = true;
+                    num3Minute1.Enabled = true;
                 } else {
-                    ((Control)num3Hour1).Enabled = false;
-                    ((Control)num3Minute1).Enabled = false;
+                    num3Hour1.Enabled = false;
+                    num3Minute1.Enabled = false;
                 }
 
                 if (chk3Time2.Checked) {
-                    ((Control)num3Hour2).Enabled = true;
-                    ((Control)num3Minute2).Enabled = true;
+                    num3Hour2.Enabled = true;
+                    num3Minute2.Enabled = true;
                 } else {
-                    ((Control)num3Hour2).Enabled = false;
-                    ((Control)num3Minute2).Enabled = false;
+                    num3Hour2.Enabled = false;
+                    num3Minute2.Enabled = false;
                 }
 
                 if (chk3Time3.Checked) {
-                    ((Control)num3Hour3).Enabled = true;
-                    ((Control)num3Minute3).Enabled = true;
+                    num3Hour3.Enabled = true;
+                    num3Minute3.Enabled = true;
                 } else {
-                    ((Control)num3Hour3).Enabled = false;
-                    ((Control)num3Minute3).Enabled = false;
+                    num3Hour3.Enabled = false;
+                    num3Minute3.Enabled = false;
                 }
             }
 
@@ -194,15 +194,15 @@ namespace lornerex.Welmerio.Reports {
             // when they are disabled.
             if (tabNames.BinarySearch(global::a.bm.춫췋()) > -1) {
                 if (chk14A.Checked) {
-                    ((Control)txt14A).Enabled = true;
+                    txt14A.Enabled = true;
                 } else {
-                    ((Control)txt14A).Enabled = false;
+                    txt14A.Enabled = false;
                 }
 
                 if (chk14B.Checked) {
-                    ((Control)txt14B).Enabled = true;
+                    txt14B.Enabled = true;
                 } else {
-                    ((Control)txt14B).Enabled = false;
+                    txt14B.Enabled = false;
                 }
             }
         }
@@ -242,7 +242,7 @@ namespace lornerex.Welmerio.Reports {
                 try {
                     lst10.Items.Clear();
                     if (currentValue != string.Empty) {
-                        cbo10.SelectedItem = (object)currentValue;
+                        cbo10.SelectedItem = currentValue;
 
                         // comboValue takes the last entry whose key text equals currentValue. If none matches, comboValue
                         // keeps its earlier value, and the rate loop below dereferences it.
@@ -257,7 +257,7 @@ namespace lornerex.Welmerio.Reports {
                                 // The reference comparison leaves the home currency out, so every
                                 // other currency is listed with its rate against comboValue. With
                                 // ToString("F4"), a rate of 25.5 shows as 25.5000.
-                                if ((object)value != (object)comboValue) {
+                                if (value != comboValue) {
                                     ListViewItem item = new ListViewItem(value.Key.ToString() + "," + value.Value.ToString() + " " + bbKURZY.GET_KURZ(commander, comboValue.Key.ToString(), value.Key.ToString()).ToString("F4") + comboValue.Value.ToString());
                                     lst10.Items.Add(item);
                                 }
@@ -292,7 +292,7 @@ namespace lornerex.Welmerio.Reports {
         /// in that state.
         /// </summary>
         private void btnOk_Click(object sender, EventArgs e) {
-            ((Control)chk6Main).Enabled = true;
+            chk6Main.Enabled = true;
             if (isInitialized) {
                 chk6Main.Checked = true;
             }
@@ -499,7 +499,7 @@ namespace lornerex.Welmerio.Reports {
                     try {
                         lst10.Items.Clear();
                         foreach (bbDMComboValue value in values) {
-                            if ((object)value != (object)this.comboValue) {
+                            if (value != this.comboValue) {
                                 ListViewItem item = new ListViewItem(value.Key.ToString() + "," + value.Value.ToString() + " " + bbKURZY.GET_KURZ(commander, comboValue.Key.ToString(), value.Key.ToString()).ToString("F4") + comboValue.Value.ToString());
                                 lst10.Items.Add(item);
                             }
@@ -539,7 +539,7 @@ namespace lornerex.Welmerio.Reports {
             // Filter set, all files are listed.
             dialog.DefaultExt = aAIPCa.EXTN_EXE;
             if (dialog.ShowDialog() == DialogResult.OK) {
-                ((Control)txt19File).Text = dialog.FileName;
+                txt19File.Text = dialog.FileName;
             }
         }
 
@@ -548,9 +548,9 @@ namespace lornerex.Welmerio.Reports {
         /// </summary>
         private void chk19A_CheckedChanged(object sender, EventArgs e) {
             if (chk19A.Checked) {
-                ((Control)grp19B).Enabled = false;
+                grp19B.Enabled = false;
             } else {
-                ((Control)grp19B).Enabled = true;
+                grp19B.Enabled = true;
             }
         }
 

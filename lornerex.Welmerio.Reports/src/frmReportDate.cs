@@ -176,32 +176,32 @@ namespace lornerex.Welmerio.Reports
             this.btnCancel = new Button();
             this.SuspendLayout();
             this.eDat.ConvertToUTC = false;
-            componentResourceManager.ApplyResources((object)this.eDat, "eDAT");
+            componentResourceManager.ApplyResources(this.eDat, "eDAT");
             this.eDat.DBProperty = "DAT";
-            ((DateTimePicker)this.eDat).Format = DateTimePickerFormat.Custom;
-            ((DateTimePicker)this.eDat).MinDate = new DateTime(1900, 1, 1, 0, 0, 0, 0);
-            ((Control)this.eDat).Name = "eDAT";
+            this.eDat.Format = DateTimePickerFormat.Custom;
+            this.eDat.MinDate = new DateTime(1900, 1, 1, 0, 0, 0, 0);
+            this.eDat.Name = "eDAT";
             this.eDat.NullValue = new DateTime(2000, 1, 1, 0, 0, 0, 0);
-            componentResourceManager.ApplyResources((object)this.btnOK, "btnOK");
-            ((Control)this.btnOK).Name = "btnOK";
-            ((ButtonBase)this.btnOK).UseVisualStyleBackColor = true;
-            ((Control)this.btnOK).Click += new EventHandler(this.bbBtnOK_Click);
+            componentResourceManager.ApplyResources(this.btnOK, "btnOK");
+            this.btnOK.Name = "btnOK";
+            this.btnOK.UseVisualStyleBackColor = true;
+            this.btnOK.Click += new EventHandler(this.bbBtnOK_Click);
             // Cancel closes without calling GetDate. date and DATE keep their initial MinValue and
             // empty values.
             this.btnCancel.DialogResult = DialogResult.Cancel;
-            componentResourceManager.ApplyResources((object)this.btnCancel, "btnCancel");
-            ((Control)this.btnCancel).Name = "btnCancel";
-            ((ButtonBase)this.btnCancel).UseVisualStyleBackColor = true;
+            componentResourceManager.ApplyResources(this.btnCancel, "btnCancel");
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.UseVisualStyleBackColor = true;
             // Enter runs the OK handler and Escape acts as Cancel. With no control box (below),
             // these two buttons are the way out.
-            this.AcceptButton = (IButtonControl)this.btnOK;
-            componentResourceManager.ApplyResources((object)this, "$this");
+            this.AcceptButton = this.btnOK;
+            componentResourceManager.ApplyResources(this, "$this");
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.CancelButton = (IButtonControl)this.btnCancel;
+            this.CancelButton = this.btnCancel;
             this.ControlBox = false;
-            this.Controls.Add((Control)this.btnCancel);
-            this.Controls.Add((Control)this.btnOK);
-            this.Controls.Add((Control)this.eDat);
+            this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.btnOK);
+            this.Controls.Add(this.eDat);
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
             this.Name = "frmReportDate";
             this.ResumeLayout(false);

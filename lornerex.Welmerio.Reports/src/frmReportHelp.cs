@@ -20,8 +20,8 @@ namespace lornerex.Welmerio.Reports
         public frmReportHelp(string kod)
         {
             this.Init();
-            ((Control)this.bbLblHelp).Text = this.GetText(kod);
-            ((Control)this).Focus();
+            this.bbLblHelp.Text = this.GetText(kod);
+            this.Focus();
             // The window goes up and left of the pointer, so the pointer sits just inside its
             // lower right area. For width 300 and pointer X 500, left = 500 − 300 + 30 = 230,
             // which puts the pointer 30 px from the right edge. For height 100 and pointer Y 400,
@@ -42,8 +42,8 @@ namespace lornerex.Welmerio.Reports
         public frmReportHelp(string text, bool onlytext)
         {
             this.Init();
-            ((Control)this.bbLblHelp).Text = text;
-            ((Control)this).Focus();
+            this.bbLblHelp.Text = text;
+            this.Focus();
             var num1 = Control.MousePosition.X - ((Control)this).Size.Width + (((Control)this).Size.Width / 10);
             var num2 = Control.MousePosition.Y - ((Control)this).Size.Height + (((Control)this).Size.Height / 5);
             if (num1 < 0)
@@ -235,8 +235,8 @@ namespace lornerex.Welmerio.Reports
         /// </summary>
         private void FormReal()
         {
-            ((Control)this).Height = ((Control)this.bbLblHelp).Size.Height + 6;
-            ((Control)this).Width = ((Control)this.bbLblHelp).Size.Width + 6;
+            this.Height = this.bbLblHelp.Size.Height + 6;
+            this.Width = this.bbLblHelp.Size.Width + 6;
         }
         /// <summary>
         /// Sizes the form to the measured label text. MeasureString returns floats, and
@@ -245,10 +245,10 @@ namespace lornerex.Welmerio.Reports
         /// </summary>
         private void FormHelpReSize()
         {
-            var size = ((Control)this.bbLblHelp).CreateGraphics().MeasureString(((Control)this.bbLblHelp).Text, ((Control)this.bbLblHelp).Font);
-            ((Form)this).Width = Convert.ToInt32(((SizeF)size).Width);
-            Convert.ToInt32(((SizeF)size).Height);
-            ((Form)this).Height = Convert.ToInt32(((SizeF)size).Height);
+            var size = this.bbLblHelp.CreateGraphics().MeasureString(this.bbLblHelp.Text, this.bbLblHelp.Font);
+            this.Width = Convert.ToInt32(size.Width);
+            Convert.ToInt32(size.Height);
+            this.Height = Convert.ToInt32(size.Height);
         }
         /// <summary>
         /// All three handlers only set DialogResult, which ends ShowDialog. Any click on the label
@@ -271,21 +271,21 @@ namespace lornerex.Welmerio.Reports
         {
             var componentResourceManager = new ComponentResourceManager(typeof(frmReportHelp));
             this.bbLblHelp = new Label();
-            ((Control)this).SuspendLayout();
-            componentResourceManager.ApplyResources((object)this.bbLblHelp, "bbLblHelp");
-            ((Control)this.bbLblHelp).BackColor = Color.Honeydew;
-            ((Control)this.bbLblHelp).Name = "bbLblHelp";
-            ((Control)this.bbLblHelp).Click += new EventHandler(this.bbLblHelp_Click);
-            ((Control)this.bbLblHelp).MouseLeave += new EventHandler(this.bbLblHelp_MouseLeave);
-            ((Form)this).AutoScaleMode = AutoScaleMode.None;
-            componentResourceManager.ApplyResources((object)this, "$this");
-            ((Control)this).BackColor = SystemColors.GradientInactiveCaption;
-            ((Control)this).Controls.Add((Control)this.bbLblHelp);
-            ((Form)this).FormBorderStyle = FormBorderStyle.None;
-            ((Control)this).Name = "frmInfoHelp";
-            ((Control)this).MouseLeave += new EventHandler(this.frmInfoHelp_MouseLeave);
-            ((Control)this).ResumeLayout(false);
-            ((Control)this).PerformLayout();
+            this.SuspendLayout();
+            componentResourceManager.ApplyResources(this.bbLblHelp, "bbLblHelp");
+            this.bbLblHelp.BackColor = Color.Honeydew;
+            this.bbLblHelp.Name = "bbLblHelp";
+            this.bbLblHelp.Click += new EventHandler(this.bbLblHelp_Click);
+            this.bbLblHelp.MouseLeave += new EventHandler(this.bbLblHelp_MouseLeave);
+            this.AutoScaleMode = AutoScaleMode.None;
+            componentResourceManager.ApplyResources(this, "$this");
+            this.BackColor = SystemColors.GradientInactiveCaption;
+            this.Controls.Add(this.bbLblHelp);
+            this.FormBorderStyle = FormBorderStyle.None;
+            this.Name = "frmInfoHelp";
+            this.MouseLeave += new EventHandler(this.frmInfoHelp_MouseLeave);
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
     }
 }

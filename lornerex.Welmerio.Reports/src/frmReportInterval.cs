@@ -11,7 +11,7 @@ namespace lornerex.Welmerio.Reports
     /// </summary>
     public class frmReportInterval : Form
     {
-        private IContainer components = (IContainer)null;
+        private IContainer components = null;
         private Label lblCompanyLicence;
         private Label lblZPG;
         private Button btnOK;
@@ -114,46 +114,46 @@ namespace lornerex.Welmerio.Reports
             this.btnCancel = new Button();
             this.bbHPInterval = new HelpProvider();
             this.SuspendLayout();
-            componentResourceManager.ApplyResources((object)this.eCAS_OD, "eCAS_OD");
+            componentResourceManager.ApplyResources(this.eCAS_OD, "eCAS_OD");
             this.eCAS_OD.Format = DateTimePickerFormat.Custom;
             this.eCAS_OD.MinDate = new DateTime(1900, 1, 1, 0, 0, 0, 0);
             this.eCAS_OD.Name = "eCAS_OD";
-            componentResourceManager.ApplyResources((object)this.lblCompanyLicence, "lblCompanyLicence");
+            componentResourceManager.ApplyResources(this.lblCompanyLicence, "lblCompanyLicence");
             this.lblCompanyLicence.Name = "lblCompanyLicence";
-            componentResourceManager.ApplyResources((object)this.eCAS_DO, "eCAS_DO");
+            componentResourceManager.ApplyResources(this.eCAS_DO, "eCAS_DO");
             this.eCAS_DO.Format = DateTimePickerFormat.Custom;
             this.eCAS_DO.Name = "eCAS_DO";
-            componentResourceManager.ApplyResources((object)this.lblZPG, "lblZPG");
+            componentResourceManager.ApplyResources(this.lblZPG, "lblZPG");
             this.lblZPG.Name = "lblZPG";
             this.btnOK.DialogResult = DialogResult.OK;
-            componentResourceManager.ApplyResources((object)this.btnOK, "btnOK");
+            componentResourceManager.ApplyResources(this.btnOK, "btnOK");
             this.btnOK.Name = "btnOK";
             this.btnOK.UseVisualStyleBackColor = true;
             this.btnOK.Click += new EventHandler(this.btnOK_Click);
             this.btnCancel.DialogResult = DialogResult.Cancel;
-            componentResourceManager.ApplyResources((object)this.btnCancel, "btnCancel");
+            componentResourceManager.ApplyResources(this.btnCancel, "btnCancel");
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.UseVisualStyleBackColor = true;
             this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
-            componentResourceManager.ApplyResources((object)this.bbHPInterval, "bbHPInterval");
-            this.AcceptButton = (IButtonControl)this.btnOK;
-            componentResourceManager.ApplyResources((object)this, "$this");
+            componentResourceManager.ApplyResources(this.bbHPInterval, "bbHPInterval");
+            this.AcceptButton = this.btnOK;
+            componentResourceManager.ApplyResources(this, "$this");
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.CancelButton = (IButtonControl)this.btnCancel;
-            this.Controls.Add((Control)this.btnCancel);
-            this.Controls.Add((Control)this.btnOK);
-            this.Controls.Add((Control)this.lblZPG);
-            this.Controls.Add((Control)this.lblCompanyLicence);
-            this.Controls.Add((Control)this.eCAS_DO);
-            this.Controls.Add((Control)this.eCAS_OD);
+            this.CancelButton = this.btnCancel;
+            this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.btnOK);
+            this.Controls.Add(this.lblZPG);
+            this.Controls.Add(this.lblCompanyLicence);
+            this.Controls.Add(this.eCAS_DO);
+            this.Controls.Add(this.eCAS_OD);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             // The casts need these resource entries to exist. A missing ShowHelp or HelpNavigator
             // entry makes Init throw.
-            this.bbHPInterval.SetHelpKeyword((Control)this, componentResourceManager.GetString("bbHPInterval.HelpKeyword"));
-            this.bbHPInterval.SetHelpNavigator((Control)this, (HelpNavigator)componentResourceManager.GetObject("bbHPInterval.HelpNavigator"));
-            this.bbHPInterval.SetHelpString((Control)this, componentResourceManager.GetString("bbHPInterval.HelpString"));
+            this.bbHPInterval.SetHelpKeyword(this, componentResourceManager.GetString("bbHPInterval.HelpKeyword"));
+            this.bbHPInterval.SetHelpNavigator(this, (HelpNavigator)componentResourceManager.GetObject("bbHPInterval.HelpNavigator"));
+            this.bbHPInterval.SetHelpString(this, componentResourceManager.GetString("bbHPInterval.HelpString"));
             this.Name = "frmReportInterval";
-            this.bbHPInterval.SetShowHelp((Control)this, (bool)componentResourceManager.GetObject("bbHPInterval.ShowHelp"));
+            this.bbHPInterval.SetShowHelp(this, (bool)componentResourceManager.GetObject("bbHPInterval.ShowHelp"));
             this.ResumeLayout(false);
             this.PerformLayout();
         }

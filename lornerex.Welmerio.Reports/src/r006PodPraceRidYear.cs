@@ -374,7 +374,7 @@ namespace lornerex.Welmerio.Reports
         public override System.Drawing.Image GetImage(string name)
         {
             // Only the header logo is supplied; any other image name gets null.
-            if (name == REPIMAGES.HLAVICKA_LOGO) return (System.Drawing.Image)Welmerio.Reports.Resources.bbmlogos;
+            if (name == REPIMAGES.HLAVICKA_LOGO) return Welmerio.Reports.Resources.bbmlogos;
             return null;
         }
 

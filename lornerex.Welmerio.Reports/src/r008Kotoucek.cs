@@ -60,11 +60,11 @@ namespace lornerex.Welmerio.Reports
 
 
             //kontrola
-            if (((bbDATABLOCK)(kot)).ID_RIDICI == 0 || ((bbDATABLOCK)(kot)).ID_VOZIDLA == 0)
+            if (kot.ID_RIDICI == 0 || kot.ID_VOZIDLA == 0)
             {
                 // When both driver and vehicle are missing, only the driver message is shown,
                 // because the driver is tested first.
-                if (((bbDATABLOCK)(kot)).ID_RIDICI == 0)
+                if (kot.ID_RIDICI == 0)
                 {
                     MessageBox.Show(REPLNG.strR008nenivyplnenridic, REPLNG.strR008chybaprivyberuridice, MessageBoxButtons.OK);
                 }

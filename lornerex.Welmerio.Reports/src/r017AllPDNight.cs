@@ -57,7 +57,7 @@ public class r017AllPDNight : milaBexReport
         base.Template.Localize(GetType());
     }
 
-    public override string ReportID => (string)a.bm.췘춎();
+    public override string ReportID => a.bm.췘춎();
 
     public override string ReportName => (string)REPLNG.r017AllPDNight;
 
@@ -65,7 +65,7 @@ public class r017AllPDNight : milaBexReport
 
     public override lornerex.Welmerio.Reports.milaBexReportGroupInfo ReportGroup => new lornerex.Welmerio.Reports.grpDrivers();
 
-    public override string[] WorkGroups => new string[2] { (string)a.bm.췂췹(), (string)a.bm.췂춖() };
+    public override string[] WorkGroups => new string[2] { a.bm.췂췹(), a.bm.췂춖() };
 
     public override Image? ReportIcon => global::ReportKit.Icons.DriverGroup();
 
@@ -123,12 +123,12 @@ public class r017AllPDNight : milaBexReport
         rXXX.HeadService(this, info, lornerex.Libs.License.LicenseInfo.MULTILICENSE);
         SetValue(a.bm.췰췕(), a.bm.췥(), info.Uzivatel.STR_UZIVATEL);
         Fmt.SetReportInterval(this, dateFrom, dateTo);
-        rXXX.SetValue(this, info, ReportID + (string)a.bm.췝췝());
+        rXXX.SetValue(this, info, ReportID + a.bm.췝췝());
         SetValue(a.bm.췂췌(), a.bm.췥(), global::ReportKit.PDCalc.InfoText());
         rXXX.FootServicePD(this, info);
         object[] array = lornerex.Welmerio.Objects.bbRIDIC.Load(bbDBCommander, info, ShowHidden: true);
         // Drivers are sorted in descending order of the named property before any filtering.
-        array = new lornerex.Libs.Utils.bbPropertyComparer((string)a.bm.췝췞(), Ascending: false).SortArray(array);
+        array = new lornerex.Libs.Utils.bbPropertyComparer(a.bm.췝췞(), Ascending: false).SortArray(array);
         int num = 0;
         List<lornerex.Welmerio.Objects.bbRIDIC> list = rXXX.DriverCountbyFirm(array, firmId);
         foreach (lornerex.Welmerio.Objects.bbRIDIC item in list)
@@ -190,13 +190,13 @@ public class r017AllPDNight : milaBexReport
                     // With a pre-norm result other than the excluded norm, sums and breaks come
                     // from that result. Otherwise they come from raw driver data and breaks stay
                     // zero.
-                    if (preActResult != null && preActResult.Norma.Name != (string)a.bm.췰춮())
+                    if (preActResult != null && preActResult.Norma.Name != a.bm.췰춮())
                     {
                         // Night periods are the post result's night shifts when that result
                         // applies. Otherwise they are the fixed night hours between start and end.
-                        if (postActResult != null && postActResult.Norma.Name != (string)a.bm.췰췚())
+                        if (postActResult != null && postActResult.Norma.Name != a.bm.췰췚())
                         {
-                            nightIntervals = rXXX.GetNightInterval(start, end, ((lornerex.Welmerio.AetrIII.Libs.AetrIntervals)postActResult.NocniSmeny).Items);
+                            nightIntervals = rXXX.GetNightInterval(start, end, postActResult.NocniSmeny.Items);
                         }
                         else
                         {
@@ -204,23 +204,23 @@ public class r017AllPDNight : milaBexReport
                         }
                         nightA = rXXX.GetIntervalsSum(preActResult, start, end, new string[1]
                         {
-                            (string)a.bm.췧춟()
+                            a.bm.췧춟()
                         }, nightIntervals);
                         nightB = rXXX.GetIntervalsSum(preActResult, start, end, new string[1]
                         {
-                            (string)a.bm.췧췯()
+                            a.bm.췧췯()
                         }, nightIntervals);
                         nightC = rXXX.GetIntervalsSum(preActResult, start, end, new string[1]
                         {
-                            (string)a.bm.췧출()
+                            a.bm.췧출()
                         }, nightIntervals);
                         nightBreaks = bbReport.GetBP(preActResult, nightIntervals);
                     }
                     else
                     {
-                        if (postActResult != null && postActResult.Norma.Name != (string)a.bm.췰췚())
+                        if (postActResult != null && postActResult.Norma.Name != a.bm.췰췚())
                         {
-                            nightIntervals = rXXX.GetNightInterval(start, end, ((lornerex.Welmerio.AetrIII.Libs.AetrIntervals)postActResult.NocniSmeny).Items);
+                            nightIntervals = rXXX.GetNightInterval(start, end, postActResult.NocniSmeny.Items);
                         }
                         else
                         {
@@ -228,15 +228,15 @@ public class r017AllPDNight : milaBexReport
                         }
                         nightA = rXXX.GetIntervalsSum(driverData, start, end, new string[1]
                         {
-                            (string)a.bm.췧춟()
+                            a.bm.췧춟()
                         }, nightIntervals);
                         nightB = rXXX.GetIntervalsSum(driverData, start, end, new string[1]
                         {
-                            (string)a.bm.췧췯()
+                            a.bm.췧췯()
                         }, nightIntervals);
                         nightC = rXXX.GetIntervalsSum(driverData, start, end, new string[1]
                         {
-                            (string)a.bm.췧출()
+                            a.bm.췧출()
                         }, nightIntervals);
                     }
                     // In both branches, extra work and standby are counted only inside the night
@@ -273,7 +273,7 @@ public class r017AllPDNight : milaBexReport
             }
             // A driver with no night time and no holiday night is left out only while the option
             // stored under ReportID plus suffix is set. Otherwise a zero row is printed.
-            if (!(totalNight > 0.0) && !(holidayNight > 0.0) && REPParams.GetParam(ReportID + (string)a.bm.췝췝()) != string.Empty)
+            if (!(totalNight > 0.0) && !(holidayNight > 0.0) && REPParams.GetParam(ReportID + a.bm.췝췝()) != string.Empty)
             {
                 continue;
             }
@@ -297,7 +297,7 @@ public class r017AllPDNight : milaBexReport
 
     public override Image? GetImage(string name)
     {
-        if (name == (string)a.bm.춺춭())
+        if (name == a.bm.춺춭())
         {
             return global::ReportKit.Icons.Header();
         }
@@ -310,31 +310,31 @@ public class r017AllPDNight : milaBexReport
     /// </summary>
     public override void ActiveItemClicked(bbReportItem item, object? userParams)
     {
-        if (item.Name == (string)a.bm.춺춏())
+        if (item.Name == a.bm.춺춏())
         {
             rXXX.XText(info, item.Name);
         }
-        if (item.Name == ReportID + (string)a.bm.췝췝())
+        if (item.Name == ReportID + a.bm.췝췝())
         {
             rXXX.XCheck(info, item.Name);
         }
-        if (item.Name == (string)a.bm.춺춙())
+        if (item.Name == a.bm.춺춙())
         {
             rXXX.XSet(new string[4]
             {
-                (string)a.bm.춫췵(),
-                (string)a.bm.춫춹(),
-                (string)a.bm.춫춘(),
-                (string)a.bm.춫췫()
+                a.bm.춫췵(),
+                a.bm.춫춹(),
+                a.bm.춫춘(),
+                a.bm.춫췫()
             }, ref skipUpdate);
         }
-        if (item.Name == (string)a.bm.췂췂())
+        if (item.Name == a.bm.췂췂())
         {
-            rXXX.XHelp((string)a.bm.췥춛(), ref skipUpdate);
+            rXXX.XHelp(a.bm.췥춛(), ref skipUpdate);
         }
-        if (item.Name == (string)a.bm.췂춦())
+        if (item.Name == a.bm.췂춦())
         {
-            rXXX.XHelp((string)a.bm.췥춾(), ref skipUpdate);
+            rXXX.XHelp(a.bm.췥춾(), ref skipUpdate);
         }
         if (!skipUpdate)
         {

@@ -60,7 +60,7 @@ public class r018AllPD : milaBexReport
         base.Template.Localize(GetType());
     }
 
-    public override string ReportID => (string)a.bm.췘췢();
+    public override string ReportID => a.bm.췘췢();
 
     public override string ReportName => (string)REPLNG.r018AllPD;
 
@@ -68,7 +68,7 @@ public class r018AllPD : milaBexReport
 
     public override lornerex.Welmerio.Reports.milaBexReportGroupInfo ReportGroup => new lornerex.Welmerio.Reports.grpDrivers();
 
-    public override string[] WorkGroups => new string[2] { (string)a.bm.췂췹(), (string)a.bm.췂춖() };
+    public override string[] WorkGroups => new string[2] { a.bm.췂췹(), a.bm.췂춖() };
 
     public override Image? ReportIcon => global::ReportKit.Icons.DriverGroup();
 
@@ -128,13 +128,13 @@ public class r018AllPD : milaBexReport
         Fmt.SetReportInterval(this, dateFrom, dateTo);
         // Both options stored under ReportID plus a suffix go into the header. They are read again
         // below, to hide empty rows and to choose the row layout.
-        rXXX.SetValue(this, this.info, this.ReportID + (string)a.bm.췝췝());
-        rXXX.SetValue(this, this.info, this.ReportID + (string)a.bm.췘췶());
+        rXXX.SetValue(this, this.info, this.ReportID + a.bm.췝췝());
+        rXXX.SetValue(this, this.info, this.ReportID + a.bm.췘췶());
         base.SetValue(a.bm.췂췌(), a.bm.췥(), global::ReportKit.PDCalc.InfoText());
         rXXX.FootServicePD(this, this.info);
         object[] array = lornerex.Welmerio.Objects.bbRIDIC.Load(bbDBCommander, this.info, ShowHidden: true);
         // Drivers are sorted in descending order of the named property before any filtering.
-        array = new lornerex.Libs.Utils.bbPropertyComparer((string)a.bm.췝췞(), Ascending: false).SortArray(array);
+        array = new lornerex.Libs.Utils.bbPropertyComparer(a.bm.췝췞(), Ascending: false).SortArray(array);
         int num = 0;
         List<lornerex.Welmerio.Objects.bbRIDIC> list = rXXX.DriverCountbyFirm(array, this.firmId);
         foreach (lornerex.Welmerio.Objects.bbRIDIC item in list)
@@ -211,36 +211,36 @@ public class r018AllPD : milaBexReport
                     double extraStandby = bbReport.GetSluzba(driverData, start, end);
                     // With a pre-norm result other than the excluded norm, segment sums and breaks
                     // come from that result. Otherwise they come from raw driver data.
-                    if (preActResult != null && preActResult.Norma.Name != (string)a.bm.췰춮())
+                    if (preActResult != null && preActResult.Norma.Name != a.bm.췰춮())
                     {
                         segmentA = preActResult.Items.Sum(start, end, new string[1]
                         {
-                            (string)a.bm.췧춟()
-                        }, (string)a.bm.췧춚());
+                            a.bm.췧춟()
+                        }, a.bm.췧춚());
                         segmentB = preActResult.Items.Sum(start, end, new string[1]
                         {
-                            (string)a.bm.췧췯()
-                        }, (string)a.bm.췧춚());
+                            a.bm.췧췯()
+                        }, a.bm.췧춚());
                         segmentC = preActResult.Items.Sum(start, end, new string[1]
                         {
-                            (string)a.bm.췧출()
-                        }, (string)a.bm.췧춚());
+                            a.bm.췧출()
+                        }, a.bm.췧춚());
                         segmentBreaks = preActResult.BePrestavky.SumBezDOD(start, end);
                         segmentB += extraWork;
                         segmentC += extraStandby;
                         // With a post result other than the excluded norm, night time goes to
                         // shiftNight from its night shifts. Otherwise it goes to plainNight from
                         // the fixed night hours. Each segment feeds only one of the two.
-                        if (postActResult != null && postActResult.Norma.Name != (string)a.bm.췰췚())
+                        if (postActResult != null && postActResult.Norma.Name != a.bm.췰췚())
                         {
-                            nightIntervals = rXXX.GetNightInterval(start, end, ((lornerex.Welmerio.AetrIII.Libs.AetrIntervals)postActResult.NocniSmeny).Items);
+                            nightIntervals = rXXX.GetNightInterval(start, end, postActResult.NocniSmeny.Items);
                             shiftB = rXXX.GetIntervalsSum(postActResult, start, end, new string[1]
                             {
-                                (string)a.bm.췧췯()
+                                a.bm.췧췯()
                             }, nightIntervals);
                             shiftC = rXXX.GetIntervalsSum(preActResult, start, end, new string[1]
                             {
-                                (string)a.bm.췧출()
+                                a.bm.췧출()
                             }, nightIntervals);
                             shiftBreaks = bbReport.GetBP(preActResult, nightIntervals);
                             shiftB += bbReport.GetPra(driverData, nightIntervals);
@@ -252,15 +252,15 @@ public class r018AllPD : milaBexReport
                             nightIntervals = bbReport.GetNightIntervals(start, end);
                             nightA = rXXX.GetIntervalsSum(preActResult, start, end, new string[1]
                             {
-                                (string)a.bm.췧춟()
+                                a.bm.췧춟()
                             }, nightIntervals);
                             nightB = rXXX.GetIntervalsSum(preActResult, start, end, new string[1]
                             {
-                                (string)a.bm.췧췯()
+                                a.bm.췧췯()
                             }, nightIntervals);
                             nightC = rXXX.GetIntervalsSum(preActResult, start, end, new string[1]
                             {
-                                (string)a.bm.췧출()
+                                a.bm.췧출()
                             }, nightIntervals);
                             nightBreaks = bbReport.GetBP(preActResult, nightIntervals);
                             nightB += bbReport.GetPra(driverData, nightIntervals);
@@ -272,30 +272,30 @@ public class r018AllPD : milaBexReport
                     {
                         segmentA = driverData.Aetr.Items.Sum(start, end, new string[1]
                         {
-                            (string)a.bm.췧춟()
-                        }, (string)a.bm.췧춚());
+                            a.bm.췧춟()
+                        }, a.bm.췧춚());
                         segmentB = driverData.Aetr.Items.Sum(start, end, new string[1]
                         {
-                            (string)a.bm.췧췯()
-                        }, (string)a.bm.췧춚());
+                            a.bm.췧췯()
+                        }, a.bm.췧춚());
                         segmentC = driverData.Aetr.Items.Sum(start, end, new string[1]
                         {
-                            (string)a.bm.췧출()
-                        }, (string)a.bm.췧춚());
+                            a.bm.췧출()
+                        }, a.bm.췧춚());
                         // Without a pre-norm result, breaks are not summed and stay zero.
                         segmentBreaks = 0.0;
                         segmentB += extraWork;
                         segmentC += extraStandby;
-                        if (postActResult != null && postActResult.Norma.Name != (string)a.bm.췰췚())
+                        if (postActResult != null && postActResult.Norma.Name != a.bm.췰췚())
                         {
-                            nightIntervals = rXXX.GetNightInterval(start, end, ((lornerex.Welmerio.AetrIII.Libs.AetrIntervals)postActResult.NocniSmeny).Items);
+                            nightIntervals = rXXX.GetNightInterval(start, end, postActResult.NocniSmeny.Items);
                             shiftB = rXXX.GetIntervalsSum(postActResult, start, end, new string[1]
                             {
-                                (string)a.bm.췧췯()
+                                a.bm.췧췯()
                             }, nightIntervals);
                             shiftC = rXXX.GetIntervalsSum(driverData, start, end, new string[1]
                             {
-                                (string)a.bm.췧출()
+                                a.bm.췧출()
                             }, nightIntervals);
                             shiftB += bbReport.GetPra(driverData, nightIntervals);
                             shiftC += bbReport.GetSluzba(driverData, nightIntervals);
@@ -306,15 +306,15 @@ public class r018AllPD : milaBexReport
                             nightIntervals = bbReport.GetNightIntervals(start, end);
                             nightA = rXXX.GetIntervalsSum(driverData, start, end, new string[1]
                             {
-                                (string)a.bm.췧춟()
+                                a.bm.췧춟()
                             }, nightIntervals);
                             nightB = rXXX.GetIntervalsSum(driverData, start, end, new string[1]
                             {
-                                (string)a.bm.췧췯()
+                                a.bm.췧췯()
                             }, nightIntervals);
                             nightC = rXXX.GetIntervalsSum(driverData, start, end, new string[1]
                             {
-                                (string)a.bm.췧출()
+                                a.bm.췧출()
                             }, nightIntervals);
                             nightB += bbReport.GetPra(driverData, nightIntervals);
                             nightC += bbReport.GetSluzba(driverData, nightIntervals);
@@ -356,14 +356,14 @@ public class r018AllPD : milaBexReport
             }
             // A driver is left out only when the total is not positive and the option stored under
             // ReportID plus suffix is set.
-            if (total <= 0.0 && REPParams.GetParam(ReportID + (string)a.bm.췝췝()) != string.Empty)
+            if (total <= 0.0 && REPParams.GetParam(ReportID + a.bm.췝췝()) != string.Empty)
             {
                 continue;
             }
             // An empty personal-number option gives the standard row. Otherwise the
             // personal-number row adds personal number, Saturday, Sunday and the segment count.
             // The common values below fill either row.
-            if (REPParams.GetParam(ReportID + (string)a.bm.췘췶()) == string.Empty)
+            if (REPParams.GetParam(ReportID + a.bm.췘췶()) == string.Empty)
             {
                 AddBlock(a.bm.춺춟());
             }
@@ -398,7 +398,7 @@ public class r018AllPD : milaBexReport
 
     public override Image? GetImage(string name)
     {
-        if (name == (string)a.bm.춺춭())
+        if (name == a.bm.춺춭())
         {
             return global::ReportKit.Icons.Header();
         }
@@ -411,40 +411,40 @@ public class r018AllPD : milaBexReport
     /// </summary>
     public override void ActiveItemClicked(bbReportItem item, object? userParams)
     {
-        if (item.Name == (string)a.bm.춺춏())
+        if (item.Name == a.bm.춺춏())
         {
             rXXX.XText(info, item.Name);
         }
         // The two checkbox items go to XCheck and always rebuild the report.
-        if (item.Name == (string)a.bm.췘춥())
+        if (item.Name == a.bm.췘춥())
         {
             rXXX.XCheck(info, item.Name);
         }
-        if (item.Name == (string)a.bm.췘췿())
+        if (item.Name == a.bm.췘췿())
         {
             rXXX.XCheck(info, item.Name);
         }
-        if (item.Name == (string)a.bm.춺춙())
+        if (item.Name == a.bm.춺춙())
         {
             rXXX.XSet(new string[4]
             {
-                (string)a.bm.춫췵(),
-                (string)a.bm.춫춹(),
-                (string)a.bm.춫춘(),
-                (string)a.bm.춫췫()
+                a.bm.춫췵(),
+                a.bm.춫춹(),
+                a.bm.춫춘(),
+                a.bm.춫췫()
             }, ref skipUpdate);
         }
-        if (item.Name == (string)a.bm.췘춟())
+        if (item.Name == a.bm.췘춟())
         {
-            rXXX.XHelp((string)a.bm.췥췁(), ref skipUpdate);
+            rXXX.XHelp(a.bm.췥췁(), ref skipUpdate);
         }
-        if (item.Name == (string)a.bm.췂춦())
+        if (item.Name == a.bm.췂춦())
         {
-            rXXX.XHelp((string)a.bm.췥춾(), ref skipUpdate);
+            rXXX.XHelp(a.bm.췥춾(), ref skipUpdate);
         }
-        if (item.Name == (string)a.bm.췂췂())
+        if (item.Name == a.bm.췂췂())
         {
-            rXXX.XHelp((string)a.bm.췥춛(), ref skipUpdate);
+            rXXX.XHelp(a.bm.췥춛(), ref skipUpdate);
         }
         if (!skipUpdate)
         {

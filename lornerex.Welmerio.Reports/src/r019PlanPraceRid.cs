@@ -78,7 +78,7 @@ public class r019PlanPraceRid : bbReport
 
     public override Image? GetImage(string name)
     {
-        if (name == (string)a.bm.춺춭())
+        if (name == a.bm.춺춭())
         {
             return global::ReportKit.Icons.Header();
         }
@@ -102,7 +102,7 @@ public class r019PlanPraceRid : bbReport
     /// </summary>
     public override void ActiveItemClicked(bbReportItem item, object? userParams)
     {
-        if (item.Name == (string)a.bm.춺춏())
+        if (item.Name == a.bm.춺춏())
         {
             XText(item.Name);
         }

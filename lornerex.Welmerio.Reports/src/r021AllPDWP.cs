@@ -380,7 +380,7 @@ namespace lornerex.Welmerio.Reports
                     // HSV through GetDuty.
                     if (ata2 != null && ata2.Norma.Name != r021AllPDWPParametr.TAGNonorNocniBlancName)
                     {
-                      _listnight = rXXX.GetNightInterval(dt, tt, ((AetrIntervals)ata2.NocniSmeny).Items);
+                      _listnight = rXXX.GetNightInterval(dt, tt, ata2.NocniSmeny.Items);
                       NOHSV = rXXX.GetIntervalsSum(ata2, dt, tt, new string[] { r021AllPDWPParametr.TAGaetrstatic }, _listnight);
                       NOCHSV = rXXX.GetIntervalsSum(ata, dt, tt, new string[] { r021AllPDWPParametr.TAGotherstatic }, _listnight);
                       NHPD = bbReport.GetBP(ata, _listnight);
@@ -416,7 +416,7 @@ namespace lornerex.Welmerio.Reports
                     #region Noc
                     if (ata2 != null && ata2.Norma.Name != r021AllPDWPParametr.TAGNonorNocniBlancName)
                     {
-                      _listnight = rXXX.GetNightInterval(dt, tt, ((AetrIntervals)ata2.NocniSmeny).Items);
+                      _listnight = rXXX.GetNightInterval(dt, tt, ata2.NocniSmeny.Items);
                       NOHSV = rXXX.GetIntervalsSum(ata2, dt, tt, new string[] { r021AllPDWPParametr.TAGaetrstatic }, _listnight);
                       NOCHSV = rXXX.GetIntervalsSum(div, dt, tt, new string[] { r021AllPDWPParametr.TAGotherstatic }, _listnight);
                       // Without a working norm there are no norm breaks, so no night breaks are

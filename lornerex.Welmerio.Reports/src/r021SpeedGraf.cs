@@ -43,7 +43,7 @@ namespace lornerex.Welmerio.Reports
 			ddpData = data;
 			// Without info no check is loaded and no report is built. Without import or a valid
 			// window, the check is loaded but no report is built.
-			if ((object)info == null)
+			if (info == null)
 			{
 				return;
 			}
@@ -51,7 +51,7 @@ namespace lornerex.Welmerio.Reports
 			{
 				kontrola = bbKONTROLA.LoadByID(d, id_kontrola);
 			}
-			if ((object)import == null)
+			if (import == null)
 			{
 				return;
 			}
@@ -235,7 +235,7 @@ namespace lornerex.Welmerio.Reports
 				if (item.time >= CAS_OD && item.time <= CAS_DO)
 				{
 					graph.BottomAxis.Add(new GraphAxisValue(item.time, item.time.ToString(ReportKeys.TimeFormat())));
-					graph.AddValue(ReportKeys.SpeedSeries(), item.time, (object)item.value);
+					graph.AddValue(ReportKeys.SpeedSeries(), item.time, item.value);
 				}
 			}
 			graph.Prepare();

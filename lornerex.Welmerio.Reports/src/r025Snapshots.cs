@@ -116,7 +116,7 @@ namespace lornerex.Welmerio.Reports
             {
                 // Height scaled to a width of 190: an 800x600 image gives 600/800*190 = 142.5. A
                 // zero width gives a non-finite value that falls through to BlockSnapDone.
-                float imageHeight = (float)item.Image.Size.Height / (float)item.Image.Size.Width * 190f;
+                float imageHeight = item.Image.Size.Height / (float)item.Image.Size.Width * 190f;
                 string text = originalimphigh(imageHeight);
                 // Images too tall for any size block get a BlockSnapDone block without fields.
                 if (text != Strings.BlockSnapDone)

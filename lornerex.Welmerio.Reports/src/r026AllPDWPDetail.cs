@@ -183,7 +183,7 @@ namespace lornerex.Welmerio.Reports
                 rXXX.FootServicePD(this, FInfo);
 
                 // Drivers are listed in ascending order of STR_RIDIC.
-                object[] oPL = bbRIDIC.Load(cmd, FInfo, false) as object[];
+                object[] oPL = bbRIDIC.Load(cmd, FInfo, false);
                 object[] carry;
                 carry = oPL;
                 bbPropertyComparer cmp = new bbPropertyComparer(tags.MemberSTR_RIDIC, true);

@@ -87,7 +87,7 @@ namespace lornerex.Welmerio.Reports
                 object[] data = bbZAKAZKY.Load(sln_db, 0, 0, rep_rep_DOD, rep_rep_DDO);
                 bbPropertyComparer comparer = new bbPropertyComparer();
                 comparer.Add(bm.ID_ZAKAZKY, true);
-                object[] zakazky = (object[])comparer.SortArray(data.ToArray());
+                object[] zakazky = comparer.SortArray(data.ToArray());
 
                 foreach (bbZAKAZKY zakazka in zakazky)
                 {
@@ -106,7 +106,7 @@ namespace lornerex.Welmerio.Reports
                     if (REPParams.GetParam(bm.REP_PARAM_SHOW_DRIVER_PLAN) != string.Empty)
                     {
                         data = bbRIDICI_PLAN.Load(sln_db, 0, zakazka.ID_VOZIDLA, zakazka.CAS_OD, zakazka.CAS_DO);
-                        object[] plany = (object[])comparer.SortArray(data);
+                        object[] plany = comparer.SortArray(data);
                         foreach (bbRIDICI_PLAN plan in plany)
                         {
                             AddBlock(bm.REP_PARAM_RIDIC_PLAN);
@@ -130,7 +130,7 @@ namespace lornerex.Welmerio.Reports
                         // orders and driver plans.
                         comparer.Add(bm.ORDER, true);
 
-                        foreach (bbZAKAZKY_DATA data_zak in (object[])comparer.SortArray((object[])daty))
+                        foreach (bbZAKAZKY_DATA data_zak in comparer.SortArray(daty))
                         {
                             AddBlock(bm.REP_PARAM_PLUS_INFO);
 

@@ -143,7 +143,7 @@ namespace lornerex.Welmerio.Reports
                     object[] data = bbZAKAZKY.Load(sln_db, vozidlo.ID_VOZIDLA, 0, rep_DOD, rep_DDO);
                     bbPropertyComparer comparer = new bbPropertyComparer();
                     comparer.Add(bm.ID_ZAKAZKY, true);
-                    object[] zakazky = (object[])comparer.SortArray(data.ToArray());
+                    object[] zakazky = comparer.SortArray(data.ToArray());
 
                     // When the REPORT_SHOW_PLUS parameter is set, vehicles with no orders in the
                     // interval are left out; otherwise every vehicle gets a block.

@@ -381,7 +381,7 @@ namespace lornerex.Welmerio.Reports
 
                                     // Night intervals are limited to the current slice. The night
                                     // sums below count only time inside them.
-                                    aetrIntervals = rXXX.GetNightInterval(f, next, ((AetrIntervals)rast.NocniSmeny).Items);
+                                    aetrIntervals = rXXX.GetNightInterval(f, next, rast.NocniSmeny.Items);
 
                                     nightcpext = rXXX.GetIntervalsSum(rast, f, next, new string[] { FMT.CPext }, aetrIntervals);
                                     nightcpvet = rXXX.GetIntervalsSum(rast, f, next, new string[] { FMT.CPvet }, aetrIntervals);

@@ -131,7 +131,7 @@ namespace lornerex.Welmerio.Reports
             rXXX.HeadService((milaBexReport)this, INFO, lornerex.Libs.License.LicenseInfo.MULTILICENSE);
 
             // Blok období:
-            Fmt.SetReportInterval((bbReport)this, CAS_OD, CAS_DO);
+            Fmt.SetReportInterval(this, CAS_OD, CAS_DO);
 
             // Blok údaje o žadateli:
             SetValue(TREPL.lbl_uzivatel, TREPL.sfStandard, INFO.Uzivatel.STR_UZIVATEL);
@@ -140,7 +140,7 @@ namespace lornerex.Welmerio.Reports
 
             // Dolní blok:
             AddBlock(TREPL.Blk_Foot);
-            rXXX.FootService((bbReport)this, INFO);
+            rXXX.FootService(this, INFO);
 
             // Načtení informací o PD:
             foreach (var r in DXX.VycteniKaret.Items)

@@ -354,7 +354,7 @@ namespace lornerex.Welmerio.Reports
 													Smena.Stat.ToStateCode(),
 													Smena.Region.ToRegionCode(),
 													DI.Vozidlo.DBVozidlo.SPZ,
-													(long)Smena.Tachometr,
+													Smena.Tachometr,
 													REPVAL.Key_STATE_Dtk1B,
 													string.Empty
 												)
@@ -378,7 +378,7 @@ namespace lornerex.Welmerio.Reports
 										Smena.Stat.ToStateCode(),
 										Smena.Region.ToRegionCode(),
 										DI.Vozidlo.DBVozidlo.SPZ,
-										(long)Smena.Tachometr,
+										Smena.Tachometr,
 										REPVAL.Key_STATE_Dtk1B,
 										string.Empty
 									)

@@ -229,11 +229,11 @@ namespace lornerex.Welmerio.Reports
                             {
                                 // Only the first night-shift interval of the shift rule is written
                                 // into the text.
-                                if ((arui.NocniSmeny as AetrIntervals).Items.Count > 0)
+                                if (arui.NocniSmeny.Items.Count > 0)
                                 {
                                     this.SetValue(Texts.Keys.ShiftNorm(), Texts.Keys.Text(),
-                                        arui.Norma.Description + Texts.Keys.NightShiftStart() + (arui.NocniSmeny as AetrIntervals)
-                                            .Items[0].CAS_OD.ToLocalTime().ToString(Texts.Keys.TimeFormat()) + Texts.Keys.TimeSeparator() + (arui.NocniSmeny as AetrIntervals)
+                                        arui.Norma.Description + Texts.Keys.NightShiftStart() + arui.NocniSmeny
+                                            .Items[0].CAS_OD.ToLocalTime().ToString(Texts.Keys.TimeFormat()) + Texts.Keys.TimeSeparator() + arui.NocniSmeny
                                             .Items[0].CAS_DO.ToLocalTime().ToString(Texts.Keys.TimeFormat()) + Texts.Keys.NightShiftEnd());
                                 }
                                 else

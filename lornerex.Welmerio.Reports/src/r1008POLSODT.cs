@@ -329,7 +329,7 @@ namespace lornerex.Welmerio.Reports
         {
             // The cast to object forces a reference null test that bypasses any == overload on the
             // record type.
-            if ((object)mainDriverControl != null)
+            if (mainDriverControl != null)
             {
                 // Parts are joined with single spaces, so an empty PRIPIS leaves a trailing space.
                 SetValue(C.DRI_NAME, C.CONTENT, mainDriverControl.JMENO + " " + mainDriverControl.PRIJMENI + " " + mainDriverControl.PRIPIS);
@@ -360,7 +360,7 @@ namespace lornerex.Welmerio.Reports
 
         public void UpdateCoDriver()
         {
-            if ((object)coDriverControl != null)
+            if (coDriverControl != null)
             {
                 SetValue(C.CD_NAME, C.CONTENT, coDriverControl.JMENO + " " + coDriverControl.PRIJMENI + " " + coDriverControl.PRIPIS);
                 r9XX.SetValueTable(this, C.CD_ADRESS, new String[]
@@ -414,7 +414,7 @@ namespace lornerex.Welmerio.Reports
         }
         public void UpdateCar()
         {
-            if ((object)mainVehicle != null)
+            if (mainVehicle != null)
             {
                 SetValue(C.CAR_LICENSE, C.CONTENT, mainVehicle.SPZ);
                 r9XX.SetValueTable(this, C.CAR_BRAND_TYPE,new string[]
@@ -469,7 +469,7 @@ namespace lornerex.Welmerio.Reports
 
         public void UpdateTrailer()
         {
-            if ((object)mainTrailer != null)
+            if (mainTrailer != null)
             {
                 SetValue(C.TRAILERLICENSE, C.CONTENT, mainTrailer.SPZ);
                 r9XX.SetValueTable(this, C.TRAILERPROVINCE, mainTrailer.STATEVID_STR);

@@ -539,7 +539,7 @@ namespace lornerex.Welmerio.Reports
                         }
                         else
                         {
-                            if (TG_MESSAGE.Show(Srac.Warning, Srac.MarkNotFound + kontrolaVozidla.ZNACKA + Srac.SelectMark, Srac.Yes, Srac.No, (Form)null) == TG_MESSAGE.TG_MESSAGE_RESULT.tgIdYes)
+                            if (TG_MESSAGE.Show(Srac.Warning, Srac.MarkNotFound + kontrolaVozidla.ZNACKA + Srac.SelectMark, Srac.Yes, Srac.No, null) == TG_MESSAGE.TG_MESSAGE_RESULT.tgIdYes)
                             {
                                 mark = ETR.FindMarkOther();
                                 markType = string.Empty;
@@ -600,7 +600,7 @@ namespace lornerex.Welmerio.Reports
                             {
                                 if (FindMarkTypeName(kontrolaVozidla.TYP, markTypes) == string.Empty)
                                 {
-                                    if (TG_MESSAGE.Show(Srac.Warning, Srac.TypeNotFound + kontrolaVozidla.TYP + Srac.SelectType, Srac.Yes, Srac.No, (Form)null) == TG_MESSAGE.TG_MESSAGE_RESULT.tgIdYes)
+                                    if (TG_MESSAGE.Show(Srac.Warning, Srac.TypeNotFound + kontrolaVozidla.TYP + Srac.SelectType, Srac.Yes, Srac.No, null) == TG_MESSAGE.TG_MESSAGE_RESULT.tgIdYes)
                                     {
                                         markType = ETR.FindMarkTypeOther();
                                         mark = ETR.FindMarkOther();
@@ -620,7 +620,7 @@ namespace lornerex.Welmerio.Reports
                             {
                                 // The mark has no types in ETR. Yes switches to "other". No shows
                                 // no ETR type but leaves the vehicle's TYP stored.
-                                if (TG_MESSAGE.Show(Srac.Warning, Srac.TypeNotFoundEmpty, Srac.Yes, Srac.No, (Form)null) == TG_MESSAGE.TG_MESSAGE_RESULT.tgIdYes)
+                                if (TG_MESSAGE.Show(Srac.Warning, Srac.TypeNotFoundEmpty, Srac.Yes, Srac.No, null) == TG_MESSAGE.TG_MESSAGE_RESULT.tgIdYes)
                                 {
                                     markType = ETR.FindMarkTypeOther();
                                     mark = ETR.FindMarkOther();
@@ -1148,7 +1148,7 @@ namespace lornerex.Welmerio.Reports
                 {
                     // An unknown code is reported and skipped whatever the answer; later codes are
                     // still processed.
-                    if (TG_MESSAGE.Show(REPLNG.strwarning, CheckData.CheckCodeNull + item + CheckData.Approval, REPLNG.strbutok, (Form)null) != TG_MESSAGE.TG_MESSAGE_RESULT.tgIdYes)
+                    if (TG_MESSAGE.Show(REPLNG.strwarning, CheckData.CheckCodeNull + item + CheckData.Approval, REPLNG.strbutok, null) != TG_MESSAGE.TG_MESSAGE_RESULT.tgIdYes)
                     {
                         continue;
                     }
@@ -1191,7 +1191,7 @@ namespace lornerex.Welmerio.Reports
 
                 if (itemremove.Count > 0)
                 {
-                    if (TG_MESSAGE.Show(REPLNG.strwarning, Srac.ItemsExist + r9XX.STR_LIST(itemremove, r1019Active.ItemSeparator), REPLNG.strbutok, REPLNG.strbutstorno, (Form)null) == TG_MESSAGE.TG_MESSAGE_RESULT.tgIdNo)
+                    if (TG_MESSAGE.Show(REPLNG.strwarning, Srac.ItemsExist + r9XX.STR_LIST(itemremove, r1019Active.ItemSeparator), REPLNG.strbutok, REPLNG.strbutstorno, null) == TG_MESSAGE.TG_MESSAGE_RESULT.tgIdNo)
                     {
                         return;
                     }
@@ -1247,7 +1247,7 @@ namespace lornerex.Welmerio.Reports
 
                 if (itemremove.Count > 0)
                 {
-                    if (TG_MESSAGE.Show(REPLNG.strwarning, Srac.ItemsExist + r9XX.STR_LIST(itemremove, r1019Active.ItemSeparator), REPLNG.strbutok, REPLNG.strbutstorno, (Form)null) == TG_MESSAGE.TG_MESSAGE_RESULT.tgIdNo)
+                    if (TG_MESSAGE.Show(REPLNG.strwarning, Srac.ItemsExist + r9XX.STR_LIST(itemremove, r1019Active.ItemSeparator), REPLNG.strbutok, REPLNG.strbutstorno, null) == TG_MESSAGE.TG_MESSAGE_RESULT.tgIdNo)
                     {
                         return;
                     }
@@ -1415,7 +1415,7 @@ namespace lornerex.Welmerio.Reports
                 // disabled on later refreshes and sessions of this check.
                 registerChecked = true;
                 kontrolaVozidla.Params.SetString(TSK.SHOW_PAJED, Srac.OK);
-                if (TG_MESSAGE.Show(Srac.RegisterTitle, Srac.RegisterText, Srac.Yes, Srac.No, (Form)null) == TG_MESSAGE.TG_MESSAGE_RESULT.tgIdYes)
+                if (TG_MESSAGE.Show(Srac.RegisterTitle, Srac.RegisterText, Srac.Yes, Srac.No, null) == TG_MESSAGE.TG_MESSAGE_RESULT.tgIdYes)
                 {
                     base.DoReportEvent(ReportEvents.VehicleSearch, null);
                     vehicleChanged = true;
@@ -1446,7 +1446,7 @@ namespace lornerex.Welmerio.Reports
             {
                 if (!etrLoaded)
                 {
-                    TG_MESSAGE.Show(Srac.Info, Srac.EtrNotLoadedText, Srac.ButtonOk, (Form)null);
+                    TG_MESSAGE.Show(Srac.Info, Srac.EtrNotLoadedText, Srac.ButtonOk, null);
                 }
                 else if (mark == string.Empty)
                 {
@@ -1490,12 +1490,12 @@ namespace lornerex.Welmerio.Reports
                     }
                     else
                     {
-                        TG_MESSAGE.Show(Srac.Info, Srac.NoMarkTypes, Srac.ButtonOk, (Form)null);
+                        TG_MESSAGE.Show(Srac.Info, Srac.NoMarkTypes, Srac.ButtonOk, null);
                     }
                 }
                 else
                 {
-                    TG_MESSAGE.Show(Srac.Info, Srac.SelectMarkFirst, Srac.ButtonOk, (Form)null);
+                    TG_MESSAGE.Show(Srac.Info, Srac.SelectMarkFirst, Srac.ButtonOk, null);
                 }
             }
 
@@ -1503,7 +1503,7 @@ namespace lornerex.Welmerio.Reports
             {
                 if (!etrLoaded)
                 {
-                    TG_MESSAGE.Show(Srac.Info, Srac.EtrNotLoadedText, Srac.ButtonOk, (Form)null);
+                    TG_MESSAGE.Show(Srac.Info, Srac.EtrNotLoadedText, Srac.ButtonOk, null);
                 }
                 else
                 {
@@ -1533,7 +1533,7 @@ namespace lornerex.Welmerio.Reports
             {
                 if (!etrLoaded)
                 {
-                    TG_MESSAGE.Show(Srac.Info, Srac.EtrNotLoadedText, Srac.ButtonOk, (Form)null);
+                    TG_MESSAGE.Show(Srac.Info, Srac.EtrNotLoadedText, Srac.ButtonOk, null);
                 }
                 else
                 {
@@ -1583,70 +1583,70 @@ namespace lornerex.Welmerio.Reports
             {
                 if (!etrLoaded)
                 {
-                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendNotLoaded, Srac.ButtonOk, (Form)null);
+                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendNotLoaded, Srac.ButtonOk, null);
                     return;
                 }
                 if (kontrola.MISTO_KONTROLY == string.Empty)
                 {
-                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendNoArea, Srac.ButtonOk, (Form)null);
+                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendNoArea, Srac.ButtonOk, null);
                     return;
                 }
                 if (ridic == null)
                 {
-                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendNoDriver, Srac.ButtonOk, (Form)null);
+                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendNoDriver, Srac.ButtonOk, null);
                     return;
                 }
                 if (ridic.JMENO == string.Empty || ridic.PRIJMENI == string.Empty)
                 {
-                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendDriverName, Srac.ButtonOk, (Form)null);
+                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendDriverName, Srac.ButtonOk, null);
                     return;
                 }
                 if (ridic.STAT.Trim() == string.Empty)
                 {
-                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendDriverCountry, Srac.ButtonOk, (Form)null);
+                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendDriverCountry, Srac.ButtonOk, null);
                     return;
                 }
                 if (foreignOwner)
                 {
                     if (firma.NAZEV == string.Empty)
                     {
-                        TG_MESSAGE.Show(Srac.SendTitle, Srac.SendCompany, Srac.ButtonOk, (Form)null);
+                        TG_MESSAGE.Show(Srac.SendTitle, Srac.SendCompany, Srac.ButtonOk, null);
                         return;
                     }
                 }
                 else if (kontrola.FRM_NAZEV == string.Empty)
                 {
-                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendCompany, Srac.ButtonOk, (Form)null);
+                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendCompany, Srac.ButtonOk, null);
                     return;
                 }
                 if (kontrolaVozidla.SPZ == string.Empty)
                 {
-                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendPlate, Srac.ButtonOk, (Form)null);
+                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendPlate, Srac.ButtonOk, null);
                     return;
                 }
                 if (vozidlo.VYRCISVIN == string.Empty)
                 {
-                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendVin, Srac.ButtonOk, (Form)null);
+                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendVin, Srac.ButtonOk, null);
                     return;
                 }
                 if (vehicleType == string.Empty)
                 {
-                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendVehicleType, Srac.ButtonOk, (Form)null);
+                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendVehicleType, Srac.ButtonOk, null);
                     return;
                 }
                 if (category == string.Empty)
                 {
-                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendCategory, Srac.ButtonOk, (Form)null);
+                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendCategory, Srac.ButtonOk, null);
                     return;
                 }
                 if (mark == string.Empty)
                 {
-                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendMark, Srac.ButtonOk, (Form)null);
+                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendMark, Srac.ButtonOk, null);
                     return;
                 }
                 if (markType == string.Empty)
                 {
-                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendMarkType, Srac.ButtonOk, (Form)null);
+                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendMarkType, Srac.ButtonOk, null);
                     return;
                 }
                 // With no registration country, the user either marks the state as the default
@@ -1654,7 +1654,7 @@ namespace lornerex.Welmerio.Reports
                 // click.
                 if (registerCountry == string.Empty)
                 {
-                    if (TG_MESSAGE.Show(Srac.RegisterQuestionTitle, Srac.RegisterQuestion, Srac.Yes, Srac.No, (Form)null) == TG_MESSAGE.TG_MESSAGE_RESULT.tgIdYes)
+                    if (TG_MESSAGE.Show(Srac.RegisterQuestionTitle, Srac.RegisterQuestion, Srac.Yes, Srac.No, null) == TG_MESSAGE.TG_MESSAGE_RESULT.tgIdYes)
                     {
                         vozidlo.STATEVID = OTHER.DEFAULT.UID;
                         kontrolaVozidla.STATEVID = OTHER.DEFAULT.UID;
@@ -1670,22 +1670,22 @@ namespace lornerex.Welmerio.Reports
                 // At least one result field must be set in Params.
                 if (kontrolaVozidla.Params.GetString(Report.DEFECT) == string.Empty && kontrolaVozidla.Params.GetString(Report.DEFECT_AMOUNT) == string.Empty && kontrolaVozidla.Params.GetString(Report.MAJOUR) == string.Empty)
                 {
-                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendResult, Srac.ButtonOk, (Form)null);
+                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendResult, Srac.ButtonOk, null);
                     return;
                 }
                 if (uzivatel.OSOBNICISLO == string.Empty)
                 {
-                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendPersonalNumber, Srac.ButtonOk, (Form)null);
+                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendPersonalNumber, Srac.ButtonOk, null);
                     return;
                 }
                 if (transportState != ItemCodes.Item1 && transportState != ItemCodes.Item2)
                 {
-                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendTransport, Srac.ButtonOk, (Form)null);
+                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendTransport, Srac.ButtonOk, null);
                     return;
                 }
                 if (EtrSettings.StationCode() == string.Empty)
                 {
-                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendStation, Srac.ButtonOk, (Form)null);
+                    TG_MESSAGE.Show(Srac.SendTitle, Srac.SendStation, Srac.ButtonOk, null);
                     return;
                 }
 

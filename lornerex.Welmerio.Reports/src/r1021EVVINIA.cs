@@ -1105,7 +1105,7 @@ namespace lornerex.Welmerio.Reports
             }
             if (item.Name == REPLNG.DatePartSign)
             {
-                rXXX.XDate((object)kontrola, item.Name);
+                rXXX.XDate(kontrola, item.Name);
             }
             if (item.Name == REPENG.CheckBoxDatePartSign)
             {

@@ -179,11 +179,11 @@ namespace lornerex.Welmerio.Reports
             // the current IDs through ref, which UpdateReport compares against the driver record.
             using (bbDBCommander c = fFinfo.Database.CreateCommander())
             {
-                fUser = bbUZIVATEL.LoadByID(c, (long)fControl.ID_UZIVATEL);
+                fUser = bbUZIVATEL.LoadByID(c, fControl.ID_UZIVATEL);
 
                 fProtocolkaOni = r9XX.LoadUser(c, fControl);
 
-                fKUser = bbKONTROLAUZIVATEL.Load(c, fControl.ID_KONTROLA, (long)fControl.ID_UZIVATEL);
+                fKUser = bbKONTROLAUZIVATEL.Load(c, fControl.ID_KONTROLA, fControl.ID_UZIVATEL);
 
                 fCoDriver = r9XX.LoadCoDriver(c, fDriver, ref fIDKSPolujezdec);
           

@@ -269,7 +269,7 @@ namespace lornerex.Welmerio.Reports
                         {
                             if (Places.Count == 0)
                             {
-                                Places.Add(new StatePD(smena.Cas, smena.Typ.ToString(), smena.Stat.ToStateCode(), smena.Region.ToRegionCode(), kv.Vozidlo.DBVozidlo.SPZ, (long)smena.Tachometr, VRT.l8(), ""));
+                                Places.Add(new StatePD(smena.Cas, smena.Typ.ToString(), smena.Stat.ToStateCode(), smena.Region.ToRegionCode(), kv.Vozidlo.DBVozidlo.SPZ, smena.Tachometr, VRT.l8(), ""));
                             }
                             foreach (StatePD Place in Places)
                             {
@@ -281,7 +281,7 @@ namespace lornerex.Welmerio.Reports
                                 }
                                 if (rXXX.Exists(smena, Places) == false)
                                 {
-                                    Places.Add(new StatePD(smena.Cas, smena.Typ.ToString(), smena.Stat.ToStateCode(), smena.Region.ToRegionCode(), kv.Vozidlo.DBVozidlo.SPZ, (long)smena.Tachometr, VRT.l8(), ""));
+                                    Places.Add(new StatePD(smena.Cas, smena.Typ.ToString(), smena.Stat.ToStateCode(), smena.Region.ToRegionCode(), kv.Vozidlo.DBVozidlo.SPZ, smena.Tachometr, VRT.l8(), ""));
                                     break;
                                 }
                             }

@@ -88,7 +88,7 @@ namespace lornerex.Welmerio.Reports
         {
             get
             {
-                return (string)global::REPLNG.str900kontrolaeu;
+                return global::REPLNG.str900kontrolaeu;
             }
         }
 
@@ -479,7 +479,7 @@ namespace lornerex.Welmerio.Reports
                         // if showing the message throws.
                         try
                         {
-                            TG_MESSAGE.Show((string)global::REPLNG.r996warnocarcap, (string)global::REPLNG.r996warnocartext, (string)global::REPLNG.OK, null);
+                            TG_MESSAGE.Show(global::REPLNG.r996warnocarcap, global::REPLNG.r996warnocartext, global::REPLNG.OK, null);
                         }
                         finally
                         {
@@ -495,7 +495,7 @@ namespace lornerex.Welmerio.Reports
                         {
                             try
                             {
-                                TG_MESSAGE.Show((string)global::REPLNG.r996warnotachocap, string.Concat((string)global::REPLNG.r996warnotachotext1, vozidlo.SPZ, (string)global::REPLNG.r996warnotachotext2), (string)global::REPLNG.OK, null);
+                                TG_MESSAGE.Show(global::REPLNG.r996warnotachocap, string.Concat(global::REPLNG.r996warnotachotext1, vozidlo.SPZ, global::REPLNG.r996warnotachotext2), global::REPLNG.OK, null);
                             }
                             finally
                             {

@@ -196,7 +196,7 @@ public class r1066CardLoad : milaBexReport
                 {
                     for (int i = 0; i < cax.EF_Load_Unload_Operations.CardLoadUnloadOperations.Count; i++)
                     {
-                        ValbevoCardLoadUnloadRecord_G2 record = cax.EF_Load_Unload_Operations.CardLoadUnloadOperations[i] as ValbevoCardLoadUnloadRecord_G2;
+                        ValbevoCardLoadUnloadRecord_G2 record = cax.EF_Load_Unload_Operations.CardLoadUnloadOperations[i];
                         // A record is kept only if its timestamp is later than the Unix epoch and
                         // lies within the checked interval.
                         if (record.timeStamp.Value > new DateTime(1970,1,1) && record.timeStamp.Value >= kontrolaRidici.CAS_OD && record.timeStamp.Value <= kontrolaRidici.CAS_DO)

@@ -274,10 +274,10 @@ namespace lornerex.Welmerio.Reports
 									{
 										// Only the first night-shift window is shown in the header
 										// text.
-										if (((AetrIntervals)NTA.NocniSmeny).Items.Count > 0)
+										if (NTA.NocniSmeny.Items.Count > 0)
 										{
 											SetValue(REPLNM.cPrace2, REPLNM.strValue, REPLNM.strn + (string)REPLNG.strpracdoba + REPLNM.str2
-												+ NTA.Norma.Description + REPLNM.str4 + ((AetrIntervals)NTA.NocniSmeny).Items[0].CAS_OD.ToLocalTime().ToString(REPLNM.TimeFormat) + REPLNM.strTOTIME + ((AetrIntervals)NTA.NocniSmeny).Items[0].CAS_DO.ToLocalTime().ToString(REPLNM.TimeFormat) + REPLNM.strr1);
+												+ NTA.Norma.Description + REPLNM.str4 + NTA.NocniSmeny.Items[0].CAS_OD.ToLocalTime().ToString(REPLNM.TimeFormat) + REPLNM.strTOTIME + NTA.NocniSmeny.Items[0].CAS_DO.ToLocalTime().ToString(REPLNM.TimeFormat) + REPLNM.strr1);
 										}
 										else
 										{
@@ -315,7 +315,7 @@ namespace lornerex.Welmerio.Reports
 									// NOCNI INTERVALY !!!
 									if (NTA != null && NTA.Norma.Name != REPLNM.nok_night)
 									{
-										NightInterval = rXXX.GetNightInterval(cursorFrom, DTO, ((AetrIntervals)NTA.NocniSmeny).Items);
+										NightInterval = rXXX.GetNightInterval(cursorFrom, DTO, NTA.NocniSmeny.Items);
 										PN2_Night = rXXX.GetIntervalsSum(NTA, cursorFrom, DTO, new string[] { REPLNM.N2 }, NightInterval);
 										PN3_Night = rXXX.GetIntervalsSum(ANY, cursorFrom, DTO, new string[] { REPLNM.N3 }, NightInterval);
 										JY_DP_Day = bbReport.GetBP(ANY, NightInterval);
@@ -342,7 +342,7 @@ namespace lornerex.Welmerio.Reports
 
 									if (NTA != null && NTA.Norma.Name != REPLNM.nok_night)
 									{
-										NightInterval = rXXX.GetNightInterval(cursorFrom, DTO, ((AetrIntervals)NTA.NocniSmeny).Items);
+										NightInterval = rXXX.GetNightInterval(cursorFrom, DTO, NTA.NocniSmeny.Items);
 										PN2_Night = rXXX.GetIntervalsSum(NTA, cursorFrom, DTO, new string[] { REPLNM.N2 }, NightInterval);
 										PN3_Night = rXXX.GetIntervalsSum(DRV, cursorFrom, DTO, new string[] { REPLNM.N3 }, NightInterval);
 										JY_DP_Day = 0;

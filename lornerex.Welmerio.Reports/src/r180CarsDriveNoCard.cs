@@ -73,7 +73,7 @@ public class r180CarsDriveNoCard : milaBexReport
   private void LoadTemplate()
   {
     Template = bbReportItemDocument.LoadFromResource(global::춧.췇.췧춴());
-    Template.Localize(GetType(), (string)null);
+    Template.Localize(GetType(), null);
   }
 
   public override void MakeReport(milaBexReportParams reppar)
@@ -97,7 +97,7 @@ public class r180CarsDriveNoCard : milaBexReport
     }
     finally
     {
-      ((Control)waitForm).Hide();
+      waitForm.Hide();
     }
   }
 

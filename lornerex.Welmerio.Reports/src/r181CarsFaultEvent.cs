@@ -86,7 +86,7 @@ public class r181CarsFaultEvent : milaBexReport
   private void LoadTemplate()
   {
     Template = bbReportItemDocument.LoadFromResource(global::춧.췇.췧췆());
-    Template.Localize(GetType(), (string)null);
+    Template.Localize(GetType(), null);
   }
 
   public override void MakeReport(milaBexReportParams reppar)
@@ -108,7 +108,7 @@ public class r181CarsFaultEvent : milaBexReport
     }
     finally
     {
-      ((Control)waitForm).Hide();
+      waitForm.Hide();
     }
   }
 

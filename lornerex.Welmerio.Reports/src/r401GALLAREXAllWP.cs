@@ -331,7 +331,7 @@ namespace lornerex.Welmerio.Reports
                                     // window from rCalc is used and the night sum cell is greyed.
                                     if(RESULT2 != null && RESULT2.Norma.Name != REPS.NormNOCN)
                                     {
-                                        NOCNI = rXXX.GetNightInterval(time,DEND_KONEC, ((AetrIntervals)RESULT2.NocniSmeny).Items);
+                                        NOCNI = rXXX.GetNightInterval(time,DEND_KONEC, RESULT2.NocniSmeny.Items);
                                         DAT_NOC = rXXX.GetIntervalsSum(RESULT2, time,DEND_KONEC,new string[] { REPS.RWNIHOU},NOCNI);
                                         DAT_SN = rXXX.GetIntervalsSum(RESULT1, time,DEND_KONEC,new string[] { REPS.RWNIHOUD},NOCNI);
                                         PD_BP = bbReport.GetBP(RESULT1,NOCNI);
@@ -362,7 +362,7 @@ namespace lornerex.Welmerio.Reports
                                     if(RESULT2 != null && RESULT2.Norma.Name != REPS.NormNOCN)
                                     {
                                         
-                                        NOCNI = rXXX.GetNightInterval(time,DEND_KONEC, ((AetrIntervals)RESULT2.NocniSmeny).Items);
+                                        NOCNI = rXXX.GetNightInterval(time,DEND_KONEC, RESULT2.NocniSmeny.Items);
                                         DAT_NOC = rXXX.GetIntervalsSum(RESULT2, time,DEND_KONEC,new string[] { REPS.RWNIHOU},NOCNI);
                                         DAT_SN = rXXX.GetIntervalsSum(DATA, time,DEND_KONEC,new string[] { REPS.RWNIHOUD},NOCNI);
                                         PD_BP = 0;

@@ -265,7 +265,7 @@ namespace lornerex.Welmerio.Reports
                             // Under a night norm, the intervals are the norm's night shifts that
                             // fall inside the slice. Without one, day intervals across the slice
                             // are used.
-                            vrace = rXXX.GetNightInterval(from, _to, ((AetrIntervals)ATPL.NocniSmeny).Items);
+                            vrace = rXXX.GetNightInterval(from, _to, ATPL.NocniSmeny.Items);
                             WE = rXXX.GetIntervalsSum(ATPL, from, _to, new[] { ReportText.KeyNadcas() }, vrace);
                             RE = rXXX.GetIntervalsSum(AETR, from, _to, new[] { ReportText.KeyPrestavka() }, vrace);
 
@@ -294,7 +294,7 @@ namespace lornerex.Welmerio.Reports
                         WE_PRESTAVKA = 0;
                         if (ATPL != null && ATPL.Norma.Name != ReportText.NormNoneNight())
                         {
-                            vrace = rXXX.GetNightInterval(from, _to, ((AetrIntervals)ATPL.NocniSmeny).Items);
+                            vrace = rXXX.GetNightInterval(from, _to, ATPL.NocniSmeny.Items);
                             WE = rXXX.GetIntervalsSum(ATPL, from, _to, new[] { ReportText.KeyNadcas() }, vrace);
                             RE = rXXX.GetIntervalsSum(data, from, _to, new[] { ReportText.KeyPrestavka() }, vrace);
                             TP = 0;

@@ -218,29 +218,29 @@ public class r705EHS : bbReport
 	/// </summary>
 	public void UpdateReport()
 	{
-		((bbReport)this).Pages.ClearDocument();
+		this.Pages.ClearDocument();
 		// The counters are fields that survive between rebuilds. Without this reset, each click
 		// would add the same checks again and double the totals.
 		ResetCounters();
-		((bbReport)this).AddBlock(a.bm.췎춞());
-		((bbReport)this).AddBlock(a.bm.췎충());
-		((bbReport)this).AddBlock(a.bm.춻춒());
-		((bbReport)this).AddBlock(a.bm.춻춘());
-		((bbReport)this).AddBlock(a.bm.춻춐());
-		((bbReport)this).SelectBlock(a.bm.췎춞());
+		this.AddBlock(a.bm.췎춞());
+		this.AddBlock(a.bm.췎충());
+		this.AddBlock(a.bm.춻춒());
+		this.AddBlock(a.bm.춻춘());
+		this.AddBlock(a.bm.춻춐());
+		this.SelectBlock(a.bm.췎춞());
 		// Must run before FillSummary and the other Fill methods, because they only read the
 		// counters filled here.
 		CountChecks(_checks);
 		// Each Fill call runs after the SelectBlock for its block. Keep those pairs together when
 		// reordering.
 		FillSummary();
-		((bbReport)this).SelectBlock(a.bm.췎충());
+		this.SelectBlock(a.bm.췎충());
 		FillRoadsideDetails();
-		((bbReport)this).SelectBlock(a.bm.춻춒());
+		this.SelectBlock(a.bm.춻춒());
 		FillCompanyDetails();
-		((bbReport)this).SelectBlock(a.bm.춻춘());
+		this.SelectBlock(a.bm.춻춘());
 		FillFleetSizes();
-		((bbReport)this).SelectBlock(a.bm.춻춐());
+		this.SelectBlock(a.bm.춻춐());
 		FillSignature();
 	}
 	/// <summary>
@@ -248,28 +248,28 @@ public class r705EHS : bbReport
 	/// </summary>
 	public void UpdateBadChecks(bbDBCommander cmd, List<bbKONTROLA> badchecks)
 	{
-		((bbReport)this).Pages.ClearDocument();
-		((bbReport)this).AddBlock(a.bm.춺춹());
-		((bbReport)this).AddBlock(a.bm.춺춣());
-		((bbReport)this).SetValue(a.bm.춺춤(), a.bm.췥(), DateTime.Now.ToString());
+		this.Pages.ClearDocument();
+		this.AddBlock(a.bm.춺춹());
+		this.AddBlock(a.bm.춺춣());
+		this.SetValue(a.bm.춺춤(), a.bm.췥(), DateTime.Now.ToString());
 		// One block is added per failing check, in list order.
 		foreach (bbKONTROLA badcheck in badchecks)
 		{
-			((bbReport)this).AddBlock(a.bm.춻춵());
-			((bbReport)this).SetValue(a.bm.췖췡(), a.bm.췥(), badcheck.CAS.ToLocalTime().ToString());
-			((bbReport)this).SetValue(a.bm.췖췮(), a.bm.췥(), Fmt.GetTypeCheck(badcheck.TYP));
+			this.AddBlock(a.bm.춻춵());
+			this.SetValue(a.bm.췖췡(), a.bm.췥(), badcheck.CAS.ToLocalTime().ToString());
+			this.SetValue(a.bm.췖췮(), a.bm.췥(), Fmt.GetTypeCheck(badcheck.TYP));
 			// A centre ID of zero means no centre, so the name cell is left blank instead of
 			// loading a record.
 			if (badcheck.UZIVATEL_ID_STREDISKA != 0)
 			{
 				bbSTREDISKO bbSTREDISKO = bbSTREDISKO.LoadByID(cmd, badcheck.UZIVATEL_ID_STREDISKA);
-				((bbReport)this).SetValue(a.bm.춻츃(), a.bm.췥(), bbSTREDISKO.NAZEV);
+				this.SetValue(a.bm.춻츃(), a.bm.췥(), bbSTREDISKO.NAZEV);
 			}
 			else
 			{
-				((bbReport)this).SetValue(a.bm.춻츃(), a.bm.췥(), string.Empty);
+				this.SetValue(a.bm.춻츃(), a.bm.췥(), string.Empty);
 			}
-			((bbReport)this).SetValue(a.bm.췰췕(), a.bm.췥(), badcheck.STR_UZIVATEL);
+			this.SetValue(a.bm.췰췕(), a.bm.췥(), badcheck.STR_UZIVATEL);
 			// The returned codes are matched with Contains below. Each of the seven cells gets one
 			// of two image names, and GetImage resolves those names.
 			ArrayList validate = ValidateCheck.GetValidate(badcheck, a.bm.춻춹(), a.bm.춻췷());
@@ -277,59 +277,59 @@ public class r705EHS : bbReport
 			// otherwise.
 			if (validate.Contains(a.bm.춻췮()))
 			{
-				((bbReport)this).SetValue(a.bm.춻췦(), a.bm.췖춉(), a.bm.춻춝());
+				this.SetValue(a.bm.춻췦(), a.bm.췖춉(), a.bm.춻춝());
 			}
 			else
 			{
-				((bbReport)this).SetValue(a.bm.춻췦(), a.bm.췖춉(), a.bm.춺췧());
+				this.SetValue(a.bm.춻췦(), a.bm.췖춉(), a.bm.춺췧());
 			}
 			if (validate.Contains(a.bm.춻춢()))
 			{
-				((bbReport)this).SetValue(a.bm.춻춍(), a.bm.췖춉(), a.bm.춻춝());
+				this.SetValue(a.bm.춻춍(), a.bm.췖춉(), a.bm.춻춝());
 			}
 			else
 			{
-				((bbReport)this).SetValue(a.bm.춻춍(), a.bm.췖춉(), a.bm.춺췧());
+				this.SetValue(a.bm.춻춍(), a.bm.췖춉(), a.bm.춺췧());
 			}
 			if (validate.Contains(a.bm.춻췣()))
 			{
-				((bbReport)this).SetValue(a.bm.춻췩(), a.bm.췖춉(), a.bm.춻춝());
+				this.SetValue(a.bm.춻췩(), a.bm.췖춉(), a.bm.춻춝());
 			}
 			else
 			{
-				((bbReport)this).SetValue(a.bm.춻췩(), a.bm.췖춉(), a.bm.춺췧());
+				this.SetValue(a.bm.춻췩(), a.bm.췖춉(), a.bm.춺췧());
 			}
 			if (validate.Contains(a.bm.춻췴()))
 			{
-				((bbReport)this).SetValue(a.bm.춻췫(), a.bm.췖춉(), a.bm.춻춝());
+				this.SetValue(a.bm.춻췫(), a.bm.췖춉(), a.bm.춻춝());
 			}
 			else
 			{
-				((bbReport)this).SetValue(a.bm.춻췫(), a.bm.췖춉(), a.bm.춺췧());
+				this.SetValue(a.bm.춻췫(), a.bm.췖춉(), a.bm.춺췧());
 			}
 			if (validate.Contains(a.bm.춻췋()))
 			{
-				((bbReport)this).SetValue(a.bm.춻췅(), a.bm.췖춉(), a.bm.춻춝());
+				this.SetValue(a.bm.춻췅(), a.bm.췖춉(), a.bm.춻춝());
 			}
 			else
 			{
-				((bbReport)this).SetValue(a.bm.춻췅(), a.bm.췖춉(), a.bm.춺췧());
+				this.SetValue(a.bm.춻췅(), a.bm.췖춉(), a.bm.춺췧());
 			}
 			if (validate.Contains(a.bm.춻췺()))
 			{
-				((bbReport)this).SetValue(a.bm.춻춓(), a.bm.췖춉(), a.bm.춻춝());
+				this.SetValue(a.bm.춻춓(), a.bm.췖춉(), a.bm.춻춝());
 			}
 			else
 			{
-				((bbReport)this).SetValue(a.bm.춻춓(), a.bm.췖춉(), a.bm.춺췧());
+				this.SetValue(a.bm.춻춓(), a.bm.췖춉(), a.bm.춺췧());
 			}
 			if (validate.Contains(a.bm.춻췼()))
 			{
-				((bbReport)this).SetValue(a.bm.춻췈(), a.bm.췖춉(), a.bm.춻춝());
+				this.SetValue(a.bm.춻췈(), a.bm.췖춉(), a.bm.춻춝());
 			}
 			else
 			{
-				((bbReport)this).SetValue(a.bm.춻췈(), a.bm.췖춉(), a.bm.춺췧());
+				this.SetValue(a.bm.춻췈(), a.bm.췖춉(), a.bm.춺췧());
 			}
 		}
 	}
@@ -454,127 +454,127 @@ public class r705EHS : bbReport
 	/// </summary>
 	private void FillSummary()
 	{
-		((bbReport)this).SetValue(a.bm.췎춻(), a.bm.췥(), REPParams.GetParam(a.bm.췎춻()));
-		((bbReport)this).SetValue(a.bm.춺춢(), a.bm.췥(), _dateFrom.ToShortDateString());
-		((bbReport)this).SetValue(a.bm.춺춍(), a.bm.췥(), _dateTo.ToShortDateString());
-		((bbReport)this).SetValue(a.bm.춻췙(), a.bm.췥(), REPParams.GetParam(a.bm.춻췙()));
-		((bbReport)this).SetValue(a.bm.춻춸(), a.bm.췥(), REPParams.GetParam(a.bm.춻춸()));
-		((bbReport)this).SetValue(a.bm.춻춪(), a.bm.췥(), REPParams.GetParam(a.bm.춻춪()));
-		((bbReport)this).SetValue(a.bm.춻췃(), a.bm.췥(), REPParams.GetParam(a.bm.춻췃()));
-		((bbReport)this).SetValue(a.bm.춻취(), a.bm.췥(), _roadOtherPassengerChecks.ToString());
-		((bbReport)this).SetValue(a.bm.춻춉(), a.bm.췥(), _roadOtherGoodsChecks.ToString());
-		((bbReport)this).SetValue(a.bm.춻췬(), a.bm.췥(), (_roadOtherPassengerChecks + _roadOtherGoodsChecks).ToString());
-		((bbReport)this).SetValue(a.bm.춻춬(), a.bm.췥(), _roadBPassengerChecks.ToString());
-		((bbReport)this).SetValue(a.bm.춻춰(), a.bm.췥(), _roadBGoodsChecks.ToString());
-		((bbReport)this).SetValue(a.bm.춻췤(), a.bm.췥(), (_roadBPassengerChecks + _roadBGoodsChecks).ToString());
-		((bbReport)this).SetValue(a.bm.춻춗(), a.bm.췥(), _roadAPassengerChecks.ToString());
-		((bbReport)this).SetValue(a.bm.춻추(), a.bm.췥(), _roadAGoodsChecks.ToString());
-		((bbReport)this).SetValue(a.bm.춻츁(), a.bm.췥(), (_roadAPassengerChecks + _roadAGoodsChecks).ToString());
-		((bbReport)this).SetValue(a.bm.춻췪(), a.bm.췥(), StatsEHSt42.GetCountAll(_stats, a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.춻춭(), a.bm.췥(), StatsEHSt42.GetCountAll(_stats, a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.춻춙(), a.bm.췥(), StatsEHSt42.GetCountAll(_stats, a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.춻췛(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췎춿()), a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊춧(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췎춿()), a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊췧(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췎춿()), a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊췓(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췜()), a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊췾(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췜()), a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊췍(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췜()), a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊췳(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춫()), a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊츅(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춫()), a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊춌(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춫()), a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊췥(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춺()), a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊췖(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춺()), a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊췰(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춺()), a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊췎(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춻()), a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊췊(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춻()), a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊춳(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춻()), a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊췇(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.춧()), a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊춴(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.춧()), a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊췆(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.춧()), a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊췗(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췱()), a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊췏(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췱()), a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊축(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췱()), a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊췔(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췾()), a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊춽(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췾()), a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊췭(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췾()), a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊춶(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춣()), a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊춤(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춣()), a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊춆(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춣()), a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊춡(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췳췆()), a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊췽(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췳췆()), a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊췡(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췳췆()), a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊췄(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춷()), a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊췹(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춷()), a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊춖(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춷()), a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊췟(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췑()), a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊춎(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췑()), a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊췌(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췑()), a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊춚(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊츄()), a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊췢(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊츄()), a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊췶(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊츄()), a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊춼(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췸()), a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊춥(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췸()), a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊췿(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췸()), a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊춟(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췳츂()), a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊췞(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췳츂()), a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊췯(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췳츂()), a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊출(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췁()), a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊춨(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췁()), a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊츀(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췁()), a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊췠(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춇()), a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊췚(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춇()), a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊춮(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춇()), a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊춾(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춛()), a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊츂(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춛()), a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊췒(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춛()), a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊춊(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췲()), a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊춈(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췲()), a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊춑(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췲()), a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊춞(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊충()), a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊췐(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊충()), a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊춿(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊충()), a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊춋(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췀()), a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊춦(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췀()), a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊췂(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췀()), a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊췝(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췘()), a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊춲(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췘()), a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊춯(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췘()), a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊췉(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췻()), a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊춠(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췻()), a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊춏(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췻()), a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊춱(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췕()), a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊췵(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췕()), a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊춹(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췕()), a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊춒(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춘()), a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊춐(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춘()), a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊춵(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춘()), a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊츃(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췷()), a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊췮(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췷()), a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊췦(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췷()), a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊춝(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춢()), a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊춍(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춢()), a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊췣(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춢()), a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊췩(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췴()), a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊췫(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췴()), a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊췋(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췴()), a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊췅(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췺()), a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊춓(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췺()), a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊췼(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췺()), a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊췈(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췙()), a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊춸(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췙()), a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊춪(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췙()), a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊췃(), a.bm.췥(), StatsEHSt42.GetCountOther(_stats, a.bm.췖췽()));
-		((bbReport)this).SetValue(a.bm.췊취(), a.bm.췥(), StatsEHSt42.GetCountOther(_stats, a.bm.췓춱()));
-		((bbReport)this).SetValue(a.bm.췊춉(), a.bm.췥(), StatsEHSt42.GetCountOther(_stats, a.bm.췓췕()));
-		((bbReport)this).SetValue(a.bm.췊췬(), a.bm.췥(), _roadOtherTachoKind1.ToString());
-		((bbReport)this).SetValue(a.bm.췊춬(), a.bm.췥(), _roadOtherTachoKind2.ToString());
-		((bbReport)this).SetValue(a.bm.췊춰(), a.bm.췥(), (_roadOtherTachoKind1 + _roadOtherTachoKind2).ToString());
-		((bbReport)this).SetValue(a.bm.췊췤(), a.bm.췥(), _roadBTachoKind1.ToString());
-		((bbReport)this).SetValue(a.bm.췊춗(), a.bm.췥(), _roadBTachoKind2.ToString());
-		((bbReport)this).SetValue(a.bm.췊추(), a.bm.췥(), (_roadBTachoKind1 + _roadBTachoKind2).ToString());
-		((bbReport)this).SetValue(a.bm.췊츁(), a.bm.췥(), _roadATachoKind1.ToString());
-		((bbReport)this).SetValue(a.bm.췊췪(), a.bm.췥(), _roadATachoKind2.ToString());
-		((bbReport)this).SetValue(a.bm.췊춭(), a.bm.췥(), (_roadATachoKind1 + _roadATachoKind2).ToString());
+		this.SetValue(a.bm.췎춻(), a.bm.췥(), REPParams.GetParam(a.bm.췎춻()));
+		this.SetValue(a.bm.춺춢(), a.bm.췥(), _dateFrom.ToShortDateString());
+		this.SetValue(a.bm.춺춍(), a.bm.췥(), _dateTo.ToShortDateString());
+		this.SetValue(a.bm.춻췙(), a.bm.췥(), REPParams.GetParam(a.bm.춻췙()));
+		this.SetValue(a.bm.춻춸(), a.bm.췥(), REPParams.GetParam(a.bm.춻춸()));
+		this.SetValue(a.bm.춻춪(), a.bm.췥(), REPParams.GetParam(a.bm.춻춪()));
+		this.SetValue(a.bm.춻췃(), a.bm.췥(), REPParams.GetParam(a.bm.춻췃()));
+		this.SetValue(a.bm.춻취(), a.bm.췥(), _roadOtherPassengerChecks.ToString());
+		this.SetValue(a.bm.춻춉(), a.bm.췥(), _roadOtherGoodsChecks.ToString());
+		this.SetValue(a.bm.춻췬(), a.bm.췥(), (_roadOtherPassengerChecks + _roadOtherGoodsChecks).ToString());
+		this.SetValue(a.bm.춻춬(), a.bm.췥(), _roadBPassengerChecks.ToString());
+		this.SetValue(a.bm.춻춰(), a.bm.췥(), _roadBGoodsChecks.ToString());
+		this.SetValue(a.bm.춻췤(), a.bm.췥(), (_roadBPassengerChecks + _roadBGoodsChecks).ToString());
+		this.SetValue(a.bm.춻춗(), a.bm.췥(), _roadAPassengerChecks.ToString());
+		this.SetValue(a.bm.춻추(), a.bm.췥(), _roadAGoodsChecks.ToString());
+		this.SetValue(a.bm.춻츁(), a.bm.췥(), (_roadAPassengerChecks + _roadAGoodsChecks).ToString());
+		this.SetValue(a.bm.춻췪(), a.bm.췥(), StatsEHSt42.GetCountAll(_stats, a.bm.췖췽()));
+		this.SetValue(a.bm.춻춭(), a.bm.췥(), StatsEHSt42.GetCountAll(_stats, a.bm.췓춱()));
+		this.SetValue(a.bm.춻춙(), a.bm.췥(), StatsEHSt42.GetCountAll(_stats, a.bm.췓췕()));
+		this.SetValue(a.bm.춻췛(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췎춿()), a.bm.췖췽()));
+		this.SetValue(a.bm.췊춧(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췎춿()), a.bm.췓춱()));
+		this.SetValue(a.bm.췊췧(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췎춿()), a.bm.췓췕()));
+		this.SetValue(a.bm.췊췓(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췜()), a.bm.췖췽()));
+		this.SetValue(a.bm.췊췾(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췜()), a.bm.췓춱()));
+		this.SetValue(a.bm.췊췍(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췜()), a.bm.췓췕()));
+		this.SetValue(a.bm.췊췳(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춫()), a.bm.췖췽()));
+		this.SetValue(a.bm.췊츅(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춫()), a.bm.췓춱()));
+		this.SetValue(a.bm.췊춌(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춫()), a.bm.췓췕()));
+		this.SetValue(a.bm.췊췥(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춺()), a.bm.췖췽()));
+		this.SetValue(a.bm.췊췖(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춺()), a.bm.췓춱()));
+		this.SetValue(a.bm.췊췰(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춺()), a.bm.췓췕()));
+		this.SetValue(a.bm.췊췎(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춻()), a.bm.췖췽()));
+		this.SetValue(a.bm.췊췊(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춻()), a.bm.췓춱()));
+		this.SetValue(a.bm.췊춳(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춻()), a.bm.췓췕()));
+		this.SetValue(a.bm.췊췇(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.춧()), a.bm.췖췽()));
+		this.SetValue(a.bm.췊춴(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.춧()), a.bm.췓춱()));
+		this.SetValue(a.bm.췊췆(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.춧()), a.bm.췓췕()));
+		this.SetValue(a.bm.췊췗(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췱()), a.bm.췖췽()));
+		this.SetValue(a.bm.췊췏(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췱()), a.bm.췓춱()));
+		this.SetValue(a.bm.췊축(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췱()), a.bm.췓췕()));
+		this.SetValue(a.bm.췊췔(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췾()), a.bm.췖췽()));
+		this.SetValue(a.bm.췊춽(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췾()), a.bm.췓춱()));
+		this.SetValue(a.bm.췊췭(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췾()), a.bm.췓췕()));
+		this.SetValue(a.bm.췊춶(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춣()), a.bm.췖췽()));
+		this.SetValue(a.bm.췊춤(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춣()), a.bm.췓춱()));
+		this.SetValue(a.bm.췊춆(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춣()), a.bm.췓췕()));
+		this.SetValue(a.bm.췊춡(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췳췆()), a.bm.췖췽()));
+		this.SetValue(a.bm.췊췽(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췳췆()), a.bm.췓춱()));
+		this.SetValue(a.bm.췊췡(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췳췆()), a.bm.췓췕()));
+		this.SetValue(a.bm.췊췄(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춷()), a.bm.췖췽()));
+		this.SetValue(a.bm.췊췹(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춷()), a.bm.췓춱()));
+		this.SetValue(a.bm.췊춖(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춷()), a.bm.췓췕()));
+		this.SetValue(a.bm.췊췟(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췑()), a.bm.췖췽()));
+		this.SetValue(a.bm.췊춎(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췑()), a.bm.췓춱()));
+		this.SetValue(a.bm.췊췌(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췑()), a.bm.췓췕()));
+		this.SetValue(a.bm.췊춚(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊츄()), a.bm.췖췽()));
+		this.SetValue(a.bm.췊췢(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊츄()), a.bm.췓춱()));
+		this.SetValue(a.bm.췊췶(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊츄()), a.bm.췓췕()));
+		this.SetValue(a.bm.췊춼(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췸()), a.bm.췖췽()));
+		this.SetValue(a.bm.췊춥(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췸()), a.bm.췓춱()));
+		this.SetValue(a.bm.췊췿(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췸()), a.bm.췓췕()));
+		this.SetValue(a.bm.췊춟(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췳츂()), a.bm.췖췽()));
+		this.SetValue(a.bm.췊췞(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췳츂()), a.bm.췓춱()));
+		this.SetValue(a.bm.췊췯(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췳츂()), a.bm.췓췕()));
+		this.SetValue(a.bm.췊출(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췁()), a.bm.췖췽()));
+		this.SetValue(a.bm.췊춨(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췁()), a.bm.췓춱()));
+		this.SetValue(a.bm.췊츀(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췁()), a.bm.췓췕()));
+		this.SetValue(a.bm.췊췠(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춇()), a.bm.췖췽()));
+		this.SetValue(a.bm.췊췚(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춇()), a.bm.췓춱()));
+		this.SetValue(a.bm.췊춮(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춇()), a.bm.췓췕()));
+		this.SetValue(a.bm.췊춾(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춛()), a.bm.췖췽()));
+		this.SetValue(a.bm.췊츂(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춛()), a.bm.췓춱()));
+		this.SetValue(a.bm.췊췒(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춛()), a.bm.췓췕()));
+		this.SetValue(a.bm.췊춊(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췲()), a.bm.췖췽()));
+		this.SetValue(a.bm.췊춈(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췲()), a.bm.췓춱()));
+		this.SetValue(a.bm.췊춑(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췲()), a.bm.췓췕()));
+		this.SetValue(a.bm.췊춞(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊충()), a.bm.췖췽()));
+		this.SetValue(a.bm.췊췐(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊충()), a.bm.췓춱()));
+		this.SetValue(a.bm.췊춿(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊충()), a.bm.췓췕()));
+		this.SetValue(a.bm.췊춋(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췀()), a.bm.췖췽()));
+		this.SetValue(a.bm.췊춦(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췀()), a.bm.췓춱()));
+		this.SetValue(a.bm.췊췂(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췀()), a.bm.췓췕()));
+		this.SetValue(a.bm.췊췝(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췘()), a.bm.췖췽()));
+		this.SetValue(a.bm.췊춲(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췘()), a.bm.췓춱()));
+		this.SetValue(a.bm.췊춯(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췘()), a.bm.췓췕()));
+		this.SetValue(a.bm.췊췉(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췻()), a.bm.췖췽()));
+		this.SetValue(a.bm.췊춠(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췻()), a.bm.췓춱()));
+		this.SetValue(a.bm.췊춏(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췻()), a.bm.췓췕()));
+		this.SetValue(a.bm.췊춱(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췕()), a.bm.췖췽()));
+		this.SetValue(a.bm.췊췵(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췕()), a.bm.췓춱()));
+		this.SetValue(a.bm.췊춹(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췕()), a.bm.췓췕()));
+		this.SetValue(a.bm.췊춒(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춘()), a.bm.췖췽()));
+		this.SetValue(a.bm.췊춐(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춘()), a.bm.췓춱()));
+		this.SetValue(a.bm.췊춵(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춘()), a.bm.췓췕()));
+		this.SetValue(a.bm.췊츃(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췷()), a.bm.췖췽()));
+		this.SetValue(a.bm.췊췮(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췷()), a.bm.췓춱()));
+		this.SetValue(a.bm.췊췦(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췷()), a.bm.췓췕()));
+		this.SetValue(a.bm.췊춝(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춢()), a.bm.췖췽()));
+		this.SetValue(a.bm.췊춍(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춢()), a.bm.췓춱()));
+		this.SetValue(a.bm.췊췣(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊춢()), a.bm.췓췕()));
+		this.SetValue(a.bm.췊췩(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췴()), a.bm.췖췽()));
+		this.SetValue(a.bm.췊췫(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췴()), a.bm.췓춱()));
+		this.SetValue(a.bm.췊췋(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췴()), a.bm.췓췕()));
+		this.SetValue(a.bm.췊췅(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췺()), a.bm.췖췽()));
+		this.SetValue(a.bm.췊춓(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췺()), a.bm.췓춱()));
+		this.SetValue(a.bm.췊췼(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췺()), a.bm.췓췕()));
+		this.SetValue(a.bm.췊췈(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췙()), a.bm.췖췽()));
+		this.SetValue(a.bm.췊춸(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췙()), a.bm.췓춱()));
+		this.SetValue(a.bm.췊춪(), a.bm.췥(), StatsEHSt42.GetCount(ref _stats, bbSTAT.KOD2toKOD3(a.bm.췊췙()), a.bm.췓췕()));
+		this.SetValue(a.bm.췊췃(), a.bm.췥(), StatsEHSt42.GetCountOther(_stats, a.bm.췖췽()));
+		this.SetValue(a.bm.췊취(), a.bm.췥(), StatsEHSt42.GetCountOther(_stats, a.bm.췓춱()));
+		this.SetValue(a.bm.췊춉(), a.bm.췥(), StatsEHSt42.GetCountOther(_stats, a.bm.췓췕()));
+		this.SetValue(a.bm.췊췬(), a.bm.췥(), _roadOtherTachoKind1.ToString());
+		this.SetValue(a.bm.췊춬(), a.bm.췥(), _roadOtherTachoKind2.ToString());
+		this.SetValue(a.bm.췊춰(), a.bm.췥(), (_roadOtherTachoKind1 + _roadOtherTachoKind2).ToString());
+		this.SetValue(a.bm.췊췤(), a.bm.췥(), _roadBTachoKind1.ToString());
+		this.SetValue(a.bm.췊춗(), a.bm.췥(), _roadBTachoKind2.ToString());
+		this.SetValue(a.bm.췊추(), a.bm.췥(), (_roadBTachoKind1 + _roadBTachoKind2).ToString());
+		this.SetValue(a.bm.췊츁(), a.bm.췥(), _roadATachoKind1.ToString());
+		this.SetValue(a.bm.췊췪(), a.bm.췥(), _roadATachoKind2.ToString());
+		this.SetValue(a.bm.췊춭(), a.bm.췥(), (_roadATachoKind1 + _roadATachoKind2).ToString());
 	}
 	/// <summary>
 	/// Roadside days and error counts per country group and transport type. Cells without a counter
@@ -582,89 +582,89 @@ public class r705EHS : bbReport
 	/// </summary>
 	private void FillRoadsideDetails()
 	{
-		((bbReport)this).SetValue(a.bm.췊춙(), a.bm.췥(), REPParams.GetParam(a.bm.췊춙()));
-		((bbReport)this).SetValue(a.bm.췊췛(), a.bm.췥(), REPParams.GetParam(a.bm.췊췛()));
-		((bbReport)this).SetValue(a.bm.춳춧(), a.bm.췥(), _roadOtherPassengerDays.ToString());
-		((bbReport)this).SetValue(a.bm.춳췧(), a.bm.췥(), _roadOtherGoodsDays.ToString());
-		((bbReport)this).SetValue(a.bm.춳췓(), a.bm.췥(), (_roadOtherPassengerDays + _roadOtherGoodsDays).ToString());
-		((bbReport)this).SetValue(a.bm.춳췜(), a.bm.췥(), _roadBPassengerDays.ToString());
-		((bbReport)this).SetValue(a.bm.춳췾(), a.bm.췥(), _roadBGoodsDays.ToString());
-		((bbReport)this).SetValue(a.bm.춳췍(), a.bm.췥(), (_roadBPassengerDays + _roadBGoodsDays).ToString());
-		((bbReport)this).SetValue(a.bm.춳췳(), a.bm.췥(), _roadAPassengerDays.ToString());
-		((bbReport)this).SetValue(a.bm.춳춫(), a.bm.췥(), _roadAGoodsDays.ToString());
-		((bbReport)this).SetValue(a.bm.춳츅(), a.bm.췥(), (_roadAPassengerDays + _roadAGoodsDays).ToString());
-		((bbReport)this).SetValue(a.bm.춳춌(), a.bm.췥(), _roadOtherPassengerErr1.ToString());
-		((bbReport)this).SetValue(a.bm.춳췥(), a.bm.췥(), _roadOtherPassengerErr2.ToString());
-		((bbReport)this).SetValue(a.bm.춳춺(), a.bm.췥(), _roadOtherPassengerErr3.ToString());
-		((bbReport)this).SetValue(a.bm.춳췖(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳췰())));
-		((bbReport)this).SetValue(a.bm.춳췎(), a.bm.췥(), _roadOtherPassengerErr4.ToString());
-		((bbReport)this).SetValue(a.bm.춳춻(), a.bm.췥(), _roadOtherPassengerErr6.ToString());
-		((bbReport)this).SetValue(a.bm.춳췊(), a.bm.췥(), _roadOtherPassengerErr7.ToString());
-		((bbReport)this).SetValue(a.bm.춳춳(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳췇())));
-		((bbReport)this).SetValue(a.bm.춳춴(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳췆())));
-		((bbReport)this).SetValue(a.bm.춳췗(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳췱())));
-		((bbReport)this).SetValue(a.bm.춳췏(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳축())));
-		((bbReport)this).SetValue(a.bm.춳췔(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춽())));
-		((bbReport)this).SetValue(a.bm.춳췭(), a.bm.췥(), _roadBPassengerErr1.ToString());
-		((bbReport)this).SetValue(a.bm.춳춶(), a.bm.췥(), _roadBPassengerErr2.ToString());
-		((bbReport)this).SetValue(a.bm.춳춣(), a.bm.췥(), _roadBPassengerErr3.ToString());
-		((bbReport)this).SetValue(a.bm.춳춤(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춆())));
-		((bbReport)this).SetValue(a.bm.춳춡(), a.bm.췥(), _roadBPassengerErr4.ToString());
-		((bbReport)this).SetValue(a.bm.춳췽(), a.bm.췥(), _roadBPassengerErr6.ToString());
-		((bbReport)this).SetValue(a.bm.춳췡(), a.bm.췥(), _roadBPassengerErr7.ToString());
-		((bbReport)this).SetValue(a.bm.춳췄(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춷())));
-		((bbReport)this).SetValue(a.bm.춳췹(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춖())));
-		((bbReport)this).SetValue(a.bm.춳췟(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳췑())));
-		((bbReport)this).SetValue(a.bm.춳춎(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳췌())));
-		((bbReport)this).SetValue(a.bm.춳춚(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳츄())));
-		((bbReport)this).SetValue(a.bm.춳췢(), a.bm.췥(), _roadAPassengerErr1.ToString());
-		((bbReport)this).SetValue(a.bm.춳췶(), a.bm.췥(), _roadAPassengerErr2.ToString());
-		((bbReport)this).SetValue(a.bm.춳춼(), a.bm.췥(), _roadAPassengerErr3.ToString());
-		((bbReport)this).SetValue(a.bm.춳췸(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춥())));
-		((bbReport)this).SetValue(a.bm.춳췿(), a.bm.췥(), _roadAPassengerErr4.ToString());
-		((bbReport)this).SetValue(a.bm.춳춟(), a.bm.췥(), _roadAPassengerErr6.ToString());
-		((bbReport)this).SetValue(a.bm.춳췞(), a.bm.췥(), _roadAPassengerErr7.ToString());
-		((bbReport)this).SetValue(a.bm.춳췯(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳출())));
-		((bbReport)this).SetValue(a.bm.춳췁(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춨())));
-		((bbReport)this).SetValue(a.bm.춳츀(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳췠())));
-		((bbReport)this).SetValue(a.bm.춳춇(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳췚())));
-		((bbReport)this).SetValue(a.bm.춳춮(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춾())));
-		((bbReport)this).SetValue(a.bm.춳춛(), a.bm.췥(), _roadOtherGoodsErr1.ToString());
-		((bbReport)this).SetValue(a.bm.춳츂(), a.bm.췥(), _roadOtherGoodsErr2.ToString());
-		((bbReport)this).SetValue(a.bm.춳췒(), a.bm.췥(), _roadOtherGoodsErr3.ToString());
-		((bbReport)this).SetValue(a.bm.춳춊(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳췲())));
-		((bbReport)this).SetValue(a.bm.춳춈(), a.bm.췥(), _roadOtherGoodsErr4.ToString());
-		((bbReport)this).SetValue(a.bm.춳춑(), a.bm.췥(), _roadOtherGoodsErr6.ToString());
-		((bbReport)this).SetValue(a.bm.춳춞(), a.bm.췥(), _roadOtherGoodsErr7.ToString());
-		((bbReport)this).SetValue(a.bm.춳충(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳췐())));
-		((bbReport)this).SetValue(a.bm.춳춿(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춋())));
-		((bbReport)this).SetValue(a.bm.춳췀(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춦())));
-		((bbReport)this).SetValue(a.bm.춳췂(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳췝())));
-		((bbReport)this).SetValue(a.bm.춳췘(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춲())));
-		((bbReport)this).SetValue(a.bm.춳춯(), a.bm.췥(), _roadBGoodsErr1.ToString());
-		((bbReport)this).SetValue(a.bm.춳췉(), a.bm.췥(), _roadBGoodsErr2.ToString());
-		((bbReport)this).SetValue(a.bm.춳췻(), a.bm.췥(), _roadBGoodsErr3.ToString());
-		((bbReport)this).SetValue(a.bm.춳춠(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춏())));
-		((bbReport)this).SetValue(a.bm.춳춱(), a.bm.췥(), _roadBGoodsErr4.ToString());
-		((bbReport)this).SetValue(a.bm.춳췕(), a.bm.췥(), _roadBGoodsErr6.ToString());
-		((bbReport)this).SetValue(a.bm.춳췵(), a.bm.췥(), _roadBGoodsErr7.ToString());
-		((bbReport)this).SetValue(a.bm.춳춹(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춒())));
-		((bbReport)this).SetValue(a.bm.춳춘(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춐())));
-		((bbReport)this).SetValue(a.bm.춳춵(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳츃())));
-		((bbReport)this).SetValue(a.bm.춳췷(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳췮())));
-		((bbReport)this).SetValue(a.bm.춳췦(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춝())));
-		((bbReport)this).SetValue(a.bm.춳춢(), a.bm.췥(), _roadAGoodsErr1.ToString());
-		((bbReport)this).SetValue(a.bm.춳춍(), a.bm.췥(), _roadAGoodsErr2.ToString());
-		((bbReport)this).SetValue(a.bm.춳췣(), a.bm.췥(), _roadAGoodsErr3.ToString());
-		((bbReport)this).SetValue(a.bm.춳췩(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳췴())));
-		((bbReport)this).SetValue(a.bm.춳췫(), a.bm.췥(), _roadAGoodsErr4.ToString());
-		((bbReport)this).SetValue(a.bm.춳췋(), a.bm.췥(), _roadAGoodsErr6.ToString());
-		((bbReport)this).SetValue(a.bm.춳췅(), a.bm.췥(), _roadAGoodsErr7.ToString());
-		((bbReport)this).SetValue(a.bm.춳췺(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춓())));
-		((bbReport)this).SetValue(a.bm.춳췼(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳췈())));
-		((bbReport)this).SetValue(a.bm.춳췙(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춸())));
-		((bbReport)this).SetValue(a.bm.춳춪(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳췃())));
-		((bbReport)this).SetValue(a.bm.춳취(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춉())));
+		this.SetValue(a.bm.췊춙(), a.bm.췥(), REPParams.GetParam(a.bm.췊춙()));
+		this.SetValue(a.bm.췊췛(), a.bm.췥(), REPParams.GetParam(a.bm.췊췛()));
+		this.SetValue(a.bm.춳춧(), a.bm.췥(), _roadOtherPassengerDays.ToString());
+		this.SetValue(a.bm.춳췧(), a.bm.췥(), _roadOtherGoodsDays.ToString());
+		this.SetValue(a.bm.춳췓(), a.bm.췥(), (_roadOtherPassengerDays + _roadOtherGoodsDays).ToString());
+		this.SetValue(a.bm.춳췜(), a.bm.췥(), _roadBPassengerDays.ToString());
+		this.SetValue(a.bm.춳췾(), a.bm.췥(), _roadBGoodsDays.ToString());
+		this.SetValue(a.bm.춳췍(), a.bm.췥(), (_roadBPassengerDays + _roadBGoodsDays).ToString());
+		this.SetValue(a.bm.춳췳(), a.bm.췥(), _roadAPassengerDays.ToString());
+		this.SetValue(a.bm.춳춫(), a.bm.췥(), _roadAGoodsDays.ToString());
+		this.SetValue(a.bm.춳츅(), a.bm.췥(), (_roadAPassengerDays + _roadAGoodsDays).ToString());
+		this.SetValue(a.bm.춳춌(), a.bm.췥(), _roadOtherPassengerErr1.ToString());
+		this.SetValue(a.bm.춳췥(), a.bm.췥(), _roadOtherPassengerErr2.ToString());
+		this.SetValue(a.bm.춳춺(), a.bm.췥(), _roadOtherPassengerErr3.ToString());
+		this.SetValue(a.bm.춳췖(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳췰())));
+		this.SetValue(a.bm.춳췎(), a.bm.췥(), _roadOtherPassengerErr4.ToString());
+		this.SetValue(a.bm.춳춻(), a.bm.췥(), _roadOtherPassengerErr6.ToString());
+		this.SetValue(a.bm.춳췊(), a.bm.췥(), _roadOtherPassengerErr7.ToString());
+		this.SetValue(a.bm.춳춳(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳췇())));
+		this.SetValue(a.bm.춳춴(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳췆())));
+		this.SetValue(a.bm.춳췗(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳췱())));
+		this.SetValue(a.bm.춳췏(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳축())));
+		this.SetValue(a.bm.춳췔(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춽())));
+		this.SetValue(a.bm.춳췭(), a.bm.췥(), _roadBPassengerErr1.ToString());
+		this.SetValue(a.bm.춳춶(), a.bm.췥(), _roadBPassengerErr2.ToString());
+		this.SetValue(a.bm.춳춣(), a.bm.췥(), _roadBPassengerErr3.ToString());
+		this.SetValue(a.bm.춳춤(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춆())));
+		this.SetValue(a.bm.춳춡(), a.bm.췥(), _roadBPassengerErr4.ToString());
+		this.SetValue(a.bm.춳췽(), a.bm.췥(), _roadBPassengerErr6.ToString());
+		this.SetValue(a.bm.춳췡(), a.bm.췥(), _roadBPassengerErr7.ToString());
+		this.SetValue(a.bm.춳췄(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춷())));
+		this.SetValue(a.bm.춳췹(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춖())));
+		this.SetValue(a.bm.춳췟(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳췑())));
+		this.SetValue(a.bm.춳춎(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳췌())));
+		this.SetValue(a.bm.춳춚(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳츄())));
+		this.SetValue(a.bm.춳췢(), a.bm.췥(), _roadAPassengerErr1.ToString());
+		this.SetValue(a.bm.춳췶(), a.bm.췥(), _roadAPassengerErr2.ToString());
+		this.SetValue(a.bm.춳춼(), a.bm.췥(), _roadAPassengerErr3.ToString());
+		this.SetValue(a.bm.춳췸(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춥())));
+		this.SetValue(a.bm.춳췿(), a.bm.췥(), _roadAPassengerErr4.ToString());
+		this.SetValue(a.bm.춳춟(), a.bm.췥(), _roadAPassengerErr6.ToString());
+		this.SetValue(a.bm.춳췞(), a.bm.췥(), _roadAPassengerErr7.ToString());
+		this.SetValue(a.bm.춳췯(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳출())));
+		this.SetValue(a.bm.춳췁(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춨())));
+		this.SetValue(a.bm.춳츀(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳췠())));
+		this.SetValue(a.bm.춳춇(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳췚())));
+		this.SetValue(a.bm.춳춮(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춾())));
+		this.SetValue(a.bm.춳춛(), a.bm.췥(), _roadOtherGoodsErr1.ToString());
+		this.SetValue(a.bm.춳츂(), a.bm.췥(), _roadOtherGoodsErr2.ToString());
+		this.SetValue(a.bm.춳췒(), a.bm.췥(), _roadOtherGoodsErr3.ToString());
+		this.SetValue(a.bm.춳춊(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳췲())));
+		this.SetValue(a.bm.춳춈(), a.bm.췥(), _roadOtherGoodsErr4.ToString());
+		this.SetValue(a.bm.춳춑(), a.bm.췥(), _roadOtherGoodsErr6.ToString());
+		this.SetValue(a.bm.춳춞(), a.bm.췥(), _roadOtherGoodsErr7.ToString());
+		this.SetValue(a.bm.춳충(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳췐())));
+		this.SetValue(a.bm.춳춿(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춋())));
+		this.SetValue(a.bm.춳췀(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춦())));
+		this.SetValue(a.bm.춳췂(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳췝())));
+		this.SetValue(a.bm.춳췘(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춲())));
+		this.SetValue(a.bm.춳춯(), a.bm.췥(), _roadBGoodsErr1.ToString());
+		this.SetValue(a.bm.춳췉(), a.bm.췥(), _roadBGoodsErr2.ToString());
+		this.SetValue(a.bm.춳췻(), a.bm.췥(), _roadBGoodsErr3.ToString());
+		this.SetValue(a.bm.춳춠(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춏())));
+		this.SetValue(a.bm.춳춱(), a.bm.췥(), _roadBGoodsErr4.ToString());
+		this.SetValue(a.bm.춳췕(), a.bm.췥(), _roadBGoodsErr6.ToString());
+		this.SetValue(a.bm.춳췵(), a.bm.췥(), _roadBGoodsErr7.ToString());
+		this.SetValue(a.bm.춳춹(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춒())));
+		this.SetValue(a.bm.춳춘(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춐())));
+		this.SetValue(a.bm.춳춵(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳츃())));
+		this.SetValue(a.bm.춳췷(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳췮())));
+		this.SetValue(a.bm.춳췦(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춝())));
+		this.SetValue(a.bm.춳춢(), a.bm.췥(), _roadAGoodsErr1.ToString());
+		this.SetValue(a.bm.춳춍(), a.bm.췥(), _roadAGoodsErr2.ToString());
+		this.SetValue(a.bm.춳췣(), a.bm.췥(), _roadAGoodsErr3.ToString());
+		this.SetValue(a.bm.춳췩(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳췴())));
+		this.SetValue(a.bm.춳췫(), a.bm.췥(), _roadAGoodsErr4.ToString());
+		this.SetValue(a.bm.춳췋(), a.bm.췥(), _roadAGoodsErr6.ToString());
+		this.SetValue(a.bm.춳췅(), a.bm.췥(), _roadAGoodsErr7.ToString());
+		this.SetValue(a.bm.춳췺(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춓())));
+		this.SetValue(a.bm.춳췼(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳췈())));
+		this.SetValue(a.bm.춳췙(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춸())));
+		this.SetValue(a.bm.춳춪(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳췃())));
+		this.SetValue(a.bm.춳취(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.춳춉())));
 	}
 	/// <summary>
 	/// Company counts, days and errors. Counts here are driver totals, because AddCheck adds
@@ -672,38 +672,38 @@ public class r705EHS : bbReport
 	/// </summary>
 	private void FillCompanyDetails()
 	{
-		((bbReport)this).SetValue(a.bm.춳췬(), a.bm.췥(), _firmPassengerChecks.ToString());
-		((bbReport)this).SetValue(a.bm.춳춬(), a.bm.췥(), _firmPassengerDays.ToString());
-		((bbReport)this).SetValue(a.bm.춳춰(), a.bm.췥(), _firmGoodsChecks.ToString());
-		((bbReport)this).SetValue(a.bm.춳췤(), a.bm.췥(), _firmGoodsDays.ToString());
-		((bbReport)this).SetValue(a.bm.춳춗(), a.bm.췥(), _firmHireChecks.ToString());
-		((bbReport)this).SetValue(a.bm.춳추(), a.bm.췥(), _firmHireDays.ToString());
-		((bbReport)this).SetValue(a.bm.춳츁(), a.bm.췥(), _firmOwnAccountChecks.ToString());
-		((bbReport)this).SetValue(a.bm.춳췪(), a.bm.췥(), _firmOwnAccountDays.ToString());
-		((bbReport)this).SetValue(a.bm.춳춭(), a.bm.췥(), _firmPassengerErr1.ToString());
-		((bbReport)this).SetValue(a.bm.춳춙(), a.bm.췥(), _firmPassengerErr2.ToString());
-		((bbReport)this).SetValue(a.bm.춳췛(), a.bm.췥(), _firmPassengerErr3.ToString());
-		((bbReport)this).SetValue(a.bm.췇춧(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.췇춧())));
-		((bbReport)this).SetValue(a.bm.췇췧(), a.bm.췥(), _firmPassengerErr4.ToString());
-		((bbReport)this).SetValue(a.bm.췇췓(), a.bm.췥(), _firmPassengerErr6.ToString());
-		((bbReport)this).SetValue(a.bm.췇췜(), a.bm.췥(), _firmPassengerErr7.ToString());
-		((bbReport)this).SetValue(a.bm.췇췾(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.췇췾())));
-		((bbReport)this).SetValue(a.bm.췇췍(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.췇췍())));
-		((bbReport)this).SetValue(a.bm.췇췳(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.췇췳())));
-		((bbReport)this).SetValue(a.bm.췇춫(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.췇춫())));
-		((bbReport)this).SetValue(a.bm.췇츅(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.췇츅())));
-		((bbReport)this).SetValue(a.bm.췇춌(), a.bm.췥(), _firmGoodsErr1.ToString());
-		((bbReport)this).SetValue(a.bm.췇췥(), a.bm.췥(), _firmGoodsErr2.ToString());
-		((bbReport)this).SetValue(a.bm.췇춺(), a.bm.췥(), _firmGoodsErr3.ToString());
-		((bbReport)this).SetValue(a.bm.췇췖(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.췇췖())));
-		((bbReport)this).SetValue(a.bm.췇췰(), a.bm.췥(), _firmGoodsErr4.ToString());
-		((bbReport)this).SetValue(a.bm.췇췎(), a.bm.췥(), _firmGoodsErr6.ToString());
-		((bbReport)this).SetValue(a.bm.췇춻(), a.bm.췥(), _firmGoodsErr7.ToString());
-		((bbReport)this).SetValue(a.bm.췇췊(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.췇췊())));
-		((bbReport)this).SetValue(a.bm.췇춳(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.췇춳())));
-		((bbReport)this).SetValue(a.bm.췇췇(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.췇췇())));
-		((bbReport)this).SetValue(a.bm.췇춴(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.췇춴())));
-		((bbReport)this).SetValue(a.bm.췇췆(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.췇췆())));
+		this.SetValue(a.bm.춳췬(), a.bm.췥(), _firmPassengerChecks.ToString());
+		this.SetValue(a.bm.춳춬(), a.bm.췥(), _firmPassengerDays.ToString());
+		this.SetValue(a.bm.춳춰(), a.bm.췥(), _firmGoodsChecks.ToString());
+		this.SetValue(a.bm.춳췤(), a.bm.췥(), _firmGoodsDays.ToString());
+		this.SetValue(a.bm.춳춗(), a.bm.췥(), _firmHireChecks.ToString());
+		this.SetValue(a.bm.춳추(), a.bm.췥(), _firmHireDays.ToString());
+		this.SetValue(a.bm.춳츁(), a.bm.췥(), _firmOwnAccountChecks.ToString());
+		this.SetValue(a.bm.춳췪(), a.bm.췥(), _firmOwnAccountDays.ToString());
+		this.SetValue(a.bm.춳춭(), a.bm.췥(), _firmPassengerErr1.ToString());
+		this.SetValue(a.bm.춳춙(), a.bm.췥(), _firmPassengerErr2.ToString());
+		this.SetValue(a.bm.춳췛(), a.bm.췥(), _firmPassengerErr3.ToString());
+		this.SetValue(a.bm.췇춧(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.췇춧())));
+		this.SetValue(a.bm.췇췧(), a.bm.췥(), _firmPassengerErr4.ToString());
+		this.SetValue(a.bm.췇췓(), a.bm.췥(), _firmPassengerErr6.ToString());
+		this.SetValue(a.bm.췇췜(), a.bm.췥(), _firmPassengerErr7.ToString());
+		this.SetValue(a.bm.췇췾(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.췇췾())));
+		this.SetValue(a.bm.췇췍(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.췇췍())));
+		this.SetValue(a.bm.췇췳(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.췇췳())));
+		this.SetValue(a.bm.췇춫(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.췇춫())));
+		this.SetValue(a.bm.췇츅(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.췇츅())));
+		this.SetValue(a.bm.췇춌(), a.bm.췥(), _firmGoodsErr1.ToString());
+		this.SetValue(a.bm.췇췥(), a.bm.췥(), _firmGoodsErr2.ToString());
+		this.SetValue(a.bm.췇춺(), a.bm.췥(), _firmGoodsErr3.ToString());
+		this.SetValue(a.bm.췇췖(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.췇췖())));
+		this.SetValue(a.bm.췇췰(), a.bm.췥(), _firmGoodsErr4.ToString());
+		this.SetValue(a.bm.췇췎(), a.bm.췥(), _firmGoodsErr6.ToString());
+		this.SetValue(a.bm.췇춻(), a.bm.췥(), _firmGoodsErr7.ToString());
+		this.SetValue(a.bm.췇췊(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.췇췊())));
+		this.SetValue(a.bm.췇춳(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.췇춳())));
+		this.SetValue(a.bm.췇췇(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.췇췇())));
+		this.SetValue(a.bm.췇춴(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.췇춴())));
+		this.SetValue(a.bm.췇췆(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.췇췆())));
 	}
 	/// <summary>
 	/// Fleet-size columns, followed by the editable text fields. The text fields fall back to
@@ -711,42 +711,42 @@ public class r705EHS : bbReport
 	/// </summary>
 	private void FillFleetSizes()
 	{
-		((bbReport)this).SetValue(a.bm.췇췗(), a.bm.췥(), _fleet1Checks.ToString());
-		((bbReport)this).SetValue(a.bm.췇췱(), a.bm.췥(), _fleet2Checks.ToString());
-		((bbReport)this).SetValue(a.bm.췇췏(), a.bm.췥(), _fleet6Checks.ToString());
-		((bbReport)this).SetValue(a.bm.췇축(), a.bm.췥(), _fleet11Checks.ToString());
-		((bbReport)this).SetValue(a.bm.췇췔(), a.bm.췥(), _fleet21Checks.ToString());
-		((bbReport)this).SetValue(a.bm.췇춽(), a.bm.췥(), _fleet51Checks.ToString());
-		((bbReport)this).SetValue(a.bm.췇췭(), a.bm.췥(), _fleet201Checks.ToString());
-		((bbReport)this).SetValue(a.bm.췇춶(), a.bm.췥(), _fleet501Checks.ToString());
-		((bbReport)this).SetValue(a.bm.췇춣(), a.bm.췥(), _fleet1Drivers.ToString());
-		((bbReport)this).SetValue(a.bm.췇춤(), a.bm.췥(), _fleet2Drivers.ToString());
-		((bbReport)this).SetValue(a.bm.췇춆(), a.bm.췥(), _fleet6Drivers.ToString());
-		((bbReport)this).SetValue(a.bm.췇춡(), a.bm.췥(), _fleet11Drivers.ToString());
-		((bbReport)this).SetValue(a.bm.췇췽(), a.bm.췥(), _fleet21Drivers.ToString());
-		((bbReport)this).SetValue(a.bm.췇췡(), a.bm.췥(), _fleet51Drivers.ToString());
-		((bbReport)this).SetValue(a.bm.췇췄(), a.bm.췥(), _fleet201Drivers.ToString());
-		((bbReport)this).SetValue(a.bm.췇춷(), a.bm.췥(), _fleet501Drivers.ToString());
-		((bbReport)this).SetValue(a.bm.췇췹(), a.bm.췥(), _fleet1Offences.ToString());
-		((bbReport)this).SetValue(a.bm.췇춖(), a.bm.췥(), _fleet2Offences.ToString());
-		((bbReport)this).SetValue(a.bm.췇췟(), a.bm.췥(), _fleet6Offences.ToString());
-		((bbReport)this).SetValue(a.bm.췇췑(), a.bm.췥(), _fleet11Offences.ToString());
-		((bbReport)this).SetValue(a.bm.췇춎(), a.bm.췥(), _fleet21Offences.ToString());
-		((bbReport)this).SetValue(a.bm.췇췌(), a.bm.췥(), _fleet51Offences.ToString());
-		((bbReport)this).SetValue(a.bm.췇춚(), a.bm.췥(), _fleet201Offences.ToString());
-		((bbReport)this).SetValue(a.bm.췇츄(), a.bm.췥(), _fleet501Offences.ToString());
-		((bbReport)this).SetValue(a.bm.췇췢(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.췇췢())));
-		((bbReport)this).SetValue(a.bm.췇췶(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.췇췶())));
-		((bbReport)this).SetValue(a.bm.췇춼(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.췇춼())));
-		((bbReport)this).SetValue(a.bm.췳췔(), a.bm.췥(), ValueOrInitText(REPParams.GetParam(a.bm.췳췔()), a.bm.췳췔()));
-		((bbReport)this).SetValue(a.bm.췳춽(), a.bm.췥(), ValueOrInitText(REPParams.GetParam(a.bm.췳춽()), a.bm.췳춽()));
-		((bbReport)this).SetValue(a.bm.췳췭(), a.bm.췥(), ValueOrInitText(REPParams.GetParam(a.bm.췳췭()), a.bm.췳췭()));
-		((bbReport)this).SetValue(a.bm.췳춶(), a.bm.췥(), ValueOrInitText(REPParams.GetParam(a.bm.췳춶()), a.bm.췳춶()));
-		((bbReport)this).SetValue(a.bm.췳춣(), a.bm.췥(), ValueOrInitText(REPParams.GetParam(a.bm.췳춣()), a.bm.췳춣()));
-		((bbReport)this).SetValue(a.bm.췇췸(), a.bm.췥(), REPParams.GetParam(a.bm.췇췸()));
-		((bbReport)this).SetValue(a.bm.췳춤(), a.bm.췥(), ValueOrInitText(REPParams.GetParam(a.bm.췳춤()), a.bm.췳춤()));
-		((bbReport)this).SetValue(a.bm.췳춆(), a.bm.췥(), ValueOrInitText(REPParams.GetParam(a.bm.췳춆()), a.bm.췳춆()));
-		((bbReport)this).SetValue(a.bm.췇춥(), a.bm.췥(), REPParams.GetParam(a.bm.췇춥()));
+		this.SetValue(a.bm.췇췗(), a.bm.췥(), _fleet1Checks.ToString());
+		this.SetValue(a.bm.췇췱(), a.bm.췥(), _fleet2Checks.ToString());
+		this.SetValue(a.bm.췇췏(), a.bm.췥(), _fleet6Checks.ToString());
+		this.SetValue(a.bm.췇축(), a.bm.췥(), _fleet11Checks.ToString());
+		this.SetValue(a.bm.췇췔(), a.bm.췥(), _fleet21Checks.ToString());
+		this.SetValue(a.bm.췇춽(), a.bm.췥(), _fleet51Checks.ToString());
+		this.SetValue(a.bm.췇췭(), a.bm.췥(), _fleet201Checks.ToString());
+		this.SetValue(a.bm.췇춶(), a.bm.췥(), _fleet501Checks.ToString());
+		this.SetValue(a.bm.췇춣(), a.bm.췥(), _fleet1Drivers.ToString());
+		this.SetValue(a.bm.췇춤(), a.bm.췥(), _fleet2Drivers.ToString());
+		this.SetValue(a.bm.췇춆(), a.bm.췥(), _fleet6Drivers.ToString());
+		this.SetValue(a.bm.췇춡(), a.bm.췥(), _fleet11Drivers.ToString());
+		this.SetValue(a.bm.췇췽(), a.bm.췥(), _fleet21Drivers.ToString());
+		this.SetValue(a.bm.췇췡(), a.bm.췥(), _fleet51Drivers.ToString());
+		this.SetValue(a.bm.췇췄(), a.bm.췥(), _fleet201Drivers.ToString());
+		this.SetValue(a.bm.췇춷(), a.bm.췥(), _fleet501Drivers.ToString());
+		this.SetValue(a.bm.췇췹(), a.bm.췥(), _fleet1Offences.ToString());
+		this.SetValue(a.bm.췇춖(), a.bm.췥(), _fleet2Offences.ToString());
+		this.SetValue(a.bm.췇췟(), a.bm.췥(), _fleet6Offences.ToString());
+		this.SetValue(a.bm.췇췑(), a.bm.췥(), _fleet11Offences.ToString());
+		this.SetValue(a.bm.췇춎(), a.bm.췥(), _fleet21Offences.ToString());
+		this.SetValue(a.bm.췇췌(), a.bm.췥(), _fleet51Offences.ToString());
+		this.SetValue(a.bm.췇춚(), a.bm.췥(), _fleet201Offences.ToString());
+		this.SetValue(a.bm.췇츄(), a.bm.췥(), _fleet501Offences.ToString());
+		this.SetValue(a.bm.췇췢(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.췇췢())));
+		this.SetValue(a.bm.췇췶(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.췇췶())));
+		this.SetValue(a.bm.췇춼(), a.bm.췥(), ValueOrZero(REPParams.GetParam(a.bm.췇춼())));
+		this.SetValue(a.bm.췳췔(), a.bm.췥(), ValueOrInitText(REPParams.GetParam(a.bm.췳췔()), a.bm.췳췔()));
+		this.SetValue(a.bm.췳춽(), a.bm.췥(), ValueOrInitText(REPParams.GetParam(a.bm.췳춽()), a.bm.췳춽()));
+		this.SetValue(a.bm.췳췭(), a.bm.췥(), ValueOrInitText(REPParams.GetParam(a.bm.췳췭()), a.bm.췳췭()));
+		this.SetValue(a.bm.췳춶(), a.bm.췥(), ValueOrInitText(REPParams.GetParam(a.bm.췳춶()), a.bm.췳춶()));
+		this.SetValue(a.bm.췳춣(), a.bm.췥(), ValueOrInitText(REPParams.GetParam(a.bm.췳춣()), a.bm.췳춣()));
+		this.SetValue(a.bm.췇췸(), a.bm.췥(), REPParams.GetParam(a.bm.췇췸()));
+		this.SetValue(a.bm.췳춤(), a.bm.췥(), ValueOrInitText(REPParams.GetParam(a.bm.췳춤()), a.bm.췳춤()));
+		this.SetValue(a.bm.췳춆(), a.bm.췥(), ValueOrInitText(REPParams.GetParam(a.bm.췳춆()), a.bm.췳춆()));
+		this.SetValue(a.bm.췇춥(), a.bm.췥(), REPParams.GetParam(a.bm.췇춥()));
 	}
 	/// <summary>
 	/// Signature fields. The texts fall back to init text, and the person fields fall back to the
@@ -754,27 +754,27 @@ public class r705EHS : bbReport
 	/// </summary>
 	private void FillSignature()
 	{
-		((bbReport)this).SetValue(a.bm.췳춡(), a.bm.췥(), ValueOrInitText(REPParams.GetParam(a.bm.췳춡()), a.bm.췳춡()));
-		((bbReport)this).SetValue(a.bm.췳췽(), a.bm.췥(), ValueOrInitText(REPParams.GetParam(a.bm.췳췽()), a.bm.췳췽()));
-		((bbReport)this).SetValue(a.bm.췳췡(), a.bm.췥(), ValueOrInitText(REPParams.GetParam(a.bm.췳췡()), a.bm.췳췡()));
-		((bbReport)this).SetValue(a.bm.췳췄(), a.bm.췥(), ValueOrInitText(REPParams.GetParam(a.bm.췳췄()), a.bm.췳췄()));
-		((bbReport)this).SetValue(a.bm.췳춷(), a.bm.췥(), ValueOrInitText(REPParams.GetParam(a.bm.췳춷()), a.bm.췳춷()));
-		((bbReport)this).SetValue(a.bm.췳췹(), a.bm.췥(), ValueOrInitText(REPParams.GetParam(a.bm.췳췹()), a.bm.췳췹()));
-		((bbReport)this).SetValue(a.bm.췇췿(), a.bm.췥(), ValueOrUserInfo(REPParams.GetParam(a.bm.췇췿()), a.bm.췇췿()));
-		((bbReport)this).SetValue(a.bm.췇춟(), a.bm.췥(), ValueOrUserInfo(REPParams.GetParam(a.bm.췇춟()), a.bm.췇춟()));
-		((bbReport)this).SetValue(a.bm.췇췞(), a.bm.췥(), ValueOrUserInfo(REPParams.GetParam(a.bm.췇췞()), a.bm.췇췞()));
-		((bbReport)this).SetValue(a.bm.췇췯(), a.bm.췥(), ValueOrUserInfo(REPParams.GetParam(a.bm.췇췯()), a.bm.췇췯()));
-		((bbReport)this).SetValue(a.bm.췇출(), a.bm.췥(), ValueOrUserInfo(REPParams.GetParam(a.bm.췇출()), a.bm.췇출()));
-		((bbReport)this).SetValue(a.bm.췇췁(), a.bm.췥(), ValueOrUserInfo(REPParams.GetParam(a.bm.췇췁()), a.bm.췇췁()));
+		this.SetValue(a.bm.췳춡(), a.bm.췥(), ValueOrInitText(REPParams.GetParam(a.bm.췳춡()), a.bm.췳춡()));
+		this.SetValue(a.bm.췳췽(), a.bm.췥(), ValueOrInitText(REPParams.GetParam(a.bm.췳췽()), a.bm.췳췽()));
+		this.SetValue(a.bm.췳췡(), a.bm.췥(), ValueOrInitText(REPParams.GetParam(a.bm.췳췡()), a.bm.췳췡()));
+		this.SetValue(a.bm.췳췄(), a.bm.췥(), ValueOrInitText(REPParams.GetParam(a.bm.췳췄()), a.bm.췳췄()));
+		this.SetValue(a.bm.췳춷(), a.bm.췥(), ValueOrInitText(REPParams.GetParam(a.bm.췳춷()), a.bm.췳춷()));
+		this.SetValue(a.bm.췳췹(), a.bm.췥(), ValueOrInitText(REPParams.GetParam(a.bm.췳췹()), a.bm.췳췹()));
+		this.SetValue(a.bm.췇췿(), a.bm.췥(), ValueOrUserInfo(REPParams.GetParam(a.bm.췇췿()), a.bm.췇췿()));
+		this.SetValue(a.bm.췇춟(), a.bm.췥(), ValueOrUserInfo(REPParams.GetParam(a.bm.췇춟()), a.bm.췇춟()));
+		this.SetValue(a.bm.췇췞(), a.bm.췥(), ValueOrUserInfo(REPParams.GetParam(a.bm.췇췞()), a.bm.췇췞()));
+		this.SetValue(a.bm.췇췯(), a.bm.췥(), ValueOrUserInfo(REPParams.GetParam(a.bm.췇췯()), a.bm.췇췯()));
+		this.SetValue(a.bm.췇출(), a.bm.췥(), ValueOrUserInfo(REPParams.GetParam(a.bm.췇출()), a.bm.췇출()));
+		this.SetValue(a.bm.췇췁(), a.bm.췥(), ValueOrUserInfo(REPParams.GetParam(a.bm.췇췁()), a.bm.췇췁()));
 		// An empty date parameter prints today's date. MakeReport always clears it, so a date
 		// picked in ActiveItemClicked lasts only until the next MakeReport.
 		if (REPParams.GetParam(a.bm.춻췵()) != string.Empty)
 		{
-			((bbReport)this).SetValue(a.bm.춻췵(), a.bm.췥(), REPParams.GetParam(a.bm.춻췵()));
+			this.SetValue(a.bm.춻췵(), a.bm.췥(), REPParams.GetParam(a.bm.춻췵()));
 		}
 		else
 		{
-			((bbReport)this).SetValue(a.bm.춻췵(), a.bm.췥(), DateTime.Today.ToLocalTime().ToShortDateString());
+			this.SetValue(a.bm.춻췵(), a.bm.췥(), DateTime.Today.ToLocalTime().ToShortDateString());
 		}
 	}
 	/// <summary>

@@ -95,18 +95,18 @@ namespace lornerex.Welmerio.Reports
 			base.AddBlock(a.bm.춺춹());
 			r9XX.UserSet(this, this._user);
 			base.SetValue(a.bm.췗췁(), a.bm.췥(), this._k.CJ);
-			r9XX.SetValue((bbReport)this, this._user, a.bm.췰축());
+			r9XX.SetValue(this, this._user, a.bm.췰축());
 			base.SetValue(a.bm.췏(), a.bm.췥(), this._k.FRM_NAZEV);
 			bbPropertyComparer comparer = new bbPropertyComparer();
 			comparer.Add(a.bm.췧췼(), true);
-			rXXX.FootService((bbReport)this, this._info);
+			rXXX.FootService(this, this._info);
 			base.AddBlock(a.bm.춺췞());
 			base.SetValue(a.bm.췖춚(), a.bm.췥(), this._r.Length.ToString());
 			// With no drivers, the period field gets fixed text. GetBigestInterval is only called
 			// on a non-empty driver list.
 			if (this._r.Length != 0)
 			{
-				object[] drivers = (object[])comparer.SortArray(this._r);
+				object[] drivers = comparer.SortArray(this._r);
 				for (int i = 0; i < drivers.Length; i++)
 				{
 					bbKONTROLARIDICI ridic = (bbKONTROLARIDICI)drivers[i];
@@ -126,9 +126,9 @@ namespace lornerex.Welmerio.Reports
 			}
 			base.AddBlock(a.bm.춐췄());
 			base.SetValue(a.bm.췖춚(), a.bm.췥(), this._v.Length.ToString());
-			((ArrayList)comparer).Clear();
+			comparer.Clear();
 			comparer.Add(a.bm.췝춊(), true);
-			object[] vehicles = (object[])comparer.SortArray(this._v);
+			object[] vehicles = comparer.SortArray(this._v);
 			for (int i = 0; i < vehicles.Length; i++)
 			{
 				bbKONTROLAVOZIDLA vozidlo = (bbKONTROLAVOZIDLA)vehicles[i];

@@ -158,7 +158,7 @@ namespace lornerex.Welmerio.Reports
 			}
 			finally
 			{
-				((System.Windows.Forms.Control)_wait).Hide();
+				_wait.Hide();
 			}
 		}
 		public void DoUpdateReport()
@@ -230,7 +230,7 @@ namespace lornerex.Welmerio.Reports
 
 
 			// The flag on the norm field is set only when more than one norm result exists.
-			if (((List<AetrIII.Core.AetrResult>)_normres_uu).Count > 1)
+			if (_normres_uu.Count > 1)
 				this.SetValue(a.bm.츃춨(), a.bm.췊(), true);
 			else
 				this.SetValue(a.bm.츃춨(), a.bm.췊(), false);
@@ -242,7 +242,7 @@ namespace lornerex.Welmerio.Reports
 			else
 				this.SetValue(a.bm.츃춨(), a.bm.췥(), rXXX.GetNormsDescription(_normres_uu));
 
-			Common.ReportHelper.SetCarrier((bbReport)this, _k);
+			Common.ReportHelper.SetCarrier(this, _k);
 
 			FillData();
 
@@ -294,14 +294,14 @@ namespace lornerex.Welmerio.Reports
 		private void FillData()
 		{
 			this.SetValue(a.bm.췗췁(), a.bm.췥(), _k.CJ);
-			r9XX.SetValue((bbReport)this, _user, a.bm.췰축());
-			r9XX.SetValue((bbReport)this, _user, a.bm.췗춨());
+			r9XX.SetValue(this, _user, a.bm.췰축());
+			r9XX.SetValue(this, _user, a.bm.췗춨());
 
-			r9XX.SetValue((bbReport)this, _k, new string[] { this.ReportID + a.bm.췗춮(), this.ReportID + a.bm.츃츂(),
+			r9XX.SetValue(this, _k, new string[] { this.ReportID + a.bm.췗춮(), this.ReportID + a.bm.츃츂(),
 												this.ReportID + a.bm.츃췒() });
-			r9XX.SetValue((bbReport)this, _k, new string[] { a.bm.츃춊(), a.bm.츃췲() });
-			r9XX.SetValueDateTime((bbReport)this, _k, a.bm.츃춈());
-			r9XX.SetValueDateTime((bbReport)this, _k, this.ReportID + a.bm.춠췝());
+			r9XX.SetValue(this, _k, new string[] { a.bm.츃춊(), a.bm.츃췲() });
+			r9XX.SetValueDateTime(this, _k, a.bm.츃춈());
+			r9XX.SetValueDateTime(this, _k, this.ReportID + a.bm.춠췝());
 
 			this.SetValue(a.bm.춺췦(), a.bm.췥(), _k.CAS.ToLocalTime().ToLongDateString());
 			this.SetValue(a.bm.츃춑(), a.bm.췥(), _k.CAS.ToLocalTime().ToShortTimeString());

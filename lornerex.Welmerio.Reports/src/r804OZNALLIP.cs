@@ -161,7 +161,7 @@ namespace lornerex.Welmerio.Reports
 			}
 			finally
 			{
-				((Control)wait).Hide();
+				wait.Hide();
 			}
 		}
 

@@ -134,7 +134,7 @@ namespace lornerex.Welmerio.Reports
 			}
 			finally
 			{
-				((Control)wait).Hide();
+				wait.Hide();
 			}
 		}
 
@@ -411,19 +411,19 @@ namespace lornerex.Welmerio.Reports
 		{
 			if (hasDriving && suma > 0)
 			{
-				SetValue(ReportTexts.Keys.DrivingSumItem(), ReportTexts.Keys.TextColorProperty(), (object)Color.Red);
+				SetValue(ReportTexts.Keys.DrivingSumItem(), ReportTexts.Keys.TextColorProperty(), Color.Red);
 				SetValue(ReportTexts.Keys.DrivingSumItem(), ReportTexts.Keys.StyleProperty(), ReportTexts.Keys.HighlightStyle());
 			}
 
 			if (hasWork && sumb > 0)
 			{
-				SetValue(ReportTexts.Keys.WorkSumItem(), ReportTexts.Keys.TextColorProperty(), (object)Color.Red);
+				SetValue(ReportTexts.Keys.WorkSumItem(), ReportTexts.Keys.TextColorProperty(), Color.Red);
 				SetValue(ReportTexts.Keys.WorkSumItem(), ReportTexts.Keys.StyleProperty(), ReportTexts.Keys.HighlightStyle());
 			}
 
 			if (hasService && sumc > 0)
 			{
-				SetValue(ReportTexts.Keys.ServiceSumItem(), ReportTexts.Keys.TextColorProperty(), (object)Color.Red);
+				SetValue(ReportTexts.Keys.ServiceSumItem(), ReportTexts.Keys.TextColorProperty(), Color.Red);
 				SetValue(ReportTexts.Keys.ServiceSumItem(), ReportTexts.Keys.StyleProperty(), ReportTexts.Keys.HighlightStyle());
 			}
 		}

@@ -251,7 +251,7 @@ namespace lornerex.Welmerio.Reports
 
                                 if (v is ValbevoDDP_030_VuActivities)
                                 {
-                                    var tmp = v as ValbevoDDP_030_VuActivities;
+                                    var tmp = v;
 
                                     if (stop_range == tmp.TimeReal.Value)
                                     {

@@ -154,7 +154,7 @@ namespace lornerex.Welmerio.Reports
             {
                 comparer.Add(ReportStrings.SortProperty(), true);
                 // The sort order sets the order of the vehicle blocks in the report.
-                vehicles = (object[])comparer.SortArray(vehicles);
+                vehicles = comparer.SortArray(vehicles);
                 int index = 0;
                 foreach (bbKONTROLAVOZIDLA item in vehicles)
                 {

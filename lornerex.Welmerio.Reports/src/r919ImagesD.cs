@@ -142,7 +142,7 @@ namespace lornerex.Welmerio.Reports
       foreach (bvSnapshot o in lc1) {
         // Photos are scaled to a width of 190. For example, a 1200x900 photo gives factor 0.75 and
         // height 142.5, which falls in the r919Mid5 band.
-        float factor = (float)o.Image.Size.Height / (float)o.Image.Size.Width;
+        float factor = o.Image.Size.Height / (float)o.Image.Size.Width;
         float height = factor * 190;
         string ux = PhotoSpost (height);
         // A height over 170 gets the fail block and no photo. That happens when height is more

@@ -202,7 +202,7 @@ namespace lornerex.Welmerio.Reports
 			AddBlock(RPT926.SD_header);
 			SetSD();
 			AddBlock(RPT926.SD2_header);
-			rXXX.PrepareNorms((milaBexReport)this, dataRidic, kontrolaRidici, ref normResult, ref normResults);
+			rXXX.PrepareNorms(this, dataRidic, kontrolaRidici, ref normResult, ref normResults);
 			new AetrIII.Core.AetrMessages();
 
 			// The status is on whenever any norm result exists. The branch below can turn it off

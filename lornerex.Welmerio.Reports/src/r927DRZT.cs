@@ -63,7 +63,7 @@ namespace lornerex.Welmerio.Reports
 	
 		public override string ReportDescription
 		{
-			get { return (string)rXXX.str_927_DRZT_DESCRIPTION; }
+			get { return rXXX.str_927_DRZT_DESCRIPTION; }
 		}
 	
 		public override milaBexReportGroupInfo ReportGroup

@@ -92,7 +92,7 @@ namespace lornerex.Welmerio.Reports
 	
 		public override string ReportDescription
 		{
-			get { return (string)rXXX.str_928_OZNDOP_DESCRIPTION; }
+			get { return rXXX.str_928_OZNDOP_DESCRIPTION; }
 		}
 	
 		public override milaBexReportGroupInfo ReportGroup

@@ -247,7 +247,7 @@ namespace lornerex.Welmerio.Reports
                             {
                                 if (mess.ErrorClass == AetrMessage.AetrMessageClass.PracovniDobaTydenni)
                                 {
-                                    SetValue(r931PDW_REPL.GRT1_15(), r931PDW_REPL.COL_B_C(), (object)Color.Red);
+                                    SetValue(r931PDW_REPL.GRT1_15(), r931PDW_REPL.COL_B_C(), Color.Red);
                                     break;
                                 }
                             }
@@ -361,7 +361,7 @@ namespace lornerex.Welmerio.Reports
                             else
                             {
                                 SetValue(r931PDW_REPL.DC0_N_2(), r931PDW_REPL.FIELD(), r931PDW_REPL.NORMPREFIX() + (string)REPLNG.strpracdoba + r931PDW_REPL.NORMSEP2() + bbfill.NormNotSet() + r931PDW_REPL.NIGHTCLOSE());
-                                SetValue(r931PDW_REPL.DC0_N_2(), r931PDW_REPL.COL_B_C(), (object)Color.DimGray);
+                                SetValue(r931PDW_REPL.DC0_N_2(), r931PDW_REPL.COL_B_C(), Color.DimGray);
                                 oldzakl = string.Empty;
                             }
                         }
@@ -554,7 +554,7 @@ namespace lornerex.Welmerio.Reports
                 {
                     if (mess.ErrorClass == AetrMessage.AetrMessageClass.PracovniDobaTydenni)
                     {
-                        SetValue(r931PDW_REPL.GRT1_15(), r931PDW_REPL.COL_B_C(), (object)Color.Red);
+                        SetValue(r931PDW_REPL.GRT1_15(), r931PDW_REPL.COL_B_C(), Color.Red);
                         return;
                     }
                 }

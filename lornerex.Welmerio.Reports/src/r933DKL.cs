@@ -149,7 +149,7 @@ namespace lornerex.Welmerio.Reports
         /// </summary>
         public void UpdateReport()
         {
-            rXXX.TestExpiredGroup((milaBexReport)this);
+            rXXX.TestExpiredGroup(this);
             this.Pages.ClearDocument();
             if (m_kontrola_uzivatel_changed)
             {
@@ -250,9 +250,9 @@ namespace lornerex.Welmerio.Reports
                                     // category, the span from _tmpOd to that predecessor's end is
                                     // listed first. An empty result skips the loop, so items[0] is
                                     // never read then.
-                                    if (ReferenceEquals(i, items[0]) && line.Time > _tmpOd && i.Prev != null && ((AetrTimeLineItem)i.Prev).Typ == a.bm.췧춟())
+                                    if (ReferenceEquals(i, items[0]) && line.Time > _tmpOd && i.Prev != null && i.Prev.Typ == a.bm.췧춟())
                                     {
-                                        this.AppendInterval(item, _tmpOd, ((AetrTimeLineItem)i.Prev).TimeEnd);
+                                        this.AppendInterval(item, _tmpOd, i.Prev.TimeEnd);
                                     }
                                     if (line.Typ == a.bm.췧춟())
                                     {
@@ -280,9 +280,9 @@ namespace lornerex.Welmerio.Reports
                                 foreach (AetrItem i in items)
                                 {
                                     AetrTimeLineItem line = i;
-                                    if (ReferenceEquals(i, items[0]) && line.Time > _tmpOd && i.Prev != null && ((AetrTimeLineItem)i.Prev).Typ == a.bm.췧췯())
+                                    if (ReferenceEquals(i, items[0]) && line.Time > _tmpOd && i.Prev != null && i.Prev.Typ == a.bm.췧췯())
                                     {
-                                        this.AppendInterval(item, _tmpOd, ((AetrTimeLineItem)i.Prev).TimeEnd);
+                                        this.AppendInterval(item, _tmpOd, i.Prev.TimeEnd);
                                     }
                                     if (line.Typ == a.bm.췧췯())
                                     {
@@ -308,9 +308,9 @@ namespace lornerex.Welmerio.Reports
                                 foreach (AetrItem i in items)
                                 {
                                     AetrTimeLineItem line = i;
-                                    if (ReferenceEquals(i, items[0]) && line.Time > _tmpOd && i.Prev != null && ((AetrTimeLineItem)i.Prev).Typ == a.bm.췧출())
+                                    if (ReferenceEquals(i, items[0]) && line.Time > _tmpOd && i.Prev != null && i.Prev.Typ == a.bm.췧출())
                                     {
-                                        this.AppendInterval(item, _tmpOd, ((AetrTimeLineItem)i.Prev).TimeEnd);
+                                        this.AppendInterval(item, _tmpOd, i.Prev.TimeEnd);
                                     }
                                     if (line.Typ == a.bm.췧출())
                                     {

@@ -168,14 +168,14 @@ namespace lornerex.Welmerio.Reports
                             // Exact equality is required. A gap, a different time of day, an
                             // out-of-order date or a duplicate day closes the run and starts a new
                             // one-day run.
-                            if (d1 == (DateTime)dr.ActivityRecordDate.Value)
+                            if (d1 == dr.ActivityRecordDate.Value)
                             {
                                 d1 = d1.AddDays(1);
                             }
                             else
                             {
                                 listTachoReader1Undefined.Add(new NormInterval(d, d1, a.bm.춧()));
-                                d = (DateTime)dr.ActivityRecordDate.Value;
+                                d = dr.ActivityRecordDate.Value;
                                 d1 = d.AddDays(1);
                             }
                         }
@@ -187,14 +187,14 @@ namespace lornerex.Welmerio.Reports
                     {
                         foreach (ValbevoCardActivityDailyRecord dr in driverCard.G2.EF_Driver_Activity_Data.CardDriverActivity.ActivityDailyRecords)
                         {
-                            if (d1 == (DateTime)dr.ActivityRecordDate.Value)
+                            if (d1 == dr.ActivityRecordDate.Value)
                             {
                                 d1 = d1.AddDays(1);
                             }
                             else
                             {
                                 listTachoReader1Undefined.Add(new NormInterval(d, d1, a.bm.춧()));
-                                d = (DateTime)dr.ActivityRecordDate.Value;
+                                d = dr.ActivityRecordDate.Value;
                                 d1 = d.AddDays(1);
                             }
                         }
@@ -226,20 +226,20 @@ namespace lornerex.Welmerio.Reports
                     if (card is ValbevoDDP_030_VuActivities)
                     {
                         ValbevoDDP_030_VuActivities cardVodic = card as ValbevoDDP_030_VuActivities;
-                        if (d1 == (DateTime)cardVodic.TimeReal.Value)
+                        if (d1 == cardVodic.TimeReal.Value)
                         {
                             d1 = d1.AddDays(1);
                         }
                         else
                         {
                             TachoReader2Undefined.Add(new NormInterval(d, d1, a.bm.췑췲()));
-                            d = (DateTime)cardVodic.TimeReal.Value;
+                            d = cardVodic.TimeReal.Value;
                             d1 = d.AddDays(1);
                         }
                     }
                 }
                 TachoReader2Undefined.Add(new NormInterval(d, d1, a.bm.췑췲()));
-                DateTime start = Fmt.StartOfTheDay((DateTime)dataImport.DataRange.CAS_OD);
+                DateTime start = Fmt.StartOfTheDay(dataImport.DataRange.CAS_OD);
             }
             TachoReader2Undefined.Sort();
             List<NormInterval> tmpTachoReader2Undefined = rXXX.NIntervalPrepare(m_kontrola_ridici.CAS_OD, m_kontrola_ridici.CAS_DO, TachoReader2Undefined);

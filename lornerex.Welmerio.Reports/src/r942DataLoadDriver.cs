@@ -426,8 +426,8 @@ namespace lornerex.Welmerio.Reports
                             // greyed.
                             if ((doklad.CAS_OD > kontrolaridic.CAS_DO) || (doklad.CAS_DO < kontrolaridic.CAS_OD))
                             {
-                                SetValue(RESLNG.casZamestnaniI, RESLNG.strcolortr,  (object) Color.Silver);
-                                SetValue(RESLNG.stravcontroltypex, RESLNG.strcolortr,  (object) Color.Silver);
+                                SetValue(RESLNG.casZamestnaniI, RESLNG.strcolortr, Color.Silver);
+                                SetValue(RESLNG.stravcontroltypex, RESLNG.strcolortr, Color.Silver);
                             }
                         }
                         else
@@ -520,12 +520,12 @@ namespace lornerex.Welmerio.Reports
                                         // else branch would list.
                                         if ((pouzitodatekarty.VehicleFirstUse.Value > kontrolaridic.CAS_DO) || (pouzitodatekarty.VehicleLastUse.Value < kontrolaridic.CAS_OD))
                                         {
-                                            SetValue(RESLNG.casPrvniPouziti, RESLNG.strcolortr, (object)Color.Silver);
-                                            SetValue(RESLNG.casZamestnaniII, RESLNG.strcolortr,  (object) Color.Silver);
-                                            SetValue(RESLNG.stvrG1zav2, RESLNG.strcolortr,  (object) Color.Silver);
-                                            SetValue(RESLNG.stvrG1zav4, RESLNG.strcolortr,  (object) Color.Silver);
-                                            SetValue(RESLNG.stvrG1OdometrB, RESLNG.strcolortr,  (object) Color.Silver);
-                                            SetValue(RESLNG.stvrG1OdometrE, RESLNG.strcolortr,  (object) Color.Silver);
+                                            SetValue(RESLNG.casPrvniPouziti, RESLNG.strcolortr, Color.Silver);
+                                            SetValue(RESLNG.casZamestnaniII, RESLNG.strcolortr, Color.Silver);
+                                            SetValue(RESLNG.stvrG1zav2, RESLNG.strcolortr, Color.Silver);
+                                            SetValue(RESLNG.stvrG1zav4, RESLNG.strcolortr, Color.Silver);
+                                            SetValue(RESLNG.stvrG1OdometrB, RESLNG.strcolortr, Color.Silver);
+                                            SetValue(RESLNG.stvrG1OdometrE, RESLNG.strcolortr, Color.Silver);
                                         }
                                     }
                                     else
@@ -581,12 +581,12 @@ namespace lornerex.Welmerio.Reports
                                         }
                                         if ((pouzitodatekarty.VehicleFirstUse.Value > kontrolaridic.CAS_DO) || (pouzitodatekarty.VehicleLastUse.Value < kontrolaridic.CAS_OD))
                                         {
-                                            SetValue(RESLNG.casPrvniPouziti, RESLNG.strcolortr,  (object) Color.Silver);
-                                            SetValue(RESLNG.casZamestnaniII, RESLNG.strcolortr,  (object) Color.Silver);
-                                            SetValue(RESLNG.stvrG1zav2, RESLNG.strcolortr,  (object) Color.Silver);
-                                            SetValue(RESLNG.stvrG1zav4, RESLNG.strcolortr,  (object) Color.Silver);
-                                            SetValue(RESLNG.stvrG1OdometrB, RESLNG.strcolortr,  (object) Color.Silver);
-                                            SetValue(RESLNG.stvrG1OdometrE, RESLNG.strcolortr,  (object) Color.Silver);
+                                            SetValue(RESLNG.casPrvniPouziti, RESLNG.strcolortr, Color.Silver);
+                                            SetValue(RESLNG.casZamestnaniII, RESLNG.strcolortr, Color.Silver);
+                                            SetValue(RESLNG.stvrG1zav2, RESLNG.strcolortr, Color.Silver);
+                                            SetValue(RESLNG.stvrG1zav4, RESLNG.strcolortr, Color.Silver);
+                                            SetValue(RESLNG.stvrG1OdometrB, RESLNG.strcolortr, Color.Silver);
+                                            SetValue(RESLNG.stvrG1OdometrE, RESLNG.strcolortr, Color.Silver);
                                         }
                                     }
                                     else

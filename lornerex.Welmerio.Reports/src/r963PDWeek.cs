@@ -280,7 +280,7 @@ namespace lornerex.Welmerio.Reports
                         {
                             // Warnings are searched in the six days before the start of the new
                             // week, using the drive result found at the current position.
-                            List<AetrMessage> ResMess = (List<AetrMessage>)rXXX.GetMessOnce(CurResDrive.Messages, dtCas.AddDays(-6), dtCas);
+                            List<AetrMessage> ResMess = rXXX.GetMessOnce(CurResDrive.Messages, dtCas.AddDays(-6), dtCas);
                             foreach (AetrMessage AetrMesage in ResMess) 
                             {
                                 // One non-compliance warning is enough to turn the week total red,
@@ -477,7 +477,7 @@ namespace lornerex.Welmerio.Reports
             // EndDate.
             if (TotalDay != null)
             {
-                List<AetrMessage> ResMess = (List<AetrMessage>)rXXX.GetMessOnce(rXXX.GetActResult(TotalDay.NormKod, REPLNG.DDNormDriveKod, this.data).Messages, this.EndDate.AddDays(-6), this.EndDate);
+                List<AetrMessage> ResMess = rXXX.GetMessOnce(rXXX.GetActResult(TotalDay.NormKod, REPLNG.DDNormDriveKod, this.data).Messages, this.EndDate.AddDays(-6), this.EndDate);
                 foreach (AetrMessage AetrMesage in ResMess) 
                 {
                     if ((AetrMesage.ErrorClass == AetrMessage.AetrMessageClass.PracovniDobaTydenni))

@@ -289,8 +289,8 @@
               r9XX.UserSet(this, user);
 
               base.SetValue(Application.ItemUserNote(), Application.PropText(), user.Params.GetString(Application.ItemUserNote()));
-              rXXX.SetValue(this, (object)kontrolaRidici, Application.ItemDriverText11());
-              rXXX.SetValue(this, (object)kontrolaRidici, Application.ItemDriverText12());
+              rXXX.SetValue(this, kontrolaRidici, Application.ItemDriverText11());
+              rXXX.SetValue(this, kontrolaRidici, Application.ItemDriverText12());
               base.SetValue(Application.ItemDriverName(), Application.PropText(), kontrolaRidici.STR_RIDIC);
           }
 

@@ -1160,7 +1160,7 @@ namespace lornerex.Welmerio.Reports
 
             if (item.Name == Strings.췻췢())
             {
-                rXXX.XDate((object)kontrola, item.Name);
+                rXXX.XDate(kontrola, item.Name);
             }
 
             // Clearing the date makes UpdateReport fall back to the inspection time.

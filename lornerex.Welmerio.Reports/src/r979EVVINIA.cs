@@ -219,7 +219,7 @@ namespace lornerex.Welmerio.Reports
 			{
 				r9XX.UpdateCoDriver(dbOne, DoOne, ref coOne, ref codid, ref codcng);
 			};
-			if (codcng && (object)coOne != null)
+			if (codcng && coOne != null)
 			{
 				r9XX.UpdateCoDriver(dbOne, DoOne, ref coOne, ref codid, ref codcng);
 			};
@@ -227,7 +227,7 @@ namespace lornerex.Welmerio.Reports
 			{
 				r9XX.UpdateCar(dbOne, DoOne, ref voOne, ref carid, ref carcng);
 			};
-			if (carcng && (object)voOne != null)
+			if (carcng && voOne != null)
 			{
 				r9XX.UpdateCar(dbOne, DoOne, ref voOne, ref carid, ref carcng);
 			};
@@ -235,7 +235,7 @@ namespace lornerex.Welmerio.Reports
 			{
 				r9XX.UpdateTrailer(dbOne, DoOne, ref voTwo, ref trailerid, ref trailercng);
 			};
-			if (trailercng && (object)voTwo != null)
+			if (trailercng && voTwo != null)
 			{
 				r9XX.UpdateTrailer(dbOne, DoOne, ref voTwo, ref trailerid, ref trailercng);
 			};
@@ -461,7 +461,7 @@ namespace lornerex.Welmerio.Reports
 		public void UpdateDriver()
 		{
 
-			if ((object)DoOne != null)
+			if (DoOne != null)
 			{
 				SetValue(REPLNG.FRM_DRIVER, REPLNG.textbox, DoOne.JMENO + REPLNG.sl1 + DoOne.PRIJMENI + REPLNG.sl1 + DoOne.PRIPIS);
 
@@ -495,7 +495,7 @@ namespace lornerex.Welmerio.Reports
 		public void UpdateCoDriver()
 		{
 
-			if ((object)coOne != null)
+			if (coOne != null)
 			{
 				SetValue(REPLNG.FRM_CODRIVER, REPLNG.textbox, coOne.JMENO + REPLNG.sl1 + coOne.PRIJMENI + REPLNG.sl1 + coOne.PRIPIS);
 
@@ -558,7 +558,7 @@ namespace lornerex.Welmerio.Reports
 		public void UpdateCar()
 		{
 
-			if ((object)voOne != null)
+			if (voOne != null)
 			{
 				SetValue(REPLNG.FRM_CAR, REPLNG.textbox, voOne.SPZ);
 
@@ -620,7 +620,7 @@ namespace lornerex.Welmerio.Reports
 		public void UpdateTrailer()
 		{
 
-			if ((object)voTwo != null)
+			if (voTwo != null)
 			{
 				SetValue(REPLNG.FRM_TRAILER, REPLNG.textbox, voTwo.SPZ);
 

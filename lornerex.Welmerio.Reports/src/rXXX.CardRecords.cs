@@ -362,7 +362,7 @@ public partial class rXXX
         {
             // Only periods longer than the configured maximum are kept. A period ending exactly at
             // timefrom still counts, but one starting exactly at timeto does not.
-            if ((double)num < item.MinuteLength && item.CAS_OD < timeto && item.CAS_DO >= timefrom)
+            if (num < item.MinuteLength && item.CAS_OD < timeto && item.CAS_DO >= timefrom)
             {
                 list.Add(new NormInterval(item.CAS_OD, item.CAS_DO, st.UNK));
             }

@@ -347,7 +347,7 @@ namespace lornerex.Welmerio.Reports
 				if (imp.Zdroj.DataVozidla.VuActivities.Count > 0) {
 					foreach(ValbevoDDP_030_VuActivities i in imp.Zdroj.DataVozidla.VuActivities) {
 						foreach (ValbevoSpecificConditionRecord rec in i.VuSpecificConditionData.SpecificConditionRecords) {
-							if (Exists(allrecords, (DateTime)rec.EntryTime.Value, rec.SpecificConditionType.ToString()))
+							if (Exists(allrecords, rec.EntryTime.Value, rec.SpecificConditionType.ToString()))
 								continue;
 							allrecords.Add(rec);
 						}
@@ -356,7 +356,7 @@ namespace lornerex.Welmerio.Reports
 				if (imp.Zdroj.DataVozidla.VuActivities_G2.Count > 0) {
 					foreach (ValbevoDDP_030_VuActivities_G2 i in imp.Zdroj.DataVozidla.VuActivities_G2) {
 						foreach (ValbevoSpecificConditionRecord rec in i.VuSpecificConditionRecordArray.Records) {
-							if (Exists(allrecords, (DateTime)rec.EntryTime.Value, rec.SpecificConditionType.ToString()))
+							if (Exists(allrecords, rec.EntryTime.Value, rec.SpecificConditionType.ToString()))
 								continue;
 							allrecords.Add(rec);
 						}
@@ -365,7 +365,7 @@ namespace lornerex.Welmerio.Reports
 				if (imp.Zdroj.DataVozidla.VuActivities_G2_2.Count > 0) {
 					foreach (ValbevoDDP_030_VuActivities_G2_2 i in imp.Zdroj.DataVozidla.VuActivities_G2_2) {
 						foreach (ValbevoSpecificConditionRecord rec in i.VuSpecificConditionRecordArray.Records) {
-							if (Exists(allrecords, (DateTime)rec.EntryTime.Value, rec.SpecificConditionType.ToString()))
+							if (Exists(allrecords, rec.EntryTime.Value, rec.SpecificConditionType.ToString()))
 								continue;
 							allrecords.Add(rec);
 						}

@@ -39,7 +39,7 @@ namespace lornerex.Welmerio.Reports
                 if (aetrResult.Norma.Name == caption)
                     return aetrResult;
             }
-            return (AetrResult)null;
+            return null;
         }
 
         public static bool AreGroups(milaBexReport rep, bbDataIVRidic datadriver)
@@ -111,7 +111,7 @@ namespace lornerex.Welmerio.Reports
                 if (aetrMessage.CAS_OD == casod && aetrMessage.CAS_DO == casdo && aetrMessage.GetType() == t)
                     return aetrMessage;
             }
-            return (AetrMessage)null;
+            return null;
         }
 
         public static List<AetrMessage> GetMessInInterval(List<AetrMessage> mess, DateTime begin, DateTime end)
@@ -137,7 +137,7 @@ namespace lornerex.Welmerio.Reports
             AetrMessages messages = rXXX.FilterMessages(res.Messages, casod, casdo, wrn, infowrn, nogroup);
             bbPropertyComparer bbPropertyComparer = new bbPropertyComparer();
             bbPropertyComparer.Add("ZAKONKOD", true);
-            object[] sortArray = (object[])bbPropertyComparer.SortArray(((List<AetrMessage>)messages).ToArray());
+            object[] sortArray = bbPropertyComparer.SortArray(messages.ToArray());
             foreach (AetrMessage aetrMessage in sortArray)
             {
                 // The bucket is looked up only when Zakon differs from the previous message; a run
@@ -154,7 +154,7 @@ namespace lornerex.Welmerio.Reports
                     }
                     empty = aetrMessage.Zakon;
                 }
-                ((List<AetrMessage>)msgs[index1]).Add(aetrMessage);
+                msgs[index1].Add(aetrMessage);
             }
             return msgs;
         }
@@ -187,7 +187,7 @@ namespace lornerex.Welmerio.Reports
             AetrMessages messages = rXXX.FilterMessages(msgs, selectdriver.CAS_OD, selectdriver.CAS_DO, wrn, infowrn, nogroup);
             bbPropertyComparer bbPropertyComparer = new bbPropertyComparer();
             bbPropertyComparer.Add("ZAKONKOD", true);
-            object[] sortArray = (object[])bbPropertyComparer.SortArray(((List<AetrMessage>)messages).ToArray());
+            object[] sortArray = bbPropertyComparer.SortArray(messages.ToArray());
             foreach (AetrMessage aetrMessage in sortArray)
             {
                 if (aetrMessage.Zakon != empty)
@@ -200,7 +200,7 @@ namespace lornerex.Welmerio.Reports
                     }
                     empty = aetrMessage.Zakon;
                 }
-                ((List<AetrMessage>)messagesList[index1]).Add(aetrMessage);
+                messagesList[index1].Add(aetrMessage);
             }
             return messagesList;
         }
@@ -215,7 +215,7 @@ namespace lornerex.Welmerio.Reports
                 foreach (AetrMessage aetrMessage in (List<AetrMessage>)mess)
                 {
                     if (aetrMessage.Type == AetrMessage.AetrMessageType.UserError && aetrMessage.Printable && (aetrMessage.CAS_DO > casod && aetrMessage.CAS_DO <= casdo))
-                        ((List<AetrMessage>)aetrMessages).Add(aetrMessage);
+                        aetrMessages.Add(aetrMessage);
                 }
             }
             if (userinfo)
@@ -223,7 +223,7 @@ namespace lornerex.Welmerio.Reports
                 foreach (AetrMessage aetrMessage in (List<AetrMessage>)mess)
                 {
                     if (aetrMessage.Type == AetrMessage.AetrMessageType.UserInfo && aetrMessage.Printable && (aetrMessage.CAS_DO > casod && aetrMessage.CAS_DO <= casdo))
-                        ((List<AetrMessage>)aetrMessages).Add(aetrMessage);
+                        aetrMessages.Add(aetrMessage);
                 }
             }
             return aetrMessages;
@@ -249,7 +249,7 @@ namespace lornerex.Welmerio.Reports
                     }
                     str = text;
                 }
-                ((List<AetrMessage>)messagesList[index1]).Add(aetrMessage);
+                messagesList[index1].Add(aetrMessage);
             }
             return messagesList;
         }
@@ -267,11 +267,11 @@ namespace lornerex.Welmerio.Reports
                 if (aetrMessage.CAS_DO > casod && aetrMessage.CAS_DO <= casdo && aetrMessage.Printable)
                 {
                     if (wrn && aetrMessage.Type == AetrMessage.AetrMessageType.Error)
-                        ((List<AetrMessage>)aetrMessages).Add(aetrMessage);
+                        aetrMessages.Add(aetrMessage);
                     else if (infowrn & aetrMessage.Type == AetrMessage.AetrMessageType.Warning)
-                        ((List<AetrMessage>)aetrMessages).Add(aetrMessage);
+                        aetrMessages.Add(aetrMessage);
                     else if (aetrMessage.Type == AetrMessage.AetrMessageType.Info)
-                        ((List<AetrMessage>)aetrMessages).Add(aetrMessage);
+                        aetrMessages.Add(aetrMessage);
                 }
             }
             return aetrMessages;
@@ -285,7 +285,7 @@ namespace lornerex.Welmerio.Reports
             int num = 0;
             foreach (AetrMessages aetrMessages in list)
             {
-                if (((List<AetrMessage>)aetrMessages).Count > 0 && ((List<AetrMessage>)aetrMessages)[0].Zakon == zakon)
+                if (aetrMessages.Count > 0 && ((List<AetrMessage>)aetrMessages)[0].Zakon == zakon)
                     return num;
                 ++num;
             }
@@ -297,7 +297,7 @@ namespace lornerex.Welmerio.Reports
             int num = 0;
             foreach (AetrMessages aetrMessages in list)
             {
-                if (((List<AetrMessage>)aetrMessages).Count > 0 && rXXX.MessFinalText923(((List<AetrMessage>)aetrMessages)[0]) == text)
+                if (aetrMessages.Count > 0 && rXXX.MessFinalText923(((List<AetrMessage>)aetrMessages)[0]) == text)
                     return num;
                 ++num;
             }
@@ -326,11 +326,11 @@ namespace lornerex.Welmerio.Reports
         public static string MessLenghtErr(AetrMessage m)
         {
             // These message types show no length at all.
-            if (((object)m is n_561_msg_PorusenaOsadkaRizenim || (object)m is n_AETR_msg_PorusenaOsadkaRizenim || ((object)m is n_561_msg_DvaZkraceneTOD || (object)m is n_AETR_msg_DvaZkraceneTOD) || ((object)m is n_589_5A_msg_NeposkytnutiOdpocinkuVTydnu || (object)m is n_589_5A_msg_NeposkytnutiOdpocinkuMeziSmenami)))
+            if ((m is n_561_msg_PorusenaOsadkaRizenim || m is n_AETR_msg_PorusenaOsadkaRizenim || (m is n_561_msg_DvaZkraceneTOD || m is n_AETR_msg_DvaZkraceneTOD) || (m is n_589_5A_msg_NeposkytnutiOdpocinkuVTydnu || m is n_589_5A_msg_NeposkytnutiOdpocinkuMeziSmenami)))
                 return string.Empty;
             // Text must contain ')' with a '(' before it. The result is what lies between them,
             // e.g. "Rest (9:00) split" gives "9:00".
-            if ((object)m is n_561_2017_msg_DobaOdpocinkuDelenaNedostatecna)
+            if (m is n_561_2017_msg_DobaOdpocinkuDelenaNedostatecna)
             {
                 int startIndex = m.Text.IndexOf(')');
                 string str = m.Text.Remove(startIndex);
@@ -339,7 +339,7 @@ namespace lornerex.Welmerio.Reports
             }
             System.Type type = m.GetType();
             type.GetProperties();
-            PropertyInfo propertyInfo = (PropertyInfo)null;
+            PropertyInfo propertyInfo = null;
             List<string> stringList = new List<string>();
             stringList.Add("DOBA");
             stringList.Add("DELKA_NOCI");
@@ -354,16 +354,16 @@ namespace lornerex.Welmerio.Reports
             foreach (string name in stringList)
             {
                 propertyInfo = type.GetProperty(name);
-                if (propertyInfo != (PropertyInfo)null)
+                if (propertyInfo != null)
                 {
                     if (name == "DELKA_HODIN")
-                        return Fmt.DateTimeToDdHhMmString((double)propertyInfo.GetValue((object)m, (object[])null));
-                    return Fmt.DateTimeToHhMmString((double)propertyInfo.GetValue((object)m, (object[])null));
+                        return Fmt.DateTimeToDdHhMmString((double)propertyInfo.GetValue(m, null));
+                    return Fmt.DateTimeToHhMmString((double)propertyInfo.GetValue(m, null));
                 }
             }
             propertyInfo = type.GetProperty("DELKA_SYMBOLICKA");
-            if (propertyInfo != (PropertyInfo)null)
-                return ((double)propertyInfo.GetValue((object)m, (object[])null)).ToString() + " hodin";
+            if (propertyInfo != null)
+                return ((double)propertyInfo.GetValue(m, null)).ToString() + " hodin";
             // With no known length property, Pismeno "x" gives an empty string and anything else
             // gives "Nedefinováno".
             return m.Pismeno != null && m.Pismeno == "x" ? string.Empty : "Nedefinováno";
@@ -376,7 +376,7 @@ namespace lornerex.Welmerio.Reports
         {
             // For these three types the detail is cut out with comma and space as delimiters; all
             // other types use parentheses.
-            string text = (object)m is n_561_2017_msg_NedodrzeniPrestavkyVRizeni || (object)m is n_561_msg_NedodrzeniPrestavkyVRizeni || (object)m is n_589_MHD_msg_NedodrzeniPrestavkyVRizeni ? StringFunctions.ExtractBrackets(m.Text, ',', ' ') : StringFunctions.ExtractBrackets(m.Text, '(', ')');
+            string text = m is n_561_2017_msg_NedodrzeniPrestavkyVRizeni || m is n_561_msg_NedodrzeniPrestavkyVRizeni || m is n_589_MHD_msg_NedodrzeniPrestavkyVRizeni ? StringFunctions.ExtractBrackets(m.Text, ',', ' ') : StringFunctions.ExtractBrackets(m.Text, '(', ')');
             // This string is the grouping key for GetMsgsByText and FindTextIndex, so any change
             // to its format changes how messages are grouped. Example: Clanek "7", Odstavec "2",
             // Pismeno "a", detail "9:00" gives "čl. 7) odst. 2/a) - 9:00".
@@ -488,7 +488,7 @@ namespace lornerex.Welmerio.Reports
                         return week.WeekTOD;
                 }
             }
-            return (AetrTOD)null;
+            return null;
         }
 
         public static DateTime DateFinal(DateTime date, string kod)
@@ -597,9 +597,9 @@ namespace lornerex.Welmerio.Reports
             if (sortname != string.Empty)
                 bbPropertyComparer.Add(sortname, ascending);
             // With no sort name, records are sorted by IDCISLOZAZNAMU ascending.
-            if (((System.Collections.ArrayList)bbPropertyComparer).Count == 0)
+            if (bbPropertyComparer.Count == 0)
                 bbPropertyComparer.Add("IDCISLOZAZNAMU", true);
-            return (object[])bbPropertyComparer.SortArray(oss.ToArray<object>());
+            return bbPropertyComparer.SortArray(oss.ToArray<object>());
         }
 
         public static Array Sort(List<object> oss, string sortname, bool ascending)
@@ -607,9 +607,9 @@ namespace lornerex.Welmerio.Reports
             bbPropertyComparer bbPropertyComparer = new bbPropertyComparer();
             if (sortname != string.Empty)
                 bbPropertyComparer.Add(sortname, ascending);
-            if (((System.Collections.ArrayList)bbPropertyComparer).Count == 0)
+            if (bbPropertyComparer.Count == 0)
                 bbPropertyComparer.Add("IDCISLOZAZNAMU", true);
-            return (object[])bbPropertyComparer.SortArray(oss.ToArray());
+            return bbPropertyComparer.SortArray(oss.ToArray());
         }
 
         public static AetrVehicle FindItem(AetrVehicle v, List<AetrVehicle> list)
@@ -619,7 +619,7 @@ namespace lornerex.Welmerio.Reports
                 if (aetrVehicle.CAS_OD == v.CAS_OD && aetrVehicle.CAS_DO == v.CAS_DO && aetrVehicle.RZ == v.RZ)
                     return aetrVehicle;
             }
-            return (AetrVehicle)null;
+            return null;
         }
 
         public static bbDataIVDatablockII FindItem(bbDataIVDatablockII d, List<bbDataIVDatablockII> Datlist)
@@ -629,7 +629,7 @@ namespace lornerex.Welmerio.Reports
                 if (bbDataIvDatablockIi.CAS_OD == d.CAS_OD && bbDataIvDatablockIi.CAS_DO == d.CAS_DO && bbDataIvDatablockIi.STR_Vozidlo == d.STR_Vozidlo)
                     return bbDataIvDatablockIi;
             }
-            return (bbDataIVDatablockII)null;
+            return null;
         }
 
         public static string GetRZ(List<bbDataIVDatablockII> list, DateTime time)
