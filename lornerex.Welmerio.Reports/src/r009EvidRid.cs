@@ -125,8 +125,7 @@ namespace lornerex.Welmerio.Reports
             get
             {
                 // One entry, left at the enum's default value.
-                milaBexReportParams.ReportParamType[] ch = new milaBexReportParams.ReportParamType[1];
-                return ch;
+                return new milaBexReportParams.ReportParamType[1];
             }
         }
 

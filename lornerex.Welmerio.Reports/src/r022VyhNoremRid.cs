@@ -390,8 +390,7 @@ namespace lornerex.Welmerio.Reports
 				}
 				return list2;
 			}
-			List<AetrMessage> list3 = Filter(list, d1, d2, blempty);
-			return list3;
+			return Filter(list, d1, d2, blempty);
 		}
 
 		private List<AetrMessage> Filter(AetrMessages list, DateTime d1, DateTime d2, bool blempty)

@@ -439,8 +439,7 @@ namespace lornerex.Welmerio.Reports
 			return false;
 		}
 		public static List<NormInterval> GetSpecifics(bbDigitachImportII i) {
-			List<NormInterval> res = new List<NormInterval>();
-			return res;
+			return new List<NormInterval>();
 		}
 
 		public static NormInterval FindItem(DateTime time, string type, List<NormInterval> list) {
