@@ -14,9 +14,9 @@ namespace lornerex.Welmerio.Reports
             {
                 c = GetCaptions(repid, t.ToolTipText);
             }
-            foreach (STKErr hoge in c)
+            foreach (STKErr err in c)
             {
-                TreeNode tn = GetTreeNode(hoge, acterr);
+                TreeNode tn = GetTreeNode(err, acterr);
                 t.Nodes.Add(tn);
             }
             return t;

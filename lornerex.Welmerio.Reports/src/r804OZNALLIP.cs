@@ -370,15 +370,15 @@ namespace lornerex.Welmerio.Reports
 		{
 			string f = string.Empty;
 
-			foreach (bbKONTROLARIDICI foo in dlist)
+			foreach (bbKONTROLARIDICI driver in dlist)
 			{
 				if (f == string.Empty)
 				{
-					f = foo.STR_RIDIC;
+					f = driver.STR_RIDIC;
 				}
 				else
 				{
-					f = f + ReportTexts.Keys.Separator() + foo.STR_RIDIC;
+					f = f + ReportTexts.Keys.Separator() + driver.STR_RIDIC;
 				}
 			}
 			return f;

@@ -11,9 +11,9 @@ namespace 춧 {
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     internal class r909CRDResources {
         
-        private static global::System.Resources.ResourceManager deb;
+        private static global::System.Resources.ResourceManager resourceMan;
         
-        private static global::System.Globalization.CultureInfo dec;
+        private static global::System.Globalization.CultureInfo resourceCulture;
         
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
         internal r909CRDResources() {
@@ -26,11 +26,11 @@ namespace 춧 {
         internal static global::System.Resources.ResourceManager ResourceManager {
             // Created on first access and reused by every resource lookup in this class.
             get {
-                if (object.ReferenceEquals(deb, null)) {
+                if (object.ReferenceEquals(resourceMan, null)) {
                     global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("춧.춻", typeof(r909CRDResources).Assembly);
-                    deb = temp;
+                    resourceMan = temp;
                 }
-                return deb;
+                return resourceMan;
             }
         }
         
@@ -42,10 +42,10 @@ namespace 춧 {
         internal static global::System.Globalization.CultureInfo Culture {
             // A null value makes each lookup use the current thread's CurrentUICulture.
             get {
-                return dec;
+                return resourceCulture;
             }
             set {
-                dec = value;
+                resourceCulture = value;
             }
         }
 
@@ -55,35 +55,35 @@ namespace 춧 {
         /// </summary>
         internal static System.Drawing.Bitmap checkmark {
             get {
-                object obj = ResourceManager.GetObject("checkmark", dec);
+                object obj = ResourceManager.GetObject("checkmark", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         internal static System.Drawing.Bitmap checkoff {
             get {
-                object obj = ResourceManager.GetObject("checkoff", dec);
+                object obj = ResourceManager.GetObject("checkoff", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
         internal static System.Drawing.Bitmap checkon {
             get {
-                object obj = ResourceManager.GetObject("checkon", dec);
+                object obj = ResourceManager.GetObject("checkon", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
         internal static System.Drawing.Bitmap coview {
             get {
-                object obj = ResourceManager.GetObject("coview", dec);
+                object obj = ResourceManager.GetObject("coview", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
         internal static System.Drawing.Bitmap JNYXExpired_logo {
             get {
-                object obj = ResourceManager.GetObject("JNYXExpired_logo", dec);
+                object obj = ResourceManager.GetObject("JNYXExpired_logo", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
