@@ -235,8 +235,7 @@ public class r014VyhNorem : milaBexReport
 			}
 			else
 			{
-				Array value2 = rXXX.Sort(rXXX.AddResultMess(selectedResult.Messages, dateFrom, dateTo, c, d, e, g), sortColumn, sortDescending);
-				r906.WriteMessNew(this, value2, REPParams.GetParam(ReportID + a.bm.췝취()), dateFrom, dateTo, c, e, f);
+				r906.WriteMessNew(this, rXXX.Sort(rXXX.AddResultMess(selectedResult.Messages, dateFrom, dateTo, c, d, e, g), sortColumn, sortDescending), REPParams.GetParam(ReportID + a.bm.췝취()), dateFrom, dateTo, c, e, f);
 				// Separate mode gives user messages their own block under the user description,
 				// sorted apart from the norm messages.
 				if (userDescription.Length > 0)
@@ -245,8 +244,7 @@ public class r014VyhNorem : milaBexReport
 					SetValue(a.bm.춺췺(), a.bm.췥(), userDescription);
 					AetrMessages aetrMessages2 = new AetrMessages();
 					rXXX.AddUserMess(aetrMessages2, driverData.Aetr.UserMessages, dateFrom, dateTo, rXXX.GetBool(appInfo, ReportID + a.bm.췗춦()), rXXX.GetBool(appInfo, ReportID + a.bm.췖췀()));
-					Array value3 = rXXX.Sort(aetrMessages2, sortColumn, sortDescending);
-					r906.WriteMessNew(this, value3, REPParams.GetParam(ReportID + a.bm.췝취()), dateFrom, dateTo, c, e, f);
+					r906.WriteMessNew(this, rXXX.Sort(aetrMessages2, sortColumn, sortDescending), REPParams.GetParam(ReportID + a.bm.췝취()), dateFrom, dateTo, c, e, f);
 				}
 			}
 		}
@@ -259,8 +257,7 @@ public class r014VyhNorem : milaBexReport
 				_ = new AetrMessages();
 				base.AddBlock(a.bm.춺췅());
 				SetValue(a.bm.춺췺(), a.bm.췥(), item2.Norma.Description);
-				Array value4 = rXXX.Sort(rXXX.AddResultMess(item2.Messages, dateFrom, dateTo, c, d, e, g), sortColumn, sortDescending);
-				r906.WriteMessNew(this, value4, REPParams.GetParam(ReportID + a.bm.췝취()), dateFrom, dateTo, c, e, f);
+				r906.WriteMessNew(this, rXXX.Sort(rXXX.AddResultMess(item2.Messages, dateFrom, dateTo, c, d, e, g), sortColumn, sortDescending), REPParams.GetParam(ReportID + a.bm.췝취()), dateFrom, dateTo, c, e, f);
 			}
 			if (userDescription.Length > 0)
 			{
@@ -268,8 +265,7 @@ public class r014VyhNorem : milaBexReport
 				SetValue(a.bm.춺췺(), a.bm.췥(), userDescription);
 				AetrMessages aetrMessages3 = new AetrMessages();
 				rXXX.AddUserMess(aetrMessages3, driverData.Aetr.UserMessages, dateFrom, dateTo, rXXX.GetBool(appInfo, ReportID + a.bm.췗춦()), rXXX.GetBool(appInfo, ReportID + a.bm.췖췀()));
-				Array value5 = rXXX.Sort(aetrMessages3, sortColumn, sortDescending);
-				r906.WriteMessNew(this, value5, REPParams.GetParam(ReportID + a.bm.췝취()), dateFrom, dateTo, c, e, f);
+				r906.WriteMessNew(this, rXXX.Sort(aetrMessages3, sortColumn, sortDescending), REPParams.GetParam(ReportID + a.bm.췝취()), dateFrom, dateTo, c, e, f);
 			}
 		}
 		else
@@ -285,8 +281,7 @@ public class r014VyhNorem : milaBexReport
 				}
 			}
 			rXXX.AddUserMess(aetrMessages4, driverData.Aetr.UserMessages, dateFrom, dateTo, rXXX.GetBool(appInfo, ReportID + a.bm.췗춦()), rXXX.GetBool(appInfo, ReportID + a.bm.췖췀()));
-			Array value6 = rXXX.Sort(aetrMessages4, sortColumn, sortDescending);
-			r906.WriteMessNew(this, value6, REPParams.GetParam(ReportID + a.bm.췝취()), dateFrom, dateTo, c, e, f);
+			r906.WriteMessNew(this, rXXX.Sort(aetrMessages4, sortColumn, sortDescending), REPParams.GetParam(ReportID + a.bm.췝취()), dateFrom, dateTo, c, e, f);
 		}
 		if (REPParams.GetParam(ReportID + a.bm.췝췃()) == a.bm.춐())
 		{

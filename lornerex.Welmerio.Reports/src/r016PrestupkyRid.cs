@@ -146,8 +146,7 @@ namespace lornerex.Welmerio.Reports
         //---------------------------------------------------------------------------
         // ridici
         bbPropertyComparer CMP=new bbPropertyComparer(Resource.STRIDIC, true);
-        object[] RIDICI_ALL=bbRIDIC.Load(DBC, DBINFO, false);
-        object[]RIDICI=RIDICI_ALL;
+        object[]RIDICI=bbRIDIC.Load(DBC, DBINFO, false);
         // Sorted by the STRIDIC property, so detail rows appear in that order.
         RIDICI=CMP.SortArray(RIDICI);
         foreach (bbRIDIC  RIDIC in RIDICI)

@@ -131,8 +131,7 @@ namespace lornerex.Welmerio.Reports
 			string text = Strings.Reportnumberofinsertpoints;
 			string text2 = Strings.Headlineout;
 			List<NormInterval> list;
-			long num = REPSERVice.r026_GetNUM();
-			SetValue(text, text2, num.ToString());
+			SetValue(text, text2, REPSERVice.r026_GetNUM().ToString());
 			//os cas
 			list = new List<NormInterval>();
 			// Starts as one interval over the whole period coded NormOK. Whatever no later merge

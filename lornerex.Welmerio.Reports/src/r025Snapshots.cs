@@ -84,8 +84,7 @@ namespace lornerex.Welmerio.Reports
                 IZQ2.Clear();
                 SET = bbSNAPSHOTS.Load(bbDBCommander, AppInfo.Uzivatel.ID_UZIVATEL, 0L, 0L, 0L);
                 KIDS = r9XX.STR_LIST(REPParams.GetParam(ReportID + Strings.SnapShotGUIDS), Strings.Vlozka);
-                bbSNAPSHOTS[] sET = SET;
-                foreach (bbSNAPSHOTS bbSNAPSHOTS in sET)
+                foreach (bbSNAPSHOTS bbSNAPSHOTS in SET)
                 {
                     if (rXXX.FindItem(KIDS, bbSNAPSHOTS.GUID))
                     {

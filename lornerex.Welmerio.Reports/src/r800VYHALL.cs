@@ -293,8 +293,7 @@ namespace lornerex.Welmerio.Reports
                                 AetrMessages mmm = new AetrMessages();
                                 rXXX.AddUserMess(mmm, data.Aetr.UserMessages, x.CAS_OD, x.CAS_DO, rXXX.GetBool(_kontrola, a.bm.츃츄()), rXXX.GetBool(_kontrola, a.bm.츃췢()));
 
-                                Array S = rXXX.Sort(mmm, _usermess_order, _usermss_order);
-                                r906.WriteMessNew(this, S, _kontrola, x.CAS_OD, x.CAS_DO, od);
+                                r906.WriteMessNew(this, rXXX.Sort(mmm, _usermess_order, _usermss_order), _kontrola, x.CAS_OD, x.CAS_DO, od);
                             }
 
                         }

@@ -256,8 +256,7 @@ namespace lornerex.Welmerio.Reports
 				string _m = a.bm.췥();
 				// GetRees joins the drivers in load order, not sorted. It gives an empty string
 				// when there are none.
-				object[] _a = _r;
-				this.SetValue(_n, _m, GetRees(_a));
+				this.SetValue(_n, _m, GetRees(_r));
 			}
 			else
 			{

@@ -348,8 +348,7 @@ namespace lornerex.Welmerio.Reports
                             // Díry v datech a povolené mezery v pohybu.
                             if (norm.NormKod == bbReportParamsFiro.R801DriversNoDataDataBad)
                             {
-                                TimeSpan timeSpan = norm.CAS_DO - norm.CAS_OD;
-                                span = span + timeSpan;
+                                span = span + (norm.CAS_DO - norm.CAS_OD);
 
                                 if (build4.Length > 0)
                                 {

@@ -398,8 +398,7 @@ namespace lornerex.Welmerio.Reports
                         SetValue(r906.ResNorBlockHead, r906.LINE2, head);
                         AetrMessages tempmess = new AetrMessages();
                         rXXX.AddUserMess(tempmess, dataRidic.Aetr.UserMessages, kru.CAS_OD, kru.CAS_DO, rXXX.GetBool(kru, r906.NorFixTimeIndent), rXXX.GetBool(kru, r906.MapUpdateTimeIndent));
-                        var array3 = rXXX.Sort(tempmess, mist, altext);
-                        r906.WriteMessNew(this, array3, kru, dataRidic, lang, dump, detail, diagnosis, normFix);
+                        r906.WriteMessNew(this, rXXX.Sort(tempmess, mist, altext), kru, dataRidic, lang, dump, detail, diagnosis, normFix);
                     }
                 }
             }
@@ -411,8 +410,7 @@ namespace lornerex.Welmerio.Reports
                     {
                         AddBlock(r906.BNORMAHEAD);
                         SetValue(r906.ResNorBlockHead, r906.LINE2, ar.Norma.Description);
-                        var array2 = rXXX.Sort(rXXX.AddResultMess(ar.Messages, kru.CAS_OD, kru.CAS_DO, detail, xtremes, diagnosis, onlyOver), mist, altext);
-                        r906.WriteMessNew(this, array2, kru, dataRidic, lang, dump, detail, diagnosis, normFix);
+                        r906.WriteMessNew(this, rXXX.Sort(rXXX.AddResultMess(ar.Messages, kru.CAS_OD, kru.CAS_DO, detail, xtremes, diagnosis, onlyOver), mist, altext), kru, dataRidic, lang, dump, detail, diagnosis, normFix);
                     }
 
                     if (head.Length > 0)

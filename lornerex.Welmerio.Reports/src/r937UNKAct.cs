@@ -237,8 +237,7 @@ namespace lornerex.Welmerio.Reports
             {
                 // With this setting off, secondary-carding datablocks are tagged NKprim like every
                 // other datablock.
-                bool b = Configuration.CLC_Blok_v_unk();
-                if (b)
+                if (Configuration.CLC_Blok_v_unk())
                 {
                     if (item.Zdroj == bbDataIVDatablockIIZdroj.SecondaryCarding)
                     {

@@ -251,8 +251,7 @@ namespace lornerex.Welmerio.Reports
             while (pCasOd < pCasDo) //we check interval day by day
             {
                 //timezone issue, we have calculate next day by local time
-                DateTime dcNextDay = bbDateTime.StartOfTheDay(pCasOd.ToLocalTime().AddDays(1));
-                DateTime dcNextday = dcNextDay.ToUniversalTime();
+                DateTime dcNextday = bbDateTime.StartOfTheDay(pCasOd.ToLocalTime().AddDays(1)).ToUniversalTime();
                 // The last day is cut at the end of the report interval, so nothing past CAS_DO is
                 // summed.
                 dcNextday = reportpomoci.Min(this.ReportDriver.CAS_DO, dcNextday);

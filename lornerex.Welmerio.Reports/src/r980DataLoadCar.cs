@@ -206,8 +206,7 @@ namespace lornerex.Welmerio.Reports
             lstDays.Sort();
             if (lstDays.Count > 0)
             {
-                DateTime datURCADO = lstDays[0];
-                DateTime dO = datURCADO.Date;
+                DateTime dO = lstDays[0].Date;
                 DateTime dD = lstDays[0];
 
                 // Runs of consecutive days merge into one interval: for days 1, 2, 3 and 5 the

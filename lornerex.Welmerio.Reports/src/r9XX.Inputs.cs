@@ -45,8 +45,7 @@ namespace lornerex.Welmerio.Reports
             {
                 if (form.ShowDialog() == DialogResult.OK)
                 {
-                    DateTime datet = form.date;
-                    selectcar.Params.SetDateTime(item, datet);
+                    selectcar.Params.SetDateTime(item, form.date);
                 }
             }
         }

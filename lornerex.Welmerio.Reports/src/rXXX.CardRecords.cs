@@ -17,8 +17,7 @@ public partial class rXXX
     /// </summary>
     public static bool IsNbTachoCode(string actstate, string newstate)
     {
-        List<string> l = GetNbsTachoCode(actstate);
-        foreach (string item in l)
+        foreach (string item in GetNbsTachoCode(actstate))
         {
             if (item == newstate)
             {

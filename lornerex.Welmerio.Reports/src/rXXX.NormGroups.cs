@@ -207,8 +207,7 @@ public partial class rXXX : bbReport
 					{
 						// For this report the list holds the rule's article and paragraph text,
 						// not a message class name.
-						var temp = new n_561_msg_DobaRizeniProdlouzenaNad9Hodin();
-						result.Add(temp.ZakonClanekOdstavecPoruseni);
+						result.Add(new n_561_msg_DobaRizeniProdlouzenaNad9Hodin().ZakonClanekOdstavecPoruseni);
 					}
 					break;
 			}

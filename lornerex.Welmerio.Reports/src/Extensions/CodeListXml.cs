@@ -331,8 +331,7 @@ namespace lornerex.Welmerio.Reports.Extensions
 				StringTable.PreferredVehicleType4()
 			};
 			int num = 0;
-			string[] array2 = array;
-			foreach (string b in array2)
+			foreach (string b in array)
 			{
 				foreach (XVehicleType item in VehicleTypes)
 				{
@@ -368,8 +367,7 @@ namespace lornerex.Welmerio.Reports.Extensions
 			cAS = cAS.ToLocalTime();
 			array[3] = cAS.ToString(StringTable.ControlTimeFormat());
 			array[4] = StringTable.FileNameSeparator();
-			DateTime now = DateTime.Now;
-			array[5] = now.ToString(StringTable.ExportTimeFormat());
+			array[5] = DateTime.Now.ToString(StringTable.ExportTimeFormat());
 			obj.FileName = string.Concat(array);
 			if (saveFileDialog.ShowDialog() == DialogResult.OK)
 			{
