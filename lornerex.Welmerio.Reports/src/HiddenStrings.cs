@@ -18832,7 +18832,7 @@ namespace lornerex.Welmerio.Reports
     {
         internal static partial class Parser
         {
-            /// <summary>The parts of data between the separators (ParseDataToList, rXXX.7).</summary>
+            /// <summary>The parts of data between the separators (ParseDataToList, rXXX.Lookups.cs).</summary>
             public static List<string> ParseDataToList(string data, string separator)
             {
                 return new List<string>(data.Split(new[] { separator }, StringSplitOptions.None));
