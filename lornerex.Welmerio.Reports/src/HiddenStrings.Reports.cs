@@ -772,7 +772,7 @@ namespace lornerex.Welmerio.Reports
             public const string ID = nameof(n_61_msg_NEZADANA);
         }
     }
-    // Report events bbr951DriverAction raises (hidden names).
+    // Report events r951CarPlace and r952DVehiclesUsed raise (hidden names).
     partial class milaBexReport
     {
         public const string WelmerioCaption = nameof(WelmerioCaption);
