@@ -352,8 +352,7 @@ public class RenderNodeEventArgs : EventArgs
         
         // Any other string, including one whose number failed to parse, is measured itself as
         // sample text.
-        var textSize = Graphics!.MeasureString(width, font);
-        return (int)textSize.Width;
+        return (int)Graphics!.MeasureString(width, font).Width;
     }
 }
 

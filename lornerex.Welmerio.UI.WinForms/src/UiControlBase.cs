@@ -62,8 +62,7 @@ public abstract class UiControlBase : UserControl, UiFlowItemInterface, UiDataCo
         // cannot be converted leaves the previous display in place.
         try
         {
-            object? value = DataColumn.GetValue(sourceObject);
-            SetControlValue(value);
+            SetControlValue(DataColumn.GetValue(sourceObject));
         }
         catch
         {
@@ -83,8 +82,7 @@ public abstract class UiControlBase : UserControl, UiFlowItemInterface, UiDataCo
 
         try
         {
-            object? value = GetControlValue();
-            DataColumn.SetValue(targetObject, value);
+            DataColumn.SetValue(targetObject, GetControlValue());
         }
         catch
         {

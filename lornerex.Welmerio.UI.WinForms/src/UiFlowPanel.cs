@@ -509,8 +509,7 @@ namespace lornerex.Welmerio.UI.WinForms
                 {
                     if (IsHandleCreated)
                     {
-                        var clientSize = ClientSize;
-                        int newW = clientSize.Width;
+                        int newW = ClientSize.Width;
                         if (newW <= 0)
                         {
                             // A zero width, for example while minimised, forgets the last width so

@@ -189,8 +189,7 @@ public class UiHeader
         List<string> texts = [];
         foreach (var col in identityColumns)
         {
-            var value = col.GetValue(obj);
-            texts.Add(value?.ToString() ?? "#NULL");
+            texts.Add(col.GetValue(obj)?.ToString() ?? "#NULL");
         }
 
         return string.Join("|", texts);

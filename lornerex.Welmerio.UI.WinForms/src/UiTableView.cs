@@ -114,8 +114,7 @@ public class UiTableView : UserControl
 
     private void UpdateScrollBars()
     {
-        var columns = Columns;
-        int total = columns.Sum(c => c.Width);
+        int total = Columns.Sum(c => c.Width);
         var area = ContentArea;
         bool h = total > area.Width + (_vscroll.Visible ? _vscroll.Width : 0);
         if (_hscroll.Visible != h) { _hscroll.Visible = h; area = ContentArea; }

@@ -112,8 +112,7 @@ namespace lornerex.Welmerio.UI.WinForms.Tests
 			h.AddColumn<T>(x => x.pvEmail).WithCaption("Email").WithWidth(200);
 			h.AddColumn<T>(x => x.pvAge).WithCaption("Age").WithWidth(60).WithAlignment(UiAlignment.End);
 			h.AddColumn<T>(x => x.pvSalary).WithCaption("Salary").WithWidth(100).WithAlignment(UiAlignment.End);
-			List<object> list = _MakeDataList(50);
-			_ds.Load(list);
+			_ds.Load(_MakeDataList(50));
 		}
 
 		private void _LoadSet02()
@@ -125,8 +124,7 @@ namespace lornerex.Welmerio.UI.WinForms.Tests
 			h.AddColumn<T>(x => x.pvEmail).WithCaption("Email").WithWidth(200);
 			h.AddColumn<T>(x => x.pvAge).WithCaption("Age").WithWidth(60).WithAlignment(UiAlignment.End);
 			h.AddColumn<T>(x => x.pvSalary).WithCaption("Salary").WithWidth(100).WithAlignment(UiAlignment.End);
-			List<object> list = _MakeDataList(100);
-			_ds.Load(list);
+			_ds.Load(_MakeDataList(100));
 		}
 
 		private void _LoadSet03()
@@ -140,8 +138,7 @@ namespace lornerex.Welmerio.UI.WinForms.Tests
 			h.AddColumn<T>(x => x.pvEmail).WithCaption("Email").WithWidth(200);
 			h.AddColumn<T>(x => x.pvAge).WithCaption("Age").WithWidth(60).WithAlignment(UiAlignment.End);
 			h.AddColumn<T>(x => x.pvSalary).WithCaption("Salary").WithWidth(100).WithAlignment(UiAlignment.End);
-			List<object> list = _MakeDataList(100);
-			_ds.Load(list);
+			_ds.Load(_MakeDataList(100));
 		}
 
 		private void _LoadSet04()
@@ -155,8 +152,7 @@ namespace lornerex.Welmerio.UI.WinForms.Tests
 			h.AddColumn<T>(x => x.pvEmail).WithCaption("Email").WithWidth(200);
 			h.AddColumn<T>(x => x.pvAge).WithCaption("Age").WithWidth(60).WithAlignment(UiAlignment.End);
 			h.AddColumn<T>(x => x.pvSalary).WithCaption("Salary").WithWidth(100).WithAlignment(UiAlignment.End);
-			List<object> list = _MakeDataList(100);
-			_ds.Load(list);
+			_ds.Load(_MakeDataList(100));
 		}
 
 		private void _LoadSet05()
@@ -168,8 +164,7 @@ namespace lornerex.Welmerio.UI.WinForms.Tests
 			h.AddColumn<T>(x => x.pvEmail).WithCaption("Email").WithWidth(200);
 			h.AddColumn<T>(x => x.pvAge).WithCaption("Age").WithWidth(60).WithAlignment(UiAlignment.End);
 			h.AddColumn<T>(x => x.pvSalary).WithCaption("Salary").WithWidth(100).WithAlignment(UiAlignment.End);
-			List<object> list = _MakeDataList(1000);
-			_ds.Load(list);
+			_ds.Load(_MakeDataList(1000));
 		}
 
 		private void _LoadSet06()
@@ -184,8 +179,7 @@ namespace lornerex.Welmerio.UI.WinForms.Tests
 			h.AddColumn<T>(x => x.pvEmail).WithCaption("Email").WithWidth(200);
 			h.AddColumn<T>(x => x.pvAge).WithCaption("Age").WithWidth(60).WithAlignment(UiAlignment.End);
 			h.AddColumn<T>(x => x.pvSalary).WithCaption("Salary").WithWidth(100).WithAlignment(UiAlignment.End);
-			List<object> list = _MakeDataList(100);
-			_ds.Load(list);
+			_ds.Load(_MakeDataList(100));
 		}
 
 		private void _LoadSet07()
@@ -197,8 +191,7 @@ namespace lornerex.Welmerio.UI.WinForms.Tests
 			h.AddColumn<T>(x => x.pvEmail).WithCaption("Email").WithWidth(200);
 			h.AddColumn<T>(x => x.pvAge).WithCaption("Age").WithWidth(60);
 			h.AddColumn<T>(x => x.pvSalary).WithCaption("Salary").WithWidth(100);
-			List<object> list = _MakeDataList(10_000);
-			_ds.Load(list);
+			_ds.Load(_MakeDataList(10_000));
 		}
 
 		private void _LoadSet08()
@@ -209,8 +202,7 @@ namespace lornerex.Welmerio.UI.WinForms.Tests
 			h.AddColumn<T>(x => x.pvName).WithCaption("Name").WithWidth(150);
 			h.AddColumn<T>(x => x.pvEmail).WithCaption("Email").WithWidth(200);
 			// Only three columns are defined, yet every row still fills all six properties.
-			List<object> list = _MakeDataList(100_000);
-			_ds.Load(list);
+			_ds.Load(_MakeDataList(100_000));
 		}
 
 		private void _LoadSet09()
@@ -222,8 +214,7 @@ namespace lornerex.Welmerio.UI.WinForms.Tests
 			h.AddColumn<T>(x => x.pvEmail).WithCaption("Email").WithWidth(200);
 			// All one million records are built in memory before Load is called, each costing five
 			// Random draws.
-			List<object> list = _MakeDataList(1_000_000);
-			_ds.Load(list);
+			_ds.Load(_MakeDataList(1_000_000));
 		}
 
 		private List<object> _MakeDataList(int cnt)
