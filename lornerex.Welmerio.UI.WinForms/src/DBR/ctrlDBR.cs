@@ -130,13 +130,13 @@ namespace lornerex.Welmerio.UI.WinForms.DBR
             btnRemove.Click += OnClickRemove;
             menuPanel.Controls.Add(btnRemove);
 
-            var lbl3s = new Label()
+            var lblWatchSeparator = new Label()
             {
                 Text = L.繉歖,
                 AutoSize = true,
                 Padding = new Padding(5, 0, 5, 0)
             };
-            menuPanel.Controls.Add(lbl3s);
+            menuPanel.Controls.Add(lblWatchSeparator);
 
             btnToggleWatch = new UiMenuButton();
             {
@@ -152,13 +152,13 @@ namespace lornerex.Welmerio.UI.WinForms.DBR
             btnSetupVehicle.Click += OnClickSetupVehicle;
             menuPanel.Controls.Add(btnSetupVehicle);
 
-            var lbl3a = new Label()
+            var lblExportSeparator = new Label()
             {
                 Text = L.繉歖,
                 AutoSize = true,
                 Padding = new Padding(5, 0, 5, 0)
             };
-            menuPanel.Controls.Add(lbl3a);
+            menuPanel.Controls.Add(lblExportSeparator);
 
             btnExport = new UiMenuButton();
             {
@@ -213,7 +213,7 @@ namespace lornerex.Welmerio.UI.WinForms.DBR
 
                 // The first argument acts as the node key; Command_Add expands this node by the
                 // same key.
-                UiTreeNode utr1 = treeView.Root.AddNode(L.胻篅, null, dbrService.Cards);
+                UiTreeNode utrReaders = treeView.Root.AddNode(L.胻篅, null, dbrService.Cards);
 
                 List<bbgCardReader> rdrs = dbrService.Cards.GetReaders();
                 bbDBRIIIFirma_ths[] fms = dbrService.FirmyGet();
@@ -236,7 +236,7 @@ namespace lornerex.Welmerio.UI.WinForms.DBR
 
                     // The resolved name is stored with the reader so rendering does not repeat the
                     // search.
-                    utr1.AddNode(
+                    utrReaders.AddNode(
                         L.胻笪 + rdr.ReaderName,
                         null,
                         new ReaderItem
@@ -249,11 +249,11 @@ namespace lornerex.Welmerio.UI.WinForms.DBR
 
                 // The service itself is the data of this node; Command_Export treats selecting it
                 // as "export all".
-                var utr2 = treeView.Root.AddNode(L.胻竦, null, dbrService);
+                var utrCompanies = treeView.Root.AddNode(L.胻竦, null, dbrService);
 
                 foreach (bbDBRIIIFirma_ths fm in fms)
                 {
-                    Branch(utr2, fm);
+                    Branch(utrCompanies, fm);
                 }
             }
             finally
@@ -1172,15 +1172,15 @@ namespace lornerex.Welmerio.UI.WinForms.DBR
                     {
                         if (karta == 0 || karta == kt.ID_DBRIII_KARTA)
                         {
-                            foreach (var data2 in bbDBRIII_KARTA_DATA.Load(cmdr, kt.ID_DBRIII_KARTA, importedOnAfter, true))
+                            foreach (var cardData in bbDBRIII_KARTA_DATA.Load(cmdr, kt.ID_DBRIII_KARTA, importedOnAfter, true))
                             {
                                 Export(
                                     progress,
                                     now,
                                     path,
                                     fm.Name,
-                                    data2.FILENAME,
-                                    data2.DATA
+                                    cardData.FILENAME,
+                                    cardData.DATA
                                 );
                                 exported++;
                             }
