@@ -107,11 +107,11 @@ namespace lornerex.Welmerio.UI.WinForms.Tests
 		{
 			_ds = new UiDataSource();
 			UiHeader h = _ds.Header;
-			h.AddColumn<T>(x => x.pvId).WithIdentity(true).WithCaption("ID").WithWidth(80);
-			h.AddColumn<T>(x => x.pvName).WithCaption("Name").WithWidth(150);
-			h.AddColumn<T>(x => x.pvEmail).WithCaption("Email").WithWidth(200);
-			h.AddColumn<T>(x => x.pvAge).WithCaption("Age").WithWidth(60).WithAlignment(UiAlignment.End);
-			h.AddColumn<T>(x => x.pvSalary).WithCaption("Salary").WithWidth(100).WithAlignment(UiAlignment.End);
+			h.AddColumn<Record>(x => x.pvId).WithIdentity(true).WithCaption("ID").WithWidth(80);
+			h.AddColumn<Record>(x => x.pvName).WithCaption("Name").WithWidth(150);
+			h.AddColumn<Record>(x => x.pvEmail).WithCaption("Email").WithWidth(200);
+			h.AddColumn<Record>(x => x.pvAge).WithCaption("Age").WithWidth(60).WithAlignment(UiAlignment.End);
+			h.AddColumn<Record>(x => x.pvSalary).WithCaption("Salary").WithWidth(100).WithAlignment(UiAlignment.End);
 			_ds.Load(_MakeDataList(50));
 		}
 
@@ -119,11 +119,11 @@ namespace lornerex.Welmerio.UI.WinForms.Tests
 		{
 			_ds = new UiDataSource();
 			UiHeader h = _ds.Header;
-			h.AddColumn<T>(x => x.pvId).WithIdentity(true).WithCaption("ID").WithWidth(80);
-			h.AddColumn<T>(x => x.pvName).WithCaption("Name").WithWidth(150).WithGroup(true);
-			h.AddColumn<T>(x => x.pvEmail).WithCaption("Email").WithWidth(200);
-			h.AddColumn<T>(x => x.pvAge).WithCaption("Age").WithWidth(60).WithAlignment(UiAlignment.End);
-			h.AddColumn<T>(x => x.pvSalary).WithCaption("Salary").WithWidth(100).WithAlignment(UiAlignment.End);
+			h.AddColumn<Record>(x => x.pvId).WithIdentity(true).WithCaption("ID").WithWidth(80);
+			h.AddColumn<Record>(x => x.pvName).WithCaption("Name").WithWidth(150).WithGroup(true);
+			h.AddColumn<Record>(x => x.pvEmail).WithCaption("Email").WithWidth(200);
+			h.AddColumn<Record>(x => x.pvAge).WithCaption("Age").WithWidth(60).WithAlignment(UiAlignment.End);
+			h.AddColumn<Record>(x => x.pvSalary).WithCaption("Salary").WithWidth(100).WithAlignment(UiAlignment.End);
 			_ds.Load(_MakeDataList(100));
 		}
 
@@ -131,13 +131,13 @@ namespace lornerex.Welmerio.UI.WinForms.Tests
 		{
 			_ds = new UiDataSource();
 			UiHeader h = _ds.Header;
-			h.AddColumn<T>(x => x.pvId).WithIdentity(true).WithCaption("ID").WithWidth(80);
+			h.AddColumn<Record>(x => x.pvId).WithIdentity(true).WithCaption("ID").WithWidth(80);
 			// "Alice" is one of the five names drawn in _MakeDataList, so some rows are there for
 			// the filter to match.
-			h.AddColumn<T>(x => x.pvName).WithCaption("Name").WithWidth(150).WithFilter(new UiFilterLike("Alice"));
-			h.AddColumn<T>(x => x.pvEmail).WithCaption("Email").WithWidth(200);
-			h.AddColumn<T>(x => x.pvAge).WithCaption("Age").WithWidth(60).WithAlignment(UiAlignment.End);
-			h.AddColumn<T>(x => x.pvSalary).WithCaption("Salary").WithWidth(100).WithAlignment(UiAlignment.End);
+			h.AddColumn<Record>(x => x.pvName).WithCaption("Name").WithWidth(150).WithFilter(new UiFilterLike("Alice"));
+			h.AddColumn<Record>(x => x.pvEmail).WithCaption("Email").WithWidth(200);
+			h.AddColumn<Record>(x => x.pvAge).WithCaption("Age").WithWidth(60).WithAlignment(UiAlignment.End);
+			h.AddColumn<Record>(x => x.pvSalary).WithCaption("Salary").WithWidth(100).WithAlignment(UiAlignment.End);
 			_ds.Load(_MakeDataList(100));
 		}
 
@@ -145,13 +145,13 @@ namespace lornerex.Welmerio.UI.WinForms.Tests
 		{
 			_ds = new UiDataSource();
 			UiHeader h = _ds.Header;
-			h.AddColumn<T>(x => x.pvId).WithIdentity(true).WithCaption("ID").WithWidth(80);
+			h.AddColumn<Record>(x => x.pvId).WithIdentity(true).WithCaption("ID").WithWidth(80);
 			// Two columns are grouped here, with Department added before Name.
-			h.AddColumn<T>(x => x.pvDept).WithCaption("Department").WithWidth(100).WithGroup(true);
-			h.AddColumn<T>(x => x.pvName).WithCaption("Name").WithWidth(150).WithGroup(true);
-			h.AddColumn<T>(x => x.pvEmail).WithCaption("Email").WithWidth(200);
-			h.AddColumn<T>(x => x.pvAge).WithCaption("Age").WithWidth(60).WithAlignment(UiAlignment.End);
-			h.AddColumn<T>(x => x.pvSalary).WithCaption("Salary").WithWidth(100).WithAlignment(UiAlignment.End);
+			h.AddColumn<Record>(x => x.pvDept).WithCaption("Department").WithWidth(100).WithGroup(true);
+			h.AddColumn<Record>(x => x.pvName).WithCaption("Name").WithWidth(150).WithGroup(true);
+			h.AddColumn<Record>(x => x.pvEmail).WithCaption("Email").WithWidth(200);
+			h.AddColumn<Record>(x => x.pvAge).WithCaption("Age").WithWidth(60).WithAlignment(UiAlignment.End);
+			h.AddColumn<Record>(x => x.pvSalary).WithCaption("Salary").WithWidth(100).WithAlignment(UiAlignment.End);
 			_ds.Load(_MakeDataList(100));
 		}
 
@@ -159,11 +159,11 @@ namespace lornerex.Welmerio.UI.WinForms.Tests
 		{
 			_ds = new UiDataSource();
 			UiHeader h = _ds.Header;
-			h.AddColumn<T>(x => x.pvId).WithIdentity(true).WithCaption("ID").WithWidth(80);
-			h.AddColumn<T>(x => x.pvName).WithCaption("Name").WithWidth(150);
-			h.AddColumn<T>(x => x.pvEmail).WithCaption("Email").WithWidth(200);
-			h.AddColumn<T>(x => x.pvAge).WithCaption("Age").WithWidth(60).WithAlignment(UiAlignment.End);
-			h.AddColumn<T>(x => x.pvSalary).WithCaption("Salary").WithWidth(100).WithAlignment(UiAlignment.End);
+			h.AddColumn<Record>(x => x.pvId).WithIdentity(true).WithCaption("ID").WithWidth(80);
+			h.AddColumn<Record>(x => x.pvName).WithCaption("Name").WithWidth(150);
+			h.AddColumn<Record>(x => x.pvEmail).WithCaption("Email").WithWidth(200);
+			h.AddColumn<Record>(x => x.pvAge).WithCaption("Age").WithWidth(60).WithAlignment(UiAlignment.End);
+			h.AddColumn<Record>(x => x.pvSalary).WithCaption("Salary").WithWidth(100).WithAlignment(UiAlignment.End);
 			_ds.Load(_MakeDataList(1000));
 		}
 
@@ -174,11 +174,11 @@ namespace lornerex.Welmerio.UI.WinForms.Tests
 			UiHeader h = _ds.Header;
 			// Rows are generated in ascending id order, so this ascending sort keeps the initial
 			// order unchanged.
-			h.AddColumn<T>(x => x.pvId).WithIdentity(true).WithCaption("ID").WithWidth(80).WithSort(UiSortDirection.Ascending);
-			h.AddColumn<T>(x => x.pvName).WithCaption("Name").WithWidth(150);
-			h.AddColumn<T>(x => x.pvEmail).WithCaption("Email").WithWidth(200);
-			h.AddColumn<T>(x => x.pvAge).WithCaption("Age").WithWidth(60).WithAlignment(UiAlignment.End);
-			h.AddColumn<T>(x => x.pvSalary).WithCaption("Salary").WithWidth(100).WithAlignment(UiAlignment.End);
+			h.AddColumn<Record>(x => x.pvId).WithIdentity(true).WithCaption("ID").WithWidth(80).WithSort(UiSortDirection.Ascending);
+			h.AddColumn<Record>(x => x.pvName).WithCaption("Name").WithWidth(150);
+			h.AddColumn<Record>(x => x.pvEmail).WithCaption("Email").WithWidth(200);
+			h.AddColumn<Record>(x => x.pvAge).WithCaption("Age").WithWidth(60).WithAlignment(UiAlignment.End);
+			h.AddColumn<Record>(x => x.pvSalary).WithCaption("Salary").WithWidth(100).WithAlignment(UiAlignment.End);
 			_ds.Load(_MakeDataList(100));
 		}
 
@@ -186,11 +186,11 @@ namespace lornerex.Welmerio.UI.WinForms.Tests
 		{
 			_ds = new UiDataSource();
 			UiHeader h = _ds.Header;
-			h.AddColumn<T>(x => x.pvId).WithIdentity(true).WithCaption("ID").WithWidth(80);
-			h.AddColumn<T>(x => x.pvName).WithCaption("Name").WithWidth(150);
-			h.AddColumn<T>(x => x.pvEmail).WithCaption("Email").WithWidth(200);
-			h.AddColumn<T>(x => x.pvAge).WithCaption("Age").WithWidth(60);
-			h.AddColumn<T>(x => x.pvSalary).WithCaption("Salary").WithWidth(100);
+			h.AddColumn<Record>(x => x.pvId).WithIdentity(true).WithCaption("ID").WithWidth(80);
+			h.AddColumn<Record>(x => x.pvName).WithCaption("Name").WithWidth(150);
+			h.AddColumn<Record>(x => x.pvEmail).WithCaption("Email").WithWidth(200);
+			h.AddColumn<Record>(x => x.pvAge).WithCaption("Age").WithWidth(60);
+			h.AddColumn<Record>(x => x.pvSalary).WithCaption("Salary").WithWidth(100);
 			_ds.Load(_MakeDataList(10_000));
 		}
 
@@ -198,9 +198,9 @@ namespace lornerex.Welmerio.UI.WinForms.Tests
 		{
 			_ds = new UiDataSource();
 			UiHeader h = _ds.Header;
-			h.AddColumn<T>(x => x.pvId).WithIdentity(true).WithCaption("ID").WithWidth(80);
-			h.AddColumn<T>(x => x.pvName).WithCaption("Name").WithWidth(150);
-			h.AddColumn<T>(x => x.pvEmail).WithCaption("Email").WithWidth(200);
+			h.AddColumn<Record>(x => x.pvId).WithIdentity(true).WithCaption("ID").WithWidth(80);
+			h.AddColumn<Record>(x => x.pvName).WithCaption("Name").WithWidth(150);
+			h.AddColumn<Record>(x => x.pvEmail).WithCaption("Email").WithWidth(200);
 			// Only three columns are defined, yet every row still fills all six properties.
 			_ds.Load(_MakeDataList(100_000));
 		}
@@ -209,9 +209,9 @@ namespace lornerex.Welmerio.UI.WinForms.Tests
 		{
 			_ds = new UiDataSource();
 			UiHeader h = _ds.Header;
-			h.AddColumn<T>(x => x.pvId).WithIdentity(true).WithCaption("ID").WithWidth(80);
-			h.AddColumn<T>(x => x.pvName).WithCaption("Name").WithWidth(150);
-			h.AddColumn<T>(x => x.pvEmail).WithCaption("Email").WithWidth(200);
+			h.AddColumn<Record>(x => x.pvId).WithIdentity(true).WithCaption("ID").WithWidth(80);
+			h.AddColumn<Record>(x => x.pvName).WithCaption("Name").WithWidth(150);
+			h.AddColumn<Record>(x => x.pvEmail).WithCaption("Email").WithWidth(200);
 			// All one million records are built in memory before Load is called, each costing five
 			// Random draws.
 			_ds.Load(_MakeDataList(1_000_000));
@@ -233,7 +233,7 @@ namespace lornerex.Welmerio.UI.WinForms.Tests
 			{
 				// The upper bound of Random.Next is exclusive, so ages fall in 1..9 and salaries
 				// in 100..4999. The int salary widens to decimal.
-				list.Add(new T
+				list.Add(new Record
 				{
 					pvId = 1000 + i,
 					pvName = names[random.Next(names.Length)],
@@ -335,7 +335,7 @@ namespace lornerex.Welmerio.UI.WinForms.Tests
 		/*
 		 * DATA : user-define-type
 		 */
-		private class T
+		private class Record
 		{
 			private int _id;
 			/// <summary>
