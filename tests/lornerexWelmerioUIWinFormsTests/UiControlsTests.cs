@@ -55,9 +55,9 @@ namespace WELMERIO.Tests.lornerexWelmerioUIWinFormsTests
             new Person { Id = 2, Name = "Bob" }, new Person { Id = 4, Name = "Alice Cooper" },
         };
 
-        // Job 24: the table test form fills its table when "Load Data" is clicked.
+        // The table test form fills its table when "Load Data" is clicked.
         [Fact]
-        public void Job24_TableTestForm_LoadDataFillsRows()
+        public void TableTestForm_LoadDataFillsRows()
         {
             using (var form = new frmTest01_UiTableView())
             {
@@ -70,9 +70,9 @@ namespace WELMERIO.Tests.lornerexWelmerioUIWinFormsTests
             }
         }
 
-        // Job 24: the tree test form shows the first pattern's tree on opening.
+        // The tree test form shows the first pattern's tree on opening.
         [Fact]
-        public void Job24_TreeTestForm_OpensWithFirstPattern()
+        public void TreeTestForm_OpensWithFirstPattern()
         {
             using (var form = new frmTest02_UiTreeView())
             {

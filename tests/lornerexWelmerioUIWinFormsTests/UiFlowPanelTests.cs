@@ -25,9 +25,9 @@ namespace WELMERIO.Tests.lornerexWelmerioUIWinFormsTests
             return item;
         }
 
-        // Job 24: the flow panel test form opens with its groups laid out in rows.
+        // The flow panel test form opens with its groups laid out in rows.
         [Fact]
-        public void Job24_FlowPanelTestForm_OpensWithControlsInRows()
+        public void FlowPanelTestForm_OpensWithControlsInRows()
         {
             using (var form = new frmTest03_UiFlowPanel())
             {
