@@ -223,84 +223,84 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.ctrlSAP_OBDOBI = new ctrlFastIIText();
             this.ctrlSAP_VYDANIOBJ = new ctrlFastIIText();
             this.ctrlSAP_ZP_PLATBY_PRJ = new ctrlFastIIText();
-            ((System.Windows.Forms.Control)this.ctrlFirma.EditPanel).SuspendLayout();
-            ((System.Windows.Forms.Control)this.ctrlFirma.Filter).SuspendLayout();
-            ((System.Windows.Forms.Control)this.ctrlFirma.PreviewPanel).SuspendLayout();
-            ((System.Windows.Forms.Control)this.ctrlFirma).SuspendLayout();
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev.Panel).SuspendLayout();
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev).SuspendLayout();
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace.Panel).SuspendLayout();
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace).SuspendLayout();
+            this.ctrlFirma.EditPanel.SuspendLayout();
+            this.ctrlFirma.Filter.SuspendLayout();
+            this.ctrlFirma.PreviewPanel.SuspendLayout();
+            this.ctrlFirma.SuspendLayout();
+            this.ctrlZP_Nazev.Panel.SuspendLayout();
+            this.ctrlZP_Nazev.SuspendLayout();
+            this.ctrlZC_Komunikace.Panel.SuspendLayout();
+            this.ctrlZC_Komunikace.SuspendLayout();
             this.SuspendLayout();
             // 
             // ctrlFirma
             // 
-            ((System.Windows.Forms.Control)this.ctrlFirma).BackColor = global::System.Drawing.SystemColors.Window;
+            this.ctrlFirma.BackColor = global::System.Drawing.SystemColors.Window;
             this.ctrlFirma.DataMode = FastIIDatagrid.FormDataMode.LoadFull;
-            ((System.Windows.Forms.Control)this.ctrlFirma).Dock = global::System.Windows.Forms.DockStyle.Fill;
+            this.ctrlFirma.Dock = global::System.Windows.Forms.DockStyle.Fill;
             this.ctrlFirma.DynamicSearch = true;
             // 
             // ctrlFirma.EditPanel
             // 
-            ((System.Windows.Forms.ScrollableControl)this.ctrlFirma.EditPanel).AutoScroll = true;
-            ((System.Windows.Forms.Control)this.ctrlFirma.EditPanel).Controls.Add((System.Windows.Forms.Control)this.ctrlZP_Nazev);
-            ((System.Windows.Forms.Control)this.ctrlFirma.EditPanel).Dock = global::System.Windows.Forms.DockStyle.Fill;
+            this.ctrlFirma.EditPanel.AutoScroll = true;
+            this.ctrlFirma.EditPanel.Controls.Add(this.ctrlZP_Nazev);
+            this.ctrlFirma.EditPanel.Dock = global::System.Windows.Forms.DockStyle.Fill;
             this.ctrlFirma.EditPanel.FastLayout = false;
-            ((System.Windows.Forms.Control)this.ctrlFirma.EditPanel).Location = new global::System.Drawing.Point(16, 73);
-            ((System.Windows.Forms.Control)this.ctrlFirma.EditPanel).Name = "EditPanel";
-            ((System.Windows.Forms.Control)this.ctrlFirma.EditPanel).Size = new global::System.Drawing.Size(957, 519);
-            ((System.Windows.Forms.Control)this.ctrlFirma.EditPanel).TabIndex = 6;
+            this.ctrlFirma.EditPanel.Location = new global::System.Drawing.Point(16, 73);
+            this.ctrlFirma.EditPanel.Name = "EditPanel";
+            this.ctrlFirma.EditPanel.Size = new global::System.Drawing.Size(957, 519);
+            this.ctrlFirma.EditPanel.TabIndex = 6;
             this.ctrlFirma.EditPanel.UpdateParentWindowClientHeight = false;
-            ((System.Windows.Forms.Control)this.ctrlFirma.EditPanel).Visible = false;
+            this.ctrlFirma.EditPanel.Visible = false;
             // 
             // ctrlFirma.Filter
             // 
-            ((System.Windows.Forms.Control)this.ctrlFirma.Filter).Controls.Add((System.Windows.Forms.Control)this.ctrlFilterID);
-            ((System.Windows.Forms.Control)this.ctrlFirma.Filter).Controls.Add((System.Windows.Forms.Control)this.ctrlFilterNAZEV);
-            ((System.Windows.Forms.Control)this.ctrlFirma.Filter).Dock = global::System.Windows.Forms.DockStyle.Top;
+            this.ctrlFirma.Filter.Controls.Add(this.ctrlFilterID);
+            this.ctrlFirma.Filter.Controls.Add(this.ctrlFilterNAZEV);
+            this.ctrlFirma.Filter.Dock = global::System.Windows.Forms.DockStyle.Top;
             this.ctrlFirma.Filter.FastLayout = true;
-            ((System.Windows.Forms.Control)this.ctrlFirma.Filter).Location = new global::System.Drawing.Point(0, 52);
-            ((System.Windows.Forms.Control)this.ctrlFirma.Filter).Name = "Filter";
-            ((System.Windows.Forms.Control)this.ctrlFirma.Filter).Padding = new global::System.Windows.Forms.Padding(8);
-            ((System.Windows.Forms.Control)this.ctrlFirma.Filter).Size = new global::System.Drawing.Size(1436, 67);
-            ((System.Windows.Forms.Control)this.ctrlFirma.Filter).TabIndex = 2;
+            this.ctrlFirma.Filter.Location = new global::System.Drawing.Point(0, 52);
+            this.ctrlFirma.Filter.Name = "Filter";
+            this.ctrlFirma.Filter.Padding = new global::System.Windows.Forms.Padding(8);
+            this.ctrlFirma.Filter.Size = new global::System.Drawing.Size(1436, 67);
+            this.ctrlFirma.Filter.TabIndex = 2;
             this.ctrlFirma.Filter.UpdateParentWindowClientHeight = false;
             // 
             // ctrlFirma
             // 
-            ((System.Windows.Forms.Control)this.ctrlFirma).Location = new global::System.Drawing.Point(0, 0);
-            ((System.Windows.Forms.Control)this.ctrlFirma).Margin = new global::System.Windows.Forms.Padding(6, 8, 6, 8);
+            this.ctrlFirma.Location = new global::System.Drawing.Point(0, 0);
+            this.ctrlFirma.Margin = new global::System.Windows.Forms.Padding(6, 8, 6, 8);
             this.ctrlFirma.MaxRowCout = 1000;
-            ((System.Windows.Forms.Control)this.ctrlFirma).Name = "ctrlFirma";
-            ((System.Windows.Forms.Control)this.ctrlFirma).Padding = new global::System.Windows.Forms.Padding(24, 25, 24, 25);
+            this.ctrlFirma.Name = "ctrlFirma";
+            this.ctrlFirma.Padding = new global::System.Windows.Forms.Padding(24, 25, 24, 25);
             // 
             // ctrlFirma.PreviewPanel
             // 
-            ((System.Windows.Forms.Control)this.ctrlFirma.PreviewPanel).BackColor = global::System.Drawing.SystemColors.Window;
-            ((System.Windows.Forms.Control)this.ctrlFirma.PreviewPanel).Controls.Add((System.Windows.Forms.Control)this.ctrlZC_Komunikace);
-            ((System.Windows.Forms.Control)this.ctrlFirma.PreviewPanel).Dock = global::System.Windows.Forms.DockStyle.Bottom;
+            this.ctrlFirma.PreviewPanel.BackColor = global::System.Drawing.SystemColors.Window;
+            this.ctrlFirma.PreviewPanel.Controls.Add(this.ctrlZC_Komunikace);
+            this.ctrlFirma.PreviewPanel.Dock = global::System.Windows.Forms.DockStyle.Bottom;
             this.ctrlFirma.PreviewPanel.FastLayout = false;
-            ((System.Windows.Forms.Control)this.ctrlFirma.PreviewPanel).Location = new global::System.Drawing.Point(24, 693);
-            ((System.Windows.Forms.Control)this.ctrlFirma.PreviewPanel).Name = "PreviewPanel";
-            ((System.Windows.Forms.Control)this.ctrlFirma.PreviewPanel).Size = new global::System.Drawing.Size(1436, 244);
-            ((System.Windows.Forms.Control)this.ctrlFirma.PreviewPanel).TabIndex = 5;
+            this.ctrlFirma.PreviewPanel.Location = new global::System.Drawing.Point(24, 693);
+            this.ctrlFirma.PreviewPanel.Name = "PreviewPanel";
+            this.ctrlFirma.PreviewPanel.Size = new global::System.Drawing.Size(1436, 244);
+            this.ctrlFirma.PreviewPanel.TabIndex = 5;
             this.ctrlFirma.PreviewPanel.UpdateParentWindowClientHeight = false;
             this.ctrlFirma.PrimaryFilterPropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_NAZEV;
-            ((System.Windows.Forms.Control)this.ctrlFirma).Size = new global::System.Drawing.Size(1484, 1011);
+            this.ctrlFirma.Size = new global::System.Drawing.Size(1484, 1011);
             this.ctrlFirma.StartMode = FastIIDatagrid.FormStartMode.Look;
             this.ctrlFirma.State = FastIIDatagrid.FormWinState.Look;
-            ((System.Windows.Forms.Control)this.ctrlFirma).TabIndex = 0;
+            this.ctrlFirma.TabIndex = 0;
             // 
             // ctrlFirma.Tools
             // 
-            ((System.Windows.Forms.Control)this.ctrlFirma.Tools).Location = new global::System.Drawing.Point(24, 25);
-            ((System.Windows.Forms.Control)this.ctrlFirma.Tools).Name = "Tools";
-            ((System.Windows.Forms.Control)this.ctrlFirma.Tools).Size = new global::System.Drawing.Size(1436, 32);
-            ((System.Windows.Forms.Control)this.ctrlFirma.Tools).TabIndex = 0;
+            this.ctrlFirma.Tools.Location = new global::System.Drawing.Point(24, 25);
+            this.ctrlFirma.Tools.Name = "Tools";
+            this.ctrlFirma.Tools.Size = new global::System.Drawing.Size(1436, 32);
+            this.ctrlFirma.Tools.TabIndex = 0;
             // 
             // ctrlFirma.Tree
             // 
-            ((System.Windows.Forms.Control)this.ctrlFirma.Tree).BackColor = global::System.Drawing.SystemColors.InactiveBorder;
+            this.ctrlFirma.Tree.BackColor = global::System.Drawing.SystemColors.InactiveBorder;
             fastTreeListHeaderColumn1.DataConnection.FullTypeName = lornerex.Welmerio.Objects.T_FIRMA.TypeFullName;
             fastTreeListHeaderColumn1.DataConnection.PropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_ID;
             fastTreeListHeaderColumn1.DateTimeNull = new global::System.DateTime(1990, 1, 1, 0, 0, 0, 0);
@@ -319,14 +319,14 @@ namespace lornerex.Welmerio.WELMERIO.FastII
         fastTreeListHeaderColumn2,
         fastTreeListHeaderColumn3,
         fastTreeListHeaderColumn4};
-            ((System.Windows.Forms.Control)this.ctrlFirma.Tree).Dock = global::System.Windows.Forms.DockStyle.Fill;
+            this.ctrlFirma.Tree.Dock = global::System.Windows.Forms.DockStyle.Fill;
             this.ctrlFirma.Tree.DoubleClickedRow = false;
-            ((System.Windows.Forms.Control)this.ctrlFirma.Tree).Location = new global::System.Drawing.Point(24, 82);
-            ((System.Windows.Forms.Control)this.ctrlFirma.Tree).Name = "Tree";
+            this.ctrlFirma.Tree.Location = new global::System.Drawing.Point(24, 82);
+            this.ctrlFirma.Tree.Name = "Tree";
             this.ctrlFirma.Tree.RowHeight = 16;
             this.ctrlFirma.Tree.SelectedIndex = 0;
-            ((System.Windows.Forms.Control)this.ctrlFirma.Tree).Size = new global::System.Drawing.Size(1436, 489);
-            ((System.Windows.Forms.Control)this.ctrlFirma.Tree).TabIndex = 8;
+            this.ctrlFirma.Tree.Size = new global::System.Drawing.Size(1436, 489);
+            this.ctrlFirma.Tree.TabIndex = 8;
             this.ctrlFirma.Tree.UseFilter = true;
             this.ctrlFirma.OnLoadData += new FastIIDatagrid.LoadData(this.ctrlFirma_OnLoadData);
             this.ctrlFirma.OnCreateNewObject += new FastIIDatagrid.CreateNewObject(this.ctrlFirma_OnCreateNewObject);
@@ -337,45 +337,45 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             // 
             // ctrlZP_Nazev
             // 
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev).Dock = global::System.Windows.Forms.DockStyle.Top;
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev.Header).Font = new global::System.Drawing.Font("Verdana", 9F);
+            this.ctrlZP_Nazev.Dock = global::System.Windows.Forms.DockStyle.Top;
+            this.ctrlZP_Nazev.Header.Font = new global::System.Drawing.Font("Verdana", 9F);
             this.ctrlZP_Nazev.Header.Image = ((System.Drawing.Image)(bbResourceEntryFormmyLarge.GetObject("ctrlZP_Nazev.Header.Image")));
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev.Header).Name = "Header";
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev.Header).TabIndex = 0;
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev.Header).TabStop = false;
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev.Header).Text = "ctrlZP_Nazev.Header";
+            this.ctrlZP_Nazev.Header.Name = "Header";
+            this.ctrlZP_Nazev.Header.TabIndex = 0;
+            this.ctrlZP_Nazev.Header.TabStop = false;
+            this.ctrlZP_Nazev.Header.Text = "ctrlZP_Nazev.Header";
             this.ctrlZP_Nazev.Header.ValidationImage = ((System.Drawing.Image)(bbResourceEntryFormmyLarge.GetObject("ctrlZP_Nazev.Header.ValidationImage")));
             this.ctrlZP_Nazev.LastOpenedHeight = 200;
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev).Location = new global::System.Drawing.Point(0, 0);
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev).Margin = new global::System.Windows.Forms.Padding(4, 5, 4, 5);
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev).Name = "ctrlZP_Nazev";
+            this.ctrlZP_Nazev.Location = new global::System.Drawing.Point(0, 0);
+            this.ctrlZP_Nazev.Margin = new global::System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.ctrlZP_Nazev.Name = "ctrlZP_Nazev";
             // 
             // ctrlZP_Nazev.Panel
             // 
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev.Panel).Controls.Add((System.Windows.Forms.Control)this.ctrlID);
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev.Panel).Controls.Add((System.Windows.Forms.Control)this.ctrlID_Webgroup);
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev.Panel).Controls.Add((System.Windows.Forms.Control)this.ctrlZRIZOVACI_CISLO);
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev.Panel).Controls.Add((System.Windows.Forms.Control)this.ctrlZRIZOVAT_OD);
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev.Panel).Controls.Add((System.Windows.Forms.Control)this.ctrlZP_Vahy);
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev.Panel).Controls.Add((System.Windows.Forms.Control)this.ctrlNAZEV);
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev.Panel).Controls.Add((System.Windows.Forms.Control)this.ctrlNAZEV_CORE);
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev.Panel).Controls.Add((System.Windows.Forms.Control)this.ctrlNAZEV_DLOUHY);
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev.Panel).Controls.Add((System.Windows.Forms.Control)this.ctrlNAZEV_RAZENI);
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev.Panel).Controls.Add((System.Windows.Forms.Control)this.ctrlPAIRUPDATE);
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev.Panel).Controls.Add((System.Windows.Forms.Control)this.ctrlCORESTATUT);
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev.Panel).Controls.Add((System.Windows.Forms.Control)this.ctrlCOREUCET);
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev.Panel).Controls.Add((System.Windows.Forms.Control)this.ctrlID_FIRMA_FAKTURACE);
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev.Panel).Controls.Add((System.Windows.Forms.Control)this.ctrlDATUM_ZMENY_JIZ_ZPRACOVANA);
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev.Panel).Dock = global::System.Windows.Forms.DockStyle.Top;
+            this.ctrlZP_Nazev.Panel.Controls.Add(this.ctrlID);
+            this.ctrlZP_Nazev.Panel.Controls.Add(this.ctrlID_Webgroup);
+            this.ctrlZP_Nazev.Panel.Controls.Add(this.ctrlZRIZOVACI_CISLO);
+            this.ctrlZP_Nazev.Panel.Controls.Add(this.ctrlZRIZOVAT_OD);
+            this.ctrlZP_Nazev.Panel.Controls.Add(this.ctrlZP_Vahy);
+            this.ctrlZP_Nazev.Panel.Controls.Add(this.ctrlNAZEV);
+            this.ctrlZP_Nazev.Panel.Controls.Add(this.ctrlNAZEV_CORE);
+            this.ctrlZP_Nazev.Panel.Controls.Add(this.ctrlNAZEV_DLOUHY);
+            this.ctrlZP_Nazev.Panel.Controls.Add(this.ctrlNAZEV_RAZENI);
+            this.ctrlZP_Nazev.Panel.Controls.Add(this.ctrlPAIRUPDATE);
+            this.ctrlZP_Nazev.Panel.Controls.Add(this.ctrlCORESTATUT);
+            this.ctrlZP_Nazev.Panel.Controls.Add(this.ctrlCOREUCET);
+            this.ctrlZP_Nazev.Panel.Controls.Add(this.ctrlID_FIRMA_FAKTURACE);
+            this.ctrlZP_Nazev.Panel.Controls.Add(this.ctrlDATUM_ZMENY_JIZ_ZPRACOVANA);
+            this.ctrlZP_Nazev.Panel.Dock = global::System.Windows.Forms.DockStyle.Top;
             this.ctrlZP_Nazev.Panel.FastLayout = true;
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev.Panel).Location = new global::System.Drawing.Point(0, 52);
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev.Panel).Name = "Panel";
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev.Panel).Padding = new global::System.Windows.Forms.Padding(8);
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev.Panel).Size = new global::System.Drawing.Size(957, 16);
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev.Panel).TabIndex = 2;
+            this.ctrlZP_Nazev.Panel.Location = new global::System.Drawing.Point(0, 52);
+            this.ctrlZP_Nazev.Panel.Name = "Panel";
+            this.ctrlZP_Nazev.Panel.Padding = new global::System.Windows.Forms.Padding(8);
+            this.ctrlZP_Nazev.Panel.Size = new global::System.Drawing.Size(957, 16);
+            this.ctrlZP_Nazev.Panel.TabIndex = 2;
             this.ctrlZP_Nazev.Panel.UpdateParentWindowClientHeight = false;
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev).Size = new global::System.Drawing.Size(957, 71);
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev).TabIndex = 0;
+            this.ctrlZP_Nazev.Size = new global::System.Drawing.Size(957, 71);
+            this.ctrlZP_Nazev.TabIndex = 0;
             ctrlFastActionItem1.Caption = "Release";
             ctrlFastActionItem1.ID = "ActionRelease";
             ctrlFastActionItem1.Image = ((System.Drawing.Image)(bbResourceEntryFormmyLarge.GetObject("resource.Image")));
@@ -383,11 +383,11 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.ctrlID.Actions.Add(ctrlFastActionItem1);
             this.ctrlID.DataConnection.FullTypeName = lornerex.Welmerio.Objects.T_FIRMA.TypeFullName;
             this.ctrlID.DataConnection.PropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_ID;
-            ((System.Windows.Forms.Control)this.ctrlID).Font = new global::System.Drawing.Font("Tahoma", 8.25F, global::System.Drawing.FontStyle.Bold);
-            ((System.Windows.Forms.Control)this.ctrlID).Location = new global::System.Drawing.Point(2, 2);
-            ((System.Windows.Forms.Control)this.ctrlID).Name = "ID";
-            ((System.Windows.Forms.Control)this.ctrlID).Size = new global::System.Drawing.Size(135, 47);
-            ((System.Windows.Forms.Control)this.ctrlID).TabIndex = 0;
+            this.ctrlID.Font = new global::System.Drawing.Font("Tahoma", 8.25F, global::System.Drawing.FontStyle.Bold);
+            this.ctrlID.Location = new global::System.Drawing.Point(2, 2);
+            this.ctrlID.Name = "ID";
+            this.ctrlID.Size = new global::System.Drawing.Size(135, 47);
+            this.ctrlID.TabIndex = 0;
             this.ctrlID.ValidationState = true;
             this.ctrlID.Value = "0";
             // 
@@ -395,10 +395,10 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             // 
             this.ctrlID_Webgroup.DataConnection.FullTypeName = lornerex.Welmerio.Objects.T_FIRMA.TypeFullName;
             this.ctrlID_Webgroup.DataConnection.PropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_ID_WEBGROUP;
-            ((System.Windows.Forms.Control)this.ctrlID_Webgroup).Location = new global::System.Drawing.Point(2, 53);
-            ((System.Windows.Forms.Control)this.ctrlID_Webgroup).Name = "ID_Webgroup";
-            ((System.Windows.Forms.Control)this.ctrlID_Webgroup).Size = new global::System.Drawing.Size(104, 47);
-            ((System.Windows.Forms.Control)this.ctrlID_Webgroup).TabIndex = 1;
+            this.ctrlID_Webgroup.Location = new global::System.Drawing.Point(2, 53);
+            this.ctrlID_Webgroup.Name = "ID_Webgroup";
+            this.ctrlID_Webgroup.Size = new global::System.Drawing.Size(104, 47);
+            this.ctrlID_Webgroup.TabIndex = 1;
             this.ctrlID_Webgroup.ValidationState = true;
             this.ctrlID_Webgroup.Value = "0";
             // 
@@ -407,11 +407,11 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.ctrlZRIZOVACI_CISLO.AutoWidth = true;
             this.ctrlZRIZOVACI_CISLO.DataConnection.FullTypeName = lornerex.Welmerio.Objects.T_FIRMA.TypeFullName;
             this.ctrlZRIZOVACI_CISLO.DataConnection.PropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_NAZEV;
-            ((System.Windows.Forms.Control)this.ctrlZRIZOVACI_CISLO).Font = new global::System.Drawing.Font("Tahoma", 8.25F, global::System.Drawing.FontStyle.Bold);
-            ((System.Windows.Forms.Control)this.ctrlZRIZOVACI_CISLO).Location = new global::System.Drawing.Point(2, 104);
-            ((System.Windows.Forms.Control)this.ctrlZRIZOVACI_CISLO).Name = "ZRIZOVACI_CISLO";
-            ((System.Windows.Forms.Control)this.ctrlZRIZOVACI_CISLO).Size = new global::System.Drawing.Size(196, 47);
-            ((System.Windows.Forms.Control)this.ctrlZRIZOVACI_CISLO).TabIndex = 2;
+            this.ctrlZRIZOVACI_CISLO.Font = new global::System.Drawing.Font("Tahoma", 8.25F, global::System.Drawing.FontStyle.Bold);
+            this.ctrlZRIZOVACI_CISLO.Location = new global::System.Drawing.Point(2, 104);
+            this.ctrlZRIZOVACI_CISLO.Name = "ZRIZOVACI_CISLO";
+            this.ctrlZRIZOVACI_CISLO.Size = new global::System.Drawing.Size(196, 47);
+            this.ctrlZRIZOVACI_CISLO.TabIndex = 2;
             this.ctrlZRIZOVACI_CISLO.ValidationState = true;
             this.ctrlZRIZOVACI_CISLO.Value = "0";
             // 
@@ -420,10 +420,10 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.ctrlZRIZOVAT_OD.DataConnection.FullTypeName = lornerex.Welmerio.Objects.T_FIRMA.TypeFullName;
             this.ctrlZRIZOVAT_OD.DataConnection.PropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_NAZEV_RAZENI;
             this.ctrlZRIZOVAT_OD.LineEnd = true;
-            ((System.Windows.Forms.Control)this.ctrlZRIZOVAT_OD).Location = new global::System.Drawing.Point(2, 155);
-            ((System.Windows.Forms.Control)this.ctrlZRIZOVAT_OD).Name = "ZRIZOVAT_OD";
-            ((System.Windows.Forms.Control)this.ctrlZRIZOVAT_OD).Size = new global::System.Drawing.Size(104, 47);
-            ((System.Windows.Forms.Control)this.ctrlZRIZOVAT_OD).TabIndex = 3;
+            this.ctrlZRIZOVAT_OD.Location = new global::System.Drawing.Point(2, 155);
+            this.ctrlZRIZOVAT_OD.Name = "ZRIZOVAT_OD";
+            this.ctrlZRIZOVAT_OD.Size = new global::System.Drawing.Size(104, 47);
+            this.ctrlZRIZOVAT_OD.TabIndex = 3;
             this.ctrlZRIZOVAT_OD.ValidationState = true;
             this.ctrlZRIZOVAT_OD.Value = "0";
             // 
@@ -432,23 +432,23 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.ctrlZP_Vahy.AutoWidth = true;
             this.ctrlZP_Vahy.Caption.Caption = "ctrlZP_Vahy.Caption";
             this.ctrlZP_Vahy.Caption.Used = true;
-            ((System.Windows.Forms.Control)this.ctrlZP_Vahy).Font = new global::System.Drawing.Font("Verdana", 9F);
+            this.ctrlZP_Vahy.Font = new global::System.Drawing.Font("Verdana", 9F);
             this.ctrlZP_Vahy.LineEnd = true;
             this.ctrlZP_Vahy.LineStart = true;
-            ((System.Windows.Forms.Control)this.ctrlZP_Vahy).Location = new global::System.Drawing.Point(2, 206);
-            ((System.Windows.Forms.Control)this.ctrlZP_Vahy).Name = "ZP_Vahy";
-            ((System.Windows.Forms.Control)this.ctrlZP_Vahy).Size = new global::System.Drawing.Size(196, 41);
-            ((System.Windows.Forms.Control)this.ctrlZP_Vahy).TabIndex = 4;
+            this.ctrlZP_Vahy.Location = new global::System.Drawing.Point(2, 206);
+            this.ctrlZP_Vahy.Name = "ZP_Vahy";
+            this.ctrlZP_Vahy.Size = new global::System.Drawing.Size(196, 41);
+            this.ctrlZP_Vahy.TabIndex = 4;
             this.ctrlZP_Vahy.ValidationState = true;
             // 
             // ctrlNAZEV
             // 
             this.ctrlNAZEV.DataConnection.FullTypeName = lornerex.Welmerio.Objects.T_FIRMA.TypeFullName;
             this.ctrlNAZEV.DataConnection.PropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_NAZEV_CORE;
-            ((System.Windows.Forms.Control)this.ctrlNAZEV).Location = new global::System.Drawing.Point(2, 251);
-            ((System.Windows.Forms.Control)this.ctrlNAZEV).Name = "NAZEV";
-            ((System.Windows.Forms.Control)this.ctrlNAZEV).Size = new global::System.Drawing.Size(104, 47);
-            ((System.Windows.Forms.Control)this.ctrlNAZEV).TabIndex = 5;
+            this.ctrlNAZEV.Location = new global::System.Drawing.Point(2, 251);
+            this.ctrlNAZEV.Name = "NAZEV";
+            this.ctrlNAZEV.Size = new global::System.Drawing.Size(104, 47);
+            this.ctrlNAZEV.TabIndex = 5;
             this.ctrlNAZEV.ValidationState = true;
             this.ctrlNAZEV.Value = "0";
             // 
@@ -456,10 +456,10 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             // 
             this.ctrlNAZEV_CORE.DataConnection.FullTypeName = lornerex.Welmerio.Objects.T_FIRMA.TypeFullName;
             this.ctrlNAZEV_CORE.DataConnection.PropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_NAZEV_DLOUHY;
-            ((System.Windows.Forms.Control)this.ctrlNAZEV_CORE).Location = new global::System.Drawing.Point(2, 302);
-            ((System.Windows.Forms.Control)this.ctrlNAZEV_CORE).Name = "NAZEV_CORE";
-            ((System.Windows.Forms.Control)this.ctrlNAZEV_CORE).Size = new global::System.Drawing.Size(104, 47);
-            ((System.Windows.Forms.Control)this.ctrlNAZEV_CORE).TabIndex = 6;
+            this.ctrlNAZEV_CORE.Location = new global::System.Drawing.Point(2, 302);
+            this.ctrlNAZEV_CORE.Name = "NAZEV_CORE";
+            this.ctrlNAZEV_CORE.Size = new global::System.Drawing.Size(104, 47);
+            this.ctrlNAZEV_CORE.TabIndex = 6;
             this.ctrlNAZEV_CORE.ValidationState = true;
             this.ctrlNAZEV_CORE.Value = "0";
             // 
@@ -467,10 +467,10 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             // 
             this.ctrlNAZEV_DLOUHY.DataConnection.FullTypeName = lornerex.Welmerio.Objects.T_FIRMA.TypeFullName;
             this.ctrlNAZEV_DLOUHY.DataConnection.PropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_PAIRUPDATE;
-            ((System.Windows.Forms.Control)this.ctrlNAZEV_DLOUHY).Location = new global::System.Drawing.Point(2, 353);
-            ((System.Windows.Forms.Control)this.ctrlNAZEV_DLOUHY).Name = "NAZEV_DLOUHY";
-            ((System.Windows.Forms.Control)this.ctrlNAZEV_DLOUHY).Size = new global::System.Drawing.Size(104, 47);
-            ((System.Windows.Forms.Control)this.ctrlNAZEV_DLOUHY).TabIndex = 7;
+            this.ctrlNAZEV_DLOUHY.Location = new global::System.Drawing.Point(2, 353);
+            this.ctrlNAZEV_DLOUHY.Name = "NAZEV_DLOUHY";
+            this.ctrlNAZEV_DLOUHY.Size = new global::System.Drawing.Size(104, 47);
+            this.ctrlNAZEV_DLOUHY.TabIndex = 7;
             this.ctrlNAZEV_DLOUHY.ValidationState = true;
             this.ctrlNAZEV_DLOUHY.Value = "0";
             // 
@@ -482,10 +482,10 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.ctrlNAZEV_RAZENI.DataConnection.RefCaptionPropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_ZRIZOVACI_CISLO;
             this.ctrlNAZEV_RAZENI.Key = 0L;
             this.ctrlNAZEV_RAZENI.LineEnd = true;
-            ((System.Windows.Forms.Control)this.ctrlNAZEV_RAZENI).Location = new global::System.Drawing.Point(2, 404);
-            ((System.Windows.Forms.Control)this.ctrlNAZEV_RAZENI).Name = "NAZEV_RAZENI";
-            ((System.Windows.Forms.Control)this.ctrlNAZEV_RAZENI).Size = new global::System.Drawing.Size(196, 47);
-            ((System.Windows.Forms.Control)this.ctrlNAZEV_RAZENI).TabIndex = 8;
+            this.ctrlNAZEV_RAZENI.Location = new global::System.Drawing.Point(2, 404);
+            this.ctrlNAZEV_RAZENI.Name = "NAZEV_RAZENI";
+            this.ctrlNAZEV_RAZENI.Size = new global::System.Drawing.Size(196, 47);
+            this.ctrlNAZEV_RAZENI.TabIndex = 8;
             this.ctrlNAZEV_RAZENI.ValidationState = true;
             this.ctrlNAZEV_RAZENI.ValueLong = 0;
             // 
@@ -493,10 +493,10 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             // 
             this.ctrlPAIRUPDATE.DataConnection.FullTypeName = lornerex.Welmerio.Objects.T_FIRMA.TypeFullName;
             this.ctrlPAIRUPDATE.DataConnection.PropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_DATUM_ZMENY_JIZ_ZPRACOVANA;
-            ((System.Windows.Forms.Control)this.ctrlPAIRUPDATE).Location = new global::System.Drawing.Point(2, 455);
-            ((System.Windows.Forms.Control)this.ctrlPAIRUPDATE).Name = "PAIRUPDATE";
-            ((System.Windows.Forms.Control)this.ctrlPAIRUPDATE).Size = new global::System.Drawing.Size(104, 47);
-            ((System.Windows.Forms.Control)this.ctrlPAIRUPDATE).TabIndex = 9;
+            this.ctrlPAIRUPDATE.Location = new global::System.Drawing.Point(2, 455);
+            this.ctrlPAIRUPDATE.Name = "PAIRUPDATE";
+            this.ctrlPAIRUPDATE.Size = new global::System.Drawing.Size(104, 47);
+            this.ctrlPAIRUPDATE.TabIndex = 9;
             this.ctrlPAIRUPDATE.ValidationState = true;
             this.ctrlPAIRUPDATE.Value = "0";
             // 
@@ -504,10 +504,10 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             // 
             this.ctrlCORESTATUT.DataConnection.FullTypeName = lornerex.Welmerio.Objects.T_FIRMA.TypeFullName;
             this.ctrlCORESTATUT.DataConnection.PropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_DATUM_ZMENY;
-            ((System.Windows.Forms.Control)this.ctrlCORESTATUT).Location = new global::System.Drawing.Point(2, 506);
-            ((System.Windows.Forms.Control)this.ctrlCORESTATUT).Name = "CORESTATUT";
-            ((System.Windows.Forms.Control)this.ctrlCORESTATUT).Size = new global::System.Drawing.Size(104, 47);
-            ((System.Windows.Forms.Control)this.ctrlCORESTATUT).TabIndex = 10;
+            this.ctrlCORESTATUT.Location = new global::System.Drawing.Point(2, 506);
+            this.ctrlCORESTATUT.Name = "CORESTATUT";
+            this.ctrlCORESTATUT.Size = new global::System.Drawing.Size(104, 47);
+            this.ctrlCORESTATUT.TabIndex = 10;
             this.ctrlCORESTATUT.ValidationState = true;
             this.ctrlCORESTATUT.Value = "0";
             // 
@@ -515,10 +515,10 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             // 
             this.ctrlCOREUCET.DataConnection.FullTypeName = lornerex.Welmerio.Objects.T_FIRMA.TypeFullName;
             this.ctrlCOREUCET.DataConnection.PropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_DODACI_DELNICE;
-            ((System.Windows.Forms.Control)this.ctrlCOREUCET).Location = new global::System.Drawing.Point(2, 557);
-            ((System.Windows.Forms.Control)this.ctrlCOREUCET).Name = "COREUCET";
-            ((System.Windows.Forms.Control)this.ctrlCOREUCET).Size = new global::System.Drawing.Size(104, 47);
-            ((System.Windows.Forms.Control)this.ctrlCOREUCET).TabIndex = 11;
+            this.ctrlCOREUCET.Location = new global::System.Drawing.Point(2, 557);
+            this.ctrlCOREUCET.Name = "COREUCET";
+            this.ctrlCOREUCET.Size = new global::System.Drawing.Size(104, 47);
+            this.ctrlCOREUCET.TabIndex = 11;
             this.ctrlCOREUCET.ValidationState = true;
             this.ctrlCOREUCET.Value = "0";
             // 
@@ -527,10 +527,10 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.ctrlID_FIRMA_FAKTURACE.AutoWidth = true;
             this.ctrlID_FIRMA_FAKTURACE.DataConnection.FullTypeName = lornerex.Welmerio.Objects.T_FIRMA.TypeFullName;
             this.ctrlID_FIRMA_FAKTURACE.DataConnection.PropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_VZORBYLOODESLAN;
-            ((System.Windows.Forms.Control)this.ctrlID_FIRMA_FAKTURACE).Location = new global::System.Drawing.Point(2, 608);
-            ((System.Windows.Forms.Control)this.ctrlID_FIRMA_FAKTURACE).Name = "ID_FIRMA_FAKTURACE";
-            ((System.Windows.Forms.Control)this.ctrlID_FIRMA_FAKTURACE).Size = new global::System.Drawing.Size(196, 47);
-            ((System.Windows.Forms.Control)this.ctrlID_FIRMA_FAKTURACE).TabIndex = 12;
+            this.ctrlID_FIRMA_FAKTURACE.Location = new global::System.Drawing.Point(2, 608);
+            this.ctrlID_FIRMA_FAKTURACE.Name = "ID_FIRMA_FAKTURACE";
+            this.ctrlID_FIRMA_FAKTURACE.Size = new global::System.Drawing.Size(196, 47);
+            this.ctrlID_FIRMA_FAKTURACE.TabIndex = 12;
             this.ctrlID_FIRMA_FAKTURACE.ValidationState = true;
             this.ctrlID_FIRMA_FAKTURACE.Value = "0";
             // 
@@ -541,10 +541,10 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.ctrlDATUM_ZMENY_JIZ_ZPRACOVANA.DataConnection.PropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_PRIJMYODESLANY;
             this.ctrlDATUM_ZMENY_JIZ_ZPRACOVANA.LineEnd = true;
             this.ctrlDATUM_ZMENY_JIZ_ZPRACOVANA.LineStart = true;
-            ((System.Windows.Forms.Control)this.ctrlDATUM_ZMENY_JIZ_ZPRACOVANA).Location = new global::System.Drawing.Point(2, 659);
-            ((System.Windows.Forms.Control)this.ctrlDATUM_ZMENY_JIZ_ZPRACOVANA).Name = "DATUM_ZMENY_JIZ_ZPRACOVANA";
-            ((System.Windows.Forms.Control)this.ctrlDATUM_ZMENY_JIZ_ZPRACOVANA).Size = new global::System.Drawing.Size(196, 47);
-            ((System.Windows.Forms.Control)this.ctrlDATUM_ZMENY_JIZ_ZPRACOVANA).TabIndex = 13;
+            this.ctrlDATUM_ZMENY_JIZ_ZPRACOVANA.Location = new global::System.Drawing.Point(2, 659);
+            this.ctrlDATUM_ZMENY_JIZ_ZPRACOVANA.Name = "DATUM_ZMENY_JIZ_ZPRACOVANA";
+            this.ctrlDATUM_ZMENY_JIZ_ZPRACOVANA.Size = new global::System.Drawing.Size(196, 47);
+            this.ctrlDATUM_ZMENY_JIZ_ZPRACOVANA.TabIndex = 13;
             this.ctrlDATUM_ZMENY_JIZ_ZPRACOVANA.ValidationState = true;
             this.ctrlDATUM_ZMENY_JIZ_ZPRACOVANA.Value = "0";
             // 
@@ -553,10 +553,10 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.ctrlFilterID.DataConnection.FullTypeName = lornerex.Welmerio.Objects.T_FIRMA.TypeFullName;
             this.ctrlFilterID.DataConnection.PropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_ID;
             this.ctrlFilterID.EnableNull.Used = true;
-            ((System.Windows.Forms.Control)this.ctrlFilterID).Location = new global::System.Drawing.Point(10, 10);
-            ((System.Windows.Forms.Control)this.ctrlFilterID).Name = "FilterID";
-            ((System.Windows.Forms.Control)this.ctrlFilterID).Size = new global::System.Drawing.Size(104, 47);
-            ((System.Windows.Forms.Control)this.ctrlFilterID).TabIndex = 0;
+            this.ctrlFilterID.Location = new global::System.Drawing.Point(10, 10);
+            this.ctrlFilterID.Name = "FilterID";
+            this.ctrlFilterID.Size = new global::System.Drawing.Size(104, 47);
+            this.ctrlFilterID.TabIndex = 0;
             this.ctrlFilterID.ValidationState = true;
             this.ctrlFilterID.Value = "0";
             // 
@@ -566,65 +566,65 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.ctrlFilterNAZEV.DataConnection.FullTypeName = lornerex.Welmerio.Objects.T_FIRMA.TypeFullName;
             this.ctrlFilterNAZEV.DataConnection.PropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_NAZEV;
             this.ctrlFilterNAZEV.EnableNull.Used = true;
-            ((System.Windows.Forms.Control)this.ctrlFilterNAZEV).Location = new global::System.Drawing.Point(118, 10);
-            ((System.Windows.Forms.Control)this.ctrlFilterNAZEV).Name = "FilterNAZEV";
-            ((System.Windows.Forms.Control)this.ctrlFilterNAZEV).Size = new global::System.Drawing.Size(1308, 47);
-            ((System.Windows.Forms.Control)this.ctrlFilterNAZEV).TabIndex = 1;
+            this.ctrlFilterNAZEV.Location = new global::System.Drawing.Point(118, 10);
+            this.ctrlFilterNAZEV.Name = "FilterNAZEV";
+            this.ctrlFilterNAZEV.Size = new global::System.Drawing.Size(1308, 47);
+            this.ctrlFilterNAZEV.TabIndex = 1;
             this.ctrlFilterNAZEV.ValidationState = true;
             this.ctrlFilterNAZEV.Value = "0";
             // 
             // ctrlZC_Komunikace
             // 
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace).Dock = global::System.Windows.Forms.DockStyle.Top;
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace.Header).Font = new global::System.Drawing.Font("Verdana", 9F);
+            this.ctrlZC_Komunikace.Dock = global::System.Windows.Forms.DockStyle.Top;
+            this.ctrlZC_Komunikace.Header.Font = new global::System.Drawing.Font("Verdana", 9F);
             this.ctrlZC_Komunikace.Header.Image = ((System.Drawing.Image)(bbResourceEntryFormmyLarge.GetObject("ctrlZC_Komunikace.Header.Image")));
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace.Header).Name = "Header";
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace.Header).TabIndex = 0;
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace.Header).TabStop = false;
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace.Header).Text = "ctrlZC_Komunikace.Header";
+            this.ctrlZC_Komunikace.Header.Name = "Header";
+            this.ctrlZC_Komunikace.Header.TabIndex = 0;
+            this.ctrlZC_Komunikace.Header.TabStop = false;
+            this.ctrlZC_Komunikace.Header.Text = "ctrlZC_Komunikace.Header";
             this.ctrlZC_Komunikace.Header.ValidationImage = ((System.Drawing.Image)(bbResourceEntryFormmyLarge.GetObject("ctrlZC_Komunikace.Header.ValidationImage")));
             this.ctrlZC_Komunikace.LastOpenedHeight = 200;
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace).Location = new global::System.Drawing.Point(0, 0);
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace).Margin = new global::System.Windows.Forms.Padding(4, 5, 4, 5);
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace).Name = "ctrlZC_Komunikace";
+            this.ctrlZC_Komunikace.Location = new global::System.Drawing.Point(0, 0);
+            this.ctrlZC_Komunikace.Margin = new global::System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.ctrlZC_Komunikace.Name = "ctrlZC_Komunikace";
             // 
             // ctrlZC_Komunikace.Panel
             // 
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace.Panel).Controls.Add((System.Windows.Forms.Control)this.ctrlKOD_ISIR);
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace.Panel).Controls.Add((System.Windows.Forms.Control)this.ctrlKOD_USERA);
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace.Panel).Controls.Add((System.Windows.Forms.Control)this.ctrlDATUM_AKTUALIZACE_MOBIL);
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace.Panel).Controls.Add((System.Windows.Forms.Control)this.ctrlODESLATSTAV);
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace.Panel).Controls.Add((System.Windows.Forms.Control)this.ctrlSTATUS);
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace.Panel).Controls.Add((System.Windows.Forms.Control)this.ctrlProfilFirmySAP_Label);
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace.Panel).Controls.Add((System.Windows.Forms.Control)this.ctrlID_APP_CUST);
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace.Panel).Controls.Add((System.Windows.Forms.Control)this.ctrlCCOSAP);
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace.Panel).Controls.Add((System.Windows.Forms.Control)this.ctrlCCOSAP_EXPORT);
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace.Panel).Controls.Add((System.Windows.Forms.Control)this.ctrlCZ_CISC);
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace.Panel).Controls.Add((System.Windows.Forms.Control)this.ctrlCZ_CIN);
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace.Panel).Controls.Add((System.Windows.Forms.Control)this.ctrlSAP_OBDOBI);
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace.Panel).Controls.Add((System.Windows.Forms.Control)this.ctrlSAP_VYDANIOBJ);
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace.Panel).Controls.Add((System.Windows.Forms.Control)this.ctrlSAP_ZP_PLATBY_PRJ);
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace.Panel).Dock = global::System.Windows.Forms.DockStyle.Top;
+            this.ctrlZC_Komunikace.Panel.Controls.Add(this.ctrlKOD_ISIR);
+            this.ctrlZC_Komunikace.Panel.Controls.Add(this.ctrlKOD_USERA);
+            this.ctrlZC_Komunikace.Panel.Controls.Add(this.ctrlDATUM_AKTUALIZACE_MOBIL);
+            this.ctrlZC_Komunikace.Panel.Controls.Add(this.ctrlODESLATSTAV);
+            this.ctrlZC_Komunikace.Panel.Controls.Add(this.ctrlSTATUS);
+            this.ctrlZC_Komunikace.Panel.Controls.Add(this.ctrlProfilFirmySAP_Label);
+            this.ctrlZC_Komunikace.Panel.Controls.Add(this.ctrlID_APP_CUST);
+            this.ctrlZC_Komunikace.Panel.Controls.Add(this.ctrlCCOSAP);
+            this.ctrlZC_Komunikace.Panel.Controls.Add(this.ctrlCCOSAP_EXPORT);
+            this.ctrlZC_Komunikace.Panel.Controls.Add(this.ctrlCZ_CISC);
+            this.ctrlZC_Komunikace.Panel.Controls.Add(this.ctrlCZ_CIN);
+            this.ctrlZC_Komunikace.Panel.Controls.Add(this.ctrlSAP_OBDOBI);
+            this.ctrlZC_Komunikace.Panel.Controls.Add(this.ctrlSAP_VYDANIOBJ);
+            this.ctrlZC_Komunikace.Panel.Controls.Add(this.ctrlSAP_ZP_PLATBY_PRJ);
+            this.ctrlZC_Komunikace.Panel.Dock = global::System.Windows.Forms.DockStyle.Top;
             this.ctrlZC_Komunikace.Panel.FastLayout = true;
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace.Panel).Location = new global::System.Drawing.Point(0, 52);
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace.Panel).Name = "Panel";
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace.Panel).Padding = new global::System.Windows.Forms.Padding(8);
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace.Panel).Size = new global::System.Drawing.Size(1436, 265);
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace.Panel).TabIndex = 2;
+            this.ctrlZC_Komunikace.Panel.Location = new global::System.Drawing.Point(0, 52);
+            this.ctrlZC_Komunikace.Panel.Name = "Panel";
+            this.ctrlZC_Komunikace.Panel.Padding = new global::System.Windows.Forms.Padding(8);
+            this.ctrlZC_Komunikace.Panel.Size = new global::System.Drawing.Size(1436, 265);
+            this.ctrlZC_Komunikace.Panel.TabIndex = 2;
             this.ctrlZC_Komunikace.Panel.UpdateParentWindowClientHeight = false;
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace).Size = new global::System.Drawing.Size(1436, 320);
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace).TabIndex = 0;
+            this.ctrlZC_Komunikace.Size = new global::System.Drawing.Size(1436, 320);
+            this.ctrlZC_Komunikace.TabIndex = 0;
             this.ctrlZC_Komunikace.UpdateParentSize = true;
             // 
             // ctrlKOD_ISIR
             // 
             this.ctrlKOD_ISIR.DataConnection.FullTypeName = lornerex.Welmerio.Objects.T_FIRMA.TypeFullName;
             this.ctrlKOD_ISIR.DataConnection.PropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_ID;
-            ((System.Windows.Forms.Control)this.ctrlKOD_ISIR).Font = new global::System.Drawing.Font("Tahoma", 8.25F, global::System.Drawing.FontStyle.Bold);
-            ((System.Windows.Forms.Control)this.ctrlKOD_ISIR).Location = new global::System.Drawing.Point(10, 10);
-            ((System.Windows.Forms.Control)this.ctrlKOD_ISIR).Name = "KOD_ISIR";
-            ((System.Windows.Forms.Control)this.ctrlKOD_ISIR).Size = new global::System.Drawing.Size(111, 47);
-            ((System.Windows.Forms.Control)this.ctrlKOD_ISIR).TabIndex = 0;
+            this.ctrlKOD_ISIR.Font = new global::System.Drawing.Font("Tahoma", 8.25F, global::System.Drawing.FontStyle.Bold);
+            this.ctrlKOD_ISIR.Location = new global::System.Drawing.Point(10, 10);
+            this.ctrlKOD_ISIR.Name = "KOD_ISIR";
+            this.ctrlKOD_ISIR.Size = new global::System.Drawing.Size(111, 47);
+            this.ctrlKOD_ISIR.TabIndex = 0;
             this.ctrlKOD_ISIR.ValidationState = true;
             this.ctrlKOD_ISIR.Value = "0";
             // 
@@ -632,10 +632,10 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             // 
             this.ctrlKOD_USERA.DataConnection.FullTypeName = lornerex.Welmerio.Objects.T_FIRMA.TypeFullName;
             this.ctrlKOD_USERA.DataConnection.PropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_ID_WEBGROUP;
-            ((System.Windows.Forms.Control)this.ctrlKOD_USERA).Location = new global::System.Drawing.Point(125, 10);
-            ((System.Windows.Forms.Control)this.ctrlKOD_USERA).Name = "KOD_USERA";
-            ((System.Windows.Forms.Control)this.ctrlKOD_USERA).Size = new global::System.Drawing.Size(104, 47);
-            ((System.Windows.Forms.Control)this.ctrlKOD_USERA).TabIndex = 12;
+            this.ctrlKOD_USERA.Location = new global::System.Drawing.Point(125, 10);
+            this.ctrlKOD_USERA.Name = "KOD_USERA";
+            this.ctrlKOD_USERA.Size = new global::System.Drawing.Size(104, 47);
+            this.ctrlKOD_USERA.TabIndex = 12;
             this.ctrlKOD_USERA.ValidationState = true;
             this.ctrlKOD_USERA.Value = "0";
             // 
@@ -644,11 +644,11 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.ctrlDATUM_AKTUALIZACE_MOBIL.AutoWidth = true;
             this.ctrlDATUM_AKTUALIZACE_MOBIL.DataConnection.FullTypeName = lornerex.Welmerio.Objects.T_FIRMA.TypeFullName;
             this.ctrlDATUM_AKTUALIZACE_MOBIL.DataConnection.PropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_NAZEV;
-            ((System.Windows.Forms.Control)this.ctrlDATUM_AKTUALIZACE_MOBIL).Font = new global::System.Drawing.Font("Tahoma", 8.25F, global::System.Drawing.FontStyle.Bold);
-            ((System.Windows.Forms.Control)this.ctrlDATUM_AKTUALIZACE_MOBIL).Location = new global::System.Drawing.Point(233, 10);
-            ((System.Windows.Forms.Control)this.ctrlDATUM_AKTUALIZACE_MOBIL).Name = "DATUM_AKTUALIZACE_MOBIL";
-            ((System.Windows.Forms.Control)this.ctrlDATUM_AKTUALIZACE_MOBIL).Size = new global::System.Drawing.Size(1085, 47);
-            ((System.Windows.Forms.Control)this.ctrlDATUM_AKTUALIZACE_MOBIL).TabIndex = 1;
+            this.ctrlDATUM_AKTUALIZACE_MOBIL.Font = new global::System.Drawing.Font("Tahoma", 8.25F, global::System.Drawing.FontStyle.Bold);
+            this.ctrlDATUM_AKTUALIZACE_MOBIL.Location = new global::System.Drawing.Point(233, 10);
+            this.ctrlDATUM_AKTUALIZACE_MOBIL.Name = "DATUM_AKTUALIZACE_MOBIL";
+            this.ctrlDATUM_AKTUALIZACE_MOBIL.Size = new global::System.Drawing.Size(1085, 47);
+            this.ctrlDATUM_AKTUALIZACE_MOBIL.TabIndex = 1;
             this.ctrlDATUM_AKTUALIZACE_MOBIL.ValidationState = true;
             this.ctrlDATUM_AKTUALIZACE_MOBIL.Value = "0";
             // 
@@ -657,10 +657,10 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.ctrlODESLATSTAV.DataConnection.FullTypeName = lornerex.Welmerio.Objects.T_FIRMA.TypeFullName;
             this.ctrlODESLATSTAV.DataConnection.PropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_NAZEV_RAZENI;
             this.ctrlODESLATSTAV.LineEnd = true;
-            ((System.Windows.Forms.Control)this.ctrlODESLATSTAV).Location = new global::System.Drawing.Point(1322, 10);
-            ((System.Windows.Forms.Control)this.ctrlODESLATSTAV).Name = "ODESLATSTAV";
-            ((System.Windows.Forms.Control)this.ctrlODESLATSTAV).Size = new global::System.Drawing.Size(104, 47);
-            ((System.Windows.Forms.Control)this.ctrlODESLATSTAV).TabIndex = 13;
+            this.ctrlODESLATSTAV.Location = new global::System.Drawing.Point(1322, 10);
+            this.ctrlODESLATSTAV.Name = "ODESLATSTAV";
+            this.ctrlODESLATSTAV.Size = new global::System.Drawing.Size(104, 47);
+            this.ctrlODESLATSTAV.TabIndex = 13;
             this.ctrlODESLATSTAV.ValidationState = true;
             this.ctrlODESLATSTAV.Value = "0";
             // 
@@ -670,10 +670,10 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.ctrlSTATUS.DataConnection.FullTypeName = lornerex.Welmerio.Objects.T_FIRMA.TypeFullName;
             this.ctrlSTATUS.DataConnection.PropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_PRIJMYODESLANY;
             this.ctrlSTATUS.LineEnd = true;
-            ((System.Windows.Forms.Control)this.ctrlSTATUS).Location = new global::System.Drawing.Point(10, 61);
-            ((System.Windows.Forms.Control)this.ctrlSTATUS).Name = "STATUS";
-            ((System.Windows.Forms.Control)this.ctrlSTATUS).Size = new global::System.Drawing.Size(1416, 47);
-            ((System.Windows.Forms.Control)this.ctrlSTATUS).TabIndex = 10;
+            this.ctrlSTATUS.Location = new global::System.Drawing.Point(10, 61);
+            this.ctrlSTATUS.Name = "STATUS";
+            this.ctrlSTATUS.Size = new global::System.Drawing.Size(1416, 47);
+            this.ctrlSTATUS.TabIndex = 10;
             this.ctrlSTATUS.ValidationState = true;
             this.ctrlSTATUS.Value = "0";
             // 
@@ -682,14 +682,14 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.ctrlProfilFirmySAP_Label.AutoWidth = true;
             this.ctrlProfilFirmySAP_Label.Caption.Caption = "ctrlZP_Vahy.Caption";
             this.ctrlProfilFirmySAP_Label.Caption.Used = true;
-            ((System.Windows.Forms.Control)this.ctrlProfilFirmySAP_Label).Font = new global::System.Drawing.Font("Verdana", 9F);
+            this.ctrlProfilFirmySAP_Label.Font = new global::System.Drawing.Font("Verdana", 9F);
             this.ctrlProfilFirmySAP_Label.LineEnd = true;
             this.ctrlProfilFirmySAP_Label.LineStart = true;
-            ((System.Windows.Forms.Control)this.ctrlProfilFirmySAP_Label).Location = new global::System.Drawing.Point(10, 112);
-            ((System.Windows.Forms.Control)this.ctrlProfilFirmySAP_Label).Name = "SAP_ADRESAR";
-            ((System.Windows.Forms.Control)this.ctrlProfilFirmySAP_Label).Size = new global::System.Drawing.Size(1416, 41);
-            ((System.Windows.Forms.Control)this.ctrlProfilFirmySAP_Label).TabIndex = 11;
-            ((System.Windows.Forms.Control)this.ctrlProfilFirmySAP_Label).Text = "ctrlProfilFirmySAP_Label";
+            this.ctrlProfilFirmySAP_Label.Location = new global::System.Drawing.Point(10, 112);
+            this.ctrlProfilFirmySAP_Label.Name = "SAP_ADRESAR";
+            this.ctrlProfilFirmySAP_Label.Size = new global::System.Drawing.Size(1416, 41);
+            this.ctrlProfilFirmySAP_Label.TabIndex = 11;
+            this.ctrlProfilFirmySAP_Label.Text = "ctrlProfilFirmySAP_Label";
             this.ctrlProfilFirmySAP_Label.ValidationState = true;
             // 
             // ctrlID_APP_CUST
@@ -697,10 +697,10 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.ctrlID_APP_CUST.AutoWidth = true;
             this.ctrlID_APP_CUST.DataConnection.FullTypeName = lornerex.Welmerio.Objects.T_FIRMA.TypeFullName;
             this.ctrlID_APP_CUST.DataConnection.PropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_NAZEV_CORE;
-            ((System.Windows.Forms.Control)this.ctrlID_APP_CUST).Location = new global::System.Drawing.Point(10, 157);
-            ((System.Windows.Forms.Control)this.ctrlID_APP_CUST).Name = "ID_APP_CUST";
-            ((System.Windows.Forms.Control)this.ctrlID_APP_CUST).Size = new global::System.Drawing.Size(433, 47);
-            ((System.Windows.Forms.Control)this.ctrlID_APP_CUST).TabIndex = 2;
+            this.ctrlID_APP_CUST.Location = new global::System.Drawing.Point(10, 157);
+            this.ctrlID_APP_CUST.Name = "ID_APP_CUST";
+            this.ctrlID_APP_CUST.Size = new global::System.Drawing.Size(433, 47);
+            this.ctrlID_APP_CUST.TabIndex = 2;
             this.ctrlID_APP_CUST.ValidationState = true;
             this.ctrlID_APP_CUST.Value = "0";
             // 
@@ -709,10 +709,10 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.ctrlCCOSAP.AutoWidth = true;
             this.ctrlCCOSAP.DataConnection.FullTypeName = lornerex.Welmerio.Objects.T_FIRMA.TypeFullName;
             this.ctrlCCOSAP.DataConnection.PropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_NAZEV_DLOUHY;
-            ((System.Windows.Forms.Control)this.ctrlCCOSAP).Location = new global::System.Drawing.Point(447, 157);
-            ((System.Windows.Forms.Control)this.ctrlCCOSAP).Name = "CCOSAP";
-            ((System.Windows.Forms.Control)this.ctrlCCOSAP).Size = new global::System.Drawing.Size(433, 47);
-            ((System.Windows.Forms.Control)this.ctrlCCOSAP).TabIndex = 3;
+            this.ctrlCCOSAP.Location = new global::System.Drawing.Point(447, 157);
+            this.ctrlCCOSAP.Name = "CCOSAP";
+            this.ctrlCCOSAP.Size = new global::System.Drawing.Size(433, 47);
+            this.ctrlCCOSAP.TabIndex = 3;
             this.ctrlCCOSAP.ValidationState = true;
             this.ctrlCCOSAP.Value = "0";
             // 
@@ -720,10 +720,10 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             // 
             this.ctrlCCOSAP_EXPORT.DataConnection.FullTypeName = lornerex.Welmerio.Objects.T_FIRMA.TypeFullName;
             this.ctrlCCOSAP_EXPORT.DataConnection.PropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_PAIRUPDATE;
-            ((System.Windows.Forms.Control)this.ctrlCCOSAP_EXPORT).Location = new global::System.Drawing.Point(884, 157);
-            ((System.Windows.Forms.Control)this.ctrlCCOSAP_EXPORT).Name = "CCOSAP_EXPORT";
-            ((System.Windows.Forms.Control)this.ctrlCCOSAP_EXPORT).Size = new global::System.Drawing.Size(104, 47);
-            ((System.Windows.Forms.Control)this.ctrlCCOSAP_EXPORT).TabIndex = 4;
+            this.ctrlCCOSAP_EXPORT.Location = new global::System.Drawing.Point(884, 157);
+            this.ctrlCCOSAP_EXPORT.Name = "CCOSAP_EXPORT";
+            this.ctrlCCOSAP_EXPORT.Size = new global::System.Drawing.Size(104, 47);
+            this.ctrlCCOSAP_EXPORT.TabIndex = 4;
             this.ctrlCCOSAP_EXPORT.ValidationState = true;
             this.ctrlCCOSAP_EXPORT.Value = "0";
             // 
@@ -733,10 +733,10 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.ctrlCZ_CISC.DataConnection.FullTypeName = lornerex.Welmerio.Objects.T_FIRMA.TypeFullName;
             this.ctrlCZ_CISC.DataConnection.PropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_ZRIZOVACI_CISLO;
             this.ctrlCZ_CISC.LineEnd = true;
-            ((System.Windows.Forms.Control)this.ctrlCZ_CISC).Location = new global::System.Drawing.Point(992, 157);
-            ((System.Windows.Forms.Control)this.ctrlCZ_CISC).Name = "CZ_CISC";
-            ((System.Windows.Forms.Control)this.ctrlCZ_CISC).Size = new global::System.Drawing.Size(433, 47);
-            ((System.Windows.Forms.Control)this.ctrlCZ_CISC).TabIndex = 5;
+            this.ctrlCZ_CISC.Location = new global::System.Drawing.Point(992, 157);
+            this.ctrlCZ_CISC.Name = "CZ_CISC";
+            this.ctrlCZ_CISC.Size = new global::System.Drawing.Size(433, 47);
+            this.ctrlCZ_CISC.TabIndex = 5;
             this.ctrlCZ_CISC.ValidationState = true;
             this.ctrlCZ_CISC.Value = "0";
             // 
@@ -745,10 +745,10 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.ctrlCZ_CIN.AutoWidth = true;
             this.ctrlCZ_CIN.DataConnection.FullTypeName = lornerex.Welmerio.Objects.T_FIRMA.TypeFullName;
             this.ctrlCZ_CIN.DataConnection.PropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_DATUM_ZMENY_JIZ_ZPRACOVANA;
-            ((System.Windows.Forms.Control)this.ctrlCZ_CIN).Location = new global::System.Drawing.Point(10, 208);
-            ((System.Windows.Forms.Control)this.ctrlCZ_CIN).Name = "CZ_CIN";
-            ((System.Windows.Forms.Control)this.ctrlCZ_CIN).Size = new global::System.Drawing.Size(351, 47);
-            ((System.Windows.Forms.Control)this.ctrlCZ_CIN).TabIndex = 6;
+            this.ctrlCZ_CIN.Location = new global::System.Drawing.Point(10, 208);
+            this.ctrlCZ_CIN.Name = "CZ_CIN";
+            this.ctrlCZ_CIN.Size = new global::System.Drawing.Size(351, 47);
+            this.ctrlCZ_CIN.TabIndex = 6;
             this.ctrlCZ_CIN.ValidationState = true;
             this.ctrlCZ_CIN.Value = "0";
             // 
@@ -757,10 +757,10 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.ctrlSAP_OBDOBI.AutoWidth = true;
             this.ctrlSAP_OBDOBI.DataConnection.FullTypeName = lornerex.Welmerio.Objects.T_FIRMA.TypeFullName;
             this.ctrlSAP_OBDOBI.DataConnection.PropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_DATUM_ZMENY;
-            ((System.Windows.Forms.Control)this.ctrlSAP_OBDOBI).Location = new global::System.Drawing.Point(365, 208);
-            ((System.Windows.Forms.Control)this.ctrlSAP_OBDOBI).Name = "SAP_OBDOBI";
-            ((System.Windows.Forms.Control)this.ctrlSAP_OBDOBI).Size = new global::System.Drawing.Size(351, 47);
-            ((System.Windows.Forms.Control)this.ctrlSAP_OBDOBI).TabIndex = 7;
+            this.ctrlSAP_OBDOBI.Location = new global::System.Drawing.Point(365, 208);
+            this.ctrlSAP_OBDOBI.Name = "SAP_OBDOBI";
+            this.ctrlSAP_OBDOBI.Size = new global::System.Drawing.Size(351, 47);
+            this.ctrlSAP_OBDOBI.TabIndex = 7;
             this.ctrlSAP_OBDOBI.ValidationState = true;
             this.ctrlSAP_OBDOBI.Value = "0";
             // 
@@ -769,10 +769,10 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.ctrlSAP_VYDANIOBJ.AutoWidth = true;
             this.ctrlSAP_VYDANIOBJ.DataConnection.FullTypeName = lornerex.Welmerio.Objects.T_FIRMA.TypeFullName;
             this.ctrlSAP_VYDANIOBJ.DataConnection.PropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_DODACI_DELNICE;
-            ((System.Windows.Forms.Control)this.ctrlSAP_VYDANIOBJ).Location = new global::System.Drawing.Point(720, 208);
-            ((System.Windows.Forms.Control)this.ctrlSAP_VYDANIOBJ).Name = "SAP_VYDANIOBJ";
-            ((System.Windows.Forms.Control)this.ctrlSAP_VYDANIOBJ).Size = new global::System.Drawing.Size(351, 47);
-            ((System.Windows.Forms.Control)this.ctrlSAP_VYDANIOBJ).TabIndex = 8;
+            this.ctrlSAP_VYDANIOBJ.Location = new global::System.Drawing.Point(720, 208);
+            this.ctrlSAP_VYDANIOBJ.Name = "SAP_VYDANIOBJ";
+            this.ctrlSAP_VYDANIOBJ.Size = new global::System.Drawing.Size(351, 47);
+            this.ctrlSAP_VYDANIOBJ.TabIndex = 8;
             this.ctrlSAP_VYDANIOBJ.ValidationState = true;
             this.ctrlSAP_VYDANIOBJ.Value = "0";
             // 
@@ -782,10 +782,10 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.ctrlSAP_ZP_PLATBY_PRJ.DataConnection.FullTypeName = lornerex.Welmerio.Objects.T_FIRMA.TypeFullName;
             this.ctrlSAP_ZP_PLATBY_PRJ.DataConnection.PropertyName = lornerex.Welmerio.Objects.T_FIRMA.p_VZORBYLOODESLAN;
             this.ctrlSAP_ZP_PLATBY_PRJ.LineEnd = true;
-            ((System.Windows.Forms.Control)this.ctrlSAP_ZP_PLATBY_PRJ).Location = new global::System.Drawing.Point(1075, 208);
-            ((System.Windows.Forms.Control)this.ctrlSAP_ZP_PLATBY_PRJ).Name = "SAP_ZP_PLATBY_PRJ";
-            ((System.Windows.Forms.Control)this.ctrlSAP_ZP_PLATBY_PRJ).Size = new global::System.Drawing.Size(351, 47);
-            ((System.Windows.Forms.Control)this.ctrlSAP_ZP_PLATBY_PRJ).TabIndex = 9;
+            this.ctrlSAP_ZP_PLATBY_PRJ.Location = new global::System.Drawing.Point(1075, 208);
+            this.ctrlSAP_ZP_PLATBY_PRJ.Name = "SAP_ZP_PLATBY_PRJ";
+            this.ctrlSAP_ZP_PLATBY_PRJ.Size = new global::System.Drawing.Size(351, 47);
+            this.ctrlSAP_ZP_PLATBY_PRJ.TabIndex = 9;
             this.ctrlSAP_ZP_PLATBY_PRJ.ValidationState = true;
             this.ctrlSAP_ZP_PLATBY_PRJ.Value = "0";
             // 
@@ -794,24 +794,24 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             this.AutoScaleDimensions = new global::System.Drawing.SizeF(9F, 20F);
             this.AutoScaleMode = global::System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new global::System.Drawing.Size(1484, 1011);
-            this.Controls.Add((System.Windows.Forms.Control)this.ctrlFirma);
+            this.Controls.Add(this.ctrlFirma);
             this.Icon = ((System.Drawing.Icon)(bbResourceEntryFormmyLarge.GetObject("$this.Icon")));
             this.Margin = new global::System.Windows.Forms.Padding(4, 5, 4, 5);
             this.Name = "bbEntryFormmyLarge";
             this.StartPosition = global::System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Hromadná editace firem [Shift+Ctrl+M]";
-            ((System.Windows.Forms.Control)this.ctrlFirma.EditPanel).ResumeLayout(false);
-            ((System.Windows.Forms.Control)this.ctrlFirma.Filter).ResumeLayout(false);
-            ((System.Windows.Forms.Control)this.ctrlFirma.Filter).PerformLayout();
-            ((System.Windows.Forms.Control)this.ctrlFirma.PreviewPanel).ResumeLayout(false);
-            ((System.Windows.Forms.Control)this.ctrlFirma).ResumeLayout(false);
-            ((System.Windows.Forms.Control)this.ctrlFirma).PerformLayout();
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev.Panel).ResumeLayout(false);
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev.Panel).PerformLayout();
-            ((System.Windows.Forms.Control)this.ctrlZP_Nazev).ResumeLayout(false);
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace.Panel).ResumeLayout(false);
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace.Panel).PerformLayout();
-            ((System.Windows.Forms.Control)this.ctrlZC_Komunikace).ResumeLayout(false);
+            this.ctrlFirma.EditPanel.ResumeLayout(false);
+            this.ctrlFirma.Filter.ResumeLayout(false);
+            this.ctrlFirma.Filter.PerformLayout();
+            this.ctrlFirma.PreviewPanel.ResumeLayout(false);
+            this.ctrlFirma.ResumeLayout(false);
+            this.ctrlFirma.PerformLayout();
+            this.ctrlZP_Nazev.Panel.ResumeLayout(false);
+            this.ctrlZP_Nazev.Panel.PerformLayout();
+            this.ctrlZP_Nazev.ResumeLayout(false);
+            this.ctrlZC_Komunikace.Panel.ResumeLayout(false);
+            this.ctrlZC_Komunikace.Panel.PerformLayout();
+            this.ctrlZC_Komunikace.ResumeLayout(false);
             this.ResumeLayout(false);
 
         }
