@@ -28,7 +28,7 @@ namespace lornerex.Welmerio.WELMERIO
         /// </summary>
         public static bbNORMA GetNorma(bbDBAppInfo info, Form parent)
         {
-            using (var f = new FastII.frmFastIINormy(info, (lornerex.Welmerio.AetrIII.Core.AetrNormaGroup)null))
+            using (var f = new FastII.frmFastIINormy(info, null))
                 if (f.ShowDialog(parent) == DialogResult.OK)
                     return f.Norma;
                 else

@@ -1279,7 +1279,7 @@ namespace lornerex.Welmerio.WELMERIO
 
                 diivMain.DataAdd(_tnvUtil, true);
 
-                ((Libs.Ctrls.bbTimeGraph)diivMain.Timeline).SetRange(Kotoucek.CAS_OD.ToLocalTime(), Kotoucek.CAS_DO.ToLocalTime(), 30);
+                diivMain.Timeline.SetRange(Kotoucek.CAS_OD.ToLocalTime(), Kotoucek.CAS_DO.ToLocalTime(), 30);
                 diivMain.Timeline.Data.Expand(_tnvUtil);
             }
             finally

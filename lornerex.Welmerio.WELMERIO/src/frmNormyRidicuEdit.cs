@@ -108,7 +108,7 @@ namespace lornerex.Welmerio.WELMERIO
                     {
                         // With no norm in force, the code is cleared and the time zone resets to
                         // the local one.
-                        panel.eKOD_NORMY.SetControlValue(null as object, null, null);
+                        panel.eKOD_NORMY.SetControlValue(null, null, null);
                         panel.eCASOVE_PASMO.SetControlValue(TimeZoneInfo.Local.Id, null, null);
                     }
                 }

@@ -50,7 +50,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             InitializeComponents();
 
 
-            lornerex.App.bbLocalizationWinForms.Localize(lornerex.App.bbApp.Lng, (object)this, (string)null);
+            lornerex.App.bbLocalizationWinForms.Localize(lornerex.App.bbApp.Lng, this, null);
         }
 
 
@@ -64,7 +64,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             InitializeComponents();
 
 
-            lornerex.App.bbLocalizationWinForms.Localize(lornerex.App.bbApp.Lng, (object)this, (string)null);
+            lornerex.App.bbLocalizationWinForms.Localize(lornerex.App.bbApp.Lng, this, null);
 
             // These defaults (one year back to tomorrow) are set before LoadSettings on purpose:
             // they replace the designer values and serve as the fallback when nothing is stored
@@ -166,14 +166,14 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             {
                 // Modal with this window as owner; the using block disposes the editor once it
                 // closes.
-                using (lornerex.Welmerio.WELMERIO.frmRucne frmRucne1 = new lornerex.Welmerio.WELMERIO.frmRucne(info, (long)0, (long)0, db1.ID_DATABLOCK, false))
+                using (lornerex.Welmerio.WELMERIO.frmRucne frmRucne1 = new lornerex.Welmerio.WELMERIO.frmRucne(info, 0, 0, db1.ID_DATABLOCK, false))
                 {
                     frmRucne1.ShowDialog(this);
                 }
             }
             else if (typ == a.h.바믞())
             {
-                using (lornerex.Welmerio.WELMERIO.frmKotoucky frmKotoucky1 = new lornerex.Welmerio.WELMERIO.frmKotoucky(info, (long)0, db1.ID_DATABLOCK, false))
+                using (lornerex.Welmerio.WELMERIO.frmKotoucky frmKotoucky1 = new lornerex.Welmerio.WELMERIO.frmKotoucky(info, 0, db1.ID_DATABLOCK, false))
                 {
                     frmKotoucky1.ShowDialog(this);
                 }

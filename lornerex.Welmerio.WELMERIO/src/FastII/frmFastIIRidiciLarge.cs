@@ -83,7 +83,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
                 // The filter values follow LoadFiltered's parameter order, not the control
                 // numbering (Text1, Text3, Text2). Rows are capped at MaxRowCout, which the
                 // designer sets to 1000.
-                Collection = (object[])bbRIDIC.LoadFiltered(cmd, info.Uzivatel.ID_WEBGROUP, FastIIDatagrid.MaxRowCout, ctrlFastIIText1.Value, ctrlFastIIText3.Value, ctrlFastIIText2.Value, ctrlFastIIDatetime2.Value);
+                Collection = bbRIDIC.LoadFiltered(cmd, info.Uzivatel.ID_WEBGROUP, FastIIDatagrid.MaxRowCout, ctrlFastIIText1.Value, ctrlFastIIText3.Value, ctrlFastIIText2.Value, ctrlFastIIDatetime2.Value);
             }
         }
 

@@ -84,7 +84,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             {
                 // The cast throws InvalidCastException if Load returns anything other than an
                 // object array.
-                bl = (object[])bbSVATEK.Load(commander, 0, info.Uzivatel.ID_WEBGROUP);
+                bl = bbSVATEK.Load(commander, 0, info.Uzivatel.ID_WEBGROUP);
             }
         }
 
