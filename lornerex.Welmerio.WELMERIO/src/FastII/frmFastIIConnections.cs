@@ -41,8 +41,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             // A fresh commander is used for each load and disposed once the rows are read.
             using (bbDBCommander cmd = this.info.Database.CreateCommander())
             {
-                object[] d = lornerex.DBII.bbSYS_CONN.Load(cmd);
-                data = d;
+                data = lornerex.DBII.bbSYS_CONN.Load(cmd);
             }
         }
         

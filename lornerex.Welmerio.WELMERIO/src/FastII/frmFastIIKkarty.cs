@@ -129,8 +129,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             {
                 // Only cards of the current user's web group are loaded; if the user has no cards,
                 // the grid gets whatever Load returns for that group.
-                var _items = lornerex.Welmerio.Objects.bbKKARTY.Load(cmd, info.Uzivatel.ID_WEBGROUP);
-                Items = _items;
+                Items = lornerex.Welmerio.Objects.bbKKARTY.Load(cmd, info.Uzivatel.ID_WEBGROUP);
             }
         }
         /// <summary>

@@ -129,8 +129,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             {
                 // The two type codes passed here are the same two that BtnOpen_Click compares TYP
                 // against. The filter keys are passed as they stand; 0 is their designer default.
-                object[] data = lornerex.Welmerio.Objects.bbDATABLOCK.Load(commander, info, info.Uzivatel.ID_WEBGROUP, dtFrom.Value, dtTo.Value, refFilter1.ValueLong, refFilter2.ValueLong, 0L, new string[2] { a.h.바믞(), a.h.바믨() });
-                objects = data;
+                objects = lornerex.Welmerio.Objects.bbDATABLOCK.Load(commander, info, info.Uzivatel.ID_WEBGROUP, dtFrom.Value, dtTo.Value, refFilter1.ValueLong, refFilter2.ValueLong, 0L, new string[2] { a.h.바믞(), a.h.바믨() });
             }
         }
 

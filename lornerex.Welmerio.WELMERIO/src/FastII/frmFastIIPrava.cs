@@ -50,8 +50,7 @@ public class frmFastIIPrava : Form
     private void LoadRights(out object[] i)
     {
         using bbDBCommander bbDBCommander = info.Database.CreateCommander();
-        object[] array = bbPRAVA.Load(bbDBCommander);
-        i = array;
+        i = bbPRAVA.Load(bbDBCommander);
     }
 
     protected override void Dispose(bool disposing)

@@ -126,13 +126,11 @@ namespace lornerex.Welmerio.WELMERIO.FastII
                 // the user filter is 0 otherwise.
                 if (ID_KONTROLA == 0)
                 {
-                    object[] objs = bbSNAPSHOTS.Load(S, info.Uzivatel.ID_UZIVATEL, 0, ID_RIDICI, ID_VOZIDLA);
-                    objects = objs;
+                    objects = bbSNAPSHOTS.Load(S, info.Uzivatel.ID_UZIVATEL, 0, ID_RIDICI, ID_VOZIDLA);
                 }
                 else
                 {
-                    object[] objs = bbSNAPSHOTS.Load(S, 0, ID_KONTROLA, ID_RIDICI, ID_VOZIDLA);
-                    objects = objs;
+                    objects = bbSNAPSHOTS.Load(S, 0, ID_KONTROLA, ID_RIDICI, ID_VOZIDLA);
                 }
             }
         }

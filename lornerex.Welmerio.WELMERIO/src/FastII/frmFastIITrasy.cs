@@ -38,8 +38,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
       using (bbDBCommander cmd = this.info.Database.CreateCommander())
       {
         // Only records of the signed-in user's group are loaded.
-        object[] _Res = bbTRASY.Load(cmd, this.info);
-        _items = _Res;
+        _items = bbTRASY.Load(cmd, this.info);
       }
     }
 

@@ -72,8 +72,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
       {
         // Only users of the signed-in user's web group are loaded. The filter check box chVsechny
         // is passed through as the last argument.
-        bbUZIVATEL[] data = bbUZIVATEL.Load(cmd, info.Uzivatel.ID_WEBGROUP, chVsechny.Value);
-        coll = data as object[];
+        coll = bbUZIVATEL.Load(cmd, info.Uzivatel.ID_WEBGROUP, chVsechny.Value);
       }
     }
 

@@ -129,8 +129,7 @@ public class frmFastIIVozidla : Form
     {
         using (bbDBCommander db = info.Database.CreateCommander())
         {
-            object[] rslt = bbVOZIDLO.Load(db, info, PRIPOJ_VOZIDLO.Value, -1);
-            i = rslt;
+            i = bbVOZIDLO.Load(db, info, PRIPOJ_VOZIDLO.Value, -1);
         }
     }
 

@@ -116,8 +116,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             using (bbDBCommander cmd = info.Database.CreateCommander())
             {
                 // Only records of the current order are loaded.
-                object[] objects = bbZAKAZKY_DATA.Load(cmd, ID_ZAKAZKY);
-                pObjects = objects;
+                pObjects = bbZAKAZKY_DATA.Load(cmd, ID_ZAKAZKY);
             }
         }
 
