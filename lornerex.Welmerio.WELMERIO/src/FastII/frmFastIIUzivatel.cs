@@ -82,7 +82,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
       // A new user starts in the signed-in user's web group, so it shows up in this list after a
       // reload.
       item.ID_WEBGROUP = info.Uzivatel.ID_WEBGROUP;
-      value = item as object;
+      value = item;
     }
 
     private void ww_DeleteObject(object value)
