@@ -95,8 +95,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
         {
             using (bbDBCommander s = info.Database.CreateCommander())
             {
-                object[] t = bbDESTINACE.Load(s, info.Uzivatel.ID_WEBGROUP);
-                i = t;
+                i = bbDESTINACE.Load(s, info.Uzivatel.ID_WEBGROUP);
             }
         }
 

@@ -70,8 +70,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
 			using (bbDBCommander e = info.Database.CreateCommander())
 			{
 				// Only the current user's watchdog types are listed.
-				var data = bbWD_TYPE.Load(e, info.Uzivatel.ID_UZIVATEL);
-				loadData = data;				
+				loadData = bbWD_TYPE.Load(e, info.Uzivatel.ID_UZIVATEL);
 			}
 		}
 
