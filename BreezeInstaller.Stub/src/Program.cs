@@ -34,7 +34,7 @@ namespace BreezeInstaller.Stub
             {
                 MessageBox.Show("This is a Breeze Installer stub.\n\nIt should be used with BreezeInstaller.exe to create setup packages.\n\nNo installation data found.",
                     "Breeze Installer", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                return 1;
+                return Elevation.ExitFailed;
             }
 
             // Both run before the branch, so a "--prerequisites" run sees the same pending and
@@ -72,7 +72,7 @@ namespace BreezeInstaller.Stub
                 }
             }
 
-            return ok ? 0 : 1;
+            return ok ? Elevation.ExitOk : Elevation.ExitFailed;
         }
 
         private static int RunUninstaller()
@@ -82,7 +82,7 @@ namespace BreezeInstaller.Stub
             {
                 MessageBox.Show(Texts.Get(T.ErrNoConfig), Texts.Get(T.Error),
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return 1;
+                return Elevation.ExitFailed;
             }
 
             // System location uninstalls elevate themselves.
@@ -93,7 +93,7 @@ namespace BreezeInstaller.Stub
                     Texts.Get(T.UninstallTitle), MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
             {
                 // Exit code 2 means declined, the same code used when elevation is refused.
-                return 2;
+                return Elevation.ExitCancelled;
             }
 
             try
@@ -102,12 +102,12 @@ namespace BreezeInstaller.Stub
                 {
                     // The elevated child runs with --noconfirm, so the user is not asked twice.
                     int exitCode = RunElevatedUninstall();
-                    if (exitCode == 2)
+                    if (exitCode == Elevation.ExitCancelled)
                     {
-                        return 2;
+                        return Elevation.ExitCancelled;
                     }
 
-                    if (exitCode != 0)
+                    if (exitCode != Elevation.ExitOk)
                     {
                         throw new InvalidOperationException(Texts.Get(T.ErrUninstallerNotFinished));
                     }
@@ -123,7 +123,7 @@ namespace BreezeInstaller.Stub
                         Texts.Get(T.CompleteTitle), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
 
-                return 0;
+                return Elevation.ExitOk;
             }
             catch (Exception ex)
             {
@@ -133,7 +133,7 @@ namespace BreezeInstaller.Stub
                         Texts.Get(T.Error), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
-                return 1;
+                return Elevation.ExitFailed;
             }
         }
 
@@ -144,7 +144,7 @@ namespace BreezeInstaller.Stub
                 if (process == null)
                 {
                     // A process that did not start counts as cancelled.
-                    return 2;
+                    return Elevation.ExitCancelled;
                 }
 
                 process.WaitForExit();
