@@ -102,11 +102,10 @@ namespace BreezeInstaller.Stub
                 foreach (var prerequisite in _config.Prerequisites.Where(p => p.ShouldInstall))
                 {
                     StatusChanged?.Invoke(Texts.Get(T.StatusPrerequisite, prerequisite.Name));
-                    Prerequisite p = prerequisite;
                     // Runs on the thread pool so the UI stays responsive. A failure is recorded
                     // and the installation continues.
-                    var ok = await Task.Run(() => Prerequisites.TryInstall(_config, p));
-                    if (!ok) FailedPrerequisites.Add(prerequisite.Name);
+                    if (!await Task.Run(() => Prerequisites.TryInstall(_config, prerequisite)))
+                        FailedPrerequisites.Add(prerequisite.Name);
                 }
             }
 
@@ -196,8 +195,7 @@ namespace BreezeInstaller.Stub
                     return false; // No UI to show prompt
 
                 // Returning true retries; returning false cancels the installation.
-                bool retry = FilesLockedPrompt(lockedFiles);
-                if (!retry)
+                if (!FilesLockedPrompt(lockedFiles))
                     return false; // User cancelled
 
                 // Wait a bit before rechecking
@@ -495,8 +493,7 @@ namespace BreezeInstaller.Stub
                 shellLink.SetIconLocation(exePath, 0);
             }
 
-            var persistFile = (System.Runtime.InteropServices.ComTypes.IPersistFile)shellLink;
-            persistFile.Save(shortcutPath, false);
+            ((System.Runtime.InteropServices.ComTypes.IPersistFile)shellLink).Save(shortcutPath, false);
         }
 
         /// <summary>
@@ -577,8 +574,7 @@ namespace BreezeInstaller.Stub
                 {
                     if (!string.IsNullOrWhiteSpace(assoc.TypeIcon))
                     {
-                        string iconPath = Path.Combine(_config.TargetFolder, assoc.TypeIcon);
-                        iconKey.SetValue("", iconPath);
+                        iconKey.SetValue("", Path.Combine(_config.TargetFolder, assoc.TypeIcon));
                     }
                     else
                     {
@@ -591,8 +587,7 @@ namespace BreezeInstaller.Stub
                 using (RegistryKey commandKey = typeKey.CreateSubKey(@"shell\open\command"))
                 {
                     // "%1" is quoted so a file path with spaces arrives as one argument.
-                    string command = $"\"{_config.GetTargetExecutablePath()}\" \"%1\"";
-                    commandKey.SetValue("", command);
+                    commandKey.SetValue("", $"\"{_config.GetTargetExecutablePath()}\" \"%1\"");
                 }
             }
         }

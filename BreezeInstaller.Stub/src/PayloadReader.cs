@@ -202,8 +202,7 @@ namespace BreezeInstaller.Stub
             try
             {
                 Assembly asm = typeof(PayloadReader).Assembly;
-                string resName = "BreezeInstaller.Stub.Resources.default_splash.png";
-                using (Stream s = asm.GetManifestResourceStream(resName))
+                using (Stream s = asm.GetManifestResourceStream("BreezeInstaller.Stub.Resources.default_splash.png"))
                 {
                     if (s == null)
                     {
