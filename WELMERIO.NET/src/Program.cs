@@ -281,7 +281,7 @@ namespace WELMERIO.NET
             bbDB.SQLErrorDebug = true;
             #endregion
 
-            FastIIColors.LogoImage128x32 = (System.Drawing.Image)Properties.Resources.TAGRAEU_128x32;
+            FastIIColors.LogoImage128x32 = Properties.Resources.TAGRAEU_128x32;
 
             #region Konfigurace nastavení aplikace
             bbStorage.ImagesToDatabase = true;
