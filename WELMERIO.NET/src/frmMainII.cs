@@ -174,10 +174,10 @@ namespace WELMERIO.NET
             // The link is disabled while a check is running, so a second click cannot start
             // another one. It is re-enabled only if the form survives the await.
             noloc_labUpdateVersion.Enabled = false;
-            string newVersionindo = await frmVersionUpdate.CheckVersion(true, true);
+            string newVersionInfo = await frmVersionUpdate.CheckVersion(true, true);
             if (!this.IsDisposed)
             {
-                noloc_labUpdateVersion.Text = newVersionindo;
+                noloc_labUpdateVersion.Text = newVersionInfo;
                 noloc_labUpdateVersion.Enabled = true;
             }
         }
