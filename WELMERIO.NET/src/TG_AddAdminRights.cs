@@ -48,7 +48,7 @@ namespace WELMERIO.NET
                 {
                     // Login throws with its own message for an unknown user or a wrong password.
                     bbUZIVATEL admin = bbUZIVATEL.Login(cmd, this.txtLogin.Text, this.txtHeslo.Text);
-                    // The admin right is the one bbPRAVA names as such (its code is 004's own).
+                    // The admin right is the one bbPRAVA names as such (its code is lornerex.Welmerio's own).
                     bbPRAVA pravo = Array.Find(bbPRAVA.Load(cmd), p => p.KOD_STR == (string)bbPRAVA_LNG.strAdministratorskaPrava);
                     // As bbPRAVA.PravoNaAdministraci: the right held by the user or by the user's group.
                     if (pravo == null || (!bbPRAVA_UZIVATELE.Load(cmd, admin.ID_UZIVATEL).Has(pravo.KOD)
