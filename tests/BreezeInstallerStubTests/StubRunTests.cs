@@ -11,12 +11,12 @@ using Xunit;
 
 namespace WELMERIO.Tests.BreezeInstallerStubTests
 {
-    /// <summary>Jobs 25-28 through Program.Main: the packaged stub runs as a child mono process with its own HOME.</summary>
-    public class StubJobTests : IDisposable
+    /// <summary>Install, uninstall, prerequisites and no package through Program.Main: the packaged stub runs as a child mono process with its own HOME.</summary>
+    public class StubRunTests : IDisposable
     {
         readonly string _home = Path.Combine(Path.GetTempPath(), "p001-" + Guid.NewGuid().ToString("N"));
 
-        public StubJobTests() => Directory.CreateDirectory(_home);
+        public StubRunTests() => Directory.CreateDirectory(_home);
 
         public void Dispose()
         {
@@ -51,7 +51,7 @@ namespace WELMERIO.Tests.BreezeInstallerStubTests
         }
 
         [Fact]
-        public void Job25_AutoInstall_PutsPayloadInUserFolder_AndWritesUninstallerWithoutPayload()
+        public void AutoInstall_PutsPayloadInUserFolder_AndWritesUninstallerWithoutPayload()
         {
             string setup = MakePackage();
             Assert.Equal(0, Run(setup, "--autoinstall"));
@@ -62,7 +62,7 @@ namespace WELMERIO.Tests.BreezeInstallerStubTests
         }
 
         [Fact]
-        public void Job26_InstalledUninstaller_RemovesFolderPublisherAndRegistration()
+        public void InstalledUninstaller_RemovesFolderPublisherAndRegistration()
         {
             Assert.Equal(0, Run(MakePackage(), "--autoinstall"));
             string copy = Path.Combine(_home, "uninstall.exe");
@@ -73,7 +73,7 @@ namespace WELMERIO.Tests.BreezeInstallerStubTests
         }
 
         [Fact]
-        public void Job27_Prerequisites_RunsPendingInstallerFromPayload_ThenCleansUp()
+        public void Prerequisites_RunsPendingInstallerFromPayload_ThenCleansUp()
         {
             string marker = Path.Combine(_home, "runtime.txt");
             string setup = MakePackage(new Prerequisite { Name = "Runtime", File = "vc_redist.exe", Arguments = "\"" + marker + "\"", Detect = { "file:" + marker } });
@@ -83,7 +83,7 @@ namespace WELMERIO.Tests.BreezeInstallerStubTests
         }
 
         [Fact]
-        public void Job28_NoPackage_ShowsMessage_AndReturns1()
+        public void NoPackage_ShowsMessage_AndReturns1()
         {
             // The test runner's own exe carries no package; the timer answers the message box.
             int code = -1;

@@ -25,7 +25,7 @@ namespace WELMERIO.Tests.WELMERIONETTests
         }
 
         /// <summary>
-        /// Job 2's decision: the licence client gives no licence (and this is not evaluation mode),
+        /// The start's licence decision: the licence client gives no licence (and this is not evaluation mode),
         /// so CHECK_LICENSE shows the licence dialog even without a warning asked for, and refuses.
         /// </summary>
         [Fact]

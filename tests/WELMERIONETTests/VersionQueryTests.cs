@@ -8,12 +8,12 @@ namespace WELMERIO.Tests.WELMERIONETTests
     public class VersionQueryTests
     {
         /// <summary>
-        /// Job 1 through Program.Main: the exe, run with --appversioninfo and no display (a window
+        /// The version query through Program.Main: the exe, run with --appversioninfo and no display (a window
         /// would fail the start), exits at once with the code bbVersion computes from Program's
         /// release list and VersionInfo; the system keeps the exit code's low byte.
         /// </summary>
         [Fact]
-        public void Job1_AppVersionInfo_ExitsWithTheReleaseCode_WithoutAWindow()
+        public void AppVersionInfo_ExitsWithTheReleaseCode_WithoutAWindow()
         {
             var exe = typeof(VersionInfo).Assembly;
             int expected = bbVersion.GetVersionInfoExitCode(exe.GetType("WELMERIO.NET.Program", true), typeof(VersionInfo));

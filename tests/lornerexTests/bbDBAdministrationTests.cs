@@ -42,7 +42,7 @@ namespace WELMERIO.Tests.lornerexTests
             public override bbDBSQLDialect Dialect => bbDBSQLDialect.MSSQL;
         }
 
-        // Records jobs (drivers): CALIBRATION.ID_RIDICI is a no-cascade reference in the objects,
+        // Driver records: CALIBRATION.ID_RIDICI is a no-cascade reference in the objects,
         // so deleting a driver leaves calibrations alone (no UPDATE ... SET ID_RIDICI = NULL);
         // the driver's own row is still deleted.
         [Fact]

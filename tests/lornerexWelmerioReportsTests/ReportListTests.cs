@@ -7,7 +7,7 @@ using Xunit;
 
 namespace WELMERIO.Tests.lornerexWelmerioReportsTests
 {
-    // The reports list (job 20): reports are grouped by their group's name, the groups ordered by
+    // The reports list: reports are grouped by their group's name, the groups ordered by
     // Order; a report belongs to a work group by trimmed, case-blind name; a report's parameters
     // count as complete by the rules CompleteParams checks before any dialog; an unknown report
     // is refused.

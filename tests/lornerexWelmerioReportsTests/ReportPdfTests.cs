@@ -6,7 +6,7 @@ using Xunit;
 
 namespace WELMERIO.Tests.lornerexWelmerioReportsTests
 {
-    // Job 20, the path every report takes (MakeReport: Template, AddBlock, SetValue; then the
+    // The path every report takes (MakeReport: Template, AddBlock, SetValue; then the
     // preview's or Archive's ExportToPdf): each added block is a copy of the template's block
     // holding its own values, the blocks are laid out into pages by height, and the pages are
     // saved as a PDF of as many pages. No numbered report can go this way here: their templates

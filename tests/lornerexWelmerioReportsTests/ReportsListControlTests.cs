@@ -7,7 +7,7 @@ using Xunit;
 
 namespace WELMERIO.Tests.lornerexWelmerioReportsTests
 {
-    // lornerex.Welmerio.UI.WinForms' reports list control (job 20): for its work group it shows a caption per group and a
+    // lornerex.Welmerio.UI.WinForms' reports list control: for its work group it shows a caption per group and a
     // button per report its configuration string names.
     public class ReportsListControlTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace WELMERIO.Tests.lornerexWelmerioWELMERIOTests
 {
-    // Job 9: the bulk import lists only the tachograph download files of the chosen folder.
+    // The bulk import lists only the tachograph download files of the chosen folder.
     public class BulkImportTests
     {
         [Fact]

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace WELMERIO.Tests.lornerexWelmerioWELMERIOTests
 {
-    // FRM: the pickers the jobs open return the chosen item on OK and null otherwise; Initialize
+    // FRM: the pickers the forms open return the chosen item on OK and null otherwise; Initialize
     // routes bbFRM's calls to them.
     public class FrmTests
     {

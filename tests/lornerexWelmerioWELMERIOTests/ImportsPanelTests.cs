@@ -5,7 +5,7 @@ using Xunit;
 
 namespace WELMERIO.Tests.lornerexWelmerioWELMERIOTests
 {
-    // Jobs 4/23: the main window's import panel opens with its four list columns.
+    // The main window's import panel opens with its four list columns.
     public class ImportsPanelTests
     {
         [Fact]

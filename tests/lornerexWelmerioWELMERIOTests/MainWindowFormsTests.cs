@@ -11,14 +11,14 @@ using Xunit;
 
 namespace WELMERIO.Tests.lornerexWelmerioWELMERIOTests
 {
-    // Jobs 5, 18 and 21: the windows frmMainII opens come up, as it opens them, before any database
+    // The windows frmMainII opens come up, as it opens them, before any database
     // call (card loading with nothing forced, the evaluation window, both export windows).
-    public class JobFormsTests
+    public class MainWindowFormsTests
     {
         public static TheoryData<string> Forms => new TheoryData<string> { "VycteniKartyII", "PlanovaniRidicu", "DataKeKontrole", "DatabaseExport" };
 
         [Theory, MemberData(nameof(Forms))]
-        public void Job_window_opens(string name)
+        public void Window_opens(string name)
         {
             var info = (bbDBAppInfo)FormatterServices.GetUninitializedObject(typeof(bbDBAppInfo));
             info.Uzivatel = new bbUZIVATEL();
@@ -33,7 +33,7 @@ namespace WELMERIO.Tests.lornerexWelmerioWELMERIOTests
                 Assert.NotEmpty(f.Controls);
         }
 
-        // Job 5: saving a read card over an older, longer file of that name leaves only the new bytes.
+        // Saving a read card over an older, longer file of that name leaves only the new bytes.
         [Fact]
         public void Card_save_replaces_a_longer_older_file()
         {
@@ -53,7 +53,7 @@ namespace WELMERIO.Tests.lornerexWelmerioWELMERIOTests
             finally { File.Delete(file); }
         }
 
-        // Job 21: the drivers' "Odebrat" button takes out only the selected driver.
+        // The drivers' "Odebrat" button takes out only the selected driver.
         [Fact]
         public void Driver_Odebrat_removes_only_the_selected_driver()
         {

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace WELMERIO.Tests.lornerexWelmerioWELMERIOTests
 {
-    // Job 17, password: Confirm is enabled only when the new password is typed twice alike and,
+    // Password: Confirm is enabled only when the new password is typed twice alike and,
     // where asked, the current one matches the logged-in user's.
     public class PasswordTests
     {

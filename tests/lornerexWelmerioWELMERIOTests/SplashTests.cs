@@ -16,7 +16,7 @@ namespace WELMERIO.Tests.lornerexWelmerioWELMERIOTests
             public override void Post(SendOrPostCallback d, object state) => control.BeginInvoke(d, state);
         }
 
-        // Job 2: the splash runs the start-up work off the UI thread and closes itself afterwards.
+        // The splash runs the start-up work off the UI thread and closes itself afterwards.
         [Fact]
         public void Run_runs_the_action_and_returns_when_the_splash_closes()
         {
