@@ -31,13 +31,13 @@ namespace BreezeInstaller.Stub
         /// <summary>
         /// Broadcast handle: the message goes to every top-level window.
         /// </summary>
-        private static readonly IntPtr HWND_BROADCAST = new IntPtr(0xFFFF);
+        internal static readonly IntPtr HWND_BROADCAST = new IntPtr(0xFFFF);
 
-        private const uint WM_SETTINGCHANGE = 0x001A;
+        internal const uint WM_SETTINGCHANGE = 0x001A;
         /// <summary>
         /// A hung window is skipped instead of blocking setup. Each send waits at most 5000 ms.
         /// </summary>
-        private const uint SMTO_ABORTIFHUNG = 0x0002;
+        internal const uint SMTO_ABORTIFHUNG = 0x0002;
 
         /// <summary>Install locations of removed MSI versions — kept data is adopted from them.</summary>
         private readonly System.Collections.Generic.List<string> _msiLocations =
