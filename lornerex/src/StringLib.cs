@@ -1,4 +1,4 @@
-// Hidden-string holder: only the members the code calls, each returning its own name (see JOBS.md, Hidden strings).
+// Hidden-string holder: only the members the code calls, each returning its own name.
 namespace lornerex
 {
     public sealed class StringLib
