@@ -1,8 +1,0 @@
-// Hidden-string holder: only the members the code calls, each returning its own name (see JOBS.md, Hidden strings).
-namespace lornerex.App
-{
-    public static class LocWEB
-    {
-        public static string PROCESSING_TRANS => nameof(PROCESSING_TRANS);
-    }
-}

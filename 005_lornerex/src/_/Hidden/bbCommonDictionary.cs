@@ -1,9 +1,0 @@
-// Hidden-string holder: only the members the code calls, each returning its own name (see JOBS.md, Hidden strings).
-namespace lornerex.Langs
-{
-    public static class bbCommonDictionary
-    {
-        public static string bbEngRus => nameof(bbEngRus);
-        public static string bbActive => nameof(bbActive);
-    }
-}
