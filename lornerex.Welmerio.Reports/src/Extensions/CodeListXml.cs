@@ -323,24 +323,24 @@ namespace lornerex.Welmerio.Reports.Extensions
 		/// </summary>
 		public static void SortVehicleTypes()
 		{
-			string[] array = new string[4]
+			string[] preferredCodes = new string[4]
 			{
 				StringTable.PreferredVehicleType1(),
 				StringTable.PreferredVehicleType2(),
 				StringTable.PreferredVehicleType3(),
 				StringTable.PreferredVehicleType4()
 			};
-			int num = 0;
-			foreach (string b in array)
+			int insertIndex = 0;
+			foreach (string preferredCode in preferredCodes)
 			{
 				foreach (XVehicleType item in VehicleTypes)
 				{
 					// When two items share a preferred code, only the first one found is moved.
-					if (item.code == b)
+					if (item.code == preferredCode)
 					{
 						VehicleTypes.Remove(item);
-						VehicleTypes.Insert(num, item);
-						num++;
+						VehicleTypes.Insert(insertIndex, item);
+						insertIndex++;
 						// The break is required because the list was just changed during foreach;
 						// moving on to the next item would throw InvalidOperationException.
 						break;
@@ -357,18 +357,18 @@ namespace lornerex.Welmerio.Reports.Extensions
 			SaveFileDialog saveFileDialog = (new SaveFileDialog());
 			saveFileDialog.DefaultExt = StringTable.XmlExtension();
 			SaveFileDialog obj = saveFileDialog;
-			string[] array = new string[6];
-			array[0] = StringTable.ExportFilePrefix();
-			array[1] = vehicleCheck.SPZ;
-			array[2] = StringTable.FileNameSeparator();
-			DateTime cAS = control.CAS;
+			string[] fileNameParts = new string[6];
+			fileNameParts[0] = StringTable.ExportFilePrefix();
+			fileNameParts[1] = vehicleCheck.SPZ;
+			fileNameParts[2] = StringTable.FileNameSeparator();
+			DateTime controlTime = control.CAS;
 			// ToLocalTime treats a DateTime whose Kind is Unspecified as UTC, so such a value gets
 			// shifted as well.
-			cAS = cAS.ToLocalTime();
-			array[3] = cAS.ToString(StringTable.ControlTimeFormat());
-			array[4] = StringTable.FileNameSeparator();
-			array[5] = DateTime.Now.ToString(StringTable.ExportTimeFormat());
-			obj.FileName = string.Concat(array);
+			controlTime = controlTime.ToLocalTime();
+			fileNameParts[3] = controlTime.ToString(StringTable.ControlTimeFormat());
+			fileNameParts[4] = StringTable.FileNameSeparator();
+			fileNameParts[5] = DateTime.Now.ToString(StringTable.ExportTimeFormat());
+			obj.FileName = string.Concat(fileNameParts);
 			if (saveFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				XmlWriterSettings xmlWriterSettings = new XmlWriterSettings();
@@ -444,18 +444,18 @@ namespace lornerex.Welmerio.Reports.Extensions
 						schemaDialog.Multiselect = true;
 						if (schemaDialog.ShowDialog() == DialogResult.OK)
 						{
-							foreach (string text in schemaDialog.FileNames)
+							foreach (string schemaFile in schemaDialog.FileNames)
 							{
 								// A schema that fails to load is reported and skipped, and the
 								// remaining files are still added.
 								try
 								{
-									xmlDocument.Schemas.Add(StringTable.SchemaTargetNamespace(), text);
-									ValidationLog.AppendLine(StringTable.SchemaLoadedPrefix() + text);
+									xmlDocument.Schemas.Add(StringTable.SchemaTargetNamespace(), schemaFile);
+									ValidationLog.AppendLine(StringTable.SchemaLoadedPrefix() + schemaFile);
 								}
 								catch
 								{
-									TG_MESSAGE.Show(StringTable.SchemaErrorTitle(), StringTable.SchemaErrorPrefix() + text + StringTable.SchemaErrorSuffix(), StringTable.MessageCaption(), null);
+									TG_MESSAGE.Show(StringTable.SchemaErrorTitle(), StringTable.SchemaErrorPrefix() + schemaFile + StringTable.SchemaErrorSuffix(), StringTable.MessageCaption(), null);
 								}
 							}
 						}
@@ -476,9 +476,9 @@ namespace lornerex.Welmerio.Reports.Extensions
 				{
 					ValidationLog.AppendLine(StringTable.ValidationPassedText());
 				}
-				string text2 = ValidationLog.ToString();
+				string logText = ValidationLog.ToString();
 				// The log is cleared only on the Ano answer.
-				if (TG_MESSAGE.Show(StringTable.ValidationResultTitle(), text2, StringTable.MessageCaption(), null) == TG_MESSAGE.TG_MESSAGE_RESULT.Ano)
+				if (TG_MESSAGE.Show(StringTable.ValidationResultTitle(), logText, StringTable.MessageCaption(), null) == TG_MESSAGE.TG_MESSAGE_RESULT.Ano)
 				{
 					ValidationLog.Clear();
 				}
