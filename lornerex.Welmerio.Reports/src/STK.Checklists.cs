@@ -252,12 +252,12 @@ namespace lornerex.Welmerio.Reports
 		public static string FinalizeText(string text)
 		{
 			string result = string.Empty;
-			string text2 = bm.췳췌();
-			string text3 = string.Empty;
+			string marker = bm.췳췌();
+			string reversedMarker = string.Empty;
 			string text4 = string.Empty;
 			string text5 = string.Empty;
 			List<char> list = new List<char>();
-			foreach (char item in text2)
+			foreach (char item in marker)
 			{
 				list.Add(item);
 			}
@@ -266,22 +266,22 @@ namespace lornerex.Welmerio.Reports
 			list2.Reverse();
 			foreach (char c in list2)
 			{
-				text3 += c;
+				reversedMarker += c;
 			}
-			int num = 0;
-			bool flag = false;
-			int num2 = 0;
-			foreach (char c2 in text)
+			int charCount = 0;
+			bool matchStarted = false;
+			int matchIndex = 0;
+			foreach (char textChar in text)
 			{
-				num++;
-				if (flag && num2 < list.Count)
+				charCount++;
+				if (matchStarted && matchIndex < list.Count)
 				{
-					_ = list[num2];
+					_ = list[matchIndex];
 				}
-				if (num2 < list.Count && c2 == list[num2])
+				if (matchIndex < list.Count && textChar == list[matchIndex])
 				{
-					flag = true;
-					num2++;
+					matchStarted = true;
+					matchIndex++;
 				}
 			}
 			return result;
@@ -450,7 +450,7 @@ namespace lornerex.Welmerio.Reports
 		{
 			LoadValidateSettings();
 			wait.StornoEnable();
-			int num = 0;
+			int processed = 0;
 			List<bbKONTROLA> list = new List<bbKONTROLA>();
 			// Sorting first makes progress logging and the returned list follow that property
 			// order.
@@ -459,7 +459,7 @@ namespace lornerex.Welmerio.Reports
 			{
 				foreach (bbKONTROLA bbKONTROLA in checks)
 				{
-					wait.Log(bbKONTROLA.CAS.ToString(), 0, checks.Length, ++num);
+					wait.Log(bbKONTROLA.CAS.ToString(), 0, checks.Length, ++processed);
 					// Checked after logging, so a cancel returns the records gathered so far.
 					if (wait.STORNO)
 					{
