@@ -170,8 +170,8 @@ public class r705EHS : bbReport
 	/// </summary>
 	private void InitializeComponent()
 	{
-		((bbReport)this).Template = bbReportItemDocument.LoadFromResource(global::춧.췇.췧츀());
-		((bbReport)this).Template.Localize(((object)this).GetType(), null);
+		this.Template = bbReportItemDocument.LoadFromResource(global::춧.췇.췧츀());
+		this.Template.Localize(this.GetType(), null);
 	}
 	/// <summary>
 	/// Loads the checks for the user's web group in the period, validates them, and renders either

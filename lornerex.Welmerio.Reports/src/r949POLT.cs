@@ -56,7 +56,7 @@ namespace lornerex.Welmerio.Reports
         private void InitializeComponent()
         {
             Template = bbReportItemDocument.LoadFromResource(RP01RES.TEMPLATE());
-            Template.Localize(GetType(), (string)null);
+            Template.Localize(GetType(), null);
         }
         #endregion
 
