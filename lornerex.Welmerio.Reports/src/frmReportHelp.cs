@@ -26,15 +26,15 @@ namespace lornerex.Welmerio.Reports
             // lower right area. For width 300 and pointer X 500, left = 500 − 300 + 30 = 230,
             // which puts the pointer 30 px from the right edge. For height 100 and pointer Y 400,
             // top = 400 − 100 + 20 = 320. Size here is the size Init applied from resources.
-            var num1 = Control.MousePosition.X - this.Size.Width + (this.Size.Width / 10);
-            var num2 = Control.MousePosition.Y - this.Size.Height + (this.Size.Height / 5);
+            var left = Control.MousePosition.X - this.Size.Width + (this.Size.Width / 10);
+            var top = Control.MousePosition.Y - this.Size.Height + (this.Size.Height / 5);
             // Only the left and top edges are clamped, so the window never starts above or left of
             // the desktop origin.
-            if (num1 < 0)
-                num1 = 0;
-            if (num2 < 0)
-                num2 = 0;
-            this.SetDesktopLocation(num1, num2);
+            if (left < 0)
+                left = 0;
+            if (top < 0)
+                top = 0;
+            this.SetDesktopLocation(left, top);
         }
         /// <summary>
         /// The text is shown exactly as given, with no lookup through GetText.
@@ -44,13 +44,13 @@ namespace lornerex.Welmerio.Reports
             this.Init();
             this.bbLblHelp.Text = text;
             this.Focus();
-            var num1 = Control.MousePosition.X - this.Size.Width + (this.Size.Width / 10);
-            var num2 = Control.MousePosition.Y - this.Size.Height + (this.Size.Height / 5);
-            if (num1 < 0)
-                num1 = 0;
-            if (num2 < 0)
-                num2 = 0;
-            this.SetDesktopLocation(num1, num2);
+            var left = Control.MousePosition.X - this.Size.Width + (this.Size.Width / 10);
+            var top = Control.MousePosition.Y - this.Size.Height + (this.Size.Height / 5);
+            if (left < 0)
+                left = 0;
+            if (top < 0)
+                top = 0;
+            this.SetDesktopLocation(left, top);
         }
         /// <summary>
         /// A name is matched by its length plus one character at a fixed position, not by full
