@@ -263,10 +263,10 @@ namespace lornerex.Welmerio.Reports {
                     // activities, used for the card columns.
                     List<AetrItem> resultItems = rXXX.GetItem(item.CAS_OD, item.CAS_DO, rs.Items);
                     List<AetrItem> items = rXXX.GetItem(item.CAS_OD, item.CAS_DO, dataRidic.Aetr.ItemsFull);
-                    bool flag = false;
+                    bool noCardActivity = false;
                     DateTime time = DateTime.MinValue;
                     DateTime timeEnd = DateTime.MinValue;
-                    bool flag3 = false;
+                    bool cardRemoved = false;
                     //打印一个Item
                     foreach (AetrItem item2 in resultItems) {
                         // Only activities reaching outside the interval are passed through
@@ -292,13 +292,13 @@ namespace lornerex.Welmerio.Reports {
                             List<bbDOKLAD> list = rXXX.FindDoklads(time, dataRidic.Doklady.Items);
                             AetrItem item3 = rXXX.FindItem(time, items);
                             // With no card activity at this time, the computed activity stands in
-                            // for it. The flag makes the card columns show NoValue.
+                            // for it. noCardActivity makes the card columns show NoValue.
                             if (item3 == null) {
                                 item3 = item2;
-                                flag = true;
+                                noCardActivity = true;
                             }
                             else {
-                                flag = false;
+                                noCardActivity = false;
                             }
                             // A row ends at the earlier of the activity end and the end of the
                             // card activity found at this time.
@@ -330,10 +330,10 @@ namespace lornerex.Welmerio.Reports {
                                         SetValue(Texts.FieldVehicle(), Texts.PropText(), item5.Car);
                                         SetValue(Texts.FieldOdometer(), Texts.PropText(), item5.Odo + Texts.KmSuffix());
                                         // After a removal, the vehicle column stays blank and
-                                        // flag3 marks the card activity as unknown until the next
+                                        // cardRemoved marks the card activity as unknown until the next
                                         // insertion.
                                         currentVehicle = string.Empty;
-                                        flag3 = true;
+                                        cardRemoved = true;
                                         if (item5.Source == Texts.SourceDatabase()) {
                                             SetValue(Texts.FieldType(), Texts.PropText(), REPLNG.vyjmutikolecka);
                                         }
@@ -359,7 +359,7 @@ namespace lornerex.Welmerio.Reports {
                                         SetValue(Texts.FieldOdometer(), Texts.PropText(), item6.Odo + Texts.KmSuffix());
                                         SetValue(Texts.FieldVehicle(), Texts.PropText(), item6.Car);
                                         currentVehicle = item6.Car;
-                                        flag3 = false;
+                                        cardRemoved = false;
                                         if (item6.Source == Texts.SourceDatabase()) {
                                             SetValue(Texts.FieldType(), Texts.PropText(), REPLNG.vlozenikolecka);
                                         }
@@ -427,7 +427,7 @@ namespace lornerex.Welmerio.Reports {
                                 SetValue(Texts.FieldResult(), Texts.PropBackColor(), Color.CornflowerBlue);
                                 SetValue(Texts.FieldResult(), Texts.PropText(), REPLNG.TOD);
                             }
-                            if (!flag) {
+                            if (!noCardActivity) {
                                 SetValue(Texts.FieldCardActivityIcon(), Texts.PropImage(), item3.Typ);
                                 SetValue(Texts.FieldCardCrewIcon(), Texts.PropImage(), Fmt.GetIconcrew(item3.Osadka));
                                 SetValue(Texts.FieldCardActivity(), Texts.PropText(), Fmt.TypCinnosti(item3.Typ));
@@ -437,7 +437,7 @@ namespace lornerex.Welmerio.Reports {
                                 // The warning icon and UNK override the card activity text set
                                 // just above, both for unknown card data and for time after a card
                                 // removal.
-                                if (item3.Unknown || flag3) {
+                                if (item3.Unknown || cardRemoved) {
                                     SetValue(Texts.FieldCardActivityIcon(), Texts.PropImage(), Texts.IconWarning());
                                     SetValue(Texts.FieldCardActivity(), Texts.PropText(), REPLNG.UNK);
                                 }
@@ -448,7 +448,7 @@ namespace lornerex.Welmerio.Reports {
                             if (time == item2.Time) {
                                 SetValue(Texts.FieldStart(), Texts.PropText(), rXXX.DateFinal(item2.Time, utcTime).ToString(Texts.FormatTime()));
                             }
-                            if (time == item3.Time && !flag) {
+                            if (time == item3.Time && !noCardActivity) {
                                 SetValue(Texts.FieldCardStart(), Texts.PropText(), rXXX.DateFinal(item3.Time, utcTime).ToString(Texts.FormatTime()));
                             }
                             // Messages are fetched only on the activity's last row, so they are
@@ -464,11 +464,11 @@ namespace lornerex.Welmerio.Reports {
                                     warnings = r9XX.GetMessages(rs.Messages.GetMessages(item2.Time, item2.TimeEnd), AetrMessage.AetrMessageType.work);
                                 }
                             }
-                            if (time2 == item3.TimeEnd && !flag) {
+                            if (time2 == item3.TimeEnd && !noCardActivity) {
                                 SetValue(Texts.FieldCardEnd(), Texts.PropText(), rXXX.DateFinal(item3.TimeEnd, utcTime).ToString(Texts.FormatTime()));
                                 SetValue(Texts.FieldCardLength(), Texts.PropText(), item3.TimeLength.ToString());
                             }
-                            if (flag) {
+                            if (noCardActivity) {
                                 SetValue(Texts.FieldCardStart(), Texts.PropText(), Texts.NoValue());
                                 SetValue(Texts.FieldCardEnd(), Texts.PropText(), Texts.NoValue());
                                 SetValue(Texts.FieldCardLength(), Texts.PropText(), Texts.NoValue());
