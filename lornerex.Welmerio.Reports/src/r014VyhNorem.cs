@@ -348,29 +348,29 @@ public class r014VyhNorem : milaBexReport
 	/// </summary>
 	public void WriteMessNew(AetrMessages mess, string comment)
 	{
-		bool flag = false;
-		bool flag2 = false;
-		bool flag3 = false;
+		bool isSecurity = false;
+		bool isRest = false;
+		bool isNorm = false;
 		// The flags are reset for each message, so at most one of them is true per pass.
 		foreach (AetrMessage item in mess)
 		{
 			if (item.Type == AetrMessage.AetrMessageType.SECURITY)
 			{
 				base.AddBlock(a.bm.췗춝());
-				flag = true;
+				isSecurity = true;
 			}
 			else
 			{
-				flag = false;
+				isSecurity = false;
 			}
 			if (item.Type == AetrMessage.AetrMessageType.NORM)
 			{
 				base.AddBlock(a.bm.췗춢());
-				flag3 = true;
+				isNorm = true;
 			}
 			else
 			{
-				flag3 = false;
+				isNorm = false;
 			}
 			if (item.Type == AetrMessage.AetrMessageType.SERVICE)
 			{
@@ -381,13 +381,13 @@ public class r014VyhNorem : milaBexReport
 			if (item.Type == AetrMessage.AetrMessageType.REST)
 			{
 				base.AddBlock(a.bm.춺춧());
-				flag2 = true;
+				isRest = true;
 			}
 			else
 			{
-				flag2 = false;
+				isRest = false;
 			}
-			if (flag | flag2 | flag3)
+			if (isSecurity | isRest | isNorm)
 			{
 				SetValue(a.bm.췖췻(), a.bm.췥(), (string)REPLNG.vykazod + a.bm.췧춾() + item.CAS_OD.ToLocalTime().ToShortDateString() + a.bm.췧춾() + item.CAS_OD.ToLocalTime().ToShortTimeString() + a.bm.췧춾() + (string)REPLNG.vykazdo + a.bm.췧춾() + item.CAS_DO.ToLocalTime().ToShortDateString() + a.bm.췧춾() + item.CAS_DO.ToLocalTime().ToShortTimeString());
 				if (item.Odstavec != string.Empty)
