@@ -142,37 +142,37 @@ namespace lornerex.Welmerio.Reports
 					}
 				}
 			}
-			string text2 = string.Empty;
-			string text3 = string.Empty;
-			bool flag = true;
+			string referenceDriver = string.Empty;
+			string driverText = string.Empty;
+			bool searching = true;
 			// Only blocks overlapping the window are used, bounds inclusive. The first non-null
 			// driver becomes the reference, and null drivers are ignored. A later different driver
 			// sets the mixed-driver text and ends the search. For example, A, null, A gives "A",
 			// while A, B gives the mixed text.
 			foreach (bbDigitachAktivityDatablock databloky in digitachImport.Aktivity.SlotRidice.Databloky)
 			{
-				if (!flag || databloky.CAS_DO < timeFrom || !(databloky.CAS_OD <= timeTo))
+				if (!searching || databloky.CAS_DO < timeFrom || !(databloky.CAS_OD <= timeTo))
 				{
 					continue;
 				}
-				if (text2 ==string.Empty && databloky.Ridic.DBRidic.STR_RIDIC!= null)
+				if (referenceDriver ==string.Empty && databloky.Ridic.DBRidic.STR_RIDIC!= null)
 				{
-					text2 = databloky.Ridic.DBRidic.STR_RIDIC;
+					referenceDriver = databloky.Ridic.DBRidic.STR_RIDIC;
 				}
-				if (databloky.Ridic.DBRidic.STR_RIDIC != text2)
+				if (databloky.Ridic.DBRidic.STR_RIDIC != referenceDriver)
 				{
 					if (databloky.Ridic.DBRidic.STR_RIDIC!= null)
 					{
-						text3 = (string)REPLNG.DifferentDrivers;
-						flag = false;
+						driverText = (string)REPLNG.DifferentDrivers;
+						searching = false;
 					}
 				}
 				else
 				{
-					text3 = text2;
+					driverText = referenceDriver;
 				}
 			}
-			base.SetValue(ReportKeys.DriverField(), ReportKeys.TextProperty(), text3);
+			base.SetValue(ReportKeys.DriverField(), ReportKeys.TextProperty(), driverText);
 			base.AddBlock(ReportKeys.FooterBlock());
 			base.SetValue(ReportKeys.PrintDateField(), ReportKeys.TextProperty(), DateTime.Now.ToLongDateString());
 			DateTime cAS_DO = digitachImport.Rychlosti.CAS_DO;
@@ -221,9 +221,9 @@ namespace lornerex.Welmerio.Reports
 			int count = digitachImport.Rychlosti.Items.Count;
 			r021SpeedGraf r021SpeedGraf = this;
 			// The counter rises once per graph drawn and is shown in the wait log.
-			int num = graphCounter + 1;
-			r021SpeedGraf.graphCounter = num;
-			tG_WAIT.Log(text, current, count, num);
+			int graphNumber = graphCounter + 1;
+			r021SpeedGraf.graphCounter = graphNumber;
+			tG_WAIT.Log(text, current, count, graphNumber);
 			base.AddBlock(ReportKeys.GraphItem());
 			bbReportItemGraph bbReportItemGraph = base.GetItem(ReportKeys.GraphItem()) as bbReportItemGraph;
 			Graph graph = bbReportItemGraph.Graph;
