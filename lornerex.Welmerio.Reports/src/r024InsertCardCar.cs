@@ -88,12 +88,12 @@ namespace lornerex.Welmerio.Reports
 			rXXX.FootService(this, AppInfo);
 			// Values of the last printed record; they start empty, MinValue and zero, so the first
 			// record always prints.
-			string text = string.Empty;
-			string text2 = string.Empty;
-			DateTime t = DateTime.MinValue;
-			DateTime t2 = DateTime.MinValue;
-			double num = 0.0;
-			double num2 = 0.0;
+			string lastSurname = string.Empty;
+			string lastFirstName = string.Empty;
+			DateTime lastInsertionTime = DateTime.MinValue;
+			DateTime lastWithdrawalTime = DateTime.MinValue;
+			double lastInsertionOdometer = 0.0;
+			double lastWithdrawalOdometer = 0.0;
 			for (int i = 0; i < valbevoDDPData.VuActivities.Count; i++)
 			{
 				object maybe = valbevoDDPData.VuActivities[i];
@@ -104,7 +104,7 @@ namespace lornerex.Welmerio.Reports
 						// A record prints only when a name, time or odometer value differs from
 						// the last printed one. Identical consecutive records print once; repeats
 						// further apart still print.
-						if (text != valbevoVuCardIWRecord.CardHolderName.HolderSurname.Name || text2 != valbevoVuCardIWRecord.CardHolderName.HolderFirstName.Name || t != valbevoVuCardIWRecord.CardInsertionTime.Value || t2 != valbevoVuCardIWRecord.CardWithdrawalTime.Value || num != valbevoVuCardIWRecord.VehicleOdometerValueAtInsertion.Value || num2 != valbevoVuCardIWRecord.VehicleOdometerValueAtWithDrawal.Value)
+						if (lastSurname != valbevoVuCardIWRecord.CardHolderName.HolderSurname.Name || lastFirstName != valbevoVuCardIWRecord.CardHolderName.HolderFirstName.Name || lastInsertionTime != valbevoVuCardIWRecord.CardInsertionTime.Value || lastWithdrawalTime != valbevoVuCardIWRecord.CardWithdrawalTime.Value || lastInsertionOdometer != valbevoVuCardIWRecord.VehicleOdometerValueAtInsertion.Value || lastWithdrawalOdometer != valbevoVuCardIWRecord.VehicleOdometerValueAtWithDrawal.Value)
 						{
 							AddBlock(Strings.headerpart);
 							SetValue(Strings.Reportdrivername, Strings.Headlineout, valbevoVuCardIWRecord.CardHolderName.HolderSurname.Name + Strings.Errordelimiter + valbevoVuCardIWRecord.CardHolderName.HolderFirstName.Name);
@@ -130,12 +130,12 @@ namespace lornerex.Welmerio.Reports
 								SetValue(Strings.Reportslot, Strings.Headlineout, Strings.OdometerValueCodriversname);
 							}
 							SetValue(Strings.Reportdrivingtime, Strings.Headlineout, (valbevoVuCardIWRecord.CardWithdrawalTime.Value - valbevoVuCardIWRecord.CardInsertionTime.Value).ToString());
-							text = valbevoVuCardIWRecord.CardHolderName.HolderSurname.Name;
-							text2 = valbevoVuCardIWRecord.CardHolderName.HolderFirstName.Name;
-							t = valbevoVuCardIWRecord.CardInsertionTime.Value;
-							t2 = valbevoVuCardIWRecord.CardWithdrawalTime.Value;
-							num = valbevoVuCardIWRecord.VehicleOdometerValueAtInsertion.Value;
-							num2 = valbevoVuCardIWRecord.VehicleOdometerValueAtWithDrawal.Value;
+							lastSurname = valbevoVuCardIWRecord.CardHolderName.HolderSurname.Name;
+							lastFirstName = valbevoVuCardIWRecord.CardHolderName.HolderFirstName.Name;
+							lastInsertionTime = valbevoVuCardIWRecord.CardInsertionTime.Value;
+							lastWithdrawalTime = valbevoVuCardIWRecord.CardWithdrawalTime.Value;
+							lastInsertionOdometer = valbevoVuCardIWRecord.VehicleOdometerValueAtInsertion.Value;
+							lastWithdrawalOdometer = valbevoVuCardIWRecord.VehicleOdometerValueAtWithDrawal.Value;
 						}
 					}
 				}
