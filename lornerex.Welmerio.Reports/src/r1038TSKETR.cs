@@ -676,14 +676,14 @@ namespace lornerex.Welmerio.Reports
             string row2 = Format.Text;
             // ToLocalTime treats a DateTime of Unspecified kind as UTC, so CAS is shown shifted by
             // the local offset unless it is stored as local.
-            DateTime val = kontrola.CAS;
-            val = val.ToLocalTime();
-            SetValue(row1, row2, val.ToShortDateString());
+            DateTime checkTime = kontrola.CAS;
+            checkTime = checkTime.ToLocalTime();
+            SetValue(row1, row2, checkTime.ToShortDateString());
             string text = REPVARNAME.TIME_HOUR;
             string text2 = Format.Text;
-            val = kontrola.CAS;
-            val = val.ToLocalTime();
-            SetValue(text, text2, val.ToShortTimeString());
+            checkTime = kontrola.CAS;
+            checkTime = checkTime.ToLocalTime();
+            SetValue(text, text2, checkTime.ToShortTimeString());
             // The plate line is the vehicle's country text, three spaces from defSpace3, then the
             // plate.
             SetValue(REPVARNAME.STK_PLATE, Format.Text, bbSTAT.STR_STAT(kontrolavehicle.STATEVID) + CONDEF.defSpace3 + kontrolavehicle.SPZ);
