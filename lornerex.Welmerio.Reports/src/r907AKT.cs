@@ -325,7 +325,7 @@ namespace lornerex.Welmerio.Reports
 					}
 				}
 			}
-			string text = string.Empty;
+			string lastNorm = string.Empty;
 			DateTime t = this.kontrolaRidici.CAS_OD;
 			if (normInterval2.CAS_OD != DateTime.MinValue)
 			{
@@ -333,9 +333,9 @@ namespace lornerex.Welmerio.Reports
 				SetValue(a.bm.춺췦(), a.bm.췥(), Fmt.DayName(rXXX.DateFinal(normInterval2.CAS_OD, this.utc).DayOfWeek).ToString());
 				SetValue(a.bm.췖췻(), a.bm.췥(), rXXX.DateFinal(normInterval2.CAS_OD, this.utc).ToString());
 				SetValue(a.bm.췎춆(), a.bm.췥(), normInterval2.GROUP);
-				// text remembers the rule last printed. The loop below adds a rule block only when
+				// lastNorm remembers the rule last printed. The loop below adds a rule block only when
 				// an interval's NormKod differs from it.
-				text = normInterval2.GROUP;
+				lastNorm = normInterval2.GROUP;
 			}
 			// When the earliest odometer event lies before CAS_OD, it is printed in grey as the
 			// state carried into the period. An insertion sets the current vehicle and a removal
@@ -384,23 +384,23 @@ namespace lornerex.Welmerio.Reports
 			}
 			foreach (NormInterval current6 in normInterval)
 			{
-				bool flag = false;
+				bool useAttributeDescription = false;
 				// For rule codes containing 췜, the description comes from the first attribute, so
 				// such a rule needs at least one attribute.
 				if (current6.NormKod.Contains(a.bm.췜()))
 				{
-					flag = true;
+					useAttributeDescription = true;
 				}
 				AetrResult actResult = rXXX.GetActResult(current6.NormKod, a.bm.췟춐(), this.dataRidic);
 				// An interval with no result for this group prints nothing.
 				if (actResult != null)
 				{
-					if (text != current6.NormKod)
+					if (lastNorm != current6.NormKod)
 					{
 						base.AddBlock(a.bm.췎춆());
 						SetValue(a.bm.춺췦(), a.bm.췥(), Fmt.DayName(rXXX.DateFinal(current6.CAS_OD, this.utc).DayOfWeek).ToString());
 						SetValue(a.bm.췖췻(), a.bm.췥(), rXXX.DateFinal(current6.CAS_OD, this.utc).ToShortDateString() + a.bm.췧춾() + rXXX.DateFinal(current6.CAS_OD, this.utc).ToShortTimeString());
-						if (flag)
+						if (useAttributeDescription)
 						{
 							SetValue(a.bm.췎춆(), a.bm.췥(), actResult.Norma.Attributes[0].Description);
 						}
@@ -408,14 +408,14 @@ namespace lornerex.Welmerio.Reports
 						{
 							SetValue(a.bm.췎춆(), a.bm.췥(), actResult.Norma.Description);
 						}
-						text = current6.NormKod;
+						lastNorm = current6.NormKod;
 					}
 					List<AetrItem> list3 = rXXX.GetItem(current6.CAS_OD, current6.CAS_DO, actResult.Items);
 					List<AetrItem> list4 = rXXX.GetItem(current6.CAS_OD, current6.CAS_DO, this.dataRidic.Aetr.ItemsFull);
-					bool flag2 = false;
+					bool noFullItem = false;
 					DateTime dateTime = DateTime.MinValue;
 					DateTime dateTime2 = DateTime.MinValue;
-					bool flag3 = false;
+					bool cardRemoved = false;
 					foreach (AetrItem current7 in list3)
 					{
 						// Clips each activity to the rule interval before splitting it into rows.
@@ -440,18 +440,18 @@ namespace lornerex.Welmerio.Reports
 						// loop moves on only when lowDate ends up later than dateTime.
 						while (dateTime < dateTime2)
 						{
-							// flag2 marks that no full item covers this moment. The activity then
+							// noFullItem marks that no full item covers this moment. The activity then
 							// stands in for aetrItem, and the second column gets placeholders
 							// instead of its own times.
 							AetrItem aetrItem = rXXX.FindItem(dateTime, list4);
 							if (aetrItem == null)
 							{
 								aetrItem = current7;
-								flag2 = true;
+								noFullItem = true;
 							}
 							else
 							{
-								flag2 = false;
+								noFullItem = false;
 							}
 							DateTime lowDate = rXXX.GetLowDate(dateTime2, aetrItem.TimeEnd);
 							// Row order at one moment: documents already running, removals, the
@@ -478,7 +478,7 @@ namespace lornerex.Welmerio.Reports
 
 								foreach (OdoItem current9 in list6)
 								{
-									// A removal clears the current vehicle and sets flag3, so
+									// A removal clears the current vehicle and sets cardRemoved, so
 									// following rows show the second column as unknown until an
 									// insertion.
 									if (current9.Type == a.bm.췝췱() )
@@ -489,7 +489,7 @@ namespace lornerex.Welmerio.Reports
                                         SetValue(a.bm.췰췢(), a.bm.췥(), current9.Car);
                                         SetValue(a.bm.춌춽(), a.bm.췥(), current9.Odo.ToString() + a.bm.췰췽());
                                         currentCar = string.Empty;
-                                        flag3 = true;
+                                        cardRemoved = true;
                                         if (current9.Source == a.bm.췑춏())
                                         {
                                             SetValue(a.bm.췧췔(), a.bm.췥(), REPLNG.vyjmutikolecka);
@@ -519,7 +519,7 @@ namespace lornerex.Welmerio.Reports
                                         SetValue(a.bm.춌춽(), a.bm.췥(), current10.Odo.ToString() + a.bm.췰췽());
                                         SetValue(a.bm.췰췢(), a.bm.췥(), current10.Car);
                                         currentCar = current10.Car;
-                                        flag3 = false;
+                                        cardRemoved = false;
                                         if (current10.Source == a.bm.췑춏())
                                         {
                                             SetValue(a.bm.췧췔(), a.bm.췥(), REPLNG.vlozenikolecka);
@@ -599,7 +599,7 @@ namespace lornerex.Welmerio.Reports
 								SetValue(a.bm.췝췄(), a.bm.춺췫(), Color.CornflowerBlue);
 								SetValue(a.bm.췝췄(), a.bm.췥(), REPLNG.TOD);
 							}
-							if (!flag2)
+							if (!noFullItem)
 							{
 								SetValue(a.bm.췝춷(), a.bm.췖춉(), aetrItem.Typ);
 								SetValue(a.bm.췝췹(), a.bm.췖춉(), Fmt.GetIconcrew(aetrItem.Osadka));
@@ -610,7 +610,7 @@ namespace lornerex.Welmerio.Reports
 								}
 								// Unknown items and rows after a removal get the unknown icon and
 								// text, even for manual entries.
-								if (aetrItem.Unknown || flag3)
+								if (aetrItem.Unknown || cardRemoved)
 								{
 									SetValue(a.bm.췝춷(), a.bm.췖춉(), a.bm.췓춢());
 									SetValue(a.bm.췝춖(), a.bm.췥(), REPLNG.UNK);
@@ -620,7 +620,7 @@ namespace lornerex.Welmerio.Reports
 							{
 								SetValue(a.bm.췝춽(), a.bm.췥(), rXXX.DateFinal(current7.Time, this.utc).ToString(a.bm.췎()));
 							}
-							if (dateTime == aetrItem.Time && !flag2)
+							if (dateTime == aetrItem.Time && !noFullItem)
 							{
 								SetValue(a.bm.췝춣(), a.bm.췥(), rXXX.DateFinal(aetrItem.Time, this.utc).ToString(a.bm.췎()));
 							}
@@ -641,12 +641,12 @@ namespace lornerex.Welmerio.Reports
                                     this.extendedMessages = r9XX.GetMessages(actResult.Messages.GetMessages(current7.Time, current7.TimeEnd), AetrMessage.AetrMessageType.ROZSIRIT);
                                 }
                             }
-							if (lowDate == aetrItem.TimeEnd && !flag2)
+							if (lowDate == aetrItem.TimeEnd && !noFullItem)
 							{
 								SetValue(a.bm.췝춤(), a.bm.췥(), rXXX.DateFinal(aetrItem.TimeEnd, this.utc).ToString(a.bm.췎()));
 								SetValue(a.bm.췝춆(), a.bm.췥(), aetrItem.TimeLength.ToString());
 							}
-							else if (flag2)
+							else if (noFullItem)
 							{
 								SetValue(a.bm.췝춣(), a.bm.췥(), a.bm.췎출());
 								SetValue(a.bm.췝춤(), a.bm.췥(), a.bm.췎출());
