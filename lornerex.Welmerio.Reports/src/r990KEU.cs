@@ -298,15 +298,15 @@ namespace lornerex.Welmerio.Reports
 		/// the x6289 block. When there is overflow, the x1139 item in the first block is drawn
 		/// transparent; otherwise it is drawn silver.
 		/// </summary>
-		private void Prepare(string text, ref string text1, ref string text2, int length, int width)
+		private void Prepare(string text, ref string first, ref string rest, int length, int width)
 		{
-			r9XX.WrapText(text, ref text1, ref text2, length, width);
-			if (text2 != string.Empty)
+			r9XX.WrapText(text, ref first, ref rest, length, width);
+			if (rest != string.Empty)
 				SetValue(global::a.Const.x1127(), global::a.Const.x7022(), global::a.Const.x1139(), Color.Transparent);
 			else
 				SetValue(global::a.Const.x1127(), global::a.Const.x7022(), global::a.Const.x1139(), Color.Silver);
-			SetValue(global::a.Const.x1127(), global::a.Const.x7538(), global::a.Const.x204(), text1);
-			SetValue(global::a.Const.x6289(), global::a.Const.x9001(), global::a.Const.x204(), text2);
+			SetValue(global::a.Const.x1127(), global::a.Const.x7538(), global::a.Const.x204(), first);
+			SetValue(global::a.Const.x6289(), global::a.Const.x9001(), global::a.Const.x204(), rest);
 		}
 
 		/// <summary>
