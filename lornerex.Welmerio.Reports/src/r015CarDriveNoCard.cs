@@ -154,7 +154,7 @@ public class r015CarDriveNoCard : milaBexReport
             }
         }
         rXXX.GetList(list, dateFrom, dateTo);
-        double num = 0.0;
+        double groupMinutes = 0.0;
         AetrInterval aetrInterval = new AetrInterval(dateFrom, dateTo);
         List<AetrInterval> list2 = rXXX.PrepareDriveNoCard(carData, dateFrom, dateTo);
         // Sorted by start so the loop below walks the stretches in time order; the grouping into
@@ -180,7 +180,7 @@ public class r015CarDriveNoCard : milaBexReport
         {
             if (item3.Intersects(aetrInterval))
             {
-                num += item3.MinuteLength;
+                groupMinutes += item3.MinuteLength;
                 stringBuilder.Append(rXXX.DateFinal(item3.CAS_OD, useUtc).ToString() + Tlmcg.DPF() + rXXX.DateFinal(item3.CAS_DO, useUtc).ToString() + Tlmcg.GRK() + Fmt.DateTimeToHMString(item3.MinuteLength) + Tlmcg.GA());
                 continue;
             }
@@ -207,9 +207,9 @@ public class r015CarDriveNoCard : milaBexReport
             AddBlock(Tlmcg.CI());
             // The group's minutes are printed, added to totalMinutes and then reset for the next
             // group.
-            SetValue(Tlmcg.CJ(), Tlmcg.ARE(), Fmt.DateTimeToHHodMMinString(num));
-            totalMinutes += num;
-            num = 0.0;
+            SetValue(Tlmcg.CJ(), Tlmcg.ARE(), Fmt.DateTimeToHHodMMinString(groupMinutes));
+            totalMinutes += groupMinutes;
+            groupMinutes = 0.0;
             if (iWRecord2 != null && iWRecord != null)
             {
                 // Distance is only computed for an odometer reading under 16000000; otherwise, or
@@ -252,7 +252,7 @@ public class r015CarDriveNoCard : milaBexReport
             // the new window; otherwise its minutes go into no group.
             if (item3.Intersects(aetrInterval))
             {
-                num += item3.MinuteLength;
+                groupMinutes += item3.MinuteLength;
                 stringBuilder.Append(rXXX.DateFinal(item3.CAS_OD, useUtc).ToString() + Tlmcg.DPF() + rXXX.DateFinal(item3.CAS_DO, useUtc).ToString() + Tlmcg.GRK() + Fmt.DateTimeToHMString(item3.MinuteLength) + Tlmcg.GA());
             }
         }
@@ -277,8 +277,8 @@ public class r015CarDriveNoCard : milaBexReport
         SetValue(Tlmcg.QJ(), Tlmcg.ARE(), stringBuilder.ToString());
         stringBuilder.Clear();
         AddBlock(Tlmcg.CI());
-        SetValue(Tlmcg.CJ(), Tlmcg.ARE(), Fmt.DateTimeToHHodMMinString(num));
-        totalMinutes += num;
+        SetValue(Tlmcg.CJ(), Tlmcg.ARE(), Fmt.DateTimeToHHodMMinString(groupMinutes));
+        totalMinutes += groupMinutes;
         if (iWRecord4 != null && iWRecord3 != null)
         {
             if (iWRecord4.OdoStart < 16000000)
