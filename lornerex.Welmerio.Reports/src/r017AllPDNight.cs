@@ -126,20 +126,20 @@ public class r017AllPDNight : milaBexReport
         rXXX.SetValue(this, info, ReportID + a.bm.췝췝());
         SetValue(a.bm.췂췌(), a.bm.췥(), global::ReportKit.PDCalc.InfoText());
         rXXX.FootServicePD(this, info);
-        object[] array = lornerex.Welmerio.Objects.bbRIDIC.Load(bbDBCommander, info, ShowHidden: true);
+        object[] allDrivers = lornerex.Welmerio.Objects.bbRIDIC.Load(bbDBCommander, info, ShowHidden: true);
         // Drivers are sorted in descending order of the named property before any filtering.
-        array = new lornerex.Libs.Utils.bbPropertyComparer(a.bm.췝췞(), Ascending: false).SortArray(array);
-        int num = 0;
-        List<lornerex.Welmerio.Objects.bbRIDIC> list = rXXX.DriverCountbyFirm(array, firmId);
+        allDrivers = new lornerex.Libs.Utils.bbPropertyComparer(a.bm.췝췞(), Ascending: false).SortArray(allDrivers);
+        int listedCount = 0;
+        List<lornerex.Welmerio.Objects.bbRIDIC> list = rXXX.DriverCountbyFirm(allDrivers, firmId);
         foreach (lornerex.Welmerio.Objects.bbRIDIC item in list)
         {
-            // Drivers of other firms are skipped before the counter advances, so num counts only
+            // Drivers of other firms are skipped before the counter advances, so listedCount counts only
             // listed drivers while list.Count sets the scale.
             if (firmId != 0L && firmId != item.ID_FIRMY)
             {
                 continue;
             }
-            wait.Log(item.STR_RIDIC, 0, list.Count, ++num);
+            wait.Log(item.STR_RIDIC, 0, list.Count, ++listedCount);
             // Cancel is checked once per driver. Rows already added stay, and a closing block is
             // appended after the loop.
             if (wait.STORNO)

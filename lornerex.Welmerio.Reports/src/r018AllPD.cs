@@ -132,20 +132,20 @@ public class r018AllPD : milaBexReport
         rXXX.SetValue(this, this.info, this.ReportID + a.bm.췘췶());
         base.SetValue(a.bm.췂췌(), a.bm.췥(), global::ReportKit.PDCalc.InfoText());
         rXXX.FootServicePD(this, this.info);
-        object[] array = lornerex.Welmerio.Objects.bbRIDIC.Load(bbDBCommander, this.info, ShowHidden: true);
+        object[] allDrivers = lornerex.Welmerio.Objects.bbRIDIC.Load(bbDBCommander, this.info, ShowHidden: true);
         // Drivers are sorted in descending order of the named property before any filtering.
-        array = new lornerex.Libs.Utils.bbPropertyComparer(a.bm.췝췞(), Ascending: false).SortArray(array);
-        int num = 0;
-        List<lornerex.Welmerio.Objects.bbRIDIC> list = rXXX.DriverCountbyFirm(array, this.firmId);
+        allDrivers = new lornerex.Libs.Utils.bbPropertyComparer(a.bm.췝췞(), Ascending: false).SortArray(allDrivers);
+        int listedCount = 0;
+        List<lornerex.Welmerio.Objects.bbRIDIC> list = rXXX.DriverCountbyFirm(allDrivers, this.firmId);
         foreach (lornerex.Welmerio.Objects.bbRIDIC item in list)
         {
-            // Drivers of other firms are skipped before the counter advances, so num counts only
+            // Drivers of other firms are skipped before the counter advances, so listedCount counts only
             // listed drivers.
             if (this.firmId != 0L && this.firmId != item.ID_FIRMY)
             {
                 continue;
             }
-            this.wait.Log(item.STR_RIDIC, 0, list.Count, ++num);
+            this.wait.Log(item.STR_RIDIC, 0, list.Count, ++listedCount);
             // Cancel is checked once per driver. Rows already added stay, and a closing block is
             // appended after the loop.
             if (this.wait.STORNO)
