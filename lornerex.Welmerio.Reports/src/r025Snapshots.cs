@@ -273,14 +273,14 @@ namespace lornerex.Welmerio.Reports
         /// </summary>
         private bvSnapshot ImageVoteID(string item, string number, List<bvSnapshot> list)
         {
-            int num = 0;
+            int position = 0;
             foreach (bvSnapshot item2 in list)
             {
-                if (item2.Snap.POPIS + Strings.Snapshotdelimiter + item2.Snap.POZNAMKA == item && num.ToString() == number)
+                if (item2.Snap.POPIS + Strings.Snapshotdelimiter + item2.Snap.POZNAMKA == item && position.ToString() == number)
                 {
                     return item2;
                 }
-                num++;
+                position++;
             }
             return null;
         }
