@@ -1006,7 +1006,7 @@ public class r705EHS : bbReport
 	/// </summary>
 	private void AddStat(bbKONTROLA kontrola)
 	{
-		bool flag = false;
+		bool found = false;
 		if (_stats.Count > 0)
 		{
 			foreach (StatsEHSt42 item in _stats)
@@ -1016,11 +1016,11 @@ public class r705EHS : bbReport
 				if (item.Voz_stat == kontrola.VOZIDLO_STATEVID && item.Typ_silnice == kontrola.TYP_SILNICE)
 				{
 					item.Count++;
-					flag = true;
+					found = true;
 				}
 			}
 			// A new entry is added only when no match was found, which keeps one entry per pair.
-			if (!flag)
+			if (!found)
 			{
 				StatsEHSt42 statsEHSt = new StatsEHSt42(kontrola.VOZIDLO_STATEVID, kontrola.TYP_SILNICE);
 				_stats.Add(statsEHSt);
