@@ -383,14 +383,14 @@ namespace lornerex.Welmerio.Reports
                     // mist picks the text column to sort by and altext is the flag flipped by the
                     // header clicks. Both stay in fields, so the chosen order carries over between
                     // renders.
-                    var array = rXXX.Sort(tempmess, mist, altext);
+                    var sortedMessages = rXXX.Sort(tempmess, mist, altext);
 
-                    r906.WriteMessNew(this, array, kru, dataRidic, lang, dump, detail, diagnosis, normFix);
+                    r906.WriteMessNew(this, sortedMessages, kru, dataRidic, lang, dump, detail, diagnosis, normFix);
                 }
                 else
                 {
-                    var array = rXXX.Sort(rXXX.AddResultMess(mainRes.Messages, kru.CAS_OD, kru.CAS_DO, detail, xtremes, diagnosis, onlyOver), mist, altext);
-                    r906.WriteMessNew(this, array, kru, dataRidic, lang, dump, detail, diagnosis, normFix);
+                    var sortedMessages = rXXX.Sort(rXXX.AddResultMess(mainRes.Messages, kru.CAS_OD, kru.CAS_DO, detail, xtremes, diagnosis, onlyOver), mist, altext);
+                    r906.WriteMessNew(this, sortedMessages, kru, dataRidic, lang, dump, detail, diagnosis, normFix);
 
                     if (head.Length > 0)
                     {
@@ -419,8 +419,8 @@ namespace lornerex.Welmerio.Reports
                         SetValue(r906.ResNorBlockHead, r906.LINE2, head);
                         AetrMessages tempmess = new AetrMessages();
                         rXXX.AddUserMess(tempmess, dataRidic.Aetr.UserMessages, kru.CAS_OD, kru.CAS_DO, rXXX.GetBool(kru, r906.NorFixTimeIndent), rXXX.GetBool(kru, r906.MapUpdateTimeIndent));
-                        var array = rXXX.Sort(tempmess, mist, altext);
-                        r906.WriteMessNew(this, array, kru, dataRidic, lang, dump, detail, diagnosis, normFix);
+                        var sortedMessages = rXXX.Sort(tempmess, mist, altext);
+                        r906.WriteMessNew(this, sortedMessages, kru, dataRidic, lang, dump, detail, diagnosis, normFix);
                     }
                 }
                 else
@@ -428,21 +428,21 @@ namespace lornerex.Welmerio.Reports
                     // With no main result and the merged layout, the messages from every norm and
                     // the user messages are collected into one list before sorting. No norm
                     // headings are written in this case.
-                    var temp3 = new AetrMessages();
+                    var mergedMessages = new AetrMessages();
 
                     foreach (AetrResult ar in aetr)
                     {
 
                         foreach (AetrMessage m in rXXX.AddResultMess(ar.Messages, kru.CAS_OD, kru.CAS_DO, detail, xtremes, diagnosis, onlyOver))
                         {
-                            temp3.Add(m);
+                            mergedMessages.Add(m);
                         }
                     }
-                    rXXX.AddUserMess(temp3, dataRidic.Aetr.UserMessages, kru.CAS_OD, kru.CAS_DO, rXXX.GetBool(kru, r906.NorFixTimeIndent), rXXX.GetBool(kru, r906.MapUpdateTimeIndent));
+                    rXXX.AddUserMess(mergedMessages, dataRidic.Aetr.UserMessages, kru.CAS_OD, kru.CAS_DO, rXXX.GetBool(kru, r906.NorFixTimeIndent), rXXX.GetBool(kru, r906.MapUpdateTimeIndent));
 
 
-                    var array = rXXX.Sort(temp3, mist, altext);
-                    r906.WriteMessNew(this, array, kru, dataRidic, lang, dump, detail, diagnosis, normFix);
+                    var sortedMessages = rXXX.Sort(mergedMessages, mist, altext);
+                    r906.WriteMessNew(this, sortedMessages, kru, dataRidic, lang, dump, detail, diagnosis, normFix);
                 }
             }
 
