@@ -24,7 +24,7 @@ public class r967ChartsWithNote : milaBexReport
 
     private bbKONTROLAUZIVATEL kontrolauser;
 
-    private bool flag;
+    private bool skipUpdate;
 
     private bool help;
 
@@ -181,15 +181,15 @@ public class r967ChartsWithNote : milaBexReport
 
         if (item.Name == target.iconhelp)
         {
-            rXXX.XSet([E.strblSelectBlankOC], ref flag);
+            rXXX.XSet([E.strblSelectBlankOC], ref skipUpdate);
         }
 
-        // A help click sets flag to skip one rebuild. The flag is then reset so the next click
+        // A help click sets skipUpdate to skip one rebuild. The flag is then reset so the next click
         // rebuilds again.
-        if (!flag)
+        if (!skipUpdate)
             UpdateReport();
         else
-            flag = false;
+            skipUpdate = false;
         
     }
 
