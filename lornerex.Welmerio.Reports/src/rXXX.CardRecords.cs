@@ -356,12 +356,12 @@ public partial class rXXX
     public static List<NormInterval> GetUNK(bbDataIVRidic datadriver, DateTime timefrom, DateTime timeto)
     {
         List<NormInterval> list = [];
-        long num = ZN.MaximalUnknowTime();
+        long maxUnknownMinutes = ZN.MaximalUnknowTime();
         foreach (AetrInterval item in datadriver.Aetr.DobyNezname.Items)
         {
             // Only periods longer than the configured maximum are kept. A period ending exactly at
             // timefrom still counts, but one starting exactly at timeto does not.
-            if (num < item.MinuteLength && item.CAS_OD < timeto && item.CAS_DO >= timefrom)
+            if (maxUnknownMinutes < item.MinuteLength && item.CAS_OD < timeto && item.CAS_DO >= timefrom)
             {
                 list.Add(new NormInterval(item.CAS_OD, item.CAS_DO, st.UNK));
             }

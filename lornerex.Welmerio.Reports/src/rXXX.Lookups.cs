@@ -549,22 +549,22 @@ namespace lornerex.Welmerio.Reports
 		}
 
 		public static bool DoneTSK(bbKONTROLAVOZIDLA c, string repid) {
-			int num = 0;
+			int slotCount = 0;
 			// R821 and R911 check nine text slots; every other report, R942 included, checks
 			// eleven. R942 reads the general keys without a report prefix.
 			if (repid == Rep.R821 || repid == Rep.R911)
-				num = 9;
+				slotCount = 9;
 			else
-				num = 11;
+				slotCount = 11;
 
 			if (repid == Rep.R942) {
-				for (int i = 0; i < num; i++) {
+				for (int i = 0; i < slotCount; i++) {
 					if (c.Params.GetString(Repnames.REPKEY_GENERAL_CONTROL_TSKTEXT + i.ToString()) != string.Empty)
 						return true;
 				}
 				return false;
 			}
-			for (int i = 0; i < num; i++) {
+			for (int i = 0; i < slotCount; i++) {
 				if (c.Params.GetString(repid + Repnames.REPKEY_CONTROL_TSKTEXT + i.ToString()) != string.Empty)
 					return true;
 			}

@@ -282,24 +282,24 @@ namespace lornerex.Welmerio.Reports
         /// </summary>
         private static int FindZakonIndex(List<AetrMessages> list, string zakon)
         {
-            int num = 0;
+            int index = 0;
             foreach (AetrMessages aetrMessages in list)
             {
                 if (aetrMessages.Count > 0 && ((List<AetrMessage>)aetrMessages)[0].Zakon == zakon)
-                    return num;
-                ++num;
+                    return index;
+                ++index;
             }
             return -1;
         }
 
         private static int FindTextIndex(List<AetrMessages> list, string text)
         {
-            int num = 0;
+            int index = 0;
             foreach (AetrMessages aetrMessages in list)
             {
                 if (aetrMessages.Count > 0 && rXXX.MessFinalText923(((List<AetrMessage>)aetrMessages)[0]) == text)
-                    return num;
-                ++num;
+                    return index;
+                ++index;
             }
             return -1;
         }
@@ -334,8 +334,8 @@ namespace lornerex.Welmerio.Reports
             {
                 int startIndex = m.Text.IndexOf(')');
                 string str = m.Text.Remove(startIndex);
-                int num = str.IndexOf('(');
-                return str.Remove(0, num + 1);
+                int openIndex = str.IndexOf('(');
+                return str.Remove(0, openIndex + 1);
             }
             System.Type type = m.GetType();
             type.GetProperties();
@@ -452,27 +452,27 @@ namespace lornerex.Welmerio.Reports
 
         public static double GetIntervalsSum(AetrResult res, DateTime casod, DateTime casdo, string[] typ, AetrIntervals intervals)
         {
-            double num = 0.0;
+            double total = 0.0;
             // Each interval is summed on its own and the sums are added together.
             foreach (AetrInterval interval in intervals.Items)
-                num += rXXX.GetSum(res, interval.CAS_OD, interval.CAS_DO, typ);
-            return num;
+                total += rXXX.GetSum(res, interval.CAS_OD, interval.CAS_DO, typ);
+            return total;
         }
 
         public static double GetIntervalsSum(AetrFilterResult res, DateTime casod, DateTime casdo, string[] typ, AetrIntervals intervals)
         {
-            double num = 0.0;
+            double total = 0.0;
             foreach (AetrInterval interval in intervals.Items)
-                num += rXXX.GetSum(res, interval.CAS_OD, interval.CAS_DO, typ);
-            return num;
+                total += rXXX.GetSum(res, interval.CAS_OD, interval.CAS_DO, typ);
+            return total;
         }
 
         public static double GetIntervalsSum(bbDataIVRidic data, DateTime casod, DateTime casdo, string[] typ, AetrIntervals intervals)
         {
-            double num = 0.0;
+            double total = 0.0;
             foreach (AetrInterval interval in intervals.Items)
-                num += rXXX.GetSum(data, interval.CAS_OD, interval.CAS_DO, typ);
-            return num;
+                total += rXXX.GetSum(data, interval.CAS_OD, interval.CAS_DO, typ);
+            return total;
         }
 
         public static AetrTOD GetTODbyDay(DateTime day, AetrResult res)
@@ -543,13 +543,13 @@ namespace lornerex.Welmerio.Reports
         public static long GetHigest(params long[] numbers)
         {
             // Starting at 0 means no arguments, or only negative ones, give 0.
-            long num = 0;
+            long highest = 0;
             foreach (long number in numbers)
             {
-                if (num < number)
-                    num = number;
+                if (highest < number)
+                    highest = number;
             }
-            return num;
+            return highest;
         }
 
         public static List<bbRIDIC> DriverCountbyFirm(object[] ridici, long id_firm)
@@ -684,7 +684,7 @@ namespace lornerex.Welmerio.Reports
             StatePD statePd = state[0];
             foreach (StatePD statePd1 in state)
             {
-                int num = statePd1.State != statePd.State ? 1 : 0;
+                int stateDiffers = statePd1.State != statePd.State ? 1 : 0;
             }
             return statePdList;
         }
