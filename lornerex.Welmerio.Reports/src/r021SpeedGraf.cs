@@ -215,15 +215,13 @@ namespace lornerex.Welmerio.Reports
 
 		public void DoGraphInterval(DateTime CAS_OD, DateTime CAS_DO)
 		{
-			TG_WAIT tG_WAIT = waitForm;
 			string text = (string)REPLNG.GraphSpeed;
 			int current = 0;
 			int count = digitachImport.Rychlosti.Items.Count;
-			r021SpeedGraf r021SpeedGraf = this;
 			// The counter rises once per graph drawn and is shown in the wait log.
 			int graphNumber = graphCounter + 1;
-			r021SpeedGraf.graphCounter = graphNumber;
-			tG_WAIT.Log(text, current, count, graphNumber);
+			graphCounter = graphNumber;
+			waitForm.Log(text, current, count, graphNumber);
 			base.AddBlock(ReportKeys.GraphItem());
 			bbReportItemGraph bbReportItemGraph = base.GetItem(ReportKeys.GraphItem()) as bbReportItemGraph;
 			Graph graph = bbReportItemGraph.Graph;

@@ -128,10 +128,8 @@ namespace lornerex.Welmerio.Reports
 			Fmt.SetReportInterval(this, CAS_OD, CAS_DO, _UTC);
 			AddBlock(Strings.Reportfooter);
 			rXXX.FootService(this, AppInfo);
-			string text = Strings.Reportnumberofinsertpoints;
-			string text2 = Strings.Headlineout;
 			List<NormInterval> list;
-			SetValue(text, text2, REPSERVice.r026_GetNUM().ToString());
+			SetValue(Strings.Reportnumberofinsertpoints, Strings.Headlineout, REPSERVice.r026_GetNUM().ToString());
 			//os cas
 			list = new List<NormInterval>();
 			// Starts as one interval over the whole period coded NormOK. Whatever no later merge

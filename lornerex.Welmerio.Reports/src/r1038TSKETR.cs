@@ -672,18 +672,14 @@ namespace lornerex.Welmerio.Reports
             {
                 SetValue(REPVARNAME.STK_LOCATION, Format.Text, kontrola.MISTO_KONTROLY);
             }
-            string row1 = REPVARNAME.TIME_DATE;
-            string row2 = Format.Text;
             // ToLocalTime treats a DateTime of Unspecified kind as UTC, so CAS is shown shifted by
             // the local offset unless it is stored as local.
             DateTime checkTime = kontrola.CAS;
             checkTime = checkTime.ToLocalTime();
-            SetValue(row1, row2, checkTime.ToShortDateString());
-            string text = REPVARNAME.TIME_HOUR;
-            string text2 = Format.Text;
+            SetValue(REPVARNAME.TIME_DATE, Format.Text, checkTime.ToShortDateString());
             checkTime = kontrola.CAS;
             checkTime = checkTime.ToLocalTime();
-            SetValue(text, text2, checkTime.ToShortTimeString());
+            SetValue(REPVARNAME.TIME_HOUR, Format.Text, checkTime.ToShortTimeString());
             // The plate line is the vehicle's country text, three spaces from defSpace3, then the
             // plate.
             SetValue(REPVARNAME.STK_PLATE, Format.Text, bbSTAT.STR_STAT(kontrolavehicle.STATEVID) + CONDEF.defSpace3 + kontrolavehicle.SPZ);

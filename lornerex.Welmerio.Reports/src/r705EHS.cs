@@ -1022,14 +1022,12 @@ public class r705EHS : bbReport
 			// A new entry is added only when no match was found, which keeps one entry per pair.
 			if (!found)
 			{
-				StatsEHSt42 statsEHSt = new StatsEHSt42(kontrola.VOZIDLO_STATEVID, kontrola.TYP_SILNICE);
-				_stats.Add(statsEHSt);
+				_stats.Add(new StatsEHSt42(kontrola.VOZIDLO_STATEVID, kontrola.TYP_SILNICE));
 			}
 		}
 		else
 		{
-			StatsEHSt42 item2 = new StatsEHSt42(kontrola.VOZIDLO_STATEVID, kontrola.TYP_SILNICE);
-			_stats.Add(item2);
+			_stats.Add(new StatsEHSt42(kontrola.VOZIDLO_STATEVID, kontrola.TYP_SILNICE));
 		}
 	}
 	/// <summary>

@@ -356,7 +356,6 @@ namespace lornerex.Welmerio.Reports.Extensions
 		{
 			SaveFileDialog saveFileDialog = (new SaveFileDialog());
 			saveFileDialog.DefaultExt = StringTable.XmlExtension();
-			SaveFileDialog obj = saveFileDialog;
 			string[] fileNameParts = new string[6];
 			fileNameParts[0] = StringTable.ExportFilePrefix();
 			fileNameParts[1] = vehicleCheck.SPZ;
@@ -368,7 +367,7 @@ namespace lornerex.Welmerio.Reports.Extensions
 			fileNameParts[3] = controlTime.ToString(StringTable.ControlTimeFormat());
 			fileNameParts[4] = StringTable.FileNameSeparator();
 			fileNameParts[5] = DateTime.Now.ToString(StringTable.ExportTimeFormat());
-			obj.FileName = string.Concat(fileNameParts);
+			saveFileDialog.FileName = string.Concat(fileNameParts);
 			if (saveFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				XmlWriterSettings xmlWriterSettings = new XmlWriterSettings();
