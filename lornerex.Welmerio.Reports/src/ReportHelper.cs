@@ -67,8 +67,7 @@ namespace lornerex.Welmerio.Reports
 
 		public static void ClearValues(bbReport report, string[] names)
 		{
-			string[] array = names;
-			foreach (string item in array)
+			foreach (string item in names)
 			{
 				report.SetValue(item, a.bm.췥(), string.Empty);
 			}
@@ -82,8 +81,7 @@ namespace lornerex.Welmerio.Reports
 		public static void SetJoinedValue(bbReport report, string name, string[] parts)
 		{
 			System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
-			string[] array = parts;
-			foreach (string text in array)
+			foreach (string text in parts)
 			{
 				if (text != string.Empty)
 				{
@@ -112,8 +110,7 @@ namespace lornerex.Welmerio.Reports
 
 		public static void SetParamValues(bbReport report, lornerex.Welmerio.Bussiness.bbDBAppInfo appInfo, params string[] names)
 		{
-			string[] array = names;
-			foreach (string text in array)
+			foreach (string text in names)
 			{
 				report.SetValue(text, a.bm.췥(), REPParams.GetParam(text));
 			}
@@ -135,8 +132,7 @@ namespace lornerex.Welmerio.Reports
 
 		public static void MarkIfEmpty(bbReport report, string[] names)
 		{
-			string[] array = names;
-			foreach (string text in array)
+			foreach (string text in names)
 			{
 				report.GetValue(text, a.bm.춺췹());
 				if (report.GetValue(text, a.bm.췥()) == string.Empty)
@@ -161,8 +157,7 @@ namespace lornerex.Welmerio.Reports
 
 		public static void SetEmptyFlag(bbReport report, string[] names)
 		{
-			string[] array = names;
-			foreach (string text in array)
+			foreach (string text in names)
 			{
 				if (report.GetValue(text, a.bm.췥()) == string.Empty)
 				{

@@ -280,8 +280,7 @@ namespace lornerex.Welmerio.Reports
             // One block is added per additional controller, and an empty array adds none.
             if (controllers.Length != 0)
             {
-                bbKONTROLAUZIVATEL[] array = controllers;
-                foreach (bbKONTROLAUZIVATEL bbKONTROLAUZIVATEL in array)
+                foreach (bbKONTROLAUZIVATEL bbKONTROLAUZIVATEL in controllers)
                 {
                     AddBlock(Strings.췻춼());
                     SetValue(Strings.췻췸(), Strings.췥(), bbKONTROLAUZIVATEL.STR_KONTROLAKONTROLAUZIVATEL);
