@@ -94,10 +94,10 @@ namespace lornerex.Welmerio.Reports
 		{
 			get
 			{
-				string[] array = new string[2];
-				array[0] = new GenericGroupID().REPIO1;
-				array[1] = new GenericGroupID().REPIO2;
-				return array;
+				string[] workGroups = new string[2];
+				workGroups[0] = new GenericGroupID().REPIO1;
+				workGroups[1] = new GenericGroupID().REPIO2;
+				return workGroups;
 			}
 		}
 		public override Image ReportIcon
@@ -112,11 +112,11 @@ namespace lornerex.Welmerio.Reports
 		{
 			get
 			{
-				milaBexReportParams.ReportParamType[] array = new milaBexReportParams.ReportParamType[3];
-				array[0] = milaBexReportParams.ReportParamType.AppInfo;
-				array[1] = milaBexReportParams.ReportParamType.Interval;
-				array[2] = milaBexReportParams.ReportParamType.Firma;
-				return array;
+				milaBexReportParams.ReportParamType[] requiredParams = new milaBexReportParams.ReportParamType[3];
+				requiredParams[0] = milaBexReportParams.ReportParamType.AppInfo;
+				requiredParams[1] = milaBexReportParams.ReportParamType.Interval;
+				requiredParams[2] = milaBexReportParams.ReportParamType.Firma;
+				return requiredParams;
 			}
 		}
 
@@ -154,7 +154,7 @@ namespace lornerex.Welmerio.Reports
 
 			// Each refresh rebuilds the whole document from scratch.
 			Pages.ClearDocument();
-			object[] array = null;
+			object[] drivers = null;
 
 			// These flags are read once per run, so a toggled setting only applies after the next
 			// UpdateReport.
@@ -197,11 +197,11 @@ namespace lornerex.Welmerio.Reports
 				// the report.
 				bbPropertyComparer bbPropertyComparer = new bbPropertyComparer(new DbParams().DBSTR, true);
 				int index;
-				array = bbRIDIC.Load(cmd, info, false);
-				array = bbPropertyComparer.SortArray(array);
+				drivers = bbRIDIC.Load(cmd, info, false);
+				drivers = bbPropertyComparer.SortArray(drivers);
 				index = 0;
 
-				foreach (bbRIDIC bbRIDIC in array)
+				foreach (bbRIDIC bbRIDIC in drivers)
 				{
 					// idFirmy 0 means every company. Any other value keeps only that company's
 					// drivers.
@@ -212,7 +212,7 @@ namespace lornerex.Welmerio.Reports
 					// index counts only drivers that passed the company filter, while the total is
 					// the whole array. With a company chosen, the progress never reaches the
 					// total.
-					wait.Log(bbRIDIC.STR_RIDIC, 0, array.Length, index++);
+					wait.Log(bbRIDIC.STR_RIDIC, 0, drivers.Length, index++);
 
 					// Cancelling returns mid-loop and leaves the drivers written so far in the
 					// document. UpdateReport still hides the wait window.
@@ -266,8 +266,8 @@ namespace lornerex.Welmerio.Reports
 									SetValue(new DbParams().DBMSG, new DbParams().DBTEXT, item.Norma.Description);
 									// Each norm's messages are filtered, then sorted by the column
 									// and direction chosen by clicks. The column starts empty.
-									Array obj = rXXX.Sort(rXXX.AddResultMess(item.Messages, casOd, casDo, blhistory, blbezdne, blempty, blorder), sortColumn, sortAscending);
-									r906.WriteMessNew(this, obj, REPParams.GetParam(ReportID + new DbParams().DBCONFIRM), casOd, casDo, blhistory, blempty, blcomb);
+									Array sortedMessages = rXXX.Sort(rXXX.AddResultMess(item.Messages, casOd, casDo, blhistory, blbezdne, blempty, blorder), sortColumn, sortAscending);
+									r906.WriteMessNew(this, sortedMessages, REPParams.GetParam(ReportID + new DbParams().DBCONFIRM), casOd, casDo, blhistory, blempty, blcomb);
 								}
 							}
 
@@ -281,8 +281,8 @@ namespace lornerex.Welmerio.Reports
 
 								rXXX.AddUserMess(list, ivdata.Aetr.UserMessages, casOd, casDo, rXXX.GetBool(info, ReportID + new DbParams().DBUSER), rXXX.GetBool(info, ReportID + new DbParams().DBSYSTEM));
 
-								Array obj = rXXX.Sort(list, sortColumn, sortAscending);
-								r906.WriteMessNew(this, obj, REPParams.GetParam(ReportID + new DbParams().DBCONFIRM), casOd, casDo, blhistory, blempty, blcomb);
+								Array sortedMessages = rXXX.Sort(list, sortColumn, sortAscending);
+								r906.WriteMessNew(this, sortedMessages, REPParams.GetParam(ReportID + new DbParams().DBCONFIRM), casOd, casDo, blhistory, blempty, blcomb);
 							}
 
 							if (REPParams.GetParam(ReportID + new DbParams().DBFIXER) == new DbParams().DBTRUE)
