@@ -81,18 +81,18 @@ namespace lornerex.Welmerio.Reports
 		public static void SetJoinedValue(bbReport report, string name, string[] parts)
 		{
 			System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
-			foreach (string text in parts)
+			foreach (string part in parts)
 			{
-				if (text != string.Empty)
+				if (part != string.Empty)
 				{
 					if (stringBuilder.Length == 0)
 					{
-						stringBuilder.Append(text);
+						stringBuilder.Append(part);
 					}
 					else
 					{
 						stringBuilder.Append(a.bm.췍());
-						stringBuilder.Append(text);
+						stringBuilder.Append(part);
 					}
 				}
 			}
@@ -110,9 +110,9 @@ namespace lornerex.Welmerio.Reports
 
 		public static void SetParamValues(bbReport report, lornerex.Welmerio.Bussiness.bbDBAppInfo appInfo, params string[] names)
 		{
-			foreach (string text in names)
+			foreach (string name in names)
 			{
-				report.SetValue(text, a.bm.췥(), REPParams.GetParam(text));
+				report.SetValue(name, a.bm.췥(), REPParams.GetParam(name));
 			}
 		}
 
@@ -132,13 +132,13 @@ namespace lornerex.Welmerio.Reports
 
 		public static void MarkIfEmpty(bbReport report, string[] names)
 		{
-			foreach (string text in names)
+			foreach (string name in names)
 			{
-				report.GetValue(text, a.bm.춺췹());
-				if (report.GetValue(text, a.bm.췥()) == string.Empty)
+				report.GetValue(name, a.bm.춺췹());
+				if (report.GetValue(name, a.bm.췥()) == string.Empty)
 				{
-					report.SetValue(text, a.bm.췥(), r000HLPLNG.strpolozkavyplnena);
-					report.SetValue(text, a.bm.춺췹(), Color.Red);
+					report.SetValue(name, a.bm.췥(), r000HLPLNG.strpolozkavyplnena);
+					report.SetValue(name, a.bm.춺췹(), Color.Red);
 				}
 			}
 		}
@@ -157,15 +157,15 @@ namespace lornerex.Welmerio.Reports
 
 		public static void SetEmptyFlag(bbReport report, string[] names)
 		{
-			foreach (string text in names)
+			foreach (string name in names)
 			{
-				if (report.GetValue(text, a.bm.췥()) == string.Empty)
+				if (report.GetValue(name, a.bm.췥()) == string.Empty)
 				{
-					report.SetValue(text, a.bm.췊(), true);
+					report.SetValue(name, a.bm.췊(), true);
 				}
 				else
 				{
-					report.SetValue(text, a.bm.췊(), false);
+					report.SetValue(name, a.bm.췊(), false);
 				}
 			}
 		}
