@@ -252,10 +252,10 @@ namespace lornerex.Welmerio.Reports
 		/// </summary>
 		private int IndexOfDash(string c)
 		{
-			char[] array = c.ToCharArray();
-			for (int i = 0; i < array.Length; i++)
+			char[] chars = c.ToCharArray();
+			for (int i = 0; i < chars.Length; i++)
 			{
-				if (array[i] == '-')
+				if (chars[i] == '-')
 				{
 					return i;
 				}

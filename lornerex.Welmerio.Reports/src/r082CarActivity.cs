@@ -72,10 +72,10 @@ namespace lornerex.Welmerio.Reports
             // Starts at index 0, so every daily record is listed.
             for (int i = 0; i < data.VuActivities.Count; i++)
             {
-                object obj = data.VuActivities[i];
-                if (obj is ValbevoDDP_030_VuActivities)
+                object record = data.VuActivities[i];
+                if (record is ValbevoDDP_030_VuActivities)
                 {
-                    ValbevoDDP_030_VuActivities vua = obj as ValbevoDDP_030_VuActivities;
+                    ValbevoDDP_030_VuActivities vua = record as ValbevoDDP_030_VuActivities;
 
                     // One block per daily record, followed by one line per first-slot activity
                     // change.

@@ -152,15 +152,15 @@ namespace lornerex.Welmerio.Reports
     private void LP(DateTime day_from, DateTime day_to, object[] list, ref int err_1,
       ref double cas_na_kon, ref int prestu, ref int num_of_pok, ref double pokuta)
     {
-      foreach (lornerex.Welmerio.Objects.bbKONTROLA obj in list)
+      foreach (lornerex.Welmerio.Objects.bbKONTROLA check in list)
       {
-        if (obj.CAS >= day_from && obj.CAS < day_to)
+        if (check.CAS >= day_from && check.CAS < day_to)
         {
           err_1 = err_1 + 1;
-          cas_na_kon = cas_na_kon + obj.CAS_NA_KONTROLU;
-          prestu = prestu + obj.PRESTUPKU;
-          num_of_pok = num_of_pok + obj.POCET_POKUT;
-          pokuta = pokuta + obj.POKUTA;
+          cas_na_kon = cas_na_kon + check.CAS_NA_KONTROLU;
+          prestu = prestu + check.PRESTUPKU;
+          num_of_pok = num_of_pok + check.POCET_POKUT;
+          pokuta = pokuta + check.POKUTA;
         }
       }
     }

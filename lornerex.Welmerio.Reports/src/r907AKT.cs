@@ -231,10 +231,10 @@ namespace lornerex.Welmerio.Reports
             // Each vehicle datablock yields an insertion at CAS_OD with TACHSTART and a removal at
             // CAS_DO with TACHKONEC. Both are tagged with source 췑춏, which is later labelled with
             // the disc texts.
-            bbDATABLOCK[] array = this.datablocks;
-            for (int i = 0; i < array.Length; i++)
+            bbDATABLOCK[] blocks = this.datablocks;
+            for (int i = 0; i < blocks.Length; i++)
 			{
-				bbDATABLOCK bbDATABLOCK = array[i];
+				bbDATABLOCK bbDATABLOCK = blocks[i];
                 odoItems.Add(new OdoItem(bbDATABLOCK.TACHSTART, bbDATABLOCK.STR_VOZIDLO, bbDATABLOCK.CAS_OD, a.bm.췑춏(), a.bm.췳츂()));
                 odoItems.Add(new OdoItem(bbDATABLOCK.TACHKONEC, bbDATABLOCK.STR_VOZIDLO, bbDATABLOCK.CAS_DO, a.bm.췑춏(), a.bm.췝췱()));
                 
