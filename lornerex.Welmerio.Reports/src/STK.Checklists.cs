@@ -115,31 +115,31 @@ namespace lornerex.Welmerio.Reports
 		{
 			if (checklist != string.Empty)
 			{
-				string text = string.Empty;
+				string entry = string.Empty;
 				List<string> list = new List<string>();
 				foreach (char c in checklist)
 				{
 					if (c == ';')
 					{
-						text = text.Trim();
+						entry = entry.Trim();
 						// Remove(1) keeps only the first character, so a group longer than one
 						// character never matches.
-						if (text != string.Empty && text.Remove(1) == group)
+						if (entry != string.Empty && entry.Remove(1) == group)
 						{
-							list.Add(text);
+							list.Add(entry);
 						}
-						text = string.Empty;
+						entry = string.Empty;
 					}
 					else
 					{
-						text += c;
+						entry += c;
 					}
 				}
 				// The last entry has no trailing ';' and is only flushed here.
-				text = text.Trim();
-				if (text != string.Empty && text.Remove(1) == group)
+				entry = entry.Trim();
+				if (entry != string.Empty && entry.Remove(1) == group)
 				{
-					list.Add(text);
+					list.Add(entry);
 				}
 				if (list.Count == 0)
 				{
@@ -173,56 +173,56 @@ namespace lornerex.Welmerio.Reports
 		/// </summary>
 		public static List<string> GetChecked(string checklist)
 		{
-			string text = string.Empty;
+			string entry = string.Empty;
 			List<string> list = new List<string>();
 			foreach (char c in checklist)
 			{
 				if (c == ';')
 				{
-					text = text.Trim();
-					if (text != string.Empty)
+					entry = entry.Trim();
+					if (entry != string.Empty)
 					{
-						list.Add(text);
+						list.Add(entry);
 					}
-					text = string.Empty;
+					entry = string.Empty;
 				}
 				else
 				{
-					text += c;
+					entry += c;
 				}
 			}
-			text = text.Trim();
-			if (text != string.Empty)
+			entry = entry.Trim();
+			if (entry != string.Empty)
 			{
-				list.Add(text);
+				list.Add(entry);
 			}
 			return list;
 		}
 
 		public static List<string> GetChecked(string group, string checklist)
 		{
-			string text = string.Empty;
+			string entry = string.Empty;
 			List<string> list = new List<string>();
 			foreach (char c in checklist)
 			{
 				if (c == ';')
 				{
-					text = text.Trim();
-					if (text != string.Empty && text.Remove(1) == group)
+					entry = entry.Trim();
+					if (entry != string.Empty && entry.Remove(1) == group)
 					{
-						list.Add(text);
+						list.Add(entry);
 					}
-					text = string.Empty;
+					entry = string.Empty;
 				}
 				else
 				{
-					text += c;
+					entry += c;
 				}
 			}
-			text = text.Trim();
-			if (text != string.Empty && text.Remove(1) == group)
+			entry = entry.Trim();
+			if (entry != string.Empty && entry.Remove(1) == group)
 			{
-				list.Add(text);
+				list.Add(entry);
 			}
 			return list;
 		}
