@@ -117,7 +117,7 @@ namespace lornerex.Welmerio.Reports
 			// Template.Localize reads the application-wide language code, so the report's own
 			// language is swapped in here and the saved code is put back at the end of this
 			// method. Any early return added in between must restore it too.
-			string text = lornerex.App.bbApp.Lng.LOC_CODE_CURRENT;
+			string savedLocCode = lornerex.App.bbApp.Lng.LOC_CODE_CURRENT;
 			string code = controlDriver.Params.GetString(ReportID + global::a.Const.x5311());
 
 			if (code != string.Empty)
@@ -290,7 +290,7 @@ namespace lornerex.Welmerio.Reports
 			else
 				Prepare(controlDriver.Params.GetString(global::a.Const.x7538()), ref note1, ref note2, 10, 145);
 
-			lornerex.App.bbApp.Lng.LOC_CODE_CURRENT = text;
+			lornerex.App.bbApp.Lng.LOC_CODE_CURRENT = savedLocCode;
 		}
 
 		/// <summary>
