@@ -369,7 +369,7 @@ namespace lornerex.Welmerio.Digitach
                         // minOfInsertedTime is a day start. An older-card insertion at 08:00 on
                         // the day the newer card first appeared therefore already counts as later.
                         // The reference comparison skips the card itself.
-                        if (((object)e4 != (object)es) && ((es.driverIdentification == e4.driverIdentification) && (es.IsOlderThan(e4) && (record.CardInsertionTime.Value > e4.minOfInsertedTime))))
+                        if ((e4 != es) && ((es.driverIdentification == e4.driverIdentification) && (es.IsOlderThan(e4) && (record.CardInsertionTime.Value > e4.minOfInsertedTime))))
                         {
                             Messages.Add(new bbDigitachMessage(lornerex.Classes.bbMessage.enType.error, record.CardInsertionTime.Value, record.CardWithdrawalTime.Value, es.driverIdentification, spz, (string)bbDigitachAnalyza.strVarovaniPouzitiStarsiKarty + es.ToString() + Chs.time + e4.ToString() + Chs.time + (string)bbDigitachAnalyza.strVozidlo + Chs.spec + spz));
                         }

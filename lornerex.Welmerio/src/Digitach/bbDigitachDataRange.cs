@@ -260,7 +260,7 @@ namespace lornerex.Welmerio.Digitach
         {
             foreach (bbDigitachAktivityDatablock i in import.Aktivity.SlotRidice.Databloky)
             {
-                if ((object)i.Ridic == (object)ridic)
+                if (i.Ridic == ridic)
                 {
                     this.Extend(i.CAS_OD);
                     this.Extend(i.CAS_DO);
@@ -268,7 +268,7 @@ namespace lornerex.Welmerio.Digitach
             }
             foreach (bbDigitachAktivityDatablock b2 in import.Aktivity.SlotRidice.ManualniZaznamy)
             {
-                if ((object)b2.Ridic == (object)ridic)
+                if (b2.Ridic == ridic)
                 {
                     this.Extend(b2.CAS_OD);
                     this.Extend(b2.CAS_DO);
@@ -276,7 +276,7 @@ namespace lornerex.Welmerio.Digitach
             }
             foreach (bbDigitachAktivityDatablock b3 in import.Aktivity.SlotOsadky.Databloky)
             {
-                if ((object)b3.Ridic == (object)ridic)
+                if (b3.Ridic == ridic)
                 {
                     this.Extend(b3.CAS_OD);
                     this.Extend(b3.CAS_DO);
@@ -324,7 +324,7 @@ namespace lornerex.Welmerio.Digitach
         {
             foreach (bbDigitachAktivityDatablock i in import.Aktivity.SlotRidice.Databloky)
             {
-                if ((object)i.Vozidlo == (object)vozidlo)
+                if (i.Vozidlo == vozidlo)
                 {
                     this.Extend(i.CAS_OD);
                     this.Extend(i.CAS_DO);
@@ -332,7 +332,7 @@ namespace lornerex.Welmerio.Digitach
             }
             foreach (bbDigitachAktivityDatablock b2 in import.Aktivity.SlotRidice.ManualniZaznamy)
             {
-                if ((object)b2.Vozidlo == (object)vozidlo)
+                if (b2.Vozidlo == vozidlo)
                 {
                     this.Extend(b2.CAS_OD);
                     this.Extend(b2.CAS_DO);
@@ -340,7 +340,7 @@ namespace lornerex.Welmerio.Digitach
             }
             foreach (bbDigitachAktivityDatablock b3 in import.Aktivity.SlotOsadky.Databloky)
             {
-                if ((object)b3.Vozidlo == (object)vozidlo)
+                if (b3.Vozidlo == vozidlo)
                 {
                     this.Extend(b3.CAS_OD);
                     this.Extend(b3.CAS_DO);

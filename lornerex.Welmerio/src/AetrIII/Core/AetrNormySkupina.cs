@@ -43,7 +43,7 @@ namespace lornerex.Welmerio.AetrIII.Core
                         AetrNormySkupinaZmena zmenaOut = NormyOut.AktivniZmena(doklad.CAS_OD);
                         // This is a reference comparison, so only the group's own EmptyNormaInfo
                         // instance counts as "no rule here".
-                        if ((object)zmenaOut.Norma != (object)Group.EmptyNormaInfo)
+                        if (zmenaOut.Norma != Group.EmptyNormaInfo)
                         {
                             AetrNormySkupinaZmena newZmena = new AetrNormySkupinaZmena();
                             newZmena.Cas = doklad.CAS_OD;

@@ -125,7 +125,7 @@ namespace lornerex.Welmerio.AetrIII.Core
             foreach(AetrResult result in this){
 
             foreach(AetrMessage m in result.Messages){
-                if ((object)m == (object)msg) { 
+                if (m == msg) { 
                     return result;
                 }
             }

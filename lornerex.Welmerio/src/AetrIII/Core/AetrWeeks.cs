@@ -99,7 +99,7 @@ namespace lornerex.Welmerio.AetrIII.Core
         {
             foreach (AetrWeek week in this)
             {
-                if ((object)week.WeekTOD == (object)tod) return week;
+                if (week.WeekTOD == tod) return week;
             }
 
             return null;
