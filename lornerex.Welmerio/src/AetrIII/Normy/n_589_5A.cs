@@ -295,13 +295,13 @@ namespace lornerex.Welmerio.AetrIII.Normy
                     musiUzavritBlok = true;
                     return 30;
                 }
-                if (minuteLenght >= (double)30)
+                if (minuteLenght >= 30)
                 {
                     muzeUzavritBlok = true;
                     musiUzavritBlok = false;
                     return 30;
                 }
-                if (minuteLenght >= (double)15)
+                if (minuteLenght >= 15)
                 {
                     muzeUzavritBlok = state.BezpecnostniPrestavky.MinuteLength >= 15;
                     musiUzavritBlok = false;
@@ -326,7 +326,7 @@ namespace lornerex.Welmerio.AetrIII.Normy
 
                 BePrestavky.SortByCAS_OD(false);
 
-                if (BePrestavky.Items[0].MinuteLength >= (double)30)
+                if (BePrestavky.Items[0].MinuteLength >= 30)
                 {
                     BePrestavky.PonechPouzePrvnich(1);
                 }
@@ -383,19 +383,19 @@ namespace lornerex.Welmerio.AetrIII.Normy
                     musiUzavritBlok = true;
                     return 45;
                 }
-                if (minuteLenght >= (double)45)
+                if (minuteLenght >= 45)
                 {
                     muzeUzavritBlok = true;
                     musiUzavritBlok = false;
                     return 45;
                 }
-                if (minuteLenght >= (double)30)
+                if (minuteLenght >= 30)
                 {
                     muzeUzavritBlok = state.BezpecnostniPrestavky.MinuteLength >= 15;
                     musiUzavritBlok = false;
                     return 30;
                 }
-                if (minuteLenght >= (double)15)
+                if (minuteLenght >= 15)
                 {
                     muzeUzavritBlok = state.BezpecnostniPrestavky.MinuteLength >= 30;
                     musiUzavritBlok = false;
@@ -420,14 +420,14 @@ namespace lornerex.Welmerio.AetrIII.Normy
 
                 BePrestavky.SortByCAS_OD(false);
 
-                if (BePrestavky.Items[0].MinuteLength >= (double)45)
+                if (BePrestavky.Items[0].MinuteLength >= 45)
                 {
                     BePrestavky.PonechPouzePrvnich(1);
                 }
-                else if (BePrestavky.Items[0].MinuteLength + BePrestavky.Items[1].MinuteLength >= (double)45)
+                else if (BePrestavky.Items[0].MinuteLength + BePrestavky.Items[1].MinuteLength >= 45)
                 {
                     BePrestavky.PonechPouzePrvnich(2);
-                    if (BePrestavky.Items[0].MinuteLength >= (double)30)
+                    if (BePrestavky.Items[0].MinuteLength >= 30)
                     {
                         BePrestavky.Items[1].MinuteLength = 15;
                     }
