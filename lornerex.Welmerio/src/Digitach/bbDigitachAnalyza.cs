@@ -105,7 +105,7 @@ namespace lornerex.Welmerio.Digitach
         {
             foreach (ValbevoActivityChangeInfo info in this.Aktivity)
             {
-                if ((time >= info.Cas.AddMinutes((double) -prevMinutesTolerance)) && (time <= info.Cas.AddMinutes((double) nextMinutesTolerance)))
+                if ((time >= info.Cas.AddMinutes(-prevMinutesTolerance)) && (time <= info.Cas.AddMinutes(nextMinutesTolerance)))
                 {
                     return info;
                 }

@@ -101,14 +101,14 @@ public class dtDigitachUtils
 	{
 		byte[] bts = dtStreamReadBytes(stream, 4);
 		// Big-endian with the first byte signed, so FF FF FF FE gives -2.
-		val = (int)((sbyte)bts[0] * 16777216 + (int)bts[1] * (double)65536 + (int)bts[2] * (double)256 + bts[3]);
+		val = (int)((sbyte)bts[0] * 16777216 + bts[1] * (double)65536 + bts[2] * (double)256 + bts[3]);
 	}
 
 	public static void dtReadInt24(Stream stream, out int val)
 	{
 		byte[] bts = dtStreamReadBytes(stream, 3);
 		// Signed 24-bit big-endian, so FF FF FE gives -2.
-		val = (int)((sbyte)bts[0] * (double)65536 + (int)bts[1] * (double)256 + bts[2]);
+		val = (int)((sbyte)bts[0] * (double)65536 + bts[1] * (double)256 + bts[2]);
 	}
 
 	public static void dtReadDWord(Stream stream, out uint val)
@@ -174,8 +174,8 @@ public class dtDigitachUtils
 
 	public static void dtWordToStream(Stream stream, ushort value)
 	{
-		var higherByte = (ushort)(((long)value & 65280L) / (double)256);
-		var lowerByte = (ushort)((long)value & 255L);
+		var higherByte = (ushort)((value & 65280L) / (double)256);
+		var lowerByte = (ushort)(value & 255L);
 		dtStreamWriteByte(stream, (byte)higherByte);
 		dtStreamWriteByte(stream, (byte)lowerByte);
 	}

@@ -215,7 +215,7 @@ public class ValbevoVuCardIWData
 
         // A two-byte count, high byte first: 0x01, 0x2C gives 300. This allows up to 65535
         // records, where the lock and control lists allow only 255.
-        NoOfVuCardIWRecords = (ushort) ((ushort) cb1 * 256 + cb0);
+        NoOfVuCardIWRecords = (ushort) (cb1 * 256 + cb0);
 
         // A zero count reads nothing further, and records are appended without clearing the list.
         for (int i = 1; i <= NoOfVuCardIWRecords; i++)

@@ -648,7 +648,7 @@ namespace lornerex.Welmerio.Digitach
                 {
                     // Share of days already requested. For example, 10 days with 3 left gives 70.
                     // With no days it is 0/0 in floating point, which doesn't throw.
-                    double Procent1 = ((double)FDaysCounter - (double)FDays.Count) / ((double)FDaysCounter) * 100.0;
+                    double Procent1 = ((double)FDaysCounter - FDays.Count) / FDaysCounter * 100.0;
                     this.Procent2 = (int)Math.Round(Procent1);
                 }
                 catch { }

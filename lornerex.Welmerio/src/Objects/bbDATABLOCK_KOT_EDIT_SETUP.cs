@@ -74,9 +74,9 @@ namespace lornerex.Welmerio.Objects
 		/// Intensities are stored as percent and scaled to 0–255. Math.Round rounds halves to even,
 		/// so 30 gives 76 (from 76.5), 70 gives 178 and 80 gives 204.
 		/// </summary>
-		public int CenterPixInt0_255 => (int)Math.Round((CenterPixInt / (double)100) * 255);
-		public int StatePixInt0_255 => (int)Math.Round((StatePixInt / (double)100) * 255);
-		public int GraphPixInt0_255 => (int)Math.Round((GraphPixInt / (double)100) * 255);
+		public int CenterPixInt0_255 => (int)Math.Round((CenterPixInt / 100) * 255);
+		public int StatePixInt0_255 => (int)Math.Round((StatePixInt / 100) * 255);
+		public int GraphPixInt0_255 => (int)Math.Round((GraphPixInt / 100) * 255);
 
 		public double CenterRadius;
 		public double KmRadiusStart, KmRadiusEnd;

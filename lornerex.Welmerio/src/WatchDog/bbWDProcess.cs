@@ -34,7 +34,7 @@ namespace lornerex.Welmerio.WatchDog
         public int Proc(int max,int pos)
         {
             if (max == 0) return 100;
-            return (int)Math.Round((double)pos / (double)max * 100.0);
+            return (int)Math.Round((double)pos / max * 100.0);
         }
 
         void bgWatchDog_DoWork(object sender, DoWorkEventArgs e)

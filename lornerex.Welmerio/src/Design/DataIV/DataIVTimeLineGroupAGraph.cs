@@ -51,7 +51,7 @@ namespace lornerex.Welmerio.Design.DataIV
                 // Zero lies at mid-height, one pixel per unit, truncated toward zero. For example,
                 // 1.8 gives 1 px up and -0.7 stays on the zero line. With GraphHeight 60, values
                 // beyond ±30 leave the row.
-                AGraph[i].Y = (float)(top + GraphHeight / 2 - (int)ALocTimes[i].value);
+                AGraph[i].Y = top + GraphHeight / 2 - (int)ALocTimes[i].value;
             }
         }
         #endregion

@@ -62,7 +62,7 @@ namespace lornerex.Welmerio.Design.DataIV
                 // Half a pixel per km/h above the baseline at top + GraphHeight, truncated. For
                 // example, 91 km/h gives 45 px. With GraphHeight 60, speeds above 120 km/h rise
                 // past the row's top.
-                Graph[i].Y = (float)(top + GraphHeight - (int)(LocTimes[i].value / 2));
+                Graph[i].Y = top + GraphHeight - (int)(LocTimes[i].value / 2);
             }
         }
         #endregion
