@@ -87,7 +87,7 @@ namespace lornerex.Welmerio.Objects
 
         public static void Reset(bbDBCommander cmd)
         {
-            cmd.Delete<bbARCHIVACE>((bbDBSQLCondition)null);
+            cmd.Delete<bbARCHIVACE>(null);
         }
     }
 }

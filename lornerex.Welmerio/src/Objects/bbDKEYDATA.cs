@@ -454,11 +454,11 @@ namespace lornerex.Welmerio.Objects
 			{
 				if (TYP == bbDKEYDATA.TYP_KEY)
 				{
-					return (System.Drawing.Image)lornerex.Welmerio.Objects.Properties.Resources.IcoDataOZ;
+					return lornerex.Welmerio.Objects.Properties.Resources.IcoDataOZ;
 				}
 				else if (TYP == bbDKEYDATA.TYP_OZ)
 				{
-					return (System.Drawing.Image)lornerex.Welmerio.Objects.Properties.Resources.IcoDataKey;
+					return lornerex.Welmerio.Objects.Properties.Resources.IcoDataKey;
 				}
 				return null;
 			}

@@ -230,7 +230,7 @@ namespace lornerex.Welmerio.Objects
                     withs.Condition.AndCondition(bbDBSQLCondition.CreateIntervalCondition(cz.CAS_OD, CAS_OD, cz.CAS_DO, CAS_DO));
                 }
 
-                object[] ret = (object[])cmd.Select<bbKEYEVENT>(withs);
+                object[] ret = cmd.Select<bbKEYEVENT>(withs);
                 return ret;
             }
     }

@@ -169,7 +169,7 @@ namespace lornerex.Welmerio.Objects
                     withs.Condition.AndCondition(bbDBSQLCondition.CreateIntervalCondition(cz.CAS_OD, CAS_OD, cz.CAS_DO, CAS_DO));
                 }
 
-                object[] ret = (object[])cmd.Select<bbKEYOVERSPEED>(withs);
+                object[] ret = cmd.Select<bbKEYOVERSPEED>(withs);
                 return ret;
             }
     }

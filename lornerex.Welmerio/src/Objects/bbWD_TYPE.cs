@@ -207,7 +207,7 @@ namespace lornerex.Welmerio.Objects
 			{
 				// Built on first access and reused until CLASSNAME changes. An unknown CLASSNAME
 				// throws again on every access because nothing gets cached.
-				if (wdObjectVal == (WatchDog.bbWD)null)
+				if (wdObjectVal == null)
 				{
 					wdObjectVal = CreateWDObject();
 				}

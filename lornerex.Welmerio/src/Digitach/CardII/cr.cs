@@ -198,7 +198,7 @@ namespace lornerex.Welmerio.Digitach.CardII
             files.LoadFileObject(EF_CA_Certificate, 0xC108, dtenCardIIGeneration.G1, true, 0, false, false);
             // The record count is the value held by the application identification at the moment
             // this call runs, so this line must stay after that file's registration.
-            files.LoadFileObject(EF_Controller_Activity_Data, 0x050C, dtenCardIIGeneration.G1, true, (int)EF_Application_Identification.ControlCardApplicationIdentification.NoOfControlActivityRecords, false, false);
+            files.LoadFileObject(EF_Controller_Activity_Data, 0x050C, dtenCardIIGeneration.G1, true, EF_Application_Identification.ControlCardApplicationIdentification.NoOfControlActivityRecords, false, false);
         }
 
         public override string GetFullCardNumber()
