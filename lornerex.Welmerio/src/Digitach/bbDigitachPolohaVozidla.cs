@@ -288,9 +288,7 @@ namespace lornerex.Welmerio.Digitach
                         p.Source = bbDigitachPolohaVozidlaSource.VUEnd;
                     }
 
-                    // The raw value 0 is tested through a byte cast rather than a named enum
-                    // member, and maps to CardBegin.
-                    if ((byte)v.PlaceRecord.EntryTypeDailyWorkPeriod.Value == 0)
+                    if (v.PlaceRecord.EntryTypeDailyWorkPeriod.Value == ValbevoEntryTypeDailyWorkPeriodValue.dtdwBeginCard)
                     {
                         p.Source = bbDigitachPolohaVozidlaSource.CardBegin;
                     }
@@ -373,7 +371,7 @@ namespace lornerex.Welmerio.Digitach
                         p.Source = bbDigitachPolohaVozidlaSource.VUEnd;
                     }
 
-                    if ((byte)v.PlaceAuthRecord.EntryTypeDailyWorkPeriod.Value == 0)
+                    if (v.PlaceAuthRecord.EntryTypeDailyWorkPeriod.Value == ValbevoEntryTypeDailyWorkPeriodValue.dtdwBeginCard)
                     {
                         p.Source = bbDigitachPolohaVozidlaSource.CardBegin;
                     }
@@ -780,7 +778,7 @@ namespace lornerex.Welmerio.Digitach
                         // Source is not preset here, so an entry type matching none of these
                         // checks leaves the enum's default value, not Driving as in the vehicle
                         // history.
-                        if ((byte)p.EntryTypeDailyWorkPeriod.Value == 0)
+                        if (p.EntryTypeDailyWorkPeriod.Value == ValbevoEntryTypeDailyWorkPeriodValue.dtdwBeginCard)
                         {
                             z.Source = bbDigitachPolohaVozidlaSource.CardBegin;
                         }
