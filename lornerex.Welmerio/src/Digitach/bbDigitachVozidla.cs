@@ -98,12 +98,12 @@ namespace lornerex.Welmerio.Digitach
 			double minDiff = double.MaxValue;
 			for (int i = 0; i < VozidlaNaKarte.Count; i++)
 			{
-				bbDigitachVozidloNaKarte bbDigitachVozidloNaKarte = VozidlaNaKarte[i];
-				if (!(CAS_OD < bbDigitachVozidloNaKarte.Data.VehicleFirstUse.Value.AddMinutes(-1.0)) && !(CAS_DO > bbDigitachVozidloNaKarte.Data.VehicleLastUse.Value.AddMinutes(1.0)))
+				bbDigitachVozidloNaKarte candidate = VozidlaNaKarte[i];
+				if (!(CAS_OD < candidate.Data.VehicleFirstUse.Value.AddMinutes(-1.0)) && !(CAS_DO > candidate.Data.VehicleLastUse.Value.AddMinutes(1.0)))
 				{
 					double diff = 0.0;
-					TimeSpan firstUseDiff = (CAS_OD - bbDigitachVozidloNaKarte.Data.VehicleFirstUse.Value).Duration();
-					TimeSpan lastUseDiff = (CAS_DO - bbDigitachVozidloNaKarte.Data.VehicleLastUse.Value).Duration();
+					TimeSpan firstUseDiff = (CAS_OD - candidate.Data.VehicleFirstUse.Value).Duration();
+					TimeSpan lastUseDiff = (CAS_DO - candidate.Data.VehicleLastUse.Value).Duration();
 					if (firstUseDiff < lastUseDiff)
 					{
 						diff = firstUseDiff.TotalSeconds;
@@ -115,7 +115,7 @@ namespace lornerex.Welmerio.Digitach
 					if (diff < minDiff)
 					{
 						minDiff = diff;
-						result = bbDigitachVozidloNaKarte;
+						result = candidate;
 					}
 				}
 			}
@@ -143,26 +143,26 @@ namespace lornerex.Welmerio.Digitach
 				// compare.
 				vehicleRecord.VehicleLastUse.Value = new DateTime(2100, 1, 1);
 			}
-			int num = 0;
+			int index = 0;
 			while (true)
 			{
-				if (num < VozidlaNaKarte.Count)
+				if (index < VozidlaNaKarte.Count)
 				{
-					bbDigitachVozidloNaKarte bbDigitachVozidloNaKarte = VozidlaNaKarte[num];
+					bbDigitachVozidloNaKarte existing = VozidlaNaKarte[index];
 					// A duplicate has the same odometers, times, nation and plate. It only passes
 					// on its VIN to the kept record.
-					if (bbDigitachVozidloNaKarte.Data.VehicleOdometerBegin.Value == vehicleRecord.VehicleOdometerBegin.Value && bbDigitachVozidloNaKarte.Data.VehicleOdometerEnd.Value == vehicleRecord.VehicleOdometerEnd.Value && bbDigitachVozidloNaKarte.Data.VehicleFirstUse.Value == vehicleRecord.VehicleFirstUse.Value && bbDigitachVozidloNaKarte.Data.VehicleLastUse.Value == vehicleRecord.VehicleLastUse.Value && bbDigitachVozidloNaKarte.Data.VehicleRegistration.VehicleRegistrationNation.Value == vehicleRecord.VehicleRegistration.VehicleRegistrationNation.Value && bbDigitachVozidloNaKarte.Data.VehicleRegistration.VehicleRegistrationNumber.Value == vehicleRecord.VehicleRegistration.VehicleRegistrationNumber.Value)
+					if (existing.Data.VehicleOdometerBegin.Value == vehicleRecord.VehicleOdometerBegin.Value && existing.Data.VehicleOdometerEnd.Value == vehicleRecord.VehicleOdometerEnd.Value && existing.Data.VehicleFirstUse.Value == vehicleRecord.VehicleFirstUse.Value && existing.Data.VehicleLastUse.Value == vehicleRecord.VehicleLastUse.Value && existing.Data.VehicleRegistration.VehicleRegistrationNation.Value == vehicleRecord.VehicleRegistration.VehicleRegistrationNation.Value && existing.Data.VehicleRegistration.VehicleRegistrationNumber.Value == vehicleRecord.VehicleRegistration.VehicleRegistrationNumber.Value)
 					{
-						bbDigitachVozidloNaKarte.Data.VehicleIdentificationNumber = vehicleRecord.VehicleIdentificationNumber;
+						existing.Data.VehicleIdentificationNumber = vehicleRecord.VehicleIdentificationNumber;
 						break;
 					}
-					num++;
+					index++;
 					continue;
 				}
-				bbDigitachVozidloNaKarte bbDigitachVozidloNaKarte2 = new bbDigitachVozidloNaKarte();
-				bbDigitachVozidloNaKarte2.Data = vehicleRecord;
-				bbDigitachVozidloNaKarte2.Vozidlo = LoadVozidlo(vehicleRecord.VehicleRegistration.VehicleRegistrationNumber.Value, string.Empty, vehicleRecord.VehicleRegistration.VehicleRegistrationNation.ToStateCode(), visible: false);
-				VozidlaNaKarte.Add(bbDigitachVozidloNaKarte2);
+				bbDigitachVozidloNaKarte added = new bbDigitachVozidloNaKarte();
+				added.Data = vehicleRecord;
+				added.Vozidlo = LoadVozidlo(vehicleRecord.VehicleRegistration.VehicleRegistrationNumber.Value, string.Empty, vehicleRecord.VehicleRegistration.VehicleRegistrationNation.ToStateCode(), visible: false);
+				VozidlaNaKarte.Add(added);
 				break;
 			}
 		}

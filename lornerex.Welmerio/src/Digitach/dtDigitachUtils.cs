@@ -6,13 +6,13 @@ public class dtDigitachUtils
 	public static lornerex.App.bbVersionText v01 = new lornerex.App.bbVersionText('A'.ToString() + "4.09", "31.05.2025");
 
 	/// <summary>
-	/// Returns exactly num bytes or throws. Only one Read call is made, and a shorter result is not
+	/// Returns exactly count bytes or throws. Only one Read call is made, and a shorter result is not
 	/// retried.
 	/// </summary>
-	private static byte[] dtStreamReadBytes(Stream stream, int num)
+	private static byte[] dtStreamReadBytes(Stream stream, int count)
 	{
-		byte[] r = new byte[num - 1 + 1];
-		if (stream.Read(r, 0, num) != num)
+		byte[] r = new byte[count - 1 + 1];
+		if (stream.Read(r, 0, count) != count)
 		{
 			throw new Exception("dtStreamReadBytes není platné");
 		}

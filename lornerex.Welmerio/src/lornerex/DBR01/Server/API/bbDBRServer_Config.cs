@@ -325,12 +325,12 @@ namespace lornerex.DBR01.Server.API
             /// <summary>
             /// Splits the sorted vehicles into chunks of groupBy. With 23 vehicles and groupBy 10,
             /// the sizes are 10, 10 and 3. A company with no vehicles gets an empty list. If
-            /// groupBy is 0 or negative, num never equals it, so one group holds everything.
+            /// groupBy is 0 or negative, countInGroup never equals it, so one group holds everything.
             /// </summary>
             public List<SkupinaVozidel> GetGroups(int groupBy = 10)
             {
                 List<SkupinaVozidel> skupiny = new List<SkupinaVozidel>();
-                int num = 0;
+                int countInGroup = 0;
                 SkupinaVozidel skupina = new SkupinaVozidel(this);
                 foreach (Vozidlo voz in Vozidla)
                 {
@@ -338,10 +338,10 @@ namespace lornerex.DBR01.Server.API
                     // group appears when the count divides evenly.
                     if (skupina.Vozidla.Count == 0) skupiny.Add(skupina);
                     skupina.Vozidla.Add(voz);
-                    num++;
-                    if (num == groupBy)
+                    countInGroup++;
+                    if (countInGroup == groupBy)
                     {
-                        num = 0;
+                        countInGroup = 0;
                         skupina = new SkupinaVozidel(this);
                     }
                 }
