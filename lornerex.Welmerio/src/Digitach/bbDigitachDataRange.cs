@@ -29,17 +29,17 @@ namespace lornerex.Welmerio.Digitach
             return ((time >= new DateTime(0x7d0, 1, 1)) && (time <= new DateTime(0x834, 1, 1)));
         }
 
-        private void ExtendRange(DateTime i)
+        private void ExtendRange(DateTime time)
         {
-            if (CheckTime(i))
+            if (CheckTime(time))
             {
-                if (CAS_OD > i)
+                if (CAS_OD > time)
                 {
-                    CAS_OD = i;
+                    CAS_OD = time;
                 }
-                if (CAS_DO < i)
+                if (CAS_DO < time)
                 {
-                    CAS_DO = i;
+                    CAS_DO = time;
                 }
             }
         }
@@ -47,12 +47,12 @@ namespace lornerex.Welmerio.Digitach
         /// <summary>
         /// Adds the whole calendar day, from 00:00 to the next 00:00, not just the instant.
         /// </summary>
-        private void AddActivityDay(DateTime i)
+        private void AddActivityDay(DateTime time)
         {
-            if (CheckTime(i))
+            if (CheckTime(time))
             {
-                i = bbDateTime.StartOfTheDay(i);
-                ActivityIntervals.AddInterval(new bbInterval(i, i.AddHours(24.0)));
+                time = bbDateTime.StartOfTheDay(time);
+                ActivityIntervals.AddInterval(new bbInterval(time, time.AddHours(24.0)));
             }
         }
 
@@ -101,20 +101,20 @@ namespace lornerex.Welmerio.Digitach
                     this.AddActivityDay(vu.TimeReal.Value);
                 }
             }
-            foreach (ValbevoDDP_030_VuActivities_G2 vu2 in data.VuActivities_G2)
+            foreach (ValbevoDDP_030_VuActivities_G2 vuG2 in data.VuActivities_G2)
             {
-                if (vu2.DateOfDayDownloadedRecordArray.First.IsValid)
+                if (vuG2.DateOfDayDownloadedRecordArray.First.IsValid)
                 {
-                    this.ExtendRange(vu2.DateOfDayDownloadedRecordArray.First.Value);
-                    this.AddActivityDay(vu2.DateOfDayDownloadedRecordArray.First.Value);
+                    this.ExtendRange(vuG2.DateOfDayDownloadedRecordArray.First.Value);
+                    this.AddActivityDay(vuG2.DateOfDayDownloadedRecordArray.First.Value);
                 }
             }
-            foreach (ValbevoDDP_030_VuActivities_G2_2 gd3 in data.VuActivities_G2_2)
+            foreach (ValbevoDDP_030_VuActivities_G2_2 vuG2_2 in data.VuActivities_G2_2)
             {
-                if (gd3.DateOfDayDownloadedRecordArray.First.IsValid)
+                if (vuG2_2.DateOfDayDownloadedRecordArray.First.IsValid)
                 {
-                    this.ExtendRange(gd3.DateOfDayDownloadedRecordArray.First.Value);
-                    this.AddActivityDay(gd3.DateOfDayDownloadedRecordArray.First.Value);
+                    this.ExtendRange(vuG2_2.DateOfDayDownloadedRecordArray.First.Value);
+                    this.AddActivityDay(vuG2_2.DateOfDayDownloadedRecordArray.First.Value);
                 }
             }
             if (this.CasStazeni < this.CAS_DO)
@@ -152,17 +152,17 @@ namespace lornerex.Welmerio.Digitach
                 // Only the activity changes of the latest valid daily record extend the range.
                 // Earlier days contribute only through vehicle use dates.
                 ValbevoCardActivityDailyRecord daily = null;
-                foreach (ValbevoCardActivityDailyRecord daily2 in card.G1.EF_Driver_Activity_Data.CardDriverActivity.ActivityDailyRecords)
+                foreach (ValbevoCardActivityDailyRecord candidate in card.G1.EF_Driver_Activity_Data.CardDriverActivity.ActivityDailyRecords)
                 {
-                    if (CheckTime(daily2.ActivityRecordDate.Value))
+                    if (CheckTime(candidate.ActivityRecordDate.Value))
                     {
                         if (daily == null)
                         {
-                            daily = daily2;
+                            daily = candidate;
                         }
-                        else if (daily.ActivityRecordDate.Value < daily2.ActivityRecordDate.Value)
+                        else if (daily.ActivityRecordDate.Value < candidate.ActivityRecordDate.Value)
                         {
-                            daily = daily2;
+                            daily = candidate;
                         }
                     }
                 }
@@ -184,34 +184,34 @@ namespace lornerex.Welmerio.Digitach
                 {
                     PLATNOST_KARTY_DO = card.G2.EF_Identification.CardIdentification.CardExpiryDate.Value;
                 }
-                foreach (ValbevoCardVehicleRecord_G2 ed2 in card.G2.EF_Vehicles_Used.CardVehiclesUsed.CardVehicleRecords)
+                foreach (ValbevoCardVehicleRecord_G2 record in card.G2.EF_Vehicles_Used.CardVehiclesUsed.CardVehicleRecords)
                 {
-                    if (((CheckTime(ed2.VehicleFirstUse.Value) && CheckTime(ed2.VehicleLastUse.Value)) && (ed2.VehicleFirstUse.Value < ed2.VehicleLastUse.Value)))
+                    if (((CheckTime(record.VehicleFirstUse.Value) && CheckTime(record.VehicleLastUse.Value)) && (record.VehicleFirstUse.Value < record.VehicleLastUse.Value)))
                     {
-                        this.ExtendRange(ed2.VehicleFirstUse.Value);
-                        this.ExtendRange(ed2.VehicleLastUse.Value);
+                        this.ExtendRange(record.VehicleFirstUse.Value);
+                        this.ExtendRange(record.VehicleLastUse.Value);
                     }
                 }
-                ValbevoCardActivityDailyRecord record2 = null;
-                foreach (ValbevoCardActivityDailyRecord record3 in card.G2.EF_Driver_Activity_Data.CardDriverActivity.ActivityDailyRecords)
+                ValbevoCardActivityDailyRecord daily = null;
+                foreach (ValbevoCardActivityDailyRecord candidate in card.G2.EF_Driver_Activity_Data.CardDriverActivity.ActivityDailyRecords)
                 {
-                    if (CheckTime(record3.ActivityRecordDate.Value))
+                    if (CheckTime(candidate.ActivityRecordDate.Value))
                     {
-                        if (record2 == null)
+                        if (daily == null)
                         {
-                            record2 = record3;
+                            daily = candidate;
                         }
-                        else if (record2.ActivityRecordDate.Value < record3.ActivityRecordDate.Value)
+                        else if (daily.ActivityRecordDate.Value < candidate.ActivityRecordDate.Value)
                         {
-                            record2 = record3;
+                            daily = candidate;
                         }
                     }
                 }
-                if (record2 != null)
+                if (daily != null)
                 {
-                    foreach (ValbevoActivityChangeInfo info2 in record2.ActivityChangeInfos)
+                    foreach (ValbevoActivityChangeInfo information in daily.ActivityChangeInfos)
                     {
-                        this.ExtendRange(info2.Cas);
+                        this.ExtendRange(information.Cas);
                     }
                 }
             }
@@ -258,28 +258,28 @@ namespace lornerex.Welmerio.Digitach
 
         public bbDigitachVehicleDriverDataRange(bbDigitachImportII import, bbDigitachRidic ridic)
         {
-            foreach (bbDigitachAktivityDatablock i in import.Aktivity.SlotRidice.Databloky)
+            foreach (bbDigitachAktivityDatablock datablock in import.Aktivity.SlotRidice.Databloky)
             {
-                if (i.Ridic == ridic)
+                if (datablock.Ridic == ridic)
                 {
-                    this.Extend(i.CAS_OD);
-                    this.Extend(i.CAS_DO);
+                    this.Extend(datablock.CAS_OD);
+                    this.Extend(datablock.CAS_DO);
                 }
             }
-            foreach (bbDigitachAktivityDatablock b2 in import.Aktivity.SlotRidice.ManualniZaznamy)
+            foreach (bbDigitachAktivityDatablock manualRecord in import.Aktivity.SlotRidice.ManualniZaznamy)
             {
-                if (b2.Ridic == ridic)
+                if (manualRecord.Ridic == ridic)
                 {
-                    this.Extend(b2.CAS_OD);
-                    this.Extend(b2.CAS_DO);
+                    this.Extend(manualRecord.CAS_OD);
+                    this.Extend(manualRecord.CAS_DO);
                 }
             }
-            foreach (bbDigitachAktivityDatablock b3 in import.Aktivity.SlotOsadky.Databloky)
+            foreach (bbDigitachAktivityDatablock crewDatablock in import.Aktivity.SlotOsadky.Databloky)
             {
-                if (b3.Ridic == ridic)
+                if (crewDatablock.Ridic == ridic)
                 {
-                    this.Extend(b3.CAS_OD);
-                    this.Extend(b3.CAS_DO);
+                    this.Extend(crewDatablock.CAS_OD);
+                    this.Extend(crewDatablock.CAS_DO);
                 }
             }
         }
@@ -322,28 +322,28 @@ namespace lornerex.Welmerio.Digitach
 
         public bbDigitachCardVehicleDataRange(bbDigitachImportII import, bbDigitachVozidlo vozidlo)
         {
-            foreach (bbDigitachAktivityDatablock i in import.Aktivity.SlotRidice.Databloky)
+            foreach (bbDigitachAktivityDatablock datablock in import.Aktivity.SlotRidice.Databloky)
             {
-                if (i.Vozidlo == vozidlo)
+                if (datablock.Vozidlo == vozidlo)
                 {
-                    this.Extend(i.CAS_OD);
-                    this.Extend(i.CAS_DO);
+                    this.Extend(datablock.CAS_OD);
+                    this.Extend(datablock.CAS_DO);
                 }
             }
-            foreach (bbDigitachAktivityDatablock b2 in import.Aktivity.SlotRidice.ManualniZaznamy)
+            foreach (bbDigitachAktivityDatablock manualRecord in import.Aktivity.SlotRidice.ManualniZaznamy)
             {
-                if (b2.Vozidlo == vozidlo)
+                if (manualRecord.Vozidlo == vozidlo)
                 {
-                    this.Extend(b2.CAS_OD);
-                    this.Extend(b2.CAS_DO);
+                    this.Extend(manualRecord.CAS_OD);
+                    this.Extend(manualRecord.CAS_DO);
                 }
             }
-            foreach (bbDigitachAktivityDatablock b3 in import.Aktivity.SlotOsadky.Databloky)
+            foreach (bbDigitachAktivityDatablock crewDatablock in import.Aktivity.SlotOsadky.Databloky)
             {
-                if (b3.Vozidlo == vozidlo)
+                if (crewDatablock.Vozidlo == vozidlo)
                 {
-                    this.Extend(b3.CAS_OD);
-                    this.Extend(b3.CAS_DO);
+                    this.Extend(crewDatablock.CAS_OD);
+                    this.Extend(crewDatablock.CAS_DO);
                 }
             }
         }
