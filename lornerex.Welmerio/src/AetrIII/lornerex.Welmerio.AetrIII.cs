@@ -121,7 +121,7 @@ public partial class Aetr
 
     public int ErrorCount(lornerex.Welmerio.AetrIII.Core.AetrMessage.AetrMessageZavaznost zavaznost)
     {
-        int c4 = 0;
+        int count = 0;
         foreach (lornerex.Welmerio.AetrIII.Core.AetrResult norma in Results)
         {
             foreach (lornerex.Welmerio.AetrIII.Core.AetrMessage message in Messages)
@@ -129,27 +129,27 @@ public partial class Aetr
                 if ((message.Type == lornerex.Welmerio.AetrIII.Core.AetrMessage.AetrMessageType.Error)
                     && (message.Zavaznost == zavaznost))
                 {
-                    c4++;
+                    count++;
                 }
             }
         }
-        return c4;
+        return count;
     }
 
     public int ErrorCount()
     {
-        int c4 = 0;
+        int count = 0;
         foreach (lornerex.Welmerio.AetrIII.Core.AetrResult norma in Results)
         {
             foreach (lornerex.Welmerio.AetrIII.Core.AetrMessage message in Messages)
             {
                 if (message.Type == lornerex.Welmerio.AetrIII.Core.AetrMessage.AetrMessageType.Error)
                 {
-                    c4++;
+                    count++;
                 }
             }
         }
-        return c4;
+        return count;
     }
 
     public double ErrorKoef

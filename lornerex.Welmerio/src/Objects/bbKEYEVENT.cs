@@ -210,13 +210,13 @@ namespace lornerex.Welmerio.Objects
                 // who only ended it or rode as co-driver.
                 if (ID_RIDICI > 0)
                 {
-                    bbDBSQLCondition cond2 = new bbDBSQLCondition();
-                    cond2.OrEqualsRef(cz.ID_RIDIC_BEGIN, ID_RIDICI);
-                    cond2.OrEqualsRef(cz.ID_RIDIC_END, ID_RIDICI);
+                    bbDBSQLCondition driverCondition = new bbDBSQLCondition();
+                    driverCondition.OrEqualsRef(cz.ID_RIDIC_BEGIN, ID_RIDICI);
+                    driverCondition.OrEqualsRef(cz.ID_RIDIC_END, ID_RIDICI);
 
-                    cond2.OrEqualsRef(cz.ID_SPOLU_BEGIN, ID_RIDICI);
-                    cond2.OrEqualsRef(cz.ID_SPOLU_END, ID_RIDICI);
-                    withs.Condition.AndCondition(cond2);
+                    driverCondition.OrEqualsRef(cz.ID_SPOLU_BEGIN, ID_RIDICI);
+                    driverCondition.OrEqualsRef(cz.ID_SPOLU_END, ID_RIDICI);
+                    withs.Condition.AndCondition(driverCondition);
                 }
                 if (ID_VOZIDLA > 0)
                 {

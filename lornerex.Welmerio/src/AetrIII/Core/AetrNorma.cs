@@ -291,10 +291,10 @@ namespace lornerex.Welmerio.AetrIII.Core
             DateTime MaxTime = Item_.Time.AddMinutes(DoKolikaMinut);
             for (int i = index; i < result.Items.Count; i++)
             {
-                AetrItem item2 = result.Items[i];
+                AetrItem item = result.Items[i];
                 // Relies on items ordered by Time; the first item past the window ends the search.
-                if (item2.Time > MaxTime) return false;
-                if (item2.Osadka) return true;
+                if (item.Time > MaxTime) return false;
+                if (item.Osadka) return true;
             }
             return false;
         }

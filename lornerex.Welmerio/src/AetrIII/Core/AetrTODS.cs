@@ -47,12 +47,12 @@ namespace lornerex.Welmerio.AetrIII.Core
 
         public AetrTOD Prev(AetrResult result)
         {
-            AetrTOD result2 = null;
+            AetrTOD previous = null;
             foreach (AetrTOD tod in result.TODS.Items)
             {
-                if (tod.CAS_OD < this.CAS_OD) result2 = tod;
+                if (tod.CAS_OD < this.CAS_OD) previous = tod;
             }
-            return result2;
+            return previous;
         }
 
         /// <summary>
