@@ -255,34 +255,34 @@ namespace lornerex.Welmerio.Digitach
             }
             if (data.VuActivities_G2 != null)
             {
-                foreach (ValbevoDDP_030_VuActivities_G2 gd2 in data.VuActivities_G2)
+                foreach (ValbevoDDP_030_VuActivities_G2 vuG2 in data.VuActivities_G2)
                 {
-                    foreach (ValbevoActivityChangeInfo information2 in gd2.VuActivityDailyRecordArray.Records)
+                    foreach (ValbevoActivityChangeInfo information in vuG2.VuActivityDailyRecordArray.Records)
                     {
-                        if (information2.Slot == ValbevoActivityChangeInfoSlot.dtaRidic)
+                        if (information.Slot == ValbevoActivityChangeInfoSlot.dtaRidic)
                         {
-                            this.Ridic.Aktivity.Add(information2);
+                            this.Ridic.Aktivity.Add(information);
                         }
                         else
                         {
-                            this.Osadka.Aktivity.Add(information2);
+                            this.Osadka.Aktivity.Add(information);
                         }
                     }
                 }
             }
             if (data.VuActivities_G2_2 != null)
             {
-                foreach (ValbevoDDP_030_VuActivities_G2_2 gd3 in data.VuActivities_G2_2)
+                foreach (ValbevoDDP_030_VuActivities_G2_2 vuG2_2 in data.VuActivities_G2_2)
                 {
-                    foreach (ValbevoActivityChangeInfo information3 in gd3.VuActivityDailyRecordArray.Records)
+                    foreach (ValbevoActivityChangeInfo information in vuG2_2.VuActivityDailyRecordArray.Records)
                     {
-                        if (information3.Slot == ValbevoActivityChangeInfoSlot.dtaRidic)
+                        if (information.Slot == ValbevoActivityChangeInfoSlot.dtaRidic)
                         {
-                            this.Ridic.Aktivity.Add(information3);
+                            this.Ridic.Aktivity.Add(information);
                         }
                         else
                         {
-                            this.Osadka.Aktivity.Add(information3);
+                            this.Osadka.Aktivity.Add(information);
                         }
                     }
                 }
@@ -301,36 +301,36 @@ namespace lornerex.Welmerio.Digitach
             bbDigitachAnalyza.CardInfoList list = new bbDigitachAnalyza.CardInfoList();
             foreach (ValbevoDDP_030_VuActivities vu in data.VuActivities)
             {
-                foreach (ValbevoVuCardIWRecord ae in vu.VuCardIWData.VuCardIWRecords)
+                foreach (ValbevoVuCardIWRecord iwRecord in vu.VuCardIWData.VuCardIWRecords)
                 {
-                    list.AddRecord(ValbevoVuCardIWRecord_G2.FromG1(ae));
+                    list.AddRecord(ValbevoVuCardIWRecord_G2.FromG1(iwRecord));
                 }
             }
-            foreach (ValbevoDDP_030_VuActivities_G2 gd2 in data.VuActivities_G2)
+            foreach (ValbevoDDP_030_VuActivities_G2 vuG2 in data.VuActivities_G2)
             {
-                foreach (ValbevoVuCardIWRecord_G2 ed in gd2.VuCardIWRecordArray.Records)
+                foreach (ValbevoVuCardIWRecord_G2 iwRecord in vuG2.VuCardIWRecordArray.Records)
                 {
-                    list.AddRecord(ed);
+                    list.AddRecord(iwRecord);
                 }
             }
-            foreach (ValbevoDDP_030_VuActivities_G2_2 gd3 in data.VuActivities_G2_2)
+            foreach (ValbevoDDP_030_VuActivities_G2_2 vuG2_2 in data.VuActivities_G2_2)
             {
-                foreach (ValbevoVuCardIWRecord_G2 ed2 in gd3.VuCardIWRecordArray.Records)
+                foreach (ValbevoVuCardIWRecord_G2 iwRecord in vuG2_2.VuCardIWRecordArray.Records)
                 {
-                    list.AddRecord(ed2);
+                    list.AddRecord(iwRecord);
                 }
             }
             // Every ordered pair is compared, so a conflicting pair produces two warnings, one
             // from each card's side. Each warning spans the day of that card's latest insertion.
             for (int i = 0; i < list.Count; i++)
             {
-                bbDigitachAnalyza.CardInfo e = list[i];
+                bbDigitachAnalyza.CardInfo card = list[i];
                 for (int k = 0; k < list.Count; k++)
                 {
-                    bbDigitachAnalyza.CardInfo e2 = list[k];
-                    if ((e.driverIdentification != e2.driverIdentification) && (e.holderName == e2.holderName))
+                    bbDigitachAnalyza.CardInfo other = list[k];
+                    if ((card.driverIdentification != other.driverIdentification) && (card.holderName == other.holderName))
                     {
-                        Messages.Add(new bbDigitachMessage(lornerex.Classes.bbMessage.enType.warning, e.insertedTime, e.insertedTime.AddDays(1.0), e.driverIdentification, spz, (string)bbDigitachAnalyza.strVarovaniDveRuzneKarty + Chs.time + e2.ToString() + Chs.time + (string)bbDigitachAnalyza.strVozidlo + Chs.spec + spz));
+                        Messages.Add(new bbDigitachMessage(lornerex.Classes.bbMessage.enType.warning, card.insertedTime, card.insertedTime.AddDays(1.0), card.driverIdentification, spz, (string)bbDigitachAnalyza.strVarovaniDveRuzneKarty + Chs.time + other.ToString() + Chs.time + (string)bbDigitachAnalyza.strVozidlo + Chs.spec + spz));
                     }
                 }
             }
@@ -338,40 +338,40 @@ namespace lornerex.Welmerio.Digitach
             // The raw records are collected again because the second check needs each insertion's
             // own times. CardInfo keeps only whole days.
             List<ValbevoVuCardIWRecord_G2> list2 = new List<ValbevoVuCardIWRecord_G2>();
-            foreach (ValbevoDDP_030_VuActivities vu2 in data.VuActivities)
+            foreach (ValbevoDDP_030_VuActivities vu in data.VuActivities)
             {
-                foreach (ValbevoVuCardIWRecord ae2 in vu2.VuCardIWData.VuCardIWRecords)
+                foreach (ValbevoVuCardIWRecord iwRecord in vu.VuCardIWData.VuCardIWRecords)
                 {
-                    list2.Add(ValbevoVuCardIWRecord_G2.FromG1(ae2));
+                    list2.Add(ValbevoVuCardIWRecord_G2.FromG1(iwRecord));
                 }
             }
-            foreach (ValbevoDDP_030_VuActivities_G2 gd22 in data.VuActivities_G2)
+            foreach (ValbevoDDP_030_VuActivities_G2 vuG2 in data.VuActivities_G2)
             {
-                foreach (ValbevoVuCardIWRecord_G2 ed3 in gd22.VuCardIWRecordArray.Records)
+                foreach (ValbevoVuCardIWRecord_G2 iwRecord in vuG2.VuCardIWRecordArray.Records)
                 {
-                    list2.Add(ed3);
+                    list2.Add(iwRecord);
                 }
             }
-            foreach (ValbevoDDP_030_VuActivities_G2_2 gd32 in data.VuActivities_G2_2)
+            foreach (ValbevoDDP_030_VuActivities_G2_2 vuG2_2 in data.VuActivities_G2_2)
             {
-                foreach (ValbevoVuCardIWRecord_G2 ed4 in gd32.VuCardIWRecordArray.Records)
+                foreach (ValbevoVuCardIWRecord_G2 iwRecord in vuG2_2.VuCardIWRecordArray.Records)
                 {
-                    list2.Add(ed4);
+                    list2.Add(iwRecord);
                 }
             }
             foreach (ValbevoVuCardIWRecord_G2 record in list2)
             {
-                bbDigitachAnalyza.CardInfo es = list.Find(record);
-                if (es != null)
+                bbDigitachAnalyza.CardInfo card = list.Find(record);
+                if (card != null)
                 {
-                    foreach (bbDigitachAnalyza.CardInfo e4 in list)
+                    foreach (bbDigitachAnalyza.CardInfo other in list)
                     {
                         // minOfInsertedTime is a day start. An older-card insertion at 08:00 on
                         // the day the newer card first appeared therefore already counts as later.
                         // The reference comparison skips the card itself.
-                        if ((e4 != es) && ((es.driverIdentification == e4.driverIdentification) && (es.IsOlderThan(e4) && (record.CardInsertionTime.Value > e4.minOfInsertedTime))))
+                        if ((other != card) && ((card.driverIdentification == other.driverIdentification) && (card.IsOlderThan(other) && (record.CardInsertionTime.Value > other.minOfInsertedTime))))
                         {
-                            Messages.Add(new bbDigitachMessage(lornerex.Classes.bbMessage.enType.error, record.CardInsertionTime.Value, record.CardWithdrawalTime.Value, es.driverIdentification, spz, (string)bbDigitachAnalyza.strVarovaniPouzitiStarsiKarty + es.ToString() + Chs.time + e4.ToString() + Chs.time + (string)bbDigitachAnalyza.strVozidlo + Chs.spec + spz));
+                            Messages.Add(new bbDigitachMessage(lornerex.Classes.bbMessage.enType.error, record.CardInsertionTime.Value, record.CardWithdrawalTime.Value, card.driverIdentification, spz, (string)bbDigitachAnalyza.strVarovaniPouzitiStarsiKarty + card.ToString() + Chs.time + other.ToString() + Chs.time + (string)bbDigitachAnalyza.strVozidlo + Chs.spec + spz));
                         }
                     }
                 }
@@ -467,55 +467,55 @@ namespace lornerex.Welmerio.Digitach
             /// A card is identified by holder name, driver identification, generation and card
             /// number together. The same card seen in two generations therefore forms two entries.
             /// </summary>
-            public bbDigitachAnalyza.CardInfo Find(ValbevoVuCardIWRecord_G2 i)
+            public bbDigitachAnalyza.CardInfo Find(ValbevoVuCardIWRecord_G2 record)
             {
-                foreach (bbDigitachAnalyza.CardInfo b2 in this)
+                foreach (bbDigitachAnalyza.CardInfo card in this)
                 {
-                    if ((b2.holderName == i.CardHolderName.ToString()) && (b2.driverIdentification == i.FullCardNumberAndGeneration.FullCardNumber.CardNumber.DriverIdentification) && (b2.generation == i.FullCardNumberAndGeneration.Generation.Value) && (b2.cardNumber == i.FullCardNumberAndGeneration.FullCardNumber.CardNumber.ToString()))
+                    if ((card.holderName == record.CardHolderName.ToString()) && (card.driverIdentification == record.FullCardNumberAndGeneration.FullCardNumber.CardNumber.DriverIdentification) && (card.generation == record.FullCardNumberAndGeneration.Generation.Value) && (card.cardNumber == record.FullCardNumberAndGeneration.FullCardNumber.CardNumber.ToString()))
                     {
-                        return b2;
+                        return card;
                     }
                 }
                 return null;
             }
 
-            public void AddRecord(ValbevoVuCardIWRecord_G2 i)
+            public void AddRecord(ValbevoVuCardIWRecord_G2 record)
             {
                 // Cut to the day start, so minOfInsertedTime and insertedTime have whole-day
                 // resolution.
-                DateTime time = bbDateTime.StartOfTheDay(i.CardInsertionTime.Value);
+                DateTime time = bbDateTime.StartOfTheDay(record.CardInsertionTime.Value);
                 // Insertion days outside this fixed year window are dropped and never create or
                 // widen a card entry.
                 if ((time < new DateTime(0x7cf, 1, 1)) || (time > new DateTime(0x834, 1, 1)))
                 {
                     return;
                 }
-                bbDigitachAnalyza.CardInfo li = this.Find(i);
-                if (li == null)
+                bbDigitachAnalyza.CardInfo card = this.Find(record);
+                if (card == null)
                 {
                     // Expiry date and indexes come only from the first record seen for a card.
                     // Later records only widen the insertion days.
-                    li = new bbDigitachAnalyza.CardInfo();
-                    li.holderName = i.CardHolderName.ToString();
-                    li.driverIdentification = i.FullCardNumberAndGeneration.FullCardNumber.CardNumber.DriverIdentification;
-                    li.generation = i.FullCardNumberAndGeneration.Generation.Value;
-                    li.cardNumber = i.FullCardNumberAndGeneration.FullCardNumber.CardNumber.ToString();
-                    li.cardRenewalIndex = i.FullCardNumberAndGeneration.FullCardNumber.CardNumber.CardRenewalIndex.Value;
-                    li.cardReplacementIndex = i.FullCardNumberAndGeneration.FullCardNumber.CardNumber.CardReplacementIndex.Value;
-                    li.validTo = i.CardExpiryDate.Value;
-                    li.minOfInsertedTime = time;
-                    li.insertedTime = time;
-                    this.Add(li);
+                    card = new bbDigitachAnalyza.CardInfo();
+                    card.holderName = record.CardHolderName.ToString();
+                    card.driverIdentification = record.FullCardNumberAndGeneration.FullCardNumber.CardNumber.DriverIdentification;
+                    card.generation = record.FullCardNumberAndGeneration.Generation.Value;
+                    card.cardNumber = record.FullCardNumberAndGeneration.FullCardNumber.CardNumber.ToString();
+                    card.cardRenewalIndex = record.FullCardNumberAndGeneration.FullCardNumber.CardNumber.CardRenewalIndex.Value;
+                    card.cardReplacementIndex = record.FullCardNumberAndGeneration.FullCardNumber.CardNumber.CardReplacementIndex.Value;
+                    card.validTo = record.CardExpiryDate.Value;
+                    card.minOfInsertedTime = time;
+                    card.insertedTime = time;
+                    this.Add(card);
                 }
                 else
                 {
-                    if (li.minOfInsertedTime > time)
+                    if (card.minOfInsertedTime > time)
                     {
-                        li.minOfInsertedTime = time;
+                        card.minOfInsertedTime = time;
                     }
-                    if (li.insertedTime < time)
+                    if (card.insertedTime < time)
                     {
-                        li.insertedTime = time;
+                        card.insertedTime = time;
                     }
                 }
             }
