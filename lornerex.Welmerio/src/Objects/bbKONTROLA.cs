@@ -1117,8 +1117,8 @@ namespace lornerex.Welmerio.Objects
       ERR_6 = 0;
       ERR_7 = 0;
       PRESTUPKU = 0;
-      bbKONTROLARIDICI[] array = bbKONTROLARIDICI.Load(cmd , ID_KONTROLA );
-      foreach (bbKONTROLARIDICI ridic in array)
+      bbKONTROLARIDICI[] ridici = bbKONTROLARIDICI.Load(cmd , ID_KONTROLA );
+      foreach (bbKONTROLARIDICI ridic in ridici)
       {
         ERR_1 += ridic.ERR_1;
         ERR_2 += ridic.ERR_2;
@@ -1138,8 +1138,8 @@ namespace lornerex.Welmerio.Objects
     public void BuildZkontrolovaneDny(bbDBCommander cmd)
     {
       ZKONTROL_DNU = 0;
-      bbKONTROLARIDICI[] array = bbKONTROLARIDICI.Load(cmd , ID_KONTROLA );
-      foreach (bbKONTROLARIDICI ridic in array)
+      bbKONTROLARIDICI[] ridici = bbKONTROLARIDICI.Load(cmd , ID_KONTROLA );
+      foreach (bbKONTROLARIDICI ridic in ridici)
         ZKONTROL_DNU += ridic.ZKONTROL_DNU;
     }
 
@@ -1425,9 +1425,9 @@ namespace lornerex.Welmerio.Objects
     /// </summary>
     public bbDKEYDATA GetVycteniKarty(bbDBCommander cmd , bbDBAppInfo info )
     {
-      object[] array = bbDKEYDATA.Load(cmd , info , ID_WEBGROUP, DateTime.MinValue, DateTime.MinValue, 0, 0, ID_KONTROLA, cz.CARD , false );
-      if (array != null && array.Length > 0 )
-        return array[0] as bbDKEYDATA;
+      object[] citacky = bbDKEYDATA.Load(cmd , info , ID_WEBGROUP, DateTime.MinValue, DateTime.MinValue, 0, 0, ID_KONTROLA, cz.CARD , false );
+      if (citacky != null && citacky.Length > 0 )
+        return citacky[0] as bbDKEYDATA;
       return null;
     }
 
@@ -1449,9 +1449,9 @@ namespace lornerex.Welmerio.Objects
     /// </summary>
     public bbDKEYDATA GetVycteniVozidla(bbDBCommander cmd , bbDBAppInfo info )
     {
-      object[] array = bbDKEYDATA.Load(cmd , info , ID_WEBGROUP, DateTime.MinValue, DateTime.MinValue, 0, 0, ID_KONTROLA, cz.VU , false );
-      if (array != null && array.Length > 0 )
-        return array[0] as bbDKEYDATA;
+      object[] citacky = bbDKEYDATA.Load(cmd , info , ID_WEBGROUP, DateTime.MinValue, DateTime.MinValue, 0, 0, ID_KONTROLA, cz.VU , false );
+      if (citacky != null && citacky.Length > 0 )
+        return citacky[0] as bbDKEYDATA;
       return null;
     }
 
