@@ -11,7 +11,7 @@ public class dtDigitachUtils
 	/// </summary>
 	private static byte[] dtStreamReadBytes(Stream stream, int count)
 	{
-		byte[] r = new byte[count - 1 + 1];
+		byte[] r = new byte[count];
 		if (stream.Read(r, 0, count) != count)
 		{
 			throw new Exception("dtStreamReadBytes není platné");
