@@ -216,8 +216,8 @@ namespace lornerex.IO
             PointF pointTopLeft = new PointF((float)(posCenter.X - tileWidth), (float)(posCenter.Y - tileHeight));
             PointF pointBottomRight = new PointF((float)(posCenter.X + tileWidth), (float)(posCenter.Y + tileHeight));
 
-            double cenX = (double)posCenter.X * (double)tileSize;
-            double cenY = (double)posCenter.Y * (double)tileSize;
+            double cenX = (double)posCenter.X * tileSize;
+            double cenY = (double)posCenter.Y * tileSize;
 
             // Old tiles stop reporting loads. Tiles kept in the new set get the handler again
             // below.

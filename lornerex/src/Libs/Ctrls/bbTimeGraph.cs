@@ -234,7 +234,7 @@ public class bbTimeGraph : UserControl
 
     public void SetCenter(DateTime date)
     {
-        mTranslate = (double)date.Ticks;
+        mTranslate = date.Ticks;
     }
 
     /// <summary>
@@ -470,7 +470,7 @@ public class bbTimeGraph : UserControl
 		{
 			using (Pen selPen = new Pen(SelectionStartColor))
 			{
-				float xSelStart = (float)TimeToX(SelectionStart);
+				float xSelStart = TimeToX(SelectionStart);
 				e.Graphics.DrawLine(selPen, xSelStart - 1, 0, xSelStart - 1, Height);
 				e.Graphics.DrawLine(selPen, xSelStart + 1, 0, xSelStart + 1, Height);
 			}

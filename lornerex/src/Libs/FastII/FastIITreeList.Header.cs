@@ -635,7 +635,7 @@ public class FastTreeListHeaderColumn
 
             // The radius reaches about 45% of the square's height at full priority and shrinks
             // with SortKoef.
-            var radius = ((float)triangleRect.Height/2.2f)*SortKoef;
+            var radius = (triangleRect.Height/2.2f)*SortKoef;
 
             DrawTriangle(g, System.Drawing.Color.FromArgb(128, FastIIColors.GridCaptionTextColor), triangleRect, radius, angle);
         }

@@ -16,12 +16,12 @@ namespace lornerex.Welmerio.Download
             // A zero or negative total reports 100 and avoids dividing by zero. The result is
             // truncated, for example 1 of 3 gives 33.
             if (TotalBytes <= 0) return 100;
-            return (int)(((double)DownloadedBytes / (double)TotalBytes) * 100);
+            return (int)(((double)DownloadedBytes / TotalBytes) * 100);
         }
         public int DisplayPercent()
         {
             if (DisplayTotal <= 0) return 100;
-            return (int)(((double)this.DisplayDone / (double)DisplayTotal) * 100);
+            return (int)(((double)this.DisplayDone / DisplayTotal) * 100);
         }
         public string GetText()
         {

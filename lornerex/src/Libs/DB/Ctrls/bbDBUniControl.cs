@@ -253,7 +253,7 @@ namespace lornerex.Libs.DB.Ctrls
                 if (m_WidthProc > 0 && m_WidthProc < 100)
                 {
                     // For example, 50 on a width of 194 gives 97. The cast truncates.
-                    rect.Width = (Int32)(((float)m_WidthProc / 100.0f) * rect.Width);
+                    rect.Width = (Int32)((m_WidthProc / 100.0f) * rect.Width);
                 }
 
                 if (m_TextLabel != d.dp.퀣())

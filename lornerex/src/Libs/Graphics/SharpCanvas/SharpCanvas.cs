@@ -66,7 +66,7 @@ namespace lornerex.Libs.Graphics.SharpCanvas
 
             // MMtoPIX reads the canvas Graphics, so this works only between BeginPaint and
             // EndPaint. The width is a whole pixel count.
-            myPen = new Pen(myColor, (float)Canvas.MMtoPIX(myWidth));
+            myPen = new Pen(myColor, Canvas.MMtoPIX(myWidth));
 
             return myPen;
         }
@@ -203,7 +203,7 @@ namespace lornerex.Libs.Graphics.SharpCanvas
             }
 
             // Needs the canvas Graphics, so call it only while painting.
-            myFont = new Font(myName, (float)Canvas.MMtoPIX(mySize), GraphicsUnit.Pixel);
+            myFont = new Font(myName, Canvas.MMtoPIX(mySize), GraphicsUnit.Pixel);
             return myFont;
         }
 
