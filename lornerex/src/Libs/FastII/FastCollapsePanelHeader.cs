@@ -88,7 +88,7 @@ namespace lornerex.Libs.FastII
 			}
 		}
 
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[Category("Appearance")]
 		public Image Image
 		{
@@ -104,7 +104,7 @@ namespace lornerex.Libs.FastII
 			}
 		}
 
-		[DefaultValue((string)null)]
+		[DefaultValue(null)]
 		[Category("Appearance")]
 		public Image ValidationImage
 		{
