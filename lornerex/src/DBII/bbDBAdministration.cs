@@ -94,9 +94,9 @@ namespace lornerex.DBII
                     // The referencing rows are loaded only to recurse into their dependants; the
                     // rows themselves go in the single delete below, which reuses the same
                     // condition.
-                    foreach (var obj2 in (Object[])cmd.Select(item.Table, cond, 0))
+                    foreach (var referencingRow in (Object[])cmd.Select(item.Table, cond, 0))
                     {
-                        DeleteReferences(cmd, ap, item.Table, obj2, deep + 1);
+                        DeleteReferences(cmd, ap, item.Table, referencingRow, deep + 1);
                     }
                     var del = new bbDBSQLDelete();
                     del.Table.TableName = item.Table.TableName;
