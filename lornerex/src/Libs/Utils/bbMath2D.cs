@@ -90,11 +90,11 @@ namespace lornerex.Libs.Utils
 		/// <summary>
 		/// Výmìna hodnot
 		/// </summary>
-		public static void Swap(ref double num1, ref double num2)
+		public static void Swap(ref double a, ref double b)
 		{
-			double temp = num1;
-			num1 = num2;
-			num2 = temp;
+			double temp = a;
+			a = b;
+			b = temp;
 		}
 
 		/// <summary>
