@@ -182,27 +182,27 @@ public class FastIIPanel: Panel, IFastIIDataObject
         // when the field changed between the read and the swap.
         add
         {
-            FastIIValueChanged fastIIValueChanged = FOnFastValueChanged;
-            FastIIValueChanged fastIIValueChanged2;
+            FastIIValueChanged exchangedHandler = FOnFastValueChanged;
+            FastIIValueChanged originalHandler;
             do
             {
-                fastIIValueChanged2 = fastIIValueChanged;
-                FastIIValueChanged value2 = (FastIIValueChanged)Delegate.Combine(fastIIValueChanged2, value);
-                fastIIValueChanged = System.Threading.Interlocked.CompareExchange(ref FOnFastValueChanged, value2, fastIIValueChanged2);
+                originalHandler = exchangedHandler;
+                FastIIValueChanged newHandler = (FastIIValueChanged)Delegate.Combine(originalHandler, value);
+                exchangedHandler = System.Threading.Interlocked.CompareExchange(ref FOnFastValueChanged, newHandler, originalHandler);
             }
-            while (fastIIValueChanged != fastIIValueChanged2);
+            while (exchangedHandler != originalHandler);
         }
         remove
         {
-            FastIIValueChanged fastIIValueChanged = FOnFastValueChanged;
-            FastIIValueChanged fastIIValueChanged2;
+            FastIIValueChanged exchangedHandler = FOnFastValueChanged;
+            FastIIValueChanged originalHandler;
             do
             {
-                fastIIValueChanged2 = fastIIValueChanged;
-                FastIIValueChanged value2 = (FastIIValueChanged)Delegate.Remove(fastIIValueChanged2, value);
-                fastIIValueChanged = System.Threading.Interlocked.CompareExchange(ref FOnFastValueChanged, value2, fastIIValueChanged2);
+                originalHandler = exchangedHandler;
+                FastIIValueChanged newHandler = (FastIIValueChanged)Delegate.Remove(originalHandler, value);
+                exchangedHandler = System.Threading.Interlocked.CompareExchange(ref FOnFastValueChanged, newHandler, originalHandler);
             }
-            while (fastIIValueChanged != fastIIValueChanged2);
+            while (exchangedHandler != originalHandler);
         }
     }
 
@@ -211,27 +211,27 @@ public class FastIIPanel: Panel, IFastIIDataObject
     {
         add
         {
-            FastIIActionInvoked fastIIActionInvoked = FOnFastActionInvoked;
-            FastIIActionInvoked fastIIActionInvoked2;
+            FastIIActionInvoked exchangedHandler = FOnFastActionInvoked;
+            FastIIActionInvoked originalHandler;
             do
             {
-                fastIIActionInvoked2 = fastIIActionInvoked;
-                FastIIActionInvoked value2 = (FastIIActionInvoked)Delegate.Combine(fastIIActionInvoked2, value);
-                fastIIActionInvoked = System.Threading.Interlocked.CompareExchange(ref FOnFastActionInvoked, value2, fastIIActionInvoked2);
+                originalHandler = exchangedHandler;
+                FastIIActionInvoked newHandler = (FastIIActionInvoked)Delegate.Combine(originalHandler, value);
+                exchangedHandler = System.Threading.Interlocked.CompareExchange(ref FOnFastActionInvoked, newHandler, originalHandler);
             }
-            while (fastIIActionInvoked != fastIIActionInvoked2);
+            while (exchangedHandler != originalHandler);
         }
         remove
         {
-            FastIIActionInvoked fastIIActionInvoked = FOnFastActionInvoked;
-            FastIIActionInvoked fastIIActionInvoked2;
+            FastIIActionInvoked exchangedHandler = FOnFastActionInvoked;
+            FastIIActionInvoked originalHandler;
             do
             {
-                fastIIActionInvoked2 = fastIIActionInvoked;
-                FastIIActionInvoked value2 = (FastIIActionInvoked)Delegate.Remove(fastIIActionInvoked2, value);
-                fastIIActionInvoked = System.Threading.Interlocked.CompareExchange(ref FOnFastActionInvoked, value2, fastIIActionInvoked2);
+                originalHandler = exchangedHandler;
+                FastIIActionInvoked newHandler = (FastIIActionInvoked)Delegate.Remove(originalHandler, value);
+                exchangedHandler = System.Threading.Interlocked.CompareExchange(ref FOnFastActionInvoked, newHandler, originalHandler);
             }
-            while (fastIIActionInvoked != fastIIActionInvoked2);
+            while (exchangedHandler != originalHandler);
         }
     }
 
@@ -240,27 +240,27 @@ public class FastIIPanel: Panel, IFastIIDataObject
     {
         add
         {
-            FastIIValidationChanged fastIIValidationChanged = FOnFastValidationChanged;
-            FastIIValidationChanged fastIIValidationChanged2;
+            FastIIValidationChanged exchangedHandler = FOnFastValidationChanged;
+            FastIIValidationChanged originalHandler;
             do
             {
-                fastIIValidationChanged2 = fastIIValidationChanged;
-                FastIIValidationChanged value2 = (FastIIValidationChanged)Delegate.Combine(fastIIValidationChanged2, value);
-                fastIIValidationChanged = System.Threading.Interlocked.CompareExchange(ref FOnFastValidationChanged, value2, fastIIValidationChanged2);
+                originalHandler = exchangedHandler;
+                FastIIValidationChanged newHandler = (FastIIValidationChanged)Delegate.Combine(originalHandler, value);
+                exchangedHandler = System.Threading.Interlocked.CompareExchange(ref FOnFastValidationChanged, newHandler, originalHandler);
             }
-            while (fastIIValidationChanged != fastIIValidationChanged2);
+            while (exchangedHandler != originalHandler);
         }
         remove
         {
-            FastIIValidationChanged fastIIValidationChanged = FOnFastValidationChanged;
-            FastIIValidationChanged fastIIValidationChanged2;
+            FastIIValidationChanged exchangedHandler = FOnFastValidationChanged;
+            FastIIValidationChanged originalHandler;
             do
             {
-                fastIIValidationChanged2 = fastIIValidationChanged;
-                FastIIValidationChanged value2 = (FastIIValidationChanged)Delegate.Remove(fastIIValidationChanged2, value);
-                fastIIValidationChanged = System.Threading.Interlocked.CompareExchange(ref FOnFastValidationChanged, value2, fastIIValidationChanged2);
+                originalHandler = exchangedHandler;
+                FastIIValidationChanged newHandler = (FastIIValidationChanged)Delegate.Remove(originalHandler, value);
+                exchangedHandler = System.Threading.Interlocked.CompareExchange(ref FOnFastValidationChanged, newHandler, originalHandler);
             }
-            while (fastIIValidationChanged != fastIIValidationChanged2);
+            while (exchangedHandler != originalHandler);
         }
     }
 
