@@ -40,8 +40,8 @@ var NEW=PixelToUnit(ActiveMouseDownPoint.X,ActiveMouseDownPoint.Y);Report.Pages.
 /// The page whose centre is nearest the control's centre wins. On ties, the earlier page stays.
 /// Returns null when there are no pages.
 /// </summary>
-public bbReportItemDocument ActivePage{get{var X=PixelToUnit(Width/2,0).X;var Y=PixelToUnit(0,Height/2).Y;var page2=null as bbReportItemDocument;var L=float.MaxValue;foreach(bbReportItemDocument page in Report.Pages){var vX=page.Left+page.Width/2-X;var vY=page.Top+page.Height/2-Y;var vR=(float)Math.Sqrt(vX*vX+vY*vY);if(vR<L){page2=page;L=vR;}}
-return page2;}}
+public bbReportItemDocument ActivePage{get{var X=PixelToUnit(Width/2,0).X;var Y=PixelToUnit(0,Height/2).Y;var nearest=null as bbReportItemDocument;var L=float.MaxValue;foreach(bbReportItemDocument page in Report.Pages){var vX=page.Left+page.Width/2-X;var vY=page.Top+page.Height/2-Y;var vR=(float)Math.Sqrt(vX*vX+vY*vY);if(vR<L){nearest=page;L=vR;}}
+return nearest;}}
 /// <summary>
 /// 1-based; 0 means no page.
 /// </summary>
