@@ -125,17 +125,17 @@ public class frmFastIIVozidla : Form
         FILTER.Visible = bbPRAVA.PravoNaAdministraci(info);
     }
 
-    private void FII_VOZIDLA_LoadData(out object[] i)
+    private void FII_VOZIDLA_LoadData(out object[] data)
     {
         using (bbDBCommander db = info.Database.CreateCommander())
         {
-            i = bbVOZIDLO.Load(db, info, PRIPOJ_VOZIDLO.Value, -1);
+            data = bbVOZIDLO.Load(db, info, PRIPOJ_VOZIDLO.Value, -1);
         }
     }
 
-    private void FII_VOZIDLA_OnClickRowColumn(FastTreeListHeaderColumn i)
+    private void FII_VOZIDLA_OnClickRowColumn(FastTreeListHeaderColumn column)
     {
-        if (i.DataConnection.PropertyName == a.h.믛믓())
+        if (column.DataConnection.PropertyName == a.h.믛믓())
         {
             // A click in the visibility column toggles the vehicle between the two visibility
             // states. The grid is refreshed after the commander is disposed.
@@ -152,43 +152,43 @@ public class frmFastIIVozidla : Form
         }
     }
 
-    private void FII_VOZIDLA_InsertNewObject(object i)
+    private void FII_VOZIDLA_InsertNewObject(object newObject)
     {
         using (bbDBCommander db = info.Database.CreateCommander())
         {
-            (i as bbVOZIDLO).Insert(db, info.Skupina.ID_SKUPINA);
+            (newObject as bbVOZIDLO).Insert(db, info.Skupina.ID_SKUPINA);
         }
     }
 
-    private void FII_VOZIDLA_CreateNewObject(out object i)
+    private void FII_VOZIDLA_CreateNewObject(out object newObject)
     {
         bbVOZIDLO newvehicle = new bbVOZIDLO();
         // New vehicles are created in the current user's web group.
         newvehicle.ID_WEBGROUP = info.Uzivatel.ID_WEBGROUP;
-        i = newvehicle;
+        newObject = newvehicle;
     }
 
-    private void FII_VOZIDLA_DeleteObject(object i)
+    private void FII_VOZIDLA_DeleteObject(object deletedObject)
     {
         using (bbDBCommander db = info.Database.CreateCommander())
         {
-            (i as bbVOZIDLO).Delete(db);
+            (deletedObject as bbVOZIDLO).Delete(db);
         }
     }
 
-    private void FII_VOZIDLA_UpdateObject(object i)
+    private void FII_VOZIDLA_UpdateObject(object updatedObject)
     {
         using (bbDBCommander db = info.Database.CreateCommander())
         {
-            (i as bbVOZIDLO).Update(db);
+            (updatedObject as bbVOZIDLO).Update(db);
         }
     }
 
-    private void FII_VOZIDLA_OnActionInvoked(object i, string s, object t)
+    private void FII_VOZIDLA_OnActionInvoked(object sender, string action, object data)
     {
         // Group membership changes require the administration right. Users without it get a
         // warning and no change is made.
-        if (s == a.h.믛믋() && Vozidlo != null)
+        if (action == a.h.믛믋() && Vozidlo != null)
         {
             if (!bbPRAVA.PravoNaAdministraci(info))
             {
@@ -205,7 +205,7 @@ public class frmFastIIVozidla : Form
                         // Every selected vehicle is added to every chosen group, so n vehicles and
                         // m groups give n×m calls.
                         foreach (bbVOZIDLO v in Vozidla)
-                            foreach (bbSKUPINA s2 in f.Skupiny) bbSKUPINA_VOZIDLA.PridejVozidlo(db, s2.ID_SKUPINA, v.ID_VOZIDLA, false);
+                            foreach (bbSKUPINA skupina in f.Skupiny) bbSKUPINA_VOZIDLA.PridejVozidlo(db, skupina.ID_SKUPINA, v.ID_VOZIDLA, false);
                     }
 
                     // Only the focused vehicle's group list is reloaded, even when several
@@ -217,7 +217,7 @@ public class frmFastIIVozidla : Form
             return;
         }
 
-        if (s == a.h.믛믯() && Vozidlo != null)
+        if (action == a.h.믛믯() && Vozidlo != null)
         {
             if (!bbPRAVA.PravoNaAdministraci(info))
             {
@@ -241,14 +241,14 @@ public class frmFastIIVozidla : Form
         }
 
         // Actions not handled above fall through to the common handler.
-        FRM_FastII.CommonAction(info, i, s, t);
+        FRM_FastII.CommonAction(info, sender, action, data);
     }
 
-    private void TABLE_SKUPINA_VOZIDLA_SklidSkupiny(bbVOZIDLO i)
+    private void TABLE_SKUPINA_VOZIDLA_SklidSkupiny(bbVOZIDLO vehicle)
     {
         using (bbDBCommander db = info.Database.CreateCommander())
         {
-            bbSKUPINA_VOZIDLA[] res = bbSKUPINA_VOZIDLA.LoadSkupiny(db, i.ID_VOZIDLA);
+            bbSKUPINA_VOZIDLA[] res = bbSKUPINA_VOZIDLA.LoadSkupiny(db, vehicle.ID_VOZIDLA);
             TABLE_SKUPINA_VOZIDLA.FromObjects(res);
             TABLE_SKUPINA_VOZIDLA.PrepareRows();
         }
@@ -258,9 +258,9 @@ public class frmFastIIVozidla : Form
     /// Used as the group panel's value handler: the group list is reloaded whenever a vehicle
     /// object is bound.
     /// </summary>
-    private void FII_VOZIDLA_OnStateChanged(object i, object s, object t)
+    private void FII_VOZIDLA_OnStateChanged(object value, object caption, object target)
     {
-        bbVOZIDLO v = t as bbVOZIDLO;
+        bbVOZIDLO v = target as bbVOZIDLO;
         if (v != null)
             TABLE_SKUPINA_VOZIDLA_SklidSkupiny(v);
     }
@@ -269,7 +269,7 @@ public class frmFastIIVozidla : Form
     /// Replacing a vehicle requires the administration right and a focused vehicle. The grid
     /// reloads only when the dialog returns OK.
     /// </summary>
-    private void frmFastIIVozidla_Click_Filter(object i, EventArgs s)
+    private void frmFastIIVozidla_Click_Filter(object sender, EventArgs e)
     {
         if (!bbPRAVA.PravoNaAdministraci(info))
         {
@@ -286,16 +286,16 @@ public class frmFastIIVozidla : Form
         }
     }
 
-    private void FII_VOZIDLA_StateChanged(FastIIDatagrid.FormWinState i)
+    private void FII_VOZIDLA_StateChanged(FastIIDatagrid.FormWinState state)
     {
         // The admin tools are visible only in the fast table state. The service period panel is
         // hidden in the tree state.
-        ADMIN.Visible = i == FastIIDatagrid.FormWinState.Look;
-        FILTER.Visible = i == FastIIDatagrid.FormWinState.Look;
-        FII_PREVIEW_CERPACI_DOBA.Visible = i != FastIIDatagrid.FormWinState.Insert;
+        ADMIN.Visible = state == FastIIDatagrid.FormWinState.Look;
+        FILTER.Visible = state == FastIIDatagrid.FormWinState.Look;
+        FII_PREVIEW_CERPACI_DOBA.Visible = state != FastIIDatagrid.FormWinState.Insert;
     }
 
-    private void MENU_ODSTRANIT_Click(object i, EventArgs s)
+    private void MENU_ODSTRANIT_Click(object sender, EventArgs e)
     {
         try
         {
@@ -354,16 +354,16 @@ public class frmFastIIVozidla : Form
         }
     }
 
-    private void PREVIEW_SERVIS_PANEL_OnSetControlValue(object i, object s, object t)
+    private void PREVIEW_SERVIS_PANEL_OnSetControlValue(object value, object caption, object target)
     {
         NactiServisPreview();
     }
 
-    private void PREVIEW_SERVIS_PANEL_OnActionInvoked(object i, string s, object t)
+    private void PREVIEW_SERVIS_PANEL_OnActionInvoked(object sender, string action, object data)
     {
         if (Vozidlo == null) return;
 
-        if (s == a.h.믄믌())
+        if (action == a.h.믄믌())
         {
             // The vehicle ID is set before the dialog opens, so the record is already linked when
             // the dialog edits it.
@@ -384,7 +384,7 @@ public class frmFastIIVozidla : Form
             }
         }
 
-        if (s == a.h.믄믨())
+        if (action == a.h.믄믨())
         {
             // The edited record is the selected row object itself, and it is written back only on
             // OK.
@@ -405,7 +405,7 @@ public class frmFastIIVozidla : Form
         }
 
         // Deletion of a service record happens immediately, with no confirmation prompt.
-        if (s == a.h.믄믞())
+        if (action == a.h.믄믞())
         {
             bbVOZ_SERVIS servis = TABLE_PREVIEW_SERVIS.SelectedData as bbVOZ_SERVIS;
             if (servis == null) return;
@@ -430,7 +430,7 @@ public class frmFastIIVozidla : Form
         }
     }
 
-    private void EDIT_SERVIS_PANEL_OnSetControlValue(object i, object s, object t)
+    private void EDIT_SERVIS_PANEL_OnSetControlValue(object value, object caption, object target)
     {
         NactiServisEdit();
     }
@@ -439,11 +439,11 @@ public class frmFastIIVozidla : Form
     /// This handler mirrors the preview panel's handler but works on the edit table, so both must
     /// be kept in step.
     /// </summary>
-    private void EDIT_SERVIS_PANEL_OnActionInvoked(object i, string s, object t)
+    private void EDIT_SERVIS_PANEL_OnActionInvoked(object sender, string action, object data)
     {
         if (Vozidlo == null) return;
 
-        if (s == a.h.믄믌())
+        if (action == a.h.믄믌())
         {
             bbVOZ_SERVIS servis = new bbVOZ_SERVIS();
             servis.ID_VOZIDLA = Vozidlo.ID_VOZIDLA;
@@ -461,7 +461,7 @@ public class frmFastIIVozidla : Form
             }
         }
 
-        if (s == a.h.믄믨())
+        if (action == a.h.믄믨())
         {
             bbVOZ_SERVIS servis = TABLE_EDIT_SERVIS.SelectedData as bbVOZ_SERVIS;
             if (servis == null) return;
@@ -479,7 +479,7 @@ public class frmFastIIVozidla : Form
             }
         }
 
-        if (s == a.h.믄믞())
+        if (action == a.h.믄믞())
         {
             bbVOZ_SERVIS servis = TABLE_EDIT_SERVIS.SelectedData as bbVOZ_SERVIS;
             if (servis == null) return;
@@ -492,7 +492,7 @@ public class frmFastIIVozidla : Form
         }
     }
 
-    private void MENU_OPRAVIT_SPZ_Click(object i, EventArgs s)
+    private void MENU_OPRAVIT_SPZ_Click(object sender, EventArgs e)
     {
         // The clean-up runs inside a wait dialog that shows the task's progress. The grid reloads
         // after the dialog closes.
@@ -1636,22 +1636,22 @@ public class frmFastIIVozidla : Form
     {
         private bbDBAppInfo _info;
 
-        public SpzCleanupTask(bbDBAppInfo i) : base(a.h.뮶밞())
+        public SpzCleanupTask(bbDBAppInfo info) : base(a.h.뮶밞())
         {
-            _info = i;
+            _info = info;
         }
 
         /// <summary>
         /// Trims the plate, then drops every '?' and space character and keeps all other characters
         /// in their order. A null plate throws at Trim.
         /// </summary>
-        private string NormalizeSpz(string i)
+        private string NormalizeSpz(string spz)
         {
-            i = i.Trim();
+            spz = spz.Trim();
             string result = a.h.믾();
-            for (int x = 0; x < i.Length; x++)
-                if (i[x] != '?' && i[x] != ' ')
-                    result += i[x];
+            for (int x = 0; x < spz.Length; x++)
+                if (spz[x] != '?' && spz[x] != ' ')
+                    result += spz[x];
 
             return result;
         }
