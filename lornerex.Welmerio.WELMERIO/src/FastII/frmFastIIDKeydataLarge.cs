@@ -92,7 +92,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             grid.Initialize();
         }
 
-        private void FormClosing(object i, FormClosingEventArgs s)
+        private void FormClosing(object sender, FormClosingEventArgs e)
         {
             Save();
         }
@@ -100,7 +100,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
         /// Rows are limited to the current user's web group, the date range and both references,
         /// capped at grid.MaxRowCout (5000).
         /// </summary>
-        private void LoadData(out object[] i)
+        private void LoadData(out object[] data)
         {
             using (var commander = info.Database.CreateCommander())
             {
@@ -108,13 +108,13 @@ namespace lornerex.Welmerio.WELMERIO.FastII
                     info.Uzivatel.ID_WEBGROUP,
                     dtFrom.Value, dtTo.Value, refFilter1.ValueLong, refFilter2.ValueLong, a.h.믾(), grid.MaxRowCout);
 
-                i = arr;
+                data = arr;
             }
 
         }
-        private void DeleteRow(object i)
+        private void DeleteRow(object deletedObject)
         {
-            var item = i as bbDKEYDATA;
+            var item = deletedObject as bbDKEYDATA;
             if (item == null) return;
 
             using (var commander = info.Database.CreateCommander())
@@ -124,12 +124,12 @@ namespace lornerex.Welmerio.WELMERIO.FastII
 
         }
 
-        private void FormAction(object i, string s, object t)
+        private void FormAction(object sender, string action, object data)
         {
-            FRM_FastII.CommonAction(info, i, s, t);
+            FRM_FastII.CommonAction(info, sender, action, data);
         }
 
-        private void Double(object i, EventArgs s)
+        private void Double(object sender, EventArgs e)
         {
             var item = grid.SelectedObject as bbDKEYDATA;
             if (item == null) return;
@@ -139,7 +139,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
                 f.ShowDialog();
             }
         }
-        private void Save(object i, EventArgs s)
+        private void Save(object sender, EventArgs e)
         {
             // Anything other than a bbDKEYDATA[] casts to null, and then nothing is saved.
             var items = grid.GetSelectedObjects() as bbDKEYDATA[];
@@ -194,13 +194,13 @@ namespace lornerex.Welmerio.WELMERIO.FastII
 
         }
         /// <summary>
-        /// The passed object is ignored and the grid's current selection is opened. s is true even
+        /// The passed object is ignored and the grid's current selection is opened. handled is true even
         /// when nothing was selected.
         /// </summary>
-        private void OpenDetail(object i, out bool s)
+        private void OpenDetail(object selectedObject, out bool handled)
         {
             Double(null, null);
-            s = true;
+            handled = true;
         }
 
         protected override void Dispose(bool disposing)
