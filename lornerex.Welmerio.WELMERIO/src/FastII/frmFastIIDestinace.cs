@@ -91,43 +91,43 @@ namespace lornerex.Welmerio.WELMERIO.FastII
         /// Loads only entries of the current user's ID_WEBGROUP. Each handler opens its own
         /// commander and disposes it when the call ends.
         /// </summary>
-        private void LoadDestinace(out object[] i)
+        private void LoadDestinace(out object[] data)
         {
-            using (bbDBCommander s = info.Database.CreateCommander())
+            using (bbDBCommander commander = info.Database.CreateCommander())
             {
-                i = bbDESTINACE.Load(s, info.Uzivatel.ID_WEBGROUP);
+                data = bbDESTINACE.Load(commander, info.Uzivatel.ID_WEBGROUP);
             }
         }
 
-        private void InsertDestinace(object i)
+        private void InsertDestinace(object newObject)
         {
-            using (bbDBCommander s = info.Database.CreateCommander())
+            using (bbDBCommander commander = info.Database.CreateCommander())
             {
-                s.Insert(i);
+                commander.Insert(newObject);
             }
         }
 
-        private void CreateDestinace(out object i)
+        private void CreateDestinace(out object newObject)
         {
-            bbDESTINACE s = new bbDESTINACE();
+            bbDESTINACE destinace = new bbDESTINACE();
             // The new entry gets the same ID_WEBGROUP, so it matches the load filter.
-            s.ID_WEBGROUP = info.Uzivatel.ID_WEBGROUP;
-            i = s;
+            destinace.ID_WEBGROUP = info.Uzivatel.ID_WEBGROUP;
+            newObject = destinace;
         }
 
-        private void DeleteDestinace(object i)
+        private void DeleteDestinace(object deletedObject)
         {
-            using (bbDBCommander s = info.Database.CreateCommander())
+            using (bbDBCommander commander = info.Database.CreateCommander())
             {
-                s.DeleteCascade(i);
+                commander.DeleteCascade(deletedObject);
             }
         }
 
-        private void UpdateDestinace(object i)
+        private void UpdateDestinace(object updatedObject)
         {
-            using (bbDBCommander s = info.Database.CreateCommander())
+            using (bbDBCommander commander = info.Database.CreateCommander())
             {
-                s.Update(i, true, bbDBUpdateMode.MarkDatChange);
+                commander.Update(updatedObject, true, bbDBUpdateMode.MarkDatChange);
             }
         }
 
@@ -135,9 +135,9 @@ namespace lornerex.Welmerio.WELMERIO.FastII
         /// Actions other than add, edit and delete go to the shared handler, with info passed
         /// along.
         /// </summary>
-        private void InvokeAction(object i, string s, object t)
+        private void InvokeAction(object sender, string action, object data)
         {
-            FRM_FastII.CommonAction(info, i, s, t);
+            FRM_FastII.CommonAction(info, sender, action, data);
         }
 
         protected override void Dispose(bool disposing)

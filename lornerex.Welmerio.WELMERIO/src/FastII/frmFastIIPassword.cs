@@ -80,7 +80,7 @@ public class frmFastIIPassword : Form
     /// Handles OnValueChanged of all three password fields. The arguments are never read, so null
     /// is passed from the constructor.
     /// </summary>
-    private void ValidateInput(object i, object s)
+    private void ValidateInput(object sender, object value)
     {
         if (requireOldPassword)
         {
@@ -94,13 +94,13 @@ public class frmFastIIPassword : Form
         }
     }
 
-    private void CancelClick(object i, EventArgs s)
+    private void CancelClick(object sender, EventArgs e)
     {
         Close();
         base.DialogResult = DialogResult.Cancel;
     }
 
-    private void ConfirmClick(object i, EventArgs s)
+    private void ConfirmClick(object sender, EventArgs e)
     {
         try
         {

@@ -47,10 +47,10 @@ public class frmFastIIPrava : Form
     /// <summary>
     /// OnLoadData handler; each load opens its own commander, disposed when the method returns.
     /// </summary>
-    private void LoadRights(out object[] i)
+    private void LoadRights(out object[] data)
     {
         using bbDBCommander bbDBCommander = info.Database.CreateCommander();
-        i = bbPRAVA.Load(bbDBCommander);
+        data = bbPRAVA.Load(bbDBCommander);
     }
 
     protected override void Dispose(bool disposing)

@@ -50,23 +50,23 @@ namespace lornerex.Welmerio.WELMERIO.FastII
       fastIIDatagridRidici.Initialize();
     }
 
-    private void OnLoadData(out object[] i)
+    private void OnLoadData(out object[] data)
     {
       // The bbLng constructor leaves info null, so the grid then gets null instead of rows.
       if (info == null)
-        i = null;
+        data = null;
       else
-        using (bbDBCommander s = info.Database.CreateCommander())
+        using (bbDBCommander commander = info.Database.CreateCommander())
         {
-          bbRIDIC[] items = bbRIDIC.Load(s, info, ctrlWithDostupnostVozu1.Value);
+          bbRIDIC[] items = bbRIDIC.Load(commander, info, ctrlWithDostupnostVozu1.Value);
           List<bbRIDIC> Items = new List<bbRIDIC>();
           // A driver is kept only when every ticked filter accepts it; an unticked filter skips
           // its database query.
           foreach (bbRIDIC item in items)
-            if (!ctrlJenSKomViDispozici.Value || bbRIDICI_PLAN.NemaPlan(s, NOT_ID_RIDICI_PLAN, item.ID_RIDICI, ctrlCasOd.Value, ctrlCasDo.Value))
-              if (!ctrlAktivni.Value || bbDOKLAD.RidicKDispozici(s, item.ID_RIDICI, ctrlCasOd.Value, ctrlCasDo.Value))
+            if (!ctrlJenSKomViDispozici.Value || bbRIDICI_PLAN.NemaPlan(commander, NOT_ID_RIDICI_PLAN, item.ID_RIDICI, ctrlCasOd.Value, ctrlCasDo.Value))
+              if (!ctrlAktivni.Value || bbDOKLAD.RidicKDispozici(commander, item.ID_RIDICI, ctrlCasOd.Value, ctrlCasDo.Value))
                 Items.Add(item);
-          i = Items.ToArray();
+          data = Items.ToArray();
         }
     }
   }
