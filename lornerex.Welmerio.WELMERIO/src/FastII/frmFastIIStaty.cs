@@ -43,18 +43,15 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             FastIIDatagrid1.Initialize();
         }
 
-        private void FastIIDatagrid1_OnLoadData(out object[] i)
+        private void FastIIDatagrid1_OnLoadData(out object[] data)
         {
             // Needs info, which only the constructor taking info sets.
             using (bbDBCommander dbct = info.Database.CreateCommander())
             {
-                object[] ll;
                 // The Values switch starts off, so the first load uses the plain query; switching
                 // it on selects the variant with values.
-                if (ctrlFastIIBool1.Value) ll = bbSTAT.Load(dbct, bbQuery.bbSTAT_Val);
-                else ll = bbSTAT.Load(dbct, bbQuery.bbSTAT);
-
-                i = ll;
+                if (ctrlFastIIBool1.Value) data = bbSTAT.Load(dbct, bbQuery.bbSTAT_Val);
+                else data = bbSTAT.Load(dbct, bbQuery.bbSTAT);
             }
         }
     }
