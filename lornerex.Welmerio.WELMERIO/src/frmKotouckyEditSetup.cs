@@ -174,7 +174,7 @@ namespace lornerex.Welmerio.WELMERIO
         /// both the button losing the check and the one gaining it, so this can run twice per
         /// switch. It reads the Checked states, not the sender, so both runs load the same preset.
         /// </summary>
-        private void rdSetup_Checked ( object? i, EventArgs s )
+        private void rdSetup_Checked ( object? sender, EventArgs e )
         {
             // Independent tests, not else-if. If more than one button reports Checked, the last
             // match in this order is the one kept.
@@ -196,7 +196,7 @@ namespace lornerex.Welmerio.WELMERIO
         /// Custom1 and Minimal, which is the same order as the preset buttons "Setup 1" to "Setup
         /// 4". Keep both mappings in step.
         /// </summary>
-        private void mnuSaveSetup_Click ( object? i, EventArgs s )
+        private void mnuSaveSetup_Click ( object? sender, EventArgs e )
         {
             if ( _Updating )
                 return;
@@ -209,7 +209,7 @@ namespace lornerex.Welmerio.WELMERIO
             Setup.SaveToSetup ( bbDATABLOCK_KOT_EDIT_SETUP_GROUP.Silva );
             }
 
-        private void mnuSetupSave2_Click ( object? i, EventArgs s )
+        private void mnuSetupSave2_Click ( object? sender, EventArgs e )
         {
             if ( _Updating )
                 return;
@@ -218,7 +218,7 @@ namespace lornerex.Welmerio.WELMERIO
             Setup.SaveToSetup ( bbDATABLOCK_KOT_EDIT_SETUP_GROUP.Light );
             }
 
-        private void mnuSetupSave3_Click ( object? i, EventArgs s )
+        private void mnuSetupSave3_Click ( object? sender, EventArgs e )
         {
             if ( _Updating )
                 return;
@@ -227,7 +227,7 @@ namespace lornerex.Welmerio.WELMERIO
             Setup.SaveToSetup ( bbDATABLOCK_KOT_EDIT_SETUP_GROUP.Custom1 );
             }
 
-        private void mnuSetupSave4_Click ( object? i, EventArgs s )
+        private void mnuSetupSave4_Click ( object? sender, EventArgs e )
         {
             if ( _Updating )
                 return;
@@ -256,7 +256,7 @@ namespace lornerex.Welmerio.WELMERIO
         /// Replaces only the current values. No stored preset is changed until one of the save
         /// items is used.
         /// </summary>
-        private void mnuLoadDefaults_Click ( object? i, EventArgs s )
+        private void mnuLoadDefaults_Click ( object? sender, EventArgs e )
         {
             // Only "Setup 2" (Light) starts from ThinDefault. Every other selection, including no
             // preset selected, starts from Default.
@@ -271,14 +271,14 @@ namespace lornerex.Welmerio.WELMERIO
         /// Setting DialogResult on a modal form closes it. Typed text is not copied into Setup, but
         /// preset loads and saves made earlier remain.
         /// </summary>
-        private void mnuClose_Click ( object? i, EventArgs s ) => DialogResult = DialogResult.Cancel;
+        private void mnuClose_Click ( object? sender, EventArgs e ) => DialogResult = DialogResult.Cancel;
 
         /// <summary>
         /// Closes with OK only after every box has converted. On failure the dialog stays open and
         /// shows the exception message, and Setup may already hold the fields converted before the
         /// failure.
         /// </summary>
-        private void tsCommit_Click ( object? i, EventArgs s )
+        private void tsCommit_Click ( object? sender, EventArgs e )
         {
             // OK only when every field was parsed.
             if ( TrySetValues() )

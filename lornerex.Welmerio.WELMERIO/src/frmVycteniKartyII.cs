@@ -172,7 +172,7 @@ namespace lornerex.Welmerio.WELMERIO
       }
     }
 
-    private void sys_cancel(object i, EventArgs s)
+    private void sys_cancel(object sender, EventArgs e)
     {
       DialogResult = DialogResult.Cancel;
     }
@@ -181,7 +181,7 @@ namespace lornerex.Welmerio.WELMERIO
     /// Each selected file is loaded on its own. A failure shows the file name and the loop goes on
     /// with the rest.
     /// </summary>
-    private void fileImport(object i, EventArgs s)
+    private void fileImport(object sender, EventArgs e)
     {
       if (openFileDialog.ShowDialog() == DialogResult.OK)
       {
@@ -203,7 +203,7 @@ namespace lornerex.Welmerio.WELMERIO
       }
     }
 
-    private void cardRead(object i, EventArgs s)
+    private void cardRead(object sender, EventArgs e)
     {
       using (frmCard dlg = new frmCard(appInfo.Mode == milaBexMode.Generalita))
       {
@@ -222,7 +222,7 @@ namespace lornerex.Welmerio.WELMERIO
     /// One tachograph reading can yield both a card file and a vehicle file. Each non-empty name is
     /// loaded in turn.
     /// </summary>
-    private void tachoRead(object i, EventArgs s)
+    private void tachoRead(object sender, EventArgs e)
     {
       using (frmTachoReader dlg = new frmTachoReader())
       {
@@ -249,7 +249,7 @@ namespace lornerex.Welmerio.WELMERIO
       }
     }
 
-    private void startPanelResize(object i, EventArgs s)
+    private void startPanelResize(object sender, EventArgs e)
     {
       // Centres horizontally and puts the buttons in the upper third. At the designer sizes
       // 1022x545 and 609x240: Left = 413 / 2 = 206, Top = 305 / 3 = 101.
@@ -444,32 +444,32 @@ namespace lornerex.Welmerio.WELMERIO
     /// Keeps one entry per driver IDENT and one per vehicle SPZ. Duplicates and other object types
     /// are ignored.
     /// </summary>
-    private void NastavRidice_Vozidla(object i)
+    private void NastavRidice_Vozidla(object item)
     {
-      if (i is bbRIDIC)
+      if (item is bbRIDIC)
       {
         foreach (object o in RidiciVozidla)
         {
-          if (o is bbRIDIC && (o as bbRIDIC).IDENT == (i as bbRIDIC).IDENT)
+          if (o is bbRIDIC && (o as bbRIDIC).IDENT == (item as bbRIDIC).IDENT)
           {
             return;
           }
         }
 
-        RidiciVozidla.Add(i);
+        RidiciVozidla.Add(item);
       }
 
-      if (i is bbVOZIDLO)
+      if (item is bbVOZIDLO)
       {
         foreach (object o in RidiciVozidla)
         {
-          if (o is bbVOZIDLO && (o as bbVOZIDLO).SPZ == (i as bbVOZIDLO).SPZ)
+          if (o is bbVOZIDLO && (o as bbVOZIDLO).SPZ == (item as bbVOZIDLO).SPZ)
           {
             return;
           }
         }
 
-        RidiciVozidla.Add(i);
+        RidiciVozidla.Add(item);
       }
     }
 
@@ -573,7 +573,7 @@ namespace lornerex.Welmerio.WELMERIO
     /// Saves drivers, then workshop cards, then vehicles. Each import gets its own commander, so
     /// one failure does not undo the others. OK is returned even if some imports rolled back.
     /// </summary>
-    private void allAccept(object i, EventArgs s)
+    private void allAccept(object sender, EventArgs e)
     {
       try
       {
@@ -638,7 +638,7 @@ namespace lornerex.Welmerio.WELMERIO
     /// Writes the raw data of driver-card and vehicle imports into the chosen folder. Files with
     /// the same name are overwritten.
     /// </summary>
-    private void infoSave(object i, EventArgs s)
+    private void infoSave(object sender, EventArgs e)
     {
       DialogResult dr = folderBrowserDialog.ShowDialog(this);
       if (dr != DialogResult.OK)
