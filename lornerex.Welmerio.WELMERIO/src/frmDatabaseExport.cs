@@ -19,9 +19,9 @@ public partial class frmDatabaseExport : Form
 		bbLocalizationWinForms.Localize(bbApp.Lng, this);
 	}
 
-	public frmDatabaseExport(bbDBAppInfo i)
+	public frmDatabaseExport(bbDBAppInfo info)
 	{
-		dbAppInfo = i;
+		dbAppInfo = info;
 		InitializeComponent();
 		bbLocalizationWinForms.Localize(bbApp.Lng, this);
 	}

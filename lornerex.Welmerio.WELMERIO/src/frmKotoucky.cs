@@ -1632,11 +1632,11 @@ namespace lornerex.Welmerio.WELMERIO
                 }
         }
 
-        private void treeControlAktivit_OnSelectRow(int i, Libs.Ctrls.TreeGridRow y)
+        private void treeControlAktivit_OnSelectRow(int index, Libs.Ctrls.TreeGridRow row)
         {
             // The row index is used directly as the activity index. Actual_activity wraps it into
             // range.
-            _indexAk = i;
+            _indexAk = index;
             ctrl2DViewer.Invalidate();
         }
 

@@ -118,18 +118,18 @@ namespace lornerex.Welmerio.WELMERIO
             dataIVNormy.SuspendGraphRangeChange = false;
         }
 
-        private void Add(string i, bool ii = false)
+        private void Add(string typ, bool osadka = false)
         {
             DateTime cs = dataIVNormy.Timeline.SelectionStart.ToUniversalTime();
             DateTime ck = dataIVNormy.Timeline.SelectionEnd.ToUniversalTime();
 
             if (cs == ck)
             {
-                data.Activities.Add(cs, i, ii);
+                data.Activities.Add(cs, typ, osadka);
             }
             else
             {
-                data.Activities.Add(cs, ck, i, ii);
+                data.Activities.Add(cs, ck, typ, osadka);
             }
 
             UpdateScreen();

@@ -147,13 +147,13 @@ namespace lornerex.Welmerio.WELMERIO.Ctrls
         /// Constructor for <seealso cref="frmImportItem"/> taking
         /// parameters<br></br>
         /// </summary>
-        /// <param name="i">The import task to edit in this dialog.</param>
+        /// <param name="item">The import task to edit in this dialog.</param>
         //--------------------------------------------------------------------------------
-        public frmImportItem(bbImportItem i)
+        public frmImportItem(bbImportItem item)
         {
             // The task is stored before the controls exist; ShowValues can only run once
             // InitializeComponent has created them.
-            bai = i;
+            bai = item;
             InitializeComponent();
             bbLocalizationWinForms.Localize(bbApp.Lng, this);
             // ShowValues runs after Localize, so the server caption chosen by UpdateControls for

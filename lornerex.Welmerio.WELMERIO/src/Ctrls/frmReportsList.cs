@@ -351,7 +351,7 @@ namespace lornerex.Welmerio.WELMERIO.Ctrls
 			}
 		}
 
-		private void wdTableViewIMP1_RowDoubleClick(int x, FastTreeGridRow s) => UpdateStates();
+		private void wdTableViewIMP1_RowDoubleClick(int index, FastTreeGridRow row) => UpdateStates();
 
 		private void btnRefresh_Click(object sender, EventArgs e) => RefreshData();
 

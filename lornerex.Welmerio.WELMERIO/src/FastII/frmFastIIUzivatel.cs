@@ -114,9 +114,9 @@ namespace lornerex.Welmerio.WELMERIO.FastII
       }
     }
 
-    private void ww_ActionInvoked(object sender, string e, object value)
+    private void ww_ActionInvoked(object sender, string action, object value)
     {
-      FRM_FastII.CommonAction(info, sender, e, value);
+      FRM_FastII.CommonAction(info, sender, action, value);
     }
 
     private void tbPrava_Click(object sender, System.EventArgs e)
