@@ -169,22 +169,22 @@ namespace lornerex.Welmerio.WELMERIO
 			// block.
 			if (this.idRidici != 0L)
 			{
-				bbRIDIC bbRIDIC = null;
-				using (bbDBCommander bbDBCommander = this.appInfo.Database.CreateCommander())
+				bbRIDIC ridic = null;
+				using (bbDBCommander commander = this.appInfo.Database.CreateCommander())
 				{
-					bbRIDIC = bbRIDIC.LoadByID(bbDBCommander, this.idRidici);
+					ridic = bbRIDIC.LoadByID(commander, this.idRidici);
 				}
-				this.dataBlock.ID_RIDICI = bbRIDIC.ID_RIDICI;
-				this.dataBlock.STR_RIDIC = bbRIDIC.STR_RIDIC;
+				this.dataBlock.ID_RIDICI = ridic.ID_RIDICI;
+				this.dataBlock.STR_RIDIC = ridic.STR_RIDIC;
 			}
 			this.RefreshView();
 		}
 		private void LoadDataBlock(long ID_DATABLOCK)
 		{
-			using (bbDBCommander bbDBCommander = this.appInfo.Database.CreateCommander())
+			using (bbDBCommander commander = this.appInfo.Database.CreateCommander())
 			{
-				this.dataBlock = bbDATABLOCK.Load(bbDBCommander, ID_DATABLOCK);
-				this.dataBlock.Data.Load(bbDBCommander);
+				this.dataBlock = bbDATABLOCK.Load(commander, ID_DATABLOCK);
+				this.dataBlock.Data.Load(commander);
 			}
 			this.RefreshView();
 		}
@@ -212,9 +212,9 @@ namespace lornerex.Welmerio.WELMERIO
 				this.txtKm.Text = this.dataBlock.KM.ToString();
 				// The block's OSADKA_BOOL is copied onto every record before speeds are computed,
 				// so ticking the box recomputes all rows.
-				foreach (bbDATA bbDATA in this.dataBlock.Data)
+				foreach (bbDATA item in this.dataBlock.Data)
 				{
-					bbDATA.OSADKA_BOOL = this.dataBlock.OSADKA_BOOL;
+					item.OSADKA_BOOL = this.dataBlock.OSADKA_BOOL;
 				}
 				this.dataBlock.CalculateSpeeds();
 				this.treeData.FromObjects(this.dataBlock.Data);
@@ -282,14 +282,14 @@ namespace lornerex.Welmerio.WELMERIO
 				{
 					this.txtError.Text = string.Empty;
 				}
-				DateTime dateTime;
-				DateTime dateTime2;
+				DateTime casOd;
+				DateTime casDo;
 				// An overlap that does not intersect the block's span comes back as MinValue and
 				// clears the message.
-				this.GetPrekryv(out dateTime, out dateTime2);
-				if (dateTime != DateTime.MinValue)
+				this.GetPrekryv(out casOd, out casDo);
+				if (casOd != DateTime.MinValue)
 				{
-					this.txtPrekryv.Text = (string)frmRucne.strPrekryvDat + bnz.cyi + dateTime.ToString(bnz.cyk) + bnz.czc + dateTime2.ToString(bnz.cyk);
+					this.txtPrekryv.Text = (string)frmRucne.strPrekryvDat + bnz.cyi + casOd.ToString(bnz.cyk) + bnz.czc + casDo.ToString(bnz.cyk);
 				}
 				else
 				{
@@ -398,14 +398,14 @@ namespace lornerex.Welmerio.WELMERIO
 		{
 			// Entered times are cut to the whole minute and stored in UTC.
 			DateTime cas = bbDateTime.StartOfTheMinute(this.dtpCas.Value.ToUniversalTime());
-			string dBValue = this.cmbAktivita.DBValue;
+			string typ = this.cmbAktivita.DBValue;
 			// An empty activity is refused before anything is added.
-			if (dBValue == string.Empty)
+			if (typ == string.Empty)
 			{
 				MessageBox.Show((string)frmRucne.strPolozkaAktivitaMusiBytVyplnena);
 				return;
 			}
-			this.dataBlock.Data.Add(cas, dBValue, 0f, 0f, false, true, false);
+			this.dataBlock.Data.Add(cas, typ, 0f, 0f, false, true, false);
 			this.RefreshView();
 		}
 		private void treeData_OnSelectRow(int index, TreeGridRow row)
@@ -418,9 +418,9 @@ namespace lornerex.Welmerio.WELMERIO
 			{
 				return;
 			}
-			bbDATA bbDATA = row.DataObject as bbDATA;
-			this.dtpCas.Value = bbDATA.CAS.ToLocalTime();
-			this.cmbAktivita.SetDBValue(bbDATA.TYP);
+			bbDATA item = row.DataObject as bbDATA;
+			this.dtpCas.Value = item.CAS.ToLocalTime();
+			this.cmbAktivita.SetDBValue(item.TYP);
 		}
 		private void btnModify_Click(object sender, EventArgs e)
 		{
@@ -432,18 +432,18 @@ namespace lornerex.Welmerio.WELMERIO
 			{
 				return;
 			}
-			bbDATA bbDATA = this.treeData.SelectedRow.DataObject as bbDATA;
+			bbDATA item = this.treeData.SelectedRow.DataObject as bbDATA;
 			DateTime cas = bbDateTime.StartOfTheMinute(this.dtpCas.Value.ToUniversalTime());
-			string dBValue = this.cmbAktivita.DBValue;
-			if (dBValue == string.Empty)
+			string typ = this.cmbAktivita.DBValue;
+			if (typ == string.Empty)
 			{
 				MessageBox.Show(cxh.bfi);
 				return;
 			}
 			// Changing a record's time can move it in the order, so the list is sorted again. The
 			// block's start and end are read from the first and last records.
-			bbDATA.CAS = cas;
-			bbDATA.TYP = dBValue;
+			item.CAS = cas;
+			item.TYP = typ;
 			this.dataBlock.Data.Sort();
 			this.RefreshView();
 		}
@@ -472,9 +472,9 @@ namespace lornerex.Welmerio.WELMERIO
 			{
 				return (string)frmKotoucky.strFaultDriver;
 			}
-			foreach (bbDATA bbDATA in this.dataBlock.Data)
+			foreach (bbDATA item in this.dataBlock.Data)
 			{
-				if (bbDATA.TYP == dah.bnz)
+				if (item.TYP == dah.bnz)
 				{
 					return (string)frmKotoucky.strFaultUNK;
 				}
@@ -488,48 +488,48 @@ namespace lornerex.Welmerio.WELMERIO
 		private bool SaveData()
 		{
 			bool result;
-			using (bbDBCommander bbDBCommander = this.appInfo.Database.CreateCommander())
+			using (bbDBCommander commander = this.appInfo.Database.CreateCommander())
 			{
 				this.dataBlock.ID_UZIVATEL = this.appInfo.Uzivatel.ID_UZIVATEL;
 				this.dataBlock.ID_WEBGROUP = this.appInfo.Uzivatel.ID_WEBGROUP;
 				this.dataBlock.ID_KONTROLA = this.idKontrola;
-				string text = this.GetFault();
-				if (text != string.Empty)
+				string fault = this.GetFault();
+				if (fault != string.Empty)
 				{
-					TG_MESSAGE.Show((string)frmRucne.strDataFaultCaption, text, (string)frmRucne.strDataFaultButton, null);
+					TG_MESSAGE.Show((string)frmRucne.strDataFaultCaption, fault, (string)frmRucne.strDataFaultButton, null);
 					result = false;
 					return result;
 				}
-				bbDATABLOCK bbDATABLOCK = bbDATABLOCK.PrekryvDat(bbDBCommander, this.dataBlock.ID_DATABLOCK, this.dataBlock.ID_RIDICI, this.dataBlock.ID_WEBGROUP, this.dataBlock.ID_KONTROLA, this.dataBlock.CAS_OD, this.dataBlock.CAS_DO);
-				if (bbDATABLOCK != null)
+				bbDATABLOCK conflicting = bbDATABLOCK.PrekryvDat(commander, this.dataBlock.ID_DATABLOCK, this.dataBlock.ID_RIDICI, this.dataBlock.ID_WEBGROUP, this.dataBlock.ID_KONTROLA, this.dataBlock.CAS_OD, this.dataBlock.CAS_DO);
+				if (conflicting != null)
 				{
 					// Blocks of these two types only get a message. For the other types the user
 					// may open the conflicting block in its own editor, with the overlap marked.
-					if (bbDATABLOCK.TYP == dah.baf || bbDATABLOCK.TYP == dah.bad)
+					if (conflicting.TYP == dah.baf || conflicting.TYP == dah.bad)
 					{
 						TG_MESSAGE.Show((string)frmRucne.strTimeFaultCaption, (string)frmRucne.strDataKotouckuSePrekryvaji, (string)frmRucne.strTimeFaultButton1, null);
 					}
 					else if (TG_MESSAGE.Show((string)frmRucne.strTimeFaultCaption, (string)frmRucne.strTimeFaultText, (string)frmRucne.strTimeFaultButton1, (string)frmRucne.strTimeFaultButton2, null) == TG_MESSAGE.TG_MESSAGE_RESULT.ANO)
 					{
-						if (bbDATABLOCK.TYP == dah.bag)
+						if (conflicting.TYP == dah.bag)
 						{
-							using (frmKotoucky frmKotoucky = new frmKotoucky(this.appInfo, this.idKontrola, bbDATABLOCK.ID_DATABLOCK, false))
+							using (frmKotoucky form = new frmKotoucky(this.appInfo, this.idKontrola, conflicting.ID_DATABLOCK, false))
 							{
-								frmKotoucky.Kotoucek.EDIT.SetPrekryv(this.dataBlock.CAS_OD, this.dataBlock.CAS_DO);
-								frmKotoucky.ShowDialog(this);
+								form.Kotoucek.EDIT.SetPrekryv(this.dataBlock.CAS_OD, this.dataBlock.CAS_DO);
+								form.ShowDialog(this);
 							}
 						}
-						if (bbDATABLOCK.TYP == dah.bnt)
+						if (conflicting.TYP == dah.bnt)
 						{
-							using (frmRucne frmRucne = new frmRucne(this.appInfo, this.idKontrola, this.idRidici, bbDATABLOCK.ID_DATABLOCK, false))
+							using (frmRucne form = new frmRucne(this.appInfo, this.idKontrola, this.idRidici, conflicting.ID_DATABLOCK, false))
 							{
-								frmRucne.SetPrekryv(this.dataBlock.CAS_OD, this.dataBlock.CAS_DO);
-								frmRucne.ShowDialog(this);
+								form.SetPrekryv(this.dataBlock.CAS_OD, this.dataBlock.CAS_DO);
+								form.ShowDialog(this);
 							}
 						}
 					}
 					// Whatever the choice, the clash is marked in this form and nothing is saved.
-					this.SetPrekryv(bbDATABLOCK.CAS_OD, bbDATABLOCK.CAS_DO);
+					this.SetPrekryv(conflicting.CAS_OD, conflicting.CAS_DO);
 					result = false;
 				}
 				else
@@ -538,23 +538,23 @@ namespace lornerex.Welmerio.WELMERIO
 					// the existing row is updated. A log entry is written for each.
 					if (this.dataBlock.ID_DATABLOCK == 0L)
 					{
-						this.dataBlock.Save(bbDBCommander);
+						this.dataBlock.Save(commander);
 						bbLOG.Write(this.appInfo, bbLOG.K_UlozeniRucnichDat, this.dataBlock.CAS_OD.ToString(bnz.cxc) + bnz.wp + this.dataBlock.STR_RIDIC);
 					}
 					else
 					{
-						this.dataBlock.Update(bbDBCommander);
+						this.dataBlock.Update(commander);
 						bbLOG.Write(this.appInfo, bbLOG.K_OpravaRucnichDat, this.dataBlock.CAS_OD.ToString(bnz.cxc) + bnz.wp + this.dataBlock.STR_RIDIC);
 					}
 					// The control's driver record is refreshed only when the form belongs to a
 					// control. The day is registered with bbARCHIVACE only when it does not.
 					if (this.idKontrola != 0L)
 					{
-						bbKONTROLARIDICI.ZapisAktualizujRidice(bbDBCommander, this.idKontrola, this.dataBlock.ID_RIDICI, null);
+						bbKONTROLARIDICI.ZapisAktualizujRidice(commander, this.idKontrola, this.dataBlock.ID_RIDICI, null);
 					}
 					if (this.idKontrola == 0L)
 					{
-						bbARCHIVACE.SetDay(bbDBCommander, this.appInfo.Uzivatel.ID_WEBGROUP, this.dataBlock.CAS_OD, bnz.byy);
+						bbARCHIVACE.SetDay(commander, this.appInfo.Uzivatel.ID_WEBGROUP, this.dataBlock.CAS_OD, bnz.byy);
 					}
 					result = true;
 				}
