@@ -61,34 +61,34 @@ public class frmMessage : Form
 	/// </summary>
 	public static bool CreateNew(bbDBAppInfo info)
 	{
-		bbWD_MESSAGES bbWD_MESSAGE = new bbWD_MESSAGES();
-		bbWD_MESSAGE.ID_WD_TYPE = 0;
-		bbWD_MESSAGE.ID_UZIVATEL = info.Uzivatel.ID_UZIVATEL;
-		bbWD_MESSAGE.CLASSNAME = "";
-		bbWD_MESSAGE.AKTIVNI = cRidici.VISIBLE_Y;
-		bbWD_MESSAGE.ZNEPLATNENO = cRidici.VISIBLE_N;
-		using (frmMessage frmMessage = new frmMessage())
+		bbWD_MESSAGES msg = new bbWD_MESSAGES();
+		msg.ID_WD_TYPE = 0;
+		msg.ID_UZIVATEL = info.Uzivatel.ID_UZIVATEL;
+		msg.CLASSNAME = "";
+		msg.AKTIVNI = cRidici.VISIBLE_Y;
+		msg.ZNEPLATNENO = cRidici.VISIBLE_N;
+		using (frmMessage form = new frmMessage())
 		{
 			// Parameters are parsed before the dialog opens and are written back to CONFIG only on
 			// OK.
-			bbWDParams bbWDParam = new bbWDParams(bbWD_MESSAGE.CONFIG);
-			frmMessage.pTop.UpdateValues(bbWD_MESSAGE);
+			bbWDParams wdParams = new bbWDParams(msg.CONFIG);
+			form.pTop.UpdateValues(msg);
 			// Defaults are today at midnight plus 14 days, and 3 in eConfPripomenout.
-			frmMessage.eDatumKonce.Value = DateTime.Now.Date.AddDays(14);
-			frmMessage.eConfPripomenout.Value = 3;
-			if (frmMessage.ShowDialog() == DialogResult.OK)
+			form.eDatumKonce.Value = DateTime.Now.Date.AddDays(14);
+			form.eConfPripomenout.Value = 3;
+			if (form.ShowDialog() == DialogResult.OK)
 			{
-				using (bbDBCommander bbDBCommander = info.Database.CreateCommander())
+				using (bbDBCommander commander = info.Database.CreateCommander())
 				{
-					frmMessage.pTop.SetValues(bbWD_MESSAGE);
+					form.pTop.SetValues(msg);
 					// The date is kept under DATUM_UVODNI. UpdateRecord reads the same key, so
 					// both must change together.
-					bbWDParam.SetDate("DATUM_UVODNI", frmMessage.eDatumKonce.Value);
+					wdParams.SetDate("DATUM_UVODNI", form.eDatumKonce.Value);
 					// Value is a double, and Convert.ToInt32 rounds half to even, so 2.5 gives 2
 					// and 3.5 gives 4.
-					bbWDParam.SetInt("PRIPOMENOUT", Convert.ToInt32(frmMessage.eConfPripomenout.Value));
-					bbWD_MESSAGE.CONFIG = bbWDParam.SaveToString();
-					bbDBCommander.Insert(bbWD_MESSAGE, bbDBUpdateMode.MarkDatChange);
+					wdParams.SetInt("PRIPOMENOUT", Convert.ToInt32(form.eConfPripomenout.Value));
+					msg.CONFIG = wdParams.SaveToString();
+					commander.Insert(msg, bbDBUpdateMode.MarkDatChange);
 					return true;
 				}
 			}
@@ -98,22 +98,22 @@ public class frmMessage : Form
 
 	public static bool UpdateRecord(bbDBAppInfo info, bbWD_MESSAGES msg)
 	{
-		using (frmMessage frmMessage = new frmMessage())
+		using (frmMessage form = new frmMessage())
 		{
-			bbWDParams bbWDParam = new bbWDParams(msg.CONFIG);
-			frmMessage.pTop.UpdateValues(msg);
+			bbWDParams wdParams = new bbWDParams(msg.CONFIG);
+			form.pTop.UpdateValues(msg);
 			// Same defaults as CreateNew when CONFIG lacks a key.
-			frmMessage.eDatumKonce.Value = bbWDParam.GetDate("DATUM_UVODNI", DateTime.Now.Date.AddDays(14));
-			frmMessage.eConfPripomenout.Value = bbWDParam.GetInt("PRIPOMENOUT", 3);
-			if (frmMessage.ShowDialog() == DialogResult.OK)
+			form.eDatumKonce.Value = wdParams.GetDate("DATUM_UVODNI", DateTime.Now.Date.AddDays(14));
+			form.eConfPripomenout.Value = wdParams.GetInt("PRIPOMENOUT", 3);
+			if (form.ShowDialog() == DialogResult.OK)
 			{
-				using (bbDBCommander bbDBCommander = info.Database.CreateCommander())
+				using (bbDBCommander commander = info.Database.CreateCommander())
 				{
-					frmMessage.pTop.SetValues(msg);
-					bbWDParam.SetDate("DATUM_UVODNI", frmMessage.eDatumKonce.Value);
-					bbWDParam.SetInt("PRIPOMENOUT", Convert.ToInt32(frmMessage.eConfPripomenout.Value));
-					msg.CONFIG = bbWDParam.SaveToString();
-					bbDBCommander.Update(msg, true, bbDBUpdateMode.MarkDatChange);
+					form.pTop.SetValues(msg);
+					wdParams.SetDate("DATUM_UVODNI", form.eDatumKonce.Value);
+					wdParams.SetInt("PRIPOMENOUT", Convert.ToInt32(form.eConfPripomenout.Value));
+					msg.CONFIG = wdParams.SaveToString();
+					commander.Update(msg, true, bbDBUpdateMode.MarkDatChange);
 					return true;
 				}
 			}

@@ -85,11 +85,11 @@ public class frmNormaRidice : UserControl
 		{
 			// The picker uses the current info and group, so set Info and Group before a search is
 			// possible.
-			using (frmFastIINormy frmFastIINormy = new frmFastIINormy(info, group))
+			using (frmFastIINormy form = new frmFastIINormy(info, group))
 			{
-				if (frmFastIINormy.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
+				if (form.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
 				{
-					eKOD_NORMY.SetControlValue(frmFastIINormy.Norma.Name, frmFastIINormy.Norma.Description, frmFastIINormy.Norma, false);
+					eKOD_NORMY.SetControlValue(form.Norma.Name, form.Norma.Description, form.Norma, false);
 				}
 			}
 		}

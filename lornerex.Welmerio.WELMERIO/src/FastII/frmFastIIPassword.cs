@@ -106,9 +106,9 @@ public class frmFastIIPassword : Form
         {
             // Only the hash is stored, and it must be set before Update so the update writes it.
             user.PASS = bbUZIVATEL.Hash(txtNewPassword.Value);
-            using (bbDBCommander bbDBCommander = appInfo.Database.CreateCommander())
+            using (bbDBCommander commander = appInfo.Database.CreateCommander())
             {
-                bbDBCommander.Update(user);
+                commander.Update(user);
             }
 
             TG_MESSAGE.Show(strUpozorneni, strHesloByloUspesneZmeneno, strZavrit);

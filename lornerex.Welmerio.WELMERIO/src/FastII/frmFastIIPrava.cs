@@ -49,8 +49,8 @@ public class frmFastIIPrava : Form
     /// </summary>
     private void LoadRights(out object[] data)
     {
-        using bbDBCommander bbDBCommander = info.Database.CreateCommander();
-        data = bbPRAVA.Load(bbDBCommander);
+        using bbDBCommander commander = info.Database.CreateCommander();
+        data = bbPRAVA.Load(commander);
     }
 
     protected override void Dispose(bool disposing)

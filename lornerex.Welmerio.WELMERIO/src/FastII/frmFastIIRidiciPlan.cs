@@ -130,10 +130,10 @@ public class frmFastIIRidiciPlan : Form
 
 	private void GetNewObject(out object newObject)
 	{
-		bbRIDICI_PLAN bbRIDICI_PLAN = new bbRIDICI_PLAN();
+		bbRIDICI_PLAN plan = new bbRIDICI_PLAN();
 		// Each new entry takes the current user's ID_WEBGROUP.
-		bbRIDICI_PLAN.ID_WEBGROUP = info.Uzivatel.ID_WEBGROUP;
-		newObject = bbRIDICI_PLAN;
+		plan.ID_WEBGROUP = info.Uzivatel.ID_WEBGROUP;
+		newObject = plan;
 
 	}
 	private void DeleteData(object data)
