@@ -277,8 +277,8 @@ public class frmDatablocks : Form
 
     private void toolStripButtonRemove_Click(object sender, EventArgs e)
     {
-        bbDATABLOCK bbDATABLOCK2 = treeDBTrans.SelectedRow?.DataObject as bbDATABLOCK;
-        if (bbDATABLOCK2 == null)
+        bbDATABLOCK block = treeDBTrans.SelectedRow?.DataObject as bbDATABLOCK;
+        if (block == null)
         {
             return;
         }
@@ -289,15 +289,15 @@ public class frmDatablocks : Form
         }
         try
         {
-            using (bbDBCommander bbDBCommander2 = appInfo.Database.CreateCommander())
+            using (bbDBCommander commander = appInfo.Database.CreateCommander())
             {
                 // The commander is disposed before logging. If the delete throws, the catch below
                 // runs and nothing is logged or reloaded.
-                bbDBCommander2.DeleteCascade(bbDATABLOCK2);
+                commander.DeleteCascade(block);
             }
             // The log entry records the block's CAS_OD and driver name, since the row itself no
             // longer exists.
-            bbLOG.Write(appInfo, bbLOG.K_OdstraneniDatRidice, bbDATABLOCK2.CAS_OD.ToString(a.h.바믎()) + " - " + bbDATABLOCK2.STR_RIDIC);
+            bbLOG.Write(appInfo, bbLOG.K_OdstraneniDatRidice, block.CAS_OD.ToString(a.h.바믎()) + " - " + block.STR_RIDIC);
             DBLOAD(false);
         }
         catch (Exception ex)
@@ -316,22 +316,22 @@ public class frmDatablocks : Form
         {
             return;
         }
-        string tYP = (treeDBTrans.SelectedRow.DataObject as bbDATABLOCK).TYP;
-        if (tYP == a.h.바믨())
+        string typ = (treeDBTrans.SelectedRow.DataObject as bbDATABLOCK).TYP;
+        if (typ == a.h.바믨())
         {
-            using (frmRucne frmRucne2 = new frmRucne(appInfo, 0L, 0L, (treeDBTrans.SelectedRow.DataObject as bbDATABLOCK).ID_DATABLOCK, false))
+            using (frmRucne form = new frmRucne(appInfo, 0L, 0L, (treeDBTrans.SelectedRow.DataObject as bbDATABLOCK).ID_DATABLOCK, false))
             {
-                frmRucne2.ShowDialog(this);
+                form.ShowDialog(this);
             }
             // The list reloads after the editor closes, so changes made there show up. Each block
             // type gets its own reload.
             DBLOAD(false);
         }
-        else if (tYP == a.h.바믞())
+        else if (typ == a.h.바믞())
         {
-            using (frmKotoucky frmKotoucky2 = new frmKotoucky(appInfo, 0L, (treeDBTrans.SelectedRow.DataObject as bbDATABLOCK).ID_DATABLOCK, false))
+            using (frmKotoucky form = new frmKotoucky(appInfo, 0L, (treeDBTrans.SelectedRow.DataObject as bbDATABLOCK).ID_DATABLOCK, false))
             {
-                frmKotoucky2.ShowDialog(this);
+                form.ShowDialog(this);
             }
             DBLOAD(false);
         }
@@ -384,11 +384,11 @@ public class frmDatablocks : Form
 
     private void bbDBRefBoxRidic_RefButtonClick(object sender, EventArgs e)
     {
-        bbRIDIC bbRIDIC2 = FRM.GetRidic(appInfo, false, 0L, this);
-        if (bbRIDIC2 != null)
+        bbRIDIC ridic = FRM.GetRidic(appInfo, false, 0L, this);
+        if (ridic != null)
         {
-            bbDBRefBoxRidic.DBValue = bbRIDIC2.ID_RIDICI;
-            bbDBRefBoxRidic.Text = bbRIDIC2.STR_RIDIC;
+            bbDBRefBoxRidic.DBValue = ridic.ID_RIDICI;
+            bbDBRefBoxRidic.Text = ridic.STR_RIDIC;
         }
     }
 
@@ -438,12 +438,12 @@ public class frmDatablocks : Form
         lornerex.Libs.DB.Ctrls.Tools.DBControlsUpdateValue(this, row.DataObject);
         if (row.DataObject != null)
         {
-            bbDATABLOCK bbDATABLOCK2 = row.DataObject as bbDATABLOCK;
-            using bbDBCommander bbDBCommander2 = appInfo.Database.CreateCommander();
+            bbDATABLOCK block = row.DataObject as bbDATABLOCK;
+            using bbDBCommander commander = appInfo.Database.CreateCommander();
             // History is read from the database on every selection. When DataObject is null, the
             // history tree keeps its previous rows.
-            bbDATABLOCK2.Data.Load(bbDBCommander2);
-            treeDBHistory.FromObjects(bbDATABLOCK2.Data);
+            block.Data.Load(commander);
+            treeDBHistory.FromObjects(block.Data);
             treeDBHistory.PrepareRows();
         }
     }
