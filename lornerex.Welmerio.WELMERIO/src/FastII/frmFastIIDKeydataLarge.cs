@@ -104,11 +104,9 @@ namespace lornerex.Welmerio.WELMERIO.FastII
         {
             using (var commander = info.Database.CreateCommander())
             {
-                var arr = bbDKEYDATA.Load(commander,
+                data = bbDKEYDATA.Load(commander,
                     info.Uzivatel.ID_WEBGROUP,
                     dtFrom.Value, dtTo.Value, refFilter1.ValueLong, refFilter2.ValueLong, a.h.믾(), grid.MaxRowCout);
-
-                data = arr;
             }
 
         }
