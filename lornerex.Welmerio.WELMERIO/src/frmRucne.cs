@@ -402,7 +402,7 @@ namespace lornerex.Welmerio.WELMERIO
 			// An empty activity is refused before anything is added.
 			if (typ == string.Empty)
 			{
-				MessageBox.Show((string)frmRucne.strPolozkaAktivitaMusiBytVyplnena);
+				MessageBox.Show(frmRucne.strPolozkaAktivitaMusiBytVyplnena);
 				return;
 			}
 			this.dataBlock.Data.Add(cas, typ, 0f, 0f, false, true, false);
@@ -470,13 +470,13 @@ namespace lornerex.Welmerio.WELMERIO
 		{
 			if (this.dataBlock.ID_RIDICI == 0L)
 			{
-				return (string)frmKotoucky.strFaultDriver;
+				return frmKotoucky.strFaultDriver;
 			}
 			foreach (bbDATA item in this.dataBlock.Data)
 			{
 				if (item.TYP == dah.bnz)
 				{
-					return (string)frmKotoucky.strFaultUNK;
+					return frmKotoucky.strFaultUNK;
 				}
 			}
 			return string.Empty;
@@ -496,7 +496,7 @@ namespace lornerex.Welmerio.WELMERIO
 				string fault = this.GetFault();
 				if (fault != string.Empty)
 				{
-					TG_MESSAGE.Show((string)frmRucne.strDataFaultCaption, fault, (string)frmRucne.strDataFaultButton, null);
+					TG_MESSAGE.Show(frmRucne.strDataFaultCaption, fault, frmRucne.strDataFaultButton, null);
 					result = false;
 					return result;
 				}
@@ -507,9 +507,9 @@ namespace lornerex.Welmerio.WELMERIO
 					// may open the conflicting block in its own editor, with the overlap marked.
 					if (conflicting.TYP == dah.baf || conflicting.TYP == dah.bad)
 					{
-						TG_MESSAGE.Show((string)frmRucne.strTimeFaultCaption, (string)frmRucne.strDataKotouckuSePrekryvaji, (string)frmRucne.strTimeFaultButton1, null);
+						TG_MESSAGE.Show(frmRucne.strTimeFaultCaption, frmRucne.strDataKotouckuSePrekryvaji, frmRucne.strTimeFaultButton1, null);
 					}
-					else if (TG_MESSAGE.Show((string)frmRucne.strTimeFaultCaption, (string)frmRucne.strTimeFaultText, (string)frmRucne.strTimeFaultButton1, (string)frmRucne.strTimeFaultButton2, null) == TG_MESSAGE.TG_MESSAGE_RESULT.ANO)
+					else if (TG_MESSAGE.Show(frmRucne.strTimeFaultCaption, frmRucne.strTimeFaultText, frmRucne.strTimeFaultButton1, frmRucne.strTimeFaultButton2, null) == TG_MESSAGE.TG_MESSAGE_RESULT.ANO)
 					{
 						if (conflicting.TYP == dah.bag)
 						{
