@@ -104,11 +104,11 @@ namespace lornerex.Welmerio.WELMERIO.FastII
         private void fastIIDatagrid1_OnCreateNewObject(out object data)
         {
             // Every new order belongs to the current user's web group.
-            var i = new bbZAKAZKY()
+            var order = new bbZAKAZKY()
             {
                 ID_WEBGROUP = info.Uzivatel.ID_WEBGROUP,
             };
-            data = i;
+            data = order;
         }
 
         private void fastIIDatagrid1_OnDeleteObject(object data)
