@@ -25,15 +25,15 @@ public class frmDOKUMENTY : Form
 
     public static void AddDocument(global::lornerex.Welmerio.Bussiness.bbDBAppInfo info, IWin32Window parent, global::lornerex.Welmerio.Objects.bbDOKUMENTYTarget target, long targetID)
     {
-        using frmDOKUMENTY frmDOKUMENTY = new frmDOKUMENTY();
-        if (frmDOKUMENTY.ShowDialog(parent) == DialogResult.OK)
+        using frmDOKUMENTY form = new frmDOKUMENTY();
+        if (form.ShowDialog(parent) == DialogResult.OK)
         {
             try
             {
-                string name = Path.GetFileName(frmDOKUMENTY.txtName.Value);
-                byte[] buffer = File.ReadAllBytes(frmDOKUMENTY.txtName.Value);
-                using global::lornerex.DBII.bbDBCommander bbDBCommander = info.Database.CreateCommander();
-                global::lornerex.Welmerio.Objects.bbDOKUMENTY.AddDocument(bbDBCommander, target, targetID, name, frmDOKUMENTY.txtDescription.Value, frmDOKUMENTY.txtMimeType.Value, buffer);
+                string name = Path.GetFileName(form.txtName.Value);
+                byte[] buffer = File.ReadAllBytes(form.txtName.Value);
+                using global::lornerex.DBII.bbDBCommander commander = info.Database.CreateCommander();
+                global::lornerex.Welmerio.Objects.bbDOKUMENTY.AddDocument(commander, target, targetID, name, form.txtDescription.Value, form.txtMimeType.Value, buffer);
             }
             catch (Exception ex)
             {
