@@ -37,7 +37,7 @@ public class frmDOKUMENTY : Form
             }
             catch (Exception ex)
             {
-                global::lornerex.Welmerio.Forms.TG_MESSAGE.Show("Vyskytla sa chyba", ex.Message, "Nepodarilo sa uložiť dokument", (Form)null);
+                global::lornerex.Welmerio.Forms.TG_MESSAGE.Show("Vyskytla sa chyba", ex.Message, "Nepodarilo sa uložiť dokument", null);
             }
         }
     }
@@ -45,13 +45,13 @@ public class frmDOKUMENTY : Form
     public frmDOKUMENTY(global::lornerex.App.bbLng lng)
     {
         InitializeComponent();
-        global::lornerex.App.bbLocalizationWinForms.Localize(global::lornerex.App.bbApp.Lng, (object)this, (string)null);
+        global::lornerex.App.bbLocalizationWinForms.Localize(global::lornerex.App.bbApp.Lng, this, null);
     }
 
     public frmDOKUMENTY()
     {
         InitializeComponent();
-        global::lornerex.App.bbLocalizationWinForms.Localize(global::lornerex.App.bbApp.Lng, (object)this, (string)null);
+        global::lornerex.App.bbLocalizationWinForms.Localize(global::lornerex.App.bbApp.Lng, this, null);
     }
 
     private void txtName_OnActionInvoked(object sender, string actionID, object actionTag)
