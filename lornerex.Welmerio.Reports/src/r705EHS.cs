@@ -170,8 +170,8 @@ public class r705EHS : bbReport
 	/// </summary>
 	private void InitializeComponent()
 	{
-		((bbReport)this).Template = bbReportItemDocument.LoadFromResource(global::춧.췇.췧츀());
-		((bbReport)this).Template.Localize(((object)this).GetType(), null);
+		this.Template = bbReportItemDocument.LoadFromResource(global::춧.췇.췧츀());
+		this.Template.Localize(this.GetType(), null);
 	}
 	/// <summary>
 	/// Loads the checks for the user's web group in the period, validates them, and renders either
@@ -1006,7 +1006,7 @@ public class r705EHS : bbReport
 	/// </summary>
 	private void AddStat(bbKONTROLA kontrola)
 	{
-		bool flag = false;
+		bool found = false;
 		if (_stats.Count > 0)
 		{
 			foreach (StatsEHSt42 item in _stats)
@@ -1016,20 +1016,18 @@ public class r705EHS : bbReport
 				if (item.Voz_stat == kontrola.VOZIDLO_STATEVID && item.Typ_silnice == kontrola.TYP_SILNICE)
 				{
 					item.Count++;
-					flag = true;
+					found = true;
 				}
 			}
 			// A new entry is added only when no match was found, which keeps one entry per pair.
-			if (!flag)
+			if (!found)
 			{
-				StatsEHSt42 statsEHSt = new StatsEHSt42(kontrola.VOZIDLO_STATEVID, kontrola.TYP_SILNICE);
-				_stats.Add(statsEHSt);
+				_stats.Add(new StatsEHSt42(kontrola.VOZIDLO_STATEVID, kontrola.TYP_SILNICE));
 			}
 		}
 		else
 		{
-			StatsEHSt42 item2 = new StatsEHSt42(kontrola.VOZIDLO_STATEVID, kontrola.TYP_SILNICE);
-			_stats.Add(item2);
+			_stats.Add(new StatsEHSt42(kontrola.VOZIDLO_STATEVID, kontrola.TYP_SILNICE));
 		}
 	}
 	/// <summary>

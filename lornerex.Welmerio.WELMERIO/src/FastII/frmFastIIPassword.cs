@@ -80,7 +80,7 @@ public class frmFastIIPassword : Form
     /// Handles OnValueChanged of all three password fields. The arguments are never read, so null
     /// is passed from the constructor.
     /// </summary>
-    private void ValidateInput(object i, object s)
+    private void ValidateInput(object sender, object value)
     {
         if (requireOldPassword)
         {
@@ -94,21 +94,21 @@ public class frmFastIIPassword : Form
         }
     }
 
-    private void CancelClick(object i, EventArgs s)
+    private void CancelClick(object sender, EventArgs e)
     {
         Close();
         base.DialogResult = DialogResult.Cancel;
     }
 
-    private void ConfirmClick(object i, EventArgs s)
+    private void ConfirmClick(object sender, EventArgs e)
     {
         try
         {
             // Only the hash is stored, and it must be set before Update so the update writes it.
             user.PASS = bbUZIVATEL.Hash(txtNewPassword.Value);
-            using (bbDBCommander bbDBCommander = appInfo.Database.CreateCommander())
+            using (bbDBCommander commander = appInfo.Database.CreateCommander())
             {
-                bbDBCommander.Update(user);
+                commander.Update(user);
             }
 
             TG_MESSAGE.Show(strUpozorneni, strHesloByloUspesneZmeneno, strZavrit);

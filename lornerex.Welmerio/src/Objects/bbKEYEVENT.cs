@@ -210,13 +210,13 @@ namespace lornerex.Welmerio.Objects
                 // who only ended it or rode as co-driver.
                 if (ID_RIDICI > 0)
                 {
-                    bbDBSQLCondition cond2 = new bbDBSQLCondition();
-                    cond2.OrEqualsRef(cz.ID_RIDIC_BEGIN, ID_RIDICI);
-                    cond2.OrEqualsRef(cz.ID_RIDIC_END, ID_RIDICI);
+                    bbDBSQLCondition driverCondition = new bbDBSQLCondition();
+                    driverCondition.OrEqualsRef(cz.ID_RIDIC_BEGIN, ID_RIDICI);
+                    driverCondition.OrEqualsRef(cz.ID_RIDIC_END, ID_RIDICI);
 
-                    cond2.OrEqualsRef(cz.ID_SPOLU_BEGIN, ID_RIDICI);
-                    cond2.OrEqualsRef(cz.ID_SPOLU_END, ID_RIDICI);
-                    withs.Condition.AndCondition(cond2);
+                    driverCondition.OrEqualsRef(cz.ID_SPOLU_BEGIN, ID_RIDICI);
+                    driverCondition.OrEqualsRef(cz.ID_SPOLU_END, ID_RIDICI);
+                    withs.Condition.AndCondition(driverCondition);
                 }
                 if (ID_VOZIDLA > 0)
                 {
@@ -230,7 +230,7 @@ namespace lornerex.Welmerio.Objects
                     withs.Condition.AndCondition(bbDBSQLCondition.CreateIntervalCondition(cz.CAS_OD, CAS_OD, cz.CAS_DO, CAS_DO));
                 }
 
-                object[] ret = (object[])cmd.Select<bbKEYEVENT>(withs);
+                object[] ret = cmd.Select<bbKEYEVENT>(withs);
                 return ret;
             }
     }
