@@ -202,9 +202,9 @@ namespace lornerex.Welmerio.Reports {
 				base.SetValue (Ident.app.XVOZIDOSPZ, Ident.app.SOURCE, carC.SPZ);
 				r9XX.SetValueTable (this, Ident.app.XVOZIDOJAKE, carC.DRUH);
 				
-				StringBuilder str24 = new StringBuilder ();
-				StringBuilder str25 = new StringBuilder ();
-				StringBuilder str26 = new StringBuilder ();
+				StringBuilder minorDefects = new StringBuilder ();
+				StringBuilder seriousDefects = new StringBuilder ();
+				StringBuilder dangerousDefects = new StringBuilder ();
 				
 				// Defect fields and the repair flag are filled only when the vehicle carries a
 				// completed "TECHSILNICE" check. Otherwise they keep what the template shows.
@@ -221,32 +221,32 @@ namespace lornerex.Welmerio.Reports {
 						foreach (var item in items) {
 							STKErr CSV_item = STK.GetCaption(this.ReportID, item);
 							if (CSV_item.Relevance == "1") {
-								str24.Append(CSV_item.Kod + Ident.app.FOLDSPLIT15);
+								minorDefects.Append(CSV_item.Kod + Ident.app.FOLDSPLIT15);
 							}
 							if (CSV_item.Relevance == "2") {
-								str25.Append(CSV_item.Kod + Ident.app.FOLDSPLIT15);
+								seriousDefects.Append(CSV_item.Kod + Ident.app.FOLDSPLIT15);
 							}
 							if (CSV_item.Relevance == "3") {
-								str26.Append(CSV_item.Kod + Ident.app.FOLDSPLIT15);
+								dangerousDefects.Append(CSV_item.Kod + Ident.app.FOLDSPLIT15);
 							}
 						}
-						if (str24.Length > 0) {
-							base.SetValue (Ident.app.XTECHSILNICECLSLOZ, Ident.app.SOURCE, str24.ToString());
+						if (minorDefects.Length > 0) {
+							base.SetValue (Ident.app.XTECHSILNICECLSLOZ, Ident.app.SOURCE, minorDefects.ToString());
 						}
-						if (str25.Length > 0) {
-							base.SetValue (Ident.app.XTECHSILNICECLOPERA, Ident.app.SOURCE, str25.ToString());
+						if (seriousDefects.Length > 0) {
+							base.SetValue (Ident.app.XTECHSILNICECLOPERA, Ident.app.SOURCE, seriousDefects.ToString());
 						}
-						if (str26.Length > 0) {
-							base.SetValue(Ident.app.XTECHSILNICECLISTE, Ident.app.SOURCE, str26.ToString());
+						if (dangerousDefects.Length > 0) {
+							base.SetValue(Ident.app.XTECHSILNICECLISTE, Ident.app.SOURCE, dangerousDefects.ToString());
 						}
 					}
 					
 					// Repair is ANO if any serious or dangerous defect exists, NE if only minor
 					// ones do, and "NEURCENO" when no code matched. The non-short-circuit | only
 					// evaluates both bool tests.
-					if (str25.Length > 0 | str26.Length > 0) {
+					if (seriousDefects.Length > 0 | dangerousDefects.Length > 0) {
 						base.SetValue(Ident.app.XCASTREPARACETSK, Ident.app.SOURCE, Ident.app.ANO);
-					} else if (str24.Length > 0) {
+					} else if (minorDefects.Length > 0) {
 						base.SetValue(Ident.app.XCASTREPARACETSK, Ident.app.SOURCE, Ident.app.NE);
 					} else {
 						base.SetValue(Ident.app.XCASTREPARACETSK, Ident.app.SOURCE, "NEURCENO");
@@ -263,9 +263,9 @@ namespace lornerex.Welmerio.Reports {
 				base.SetValue(Ident.app.XPRIVESSPZ, Ident.app.SOURCE, carL.SPZ);
 				r9XX.SetValueTable (this, Ident.app.XPRIVESJAKY, carL.DRUH);
 				
-				StringBuilder str24 = new StringBuilder ();
-				StringBuilder str25 = new StringBuilder ();
-				StringBuilder str26 = new StringBuilder ();
+				StringBuilder minorDefects = new StringBuilder ();
+				StringBuilder seriousDefects = new StringBuilder ();
+				StringBuilder dangerousDefects = new StringBuilder ();
 				
 				if (rXXX.DoneTSK (carL, "TECHSILNICE") == true) {
 					
@@ -275,29 +275,29 @@ namespace lornerex.Welmerio.Reports {
 						foreach (var item in items) {
 							STKErr CSV_item = STK.GetCaption(this.ReportID, item);
 							if (CSV_item.Relevance == "1") {
-								str24.Append(CSV_item.Kod + Ident.app.FOLDSPLIT15);
+								minorDefects.Append(CSV_item.Kod + Ident.app.FOLDSPLIT15);
 							}
 							if (CSV_item.Relevance == "2") {
-								str25.Append(CSV_item.Kod + Ident.app.FOLDSPLIT15);
+								seriousDefects.Append(CSV_item.Kod + Ident.app.FOLDSPLIT15);
 							}
 							if (CSV_item.Relevance == "3") {
-								str26.Append(CSV_item.Kod + Ident.app.FOLDSPLIT15);
+								dangerousDefects.Append(CSV_item.Kod + Ident.app.FOLDSPLIT15);
 							}
 						}
-						if (str24.Length > 0) {
-							base.SetValue(Ident.app.XTECHSILNICEPRSLOZ, Ident.app.SOURCE, str24.ToString());
+						if (minorDefects.Length > 0) {
+							base.SetValue(Ident.app.XTECHSILNICEPRSLOZ, Ident.app.SOURCE, minorDefects.ToString());
 						}
-						if (str25.Length > 0) {
-							base.SetValue(Ident.app.XTECHSILNICEPROPERA, Ident.app.SOURCE, str25.ToString());
+						if (seriousDefects.Length > 0) {
+							base.SetValue(Ident.app.XTECHSILNICEPROPERA, Ident.app.SOURCE, seriousDefects.ToString());
 						}
-						if (str26.Length > 0) {
-							base.SetValue(Ident.app.XTECHSILNICEPRISTE, Ident.app.SOURCE, str26.ToString());
+						if (dangerousDefects.Length > 0) {
+							base.SetValue(Ident.app.XTECHSILNICEPRISTE, Ident.app.SOURCE, dangerousDefects.ToString());
 						}
 					}
 					
-					if (str25.Length > 0 | str26.Length > 0) {
+					if (seriousDefects.Length > 0 | dangerousDefects.Length > 0) {
 						base.SetValue(Ident.app.XCASTREPARACEPRTSK, Ident.app.SOURCE, Ident.app.ANO);
-					} else if (str24.Length > 0) {
+					} else if (minorDefects.Length > 0) {
 						base.SetValue(Ident.app.XCASTREPARACEPRTSK, Ident.app.SOURCE, Ident.app.NE);
 					} else {
 						base.SetValue(Ident.app.XCASTREPARACEPRTSK, Ident.app.SOURCE, "NEURCENO");
