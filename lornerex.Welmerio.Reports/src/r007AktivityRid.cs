@@ -160,13 +160,13 @@ namespace lornerex.Welmerio.Reports {
             }
             //分解数据块
             foreach (bbDigitachImportII item in imports) {
-                foreach (bbDataIVDatablockII item2 in dataRidic.DatablocksII.Sloucene) {
+                foreach (bbDataIVDatablockII block in dataRidic.DatablocksII.Sloucene) {
                     // Only card-inserted blocks that overlap the range are taken, using strict
                     // comparisons. A block ending exactly at casOd or starting exactly at casDo is
                     // left out. FindItem keeps the same block from being added again on each pass
                     // of the outer loop.
-                    if (item2.CAS_OD < casDo && item2.CAS_DO > casOd && item2.KartaVlozena == true && rXXX.FindItem(item2, blocks) == null) {
-                        blocks.Add(item2);
+                    if (block.CAS_OD < casDo && block.CAS_DO > casOd && block.KartaVlozena == true && rXXX.FindItem(block, blocks) == null) {
+                        blocks.Add(block);
                     }
                 }
             }
@@ -220,11 +220,11 @@ namespace lornerex.Welmerio.Reports {
             // A change exactly at casOd is left to the intervals.
             foreach (AetrNormySkupina item in dataRidic.Aetr.NormyRidice.Groups) {
                 if (item.Group.Name == Texts.NormGroup()) {
-                    foreach (AetrNormySkupinaZmena item2 in item.NormyMerged.Items) {
-                        if (item2.Cas < casOd && item2.Cas > startNorm.CAS_OD) {
-                            startNorm.CAS_OD = item2.Cas;
-                            startNorm.NormKod = item2.Norma.Name;
-                            startNorm.GROUP = item2.Norma.Description;
+                    foreach (AetrNormySkupinaZmena change in item.NormyMerged.Items) {
+                        if (change.Cas < casOd && change.Cas > startNorm.CAS_OD) {
+                            startNorm.CAS_OD = change.Cas;
+                            startNorm.NormKod = change.Norma.Name;
+                            startNorm.GROUP = change.Norma.Description;
                         }
                     }
                 }
@@ -268,21 +268,21 @@ namespace lornerex.Welmerio.Reports {
                     DateTime timeEnd = DateTime.MinValue;
                     bool cardRemoved = false;
                     //打印一个Item
-                    foreach (AetrItem item2 in resultItems) {
+                    foreach (AetrItem resultItem in resultItems) {
                         // Only activities reaching outside the interval are passed through
                         // GetHighDate or GetLowDate with the interval edge. Activities inside it
                         // keep their own times.
-                        if (item2.Time < item.CAS_OD) {
-                            time = rXXX.GetHighDate(item2.Time, item.CAS_OD);
+                        if (resultItem.Time < item.CAS_OD) {
+                            time = rXXX.GetHighDate(resultItem.Time, item.CAS_OD);
                         }
                         else {
-                            time = item2.Time;
+                            time = resultItem.Time;
                         }
-                        if (item2.TimeEnd > item.CAS_DO) {
-                            timeEnd = rXXX.GetLowDate(item.CAS_DO, item2.TimeEnd);
+                        if (resultItem.TimeEnd > item.CAS_DO) {
+                            timeEnd = rXXX.GetLowDate(item.CAS_DO, resultItem.TimeEnd);
                         }
                         else {
-                            timeEnd = item2.TimeEnd;
+                            timeEnd = resultItem.TimeEnd;
                         }
 
                         // One activity is printed as several rows, cut wherever the card activity,
@@ -290,11 +290,11 @@ namespace lornerex.Welmerio.Reports {
                         // moves time to that row's end.
                         while (time < timeEnd) {
                             List<bbDOKLAD> list = rXXX.FindDoklads(time, dataRidic.Doklady.Items);
-                            AetrItem item3 = rXXX.FindItem(time, items);
+                            AetrItem cardItem = rXXX.FindItem(time, items);
                             // With no card activity at this time, the computed activity stands in
                             // for it. noCardActivity makes the card columns show NoValue.
-                            if (item3 == null) {
-                                item3 = item2;
+                            if (cardItem == null) {
+                                cardItem = resultItem;
                                 noCardActivity = true;
                             }
                             else {
@@ -302,39 +302,39 @@ namespace lornerex.Welmerio.Reports {
                             }
                             // A row ends at the earlier of the activity end and the end of the
                             // card activity found at this time.
-                            DateTime time2 = rXXX.GetLowDate(timeEnd, item3.TimeEnd);
-                            if (time2 <= time)
+                            DateTime rowEnd = rXXX.GetLowDate(timeEnd, cardItem.TimeEnd);
+                            if (rowEnd <= time)
                                 continue;
                             if (list.Count > 0) {
-                                foreach (bbDOKLAD item4 in list) {
+                                foreach (bbDOKLAD doklad in list) {
                                     // The printing order within a row matters: documents already
                                     // open, then removals, then the day header, then insertions,
                                     // then documents starting now, then the activity row. A card
                                     // removed and reinserted around midnight therefore shows the
                                     // removal under the old day and the insertion under the new
                                     // one.
-                                    if (item4.CAS_OD < time) {
+                                    if (doklad.CAS_OD < time) {
                                         AddBlock(Texts.BlockDocumentOpen());
-                                        SetValue(Texts.FieldDocumentFrom(), Texts.PropText(), rXXX.DateFinal(item4.CAS_OD, utcTime).ToString(Texts.FormatDate()));
-                                        SetValue(Texts.FieldType(), Texts.PropText(), item4.TYP_STR);
-                                        SetValue(Texts.FieldDocumentTo(), Texts.PropText(), rXXX.DateFinal(item4.CAS_DO, utcTime).ToString(Texts.FormatDate()));
+                                        SetValue(Texts.FieldDocumentFrom(), Texts.PropText(), rXXX.DateFinal(doklad.CAS_OD, utcTime).ToString(Texts.FormatDate()));
+                                        SetValue(Texts.FieldType(), Texts.PropText(), doklad.TYP_STR);
+                                        SetValue(Texts.FieldDocumentTo(), Texts.PropText(), rXXX.DateFinal(doklad.CAS_DO, utcTime).ToString(Texts.FormatDate()));
                                     }
                                 }
                             }
-                            List<OdoItem> list2 = rXXX.FindItemsByTime(odoItems, time);
-                            if (list2.Count > 0) {
-                                foreach (OdoItem item5 in list2) {
-                                    if (item5.Type == Texts.TypeEject()) {
+                            List<OdoItem> odoItemsAtTime = rXXX.FindItemsByTime(odoItems, time);
+                            if (odoItemsAtTime.Count > 0) {
+                                foreach (OdoItem odoItem in odoItemsAtTime) {
+                                    if (odoItem.Type == Texts.TypeEject()) {
                                         AddBlock(Texts.BlockCard());
-                                        SetValue(Texts.FieldCardTime(), Texts.PropText(), rXXX.DateFinal(item5.Time, utcTime).ToString(Texts.FormatDate()));
-                                        SetValue(Texts.FieldVehicle(), Texts.PropText(), item5.Car);
-                                        SetValue(Texts.FieldOdometer(), Texts.PropText(), item5.Odo + Texts.KmSuffix());
+                                        SetValue(Texts.FieldCardTime(), Texts.PropText(), rXXX.DateFinal(odoItem.Time, utcTime).ToString(Texts.FormatDate()));
+                                        SetValue(Texts.FieldVehicle(), Texts.PropText(), odoItem.Car);
+                                        SetValue(Texts.FieldOdometer(), Texts.PropText(), odoItem.Odo + Texts.KmSuffix());
                                         // After a removal, the vehicle column stays blank and
                                         // cardRemoved marks the card activity as unknown until the next
                                         // insertion.
                                         currentVehicle = string.Empty;
                                         cardRemoved = true;
-                                        if (item5.Source == Texts.SourceDatabase()) {
+                                        if (odoItem.Source == Texts.SourceDatabase()) {
                                             SetValue(Texts.FieldType(), Texts.PropText(), REPLNG.vyjmutikolecka);
                                         }
                                         else {
@@ -351,16 +351,16 @@ namespace lornerex.Welmerio.Reports {
                                 SetValue(Texts.FieldDate(), Texts.PropText(), rXXX.DateFinal(time, utcTime).ToString(Texts.FormatDate()));
                                 dayStart = time;
                             }
-                            if (list2.Count > 0) {
-                                foreach (OdoItem item6 in list2) {
-                                    if (item6.Type == Texts.TypeInsert()) {
+                            if (odoItemsAtTime.Count > 0) {
+                                foreach (OdoItem odoItem in odoItemsAtTime) {
+                                    if (odoItem.Type == Texts.TypeInsert()) {
                                         AddBlock(Texts.BlockCard());
-                                        SetValue(Texts.FieldCardTime(), Texts.PropText(), rXXX.DateFinal(item6.Time, utcTime).ToString(Texts.FormatDate()));
-                                        SetValue(Texts.FieldOdometer(), Texts.PropText(), item6.Odo + Texts.KmSuffix());
-                                        SetValue(Texts.FieldVehicle(), Texts.PropText(), item6.Car);
-                                        currentVehicle = item6.Car;
+                                        SetValue(Texts.FieldCardTime(), Texts.PropText(), rXXX.DateFinal(odoItem.Time, utcTime).ToString(Texts.FormatDate()));
+                                        SetValue(Texts.FieldOdometer(), Texts.PropText(), odoItem.Odo + Texts.KmSuffix());
+                                        SetValue(Texts.FieldVehicle(), Texts.PropText(), odoItem.Car);
+                                        currentVehicle = odoItem.Car;
                                         cardRemoved = false;
-                                        if (item6.Source == Texts.SourceDatabase()) {
+                                        if (odoItem.Source == Texts.SourceDatabase()) {
                                             SetValue(Texts.FieldType(), Texts.PropText(), REPLNG.vlozenikolecka);
                                         }
                                         else {
@@ -370,17 +370,17 @@ namespace lornerex.Welmerio.Reports {
                                 }
                             }
                             if (list.Count > 0) {
-                                foreach (bbDOKLAD item7 in list) {
-                                    if (item7.CAS_OD == time) {
-                                        if (item7.CAS_OD == item7.CAS_DO) {
+                                foreach (bbDOKLAD doklad in list) {
+                                    if (doklad.CAS_OD == time) {
+                                        if (doklad.CAS_OD == doklad.CAS_DO) {
                                             AddBlock(Texts.BlockDocumentPoint());
                                         }
                                         else {
                                             AddBlock(Texts.BlockDocumentInterval());
                                         }
-                                        SetValue(Texts.FieldDocumentFrom(), Texts.PropText(), rXXX.DateFinal(item7.CAS_OD, utcTime).ToString(Texts.FormatDate()));
-                                        SetValue(Texts.FieldType(), Texts.PropText(), item7.TYP_STR);
-                                        SetValue(Texts.FieldDocumentTo(), Texts.PropText(), rXXX.DateFinal(item7.CAS_DO, utcTime).ToString(Texts.FormatDate()));
+                                        SetValue(Texts.FieldDocumentFrom(), Texts.PropText(), rXXX.DateFinal(doklad.CAS_OD, utcTime).ToString(Texts.FormatDate()));
+                                        SetValue(Texts.FieldType(), Texts.PropText(), doklad.TYP_STR);
+                                        SetValue(Texts.FieldDocumentTo(), Texts.PropText(), rXXX.DateFinal(doklad.CAS_DO, utcTime).ToString(Texts.FormatDate()));
                                     }
                                 }
                             }
@@ -388,22 +388,22 @@ namespace lornerex.Welmerio.Reports {
                             // inside it. Example: row 08:00–12:00, document 09:30–10:15, so cas is
                             // 09:30, endCandidate is 10:15, and the row ends at 09:30. The
                             // document start then falls on the next row's start.
-                            bbDOKLAD nearDoklad = rXXX.GetNearDoklad(time, time2, dataRidic.Doklady.Items);
+                            bbDOKLAD nearDoklad = rXXX.GetNearDoklad(time, rowEnd, dataRidic.Doklady.Items);
                             if (nearDoklad != null) {
-                                DateTime cas = time2;
-                                DateTime endCandidate = time2;
-                                if (nearDoklad.CAS_OD > time && nearDoklad.CAS_OD < time2) {
+                                DateTime cas = rowEnd;
+                                DateTime endCandidate = rowEnd;
+                                if (nearDoklad.CAS_OD > time && nearDoklad.CAS_OD < rowEnd) {
                                     cas = nearDoklad.CAS_OD;
                                 }
-                                if (nearDoklad.CAS_DO > time && nearDoklad.CAS_DO < time2) {
+                                if (nearDoklad.CAS_DO > time && nearDoklad.CAS_DO < rowEnd) {
                                     endCandidate = nearDoklad.CAS_DO;
                                 }
-                                time2 = rXXX.GetLowDate(cas, endCandidate);
+                                rowEnd = rXXX.GetLowDate(cas, endCandidate);
                             }
                             //最近的odo 时间作为源
                             OdoItem nextOdo = rXXX.FindNextItem(odoItems, time);
                             if (nextOdo != null) {
-                                time2 = rXXX.GetLowDate(time2, nextOdo.Time);
+                                rowEnd = rXXX.GetLowDate(rowEnd, nextOdo.Time);
                             }
 
                             // Every time field is first set to the empty value, so a middle row of
@@ -416,28 +416,28 @@ namespace lornerex.Welmerio.Reports {
                             SetValue(Texts.FieldCardStart(), Texts.PropText(), Texts.EmptyValue());
                             SetValue(Texts.FieldCardEnd(), Texts.PropText(), Texts.EmptyValue());
                             SetValue(Texts.FieldCardLength(), Texts.PropText(), Texts.EmptyValue());
-                            SetValue(Texts.FieldActivity(), Texts.PropText(), Fmt.TypCinnosti(item2.Typ));
-                            SetValue(Texts.FieldActivityIcon(), Texts.PropImage(), item2.Typ);
-                            SetValue(Texts.FieldCrewIcon(), Texts.PropImage(), Fmt.GetIconcrew(item2.Osadka));
-                            SetValue(Texts.FieldResult(), Texts.PropText(), Fmt.TypCinnosti(item2.Typ));
-                            SetValue(Texts.FieldResult(), Texts.PropBackColor(), Colors.ActivityToColor(item2.Typ));
+                            SetValue(Texts.FieldActivity(), Texts.PropText(), Fmt.TypCinnosti(resultItem.Typ));
+                            SetValue(Texts.FieldActivityIcon(), Texts.PropImage(), resultItem.Typ);
+                            SetValue(Texts.FieldCrewIcon(), Texts.PropImage(), Fmt.GetIconcrew(resultItem.Osadka));
+                            SetValue(Texts.FieldResult(), Texts.PropText(), Fmt.TypCinnosti(resultItem.Typ));
+                            SetValue(Texts.FieldResult(), Texts.PropBackColor(), Colors.ActivityToColor(resultItem.Typ));
                             // For type 2 activity, the result is shown as TOD in blue when the row
                             // start lies inside rs.TODS. Only the row start is checked.
-                            if (item2.Typ == Texts.ActivityType2() && rs.TODS.InsideIntervals(time)) {
+                            if (resultItem.Typ == Texts.ActivityType2() && rs.TODS.InsideIntervals(time)) {
                                 SetValue(Texts.FieldResult(), Texts.PropBackColor(), Color.CornflowerBlue);
                                 SetValue(Texts.FieldResult(), Texts.PropText(), REPLNG.TOD);
                             }
                             if (!noCardActivity) {
-                                SetValue(Texts.FieldCardActivityIcon(), Texts.PropImage(), item3.Typ);
-                                SetValue(Texts.FieldCardCrewIcon(), Texts.PropImage(), Fmt.GetIconcrew(item3.Osadka));
-                                SetValue(Texts.FieldCardActivity(), Texts.PropText(), Fmt.TypCinnosti(item3.Typ));
-                                if (item3.Manual) {
+                                SetValue(Texts.FieldCardActivityIcon(), Texts.PropImage(), cardItem.Typ);
+                                SetValue(Texts.FieldCardCrewIcon(), Texts.PropImage(), Fmt.GetIconcrew(cardItem.Osadka));
+                                SetValue(Texts.FieldCardActivity(), Texts.PropText(), Fmt.TypCinnosti(cardItem.Typ));
+                                if (cardItem.Manual) {
                                     SetValue(Texts.FieldCardCrewIcon(), Texts.PropImage(), Texts.IconManual());
                                 }
                                 // The warning icon and UNK override the card activity text set
                                 // just above, both for unknown card data and for time after a card
                                 // removal.
-                                if (item3.Unknown || cardRemoved) {
+                                if (cardItem.Unknown || cardRemoved) {
                                     SetValue(Texts.FieldCardActivityIcon(), Texts.PropImage(), Texts.IconWarning());
                                     SetValue(Texts.FieldCardActivity(), Texts.PropText(), REPLNG.UNK);
                                 }
@@ -445,28 +445,28 @@ namespace lornerex.Welmerio.Reports {
                             // Start is printed only on the row where the activity begins, and end
                             // and length only on the row where it ends. A split activity therefore
                             // shows its start on its first row and its end on its last.
-                            if (time == item2.Time) {
-                                SetValue(Texts.FieldStart(), Texts.PropText(), rXXX.DateFinal(item2.Time, utcTime).ToString(Texts.FormatTime()));
+                            if (time == resultItem.Time) {
+                                SetValue(Texts.FieldStart(), Texts.PropText(), rXXX.DateFinal(resultItem.Time, utcTime).ToString(Texts.FormatTime()));
                             }
-                            if (time == item3.Time && !noCardActivity) {
-                                SetValue(Texts.FieldCardStart(), Texts.PropText(), rXXX.DateFinal(item3.Time, utcTime).ToString(Texts.FormatTime()));
+                            if (time == cardItem.Time && !noCardActivity) {
+                                SetValue(Texts.FieldCardStart(), Texts.PropText(), rXXX.DateFinal(cardItem.Time, utcTime).ToString(Texts.FormatTime()));
                             }
                             // Messages are fetched only on the activity's last row, so they are
                             // printed once, under it. They cover the whole activity, not just this
                             // row.
-                            if (time2 == item2.TimeEnd) {
-                                SetValue(Texts.FieldEnd(), Texts.PropText(), rXXX.DateFinal(item2.TimeEnd, utcTime).ToString(Texts.FormatTime()));
-                                SetValue(Texts.FieldLength(), Texts.PropText(), item2.TimeLength.ToString());
+                            if (rowEnd == resultItem.TimeEnd) {
+                                SetValue(Texts.FieldEnd(), Texts.PropText(), rXXX.DateFinal(resultItem.TimeEnd, utcTime).ToString(Texts.FormatTime()));
+                                SetValue(Texts.FieldLength(), Texts.PropText(), resultItem.TimeLength.ToString());
                                 if (showMessages) {
-                                    messages = r9XX.GetMessages(rs.Messages.GetMessages(item2.Time, item2.TimeEnd), AetrMessage.AetrMessageType.Warning);
+                                    messages = r9XX.GetMessages(rs.Messages.GetMessages(resultItem.Time, resultItem.TimeEnd), AetrMessage.AetrMessageType.Warning);
                                 }
                                 if (showWarnings) {
-                                    warnings = r9XX.GetMessages(rs.Messages.GetMessages(item2.Time, item2.TimeEnd), AetrMessage.AetrMessageType.work);
+                                    warnings = r9XX.GetMessages(rs.Messages.GetMessages(resultItem.Time, resultItem.TimeEnd), AetrMessage.AetrMessageType.work);
                                 }
                             }
-                            if (time2 == item3.TimeEnd && !noCardActivity) {
-                                SetValue(Texts.FieldCardEnd(), Texts.PropText(), rXXX.DateFinal(item3.TimeEnd, utcTime).ToString(Texts.FormatTime()));
-                                SetValue(Texts.FieldCardLength(), Texts.PropText(), item3.TimeLength.ToString());
+                            if (rowEnd == cardItem.TimeEnd && !noCardActivity) {
+                                SetValue(Texts.FieldCardEnd(), Texts.PropText(), rXXX.DateFinal(cardItem.TimeEnd, utcTime).ToString(Texts.FormatTime()));
+                                SetValue(Texts.FieldCardLength(), Texts.PropText(), cardItem.TimeLength.ToString());
                             }
                             if (noCardActivity) {
                                 SetValue(Texts.FieldCardStart(), Texts.PropText(), Texts.NoValue());
@@ -476,20 +476,20 @@ namespace lornerex.Welmerio.Reports {
                             // Both lists are cleared after printing so the next row does not
                             // repeat them. Warnings are printed before messages.
                             if (warnings.Count > 0) {
-                                foreach (AetrMessage item8 in warnings) {
+                                foreach (AetrMessage warning in warnings) {
                                     AddBlock(Texts.Warnings());
-                                    SetValue(Texts.FieldMessageText(), Texts.PropText(), item8.Text + Texts.MsgLaw() + item8.Zakon + Texts.MsgFrom() + rXXX.DateFinal(item8.CAS_OD, utcTime).ToShortDateString() + Texts.MsgAt() + rXXX.DateFinal(item8.CAS_OD, utcTime).ToShortTimeString() + Texts.MsgTo() + rXXX.DateFinal(item8.CAS_DO, utcTime).ToShortDateString() + Texts.MsgAt() + rXXX.DateFinal(item8.CAS_DO, utcTime).ToShortTimeString() + Texts.MsgEnd());
+                                    SetValue(Texts.FieldMessageText(), Texts.PropText(), warning.Text + Texts.MsgLaw() + warning.Zakon + Texts.MsgFrom() + rXXX.DateFinal(warning.CAS_OD, utcTime).ToShortDateString() + Texts.MsgAt() + rXXX.DateFinal(warning.CAS_OD, utcTime).ToShortTimeString() + Texts.MsgTo() + rXXX.DateFinal(warning.CAS_DO, utcTime).ToShortDateString() + Texts.MsgAt() + rXXX.DateFinal(warning.CAS_DO, utcTime).ToShortTimeString() + Texts.MsgEnd());
                                 }
                                 warnings.Clear();
                             }
                             if (messages.Count > 0) {
-                                foreach (AetrMessage item9 in messages) {
+                                foreach (AetrMessage message in messages) {
                                     AddBlock(Texts.Messages());
-                                    SetValue(Texts.FieldMessageText(), Texts.PropText(), item9.Text + Texts.MsgLaw() + item9.Zakon + Texts.MsgFrom() + rXXX.DateFinal(item9.CAS_OD, utcTime).ToShortDateString() + Texts.MsgAt() + rXXX.DateFinal(item9.CAS_OD, utcTime).ToShortTimeString() + Texts.MsgTo() + rXXX.DateFinal(item9.CAS_DO, utcTime).ToShortDateString() + Texts.MsgAt() + rXXX.DateFinal(item9.CAS_DO, utcTime).ToShortTimeString() + Texts.MsgEnd());
+                                    SetValue(Texts.FieldMessageText(), Texts.PropText(), message.Text + Texts.MsgLaw() + message.Zakon + Texts.MsgFrom() + rXXX.DateFinal(message.CAS_OD, utcTime).ToShortDateString() + Texts.MsgAt() + rXXX.DateFinal(message.CAS_OD, utcTime).ToShortTimeString() + Texts.MsgTo() + rXXX.DateFinal(message.CAS_DO, utcTime).ToShortDateString() + Texts.MsgAt() + rXXX.DateFinal(message.CAS_DO, utcTime).ToShortTimeString() + Texts.MsgEnd());
                                 }
                                 messages.Clear();
                             }
-                            time = time2;
+                            time = rowEnd;
                         }
                     }
                 }
