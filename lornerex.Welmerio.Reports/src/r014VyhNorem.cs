@@ -242,9 +242,9 @@ public class r014VyhNorem : milaBexReport
 				{
 					base.AddBlock(a.bm.춺췅());
 					SetValue(a.bm.춺췺(), a.bm.췥(), userDescription);
-					AetrMessages aetrMessages2 = new AetrMessages();
-					rXXX.AddUserMess(aetrMessages2, driverData.Aetr.UserMessages, dateFrom, dateTo, rXXX.GetBool(appInfo, ReportID + a.bm.췗춦()), rXXX.GetBool(appInfo, ReportID + a.bm.췖췀()));
-					r906.WriteMessNew(this, rXXX.Sort(aetrMessages2, sortColumn, sortDescending), REPParams.GetParam(ReportID + a.bm.췝취()), dateFrom, dateTo, c, e, f);
+					AetrMessages userMessages = new AetrMessages();
+					rXXX.AddUserMess(userMessages, driverData.Aetr.UserMessages, dateFrom, dateTo, rXXX.GetBool(appInfo, ReportID + a.bm.췗춦()), rXXX.GetBool(appInfo, ReportID + a.bm.췖췀()));
+					r906.WriteMessNew(this, rXXX.Sort(userMessages, sortColumn, sortDescending), REPParams.GetParam(ReportID + a.bm.췝취()), dateFrom, dateTo, c, e, f);
 				}
 			}
 		}
@@ -252,54 +252,54 @@ public class r014VyhNorem : milaBexReport
 		{
 			// No norm is selected and the norms are kept separate, so each result gets a block
 			// headed by its norm description and is sorted on its own.
-			foreach (AetrResult item2 in results)
+			foreach (AetrResult result in results)
 			{
 				_ = new AetrMessages();
 				base.AddBlock(a.bm.춺췅());
-				SetValue(a.bm.춺췺(), a.bm.췥(), item2.Norma.Description);
-				r906.WriteMessNew(this, rXXX.Sort(rXXX.AddResultMess(item2.Messages, dateFrom, dateTo, c, d, e, g), sortColumn, sortDescending), REPParams.GetParam(ReportID + a.bm.췝취()), dateFrom, dateTo, c, e, f);
+				SetValue(a.bm.춺췺(), a.bm.췥(), result.Norma.Description);
+				r906.WriteMessNew(this, rXXX.Sort(rXXX.AddResultMess(result.Messages, dateFrom, dateTo, c, d, e, g), sortColumn, sortDescending), REPParams.GetParam(ReportID + a.bm.췝취()), dateFrom, dateTo, c, e, f);
 			}
 			if (userDescription.Length > 0)
 			{
 				base.AddBlock(a.bm.춺췅());
 				SetValue(a.bm.춺췺(), a.bm.췥(), userDescription);
-				AetrMessages aetrMessages3 = new AetrMessages();
-				rXXX.AddUserMess(aetrMessages3, driverData.Aetr.UserMessages, dateFrom, dateTo, rXXX.GetBool(appInfo, ReportID + a.bm.췗춦()), rXXX.GetBool(appInfo, ReportID + a.bm.췖췀()));
-				r906.WriteMessNew(this, rXXX.Sort(aetrMessages3, sortColumn, sortDescending), REPParams.GetParam(ReportID + a.bm.췝취()), dateFrom, dateTo, c, e, f);
+				AetrMessages userMessages = new AetrMessages();
+				rXXX.AddUserMess(userMessages, driverData.Aetr.UserMessages, dateFrom, dateTo, rXXX.GetBool(appInfo, ReportID + a.bm.췗춦()), rXXX.GetBool(appInfo, ReportID + a.bm.췖췀()));
+				r906.WriteMessNew(this, rXXX.Sort(userMessages, sortColumn, sortDescending), REPParams.GetParam(ReportID + a.bm.췝취()), dateFrom, dateTo, c, e, f);
 			}
 		}
 		else
 		{
 			// No norm is selected and the norms are merged, so the messages of all results and the
 			// user messages form one list sorted once.
-			AetrMessages aetrMessages4 = new AetrMessages();
-			foreach (AetrResult item3 in results)
+			AetrMessages allMessages = new AetrMessages();
+			foreach (AetrResult result in results)
 			{
-				foreach (AetrMessage item4 in rXXX.AddResultMess(item3.Messages, dateFrom, dateTo, c, d, e, g))
+				foreach (AetrMessage message in rXXX.AddResultMess(result.Messages, dateFrom, dateTo, c, d, e, g))
 				{
-					aetrMessages4.Add(item4);
+					allMessages.Add(message);
 				}
 			}
-			rXXX.AddUserMess(aetrMessages4, driverData.Aetr.UserMessages, dateFrom, dateTo, rXXX.GetBool(appInfo, ReportID + a.bm.췗춦()), rXXX.GetBool(appInfo, ReportID + a.bm.췖췀()));
-			r906.WriteMessNew(this, rXXX.Sort(aetrMessages4, sortColumn, sortDescending), REPParams.GetParam(ReportID + a.bm.췝취()), dateFrom, dateTo, c, e, f);
+			rXXX.AddUserMess(allMessages, driverData.Aetr.UserMessages, dateFrom, dateTo, rXXX.GetBool(appInfo, ReportID + a.bm.췗춦()), rXXX.GetBool(appInfo, ReportID + a.bm.췖췀()));
+			r906.WriteMessNew(this, rXXX.Sort(allMessages, sortColumn, sortDescending), REPParams.GetParam(ReportID + a.bm.췝취()), dateFrom, dateTo, c, e, f);
 		}
 		if (REPParams.GetParam(ReportID + a.bm.췝췃()) == a.bm.춐())
 		{
-			foreach (AetrFix item5 in driverData.Aetr.Fix)
+			foreach (AetrFix fix in driverData.Aetr.Fix)
 			{
 				// Half-open interval in local time: a fix starting exactly at CAS_DO is left out,
 				// and one starting at CAS_OD is included.
-				if (item5.CAS_OD >= driverData.CAS_OD.ToLocalTime() && item5.CAS_OD < driverData.CAS_DO.ToLocalTime())
+				if (fix.CAS_OD >= driverData.CAS_OD.ToLocalTime() && fix.CAS_OD < driverData.CAS_DO.ToLocalTime())
 				{
 					base.AddBlock(a.bm.췗춐());
-					SetValue(a.bm.췗춵(), a.bm.췖춉(), item5.TYP_PRED);
-					SetValue(a.bm.췎춾(), a.bm.춺췫(), Colors.ActivityToColor(item5.TYP_PRED));
-					SetValue(a.bm.췗츃(), a.bm.췖춉(), item5.TYP);
-					SetValue(a.bm.췗췷(), a.bm.춺췫(), Colors.ActivityToColor(item5.TYP));
-					SetValue(a.bm.춺춢(), a.bm.췥(), item5.CAS_OD.ToShortDateString() + a.bm.췧춾() + item5.CAS_OD.ToShortTimeString());
-					SetValue(a.bm.춺춍(), a.bm.췥(), item5.CAS_DO.ToShortDateString() + a.bm.췧춾() + item5.CAS_DO.ToShortTimeString());
-					SetValue(a.bm.췆췊(), a.bm.췥(), item5.OPRAVIL);
-					SetValue(a.bm.췖췻(), a.bm.췥(), item5.CAS_OPRAVY.ToShortDateString() + a.bm.췧춾() + item5.CAS_OPRAVY.ToShortTimeString());
+					SetValue(a.bm.췗춵(), a.bm.췖춉(), fix.TYP_PRED);
+					SetValue(a.bm.췎춾(), a.bm.춺췫(), Colors.ActivityToColor(fix.TYP_PRED));
+					SetValue(a.bm.췗츃(), a.bm.췖춉(), fix.TYP);
+					SetValue(a.bm.췗췷(), a.bm.춺췫(), Colors.ActivityToColor(fix.TYP));
+					SetValue(a.bm.춺춢(), a.bm.췥(), fix.CAS_OD.ToShortDateString() + a.bm.췧춾() + fix.CAS_OD.ToShortTimeString());
+					SetValue(a.bm.춺춍(), a.bm.췥(), fix.CAS_DO.ToShortDateString() + a.bm.췧춾() + fix.CAS_DO.ToShortTimeString());
+					SetValue(a.bm.췆췊(), a.bm.췥(), fix.OPRAVIL);
+					SetValue(a.bm.췖췻(), a.bm.췥(), fix.CAS_OPRAVY.ToShortDateString() + a.bm.췧춾() + fix.CAS_OPRAVY.ToShortTimeString());
 				}
 			}
 		}
@@ -421,20 +421,20 @@ public class r014VyhNorem : milaBexReport
 				// is non-empty.
 				if (item.DetailMessages != null && REPParams.GetParam(a.bm.췘춌()) != string.Empty)
 				{
-					foreach (AetrMessage item2 in item.DetailMessages)
+					foreach (AetrMessage detail in item.DetailMessages)
 					{
 						base.AddBlock(a.bm.췖춠());
-						SetValue(a.bm.췖췻(), a.bm.췥(), (string)REPLNG.vykazod + a.bm.췧춾() + item2.CAS_OD.ToLocalTime().ToShortDateString() + a.bm.췧춾() + item2.CAS_OD.ToLocalTime().ToShortTimeString() + a.bm.췧춾() + (string)REPLNG.vykazdo + a.bm.췧춾() + item2.CAS_DO.ToLocalTime().ToShortDateString() + a.bm.췧춾() + item2.CAS_DO.ToLocalTime().ToShortTimeString());
-						if (item2.Odstavec != string.Empty)
+						SetValue(a.bm.췖췻(), a.bm.췥(), (string)REPLNG.vykazod + a.bm.췧춾() + detail.CAS_OD.ToLocalTime().ToShortDateString() + a.bm.췧춾() + detail.CAS_OD.ToLocalTime().ToShortTimeString() + a.bm.췧춾() + (string)REPLNG.vykazdo + a.bm.췧춾() + detail.CAS_DO.ToLocalTime().ToShortDateString() + a.bm.췧춾() + detail.CAS_DO.ToLocalTime().ToShortTimeString());
+						if (detail.Odstavec != string.Empty)
 						{
-							SetValue(a.bm.췗췣(), a.bm.췥(), (string)REPLNG.clanek + a.bm.췧춾() + item2.Clanek + a.bm.췧춾() + (string)REPLNG.odstavec + a.bm.췧춾() + item2.Odstavec);
+							SetValue(a.bm.췗췣(), a.bm.췥(), (string)REPLNG.clanek + a.bm.췧춾() + detail.Clanek + a.bm.췧춾() + (string)REPLNG.odstavec + a.bm.췧춾() + detail.Odstavec);
 						}
 						else
 						{
-							SetValue(a.bm.췗췣(), a.bm.췥(), (string)REPLNG.clanek + a.bm.췧춾() + item2.Clanek);
+							SetValue(a.bm.췗췣(), a.bm.췥(), (string)REPLNG.clanek + a.bm.췧춾() + detail.Clanek);
 						}
-						SetValue(a.bm.췗췩(), a.bm.췥(), item2.Zakon);
-						SetValue(a.bm.춺츁(), a.bm.췥(), item2.Text);
+						SetValue(a.bm.췗췩(), a.bm.췥(), detail.Zakon);
+						SetValue(a.bm.춺츁(), a.bm.췥(), detail.Text);
 					}
 				}
 			}
