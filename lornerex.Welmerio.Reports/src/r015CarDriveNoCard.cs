@@ -143,29 +143,29 @@ public class r015CarDriveNoCard : milaBexReport
         List<IWRecord> list = new List<IWRecord>();
         foreach (bbDigitachImportII item in carData.VycteniVozidel)
         {
-            foreach (bbDigitachKartaVeVozidle item2 in item.Ridici.KartyVeVozidle)
+            foreach (bbDigitachKartaVeVozidle card in item.Ridici.KartyVeVozidle)
             {
                 // Only slot 0 records that overlap the report period are kept, and FindItem keeps
                 // a record already in the list from being added twice.
-                if (item2.IWRecord.CardSlotNumber.Value == 0 && item2.IWRecord.CardInsertionTime.Value < dateTo && item2.IWRecord.CardWithdrawalTime.Value > dateFrom && rXXX.FindItem(list, item2) == null)
+                if (card.IWRecord.CardSlotNumber.Value == 0 && card.IWRecord.CardInsertionTime.Value < dateTo && card.IWRecord.CardWithdrawalTime.Value > dateFrom && rXXX.FindItem(list, card) == null)
                 {
-                    list.Add(new IWRecord(item2));
+                    list.Add(new IWRecord(card));
                 }
             }
         }
         rXXX.GetList(list, dateFrom, dateTo);
         double groupMinutes = 0.0;
         AetrInterval aetrInterval = new AetrInterval(dateFrom, dateTo);
-        List<AetrInterval> list2 = rXXX.PrepareDriveNoCard(carData, dateFrom, dateTo);
+        List<AetrInterval> stretches = rXXX.PrepareDriveNoCard(carData, dateFrom, dateTo);
         // Sorted by start so the loop below walks the stretches in time order; the grouping into
         // windows relies on this order.
-        list2.Sort((AetrInterval c, AetrInterval d) => c.CAS_OD.CompareTo(d.CAS_OD));
-        if (list2.Count > 0)
+        stretches.Sort((AetrInterval c, AetrInterval d) => c.CAS_OD.CompareTo(d.CAS_OD));
+        if (stretches.Count > 0)
         {
             // The first window is built around the first stretch from the card records in list,
             // clamped to the report period; stretches intersecting it form one group.
-            aetrInterval.CAS_OD = rXXX.GetHighDate(aetrInterval.CAS_OD, rXXX.GetTopOfLower(list2[0].CAS_DO, list));
-            aetrInterval.CAS_DO = rXXX.GetLowDate(aetrInterval.CAS_DO, rXXX.GetLowerOfHigher(list2[0].CAS_OD, list));
+            aetrInterval.CAS_OD = rXXX.GetHighDate(aetrInterval.CAS_OD, rXXX.GetTopOfLower(stretches[0].CAS_DO, list));
+            aetrInterval.CAS_DO = rXXX.GetLowDate(aetrInterval.CAS_DO, rXXX.GetLowerOfHigher(stretches[0].CAS_OD, list));
         }
         else
         {
@@ -176,23 +176,23 @@ public class r015CarDriveNoCard : milaBexReport
         // Stretches that intersect the current window are collected into one group; the first one
         // that does not closes the group, which is printed before a new window is built around
         // that stretch.
-        foreach (AetrInterval item3 in list2)
+        foreach (AetrInterval stretch in stretches)
         {
-            if (item3.Intersects(aetrInterval))
+            if (stretch.Intersects(aetrInterval))
             {
-                groupMinutes += item3.MinuteLength;
-                stringBuilder.Append(rXXX.DateFinal(item3.CAS_OD, useUtc).ToString() + Tlmcg.DPF() + rXXX.DateFinal(item3.CAS_DO, useUtc).ToString() + Tlmcg.GRK() + Fmt.DateTimeToHMString(item3.MinuteLength) + Tlmcg.GA());
+                groupMinutes += stretch.MinuteLength;
+                stringBuilder.Append(rXXX.DateFinal(stretch.CAS_OD, useUtc).ToString() + Tlmcg.DPF() + rXXX.DateFinal(stretch.CAS_DO, useUtc).ToString() + Tlmcg.GRK() + Fmt.DateTimeToHMString(stretch.MinuteLength) + Tlmcg.GA());
                 continue;
             }
             AddBlock(Tlmcg.CC());
-            IWRecord iWRecord = rXXX.GetIWRecord(aetrInterval.CAS_OD, list);
-            IWRecord iWRecord2 = rXXX.GetIWRecord(aetrInterval.CAS_DO, list);
+            IWRecord removalRecord = rXXX.GetIWRecord(aetrInterval.CAS_OD, list);
+            IWRecord insertionRecord = rXXX.GetIWRecord(aetrInterval.CAS_DO, list);
             // With no card record at the window start, the window start itself is shown with
             // REPLNG.strzackontrolobdobi and an empty driver.
-            if (iWRecord != null)
+            if (removalRecord != null)
             {
-                SetValue(Tlmcg.NE(), Tlmcg.ARE(), rXXX.DateFinal(iWRecord.CAS_DO, useUtc).ToString());
-                SetValue(Tlmcg.SI(), Tlmcg.ARE(), iWRecord.Driver);
+                SetValue(Tlmcg.NE(), Tlmcg.ARE(), rXXX.DateFinal(removalRecord.CAS_DO, useUtc).ToString());
+                SetValue(Tlmcg.SI(), Tlmcg.ARE(), removalRecord.Driver);
                 SetValue(Tlmcg.QV(), Tlmcg.ARE(), REPLNG.strvyjmutikarty);
             }
             else
@@ -210,17 +210,17 @@ public class r015CarDriveNoCard : milaBexReport
             SetValue(Tlmcg.CJ(), Tlmcg.ARE(), Fmt.DateTimeToHHodMMinString(groupMinutes));
             totalMinutes += groupMinutes;
             groupMinutes = 0.0;
-            if (iWRecord2 != null && iWRecord != null)
+            if (insertionRecord != null && removalRecord != null)
             {
                 // Distance is only computed for an odometer reading under 16000000; otherwise, or
                 // when either record is missing, the placeholder is shown and totalDistance is
                 // left unchanged.
-                if (iWRecord2.OdoStart < 16000000)
+                if (insertionRecord.OdoStart < 16000000)
                 {
                     // Odometer at the following insertion minus odometer at the preceding removal,
                     // e.g. 120640 - 120500 = 140.
-                    SetValue(Tlmcg.DHE(), Tlmcg.ARE(), iWRecord2.OdoStart - iWRecord.OdoEnd + Tlmcg.DHD());
-                    totalDistance += iWRecord2.OdoStart - iWRecord.OdoEnd;
+                    SetValue(Tlmcg.DHE(), Tlmcg.ARE(), insertionRecord.OdoStart - removalRecord.OdoEnd + Tlmcg.DHD());
+                    totalDistance += insertionRecord.OdoStart - removalRecord.OdoEnd;
                 }
                 else
                 {
@@ -232,10 +232,10 @@ public class r015CarDriveNoCard : milaBexReport
                 SetValue(Tlmcg.DHE(), Tlmcg.ARE(), Tlmcg.NB());
             }
             AddBlock(Tlmcg.CR());
-            if (iWRecord2 != null)
+            if (insertionRecord != null)
             {
-                SetValue(Tlmcg.NE(), Tlmcg.ARE(), rXXX.DateFinal(iWRecord2.CAS_OD, useUtc).ToString());
-                SetValue(Tlmcg.SI(), Tlmcg.ARE(), iWRecord2.Driver);
+                SetValue(Tlmcg.NE(), Tlmcg.ARE(), rXXX.DateFinal(insertionRecord.CAS_OD, useUtc).ToString());
+                SetValue(Tlmcg.SI(), Tlmcg.ARE(), insertionRecord.Driver);
                 SetValue(Tlmcg.QV(), Tlmcg.ARE(), REPLNG.strvlozenikarty);
             }
             else
@@ -246,25 +246,25 @@ public class r015CarDriveNoCard : milaBexReport
             }
             // The window is rebuilt around the current stretch, with its end clamped to dateTo
             // rather than to the previous window end.
-            aetrInterval.CAS_OD = rXXX.GetHighDate(aetrInterval.CAS_OD, rXXX.GetTopOfLower(item3.CAS_DO, list));
-            aetrInterval.CAS_DO = rXXX.GetLowDate(dateTo, rXXX.GetLowerOfHigher(item3.CAS_OD, list));
+            aetrInterval.CAS_OD = rXXX.GetHighDate(aetrInterval.CAS_OD, rXXX.GetTopOfLower(stretch.CAS_DO, list));
+            aetrInterval.CAS_DO = rXXX.GetLowDate(dateTo, rXXX.GetLowerOfHigher(stretch.CAS_OD, list));
             // The stretch that closed the previous group opens the new one only if it intersects
             // the new window; otherwise its minutes go into no group.
-            if (item3.Intersects(aetrInterval))
+            if (stretch.Intersects(aetrInterval))
             {
-                groupMinutes += item3.MinuteLength;
-                stringBuilder.Append(rXXX.DateFinal(item3.CAS_OD, useUtc).ToString() + Tlmcg.DPF() + rXXX.DateFinal(item3.CAS_DO, useUtc).ToString() + Tlmcg.GRK() + Fmt.DateTimeToHMString(item3.MinuteLength) + Tlmcg.GA());
+                groupMinutes += stretch.MinuteLength;
+                stringBuilder.Append(rXXX.DateFinal(stretch.CAS_OD, useUtc).ToString() + Tlmcg.DPF() + rXXX.DateFinal(stretch.CAS_DO, useUtc).ToString() + Tlmcg.GRK() + Fmt.DateTimeToHMString(stretch.MinuteLength) + Tlmcg.GA());
             }
         }
-        // The last group is always printed here; list2 is non-empty at this point, so there is at
+        // The last group is always printed here; stretches is non-empty at this point, so there is at
         // least one group.
         AddBlock(Tlmcg.CC());
-        IWRecord iWRecord3 = rXXX.GetIWRecord(aetrInterval.CAS_OD, list);
-        IWRecord iWRecord4 = rXXX.GetIWRecord(aetrInterval.CAS_DO, list);
-        if (iWRecord3 != null)
+        IWRecord lastRemovalRecord = rXXX.GetIWRecord(aetrInterval.CAS_OD, list);
+        IWRecord lastInsertionRecord = rXXX.GetIWRecord(aetrInterval.CAS_DO, list);
+        if (lastRemovalRecord != null)
         {
-            SetValue(Tlmcg.NE(), Tlmcg.ARE(), rXXX.DateFinal(iWRecord3.CAS_DO, useUtc).ToString());
-            SetValue(Tlmcg.SI(), Tlmcg.ARE(), iWRecord3.Driver);
+            SetValue(Tlmcg.NE(), Tlmcg.ARE(), rXXX.DateFinal(lastRemovalRecord.CAS_DO, useUtc).ToString());
+            SetValue(Tlmcg.SI(), Tlmcg.ARE(), lastRemovalRecord.Driver);
             SetValue(Tlmcg.QV(), Tlmcg.ARE(), REPLNG.strvyjmutikarty);
         }
         else
@@ -279,12 +279,12 @@ public class r015CarDriveNoCard : milaBexReport
         AddBlock(Tlmcg.CI());
         SetValue(Tlmcg.CJ(), Tlmcg.ARE(), Fmt.DateTimeToHHodMMinString(groupMinutes));
         totalMinutes += groupMinutes;
-        if (iWRecord4 != null && iWRecord3 != null)
+        if (lastInsertionRecord != null && lastRemovalRecord != null)
         {
-            if (iWRecord4.OdoStart < 16000000)
+            if (lastInsertionRecord.OdoStart < 16000000)
             {
-                SetValue(Tlmcg.DHE(), Tlmcg.ARE(), iWRecord4.OdoStart - iWRecord3.OdoEnd + Tlmcg.DHD());
-                totalDistance += iWRecord4.OdoStart - iWRecord3.OdoEnd;
+                SetValue(Tlmcg.DHE(), Tlmcg.ARE(), lastInsertionRecord.OdoStart - lastRemovalRecord.OdoEnd + Tlmcg.DHD());
+                totalDistance += lastInsertionRecord.OdoStart - lastRemovalRecord.OdoEnd;
             }
             else
             {
@@ -296,10 +296,10 @@ public class r015CarDriveNoCard : milaBexReport
             SetValue(Tlmcg.DHE(), Tlmcg.ARE(), Tlmcg.NB());
         }
         AddBlock(Tlmcg.CR());
-        if (iWRecord4 != null)
+        if (lastInsertionRecord != null)
         {
-            SetValue(Tlmcg.NE(), Tlmcg.ARE(), rXXX.DateFinal(iWRecord4.CAS_OD, useUtc).ToString());
-            SetValue(Tlmcg.SI(), Tlmcg.ARE(), iWRecord4.Driver);
+            SetValue(Tlmcg.NE(), Tlmcg.ARE(), rXXX.DateFinal(lastInsertionRecord.CAS_OD, useUtc).ToString());
+            SetValue(Tlmcg.SI(), Tlmcg.ARE(), lastInsertionRecord.Driver);
             SetValue(Tlmcg.QV(), Tlmcg.ARE(), REPLNG.strvlozenikarty);
         }
         else
