@@ -226,18 +226,18 @@ namespace lornerex.Welmerio.Reports
 					{
 						rXXX.PrepareNorms(this, ivdata, info, ref results);
 
-						List<AetrMessage> source2 = new List<AetrMessage>();
+						List<AetrMessage> mergedMessages = new List<AetrMessage>();
 						if (results != null)
 						{
 							// The merged list is only counted to decide whether the driver is
 							// shown. The printed rows are built again below from results and the
 							// user messages.
-							source2 = Merge(results, ivdata.Aetr.UserMessages, casOd, casDo, blhistory, rXXX.GetBool(REPParams.GetParam(ReportID + new DbParams().DBUSER)), rXXX.GetBool(REPParams.GetParam(ReportID + new DbParams().DBSYSTEM)), blbezdne);
+							mergedMessages = Merge(results, ivdata.Aetr.UserMessages, casOd, casDo, blhistory, rXXX.GetBool(REPParams.GetParam(ReportID + new DbParams().DBUSER)), rXXX.GetBool(REPParams.GetParam(ReportID + new DbParams().DBSYSTEM)), blbezdne);
 						}
 						// The driver block is written when any message survived Merge, or when the
 						// rounding setting is empty. With it empty, drivers without messages are
 						// listed too.
-						if (source2.Count != 0 || REPParams.GetParam(ReportID + new DbParams().DBROUNDING) == string.Empty)
+						if (mergedMessages.Count != 0 || REPParams.GetParam(ReportID + new DbParams().DBROUNDING) == string.Empty)
 						{
 							AddBlock(new blo014().BLORID);
 							SetValue(new STR_GENERIC().INICIALY, new DbParams().DBTEXT, bbRIDIC.STR_RIDIC);
@@ -362,9 +362,9 @@ namespace lornerex.Welmerio.Reports
 					list.Add(item);
 				}
 			}
-			foreach (AetrMessage item2 in FilterUserMessages(mess, d1, d2, bluser, blsystem))
+			foreach (AetrMessage item in FilterUserMessages(mess, d1, d2, bluser, blsystem))
 			{
-				list.Add(item2);
+				list.Add(item);
 			}
 			return list;
 		}
@@ -375,7 +375,7 @@ namespace lornerex.Welmerio.Reports
 		/// </summary>
 		private List<AetrMessage> Filter(AetrMessages list, DateTime d1, DateTime d2, bool history, bool blempty)
 		{
-			List<AetrMessage> list2 = new List<AetrMessage>();
+			List<AetrMessage> filtered = new List<AetrMessage>();
 			if (history)
 			{
 				foreach (AetrMessage item in list)
@@ -385,25 +385,25 @@ namespace lornerex.Welmerio.Reports
 					// Mar 00:00 is kept.
 					if (item.CAS_DO > d1 && item.CAS_DO <= d2 && item.Printable && item.Type != AetrMessage.AetrMessageType.ok && item.Type != AetrMessage.AetrMessageType.user && item.Type != AetrMessage.AetrMessageType.system && (!blempty || !(item.ID == new GenericItemID().RZRIDITVOIDTABLE)))
 					{
-						list2.Add(item);
+						filtered.Add(item);
 					}
 				}
-				return list2;
+				return filtered;
 			}
 			return Filter(list, d1, d2, blempty);
 		}
 
 		private List<AetrMessage> Filter(AetrMessages list, DateTime d1, DateTime d2, bool blempty)
 		{
-			List<AetrMessage> list2 = new List<AetrMessage>();
+			List<AetrMessage> filtered = new List<AetrMessage>();
 			foreach (AetrMessage item in list)
 			{
 				if (item.CAS_DO > d1 && item.CAS_DO <= d2 && item.Printable && item.Type == AetrMessage.AetrMessageType.activity && (!blempty || !(item.ID == new GenericItemID().RZRIDITVOIDTABLE)))
 				{
-					list2.Add(item);
+					filtered.Add(item);
 				}
 			}
-			return list2;
+			return filtered;
 		}
 
 		/// <summary>
@@ -411,28 +411,28 @@ namespace lornerex.Welmerio.Reports
 		/// </summary>
 		private List<AetrMessage> FilterUserMessages(AetrMessages list, DateTime d1, DateTime d2, bool bluser, bool blsystem)
 		{
-			List<AetrMessage> list2 = new List<AetrMessage>();
+			List<AetrMessage> filtered = new List<AetrMessage>();
 			if (bluser)
 			{
 				foreach (AetrMessage item in list)
 				{
 					if (item.Type == AetrMessage.AetrMessageType.user && item.Printable && item.CAS_DO > d1 && item.CAS_DO <= d2)
 					{
-						list2.Add(item);
+						filtered.Add(item);
 					}
 				}
 			}
 			if (blsystem)
 			{
-				foreach (AetrMessage item2 in list)
+				foreach (AetrMessage item in list)
 				{
-					if (item2.Type == AetrMessage.AetrMessageType.system && item2.Printable && item2.CAS_DO > d1 && item2.CAS_DO <= d2)
+					if (item.Type == AetrMessage.AetrMessageType.system && item.Printable && item.CAS_DO > d1 && item.CAS_DO <= d2)
 					{
-						list2.Add(item2);
+						filtered.Add(item);
 					}
 				}
 			}
-			return list2;
+			return filtered;
 		}
 
 		#endregion
