@@ -136,54 +136,54 @@ namespace lornerex.Welmerio.Reports
 			// covers keeps that code and is drawn in red.
 			list.Add(new NormInterval(CAS_OD, CAS_DO, Strings.NormOK));
 			//CT
-			List<NormInterval> list2 = new List<NormInterval>();
+			List<NormInterval> sourceIntervals = new List<NormInterval>();
 			foreach (bbDataIVImport bbDataIVImport in RIDIC.VycteniKaret.Items)
 			{
-				list2.Add(new NormInterval(bbDataIVImport.CAS_OD, bbDataIVImport.CAS_DO, Strings.NormCT));
+				sourceIntervals.Add(new NormInterval(bbDataIVImport.CAS_OD, bbDataIVImport.CAS_DO, Strings.NormCT));
 			}
-			list2.Sort();
-			List<NormInterval> list3 = rXXX.NIntervalPrepare(CAS_OD, CAS_DO, list2);
+			sourceIntervals.Sort();
+			List<NormInterval> cardIntervals = rXXX.NIntervalPrepare(CAS_OD, CAS_DO, sourceIntervals);
 			// An empty prepared list leaves the accumulated intervals unchanged.
-			if (list3.Count > 0)
+			if (cardIntervals.Count > 0)
 			{
-				list = rXXX.NIntervalMerge(CAS_OD, CAS_DO, list, list3);
+				list = rXXX.NIntervalMerge(CAS_OD, CAS_DO, list, cardIntervals);
 			}
 			//VU
-			list2.Clear();
+			sourceIntervals.Clear();
 			foreach (bbDigitachImportII bbDigitachImportII in RIDIC.VycteniVozidel)
 			{
-				list2.Add(new NormInterval(bbDigitachImportII.DataRange.CAS_OD, bbDigitachImportII.DataRange.CAS_DO, Strings.NormVU));
+				sourceIntervals.Add(new NormInterval(bbDigitachImportII.DataRange.CAS_OD, bbDigitachImportII.DataRange.CAS_DO, Strings.NormVU));
 			}
-			list2.Sort();
-			List<NormInterval> list4 = rXXX.NIntervalPrepare(CAS_OD, CAS_DO, list2);
-			if (list4.Count > 0)
+			sourceIntervals.Sort();
+			List<NormInterval> vehicleIntervals = rXXX.NIntervalPrepare(CAS_OD, CAS_DO, sourceIntervals);
+			if (vehicleIntervals.Count > 0)
 			{
-				list = rXXX.NIntervalMerge(CAS_OD, CAS_DO, list, list4);
+				list = rXXX.NIntervalMerge(CAS_OD, CAS_DO, list, vehicleIntervals);
 			}
 			//NEZNAMO
-			list2.Clear();
-			// Unknown periods come from GetUNK, not from list2.
-			List<NormInterval> list5 = rXXX.NIntervalPrepare(CAS_OD, CAS_DO, rXXX.GetUNK(RIDIC, CAS_OD, CAS_DO));
-			if (list5.Count > 0)
+			sourceIntervals.Clear();
+			// Unknown periods come from GetUNK, not from sourceIntervals.
+			List<NormInterval> unknownIntervals = rXXX.NIntervalPrepare(CAS_OD, CAS_DO, rXXX.GetUNK(RIDIC, CAS_OD, CAS_DO));
+			if (unknownIntervals.Count > 0)
 			{
-				list = rXXX.NIntervalMerge(CAS_OD, CAS_DO, list, list5);
+				list = rXXX.NIntervalMerge(CAS_OD, CAS_DO, list, unknownIntervals);
 			}
 			//RUCNI
-			list2.Clear();
+			sourceIntervals.Clear();
 			foreach (bbDataIVDatablockII bbDataIVDatablockII in RIDIC.DatablocksII.Kotoucky)
 			{
-				list2.Add(new NormInterval(bbDataIVDatablockII.CAS_OD, bbDataIVDatablockII.CAS_DO, Strings.NormRUC));
+				sourceIntervals.Add(new NormInterval(bbDataIVDatablockII.CAS_OD, bbDataIVDatablockII.CAS_DO, Strings.NormRUC));
 			}
-			List<NormInterval> list6 = rXXX.NIntervalPrepare(CAS_OD, CAS_DO, list2);
-			if (list6.Count > 0)
+			List<NormInterval> manualIntervals = rXXX.NIntervalPrepare(CAS_OD, CAS_DO, sourceIntervals);
+			if (manualIntervals.Count > 0)
 			{
-				list = rXXX.NIntervalMerge(CAS_OD, CAS_DO, list, list6);
+				list = rXXX.NIntervalMerge(CAS_OD, CAS_DO, list, manualIntervals);
 			}
 			//DOKLAD
-			list2.Clear();
-			using (bbDBCommander bbDBCommander2 = AppInfo.Database.CreateCommander())
+			sourceIntervals.Clear();
+			using (bbDBCommander commander = AppInfo.Database.CreateCommander())
 			{
-				foreach (bbDOKLAD bbDOKLAD in bbDOKLAD.Load(bbDBCommander2, CAS_OD, CAS_DO, Ridic.ID_RIDICI, string.Empty, 0L, 0))
+				foreach (bbDOKLAD bbDOKLAD in bbDOKLAD.Load(commander, CAS_OD, CAS_DO, Ridic.ID_RIDICI, string.Empty, 0L, 0))
 				{
 					// Information, insert and change-state documents are left out. The comparisons
 					// are strict, so a document ending exactly at CAS_OD or starting exactly at
@@ -192,36 +192,36 @@ namespace lornerex.Welmerio.Reports
 					{
 						// PrepareSTR later sends parts starting with 'A' to the rule-type text and
 						// drops their first two characters.
-						list2.Add(new NormInterval(bbDOKLAD.CAS_OD, bbDOKLAD.CAS_DO, Strings.Manualcomments + bbDOKLAD.TYP));
+						sourceIntervals.Add(new NormInterval(bbDOKLAD.CAS_OD, bbDOKLAD.CAS_DO, Strings.Manualcomments + bbDOKLAD.TYP));
 					}
 				}
 			}
 			// Each document is merged on its own as a one-element list into the accumulated
 			// result.
-			foreach (NormInterval normInterval in list2)
+			foreach (NormInterval normInterval in sourceIntervals)
 			{
 				list = rXXX.NIntervalMerge(CAS_OD, CAS_DO, list, new List<NormInterval>
 				{
 					normInterval
 				});
 			}
-			foreach (NormInterval normInterval2 in list)
+			foreach (NormInterval normInterval in list)
 			{
 				// Both builders must be emptied here because PrepareSTR only appends.
 				sbTypEPodrobne1.Clear();
 				sbTypEPodrobne2.Clear();
 				AddBlock(Strings.Reportacknowledgeinterval);
-				SetValue(Strings.Snapshotfrom, Strings.Headlineout, rXXX.DateFinal(normInterval2.CAS_OD, _UTC).ToString());
-				SetValue(Strings.Snapshotto, Strings.Headlineout, rXXX.DateFinal(normInterval2.CAS_DO, _UTC).ToString());
+				SetValue(Strings.Snapshotfrom, Strings.Headlineout, rXXX.DateFinal(normInterval.CAS_OD, _UTC).ToString());
+				SetValue(Strings.Snapshotto, Strings.Headlineout, rXXX.DateFinal(normInterval.CAS_DO, _UTC).ToString());
 				// Raw TimeSpan text: 08:00 to 10:30 gives "02:30:00"; a span over a day gives e.g.
 				// "1.02:30:00".
-				SetValue(Strings.Reportrowlength, Strings.Headlineout, (normInterval2.CAS_DO - normInterval2.CAS_OD).ToString());
-				PrepareSTR(normInterval2.NormKod);
+				SetValue(Strings.Reportrowlength, Strings.Headlineout, (normInterval.CAS_DO - normInterval.CAS_OD).ToString());
+				PrepareSTR(normInterval.NormKod);
 				SetValue(Strings.Manualcomment, Strings.Headlineout, sbTypEPodrobne2.ToString());
 				SetValue(Strings.Reportruletype, Strings.Headlineout, sbTypEPodrobne1.ToString());
 				// These rows get a clickable "insert document" cell. The tooltip uses the raw
 				// interval times in DateTimeFormat, not the DateFinal values shown in the row.
-				if (normInterval2.NormKod == Strings.NormCardInserted)
+				if (normInterval.NormKod == Strings.NormCardInserted)
 				{
 					SetValue(Strings.Snapshotfrom, Strings.HeadlineoutColor, Color.SaddleBrown);
 					SetValue(Strings.Snapshotto, Strings.HeadlineoutColor, Color.SaddleBrown);
@@ -231,9 +231,9 @@ namespace lornerex.Welmerio.Reports
 					SetValue(Strings.Reportruletype, Strings.Headlinebold, true);
 					SetValue(Strings.Reportruletype, Strings.HeadlineoutColor, Color.White);
 					SetValue(Strings.Reportruletype, Strings.Headlineoutbackcolor, Color.Black);
-					SetValue(Strings.Reportruletype, Strings.Headlineouttoolstriptext, normInterval2.CAS_OD.ToString(Strings.DateTimeFormat) + Strings.AddNewManualComment + normInterval2.CAS_DO.ToString(Strings.DateTimeFormat));
+					SetValue(Strings.Reportruletype, Strings.Headlineouttoolstriptext, normInterval.CAS_OD.ToString(Strings.DateTimeFormat) + Strings.AddNewManualComment + normInterval.CAS_DO.ToString(Strings.DateTimeFormat));
 				}
-				if (normInterval2.NormKod == Strings.NormOK)
+				if (normInterval.NormKod == Strings.NormOK)
 				{
 					SetValue(Strings.Snapshotfrom, Strings.HeadlineoutColor, Color.Red);
 					SetValue(Strings.Snapshotto, Strings.HeadlineoutColor, Color.Red);
