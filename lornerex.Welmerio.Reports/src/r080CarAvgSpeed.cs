@@ -105,7 +105,7 @@ namespace lornerex.Welmerio.Reports
 
             List<bbDATA> casy = new List<bbDATA>();
 
-            foreach (var item2 in import.Aktivity.SlotRidice.Databloky)
+            foreach (var datablock in import.Aktivity.SlotRidice.Databloky)
             {
             }
 
@@ -113,29 +113,29 @@ namespace lornerex.Welmerio.Reports
             karta_seq = new List<bbCarItem>();
             for (int i = 0; i < data.VuActivities.Count; i++)
             {
-                object item2 = data.VuActivities[i];
-                if (item2 is ValbevoDDP_030_VuActivities)
+                object record = data.VuActivities[i];
+                if (record is ValbevoDDP_030_VuActivities)
                 {
-                    ValbevoDDP_030_VuActivities vua = item2 as ValbevoDDP_030_VuActivities;
-                    foreach (var item3 in vua.VuActivityDailyData.ActivityChangeInfos)
+                    ValbevoDDP_030_VuActivities vua = record as ValbevoDDP_030_VuActivities;
+                    foreach (var change in vua.VuActivityDailyData.ActivityChangeInfos)
                     {
-                        karta_seq.Add(new bbCarItem(item3.Cas, item3.CinnostrKOD, item3.KartaVlozena));
+                        karta_seq.Add(new bbCarItem(change.Cas, change.CinnostrKOD, change.KartaVlozena));
                     }
-                    foreach (var item3 in vua.VuCardIWData.VuCardIWRecords)
+                    foreach (var cardRecord in vua.VuCardIWData.VuCardIWRecords)
                     {
                         orderedlist = bbRepOdoItem.AddItem(orderedlist,
-                            new bbRepOdoItem(item3.CardInsertionTime.Value,
-                                        item3.VehicleOdometerValueAtInsertion.Value,
+                            new bbRepOdoItem(cardRecord.CardInsertionTime.Value,
+                                        cardRecord.VehicleOdometerValueAtInsertion.Value,
                                         string.Empty,
-                                        item3.CardHolderName.HolderSurname.Name + r082.OddelovacRidice + item3.CardHolderName.HolderFirstName.Name + r082.OddelovacKarty + item3.FullCardNumber.CardNumber.DriverIdentification + r082.OddelovacSlot,
-                                        Fslot(item3.CardSlotNumber.Value.ToString()),
+                                        cardRecord.CardHolderName.HolderSurname.Name + r082.OddelovacRidice + cardRecord.CardHolderName.HolderFirstName.Name + r082.OddelovacKarty + cardRecord.FullCardNumber.CardNumber.DriverIdentification + r082.OddelovacSlot,
+                                        Fslot(cardRecord.CardSlotNumber.Value.ToString()),
                                         r082.RIDIC_VLOZKARTU));
                         orderedlist = bbRepOdoItem.AddItem(orderedlist,
-                            new bbRepOdoItem(item3.CardWithdrawalTime.Value,
-                                        item3.VehicleOdometerValueAtWithDrawal.Value,
+                            new bbRepOdoItem(cardRecord.CardWithdrawalTime.Value,
+                                        cardRecord.VehicleOdometerValueAtWithDrawal.Value,
                                         string.Empty,
-                                        item3.CardHolderName.HolderSurname.Name + r082.OddelovacRidice + item3.CardHolderName.HolderFirstName.Name + r082.OddelovacKarty + item3.FullCardNumber.CardNumber.DriverIdentification + r082.OddelovacSlot,
-                                        Fslot(item3.CardSlotNumber.Value.ToString()),
+                                        cardRecord.CardHolderName.HolderSurname.Name + r082.OddelovacRidice + cardRecord.CardHolderName.HolderFirstName.Name + r082.OddelovacKarty + cardRecord.FullCardNumber.CardNumber.DriverIdentification + r082.OddelovacSlot,
+                                        Fslot(cardRecord.CardSlotNumber.Value.ToString()),
                                         r082.RIDIC_VYTAHKARTY));
                     }
                     if (karta == true)
@@ -154,9 +154,9 @@ namespace lornerex.Welmerio.Reports
 
                     if (misto == true)
                     {
-                        foreach (ValbevoVuPlaceDailyWorkPeriodRecord item3 in vua.VuPlaceDailyWorkPeriodData.VuPlaceDailyWorkPeriodRecords)
+                        foreach (ValbevoVuPlaceDailyWorkPeriodRecord workPeriodRecord in vua.VuPlaceDailyWorkPeriodData.VuPlaceDailyWorkPeriodRecords)
                         {
-                            orderedlist = bbRepOdoItem.AddItem(orderedlist, new bbRepOdoItem(item3.PlaceRecord.EntryTime.Value, item3.PlaceRecord.VehicleOdometerValue.Value, string.Empty, item3.FullCardNumber.CardNumber.DriverIdentification, string.Empty, F(item3.PlaceRecord.EntryTypeDailyWorkPeriod.Value.ToString())));
+                            orderedlist = bbRepOdoItem.AddItem(orderedlist, new bbRepOdoItem(workPeriodRecord.PlaceRecord.EntryTime.Value, workPeriodRecord.PlaceRecord.VehicleOdometerValue.Value, string.Empty, workPeriodRecord.FullCardNumber.CardNumber.DriverIdentification, string.Empty, F(workPeriodRecord.PlaceRecord.EntryTypeDailyWorkPeriod.Value.ToString())));
                         }
                     }
                 }
@@ -306,26 +306,26 @@ namespace lornerex.Welmerio.Reports
             #region Load OSC
             for (int i = 0; i < data.VuActivities.Count; i++)
             {
-                object item2 = data.VuActivities[i];
-                if (item2 is ValbevoDDP_030_VuActivities)
+                object record = data.VuActivities[i];
+                if (record is ValbevoDDP_030_VuActivities)
                 {
-                    List<ValbevoActivityChangeInfo> seq = (item2 as ValbevoDDP_030_VuActivities).VuActivityDailyData.ActivityChangeInfos;
-                    foreach (ValbevoActivityChangeInfo item3 in seq)
+                    List<ValbevoActivityChangeInfo> seq = (record as ValbevoDDP_030_VuActivities).VuActivityDailyData.ActivityChangeInfos;
+                    foreach (ValbevoActivityChangeInfo change in seq)
                     {
-                        if (item3.KartaVlozena)
+                        if (change.KartaVlozena)
                         {
                             /** Chb == True; Konec Pauzy **/
-                            if ((chb == true) && (item3.Slot == ValbevoActivityChangeInfoSlot.Slot1) && (item3.Cinnost != ValbevoActivityChangeInfoCinnost.Pohotovost))
+                            if ((chb == true) && (change.Slot == ValbevoActivityChangeInfoSlot.Slot1) && (change.Cinnost != ValbevoActivityChangeInfoCinnost.Pohotovost))
                             {
-                                e = item3.Cas;
+                                e = change.Cas;
                                 ret += (e - b);
                                 chb = false;
                             }
 
                             /** Zacatek Pauzy **/
-                            if ((item3.Cas >= begin) && (item3.Cas < till) && (item3.Cinnost == ValbevoActivityChangeInfoCinnost.Pohotovost))
+                            if ((change.Cas >= begin) && (change.Cas < till) && (change.Cinnost == ValbevoActivityChangeInfoCinnost.Pohotovost))
                             {
-                                b = item3.Cas;
+                                b = change.Cas;
                                 chb = true;
                             }
                         }

@@ -84,15 +84,15 @@ namespace lornerex.Welmerio.Reports
                     // Shows the midnight odometer reading of that day, followed by the km unit.
                     base.SetValue(r082.DIST, DA_, vua.OdometerValueMidnight.Value.ToString() + r082.OddelovacRidice + (string)REPLNG.km);
 
-                    foreach (var item2 in vua.VuActivityDailyData.ActivityChangeInfos)
+                    foreach (var change in vua.VuActivityDailyData.ActivityChangeInfos)
                     {
                         // Only changes in the first slot are printed. Second-slot changes are
                         // skipped.
-                        if (item2.Slot == ValbevoActivityChangeInfoSlot.Slot1)
+                        if (change.Slot == ValbevoActivityChangeInfoSlot.Slot1)
                         {
                             base.AddBlock(r082.Activity);
-                            base.SetValue(r082.Activity, DA_, Fmt.TypCinnosti(item2.CinnostrKOD));
-                            base.SetValue(r082.DATE, DA_, item2.Cas.ToString());
+                            base.SetValue(r082.Activity, DA_, Fmt.TypCinnosti(change.CinnostrKOD));
+                            base.SetValue(r082.DATE, DA_, change.Cas.ToString());
                         }
                     }
                 }
