@@ -2415,11 +2415,11 @@ namespace lornerex.Welmerio.Reports
 
             foreach (var item in id)
             {
-                foreach (XVehicleCategory item2 in Extensions.CodeListXml.VehicleCategories)
+                foreach (XVehicleCategory vehicleCategory in Extensions.CodeListXml.VehicleCategories)
                 {
-                    if (item == item2.pk_vehiclecategoryID)
+                    if (item == vehicleCategory.pk_vehiclecategoryID)
                     {
-                        result.Add(item2);
+                        result.Add(vehicleCategory);
                     }
                 }
             }

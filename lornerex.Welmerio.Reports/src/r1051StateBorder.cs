@@ -341,16 +341,16 @@ namespace lornerex.Welmerio.Reports
 
             // The lock ID is split by ';' then ','. When several parts hold a range, the last one
             // wins. If none does, both times stay at DateTime.MinValue.
-            string[] s1 = item.LockID.Split(';');
-            foreach (string item1 in s1)
+            string[] sections = item.LockID.Split(';');
+            foreach (string section in sections)
             {
-                string[] s2 = item1.Split(',');
-                foreach (string item2 in s2)
+                string[] parts = section.Split(',');
+                foreach (string part in parts)
                 {
-                    if (item2.Trim().Contains(Str.RangeSeparator()))
+                    if (part.Trim().Contains(Str.RangeSeparator()))
                     {
-                        c.CAS_OD = Fmt.ConvertStringToDate(item2.Remove(item2.IndexOf('-')));
-                        c.CAS_DO = Fmt.ConvertStringToDate(item2.Remove(0, item2.IndexOf('-') + 1));
+                        c.CAS_OD = Fmt.ConvertStringToDate(part.Remove(part.IndexOf('-')));
+                        c.CAS_DO = Fmt.ConvertStringToDate(part.Remove(0, part.IndexOf('-') + 1));
                     }
                 }
             }
