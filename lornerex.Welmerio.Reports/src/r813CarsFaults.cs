@@ -186,7 +186,7 @@ namespace lornerex.Welmerio.Reports
                     }
                     else
                     {
-                        int i2 = 0;
+                        int accelCount = 0;
                         // Only samples with a magnitude strictly above this threshold count.
                         double max = bbReport.GetAccel();
 
@@ -195,30 +195,30 @@ namespace lornerex.Welmerio.Reports
                             // Abs counts hard braking (negative accel) as well as acceleration.
                             if (Math.Abs(speed.accel) > max)
                             {
-                                i2++;
+                                accelCount++;
                             }
                         }
 
-                        SetValue(Lex.IRPUFR, Lex.VALUE, i2.ToString());
+                        SetValue(Lex.IRPUFR, Lex.VALUE, accelCount.ToString());
                     }
 
                     // Faults are grouped by description, so different codes in the same group add
                     // up to one count.
                     foreach (bbDigitachFault porucha in DataOne.Poruchy.Items)
                     {
-                        string _one = GetFaultDescriptionFor(porucha.Typ.Value);
+                        string groupIdent = GetFaultDescriptionFor(porucha.Typ.Value);
 
                         // The group ident is compared as a string. Each group gets one StatItem
                         // per vehicle.
-                        if (!StatItem.Exists(Faults, _one))
+                        if (!StatItem.Exists(Faults, groupIdent))
                         {
-                            Faults.Add(new StatItem(_one));
+                            Faults.Add(new StatItem(groupIdent));
                         }
                         else
                         {
                             foreach (StatItem item in Faults)
                             {
-                                if (item.Ident == _one)
+                                if (item.Ident == groupIdent)
                                     item.Count += 1;
                             }
                         }
@@ -226,11 +226,11 @@ namespace lornerex.Welmerio.Reports
 
                     // The ident also names the template field. Codes with no group (Lex.USE) have
                     // no field, so they are not written.
-                    foreach(StatItem item2 in Faults)
+                    foreach(StatItem item in Faults)
                     {
-                        if(item2.Ident != Lex.USE)
+                        if(item.Ident != Lex.USE)
                         {
-                            SetValue(item2.Ident, Lex.VALUE, item2.Count.ToString());  
+                            SetValue(item.Ident, Lex.VALUE, item.Count.ToString());  
                         }
                     }
                 }
@@ -245,9 +245,9 @@ namespace lornerex.Welmerio.Reports
         {
             // The byte is formatted with the Lex.DONE format string, and the case labels must
             // match that formatted text.
-            string _1 = c.ToString(Lex.DONE).ToString();
+            string code = c.ToString(Lex.DONE).ToString();
 
-            switch (_1)
+            switch (code)
             {
                 case Lex.ob8a:
                     return (Lex.ob101);
