@@ -242,31 +242,31 @@ namespace lornerex.Welmerio.Reports
             base.AddBlock(a.bm.췂췮());
 			rXXX.FootService(this, this.appInfo);
 			List<bbDigitachImportII> list = new List<bbDigitachImportII>();
-			List<bbDataIVDatablockII> list2 = new List<bbDataIVDatablockII>();
+			List<bbDataIVDatablockII> cardBlocks = new List<bbDataIVDatablockII>();
 			// Card blocks are kept only if they overlap the check interval, had the card inserted,
-			// and are not yet in list2. The FindItem test stops the repeated pass per readout from
-			// adding duplicates. With no card readouts, list2 stays empty.
+			// and are not yet in cardBlocks. The FindItem test stops the repeated pass per readout from
+			// adding duplicates. With no card readouts, cardBlocks stays empty.
 			foreach (bbDataIVImport current in this.dataRidic.VycteniKaret.Items)
 			{
 				list.Add(current.GetImport());
 			}
-			foreach (bbDigitachImportII current2 in list)
+			foreach (bbDigitachImportII import in list)
 			{
-				foreach (bbDataIVDatablockII current3 in this.dataRidic.DatablocksII.Sloucene)
+				foreach (bbDataIVDatablockII block in this.dataRidic.DatablocksII.Sloucene)
 				{
-					if (current3.CAS_OD < this.kontrolaRidici.CAS_DO && current3.CAS_DO > this.kontrolaRidici.CAS_OD && current3.KartaVlozena && rXXX.FindItem(current3, list2) == null)
+					if (block.CAS_OD < this.kontrolaRidici.CAS_DO && block.CAS_DO > this.kontrolaRidici.CAS_OD && block.KartaVlozena && rXXX.FindItem(block, cardBlocks) == null)
 					{
-						list2.Add(current3);
+						cardBlocks.Add(block);
 					}
 				}
 			}
 			this.odoItems.Sort();
-			list2.Sort();
+			cardBlocks.Sort();
 			// The walk over sorted card blocks keeps the previous block's end as a pending removal
 			// in odoItem. Its Type stays null until the first block, so the first block yields
 			// only an insertion.
 			OdoItem odoItem = new OdoItem();
-            foreach (bbDataIVDatablockII datablock in list2)
+            foreach (bbDataIVDatablockII datablock in cardBlocks)
             {
                 if (odoItem.Type != null)
                 {
@@ -306,36 +306,36 @@ namespace lornerex.Welmerio.Reports
             // Sorted again because card items were appended after the first sort; the lookups
             // below expect time order.
             odoItems.Sort();
-			List<NormInterval> normInterval = rXXX.GetNormInterval(this.kontrolaRidici.CAS_OD, this.kontrolaRidici.CAS_DO, this.dataRidic, a.bm.췟춐());
-			NormInterval normInterval2 = new NormInterval(DateTime.MinValue, this.kontrolaRidici.CAS_OD, string.Empty);
+			List<NormInterval> intervals = rXXX.GetNormInterval(this.kontrolaRidici.CAS_OD, this.kontrolaRidici.CAS_DO, this.dataRidic, a.bm.췟춐());
+			NormInterval startNorm = new NormInterval(DateTime.MinValue, this.kontrolaRidici.CAS_OD, string.Empty);
 			// Finds the latest change of group 췟춐 before CAS_OD. Starting at DateTime.MinValue
 			// lets any earlier change win; on equal times, the first one found is kept.
-			foreach (AetrNormySkupina current4 in this.dataRidic.Aetr.NormyRidice.Groups)
+			foreach (AetrNormySkupina normGroup in this.dataRidic.Aetr.NormyRidice.Groups)
 			{
-				if (current4.Group.Name == a.bm.췟춐())
+				if (normGroup.Group.Name == a.bm.췟춐())
 				{
-					foreach (AetrNormySkupinaZmena current5 in current4.NormyMerged.Items)
+					foreach (AetrNormySkupinaZmena change in normGroup.NormyMerged.Items)
 					{
-						if (current5.Cas < this.kontrolaRidici.CAS_OD && current5.Cas > normInterval2.CAS_OD)
+						if (change.Cas < this.kontrolaRidici.CAS_OD && change.Cas > startNorm.CAS_OD)
 						{
-							normInterval2.CAS_OD = current5.Cas;
-							normInterval2.NormKod = current5.Norma.Name;
-							normInterval2.GROUP = current5.Norma.Description;
+							startNorm.CAS_OD = change.Cas;
+							startNorm.NormKod = change.Norma.Name;
+							startNorm.GROUP = change.Norma.Description;
 						}
 					}
 				}
 			}
 			string lastNorm = string.Empty;
 			DateTime t = this.kontrolaRidici.CAS_OD;
-			if (normInterval2.CAS_OD != DateTime.MinValue)
+			if (startNorm.CAS_OD != DateTime.MinValue)
 			{
 				base.AddBlock(a.bm.췎춆());
-				SetValue(a.bm.춺췦(), a.bm.췥(), Fmt.DayName(rXXX.DateFinal(normInterval2.CAS_OD, this.utc).DayOfWeek).ToString());
-				SetValue(a.bm.췖췻(), a.bm.췥(), rXXX.DateFinal(normInterval2.CAS_OD, this.utc).ToString());
-				SetValue(a.bm.췎춆(), a.bm.췥(), normInterval2.GROUP);
+				SetValue(a.bm.춺췦(), a.bm.췥(), Fmt.DayName(rXXX.DateFinal(startNorm.CAS_OD, this.utc).DayOfWeek).ToString());
+				SetValue(a.bm.췖췻(), a.bm.췥(), rXXX.DateFinal(startNorm.CAS_OD, this.utc).ToString());
+				SetValue(a.bm.췎춆(), a.bm.췥(), startNorm.GROUP);
 				// lastNorm remembers the rule last printed. The loop below adds a rule block only when
 				// an interval's NormKod differs from it.
-				lastNorm = normInterval2.GROUP;
+				lastNorm = startNorm.GROUP;
 			}
 			// When the earliest odometer event lies before CAS_OD, it is printed in grey as the
 			// state carried into the period. An insertion sets the current vehicle and a removal
@@ -380,26 +380,26 @@ namespace lornerex.Welmerio.Reports
 			// card blocks at CAS_OD.
 			if (this.currentCar == string.Empty)
 			{
-				this.currentCar = rXXX.GetRZ(list2, this.kontrolaRidici.CAS_OD);
+				this.currentCar = rXXX.GetRZ(cardBlocks, this.kontrolaRidici.CAS_OD);
 			}
-			foreach (NormInterval current6 in normInterval)
+			foreach (NormInterval interval in intervals)
 			{
 				bool useAttributeDescription = false;
 				// For rule codes containing 췜, the description comes from the first attribute, so
 				// such a rule needs at least one attribute.
-				if (current6.NormKod.Contains(a.bm.췜()))
+				if (interval.NormKod.Contains(a.bm.췜()))
 				{
 					useAttributeDescription = true;
 				}
-				AetrResult actResult = rXXX.GetActResult(current6.NormKod, a.bm.췟춐(), this.dataRidic);
+				AetrResult actResult = rXXX.GetActResult(interval.NormKod, a.bm.췟춐(), this.dataRidic);
 				// An interval with no result for this group prints nothing.
 				if (actResult != null)
 				{
-					if (lastNorm != current6.NormKod)
+					if (lastNorm != interval.NormKod)
 					{
 						base.AddBlock(a.bm.췎춆());
-						SetValue(a.bm.춺췦(), a.bm.췥(), Fmt.DayName(rXXX.DateFinal(current6.CAS_OD, this.utc).DayOfWeek).ToString());
-						SetValue(a.bm.췖췻(), a.bm.췥(), rXXX.DateFinal(current6.CAS_OD, this.utc).ToShortDateString() + a.bm.췧춾() + rXXX.DateFinal(current6.CAS_OD, this.utc).ToShortTimeString());
+						SetValue(a.bm.춺췦(), a.bm.췥(), Fmt.DayName(rXXX.DateFinal(interval.CAS_OD, this.utc).DayOfWeek).ToString());
+						SetValue(a.bm.췖췻(), a.bm.췥(), rXXX.DateFinal(interval.CAS_OD, this.utc).ToShortDateString() + a.bm.췧춾() + rXXX.DateFinal(interval.CAS_OD, this.utc).ToShortTimeString());
 						if (useAttributeDescription)
 						{
 							SetValue(a.bm.췎춆(), a.bm.췥(), actResult.Norma.Attributes[0].Description);
@@ -408,89 +408,89 @@ namespace lornerex.Welmerio.Reports
 						{
 							SetValue(a.bm.췎춆(), a.bm.췥(), actResult.Norma.Description);
 						}
-						lastNorm = current6.NormKod;
+						lastNorm = interval.NormKod;
 					}
-					List<AetrItem> list3 = rXXX.GetItem(current6.CAS_OD, current6.CAS_DO, actResult.Items);
-					List<AetrItem> list4 = rXXX.GetItem(current6.CAS_OD, current6.CAS_DO, this.dataRidic.Aetr.ItemsFull);
+					List<AetrItem> resultItems = rXXX.GetItem(interval.CAS_OD, interval.CAS_DO, actResult.Items);
+					List<AetrItem> fullItems = rXXX.GetItem(interval.CAS_OD, interval.CAS_DO, this.dataRidic.Aetr.ItemsFull);
 					bool noFullItem = false;
 					DateTime dateTime = DateTime.MinValue;
-					DateTime dateTime2 = DateTime.MinValue;
+					DateTime activityEnd = DateTime.MinValue;
 					bool cardRemoved = false;
-					foreach (AetrItem current7 in list3)
+					foreach (AetrItem resultItem in resultItems)
 					{
 						// Clips each activity to the rule interval before splitting it into rows.
-						if (current7.Time < current6.CAS_OD)
+						if (resultItem.Time < interval.CAS_OD)
 						{
-							dateTime = rXXX.GetHighDate(current7.Time, current6.CAS_OD);
+							dateTime = rXXX.GetHighDate(resultItem.Time, interval.CAS_OD);
 						}
 						else
 						{
-							dateTime = current7.Time;
+							dateTime = resultItem.Time;
 						}
-                        if (current7.TimeEnd > current6.CAS_DO)
+                        if (resultItem.TimeEnd > interval.CAS_DO)
                         {
-                            dateTime2 = rXXX.GetLowDate(current6.CAS_DO, current7.TimeEnd);
+                            activityEnd = rXXX.GetLowDate(interval.CAS_DO, resultItem.TimeEnd);
                         }
                         else
                         {
-                            dateTime2 = current7.TimeEnd;
+                            activityEnd = resultItem.TimeEnd;
                         }
 						// Splits one activity into rows at each boundary inside it: the end of the
 						// matching full item, a document edge, or the next odometer event. The
 						// loop moves on only when lowDate ends up later than dateTime.
-						while (dateTime < dateTime2)
+						while (dateTime < activityEnd)
 						{
 							// noFullItem marks that no full item covers this moment. The activity then
 							// stands in for aetrItem, and the second column gets placeholders
 							// instead of its own times.
-							AetrItem aetrItem = rXXX.FindItem(dateTime, list4);
+							AetrItem aetrItem = rXXX.FindItem(dateTime, fullItems);
 							if (aetrItem == null)
 							{
-								aetrItem = current7;
+								aetrItem = resultItem;
 								noFullItem = true;
 							}
 							else
 							{
 								noFullItem = false;
 							}
-							DateTime lowDate = rXXX.GetLowDate(dateTime2, aetrItem.TimeEnd);
+							DateTime lowDate = rXXX.GetLowDate(activityEnd, aetrItem.TimeEnd);
 							// Row order at one moment: documents already running, removals, the
 							// day header, insertions, documents starting now, then the activity
 							// row. Documents that began earlier are repeated here as continuing.
-							List<bbDOKLAD> list5 = rXXX.FindDoklads(dateTime, this.dataRidic.Doklady.Items);
-							if (list5.Count > 0)
+							List<bbDOKLAD> doklady = rXXX.FindDoklads(dateTime, this.dataRidic.Doklady.Items);
+							if (doklady.Count > 0)
 							{
-								foreach (bbDOKLAD current8 in list5)
+								foreach (bbDOKLAD doklad in doklady)
 								{
-									if (current8.CAS_OD < dateTime)
+									if (doklad.CAS_OD < dateTime)
 									{
 										base.AddBlock(a.bm.췝췏());
-										SetValue(a.bm.췝축(), a.bm.췥(), rXXX.DateFinal(current8.CAS_OD, this.utc).ToString());
-										SetValue(a.bm.췧췔(), a.bm.췥(), current8.TYP_STR);
-										SetValue(a.bm.췖췬(), a.bm.췥(), rXXX.DateFinal(current8.CAS_DO, this.utc).ToString());
+										SetValue(a.bm.췝축(), a.bm.췥(), rXXX.DateFinal(doklad.CAS_OD, this.utc).ToString());
+										SetValue(a.bm.췧췔(), a.bm.췥(), doklad.TYP_STR);
+										SetValue(a.bm.췖췬(), a.bm.췥(), rXXX.DateFinal(doklad.CAS_DO, this.utc).ToString());
 									}
 								}
 							}
-							List<OdoItem> list6 = rXXX.FindItemsByTime(this.odoItems, dateTime);
+							List<OdoItem> odoItemsAtTime = rXXX.FindItemsByTime(this.odoItems, dateTime);
 							
-							if (list6.Count > 0)
+							if (odoItemsAtTime.Count > 0)
 							{
 
-								foreach (OdoItem current9 in list6)
+								foreach (OdoItem odoEvent in odoItemsAtTime)
 								{
 									// A removal clears the current vehicle and sets cardRemoved, so
 									// following rows show the second column as unknown until an
 									// insertion.
-									if (current9.Type == a.bm.췝췱() )
+									if (odoEvent.Type == a.bm.췝췱() )
                                     {
 										
 										base.AddBlock(a.bm.췷춠());
-                                        SetValue(a.bm.췺(), a.bm.췥(), rXXX.DateFinal(current9.Time, this.utc).ToString());
-                                        SetValue(a.bm.췰췢(), a.bm.췥(), current9.Car);
-                                        SetValue(a.bm.춌춽(), a.bm.췥(), current9.Odo.ToString() + a.bm.췰췽());
+                                        SetValue(a.bm.췺(), a.bm.췥(), rXXX.DateFinal(odoEvent.Time, this.utc).ToString());
+                                        SetValue(a.bm.췰췢(), a.bm.췥(), odoEvent.Car);
+                                        SetValue(a.bm.춌춽(), a.bm.췥(), odoEvent.Odo.ToString() + a.bm.췰췽());
                                         currentCar = string.Empty;
                                         cardRemoved = true;
-                                        if (current9.Source == a.bm.췑춏())
+                                        if (odoEvent.Source == a.bm.췑춏())
                                         {
                                             SetValue(a.bm.췧췔(), a.bm.췥(), REPLNG.vyjmutikolecka);
                                         }
@@ -508,19 +508,19 @@ namespace lornerex.Welmerio.Reports
 								SetValue(a.bm.췖췻(), a.bm.췥(), rXXX.DateFinal(dateTime, this.utc).ToShortDateString());
 								t = dateTime;
 							}
-							if (list6.Count > 0)
+							if (odoItemsAtTime.Count > 0)
 							{
-								foreach (OdoItem current10 in list6)
+								foreach (OdoItem odoEvent in odoItemsAtTime)
 								{
-                                    if (current10.Type == a.bm.췳츂() )
+                                    if (odoEvent.Type == a.bm.췳츂() )
                                     {
 										base.AddBlock(a.bm.췷춠());
-                                        SetValue(a.bm.췺(), a.bm.췥(), rXXX.DateFinal(current10.Time, this.utc).ToString());
-                                        SetValue(a.bm.춌춽(), a.bm.췥(), current10.Odo.ToString() + a.bm.췰췽());
-                                        SetValue(a.bm.췰췢(), a.bm.췥(), current10.Car);
-                                        currentCar = current10.Car;
+                                        SetValue(a.bm.췺(), a.bm.췥(), rXXX.DateFinal(odoEvent.Time, this.utc).ToString());
+                                        SetValue(a.bm.춌춽(), a.bm.췥(), odoEvent.Odo.ToString() + a.bm.췰췽());
+                                        SetValue(a.bm.췰췢(), a.bm.췥(), odoEvent.Car);
+                                        currentCar = odoEvent.Car;
                                         cardRemoved = false;
-                                        if (current10.Source == a.bm.췑춏())
+                                        if (odoEvent.Source == a.bm.췑춏())
                                         {
                                             SetValue(a.bm.췧췔(), a.bm.췥(), REPLNG.vlozenikolecka);
                                         }
@@ -531,15 +531,15 @@ namespace lornerex.Welmerio.Reports
                                     }
 								}
 							}
-							if (list5.Count > 0)
+							if (doklady.Count > 0)
 							{
-								foreach (bbDOKLAD current11 in list5)
+								foreach (bbDOKLAD doklad in doklady)
 								{
-									if (current11.CAS_OD == dateTime)
+									if (doklad.CAS_OD == dateTime)
 									{
 										// A document whose start equals its end is printed with
 										// the point-event block.
-										if (current11.CAS_OD == current11.CAS_DO)
+										if (doklad.CAS_OD == doklad.CAS_DO)
 										{
 											base.AddBlock(a.bm.췰췰());
 										}
@@ -547,33 +547,33 @@ namespace lornerex.Welmerio.Reports
 										{
 											base.AddBlock(a.bm.췝췔());
 										}
-										SetValue(a.bm.췝축(), a.bm.췥(), rXXX.DateFinal(current11.CAS_OD, this.utc).ToString());
-										SetValue(a.bm.췧췔(), a.bm.췥(), current11.TYP_STR);
-										SetValue(a.bm.췖췬(), a.bm.췥(), rXXX.DateFinal(current11.CAS_DO, this.utc).ToString());
+										SetValue(a.bm.췝축(), a.bm.췥(), rXXX.DateFinal(doklad.CAS_OD, this.utc).ToString());
+										SetValue(a.bm.췧췔(), a.bm.췥(), doklad.TYP_STR);
+										SetValue(a.bm.췖췬(), a.bm.췥(), rXXX.DateFinal(doklad.CAS_DO, this.utc).ToString());
 									}
 								}
 							}
 							bbDOKLAD nearDoklad = rXXX.GetNearDoklad(dateTime, lowDate, this.dataRidic.Doklady.Items);
 							if (nearDoklad != null)
 							{
-								DateTime d = lowDate;
-								DateTime d2 = lowDate;
+								DateTime startCandidate = lowDate;
+								DateTime endCandidate = lowDate;
 								// Only document edges strictly between dateTime and lowDate may
 								// shorten the row, so a document cannot leave the row empty.
 								if (nearDoklad.CAS_OD > dateTime && nearDoklad.CAS_OD < lowDate)
 								{
-									d = nearDoklad.CAS_OD;
+									startCandidate = nearDoklad.CAS_OD;
 								}
 								if (nearDoklad.CAS_DO > dateTime && nearDoklad.CAS_DO < lowDate)
 								{
-									d2 = nearDoklad.CAS_DO;
+									endCandidate = nearDoklad.CAS_DO;
 								}
-								lowDate = rXXX.GetLowDate(d, d2);
+								lowDate = rXXX.GetLowDate(startCandidate, endCandidate);
 							}
-							OdoItem odoItem2 = rXXX.FindNextItem(this.odoItems, dateTime);
-							if (odoItem2 != null)
+							OdoItem nextOdo = rXXX.FindNextItem(this.odoItems, dateTime);
+							if (nextOdo != null)
 							{
-								lowDate = rXXX.GetLowDate(lowDate, odoItem2.Time);
+								lowDate = rXXX.GetLowDate(lowDate, nextOdo.Time);
 							}
 							// Every time cell starts as 췖췣. Only a row that begins or ends at an
 							// item's real boundary gets that time and length, so a split activity
@@ -586,15 +586,15 @@ namespace lornerex.Welmerio.Reports
 							SetValue(a.bm.췝춣(), a.bm.췥(), a.bm.췖췣());
 							SetValue(a.bm.췝춤(), a.bm.췥(), a.bm.췖췣());
 							SetValue(a.bm.췝춆(), a.bm.췥(), a.bm.췖췣());
-							SetValue(a.bm.췝춡(), a.bm.췥(), Fmt.TypCinnosti(current7.Typ));
-							SetValue(a.bm.췝췽(), a.bm.췖춉(), current7.Typ);
-							SetValue(a.bm.췝췡(), a.bm.췖춉(), Fmt.GetIconcrew(current7.Osadka));
-							SetValue(a.bm.췝췄(), a.bm.췥(), Fmt.TypCinnosti(current7.Typ));
-							SetValue(a.bm.췝췄(), a.bm.춺췫(), Colors.ActivityToColor(current7.Typ));
+							SetValue(a.bm.췝춡(), a.bm.췥(), Fmt.TypCinnosti(resultItem.Typ));
+							SetValue(a.bm.췝췽(), a.bm.췖춉(), resultItem.Typ);
+							SetValue(a.bm.췝췡(), a.bm.췖춉(), Fmt.GetIconcrew(resultItem.Osadka));
+							SetValue(a.bm.췝췄(), a.bm.췥(), Fmt.TypCinnosti(resultItem.Typ));
+							SetValue(a.bm.췝췄(), a.bm.춺췫(), Colors.ActivityToColor(resultItem.Typ));
 							// An activity of type 췓췦 inside one of actResult.TODS intervals is
 							// shown as TOD in CornflowerBlue, overriding the text and colour just
 							// set.
-							if (current7.Typ == a.bm.췓췦() && actResult.TODS.InsideIntervals(dateTime))
+							if (resultItem.Typ == a.bm.췓췦() && actResult.TODS.InsideIntervals(dateTime))
 							{
 								SetValue(a.bm.췝췄(), a.bm.춺췫(), Color.CornflowerBlue);
 								SetValue(a.bm.췝췄(), a.bm.췥(), REPLNG.TOD);
@@ -616,29 +616,29 @@ namespace lornerex.Welmerio.Reports
 									SetValue(a.bm.췝춖(), a.bm.췥(), REPLNG.UNK);
 								}
 							}
-							if (dateTime == current7.Time)
+							if (dateTime == resultItem.Time)
 							{
-								SetValue(a.bm.췝춽(), a.bm.췥(), rXXX.DateFinal(current7.Time, this.utc).ToString(a.bm.췎()));
+								SetValue(a.bm.췝춽(), a.bm.췥(), rXXX.DateFinal(resultItem.Time, this.utc).ToString(a.bm.췎()));
 							}
 							if (dateTime == aetrItem.Time && !noFullItem)
 							{
 								SetValue(a.bm.췝춣(), a.bm.췥(), rXXX.DateFinal(aetrItem.Time, this.utc).ToString(a.bm.췎()));
 							}
-							if (lowDate == current7.TimeEnd)
+							if (lowDate == resultItem.TimeEnd)
 							{
-								SetValue(a.bm.췝췭(), a.bm.췥(), rXXX.DateFinal(current7.TimeEnd, this.utc).ToString(a.bm.췎()));
-								SetValue(a.bm.췝춶(), a.bm.췥(), current7.TimeLength.ToString());
+								SetValue(a.bm.췝췭(), a.bm.췥(), rXXX.DateFinal(resultItem.TimeEnd, this.utc).ToString(a.bm.췎()));
+								SetValue(a.bm.췝춶(), a.bm.췥(), resultItem.TimeLength.ToString());
                                 // Messages are fetched only on the row where the activity ends and
                                 // cover its whole span, so they print once, under its last row.
                                 // The lists are cleared after printing so later rows do not repeat
                                 // them.
                                 if (this.showMessages)
                                 {
-                                    this.messages = r9XX.GetMessages(actResult.Messages.GetMessages(current7.Time, current7.TimeEnd), AetrMessage.AetrMessageType.MSG);
+                                    this.messages = r9XX.GetMessages(actResult.Messages.GetMessages(resultItem.Time, resultItem.TimeEnd), AetrMessage.AetrMessageType.MSG);
                                 }
                                 if (this.showExtendedMessages)
                                 {
-                                    this.extendedMessages = r9XX.GetMessages(actResult.Messages.GetMessages(current7.Time, current7.TimeEnd), AetrMessage.AetrMessageType.ROZSIRIT);
+                                    this.extendedMessages = r9XX.GetMessages(actResult.Messages.GetMessages(resultItem.Time, resultItem.TimeEnd), AetrMessage.AetrMessageType.ROZSIRIT);
                                 }
                             }
 							if (lowDate == aetrItem.TimeEnd && !noFullItem)
@@ -655,22 +655,22 @@ namespace lornerex.Welmerio.Reports
 							// Extended messages print before ordinary ones.
 							if (this.extendedMessages.Count > 0)
 							{
-								foreach (AetrMessage current12 in this.extendedMessages)
+								foreach (AetrMessage extendedMessage in this.extendedMessages)
 								{
 									base.AddBlock(a.bm.췗춝());
 									SetValue(a.bm.췝췑(), a.bm.췥(), string.Concat(new string[]
 									{
-										current12.Text,
+										extendedMessage.Text,
 										a.bm.췍(),
-										current12.Zakon,
+										extendedMessage.Zakon,
 										a.bm.췧춵(),
-										rXXX.DateFinal(current12.CAS_OD, this.utc).ToShortDateString(),
+										rXXX.DateFinal(extendedMessage.CAS_OD, this.utc).ToShortDateString(),
 										a.bm.췧춾(),
-										rXXX.DateFinal(current12.CAS_OD, this.utc).ToShortTimeString(),
+										rXXX.DateFinal(extendedMessage.CAS_OD, this.utc).ToShortTimeString(),
 										a.bm.춫(),
-										rXXX.DateFinal(current12.CAS_DO, this.utc).ToShortDateString(),
+										rXXX.DateFinal(extendedMessage.CAS_DO, this.utc).ToShortDateString(),
 										a.bm.췧춾(),
-										rXXX.DateFinal(current12.CAS_DO, this.utc).ToShortTimeString(),
+										rXXX.DateFinal(extendedMessage.CAS_DO, this.utc).ToShortTimeString(),
 										a.bm.췜춺()
 									}));
 								}
@@ -678,22 +678,22 @@ namespace lornerex.Welmerio.Reports
 							}
 							if (this.messages.Count > 0)
 							{
-								foreach (AetrMessage current13 in this.messages)
+								foreach (AetrMessage message in this.messages)
 								{
 									base.AddBlock(a.bm.춺춧());
 									SetValue(a.bm.췝췑(), a.bm.췥(), string.Concat(new string[]
 									{
-										current13.Text,
+										message.Text,
 										a.bm.췍(),
-										current13.Zakon,
+										message.Zakon,
 										a.bm.췧춵(),
-										rXXX.DateFinal(current13.CAS_OD, this.utc).ToShortDateString(),
+										rXXX.DateFinal(message.CAS_OD, this.utc).ToShortDateString(),
 										a.bm.췧춾(),
-										rXXX.DateFinal(current13.CAS_OD, this.utc).ToShortTimeString(),
+										rXXX.DateFinal(message.CAS_OD, this.utc).ToShortTimeString(),
 										a.bm.춫(),
-										rXXX.DateFinal(current13.CAS_DO, this.utc).ToShortDateString(),
+										rXXX.DateFinal(message.CAS_DO, this.utc).ToShortDateString(),
 										a.bm.췧춾(),
-										rXXX.DateFinal(current13.CAS_DO, this.utc).ToShortTimeString(),
+										rXXX.DateFinal(message.CAS_DO, this.utc).ToShortTimeString(),
 										a.bm.췜춺()
 									}));
 								}
