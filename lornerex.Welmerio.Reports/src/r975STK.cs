@@ -281,20 +281,20 @@ namespace lornerex.Welmerio.Reports
             }
             // Remove(1) keeps the first character of each code as its group, so "123" belongs to
             // group "1". An empty entry would make Remove(1) throw.
-            List<string> list2 = r9XX.STR_LIST(vehicleControl.Params.GetString(ReportID + a.bm.춯췮()), a.bm.춵());
-            List<string> list3 = new List<string>();
-            foreach (string item2 in list2)
+            List<string> codes = r9XX.STR_LIST(vehicleControl.Params.GetString(ReportID + a.bm.춯췮()), a.bm.춵());
+            List<string> codeGroups = new List<string>();
+            foreach (string code in codes)
             {
-                if (!list3.Contains(item2.Remove(1)))
+                if (!codeGroups.Contains(code.Remove(1)))
                 {
-                    list3.Add(item2.Remove(1));
+                    codeGroups.Add(code.Remove(1));
                 }
             }
             // Only groups 0 to 8 are checked. A group holding a code forces its flags here,
             // whatever the user clicked before.
             for (int i = 0; i < 9; i++)
             {
-                if (list3.Contains(i.ToString()))
+                if (codeGroups.Contains(i.ToString()))
                 {
                     vehicleControl.Params.SetString(ReportID + a.bm.춯췦() + i, a.bm.춐());
                     vehicleControl.Params.SetString(ReportID + a.bm.췑춏() + i, a.bm.춐());
@@ -308,30 +308,30 @@ namespace lornerex.Welmerio.Reports
             UpdateCheck();
             // Each code's severity and page parent are collected once, for colouring and page
             // highlighting below.
-            StringBuilder stringBuilder2 = new StringBuilder();
-            List<string> list4 = new List<string>();
-            foreach (string item3 in list2)
+            StringBuilder codeList = new StringBuilder();
+            List<string> relevances = new List<string>();
+            foreach (string code in codes)
             {
-                STKErr item4 = STK.GetCaption(ReportID, item3);
-                if (!list4.Contains(item4.Relevance))
+                STKErr defect = STK.GetCaption(ReportID, code);
+                if (!relevances.Contains(defect.Relevance))
                 {
-                    list4.Add(item4.Relevance);
+                    relevances.Add(defect.Relevance);
                 }
-                if (!pageParents.Contains(item4.PageParent))
+                if (!pageParents.Contains(defect.PageParent))
                 {
-                    pageParents.Add(item4.PageParent);
+                    pageParents.Add(defect.PageParent);
                 }
                 if (showRelevance)
                 {
                     // This is set inside the loop, so with no codes the item keeps its template
                     // text.
                     base.SetValue(a.bm.춯춢(), a.bm.췥(), a.bm.춯춍());
-                    stringBuilder2 = r9XX.STR_LISTAPP(stringBuilder2, item4.Kod + a.bm.춯췣() + item4.Relevance + a.bm.췗춸(), a.bm.췍());
+                    codeList = r9XX.STR_LISTAPP(codeList, defect.Kod + a.bm.춯췣() + defect.Relevance + a.bm.췗춸(), a.bm.췍());
                 }
                 else
                 {
                     base.SetValue(a.bm.춯춢(), a.bm.췥(), a.bm.춯췩());
-                    stringBuilder2 = r9XX.STR_LISTAPP(stringBuilder2, item4.Kod, a.bm.췍());
+                    codeList = r9XX.STR_LISTAPP(codeList, defect.Kod, a.bm.췍());
                 }
             }
             // When false, both severity items show the stored values without colour.
@@ -344,7 +344,7 @@ namespace lornerex.Welmerio.Reports
             {
                 // Order matters. The second check runs last and clears and unchecks 췉춻, so 췓춓 wins
                 // when both severities are present.
-                if (list4.Contains(a.bm.췊췜()))
+                if (relevances.Contains(a.bm.췊췜()))
                 {
                     base.SetValue(a.bm.췉춻(), a.bm.췥(), a.bm.춐());
                     base.SetValue(a.bm.췉춻(), a.bm.췰췅(), Color.DarkOrange);
@@ -354,7 +354,7 @@ namespace lornerex.Welmerio.Reports
                     r9XX.SetValue(this, vehicleControl, a.bm.췉춻());
                     base.SetValue(a.bm.췉춻(), a.bm.췰췅(), Color.Yellow);
                 }
-                if (list4.Contains(a.bm.췓춓()))
+                if (relevances.Contains(a.bm.췓춓()))
                 {
                     base.SetValue(a.bm.췉췎(), a.bm.췥(), a.bm.춐());
                     base.SetValue(a.bm.췉췎(), a.bm.췰췅(), Color.DarkOrange);
@@ -369,9 +369,9 @@ namespace lornerex.Welmerio.Reports
             }
             // The code list is shown in front of the stored note but never saved into it, so a
             // rebuild does not duplicate it.
-            if (stringBuilder2.Length > 0)
+            if (codeList.Length > 0)
             {
-                base.SetValue(ReportID + a.bm.춲춥(), a.bm.췥(), stringBuilder2.ToString() + a.bm.췧춹() + vehicleControl.Params.GetString(ReportID + a.bm.춲춥()));
+                base.SetValue(ReportID + a.bm.춲춥(), a.bm.췥(), codeList.ToString() + a.bm.췧춹() + vehicleControl.Params.GetString(ReportID + a.bm.춲춥()));
             }
             else
             {
@@ -419,11 +419,11 @@ namespace lornerex.Welmerio.Reports
             AddBlock(a.bm.췎충());
             // Every page that holds a selected code is highlighted, except the one excluded
             // parent.
-            foreach (string item5 in pageParents)
+            foreach (string pageParent in pageParents)
             {
-                if (item5 != a.bm.출춾())
+                if (pageParent != a.bm.출춾())
                 {
-                    base.SetValue(a.bm.춯췃() + item5, a.bm.춺췫(), Color.Coral);
+                    base.SetValue(a.bm.춯췃() + pageParent, a.bm.춺췫(), Color.Coral);
                 }
             }
         }
@@ -471,29 +471,29 @@ namespace lornerex.Welmerio.Reports
             if (vehicleControl.Params.GetString(name) == a.bm.춐())
             {
                 List<string> list = r9XX.STR_LIST(vehicleControl.Params.GetString(ReportID + a.bm.춯췮()), a.bm.춵());
-                List<string> list2 = new List<string>();
-                List<string> list3 = new List<string>();
+                List<string> groupCodes = new List<string>();
+                List<string> otherCodes = new List<string>();
                 foreach (string item in list)
                 {
                     if (item.Remove(1) == number)
                     {
-                        if (!list2.Contains(item))
+                        if (!groupCodes.Contains(item))
                         {
-                            list2.Add(item);
+                            groupCodes.Add(item);
                         }
                     }
                     else
                     {
-                        list3.Add(item);
+                        otherCodes.Add(item);
                     }
                 }
-                if (list2.Count > 0)
+                if (groupCodes.Count > 0)
                 {
-                    if (TG_MESSAGE.Show(REPLNG.strwarning, a.bm.춯취() + r9XX.STR_LIST(list2, a.bm.춵()), REPLNG.strbutok, REPLNG.strbutstorno) == TG_MESSAGE.TG_MESSAGE_RESULT.btn2)
+                    if (TG_MESSAGE.Show(REPLNG.strwarning, a.bm.춯취() + r9XX.STR_LIST(groupCodes, a.bm.춵()), REPLNG.strbutok, REPLNG.strbutstorno) == TG_MESSAGE.TG_MESSAGE_RESULT.btn2)
                     {
                         return;
                     }
-                    vehicleControl.Params.SetString(ReportID + a.bm.춯췮(), r9XX.STR_LIST(list3, a.bm.춵()));
+                    vehicleControl.Params.SetString(ReportID + a.bm.춯췮(), r9XX.STR_LIST(otherCodes, a.bm.춵()));
                 }
                 vehicleControl.Params.SetString(name, string.Empty);
                 vehicleControl.Params.SetString(ReportID + a.bm.춯춝() + number, a.bm.춐());
@@ -521,29 +521,29 @@ namespace lornerex.Welmerio.Reports
             List<string> list = r9XX.STR_LIST(vehicleControl.Params.GetString(ReportID + a.bm.춯췮()), a.bm.춵());
             if (list.Count > 0)
             {
-                List<string> list2 = new List<string>();
-                List<string> list3 = new List<string>();
+                List<string> groupCodes = new List<string>();
+                List<string> otherCodes = new List<string>();
                 foreach (string item in list)
                 {
                     if (item.Remove(1) == number)
                     {
-                        if (!list2.Contains(item))
+                        if (!groupCodes.Contains(item))
                         {
-                            list2.Add(item);
+                            groupCodes.Add(item);
                         }
                     }
                     else
                     {
-                        list3.Add(item);
+                        otherCodes.Add(item);
                     }
                 }
-                if (list2.Count > 0)
+                if (groupCodes.Count > 0)
                 {
-                    if (TG_MESSAGE.Show(REPLNG.strwarning, a.bm.춯취() + r9XX.STR_LIST(list2, a.bm.춵()), REPLNG.strbutok, REPLNG.strbutstorno) == TG_MESSAGE.TG_MESSAGE_RESULT.btn2)
+                    if (TG_MESSAGE.Show(REPLNG.strwarning, a.bm.춯취() + r9XX.STR_LIST(groupCodes, a.bm.춵()), REPLNG.strbutok, REPLNG.strbutstorno) == TG_MESSAGE.TG_MESSAGE_RESULT.btn2)
                     {
                         return;
                     }
-                    vehicleControl.Params.SetString(ReportID + a.bm.춯췮(), r9XX.STR_LIST(list3, a.bm.춵()));
+                    vehicleControl.Params.SetString(ReportID + a.bm.춯췮(), r9XX.STR_LIST(otherCodes, a.bm.춵()));
                 }
             }
             vehicleControl.Params.SetString(name, a.bm.춐());
