@@ -503,19 +503,19 @@ namespace lornerex.Welmerio.Reports
 			    return aetrResults;
 			}
 
-			foreach (lornerex.Welmerio.AetrIII.Core.AetrResult item2 in results)
+			foreach (lornerex.Welmerio.AetrIII.Core.AetrResult result in results)
 			{
-				if (item2.Norma.Description == param)
+				if (result.Norma.Description == param)
 				{
-					aetrResults.Add(item2);
+					aetrResults.Add(result);
 					return aetrResults;
 				}
 			}
 
 			REPParams.SetParam(prefix + a.bm.춺츄(), string.Empty);
-			foreach (lornerex.Welmerio.AetrIII.Core.AetrResult item3 in results)
+			foreach (lornerex.Welmerio.AetrIII.Core.AetrResult result in results)
 			{
-				aetrResults.Add(item3);
+				aetrResults.Add(result);
 			}
 
 			return aetrResults;
@@ -661,21 +661,21 @@ namespace lornerex.Welmerio.Reports
 		public static List<lornerex.Welmerio.AetrIII.Libs.AetrInterval> ClipIntervalsUniversal(List<lornerex.Welmerio.AetrIII.Libs.AetrInterval> intervals, DateTime from, DateTime to)
 		{
 			List<lornerex.Welmerio.AetrIII.Libs.AetrInterval> list = new List<lornerex.Welmerio.AetrIII.Libs.AetrInterval>();
-			List<lornerex.Welmerio.AetrIII.Libs.AetrInterval> list2 = new List<lornerex.Welmerio.AetrIII.Libs.AetrInterval>();
+			List<lornerex.Welmerio.AetrIII.Libs.AetrInterval> universalIntervals = new List<lornerex.Welmerio.AetrIII.Libs.AetrInterval>();
 			foreach (lornerex.Welmerio.AetrIII.Libs.AetrInterval item in intervals)
 			{
-				list2.Add(new lornerex.Welmerio.AetrIII.Libs.AetrInterval(item.CAS_OD.ToUniversalTime(), item.CAS_DO.ToUniversalTime()));
+				universalIntervals.Add(new lornerex.Welmerio.AetrIII.Libs.AetrInterval(item.CAS_OD.ToUniversalTime(), item.CAS_DO.ToUniversalTime()));
 			}
 
-			foreach (lornerex.Welmerio.AetrIII.Libs.AetrInterval item2 in list2)
+			foreach (lornerex.Welmerio.AetrIII.Libs.AetrInterval interval in universalIntervals)
 			{
-				if (item2.CAS_DO > from && item2.CAS_DO < to)
+				if (interval.CAS_DO > from && interval.CAS_DO < to)
 				{
 					lornerex.Welmerio.AetrIII.Libs.AetrInterval aetrInterval = new lornerex.Welmerio.AetrIII.Libs.AetrInterval(DateTime.MinValue, DateTime.MinValue);
-					aetrInterval.CAS_DO = item2.CAS_DO;
-					if (item2.CAS_OD >= from)
+					aetrInterval.CAS_DO = interval.CAS_DO;
+					if (interval.CAS_OD >= from)
 					{
-						aetrInterval.CAS_OD = item2.CAS_OD;
+						aetrInterval.CAS_OD = interval.CAS_OD;
 					}
 					else
 					{
@@ -690,13 +690,13 @@ namespace lornerex.Welmerio.Reports
 					continue;
 				}
 
-				if (item2.CAS_OD > from && item2.CAS_OD < to)
+				if (interval.CAS_OD > from && interval.CAS_OD < to)
 				{
 					lornerex.Welmerio.AetrIII.Libs.AetrInterval aetrInterval2 = new lornerex.Welmerio.AetrIII.Libs.AetrInterval(DateTime.MinValue, DateTime.MinValue);
-					aetrInterval2.CAS_OD = item2.CAS_OD;
-					if (item2.CAS_DO <= to)
+					aetrInterval2.CAS_OD = interval.CAS_OD;
+					if (interval.CAS_DO <= to)
 					{
-						aetrInterval2.CAS_DO = item2.CAS_DO;
+						aetrInterval2.CAS_DO = interval.CAS_DO;
 					}
 					else
 					{
@@ -708,7 +708,7 @@ namespace lornerex.Welmerio.Reports
 						list.Add(aetrInterval2);
 					}
 				}
-				else if (item2.CAS_OD <= from && item2.CAS_DO >= to && from > DateTime.MinValue && to > DateTime.MinValue)
+				else if (interval.CAS_OD <= from && interval.CAS_DO >= to && from > DateTime.MinValue && to > DateTime.MinValue)
 				{
 					list.Add(new lornerex.Welmerio.AetrIII.Libs.AetrInterval(from, to));
 				}
