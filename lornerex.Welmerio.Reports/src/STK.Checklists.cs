@@ -261,10 +261,10 @@ namespace lornerex.Welmerio.Reports
 			{
 				list.Add(item);
 			}
-			List<char> list2 = new List<char>();
-			list2 = list;
-			list2.Reverse();
-			foreach (char c in list2)
+			List<char> reversedChars = new List<char>();
+			reversedChars = list;
+			reversedChars.Reverse();
+			foreach (char c in reversedChars)
 			{
 				reversedMarker += c;
 			}
@@ -626,15 +626,15 @@ namespace lornerex.Welmerio.Reports
 			}
 			if (arrayList.Count > 0)
 			{
-				foreach (string item2 in arrayList)
+				foreach (string badItem in arrayList)
 				{
 					if (STR_BADITEM == string.Empty)
 					{
-						STR_BADITEM = GetBadItemText(item2);
+						STR_BADITEM = GetBadItemText(badItem);
 					}
 					else
 					{
-						STR_BADITEM = STR_BADITEM + bm.췂췥() + GetBadItemText(item2);
+						STR_BADITEM = STR_BADITEM + bm.췂췥() + GetBadItemText(badItem);
 					}
 				}
 				return false;
