@@ -351,21 +351,21 @@ namespace lornerex.Welmerio.Reports
 				}
 				// Entries are matched by their text, so the first equal string in workDays is the
 				// one edited. editIndex counts the entries before that match.
-				foreach (string item2 in workDays)
+				foreach (string workDay in workDays)
 				{
-					if (item2 == item.Text)
+					if (workDay == item.Text)
 					{
 						editMode = true;
-						if (item2.Contains(ReportStrings.IntervalMarker()))
+						if (workDay.Contains(ReportStrings.IntervalMarker()))
 						{
-							SetDateInterval(HasTime(item.Text), Fmt.ConvertStringToDate(GetIntervalStart(item2)), Fmt.ConvertStringToDate(GetIntervalEnd(item2)));
+							SetDateInterval(HasTime(item.Text), Fmt.ConvertStringToDate(GetIntervalStart(workDay)), Fmt.ConvertStringToDate(GetIntervalEnd(workDay)));
 							gbCondition.Enabled = true;
 							gbByEvidenceDate.Enabled = false;
 							gbByDateInterval.Enabled = true;
 							byEvidenceDate = false;
 							break;
 						}
-						SetEvidenceDate(Fmt.ConvertStringToDate(item2));
+						SetEvidenceDate(Fmt.ConvertStringToDate(workDay));
 						gbCondition.Enabled = true;
 						gbByEvidenceDate.Enabled = true;
 						gbByDateInterval.Enabled = false;
@@ -389,11 +389,11 @@ namespace lornerex.Welmerio.Reports
 				}
 				// Returns right after Remove, because continuing the foreach over a changed
 				// workDays would throw. Only the first equal string is removed.
-				foreach (string item2 in workDays)
+				foreach (string workDay in workDays)
 				{
-					if (item2 == item.Text)
+					if (workDay == item.Text)
 					{
-						workDays.Remove(item2);
+						workDays.Remove(workDay);
 						RefreshWorkDays();
 						return;
 					}

@@ -66,10 +66,10 @@ public class frmSTK : Form
       this.chUNCHK.Text = (string)REPLNG.chSTKTotal + STK.GetTitle(GroupID);
       foreach (string kod in list)
       {
-        ListViewItem item1 = new ListViewItem(STK.GetTextOld(kod));
-        item1.Name = kod;
-        item1.Checked = this.Checked(kod, liChecked);
-        this.listView_STK.Items.Add(item1);
+        ListViewItem listItem = new ListViewItem(STK.GetTextOld(kod));
+        listItem.Name = kod;
+        listItem.Checked = this.Checked(kod, liChecked);
+        this.listView_STK.Items.Add(listItem);
       }
     }
     finally { this.listView_STK.EndUpdate(); }
