@@ -111,12 +111,12 @@ public partial class rXXX
 
     private static IWRecord? FindFirstCard(bbDigitachVozidloNaKarte item, List<IWRecord> CardInCar)
     {
-        foreach (IWRecord item2 in CardInCar)
+        foreach (IWRecord record in CardInCar)
         {
             // Only an exact match on the start time counts.
-            if (item2.CAS_OD == item.Data.VehicleFirstUse.Value)
+            if (record.CAS_OD == item.Data.VehicleFirstUse.Value)
             {
-                return item2;
+                return record;
             }
         }
         return null;
@@ -161,7 +161,7 @@ public partial class rXXX
     /// </summary>
     public static List<IWRecord> NIntervalMerge(DateTime casod, DateTime casdo, List<IWRecord> list1, List<IWRecord> list2)
     {
-        List<IWRecord> list3 = [];
+        List<IWRecord> merged = [];
         DateTime dateTime = casod;
         while (dateTime < casdo)
         {
@@ -179,16 +179,16 @@ public partial class rXXX
                 if (iWRecord2 == null)
                 {
                     DateTime casdo2 = GetLowDate(iWRecord.CAS_DO, IWRecordFindNextTime(dateTime, iWRecord.CAS_DO, list2));
-                    list3.Add(new IWRecord(dateTime, casdo2, iWRecord.Type));
+                    merged.Add(new IWRecord(dateTime, casdo2, iWRecord.Type));
                     dateTime = casdo2;
                     continue;
                 }
                 DateTime casdo3 = GetLowDate(iWRecord2.CAS_DO, iWRecord.CAS_DO);
-                list3.Add(new IWRecord(dateTime, casdo3, IWRecordGetType(iWRecord.Type, iWRecord2.Type)));
+                merged.Add(new IWRecord(dateTime, casdo3, IWRecordGetType(iWRecord.Type, iWRecord2.Type)));
                 dateTime = casdo3;
             }
         }
-        return list3;
+        return merged;
     }
 
     /// <summary>
@@ -274,11 +274,11 @@ public partial class rXXX
         }
         // A zero-length item can never pass the half-open test above, so it is matched only at its
         // exact time. This happens only after no covering item is found.
-        foreach (AetrItem item2 in list)
+        foreach (AetrItem item in list)
         {
-            if (item2.Time == item2.TimeEnd && item2.Time == time)
+            if (item.Time == item.TimeEnd && item.Time == time)
             {
-                return item2;
+                return item;
             }
         }
         return null;
@@ -289,15 +289,15 @@ public partial class rXXX
     /// </summary>
     public static List<bbDOKLAD> FindDoklads(DateTime acttime, List<bbDOKLAD> list)
     {
-        List<bbDOKLAD> list2 = [];
+        List<bbDOKLAD> found = [];
         foreach (bbDOKLAD item in list)
         {
             if (item.CAS_OD == acttime || item.CAS_DO == acttime)
             {
-                list2.Add(item);
+                found.Add(item);
             }
         }
-        return list2;
+        return found;
     }
 
     /// <summary>
