@@ -364,7 +364,7 @@ namespace lornerex.Welmerio.Reports
         public static List<NormInterval> NIntervalPrepare(DateTime casod, DateTime casdo, List<NormInterval> list)
         {
             List<NormInterval> result = new List<NormInterval>();
-            List<NormInterval> result1 = new List<NormInterval>();
+            List<NormInterval> merged = new List<NormInterval>();
             DateTime cas = casod;
 
             while (cas < casdo)
@@ -384,13 +384,13 @@ namespace lornerex.Welmerio.Reports
             }
             if (result.Count > 1)
             {
-                result1 = NIntervalMergeSame(result);
+                merged = NIntervalMergeSame(result);
             }
             else
             {
-                result1 = result;
+                merged = result;
             }
-            return result1;
+            return merged;
         }
         /// <summary>
         /// Joins neighbours with the same NormKod when the next one starts no later than the
@@ -487,15 +487,15 @@ namespace lornerex.Welmerio.Reports
                 {
                     // Each change closes the previous interval at its own time, so the items must
                     // come in time order.
-                    foreach (AetrNormySkupinaZmena item1 in item.NormyMerged.Items) // data pro sesekvenci
+                    foreach (AetrNormySkupinaZmena zmena in item.NormyMerged.Items) // data pro sesekvenci
                     {
                         if (result.Count > 0)
                         {
-                            result[result.Count - 1].CAS_DO = item1.Cas;
+                            result[result.Count - 1].CAS_DO = zmena.Cas;
                         }
                         // The last interval stays open until DateTime.MaxValue and is cut to casdo
                         // by GetNormIntervalStop.
-                        result.Add(new NormInterval(item1.Cas, DateTime.MaxValue, item1.Norma.Description));
+                        result.Add(new NormInterval(zmena.Cas, DateTime.MaxValue, zmena.Norma.Description));
                     }
                 }
             }
@@ -677,29 +677,29 @@ namespace lornerex.Welmerio.Reports
                 // One AetrMessages is added per result, even when empty, so the list keeps the
                 // order and count of datadriver.Aetr.Results.
                 AetrMessages pmsgs = new AetrMessages();
-                foreach (AetrMessage item1 in item.Messages)
+                foreach (AetrMessage message in item.Messages)
                 {
                     // A message belongs to the driver's range by its end time, within (CAS_OD,
                     // CAS_DO]. Non-printable messages are never taken.
-                    if (item1.CAS_DO > datadriver.CAS_OD && item1.CAS_DO <= datadriver.CAS_DO && item1.Printable)
+                    if (message.CAS_DO > datadriver.CAS_OD && message.CAS_DO <= datadriver.CAS_DO && message.Printable)
                     {
                         // Errors and notes are always taken; warnings, user info and information
                         // are taken only when their flag is set.
-                        if (item1.Type == AetrMessage.AetrMessageType.Error || item1.Type == AetrMessage.AetrMessageType.UserError)
+                        if (message.Type == AetrMessage.AetrMessageType.Error || message.Type == AetrMessage.AetrMessageType.UserError)
                         {
-                            pmsgs.Add(item1);
+                            pmsgs.Add(message);
                         }
-                        else if (item1.Type == AetrMessage.AetrMessageType.Warning && wrn)
+                        else if (message.Type == AetrMessage.AetrMessageType.Warning && wrn)
                         {
-                            pmsgs.Add(item1);
+                            pmsgs.Add(message);
                         }
-                        else if (item1.Type == AetrMessage.AetrMessageType.UserInfo && userinfo)
+                        else if (message.Type == AetrMessage.AetrMessageType.UserInfo && userinfo)
                         {
-                            pmsgs.Add(item1);
+                            pmsgs.Add(message);
                         }
-                        else if (item1.Type == AetrMessage.AetrMessageType.Info && info)
+                        else if (message.Type == AetrMessage.AetrMessageType.Info && info)
                         {
-                            pmsgs.Add(item1);
+                            pmsgs.Add(message);
                         }
                     }
                 }
@@ -716,9 +716,9 @@ namespace lornerex.Welmerio.Reports
 
             foreach (AetrMessages item in Mess)
             {
-                foreach (AetrMessage item1 in item)
+                foreach (AetrMessage message in item)
                 {
-                    result.Add(item1);
+                    result.Add(message);
                 }
             }
             return result;
