@@ -335,11 +335,11 @@ public class xxx : bbReport
 				if (arr.Count() == 2)
 				{
 					System.Text.StringBuilder sb = new();
-					var str1 = bbSTAT.STR_STAT(arr[0].Trim());
-					sb.Append(str1);
-					var str2 = arr[1].Trim();
+					var countryName = bbSTAT.STR_STAT(arr[0].Trim());
+					sb.Append(countryName);
+					var region = arr[1].Trim();
 					sb.Append(", ");
-					sb.Append(str2);
+					sb.Append(region);
 					return sb.ToString();
 				}
 				else
