@@ -88,14 +88,14 @@ namespace lornerex.Welmerio.AetrIII.Core
             foreach (AetrNormyZmenaInterval zmenaNormy in zmenyNorem) {
                 if (zmenaNormy.Norma != null) {
 
-                    AetrResult result0 = ResultByNorma(zmenaNormy.Norma.NameWithoutAttribute);
-                    if (result0 != null)
+                    AetrResult normaResult = ResultByNorma(zmenaNormy.Norma.NameWithoutAttribute);
+                    if (normaResult != null)
                     {
-                        AetrIntervals ivs1 = result0.NocniSmeny.VyrizniInterval(
+                        AetrIntervals ivs1 = normaResult.NocniSmeny.VyrizniInterval(
                             zmenaNormy.CAS_OD, zmenaNormy.CAS_DO);
                         groupresult.NocniSmeny.AddIntervals(ivs1);
 
-                        AetrIntervals ivs2 = result0.BePrestavky.VyrizniInterval(
+                        AetrIntervals ivs2 = normaResult.BePrestavky.VyrizniInterval(
                             zmenaNormy.CAS_OD, zmenaNormy.CAS_DO);
                         groupresult.BePrestavky.AddIntervals(ivs2);
                     }

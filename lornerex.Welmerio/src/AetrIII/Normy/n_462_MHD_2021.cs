@@ -423,8 +423,8 @@ namespace lornerex.Welmerio.AetrIII.Normy
                 // gives 255 > 240, so the limit is broken.
                 if (item.Typ == _002_MHD_LNG.DDR)
                 {
-                    double result1 = item.MinuteLength;
-                    porusenaNorma = state.SumPrace + result1 > 4 * 60;
+                    double praceNext = item.MinuteLength;
+                    porusenaNorma = state.SumPrace + praceNext > 4 * 60;
 
                     return item.MinuteLength;
                 }
