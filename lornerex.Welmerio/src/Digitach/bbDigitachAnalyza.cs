@@ -40,13 +40,13 @@ namespace lornerex.Welmerio.Digitach
         public ValbevoActivityChangeInfo FindForTime(DateTime time)
         {
             ValbevoActivityChangeInfo info = null;
-            foreach (ValbevoActivityChangeInfo info2 in this.Aktivity)
+            foreach (ValbevoActivityChangeInfo change in this.Aktivity)
             {
-                if (info2.Cas > time)
+                if (change.Cas > time)
                 {
                     return info;
                 }
-                info = info2;
+                info = change;
             }
             return info;
         }
@@ -136,11 +136,11 @@ namespace lornerex.Welmerio.Digitach
         /// </summary>
         public bool ZacatekNeboKonecRizeni(DateTime time)
         {
-            DateTime time2 = time.AddMinutes(-1.0);
-            DateTime time3 = time.AddMinutes(1.0);
+            DateTime windowStart = time.AddMinutes(-1.0);
+            DateTime windowEnd = time.AddMinutes(1.0);
             foreach (ValbevoActivityChangeInfo info in this.Aktivity)
             {
-                if ((info.Cas >= time2) && (info.Cas <= time3))
+                if ((info.Cas >= windowStart) && (info.Cas <= windowEnd))
                 {
                     if ((info.Cinnost == ValbevoActivityChangeInfoCinnost.dtacRizeni) || (info.Cinnost == ValbevoActivityChangeInfoCinnost.dtacOdpocinek))
                     {
@@ -337,29 +337,29 @@ namespace lornerex.Welmerio.Digitach
 
             // The raw records are collected again because the second check needs each insertion's
             // own times. CardInfo keeps only whole days.
-            List<ValbevoVuCardIWRecord_G2> list2 = new List<ValbevoVuCardIWRecord_G2>();
+            List<ValbevoVuCardIWRecord_G2> iwRecords = new List<ValbevoVuCardIWRecord_G2>();
             foreach (ValbevoDDP_030_VuActivities vu in data.VuActivities)
             {
                 foreach (ValbevoVuCardIWRecord iwRecord in vu.VuCardIWData.VuCardIWRecords)
                 {
-                    list2.Add(ValbevoVuCardIWRecord_G2.FromG1(iwRecord));
+                    iwRecords.Add(ValbevoVuCardIWRecord_G2.FromG1(iwRecord));
                 }
             }
             foreach (ValbevoDDP_030_VuActivities_G2 vuG2 in data.VuActivities_G2)
             {
                 foreach (ValbevoVuCardIWRecord_G2 iwRecord in vuG2.VuCardIWRecordArray.Records)
                 {
-                    list2.Add(iwRecord);
+                    iwRecords.Add(iwRecord);
                 }
             }
             foreach (ValbevoDDP_030_VuActivities_G2_2 vuG2_2 in data.VuActivities_G2_2)
             {
                 foreach (ValbevoVuCardIWRecord_G2 iwRecord in vuG2_2.VuCardIWRecordArray.Records)
                 {
-                    list2.Add(iwRecord);
+                    iwRecords.Add(iwRecord);
                 }
             }
-            foreach (ValbevoVuCardIWRecord_G2 record in list2)
+            foreach (ValbevoVuCardIWRecord_G2 record in iwRecords)
             {
                 bbDigitachAnalyza.CardInfo card = list.Find(record);
                 if (card != null)
