@@ -21,7 +21,7 @@ else{Cursor=Cursors.Cross;}
 // New and cloned items are placed at the snapped LastMousePoint, not at the raw click position.
 // The document itself cannot be cloned.
 if(ClickMode==ReportClickMode.CloneItem){if(TouchedItem!=null){if(TouchedItem is bbReportItemDocument){MessageBox.Show(dp.thta());}
-else{var item2=TouchedItem.Clone() as bbReportItem;item.AddItem(item2,LastMousePoint);}}}
+else{var clone=TouchedItem.Clone() as bbReportItem;item.AddItem(clone,LastMousePoint);}}}
 if(ClickMode==ReportClickMode.AddPage){var page=new bbReportItemBlock();item.AddItem(page,LastMousePoint);}
 if(ClickMode==ReportClickMode.AddText){var txt=new bbReportItemText();item.AddItem(txt,LastMousePoint);}
 if(ClickMode==ReportClickMode.AddImage){var img=new bbReportItemImage();item.AddItem(img,LastMousePoint);}
