@@ -617,20 +617,20 @@ namespace lornerex.Welmerio.Reports
 
 				if (item.CAS_OD > from && item.CAS_OD < to)
 				{
-					lornerex.Welmerio.AetrIII.Libs.AetrInterval aetrInterval2 = new lornerex.Welmerio.AetrIII.Libs.AetrInterval(DateTime.MinValue, DateTime.MinValue);
-					aetrInterval2.CAS_OD = item.CAS_OD;
+					lornerex.Welmerio.AetrIII.Libs.AetrInterval clippedInterval = new lornerex.Welmerio.AetrIII.Libs.AetrInterval(DateTime.MinValue, DateTime.MinValue);
+					clippedInterval.CAS_OD = item.CAS_OD;
 					if (item.CAS_DO <= to)
 					{
-						aetrInterval2.CAS_DO = item.CAS_DO;
+						clippedInterval.CAS_DO = item.CAS_DO;
 					}
 					else
 					{
-						aetrInterval2.CAS_DO = to;
+						clippedInterval.CAS_DO = to;
 					}
 
-					if (aetrInterval2.CAS_OD > DateTime.MinValue && aetrInterval2.CAS_DO > DateTime.MinValue)
+					if (clippedInterval.CAS_OD > DateTime.MinValue && clippedInterval.CAS_DO > DateTime.MinValue)
 					{
-						list.Add(aetrInterval2);
+						list.Add(clippedInterval);
 					}
 				}
 				else if (item.CAS_OD <= from && item.CAS_DO >= to && from > DateTime.MinValue && to > DateTime.MinValue)
@@ -692,20 +692,20 @@ namespace lornerex.Welmerio.Reports
 
 				if (interval.CAS_OD > from && interval.CAS_OD < to)
 				{
-					lornerex.Welmerio.AetrIII.Libs.AetrInterval aetrInterval2 = new lornerex.Welmerio.AetrIII.Libs.AetrInterval(DateTime.MinValue, DateTime.MinValue);
-					aetrInterval2.CAS_OD = interval.CAS_OD;
+					lornerex.Welmerio.AetrIII.Libs.AetrInterval clippedInterval = new lornerex.Welmerio.AetrIII.Libs.AetrInterval(DateTime.MinValue, DateTime.MinValue);
+					clippedInterval.CAS_OD = interval.CAS_OD;
 					if (interval.CAS_DO <= to)
 					{
-						aetrInterval2.CAS_DO = interval.CAS_DO;
+						clippedInterval.CAS_DO = interval.CAS_DO;
 					}
 					else
 					{
-						aetrInterval2.CAS_DO = to;
+						clippedInterval.CAS_DO = to;
 					}
 
-					if (aetrInterval2.CAS_OD > DateTime.MinValue && aetrInterval2.CAS_DO > DateTime.MinValue)
+					if (clippedInterval.CAS_OD > DateTime.MinValue && clippedInterval.CAS_DO > DateTime.MinValue)
 					{
-						list.Add(aetrInterval2);
+						list.Add(clippedInterval);
 					}
 				}
 				else if (interval.CAS_OD <= from && interval.CAS_DO >= to && from > DateTime.MinValue && to > DateTime.MinValue)

@@ -47,12 +47,12 @@ public class r019PlanPraceRid : bbReport
     {
         base.Pages.ClearDocument();
         using lornerex.DBII.bbDBCommander dB = info.Database.CreateCommander();
-        bbRIDIC bbRIDIC2 = bbRIDIC.LoadByID(dB, driverId);
+        bbRIDIC ridic = bbRIDIC.LoadByID(dB, driverId);
         // The template is loaded after clearing, so every rebuild starts from the resource
         // template.
         this.LoadTemplate();
         AddBlock(a.bm.춺춹());
-        SetValue(a.bm.축(), a.bm.췥(), bbRIDIC2.STR_RIDIC);
+        SetValue(a.bm.축(), a.bm.췥(), ridic.STR_RIDIC);
         // An empty stored firm text falls back to the localized default name.
         if (REPParams.GetParam(a.bm.춺춏()) == string.Empty)
         {
