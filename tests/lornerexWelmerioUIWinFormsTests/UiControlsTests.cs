@@ -1,6 +1,10 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using lornerex.Welmerio.UI.WinForms;
 using lornerex.Welmerio.UI.WinForms.Tests;
@@ -136,6 +140,38 @@ namespace WELMERIO.Tests.lornerexWelmerioUIWinFormsTests
 
             var cells = PaintCells(table);
             Assert.Equal(new object[] { 2, 3 }, cells.Where(c => c.Column.Id == "Id").Select(c => c.OriginalValue));
+        }
+
+        // Typing into the number box: each character goes through the text box as a WM_CHAR.
+        static void Type(TextBox box, string text)
+        {
+            var wndProc = typeof(TextBox).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (char ch in text)
+                wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x0102 /* WM_CHAR */, (IntPtr)ch, IntPtr.Zero) });
+        }
+
+        // A dot typed as the decimal point where the culture groups thousands with dots (and a
+        // comma where it groups with commas) is still the decimal point, not a thousands mark.
+        [Theory]
+        [InlineData("de-DE", "1.5")]
+        [InlineData("en-US", "1,5")]
+        [InlineData("cs-CZ", "1.5")]
+        public void NumberControl_TypedDecimalPoint_ReadsAsDecimal(string culture, string typed)
+        {
+            var old = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
+            try
+            {
+                using (var number = new UiControlNumber())
+                {
+                    Type(All<TextBox>(number).Single(), typed);
+                    Assert.Equal(1.5m, number.Value);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = old;
+            }
         }
 
         [Fact]
