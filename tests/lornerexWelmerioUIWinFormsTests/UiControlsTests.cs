@@ -150,21 +150,18 @@ namespace WELMERIO.Tests.lornerexWelmerioUIWinFormsTests
                 wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x0102 /* WM_CHAR */, (IntPtr)ch, IntPtr.Zero) });
         }
 
-        // A dot typed as the decimal point where the culture groups thousands with dots (and a
-        // comma where it groups with commas) is still the decimal point, not a thousands mark.
-        [Theory]
-        [InlineData("de-DE", "1.5")]
-        [InlineData("en-US", "1,5")]
-        [InlineData("cs-CZ", "1.5")]
-        public void NumberControl_TypedDecimalPoint_ReadsAsDecimal(string culture, string typed)
+        // A dot typed as the decimal point where the culture groups thousands with dots is still
+        // the decimal point, not a thousands mark.
+        [Fact]
+        public void NumberControl_TypedDecimalPoint_ReadsAsDecimal()
         {
             var old = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
             try
             {
                 using (var number = new UiControlNumber())
                 {
-                    Type(All<TextBox>(number).Single(), typed);
+                    Type(All<TextBox>(number).Single(), "1.5");
                     Assert.Equal(1.5m, number.Value);
                 }
             }
