@@ -1,9 +1,11 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Windows.Forms;
 using lornerex.Libs.FastII;
 using lornerex.Welmerio.Bussiness;
+using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.WELMERIO;
 using lornerex.Welmerio.WELMERIO.FastII;
 using Xunit;
@@ -49,6 +51,29 @@ namespace WELMERIO.Tests.lornerexWelmerioWELMERIOTests
         {
             Assert.Equal("second", Choose(true));
             Assert.Null(Choose(false));
+        }
+
+        // Back in the list state, the vehicles' admin menu stays hidden from a user without the administration
+        // right. (The window itself cannot be built here: its number boxes need hidden strings, so only the
+        // controls the handler sets are made.)
+        [Fact]
+        public void Vehicle_admin_menu_stays_hidden_without_the_right()
+        {
+            var info = (bbDBAppInfo)FormatterServices.GetUninitializedObject(typeof(bbDBAppInfo));
+            info.PravaxUzivatele = new bbPRAVA_UZIVATELE { Uzivatel = new bbUZIVATEL() };
+            info.PravaxSkupiny = new bbPRAVA_SKUPINY { Skupina = new bbSKUPINA() };
+            var f = (frmFastIIVozidla)FormatterServices.GetUninitializedObject(typeof(frmFastIIVozidla));
+            GC.SuppressFinalize(f);
+            f.info = info;
+            const BindingFlags nf = BindingFlags.NonPublic | BindingFlags.Instance;
+            var admin = new ToolStripSeparator();
+            var filter = new ToolStripDropDownButton();
+            typeof(frmFastIIVozidla).GetField("ADMIN", nf).SetValue(f, admin);
+            typeof(frmFastIIVozidla).GetField("FILTER", nf).SetValue(f, filter);
+            typeof(frmFastIIVozidla).GetField("FII_PREVIEW_CERPACI_DOBA", nf).SetValue(f, new FastIICollapsePanel());
+            typeof(frmFastIIVozidla).GetMethod("FII_VOZIDLA_StateChanged", nf).Invoke(f, new object[] { FastIIDatagrid.FormWinState.Look });
+            Assert.False(admin.Available);
+            Assert.False(filter.Available);
         }
     }
 }

@@ -120,7 +120,7 @@ public class frmFastIIVozidla : Form
         FII_VOZIDLA.ReadOnly = !bbPRAVA.PravoEditaceVozidel(info);
         FII_VOZIDLA.Initialize();
         // The admin menu is shown only with the administration right here. The state-change
-        // handler later sets it again from the window state.
+        // handler later sets it again from the window state and the same right.
         ADMIN.Visible = bbPRAVA.PravoNaAdministraci(info);
         FILTER.Visible = bbPRAVA.PravoNaAdministraci(info);
     }
@@ -288,10 +288,10 @@ public class frmFastIIVozidla : Form
 
     private void FII_VOZIDLA_StateChanged(FastIIDatagrid.FormWinState state)
     {
-        // The admin tools are visible only in the fast table state. The service period panel is
-        // hidden in the tree state.
-        ADMIN.Visible = state == FastIIDatagrid.FormWinState.Look;
-        FILTER.Visible = state == FastIIDatagrid.FormWinState.Look;
+        // The admin tools are visible only in the fast table state and with the administration
+        // right. The service period panel is hidden in the tree state.
+        ADMIN.Visible = state == FastIIDatagrid.FormWinState.Look && bbPRAVA.PravoNaAdministraci(info);
+        FILTER.Visible = state == FastIIDatagrid.FormWinState.Look && bbPRAVA.PravoNaAdministraci(info);
         FII_PREVIEW_CERPACI_DOBA.Visible = state != FastIIDatagrid.FormWinState.Insert;
     }
 
