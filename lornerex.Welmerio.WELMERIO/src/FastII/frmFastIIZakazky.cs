@@ -41,7 +41,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             ctrlFastIIDatetimeCasOd.SetControlValue(DateTime.Now.AddMonths(-3), null, null);
             ctrlFastIIDatetimeCasDo.SetControlValue(DateTime.Now.AddDays(1), null, null);
             fastIIDatagrid1.State = FastIIDatagrid.FormWinState.Look;
-            fastIIDatagrid1.ReadOnly = !bbPRAVA.PravoEditaceRidicu(info);
+            fastIIDatagrid1.ReadOnly = !bbPRAVA.PravoEditaceZakazek(info);
             fastIIDatagrid1.Initialize();
         }
 
@@ -57,7 +57,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
             }
             fastIIDatagrid1.StartMode = FastIIDatagrid.FormStartMode.UpdateRecord;
             fastIIDatagrid1.State = FastIIDatagrid.FormWinState.Update;
-            fastIIDatagrid1.ReadOnly = !bbPRAVA.PravoEditaceRidicu(info);
+            fastIIDatagrid1.ReadOnly = !bbPRAVA.PravoEditaceZakazek(info);
             fastIIDatagrid1.Initialize();
 
         }
