@@ -232,7 +232,8 @@ public class frmHromadneNacteni : Form
 
     /// <summary>
     /// This applies to every listed node, not only failed ones. A file that cannot be renamed to
-    /// .tmp is deleted instead, then the list is rebuilt.
+    /// .tmp (one of that name is there already) gets a .tmp name with the time added instead, then
+    /// the list is rebuilt.
     /// </summary>
     void Show_Click(object s, EventArgs e)
     {
@@ -246,7 +247,7 @@ public class frmHromadneNacteni : Form
             {
                 try
                 {
-                    File.Delete(tn.Text);
+                    File.Move(tn.Text, tn.Text + "." + DateTime.Now.Ticks + ".tmp");
                 }
                 catch
                 {

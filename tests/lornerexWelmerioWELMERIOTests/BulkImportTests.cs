@@ -31,5 +31,30 @@ namespace WELMERIO.Tests.lornerexWelmerioWELMERIOTests
             }
             finally { Directory.Delete(dir, true); }
         }
+
+        // The error button sets a listed file aside even when a file of its .tmp name is there already; no data is lost.
+        [Fact]
+        public void Error_button_keeps_a_file_whose_tmp_name_is_taken()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "p003_bulk_" + Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            try
+            {
+                string card = Path.Combine(dir, "card.ddd");
+                File.WriteAllText(card, "new");
+                File.WriteAllText(card + ".tmp", "old");
+                using (var form = new frmHromadneNacteni(null, null))
+                {
+                    const BindingFlags f = BindingFlags.NonPublic | BindingFlags.Instance;
+                    ((TextBox)typeof(frmHromadneNacteni).GetField("txtPath", f).GetValue(form)).Text = dir;
+                    typeof(frmHromadneNacteni).GetMethod("MyInit", f).Invoke(form, null);
+                    typeof(frmHromadneNacteni).GetMethod("Show_Click", f).Invoke(form, new object[] { null, System.EventArgs.Empty });
+                    var kept = Directory.GetFiles(dir).Select(File.ReadAllText).OrderBy(t => t).ToArray();
+                    Assert.Equal(new[] { "new", "old" }, kept);
+                    Assert.Empty(((TreeView)typeof(frmHromadneNacteni).GetField("tvFiles", f).GetValue(form)).Nodes);
+                }
+            }
+            finally { Directory.Delete(dir, true); }
+        }
     }
 }
