@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using lornerex.DBII;
+using lornerex.Libs.DataModel;
 using lornerex.Welmerio.Objects;
 using Xunit;
 
@@ -53,6 +55,17 @@ namespace WELMERIO.Tests.lornerexWelmerioTests
             {
                 System.Globalization.CultureInfo.CurrentCulture = kultura;
             }
+        }
+
+        // Inspection: the carrier origin picklist offers the third country in the middle, stored
+        // as the code that FIR_ZEME_STR_STAT names so.
+        [Fact]
+        public void CarrierOriginPicklistOffersTheThirdCountry()
+        {
+            var values = new List<bbDMComboValue>();
+            new bbKontrolaFirZemeCombo().GetComboValues(values);
+            Assert.Equal((string)bbKONTROLA_LNG.strFirZeme_TretiZeme, values[1].Value);
+            Assert.Equal(values[1].Value, bbKONTROLA.FIR_ZEME_STR_STAT((string)values[1].Key));
         }
     }
 }

@@ -68,7 +68,7 @@ public class bbKontrolaFirZemeCombo : bbDMComboValuesAttribute
     public override void GetComboValues(List<bbDMComboValue> Values)
     {
         Values.Add(new bbDMComboValue(strKONTROLA_FIR_ZEME_EU, bbKONTROLA.FIR_ZEME_STR_STAT(strKONTROLA_FIR_ZEME_EU)));
-        Values.Add(new bbDMComboValue(strTYP_KONTROLY_FIRMA, bbKONTROLA.FIR_ZEME_STR_STAT(strTYP_KONTROLY_FIRMA)));
+        Values.Add(new bbDMComboValue(cz.T, bbKONTROLA.FIR_ZEME_STR_STAT(cz.T)));
         Values.Add(new bbDMComboValue(strKONTROLA_FIR_ZEME_ZEME, bbKONTROLA.FIR_ZEME_STR_STAT(strKONTROLA_FIR_ZEME_ZEME)));
     }
 
