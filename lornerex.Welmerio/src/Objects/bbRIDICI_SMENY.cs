@@ -48,9 +48,9 @@ namespace lornerex.Welmerio.Objects
         {
             var p = new bbDBSelectParams();
             if (EXPORTMARK != String.Empty)
-                p.Condition.AndNotEquals(bbRIDIC_LNG.EXPORTMARK, EXPORTMARK); 
+                p.Condition.AndNotEquals(nameof(bbTABLE_BASE.SYS_EXPORT), EXPORTMARK); 
 /*
-             *  tohle asi neni uplne vhodne, 
+             *  znacka smeny, ne ridice: 
              *  muze se stat, ze je jiz Ridic vyexportovany ale ne tato smena. 
 */
             p.Condition.AndGreater(bbRIDICI_SMENY_LNG.CAS, CAS_OD);
@@ -68,9 +68,9 @@ namespace lornerex.Welmerio.Objects
         {
             var cnd = new bbDBSQLCondition();
             if (EXPORTMARK != String.Empty)
-                cnd.AndNotEquals(bbRIDIC_LNG.EXPORTMARK, EXPORTMARK);
+                cnd.AndNotEquals(nameof(bbTABLE_BASE.SYS_EXPORT), EXPORTMARK);
 /*
-             *  tohle asi neni uplne vhodne, 
+             *  znacka smeny, ne ridice: 
              *  muze se stat, ze je jiz Ridic vyexportovany ale ne tato smena. 
 */
             cnd.AndGreater(bbRIDICI_SMENY_LNG.CAS, CAS_OD);
