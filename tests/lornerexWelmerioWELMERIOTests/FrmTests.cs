@@ -75,5 +75,19 @@ namespace WELMERIO.Tests.lornerexWelmerioWELMERIOTests
             Assert.False(admin.Available);
             Assert.False(filter.Available);
         }
+
+        // With no order selected the orders' records list is emptied, not a crash.
+        [Fact]
+        public void Orders_records_list_empties_with_no_order_selected()
+        {
+            using (var f = new frmFastIIZakazky((lornerex.App.bbLng)null))
+            {
+                const BindingFlags nf = BindingFlags.NonPublic | BindingFlags.Instance;
+                var records = (FastIITreeList)typeof(frmFastIIZakazky).GetField("ftlZakazkaData", nf).GetValue(f);
+                records.FromObjects(new object[] { new bbZAKAZKY_DATA() });
+                typeof(frmFastIIZakazky).GetMethod("Tree_OnSelectedItemChanged", nf).Invoke(f, null);
+                Assert.Empty(records.Rows);
+            }
+        }
     }
 }

@@ -177,7 +177,7 @@ namespace lornerex.Welmerio.WELMERIO.FastII
 
         private void Tree_OnSelectedItemChanged()
         {
-            var z = fastIIDatagrid1.Tree.SelectedRow.DataObject as bbZAKAZKY;
+            var z = fastIIDatagrid1.Tree.SelectedRow?.DataObject as bbZAKAZKY;
             if (z == null) 
             {
                 // With no order selected, the records list is emptied rather than left showing the
