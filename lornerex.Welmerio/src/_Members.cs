@@ -257,16 +257,16 @@ namespace lornerex.Welmerio.Objects
     static partial class bbKONTROLA_LNG
     {
         public const string strNO_LNG = "bbKONTROLA_LNG_" + nameof(strNO_LNG);
-        public const string strTYP_KONTROLY_FIRMA = "bbKONTROLA_LNG_" + nameof(strTYP_KONTROLY_FIRMA);
-        public const string strTYP_KONTROLY_SILNIC = "bbKONTROLA_LNG_" + nameof(strTYP_KONTROLY_SILNIC);
-        public const string strSTAV_KONTROLY_ROZPRACOVANA = "bbKONTROLA_LNG_" + nameof(strSTAV_KONTROLY_ROZPRACOVANA);
-        public const string strSTAV_KONTROLY_SYNCHRO = "bbKONTROLA_LNG_" + nameof(strSTAV_KONTROLY_SYNCHRO);
-        public const string strSTAV_KONTROLY_UZAMCENA = "bbKONTROLA_LNG_" + nameof(strSTAV_KONTROLY_UZAMCENA);
-        public const string strKONTROLA_FIR_ZEME_EU = "bbKONTROLA_LNG_" + nameof(strKONTROLA_FIR_ZEME_EU);
-        public const string strKONTROLA_FIR_ZEME_ZEME = "bbKONTROLA_LNG_" + nameof(strKONTROLA_FIR_ZEME_ZEME);
-        public const string strTYP_SILNICE_DALNICE = "bbKONTROLA_LNG_" + nameof(strTYP_SILNICE_DALNICE);
-        public const string strTYP_SILNICE_MISTNI = "bbKONTROLA_LNG_" + nameof(strTYP_SILNICE_MISTNI);
-        public const string strTYP_SILNICE_OSTATNI = "bbKONTROLA_LNG_" + nameof(strTYP_SILNICE_OSTATNI);
-        public const string strTYP_SILNICE_SILNICE = "bbKONTROLA_LNG_" + nameof(strTYP_SILNICE_SILNICE);
+        public const string strTYP_KONTROLY_FIRMA = cz.FIREMNI;
+        public const string strTYP_KONTROLY_SILNIC = cz.SILNICNI;
+        public const string strSTAV_KONTROLY_ROZPRACOVANA = cz.ROZP;
+        public const string strSTAV_KONTROLY_SYNCHRO = cz.SYNCH;
+        public const string strSTAV_KONTROLY_UZAMCENA = cz.ZAMK;
+        public const string strKONTROLA_FIR_ZEME_EU = cz.U;
+        public const string strKONTROLA_FIR_ZEME_ZEME = cz.D;
+        public const string strTYP_SILNICE_DALNICE = cz.SILNICE;
+        public const string strTYP_SILNICE_MISTNI = cz.MSTNI;
+        public const string strTYP_SILNICE_OSTATNI = cz.OSTATNI;
+        public const string strTYP_SILNICE_SILNICE = cz.TRIDNI;
     }
 }

@@ -58,15 +58,19 @@ namespace WELMERIO.Tests.lornerexWelmerioTests
             }
         }
 
-        // Inspection: the carrier origin picklist offers the third country in the middle, stored
-        // as the code that FIR_ZEME_STR_STAT names so.
+        // Inspection picklists: each entry stores a code that its label lookup knows, so no label is
+        // empty; the carrier origin picklist offers the third country in the middle.
         [Fact]
-        public void CarrierOriginPicklistOffersTheThirdCountry()
+        public void InspectionPicklistsStoreCodesTheirLabelsKnow()
         {
-            var values = new List<bbDMComboValue>();
-            new bbKontrolaFirZemeCombo().GetComboValues(values);
-            Assert.Equal((string)bbKONTROLA_LNG.strFirZeme_TretiZeme, values[1].Value);
-            Assert.Equal(values[1].Value, bbKONTROLA.FIR_ZEME_STR_STAT((string)values[1].Key));
+            foreach (var combo in new bbDMComboValuesAttribute[] { new bbDMKontrolaTypCombo(), new bbDMKontrolaStavCombo(), new bbKontrolaFirZemeCombo(), new bbKontrolaTypSilniceCombo() })
+            {
+                var values = new List<bbDMComboValue>();
+                combo.GetComboValues(values);
+                Assert.All(values, v => Assert.NotEqual("", v.Value));
+                if (combo is bbKontrolaFirZemeCombo)
+                    Assert.Equal((string)bbKONTROLA_LNG.strFirZeme_TretiZeme, values[1].Value);
+            }
         }
 
         // Records the select and the count a commander is asked for; finds no rows.

@@ -44,17 +44,16 @@ public class bbDMKontrolaTypCombo : bbDMComboValuesAttribute
 
 
 /// <summary>
-/// The state picklist also resolves its labels through TYP_STR_STAT, so state codes go through the
-/// same lookup as type codes.
+/// Inspection state picklist. Each code gets its label from STAV_STR_STAT.
 /// </summary>
 public class bbDMKontrolaStavCombo : bbDMComboValuesAttribute
 {
 
     public override void GetComboValues(List<bbDMComboValue> Values)
     {
-        Values.Add(new bbDMComboValue(strSTAV_KONTROLY_ROZPRACOVANA, bbKONTROLA.TYP_STR_STAT(strSTAV_KONTROLY_ROZPRACOVANA)));
-        Values.Add(new bbDMComboValue(strSTAV_KONTROLY_SYNCHRO, bbKONTROLA.TYP_STR_STAT(strSTAV_KONTROLY_SYNCHRO)));
-        Values.Add(new bbDMComboValue(strSTAV_KONTROLY_UZAMCENA, bbKONTROLA.TYP_STR_STAT(strSTAV_KONTROLY_UZAMCENA)));
+        Values.Add(new bbDMComboValue(strSTAV_KONTROLY_ROZPRACOVANA, bbKONTROLA.STAV_STR_STAT(strSTAV_KONTROLY_ROZPRACOVANA)));
+        Values.Add(new bbDMComboValue(strSTAV_KONTROLY_SYNCHRO, bbKONTROLA.STAV_STR_STAT(strSTAV_KONTROLY_SYNCHRO)));
+        Values.Add(new bbDMComboValue(strSTAV_KONTROLY_UZAMCENA, bbKONTROLA.STAV_STR_STAT(strSTAV_KONTROLY_UZAMCENA)));
     }
 
 }
