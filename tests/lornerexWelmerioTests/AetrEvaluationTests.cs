@@ -102,5 +102,18 @@ namespace WELMERIO.Tests.lornerexWelmerioTests
             Assert.Contains(nameof(n_561_2017_msg_PrekroceniDenniDobyRizeni10Hodin), messages);
             Assert.DoesNotContain(nameof(n_561_2017_msg_NedodrzeniPrestavkyVRizeni), messages);
         }
+
+        // Each result counts its own messages once, so a second norm result leaves the count
+        // and the score as they are.
+        [Fact]
+        public void SecondNormResult_DoesNotMultiplyErrorCount()
+        {
+            var aetr = Load((-48, 0, O), (6, 0, J), (11, 0, O), (72, 0, O));
+            double koef = aetr.ErrorKoef;
+            aetr.Results.Add(new AetrResult(aetr.Results[0].Norma));
+            Assert.Equal(1, aetr.ErrorCount());
+            Assert.Equal(1, aetr.ErrorCount(AetrMessage.AetrMessageZavaznost.Zavazne));
+            Assert.Equal(koef, aetr.ErrorKoef);
+        }
     }
 }

@@ -124,7 +124,7 @@ public partial class Aetr
         int count = 0;
         foreach (lornerex.Welmerio.AetrIII.Core.AetrResult norma in Results)
         {
-            foreach (lornerex.Welmerio.AetrIII.Core.AetrMessage message in Messages)
+            foreach (lornerex.Welmerio.AetrIII.Core.AetrMessage message in norma.Messages)
             {
                 if ((message.Type == lornerex.Welmerio.AetrIII.Core.AetrMessage.AetrMessageType.Error)
                     && (message.Zavaznost == zavaznost))
@@ -141,7 +141,7 @@ public partial class Aetr
         int count = 0;
         foreach (lornerex.Welmerio.AetrIII.Core.AetrResult norma in Results)
         {
-            foreach (lornerex.Welmerio.AetrIII.Core.AetrMessage message in Messages)
+            foreach (lornerex.Welmerio.AetrIII.Core.AetrMessage message in norma.Messages)
             {
                 if (message.Type == lornerex.Welmerio.AetrIII.Core.AetrMessage.AetrMessageType.Error)
                 {
