@@ -115,5 +115,15 @@ namespace WELMERIO.Tests.lornerexWelmerioTests
             Assert.Equal(1, aetr.ErrorCount(AetrMessage.AetrMessageZavaznost.Zavazne));
             Assert.Equal(koef, aetr.ErrorKoef);
         }
+
+        // Severity bands grow with the excess: a bigger violation never rates lower.
+        [Theory]
+        [InlineData(2100, AetrMessage.AetrMessageZavaznost.VelmiZavazne)]
+        [InlineData(4000, AetrMessage.AetrMessageZavaznost.Zavazne)]
+        [InlineData(4150, AetrMessage.AetrMessageZavaznost.Mirne)]
+        public void RestIn14Days_GradedByThe70HourLimit(double minut, AetrMessage.AetrMessageZavaznost expected)
+        {
+            Assert.Equal(expected, new n_5CZ13_PD_msg_NepretrzityOdpocinekVe14MeneNez70(Den, Den.AddHours(336), minut).Zavaznost);
+        }
     }
 }

@@ -167,13 +167,13 @@ namespace lornerex.Welmerio.AetrIII.Normy
         {
             get
             {
-                // Uses the same limits as the weekly message: more than 1380 is mild, more than
-                // 1200 serious. E.g. a total of 1000 minutes is very serious.
-                if (MinutOdpocinku > 2040-660)
+                // The weekly message's margins (60 and 240 minutes short) under the 70 h limit:
+                // more than 4140 is mild, more than 3960 serious. E.g. 2100 minutes is very serious.
+                if (MinutOdpocinku > 4200-60)
                 {
                     return AetrMessageZavaznost.Mirne;
                 }
-                if (MinutOdpocinku > 1860-660)
+                if (MinutOdpocinku > 4200-240)
                 {
                     return AetrMessageZavaznost.Zavazne;
                 }
