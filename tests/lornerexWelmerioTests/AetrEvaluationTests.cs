@@ -125,5 +125,14 @@ namespace WELMERIO.Tests.lornerexWelmerioTests
         {
             Assert.Equal(expected, new n_5CZ13_PD_msg_NepretrzityOdpocinekVe14MeneNez70(Den, Den.AddHours(336), minut).Zavaznost);
         }
+
+        [Theory]
+        [InlineData(5800, AetrMessage.AetrMessageZavaznost.Mirne)]
+        [InlineData(6500, AetrMessage.AetrMessageZavaznost.Zavazne)]
+        [InlineData(7000, AetrMessage.AetrMessageZavaznost.VelmiZavazne)]
+        public void TwoWeekDrivingOver90Hours_WorstExcessRatesHighest(double minut, AetrMessage.AetrMessageZavaznost expected)
+        {
+            Assert.Equal(expected, new n_AETR_msg_DobaRizeniVeDvouTydnechViceNez90Hodin(Den, Den.AddDays(14), minut).Zavaznost);
+        }
     }
 }

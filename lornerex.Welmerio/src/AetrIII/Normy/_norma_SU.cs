@@ -52,9 +52,9 @@ namespace lornerex.Welmerio.AetrIII.Normy
 				if (_Rizeni < 6000)
 					return Core.AetrMessage.AetrMessageZavaznost.Mirne;
 				else if (_Rizeni > 6750)
-					return Core.AetrMessage.AetrMessageZavaznost.Zavazne;
-				else
 					return Core.AetrMessage.AetrMessageZavaznost.VelmiZavazne;
+				else
+					return Core.AetrMessage.AetrMessageZavaznost.Zavazne;
 			}
 		}
 		public override Core.AetrMessage.AetrMessageType Type => Core.AetrMessage.AetrMessageType.Error;
