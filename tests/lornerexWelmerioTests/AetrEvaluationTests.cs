@@ -134,5 +134,14 @@ namespace WELMERIO.Tests.lornerexWelmerioTests
         {
             Assert.Equal(expected, new n_AETR_msg_DobaRizeniVeDvouTydnechViceNez90Hodin(Den, Den.AddDays(14), minut).Zavaznost);
         }
+
+        [Theory]
+        [InlineData(290, AetrMessage.AetrMessageZavaznost.Mirne)]
+        [InlineData(330, AetrMessage.AetrMessageZavaznost.Zavazne)]
+        [InlineData(400, AetrMessage.AetrMessageZavaznost.VelmiZavazne)]
+        public void CZ13DrivingWithoutBreak_HasASeriousBand(double minut, AetrMessage.AetrMessageZavaznost expected)
+        {
+            Assert.Equal(expected, new n_CZ13_MHD_msg_NedodrzeniPrestavkyVRizeni(Den, Den.AddMinutes(minut), minut, 0).Zavaznost);
+        }
     }
 }

@@ -57,7 +57,7 @@ namespace lornerex.Welmerio.AetrIII.Normy
 
 		public override string Text => AetrUtils.PrepareParams(n_CZ13_LNG.n_CZ13_msg_NedodrzeniPrestavkyVRizeni, AetrUtils.MinToHHMMStr(MinutRizeni));
 
-		public override AetrMessageZavaznost Zavaznost { get { { if (MinutRizeni < 300) { return AetrMessageZavaznost.Mirne; }; if (MinutRizeni < 300) { return AetrMessageZavaznost.Zavazne; }; return AetrMessageZavaznost.VelmiZavazne; } } }
+		public override AetrMessageZavaznost Zavaznost { get { { if (MinutRizeni < 300) { return AetrMessageZavaznost.Mirne; }; if (MinutRizeni < 360) { return AetrMessageZavaznost.Zavazne; }; return AetrMessageZavaznost.VelmiZavazne; } } }
 		public override AetrMessageType Type => AetrMessageType.Error;
 		public override string Zakon => n_CZ13_LNG.norma478;
 		public override string Clanek => n_CZ13_HtmlText.ODSTAVEC_2;
