@@ -144,10 +144,12 @@ namespace WELMERIO.Tests.lornerexWelmerioTests
             Assert.Equal(expected, new n_CZ13_MHD_msg_NedodrzeniPrestavkyVRizeni(Den, Den.AddMinutes(minut), minut, 0).Zavaznost);
         }
 
-        // Hand-entered 165/2014 findings: the analog card finding has its own text.
+        // Hand-entered 165/2014 findings: the calibration finding cites the article of the
+        // repair finding, and the analog card finding has its own text.
         [Fact]
         public void Findings165_CiteTheirOwnArticleAndText()
         {
+            Assert.Equal(new n_165_msg_NespravneOpravenyTachograf().Clanek, new n_165_msg_NespravneKalibrovanyTachograf().Clanek);
             Assert.NotEqual(new n_165_msg_ChybnyPocetListu().Text, new n_165_msg_NepredlozenaKartaRidiceAnalog().Text);
             Assert.Equal(new n_165_msg_NepredlozenaKartaRidiceDigi().Text, new n_165_msg_NepredlozenaKartaRidiceAnalog().Text);
         }

@@ -478,7 +478,7 @@ namespace lornerex.Welmerio.AetrIII.Normy
         public override AetrMessageZavaznost Zavaznost { get { return AetrMessageZavaznost.Nejzavaznejsi; } }
         public override AetrMessageType Type { get { return AetrMessageType.UserError; } }
 
-        public override string Clanek { get { return "1.d)"; } }
+        public override string Clanek { get { return "15"; } }
         public override string Odstavec { get { return "1.c)"; } }
     }
 
