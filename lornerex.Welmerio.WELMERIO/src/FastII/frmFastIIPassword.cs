@@ -104,11 +104,12 @@ public class frmFastIIPassword : Form
     {
         try
         {
-            // Only the hash is stored, and it must be set before Update so the update writes it.
+            // Only the hash is stored. PASS is left out of a whole-object update (NoUpdate), so it is
+            // written as its own field.
             user.PASS = bbUZIVATEL.Hash(txtNewPassword.Value);
             using (bbDBCommander commander = appInfo.Database.CreateCommander())
             {
-                commander.Update(user);
+                commander.Update<bbUZIVATEL>(user.ID_UZIVATEL, bbUZIVATEL.Fields.PASS, user.PASS);
             }
 
             TG_MESSAGE.Show(strUpozorneni, strHesloByloUspesneZmeneno, strZavrit);
