@@ -125,8 +125,8 @@ namespace lornerex.App
 
             if (withHmac)
             {
-                // The HMAC covers the ciphertext only and uses the same derived key.
-                byte[] hmac = ComputeHmac(encrypted, key);
+                // The HMAC covers salt, IV and ciphertext and is keyed by a key derived from the AES key.
+                byte[] hmac = ComputeHmac(salt.Concat(iv).Concat(encrypted).ToArray(), key);
 
                 output = new byte[SaltSize + IvSize + encrypted.Length + HmacSize];
                 Buffer.BlockCopy(salt, 0, output, 0, SaltSize);
@@ -180,7 +180,7 @@ namespace lornerex.App
                 byte[] storedHmac = new byte[HmacSize];
                 Buffer.BlockCopy(data, SaltSize + IvSize + cipherLength, storedHmac, 0, HmacSize);
 
-                byte[] calcHmac = ComputeHmac(cipher, key);
+                byte[] calcHmac = ComputeHmac(data.Take(SaltSize + IvSize + cipherLength).ToArray(), key);
 
                 // Takes the same time wherever the bytes differ.
                 if (!bbCryptoCompat.FixedTimeEquals(storedHmac, calcHmac))
@@ -258,9 +258,12 @@ namespace lornerex.App
             return Task.FromResult(hmac);
         }
 
+        /// <summary>
+        /// The MAC key is derived from the AES key, so the cipher key itself never keys the HMAC.
+        /// </summary>
         private static byte[] ComputeHmac(byte[] data, byte[] key)
         {
-            return bbCryptoCompat.HmacSha256(key, data);
+            return bbCryptoCompat.HmacSha256(bbCryptoCompat.HmacSha256(key, Encoding.ASCII.GetBytes("HMAC")), data);
         }
 
         #endregion
