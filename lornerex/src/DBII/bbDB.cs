@@ -117,7 +117,7 @@ public abstract class bbDB
     }
     // .................................................
 
-    public static bbDB DatabaseOpenMSSQL(bbDBSVersionInfo version, string server, bool integratedSecurity = false, string serverUser = "sa", string serverPassword = "saadmin", string databaseName = "DATABASE", bool createDatabaseIfNotExists = false)
+    public static bbDB DatabaseOpenMSSQL(bbDBSVersionInfo version, string server, bool integratedSecurity = false, string serverUser = "sa", string serverPassword = "", string databaseName = "DATABASE", bool createDatabaseIfNotExists = false)
     {
         bbDBMS bbDBMS = new bbDBMS(version);
         bbDBMS._server = server;
