@@ -94,7 +94,7 @@ public abstract class bbDB
         _administration = new bbDBAdministration(this);
         _connectionsMonitor = new bbgSYS_CONN_Monitor(this);
     }
-    public static bbDB DatabaseOpenFirebird(bbDBSVersionInfo version, string server = "", string serverUser = "sysdba", string serverPassword = "masterkey", string port = "3050", string databasePath = @"c:\DB\fbdatabase.fdb", bool createDatabaseIfNotExists = false)
+    public static bbDB DatabaseOpenFirebird(bbDBSVersionInfo version, string server = "", string serverUser = "sysdba", string serverPassword = "", string port = "3050", string databasePath = @"c:\DB\fbdatabase.fdb", bool createDatabaseIfNotExists = false)
     {
         // Connection fields are assigned before GetServerVersion is called at the end.
         bbDBFB fB = new bbDBFB(version)
