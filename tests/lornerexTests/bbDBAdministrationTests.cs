@@ -11,7 +11,7 @@ namespace WELMERIO.Tests.lornerexTests
     public class bbDBAdministrationTests
     {
         // Records the commands the delete walk sends; finds no referencing rows to recurse into.
-        class Recorder : bbDBCommander
+        internal class Recorder : bbDBCommander
         {
             public List<bbDBSQLCommand> Sent = new List<bbDBSQLCommand>();
             public Recorder() : base(null!) { }

@@ -1,3 +1,4 @@
+using System;
 using lornerex.DBII;
 using lornerex.Welmerio.Objects;
 using Xunit;
@@ -13,6 +14,30 @@ namespace WELMERIO.Tests.lornerexTests
         {
             bbDB db = bbDB.DatabaseOpenMSSQL(new _VERSION(), "localhost");
             Assert.Equal("", db.Password);
+        }
+
+        // Finds the one login row it holds.
+        class OneLogin : bbDBAdministrationTests.Recorder
+        {
+            public object Row;
+            public override T SelectFirst<T>(bbDBSelectParams prms) => (T)Row;
+        }
+
+        // Find 5: the same password gives each login its own salted hash, which fits PASSWORD_HASH
+        // (32 characters) and which Login still verifies.
+        [Fact]
+        public void SetPasswordHash_SaltsEachLogin_AndLoginVerifiesIt()
+        {
+            var a = new bbSYS_LOGIN_BASE { EMAIL = "a@b.cz" };
+            var b = new bbSYS_LOGIN_BASE();
+            a.SetPasswordHash("heslo");
+            b.SetPasswordHash("heslo");
+            Assert.NotEqual(a.PASSWORD_HASH, b.PASSWORD_HASH);
+            Assert.Equal(32, a.PASSWORD_HASH.Length);
+
+            var cmd = new OneLogin { Row = a };
+            Assert.Same(a, bbSYS_LOGIN_BASE.Login<bbSYS_LOGIN_BASE>(cmd, "a@b.cz", "heslo"));
+            Assert.ThrowsAny<Exception>(() => bbSYS_LOGIN_BASE.Login<bbSYS_LOGIN_BASE>(cmd, "a@b.cz", "jine"));
         }
     }
 }

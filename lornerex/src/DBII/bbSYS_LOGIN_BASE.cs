@@ -1,6 +1,10 @@
+using lornerex.App;
 using lornerex.Core.Crypto;
 using System;
 using System.Dynamic;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 
 namespace lornerex.DBII
 {
@@ -76,7 +80,7 @@ namespace lornerex.DBII
 
 			T o = Activator.CreateInstance<T>();
 			o.EMAIL = email;
-            o.PASSWORD_HASH = bbMD5.HashToHexString(password);
+            o.PASSWORD_HASH = HashOf(password, null);
             cmd.Insert(o,bbDBUpdateMode.MarkDatChange);
 			return o;
 		}
@@ -88,11 +92,10 @@ namespace lornerex.DBII
 				password = lornerex.Constants.STR_EMPTY;
 			}
 
-			string HashPassword = bbMD5.HashToHexString(password);
 			T entity = LoadByEmail<T>(cmd, email);
 			if (entity == null) throw new Exception (lornerex.Constants.STR_INCORRECT_USERNAME_OR_PASSWORD);
 
-            if (entity.PASSWORD_HASH != HashPassword)
+            if (entity.PASSWORD_HASH != HashOf(password, entity.PASSWORD_HASH))
             {
                 throw new Exception (lornerex.Constants.STR_INCORRECT_USERNAME_OR_PASSWORD);
             }
@@ -124,7 +127,17 @@ namespace lornerex.DBII
 		}
         public void SetPasswordHash(string password)
         {
-            _PASSWORD_HASH = bbMD5.HashToHexString(password);
+            _PASSWORD_HASH = HashOf(password, null);
         }
+		/// <summary>
+		/// PBKDF2-SHA256 of the password with the salt of the stored hash, or a new random salt;
+		/// the base64 of salt (8 bytes) and hash (16 bytes) fills the 32 characters of PASSWORD_HASH.
+		/// </summary>
+		private static string HashOf(string password, string stored)
+		{
+			byte[] salt = (stored != null && stored.Length == 32 ? Convert.FromBase64String(stored) : bbCryptoCompat.GetBytes(8)).Take(8).ToArray();
+			byte[] hash = bbCryptoCompat.Pbkdf2(Encoding.UTF8.GetBytes(password), salt, 600_000, HashAlgorithmName.SHA256, 16);
+			return Convert.ToBase64String(salt.Concat(hash).ToArray());
+		}
     }
 }
