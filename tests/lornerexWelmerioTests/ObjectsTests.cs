@@ -74,36 +74,11 @@ namespace WELMERIO.Tests.lornerexWelmerioTests
         }
 
         // Records the select and the count a commander is asked for; finds no rows.
-        class Recorder : bbDBCommander
+        class Recorder : WELMERIO.Tests.lornerexTests.bbDBAdministrationTests.Recorder
         {
             public bbDBSQLCondition Selected, Counted;
-            public Recorder() : base(null!) { }
             public override T[] Select<T>(bbDBSelectParams prms, int rowcount = -1) { Selected = prms.Condition; return new T[0]; }
             public override bbDBSQLResultValue SelectCount(string tablename, bbDBSQLCondition condition) { Counted = condition; return new bbDBSQLResultValue("COUNT", 0L); }
-            public override void BeginTran() { }
-            public override void Rollback() { }
-            public override void Commit() { }
-            public override void ExecuteCommand(bbDBSQLCommand command) => throw new NotSupportedException();
-            public override void ExecuteScript(string sql) => throw new NotSupportedException();
-            public override bbDBReader ExecuteReader(string sql, bbDBSQLParamList plist = null!) => throw new NotSupportedException();
-            public override bbDBReader ExecuteReader(bbDBSQLSelect select) => throw new NotSupportedException();
-            public override T[] ExecuteSelect<T>(bbDBSQLSelect select, int rowCount) => throw new NotSupportedException();
-            public override bbDBSQLResult ExecuteSelect(bbDBSQLSelect select, int rowcount) => throw new NotSupportedException();
-            public override bbDBSVersionDatabase DBSGetDatabaseVersion() => throw new NotSupportedException();
-            public override string[] DBSGetTables() => throw new NotSupportedException();
-            public override void DBSCreateGenerator() => throw new NotSupportedException();
-            public override object DBSGenerateID() => throw new NotSupportedException();
-            public override void DBSInitializeIdentity(bool ifNeedeedOnly) => throw new NotSupportedException();
-            public override void DBSCreateTable(bbDBSVersionTable table) => throw new NotSupportedException();
-            public override void DBSDropTable(bbDBSVersionTable table) => throw new NotSupportedException();
-            public override void DBSCreateIndex(bbDBSVersionIndex index) => throw new NotSupportedException();
-            public override void DBSDropIndex(bbDBSVersionIndex index) => throw new NotSupportedException();
-            public override void DBSCreateForeignKey(bbDBSVersionForeignKey fk) => throw new NotSupportedException();
-            public override void DBSDropForeignKey(bbDBSVersionForeignKey fk) => throw new NotSupportedException();
-            public override void DBSCreateField(bbDBSVersionField field, bool createNOT_NULL) => throw new NotSupportedException();
-            public override void DBSSetNOT_NULL(bbDBSVersionField field) => throw new NotSupportedException();
-            public override void DBSDropField(bbDBSVersionField field) => throw new NotSupportedException();
-            public override bbDBSQLDialect Dialect => bbDBSQLDialect.MSSQL;
         }
 
         // Interval export of shifts: the mark skips shifts already exported, by the shift's own
