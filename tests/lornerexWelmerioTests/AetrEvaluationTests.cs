@@ -102,5 +102,56 @@ namespace WELMERIO.Tests.lornerexWelmerioTests
             Assert.Contains(nameof(n_561_2017_msg_PrekroceniDenniDobyRizeni10Hodin), messages);
             Assert.DoesNotContain(nameof(n_561_2017_msg_NedodrzeniPrestavkyVRizeni), messages);
         }
+
+        // Each result counts its own messages once, so a second norm result leaves the count
+        // and the score as they are.
+        [Fact]
+        public void SecondNormResult_DoesNotMultiplyErrorCount()
+        {
+            var aetr = Load((-48, 0, O), (6, 0, J), (11, 0, O), (72, 0, O));
+            double koef = aetr.ErrorKoef;
+            aetr.Results.Add(new AetrResult(aetr.Results[0].Norma));
+            Assert.Equal(1, aetr.ErrorCount());
+            Assert.Equal(1, aetr.ErrorCount(AetrMessage.AetrMessageZavaznost.Zavazne));
+            Assert.Equal(koef, aetr.ErrorKoef);
+        }
+
+        // Severity bands grow with the excess: a bigger violation never rates lower.
+        [Theory]
+        [InlineData(2100, AetrMessage.AetrMessageZavaznost.VelmiZavazne)]
+        [InlineData(4000, AetrMessage.AetrMessageZavaznost.Zavazne)]
+        [InlineData(4150, AetrMessage.AetrMessageZavaznost.Mirne)]
+        public void RestIn14Days_GradedByThe70HourLimit(double minut, AetrMessage.AetrMessageZavaznost expected)
+        {
+            Assert.Equal(expected, new n_5CZ13_PD_msg_NepretrzityOdpocinekVe14MeneNez70(Den, Den.AddHours(336), minut).Zavaznost);
+        }
+
+        [Theory]
+        [InlineData(5800, AetrMessage.AetrMessageZavaznost.Mirne)]
+        [InlineData(6500, AetrMessage.AetrMessageZavaznost.Zavazne)]
+        [InlineData(7000, AetrMessage.AetrMessageZavaznost.VelmiZavazne)]
+        public void TwoWeekDrivingOver90Hours_WorstExcessRatesHighest(double minut, AetrMessage.AetrMessageZavaznost expected)
+        {
+            Assert.Equal(expected, new n_AETR_msg_DobaRizeniVeDvouTydnechViceNez90Hodin(Den, Den.AddDays(14), minut).Zavaznost);
+        }
+
+        [Theory]
+        [InlineData(290, AetrMessage.AetrMessageZavaznost.Mirne)]
+        [InlineData(330, AetrMessage.AetrMessageZavaznost.Zavazne)]
+        [InlineData(400, AetrMessage.AetrMessageZavaznost.VelmiZavazne)]
+        public void CZ13DrivingWithoutBreak_HasASeriousBand(double minut, AetrMessage.AetrMessageZavaznost expected)
+        {
+            Assert.Equal(expected, new n_CZ13_MHD_msg_NedodrzeniPrestavkyVRizeni(Den, Den.AddMinutes(minut), minut, 0).Zavaznost);
+        }
+
+        // Hand-entered 165/2014 findings: the calibration finding cites the article of the
+        // repair finding, and the analog card finding has its own text.
+        [Fact]
+        public void Findings165_CiteTheirOwnArticleAndText()
+        {
+            Assert.Equal(new n_165_msg_NespravneOpravenyTachograf().Clanek, new n_165_msg_NespravneKalibrovanyTachograf().Clanek);
+            Assert.NotEqual(new n_165_msg_ChybnyPocetListu().Text, new n_165_msg_NepredlozenaKartaRidiceAnalog().Text);
+            Assert.Equal(new n_165_msg_NepredlozenaKartaRidiceDigi().Text, new n_165_msg_NepredlozenaKartaRidiceAnalog().Text);
+        }
     }
 }

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using lornerex.DBII;
+using lornerex.Libs.DataModel;
 using lornerex.Welmerio.Objects;
 using Xunit;
 
@@ -52,6 +55,48 @@ namespace WELMERIO.Tests.lornerexWelmerioTests
             finally
             {
                 System.Globalization.CultureInfo.CurrentCulture = kultura;
+            }
+        }
+
+        // Inspection picklists: each entry stores a code that its label lookup knows, so no label is
+        // empty; the carrier origin picklist offers the third country in the middle.
+        [Fact]
+        public void InspectionPicklistsStoreCodesTheirLabelsKnow()
+        {
+            foreach (var combo in new bbDMComboValuesAttribute[] { new bbDMKontrolaTypCombo(), new bbDMKontrolaStavCombo(), new bbKontrolaFirZemeCombo(), new bbKontrolaTypSilniceCombo() })
+            {
+                var values = new List<bbDMComboValue>();
+                combo.GetComboValues(values);
+                Assert.All(values, v => Assert.NotEqual("", v.Value));
+                if (combo is bbKontrolaFirZemeCombo)
+                    Assert.Equal((string)bbKONTROLA_LNG.strFirZeme_TretiZeme, values[1].Value);
+            }
+        }
+
+        // Records the select and the count a commander is asked for; finds no rows.
+        class Recorder : WELMERIO.Tests.lornerexTests.bbDBAdministrationTests.Recorder
+        {
+            public bbDBSQLCondition Selected, Counted;
+            public override T[] Select<T>(bbDBSelectParams prms, int rowcount = -1) { Selected = prms.Condition; return new T[0]; }
+            public override bbDBSQLResultValue SelectCount(string tablename, bbDBSQLCondition condition) { Counted = condition; return new bbDBSQLResultValue("COUNT", 0L); }
+        }
+
+        // Interval export of shifts: the mark skips shifts already exported, by the shift's own
+        // export mark, so a driver exported earlier still has new shifts exported; the count
+        // asks the same.
+        [Fact]
+        public void ShiftIntervalExportSkipsByTheShiftsOwnMark()
+        {
+            bbDBS.GetDatabase(new _VERSION());
+            string mark = bbDBS.FindTable(typeof(bbRIDICI_SMENY), true).FieldExportMarkNotNull.Name;
+            var cmd = new Recorder();
+            var smeny = new bbRIDICI_SMENY();
+            smeny.ExportSelectInterval(cmd, new DateTime(2024, 1, 1), new DateTime(2024, 2, 1), "E", null, 1000);
+            smeny.GetCount(cmd, new DateTime(2024, 1, 1), new DateTime(2024, 2, 1), "E", null);
+            foreach (var condition in new[] { cmd.Selected, cmd.Counted })
+            {
+                var item = condition.Single(i => i.ComparisionType == bbDBSQLComparisonType.NotEquals);
+                Assert.Equal(bbDBSQL.Name(mark), ((bbDBSQLField)item.LeftSide).FieldName);
             }
         }
     }

@@ -1,6 +1,10 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using lornerex.Welmerio.UI.WinForms;
 using lornerex.Welmerio.UI.WinForms.Tests;
@@ -136,6 +140,35 @@ namespace WELMERIO.Tests.lornerexWelmerioUIWinFormsTests
 
             var cells = PaintCells(table);
             Assert.Equal(new object[] { 2, 3 }, cells.Where(c => c.Column.Id == "Id").Select(c => c.OriginalValue));
+        }
+
+        // Typing into the number box: each character goes through the text box as a WM_CHAR.
+        static void Type(TextBox box, string text)
+        {
+            var wndProc = typeof(TextBox).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (char ch in text)
+                wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x0102 /* WM_CHAR */, (IntPtr)ch, IntPtr.Zero) });
+        }
+
+        // A dot typed as the decimal point where the culture groups thousands with dots is still
+        // the decimal point, not a thousands mark.
+        [Fact]
+        public void NumberControl_TypedDecimalPoint_ReadsAsDecimal()
+        {
+            var old = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                using (var number = new UiControlNumber())
+                {
+                    Type(All<TextBox>(number).Single(), "1.5");
+                    Assert.Equal(1.5m, number.Value);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = old;
+            }
         }
 
         [Fact]
