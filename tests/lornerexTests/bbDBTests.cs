@@ -39,5 +39,17 @@ namespace WELMERIO.Tests.lornerexTests
             Assert.Same(a, bbSYS_LOGIN_BASE.Login<bbSYS_LOGIN_BASE>(cmd, "a@b.cz", "heslo"));
             Assert.ThrowsAny<Exception>(() => bbSYS_LOGIN_BASE.Login<bbSYS_LOGIN_BASE>(cmd, "a@b.cz", "jine"));
         }
+
+        // Find 28: the power function is scripted as POWER of the field and the exponent, not as
+        // UPPER of the field; the exponent value goes in as a parameter.
+        [Fact]
+        public void PowerFunction_ScriptsPowerOfFieldAndExponent()
+        {
+            var bld = new System.Text.StringBuilder();
+            var plist = new bbDBSQLParamList();
+            new bbDBSQLFnPower(new bbDBSQLField("T", "X"), new bbDBSQLValue(2)).ToScript(bld, plist, bbDBSQLDialect.MSSQL);
+            Assert.StartsWith("POWER(", bld.ToString());
+            Assert.Single(plist);
+        }
     }
 }

@@ -156,19 +156,24 @@ namespace lornerex.DBII
 			}
 		}
 		private IbbDBSQLScript _FieldOrValue;
-		public bbDBSQLFnPower(IbbDBSQLScript fieldOrValue)
+		private IbbDBSQLScript _Exponent;
+		public bbDBSQLFnPower(IbbDBSQLScript fieldOrValue, IbbDBSQLScript exponent)
 		{
 			this._FieldOrValue = fieldOrValue;
+			this._Exponent = exponent;
 		}
         public override void SetDefaultTableOrAlias(string defTableOrAlias)
         {
             this._FieldOrValue.SetDefaultTableOrAlias(defTableOrAlias);
+            this._Exponent.SetDefaultTableOrAlias(defTableOrAlias);
         }
 
         public override void ToScript(StringBuilder bld, bbDBSQLParamList plist, bbDBSQLDialect dialect)
 		{
-			bld.Append(lornerex.Constants.SBSQL_UPPER_LBRAC);
+			bld.Append("POWER(");
 			this._FieldOrValue.ToScript(bld, plist, dialect);
+			bld.Append(lornerex.Constants.STR_COMMA);
+			this._Exponent.ToScript(bld, plist, dialect);
 			bld.Append(lornerex.Constants.STR_RBRAC);
 		}
 	}
