@@ -122,9 +122,9 @@ namespace lornerex.Welmerio.Reports {
 				user = bbUZIVATEL.LoadByID (c, kontrola.ID_UZIVATEL);
 				currentuser = r9XX.LoadUser (c, kontrola);
 				kontrolauser = bbKONTROLAUZIVATEL.Load (c, kontrola.ID_KONTROLA, kontrola.ID_UZIVATEL);
-				// The driver is loaded only while the field is still null, so a later MakeReport
-				// on the same instance keeps the first driver.
-				if (ridic is null) {
+				// The driver is loaded when the field is still null or holds another driver than
+				// the check record, so a later MakeReport for another record loads its driver.
+				if (ridic is null || ridic.ID_RIDICI != kontroladriver.ID_RIDICI) {
 					ridic = bbRIDIC.LoadByID (c, kontroladriver.ID_RIDICI);
 				}
 				carC = r9XX.LoadCar (c, kontroladriver, ref oldCar);
