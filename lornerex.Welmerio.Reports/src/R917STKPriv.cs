@@ -20,7 +20,7 @@ public class r917STKPriv : milaBexReport
     private bbKONTROLA               Kontrola;
     private bbKONTROLAVOZIDLA        KontrolaVozidla;
     private bbKONTROLARIDICI         KontrolaRidici;
-    private bbKONTROLAVOZIDLA        KontrolaVozidlaPrives;
+    private bbKONTROLAVOZIDLA        KontrolaVozidlaPrives = new bbKONTROLAVOZIDLA();
     private bbKONTROLAUZIVATEL       user;
     /// <summary>
     /// These flags are passed by reference to helper calls that may set them, so their values carry
@@ -88,7 +88,7 @@ public class r917STKPriv : milaBexReport
 
     /// <summary>
     /// An ID of 0 on the vehicle means no driver or trailer is attached, and the matching field
-    /// keeps its previous value.
+    /// keeps its previous value (on a new instance, no driver and an empty trailer record).
     /// </summary>
     public override void MakeReport(milaBexReportParams reportparams)
     {
