@@ -78,6 +78,12 @@ namespace lornerex.Welmerio.Reports
 		//### MakeReport ###
 		public override void MakeReport(milaBexReportParams reportparams)
 		{
+			// The constructor with a driver card sets the fields itself and passes no parameters.
+			if (reportparams != null)
+			{
+				this.m_Info = reportparams.Info;
+				this.m_Kontrola = reportparams.Kontrola;
+			}
 			if (this.m_Kontrola == null)
 				return;
 

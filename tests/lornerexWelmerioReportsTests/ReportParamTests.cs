@@ -1,4 +1,9 @@
 using System;
+using System.Reflection;
+using System.Runtime.Serialization;
+using lornerex.DBII.MS;
+using lornerex.Welmerio.Bussiness;
+using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.Reports;
 using Xunit;
 
@@ -21,6 +26,19 @@ namespace WELMERIO.Tests.lornerexWelmerioReportsTests
             REPParams.SetBool(name, true);
             Assert.Equal(string.Empty, REPParams.GetParam(name));
             Assert.False(REPParams.GetBool(name));
+        }
+
+        // A report made from the reports list gets its database and check only through
+        // MakeReport's parameters: the card detail report opens that database for that check
+        // (here a database with no connection string, so opening it fails instead of returning
+        // an empty report).
+        [Fact]
+        public void CardDetailReport_ReadsTheCheckFromItsParams()
+        {
+            var info = (bbDBAppInfo)FormatterServices.GetUninitializedObject(typeof(bbDBAppInfo));
+            typeof(bbDBAppInfo).GetField("_Database", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(info, FormatterServices.GetUninitializedObject(typeof(bbDBMS)));
+            var prms = new milaBexReportParams(info) { Kontrola = new bbKONTROLA() };
+            Assert.IsType<InvalidOperationException>(Record.Exception(() => new r816CarsUseCardDetail().MakeReport(prms)));
         }
     }
 }
