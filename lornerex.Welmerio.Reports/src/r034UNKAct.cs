@@ -161,7 +161,7 @@ namespace lornerex.Welmerio.Reports
         {
             milaBexReportParams param=new milaBexReportParams(info);
             param.DataDriver=data;
-            param.ID_RIDICI = data.Ridic.ID_RIDICI;
+            param.ID_RIDICI = data?.Ridic.ID_RIDICI ?? 0;
             if (data == null)
                 return;
             MakeReport(param);

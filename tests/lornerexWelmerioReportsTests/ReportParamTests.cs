@@ -40,5 +40,14 @@ namespace WELMERIO.Tests.lornerexWelmerioReportsTests
             var prms = new milaBexReportParams(info) { Kontrola = new bbKONTROLA() };
             Assert.IsType<InvalidOperationException>(Record.Exception(() => new r816CarsUseCardDetail().MakeReport(prms)));
         }
+
+        // The report of unknown activity made for a driver's loaded data: with no data there is
+        // nothing to build, and the report stays empty.
+        [Fact]
+        public void UnknownActivityReport_WithNoDriverData_StaysEmpty()
+        {
+            var report = new r034UNKAct(null, (lornerex.Welmerio.Data.bbDataIVRidic)null);
+            Assert.Equal(0, report.Pages.Count);
+        }
     }
 }
