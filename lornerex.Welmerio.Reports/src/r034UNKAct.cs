@@ -164,6 +164,8 @@ namespace lornerex.Welmerio.Reports
             param.ID_RIDICI = data?.Ridic.ID_RIDICI ?? 0;
             if (data == null)
                 return;
+            param.CAS_OD = data.CAS_OD;
+            param.CAS_DO = data.CAS_DO;
             MakeReport(param);
         }
 
