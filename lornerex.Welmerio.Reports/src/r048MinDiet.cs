@@ -490,7 +490,7 @@ namespace lornerex.Welmerio.Reports
                                         // longest foreign stay. Example: foreign A 400, foreign B
                                         // 120 and home 90 leave B and home without amounts, and A
                                         // is priced at 610 minutes.
-                                        if (WPermis[0].Minuty >= 300)
+                                        if (WPermis.Count > 0 && WPermis[0].Minuty >= 300)
                                         {
                                             string WPermFirst = string.Empty;
                                             double WorkPermis = 0;
@@ -682,6 +682,7 @@ namespace lornerex.Welmerio.Reports
                                             SetValue(bm.r048Prog, bm.VALUE, DayDiet.ToString(bm.Format2) + bm.ONESPACE + Diets.hintervals.currency);
                                             SetValue(bm.TACHO, bm.VALUE, GetTachoType(CURTIME, NIntervals));
                                         }
+                                        if (OtherState.Count > 0)
                                         {
                                             // One foreign rate is looked up for the whole day,
                                             // from the longest foreign stay. If it is missing,
