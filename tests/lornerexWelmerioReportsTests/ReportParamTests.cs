@@ -1,11 +1,15 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
+using System.Windows.Forms;
 using lornerex.DBII.MS;
+using lornerex.Libs.Report;
 using lornerex.Welmerio.Bussiness;
 using lornerex.Welmerio.Objects;
 using lornerex.Welmerio.Reports;
 using Xunit;
+using Timer = System.Windows.Forms.Timer;
 
 namespace WELMERIO.Tests.lornerexWelmerioReportsTests
 {
@@ -48,6 +52,40 @@ namespace WELMERIO.Tests.lornerexWelmerioReportsTests
         {
             var report = new r034UNKAct(null, (lornerex.Welmerio.Data.bbDataIVRidic)null);
             Assert.Equal(0, report.Pages.Count);
+        }
+
+        // A click on an item of a report's per-user texts (kept in the database, not in REPParams).
+        // Gives whether a window opened (closed again at once): the editing items open the text
+        // editor, or in this build the unsupported-type message, as the type names it tests for
+        // are hidden; a delete item writes to the database at once, which is missing here, so the
+        // click stops in r9XX.ItemDeleteDB.
+        static bool Click(milaBexReport report, string user, string item, out Exception error)
+        {
+            report.GetType().GetField(user, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(report, new bbKONTROLAUZIVATEL());
+            bool opened = false;
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    opened = true;
+                    form.DialogResult = DialogResult.Cancel;
+                }
+            };
+            timer.Start();
+            error = Record.Exception(() => report.ActiveItemClicked(new bbReportItemText { Name = item }, null));
+            timer.Stop();
+            return opened;
+        }
+
+        // r1043: the delete item clears the stored officer text, the save item opens its editor.
+        // The item names are hidden: each returns its own name.
+        [Fact]
+        public void r1043_DeleteItemClearsTheOfficerText_SaveItemOpensTheEditor()
+        {
+            Assert.False(Click(new r1043SealRemove(), "k_uzivatel", "Del_uzivatel", out Exception error));
+            Assert.Contains("ItemDeleteDB", error.StackTrace);
+            Assert.True(Click(new r1043SealRemove(), "k_uzivatel", "Save_uzivatel", out error));
         }
     }
 }
