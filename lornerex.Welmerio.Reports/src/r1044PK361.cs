@@ -271,11 +271,11 @@ namespace lornerex.Welmerio.Reports
                 rXXX.XDateClear(k_ridic, ReportStrings.Edit_Datum);
             }
 
-            if (item.Name == ReportStrings.Del_uzivatel)
+            if (item.Name == ReportStrings.Save_uzivatel)
             {
                 rXXX.XTextDB(k_appinfo, k_uzivatel, ReportStrings.PO_POLICISTA, ref isSettingsLanguageChange);
             }
-            if (item.Name == ReportStrings.Save_uzivatel)
+            if (item.Name == ReportStrings.Del_uzivatel)
             {
                 r9XX.ItemDeleteDB(k_appinfo, k_uzivatel, ReportStrings.PO_POLICISTA, ref isSettingsLanguageChange);
             }

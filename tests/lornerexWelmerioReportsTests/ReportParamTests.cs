@@ -87,5 +87,13 @@ namespace WELMERIO.Tests.lornerexWelmerioReportsTests
             Assert.Contains("ItemDeleteDB", error.StackTrace);
             Assert.True(Click(new r1043SealRemove(), "k_uzivatel", "Save_uzivatel", out error));
         }
+
+        [Fact]
+        public void r1044_DeleteItemClearsTheOfficerText_SaveItemOpensTheEditor()
+        {
+            Assert.False(Click(new r1044PK361(), "k_uzivatel", "Del_uzivatel", out Exception error));
+            Assert.Contains("ItemDeleteDB", error.StackTrace);
+            Assert.True(Click(new r1044PK361(), "k_uzivatel", "Save_uzivatel", out error));
+        }
     }
 }
