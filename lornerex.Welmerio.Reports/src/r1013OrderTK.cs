@@ -250,7 +250,7 @@ public partial class r1013OrderTK : milaBexReport
         }
         if (item.Name == Reports.r1013OrderTK.REMOVE_USR_FULL_NAME)
         {
-            rXXX.XTextDB(AP, Uzivatel, item.Name, ref isUzivatel);
+            r9XX.ItemDeleteDB(AP, Uzivatel, KEY.USR_FULL_NAME, ref isUzivatel);
         }
         #endregion
         if (item.Name == ReportID + Reports.r1013OrderTK.RISIC_TK)

@@ -95,5 +95,13 @@ namespace WELMERIO.Tests.lornerexWelmerioReportsTests
             Assert.Contains("ItemDeleteDB", error.StackTrace);
             Assert.True(Click(new r1044PK361(), "k_uzivatel", "Save_uzivatel", out error));
         }
+
+        // r1013: the remove item clears the stored user name as the delete item does.
+        [Fact]
+        public void r1013_RemoveItemClearsTheUserName()
+        {
+            Assert.False(Click(new r1013OrderTK(), "Uzivatel", "REMOVE_USR_FULL_NAME", out Exception error));
+            Assert.Contains("ItemDeleteDB", error.StackTrace);
+        }
     }
 }
