@@ -388,11 +388,11 @@ namespace lornerex.Welmerio.Reports
                 rXXX.XText(k_ridic, item.Name);
             }
 
-            if (item.Name == ReportStrings.Del_uzivatel)
+            if (item.Name == ReportStrings.Save_uzivatel)
             {
                 rXXX.XTextDB(k_appinfo, k_uzivatel, ReportStrings.PO_POLICISTA, ref isSettingsLanguageChange);
             }
-            if (item.Name == ReportStrings.Save_uzivatel)
+            if (item.Name == ReportStrings.Del_uzivatel)
             {
                 r9XX.ItemDeleteDB(k_appinfo, k_uzivatel, ReportStrings.PO_POLICISTA, ref isSettingsLanguageChange);
             }
