@@ -1097,14 +1097,14 @@ namespace lornerex.Welmerio.Reports
 
             if(kontrola.Params.GetString(bbRES.R_1064_PG2_SustainTransport)==REPLNG.DopVlastni) 
             {
-               kontrola.FIR_VLASTNI="0";
-               kontrola.FIR_CIZI="1";
+               kontrola.FIR_VLASTNI="1";
+               kontrola.FIR_CIZI="0";
             }
 
             if(kontrola.Params.GetString(bbRES.R_1064_PG2_SustainTransport)==REPLNG.DopCizi) 
             {
-               kontrola.FIR_VLASTNI="1";
-               kontrola.FIR_CIZI="0";
+               kontrola.FIR_VLASTNI="0";
+               kontrola.FIR_CIZI="1";
             }
 
             // Any value other than own or foreign, including the void entry, sets both flags.
