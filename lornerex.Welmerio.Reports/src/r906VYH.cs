@@ -492,9 +492,10 @@ namespace lornerex.Welmerio.Reports
             if (name == r9XX.AlarmOutdoor) return ReportImages.Outdoor();
             if (name == r906.ImageMS95) return ReportImages.Ms9514();
             // Any name of at least three characters that starts with r906.SPE carries a decimal
-            // index after the prefix, e.g. SPE followed by "2" returns imgs[2]. A shorter name
-            // makes Remove(3) throw, and a non-numeric suffix makes Convert.ToInt16 throw.
-            if (name.Remove(3) == r906.SPE) { return imgs[Convert.ToInt16(name.Substring(3))]; }
+            // index after the prefix, e.g. SPE followed by "2" returns imgs[2], or null when imgs
+            // holds no image at that index. A shorter name makes Remove(3) throw, and a
+            // non-numeric suffix makes Convert.ToInt16 throw.
+            if (name.Remove(3) == r906.SPE && Convert.ToInt16(name.Substring(3)) < imgs.Count) { return imgs[Convert.ToInt16(name.Substring(3))]; }
 
             return null;
         }

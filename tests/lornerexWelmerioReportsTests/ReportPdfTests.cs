@@ -42,5 +42,22 @@ namespace WELMERIO.Tests.lornerexWelmerioReportsTests
             Assert.Equal(2, PdfReader.Open(file, PdfDocumentOpenMode.Import).PageCount);
             File.Delete(file);
         }
+
+        // Report 906 draws a picture whose image name has its indexed prefix; it holds no image at
+        // that index, so the picture stays empty and the PDF is still written.
+        [Fact]
+        public void Report906_IndexedImageNameWithoutImage_IsSavedAsPdf()
+        {
+            var template = new bbReportItemDocument();
+            var block = new bbReportItemBlock { Name = "Row", Height = 100 };
+            template.AddItem(block);
+            block.AddItem(new bbReportItemImage { Name = "Snapshot", Width = 80, Height = 60, ImageName = lornerex.Welmerio.Reports.r906.SPE + "0" });
+
+            var report = new lornerex.Welmerio.Reports.r906VYH { Template = template };
+            report.AddBlock("Row");
+            var pdf = new MemoryStream();
+            report.ExportToPdf(pdf, true);
+            Assert.Equal("%PDF", Encoding.ASCII.GetString(pdf.ToArray(), 0, 4));
+        }
     }
 }
