@@ -30,6 +30,13 @@ namespace lornerex.Welmerio.Reports
     {
       INFO = info;
       image = bmp;
+      ridici = kontrola;
+      long id_car = 0;
+      using (var c = info.Database.CreateCommander ()) {
+        this.kontrola = bbKONTROLA.LoadByID (c, kontrola.ID_KONTROLA);
+        uzivatel = r9XX.LoadUser (c, this.kontrola);
+        vozidlo = r9XX.LoadCar (c, ridici, ref id_car);
+      }
       MakeReport ();
     }
 
