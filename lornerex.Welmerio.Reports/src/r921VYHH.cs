@@ -230,7 +230,7 @@ namespace lornerex.Welmerio.Reports
                 AetrMessages aetrHun = new AetrMessages();
                 foreach (AetrResult ar in iRadekNormy)
                 {
-                    aetrHun = rXXX.AddResultMess(ar.Messages, iKontrolaRidici.CAS_OD, iKontrolaRidici.CAS_DO, driverHour, undefOper, undefDriver, shortBreak);
+                    aetrHun.AddRange(rXXX.AddResultMess(ar.Messages, iKontrolaRidici.CAS_OD, iKontrolaRidici.CAS_DO, driverHour, undefOper, undefDriver, shortBreak));
                 }
                 // User notes go into the same list as the results here, so one sort orders them
                 // all.
