@@ -516,7 +516,7 @@ namespace lornerex.Welmerio.Reports
             SetValue(LNG.r9XXX_D2R01, LNG.cmdVALUE, bbReport.GetSumUnitHodMin(sumPrace));
             SetValue(LNG.r9XXX_D2R02, LNG.cmdVALUE, bbReport.GetSumUnitHodMin(sumNormal + sumExtra));
             SetValue(LNG.r9XXX_D2R02X, LNG.cmdVALUE, bbReport.GetSumUnitHodMin(sumExtra));
-            SetValue(LNG.r9XXX_D2R13, LNG.cmdVALUE, bbReport.GetSumUnitHodMin(sumNormal50 + sumPresc));
+            SetValue(LNG.r9XXX_D2R13, LNG.cmdVALUE, bbReport.GetSumUnitHodMin(sumNormal50));
             SetValue(LNG.r9XXX_D2R13X, LNG.cmdVALUE, bbReport.GetSumUnitHodMin(sumPresc));
             SetValue(LNG.r9XXX_D2R03, LNG.cmdVALUE, bbReport.GetSumUnitHodMin(sumPrestavky));
             SetValue(LNG.r9XXX_D2R27, LNG.cmdVALUE, bbReport.GetSumUnitHodMin(sumNoc));
