@@ -649,12 +649,11 @@ namespace lornerex.Welmerio.Reports
                 rXXX.XCheck(m_kvozidlo, ReportID + Properties.Resources.paramshelp);
             }
 
-            // The tree dialog receives the list from paramspnv, whose key has no ReportID prefix.
-            // Only on OK is the report's protocol rewritten from that list; cancel leaves it
-            // unchanged.
+            // The tree dialog starts from the report's stored protocol. Only on OK is the
+            // protocol rewritten from that list; cancel leaves it unchanged.
             if (item.LockID == Properties.Resources.kriterium)
             {
-                List<String> pnv = r9XX.STR_LIST(m_kvozidlo.Params.GetString(Properties.Resources.paramspnv), Properties.Resources.del1);
+                List<String> pnv = r9XX.STR_LIST(m_kvozidlo.Params.GetString(ReportID + Properties.Resources.paramsprotokol), Properties.Resources.del1);
 
                 using (frmReportTree atp = new frmReportTree(GetValue(item.Name, Properties.Resources.hodnota), pnv, ReportID))
                 {
