@@ -211,8 +211,9 @@
                   Application.ItemUserText3()
               });
 
-              // Overwrites the user date written just above with its short date form.
-              SetValue(Application.ItemUserDate(), Application.PropText(), user.Params.GetDateTime(Application.ItemUserDate()).ToShortDateString());
+              // Overwrites the user date written just above with its short date form. An unset date
+              // (DateTime.MinValue) stays empty.
+              SetValue(Application.ItemUserDate(), Application.PropText(), user.Params.GetDateTime(Application.ItemUserDate()) == DateTime.MinValue ? string.Empty : user.Params.GetDateTime(Application.ItemUserDate()).ToShortDateString());
 
               if (kontrolaRidici != null)
               {
