@@ -78,22 +78,17 @@ namespace WELMERIO.Tests.lornerexWelmerioReportsTests
             return opened;
         }
 
-        // r1043: the delete item clears the stored officer text, the save item opens its editor.
-        // The item names are hidden: each returns its own name.
+        // r1043, r1044, r1045: the delete item clears the stored officer text, the save item
+        // opens its editor. The item names are hidden: each returns its own name.
         [Fact]
-        public void r1043_DeleteItemClearsTheOfficerText_SaveItemOpensTheEditor()
+        public void OfficerTextItems_DeleteClearsTheText_SaveOpensTheEditor()
         {
-            Assert.False(Click(new r1043SealRemove(), "k_uzivatel", "Del_uzivatel", out Exception error));
-            Assert.Contains("ItemDeleteDB", error.StackTrace);
-            Assert.True(Click(new r1043SealRemove(), "k_uzivatel", "Save_uzivatel", out error));
-        }
-
-        [Fact]
-        public void r1044_DeleteItemClearsTheOfficerText_SaveItemOpensTheEditor()
-        {
-            Assert.False(Click(new r1044PK361(), "k_uzivatel", "Del_uzivatel", out Exception error));
-            Assert.Contains("ItemDeleteDB", error.StackTrace);
-            Assert.True(Click(new r1044PK361(), "k_uzivatel", "Save_uzivatel", out error));
+            foreach (Func<milaBexReport> report in new Func<milaBexReport>[] { () => new r1043SealRemove(), () => new r1044PK361(), () => new r1045OZNPRST() })
+            {
+                Assert.False(Click(report(), "k_uzivatel", "Del_uzivatel", out Exception error));
+                Assert.Contains("ItemDeleteDB", error.StackTrace);
+                Assert.True(Click(report(), "k_uzivatel", "Save_uzivatel", out error));
+            }
         }
 
         // r1013: the remove item clears the stored user name as the delete item does.
