@@ -161,9 +161,11 @@ namespace lornerex.Welmerio.Reports
         {
             milaBexReportParams param=new milaBexReportParams(info);
             param.DataDriver=data;
-            param.ID_RIDICI = data.Ridic.ID_RIDICI;
+            param.ID_RIDICI = data?.Ridic.ID_RIDICI ?? 0;
             if (data == null)
                 return;
+            param.CAS_OD = data.CAS_OD;
+            param.CAS_DO = data.CAS_DO;
             MakeReport(param);
         }
 
