@@ -79,6 +79,18 @@ namespace WELMERIO.Tests.lornerexWelmerioTests
             public bbDBSQLCondition Selected, Counted;
             public override T[] Select<T>(bbDBSelectParams prms, int rowcount = -1) { Selected = prms.Condition; return new T[0]; }
             public override bbDBSQLResultValue SelectCount(string tablename, bbDBSQLCondition condition) { Counted = condition; return new bbDBSQLResultValue("COUNT", 0L); }
+            // A stored user with this login; a select asking for the login finds it.
+            public string Login;
+            public override T SelectFirst<T>(bbDBSelectParams prms) => prms.Condition.Any(i => i.RightSide is bbDBSQLValue v && Equals(v.Value, Login)) ? new bbUZIVATEL { ID_UZIVATEL = 1, LOGIN = Login } as T : null;
+        }
+
+        // Users: a new user whose login is taken is refused, though its GUID is new.
+        [Fact]
+        public void UserWithTakenLoginIsRefused()
+        {
+            var u = new bbUZIVATEL { LOGIN = "novak", PASS = "x" };
+            var e = Assert.ThrowsAny<Exception>(() => u.Insert(new Recorder { Login = "novak" }, bbDBUpdateMode.MarkDatChange, true));
+            Assert.Equal((string)bbUZIVATEL_LNG.strUzivatelSeStejnymLoginemNeboGUIDJizExistuje, e.Message);
         }
 
         // Interval export of shifts: the mark skips shifts already exported, by the shift's own

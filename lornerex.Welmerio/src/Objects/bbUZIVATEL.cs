@@ -21,6 +21,7 @@ namespace lornerex.Welmerio.Objects
         {
             bbDBSelectParams select = new bbDBSelectParams(false, false);
             select.Condition.AndEquals(bbUZIVATEL.Fields.GUID, GUID);
+            select.Condition.OrEquals(bbUZIVATEL.Fields.LOGIN, LOGIN);
             return cmd.SelectFirst<bbUZIVATEL>(select);
         }
 
