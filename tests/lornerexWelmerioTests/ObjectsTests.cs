@@ -93,6 +93,17 @@ namespace WELMERIO.Tests.lornerexWelmerioTests
             Assert.Equal((string)bbUZIVATEL_LNG.strUzivatelSeStejnymLoginemNeboGUIDJizExistuje, e.Message);
         }
 
+        // Users: a delete without cascade removes only the user's own row.
+        [Fact]
+        public void UserDeleteWithoutCascadeDeletesOnlyItsRow()
+        {
+            bbDBS.GetDatabase(new _VERSION());
+            var cmd = new Recorder();
+            new bbUZIVATEL { ID_UZIVATEL = 5, LOGIN = "novak" }.Delete(cmd, false);
+            var delete = Assert.IsType<bbDBSQLDelete>(Assert.Single(cmd.Sent));
+            Assert.Equal(bbDBS.FindTable(typeof(bbUZIVATEL), true).TableName, delete.Table.TableName);
+        }
+
         // Interval export of shifts: the mark skips shifts already exported, by the shift's own
         // export mark, so a driver exported earlier still has new shifts exported; the count
         // asks the same.

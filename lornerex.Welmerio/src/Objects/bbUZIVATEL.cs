@@ -449,7 +449,8 @@ namespace lornerex.Welmerio.Objects
         {
             if(LOGIN.ToUpper() == bbUZIVATEL.ProtectedUser) throw new Exception($"{bbUZIVATEL_LNG.strChranenyUzivatel}{bbUZIVATEL.ProtectedUser}{bbUZIVATEL_LNG.strNelzeZrusit}");
 
-            cmd.DeleteCascade(this);
+            if (Cascade) cmd.DeleteCascade(this);
+            else cmd.Delete(this);
             
         }
         public void SetVisibility(bbDBCommander cmd, string valueY_N)
