@@ -96,6 +96,39 @@ namespace WELMERIO.Tests.lornerexWelmerioTests
             Assert.Empty(import.Vozidla.Items);
         }
 
+        // A second-generation driver card (files of type 2) with a VU configuration file: the file
+        // is read into the card's EF_VU_Configuration.
+        [Fact]
+        public void DriverCardG2_VuConfigurationRead()
+        {
+            var o = new List<byte>();
+            void G2(int id, byte[] data) { o.AddRange(W(id)); o.Add(2); o.AddRange(W(data.Length)); o.AddRange(data); }
+            var identifikace = new byte[143];
+            System.Text.Encoding.ASCII.GetBytes("CZ123456789012").CopyTo(identifikace, 1);
+            uint sekundy = (uint)(Den - new DateTime(1970, 1, 1)).TotalSeconds;
+            var den = W(0).Concat(W(14)).Concat(new[] { (byte)(sekundy >> 24), (byte)(sekundy >> 16), (byte)(sekundy >> 8), (byte)sekundy }).Concat(W(1)).Concat(W(0)).Concat(W(0)).ToArray();
+            // application identification: driver card, structure version, 1 event and 1 fault per
+            // type, activity structure length, then 1 record each of the six record counts
+            G2(0x0501, new byte[] { 1, 0, 0, 1, 1 }.Concat(W(den.Length)).Concat(W(1)).Concat(W(1)).Concat(W(1)).Concat(W(1)).Concat(W(1)).ToArray());
+            G2(0xC101, new byte[204]);
+            G2(0xC108, new byte[204]);
+            G2(0x0520, identifikace);
+            G2(0x0502, new byte[11 * 24]);
+            G2(0x0503, new byte[2 * 24]);
+            G2(0x0504, W(0).Concat(W(0)).Concat(den).ToArray());
+            G2(0x0505, new byte[2 + 48]);
+            G2(0x0506, new byte[2 + 21]);
+            G2(0x0507, new byte[19]);
+            G2(0x0508, new byte[46]);
+            G2(0x0522, new byte[2 + 5]);
+            G2(0x0523, new byte[2 + 10]);
+            G2(0x0524, new byte[2 + 18]);
+            G2(0x0540, new byte[] { 1, 2, 3 });
+
+            var karta = Assert.IsType<dtCardII_DriverCard>(dtCardII.LoadFromBytes(o.ToArray()));
+            Assert.Equal(new byte[] { 1, 2, 3 }, karta.G2.EF_VU_Configuration.VuConfiguration.data);
+        }
+
         [Fact]
         public void DriverCardWithoutActivityFile_Rejected()
         {

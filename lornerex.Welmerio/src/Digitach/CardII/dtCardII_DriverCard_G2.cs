@@ -155,6 +155,8 @@ public class dtCardII_DriverCard_G2
             files.LoadFileObject(EF_Load_Type_Entries, 0x0530,
                           dtenCardIIGeneration.Gen2, false, EF_Application_Identification_V2.DriverCardApplicationIdentificationV2.NoOfLoadTypeEntryRecords, false, false);
         }
+        files.LoadFileObject(EF_VU_Configuration, 0x0540,
+                      dtenCardIIGeneration.Gen2, false, 0, false, true);
     }
     #endregion .internal constructor
 
