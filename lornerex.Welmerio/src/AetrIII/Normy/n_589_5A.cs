@@ -658,12 +658,12 @@ namespace lornerex.Welmerio.AetrIII.Normy
         {
             get
             {
-                if (MinutDelkySmeny < 60 * 61)
+                if (MinutDelkySmeny < 60 * 14)
                 {
                     return AetrMessageZavaznost.Mirne;
                 }
 
-                if (MinutDelkySmeny < 60 * 70)
+                if (MinutDelkySmeny < 60 * 15)
                 {
                     return AetrMessageZavaznost.Zavazne;
                 }
