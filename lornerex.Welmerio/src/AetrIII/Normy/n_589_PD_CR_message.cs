@@ -133,15 +133,15 @@ namespace lornerex.Welmerio.AetrIII.Normy
 
         public override string Text { get { return AetrUtils.PrepareParams(n_589_PD_CR_LNG.n_589_PD_CR_msg_DelkaSmenyPrekracuje13Hodin, AetrUtils.MinToHHMMStr(MinutDelkySmeny)); } }
         /// <summary>
-        /// Shift minutes are compared against 3660 and 4200. Anything below 3660 minutes is mild,
-        /// 3660 to 4199 is serious, and 4200 or more is very serious.
+        /// Shift minutes are compared against 840 and 900. Anything below 840 minutes (14 h) is
+        /// mild, 840 to 899 is serious, and 900 (15 h) or more is very serious.
         /// </summary>
         public override AetrMessageZavaznost Zavaznost
         {
             get
             {
-                if (MinutDelkySmeny < 61 * 60) return AetrMessageZavaznost.Mirne;
-                if (MinutDelkySmeny < 70 * 60) return AetrMessageZavaznost.Zavazne;
+                if (MinutDelkySmeny < 14 * 60) return AetrMessageZavaznost.Mirne;
+                if (MinutDelkySmeny < 15 * 60) return AetrMessageZavaznost.Zavazne;
                 return AetrMessageZavaznost.VelmiZavazne;
             }
         }
