@@ -144,6 +144,17 @@ namespace WELMERIO.Tests.lornerexWelmerioTests
             Assert.Equal(expected, new n_CZ13_MHD_msg_NedodrzeniPrestavkyVRizeni(Den, Den.AddMinutes(minut), minut, 0).Zavaznost);
         }
 
+        // 589 shift over 13 hours: the bands are 14 and 15 hours of the shift, so a longer shift
+        // is graded more severe.
+        [Theory]
+        [InlineData(870, AetrMessage.AetrMessageZavaznost.Zavazne)]
+        [InlineData(960, AetrMessage.AetrMessageZavaznost.VelmiZavazne)]
+        public void Shift589Over13Hours_GradedByShiftLength(double minut, AetrMessage.AetrMessageZavaznost expected)
+        {
+            Assert.Equal(expected, new n_589_5A_msg_DelkaSmenyPrekracuje13Hodin(Den, Den.AddMinutes(minut), minut).Zavaznost);
+            Assert.Equal(expected, new n_589_PD_CR_msg_DelkaSmenyPrekracuje13Hodin(Den, Den.AddMinutes(minut), minut).Zavaznost);
+        }
+
         // Hand-entered 165/2014 findings: the calibration finding cites the article of the
         // repair finding, and the analog card finding has its own text.
         [Fact]
