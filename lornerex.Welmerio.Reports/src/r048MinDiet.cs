@@ -330,14 +330,14 @@ namespace lornerex.Welmerio.Reports
                                             if (i == 0)
                                             {
                                                 // A change exactly at the slice start adds no
-                                                // segment and does not advance i, so the next change
-                                                // is handled as the first one.
+                                                // segment, but still counts, so the last change is
+                                                // still handled as the last one.
                                                 if (Stat.Cas != CURTIME)
                                                 {
                                                     M.Add(new bbDataIVStaty.StatMinuty { Stat = Stat.PredchoziStat, Minuty = (Stat.Cas - Actual).TotalMinutes });
                                                     Actual = Stat.Cas;
-                                                    i++;
                                                 }
+                                                i++;
                                             }
                                             else if (i == TrueZm.Count - 1)
                                             {
