@@ -475,9 +475,9 @@ namespace lornerex.Welmerio.Reports
                                         foreach (var item in M)
                                         {
                                             // If several segments belong to the home state,
-                                            // ActualStat keeps only the last of them. The others
-                                            // are neither listed nor priced.
-                                            if (xxx.State.OnlyStateCode(item.Stat) == Sta) { ActualStat = item; }
+                                            // ActualStat sums their minutes under the last one's
+                                            // state.
+                                            if (xxx.State.OnlyStateCode(item.Stat) == Sta) { ActualStat.Stat = item.Stat; ActualStat.Minuty += item.Minuty; }
                                             else { WPermis.Add(item); }
                                         }
                                         // Sorted longest first, so WPermis[0] is the longest
@@ -662,7 +662,7 @@ namespace lornerex.Welmerio.Reports
                                         bbDataIVStaty.StatMinuty ActualStat = new bbDataIVStaty.StatMinuty(); List<bbDataIVStaty.StatMinuty> OtherState = new List<bbDataIVStaty.StatMinuty>();
                                         foreach (var item in M)
                                         {
-                                            if (xxx.State.OnlyStateCode(item.Stat) == Sta) { ActualStat = item; }
+                                            if (xxx.State.OnlyStateCode(item.Stat) == Sta) { ActualStat.Stat = item.Stat; ActualStat.Minuty += item.Minuty; }
                                             else { OtherState.Add(item); }
                                         }
                                         // Sorted longest first, so OtherState[0] decides the rate
