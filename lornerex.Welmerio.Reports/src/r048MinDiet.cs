@@ -559,7 +559,7 @@ namespace lornerex.Welmerio.Reports
                                                 else if (item.Minuty >= 60 && item.Minuty < 300) { SetValue(bm.r048Salary, bm.VALUE, bm.NONEEDWPDIET); SetValue(bm.r048Prog, bm.VALUE, bm.NONEEDWPDIET); }
                                                 else
                                                 {
-                                                    DietsByState Dsts2 = DietConst.GetDietsByState(xxx.State.OnlyStateCode(item.Stat), dietsbs);
+                                                    DietsByState Dsts2 = Diets.gen_diet != null ? new DietsByState { min = (float)Diets.gen_diet.value, currency = Diets.fintervals.currency, list = Diets.gen_diet.list } : DietConst.GetDietsByState(xxx.State.OnlyStateCode(item.Stat), dietsbs);
                                                     if (Dsts2 == null)
                                                     {
                                                         DayDiet = -1;
@@ -685,9 +685,10 @@ namespace lornerex.Welmerio.Reports
                                         if (OtherState.Count > 0)
                                         {
                                             // One foreign rate is looked up for the whole day,
-                                            // from the longest foreign stay. If it is missing,
+                                            // from the longest foreign stay, or the general rate
+                                            // when gen_diet is set. If it is missing,
                                             // every foreign row shows the rate-not-found marker.
-                                            DietsByState Dsts2 = DietConst.GetDietsByState(xxx.State.OnlyStateCode(OtherState[0].Stat), dietsbs);
+                                            DietsByState Dsts2 = Diets.gen_diet != null ? new DietsByState { min = (float)Diets.gen_diet.value, currency = Diets.fintervals.currency, list = Diets.gen_diet.list } : DietConst.GetDietsByState(xxx.State.OnlyStateCode(OtherState[0].Stat), dietsbs);
                                             if (Dsts2 == null)
                                             {
                                                 DayDiet = -1;
@@ -718,8 +719,8 @@ namespace lornerex.Welmerio.Reports
                                                     SetValue(bm.DURATION, bm.VALUE, Fmt.DateTimeToDayHHodMinString(item.Minuty));
                                                     SetValue(bm.TACHO, bm.VALUE, GetTachoType(CURTIME, NIntervals));
                                                     // Rows of other countries note whose rate was
-                                                    // applied to them.
-                                                    if (Dsts2.state_code != xxx.State.OnlyStateCode(item.Stat))
+                                                    // applied to them, unless the general rate was.
+                                                    if (Diets.gen_diet == null && Dsts2.state_code != xxx.State.OnlyStateCode(item.Stat))
                                                     {
                                                         SetValue(bm.r048AetrMin, bm.VALUE, ((string)REPLNG.sazba + bm.SPACE + bbSTAT.STR_STAT(Dsts2.state_code)));
                                                     }
