@@ -425,7 +425,7 @@ namespace lornerex.Welmerio.Reports
                                             // configuration is shown.
                                             if (Dsts.currency != null) { DayDieta = Dsts.currency; }
                                             else { DayDieta = Diets.fintervals.currency.Trim(); }
-                                            double cur = 0;
+                                            double cur = 0; dieta = 0;
                                             // A whole day is looked up as 1400 minutes.
                                             // TimeSpan.FromMinutes(1440) equals a full day, which
                                             // would fail the strict < max test against a band
@@ -572,7 +572,7 @@ namespace lornerex.Welmerio.Reports
                                                         DayDiet = DietConst.GetDietRate(CURTIME, Dsts2);
                                                         if (Dsts2.currency != null) { DayDieta = Dsts2.currency; }
                                                         else { DayDieta = Diets.fintervals.currency.Trim(); }
-                                                        double cur = item.Minuty;
+                                                        double cur = item.Minuty; dieta = 0;
                                                         // The pooled minutes go only to the first foreign
                                                         // row of 300 minutes or more. WPermis is sorted
                                                         // longest first, so that row is the longest foreign
@@ -724,7 +724,7 @@ namespace lornerex.Welmerio.Reports
                                                     {
                                                         SetValue(bm.r048AetrMin, bm.VALUE, ((string)REPLNG.sazba + bm.SPACE + bbSTAT.STR_STAT(Dsts2.state_code)));
                                                     }
-                                                    double cur = 0;
+                                                    double cur = 0; dieta = 0;
                                                     // Each foreign row is banded by its own minutes, not
                                                     // by the day's total.
                                                     if (item.Minuty == 1440)
