@@ -623,9 +623,10 @@ namespace lornerex.Welmerio.Reports
 
 
             NormInterval iri = reportpomoci.FindInterval(checkTime, norm2);
-            if (iri != null)
+            AetrResult last = iri != null ? rXXX.GetActResult(iri.NormKod, REPPARAMS.mankRem8, driverData) : null;
+            if (last != null)
             {
-                foreach (AetrMessage m in rXXX.GetMessOnce(rXXX.GetActResult(iri.NormKod, REPPARAMS.mankRem8, driverData).Messages, checkTime.AddDays(-6), checkTime))
+                foreach (AetrMessage m in rXXX.GetMessOnce(last.Messages, checkTime.AddDays(-6), checkTime))
                 {
                     if (m.ErrorClass == AetrMessage.AetrMessageClass.PracovniDobaTydenni)
                     {
