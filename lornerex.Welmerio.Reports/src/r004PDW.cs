@@ -599,6 +599,7 @@ namespace lornerex.Welmerio.Reports
                         np15 = np15 + exNedele;
                     }
 
+                    checkTime = cas;
                     cas = cw;
                 }
 
