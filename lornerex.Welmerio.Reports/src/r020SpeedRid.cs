@@ -173,6 +173,7 @@ namespace lornerex.Welmerio.Reports
         // UpdateReport reads _ridicInfo.STR_RIDIC without a null check, so the id must resolve to
         // a stored driver.
         _ridicInfo = bbRIDIC.LoadByID( c, reportparams.ID_RIDICI );
+        _list = RepOverspeed.Load( c, _dataDriver, _dataDriver.CAS_OD, _dataDriver.CAS_DO );
       }
       #endregion
       #region znovu prebuduj sablonu
