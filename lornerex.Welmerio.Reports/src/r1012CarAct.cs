@@ -122,6 +122,10 @@ public partial class r1012CarAct : milaBexReport
 
     public void UpdateReport()
     {
+        if (isUzivatel == true)
+        {
+            r9XX.UpdateUser(AP, ref Uzivatel, ref isUzivatel);
+        }
         Pages.ClearDocument();
      
         #region HeadingWord

@@ -98,5 +98,14 @@ namespace WELMERIO.Tests.lornerexWelmerioReportsTests
             Assert.False(Click(new r1013OrderTK(), "Uzivatel", "REMOVE_USR_FULL_NAME", out Exception error));
             Assert.Contains("ItemDeleteDB", error.StackTrace);
         }
+
+        // r1012: editing the user name marks the user changed, so the redraw reloads the user
+        // (here from the missing database, so it stops in r9XX.UpdateUser).
+        [Fact]
+        public void r1012_EditedUserNameIsReloadedOnRedraw()
+        {
+            Click(new r1012CarAct(), "Uzivatel", "USR_FULL_NAME", out Exception error);
+            Assert.Contains("UpdateUser", error.StackTrace);
+        }
     }
 }
