@@ -127,7 +127,7 @@ namespace lornerex.Welmerio.Reports
             _output = txt;
             // Each pass cuts from the first begin marker through the end of the first end marker,
             // so that end marker must come after the begin marker.
-            while (_output.IndexOf(_beginFont) > 0)
+            while (_output.IndexOf(_beginFont) >= 0)
                 _output = _output.Remove(_output.IndexOf(_beginFont), _output.IndexOf(_endFont) + _endFont.Length - _output.IndexOf(_beginFont));
             return _output;
         }

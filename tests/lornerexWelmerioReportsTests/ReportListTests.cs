@@ -122,6 +122,14 @@ namespace WELMERIO.Tests.lornerexWelmerioReportsTests
         }
 
         [Fact]
+        public void RemoveFonts_CutsAFontTagAtTheStartToo()
+        {
+            // bbReports is internal, so RemoveFonts is called by reflection.
+            var remove = typeof(Fmt).Assembly.GetType("lornerex.Welmerio.Reports.bbReports").GetMethod("RemoveFonts");
+            Assert.Equal("ab", remove.Invoke(null, new object[] { lornerex.App.bbLng.KICK + "x" + lornerex.App.bbLng.KICKL + "ab" }));
+        }
+
+        [Fact]
         public void ClipIntervals_AnIntervalCoveringThePeriod_GivesTheWholePeriod()
         {
             // ReportHelper is internal, so ClipIntervals is called by reflection.
