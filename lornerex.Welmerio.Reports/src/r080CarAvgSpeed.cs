@@ -163,10 +163,6 @@ namespace lornerex.Welmerio.Reports
             }
             #endregion
 
-            // This removes the first item as AddItem left the list, before sorting, so it is not
-            // always the earliest entry.
-            if (orderedlist.Count > 0) { orderedlist.Remove(orderedlist[0]); }
-
             // If the comparer throws, the exception is discarded and the rows are printed in
             // whatever order the list was left.
             try
