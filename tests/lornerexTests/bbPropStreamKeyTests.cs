@@ -86,5 +86,26 @@ namespace WELMERIO.Tests.lornerexTests
             Assert.Equal(2.5f, b.Widths.Top);
             Assert.True(b.Visibility.Right);
         }
+
+        // The report preview's fit-to-width button scales the page width to the view.
+        [Fact]
+        public void Preview_FitToWidth_ShowsThePageWidth()
+        {
+            var template = new bbReportItemDocument();
+            template.AddItem(new bbReportItemBlock { Name = "Row", Height = 100 });
+            var report = new bbReport { Template = template };
+            report.AddBlock("Row");
+            report.ExportToPdf(new MemoryStream(), true); // lays the blocks out into pages
+            report.Pages.PlacePagesForPreview();
+            using (var preview = new bbReportActivePreview { Size = new Size(300, 600), Report = report })
+            {
+                var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                ((System.Windows.Forms.ToolStripButton)typeof(bbReportActivePreview).GetField("toolStripButtonFunctionZoomFit", flags).GetValue(preview)).PerformClick();
+                var view = ((lornerex.Libs.Ctrls.bb2DScreen)typeof(bbReportActivePreview).GetField("drawControlPreview", flags).GetValue(preview)).WorldRect;
+                var page = report.Pages.FirstPage;
+                Assert.Equal(page.Width / 0.95f, view.Width, 1);
+                Assert.Equal(page.Left + page.Width / 2, view.Left + view.Width / 2, 1);
+            }
+        }
     }
 }

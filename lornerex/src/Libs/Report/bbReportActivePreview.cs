@@ -130,6 +130,16 @@ namespace lornerex.Libs.Report
 			drawControlPreview.ViewFitToRect(Doc.Left, Doc.Top, Doc.Width, Doc.Height, 5);
 		}
 
+		// Fits a rect as wide as the page and shaped as the view, so the page width fills the view
+		// and the page top shows at its top.
+		private void ZoomFitClick(object sender, EventArgs e)
+		{
+			bbReportItemDocument Doc = GetCurrentPage();
+			if (Doc == null) return;
+			RectangleF WRect = drawControlPreview.WorldRect;
+			drawControlPreview.ViewFitToRect(Doc.Left, Doc.Top, Doc.Width, Doc.Width * WRect.Height / WRect.Width, 5);
+		}
+
 		private void LoadDocumentClick(object sender, EventArgs e)
 		{
 			FitToPage(GetCurrentPage());
@@ -636,7 +646,7 @@ namespace lornerex.Libs.Report
 			this.toolStripButtonFunctionZoomFit.Name = "toolStripButtonFunctionZoomFit";
 			this.toolStripButtonFunctionZoomFit.Size = new System.Drawing.Size(21, 20);
 			this.toolStripButtonFunctionZoomFit.Text = "Вписать по ширине";
-			this.toolStripButtonFunctionZoomFit.Click += new System.EventHandler(this.ScrollDownClick);
+			this.toolStripButtonFunctionZoomFit.Click += new System.EventHandler(this.ZoomFitClick);
 			// 
 			// toolStripSeparator2
 			// 
