@@ -330,14 +330,14 @@ namespace lornerex.Welmerio.Reports
                                             if (i == 0)
                                             {
                                                 // A change exactly at the slice start adds no
-                                                // segment and does not advance i, so the next change
-                                                // is handled as the first one.
+                                                // segment, but still counts, so the last change is
+                                                // still handled as the last one.
                                                 if (Stat.Cas != CURTIME)
                                                 {
                                                     M.Add(new bbDataIVStaty.StatMinuty { Stat = Stat.PredchoziStat, Minuty = (Stat.Cas - Actual).TotalMinutes });
                                                     Actual = Stat.Cas;
-                                                    i++;
                                                 }
+                                                i++;
                                             }
                                             else if (i == TrueZm.Count - 1)
                                             {
@@ -425,7 +425,7 @@ namespace lornerex.Welmerio.Reports
                                             // configuration is shown.
                                             if (Dsts.currency != null) { DayDieta = Dsts.currency; }
                                             else { DayDieta = Diets.fintervals.currency.Trim(); }
-                                            double cur = 0;
+                                            double cur = 0; dieta = 0;
                                             // A whole day is looked up as 1400 minutes.
                                             // TimeSpan.FromMinutes(1440) equals a full day, which
                                             // would fail the strict < max test against a band
@@ -475,9 +475,9 @@ namespace lornerex.Welmerio.Reports
                                         foreach (var item in M)
                                         {
                                             // If several segments belong to the home state,
-                                            // ActualStat keeps only the last of them. The others
-                                            // are neither listed nor priced.
-                                            if (xxx.State.OnlyStateCode(item.Stat) == Sta) { ActualStat = item; }
+                                            // ActualStat sums their minutes under the last one's
+                                            // state.
+                                            if (xxx.State.OnlyStateCode(item.Stat) == Sta) { ActualStat.Stat = item.Stat; ActualStat.Minuty += item.Minuty; }
                                             else { WPermis.Add(item); }
                                         }
                                         // Sorted longest first, so WPermis[0] is the longest
@@ -559,7 +559,7 @@ namespace lornerex.Welmerio.Reports
                                                 else if (item.Minuty >= 60 && item.Minuty < 300) { SetValue(bm.r048Salary, bm.VALUE, bm.NONEEDWPDIET); SetValue(bm.r048Prog, bm.VALUE, bm.NONEEDWPDIET); }
                                                 else
                                                 {
-                                                    DietsByState Dsts2 = DietConst.GetDietsByState(xxx.State.OnlyStateCode(item.Stat), dietsbs);
+                                                    DietsByState Dsts2 = Diets.gen_diet != null ? new DietsByState { min = (float)Diets.gen_diet.value, currency = Diets.fintervals.currency, list = Diets.gen_diet.list } : DietConst.GetDietsByState(xxx.State.OnlyStateCode(item.Stat), dietsbs);
                                                     if (Dsts2 == null)
                                                     {
                                                         DayDiet = -1;
@@ -572,7 +572,7 @@ namespace lornerex.Welmerio.Reports
                                                         DayDiet = DietConst.GetDietRate(CURTIME, Dsts2);
                                                         if (Dsts2.currency != null) { DayDieta = Dsts2.currency; }
                                                         else { DayDieta = Diets.fintervals.currency.Trim(); }
-                                                        double cur = item.Minuty;
+                                                        double cur = item.Minuty; dieta = 0;
                                                         // The pooled minutes go only to the first foreign
                                                         // row of 300 minutes or more. WPermis is sorted
                                                         // longest first, so that row is the longest foreign
@@ -662,7 +662,7 @@ namespace lornerex.Welmerio.Reports
                                         bbDataIVStaty.StatMinuty ActualStat = new bbDataIVStaty.StatMinuty(); List<bbDataIVStaty.StatMinuty> OtherState = new List<bbDataIVStaty.StatMinuty>();
                                         foreach (var item in M)
                                         {
-                                            if (xxx.State.OnlyStateCode(item.Stat) == Sta) { ActualStat = item; }
+                                            if (xxx.State.OnlyStateCode(item.Stat) == Sta) { ActualStat.Stat = item.Stat; ActualStat.Minuty += item.Minuty; }
                                             else { OtherState.Add(item); }
                                         }
                                         // Sorted longest first, so OtherState[0] decides the rate
@@ -685,9 +685,10 @@ namespace lornerex.Welmerio.Reports
                                         if (OtherState.Count > 0)
                                         {
                                             // One foreign rate is looked up for the whole day,
-                                            // from the longest foreign stay. If it is missing,
+                                            // from the longest foreign stay, or the general rate
+                                            // when gen_diet is set. If it is missing,
                                             // every foreign row shows the rate-not-found marker.
-                                            DietsByState Dsts2 = DietConst.GetDietsByState(xxx.State.OnlyStateCode(OtherState[0].Stat), dietsbs);
+                                            DietsByState Dsts2 = Diets.gen_diet != null ? new DietsByState { min = (float)Diets.gen_diet.value, currency = Diets.fintervals.currency, list = Diets.gen_diet.list } : DietConst.GetDietsByState(xxx.State.OnlyStateCode(OtherState[0].Stat), dietsbs);
                                             if (Dsts2 == null)
                                             {
                                                 DayDiet = -1;
@@ -718,12 +719,12 @@ namespace lornerex.Welmerio.Reports
                                                     SetValue(bm.DURATION, bm.VALUE, Fmt.DateTimeToDayHHodMinString(item.Minuty));
                                                     SetValue(bm.TACHO, bm.VALUE, GetTachoType(CURTIME, NIntervals));
                                                     // Rows of other countries note whose rate was
-                                                    // applied to them.
-                                                    if (Dsts2.state_code != xxx.State.OnlyStateCode(item.Stat))
+                                                    // applied to them, unless the general rate was.
+                                                    if (Diets.gen_diet == null && Dsts2.state_code != xxx.State.OnlyStateCode(item.Stat))
                                                     {
                                                         SetValue(bm.r048AetrMin, bm.VALUE, ((string)REPLNG.sazba + bm.SPACE + bbSTAT.STR_STAT(Dsts2.state_code)));
                                                     }
-                                                    double cur = 0;
+                                                    double cur = 0; dieta = 0;
                                                     // Each foreign row is banded by its own minutes, not
                                                     // by the day's total.
                                                     if (item.Minuty == 1440)
