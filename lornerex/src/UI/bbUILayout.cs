@@ -38,7 +38,7 @@ namespace lornerex.UI
 
         /// <summary>
         /// DefaultValue only tells designers and serializers the default. The field initializer of
-        /// none is what actually makes this false.
+        /// current is what actually makes this false.
         /// </summary>
         [DefaultValue(false)]
         public bool LineStart
